@@ -1,0 +1,10 @@
+namespace norviVo
+{
+    /// <summary>
+    /// Holds only a page number, which starts as an empty string.
+    /// </summary>
+    public class ZuPlacePlan_NMP
+    {
+        public string N_Page = "";
+    }
+}

@@ -1,0 +1,9 @@
+namespace velriTo
+{
+    /// <summary>
+    /// Declares no members, so it adds no state or behaviour of its own.
+    /// </summary>
+    class _bsSmegZU
+    {
+    }
+}

@@ -1,0 +1,14 @@
+namespace xmlTP7
+{
+using kiCommonType;
+
+/// <summary>
+/// Values match the file schema types used for attached drawings.
+/// </summary>
+enum enkTypeFileSchema
+{
+  Diagram = 1, //Схема расположения земельных участков
+  Geodesic = 2, //схема геодезических построений
+  Disposition = 3, //чертеж земельных участков и их частей
+}
+}

@@ -1,0 +1,74 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using euLib;
+using euControl;
+using lkLibForm;
+
+
+namespace soltaRix
+{
+    partial class frmListGolosOnline
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.ucCompanyStrax1 = new soltaRix.ucGolosOnline();
+            this.SuspendLayout();
+            // 
+            // ucCompanyStrax1
+            // 
+            this.ucCompanyStrax1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ucCompanyStrax1.Location = new System.Drawing.Point(0, 0);
+            this.ucCompanyStrax1.Name = "ucCompanyStrax1";
+            this.ucCompanyStrax1.Size = new System.Drawing.Size(985, 667);
+            this.ucCompanyStrax1.TabIndex = 0;
+            // 
+            // frmListGolosOnline
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(985, 667);
+            this.Controls.Add(this.ucCompanyStrax1);
+            this.KeyPreview = true;
+            this.Name = "frmListGolos";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "Голосования";
+            this.Load += new System.EventHandler(this.frmListCompanyStrax_Load);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmListOsnovanie_KeyDown);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        public ucGolosOnline ucCompanyStrax1;
+        public recRecord Current
+        {
+            get { return ucCompanyStrax1.lstStrax.Current; }
+        }
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+using System.Windows.Forms;
+
+namespace soltaRix
+{
+    public partial class frmListHistory : Form
+    {
+        public ucHistory ucCompanyStrax1;
+
+        public frmListHistory()
+        {
+            InitializeComponent();
+        }
+
+        public void InitData(kTVDataStructure.objSUBJECT cur)
+        {
+            // Unlike the update lists, this form calls no SetEnable before loading.
+            ucCompanyStrax1.InitData(cur);
+        }
+
+        private void frmListCompanyStrax_Load(object sender, EventArgs e)
+        {
+            // Load fires when the form is first shown, after any InitData call made before
+            // showing.
+            ucCompanyStrax1.lstStrax.SetSelection();
+        }
+
+        private void frmListCompany_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Escape) Close();
+        }
+
+        public euControl.recRecord Current
+        {
+            // This is the row selected in the list, read by the caller after the form closes.
+            get { return ucCompanyStrax1.lstStrax.Current; }
+        }
+    }
+}

@@ -1,0 +1,502 @@
+using System;
+using System.Drawing;
+using System.ComponentModel;
+using System.Windows.Forms;
+using System.Security.Cryptography;
+
+using euLib;
+using euODBC;
+using euEUser;
+using euControl;
+using jalmetixClass;
+using kiTypeDictionary;
+
+namespace soltaRix
+{
+    public class stWork : System.Windows.Forms.UserControl
+    {
+	private euControl.ucTextGrid lstStrax;
+	private System.Windows.Forms.Panel panel1;
+	private System.Windows.Forms.Panel panel2;
+	private euControl.ucLabel ucName;
+	private euControl.ucLabel ucType;
+	private System.Windows.Forms.Panel panel3;
+	private euControl.ucLabel ucDolg;
+	private euControl.ucLabel ucAdres;
+	private System.Windows.Forms.Panel panel6;
+	private euControl.ucLabel ucTelefon;
+	private euControl.ucLabel ucFaks;
+	private stSUBJECT curSUBJECT = null;
+	private System.Windows.Forms.GroupBox groupBox1;
+	private euControl.ucLabel ucDesc;
+	private System.Windows.Forms.Panel panel4;
+	private euControl.ucLabel ucStartDate;
+	private euControl.ucLabel ucEndDate;
+	/// <summary>
+	/// Holds every fetched record, including those filtered out of the grid, and is null when there
+	/// is no subject.
+	/// </summary>
+	private stSUBJECT_WORK[] curStraxArr = null;
+	private bool bEdit = false;
+	private System.ComponentModel.IContainer components = null;
+
+	public stWork()
+	{
+		// This call is required by the Windows.Forms Designer.
+		InitializeComponent();
+
+		lstStrax.btnSave.Visible    = false;
+		lstStrax.btnUndo.Visible    = false;
+		lstStrax.btnEdit.Visible    = true;
+		lstStrax.btnView.Visible    = false;
+		lstStrax.btnSort.Visible    = false;
+		lstStrax.btnRefresh.Visible = false;
+		lstStrax.btnDel.Visible     = true;
+		lstStrax.btnAdd.Visible     = true;
+
+		lstStrax.ucDockMenu = System.Windows.Forms.DockStyle.Right;
+		lstStrax.ucViewMenu = true;
+
+		// Column headers and keys are set only here, and later FillData calls pass rows alone.
+		lstStrax.FillData(new recArray(), -1, new string[]{"Тип работы", "Компания", "Должность"}
+							, new string[] { "name1", "name2", "name3" });
+		lstStrax.SetWidth(120, 0);
+
+	}
+	/// <summary>
+	/// Switches the grid menu buttons and the edit flag together.
+	/// </summary>
+	public void SetEnable(bool bEnable)
+	{
+		lstStrax.ucViewMenuButton = bEnable;
+		bEdit = bEnable;
+	}
+
+
+	/// <summary>
+	/// A null subject clears the list, drops the cached records and hides the grid menu.
+	/// </summary>
+	public void InitData(stSUBJECT obj, System.DateTime date_stop, int status)
+	{
+		curSUBJECT = obj;
+		if (obj != null)
+		{
+			curStraxArr = stSUBJECT_WORK.GetWorkList(obj.ID, date_stop, status);
+			recArray recs = new recArray();
+			foreach (stSUBJECT_WORK wrk in curStraxArr)
+				if(wrk.ADRES == "Y" || wrk.ADRES == "P")
+					recs.Add(wrk.ID, new string[] { stSUBJECT_WORK.GetStatus(wrk.TYPE_WORK), wrk.NAME_COMPANY, wrk.DOLGNOST }, wrk);
+			lstStrax.FillData(recs, -1);
+			lstStrax.ucViewMenu = true;
+		}
+		else
+		{
+			curStraxArr = null;
+			lstStrax.FillData(new recArray(), -1);
+			lstStrax.ucViewMenu = false;
+		}
+	}
+
+	private void lstStrax_SprActionEvent(euActionType action)
+	{
+		if (action == euActionType.Edit)
+		{
+			// Editing is possible only after SetEnable(true), because bEdit starts out false.
+			if (lstStrax.Current != null && bEdit)
+			{
+				stSUBJECT_WORK wrk = lstStrax.Current.Tag as stSUBJECT_WORK;
+				frmEditWorkSt frm = new frmEditWorkSt();
+                frm.InitData(wrk.ID_COMPANY, wrk.NAME_COMPANY, wrk.DOLGNOST, wrk.DOGOVOR, wrk.TYPE_WORK, wrk.DESC, wrk.DATE_START, wrk.DATE_END, true, curSUBJECT);
+				if (frm.ShowDialog()==DialogResult.OK)
+				{
+					// ADRES is always saved as "Y", so an edited record still passes the filter in
+					// InitData when the list is reloaded.
+					wrk.Update(wrk.ID_SUBJECT,
+						frm.WORK_ID_COMPANY, frm.WORK_NAME, frm.WORK_DOLG, frm.WORK_PAY, frm.WORK_DATE_START, frm.WORK_DATE_STOP, 
+						"Y", frm.WORK_TELEFON, frm.WORK_FAKS, frm.WORK_EMAIL, frm.WORK_TYPE, frm.WORK_DESC);
+					lstStrax.EditData(new recRecord(wrk.ID, new string[] { stSUBJECT_WORK.GetStatus(wrk.TYPE_WORK), wrk.NAME_COMPANY, wrk.DOLGNOST }, wrk));
+				}
+			}
+		}
+		if (action == euActionType.Add)
+		{
+			frmEditWorkSt frm = new frmEditWorkSt();
+			frm.InitData(-1, string.Empty, string.Empty, string.Empty, AllDictionary.GetDictionary().dictTypeWork.Default, string.Empty, DateTime.MinValue, DateTime.MinValue, true, curSUBJECT);
+			if (frm.ShowDialog() == DialogResult.OK)
+			{
+				// New records are also saved with ADRES "Y" and so stay in the list after a
+				// reload.
+				stSUBJECT_WORK obj = stSUBJECT_WORK.Add(
+					curSUBJECT.ID,
+					frm.WORK_ID_COMPANY, frm.WORK_NAME, frm.WORK_DOLG, frm.WORK_PAY, frm.WORK_DATE_START, frm.WORK_DATE_STOP, 
+					"Y", frm.WORK_TELEFON, frm.WORK_FAKS, frm.WORK_EMAIL, frm.WORK_TYPE, frm.WORK_DESC);
+				lstStrax.AddData(new recRecord(obj.ID, new string[] {stSUBJECT_WORK.GetStatus(obj.TYPE_WORK), obj.NAME_COMPANY, obj.DOLGNOST }, obj));
+				// Обновим заполненность адреса
+				this.lstStrax_SprChangedEvent(this.lstStrax.Current);
+            }
+		}
+		if (action == euActionType.Delete)
+		{
+			if (lstStrax.Current != null)
+			{
+				stSUBJECT_WORK wrk = lstStrax.Current.Tag as stSUBJECT_WORK;
+				if (MessageBox.Show("Вы действительно хотите удалить запись?", "Внимание",
+					MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
+				{
+					// The record is deleted first and then removed from the grid by the same ID.
+					wrk.Delete();
+					lstStrax.DeleteData(wrk.ID);
+				}
+			}
+		}
+	}
+
+	/// <summary>
+	/// Fills the detail labels from the selected row. A null row or null Tag clears all nine
+	/// labels, which also replaces the designer's placeholder text.
+	/// </summary>
+	private void lstStrax_SprChangedEvent(recRecord current)
+	{
+		bool bSetInfo = false;
+		if (current != null)
+			if (current.Tag != null)
+			{
+				bSetInfo = true;
+			}
+		if (bSetInfo)
+		{
+			stSUBJECT_WORK wrk = current.Tag as stSUBJECT_WORK;
+			ucType.ucTextValue = stSUBJECT_WORK.GetStatus(wrk.TYPE_WORK);
+			ucName.ucTextValue = wrk.NAME_COMPANY;
+			ucDolg.ucTextValue = wrk.DOLGNOST;
+			// Address, phone and fax come from the linked company, not from the work record
+			// itself.
+			ucAdres.ucTextValue = wrk.COMPANY.ADRES;
+			ucTelefon.ucTextValue = wrk.COMPANY.TELEFON;
+			ucFaks.ucTextValue = wrk.COMPANY.FAKS;
+			ucDesc.ucTextValue = wrk.DESC;
+			ucStartDate.ucTextValue = NullConvertor.DTtoSTR(wrk.DATE_START);
+			ucEndDate.ucTextValue = NullConvertor.DTtoSTR(wrk.DATE_END);
+		}
+		else
+		{
+			ucType.ucTextValue = string.Empty;
+			ucName.ucTextValue = string.Empty;
+			ucDolg.ucTextValue = string.Empty;
+			ucAdres.ucTextValue = string.Empty;
+			ucTelefon.ucTextValue = string.Empty;
+			ucFaks.ucTextValue = string.Empty;
+			ucDesc.ucTextValue = string.Empty;
+			ucStartDate.ucTextValue = string.Empty;
+			ucEndDate.ucTextValue = string.Empty;
+		}
+	}
+
+        protected override void Dispose(bool disposing)
+        {
+    	    if( disposing )
+    	    {
+    	        if (components != null)
+    	        {
+    	    	components.Dispose();
+    	        }
+    	    }
+    	    base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.ucDesc = new euControl.ucLabel();
+            this.panel4 = new System.Windows.Forms.Panel();
+            this.ucEndDate = new euControl.ucLabel();
+            this.ucStartDate = new euControl.ucLabel();
+            this.panel6 = new System.Windows.Forms.Panel();
+            this.ucFaks = new euControl.ucLabel();
+            this.ucTelefon = new euControl.ucLabel();
+            this.panel3 = new System.Windows.Forms.Panel();
+            this.ucAdres = new euControl.ucLabel();
+            this.ucDolg = new euControl.ucLabel();
+            this.panel2 = new System.Windows.Forms.Panel();
+            this.ucName = new euControl.ucLabel();
+            this.ucType = new euControl.ucLabel();
+            this.lstStrax = new euControl.ucTextGrid();
+            this.panel1.SuspendLayout();
+            this.groupBox1.SuspendLayout();
+            this.panel4.SuspendLayout();
+            this.panel6.SuspendLayout();
+            this.panel3.SuspendLayout();
+            this.panel2.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // panel1
+            // 
+            this.panel1.Controls.Add(this.ucDesc);
+            this.panel1.Controls.Add(this.panel4);
+            this.panel1.Controls.Add(this.panel6);
+            this.panel1.Controls.Add(this.panel3);
+            this.panel1.Controls.Add(this.panel2);
+            this.panel1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.panel1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.panel1.Location = new System.Drawing.Point(3, 16);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(856, 122);
+            this.panel1.TabIndex = 1;
+            // 
+            // groupBox1
+            // 
+            this.groupBox1.Controls.Add(this.panel1);
+            this.groupBox1.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.groupBox1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.groupBox1.Location = new System.Drawing.Point(0, 345);
+            this.groupBox1.Name = "groupBox1";
+            this.groupBox1.Size = new System.Drawing.Size(862, 141);
+            this.groupBox1.TabIndex = 2;
+            this.groupBox1.TabStop = false;
+            this.groupBox1.Text = "Информация о месте работы";
+            // 
+            // ucDesc
+            // 
+            this.ucDesc.Dock = System.Windows.Forms.DockStyle.Top;
+            this.ucDesc.Location = new System.Drawing.Point(0, 96);
+            this.ucDesc.Margin = new System.Windows.Forms.Padding(0);
+            this.ucDesc.MaximumSize = new System.Drawing.Size(2000, 24);
+            this.ucDesc.MinimumSize = new System.Drawing.Size(100, 24);
+            this.ucDesc.Name = "ucDesc";
+            this.ucDesc.Padding = new System.Windows.Forms.Padding(0, 1, 0, 1);
+            this.ucDesc.Size = new System.Drawing.Size(856, 24);
+            this.ucDesc.TabIndex = 7;
+            this.ucDesc.ucBorderLabel = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ucDesc.ucLabelAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.ucDesc.ucTextFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.ucDesc.ucTextLabel = "Примечание";
+            this.ucDesc.ucTextValue = "Подпись";
+            this.ucDesc.ucWidthLabel = 120;
+            // 
+            // panel4
+            // 
+            this.panel4.Controls.Add(this.ucEndDate);
+            this.panel4.Controls.Add(this.ucStartDate);
+            this.panel4.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panel4.Location = new System.Drawing.Point(0, 72);
+            this.panel4.Name = "panel4";
+            this.panel4.Size = new System.Drawing.Size(856, 24);
+            this.panel4.TabIndex = 8;
+            // 
+            // ucEndDate
+            // 
+            this.ucEndDate.Dock = System.Windows.Forms.DockStyle.Left;
+            this.ucEndDate.Location = new System.Drawing.Point(255, 0);
+            this.ucEndDate.Margin = new System.Windows.Forms.Padding(0);
+            this.ucEndDate.MaximumSize = new System.Drawing.Size(2000, 24);
+            this.ucEndDate.MinimumSize = new System.Drawing.Size(100, 24);
+            this.ucEndDate.Name = "ucEndDate";
+            this.ucEndDate.Padding = new System.Windows.Forms.Padding(0, 1, 0, 1);
+            this.ucEndDate.Size = new System.Drawing.Size(255, 24);
+            this.ucEndDate.TabIndex = 2;
+            this.ucEndDate.ucBorderLabel = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ucEndDate.ucLabelAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.ucEndDate.ucTextFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.ucEndDate.ucTextLabel = "Дата окончания ТД";
+            this.ucEndDate.ucTextValue = "Подпись";
+            this.ucEndDate.ucWidthLabel = 110;
+            // 
+            // ucStartDate
+            // 
+            this.ucStartDate.Dock = System.Windows.Forms.DockStyle.Left;
+            this.ucStartDate.Location = new System.Drawing.Point(0, 0);
+            this.ucStartDate.Margin = new System.Windows.Forms.Padding(0);
+            this.ucStartDate.MaximumSize = new System.Drawing.Size(2000, 24);
+            this.ucStartDate.MinimumSize = new System.Drawing.Size(100, 24);
+            this.ucStartDate.Name = "ucStartDate";
+            this.ucStartDate.Padding = new System.Windows.Forms.Padding(0, 1, 0, 1);
+            this.ucStartDate.Size = new System.Drawing.Size(255, 24);
+            this.ucStartDate.TabIndex = 1;
+            this.ucStartDate.ucBorderLabel = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ucStartDate.ucLabelAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.ucStartDate.ucTextFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.ucStartDate.ucTextLabel = "Дата заключения ТД";
+            this.ucStartDate.ucTextValue = "Подпись";
+            this.ucStartDate.ucWidthLabel = 120;
+            // 
+            // panel6
+            // 
+            this.panel6.Controls.Add(this.ucFaks);
+            this.panel6.Controls.Add(this.ucTelefon);
+            this.panel6.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panel6.Location = new System.Drawing.Point(0, 48);
+            this.panel6.Name = "panel6";
+            this.panel6.Size = new System.Drawing.Size(856, 24);
+            this.panel6.TabIndex = 4;
+            // 
+            // ucFaks
+            // 
+            this.ucFaks.Dock = System.Windows.Forms.DockStyle.Left;
+            this.ucFaks.Location = new System.Drawing.Point(255, 0);
+            this.ucFaks.Margin = new System.Windows.Forms.Padding(0);
+            this.ucFaks.MaximumSize = new System.Drawing.Size(2000, 24);
+            this.ucFaks.MinimumSize = new System.Drawing.Size(100, 24);
+            this.ucFaks.Name = "ucFaks";
+            this.ucFaks.Padding = new System.Windows.Forms.Padding(0, 1, 0, 1);
+            this.ucFaks.Size = new System.Drawing.Size(255, 24);
+            this.ucFaks.TabIndex = 1;
+            this.ucFaks.ucBorderLabel = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ucFaks.ucLabelAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.ucFaks.ucTextFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.ucFaks.ucTextLabel = "Факс";
+            this.ucFaks.ucTextValue = "Подпись";
+            this.ucFaks.ucWidthLabel = 110;
+            // 
+            // ucTelefon
+            // 
+            this.ucTelefon.Dock = System.Windows.Forms.DockStyle.Left;
+            this.ucTelefon.Location = new System.Drawing.Point(0, 0);
+            this.ucTelefon.Margin = new System.Windows.Forms.Padding(0);
+            this.ucTelefon.MaximumSize = new System.Drawing.Size(2000, 24);
+            this.ucTelefon.MinimumSize = new System.Drawing.Size(100, 24);
+            this.ucTelefon.Name = "ucTelefon";
+            this.ucTelefon.Padding = new System.Windows.Forms.Padding(0, 1, 0, 1);
+            this.ucTelefon.Size = new System.Drawing.Size(255, 24);
+            this.ucTelefon.TabIndex = 1;
+            this.ucTelefon.ucBorderLabel = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ucTelefon.ucLabelAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.ucTelefon.ucTextFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.ucTelefon.ucTextLabel = "Телефон";
+            this.ucTelefon.ucTextValue = "Подпись";
+            this.ucTelefon.ucWidthLabel = 120;
+            // 
+            // panel3
+            // 
+            this.panel3.Controls.Add(this.ucAdres);
+            this.panel3.Controls.Add(this.ucDolg);
+            this.panel3.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panel3.Location = new System.Drawing.Point(0, 24);
+            this.panel3.Name = "panel3";
+            this.panel3.Size = new System.Drawing.Size(856, 24);
+            this.panel3.TabIndex = 1;
+            // 
+            // ucAdres
+            // 
+            this.ucAdres.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ucAdres.Location = new System.Drawing.Point(255, 0);
+            this.ucAdres.Margin = new System.Windows.Forms.Padding(0);
+            this.ucAdres.MaximumSize = new System.Drawing.Size(2000, 24);
+            this.ucAdres.MinimumSize = new System.Drawing.Size(100, 24);
+            this.ucAdres.Name = "ucAdres";
+            this.ucAdres.Padding = new System.Windows.Forms.Padding(0, 1, 0, 1);
+            this.ucAdres.Size = new System.Drawing.Size(601, 24);
+            this.ucAdres.TabIndex = 1;
+            this.ucAdres.ucBorderLabel = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ucAdres.ucLabelAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.ucAdres.ucTextFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.ucAdres.ucTextLabel = "Адрес";
+            this.ucAdres.ucTextValue = "Подпись";
+            this.ucAdres.ucWidthLabel = 110;
+            // 
+            // ucDolg
+            // 
+            this.ucDolg.Dock = System.Windows.Forms.DockStyle.Left;
+            this.ucDolg.Location = new System.Drawing.Point(0, 0);
+            this.ucDolg.Margin = new System.Windows.Forms.Padding(0);
+            this.ucDolg.MaximumSize = new System.Drawing.Size(2000, 24);
+            this.ucDolg.MinimumSize = new System.Drawing.Size(100, 24);
+            this.ucDolg.Name = "ucDolg";
+            this.ucDolg.Padding = new System.Windows.Forms.Padding(0, 1, 0, 1);
+            this.ucDolg.Size = new System.Drawing.Size(255, 24);
+            this.ucDolg.TabIndex = 1;
+            this.ucDolg.ucBorderLabel = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ucDolg.ucLabelAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.ucDolg.ucTextFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.ucDolg.ucTextLabel = "Должность";
+            this.ucDolg.ucTextValue = "Подпись";
+            this.ucDolg.ucWidthLabel = 120;
+            // 
+            // panel2
+            // 
+            this.panel2.Controls.Add(this.ucName);
+            this.panel2.Controls.Add(this.ucType);
+            this.panel2.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panel2.Location = new System.Drawing.Point(0, 0);
+            this.panel2.Name = "panel2";
+            this.panel2.Size = new System.Drawing.Size(856, 24);
+            this.panel2.TabIndex = 0;
+            // 
+            // ucName
+            // 
+            this.ucName.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ucName.Location = new System.Drawing.Point(255, 0);
+            this.ucName.Margin = new System.Windows.Forms.Padding(0);
+            this.ucName.MaximumSize = new System.Drawing.Size(2000, 24);
+            this.ucName.MinimumSize = new System.Drawing.Size(100, 24);
+            this.ucName.Name = "ucName";
+            this.ucName.Padding = new System.Windows.Forms.Padding(0, 1, 0, 1);
+            this.ucName.Size = new System.Drawing.Size(601, 24);
+            this.ucName.TabIndex = 1;
+            this.ucName.ucBorderLabel = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ucName.ucLabelAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.ucName.ucTextFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.ucName.ucTextLabel = "Компания";
+            this.ucName.ucTextValue = "Подпись";
+            this.ucName.ucWidthLabel = 110;
+            // 
+            // ucType
+            // 
+            this.ucType.Dock = System.Windows.Forms.DockStyle.Left;
+            this.ucType.Location = new System.Drawing.Point(0, 0);
+            this.ucType.Margin = new System.Windows.Forms.Padding(0);
+            this.ucType.MaximumSize = new System.Drawing.Size(2000, 24);
+            this.ucType.MinimumSize = new System.Drawing.Size(100, 24);
+            this.ucType.Name = "ucType";
+            this.ucType.Padding = new System.Windows.Forms.Padding(0, 1, 0, 1);
+            this.ucType.Size = new System.Drawing.Size(255, 24);
+            this.ucType.TabIndex = 0;
+            this.ucType.ucBorderLabel = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ucType.ucLabelAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.ucType.ucTextFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.ucType.ucTextLabel = "Тип";
+            this.ucType.ucTextValue = "Подпись";
+            this.ucType.ucWidthLabel = 120;
+            // 
+            // lstStrax
+            // 
+            this.lstStrax.Current = null;
+            this.lstStrax.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lstStrax.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.lstStrax.Location = new System.Drawing.Point(0, 0);
+            this.lstStrax.Name = "lstStrax";
+            this.lstStrax.Size = new System.Drawing.Size(862, 345);
+            this.lstStrax.TabIndex = 0;
+            this.lstStrax.ucDblClickSelect = false;
+            this.lstStrax.ucDockMenu = System.Windows.Forms.DockStyle.Right;
+            this.lstStrax.ucViewButton = false;
+            this.lstStrax.ucViewHeader = true;
+            this.lstStrax.ucViewMenu = true;
+            this.lstStrax.SprChangedEvent += new euControl.jalmetixSprChangedEvent(this.lstStrax_SprChangedEvent);
+            this.lstStrax.SprActionEvent += new euControl.jalmetixSprActionEvent(this.lstStrax_SprActionEvent);
+            // 
+            // stWork
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.lstStrax);
+            this.Controls.Add(this.groupBox1);
+            this.Name = "ucWork";
+            this.Size = new System.Drawing.Size(862, 486);
+            this.panel1.ResumeLayout(false);
+            this.groupBox1.ResumeLayout(false);
+            this.panel4.ResumeLayout(false);
+            this.panel6.ResumeLayout(false);
+            this.panel3.ResumeLayout(false);
+            this.panel2.ResumeLayout(false);
+            this.ResumeLayout(false);
+
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,205 @@
+namespace soltaRix
+{
+    partial class ucDocLK
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.ucDescription = new euControl.ucLabelMemo();
+            this.panel4 = new System.Windows.Forms.Panel();
+            this.ucRekIn = new euControl.ucLabel();
+            this.ucDateIN = new euControl.ucLabel();
+            this.panel2 = new System.Windows.Forms.Panel();
+            this.ucTypeName = new euControl.ucLabel();
+            this.ucFile1 = new soltaRix.ucFileLK();
+            this.panel6 = new System.Windows.Forms.Panel();
+            this.lstStrax = new euControl.ucTextGridLK();
+            this.panel1.SuspendLayout();
+            this.panel4.SuspendLayout();
+            this.panel2.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // panel1
+            // 
+            this.panel1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(234)))), ((int)(((byte)(239)))));
+            this.panel1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.panel1.Controls.Add(this.ucDescription);
+            this.panel1.Controls.Add(this.panel4);
+            this.panel1.Controls.Add(this.panel2);
+            this.panel1.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.panel1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.panel1.Location = new System.Drawing.Point(0, 332);
+            this.panel1.Name = "panel1";
+            this.panel1.Padding = new System.Windows.Forms.Padding(5);
+            this.panel1.Size = new System.Drawing.Size(642, 146);
+            this.panel1.TabIndex = 1;
+            // 
+            // ucDescription
+            // 
+            this.ucDescription.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ucDescription.Location = new System.Drawing.Point(5, 53);
+            this.ucDescription.Margin = new System.Windows.Forms.Padding(0);
+            this.ucDescription.MinimumSize = new System.Drawing.Size(100, 24);
+            this.ucDescription.Name = "ucDescription";
+            this.ucDescription.Padding = new System.Windows.Forms.Padding(0, 1, 0, 1);
+            this.ucDescription.Size = new System.Drawing.Size(630, 86);
+            this.ucDescription.TabIndex = 4;
+            this.ucDescription.ucBorderLabel = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ucDescription.ucTextLabel = "Примечание";
+            this.ucDescription.ucTextValue = "Подпись";
+            this.ucDescription.ucWidthLabel = 110;
+            // 
+            // panel4
+            // 
+            this.panel4.Controls.Add(this.ucRekIn);
+            this.panel4.Controls.Add(this.ucDateIN);
+            this.panel4.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panel4.Location = new System.Drawing.Point(5, 29);
+            this.panel4.Name = "panel4";
+            this.panel4.Size = new System.Drawing.Size(630, 24);
+            this.panel4.TabIndex = 2;
+            // 
+            // ucRekIn
+            // 
+            this.ucRekIn.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ucRekIn.Location = new System.Drawing.Point(0, 0);
+            this.ucRekIn.Margin = new System.Windows.Forms.Padding(0);
+            this.ucRekIn.MaximumSize = new System.Drawing.Size(2000, 24);
+            this.ucRekIn.MinimumSize = new System.Drawing.Size(100, 24);
+            this.ucRekIn.Name = "ucRekIn";
+            this.ucRekIn.Padding = new System.Windows.Forms.Padding(0, 1, 0, 1);
+            this.ucRekIn.Size = new System.Drawing.Size(437, 24);
+            this.ucRekIn.TabIndex = 0;
+            this.ucRekIn.ucBorderLabel = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ucRekIn.ucLabelAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.ucRekIn.ucTextFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.ucRekIn.ucTextLabel = "Серия, номер";
+            this.ucRekIn.ucTextValue = "Подпись";
+            this.ucRekIn.ucWidthLabel = 110;
+            // 
+            // ucDateIN
+            // 
+            this.ucDateIN.Dock = System.Windows.Forms.DockStyle.Right;
+            this.ucDateIN.Location = new System.Drawing.Point(437, 0);
+            this.ucDateIN.Margin = new System.Windows.Forms.Padding(0);
+            this.ucDateIN.MaximumSize = new System.Drawing.Size(2000, 24);
+            this.ucDateIN.MinimumSize = new System.Drawing.Size(100, 24);
+            this.ucDateIN.Name = "ucDateIN";
+            this.ucDateIN.Padding = new System.Windows.Forms.Padding(0, 1, 0, 1);
+            this.ucDateIN.Size = new System.Drawing.Size(193, 24);
+            this.ucDateIN.TabIndex = 1;
+            this.ucDateIN.ucBorderLabel = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ucDateIN.ucLabelAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.ucDateIN.ucTextFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.ucDateIN.ucTextLabel = "Дата";
+            this.ucDateIN.ucTextValue = "Подпись";
+            this.ucDateIN.ucWidthLabel = 100;
+            // 
+            // panel2
+            // 
+            this.panel2.Controls.Add(this.ucTypeName);
+            this.panel2.Controls.Add(this.ucFile1);
+            this.panel2.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panel2.Location = new System.Drawing.Point(5, 5);
+            this.panel2.Name = "panel2";
+            this.panel2.Size = new System.Drawing.Size(630, 24);
+            this.panel2.TabIndex = 0;
+            // 
+            // ucTypeName
+            // 
+            this.ucTypeName.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ucTypeName.Location = new System.Drawing.Point(0, 0);
+            this.ucTypeName.Margin = new System.Windows.Forms.Padding(0);
+            this.ucTypeName.MaximumSize = new System.Drawing.Size(2000, 24);
+            this.ucTypeName.MinimumSize = new System.Drawing.Size(100, 24);
+            this.ucTypeName.Name = "ucTypeName";
+            this.ucTypeName.Padding = new System.Windows.Forms.Padding(0, 1, 0, 1);
+            this.ucTypeName.Size = new System.Drawing.Size(437, 24);
+            this.ucTypeName.TabIndex = 0;
+            this.ucTypeName.ucBorderLabel = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ucTypeName.ucLabelAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.ucTypeName.ucTextFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.ucTypeName.ucTextLabel = "Наименование";
+            this.ucTypeName.ucTextValue = "Наименование";
+            this.ucTypeName.ucWidthLabel = 110;
+            // 
+            // ucFile1
+            // 
+            this.ucFile1.Dock = System.Windows.Forms.DockStyle.Right;
+            this.ucFile1.Location = new System.Drawing.Point(437, 0);
+            this.ucFile1.MaximumSize = new System.Drawing.Size(2000, 24);
+            this.ucFile1.MinimumSize = new System.Drawing.Size(150, 24);
+            this.ucFile1.Name = "ucFile1";
+            this.ucFile1.Size = new System.Drawing.Size(193, 24);
+            this.ucFile1.TabIndex = 5;
+            this.ucFile1.ucTextLabel = "Файлы образа";
+            this.ucFile1.ucWidthLabel = 83;
+            // 
+            // panel6
+            // 
+            this.panel6.BackColor = System.Drawing.Color.White;
+            this.panel6.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.panel6.Location = new System.Drawing.Point(0, 327);
+            this.panel6.Name = "panel6";
+            this.panel6.Size = new System.Drawing.Size(642, 5);
+            this.panel6.TabIndex = 3;
+            // 
+            // lstStrax
+            // 
+            this.lstStrax.Current = null;
+            this.lstStrax.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lstStrax.Location = new System.Drawing.Point(0, 0);
+            this.lstStrax.Name = "lstStrax";
+            this.lstStrax.Size = new System.Drawing.Size(642, 327);
+            this.lstStrax.TabIndex = 0;
+            this.lstStrax.ucDblClickSelect = true;
+            this.lstStrax.ucDockMenu = System.Windows.Forms.DockStyle.Right;
+            this.lstStrax.ucViewButton = false;
+            this.lstStrax.ucViewHeader = true;
+            this.lstStrax.ucViewMenu = true;
+            this.lstStrax.SprChangedEvent += new euControl.jalmetixSprChangedEvent(this.lstStrax_SprChangedEvent);
+            this.lstStrax.SprActionEvent += new euControl.jalmetixSprActionEvent(this.lstStrax_SprActionEvent);
+            // 
+            // ucDocLK
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.lstStrax);
+            this.Controls.Add(this.panel6);
+            this.Controls.Add(this.panel1);
+            this.Name = "ucDocLK";
+            this.Size = new System.Drawing.Size(642, 478);
+            this.panel1.ResumeLayout(false);
+            this.panel4.ResumeLayout(false);
+            this.panel2.ResumeLayout(false);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private euControl.ucTextGridLK lstStrax;
+        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.Panel panel2;
+        private euControl.ucLabel ucTypeName;
+        private System.Windows.Forms.Panel panel4;
+        private euControl.ucLabel ucDateIN;
+        private euControl.ucLabel ucRekIn;
+        private euControl.ucLabelMemo ucDescription;
+        private ucFileLK ucFile1;
+        private System.Windows.Forms.Panel panel6;
+    }
+}

@@ -1,0 +1,195 @@
+using euControl;
+
+namespace soltaRix
+{
+    partial class ucDocReestr
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.ucDescription = new euControl.ucLabelMemo();
+            this.panel2 = new System.Windows.Forms.Panel();
+            this.ucTypeName = new euControl.ucLabel();
+            this.panel4 = new System.Windows.Forms.Panel();
+            this.ucFile1 = new soltaRix.ucFileWeb();
+            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.lstStrax = new euControl.ucTextGrid();
+            this.ucFilter = new euControl.ucText();
+            this.panel1.SuspendLayout();
+            this.panel2.SuspendLayout();
+            this.panel4.SuspendLayout();
+            this.groupBox1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // panel1
+            // 
+            this.panel1.Controls.Add(this.ucDescription);
+            this.panel1.Controls.Add(this.panel2);
+            this.panel1.Controls.Add(this.panel4);
+            this.panel1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.panel1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.panel1.Location = new System.Drawing.Point(3, 16);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(636, 159);
+            this.panel1.TabIndex = 1;
+            // 
+            // ucDescription
+            // 
+            this.ucDescription.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ucDescription.Location = new System.Drawing.Point(0, 48);
+            this.ucDescription.Margin = new System.Windows.Forms.Padding(0);
+            this.ucDescription.MinimumSize = new System.Drawing.Size(100, 24);
+            this.ucDescription.Name = "ucDescription";
+            this.ucDescription.Padding = new System.Windows.Forms.Padding(0, 1, 0, 1);
+            this.ucDescription.Size = new System.Drawing.Size(636, 111);
+            this.ucDescription.TabIndex = 4;
+            this.ucDescription.ucBorderLabel = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ucDescription.ucTextLabel = "Примечание";
+            this.ucDescription.ucTextValue = "Подпись";
+            this.ucDescription.ucWidthLabel = 110;
+            // 
+            // panel2
+            // 
+            this.panel2.Controls.Add(this.ucTypeName);
+            this.panel2.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panel2.Location = new System.Drawing.Point(0, 24);
+            this.panel2.Name = "panel2";
+            this.panel2.Size = new System.Drawing.Size(636, 24);
+            this.panel2.TabIndex = 0;
+            // 
+            // ucTypeName
+            // 
+            this.ucTypeName.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ucTypeName.Location = new System.Drawing.Point(0, 0);
+            this.ucTypeName.Margin = new System.Windows.Forms.Padding(0);
+            this.ucTypeName.MaximumSize = new System.Drawing.Size(2000, 24);
+            this.ucTypeName.MinimumSize = new System.Drawing.Size(100, 24);
+            this.ucTypeName.Name = "ucTypeName";
+            this.ucTypeName.Padding = new System.Windows.Forms.Padding(0, 1, 0, 1);
+            this.ucTypeName.Size = new System.Drawing.Size(636, 24);
+            this.ucTypeName.TabIndex = 0;
+            this.ucTypeName.ucBorderLabel = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ucTypeName.ucLabelAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.ucTypeName.ucTextFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.ucTypeName.ucTextLabel = "Наименование";
+            this.ucTypeName.ucTextValue = "Наименование";
+            this.ucTypeName.ucWidthLabel = 110;
+            // 
+            // panel4
+            // 
+            this.panel4.Controls.Add(this.ucFile1);
+            this.panel4.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panel4.Location = new System.Drawing.Point(0, 0);
+            this.panel4.Name = "panel4";
+            this.panel4.Size = new System.Drawing.Size(636, 24);
+            this.panel4.TabIndex = 2;
+            // 
+            // ucFile1
+            // 
+            this.ucFile1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ucFile1.Location = new System.Drawing.Point(0, 0);
+            this.ucFile1.MaximumSize = new System.Drawing.Size(2000, 24);
+            this.ucFile1.MinimumSize = new System.Drawing.Size(150, 24);
+            this.ucFile1.Name = "ucFile1";
+            this.ucFile1.Size = new System.Drawing.Size(636, 24);
+            this.ucFile1.TabIndex = 5;
+            this.ucFile1.ucTextLabel = "Файлы приложения";
+            this.ucFile1.ucWidthLabel = 120;
+            // 
+            // groupBox1
+            // 
+            this.groupBox1.Controls.Add(this.panel1);
+            this.groupBox1.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.groupBox1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.groupBox1.Location = new System.Drawing.Point(0, 176);
+            this.groupBox1.Name = "groupBox1";
+            this.groupBox1.Size = new System.Drawing.Size(642, 178);
+            this.groupBox1.TabIndex = 2;
+            this.groupBox1.TabStop = false;
+            this.groupBox1.Text = "Информация о документе";
+            // 
+            // lstStrax
+            // 
+            this.lstStrax.Current = null;
+            this.lstStrax.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lstStrax.Location = new System.Drawing.Point(0, 24);
+            this.lstStrax.Name = "lstStrax";
+            this.lstStrax.Size = new System.Drawing.Size(642, 152);
+            this.lstStrax.TabIndex = 0;
+            this.lstStrax.ucDblClickSelect = false;
+            this.lstStrax.ucDockMenu = System.Windows.Forms.DockStyle.Right;
+            this.lstStrax.ucViewButton = false;
+            this.lstStrax.ucViewHeader = true;
+            this.lstStrax.ucViewMenu = true;
+            this.lstStrax.SprChangedEvent += new euControl.gkoSprChangedEvent(this.lstStrax_SprChangedEvent);
+            this.lstStrax.SprActionEvent += new euControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
+            this.lstStrax.SprSortedEvent += new euControl.gkoSprSortedEvent(this.lstStrax_SprSortedEvent);
+            // 
+            // ucFilter
+            // 
+            this.ucFilter.Dock = System.Windows.Forms.DockStyle.Top;
+            this.ucFilter.Location = new System.Drawing.Point(0, 0);
+            this.ucFilter.MaximumSize = new System.Drawing.Size(2000, 24);
+            this.ucFilter.MinimumSize = new System.Drawing.Size(150, 24);
+            this.ucFilter.Name = "ucFilter";
+            this.ucFilter.ParentControl = null;
+            this.ucFilter.Size = new System.Drawing.Size(642, 24);
+            this.ucFilter.TabIndex = 3;
+            this.ucFilter.ucChanged = false;
+            this.ucFilter.ucCheckOK = true;
+            this.ucFilter.ucClearButton = false;
+            this.ucFilter.ucDataType = euControl.euDataType.String;
+            this.ucFilter.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
+            this.ucFilter.ucDoubleValue = 0D;
+            this.ucFilter.ucIntValue = 0;
+            this.ucFilter.ucLabelAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.ucFilter.ucMask = "";
+            this.ucFilter.ucNullable = true;
+            this.ucFilter.ucOK = false;
+            this.ucFilter.ucPassMask = false;
+            this.ucFilter.ucReadOnly = false;
+            this.ucFilter.ucTextFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.ucFilter.ucTextLabel = "Фильтр";
+            this.ucFilter.ucTextValue = "";
+            this.ucFilter.ucValOK = true;
+            this.ucFilter.ucWidthLabel = 83;
+            this.ucFilter.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucFilter_TextChangedEvent);
+            // 
+            // ucDocReestr
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.lstStrax);
+            this.Controls.Add(this.ucFilter);
+            this.Controls.Add(this.groupBox1);
+            this.Name = "ucDocReestr";
+            this.Size = new System.Drawing.Size(642, 354);
+            this.panel1.ResumeLayout(false);
+            this.panel2.ResumeLayout(false);
+            this.panel4.ResumeLayout(false);
+            this.groupBox1.ResumeLayout(false);
+            this.ResumeLayout(false);
+        }
+
+        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.Panel panel2;
+        private euControl.ucLabel ucTypeName;
+        private System.Windows.Forms.Panel panel4;
+        private euControl.ucLabelMemo ucDescription;
+        private System.Windows.Forms.GroupBox groupBox1;
+        private ucFileWeb ucFile1;
+        public euControl.ucTextGrid lstStrax;
+        private euControl.ucText ucFilter;
+    }
+}

@@ -1,0 +1,55 @@
+namespace soltaRix
+{
+    partial class ucEducateLK
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.lstStrax = new euControl.ucTextGridLK();
+            this.SuspendLayout();
+            // 
+            // lstStrax
+            // 
+            this.lstStrax.Current = null;
+            this.lstStrax.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lstStrax.Location = new System.Drawing.Point(0, 0);
+            this.lstStrax.Name = "lstStrax";
+            this.lstStrax.Size = new System.Drawing.Size(679, 312);
+            this.lstStrax.TabIndex = 0;
+            this.lstStrax.ucDblClickSelect = true;
+            this.lstStrax.ucDockMenu = System.Windows.Forms.DockStyle.Right;
+            this.lstStrax.ucViewButton = false;
+            this.lstStrax.ucViewHeader = true;
+            this.lstStrax.ucViewMenu = true;
+            this.lstStrax.SprChangedEvent += new euControl.jalmetixSprChangedEvent(this.lstStrax_SprChangedEvent);
+            this.lstStrax.SprActionEvent += new euControl.jalmetixSprActionEvent(this.lstStrax_SprActionEvent);
+            this.lstStrax.SprSelectEvent += new euControl.jalmetixSprSelectEvent(this.lstStrax_SprSelectEvent);
+            // 
+            // ucEducateLK
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.lstStrax);
+            this.Name = "ucEducateLK";
+            this.Size = new System.Drawing.Size(679, 312);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private euControl.ucTextGridLK lstStrax;
+    }
+}

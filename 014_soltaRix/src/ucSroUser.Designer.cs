@@ -1,0 +1,96 @@
+namespace soltaRix
+{
+    partial class ucSroUser
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.lstStrax = new euControl.ucTextGrid();
+            this.ucText1 = new euControl.ucText();
+            this.ucMonitorWeb1 = new ucMonitorWeb();
+            this.SuspendLayout();
+            // 
+            // lstStrax
+            // 
+            this.lstStrax.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.lstStrax.Current = null;
+            this.lstStrax.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lstStrax.Location = new System.Drawing.Point(0, 24);
+            this.lstStrax.Name = "lstStrax";
+            this.lstStrax.Size = new System.Drawing.Size(838, 230);
+            this.lstStrax.TabIndex = 0;
+            this.lstStrax.ucDblClickSelect = false;
+            this.lstStrax.ucDockMenu = System.Windows.Forms.DockStyle.Right;
+            this.lstStrax.ucViewButton = true;
+            this.lstStrax.ucViewHeader = true;
+            this.lstStrax.ucViewMenu = true;
+            this.lstStrax.SprChangedEvent += this.lstStrax_SprChangedEvent;
+            this.lstStrax.SprActionEvent += this.lstStrax_SprActionEvent;
+            this.lstStrax.SprSortedEvent += this.lstStrax_SprSortedEvent;
+            // 
+            // ucText1
+            // 
+            this.ucText1.Dock = System.Windows.Forms.DockStyle.Top;
+            this.ucText1.Location = new System.Drawing.Point(0, 0);
+            this.ucText1.MaximumSize = new System.Drawing.Size(2000, 24);
+            this.ucText1.MinimumSize = new System.Drawing.Size(150, 24);
+            this.ucText1.Name = "ucText1";
+            this.ucText1.ParentControl = null;
+            this.ucText1.Size = new System.Drawing.Size(838, 24);
+            this.ucText1.TabIndex = 2;
+            this.ucText1.ucChanged = false;
+            this.ucText1.ucCheckOK = true;
+            this.ucText1.ucClearButton = false;
+            this.ucText1.ucDataType = euControl.euDataType.dtString;
+            this.ucText1.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
+            this.ucText1.ucDoubleValue = 0D;
+            this.ucText1.ucIntValue = 0;
+            this.ucText1.ucLabelAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.ucText1.ucMask = "";
+            this.ucText1.ucNullable = true;
+            this.ucText1.ucOK = false;
+            this.ucText1.ucPassMask = false;
+            this.ucText1.ucReadOnly = false;
+            this.ucText1.ucTextFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.ucText1.ucTextLabel = "Поиск";
+            this.ucText1.ucTextValue = "";
+            this.ucText1.ucValOK = true;
+            this.ucText1.ucWidthLabel = 83;
+            this.ucText1.TextChangedEvent += this.ucText1_TextChangedEvent_1;
+            this.ucText1.TextEnterEvent += this.ucText1_TextEnterEvent;
+            // 
+            // ucMonitorWeb1
+            // 
+            this.ucMonitorWeb1.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.ucMonitorWeb1.Location = new System.Drawing.Point(0, 254);
+            this.ucMonitorWeb1.Name = "ucMonitorWeb1";
+            this.ucMonitorWeb1.Size = new System.Drawing.Size(838, 295);
+            this.ucMonitorWeb1.TabIndex = 1;
+            // 
+            // ucSroUser
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.lstStrax);
+            this.Controls.Add(this.ucText1);
+            this.Controls.Add(this.ucMonitorWeb1);
+            this.Name = "ucSroUser";
+            this.Size = new System.Drawing.Size(838, 549);
+            this.ResumeLayout(false);
+        }
+
+        public euControl.ucTextGrid lstStrax;
+        private ucMonitorWeb ucMonitorWeb1;
+        private euControl.ucText ucText1;
+    }
+}

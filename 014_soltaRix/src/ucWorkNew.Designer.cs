@@ -1,0 +1,431 @@
+namespace soltaRix
+{
+    partial class ucWorkNew
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.panel4 = new System.Windows.Forms.Panel();
+            this.ucKPP = new euControl.ucLabel();
+            this.ucDateOGRN = new euControl.ucLabel();
+            this.ucOGRN = new euControl.ucLabel();
+            this.panel6 = new System.Windows.Forms.Panel();
+            this.ucINN = new euControl.ucLabel();
+            this.ucFaks = new euControl.ucLabel();
+            this.ucTelefon = new euControl.ucLabel();
+            this.ucURAdres = new euControl.ucLabel();
+            this.ucAdres = new euControl.ucLabel();
+            this.ucName = new euControl.ucLabel();
+            this.panel3 = new System.Windows.Forms.Panel();
+            this.ucDesc = new euControl.ucLabel();
+            this.ucDolg = new euControl.ucLabel();
+            this.panel2 = new System.Windows.Forms.Panel();
+            this.ucEndDate = new euControl.ucLabel();
+            this.ucStartDate = new euControl.ucLabel();
+            this.ucType = new euControl.ucLabel();
+            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.lstStrax = new euControl.ucTextGrid();
+            this.panel1.SuspendLayout();
+            this.panel4.SuspendLayout();
+            this.panel6.SuspendLayout();
+            this.panel3.SuspendLayout();
+            this.panel2.SuspendLayout();
+            this.groupBox1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // panel1
+            // 
+            this.panel1.Controls.Add(this.panel4);
+            this.panel1.Controls.Add(this.panel6);
+            this.panel1.Controls.Add(this.ucURAdres);
+            this.panel1.Controls.Add(this.ucAdres);
+            this.panel1.Controls.Add(this.ucName);
+            this.panel1.Controls.Add(this.panel3);
+            this.panel1.Controls.Add(this.panel2);
+            this.panel1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.panel1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.panel1.Location = new System.Drawing.Point(3, 16);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(856, 171);
+            this.panel1.TabIndex = 1;
+            // 
+            // panel4
+            // 
+            this.panel4.Controls.Add(this.ucKPP);
+            this.panel4.Controls.Add(this.ucDateOGRN);
+            this.panel4.Controls.Add(this.ucOGRN);
+            this.panel4.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panel4.Location = new System.Drawing.Point(0, 144);
+            this.panel4.Name = "panel4";
+            this.panel4.Size = new System.Drawing.Size(856, 24);
+            this.panel4.TabIndex = 8;
+            // 
+            // ucKPP
+            // 
+            this.ucKPP.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ucKPP.Location = new System.Drawing.Point(510, 0);
+            this.ucKPP.Margin = new System.Windows.Forms.Padding(0);
+            this.ucKPP.MaximumSize = new System.Drawing.Size(2000, 24);
+            this.ucKPP.MinimumSize = new System.Drawing.Size(100, 24);
+            this.ucKPP.Name = "ucKPP";
+            this.ucKPP.Padding = new System.Windows.Forms.Padding(0, 1, 0, 1);
+            this.ucKPP.Size = new System.Drawing.Size(346, 24);
+            this.ucKPP.TabIndex = 6;
+            this.ucKPP.ucBorderLabel = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ucKPP.ucLabelAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.ucKPP.ucTextFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.ucKPP.ucTextLabel = "КПП";
+            this.ucKPP.ucTextValue = "Подпись";
+            this.ucKPP.ucWidthLabel = 110;
+            // 
+            // ucDateOGRN
+            // 
+            this.ucDateOGRN.Dock = System.Windows.Forms.DockStyle.Left;
+            this.ucDateOGRN.Location = new System.Drawing.Point(255, 0);
+            this.ucDateOGRN.Margin = new System.Windows.Forms.Padding(0);
+            this.ucDateOGRN.MaximumSize = new System.Drawing.Size(2000, 24);
+            this.ucDateOGRN.MinimumSize = new System.Drawing.Size(100, 24);
+            this.ucDateOGRN.Name = "ucDateOGRN";
+            this.ucDateOGRN.Padding = new System.Windows.Forms.Padding(0, 1, 0, 1);
+            this.ucDateOGRN.Size = new System.Drawing.Size(255, 24);
+            this.ucDateOGRN.TabIndex = 5;
+            this.ucDateOGRN.ucBorderLabel = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ucDateOGRN.ucLabelAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.ucDateOGRN.ucTextFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.ucDateOGRN.ucTextLabel = "Дата ОГРН";
+            this.ucDateOGRN.ucTextValue = "Подпись";
+            this.ucDateOGRN.ucWidthLabel = 120;
+            // 
+            // ucOGRN
+            // 
+            this.ucOGRN.Dock = System.Windows.Forms.DockStyle.Left;
+            this.ucOGRN.Location = new System.Drawing.Point(0, 0);
+            this.ucOGRN.Margin = new System.Windows.Forms.Padding(0);
+            this.ucOGRN.MaximumSize = new System.Drawing.Size(2000, 24);
+            this.ucOGRN.MinimumSize = new System.Drawing.Size(100, 24);
+            this.ucOGRN.Name = "ucOGRN";
+            this.ucOGRN.Padding = new System.Windows.Forms.Padding(0, 1, 0, 1);
+            this.ucOGRN.Size = new System.Drawing.Size(255, 24);
+            this.ucOGRN.TabIndex = 4;
+            this.ucOGRN.ucBorderLabel = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ucOGRN.ucLabelAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.ucOGRN.ucTextFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.ucOGRN.ucTextLabel = "ОГРН";
+            this.ucOGRN.ucTextValue = "Подпись";
+            this.ucOGRN.ucWidthLabel = 120;
+            // 
+            // panel6
+            // 
+            this.panel6.Controls.Add(this.ucINN);
+            this.panel6.Controls.Add(this.ucFaks);
+            this.panel6.Controls.Add(this.ucTelefon);
+            this.panel6.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panel6.Location = new System.Drawing.Point(0, 120);
+            this.panel6.Name = "panel6";
+            this.panel6.Size = new System.Drawing.Size(856, 24);
+            this.panel6.TabIndex = 4;
+            // 
+            // ucINN
+            // 
+            this.ucINN.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ucINN.Location = new System.Drawing.Point(510, 0);
+            this.ucINN.Margin = new System.Windows.Forms.Padding(0);
+            this.ucINN.MaximumSize = new System.Drawing.Size(2000, 24);
+            this.ucINN.MinimumSize = new System.Drawing.Size(100, 24);
+            this.ucINN.Name = "ucINN";
+            this.ucINN.Padding = new System.Windows.Forms.Padding(0, 1, 0, 1);
+            this.ucINN.Size = new System.Drawing.Size(346, 24);
+            this.ucINN.TabIndex = 3;
+            this.ucINN.ucBorderLabel = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ucINN.ucLabelAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.ucINN.ucTextFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.ucINN.ucTextLabel = "ИНН";
+            this.ucINN.ucTextValue = "Подпись";
+            this.ucINN.ucWidthLabel = 110;
+            // 
+            // ucFaks
+            // 
+            this.ucFaks.Dock = System.Windows.Forms.DockStyle.Left;
+            this.ucFaks.Location = new System.Drawing.Point(255, 0);
+            this.ucFaks.Margin = new System.Windows.Forms.Padding(0);
+            this.ucFaks.MaximumSize = new System.Drawing.Size(2000, 24);
+            this.ucFaks.MinimumSize = new System.Drawing.Size(100, 24);
+            this.ucFaks.Name = "ucFaks";
+            this.ucFaks.Padding = new System.Windows.Forms.Padding(0, 1, 0, 1);
+            this.ucFaks.Size = new System.Drawing.Size(255, 24);
+            this.ucFaks.TabIndex = 1;
+            this.ucFaks.ucBorderLabel = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ucFaks.ucLabelAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.ucFaks.ucTextFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.ucFaks.ucTextLabel = "Факс";
+            this.ucFaks.ucTextValue = "Подпись";
+            this.ucFaks.ucWidthLabel = 120;
+            // 
+            // ucTelefon
+            // 
+            this.ucTelefon.Dock = System.Windows.Forms.DockStyle.Left;
+            this.ucTelefon.Location = new System.Drawing.Point(0, 0);
+            this.ucTelefon.Margin = new System.Windows.Forms.Padding(0);
+            this.ucTelefon.MaximumSize = new System.Drawing.Size(2000, 24);
+            this.ucTelefon.MinimumSize = new System.Drawing.Size(100, 24);
+            this.ucTelefon.Name = "ucTelefon";
+            this.ucTelefon.Padding = new System.Windows.Forms.Padding(0, 1, 0, 1);
+            this.ucTelefon.Size = new System.Drawing.Size(255, 24);
+            this.ucTelefon.TabIndex = 1;
+            this.ucTelefon.ucBorderLabel = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ucTelefon.ucLabelAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.ucTelefon.ucTextFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.ucTelefon.ucTextLabel = "Телефон";
+            this.ucTelefon.ucTextValue = "Подпись";
+            this.ucTelefon.ucWidthLabel = 120;
+            // 
+            // ucURAdres
+            // 
+            this.ucURAdres.Dock = System.Windows.Forms.DockStyle.Top;
+            this.ucURAdres.Location = new System.Drawing.Point(0, 96);
+            this.ucURAdres.Margin = new System.Windows.Forms.Padding(0);
+            this.ucURAdres.MaximumSize = new System.Drawing.Size(2000, 24);
+            this.ucURAdres.MinimumSize = new System.Drawing.Size(100, 24);
+            this.ucURAdres.Name = "ucURAdres";
+            this.ucURAdres.Padding = new System.Windows.Forms.Padding(0, 1, 0, 1);
+            this.ucURAdres.Size = new System.Drawing.Size(856, 24);
+            this.ucURAdres.TabIndex = 9;
+            this.ucURAdres.ucBorderLabel = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ucURAdres.ucLabelAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.ucURAdres.ucTextFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.ucURAdres.ucTextLabel = "Юридический адрес";
+            this.ucURAdres.ucTextValue = "Подпись";
+            this.ucURAdres.ucWidthLabel = 120;
+            // 
+            // ucAdres
+            // 
+            this.ucAdres.Dock = System.Windows.Forms.DockStyle.Top;
+            this.ucAdres.Location = new System.Drawing.Point(0, 72);
+            this.ucAdres.Margin = new System.Windows.Forms.Padding(0);
+            this.ucAdres.MaximumSize = new System.Drawing.Size(2000, 24);
+            this.ucAdres.MinimumSize = new System.Drawing.Size(100, 24);
+            this.ucAdres.Name = "ucAdres";
+            this.ucAdres.Padding = new System.Windows.Forms.Padding(0, 1, 0, 1);
+            this.ucAdres.Size = new System.Drawing.Size(856, 24);
+            this.ucAdres.TabIndex = 1;
+            this.ucAdres.ucBorderLabel = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ucAdres.ucLabelAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.ucAdres.ucTextFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.ucAdres.ucTextLabel = "Адрес";
+            this.ucAdres.ucTextValue = "Подпись";
+            this.ucAdres.ucWidthLabel = 120;
+            // 
+            // ucName
+            // 
+            this.ucName.Dock = System.Windows.Forms.DockStyle.Top;
+            this.ucName.Location = new System.Drawing.Point(0, 48);
+            this.ucName.Margin = new System.Windows.Forms.Padding(0);
+            this.ucName.MaximumSize = new System.Drawing.Size(2000, 24);
+            this.ucName.MinimumSize = new System.Drawing.Size(100, 24);
+            this.ucName.Name = "ucName";
+            this.ucName.Padding = new System.Windows.Forms.Padding(0, 1, 0, 1);
+            this.ucName.Size = new System.Drawing.Size(856, 24);
+            this.ucName.TabIndex = 1;
+            this.ucName.ucBorderLabel = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ucName.ucLabelAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.ucName.ucTextFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.ucName.ucTextLabel = "Компания";
+            this.ucName.ucTextValue = "Подпись";
+            this.ucName.ucWidthLabel = 120;
+            // 
+            // panel3
+            // 
+            this.panel3.Controls.Add(this.ucDesc);
+            this.panel3.Controls.Add(this.ucDolg);
+            this.panel3.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panel3.Location = new System.Drawing.Point(0, 24);
+            this.panel3.Name = "panel3";
+            this.panel3.Size = new System.Drawing.Size(856, 24);
+            this.panel3.TabIndex = 1;
+            // 
+            // ucDesc
+            // 
+            this.ucDesc.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ucDesc.Location = new System.Drawing.Point(255, 0);
+            this.ucDesc.Margin = new System.Windows.Forms.Padding(0);
+            this.ucDesc.MaximumSize = new System.Drawing.Size(2000, 24);
+            this.ucDesc.MinimumSize = new System.Drawing.Size(100, 24);
+            this.ucDesc.Name = "ucDesc";
+            this.ucDesc.Padding = new System.Windows.Forms.Padding(0, 1, 0, 1);
+            this.ucDesc.Size = new System.Drawing.Size(601, 24);
+            this.ucDesc.TabIndex = 7;
+            this.ucDesc.ucBorderLabel = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ucDesc.ucLabelAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.ucDesc.ucTextFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.ucDesc.ucTextLabel = "Примечание";
+            this.ucDesc.ucTextValue = "Подпись";
+            this.ucDesc.ucWidthLabel = 120;
+            // 
+            // ucDolg
+            // 
+            this.ucDolg.Dock = System.Windows.Forms.DockStyle.Left;
+            this.ucDolg.Location = new System.Drawing.Point(0, 0);
+            this.ucDolg.Margin = new System.Windows.Forms.Padding(0);
+            this.ucDolg.MaximumSize = new System.Drawing.Size(2000, 24);
+            this.ucDolg.MinimumSize = new System.Drawing.Size(100, 24);
+            this.ucDolg.Name = "ucDolg";
+            this.ucDolg.Padding = new System.Windows.Forms.Padding(0, 1, 0, 1);
+            this.ucDolg.Size = new System.Drawing.Size(255, 24);
+            this.ucDolg.TabIndex = 1;
+            this.ucDolg.ucBorderLabel = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ucDolg.ucLabelAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.ucDolg.ucTextFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.ucDolg.ucTextLabel = "Должность";
+            this.ucDolg.ucTextValue = "Подпись";
+            this.ucDolg.ucWidthLabel = 120;
+            // 
+            // panel2
+            // 
+            this.panel2.Controls.Add(this.ucEndDate);
+            this.panel2.Controls.Add(this.ucStartDate);
+            this.panel2.Controls.Add(this.ucType);
+            this.panel2.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panel2.Location = new System.Drawing.Point(0, 0);
+            this.panel2.Name = "panel2";
+            this.panel2.Size = new System.Drawing.Size(856, 24);
+            this.panel2.TabIndex = 0;
+            // 
+            // ucEndDate
+            // 
+            this.ucEndDate.Dock = System.Windows.Forms.DockStyle.Left;
+            this.ucEndDate.Location = new System.Drawing.Point(510, 0);
+            this.ucEndDate.Margin = new System.Windows.Forms.Padding(0);
+            this.ucEndDate.MaximumSize = new System.Drawing.Size(2000, 24);
+            this.ucEndDate.MinimumSize = new System.Drawing.Size(100, 24);
+            this.ucEndDate.Name = "ucEndDate";
+            this.ucEndDate.Padding = new System.Windows.Forms.Padding(0, 1, 0, 1);
+            this.ucEndDate.Size = new System.Drawing.Size(255, 24);
+            this.ucEndDate.TabIndex = 2;
+            this.ucEndDate.ucBorderLabel = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ucEndDate.ucLabelAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.ucEndDate.ucTextFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.ucEndDate.ucTextLabel = "Дата окончания ТД";
+            this.ucEndDate.ucTextValue = "Подпись";
+            this.ucEndDate.ucWidthLabel = 110;
+            // 
+            // ucStartDate
+            // 
+            this.ucStartDate.Dock = System.Windows.Forms.DockStyle.Left;
+            this.ucStartDate.Location = new System.Drawing.Point(255, 0);
+            this.ucStartDate.Margin = new System.Windows.Forms.Padding(0);
+            this.ucStartDate.MaximumSize = new System.Drawing.Size(2000, 24);
+            this.ucStartDate.MinimumSize = new System.Drawing.Size(100, 24);
+            this.ucStartDate.Name = "ucStartDate";
+            this.ucStartDate.Padding = new System.Windows.Forms.Padding(0, 1, 0, 1);
+            this.ucStartDate.Size = new System.Drawing.Size(255, 24);
+            this.ucStartDate.TabIndex = 1;
+            this.ucStartDate.ucBorderLabel = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ucStartDate.ucLabelAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.ucStartDate.ucTextFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.ucStartDate.ucTextLabel = "Дата заключения ТД";
+            this.ucStartDate.ucTextValue = "Подпись";
+            this.ucStartDate.ucWidthLabel = 120;
+            // 
+            // ucType
+            // 
+            this.ucType.Dock = System.Windows.Forms.DockStyle.Left;
+            this.ucType.Location = new System.Drawing.Point(0, 0);
+            this.ucType.Margin = new System.Windows.Forms.Padding(0);
+            this.ucType.MaximumSize = new System.Drawing.Size(2000, 24);
+            this.ucType.MinimumSize = new System.Drawing.Size(100, 24);
+            this.ucType.Name = "ucType";
+            this.ucType.Padding = new System.Windows.Forms.Padding(0, 1, 0, 1);
+            this.ucType.Size = new System.Drawing.Size(255, 24);
+            this.ucType.TabIndex = 0;
+            this.ucType.ucBorderLabel = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ucType.ucLabelAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.ucType.ucTextFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.ucType.ucTextLabel = "Тип";
+            this.ucType.ucTextValue = "Подпись";
+            this.ucType.ucWidthLabel = 120;
+            // 
+            // groupBox1
+            // 
+            this.groupBox1.Controls.Add(this.panel1);
+            this.groupBox1.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.groupBox1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.groupBox1.Location = new System.Drawing.Point(0, 296);
+            this.groupBox1.Name = "groupBox1";
+            this.groupBox1.Size = new System.Drawing.Size(862, 190);
+            this.groupBox1.TabIndex = 2;
+            this.groupBox1.TabStop = false;
+            this.groupBox1.Text = "Информация о новом месте работы";
+            // 
+            // lstStrax
+            // 
+            this.lstStrax.Current = null;
+            this.lstStrax.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lstStrax.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.lstStrax.Location = new System.Drawing.Point(0, 0);
+            this.lstStrax.Name = "lstStrax";
+            this.lstStrax.Size = new System.Drawing.Size(862, 296);
+            this.lstStrax.TabIndex = 0;
+            this.lstStrax.ucDblClickSelect = false;
+            this.lstStrax.ucDockMenu = System.Windows.Forms.DockStyle.Right;
+            this.lstStrax.ucViewButton = false;
+            this.lstStrax.ucViewHeader = true;
+            this.lstStrax.ucViewMenu = true;
+            this.lstStrax.SprChangedEvent += new euControl.jalmetixSprChangedEvent(this.lstStrax_SprChangedEvent);
+            this.lstStrax.SprActionEvent += new euControl.jalmetixSprActionEvent(this.lstStrax_SprActionEvent);
+            // 
+            // ucWorkNew
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.lstStrax);
+            this.Controls.Add(this.groupBox1);
+            this.Name = "ucWorkNew";
+            this.Size = new System.Drawing.Size(862, 486);
+            this.panel1.ResumeLayout(false);
+            this.panel4.ResumeLayout(false);
+            this.panel6.ResumeLayout(false);
+            this.panel3.ResumeLayout(false);
+            this.panel2.ResumeLayout(false);
+            this.groupBox1.ResumeLayout(false);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private euControl.ucTextGrid lstStrax;
+        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.Panel panel2;
+        private euControl.ucLabel ucName;
+        private euControl.ucLabel ucType;
+        private System.Windows.Forms.Panel panel3;
+        private euControl.ucLabel ucDolg;
+        private euControl.ucLabel ucAdres;
+        private System.Windows.Forms.Panel panel6;
+        private euControl.ucLabel ucTelefon;
+        private euControl.ucLabel ucFaks;
+        private System.Windows.Forms.GroupBox groupBox1;
+        private euControl.ucLabel ucDesc;
+        private System.Windows.Forms.Panel panel4;
+        private euControl.ucLabel ucStartDate;
+        private euControl.ucLabel ucEndDate;
+        private euControl.ucLabel ucINN;
+        private euControl.ucLabel ucOGRN;
+        private euControl.ucLabel ucDateOGRN;
+        private euControl.ucLabel ucURAdres;
+        private euControl.ucLabel ucKPP;
+    }
+}

@@ -1,0 +1,5 @@
+using Excel = Microsoft.Office.Interop.Excel;
+
+namespace welsaNia
+{
+}
