@@ -575,7 +575,7 @@ namespace kiSetupTools
             this.tbGRN.ucChanged = false;
             this.tbGRN.ucCheckOK = true;
             this.tbGRN.ucClearButton = false;
-            this.tbGRN.ucDataType = alvaVel.euDataType.String;
+            this.tbGRN.ucDataType = xmlControl.euDataType.String;
             this.tbGRN.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbGRN.ucDoubleValue = double.MinValue;
             this.tbGRN.ucImageView = false;
@@ -592,7 +592,7 @@ namespace kiSetupTools
             this.tbGRN.ucTextLabel = "ОГРН";
             this.tbGRN.ucTextValue = "";
             this.tbGRN.ucWidthLabel = 230;
-            this.tbGRN.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbGRN.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             // 
             // tbOrgPhone
             // 
@@ -609,7 +609,7 @@ namespace kiSetupTools
             this.tbOrgPhone.ucChanged = false;
             this.tbOrgPhone.ucCheckOK = true;
             this.tbOrgPhone.ucClearButton = false;
-            this.tbOrgPhone.ucDataType = alvaVel.euDataType.String;
+            this.tbOrgPhone.ucDataType = xmlControl.euDataType.String;
             this.tbOrgPhone.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbOrgPhone.ucDoubleValue = double.MinValue;
             this.tbOrgPhone.ucImageView = false;
@@ -626,7 +626,7 @@ namespace kiSetupTools
             this.tbOrgPhone.ucTextLabel = "Контактный телефон";
             this.tbOrgPhone.ucTextValue = "";
             this.tbOrgPhone.ucWidthLabel = 230;
-            this.tbOrgPhone.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbOrgPhone.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             // 
             // tbOrgAddress
             // 
@@ -643,7 +643,7 @@ namespace kiSetupTools
             this.tbOrgAddress.ucChanged = false;
             this.tbOrgAddress.ucCheckOK = true;
             this.tbOrgAddress.ucClearButton = false;
-            this.tbOrgAddress.ucDataType = alvaVel.euDataType.String;
+            this.tbOrgAddress.ucDataType = xmlControl.euDataType.String;
             this.tbOrgAddress.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbOrgAddress.ucDoubleValue = double.MinValue;
             this.tbOrgAddress.ucImageView = false;
@@ -660,7 +660,7 @@ namespace kiSetupTools
             this.tbOrgAddress.ucTextLabel = "Контактный адрес";
             this.tbOrgAddress.ucTextValue = "";
             this.tbOrgAddress.ucWidthLabel = 230;
-            this.tbOrgAddress.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbOrgAddress.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             // 
             // tbUrNameSokr
             // 
@@ -677,7 +677,7 @@ namespace kiSetupTools
             this.tbUrNameSokr.ucChanged = false;
             this.tbUrNameSokr.ucCheckOK = true;
             this.tbUrNameSokr.ucClearButton = false;
-            this.tbUrNameSokr.ucDataType = alvaVel.euDataType.String;
+            this.tbUrNameSokr.ucDataType = xmlControl.euDataType.String;
             this.tbUrNameSokr.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbUrNameSokr.ucDoubleValue = double.MinValue;
             this.tbUrNameSokr.ucImageView = false;
@@ -694,7 +694,7 @@ namespace kiSetupTools
             this.tbUrNameSokr.ucTextLabel = "Краткое наименование юридического лица";
             this.tbUrNameSokr.ucTextValue = "";
             this.tbUrNameSokr.ucWidthLabel = 230;
-            this.tbUrNameSokr.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbUrNameSokr.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             // 
             // tbUrName
             // 
@@ -711,7 +711,7 @@ namespace kiSetupTools
             this.tbUrName.ucChanged = false;
             this.tbUrName.ucCheckOK = true;
             this.tbUrName.ucClearButton = false;
-            this.tbUrName.ucDataType = alvaVel.euDataType.String;
+            this.tbUrName.ucDataType = xmlControl.euDataType.String;
             this.tbUrName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbUrName.ucDoubleValue = double.MinValue;
             this.tbUrName.ucImageView = false;
@@ -728,7 +728,7 @@ namespace kiSetupTools
             this.tbUrName.ucTextLabel = "Полное наименование юридического лица";
             this.tbUrName.ucTextValue = "";
             this.tbUrName.ucWidthLabel = 230;
-            this.tbUrName.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbUrName.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             // 
             // cbOrder
             // 
@@ -933,7 +933,7 @@ namespace kiSetupTools
             this.tbORGPOL.ucChanged = false;
             this.tbORGPOL.ucCheckOK = true;
             this.tbORGPOL.ucClearButton = false;
-            this.tbORGPOL.ucDataType = alvaVel.euDataType.String;
+            this.tbORGPOL.ucDataType = xmlControl.euDataType.String;
             this.tbORGPOL.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbORGPOL.ucDoubleValue = double.MinValue;
             this.tbORGPOL.ucImageView = false;
@@ -950,7 +950,7 @@ namespace kiSetupTools
             this.tbORGPOL.ucTextLabel = "Офис получения";
             this.tbORGPOL.ucTextValue = "";
             this.tbORGPOL.ucWidthLabel = 190;
-            this.tbORGPOL.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbORGPOL.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             // 
             // cbSignTitul
             // 
@@ -979,7 +979,7 @@ namespace kiSetupTools
             this.tbPrefix.ucChanged = false;
             this.tbPrefix.ucCheckOK = true;
             this.tbPrefix.ucClearButton = false;
-            this.tbPrefix.ucDataType = alvaVel.euDataType.String;
+            this.tbPrefix.ucDataType = xmlControl.euDataType.String;
             this.tbPrefix.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbPrefix.ucDoubleValue = double.MinValue;
             this.tbPrefix.ucImageView = false;
@@ -996,7 +996,7 @@ namespace kiSetupTools
             this.tbPrefix.ucTextLabel = "Префикс кадастрового номера";
             this.tbPrefix.ucTextValue = "";
             this.tbPrefix.ucWidthLabel = 190;
-            this.tbPrefix.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbPrefix.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             // 
             // tbPathToImage
             // 
@@ -1022,8 +1022,8 @@ namespace kiSetupTools
             this.tbPathToImage.ucTextValue = "";
             this.tbPathToImage.ucValue = -1L;
             this.tbPathToImage.ucWidthLabel = 190;
-            this.tbPathToImage.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
-            this.tbPathToImage.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.tbPathToImage_TextSprChangedEvent);
+            this.tbPathToImage.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbPathToImage.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.tbPathToImage_TextSprChangedEvent);
             // 
             // groupBox3
             // 
@@ -1098,7 +1098,7 @@ namespace kiSetupTools
             this.ucHTTP.ucChanged = false;
             this.ucHTTP.ucCheckOK = true;
             this.ucHTTP.ucClearButton = false;
-            this.ucHTTP.ucDataType = alvaVel.euDataType.String;
+            this.ucHTTP.ucDataType = xmlControl.euDataType.String;
             this.ucHTTP.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucHTTP.ucDoubleValue = double.MinValue;
             this.ucHTTP.ucImageView = false;
@@ -1115,7 +1115,7 @@ namespace kiSetupTools
             this.ucHTTP.ucTextLabel = "Адрес сервера обновления";
             this.ucHTTP.ucTextValue = "";
             this.ucHTTP.ucWidthLabel = 190;
-            this.ucHTTP.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.ucHTTP.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             // 
             // tbPathToUpdate
             // 
@@ -1142,8 +1142,8 @@ namespace kiSetupTools
             this.tbPathToUpdate.ucTextValue = "";
             this.tbPathToUpdate.ucValue = -1L;
             this.tbPathToUpdate.ucWidthLabel = 190;
-            this.tbPathToUpdate.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
-            this.tbPathToUpdate.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.tbPathToUpdate_TextSprChangedEvent);
+            this.tbPathToUpdate.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbPathToUpdate.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.tbPathToUpdate_TextSprChangedEvent);
             // 
             // groupBox4
             // 

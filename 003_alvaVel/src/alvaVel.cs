@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Resources;
 using System.ComponentModel;
+using xmlControl;
 
 namespace alvaVel
 {

@@ -1,4 +1,5 @@
 using System;
+using xmlControl;
 
 namespace alvaVel {
     public class ucText : System.Windows.Forms.UserControl, IDataChange {

@@ -59,7 +59,7 @@ namespace alvaVel
             this.ucAdrKorp.TabIndex = 8;
             this.ucAdrKorp.ucChanged = false;
             this.ucAdrKorp.ucCheckOK = true;
-            this.ucAdrKorp.ucDataType = alvaVel.euDataType.dtText;
+            this.ucAdrKorp.ucDataType = xmlControl.euDataType.dtText;
             this.ucAdrKorp.ucDoubleValue = 0D;
             this.ucAdrKorp.ucIntValue = 0;
             this.ucAdrKorp.ucMask = "";
@@ -69,7 +69,7 @@ namespace alvaVel
             this.ucAdrKorp.ucTextLabel = "Адрес для корреспонденции";
             this.ucAdrKorp.ucTextValue = "";
             this.ucAdrKorp.ucWidthLabel = 160;
-            this.ucAdrKorp.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucAdrKorp_TextChangedEvent);
+            this.ucAdrKorp.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucAdrKorp_TextChangedEvent);
             // 
             // ucAdrHome
             // 
@@ -83,7 +83,7 @@ namespace alvaVel
             this.ucAdrHome.TabIndex = 1;
             this.ucAdrHome.ucChanged = false;
             this.ucAdrHome.ucCheckOK = true;
-            this.ucAdrHome.ucDataType = alvaVel.euDataType.dtText;
+            this.ucAdrHome.ucDataType = xmlControl.euDataType.dtText;
             this.ucAdrHome.ucDoubleValue = 0D;
             this.ucAdrHome.ucIntValue = 0;
             this.ucAdrHome.ucMask = "";
@@ -93,7 +93,7 @@ namespace alvaVel
             this.ucAdrHome.ucTextLabel = "Адрес домашний";
             this.ucAdrHome.ucTextValue = "";
             this.ucAdrHome.ucWidthLabel = 160;
-            this.ucAdrHome.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucAdrKorp_TextChangedEvent);
+            this.ucAdrHome.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucAdrKorp_TextChangedEvent);
             // 
             // ucAdrSB
             // 
@@ -115,7 +115,7 @@ namespace alvaVel
             this.ucAdrSB.ucTextValue = "";
             this.ucAdrSB.ucValue = -1L;
             this.ucAdrSB.ucWidthLabel = 70;
-            this.ucAdrSB.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucAdrKorp_TextChangedEvent);
+            this.ucAdrSB.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucAdrKorp_TextChangedEvent);
             // 
             // ucAdrFO
             // 
@@ -137,8 +137,8 @@ namespace alvaVel
             this.ucAdrFO.ucTextValue = "";
             this.ucAdrFO.ucValue = -1L;
             this.ucAdrFO.ucWidthLabel = 160;
-            this.ucAdrFO.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucAdrFO_TextSprChangedEvent);
-            this.ucAdrFO.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucAdrFO_TextChangedEvent);
+            this.ucAdrFO.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucAdrFO_TextSprChangedEvent);
+            this.ucAdrFO.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucAdrFO_TextChangedEvent);
             // 
             // ucTextAdres
             // 

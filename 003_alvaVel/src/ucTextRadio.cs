@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using xmlControl;
 
 namespace alvaVel
 {
@@ -188,7 +189,7 @@ namespace alvaVel
         public IDataParent ParentControl { get { return _parentControl; } set { _parentControl = value; } }
 
         [Category("Data")]
-        public event alvaVel.gkoTextChangedEvent TextChangedEvent;
+        public event xmlControl.gkoTextChangedEvent TextChangedEvent;
         /// <summary>
         /// Arguments are the sender, the changed flag and the validity flag. Nothing is raised when
         /// there are no subscribers.

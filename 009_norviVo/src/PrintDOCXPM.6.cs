@@ -172,7 +172,7 @@ namespace norviVo
                 item.KN = RT(objZU.zuVellenixlNumber);
                 item.Adres = RT(objZU.zuAddressView);
                 // The category code is turned into its text through the full category dictionary.
-                item.Kat = RT(((alvaVel.recArrayCODE)(new kiCommonType.dictCategoryCodeFull())).GetValueByCode(objZU.zuCategoryCode));
+                item.Kat = RT(((xmlControl.recArrayCODE)(new kiCommonType.dictCategoryCodeFull())).GetValueByCode(objZU.zuCategoryCode));
                 item.RI = RT(objZU.zuUtilizationByDoc);
                 item.SQ = RT(objZU.pmSquareStr + "±" + DTS(NI(objZU.zuErrorSquareStr)));
                 int j = 1;

@@ -318,7 +318,7 @@ namespace norviVo
             //2-я строка
             tab.Rows[1].MergeCellsEmpty(0, 1);
             tab.Rows[1].Cells[0].Paragraphs.First().Append("1. Акт обследования подготовлен в результате выполнения кадастровых работ в целях предоставления в орган регистрации прав заявления о снятии с учета ").Font(new FontFamily("Times New Roman")).FontSize(10).Bold().Alignment = Novacode.Alignment.left;
-            tab.Rows[1].Cells[0].Paragraphs.First().Append(PB(((alvaVel.recArrayCODE)(new kiCommonType.dictVidObjectValue())).GetValueByCode(arrObjSel.flActVid))).Font(new FontFamily("Times New Roman")).FontSize(10).Bold().Alignment = Novacode.Alignment.left;
+            tab.Rows[1].Cells[0].Paragraphs.First().Append(PB(((xmlControl.recArrayCODE)(new kiCommonType.dictVidObjectValue())).GetValueByCode(arrObjSel.flActVid))).Font(new FontFamily("Times New Roman")).FontSize(10).Bold().Alignment = Novacode.Alignment.left;
             tab.Rows[1].Cells[0].Paragraphs.First().Append(" с кадастровым №").Font(new FontFamily("Times New Roman")).FontSize(10).Bold().Alignment = Novacode.Alignment.left;
             tab.Rows[1].Cells[0].Paragraphs.First().Append(PB(arrObjSel.flActKn)).Font(new FontFamily("Times New Roman")).FontSize(10).Bold().UnderlineStyle(Novacode.UnderlineStyle.singleLine).Alignment = Novacode.Alignment.left;
             // Only the target code "check" produces the "registered" wording. Any other code,
@@ -581,7 +581,7 @@ namespace norviVo
 
             //3-я строка
             tab.Rows[2].MergeCellsEmpty(0, 2);
-            tab.Rows[2].Cells[0].Paragraphs.First().Append(PB(((alvaVel.recArrayCODE)(new kiCommonType.dictVidObjectValue())).GetValueByCode(arrObjSel.flActVid))).Font(new FontFamily("Times New Roman")).FontSize(10).Bold().UnderlineStyle(Novacode.UnderlineStyle.singleLine).Alignment = Novacode.Alignment.center;
+            tab.Rows[2].Cells[0].Paragraphs.First().Append(PB(((xmlControl.recArrayCODE)(new kiCommonType.dictVidObjectValue())).GetValueByCode(arrObjSel.flActVid))).Font(new FontFamily("Times New Roman")).FontSize(10).Bold().UnderlineStyle(Novacode.UnderlineStyle.singleLine).Alignment = Novacode.Alignment.center;
             tab.Rows[2].Cells[0].SetBorder(Novacode.TableCellBorderType.Left, new Novacode.Border(Novacode.BorderStyle.Tcbs_single, Novacode.BorderSize.one, 0, System.Drawing.Color.Black));
             tab.Rows[2].Cells[0].SetBorder(Novacode.TableCellBorderType.Right, new Novacode.Border(Novacode.BorderStyle.Tcbs_single, Novacode.BorderSize.one, 0, System.Drawing.Color.Black));
             tab.Rows[2].Cells[0].VerticalAlignment = Novacode.VerticalAlignment.Center;

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 using kiCommonType;
 using alvaVel;
+using xmlControl;
 
 using ScaleTypes = garveRo.ScaleTypes;
 using DirectionTypes = garveRo.DirectionTypes;

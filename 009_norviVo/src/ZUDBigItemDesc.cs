@@ -2,6 +2,7 @@ using System;
 using kiCommonType;
 using System.Xml;
 using alvaVel;
+using xmlControl;
 
 namespace norviVo
 {

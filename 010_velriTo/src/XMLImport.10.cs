@@ -7,7 +7,6 @@ using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography.Xml;
 using System.Globalization;
 
-using lkControl;
 
 namespace velriTo
 {

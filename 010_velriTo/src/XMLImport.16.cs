@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml;
 using kiCommonType;
-using lkControl;
 using garveRo;
 using velriTo;
 

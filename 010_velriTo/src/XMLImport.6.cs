@@ -9,7 +9,6 @@ using alvaVel.PropertyForm;
 using alvaVel.RegionInfoForm;
 using kiCommonType;
 using garveRo;
-using lkControl;
 using Object = System.Object;
 
 namespace velriTo

@@ -1130,7 +1130,7 @@ namespace velriTo
                         if (itemChild.Name.Contains("Region"))
                         {
                             // The region code is replaced by its name from the subject dictionary.
-                            region = ((alvaVel.recArrayCODE)new kiCommonType.dictSubject08()).GetValueByCode(itemChild.InnerText);
+                            region = ((xmlControl.recArrayCODE)new kiCommonType.dictSubject08()).GetValueByCode(itemChild.InnerText);
                         }
                         if (itemChild.Name.Contains("District"))
                             district = itemChild.Attributes["Name"].Value.Replace("#", "№")

@@ -5,7 +5,6 @@ using kiCommonType; // class uDataCommon
 using clsRegister;
 using alvaVel;
 using System.Data.SqlClient;
-using lkControl;
 using System.Windows.Forms;
 using kiSetup;
 using System.Xml.Schema;

@@ -152,7 +152,7 @@ namespace velriTo
 			this.ucPages.ucChanged = true;
 			this.ucPages.ucCheckOK = true;
 			this.ucPages.ucClearButton = false;
-			this.ucPages.ucDataType = alvaVel.euDataType.euInteger;
+			this.ucPages.ucDataType = xmlControl.euDataType.euInteger;
 			this.ucPages.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucPages.ucDoubleValue = double.MinValue;
 			this.ucPages.ucImageView = false;
@@ -169,7 +169,7 @@ namespace velriTo
 			this.ucPages.ucTextLabel = "Кол-во листов";
 			this.ucPages.ucTextValue = "0";
 			this.ucPages.ucWidthLabel = 100;
-			this.ucPages.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucTypeDocName_TextChangedEvent);
+			this.ucPages.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucTypeDocName_TextChangedEvent);
 			// 
 			// ucSource
 			// 
@@ -184,7 +184,7 @@ namespace velriTo
 			this.ucSource.ucChanged = false;
 			this.ucSource.ucCheckOK = true;
 			this.ucSource.ucClearButton = false;
-			this.ucSource.ucDataType = alvaVel.euDataType.euString;
+			this.ucSource.ucDataType = xmlControl.euDataType.euString;
 			this.ucSource.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucSource.ucDoubleValue = double.MinValue;
 			this.ucSource.ucImageView = false;
@@ -201,7 +201,7 @@ namespace velriTo
 			this.ucSource.ucTextLabel = "Публикация";
 			this.ucSource.ucTextValue = "";
 			this.ucSource.ucWidthLabel = 100;
-			this.ucSource.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucTypeDocName_TextChangedEvent);
+			this.ucSource.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucTypeDocName_TextChangedEvent);
 			// 
 			// ucImagePath
 			// 
@@ -232,10 +232,10 @@ namespace velriTo
 			this.ucImagePath.ucToolTipDoc = "Просмотр документа";
 			this.ucImagePath.ucToolTipSelect = "Выбор";
 			this.ucImagePath.ucWidthLabel = 100;
-			this.ucImagePath.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucTypeDocName_TextChangedEvent);
+			this.ucImagePath.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucTypeDocName_TextChangedEvent);
 			this.ucImagePath.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucTextSprCODE1_TextSprCODEChangedEvent);
-			this.ucImagePath.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.ucImagePath_TextSprClearEvent);
-			this.ucImagePath.TextSprSelectDocEvent += new alvaVel.gkoTextSprSelectDocEvent(this.ucImagePath_TextSprSelectDocEvent);
+			this.ucImagePath.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucImagePath_TextSprClearEvent);
+			this.ucImagePath.TextSprSelectDocEvent += new xmlControl.gkoTextSprSelectDocEvent(this.ucImagePath_TextSprSelectDocEvent);
 			// 
 			// ucIssueOrg
 			// 
@@ -259,9 +259,9 @@ namespace velriTo
 			this.ucIssueOrg.ucTextValue = "";
 			this.ucIssueOrg.ucValue = ((long)(-1));
 			this.ucIssueOrg.ucWidthLabel = 100;
-			this.ucIssueOrg.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucIssueOrg_TextChangedEvent);
-			this.ucIssueOrg.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucIssueOrg_TextSprChangedEvent);
-			this.ucIssueOrg.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.ucIssueOrg_TextSprClearEvent);
+			this.ucIssueOrg.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucIssueOrg_TextChangedEvent);
+			this.ucIssueOrg.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucIssueOrg_TextSprChangedEvent);
+			this.ucIssueOrg.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucIssueOrg_TextSprClearEvent);
 			// 
 			// panel4
 			// 
@@ -287,7 +287,7 @@ namespace velriTo
 			this.ucStartDate.ucChanged = false;
 			this.ucStartDate.ucCheckOK = true;
 			this.ucStartDate.ucClearButton = false;
-			this.ucStartDate.ucDataType = alvaVel.euDataType.euDate;
+			this.ucStartDate.ucDataType = xmlControl.euDataType.euDate;
 			this.ucStartDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucStartDate.ucDoubleValue = double.MinValue;
 			this.ucStartDate.ucImageView = false;
@@ -305,7 +305,7 @@ namespace velriTo
 			this.ucStartDate.ucTextValue = "";
 			this.ucStartDate.ucWidthLabel = 130;
 			this.ucStartDate.Visible = false;
-			this.ucStartDate.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucTypeDocName_TextChangedEvent);
+			this.ucStartDate.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucTypeDocName_TextChangedEvent);
 			// 
 			// panel5
 			// 
@@ -328,7 +328,7 @@ namespace velriTo
 			this.ucDocDate.ucChanged = false;
 			this.ucDocDate.ucCheckOK = true;
 			this.ucDocDate.ucClearButton = false;
-			this.ucDocDate.ucDataType = alvaVel.euDataType.euDate;
+			this.ucDocDate.ucDataType = xmlControl.euDataType.euDate;
 			this.ucDocDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucDocDate.ucDoubleValue = double.MinValue;
 			this.ucDocDate.ucImageView = false;
@@ -345,7 +345,7 @@ namespace velriTo
 			this.ucDocDate.ucTextLabel = "Дата документа";
 			this.ucDocDate.ucTextValue = "";
 			this.ucDocDate.ucWidthLabel = 100;
-			this.ucDocDate.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucTypeDocName_TextChangedEvent);
+			this.ucDocDate.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucTypeDocName_TextChangedEvent);
 			// 
 			// panel2
 			// 
@@ -371,7 +371,7 @@ namespace velriTo
 			this.ucDocNum.ucChanged = false;
 			this.ucDocNum.ucCheckOK = true;
 			this.ucDocNum.ucClearButton = false;
-			this.ucDocNum.ucDataType = alvaVel.euDataType.euString;
+			this.ucDocNum.ucDataType = xmlControl.euDataType.euString;
 			this.ucDocNum.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucDocNum.ucDoubleValue = double.MinValue;
 			this.ucDocNum.ucImageView = false;
@@ -388,7 +388,7 @@ namespace velriTo
 			this.ucDocNum.ucTextLabel = "Номер документа";
 			this.ucDocNum.ucTextValue = "";
 			this.ucDocNum.ucWidthLabel = 130;
-			this.ucDocNum.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucTypeDocName_TextChangedEvent);
+			this.ucDocNum.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucTypeDocName_TextChangedEvent);
 			// 
 			// panel3
 			// 
@@ -411,7 +411,7 @@ namespace velriTo
 			this.ucDocSeries.ucChanged = false;
 			this.ucDocSeries.ucCheckOK = true;
 			this.ucDocSeries.ucClearButton = false;
-			this.ucDocSeries.ucDataType = alvaVel.euDataType.euString;
+			this.ucDocSeries.ucDataType = xmlControl.euDataType.euString;
 			this.ucDocSeries.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucDocSeries.ucDoubleValue = double.MinValue;
 			this.ucDocSeries.ucImageView = false;
@@ -428,7 +428,7 @@ namespace velriTo
 			this.ucDocSeries.ucTextLabel = "Серия документа";
 			this.ucDocSeries.ucTextValue = "";
 			this.ucDocSeries.ucWidthLabel = 100;
-			this.ucDocSeries.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucTypeDocName_TextChangedEvent);
+			this.ucDocSeries.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucTypeDocName_TextChangedEvent);
 			// 
 			// ucDocName
 			// 
@@ -451,9 +451,9 @@ namespace velriTo
 			this.ucDocName.ucValue = ((long)(-1));
 			this.ucDocName.ucVisibleMenu = true;
 			this.ucDocName.ucWidthLabel = 100;
-			this.ucDocName.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucDocName_TextChangedEvent);
-			this.ucDocName.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucDocName_TextSprChangedEvent);
-			this.ucDocName.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.ucDocName_TextSprClearEvent);
+			this.ucDocName.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucDocName_TextChangedEvent);
+			this.ucDocName.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucDocName_TextSprChangedEvent);
+			this.ucDocName.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucDocName_TextSprClearEvent);
 			// 
 			// ucVid
 			// 
@@ -477,9 +477,9 @@ namespace velriTo
 			this.ucVid.ucTextValue = "";
 			this.ucVid.ucValue = ((long)(-1));
 			this.ucVid.ucWidthLabel = 100;
-			this.ucVid.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucVid_TextChangedEvent);
-			this.ucVid.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucVid_TextSprChangedEvent);
-			this.ucVid.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.ucVid_TextSprClearEvent);
+			this.ucVid.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucVid_TextChangedEvent);
+			this.ucVid.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucVid_TextSprChangedEvent);
+			this.ucVid.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucVid_TextSprClearEvent);
 			// 
 			// ucTypeDocName
 			// 
@@ -503,9 +503,9 @@ namespace velriTo
 			this.ucTypeDocName.ucTextValue = "";
 			this.ucTypeDocName.ucValue = ((long)(-1));
 			this.ucTypeDocName.ucWidthLabel = 100;
-			this.ucTypeDocName.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucTypeDocName_TextChangedEvent);
-			this.ucTypeDocName.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucTypeDocName_TextSprChangedEvent);
-			this.ucTypeDocName.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.ucTypeDocName_TextSprClearEvent);
+			this.ucTypeDocName.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucTypeDocName_TextChangedEvent);
+			this.ucTypeDocName.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucTypeDocName_TextSprChangedEvent);
+			this.ucTypeDocName.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucTypeDocName_TextSprClearEvent);
 			// 
 			// groupBox1
 			// 
@@ -567,7 +567,7 @@ namespace velriTo
 			this.ucUpdate.ucChanged = false;
 			this.ucUpdate.ucCheckOK = true;
 			this.ucUpdate.ucClearButton = false;
-			this.ucUpdate.ucDataType = alvaVel.euDataType.euDate;
+			this.ucUpdate.ucDataType = xmlControl.euDataType.euDate;
 			this.ucUpdate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucUpdate.ucDoubleValue = double.MinValue;
 			this.ucUpdate.ucImageView = false;
@@ -584,7 +584,7 @@ namespace velriTo
 			this.ucUpdate.ucTextLabel = "Дата обновления";
 			this.ucUpdate.ucTextValue = "";
 			this.ucUpdate.ucWidthLabel = 100;
-			this.ucUpdate.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucTypeDocName_TextChangedEvent);
+			this.ucUpdate.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucTypeDocName_TextChangedEvent);
 			// 
 			// ucCreate
 			// 
@@ -599,7 +599,7 @@ namespace velriTo
 			this.ucCreate.ucChanged = false;
 			this.ucCreate.ucCheckOK = true;
 			this.ucCreate.ucClearButton = false;
-			this.ucCreate.ucDataType = alvaVel.euDataType.euDate;
+			this.ucCreate.ucDataType = xmlControl.euDataType.euDate;
 			this.ucCreate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucCreate.ucDoubleValue = double.MinValue;
 			this.ucCreate.ucImageView = false;
@@ -616,7 +616,7 @@ namespace velriTo
 			this.ucCreate.ucTextLabel = "Дата создания";
 			this.ucCreate.ucTextValue = "";
 			this.ucCreate.ucWidthLabel = 85;
-			this.ucCreate.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucTypeDocName_TextChangedEvent);
+			this.ucCreate.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucTypeDocName_TextChangedEvent);
 			// 
 			// panel8
 			// 
@@ -639,7 +639,7 @@ namespace velriTo
 			this.ucScale.ucChanged = false;
 			this.ucScale.ucCheckOK = true;
 			this.ucScale.ucClearButton = false;
-			this.ucScale.ucDataType = alvaVel.euDataType.euString;
+			this.ucScale.ucDataType = xmlControl.euDataType.euString;
 			this.ucScale.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucScale.ucDoubleValue = double.MinValue;
 			this.ucScale.ucImageView = false;
@@ -656,7 +656,7 @@ namespace velriTo
 			this.ucScale.ucTextLabel = "Масштаб";
 			this.ucScale.ucTextValue = "";
 			this.ucScale.ucWidthLabel = 100;
-			this.ucScale.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucTypeDocName_TextChangedEvent);
+			this.ucScale.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucTypeDocName_TextChangedEvent);
 			// 
 			// cbDeclaration
 			// 

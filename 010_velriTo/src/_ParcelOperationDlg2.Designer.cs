@@ -218,9 +218,9 @@ namespace velriTo
 			this.ucAddr.ucToolTipSelect = "Выбор из справочника";
 			this.ucAddr.ucWidthLabel = 130;
 			this.ucAddr.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucAddr_TextSprCODEChangedEvent);
-			this.ucAddr.TextSprSelectDocEvent += new alvaVel.gkoTextSprSelectDocEvent(this.ucAddr_TextSprSelectDocEvent);
-			this.ucAddr.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.ucAddr_TextSprClearEvent);
-			this.ucAddr.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucCategory_TextChangedEvent);
+			this.ucAddr.TextSprSelectDocEvent += new xmlControl.gkoTextSprSelectDocEvent(this.ucAddr_TextSprSelectDocEvent);
+			this.ucAddr.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucAddr_TextSprClearEvent);
+			this.ucAddr.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucCategory_TextChangedEvent);
 			// 
 			// ucCodePermis
 			// 
@@ -253,8 +253,8 @@ namespace velriTo
 			this.ucCodePermis.ucToolTipSelect = "Выбор из справочника";
 			this.ucCodePermis.ucWidthLabel = 200;
 			this.ucCodePermis.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucCodePermis_TextSprCODEChangedEvent);
-			this.ucCodePermis.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.ucCategory_TextSprClearEvent);
-			this.ucCodePermis.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucCategory_TextChangedEvent);
+			this.ucCodePermis.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucCategory_TextSprClearEvent);
+			this.ucCodePermis.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucCategory_TextChangedEvent);
 			// 
 			// ucPermis
 			// 
@@ -287,9 +287,9 @@ namespace velriTo
 			this.ucPermis.ucToolTipSelect = "Выбор из справочника";
 			this.ucPermis.ucWidthLabel = 200;
 			this.ucPermis.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucPermis_TextSprCODEChangedEvent);
-			this.ucPermis.TextSprSelectDocEvent += new alvaVel.gkoTextSprSelectDocEvent(this.ucPermis_TextSprSelectDocEvent);
-			this.ucPermis.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.ucCategory_TextSprClearEvent);
-			this.ucPermis.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucCategory_TextChangedEvent);
+			this.ucPermis.TextSprSelectDocEvent += new xmlControl.gkoTextSprSelectDocEvent(this.ucPermis_TextSprSelectDocEvent);
+			this.ucPermis.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucCategory_TextSprClearEvent);
+			this.ucPermis.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucCategory_TextChangedEvent);
 			// 
 			// ucCategory
 			// 
@@ -322,9 +322,9 @@ namespace velriTo
 			this.ucCategory.ucToolTipSelect = "Выбор из справочника";
 			this.ucCategory.ucWidthLabel = 130;
 			this.ucCategory.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucCategory_TextSprCODEChangedEvent);
-			this.ucCategory.TextSprSelectDocEvent += new alvaVel.gkoTextSprSelectDocEvent(this.ucCategory_TextSprSelectDocEvent);
-			this.ucCategory.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.ucCategory_TextSprClearEvent);
-			this.ucCategory.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucCategory_TextChangedEvent);
+			this.ucCategory.TextSprSelectDocEvent += new xmlControl.gkoTextSprSelectDocEvent(this.ucCategory_TextSprSelectDocEvent);
+			this.ucCategory.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucCategory_TextSprClearEvent);
+			this.ucCategory.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucCategory_TextChangedEvent);
 			// 
 			// _ParcelOperationDlg2
 			// 

@@ -77,7 +77,7 @@ namespace velriTo {
             this.ucVellenixlNumberRestriction.ucChanged = false;
             this.ucVellenixlNumberRestriction.ucCheckOK = true;
             this.ucVellenixlNumberRestriction.ucClearButton = false;
-            this.ucVellenixlNumberRestriction.ucDataType = alvaVel.euDataType.VellenixlNumber;
+            this.ucVellenixlNumberRestriction.ucDataType = xmlControl.euDataType.VellenixlNumber;
             this.ucVellenixlNumberRestriction.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucVellenixlNumberRestriction.ucDoubleValue = double.MinValue;
             this.ucVellenixlNumberRestriction.ucIntValue = int.MinValue;
@@ -93,7 +93,7 @@ namespace velriTo {
             this.ucVellenixlNumberRestriction.ucTextLabel = "Кадастровый номер ЗУ";
             this.ucVellenixlNumberRestriction.ucTextValue = "";
             this.ucVellenixlNumberRestriction.ucWidthLabel = 140;
-            this.ucVellenixlNumberRestriction.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
+            this.ucVellenixlNumberRestriction.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
             // 
             // ucAccountNumber
             // 
@@ -108,7 +108,7 @@ namespace velriTo {
             this.ucAccountNumber.ucChanged = false;
             this.ucAccountNumber.ucCheckOK = true;
             this.ucAccountNumber.ucClearButton = false;
-            this.ucAccountNumber.ucDataType = alvaVel.euDataType.String;
+            this.ucAccountNumber.ucDataType = xmlControl.euDataType.String;
             this.ucAccountNumber.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucAccountNumber.ucDoubleValue = double.MinValue;
             this.ucAccountNumber.ucIntValue = int.MinValue;
@@ -124,7 +124,7 @@ namespace velriTo {
             this.ucAccountNumber.ucTextLabel = "Учётный номер зоны";
             this.ucAccountNumber.ucTextValue = "";
             this.ucAccountNumber.ucWidthLabel = 140;
-            this.ucAccountNumber.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
+            this.ucAccountNumber.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
             // 
             // ucFormula
             // 
@@ -155,7 +155,7 @@ namespace velriTo {
             this.ucFormula.ucToolTipDoc = "Документ";
             this.ucFormula.ucToolTipSelect = "Выбор из справочника";
             this.ucFormula.ucWidthLabel = 100;
-            this.ucFormula.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
+            this.ucFormula.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
             this.ucFormula.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucFormula_TextSprCODEChangedEvent);
             // 
             // ucDoc
@@ -178,8 +178,8 @@ namespace velriTo {
             this.ucDoc.ucTextValue = "";
             this.ucDoc.ucValue = ((long)(-1));
             this.ucDoc.ucWidthLabel = 100;
-            this.ucDoc.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
-            this.ucDoc.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucDoc_TextSprChangedEvent);
+            this.ucDoc.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
+            this.ucDoc.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucDoc_TextSprChangedEvent);
             // 
             // ucDesc
             // 
@@ -194,7 +194,7 @@ namespace velriTo {
             this.ucDesc.ucChanged = false;
             this.ucDesc.ucCheckOK = true;
             this.ucDesc.ucClearButton = false;
-            this.ucDesc.ucDataType = alvaVel.euDataType.String;
+            this.ucDesc.ucDataType = xmlControl.euDataType.String;
             this.ucDesc.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDesc.ucDoubleValue = double.MinValue;
             this.ucDesc.ucIntValue = int.MinValue;
@@ -210,7 +210,7 @@ namespace velriTo {
             this.ucDesc.ucTextLabel = "Обременение";
             this.ucDesc.ucTextValue = "";
             this.ucDesc.ucWidthLabel = 100;
-            this.ucDesc.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
+            this.ucDesc.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
             // 
             // ucDescCode
             // 
@@ -242,7 +242,7 @@ namespace velriTo {
             this.ucDescCode.ucToolTipDoc = "Документ";
             this.ucDescCode.ucToolTipSelect = "Выбор из справочника";
             this.ucDescCode.ucWidthLabel = 100;
-            this.ucDescCode.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
+            this.ucDescCode.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
             this.ucDescCode.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucDescCode_TextSprCODEChangedEvent);
             // 
             // panel2
@@ -269,7 +269,7 @@ namespace velriTo {
             this.ucDelta.ucChanged = false;
             this.ucDelta.ucCheckOK = true;
             this.ucDelta.ucClearButton = false;
-            this.ucDelta.ucDataType = alvaVel.euDataType.Double;
+            this.ucDelta.ucDataType = xmlControl.euDataType.Double;
             this.ucDelta.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDelta.ucDoubleValue = double.MinValue;
             this.ucDelta.ucIntValue = int.MinValue;
@@ -285,7 +285,7 @@ namespace velriTo {
             this.ucDelta.ucTextLabel = "Погрешность";
             this.ucDelta.ucTextValue = "";
             this.ucDelta.ucWidthLabel = 83;
-            this.ucDelta.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
+            this.ucDelta.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
             // 
             // ucSquare
             // 
@@ -300,7 +300,7 @@ namespace velriTo {
             this.ucSquare.ucChanged = false;
             this.ucSquare.ucCheckOK = true;
             this.ucSquare.ucClearButton = false;
-            this.ucSquare.ucDataType = alvaVel.euDataType.Double;
+            this.ucSquare.ucDataType = xmlControl.euDataType.Double;
             this.ucSquare.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSquare.ucDoubleValue = double.MinValue;
             this.ucSquare.ucIntValue = int.MinValue;
@@ -316,7 +316,7 @@ namespace velriTo {
             this.ucSquare.ucTextLabel = "Площадь";
             this.ucSquare.ucTextValue = "";
             this.ucSquare.ucWidthLabel = 83;
-            this.ucSquare.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
+            this.ucSquare.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
             // 
             // ucNum
             // 
@@ -331,7 +331,7 @@ namespace velriTo {
             this.ucNum.ucChanged = false;
             this.ucNum.ucCheckOK = true;
             this.ucNum.ucClearButton = false;
-            this.ucNum.ucDataType = alvaVel.euDataType.String;
+            this.ucNum.ucDataType = xmlControl.euDataType.String;
             this.ucNum.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNum.ucDoubleValue = double.MinValue;
             this.ucNum.ucIntValue = int.MinValue;
@@ -347,7 +347,7 @@ namespace velriTo {
             this.ucNum.ucTextLabel = "Номер части";
             this.ucNum.ucTextValue = "";
             this.ucNum.ucWidthLabel = 100;
-            this.ucNum.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
+            this.ucNum.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
             // 
             // cbWhole
             // 
@@ -404,7 +404,7 @@ namespace velriTo {
             this.ucNumON.ucToolTipDoc = "Документ";
             this.ucNumON.ucToolTipSelect = "Выбор из справочника";
             this.ucNumON.ucWidthLabel = 100;
-            this.ucNumON.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
+            this.ucNumON.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
             this.ucNumON.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucNumON_TextSprCODEChangedEvent);
             // 
             // ucNameON
@@ -420,7 +420,7 @@ namespace velriTo {
             this.ucNameON.ucChanged = false;
             this.ucNameON.ucCheckOK = true;
             this.ucNameON.ucClearButton = false;
-            this.ucNameON.ucDataType = alvaVel.euDataType.String;
+            this.ucNameON.ucDataType = xmlControl.euDataType.String;
             this.ucNameON.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNameON.ucDoubleValue = double.MinValue;
             this.ucNameON.ucIntValue = int.MinValue;
@@ -436,7 +436,7 @@ namespace velriTo {
             this.ucNameON.ucTextLabel = "Наименование";
             this.ucNameON.ucTextValue = "";
             this.ucNameON.ucWidthLabel = 100;
-            this.ucNameON.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
+            this.ucNameON.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
             // 
             // cbON
             // 

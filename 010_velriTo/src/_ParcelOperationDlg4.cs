@@ -7,7 +7,7 @@ namespace velriTo {
     public partial class _ParcelOperationDlg4 : Form {
         ALLFileInfoItem fii = null;
         ALLObjectInfoItem oiiSrc = null;
-        alvaVel.recArrayCODE dictNumber;
+        xmlControl.recArrayCODE dictNumber;
         dictEncumbrancesCode dictEncumbrances;
 
         public _ParcelOperationDlg4() {
@@ -23,7 +23,7 @@ namespace velriTo {
             Text = "Формирование части земельного участка для участка " + oiiSrc.zuVellenixlNumber;
             selObjProj.ExistProjBtnText = "Перенести ЗУ, в котором формируется ЧЗУ в выбранный вариант проекта";
             selObjProj.NewProjBtnText = "Добавить новый вариант проекта и перенести в него ЗУ с формируемым ЧЗУ";
-            dictNumber = new alvaVel.recArrayCODE();
+            dictNumber = new xmlControl.recArrayCODE();
             // Inner vellenixl numbers and old numbers share one list, each used as both code and
             // name.
             AllInnerVellenixlNumber[] aInner = AllInnerVellenixlNumber.GetInnerVellenixlNumber(oiiSrc.Id, ALLICFileType.Parcel);

@@ -9,6 +9,7 @@ using allCommonTypeObmen;
 
 using kiCommonType;
 using alvaVel;
+using xmlControl;
 using garveRo;
 
 namespace velriTo

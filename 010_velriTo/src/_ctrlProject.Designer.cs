@@ -169,8 +169,8 @@ namespace velriTo
             this.ucKIEnd.ucValue = ((long)(-1));
             this.ucKIEnd.ucVisibleMenu = true;
             this.ucKIEnd.ucWidthLabel = 103;
-            this.ucKIEnd.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucKIEnd_TextChangedEvent);
-            this.ucKIEnd.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucKIEnd_TextSprChangedEvent);
+            this.ucKIEnd.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucKIEnd_TextChangedEvent);
+            this.ucKIEnd.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucKIEnd_TextSprChangedEvent);
             // 
             // tabPage2
             // 
@@ -204,8 +204,8 @@ namespace velriTo
             this.ucEndPM.ucValue = ((long)(-1));
             this.ucEndPM.ucVisibleMenu = true;
             this.ucEndPM.ucWidthLabel = 103;
-            this.ucEndPM.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucKIEnd_TextChangedEvent);
-            this.ucEndPM.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucEndPM_TextSprChangedEvent);
+            this.ucEndPM.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucKIEnd_TextChangedEvent);
+            this.ucEndPM.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucEndPM_TextSprChangedEvent);
             // 
             // tabPage3
             // 
@@ -239,8 +239,8 @@ namespace velriTo
             this.ucSoglas.ucValue = ((long)(-1));
             this.ucSoglas.ucVisibleMenu = true;
             this.ucSoglas.ucWidthLabel = 103;
-            this.ucSoglas.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucKIEnd_TextChangedEvent);
-            this.ucSoglas.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucMemoSpr1_TextSprChangedEvent);
+            this.ucSoglas.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucKIEnd_TextChangedEvent);
+            this.ucSoglas.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucMemoSpr1_TextSprChangedEvent);
             // 
             // ucKISection
             // 
@@ -313,7 +313,7 @@ namespace velriTo
             this.ucChange.ucToolTipDoc = "Документ";
             this.ucChange.ucToolTipSelect = "Выбор";
             this.ucChange.ucWidthLabel = 110;
-            this.ucChange.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucKIEnd_TextChangedEvent);
+            this.ucChange.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucKIEnd_TextChangedEvent);
             this.ucChange.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucChange_TextSprCODEChangedEvent);
             // 
             // ucVarNote
@@ -329,7 +329,7 @@ namespace velriTo
             this.ucVarNote.ucChanged = false;
             this.ucVarNote.ucCheckOK = true;
             this.ucVarNote.ucClearButton = false;
-            this.ucVarNote.ucDataType = default(alvaVel.euDataType);
+            this.ucVarNote.ucDataType = default(xmlControl.euDataType);
             this.ucVarNote.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucVarNote.ucDoubleValue = double.MinValue;
             this.ucVarNote.ucIntValue = int.MinValue;
@@ -345,7 +345,7 @@ namespace velriTo
             this.ucVarNote.ucTextLabel = "Примечание";
             this.ucVarNote.ucTextValue = "";
             this.ucVarNote.ucWidthLabel = 110;
-            this.ucVarNote.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucKIEnd_TextChangedEvent);
+            this.ucVarNote.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucKIEnd_TextChangedEvent);
             // 
             // ucVarNumber
             // 
@@ -360,7 +360,7 @@ namespace velriTo
             this.ucVarNumber.ucChanged = false;
             this.ucVarNumber.ucCheckOK = true;
             this.ucVarNumber.ucClearButton = false;
-            this.ucVarNumber.ucDataType = default(alvaVel.euDataType);
+            this.ucVarNumber.ucDataType = default(xmlControl.euDataType);
             this.ucVarNumber.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucVarNumber.ucDoubleValue = double.MinValue;
             this.ucVarNumber.ucIntValue = int.MinValue;
@@ -376,7 +376,7 @@ namespace velriTo
             this.ucVarNumber.ucTextLabel = "Номер варианта";
             this.ucVarNumber.ucTextValue = "";
             this.ucVarNumber.ucWidthLabel = 110;
-            this.ucVarNumber.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucKIEnd_TextChangedEvent);
+            this.ucVarNumber.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucKIEnd_TextChangedEvent);
             // 
             // ucVarName
             // 
@@ -391,7 +391,7 @@ namespace velriTo
             this.ucVarName.ucChanged = false;
             this.ucVarName.ucCheckOK = true;
             this.ucVarName.ucClearButton = false;
-            this.ucVarName.ucDataType = default(alvaVel.euDataType);
+            this.ucVarName.ucDataType = default(xmlControl.euDataType);
             this.ucVarName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucVarName.ucDoubleValue = double.MinValue;
             this.ucVarName.ucIntValue = int.MinValue;
@@ -407,7 +407,7 @@ namespace velriTo
             this.ucVarName.ucTextLabel = "Название проекта";
             this.ucVarName.ucTextValue = "";
             this.ucVarName.ucWidthLabel = 110;
-            this.ucVarName.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucKIEnd_TextChangedEvent);
+            this.ucVarName.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucKIEnd_TextChangedEvent);
             // 
             // contextMenuStrip1
             // 

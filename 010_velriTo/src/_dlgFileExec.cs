@@ -334,9 +334,9 @@ namespace velriTo
             this.ucTextSpr1.ucTextValue = "";
             this.ucTextSpr1.ucValue = ((long)(-1));
             this.ucTextSpr1.ucWidthLabel = 103;
-            this.ucTextSpr1.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucTextSpr1_TextChangedEvent);
-            this.ucTextSpr1.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucTextSpr1_TextSprChangedEvent);
-            this.ucTextSpr1.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.ucTextSpr1_TextSprClearEvent);
+            this.ucTextSpr1.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucTextSpr1_TextChangedEvent);
+            this.ucTextSpr1.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucTextSpr1_TextSprChangedEvent);
+            this.ucTextSpr1.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucTextSpr1_TextSprClearEvent);
             // 
             // _dlgFileExec
             // 

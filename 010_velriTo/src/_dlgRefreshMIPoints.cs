@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using alvaVel;
 using kiCommonType;
-using lkControl;
 
 
 namespace velriTo
@@ -339,7 +338,7 @@ namespace velriTo
 			this.ucFormula.ucToolTipDoc = "Документ";
 			this.ucFormula.ucToolTipSelect = "Выбор из справочника";
 			this.ucFormula.ucWidthLabel = 180;
-			this.ucFormula.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+			this.ucFormula.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
 			this.ucFormula.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucFormula_TextSprCODEChangedEvent);
 			// 
 			// ucMethod
@@ -371,7 +370,7 @@ namespace velriTo
 			this.ucMethod.ucToolTipDoc = "Документ";
 			this.ucMethod.ucToolTipSelect = "Выбор из справочника";
 			this.ucMethod.ucWidthLabel = 180;
-			this.ucMethod.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+			this.ucMethod.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
 			this.ucMethod.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucMethod_TextSprCODEChangedEvent);
 			// 
 			// ucKind
@@ -403,7 +402,7 @@ namespace velriTo
 			this.ucKind.ucToolTipDoc = "Документ";
 			this.ucKind.ucToolTipSelect = "Выбор из справочника";
 			this.ucKind.ucWidthLabel = 180;
-			this.ucKind.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+			this.ucKind.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
 			this.ucKind.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucKind_TextSprCODEChangedEvent);
 			// 
 			// panel1
@@ -451,7 +450,7 @@ namespace velriTo
 			this.ucError.ucChanged = false;
 			this.ucError.ucCheckOK = true;
 			this.ucError.ucClearButton = false;
-			this.ucError.ucDataType = alvaVel.euDataType.Double;
+			this.ucError.ucDataType = xmlControl.euDataType.Double;
 			this.ucError.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucError.ucDoubleValue = double.MinValue;
 			this.ucError.ucImageView = false;
@@ -468,7 +467,7 @@ namespace velriTo
 			this.ucError.ucTextLabel = "Погрешность определения точки";
 			this.ucError.ucTextValue = "";
 			this.ucError.ucWidthLabel = 180;
-			this.ucError.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+			this.ucError.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
 			// 
 			// dlgOpenFile
 			// 

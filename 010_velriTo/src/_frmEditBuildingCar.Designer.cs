@@ -161,7 +161,7 @@ namespace velriTo
             this.ucZUNumber.ucChanged = false;
             this.ucZUNumber.ucCheckOK = true;
             this.ucZUNumber.ucClearButton = false;
-            this.ucZUNumber.ucDataType = alvaVel.euDataType.ucTextSpr;
+            this.ucZUNumber.ucDataType = xmlControl.euDataType.ucTextSpr;
             this.ucZUNumber.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucZUNumber.ucDoubleValue = double.MinValue;
             this.ucZUNumber.ucImageView = false;
@@ -178,7 +178,7 @@ namespace velriTo
             this.ucZUNumber.ucTextLabel = "Кадастровый номер ";
             this.ucZUNumber.ucTextValue = "";
             this.ucZUNumber.ucWidthLabel = 180;
-            this.ucZUNumber.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucZUNumber.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // gbNoVellenixl
             // 
@@ -223,7 +223,7 @@ namespace velriTo
             this.ucSquare.ucChanged = false;
             this.ucSquare.ucCheckOK = true;
             this.ucSquare.ucClearButton = false;
-            this.ucSquare.ucDataType = alvaVel.euDataType.ucDouble;
+            this.ucSquare.ucDataType = xmlControl.euDataType.ucDouble;
             this.ucSquare.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSquare.ucDoubleValue = double.MinValue;
             this.ucSquare.ucImageView = false;
@@ -240,7 +240,7 @@ namespace velriTo
             this.ucSquare.ucTextLabel = "Площадь";
             this.ucSquare.ucTextValue = "";
             this.ucSquare.ucWidthLabel = 180;
-            this.ucSquare.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucSquare.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // ucAddrDate
             // 
@@ -257,7 +257,7 @@ namespace velriTo
             this.ucAddrDate.ucChanged = false;
             this.ucAddrDate.ucCheckOK = true;
             this.ucAddrDate.ucClearButton = false;
-            this.ucAddrDate.ucDataType = alvaVel.euDataType.ucDate;
+            this.ucAddrDate.ucDataType = xmlControl.euDataType.ucDate;
             this.ucAddrDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucAddrDate.ucDoubleValue = double.MinValue;
             this.ucAddrDate.ucImageView = false;
@@ -274,7 +274,7 @@ namespace velriTo
             this.ucAddrDate.ucTextLabel = "Дата последнего обновления записи в государственном адресном реестре";
             this.ucAddrDate.ucTextValue = "";
             this.ucAddrDate.ucWidthLabel = 400;
-            this.ucAddrDate.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucAddrDate.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // ucAddr
             // 
@@ -307,9 +307,9 @@ namespace velriTo
             this.ucAddr.ucToolTipDoc = "Документ";
             this.ucAddr.ucToolTipSelect = "Выбор из справочника";
             this.ucAddr.ucWidthLabel = 180;
-            this.ucAddr.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucAddr.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             this.ucAddr.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucAddr_TextSprCODEChangedEvent);
-            this.ucAddr.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.ucAddr_TextSprClearEvent);
+            this.ucAddr.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucAddr_TextSprClearEvent);
             // 
             // ucParentNumber
             // 
@@ -335,8 +335,8 @@ namespace velriTo
             this.ucParentNumber.ucTextValue = "";
             this.ucParentNumber.ucValue = ((long)(-1));
             this.ucParentNumber.ucWidthLabel = 350;
-            this.ucParentNumber.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
-            this.ucParentNumber.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucParentNumber_TextSprChangedEvent);
+            this.ucParentNumber.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucParentNumber.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucParentNumber_TextSprChangedEvent);
             // 
             // ucOldNumber
             // 
@@ -362,8 +362,8 @@ namespace velriTo
             this.ucOldNumber.ucTextValue = "";
             this.ucOldNumber.ucValue = ((long)(-1));
             this.ucOldNumber.ucWidthLabel = 350;
-            this.ucOldNumber.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
-            this.ucOldNumber.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucOldNumber_TextSprChangedEvent);
+            this.ucOldNumber.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucOldNumber.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucOldNumber_TextSprChangedEvent);
             // 
             // panel2
             // 

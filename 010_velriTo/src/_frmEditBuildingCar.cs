@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using kiCommonType;
 using alvaVel;
 using kiSetup;
-using lkControl;
+using xmlControl;
 using norviVo;
 using xmlTypeDGU;
 

@@ -130,7 +130,7 @@ namespace velriTo
             this.ucZUNumber.ucChanged = false;
             this.ucZUNumber.ucCheckOK = true;
             this.ucZUNumber.ucClearButton = false;
-            this.ucZUNumber.ucDataType = alvaVel.euDataType.VellenixlNumber;
+            this.ucZUNumber.ucDataType = xmlControl.euDataType.VellenixlNumber;
             this.ucZUNumber.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucZUNumber.ucDoubleValue = double.MinValue;
             this.ucZUNumber.ucImageView = false;
@@ -147,7 +147,7 @@ namespace velriTo
             this.ucZUNumber.ucTextLabel = "Кадастровый номер помещения";
             this.ucZUNumber.ucTextValue = "";
             this.ucZUNumber.ucWidthLabel = 180;
-            this.ucZUNumber.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucZUNumber.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // gbNoVellenixl
             // 
@@ -182,7 +182,7 @@ namespace velriTo
             this.ucName.ucChanged = false;
             this.ucName.ucCheckOK = true;
             this.ucName.ucClearButton = false;
-            this.ucName.ucDataType = alvaVel.euDataType.String;
+            this.ucName.ucDataType = xmlControl.euDataType.String;
             this.ucName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucName.ucDoubleValue = double.MinValue;
             this.ucName.ucImageView = false;
@@ -199,7 +199,7 @@ namespace velriTo
             this.ucName.ucTextLabel = "Наименование";
             this.ucName.ucTextValue = "";
             this.ucName.ucWidthLabel = 180;
-            this.ucName.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucName.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // ucVid
             // 
@@ -215,7 +215,7 @@ namespace velriTo
             this.ucVid.ucChanged = false;
             this.ucVid.ucCheckOK = true;
             this.ucVid.ucClearButton = false;
-            this.ucVid.ucDataType = alvaVel.euDataType.String;
+            this.ucVid.ucDataType = xmlControl.euDataType.String;
             this.ucVid.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucVid.ucDoubleValue = double.MinValue;
             this.ucVid.ucImageView = false;
@@ -232,7 +232,7 @@ namespace velriTo
             this.ucVid.ucTextLabel = "Вид использования ";
             this.ucVid.ucTextValue = "";
             this.ucVid.ucWidthLabel = 180;
-            this.ucVid.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucVid.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // ucSquare
             // 
@@ -248,7 +248,7 @@ namespace velriTo
             this.ucSquare.ucChanged = false;
             this.ucSquare.ucCheckOK = true;
             this.ucSquare.ucClearButton = false;
-            this.ucSquare.ucDataType = alvaVel.euDataType.Double;
+            this.ucSquare.ucDataType = xmlControl.euDataType.Double;
             this.ucSquare.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSquare.ucDoubleValue = double.MinValue;
             this.ucSquare.ucImageView = false;
@@ -265,7 +265,7 @@ namespace velriTo
             this.ucSquare.ucTextLabel = "Площадь";
             this.ucSquare.ucTextValue = "";
             this.ucSquare.ucWidthLabel = 180;
-            this.ucSquare.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucSquare.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // ucAddrDate
             // 
@@ -282,7 +282,7 @@ namespace velriTo
             this.ucAddrDate.ucChanged = false;
             this.ucAddrDate.ucCheckOK = true;
             this.ucAddrDate.ucClearButton = false;
-            this.ucAddrDate.ucDataType = alvaVel.euDataType.Date;
+            this.ucAddrDate.ucDataType = xmlControl.euDataType.Date;
             this.ucAddrDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucAddrDate.ucDoubleValue = double.MinValue;
             this.ucAddrDate.ucImageView = false;
@@ -299,7 +299,7 @@ namespace velriTo
             this.ucAddrDate.ucTextLabel = "Дата последнего обновления записи в государственном адресном реестре";
             this.ucAddrDate.ucTextValue = "";
             this.ucAddrDate.ucWidthLabel = 400;
-            this.ucAddrDate.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucAddrDate.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // ucAddr
             // 
@@ -332,9 +332,9 @@ namespace velriTo
             this.ucAddr.ucToolTipDoc = "Документ";
             this.ucAddr.ucToolTipSelect = "Выбор из справочника";
             this.ucAddr.ucWidthLabel = 180;
-            this.ucAddr.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucAddr.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             this.ucAddr.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucAddr_TextSprCODEChangedEvent);
-            this.ucAddr.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.ucAddr_TextSprClearEvent);
+            this.ucAddr.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucAddr_TextSprClearEvent);
             // 
             // ucAssignation
             // 
@@ -367,7 +367,7 @@ namespace velriTo
             this.ucAssignation.ucToolTipDoc = "Документ";
             this.ucAssignation.ucToolTipSelect = "Выбор из справочника";
             this.ucAssignation.ucWidthLabel = 180;
-            this.ucAssignation.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucAssignation.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             this.ucAssignation.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucAssignation_TextSprCODEChangedEvent);
             // 
             // ucParentNumber
@@ -394,8 +394,8 @@ namespace velriTo
             this.ucParentNumber.ucTextValue = "";
             this.ucParentNumber.ucValue = ((long)(-1));
             this.ucParentNumber.ucWidthLabel = 350;
-            this.ucParentNumber.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
-            this.ucParentNumber.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucParentNumber_TextSprChangedEvent);
+            this.ucParentNumber.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucParentNumber.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucParentNumber_TextSprChangedEvent);
             // 
             // ucOldNumber
             // 
@@ -421,8 +421,8 @@ namespace velriTo
             this.ucOldNumber.ucTextValue = "";
             this.ucOldNumber.ucValue = ((long)(-1));
             this.ucOldNumber.ucWidthLabel = 350;
-            this.ucOldNumber.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
-            this.ucOldNumber.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucOldNumber_TextSprChangedEvent);
+            this.ucOldNumber.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucOldNumber.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucOldNumber_TextSprChangedEvent);
             // 
             // panel2
             // 

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 
 using kiCommonType;
 using alvaVel;
+using xmlControl;
 
 namespace velriTo
 {

@@ -227,7 +227,7 @@ namespace velriTo
             this.ucError.ucChanged = true;
             this.ucError.ucCheckOK = true;
             this.ucError.ucClearButton = false;
-            this.ucError.ucDataType = alvaVel.euDataType.Double;
+            this.ucError.ucDataType = xmlControl.euDataType.Double;
             this.ucError.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucError.ucDoubleValue = 0D;
             this.ucError.ucDoubleValueNull = double.MinValue;
@@ -242,8 +242,8 @@ namespace velriTo
             this.ucError.ucTextLabel = "Погрешность";
             this.ucError.ucTextValue = "";
             this.ucError.ucWidthLabel = 120;
-            this.ucError.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
-            this.ucError.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucError_TextSprChangedEvent);
+            this.ucError.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucError.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucError_TextSprChangedEvent);
             // 
             // ucSquare
             // 
@@ -259,7 +259,7 @@ namespace velriTo
             this.ucSquare.ucChanged = true;
             this.ucSquare.ucCheckOK = true;
             this.ucSquare.ucClearButton = false;
-            this.ucSquare.ucDataType = alvaVel.euDataType.Double;
+            this.ucSquare.ucDataType = xmlControl.euDataType.Double;
             this.ucSquare.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSquare.ucDoubleValue = 0D;
             this.ucSquare.ucDoubleValueNull = double.MinValue;
@@ -274,8 +274,8 @@ namespace velriTo
             this.ucSquare.ucTextLabel = "Площадь";
             this.ucSquare.ucTextValue = "";
             this.ucSquare.ucWidthLabel = 120;
-            this.ucSquare.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
-            this.ucSquare.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucSquare_TextSprChangedEvent);
+            this.ucSquare.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucSquare.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucSquare_TextSprChangedEvent);
             // 
             // ucNum
             // 
@@ -290,7 +290,7 @@ namespace velriTo
             this.ucNum.ucChanged = false;
             this.ucNum.ucCheckOK = true;
             this.ucNum.ucClearButton = false;
-            this.ucNum.ucDataType = alvaVel.euDataType.String;
+            this.ucNum.ucDataType = xmlControl.euDataType.String;
             this.ucNum.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNum.ucDoubleValue = double.MinValue;
             this.ucNum.ucImageView = false;
@@ -307,7 +307,7 @@ namespace velriTo
             this.ucNum.ucTextLabel = "Номер контура";
             this.ucNum.ucTextValue = "";
             this.ucNum.ucWidthLabel = 120;
-            this.ucNum.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucNum.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // ucContourType
             // 
@@ -330,8 +330,8 @@ namespace velriTo
             this.ucContourType.ucTextValue = "";
             this.ucContourType.ucValue = ((long)(-1));
             this.ucContourType.ucWidthLabel = 120;
-            this.ucContourType.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
-            this.ucContourType.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucContourType_TextSprChangedEvent);
+            this.ucContourType.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucContourType.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucContourType_TextSprChangedEvent);
             // 
             // ucContourVid
             // 
@@ -354,8 +354,8 @@ namespace velriTo
             this.ucContourVid.ucTextValue = "";
             this.ucContourVid.ucValue = ((long)(-1));
             this.ucContourVid.ucWidthLabel = 120;
-            this.ucContourVid.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
-            this.ucContourVid.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucContourVid_TextSprChangedEvent);
+            this.ucContourVid.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucContourVid.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucContourVid_TextSprChangedEvent);
             // 
             // ucNumZone
             // 
@@ -370,7 +370,7 @@ namespace velriTo
             this.ucNumZone.ucChanged = false;
             this.ucNumZone.ucCheckOK = true;
             this.ucNumZone.ucClearButton = false;
-            this.ucNumZone.ucDataType = alvaVel.euDataType.Int;
+            this.ucNumZone.ucDataType = xmlControl.euDataType.Int;
             this.ucNumZone.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumZone.ucDoubleValue = double.MinValue;
             this.ucNumZone.ucImageView = false;
@@ -387,7 +387,7 @@ namespace velriTo
             this.ucNumZone.ucTextLabel = "Номер зоны";
             this.ucNumZone.ucTextValue = "";
             this.ucNumZone.ucWidthLabel = 120;
-            this.ucNumZone.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucNumZone.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // ucSystemCoordinat
             // 
@@ -402,7 +402,7 @@ namespace velriTo
             this.ucSystemCoordinat.ucChanged = false;
             this.ucSystemCoordinat.ucCheckOK = true;
             this.ucSystemCoordinat.ucClearButton = false;
-            this.ucSystemCoordinat.ucDataType = alvaVel.euDataType.String;
+            this.ucSystemCoordinat.ucDataType = xmlControl.euDataType.String;
             this.ucSystemCoordinat.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSystemCoordinat.ucDoubleValue = double.MinValue;
             this.ucSystemCoordinat.ucImageView = false;
@@ -419,7 +419,7 @@ namespace velriTo
             this.ucSystemCoordinat.ucTextLabel = "Система координат";
             this.ucSystemCoordinat.ucTextValue = "";
             this.ucSystemCoordinat.ucWidthLabel = 120;
-            this.ucSystemCoordinat.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucSystemCoordinat.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // ucFormula
             // 
@@ -434,7 +434,7 @@ namespace velriTo
             this.ucFormula.ucChanged = false;
             this.ucFormula.ucCheckOK = true;
             this.ucFormula.ucClearButton = false;
-            this.ucFormula.ucDataType = alvaVel.euDataType.String;
+            this.ucFormula.ucDataType = xmlControl.euDataType.String;
             this.ucFormula.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucFormula.ucDoubleValue = double.MinValue;
             this.ucFormula.ucImageView = false;
@@ -451,7 +451,7 @@ namespace velriTo
             this.ucFormula.ucTextLabel = "Формула";
             this.ucFormula.ucTextValue = "";
             this.ucFormula.ucWidthLabel = 120;
-            this.ucFormula.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucFormula.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // _frmEditContur
             // 

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using kiCommonType;
 using alvaVel;
+using xmlControl;
 using garveRo;
 using ellaLix;
 

@@ -131,7 +131,7 @@ namespace velriTo
             this.ucAxes.ucToolTipDoc = "Документ";
             this.ucAxes.ucToolTipSelect = "Выбор из справочника";
             this.ucAxes.ucWidthLabel = 150;
-            this.ucAxes.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.TextChangedEvent);
+            this.ucAxes.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
             this.ucAxes.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucAxes_TextSprCODEChangedEvent);
             // 
             // panel3
@@ -157,7 +157,7 @@ namespace velriTo
             this.ucSquareCorrected.ucChanged = true;
             this.ucSquareCorrected.ucCheckOK = true;
             this.ucSquareCorrected.ucClearButton = false;
-            this.ucSquareCorrected.ucDataType = alvaVel.euDataType.Double;
+            this.ucSquareCorrected.ucDataType = xmlControl.euDataType.Double;
             this.ucSquareCorrected.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSquareCorrected.ucDoubleValue = double.MinValue;
             this.ucSquareCorrected.ucIntValue = int.MinValue;
@@ -173,7 +173,7 @@ namespace velriTo
             this.ucSquareCorrected.ucTextLabel = "Площадь уточненная";
             this.ucSquareCorrected.ucTextValue = "";
             this.ucSquareCorrected.ucWidthLabel = 130;
-            this.ucSquareCorrected.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.TextChangedEvent);
+            this.ucSquareCorrected.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
             // 
             // ucSquareAvowed
             // 
@@ -188,7 +188,7 @@ namespace velriTo
             this.ucSquareAvowed.ucChanged = true;
             this.ucSquareAvowed.ucCheckOK = true;
             this.ucSquareAvowed.ucClearButton = false;
-            this.ucSquareAvowed.ucDataType = alvaVel.euDataType.Double;
+            this.ucSquareAvowed.ucDataType = xmlControl.euDataType.Double;
             this.ucSquareAvowed.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSquareAvowed.ucDoubleValue = double.MinValue;
             this.ucSquareAvowed.ucIntValue = int.MinValue;
@@ -204,7 +204,7 @@ namespace velriTo
             this.ucSquareAvowed.ucTextLabel = "Площадь декларированная";
             this.ucSquareAvowed.ucTextValue = "";
             this.ucSquareAvowed.ucWidthLabel = 150;
-            this.ucSquareAvowed.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.TextChangedEvent);
+            this.ucSquareAvowed.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
             // 
             // panel4
             // 
@@ -229,7 +229,7 @@ namespace velriTo
             this.ucSquareError.ucChanged = true;
             this.ucSquareError.ucCheckOK = true;
             this.ucSquareError.ucClearButton = false;
-            this.ucSquareError.ucDataType = alvaVel.euDataType.Double;
+            this.ucSquareError.ucDataType = xmlControl.euDataType.Double;
             this.ucSquareError.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSquareError.ucDoubleValue = double.MinValue;
             this.ucSquareError.ucIntValue = int.MinValue;
@@ -245,7 +245,7 @@ namespace velriTo
             this.ucSquareError.ucTextLabel = "Погрешность";
             this.ucSquareError.ucTextValue = "";
             this.ucSquareError.ucWidthLabel = 130;
-            this.ucSquareError.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.TextChangedEvent);
+            this.ucSquareError.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
             // 
             // ucKvartal
             // 
@@ -260,7 +260,7 @@ namespace velriTo
             this.ucKvartal.ucChanged = false;
             this.ucKvartal.ucCheckOK = true;
             this.ucKvartal.ucClearButton = false;
-            this.ucKvartal.ucDataType = alvaVel.euDataType.Kvartal;
+            this.ucKvartal.ucDataType = xmlControl.euDataType.Kvartal;
             this.ucKvartal.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucKvartal.ucDoubleValue = double.MinValue;
             this.ucKvartal.ucIntValue = int.MinValue;
@@ -316,7 +316,7 @@ namespace velriTo
             this.ucName.ucToolTipDoc = "Документ";
             this.ucName.ucToolTipSelect = "Выбор из справочника";
             this.ucName.ucWidthLabel = 130;
-            this.ucName.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.TextChangedEvent);
+            this.ucName.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
             this.ucName.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucName_TextSprCODEChangedEvent);
             // 
             // ucZUNumber
@@ -332,7 +332,7 @@ namespace velriTo
             this.ucZUNumber.ucChanged = false;
             this.ucZUNumber.ucCheckOK = true;
             this.ucZUNumber.ucClearButton = false;
-            this.ucZUNumber.ucDataType = alvaVel.euDataType.String;
+            this.ucZUNumber.ucDataType = xmlControl.euDataType.String;
             this.ucZUNumber.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucZUNumber.ucDoubleValue = double.MinValue;
             this.ucZUNumber.ucIntValue = int.MinValue;
@@ -348,7 +348,7 @@ namespace velriTo
             this.ucZUNumber.ucTextLabel = "Кадастровый номер";
             this.ucZUNumber.ucTextValue = "";
             this.ucZUNumber.ucWidthLabel = 150;
-            this.ucZUNumber.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.TextChangedEvent);
+            this.ucZUNumber.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
             // 
             // panel5
             // 

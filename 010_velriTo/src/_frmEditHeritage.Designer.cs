@@ -103,9 +103,9 @@ namespace velriTo
       this.ucDetailsDocument.ucTextValue = "";
       this.ucDetailsDocument.ucValue = ((long)(-1));
       this.ucDetailsDocument.ucWidthLabel = 194;
-      this.ucDetailsDocument.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucDetailsDocument_TextChangedEvent);
-      this.ucDetailsDocument.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucDetailsDocument_TextSprChangedEvent);
-      this.ucDetailsDocument.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.ucDetailsDocument_TextSprClearEvent);
+      this.ucDetailsDocument.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucDetailsDocument_TextChangedEvent);
+      this.ucDetailsDocument.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucDetailsDocument_TextSprChangedEvent);
+      this.ucDetailsDocument.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucDetailsDocument_TextSprClearEvent);
       // 
       // ucNameCultural
       // 
@@ -122,7 +122,7 @@ namespace velriTo
       this.ucNameCultural.ucChanged = false;
       this.ucNameCultural.ucCheckOK = true;
       this.ucNameCultural.ucClearButton = false;
-      this.ucNameCultural.ucDataType = alvaVel.euDataType.String;
+      this.ucNameCultural.ucDataType = xmlControl.euDataType.String;
       this.ucNameCultural.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucNameCultural.ucDoubleValue = double.MinValue;
       this.ucNameCultural.ucImageView = false;
@@ -139,7 +139,7 @@ namespace velriTo
       this.ucNameCultural.ucTextLabel = "Наименование";
       this.ucNameCultural.ucTextValue = "";
       this.ucNameCultural.ucWidthLabel = 194;
-      this.ucNameCultural.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucNameCultural.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       // 
       // ucObjCultural
       // 
@@ -172,9 +172,9 @@ namespace velriTo
       this.ucObjCultural.ucToolTipDoc = "Реквизиты документа, на основании которого установлены требования к сохранению, содержанию и использованию ОКН, требования к обеспечению доступа";
       this.ucObjCultural.ucToolTipSelect = "Выбор из справочника";
       this.ucObjCultural.ucWidthLabel = 194;
-      this.ucObjCultural.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucObjCultural_TextChangedEvent);
+      this.ucObjCultural.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucObjCultural_TextChangedEvent);
       this.ucObjCultural.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucObjCultural_TextSprCODEChangedEvent);
-      this.ucObjCultural.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.ucObjCultural_TextSprClearEvent);
+      this.ucObjCultural.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucObjCultural_TextSprClearEvent);
       // 
       // ucRegNum
       // 
@@ -190,7 +190,7 @@ namespace velriTo
       this.ucRegNum.ucChanged = false;
       this.ucRegNum.ucCheckOK = true;
       this.ucRegNum.ucClearButton = false;
-      this.ucRegNum.ucDataType = alvaVel.euDataType.String;
+      this.ucRegNum.ucDataType = xmlControl.euDataType.String;
       this.ucRegNum.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucRegNum.ucDoubleValue = double.MinValue;
       this.ucRegNum.ucImageView = false;
@@ -207,7 +207,7 @@ namespace velriTo
       this.ucRegNum.ucTextLabel = "Регистрационный номер";
       this.ucRegNum.ucTextValue = "";
       this.ucRegNum.ucWidthLabel = 194;
-      this.ucRegNum.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucRegNum.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       // 
       // panel1
       // 

@@ -1195,7 +1195,7 @@ namespace velriTo
             this.ucSK.ucChanged = false;
             this.ucSK.ucCheckOK = true;
             this.ucSK.ucClearButton = false;
-            this.ucSK.ucDataType = alvaVel.euDataType.CharV;
+            this.ucSK.ucDataType = xmlControl.euDataType.CharV;
             this.ucSK.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSK.ucDoubleValue = double.MinValue;
             this.ucSK.ucImageView = false;
@@ -1212,7 +1212,7 @@ namespace velriTo
             this.ucSK.ucTextLabel = "Система координат пункта ";
             this.ucSK.ucTextValue = "";
             this.ucSK.ucWidthLabel = 165;
-            this.ucSK.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucDateOMS_TextChangedEvent);
+            this.ucSK.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucDateOMS_TextChangedEvent);
             // 
             // ucVid
             // 
@@ -1228,7 +1228,7 @@ namespace velriTo
             this.ucVid.ucChanged = false;
             this.ucVid.ucCheckOK = true;
             this.ucVid.ucClearButton = false;
-            this.ucVid.ucDataType = alvaVel.euDataType.CharV;
+            this.ucVid.ucDataType = xmlControl.euDataType.CharV;
             this.ucVid.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucVid.ucDoubleValue = double.MinValue;
             this.ucVid.ucImageView = false;
@@ -1245,7 +1245,7 @@ namespace velriTo
             this.ucVid.ucTextLabel = "Вид геодезической сети";
             this.ucVid.ucTextValue = "";
             this.ucVid.ucWidthLabel = 165;
-            this.ucVid.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucDateOMS_TextChangedEvent);
+            this.ucVid.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucDateOMS_TextChangedEvent);
             // 
             // ucDateOMS
             // 
@@ -1261,7 +1261,7 @@ namespace velriTo
             this.ucDateOMS.ucChanged = false;
             this.ucDateOMS.ucCheckOK = true;
             this.ucDateOMS.ucClearButton = false;
-            this.ucDateOMS.ucDataType = alvaVel.euDataType.Date;
+            this.ucDateOMS.ucDataType = xmlControl.euDataType.Date;
             this.ucDateOMS.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateOMS.ucDoubleValue = double.MinValue;
             this.ucDateOMS.ucImageView = false;
@@ -1278,7 +1278,7 @@ namespace velriTo
             this.ucDateOMS.ucTextLabel = "Дата обследования";
             this.ucDateOMS.ucTextValue = "";
             this.ucDateOMS.ucWidthLabel = 165;
-            this.ucDateOMS.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucDateOMS_TextChangedEvent);
+            this.ucDateOMS.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucDateOMS_TextChangedEvent);
             // 
             // ucMarka
             // 

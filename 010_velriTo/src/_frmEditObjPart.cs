@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using kiCommonType;
 using alvaVel;
+using xmlControl;
 
 namespace velriTo
 {
@@ -598,7 +599,7 @@ namespace velriTo
       this.ucVellenixlNumberRestriction.ucChanged = false;
       this.ucVellenixlNumberRestriction.ucCheckOK = true;
       this.ucVellenixlNumberRestriction.ucClearButton = false;
-      this.ucVellenixlNumberRestriction.ucDataType = alvaVel.euDataType.CadasterNumber;
+      this.ucVellenixlNumberRestriction.ucDataType = xmlControl.euDataType.CadasterNumber;
       this.ucVellenixlNumberRestriction.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucVellenixlNumberRestriction.ucDoubleValue = double.MinValue;
       this.ucVellenixlNumberRestriction.ucIntValue = int.MinValue;
@@ -614,7 +615,7 @@ namespace velriTo
       this.ucVellenixlNumberRestriction.ucTextLabel = "Кадастровый номер ЗУ";
       this.ucVellenixlNumberRestriction.ucTextValue = "";
       this.ucVellenixlNumberRestriction.ucWidthLabel = 140;
-      this.ucVellenixlNumberRestriction.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucVellenixlNumberRestriction.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       // 
       // ucAccountNumber
       // 
@@ -629,7 +630,7 @@ namespace velriTo
       this.ucAccountNumber.ucChanged = false;
       this.ucAccountNumber.ucCheckOK = true;
       this.ucAccountNumber.ucClearButton = false;
-      this.ucAccountNumber.ucDataType = alvaVel.euDataType.String;
+      this.ucAccountNumber.ucDataType = xmlControl.euDataType.String;
       this.ucAccountNumber.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucAccountNumber.ucDoubleValue = double.MinValue;
       this.ucAccountNumber.ucIntValue = int.MinValue;
@@ -645,7 +646,7 @@ namespace velriTo
       this.ucAccountNumber.ucTextLabel = "Учётный номер зоны";
       this.ucAccountNumber.ucTextValue = "";
       this.ucAccountNumber.ucWidthLabel = 140;
-      this.ucAccountNumber.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucAccountNumber.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       // 
       // ucFormula
       // 
@@ -676,7 +677,7 @@ namespace velriTo
       this.ucFormula.ucToolTipDoc = "Документ";
       this.ucFormula.ucToolTipSelect = "Выбор из справочника";
       this.ucFormula.ucWidthLabel = 100;
-      this.ucFormula.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucFormula.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       this.ucFormula.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucFormula_TextSprCODEChangedEvent);
       // 
       // ucDoc
@@ -699,8 +700,8 @@ namespace velriTo
       this.ucDoc.ucTextValue = "";
       this.ucDoc.ucValue = ((long)(-1));
       this.ucDoc.ucWidthLabel = 100;
-      this.ucDoc.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
-      this.ucDoc.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucDoc_TextSprChangedEvent);
+      this.ucDoc.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucDoc.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucDoc_TextSprChangedEvent);
       // 
       // ucDesc
       // 
@@ -715,7 +716,7 @@ namespace velriTo
       this.ucDesc.ucChanged = false;
       this.ucDesc.ucCheckOK = true;
       this.ucDesc.ucClearButton = false;
-      this.ucDesc.ucDataType = alvaVel.euDataType.String;
+      this.ucDesc.ucDataType = xmlControl.euDataType.String;
       this.ucDesc.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucDesc.ucDoubleValue = double.MinValue;
       this.ucDesc.ucIntValue = int.MinValue;
@@ -731,7 +732,7 @@ namespace velriTo
       this.ucDesc.ucTextLabel = "Обременение";
       this.ucDesc.ucTextValue = "";
       this.ucDesc.ucWidthLabel = 100;
-      this.ucDesc.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucDesc.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       // 
       // ucDescCode
       // 
@@ -763,7 +764,7 @@ namespace velriTo
       this.ucDescCode.ucToolTipDoc = "Документ";
       this.ucDescCode.ucToolTipSelect = "Выбор из справочника";
       this.ucDescCode.ucWidthLabel = 100;
-      this.ucDescCode.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucDescCode.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       this.ucDescCode.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucDescCode_TextSprCODEChangedEvent);
       // 
       // panel2
@@ -790,7 +791,7 @@ namespace velriTo
       this.ucDelta.ucChanged = true;
       this.ucDelta.ucCheckOK = true;
       this.ucDelta.ucClearButton = false;
-      this.ucDelta.ucDataType = alvaVel.euDataType.Double;
+      this.ucDelta.ucDataType = xmlControl.euDataType.Double;
       this.ucDelta.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucDelta.ucDoubleValue = 0D;
       this.ucDelta.ucDoubleValueNull = double.MinValue;
@@ -805,8 +806,8 @@ namespace velriTo
       this.ucDelta.ucTextLabel = "Погрешность";
       this.ucDelta.ucTextValue = "";
       this.ucDelta.ucWidthLabel = 90;
-      this.ucDelta.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
-      this.ucDelta.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucDelta_TextSprChangedEvent);
+      this.ucDelta.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucDelta.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucDelta_TextSprChangedEvent);
       // 
       // ucSquare
       // 
@@ -821,7 +822,7 @@ namespace velriTo
       this.ucSquare.ucChanged = true;
       this.ucSquare.ucCheckOK = true;
       this.ucSquare.ucClearButton = false;
-      this.ucSquare.ucDataType = alvaVel.euDataType.Double;
+      this.ucSquare.ucDataType = xmlControl.euDataType.Double;
       this.ucSquare.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucSquare.ucDoubleValue = 0D;
       this.ucSquare.ucDoubleValueNull = double.MinValue;
@@ -836,8 +837,8 @@ namespace velriTo
       this.ucSquare.ucTextLabel = "Площадь части";
       this.ucSquare.ucTextValue = "";
       this.ucSquare.ucWidthLabel = 90;
-      this.ucSquare.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
-      this.ucSquare.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucSquare_TextSprChangedEvent);
+      this.ucSquare.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucSquare.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucSquare_TextSprChangedEvent);
       // 
       // ucNum
       // 
@@ -852,7 +853,7 @@ namespace velriTo
       this.ucNum.ucChanged = false;
       this.ucNum.ucCheckOK = true;
       this.ucNum.ucClearButton = false;
-      this.ucNum.ucDataType = alvaVel.euDataType.String;
+      this.ucNum.ucDataType = xmlControl.euDataType.String;
       this.ucNum.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucNum.ucDoubleValue = double.MinValue;
       this.ucNum.ucIntValue = int.MinValue;
@@ -868,7 +869,7 @@ namespace velriTo
       this.ucNum.ucTextLabel = "Номер части";
       this.ucNum.ucTextValue = "";
       this.ucNum.ucWidthLabel = 100;
-      this.ucNum.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucNum.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       // 
       // groupBox1
       // 
@@ -912,7 +913,7 @@ namespace velriTo
       this.ucNumON.ucToolTipDoc = "Документ";
       this.ucNumON.ucToolTipSelect = "Выбор из справочника";
       this.ucNumON.ucWidthLabel = 83;
-      this.ucNumON.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucNumON.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       this.ucNumON.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucNumON_TextSprCODEChangedEvent);
       // 
       // ucNameON
@@ -928,7 +929,7 @@ namespace velriTo
       this.ucNameON.ucChanged = false;
       this.ucNameON.ucCheckOK = true;
       this.ucNameON.ucClearButton = false;
-      this.ucNameON.ucDataType = alvaVel.euDataType.String;
+      this.ucNameON.ucDataType = xmlControl.euDataType.String;
       this.ucNameON.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucNameON.ucDoubleValue = double.MinValue;
       this.ucNameON.ucIntValue = int.MinValue;
@@ -944,7 +945,7 @@ namespace velriTo
       this.ucNameON.ucTextLabel = "Наименование";
       this.ucNameON.ucTextValue = "";
       this.ucNameON.ucWidthLabel = 83;
-      this.ucNameON.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucNameON.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       // 
       // panel3
       // 

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using euControl;
+using alvaVel;
 using kiCommonType;
 
 namespace velriTo
@@ -273,9 +273,9 @@ namespace velriTo
             this.panel1 = new System.Windows.Forms.Panel();
             this.rbKI = new System.Windows.Forms.RadioButton();
             this.rbOrg = new System.Windows.Forms.RadioButton();
-            this.ucDovSubject = new euControl.ucTextSpr();
-            this.ucPred = new euControl.ucTextSpr();
-            this.ucSubject = new euControl.ucTextSpr();
+            this.ucDovSubject = new alvaVel.ucTextSpr();
+            this.ucPred = new alvaVel.ucTextSpr();
+            this.ucSubject = new alvaVel.ucTextSpr();
             this.panel3.SuspendLayout();
             this.panel1.SuspendLayout();
             this.SuspendLayout();
@@ -366,9 +366,9 @@ namespace velriTo
             this.ucDovSubject.ucTextValue = "";
             this.ucDovSubject.ucValue = ((long)(-1));
             this.ucDovSubject.ucWidthLabel = 180;
-            this.ucDovSubject.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucSubject_TextChangedEvent);
-            this.ucDovSubject.TextSprChangedEvent += new euControl.gkoTextSprChangedEvent(this.ucDovSubject_TextSprChangedEvent);
-            this.ucDovSubject.TextSprClearEvent += new euControl.gkoTextSprClearEvent(this.ucDovSubject_TextSprClearEvent);
+            this.ucDovSubject.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucSubject_TextChangedEvent);
+            this.ucDovSubject.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucDovSubject_TextSprChangedEvent);
+            this.ucDovSubject.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucDovSubject_TextSprClearEvent);
             // 
             // ucPred
             // 
@@ -389,8 +389,8 @@ namespace velriTo
             this.ucPred.ucTextValue = "";
             this.ucPred.ucValue = ((long)(-1));
             this.ucPred.ucWidthLabel = 180;
-            this.ucPred.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucSubject_TextChangedEvent);
-            this.ucPred.TextSprChangedEvent += new euControl.gkoTextSprChangedEvent(this.ucPred_TextSprChangedEvent);
+            this.ucPred.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucSubject_TextChangedEvent);
+            this.ucPred.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucPred_TextSprChangedEvent);
             // 
             // ucSubject
             // 
@@ -411,9 +411,9 @@ namespace velriTo
             this.ucSubject.ucTextValue = "";
             this.ucSubject.ucValue = ((long)(-1));
             this.ucSubject.ucWidthLabel = 180;
-            this.ucSubject.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucSubject_TextChangedEvent);
-            this.ucSubject.TextSprChangedEvent += new euControl.gkoTextSprChangedEvent(this.ucSubject_TextSprChangedEvent);
-            this.ucSubject.TextSprClearEvent += new euControl.gkoTextSprClearEvent(this.ucSubject_TextSprClearEvent);
+            this.ucSubject.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucSubject_TextChangedEvent);
+            this.ucSubject.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucSubject_TextSprChangedEvent);
+            this.ucSubject.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucSubject_TextSprClearEvent);
             // 
             // _frmEditPlanSubject
             // 

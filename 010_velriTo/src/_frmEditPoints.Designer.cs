@@ -524,8 +524,8 @@ namespace velriTo
             this.cbUtPointIsx.Name = "cbUtPointIsx";
             this.cbUtPointIsx.Size = new System.Drawing.Size(570, 24);
             this.cbUtPointIsx.TabIndex = 13;
-            this.cbUtPointIsx.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.cbUtPointIsx_TextSprChangedEvent);
-            this.cbUtPointIsx.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.cbUtPointIsx_TextSprClearEvent);
+            this.cbUtPointIsx.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.cbUtPointIsx_TextSprChangedEvent);
+            this.cbUtPointIsx.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.cbUtPointIsx_TextSprClearEvent);
             // 
             // panel7
             // 
@@ -614,7 +614,7 @@ namespace velriTo
             this.ucRadius.ucChanged = false;
             this.ucRadius.ucCheckOK = true;
             this.ucRadius.ucClearButton = false;
-            this.ucRadius.ucDataType = alvaVel.euDataType.DoubleValue;
+            this.ucRadius.ucDataType = xmlControl.euDataType.DoubleValue;
             this.ucRadius.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucRadius.ucDoubleValue = double.MinValue;
             this.ucRadius.ucImageView = false;
@@ -639,7 +639,7 @@ namespace velriTo
             this.ucRadius.ParentControl = null;
             this.ucRadius.Size = new System.Drawing.Size(570, 24);
             this.ucRadius.TabIndex = 39;
-            this.ucRadius.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucRadius_TextChangedEvent);
+            this.ucRadius.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucRadius_TextChangedEvent);
             // 
             // _frmEditPoints
             // 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using alvaVel;
+using xmlControl;
 using kiCommonType;
 
 namespace velriTo

@@ -119,7 +119,7 @@ namespace velriTo
             this.ucVozr.ucChanged = false;
             this.ucVozr.ucCheckOK = true;
             this.ucVozr.ucClearButton = false;
-            this.ucVozr.ucDataType = alvaVel.euDataType.Text;
+            this.ucVozr.ucDataType = xmlControl.euDataType.Text;
             this.ucVozr.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucVozr.ucDoubleValue = double.MinValue;
             this.ucVozr.ucImageView = false;
@@ -136,7 +136,7 @@ namespace velriTo
             this.ucVozr.ucTextLabel = "Возражения";
             this.ucVozr.ucTextValue = "";
             this.ucVozr.ucWidthLabel = 140;
-            this.ucVozr.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucVozr.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // ucDateIzv
             // 
@@ -151,7 +151,7 @@ namespace velriTo
             this.ucDateIzv.ucChanged = false;
             this.ucDateIzv.ucCheckOK = true;
             this.ucDateIzv.ucClearButton = false;
-            this.ucDateIzv.ucDataType = alvaVel.euDataType.Date;
+            this.ucDateIzv.ucDataType = xmlControl.euDataType.Date;
             this.ucDateIzv.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateIzv.ucDoubleValue = double.MinValue;
             this.ucDateIzv.ucImageView = false;
@@ -168,7 +168,7 @@ namespace velriTo
             this.ucDateIzv.ucTextLabel = "Дата извещения";
             this.ucDateIzv.ucTextValue = "";
             this.ucDateIzv.ucWidthLabel = 140;
-            this.ucDateIzv.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucDateIzv.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // ucSourceIzv
             // 
@@ -199,9 +199,9 @@ namespace velriTo
             this.ucSourceIzv.ucToolTipDoc = "Документ";
             this.ucSourceIzv.ucToolTipSelect = "Выбор";
             this.ucSourceIzv.ucWidthLabel = 140;
-            this.ucSourceIzv.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucSourceIzv.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             this.ucSourceIzv.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucSourceIzv_TextSprCODEChangedEvent);
-            this.ucSourceIzv.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.ucSourceIzv_TextSprClearEvent);
+            this.ucSourceIzv.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucSourceIzv_TextSprClearEvent);
             // 
             // ucSposob
             // 
@@ -216,7 +216,7 @@ namespace velriTo
             this.ucSposob.ucChanged = false;
             this.ucSposob.ucCheckOK = true;
             this.ucSposob.ucClearButton = false;
-            this.ucSposob.ucDataType = alvaVel.euDataType.Text;
+            this.ucSposob.ucDataType = xmlControl.euDataType.Text;
             this.ucSposob.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSposob.ucDoubleValue = double.MinValue;
             this.ucSposob.ucImageView = false;
@@ -233,7 +233,7 @@ namespace velriTo
             this.ucSposob.ucTextLabel = "Способ снятия возражений";
             this.ucSposob.ucTextValue = "";
             this.ucSposob.ucWidthLabel = 150;
-            this.ucSposob.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucSposob.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // ucDate
             // 
@@ -248,7 +248,7 @@ namespace velriTo
             this.ucDate.ucChanged = false;
             this.ucDate.ucCheckOK = true;
             this.ucDate.ucClearButton = false;
-            this.ucDate.ucDataType = alvaVel.euDataType.Date;
+            this.ucDate.ucDataType = xmlControl.euDataType.Date;
             this.ucDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDate.ucDoubleValue = double.MinValue;
             this.ucDate.ucImageView = false;
@@ -265,7 +265,7 @@ namespace velriTo
             this.ucDate.ucTextLabel = "Дата снятия возражений";
             this.ucDate.ucTextValue = "";
             this.ucDate.ucWidthLabel = 150;
-            this.ucDate.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucDate.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // ucSud
             // 
@@ -289,9 +289,9 @@ namespace velriTo
             this.ucSud.ucTextValue = "";
             this.ucSud.ucValue = -1L;
             this.ucSud.ucWidthLabel = 150;
-            this.ucSud.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
-            this.ucSud.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucSud_TextSprChangedEvent);
-            this.ucSud.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.uc_TextSprClearEvent);
+            this.ucSud.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucSud.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucSud_TextSprChangedEvent);
+            this.ucSud.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.uc_TextSprClearEvent);
             // 
             // ucSposobIzv
             // 
@@ -322,9 +322,9 @@ namespace velriTo
             this.ucSposobIzv.ucToolTipDoc = "Документ";
             this.ucSposobIzv.ucToolTipSelect = "Выбор";
             this.ucSposobIzv.ucWidthLabel = 140;
-            this.ucSposobIzv.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucSposobIzv.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             this.ucSposobIzv.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucSposobIzv_TextSprCODEChangedEvent);
-            this.ucSposobIzv.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.uc_TextSprClearEvent);
+            this.ucSposobIzv.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.uc_TextSprClearEvent);
             // 
             // ucRigth
             // 
@@ -355,9 +355,9 @@ namespace velriTo
             this.ucRigth.ucToolTipDoc = "Документ";
             this.ucRigth.ucToolTipSelect = "Выбор";
             this.ucRigth.ucWidthLabel = 140;
-            this.ucRigth.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucRigth.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             this.ucRigth.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucTextSprCODE1_TextSprCODEChangedEvent);
-            this.ucRigth.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.uc_TextSprClearEvent);
+            this.ucRigth.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.uc_TextSprClearEvent);
             // 
             // ucDoc
             // 
@@ -381,9 +381,9 @@ namespace velriTo
             this.ucDoc.ucTextValue = "";
             this.ucDoc.ucValue = -1L;
             this.ucDoc.ucWidthLabel = 140;
-            this.ucDoc.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
-            this.ucDoc.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucDoc_TextSprChangedEvent);
-            this.ucDoc.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.uc_TextSprClearEvent);
+            this.ucDoc.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucDoc.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucDoc_TextSprChangedEvent);
+            this.ucDoc.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.uc_TextSprClearEvent);
             // 
             // ucDov
             // 
@@ -407,9 +407,9 @@ namespace velriTo
             this.ucDov.ucTextValue = "";
             this.ucDov.ucValue = -1L;
             this.ucDov.ucWidthLabel = 140;
-            this.ucDov.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
-            this.ucDov.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucDov_TextSprChangedEvent);
-            this.ucDov.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.uc_TextSprClearEvent);
+            this.ucDov.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucDov.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucDov_TextSprChangedEvent);
+            this.ucDov.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.uc_TextSprClearEvent);
             // 
             // ucRezSoglas
             // 
@@ -440,9 +440,9 @@ namespace velriTo
             this.ucRezSoglas.ucToolTipDoc = "Документ";
             this.ucRezSoglas.ucToolTipSelect = "Выбор";
             this.ucRezSoglas.ucWidthLabel = 150;
-            this.ucRezSoglas.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucRezSoglas.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             this.ucRezSoglas.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucTextSprCODE1_TextSprCODEChangedEvent_1);
-            this.ucRezSoglas.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.uc_TextSprClearEvent);
+            this.ucRezSoglas.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.uc_TextSprClearEvent);
             // 
             // ucDateRezSoglas
             // 
@@ -457,7 +457,7 @@ namespace velriTo
             this.ucDateRezSoglas.ucChanged = false;
             this.ucDateRezSoglas.ucCheckOK = true;
             this.ucDateRezSoglas.ucClearButton = false;
-            this.ucDateRezSoglas.ucDataType = alvaVel.euDataType.Date;
+            this.ucDateRezSoglas.ucDataType = xmlControl.euDataType.Date;
             this.ucDateRezSoglas.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateRezSoglas.ucDoubleValue = double.MinValue;
             this.ucDateRezSoglas.ucImageView = false;
@@ -474,7 +474,7 @@ namespace velriTo
             this.ucDateRezSoglas.ucTextLabel = "Дата согласования";
             this.ucDateRezSoglas.ucTextValue = "";
             this.ucDateRezSoglas.ucWidthLabel = 150;
-            this.ucDateRezSoglas.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucDateRezSoglas.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // ucDolg
             // 
@@ -489,7 +489,7 @@ namespace velriTo
             this.ucDolg.ucChanged = false;
             this.ucDolg.ucCheckOK = true;
             this.ucDolg.ucClearButton = false;
-            this.ucDolg.ucDataType = alvaVel.euDataType.Text;
+            this.ucDolg.ucDataType = xmlControl.euDataType.Text;
             this.ucDolg.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDolg.ucDoubleValue = double.MinValue;
             this.ucDolg.ucImageView = false;
@@ -506,7 +506,7 @@ namespace velriTo
             this.ucDolg.ucTextLabel = "Должность";
             this.ucDolg.ucTextValue = "";
             this.ucDolg.ucWidthLabel = 140;
-            this.ucDolg.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucDolg.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // ucAgent
             // 
@@ -530,9 +530,9 @@ namespace velriTo
             this.ucAgent.ucTextValue = "";
             this.ucAgent.ucValue = -1L;
             this.ucAgent.ucWidthLabel = 140;
-            this.ucAgent.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
-            this.ucAgent.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucAgent_TextSprChangedEvent);
-            this.ucAgent.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.uc_TextSprClearEvent);
+            this.ucAgent.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucAgent.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucAgent_TextSprChangedEvent);
+            this.ucAgent.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.uc_TextSprClearEvent);
             // 
             // ucOwner
             // 
@@ -556,9 +556,9 @@ namespace velriTo
             this.ucOwner.ucTextValue = "";
             this.ucOwner.ucValue = -1L;
             this.ucOwner.ucWidthLabel = 140;
-            this.ucOwner.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
-            this.ucOwner.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucOwner_TextSprChangedEvent);
-            this.ucOwner.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.uc_TextSprClearEvent);
+            this.ucOwner.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucOwner.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucOwner_TextSprChangedEvent);
+            this.ucOwner.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.uc_TextSprClearEvent);
             // 
             // ucKN
             // 
@@ -573,7 +573,7 @@ namespace velriTo
             this.ucKN.ucChanged = false;
             this.ucKN.ucCheckOK = true;
             this.ucKN.ucClearButton = false;
-            this.ucKN.ucDataType = alvaVel.euDataType.KadNum;
+            this.ucKN.ucDataType = xmlControl.euDataType.KadNum;
             this.ucKN.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucKN.ucDoubleValue = double.MinValue;
             this.ucKN.ucImageView = false;
@@ -590,7 +590,7 @@ namespace velriTo
             this.ucKN.ucTextLabel = "КН ЗУ";
             this.ucKN.ucTextValue = "";
             this.ucKN.ucWidthLabel = 140;
-            this.ucKN.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucKN.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // _frmEditSmegZu
             // 

@@ -281,7 +281,7 @@ namespace velriTo
             this.ucDegreeReadiness.ucChanged = true;
             this.ucDegreeReadiness.ucCheckOK = true;
             this.ucDegreeReadiness.ucClearButton = false;
-            this.ucDegreeReadiness.ucDataType = alvaVel.euDataType.Procent;
+            this.ucDegreeReadiness.ucDataType = xmlControl.euDataType.Procent;
             this.ucDegreeReadiness.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDegreeReadiness.ucDoubleValue = double.MinValue;
             this.ucDegreeReadiness.ucImageView = false;
@@ -298,7 +298,7 @@ namespace velriTo
             this.ucDegreeReadiness.ucTextLabel = "Степень готовности в процентах";
             this.ucDegreeReadiness.ucTextValue = "";
             this.ucDegreeReadiness.ucWidthLabel = 180;
-            this.ucDegreeReadiness.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucDegreeReadiness.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // plFloor
             // 
@@ -326,7 +326,7 @@ namespace velriTo
             this.ucUnFloors.ucChanged = false;
             this.ucUnFloors.ucCheckOK = true;
             this.ucUnFloors.ucClearButton = false;
-            this.ucUnFloors.ucDataType = alvaVel.euDataType.ZUNumber;
+            this.ucUnFloors.ucDataType = xmlControl.euDataType.ZUNumber;
             this.ucUnFloors.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucUnFloors.ucDoubleValue = double.MinValue;
             this.ucUnFloors.ucImageView = false;
@@ -343,7 +343,7 @@ namespace velriTo
             this.ucUnFloors.ucTextLabel = "В том числе подземных этажей";
             this.ucUnFloors.ucTextValue = "";
             this.ucUnFloors.ucWidthLabel = 180;
-            this.ucUnFloors.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucUnFloors.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // ucFloors
             // 
@@ -360,7 +360,7 @@ namespace velriTo
             this.ucFloors.ucChanged = false;
             this.ucFloors.ucCheckOK = true;
             this.ucFloors.ucClearButton = false;
-            this.ucFloors.ucDataType = alvaVel.euDataType.ZUNumber;
+            this.ucFloors.ucDataType = xmlControl.euDataType.ZUNumber;
             this.ucFloors.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucFloors.ucDoubleValue = double.MinValue;
             this.ucFloors.ucImageView = false;
@@ -377,7 +377,7 @@ namespace velriTo
             this.ucFloors.ucTextLabel = "Количество этажей";
             this.ucFloors.ucTextValue = "";
             this.ucFloors.ucWidthLabel = 180;
-            this.ucFloors.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucFloors.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // plYear
             // 
@@ -406,7 +406,7 @@ namespace velriTo
             this.ucVek.ucChanged = true;
             this.ucVek.ucCheckOK = true;
             this.ucVek.ucClearButton = false;
-            this.ucVek.ucDataType = alvaVel.euDataType.ZUNumber;
+            this.ucVek.ucDataType = xmlControl.euDataType.ZUNumber;
             this.ucVek.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucVek.ucDoubleValue = double.MinValue;
             this.ucVek.ucImageView = false;
@@ -423,7 +423,7 @@ namespace velriTo
             this.ucVek.ucTextLabel = "Век (период) постройки";
             this.ucVek.ucTextValue = "";
             this.ucVek.ucWidthLabel = 130;
-            this.ucVek.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucVek.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // ucYearUsed
             // 
@@ -440,7 +440,7 @@ namespace velriTo
             this.ucYearUsed.ucChanged = true;
             this.ucYearUsed.ucCheckOK = true;
             this.ucYearUsed.ucClearButton = false;
-            this.ucYearUsed.ucDataType = alvaVel.euDataType.Year;
+            this.ucYearUsed.ucDataType = xmlControl.euDataType.Year;
             this.ucYearUsed.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucYearUsed.ucDoubleValue = double.MinValue;
             this.ucYearUsed.ucImageView = false;
@@ -457,7 +457,7 @@ namespace velriTo
             this.ucYearUsed.ucTextLabel = "Год ввода в эксплуатацию";
             this.ucYearUsed.ucTextValue = "";
             this.ucYearUsed.ucWidthLabel = 145;
-            this.ucYearUsed.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucYearUsed.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // ucYearBuilt
             // 
@@ -474,7 +474,7 @@ namespace velriTo
             this.ucYearBuilt.ucChanged = true;
             this.ucYearBuilt.ucCheckOK = true;
             this.ucYearBuilt.ucClearButton = false;
-            this.ucYearBuilt.ucDataType = alvaVel.euDataType.Year;
+            this.ucYearBuilt.ucDataType = xmlControl.euDataType.Year;
             this.ucYearBuilt.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucYearBuilt.ucDoubleValue = double.MinValue;
             this.ucYearBuilt.ucImageView = false;
@@ -491,7 +491,7 @@ namespace velriTo
             this.ucYearBuilt.ucTextLabel = "Год завершения строительства";
             this.ucYearBuilt.ucTextValue = "";
             this.ucYearBuilt.ucWidthLabel = 180;
-            this.ucYearBuilt.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucYearBuilt.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // ucAssignationConstruction
             // 
@@ -517,8 +517,8 @@ namespace velriTo
             this.ucAssignationConstruction.ucTextValue = "";
             this.ucAssignationConstruction.ucValue = ((long)(-1));
             this.ucAssignationConstruction.ucWidthLabel = 100;
-            this.ucAssignationConstruction.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
-            this.ucAssignationConstruction.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucAssignationConstruction_TextSprChangedEvent);
+            this.ucAssignationConstruction.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucAssignationConstruction.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucAssignationConstruction_TextSprChangedEvent);
             // 
             // ucWall
             // 
@@ -551,7 +551,7 @@ namespace velriTo
             this.ucWall.ucToolTipDoc = "Документ";
             this.ucWall.ucToolTipSelect = "Выбор из справочника";
             this.ucWall.ucWidthLabel = 100;
-            this.ucWall.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucWall.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             this.ucWall.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucWall_TextSprCODEChangedEvent);
             // 
             // panel1
@@ -607,7 +607,7 @@ namespace velriTo
             this.ucAssignation.ucToolTipDoc = "Документ";
             this.ucAssignation.ucToolTipSelect = "Выбор из справочника";
             this.ucAssignation.ucWidthLabel = 100;
-            this.ucAssignation.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucAssignation.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             this.ucAssignation.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucAssignation_TextSprCODEChangedEvent);
             // 
             // ucAddrDate
@@ -625,7 +625,7 @@ namespace velriTo
             this.ucAddrDate.ucChanged = false;
             this.ucAddrDate.ucCheckOK = true;
             this.ucAddrDate.ucClearButton = false;
-            this.ucAddrDate.ucDataType = alvaVel.euDataType.Date;
+            this.ucAddrDate.ucDataType = xmlControl.euDataType.Date;
             this.ucAddrDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucAddrDate.ucDoubleValue = double.MinValue;
             this.ucAddrDate.ucImageView = false;
@@ -642,7 +642,7 @@ namespace velriTo
             this.ucAddrDate.ucTextLabel = "Дата последнего обновления записи в государственном адресном реестре";
             this.ucAddrDate.ucTextValue = "";
             this.ucAddrDate.ucWidthLabel = 400;
-            this.ucAddrDate.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucAddrDate.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // panel5
             // 
@@ -727,10 +727,10 @@ namespace velriTo
             this.ucAddr.ucToolTipDoc = "Документ";
             this.ucAddr.ucToolTipSelect = "Выбор из справочника";
             this.ucAddr.ucWidthLabel = 20;
-            this.ucAddr.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucAddr.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             this.ucAddr.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucAddr_TextSprCODEChangedEvent);
-            this.ucAddr.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.ucAddr_TextSprClearEvent);
-            this.ucAddr.TextSprSelectDocEvent += new alvaVel.gkoTextSprSelectDocEvent(this.ucAddr_TextSprSelectDocEvent);
+            this.ucAddr.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucAddr_TextSprClearEvent);
+            this.ucAddr.TextSprSelectDocEvent += new xmlControl.gkoTextSprSelectDocEvent(this.ucAddr_TextSprSelectDocEvent);
             // 
             // rbPrPlace
             // 
@@ -789,9 +789,9 @@ namespace velriTo
             this.ucKeyParam.ucToolTipDoc = "Рассчитать";
             this.ucKeyParam.ucToolTipSelect = "Выбор из справочника";
             this.ucKeyParam.ucWidthLabel = 110;
-            this.ucKeyParam.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucKeyParam.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             this.ucKeyParam.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucKeyParam_TextSprCODEChangedEvent);
-            this.ucKeyParam.TextSprSelectDocEvent += new alvaVel.gkoTextSprSelectDocEvent(this.ucKeyParam_TextSprSelectDocEvent);
+            this.ucKeyParam.TextSprSelectDocEvent += new xmlControl.gkoTextSprSelectDocEvent(this.ucKeyParam_TextSprSelectDocEvent);
             // 
             // panel4
             // 
@@ -845,7 +845,7 @@ namespace velriTo
             this.ucAxes.ucToolTipDoc = "Документ";
             this.ucAxes.ucToolTipSelect = "Выбор из справочника";
             this.ucAxes.ucWidthLabel = 110;
-            this.ucAxes.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucAxes.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             this.ucAxes.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucAxes_TextSprCODEChangedEvent);
             // 
             // ucNoteZON
@@ -863,7 +863,7 @@ namespace velriTo
             this.ucNoteZON.ucChanged = false;
             this.ucNoteZON.ucCheckOK = true;
             this.ucNoteZON.ucClearButton = false;
-            this.ucNoteZON.ucDataType = alvaVel.euDataType.Zone;
+            this.ucNoteZON.ucDataType = xmlControl.euDataType.Zone;
             this.ucNoteZON.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNoteZON.ucDoubleValue = double.MinValue;
             this.ucNoteZON.ucImageView = false;
@@ -880,7 +880,7 @@ namespace velriTo
             this.ucNoteZON.ucTextLabel = "Зона";
             this.ucNoteZON.ucTextValue = "";
             this.ucNoteZON.ucWidthLabel = 110;
-            this.ucNoteZON.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucNoteZON.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // panel8
             // 
@@ -917,7 +917,7 @@ namespace velriTo
             this.ucSquareError.ucChanged = true;
             this.ucSquareError.ucCheckOK = true;
             this.ucSquareError.ucClearButton = false;
-            this.ucSquareError.ucDataType = alvaVel.euDataType.Double;
+            this.ucSquareError.ucDataType = xmlControl.euDataType.Double;
             this.ucSquareError.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSquareError.ucDoubleValue = 0D;
             this.ucSquareError.ucDoubleValueNull = double.MinValue;
@@ -932,8 +932,8 @@ namespace velriTo
             this.ucSquareError.ucTextLabel = "Погрешность";
             this.ucSquareError.ucTextValue = "";
             this.ucSquareError.ucWidthLabel = 110;
-            this.ucSquareError.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
-            this.ucSquareError.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucSquareError_TextSprChangedEvent);
+            this.ucSquareError.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucSquareError.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucSquareError_TextSprChangedEvent);
             // 
             // ucSquareCorrected
             // 
@@ -951,7 +951,7 @@ namespace velriTo
             this.ucSquareCorrected.ucChanged = true;
             this.ucSquareCorrected.ucCheckOK = true;
             this.ucSquareCorrected.ucClearButton = false;
-            this.ucSquareCorrected.ucDataType = alvaVel.euDataType.Double;
+            this.ucSquareCorrected.ucDataType = xmlControl.euDataType.Double;
             this.ucSquareCorrected.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSquareCorrected.ucDoubleValue = 0D;
             this.ucSquareCorrected.ucDoubleValueNull = double.MinValue;
@@ -966,8 +966,8 @@ namespace velriTo
             this.ucSquareCorrected.ucTextLabel = "Площадь";
             this.ucSquareCorrected.ucTextValue = "";
             this.ucSquareCorrected.ucWidthLabel = 110;
-            this.ucSquareCorrected.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
-            this.ucSquareCorrected.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucSquareCorrected_TextSprChangedEvent);
+            this.ucSquareCorrected.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucSquareCorrected.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucSquareCorrected_TextSprChangedEvent);
             // 
             // ucFormulaEr
             // 
@@ -985,7 +985,7 @@ namespace velriTo
             this.ucFormulaEr.ucChanged = true;
             this.ucFormulaEr.ucCheckOK = true;
             this.ucFormulaEr.ucClearButton = false;
-            this.ucFormulaEr.ucDataType = alvaVel.euDataType.ZUNumber;
+            this.ucFormulaEr.ucDataType = xmlControl.euDataType.ZUNumber;
             this.ucFormulaEr.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucFormulaEr.ucDoubleValue = 0D;
             this.ucFormulaEr.ucDoubleValueNull = double.MinValue;
@@ -1000,7 +1000,7 @@ namespace velriTo
             this.ucFormulaEr.ucTextLabel = "Формула";
             this.ucFormulaEr.ucTextValue = "";
             this.ucFormulaEr.ucWidthLabel = 70;
-            this.ucFormulaEr.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucFormulaEr.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // panel10
             // 
@@ -1036,8 +1036,8 @@ namespace velriTo
             this.ucMetod.ucTextValue = "";
             this.ucMetod.ucValue = ((long)(-1));
             this.ucMetod.ucWidthLabel = 165;
-            this.ucMetod.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucMetod_TextSprChangedEvent);
-            this.ucMetod.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.ucMetod_TextSprClearEvent);
+            this.ucMetod.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucMetod_TextSprChangedEvent);
+            this.ucMetod.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucMetod_TextSprClearEvent);
             // 
             // ucMethodObr
             // 
@@ -1063,8 +1063,8 @@ namespace velriTo
             this.ucMethodObr.ucTextValue = "";
             this.ucMethodObr.ucValue = ((long)(-1));
             this.ucMethodObr.ucWidthLabel = 110;
-            this.ucMethodObr.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucMethodObr_TextSprChangedEvent);
-            this.ucMethodObr.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.ucMethodObr_TextSprClearEvent);
+            this.ucMethodObr.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucMethodObr_TextSprChangedEvent);
+            this.ucMethodObr.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucMethodObr_TextSprClearEvent);
             // 
             // plFlat
             // 
@@ -1122,9 +1122,9 @@ namespace velriTo
             this.ucBuildAdress.ucToolTipDoc = "Документ";
             this.ucBuildAdress.ucToolTipSelect = "Выбор из справочника";
             this.ucBuildAdress.ucWidthLabel = 150;
-            this.ucBuildAdress.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucBuildAdress.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             this.ucBuildAdress.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucBuildAdress_TextSprCODEChangedEvent);
-            this.ucBuildAdress.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.ucBuildAdress_TextSprClearEvent);
+            this.ucBuildAdress.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucBuildAdress_TextSprClearEvent);
             // 
             // panel3
             // 
@@ -1169,7 +1169,7 @@ namespace velriTo
             this.ucOldNumbersOKS.ucTextValue = "";
             this.ucOldNumbersOKS.ucValue = ((long)(-1));
             this.ucOldNumbersOKS.ucWidthLabel = 150;
-            this.ucOldNumbersOKS.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucOldNumbersOKS_TextSprChangedEvent);
+            this.ucOldNumbersOKS.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucOldNumbersOKS_TextSprChangedEvent);
             // 
             // ucVellenixlNumberFlat
             // 
@@ -1195,7 +1195,7 @@ namespace velriTo
             this.ucVellenixlNumberFlat.ucTextValue = "";
             this.ucVellenixlNumberFlat.ucValue = ((long)(-1));
             this.ucVellenixlNumberFlat.ucWidthLabel = 500;
-            this.ucVellenixlNumberFlat.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucVellenixlNumberFlat_TextSprChangedEvent);
+            this.ucVellenixlNumberFlat.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucVellenixlNumberFlat_TextSprChangedEvent);
             // 
             // ucVellenixlNumberOKS
             // 
@@ -1221,7 +1221,7 @@ namespace velriTo
             this.ucVellenixlNumberOKS.ucTextValue = "";
             this.ucVellenixlNumberOKS.ucValue = ((long)(-1));
             this.ucVellenixlNumberOKS.ucWidthLabel = 500;
-            this.ucVellenixlNumberOKS.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucVellenixlNumberOKS_TextSprChangedEvent);
+            this.ucVellenixlNumberOKS.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucVellenixlNumberOKS_TextSprChangedEvent);
             // 
             // plRadio
             // 
@@ -1279,7 +1279,7 @@ namespace velriTo
             this.ucOtherParentNumber.ucTextValue = "";
             this.ucOtherParentNumber.ucValue = ((long)(-1));
             this.ucOtherParentNumber.ucWidthLabel = 360;
-            this.ucOtherParentNumber.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucOtherParentNumber_TextSprChangedEvent);
+            this.ucOtherParentNumber.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucOtherParentNumber_TextSprChangedEvent);
             // 
             // ucParentNumber
             // 
@@ -1305,7 +1305,7 @@ namespace velriTo
             this.ucParentNumber.ucTextValue = "";
             this.ucParentNumber.ucValue = ((long)(-1));
             this.ucParentNumber.ucWidthLabel = 360;
-            this.ucParentNumber.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucParentNum_TextSprChangedEvent);
+            this.ucParentNumber.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucParentNum_TextSprChangedEvent);
             // 
             // ucOldNumber
             // 
@@ -1331,7 +1331,7 @@ namespace velriTo
             this.ucOldNumber.ucTextValue = "";
             this.ucOldNumber.ucValue = ((long)(-1));
             this.ucOldNumber.ucWidthLabel = 360;
-            this.ucOldNumber.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucPrevNumber_TextSprChangedEvent);
+            this.ucOldNumber.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucPrevNumber_TextSprChangedEvent);
             // 
             // ucCadBlocks
             // 
@@ -1357,7 +1357,7 @@ namespace velriTo
             this.ucCadBlocks.ucTextValue = "";
             this.ucCadBlocks.ucValue = ((long)(-1));
             this.ucCadBlocks.ucWidthLabel = 360;
-            this.ucCadBlocks.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucCadBlocks_TextSprChangedEvent);
+            this.ucCadBlocks.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucCadBlocks_TextSprChangedEvent);
             // 
             // panel11
             // 
@@ -1384,7 +1384,7 @@ namespace velriTo
             this.ucVid.ucChanged = false;
             this.ucVid.ucCheckOK = true;
             this.ucVid.ucClearButton = false;
-            this.ucVid.ucDataType = alvaVel.euDataType.ZUNumber;
+            this.ucVid.ucDataType = xmlControl.euDataType.ZUNumber;
             this.ucVid.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucVid.ucDoubleValue = double.MinValue;
             this.ucVid.ucImageView = false;
@@ -1401,7 +1401,7 @@ namespace velriTo
             this.ucVid.ucTextLabel = "Вид использования ";
             this.ucVid.ucTextValue = "";
             this.ucVid.ucWidthLabel = 130;
-            this.ucVid.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucVid.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // ucName
             // 
@@ -1418,7 +1418,7 @@ namespace velriTo
             this.ucName.ucChanged = false;
             this.ucName.ucCheckOK = true;
             this.ucName.ucClearButton = false;
-            this.ucName.ucDataType = alvaVel.euDataType.ZUNumber;
+            this.ucName.ucDataType = xmlControl.euDataType.ZUNumber;
             this.ucName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucName.ucDoubleValue = double.MinValue;
             this.ucName.ucImageView = false;
@@ -1435,7 +1435,7 @@ namespace velriTo
             this.ucName.ucTextLabel = "Наименование";
             this.ucName.ucTextValue = "";
             this.ucName.ucWidthLabel = 130;
-            this.ucName.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucName.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // panel2
             // 
@@ -1463,7 +1463,7 @@ namespace velriTo
             this.ucZUNumber.ucChanged = false;
             this.ucZUNumber.ucCheckOK = true;
             this.ucZUNumber.ucClearButton = false;
-            this.ucZUNumber.ucDataType = alvaVel.euDataType.VellenixlNum;
+            this.ucZUNumber.ucDataType = xmlControl.euDataType.VellenixlNum;
             this.ucZUNumber.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucZUNumber.ucDoubleValue = double.MinValue;
             this.ucZUNumber.ucImageView = false;
@@ -1480,7 +1480,7 @@ namespace velriTo
             this.ucZUNumber.ucTextLabel = "КН объекта";
             this.ucZUNumber.ucTextValue = "";
             this.ucZUNumber.ucWidthLabel = 130;
-            this.ucZUNumber.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucZUNumber.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // ucMinDown
             // 
@@ -1497,7 +1497,7 @@ namespace velriTo
             this.ucMinDown.ucChanged = false;
             this.ucMinDown.ucCheckOK = true;
             this.ucMinDown.ucClearButton = false;
-            this.ucMinDown.ucDataType = alvaVel.euDataType.Double;
+            this.ucMinDown.ucDataType = xmlControl.euDataType.Double;
             this.ucMinDown.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucMinDown.ucDoubleValue = double.MinValue;
             this.ucMinDown.ucImageView = false;
@@ -1514,7 +1514,7 @@ namespace velriTo
             this.ucMinDown.ucTextLabel = "Предельная глубина";
             this.ucMinDown.ucTextValue = "";
             this.ucMinDown.ucWidthLabel = 120;
-            this.ucMinDown.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucMinDown.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // ucMaxUp
             // 
@@ -1531,7 +1531,7 @@ namespace velriTo
             this.ucMaxUp.ucChanged = false;
             this.ucMaxUp.ucCheckOK = true;
             this.ucMaxUp.ucClearButton = false;
-            this.ucMaxUp.ucDataType = alvaVel.euDataType.Double;
+            this.ucMaxUp.ucDataType = xmlControl.euDataType.Double;
             this.ucMaxUp.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucMaxUp.ucDoubleValue = double.MinValue;
             this.ucMaxUp.ucImageView = false;
@@ -1548,7 +1548,7 @@ namespace velriTo
             this.ucMaxUp.ucTextLabel = "Предельная высота";
             this.ucMaxUp.ucTextValue = "";
             this.ucMaxUp.ucWidthLabel = 120;
-            this.ucMaxUp.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucMaxUp.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // panBtn
             // 

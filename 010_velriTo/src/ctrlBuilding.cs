@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using kiCommonType;
 using alvaVel;
+using xmlControl;
 
 namespace velriTo
 {

@@ -203,7 +203,7 @@ namespace velriTo
 			this.ucUnFloors.ucChanged = false;
 			this.ucUnFloors.ucCheckOK = true;
 			this.ucUnFloors.ucClearButton = false;
-			this.ucUnFloors.ucDataType = alvaVel.euDataType.dtStandart;
+			this.ucUnFloors.ucDataType = xmlControl.euDataType.dtStandart;
 			this.ucUnFloors.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucUnFloors.ucDoubleValue = double.MinValue;
 			this.ucUnFloors.ucImageView = false;
@@ -220,7 +220,7 @@ namespace velriTo
 			this.ucUnFloors.ucTextLabel = "В том числе подземных этажей";
 			this.ucUnFloors.ucTextValue = "";
 			this.ucUnFloors.ucWidthLabel = 180;
-			this.ucUnFloors.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+			this.ucUnFloors.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
 			// 
 			// ucFloors
 			// 
@@ -237,7 +237,7 @@ namespace velriTo
 			this.ucFloors.ucChanged = false;
 			this.ucFloors.ucCheckOK = true;
 			this.ucFloors.ucClearButton = false;
-			this.ucFloors.ucDataType = alvaVel.euDataType.dtStandart;
+			this.ucFloors.ucDataType = xmlControl.euDataType.dtStandart;
 			this.ucFloors.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucFloors.ucDoubleValue = double.MinValue;
 			this.ucFloors.ucImageView = false;
@@ -254,7 +254,7 @@ namespace velriTo
 			this.ucFloors.ucTextLabel = "Количество этажей";
 			this.ucFloors.ucTextValue = "";
 			this.ucFloors.ucWidthLabel = 180;
-			this.ucFloors.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+			this.ucFloors.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
 			// 
 			// plYear
 			// 
@@ -282,7 +282,7 @@ namespace velriTo
 			this.ucYearUsed.ucChanged = true;
 			this.ucYearUsed.ucCheckOK = true;
 			this.ucYearUsed.ucClearButton = false;
-			this.ucYearUsed.ucDataType = alvaVel.euDataType.dtYear;
+			this.ucYearUsed.ucDataType = xmlControl.euDataType.dtYear;
 			this.ucYearUsed.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucYearUsed.ucDoubleValue = double.MinValue;
 			this.ucYearUsed.ucImageView = false;
@@ -299,7 +299,7 @@ namespace velriTo
 			this.ucYearUsed.ucTextLabel = "Год ввода в эксплуатацию";
 			this.ucYearUsed.ucTextValue = "";
 			this.ucYearUsed.ucWidthLabel = 180;
-			this.ucYearUsed.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+			this.ucYearUsed.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
 			// 
 			// ucYearBuilt
 			// 
@@ -316,7 +316,7 @@ namespace velriTo
 			this.ucYearBuilt.ucChanged = true;
 			this.ucYearBuilt.ucCheckOK = true;
 			this.ucYearBuilt.ucClearButton = false;
-			this.ucYearBuilt.ucDataType = alvaVel.euDataType.dtYear;
+			this.ucYearBuilt.ucDataType = xmlControl.euDataType.dtYear;
 			this.ucYearBuilt.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucYearBuilt.ucDoubleValue = double.MinValue;
 			this.ucYearBuilt.ucImageView = false;
@@ -333,7 +333,7 @@ namespace velriTo
 			this.ucYearBuilt.ucTextLabel = "Год завершения строительства";
 			this.ucYearBuilt.ucTextValue = "";
 			this.ucYearBuilt.ucWidthLabel = 180;
-			this.ucYearBuilt.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+			this.ucYearBuilt.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
 			// 
 			// panel5
 			// 
@@ -360,7 +360,7 @@ namespace velriTo
 			this.ucOther.ucChanged = false;
 			this.ucOther.ucCheckOK = true;
 			this.ucOther.ucClearButton = false;
-			this.ucOther.ucDataType = alvaVel.euDataType.dtStandart;
+			this.ucOther.ucDataType = xmlControl.euDataType.dtStandart;
 			this.ucOther.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucOther.ucDoubleValue = double.MinValue;
 			this.ucOther.ucImageView = false;
@@ -377,7 +377,7 @@ namespace velriTo
 			this.ucOther.ucTextLabel = "Иные сведения";
 			this.ucOther.ucTextValue = "";
 			this.ucOther.ucWidthLabel = 130;
-			this.ucOther.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+			this.ucOther.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
 			// 
 			// ucDegreeReadiness
 			// 
@@ -394,7 +394,7 @@ namespace velriTo
 			this.ucDegreeReadiness.ucChanged = true;
 			this.ucDegreeReadiness.ucCheckOK = true;
 			this.ucDegreeReadiness.ucClearButton = false;
-			this.ucDegreeReadiness.ucDataType = alvaVel.euDataType.dtProcent;
+			this.ucDegreeReadiness.ucDataType = xmlControl.euDataType.dtProcent;
 			this.ucDegreeReadiness.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucDegreeReadiness.ucDoubleValue = double.MinValue;
 			this.ucDegreeReadiness.ucImageView = false;
@@ -411,7 +411,7 @@ namespace velriTo
 			this.ucDegreeReadiness.ucTextLabel = "Степень готовности в процентах";
 			this.ucDegreeReadiness.ucTextValue = "";
 			this.ucDegreeReadiness.ucWidthLabel = 180;
-			this.ucDegreeReadiness.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+			this.ucDegreeReadiness.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
 			// 
 			// ucAssignationConstruction
 			// 
@@ -437,8 +437,8 @@ namespace velriTo
 			this.ucAssignationConstruction.ucTextValue = "";
 			this.ucAssignationConstruction.ucValue = ((long)(-1));
 			this.ucAssignationConstruction.ucWidthLabel = 130;
-			this.ucAssignationConstruction.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
-			this.ucAssignationConstruction.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucAssignationConstruction_TextSprChangedEvent);
+			this.ucAssignationConstruction.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
+			this.ucAssignationConstruction.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucAssignationConstruction_TextSprChangedEvent);
 			// 
 			// ucWall
 			// 
@@ -471,7 +471,7 @@ namespace velriTo
 			this.ucWall.ucToolTipDoc = "Документ";
 			this.ucWall.ucToolTipSelect = "Выбор из справочника";
 			this.ucWall.ucWidthLabel = 130;
-			this.ucWall.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+			this.ucWall.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
 			this.ucWall.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucWall_TextSprCODEChangedEvent);
 			// 
 			// panel1
@@ -528,7 +528,7 @@ namespace velriTo
 			this.ucAssignation.ucToolTipDoc = "Документ";
 			this.ucAssignation.ucToolTipSelect = "Выбор из справочника";
 			this.ucAssignation.ucWidthLabel = 130;
-			this.ucAssignation.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+			this.ucAssignation.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
 			this.ucAssignation.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucAssignation_TextSprCODEChangedEvent);
 			// 
 			// ucAddrDate
@@ -546,7 +546,7 @@ namespace velriTo
 			this.ucAddrDate.ucChanged = false;
 			this.ucAddrDate.ucCheckOK = true;
 			this.ucAddrDate.ucClearButton = false;
-			this.ucAddrDate.ucDataType = alvaVel.euDataType.dtDate;
+			this.ucAddrDate.ucDataType = xmlControl.euDataType.dtDate;
 			this.ucAddrDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucAddrDate.ucDoubleValue = double.MinValue;
 			this.ucAddrDate.ucImageView = false;
@@ -563,7 +563,7 @@ namespace velriTo
 			this.ucAddrDate.ucTextLabel = "Дата последнего обновления записи в государственном адресном реестре";
 			this.ucAddrDate.ucTextValue = "";
 			this.ucAddrDate.ucWidthLabel = 400;
-			this.ucAddrDate.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+			this.ucAddrDate.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
 			// 
 			// ucAddr
 			// 
@@ -596,10 +596,10 @@ namespace velriTo
 			this.ucAddr.ucToolTipDoc = "Документ";
 			this.ucAddr.ucToolTipSelect = "Выбор из справочника";
 			this.ucAddr.ucWidthLabel = 130;
-			this.ucAddr.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+			this.ucAddr.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
 			this.ucAddr.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucAddr_TextSprCODEChangedEvent);
-			this.ucAddr.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.ucAddr_TextSprClearEvent);
-			this.ucAddr.TextSprSelectDocEvent += new alvaVel.gkoTextSprSelectDocEvent(this.ucAddr_TextSprSelectDocEvent);
+			this.ucAddr.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucAddr_TextSprClearEvent);
+			this.ucAddr.TextSprSelectDocEvent += new xmlControl.gkoTextSprSelectDocEvent(this.ucAddr_TextSprSelectDocEvent);
 			// 
 			// ucKeyParam
 			// 
@@ -632,7 +632,7 @@ namespace velriTo
 			this.ucKeyParam.ucToolTipDoc = "Документ";
 			this.ucKeyParam.ucToolTipSelect = "Выбор из справочника";
 			this.ucKeyParam.ucWidthLabel = 130;
-			this.ucKeyParam.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+			this.ucKeyParam.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
 			this.ucKeyParam.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucKeyParam_TextSprCODEChangedEvent);
 			// 
 			// panel4
@@ -676,7 +676,7 @@ namespace velriTo
 			this.ucAxes.ucToolTipDoc = "Документ";
 			this.ucAxes.ucToolTipSelect = "Выбор из справочника";
 			this.ucAxes.ucWidthLabel = 130;
-			this.ucAxes.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+			this.ucAxes.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
 			this.ucAxes.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucAxes_TextSprCODEChangedEvent);
 			// 
 			// ucNoteZON
@@ -694,7 +694,7 @@ namespace velriTo
 			this.ucNoteZON.ucChanged = false;
 			this.ucNoteZON.ucCheckOK = true;
 			this.ucNoteZON.ucClearButton = false;
-			this.ucNoteZON.ucDataType = alvaVel.euDataType.dtZone;
+			this.ucNoteZON.ucDataType = xmlControl.euDataType.dtZone;
 			this.ucNoteZON.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucNoteZON.ucDoubleValue = double.MinValue;
 			this.ucNoteZON.ucImageView = false;
@@ -711,7 +711,7 @@ namespace velriTo
 			this.ucNoteZON.ucTextLabel = "Зона";
 			this.ucNoteZON.ucTextValue = "";
 			this.ucNoteZON.ucWidthLabel = 60;
-			this.ucNoteZON.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+			this.ucNoteZON.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
 			// 
 			// ucSquareCorrected
 			// 
@@ -729,7 +729,7 @@ namespace velriTo
 			this.ucSquareCorrected.ucChanged = true;
 			this.ucSquareCorrected.ucCheckOK = true;
 			this.ucSquareCorrected.ucClearButton = false;
-			this.ucSquareCorrected.ucDataType = alvaVel.euDataType.dtDouble;
+			this.ucSquareCorrected.ucDataType = xmlControl.euDataType.dtDouble;
 			this.ucSquareCorrected.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucSquareCorrected.ucDoubleValue = 0D;
 			this.ucSquareCorrected.ucDoubleValueNull = double.MinValue;
@@ -744,8 +744,8 @@ namespace velriTo
 			this.ucSquareCorrected.ucTextLabel = "Площадь";
 			this.ucSquareCorrected.ucTextValue = "";
 			this.ucSquareCorrected.ucWidthLabel = 130;
-			this.ucSquareCorrected.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
-			this.ucSquareCorrected.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucSquareCorrected_TextSprChangedEvent);
+			this.ucSquareCorrected.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
+			this.ucSquareCorrected.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucSquareCorrected_TextSprChangedEvent);
 			// 
 			// ucVellenixlNumberFlat
 			// 
@@ -771,7 +771,7 @@ namespace velriTo
 			this.ucVellenixlNumberFlat.ucTextValue = "";
 			this.ucVellenixlNumberFlat.ucValue = ((long)(-1));
 			this.ucVellenixlNumberFlat.ucWidthLabel = 350;
-			this.ucVellenixlNumberFlat.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucVellenixlNumberFlat_TextSprChangedEvent);
+			this.ucVellenixlNumberFlat.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucVellenixlNumberFlat_TextSprChangedEvent);
 			// 
 			// plFlat
 			// 
@@ -828,9 +828,9 @@ namespace velriTo
 			this.ucBuildAdress.ucToolTipDoc = "Документ";
 			this.ucBuildAdress.ucToolTipSelect = "Выбор из справочника";
 			this.ucBuildAdress.ucWidthLabel = 150;
-			this.ucBuildAdress.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+			this.ucBuildAdress.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
 			this.ucBuildAdress.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucBuildAdress_TextSprCODEChangedEvent);
-			this.ucBuildAdress.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.ucBuildAdress_TextSprClearEvent);
+			this.ucBuildAdress.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucBuildAdress_TextSprClearEvent);
 			// 
 			// ucOldNumbersOKS
 			// 
@@ -856,7 +856,7 @@ namespace velriTo
 			this.ucOldNumbersOKS.ucTextValue = "";
 			this.ucOldNumbersOKS.ucValue = ((long)(-1));
 			this.ucOldNumbersOKS.ucWidthLabel = 150;
-			this.ucOldNumbersOKS.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucOldNumbersOKS_TextSprChangedEvent);
+			this.ucOldNumbersOKS.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucOldNumbersOKS_TextSprChangedEvent);
 			// 
 			// ucVellenixlNumberOKS
 			// 
@@ -882,7 +882,7 @@ namespace velriTo
 			this.ucVellenixlNumberOKS.ucTextValue = "";
 			this.ucVellenixlNumberOKS.ucValue = ((long)(-1));
 			this.ucVellenixlNumberOKS.ucWidthLabel = 150;
-			this.ucVellenixlNumberOKS.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucVellenixlNumberOKS_TextSprChangedEvent);
+			this.ucVellenixlNumberOKS.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucVellenixlNumberOKS_TextSprChangedEvent);
 			// 
 			// panel3
 			// 
@@ -929,7 +929,7 @@ namespace velriTo
 			this.ucParentNumber.ucTextValue = "";
 			this.ucParentNumber.ucValue = ((long)(-1));
 			this.ucParentNumber.ucWidthLabel = 350;
-			this.ucParentNumber.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucParentNum_TextSprChangedEvent);
+			this.ucParentNumber.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucParentNum_TextSprChangedEvent);
 			// 
 			// ucOldNumber
 			// 
@@ -955,7 +955,7 @@ namespace velriTo
 			this.ucOldNumber.ucTextValue = "";
 			this.ucOldNumber.ucValue = ((long)(-1));
 			this.ucOldNumber.ucWidthLabel = 350;
-			this.ucOldNumber.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucPrevNumber_TextSprChangedEvent);
+			this.ucOldNumber.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucPrevNumber_TextSprChangedEvent);
 			// 
 			// ucCadBlocks
 			// 
@@ -981,7 +981,7 @@ namespace velriTo
 			this.ucCadBlocks.ucTextValue = "";
 			this.ucCadBlocks.ucValue = ((long)(-1));
 			this.ucCadBlocks.ucWidthLabel = 350;
-			this.ucCadBlocks.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucCadBlocks_TextSprChangedEvent);
+			this.ucCadBlocks.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucCadBlocks_TextSprChangedEvent);
 			// 
 			// ucVid
 			// 
@@ -998,7 +998,7 @@ namespace velriTo
 			this.ucVid.ucChanged = false;
 			this.ucVid.ucCheckOK = true;
 			this.ucVid.ucClearButton = false;
-			this.ucVid.ucDataType = alvaVel.euDataType.dtStandart;
+			this.ucVid.ucDataType = xmlControl.euDataType.dtStandart;
 			this.ucVid.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucVid.ucDoubleValue = double.MinValue;
 			this.ucVid.ucImageView = false;
@@ -1015,7 +1015,7 @@ namespace velriTo
 			this.ucVid.ucTextLabel = "Вид использования ";
 			this.ucVid.ucTextValue = "";
 			this.ucVid.ucWidthLabel = 130;
-			this.ucVid.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+			this.ucVid.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
 			// 
 			// ucName
 			// 
@@ -1032,7 +1032,7 @@ namespace velriTo
 			this.ucName.ucChanged = false;
 			this.ucName.ucCheckOK = true;
 			this.ucName.ucClearButton = false;
-			this.ucName.ucDataType = alvaVel.euDataType.dtStandart;
+			this.ucName.ucDataType = xmlControl.euDataType.dtStandart;
 			this.ucName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucName.ucDoubleValue = double.MinValue;
 			this.ucName.ucImageView = false;
@@ -1049,7 +1049,7 @@ namespace velriTo
 			this.ucName.ucTextLabel = "Наименование";
 			this.ucName.ucTextValue = "";
 			this.ucName.ucWidthLabel = 130;
-			this.ucName.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+			this.ucName.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
 			// 
 			// panel2
 			// 
@@ -1077,7 +1077,7 @@ namespace velriTo
 			this.ucMaxUp.ucChanged = false;
 			this.ucMaxUp.ucCheckOK = true;
 			this.ucMaxUp.ucClearButton = false;
-			this.ucMaxUp.ucDataType = alvaVel.euDataType.dtDouble;
+			this.ucMaxUp.ucDataType = xmlControl.euDataType.dtDouble;
 			this.ucMaxUp.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucMaxUp.ucDoubleValue = double.MinValue;
 			this.ucMaxUp.ucImageView = false;
@@ -1094,7 +1094,7 @@ namespace velriTo
 			this.ucMaxUp.ucTextLabel = "Предельная высота";
 			this.ucMaxUp.ucTextValue = "";
 			this.ucMaxUp.ucWidthLabel = 120;
-			this.ucMaxUp.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+			this.ucMaxUp.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
 			// 
 			// ucMinDown
 			// 
@@ -1111,7 +1111,7 @@ namespace velriTo
 			this.ucMinDown.ucChanged = false;
 			this.ucMinDown.ucCheckOK = true;
 			this.ucMinDown.ucClearButton = false;
-			this.ucMinDown.ucDataType = alvaVel.euDataType.dtDouble;
+			this.ucMinDown.ucDataType = xmlControl.euDataType.dtDouble;
 			this.ucMinDown.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucMinDown.ucDoubleValue = double.MinValue;
 			this.ucMinDown.ucImageView = false;
@@ -1128,7 +1128,7 @@ namespace velriTo
 			this.ucMinDown.ucTextLabel = "Предельная глубина";
 			this.ucMinDown.ucTextValue = "";
 			this.ucMinDown.ucWidthLabel = 120;
-			this.ucMinDown.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+			this.ucMinDown.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
 			// 
 			// ucZUNumber
 			// 
@@ -1145,7 +1145,7 @@ namespace velriTo
 			this.ucZUNumber.ucChanged = false;
 			this.ucZUNumber.ucCheckOK = true;
 			this.ucZUNumber.ucClearButton = false;
-			this.ucZUNumber.ucDataType = alvaVel.euDataType.dtMask;
+			this.ucZUNumber.ucDataType = xmlControl.euDataType.dtMask;
 			this.ucZUNumber.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucZUNumber.ucDoubleValue = double.MinValue;
 			this.ucZUNumber.ucImageView = false;
@@ -1162,7 +1162,7 @@ namespace velriTo
 			this.ucZUNumber.ucTextLabel = "КН объекта";
 			this.ucZUNumber.ucTextValue = "";
 			this.ucZUNumber.ucWidthLabel = 130;
-			this.ucZUNumber.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+			this.ucZUNumber.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
 			// 
 			// panBtn
 			// 

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 
 using alvaVel;
+using xmlControl;
 using kiCommonType;
 using kiSetup;
 

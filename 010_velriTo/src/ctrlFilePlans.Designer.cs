@@ -5,7 +5,6 @@ using System.Drawing;
 using System.ComponentModel;
 using allCommonTypeObmen;
 using garveRo;
-using lkControl;
 using kiCommonType;
 
 namespace velriTo

@@ -258,7 +258,7 @@ namespace velriTo
             this.ucDateReg.ucChanged = false;
             this.ucDateReg.ucCheckOK = true;
             this.ucDateReg.ucClearButton = false;
-            this.ucDateReg.ucDataType = alvaVel.euDataType.Date;
+            this.ucDateReg.ucDataType = xmlControl.euDataType.Date;
             this.ucDateReg.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateReg.ucDoubleValue = double.MinValue;
             this.ucDateReg.ucImageView = false;
@@ -275,7 +275,7 @@ namespace velriTo
             this.ucDateReg.ucTextLabel = "Дата";
             this.ucDateReg.ucTextValue = "";
             this.ucDateReg.ucWidthLabel = 80;
-            this.ucDateReg.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
+            this.ucDateReg.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
             // 
             // ucNumberReg
             // 
@@ -290,7 +290,7 @@ namespace velriTo
             this.ucNumberReg.ucChanged = false;
             this.ucNumberReg.ucCheckOK = true;
             this.ucNumberReg.ucClearButton = false;
-            this.ucNumberReg.ucDataType = alvaVel.euDataType.Varchar;
+            this.ucNumberReg.ucDataType = xmlControl.euDataType.Varchar;
             this.ucNumberReg.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumberReg.ucDoubleValue = double.MinValue;
             this.ucNumberReg.ucImageView = false;
@@ -307,7 +307,7 @@ namespace velriTo
             this.ucNumberReg.ucTextLabel = "Номер";
             this.ucNumberReg.ucTextValue = "";
             this.ucNumberReg.ucWidthLabel = 80;
-            this.ucNumberReg.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
+            this.ucNumberReg.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
             // 
             // ucNameArchive
             // 
@@ -322,7 +322,7 @@ namespace velriTo
             this.ucNameArchive.ucChanged = false;
             this.ucNameArchive.ucCheckOK = true;
             this.ucNameArchive.ucClearButton = false;
-            this.ucNameArchive.ucDataType = alvaVel.euDataType.Varchar;
+            this.ucNameArchive.ucDataType = xmlControl.euDataType.Varchar;
             this.ucNameArchive.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNameArchive.ucDoubleValue = double.MinValue;
             this.ucNameArchive.ucImageView = false;
@@ -339,7 +339,7 @@ namespace velriTo
             this.ucNameArchive.ucTextLabel = "Организация";
             this.ucNameArchive.ucTextValue = "";
             this.ucNameArchive.ucWidthLabel = 80;
-            this.ucNameArchive.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
+            this.ucNameArchive.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
             // 
             // panel8
             // 
@@ -381,8 +381,8 @@ namespace velriTo
             this.ucActZak.ucValue = -1L;
             this.ucActZak.ucVisibleMenu = true;
             this.ucActZak.ucWidthLabel = 110;
-            this.ucActZak.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
-            this.ucActZak.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucActZak_TextSprChangedEvent);
+            this.ucActZak.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
+            this.ucActZak.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucActZak_TextSprChangedEvent);
             // 
             // panReq6
             // 
@@ -494,7 +494,7 @@ namespace velriTo
             this.ucDeadObject.ucChanged = false;
             this.ucDeadObject.ucCheckOK = true;
             this.ucDeadObject.ucClearButton = false;
-            this.ucDeadObject.ucDataType = alvaVel.euDataType.Varchar;
+            this.ucDeadObject.ucDataType = xmlControl.euDataType.Varchar;
             this.ucDeadObject.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDeadObject.ucDoubleValue = double.MinValue;
             this.ucDeadObject.ucImageView = false;
@@ -511,7 +511,7 @@ namespace velriTo
             this.ucDeadObject.ucTextLabel = "Дата прекращения существования объекта";
             this.ucDeadObject.ucTextValue = "";
             this.ucDeadObject.ucWidthLabel = 240;
-            this.ucDeadObject.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
+            this.ucDeadObject.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
             // 
             // ucActKN
             // 
@@ -527,7 +527,7 @@ namespace velriTo
             this.ucActKN.ucChanged = false;
             this.ucActKN.ucCheckOK = true;
             this.ucActKN.ucClearButton = false;
-            this.ucActKN.ucDataType = alvaVel.euDataType.none;
+            this.ucActKN.ucDataType = xmlControl.euDataType.none;
             this.ucActKN.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucActKN.ucDoubleValue = double.MinValue;
             this.ucActKN.ucImageView = false;
@@ -544,7 +544,7 @@ namespace velriTo
             this.ucActKN.ucTextLabel = "Кадастровый номер";
             this.ucActKN.ucTextValue = "";
             this.ucActKN.ucWidthLabel = 110;
-            this.ucActKN.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
+            this.ucActKN.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
             // 
             // ucActVidObject
             // 
@@ -576,7 +576,7 @@ namespace velriTo
             this.ucActVidObject.ucToolTipDoc = "Документ";
             this.ucActVidObject.ucToolTipSelect = "Выбор из справочника";
             this.ucActVidObject.ucWidthLabel = 110;
-            this.ucActVidObject.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
+            this.ucActVidObject.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
             this.ucActVidObject.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucActVidObject_TextSprCODEChangedEvent);
             // 
             // ucDir
@@ -602,8 +602,8 @@ namespace velriTo
             this.ucDir.ucTextValue = "";
             this.ucDir.ucValue = -1L;
             this.ucDir.ucWidthLabel = 90;
-            this.ucDir.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
-            this.ucDir.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucDir_TextSprChangedEvent);
+            this.ucDir.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
+            this.ucDir.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucDir_TextSprChangedEvent);
             // 
             // ucEndDate
             // 
@@ -618,7 +618,7 @@ namespace velriTo
             this.ucEndDate.ucChanged = false;
             this.ucEndDate.ucCheckOK = true;
             this.ucEndDate.ucClearButton = false;
-            this.ucEndDate.ucDataType = alvaVel.euDataType.Date;
+            this.ucEndDate.ucDataType = xmlControl.euDataType.Date;
             this.ucEndDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucEndDate.ucDoubleValue = double.MinValue;
             this.ucEndDate.ucImageView = false;
@@ -635,7 +635,7 @@ namespace velriTo
             this.ucEndDate.ucTextLabel = "Дата окончания";
             this.ucEndDate.ucTextValue = "";
             this.ucEndDate.ucWidthLabel = 90;
-            this.ucEndDate.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
+            this.ucEndDate.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
             // 
             // ucTarget
             // 
@@ -666,7 +666,7 @@ namespace velriTo
             this.ucTarget.ucToolTipDoc = "Документ";
             this.ucTarget.ucToolTipSelect = "Выбор из справочника";
             this.ucTarget.ucWidthLabel = 90;
-            this.ucTarget.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
+            this.ucTarget.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
             this.ucTarget.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucTarget_TextSprCODEChangedEvent);
             // 
             // panel12
@@ -692,7 +692,7 @@ namespace velriTo
             this.ucNumDog.ucChanged = false;
             this.ucNumDog.ucCheckOK = true;
             this.ucNumDog.ucClearButton = false;
-            this.ucNumDog.ucDataType = alvaVel.euDataType.Varchar;
+            this.ucNumDog.ucDataType = xmlControl.euDataType.Varchar;
             this.ucNumDog.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumDog.ucDoubleValue = double.MinValue;
             this.ucNumDog.ucImageView = false;
@@ -709,7 +709,7 @@ namespace velriTo
             this.ucNumDog.ucTextLabel = "Номер договора";
             this.ucNumDog.ucTextValue = "";
             this.ucNumDog.ucWidthLabel = 100;
-            this.ucNumDog.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
+            this.ucNumDog.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
             // 
             // ucDateDog
             // 
@@ -724,7 +724,7 @@ namespace velriTo
             this.ucDateDog.ucChanged = false;
             this.ucDateDog.ucCheckOK = true;
             this.ucDateDog.ucClearButton = false;
-            this.ucDateDog.ucDataType = alvaVel.euDataType.Date;
+            this.ucDateDog.ucDataType = xmlControl.euDataType.Date;
             this.ucDateDog.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateDog.ucDoubleValue = double.MinValue;
             this.ucDateDog.ucImageView = false;
@@ -741,7 +741,7 @@ namespace velriTo
             this.ucDateDog.ucTextLabel = "Дата договора";
             this.ucDateDog.ucTextValue = "";
             this.ucDateDog.ucWidthLabel = 90;
-            this.ucDateDog.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
+            this.ucDateDog.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
             // 
             // ucContractor
             // 
@@ -765,8 +765,8 @@ namespace velriTo
             this.ucContractor.ucTextValue = "";
             this.ucContractor.ucValue = -1L;
             this.ucContractor.ucWidthLabel = 90;
-            this.ucContractor.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
-            this.ucContractor.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucContractor_TextSprChangedEvent);
+            this.ucContractor.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
+            this.ucContractor.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucContractor_TextSprChangedEvent);
             // 
             // ucDov
             // 
@@ -790,9 +790,9 @@ namespace velriTo
             this.ucDov.ucTextValue = "";
             this.ucDov.ucValue = -1L;
             this.ucDov.ucWidthLabel = 90;
-            this.ucDov.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
-            this.ucDov.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucDov_TextSprChangedEvent);
-            this.ucDov.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.ucDov_TextSprClearEvent);
+            this.ucDov.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
+            this.ucDov.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucDov_TextSprChangedEvent);
+            this.ucDov.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucDov_TextSprClearEvent);
             // 
             // ucInspector
             // 
@@ -816,9 +816,9 @@ namespace velriTo
             this.ucInspector.ucTextValue = "";
             this.ucInspector.ucValue = -1L;
             this.ucInspector.ucWidthLabel = 90;
-            this.ucInspector.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
-            this.ucInspector.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucInspector_TextSprChangedEvent);
-            this.ucInspector.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.ucInspector_TextSprClearEvent);
+            this.ucInspector.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
+            this.ucInspector.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucInspector_TextSprChangedEvent);
+            this.ucInspector.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucInspector_TextSprClearEvent);
             // 
             // panel3
             // 
@@ -880,9 +880,9 @@ namespace velriTo
             this.ucCustomer.ucTextValue = "";
             this.ucCustomer.ucValue = -1L;
             this.ucCustomer.ucWidthLabel = 90;
-            this.ucCustomer.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
-            this.ucCustomer.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucCustomer_TextSprChangedEvent);
-            this.ucCustomer.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.ucCustomer_TextSprClearEvent);
+            this.ucCustomer.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
+            this.ucCustomer.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucCustomer_TextSprChangedEvent);
+            this.ucCustomer.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucCustomer_TextSprClearEvent);
             // 
             // panel2
             // 
@@ -909,7 +909,7 @@ namespace velriTo
             this.ucName.ucChanged = false;
             this.ucName.ucCheckOK = true;
             this.ucName.ucClearButton = false;
-            this.ucName.ucDataType = alvaVel.euDataType.Varchar;
+            this.ucName.ucDataType = xmlControl.euDataType.Varchar;
             this.ucName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucName.ucDoubleValue = double.MinValue;
             this.ucName.ucImageView = false;
@@ -926,7 +926,7 @@ namespace velriTo
             this.ucName.ucTextLabel = "Наименование";
             this.ucName.ucTextValue = "";
             this.ucName.ucWidthLabel = 90;
-            this.ucName.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
+            this.ucName.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
             // 
             // ucNum
             // 
@@ -942,7 +942,7 @@ namespace velriTo
             this.ucNum.ucChanged = false;
             this.ucNum.ucCheckOK = true;
             this.ucNum.ucClearButton = false;
-            this.ucNum.ucDataType = alvaVel.euDataType.Varchar;
+            this.ucNum.ucDataType = xmlControl.euDataType.Varchar;
             this.ucNum.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNum.ucDoubleValue = double.MinValue;
             this.ucNum.ucImageView = false;
@@ -959,7 +959,7 @@ namespace velriTo
             this.ucNum.ucTextLabel = "Номер дела";
             this.ucNum.ucTextValue = "";
             this.ucNum.ucWidthLabel = 90;
-            this.ucNum.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
+            this.ucNum.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
             // 
             // btnFileSave
             // 

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using kiCommonType;
 using alvaVel;
+using xmlControl;
 using System.IO;
 
 namespace velriTo

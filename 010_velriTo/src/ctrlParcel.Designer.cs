@@ -28,7 +28,7 @@ namespace velriTo
             this.gbCmnInfo = new System.Windows.Forms.GroupBox();
             this.ucReallocation = new alvaVel.ucTextSpr();
             this.ucDopObr = new alvaVel.ucText();
-            this.ucNote = new euControl.ucTextMemoSpr();
+            this.ucNote = new alvaVel.ucTextMemoSpr();
             this.ucDopName = new alvaVel.ucText();
             this.panel2 = new System.Windows.Forms.Panel();
             this.ucAddr = new alvaVel.ucTextSprCODE();
@@ -39,7 +39,7 @@ namespace velriTo
             this.ucPermisUse = new alvaVel.ucTextSprCODE();
             this.ucPermisDoc = new alvaVel.ucTextSprCODE();
             this.gbPM = new System.Windows.Forms.GroupBox();
-            this.ucDopPM = new euControl.ucTextMemo();
+            this.ucDopPM = new alvaVel.ucTextMemo();
             this.panel15 = new System.Windows.Forms.Panel();
             this.rbPMIm = new System.Windows.Forms.RadioButton();
             this.rbPMTer = new System.Windows.Forms.RadioButton();
@@ -249,8 +249,8 @@ namespace velriTo
             this.ucReallocation.ucTextValue = "";
             this.ucReallocation.ucValue = ((long)(-1));
             this.ucReallocation.ucWidthLabel = 130;
-            this.ucReallocation.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucReallocation_TextSprChangedEvent);
-            this.ucReallocation.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.ucReallocation_TextSprClearEvent);
+            this.ucReallocation.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucReallocation_TextSprChangedEvent);
+            this.ucReallocation.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucReallocation_TextSprClearEvent);
             // 
             // ucDopObr
             // 
@@ -266,7 +266,7 @@ namespace velriTo
             this.ucDopObr.ucChanged = false;
             this.ucDopObr.ucCheckOK = true;
             this.ucDopObr.ucClearButton = false;
-            this.ucDopObr.ucDataType = alvaVel.euDataType.NumberOnly;
+            this.ucDopObr.ucDataType = xmlControl.euDataType.NumberOnly;
             this.ucDopObr.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDopObr.ucDoubleValue = double.MinValue;
             this.ucDopObr.ucImageView = false;
@@ -283,7 +283,7 @@ namespace velriTo
             this.ucDopObr.ucTextLabel = "Доп. сведения";
             this.ucDopObr.ucTextValue = "";
             this.ucDopObr.ucWidthLabel = 130;
-            this.ucDopObr.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucDopObr.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // ucNote
             // 
@@ -298,7 +298,7 @@ namespace velriTo
             this.ucNote.TabIndex = 44;
             this.ucNote.ucChanged = true;
             this.ucNote.ucCheckOK = true;
-            this.ucNote.ucDataType = euControl.euDataType.NumberOnly;
+            this.ucNote.ucDataType = xmlControl.euDataType.NumberOnly;
             this.ucNote.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNote.ucDoubleValue = 0D;
             this.ucNote.ucIntValue = 0;
@@ -311,7 +311,7 @@ namespace velriTo
             this.ucNote.ucTextLabel = "Иные сведения";
             this.ucNote.ucTextValue = "";
             this.ucNote.ucWidthLabel = 130;
-            this.ucNote.TextChangedEvent += new euControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucNote.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // ucDopName
             // 
@@ -327,7 +327,7 @@ namespace velriTo
             this.ucDopName.ucChanged = false;
             this.ucDopName.ucCheckOK = true;
             this.ucDopName.ucClearButton = false;
-            this.ucDopName.ucDataType = alvaVel.euDataType.NumberOnly;
+            this.ucDopName.ucDataType = xmlControl.euDataType.NumberOnly;
             this.ucDopName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDopName.ucDoubleValue = double.MinValue;
             this.ucDopName.ucImageView = false;
@@ -344,7 +344,7 @@ namespace velriTo
             this.ucDopName.ucTextLabel = "Доп. наименование";
             this.ucDopName.ucTextValue = "";
             this.ucDopName.ucWidthLabel = 130;
-            this.ucDopName.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucDopName.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // panel2
             // 
@@ -388,10 +388,10 @@ namespace velriTo
             this.ucAddr.ucToolTipDoc = "Документ";
             this.ucAddr.ucToolTipSelect = "Выбор из справочника";
             this.ucAddr.ucWidthLabel = 31;
-            this.ucAddr.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucAddr.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             this.ucAddr.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucAddr_TextSprCODEChangedEvent);
-            this.ucAddr.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.ucAddr_TextSprClearEvent);
-            this.ucAddr.TextSprSelectDocEvent += new alvaVel.gkoTextSprSelectDocEvent(this.ucAddr_TextSprSelectDocEvent);
+            this.ucAddr.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucAddr_TextSprClearEvent);
+            this.ucAddr.TextSprSelectDocEvent += new xmlControl.gkoTextSprSelectDocEvent(this.ucAddr_TextSprSelectDocEvent);
             // 
             // rbPrPlace
             // 
@@ -461,7 +461,7 @@ namespace velriTo
             this.ucCodePermis.ucToolTipDoc = "Документ";
             this.ucCodePermis.ucToolTipSelect = "Выбор из справочника";
             this.ucCodePermis.ucWidthLabel = 200;
-            this.ucCodePermis.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucCodePermis.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             this.ucCodePermis.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucCodePermis_TextSprCODEChangedEvent);
             // 
             // ucPermisUse
@@ -494,9 +494,9 @@ namespace velriTo
             this.ucPermisUse.ucToolTipDoc = "Документ";
             this.ucPermisUse.ucToolTipSelect = "Выбор из справочника";
             this.ucPermisUse.ucWidthLabel = 200;
-            this.ucPermisUse.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucPermisUse_TextChangedEvent);
+            this.ucPermisUse.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucPermisUse_TextChangedEvent);
             this.ucPermisUse.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucPermisUse_TextSprCODEChangedEvent);
-            this.ucPermisUse.TextSprSelectDocEvent += new alvaVel.gkoTextSprSelectDocEvent(this.ucTextSprCODE1_TextSprSelectDocEvent);
+            this.ucPermisUse.TextSprSelectDocEvent += new xmlControl.gkoTextSprSelectDocEvent(this.ucTextSprCODE1_TextSprSelectDocEvent);
             // 
             // ucPermisDoc
             // 
@@ -528,9 +528,9 @@ namespace velriTo
             this.ucPermisDoc.ucToolTipDoc = "Документ";
             this.ucPermisDoc.ucToolTipSelect = "Выбор из справочника";
             this.ucPermisDoc.ucWidthLabel = 200;
-            this.ucPermisDoc.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucPermisDoc.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             this.ucPermisDoc.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucPermis_TextSprCODEChangedEvent);
-            this.ucPermisDoc.TextSprSelectDocEvent += new alvaVel.gkoTextSprSelectDocEvent(this.ucPermis_TextSprSelectDocEvent);
+            this.ucPermisDoc.TextSprSelectDocEvent += new xmlControl.gkoTextSprSelectDocEvent(this.ucPermis_TextSprSelectDocEvent);
             // 
             // gbPM
             // 
@@ -559,7 +559,7 @@ namespace velriTo
             this.ucDopPM.TabIndex = 50;
             this.ucDopPM.ucChanged = false;
             this.ucDopPM.ucCheckOK = true;
-            this.ucDopPM.ucDataType = euControl.euDataType.NumberOnly;
+            this.ucDopPM.ucDataType = xmlControl.euDataType.NumberOnly;
             this.ucDopPM.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDopPM.ucDoubleValue = 0D;
             this.ucDopPM.ucIntValue = 0;
@@ -572,7 +572,7 @@ namespace velriTo
             this.ucDopPM.ucTextLabel = "Реквизиты решения";
             this.ucDopPM.ucTextValue = "";
             this.ucDopPM.ucWidthLabel = 65;
-            this.ucDopPM.TextChangedEvent += new euControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucDopPM.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // panel15
             // 
@@ -659,7 +659,7 @@ namespace velriTo
             this.ucSquarePM.ucChanged = false;
             this.ucSquarePM.ucCheckOK = true;
             this.ucSquarePM.ucClearButton = false;
-            this.ucSquarePM.ucDataType = alvaVel.euDataType.Double;
+            this.ucSquarePM.ucDataType = xmlControl.euDataType.Double;
             this.ucSquarePM.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSquarePM.ucDoubleValue = double.MinValue;
             this.ucSquarePM.ucImageView = false;
@@ -676,7 +676,7 @@ namespace velriTo
             this.ucSquarePM.ucTextLabel = "Площадь";
             this.ucSquarePM.ucTextValue = "";
             this.ucSquarePM.ucWidthLabel = 65;
-            this.ucSquarePM.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucSquarePM.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // cbDopPM
             // 
@@ -719,7 +719,7 @@ namespace velriTo
             this.ucForest_Protective.ucChanged = false;
             this.ucForest_Protective.ucCheckOK = true;
             this.ucForest_Protective.ucClearButton = false;
-            this.ucForest_Protective.ucDataType = alvaVel.euDataType.NumberOnly;
+            this.ucForest_Protective.ucDataType = xmlControl.euDataType.NumberOnly;
             this.ucForest_Protective.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucForest_Protective.ucDoubleValue = double.MinValue;
             this.ucForest_Protective.ucImageView = false;
@@ -736,7 +736,7 @@ namespace velriTo
             this.ucForest_Protective.ucTextLabel = "Категория защитных лесов";
             this.ucForest_Protective.ucTextValue = "";
             this.ucForest_Protective.ucWidthLabel = 150;
-            this.ucForest_Protective.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucForest_Protective.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // ucForest_Use
             // 
@@ -768,7 +768,7 @@ namespace velriTo
             this.ucForest_Use.ucToolTipDoc = "Документ";
             this.ucForest_Use.ucToolTipSelect = "Выбор из справочника";
             this.ucForest_Use.ucWidthLabel = 150;
-            this.ucForest_Use.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucForest_Use.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             this.ucForest_Use.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucForest_Use_TextSprCODEChangedEvent);
             // 
             // ucForest_Kind
@@ -801,7 +801,7 @@ namespace velriTo
             this.ucForest_Kind.ucToolTipDoc = "Документ";
             this.ucForest_Kind.ucToolTipSelect = "Выбор из справочника";
             this.ucForest_Kind.ucWidthLabel = 150;
-            this.ucForest_Kind.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucForest_Kind.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             this.ucForest_Kind.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucForest_Kind_TextSprCODEChangedEvent);
             // 
             // ucCategory
@@ -834,10 +834,10 @@ namespace velriTo
             this.ucCategory.ucToolTipDoc = "Документ";
             this.ucCategory.ucToolTipSelect = "Выбор из справочника";
             this.ucCategory.ucWidthLabel = 130;
-            this.ucCategory.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucCategory.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             this.ucCategory.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucCategory_TextSprCODEChangedEvent);
-            this.ucCategory.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.ucCategory_TextSprClearEvent);
-            this.ucCategory.TextSprSelectDocEvent += new alvaVel.gkoTextSprSelectDocEvent(this.ucCategory_TextSprSelectDocEvent);
+            this.ucCategory.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucCategory_TextSprClearEvent);
+            this.ucCategory.TextSprSelectDocEvent += new xmlControl.gkoTextSprSelectDocEvent(this.ucCategory_TextSprSelectDocEvent);
             // 
             // panel12
             // 
@@ -888,7 +888,7 @@ namespace velriTo
             this.ucAxes.ucToolTipDoc = "Документ";
             this.ucAxes.ucToolTipSelect = "Выбор из справочника";
             this.ucAxes.ucWidthLabel = 130;
-            this.ucAxes.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucAxes.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             this.ucAxes.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucAxes_TextSprCODEChangedEvent);
             // 
             // ucNoteZON
@@ -905,7 +905,7 @@ namespace velriTo
             this.ucNoteZON.ucChanged = false;
             this.ucNoteZON.ucCheckOK = true;
             this.ucNoteZON.ucClearButton = false;
-            this.ucNoteZON.ucDataType = alvaVel.euDataType.ZoneNumber;
+            this.ucNoteZON.ucDataType = xmlControl.euDataType.ZoneNumber;
             this.ucNoteZON.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNoteZON.ucDoubleValue = double.MinValue;
             this.ucNoteZON.ucImageView = false;
@@ -922,7 +922,7 @@ namespace velriTo
             this.ucNoteZON.ucTextLabel = "Зона";
             this.ucNoteZON.ucTextValue = "";
             this.ucNoteZON.ucWidthLabel = 130;
-            this.ucNoteZON.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucNoteZON.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // panel8
             // 
@@ -973,7 +973,7 @@ namespace velriTo
             this.ucFormula.ucToolTipDoc = "Документ";
             this.ucFormula.ucToolTipSelect = "Выбор из справочника";
             this.ucFormula.ucWidthLabel = 90;
-            this.ucFormula.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucFormula.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             this.ucFormula.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucFormula_TextSprCODEChangedEvent);
             // 
             // panel11
@@ -998,7 +998,7 @@ namespace velriTo
             this.ucMaxSize.ucChanged = true;
             this.ucMaxSize.ucCheckOK = true;
             this.ucMaxSize.ucClearButton = false;
-            this.ucMaxSize.ucDataType = alvaVel.euDataType.Double;
+            this.ucMaxSize.ucDataType = xmlControl.euDataType.Double;
             this.ucMaxSize.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucMaxSize.ucDoubleValue = double.MinValue;
             this.ucMaxSize.ucImageView = false;
@@ -1015,7 +1015,7 @@ namespace velriTo
             this.ucMaxSize.ucTextLabel = "Максимальный размер";
             this.ucMaxSize.ucTextValue = "";
             this.ucMaxSize.ucWidthLabel = 130;
-            this.ucMaxSize.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucMaxSize.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // panel3
             // 
@@ -1062,7 +1062,7 @@ namespace velriTo
             this.ucParentNum.ucTextValue = "";
             this.ucParentNum.ucValue = ((long)(-1));
             this.ucParentNum.ucWidthLabel = 130;
-            this.ucParentNum.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucParentNum_TextSprChangedEvent);
+            this.ucParentNum.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucParentNum_TextSprChangedEvent);
             // 
             // ucPrevNumber
             // 
@@ -1086,7 +1086,7 @@ namespace velriTo
             this.ucPrevNumber.ucTextValue = "";
             this.ucPrevNumber.ucValue = ((long)(-1));
             this.ucPrevNumber.ucWidthLabel = 130;
-            this.ucPrevNumber.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucPrevNumber_TextSprChangedEvent);
+            this.ucPrevNumber.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucPrevNumber_TextSprChangedEvent);
             // 
             // ucName
             // 
@@ -1117,7 +1117,7 @@ namespace velriTo
             this.ucName.ucToolTipDoc = "Документ";
             this.ucName.ucToolTipSelect = "Выбор из справочника";
             this.ucName.ucWidthLabel = 130;
-            this.ucName.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucName.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             this.ucName.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucName_TextSprCODEChangedEvent);
             // 
             // panel5
@@ -1145,7 +1145,7 @@ namespace velriTo
             this.ucSquareError.ucChanged = true;
             this.ucSquareError.ucCheckOK = true;
             this.ucSquareError.ucClearButton = false;
-            this.ucSquareError.ucDataType = alvaVel.euDataType.Double;
+            this.ucSquareError.ucDataType = xmlControl.euDataType.Double;
             this.ucSquareError.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSquareError.ucDoubleValue = 0D;
             this.ucSquareError.ucDoubleValueNull = double.MinValue;
@@ -1160,8 +1160,8 @@ namespace velriTo
             this.ucSquareError.ucTextLabel = "Погрешность";
             this.ucSquareError.ucTextValue = "";
             this.ucSquareError.ucWidthLabel = 90;
-            this.ucSquareError.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
-            this.ucSquareError.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucSquareError_TextSprChangedEvent);
+            this.ucSquareError.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucSquareError.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucSquareError_TextSprChangedEvent);
             // 
             // ucSquareCorrected
             // 
@@ -1177,7 +1177,7 @@ namespace velriTo
             this.ucSquareCorrected.ucChanged = true;
             this.ucSquareCorrected.ucCheckOK = true;
             this.ucSquareCorrected.ucClearButton = false;
-            this.ucSquareCorrected.ucDataType = alvaVel.euDataType.Double;
+            this.ucSquareCorrected.ucDataType = xmlControl.euDataType.Double;
             this.ucSquareCorrected.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSquareCorrected.ucDoubleValue = 0D;
             this.ucSquareCorrected.ucDoubleValueNull = double.MinValue;
@@ -1192,8 +1192,8 @@ namespace velriTo
             this.ucSquareCorrected.ucTextLabel = "Площадь уточн.";
             this.ucSquareCorrected.ucTextValue = "";
             this.ucSquareCorrected.ucWidthLabel = 90;
-            this.ucSquareCorrected.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
-            this.ucSquareCorrected.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucSquareCorrected_TextSprChangedEvent);
+            this.ucSquareCorrected.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucSquareCorrected.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucSquareCorrected_TextSprChangedEvent);
             // 
             // ucSquareAvowed
             // 
@@ -1208,7 +1208,7 @@ namespace velriTo
             this.ucSquareAvowed.ucChanged = true;
             this.ucSquareAvowed.ucCheckOK = true;
             this.ucSquareAvowed.ucClearButton = false;
-            this.ucSquareAvowed.ucDataType = alvaVel.euDataType.Square;
+            this.ucSquareAvowed.ucDataType = xmlControl.euDataType.Square;
             this.ucSquareAvowed.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSquareAvowed.ucDoubleValue = double.MinValue;
             this.ucSquareAvowed.ucImageView = false;
@@ -1225,7 +1225,7 @@ namespace velriTo
             this.ucSquareAvowed.ucTextLabel = "Площадь декл.";
             this.ucSquareAvowed.ucTextValue = "";
             this.ucSquareAvowed.ucWidthLabel = 90;
-            this.ucSquareAvowed.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucSquareAvowed.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // panel4
             // 
@@ -1251,7 +1251,7 @@ namespace velriTo
             this.ucMinSize.ucChanged = true;
             this.ucMinSize.ucCheckOK = true;
             this.ucMinSize.ucClearButton = false;
-            this.ucMinSize.ucDataType = alvaVel.euDataType.Double;
+            this.ucMinSize.ucDataType = xmlControl.euDataType.Double;
             this.ucMinSize.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucMinSize.ucDoubleValue = double.MinValue;
             this.ucMinSize.ucImageView = false;
@@ -1268,7 +1268,7 @@ namespace velriTo
             this.ucMinSize.ucTextLabel = "Минимальный размер";
             this.ucMinSize.ucTextValue = "";
             this.ucMinSize.ucWidthLabel = 130;
-            this.ucMinSize.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucMinSize.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // ucKvartal
             // 
@@ -1283,7 +1283,7 @@ namespace velriTo
             this.ucKvartal.ucChanged = true;
             this.ucKvartal.ucCheckOK = true;
             this.ucKvartal.ucClearButton = false;
-            this.ucKvartal.ucDataType = alvaVel.euDataType.VellenixlBlock;
+            this.ucKvartal.ucDataType = xmlControl.euDataType.VellenixlBlock;
             this.ucKvartal.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucKvartal.ucDoubleValue = double.MinValue;
             this.ucKvartal.ucImageView = false;
@@ -1300,7 +1300,7 @@ namespace velriTo
             this.ucKvartal.ucTextLabel = "Кадастровый квартал";
             this.ucKvartal.ucTextValue = "";
             this.ucKvartal.ucWidthLabel = 130;
-            this.ucKvartal.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucKvartal.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // ucZUNumber
             // 
@@ -1315,7 +1315,7 @@ namespace velriTo
             this.ucZUNumber.ucChanged = true;
             this.ucZUNumber.ucCheckOK = true;
             this.ucZUNumber.ucClearButton = false;
-            this.ucZUNumber.ucDataType = alvaVel.euDataType.ObjectItem;
+            this.ucZUNumber.ucDataType = xmlControl.euDataType.ObjectItem;
             this.ucZUNumber.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucZUNumber.ucDoubleValue = double.MinValue;
             this.ucZUNumber.ucImageView = false;
@@ -1332,7 +1332,7 @@ namespace velriTo
             this.ucZUNumber.ucTextLabel = "КН ЗУ";
             this.ucZUNumber.ucTextValue = "";
             this.ucZUNumber.ucWidthLabel = 130;
-            this.ucZUNumber.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucZUNumber.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // panBtn
             // 
@@ -1792,7 +1792,7 @@ namespace velriTo
         private alvaVel.ucTextSprCODE ucPermisDoc;
         private alvaVel.ucTextSprCODE ucAddr;
         private alvaVel.ucTextSprCODE ucCodePermis;
-        private euControl.ucTextMemoSpr ucNote;
+        private alvaVel.ucTextMemoSpr ucNote;
         private System.Windows.Forms.Panel panel8;
         private System.Windows.Forms.Panel panel9;
         private alvaVel.ucTextSprCODE ucFormula;
@@ -1827,7 +1827,7 @@ namespace velriTo
         private System.Windows.Forms.GroupBox gbPM;
         private alvaVel.ucText ucSquarePM;
         private System.Windows.Forms.CheckBox cbDopPM;
-        private euControl.ucTextMemo ucDopPM;
+        private alvaVel.ucTextMemo ucDopPM;
         private System.Windows.Forms.Panel panel10;
         private alvaVel.ucText ucDopObr;
         private kiCommonType.ZUDPropGrid pgOKSVellenixl;

@@ -4,6 +4,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using alvaVel;
+using xmlControl;
 using kiCommonType;
 using Button = System.Windows.Forms.Button;
 
@@ -613,7 +614,7 @@ namespace velriTo
             this.ucNoteZON.ucChanged = false;
             this.ucNoteZON.ucCheckOK = true;
             this.ucNoteZON.ucClearButton = false;
-            this.ucNoteZON.ucDataType = alvaVel.euDataType.DTBuffText;
+            this.ucNoteZON.ucDataType = xmlControl.euDataType.DTBuffText;
             this.ucNoteZON.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNoteZON.ucDoubleValue = Double.MinValue;
             this.ucNoteZON.ucIntValue = int.MinValue;
@@ -629,7 +630,7 @@ namespace velriTo
             this.ucNoteZON.ucTextLabel = "Зона";
             this.ucNoteZON.ucTextValue = "";
             this.ucNoteZON.ucWidthLabel = 130;
-            this.ucNoteZON.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucNoteZON.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // ucNote
             // 
@@ -645,7 +646,7 @@ namespace velriTo
             this.ucNote.ucChanged = false;
             this.ucNote.ucCheckOK = true;
             this.ucNote.ucClearButton = false;
-            this.ucNote.ucDataType = alvaVel.euDataType.DTString;
+            this.ucNote.ucDataType = xmlControl.euDataType.DTString;
             this.ucNote.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNote.ucDoubleValue = Double.MinValue;
             this.ucNote.ucIntValue = int.MinValue;
@@ -661,7 +662,7 @@ namespace velriTo
             this.ucNote.ucTextLabel = "Иные сведения";
             this.ucNote.ucTextValue = "";
             this.ucNote.ucWidthLabel = 130;
-            this.ucNote.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucNote.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // ucDopName
             // 
@@ -677,7 +678,7 @@ namespace velriTo
             this.ucDopName.ucChanged = false;
             this.ucDopName.ucCheckOK = true;
             this.ucDopName.ucClearButton = false;
-            this.ucDopName.ucDataType = alvaVel.euDataType.DTString;
+            this.ucDopName.ucDataType = xmlControl.euDataType.DTString;
             this.ucDopName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDopName.ucDoubleValue = Double.MinValue;
             this.ucDopName.ucIntValue = int.MinValue;
@@ -693,7 +694,7 @@ namespace velriTo
             this.ucDopName.ucTextLabel = "Доп. наименование";
             this.ucDopName.ucTextValue = "";
             this.ucDopName.ucWidthLabel = 130;
-            this.ucDopName.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucDopName.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // panel2
             // 
@@ -737,10 +738,10 @@ namespace velriTo
             this.ucAddr.ucToolTipDoc = "Документ";
             this.ucAddr.ucToolTipSelect = "Выбор из справочника";
             this.ucAddr.ucWidthLabel = 21;
-            this.ucAddr.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucAddr.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             this.ucAddr.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucAddr_TextSprCODEChangedEvent);
-            this.ucAddr.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.ucAddr_TextSprClearEvent);
-            this.ucAddr.TextSprSelectDocEvent += new alvaVel.gkoTextSprSelectDocEvent(this.ucAddr_TextSprSelectDocEvent);
+            this.ucAddr.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucAddr_TextSprClearEvent);
+            this.ucAddr.TextSprSelectDocEvent += new xmlControl.gkoTextSprSelectDocEvent(this.ucAddr_TextSprSelectDocEvent);
             // 
             // rbPrPlace
             // 
@@ -808,7 +809,7 @@ namespace velriTo
             this.ucCodePermis.ucToolTipDoc = "Документ";
             this.ucCodePermis.ucToolTipSelect = "Выбор из справочника";
             this.ucCodePermis.ucWidthLabel = 190;
-            this.ucCodePermis.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucCodePermis.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             this.ucCodePermis.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucCodePermis_TextSprCODEChangedEvent);
             // 
             // ucPermis
@@ -841,9 +842,9 @@ namespace velriTo
             this.ucPermis.ucToolTipDoc = "Документ";
             this.ucPermis.ucToolTipSelect = "Выбор из справочника";
             this.ucPermis.ucWidthLabel = 190;
-            this.ucPermis.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucPermis.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             this.ucPermis.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucPermis_TextSprCODEChangedEvent);
-            this.ucPermis.TextSprSelectDocEvent += new alvaVel.gkoTextSprSelectDocEvent(this.ucPermis_TextSprSelectDocEvent);
+            this.ucPermis.TextSprSelectDocEvent += new xmlControl.gkoTextSprSelectDocEvent(this.ucPermis_TextSprSelectDocEvent);
             // 
             // ucCategory
             // 
@@ -875,9 +876,9 @@ namespace velriTo
             this.ucCategory.ucToolTipDoc = "Документ";
             this.ucCategory.ucToolTipSelect = "Выбор из справочника";
             this.ucCategory.ucWidthLabel = 130;
-            this.ucCategory.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucCategory.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             this.ucCategory.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucCategory_TextSprCODEChangedEvent);
-            this.ucCategory.TextSprSelectDocEvent += new alvaVel.gkoTextSprSelectDocEvent(this.ucCategory_TextSprSelectDocEvent);
+            this.ucCategory.TextSprSelectDocEvent += new xmlControl.gkoTextSprSelectDocEvent(this.ucCategory_TextSprSelectDocEvent);
             // 
             // panel12
             // 
@@ -927,7 +928,7 @@ namespace velriTo
             this.ucAxes.ucToolTipDoc = "Документ";
             this.ucAxes.ucToolTipSelect = "Выбор из справочника";
             this.ucAxes.ucWidthLabel = 130;
-            this.ucAxes.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucAxes.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             this.ucAxes.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucAxes_TextSprCODEChangedEvent);
             // 
             // panel8
@@ -978,7 +979,7 @@ namespace velriTo
             this.ucFormula.ucToolTipDoc = "Документ";
             this.ucFormula.ucToolTipSelect = "Выбор из справочника";
             this.ucFormula.ucWidthLabel = 130;
-            this.ucFormula.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucFormula.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             this.ucFormula.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucFormula_TextSprCODEChangedEvent);
             // 
             // panel3
@@ -1013,7 +1014,7 @@ namespace velriTo
             this.ucKvartal.ucChanged = false;
             this.ucKvartal.ucCheckOK = true;
             this.ucKvartal.ucClearButton = false;
-            this.ucKvartal.ucDataType = alvaVel.euDataType.DTUpperCase;
+            this.ucKvartal.ucDataType = xmlControl.euDataType.DTUpperCase;
             this.ucKvartal.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucKvartal.ucDoubleValue = Double.MinValue;
             this.ucKvartal.ucIntValue = int.MinValue;
@@ -1029,7 +1030,7 @@ namespace velriTo
             this.ucKvartal.ucTextLabel = "Кадастровый квартал";
             this.ucKvartal.ucTextValue = "";
             this.ucKvartal.ucWidthLabel = 130;
-            this.ucKvartal.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucKvartal.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // panBtn
             // 

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using alvaVel;
 using kiCommonType;
-using lkControl;
+using xmlControl;
 
 namespace velriTo
 {
@@ -1257,7 +1257,7 @@ namespace velriTo
       this.ucReservPurpose.ucValue = -1;
       this.ucReservPurpose.ucVisibleMenu = true;
       this.ucReservPurpose.ucWidthLabel = 130;
-      this.ucReservPurpose.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucReservPurpose.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       // 
       // ucReservRight
       // 
@@ -1281,7 +1281,7 @@ namespace velriTo
       this.ucReservRight.ucValue = -1;
       this.ucReservRight.ucVisibleMenu = true;
       this.ucReservRight.ucWidthLabel = 130;
-      this.ucReservRight.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucReservRight.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       // 
       // panel9
       // 
@@ -1309,7 +1309,7 @@ namespace velriTo
       this.ucReservDuration.ucChanged = false;
       this.ucReservDuration.ucCheckOK = true;
       this.ucReservDuration.ucClearButton = false;
-      this.ucReservDuration.ucDataType = alvaVel.euDataType.String;
+      this.ucReservDuration.ucDataType = xmlControl.euDataType.String;
       this.ucReservDuration.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucReservDuration.ucDoubleValue = double.MinValue;
       this.ucReservDuration.ucImageView = false;
@@ -1326,7 +1326,7 @@ namespace velriTo
       this.ucReservDuration.ucTextLabel = "Продолжительность";
       this.ucReservDuration.ucTextValue = "";
       this.ucReservDuration.ucWidthLabel = 120;
-      this.ucReservDuration.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucReservDuration.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       // 
       // ucReservStop
       // 
@@ -1342,7 +1342,7 @@ namespace velriTo
       this.ucReservStop.ucChanged = false;
       this.ucReservStop.ucCheckOK = true;
       this.ucReservStop.ucClearButton = false;
-      this.ucReservStop.ucDataType = alvaVel.euDataType.Date;
+      this.ucReservStop.ucDataType = xmlControl.euDataType.Date;
       this.ucReservStop.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucReservStop.ucDoubleValue = double.MinValue;
       this.ucReservStop.ucImageView = false;
@@ -1359,7 +1359,7 @@ namespace velriTo
       this.ucReservStop.ucTextLabel = "Дата прекращения";
       this.ucReservStop.ucTextValue = "";
       this.ucReservStop.ucWidthLabel = 110;
-      this.ucReservStop.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucReservStop.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       // 
       // ucReservStart
       // 
@@ -1375,7 +1375,7 @@ namespace velriTo
       this.ucReservStart.ucChanged = false;
       this.ucReservStart.ucCheckOK = true;
       this.ucReservStart.ucClearButton = false;
-      this.ucReservStart.ucDataType = alvaVel.euDataType.Date;
+      this.ucReservStart.ucDataType = xmlControl.euDataType.Date;
       this.ucReservStart.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucReservStart.ucDoubleValue = double.MinValue;
       this.ucReservStart.ucImageView = false;
@@ -1392,7 +1392,7 @@ namespace velriTo
       this.ucReservStart.ucTextLabel = "Дата начала действия";
       this.ucReservStart.ucTextValue = "";
       this.ucReservStart.ucWidthLabel = 130;
-      this.ucReservStart.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucReservStart.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       // 
       // refPublicEasement
       // 
@@ -1430,7 +1430,7 @@ namespace velriTo
       this.ucEasementOther.ucValue = -1;
       this.ucEasementOther.ucVisibleMenu = true;
       this.ucEasementOther.ucWidthLabel = 130;
-      this.ucEasementOther.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucEasementOther.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       // 
       // panel8
       // 
@@ -1459,7 +1459,7 @@ namespace velriTo
       this.ucEasementDeal.ucChanged = false;
       this.ucEasementDeal.ucCheckOK = true;
       this.ucEasementDeal.ucClearButton = false;
-      this.ucEasementDeal.ucDataType = alvaVel.euDataType.String;
+      this.ucEasementDeal.ucDataType = xmlControl.euDataType.String;
       this.ucEasementDeal.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucEasementDeal.ucDoubleValue = double.MinValue;
       this.ucEasementDeal.ucImageView = false;
@@ -1476,7 +1476,7 @@ namespace velriTo
       this.ucEasementDeal.ucTextLabel = "Продолжительность";
       this.ucEasementDeal.ucTextValue = "";
       this.ucEasementDeal.ucWidthLabel = 120;
-      this.ucEasementDeal.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucEasementDeal.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       // 
       // ucEasementEnd
       // 
@@ -1492,7 +1492,7 @@ namespace velriTo
       this.ucEasementEnd.ucChanged = false;
       this.ucEasementEnd.ucCheckOK = true;
       this.ucEasementEnd.ucClearButton = false;
-      this.ucEasementEnd.ucDataType = alvaVel.euDataType.Date;
+      this.ucEasementEnd.ucDataType = xmlControl.euDataType.Date;
       this.ucEasementEnd.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucEasementEnd.ucDoubleValue = double.MinValue;
       this.ucEasementEnd.ucImageView = false;
@@ -1509,7 +1509,7 @@ namespace velriTo
       this.ucEasementEnd.ucTextLabel = "Дата прекращения";
       this.ucEasementEnd.ucTextValue = "";
       this.ucEasementEnd.ucWidthLabel = 110;
-      this.ucEasementEnd.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucEasementEnd.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       // 
       // ucEasementIndefinitely
       // 
@@ -1537,7 +1537,7 @@ namespace velriTo
       this.ucEasementStart.ucChanged = false;
       this.ucEasementStart.ucCheckOK = true;
       this.ucEasementStart.ucClearButton = false;
-      this.ucEasementStart.ucDataType = alvaVel.euDataType.Date;
+      this.ucEasementStart.ucDataType = xmlControl.euDataType.Date;
       this.ucEasementStart.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucEasementStart.ucDoubleValue = double.MinValue;
       this.ucEasementStart.ucImageView = false;
@@ -1554,7 +1554,7 @@ namespace velriTo
       this.ucEasementStart.ucTextLabel = "Дата начала действия";
       this.ucEasementStart.ucTextValue = "";
       this.ucEasementStart.ucWidthLabel = 130;
-      this.ucEasementStart.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucEasementStart.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       // 
       // ucEasementHolder
       // 
@@ -1579,8 +1579,8 @@ namespace velriTo
       this.ucEasementHolder.ucTextValue = "";
       this.ucEasementHolder.ucValue = -1;
       this.ucEasementHolder.ucWidthLabel = 230;
-      this.ucEasementHolder.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucEasementHolder_TextSprChangedEvent);
-      this.ucEasementHolder.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.ucEasementHolder_TextSprClearEvent);
+      this.ucEasementHolder.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucEasementHolder_TextSprChangedEvent);
+      this.ucEasementHolder.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucEasementHolder_TextSprClearEvent);
       // 
       // ucEasementPurpose
       // 
@@ -1613,7 +1613,7 @@ namespace velriTo
       this.ucEasementPurpose.ucToolTipSelect = "Выбор из справочника";
       this.ucEasementPurpose.ucWidthLabel = 230;
       this.ucEasementPurpose.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucEasementPurpose_TextSprCODEChangedEvent);
-      this.ucEasementPurpose.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.ucEasementHolder_TextSprClearEvent);
+      this.ucEasementPurpose.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucEasementHolder_TextSprClearEvent);
       // 
       // gbCoastline
       // 
@@ -1645,7 +1645,7 @@ namespace velriTo
       this.ucCoastName.ucChanged = false;
       this.ucCoastName.ucCheckOK = true;
       this.ucCoastName.ucClearButton = false;
-      this.ucCoastName.ucDataType = alvaVel.euDataType.String;
+      this.ucCoastName.ucDataType = xmlControl.euDataType.String;
       this.ucCoastName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucCoastName.ucDoubleValue = double.MinValue;
       this.ucCoastName.ucImageView = false;
@@ -1662,7 +1662,7 @@ namespace velriTo
       this.ucCoastName.ucTextLabel = "Наименование водного объекта";
       this.ucCoastName.ucTextValue = "";
       this.ucCoastName.ucWidthLabel = 180;
-      this.ucCoastName.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucCoastName.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       // 
       // panel2
       // 
@@ -1703,7 +1703,7 @@ namespace velriTo
       this.ucCoastType.ucToolTipDoc = "Документ";
       this.ucCoastType.ucToolTipSelect = "Выбор из справочника";
       this.ucCoastType.ucWidthLabel = 180;
-      this.ucCoastType.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucCoastType.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       this.ucCoastType.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucCoastType_TextSprCODEChangedEvent);
       // 
       // panel5
@@ -1730,7 +1730,7 @@ namespace velriTo
       this.ucCoastKR.ucChanged = false;
       this.ucCoastKR.ucCheckOK = true;
       this.ucCoastKR.ucClearButton = false;
-      this.ucCoastKR.ucDataType = alvaVel.euDataType.ControlCadasterRegion;
+      this.ucCoastKR.ucDataType = xmlControl.euDataType.ControlCadasterRegion;
       this.ucCoastKR.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucCoastKR.ucDoubleValue = double.MinValue;
       this.ucCoastKR.ucImageView = false;
@@ -1747,7 +1747,7 @@ namespace velriTo
       this.ucCoastKR.ucTextLabel = "Кадастровый район";
       this.ucCoastKR.ucTextValue = "";
       this.ucCoastKR.ucWidthLabel = 180;
-      this.ucCoastKR.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucCoastKR.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       // 
       // refSpecZone
       // 
@@ -1806,7 +1806,7 @@ namespace velriTo
       this.ucZoneRestrict.ucValue = -1;
       this.ucZoneRestrict.ucVisibleMenu = true;
       this.ucZoneRestrict.ucWidthLabel = 200;
-      this.ucZoneRestrict.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucZoneRestrict.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       // 
       // ucZoneProtected
       // 
@@ -1830,7 +1830,7 @@ namespace velriTo
       this.ucZoneProtected.ucValue = -1;
       this.ucZoneProtected.ucVisibleMenu = true;
       this.ucZoneProtected.ucWidthLabel = 200;
-      this.ucZoneProtected.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucZoneProtected.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       // 
       // tabPage2
       // 
@@ -1905,7 +1905,7 @@ namespace velriTo
       this.ucZoneNote.ucValue = -1;
       this.ucZoneNote.ucVisibleMenu = true;
       this.ucZoneNote.ucWidthLabel = 170;
-      this.ucZoneNote.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucZoneNote.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       // 
       // ucZoneOther
       // 
@@ -1929,7 +1929,7 @@ namespace velriTo
       this.ucZoneOther.ucValue = -1;
       this.ucZoneOther.ucVisibleMenu = true;
       this.ucZoneOther.ucWidthLabel = 170;
-      this.ucZoneOther.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucZoneOther.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       // 
       // ucZoneAddress
       // 
@@ -1961,9 +1961,9 @@ namespace velriTo
       this.ucZoneAddress.ucToolTipDoc = "Документ";
       this.ucZoneAddress.ucToolTipSelect = "Выбор из справочника";
       this.ucZoneAddress.ucWidthLabel = 170;
-      this.ucZoneAddress.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucZoneAddress.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       this.ucZoneAddress.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucAddr_TextSprCODEChangedEvent);
-      this.ucZoneAddress.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.ucAddr_TextSprClearEvent);
+      this.ucZoneAddress.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucAddr_TextSprClearEvent);
       // 
       // panel1
       // 
@@ -1988,7 +1988,7 @@ namespace velriTo
       this.ucZoneCodeDoc.ucChanged = false;
       this.ucZoneCodeDoc.ucCheckOK = true;
       this.ucZoneCodeDoc.ucClearButton = false;
-      this.ucZoneCodeDoc.ucDataType = alvaVel.euDataType.String;
+      this.ucZoneCodeDoc.ucDataType = xmlControl.euDataType.String;
       this.ucZoneCodeDoc.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucZoneCodeDoc.ucDoubleValue = double.MinValue;
       this.ucZoneCodeDoc.ucImageView = false;
@@ -2005,7 +2005,7 @@ namespace velriTo
       this.ucZoneCodeDoc.ucTextLabel = "Вид зоны по документу";
       this.ucZoneCodeDoc.ucTextValue = "";
       this.ucZoneCodeDoc.ucWidthLabel = 170;
-      this.ucZoneCodeDoc.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucZoneCodeDoc.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       // 
       // ucZoneCode
       // 
@@ -2037,9 +2037,9 @@ namespace velriTo
       this.ucZoneCode.ucToolTipDoc = "Документ";
       this.ucZoneCode.ucToolTipSelect = "Выбор из справочника";
       this.ucZoneCode.ucWidthLabel = 170;
-      this.ucZoneCode.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucZoneCode.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       this.ucZoneCode.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucAssignation_TextSprCODEChangedEvent);
-      this.ucZoneCode.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.ucZoneCode_TextSprClearEvent);
+      this.ucZoneCode.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucZoneCode_TextSprClearEvent);
       // 
       // ucZoneAutority
       // 
@@ -2055,7 +2055,7 @@ namespace velriTo
       this.ucZoneAutority.ucChanged = false;
       this.ucZoneAutority.ucCheckOK = true;
       this.ucZoneAutority.ucClearButton = false;
-      this.ucZoneAutority.ucDataType = alvaVel.euDataType.String;
+      this.ucZoneAutority.ucDataType = xmlControl.euDataType.String;
       this.ucZoneAutority.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucZoneAutority.ucDoubleValue = double.MinValue;
       this.ucZoneAutority.ucImageView = false;
@@ -2072,7 +2072,7 @@ namespace velriTo
       this.ucZoneAutority.ucTextLabel = "Орган власти";
       this.ucZoneAutority.ucTextValue = "";
       this.ucZoneAutority.ucWidthLabel = 170;
-      this.ucZoneAutority.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucZoneAutority.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       // 
       // panel6
       // 
@@ -2099,7 +2099,7 @@ namespace velriTo
       this.ucZoneVellenixlDistrict.ucChanged = false;
       this.ucZoneVellenixlDistrict.ucCheckOK = true;
       this.ucZoneVellenixlDistrict.ucClearButton = false;
-      this.ucZoneVellenixlDistrict.ucDataType = alvaVel.euDataType.ControlCadasterRegion;
+      this.ucZoneVellenixlDistrict.ucDataType = xmlControl.euDataType.ControlCadasterRegion;
       this.ucZoneVellenixlDistrict.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucZoneVellenixlDistrict.ucDoubleValue = double.MinValue;
       this.ucZoneVellenixlDistrict.ucImageView = false;
@@ -2116,7 +2116,7 @@ namespace velriTo
       this.ucZoneVellenixlDistrict.ucTextLabel = "Кадастровый район";
       this.ucZoneVellenixlDistrict.ucTextValue = "";
       this.ucZoneVellenixlDistrict.ucWidthLabel = 170;
-      this.ucZoneVellenixlDistrict.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucZoneVellenixlDistrict.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       // 
       // ucZoneIndex
       // 
@@ -2132,7 +2132,7 @@ namespace velriTo
       this.ucZoneIndex.ucChanged = false;
       this.ucZoneIndex.ucCheckOK = true;
       this.ucZoneIndex.ucClearButton = false;
-      this.ucZoneIndex.ucDataType = alvaVel.euDataType.String;
+      this.ucZoneIndex.ucDataType = xmlControl.euDataType.String;
       this.ucZoneIndex.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucZoneIndex.ucDoubleValue = double.MinValue;
       this.ucZoneIndex.ucImageView = false;
@@ -2149,7 +2149,7 @@ namespace velriTo
       this.ucZoneIndex.ucTextLabel = "Индекс";
       this.ucZoneIndex.ucTextValue = "";
       this.ucZoneIndex.ucWidthLabel = 90;
-      this.ucZoneIndex.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucZoneIndex.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       // 
       // grBound
       // 
@@ -2191,7 +2191,7 @@ namespace velriTo
       this.ucBoundKR.ucChanged = false;
       this.ucBoundKR.ucCheckOK = true;
       this.ucBoundKR.ucClearButton = false;
-      this.ucBoundKR.ucDataType = alvaVel.euDataType.ControlCadasterRegion;
+      this.ucBoundKR.ucDataType = xmlControl.euDataType.ControlCadasterRegion;
       this.ucBoundKR.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucBoundKR.ucDoubleValue = double.MinValue;
       this.ucBoundKR.ucImageView = false;
@@ -2208,7 +2208,7 @@ namespace velriTo
       this.ucBoundKR.ucTextLabel = "Кадастровый район";
       this.ucBoundKR.ucTextValue = "";
       this.ucBoundKR.ucWidthLabel = 120;
-      this.ucBoundKR.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucBoundKR.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       // 
       // ucBoundAdress
       // 
@@ -2240,9 +2240,9 @@ namespace velriTo
       this.ucBoundAdress.ucToolTipDoc = "Документ";
       this.ucBoundAdress.ucToolTipSelect = "Выбор из справочника";
       this.ucBoundAdress.ucWidthLabel = 120;
-      this.ucBoundAdress.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucBoundAdress.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       this.ucBoundAdress.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucAddr_TextSprCODEChangedEvent);
-      this.ucBoundAdress.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.ucAddr_TextSprClearEvent);
+      this.ucBoundAdress.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucAddr_TextSprClearEvent);
       // 
       // ucBoundSubject2
       // 
@@ -2273,9 +2273,9 @@ namespace velriTo
       this.ucBoundSubject2.ucToolTipDoc = "Документ";
       this.ucBoundSubject2.ucToolTipSelect = "Выбор из справочника";
       this.ucBoundSubject2.ucWidthLabel = 120;
-      this.ucBoundSubject2.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucBoundSubject2.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       this.ucBoundSubject2.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucBoundSubject2_TextSprCODEChangedEvent);
-      this.ucBoundSubject2.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.ucBoundSubject2_TextSprClearEvent);
+      this.ucBoundSubject2.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucBoundSubject2_TextSprClearEvent);
       // 
       // ucBoundSubject1
       // 
@@ -2306,9 +2306,9 @@ namespace velriTo
       this.ucBoundSubject1.ucToolTipDoc = "Документ";
       this.ucBoundSubject1.ucToolTipSelect = "Субъект";
       this.ucBoundSubject1.ucWidthLabel = 120;
-      this.ucBoundSubject1.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucBoundSubject1.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       this.ucBoundSubject1.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucBoundSubject1_TextSprCODEChangedEvent);
-      this.ucBoundSubject1.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.ucBoundSubject1_TextSprClearEvent);
+      this.ucBoundSubject1.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucBoundSubject1_TextSprClearEvent);
       // 
       // pnVidBound
       // 
@@ -2404,7 +2404,7 @@ namespace velriTo
       this.ucUchNumber.ucChanged = false;
       this.ucUchNumber.ucCheckOK = true;
       this.ucUchNumber.ucClearButton = false;
-      this.ucUchNumber.ucDataType = alvaVel.euDataType.String;
+      this.ucUchNumber.ucDataType = xmlControl.euDataType.String;
       this.ucUchNumber.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucUchNumber.ucDoubleValue = double.MinValue;
       this.ucUchNumber.ucImageView = false;
@@ -2421,7 +2421,7 @@ namespace velriTo
       this.ucUchNumber.ucTextLabel = "Учетный номер";
       this.ucUchNumber.ucTextValue = "";
       this.ucUchNumber.ucWidthLabel = 170;
-      this.ucUchNumber.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucUchNumber.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       // 
       // ucSystemCoord
       // 
@@ -2453,7 +2453,7 @@ namespace velriTo
       this.ucSystemCoord.ucToolTipDoc = "Документ";
       this.ucSystemCoord.ucToolTipSelect = "Выбор из справочника";
       this.ucSystemCoord.ucWidthLabel = 110;
-      this.ucSystemCoord.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucSystemCoord.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       this.ucSystemCoord.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucAxes_TextSprCODEChangedEvent);
       // 
       // panel3
@@ -2482,7 +2482,7 @@ namespace velriTo
       this.ucAllNumber.ucChanged = false;
       this.ucAllNumber.ucCheckOK = true;
       this.ucAllNumber.ucClearButton = false;
-      this.ucAllNumber.ucDataType = alvaVel.euDataType.String;
+      this.ucAllNumber.ucDataType = xmlControl.euDataType.String;
       this.ucAllNumber.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucAllNumber.ucDoubleValue = double.MinValue;
       this.ucAllNumber.ucImageView = false;
@@ -2499,7 +2499,7 @@ namespace velriTo
       this.ucAllNumber.ucTextLabel = "Реестровый номер";
       this.ucAllNumber.ucTextValue = "";
       this.ucAllNumber.ucWidthLabel = 170;
-      this.ucAllNumber.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucAllNumber.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       // 
       // ucZoneSquare
       // 
@@ -2515,7 +2515,7 @@ namespace velriTo
       this.ucZoneSquare.ucChanged = true;
       this.ucZoneSquare.ucCheckOK = true;
       this.ucZoneSquare.ucClearButton = false;
-      this.ucZoneSquare.ucDataType = alvaVel.euDataType.Double;
+      this.ucZoneSquare.ucDataType = xmlControl.euDataType.Double;
       this.ucZoneSquare.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucZoneSquare.ucDoubleValue = 0;
       this.ucZoneSquare.ucDoubleValueNull = double.MinValue;
@@ -2530,8 +2530,8 @@ namespace velriTo
       this.ucZoneSquare.ucTextLabel = "Площадь ";
       this.ucZoneSquare.ucTextValue = "";
       this.ucZoneSquare.ucWidthLabel = 110;
-      this.ucZoneSquare.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
-      this.ucZoneSquare.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucZoneSquare_TextSprChangedEvent);
+      this.ucZoneSquare.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucZoneSquare.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucZoneSquare_TextSprChangedEvent);
       // 
       // ucZoneError
       // 
@@ -2548,7 +2548,7 @@ namespace velriTo
       this.ucZoneError.ucChanged = true;
       this.ucZoneError.ucCheckOK = true;
       this.ucZoneError.ucClearButton = false;
-      this.ucZoneError.ucDataType = alvaVel.euDataType.Double;
+      this.ucZoneError.ucDataType = xmlControl.euDataType.Double;
       this.ucZoneError.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucZoneError.ucDoubleValue = 0;
       this.ucZoneError.ucDoubleValueNull = double.MinValue;
@@ -2563,8 +2563,8 @@ namespace velriTo
       this.ucZoneError.ucTextLabel = "Погрешность";
       this.ucZoneError.ucTextValue = "";
       this.ucZoneError.ucWidthLabel = 90;
-      this.ucZoneError.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
-      this.ucZoneError.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucZoneError_TextSprChangedEvent);
+      this.ucZoneError.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucZoneError.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucZoneError_TextSprChangedEvent);
       // 
       // ucAllDescription
       // 
@@ -2588,7 +2588,7 @@ namespace velriTo
       this.ucAllDescription.ucValue = -1;
       this.ucAllDescription.ucVisibleMenu = true;
       this.ucAllDescription.ucWidthLabel = 170;
-      this.ucAllDescription.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucAllDescription.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       // 
       // ucTypeBoundary
       // 
@@ -2620,7 +2620,7 @@ namespace velriTo
       this.ucTypeBoundary.ucToolTipDoc = "Документ";
       this.ucTypeBoundary.ucToolTipSelect = "Вид объекта реестра границ";
       this.ucTypeBoundary.ucWidthLabel = 170;
-      this.ucTypeBoundary.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucTypeBoundary.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
       this.ucTypeBoundary.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucTypeBoundary_TextSprCODEChangedEvent);
       // 
       // panBtn

@@ -373,7 +373,7 @@ namespace velriTo
             this.ucCenterY.ucChanged = false;
             this.ucCenterY.ucCheckOK = true;
             this.ucCenterY.ucClearButton = false;
-            this.ucCenterY.ucDataType = alvaVel.euDataType.Double;
+            this.ucCenterY.ucDataType = xmlControl.euDataType.Double;
             this.ucCenterY.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucCenterY.ucDoubleValue = double.MinValue;
             this.ucCenterY.ucIntValue = int.MinValue;
@@ -389,7 +389,7 @@ namespace velriTo
             this.ucCenterY.ucTextLabel = "Y координата подписи";
             this.ucCenterY.ucTextValue = "";
             this.ucCenterY.ucWidthLabel = 150;
-            this.ucCenterY.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucZUNumber_TextChangedEvent);
+            this.ucCenterY.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucZUNumber_TextChangedEvent);
             // 
             // ucCenterX
             // 
@@ -404,7 +404,7 @@ namespace velriTo
             this.ucCenterX.ucChanged = false;
             this.ucCenterX.ucCheckOK = true;
             this.ucCenterX.ucClearButton = false;
-            this.ucCenterX.ucDataType = alvaVel.euDataType.Double;
+            this.ucCenterX.ucDataType = xmlControl.euDataType.Double;
             this.ucCenterX.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucCenterX.ucDoubleValue = double.MinValue;
             this.ucCenterX.ucIntValue = int.MinValue;
@@ -420,7 +420,7 @@ namespace velriTo
             this.ucCenterX.ucTextLabel = "X координата подписи";
             this.ucCenterX.ucTextValue = "";
             this.ucCenterX.ucWidthLabel = 150;
-            this.ucCenterX.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucZUNumber_TextChangedEvent);
+            this.ucCenterX.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucZUNumber_TextChangedEvent);
             // 
             // ucSquareCorrected
             // 
@@ -435,7 +435,7 @@ namespace velriTo
             this.ucSquareCorrected.ucChanged = false;
             this.ucSquareCorrected.ucCheckOK = true;
             this.ucSquareCorrected.ucClearButton = false;
-            this.ucSquareCorrected.ucDataType = alvaVel.euDataType.Double;
+            this.ucSquareCorrected.ucDataType = xmlControl.euDataType.Double;
             this.ucSquareCorrected.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSquareCorrected.ucDoubleValue = double.MinValue;
             this.ucSquareCorrected.ucIntValue = int.MinValue;
@@ -451,7 +451,7 @@ namespace velriTo
             this.ucSquareCorrected.ucTextLabel = "Площадь";
             this.ucSquareCorrected.ucTextValue = "";
             this.ucSquareCorrected.ucWidthLabel = 150;
-            this.ucSquareCorrected.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucZUNumber_TextChangedEvent);
+            this.ucSquareCorrected.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucZUNumber_TextChangedEvent);
             // 
             // ucZUNumber
             // 
@@ -466,7 +466,7 @@ namespace velriTo
             this.ucZUNumber.ucChanged = false;
             this.ucZUNumber.ucCheckOK = true;
             this.ucZUNumber.ucClearButton = false;
-            this.ucZUNumber.ucDataType = alvaVel.euDataType.String;
+            this.ucZUNumber.ucDataType = xmlControl.euDataType.String;
             this.ucZUNumber.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucZUNumber.ucDoubleValue = double.MinValue;
             this.ucZUNumber.ucIntValue = int.MinValue;
@@ -482,7 +482,7 @@ namespace velriTo
             this.ucZUNumber.ucTextLabel = "Номер участка (квартала)";
             this.ucZUNumber.ucTextValue = "";
             this.ucZUNumber.ucWidthLabel = 150;
-            this.ucZUNumber.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucZUNumber_TextChangedEvent);
+            this.ucZUNumber.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucZUNumber_TextChangedEvent);
             // 
             // frmEditReal
             // 

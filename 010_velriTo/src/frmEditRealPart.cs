@@ -114,7 +114,7 @@ namespace velriTo
             this.ucZUNumber.ucChanged = false;
             this.ucZUNumber.ucCheckOK = true;
             this.ucZUNumber.ucClearButton = false;
-            this.ucZUNumber.ucDataType = alvaVel.euDataType.String;
+            this.ucZUNumber.ucDataType = xmlControl.euDataType.String;
             this.ucZUNumber.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucZUNumber.ucDoubleValue = double.MinValue;
             this.ucZUNumber.ucIntValue = int.MinValue;
@@ -130,7 +130,7 @@ namespace velriTo
             this.ucZUNumber.ucTextLabel = "Обозначение части";
             this.ucZUNumber.ucTextValue = "";
             this.ucZUNumber.ucWidthLabel = 150;
-            this.ucZUNumber.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucZUNumber_TextChangedEvent);
+            this.ucZUNumber.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucZUNumber_TextChangedEvent);
             // 
             // ucSquareCorrected
             // 
@@ -145,7 +145,7 @@ namespace velriTo
             this.ucSquareCorrected.ucChanged = false;
             this.ucSquareCorrected.ucCheckOK = true;
             this.ucSquareCorrected.ucClearButton = false;
-            this.ucSquareCorrected.ucDataType = alvaVel.euDataType.String;
+            this.ucSquareCorrected.ucDataType = xmlControl.euDataType.String;
             this.ucSquareCorrected.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSquareCorrected.ucDoubleValue = double.MinValue;
             this.ucSquareCorrected.ucIntValue = int.MinValue;
@@ -161,7 +161,7 @@ namespace velriTo
             this.ucSquareCorrected.ucTextLabel = "Площадь";
             this.ucSquareCorrected.ucTextValue = "";
             this.ucSquareCorrected.ucWidthLabel = 150;
-            this.ucSquareCorrected.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucZUNumber_TextChangedEvent);
+            this.ucSquareCorrected.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucZUNumber_TextChangedEvent);
 
             this.panel2.Controls.Add(this.ucSquareCorrected);
             this.panel2.Controls.Add(this.ucZUNumber);

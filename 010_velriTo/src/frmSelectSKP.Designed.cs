@@ -1,6 +1,5 @@
 using System;
 using kiCommonType;
-using euControl;
 
 namespace velriTo {
 	public partial class frmSelectSKP : System.Windows.Forms.Form {

@@ -3,7 +3,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using kiCommonType;
-using euControl;
+using alvaVel;
+using xmlControl;
 
 namespace velriTo {
 	public partial class frmSelectSKP : Form {

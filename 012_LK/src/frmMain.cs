@@ -193,7 +193,7 @@ namespace LK
 
         private void panel1_Click(object sender, EventArgs e)
         {
-            euControl.frmWait frmW = new euControl.frmWait();
+            alvaVel.frmWait frmW = new alvaVel.frmWait();
             try
             {
                 frmW.ShowText("Загрузка данных...", 2, 1);
@@ -225,7 +225,7 @@ namespace LK
 
         private void panel3_Click(object sender, EventArgs e)
         {
-            euControl.frmWait frmW = new euControl.frmWait();
+            alvaVel.frmWait frmW = new alvaVel.frmWait();
             try
             {
                 frmW.ShowText("Загрузка данных...", 2, 1);

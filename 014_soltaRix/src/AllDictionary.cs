@@ -1,7 +1,7 @@
 using System;
 using System.Data.SqlClient;
 using System.Data;
-using euControl;
+using xmlControl;
 
 namespace soltaRix
 {

@@ -469,7 +469,7 @@ namespace soltaRix
      /// </summary>
      public static objSUBJECT_CHECK[] GetDoc(DateTime start)
         {
-            euControl.frmWait wait = new euControl.frmWait();
+            alvaVel.frmWait wait = new alvaVel.frmWait();
             // The wait window appears with zero totals while the query runs, since the row count
             // is unknown until reading ends.
             wait.ShowText("Получение данных", 0, 0);

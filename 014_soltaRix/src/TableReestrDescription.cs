@@ -1,4 +1,3 @@
-using euControl;
 
 namespace soltaRix
 {

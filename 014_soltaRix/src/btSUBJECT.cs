@@ -57,7 +57,7 @@ namespace soltaRix
             {
                 stSUBJECT_CONT cont = stSUBJECT_CONT.GetContBySub(ID);
                 if (cont != null)
-                    return ((euControl.recArray)new euControl.dictFederalOkrug()).GetRecById(cont.CONT_FO).Value[1];
+                    return ((xmlControl.recArray)new xmlControl.dictFederalOkrug()).GetRecById(cont.CONT_FO).Value[1];
                 else
                     return string.Empty;
             }

@@ -9,7 +9,6 @@ using System.Configuration;
 using System.Runtime.InteropServices;
 using System.Drawing;
 using System.Data.SqlClient;
-using euControl;
 
 namespace soltaRix
 {

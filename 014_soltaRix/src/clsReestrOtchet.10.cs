@@ -28,7 +28,7 @@ namespace soltaRix
             // file name for the caller.
             string path = System.Windows.Forms.Application.StartupPath + @"\TMP\" + regcode + "_Инженеры_Внутренняя Статистика ПК «Регистратор»_" + min.ToString("dd.MM.yyyy") + "_" + max.ToString("dd.MM.yyyy") + ".xlsx";
             excel.SetNameWorksheet(index, min.ToString("ddMMyyyy") + "_" + max.ToString("ddMMyyyy"));
-            euControl.frmWait fw = new euControl.frmWait();
+            alvaVel.frmWait fw = new alvaVel.frmWait();
             List<string> head = new List<string>();
             head.Add("ФИО КИ");
             head.Add("E-mail");
@@ -128,7 +128,7 @@ namespace soltaRix
         public static void SendMonitoringDataInternal11(MSExcel excel, int index, int regcode, DateTime min1, DateTime max1, DateTime min2, DateTime max2)
         {
             excel.SetNameWorksheet(index, min1.ToString("MMyyyy") + "_" + max1.ToString("MMyyyy"));
-            euControl.frmWait fw = new euControl.frmWait();
+            alvaVel.frmWait fw = new alvaVel.frmWait();
             List<string> head = new List<string>();
             head.Add("ФИО КИ");
             head.Add("E-mail");
@@ -257,7 +257,7 @@ namespace soltaRix
             {
                 path = System.Windows.Forms.Application.StartupPath + @"\TMP\" + regcode + "_Нарушения_Внутренняя Статистика ПК «Регистратор»_" + min.ToString("dd.MM.yyyy") + "_" + max.ToString("dd.MM.yyyy") + ".xlsx";
                 excel.SetNameWorksheet(index, min.ToString("ddMMyyyy") + "_" + max.ToString("ddMMyyyy"));
-                euControl.frmWait fw = new euControl.frmWait();
+                alvaVel.frmWait fw = new alvaVel.frmWait();
                 List<string> head = new List<string>();
                 head.Add("Тип нарушения");
                 head.AddRange(webMonitoringError.GetListError());
@@ -372,7 +372,7 @@ namespace soltaRix
             {
                 excel.SetNameWorksheet(index, min.ToString("ddMMyyyy") + "_" + max.ToString("ddMMyyyy"));
                 List<webSRO> sros = webSRO.GetFilials();
-                euControl.frmWait fw = new euControl.frmWait();
+                alvaVel.frmWait fw = new alvaVel.frmWait();
                 List<string> head = new List<string>();
                 head.Add("ФИО Регистратора");
                 List<object> body1 = new List<object>();
@@ -462,7 +462,7 @@ namespace soltaRix
             try
             {
                 excel.SetNameWorksheet(index, min.ToString("ddMMyyyy") + "_" + max.ToString("ddMMyyyy"));
-                euControl.frmWait fw = new euControl.frmWait();
+                alvaVel.frmWait fw = new alvaVel.frmWait();
                 List<string> head = new List<string>();
                 head.Add("ФИО Регистратора");
                 List<object> vozr = new List<object>();
@@ -530,7 +530,7 @@ namespace soltaRix
             // scratch.
             if (File.Exists(path)) File.Delete(path);
             MSExcel excel = new MSExcel(path, true, false);
-            euControl.frmWait fw = new euControl.frmWait();
+            alvaVel.frmWait fw = new alvaVel.frmWait();
             List<string> errors = webMonitoringError.GetListError();
             List<webSUBJECTReg> regs = new List<webSUBJECTReg>();
             regs.AddRange(webSUBJECTReg.GetSUBJECTSmalls());

@@ -5,11 +5,9 @@ using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
-using euControl;
 using alvaVel;
 using welsaNia;
 using Novacode;
-using lkControl;
 using soltaRix;
 
 

@@ -13,9 +13,9 @@ namespace soltaRix
         public static void InformationDataDovTxt(int type_doc)
         {
             string buff = string.Empty;
-            euControl.frmWait wait = new euControl.frmWait();
-            euControl.dictSubjectRF dictsb = new euControl.dictSubjectRF();
-            euControl.dictFederalOkrug dictFO = new euControl.dictFederalOkrug();
+            alvaVel.frmWait wait = new alvaVel.frmWait();
+            xmlControl.dictSubjectRF dictsb = new xmlControl.dictSubjectRF();
+            xmlControl.dictFederalOkrug dictFO = new xmlControl.dictFederalOkrug();
             objSUBJECT[] sbjs = objSUBJECT.GetSUBJECTList(tpSubject.tsReal, true);
             wait.ShowText("Обработка данных", sbjs.Length, 0);
             int k = 1;
@@ -52,8 +52,8 @@ namespace soltaRix
 
         public static void RegionInformationData(long sb, DateTime datestart, DateTime datestop)
         {
-            euControl.dictSubjectRF dictsbG = new euControl.dictSubjectRF();
-            euControl.dictFederalOkrug dictFO = new euControl.dictFederalOkrug();
+            xmlControl.dictSubjectRF dictsbG = new xmlControl.dictSubjectRF();
+            xmlControl.dictFederalOkrug dictFO = new xmlControl.dictFederalOkrug();
             string datestar = "";
             string datesto = "";
             DateTime ds = datestart;
@@ -72,7 +72,7 @@ namespace soltaRix
             // so a region renamed in the dictionary produces a new file name.
             string filetoopen3 = System.Windows.Forms.Application.StartupPath + "\\TMP\\Список по субъекту_" + datestar + datesto + "_" + dictsbG.GetRecById(sb).Value[DictSubjectRF.pNAIMENOVANIE] + ".xls";
             welsaNia.MSExcel ex = new welsaNia.MSExcel(filetoopen3, true, false);
-            euControl.frmWait wait2 = new euControl.frmWait();
+            alvaVel.frmWait wait2 = new alvaVel.frmWait();
             objSUBJECT[] sbjs = objSUBJECT.GetSUBJECTList(tpSubject.tsReal, true);
             wait2.ShowText("Обработка данных", sbjs.Length, 0);
             int j = 1;
@@ -144,15 +144,15 @@ namespace soltaRix
         /// </summary>
         public static void GoogleInformationData()
         {
-            euControl.dictSubjectRFG dictsbG = new euControl.dictSubjectRFG();
-            euControl.dictFederalOkrug dictFO = new euControl.dictFederalOkrug();
+            xmlControl.dictSubjectRFG dictsbG = new xmlControl.dictSubjectRFG();
+            xmlControl.dictFederalOkrug dictFO = new xmlControl.dictFederalOkrug();
             string datestar = "";
             string datesto = "";
             System.IO.Directory.CreateDirectory(System.Windows.Forms.Application.StartupPath + "\\TMP");
             // Both period suffixes are always empty here, so every run targets the same file name.
             string filetoopen3 = System.Windows.Forms.Application.StartupPath + "\\TMP\\Google по субъекту_" + datestar + datesto + ".xls";
             welsaNia.MSExcel ex = new welsaNia.MSExcel(filetoopen3, true, false);
-            euControl.frmWait wait2 = new euControl.frmWait();
+            alvaVel.frmWait wait2 = new alvaVel.frmWait();
             objSUBJECT[] sbjs = objSUBJECT.GetSUBJECTList(tpSubject.tsReal, true);
             wait2.ShowText("Обработка данных", sbjs.Length, 0);
             int j = 1;
@@ -277,8 +277,8 @@ namespace soltaRix
         /// </summary>
         public static void RegionInformationDataAuto(objSUBJECT[] subjs, long sb, string path, DateTime datestart, DateTime datestop)
         {
-            euControl.dictSubjectRF dictsbG = new euControl.dictSubjectRF();
-            euControl.dictFederalOkrug dictFO = new euControl.dictFederalOkrug();
+            xmlControl.dictSubjectRF dictsbG = new xmlControl.dictSubjectRF();
+            xmlControl.dictFederalOkrug dictFO = new xmlControl.dictFederalOkrug();
             DateTime ds = datestart;
             DateTime dsto = datestop;
             if (dsto < Convert.ToDateTime("01.01.1950")) dsto = DateTime.MaxValue;
@@ -362,9 +362,9 @@ namespace soltaRix
             // The file opened here is the template copy just written to disk, not a blank
             // workbook.
             welsaNia.MSExcel ex = new welsaNia.MSExcel(filetoopen3, false, false);
-            euControl.frmWait wait2 = new euControl.frmWait();
-            euControl.dictSubjectRF dictsbG = new euControl.dictSubjectRF();
-            euControl.dictFederalOkrug dictFO = new euControl.dictFederalOkrug();
+            alvaVel.frmWait wait2 = new alvaVel.frmWait();
+            xmlControl.dictSubjectRF dictsbG = new xmlControl.dictSubjectRF();
+            xmlControl.dictFederalOkrug dictFO = new xmlControl.dictFederalOkrug();
             objSUBJECT[] sbjs = objSUBJECT.GetSUBJECTList(tpSubject.tsReal, false);
             wait2.ShowText("Обработка данных", sbjs.Length, 0);
             int j = 1;
@@ -407,9 +407,9 @@ namespace soltaRix
                 bw.Write(bfile);
             }
             welsaNia.MSExcel ex = new welsaNia.MSExcel(filetoopen3, false, false);
-            euControl.frmWait wait2 = new euControl.frmWait();
-            euControl.dictSubjectRF dictsbG = new euControl.dictSubjectRF();
-            euControl.dictFederalOkrug dictFO = new euControl.dictFederalOkrug();
+            alvaVel.frmWait wait2 = new alvaVel.frmWait();
+            xmlControl.dictSubjectRF dictsbG = new xmlControl.dictSubjectRF();
+            xmlControl.dictFederalOkrug dictFO = new xmlControl.dictFederalOkrug();
             objSUBJECT[] sbjs = objSUBJECT.GetSUBJECTList(tpSubject.tsReal, true);
             wait2.ShowText("Обработка данных", sbjs.Length, 0);
             int j = 1;
@@ -436,9 +436,9 @@ namespace soltaRix
             System.IO.Directory.CreateDirectory(System.Windows.Forms.Application.StartupPath + "\\TMP");
             string filetoopen3 = System.Windows.Forms.Application.StartupPath + "\\TMP\\Льготники_на_" + DateTime.Now.ToString("dd_MM_yyyy_hh_mm_ss") + ".xls";
             welsaNia.MSExcel ex = new welsaNia.MSExcel(filetoopen3, true, false);
-            euControl.frmWait wait2 = new euControl.frmWait();
-            euControl.dictSubjectRF dictsbG = new euControl.dictSubjectRF();
-            euControl.dictFederalOkrug dictFO = new euControl.dictFederalOkrug();
+            alvaVel.frmWait wait2 = new alvaVel.frmWait();
+            xmlControl.dictSubjectRF dictsbG = new xmlControl.dictSubjectRF();
+            xmlControl.dictFederalOkrug dictFO = new xmlControl.dictFederalOkrug();
             objSUBJECT[] sbjs = objSUBJECT.GetSUBJECTList(tpSubject.tsReal, true);
             wait2.ShowText("Обработка данных", sbjs.Length, 0);
             int j = 1;
@@ -484,9 +484,9 @@ namespace soltaRix
                 bw.Write(bfile);
             }
             welsaNia.MSExcel ex = new welsaNia.MSExcel(filetoopen3, false, false);
-            euControl.frmWait wait2 = new euControl.frmWait();
-            euControl.dictSubjectRF dictsbG = new euControl.dictSubjectRF();
-            euControl.dictFederalOkrug dictFO = new euControl.dictFederalOkrug();
+            alvaVel.frmWait wait2 = new alvaVel.frmWait();
+            xmlControl.dictSubjectRF dictsbG = new xmlControl.dictSubjectRF();
+            xmlControl.dictFederalOkrug dictFO = new xmlControl.dictFederalOkrug();
             objSUBJECT[] sbjs = objSUBJECT.GetSUBJECTList(tpSubject.tsReal, true);
             wait2.ShowText("Обработка данных", sbjs.Length, 0);
             int j = 1;
@@ -562,7 +562,7 @@ namespace soltaRix
         {
             frmSelectOsnovanie frmosn = new frmSelectOsnovanie();
             frmosn.InitData();
-            euControl.dictSubjectRF dictsbG = new euControl.dictSubjectRF();
+            xmlControl.dictSubjectRF dictsbG = new xmlControl.dictSubjectRF();
             if (frmosn.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 System.IO.Directory.CreateDirectory(System.Windows.Forms.Application.StartupPath + "\\TMP");
@@ -573,9 +573,9 @@ namespace soltaRix
                     bw.Write(bfile);
                 }
                 welsaNia.MSExcel ex = new welsaNia.MSExcel(filetoopen3, false, false);
-                euControl.frmWait wait2 = new euControl.frmWait();
-                euControl.dictSubjectRF dictsb = new euControl.dictSubjectRF();
-                euControl.dictFederalOkrug dictFO = new euControl.dictFederalOkrug();
+                alvaVel.frmWait wait2 = new alvaVel.frmWait();
+                xmlControl.dictSubjectRF dictsb = new xmlControl.dictSubjectRF();
+                xmlControl.dictFederalOkrug dictFO = new xmlControl.dictFederalOkrug();
                 objSUBJECT[] sbjs = objSUBJECT.GetSUBJECTList(tpSubject.tsReal, true);
                 wait2.ShowText("Обработка данных", sbjs.Length, 0);
                 int j = 1;
@@ -645,7 +645,7 @@ namespace soltaRix
         public static List<objSUBJECT> InformationCheckDolgList(long osn, long period)
         {
             List<objSUBJECT> subsp = new List<objSUBJECT>();
-            euControl.frmWait wait2 = new euControl.frmWait();
+            alvaVel.frmWait wait2 = new alvaVel.frmWait();
             objSUBJECT[] sbjs = objSUBJECT.GetSUBJECTList(tpSubject.tsReal, true);
             wait2.ShowText("Обработка данных", sbjs.Length, 0);
             int z = 0;
@@ -675,7 +675,7 @@ namespace soltaRix
         {
             frmSelectOsnovanie frmosn = new frmSelectOsnovanie();
             frmosn.InitData();
-            euControl.dictSubjectRF dictsbG = new euControl.dictSubjectRF();
+            xmlControl.dictSubjectRF dictsbG = new xmlControl.dictSubjectRF();
             if (frmosn.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 System.IO.Directory.CreateDirectory(System.Windows.Forms.Application.StartupPath + "\\TMP");
@@ -690,9 +690,9 @@ namespace soltaRix
                 // receives the overpayment.
                 ex.SetValue(8, 1, "Переплата");
 
-                euControl.frmWait wait2 = new euControl.frmWait();
-                euControl.dictSubjectRF dictsb = new euControl.dictSubjectRF();
-                euControl.dictFederalOkrug dictFO = new euControl.dictFederalOkrug();
+                alvaVel.frmWait wait2 = new alvaVel.frmWait();
+                xmlControl.dictSubjectRF dictsb = new xmlControl.dictSubjectRF();
+                xmlControl.dictFederalOkrug dictFO = new xmlControl.dictFederalOkrug();
                 objSUBJECT[] sbjs = objSUBJECT.GetSUBJECTList(tpSubject.tsReal, true);
                 wait2.ShowText("Обработка данных", sbjs.Length, 0);
                 int j = 1;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using euControl;
+using alvaVel;
 using welsaNia;
 using xmlControl;
 
@@ -415,8 +415,8 @@ namespace soltaRix
                 welsaNia.MSExcel report = new MSExcel(filename, false, false);
 
                 frmWait wait = new frmWait();
-                euControl.dictSubjectRF subj = new euControl.dictSubjectRF();
-                euControl.dictFederalOkrug okrug = new euControl.dictFederalOkrug();
+                xmlControl.dictSubjectRF subj = new xmlControl.dictSubjectRF();
+                xmlControl.dictFederalOkrug okrug = new xmlControl.dictFederalOkrug();
 
             objSUBJECT[] al = objSUBJECT.GetSUBJECTList(tpSubject.tsReal, false);
             wait.ShowText("Обработка данных", al.Length, 0);
@@ -604,8 +604,8 @@ namespace soltaRix
             welsaNia.MSExcel report = new MSExcel(filename, true, false);
             
             frmWait wait = new frmWait();
-            euControl.dictSubjectRF subj = new euControl.dictSubjectRF();
-            euControl.dictFederalOkrug okrug = new euControl.dictFederalOkrug();
+            xmlControl.dictSubjectRF subj = new xmlControl.dictSubjectRF();
+            xmlControl.dictFederalOkrug okrug = new xmlControl.dictFederalOkrug();
 
             objSUBJECT[] al = objSUBJECT.GetSUBJECTList(tpSubject.tsReal, true);
             wait.ShowText("Обработка данных", al.Length, 0);

@@ -3,7 +3,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using euCommonClass;
-using euControl;
+using alvaVel;
+using xmlControl;
 using System.IO;
 
 namespace soltaRix

@@ -24,9 +24,9 @@ namespace soltaRix
             String NameFile = Application.StartupPath + "\\TMP\\Отчет_по_личным_кабинетам_" + DateTime.Now.ToString("dd_MM_yyyy_hh_mm_ss") + ".xls";
             MSExcel xls = new MSExcel(NameFile, true, false);
 
-            euControl.frmWait winw = new euControl.frmWait();
-            euControl.dictSubjectRF SUBJECT_RF = new euControl.dictSubjectRF();
-            euControl.dictFederalOkrug FederalOkrug = new euControl.dictFederalOkrug();
+            alvaVel.frmWait winw = new alvaVel.frmWait();
+            xmlControl.dictSubjectRF SUBJECT_RF = new xmlControl.dictSubjectRF();
+            xmlControl.dictFederalOkrug FederalOkrug = new xmlControl.dictFederalOkrug();
 
             List<List<String>> Otchet = objSUBJECT.GetStatMELLETO();
             winw.ShowText("Обработка данных", Otchet.Count, 0);
@@ -66,7 +66,7 @@ namespace soltaRix
             // the same file.
             String NameFile = Application.StartupPath + "\\TMP\\БЮЛЛЕТЕНЬ_" + subj.Num_reestr + " от " + res.DATE_GOLOS.ToString("dd_MM_yyyy") + ".docx";
 
-            euControl.frmWait winw = new euControl.frmWait();
+            alvaVel.frmWait winw = new alvaVel.frmWait();
             winw.ShowText("Обработка данных", 0, 0);
 
             // RES_GOLOS holds one '#'-separated mark per question, in the same order as _vops. It
@@ -186,7 +186,7 @@ namespace soltaRix
             // The name is fixed, so every run writes to the same path whatever the member.
             String NameFile = Application.StartupPath + "\\TMP\\Согласие_2017.docx";
 
-            euControl.frmWait winw = new euControl.frmWait();
+            alvaVel.frmWait winw = new alvaVel.frmWait();
             winw.ShowText("Обработка данных", 0, 0);
 
             String sMonth = String.Empty;

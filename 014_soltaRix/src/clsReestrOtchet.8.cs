@@ -19,10 +19,10 @@ namespace soltaRix
             string mailReport = System.Windows.Forms.Application.StartupPath +
              "\\TMP\\Соответствие_образования_" + DateTime.Now.ToString("dd_MM_yyyy_hh_mm_ss") + ".xls";
             MSExcel Excel = new MSExcel(mailReport, true, false);
-            euControl.frmWait frm1 = new euControl.frmWait();
+            alvaVel.frmWait frm1 = new alvaVel.frmWait();
             objSUBJECT[] arSub = objSUBJECT.GetSUBJECTList(tpSubject.tsReal, true);
             int itsub = 0;
-            euControl.dictSubjectRF dsedu = new euControl.dictSubjectRF();
+            xmlControl.dictSubjectRF dsedu = new xmlControl.dictSubjectRF();
             // RowCount goes to 2 before the header is written, so headings sit in row 2 and data
             // starts at row 3.
             int RowNum = 1;
@@ -49,7 +49,7 @@ namespace soltaRix
                         {
                             // Column 1 of the dictionary record holds the name looked up by
                             // CONT_SB.
-                            string subjectname = ((euControl.recArray)dsedu).GetRecById(cont.CONT_SB).Value[1];
+                            string subjectname = ((xmlControl.recArray)dsedu).GetRecById(cont.CONT_SB).Value[1];
                             string sootvetstvie = "-";
                             bool fNyes = false;
                             objSUBJECT_EDUCATE[] arEDU = objSUBJECT_EDUCATE.GetList(sub.ID);
@@ -120,10 +120,10 @@ namespace soltaRix
             {
                 writer.Write(binResource);
             }
-            euControl.dictSubjectRF dsedu = new euControl.dictSubjectRF();
+            xmlControl.dictSubjectRF dsedu = new xmlControl.dictSubjectRF();
             MSExcel Excel = new MSExcel(mailReport, false, false);
-            euControl.frmWait frm1 = new euControl.frmWait();
-            euControl.recArray universArray = AllDictionary.GetDictionary().dictTypeEducation;
+            alvaVel.frmWait frm1 = new alvaVel.frmWait();
+            xmlControl.recArray universArray = AllDictionary.GetDictionary().dictTypeEducation;
             stSUBJECT[] arSub = stSUBJECT.GetSUBJECTList(tpSubject.tsReal, false);
             frm1.ShowText("Обработка данных", arSub.Length, 0);
             int RowNum = 1;
@@ -375,7 +375,7 @@ namespace soltaRix
                                                       e3_date_in,e3_otmetka,e3_otchet,
                                                       e4_date_in,e4_otmetka,e4_otchet,
                                                       end_otchet,end_zak,end_otmetka,
-                                                      substate,((euControl.recArray)dsedu).GetRecById(Cont.CONT_SB).Value[1],
+                                                      substate,((xmlControl.recArray)dsedu).GetRecById(Cont.CONT_SB).Value[1],
                                                       fVner == true ? "Да" : string.Empty
                     });
                 }
@@ -401,8 +401,8 @@ namespace soltaRix
                 writer.Write(binResource);
             }
             MSExcel Excel = new MSExcel(mailReport, false, false);
-            euControl.frmWait frm1 = new euControl.frmWait();
-            euControl.recArray universArray = AllDictionary.GetDictionary().dictTypeEducation;
+            alvaVel.frmWait frm1 = new alvaVel.frmWait();
+            xmlControl.recArray universArray = AllDictionary.GetDictionary().dictTypeEducation;
             stSUBJECT[] arSub = stSUBJECT.GetSUBJECTList(tpSubject.tsReal, false);
             frm1.ShowText("Обработка данных", arSub.Length, 0);
             int RowNum = 1;
@@ -617,7 +617,7 @@ namespace soltaRix
             {
                 string FileName = odlg.FileName;
                 MSExcel Excel = new MSExcel(FileName, false, false);
-                euControl.frmWait frm1 = new euControl.frmWait();
+                alvaVel.frmWait frm1 = new alvaVel.frmWait();
                 // Heading for the result column. Addresses are read from column 1 starting at row
                 // 2.
                 Excel.SetValue(6, 1, "Член СРО");

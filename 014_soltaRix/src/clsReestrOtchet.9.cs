@@ -1,4 +1,5 @@
-using euControl;
+using alvaVel;
+using xmlControl;
 using welsaNia;
 using System;
 using System.Collections.Generic;

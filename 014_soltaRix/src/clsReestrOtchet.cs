@@ -1,6 +1,7 @@
 namespace soltaRix
 {
-  using euControl;
+  using alvaVel;
+  using xmlControl;
   using welsaNia;
   using lkExc;
   using System;

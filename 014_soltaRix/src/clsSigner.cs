@@ -74,7 +74,7 @@ namespace soltaRix
         {
             bool res = false;
 
-            euControl.frmWait fw = new euControl.frmWait();
+            alvaVel.frmWait fw = new alvaVel.frmWait();
 
             try
             {
@@ -130,7 +130,7 @@ namespace soltaRix
         public byte[] SetSign(string filename, X509Certificate2 signer)
         {
             byte[] res = null;
-            euControl.frmWait fw = new euControl.frmWait();
+            alvaVel.frmWait fw = new alvaVel.frmWait();
 
             try
             {

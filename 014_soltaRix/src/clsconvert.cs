@@ -265,7 +265,7 @@ namespace soltaRix
         public bool EncodeFile(string[] filenames, TypeCoder tcoder, Boolean PkcsHeader, Boolean LineBlok, System.Security.Cryptography.X509Certificates.X509Certificate2 signer)
         {
             bool Result = false;
-            euControl.frmWait fWait = new euControl.frmWait();
+            alvaVel.frmWait fWait = new alvaVel.frmWait();
             try
             {
                 if (signer == null) AddSigner(); else _signer = signer;
@@ -343,7 +343,7 @@ namespace soltaRix
         public bool DecodeFile(string[] filenames, TypeCoder tcoder)
         {
             bool Result = false;
-            euControl.frmWait fWait = new euControl.frmWait();
+            alvaVel.frmWait fWait = new alvaVel.frmWait();
             try
             {
                 if (_signer == null) AddSigner();
@@ -400,7 +400,7 @@ namespace soltaRix
         public bool Decode(byte[] data, TypeCoder tcoder, string destname)
         {
             bool Result = false;
-            euControl.frmWait fWait = new euControl.frmWait();
+            alvaVel.frmWait fWait = new alvaVel.frmWait();
             try
             {
                 if (_signer == null) AddSigner();
@@ -447,7 +447,7 @@ namespace soltaRix
         public bool ConvertFile(string[] filenames, TypeCoder tcoder)
         {
             bool Result = false;
-            euControl.frmWait fWait = new euControl.frmWait();
+            alvaVel.frmWait fWait = new alvaVel.frmWait();
             try
             {
                 AddSigner();
@@ -690,7 +690,7 @@ namespace soltaRix
         public static bool DecodeFileFromBASE65(string filename, byte[] data)
         {
             bool Result = false;
-            euControl.frmWait fWait = new euControl.frmWait();
+            alvaVel.frmWait fWait = new alvaVel.frmWait();
             try
             {
                 fWait.ShowText("Дешифрование", 0, 0);

@@ -20,46 +20,46 @@ namespace soltaRix
             this.button2 = new System.Windows.Forms.Button();
             this.button1 = new System.Windows.Forms.Button();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.ucNumRos = new euControl.ucText();
-            this.ucFilial = new euControl.ucTextSpr();
-            this.ucExz = new euControl.ucText();
+            this.ucNumRos = new alvaVel.ucText();
+            this.ucFilial = new alvaVel.ucTextSpr();
+            this.ucExz = new alvaVel.ucText();
             this.panel4 = new System.Windows.Forms.Panel();
-            this.ucNumProtokol = new euControl.ucText();
-            this.ucDateProtokol = new euControl.ucText();
+            this.ucNumProtokol = new alvaVel.ucText();
+            this.ucDateProtokol = new alvaVel.ucText();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.ucNumReestr = new euControl.ucText();
-            this.ucDateReestr = new euControl.ucText();
-            this.ucDateInput = new euControl.ucText();
+            this.ucNumReestr = new alvaVel.ucText();
+            this.ucDateReestr = new alvaVel.ucText();
+            this.ucDateInput = new alvaVel.ucText();
             this.panel3 = new System.Windows.Forms.Panel();
-            this.ucNumAttestat = new euControl.ucText();
-            this.ucDateAttestat = new euControl.ucText();
-            this.ucO = new euControl.ucText();
-            this.ucI = new euControl.ucText();
-            this.ucF = new euControl.ucText();
+            this.ucNumAttestat = new alvaVel.ucText();
+            this.ucDateAttestat = new alvaVel.ucText();
+            this.ucO = new alvaVel.ucText();
+            this.ucI = new alvaVel.ucText();
+            this.ucF = new alvaVel.ucText();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
             this.panel6 = new System.Windows.Forms.Panel();
-            this.ucPassAdr = new euControl.ucText();
-            this.ucADRES_BIRD = new euControl.ucText();
-            this.ucBIRD_DAY = new euControl.ucText();
-            this.ucCODE_PASS = new euControl.ucText();
-            this.ucORG_PASS = new euControl.ucText();
-            this.ucDATE_PASS = new euControl.ucText();
-            this.ucNUM_PASS = new euControl.ucText();
+            this.ucPassAdr = new alvaVel.ucText();
+            this.ucADRES_BIRD = new alvaVel.ucText();
+            this.ucBIRD_DAY = new alvaVel.ucText();
+            this.ucCODE_PASS = new alvaVel.ucText();
+            this.ucORG_PASS = new alvaVel.ucText();
+            this.ucDATE_PASS = new alvaVel.ucText();
+            this.ucNUM_PASS = new alvaVel.ucText();
             this.panel5 = new System.Windows.Forms.Panel();
-            this.ucEmail2 = new euControl.ucText();
-            this.ucEmail1 = new euControl.ucText();
-            this.ucTelefon3 = new euControl.ucText();
-            this.ucTelefon2 = new euControl.ucText();
-            this.ucTelefon1 = new euControl.ucText();
-            this.ucSNILS = new euControl.ucText();
-            this.ucINN = new euControl.ucText();
-            this.ucAdres = new euControl.ucTextAdres();
+            this.ucEmail2 = new alvaVel.ucText();
+            this.ucEmail1 = new alvaVel.ucText();
+            this.ucTelefon3 = new alvaVel.ucText();
+            this.ucTelefon2 = new alvaVel.ucText();
+            this.ucTelefon1 = new alvaVel.ucText();
+            this.ucSNILS = new alvaVel.ucText();
+            this.ucINN = new alvaVel.ucText();
+            this.ucAdres = new alvaVel.ucTextAdres();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
             this.cbPay = new System.Windows.Forms.CheckBox();
-            this.ucDesc = new euControl.ucText();
-            this.ucDolg = new euControl.ucText();
-            this.ucSprCompany = new euControl.ucTextSpr();
-            this.ucWorkType = new euControl.ucTextSpr();
+            this.ucDesc = new alvaVel.ucText();
+            this.ucDolg = new alvaVel.ucText();
+            this.ucSprCompany = new alvaVel.ucTextSpr();
+            this.ucWorkType = new alvaVel.ucTextSpr();
             this.panel1.SuspendLayout();
             this.groupBox1.SuspendLayout();
             this.panel4.SuspendLayout();
@@ -140,7 +140,7 @@ namespace soltaRix
             this.ucNumRos.ucChanged = false;
             this.ucNumRos.ucCheckOK = true;
             this.ucNumRos.ucClearButton = false;
-            this.ucNumRos.ucDataType = euControl.euDataType.Text;
+            this.ucNumRos.ucDataType = xmlControl.euDataType.Text;
             this.ucNumRos.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumRos.ucDoubleValue = 0D;
             this.ucNumRos.ucIntValue = 0;
@@ -154,7 +154,7 @@ namespace soltaRix
             this.ucNumRos.ucTextLabel = "Реестровый номер";
             this.ucNumRos.ucTextValue = "";
             this.ucNumRos.ucWidthLabel = 120;
-            this.ucNumRos.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.TextChangedEvent);
+            this.ucNumRos.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
             // 
             // ucFilial
             // 
@@ -175,8 +175,8 @@ namespace soltaRix
             this.ucFilial.ucTextValue = "";
             this.ucFilial.ucValue = ((long)(-1));
             this.ucFilial.ucWidthLabel = 120;
-            this.ucFilial.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.TextChangedEvent);
-            this.ucFilial.TextSprChangedEvent += new euControl.jalmetixTextSprChangedEvent(this.ucFilial_TextSprChangedEvent);
+            this.ucFilial.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
+            this.ucFilial.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucFilial_TextSprChangedEvent);
             // 
             // ucExz
             // 
@@ -192,7 +192,7 @@ namespace soltaRix
             this.ucExz.ucChanged = false;
             this.ucExz.ucCheckOK = true;
             this.ucExz.ucClearButton = false;
-            this.ucExz.ucDataType = euControl.euDataType.Date;
+            this.ucExz.ucDataType = xmlControl.euDataType.Date;
             this.ucExz.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucExz.ucDoubleValue = 0D;
             this.ucExz.ucIntValue = 0;
@@ -232,7 +232,7 @@ namespace soltaRix
             this.ucNumProtokol.ucChanged = false;
             this.ucNumProtokol.ucCheckOK = true;
             this.ucNumProtokol.ucClearButton = false;
-            this.ucNumProtokol.ucDataType = euControl.euDataType.Text;
+            this.ucNumProtokol.ucDataType = xmlControl.euDataType.Text;
             this.ucNumProtokol.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumProtokol.ucDoubleValue = 0D;
             this.ucNumProtokol.ucIntValue = 0;
@@ -246,7 +246,7 @@ namespace soltaRix
             this.ucNumProtokol.ucTextLabel = "Номер протокола";
             this.ucNumProtokol.ucTextValue = "";
             this.ucNumProtokol.ucWidthLabel = 120;
-            this.ucNumProtokol.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.TextChangedEvent);
+            this.ucNumProtokol.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
             // 
             // ucDateProtokol
             // 
@@ -261,7 +261,7 @@ namespace soltaRix
             this.ucDateProtokol.ucChanged = false;
             this.ucDateProtokol.ucCheckOK = true;
             this.ucDateProtokol.ucClearButton = false;
-            this.ucDateProtokol.ucDataType = euControl.euDataType.Date;
+            this.ucDateProtokol.ucDataType = xmlControl.euDataType.Date;
             this.ucDateProtokol.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateProtokol.ucDoubleValue = 0D;
             this.ucDateProtokol.ucIntValue = 0;
@@ -275,7 +275,7 @@ namespace soltaRix
             this.ucDateProtokol.ucTextLabel = "Дата протокола";
             this.ucDateProtokol.ucTextValue = "";
             this.ucDateProtokol.ucWidthLabel = 100;
-            this.ucDateProtokol.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.TextChangedEvent);
+            this.ucDateProtokol.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
             // 
             // panel2
             // 
@@ -303,7 +303,7 @@ namespace soltaRix
             this.ucNumReestr.ucChanged = false;
             this.ucNumReestr.ucCheckOK = true;
             this.ucNumReestr.ucClearButton = false;
-            this.ucNumReestr.ucDataType = euControl.euDataType.Text;
+            this.ucNumReestr.ucDataType = xmlControl.euDataType.Text;
             this.ucNumReestr.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumReestr.ucDoubleValue = 0D;
             this.ucNumReestr.ucIntValue = 0;
@@ -317,7 +317,7 @@ namespace soltaRix
             this.ucNumReestr.ucTextLabel = "Номер свидетельства";
             this.ucNumReestr.ucTextValue = "";
             this.ucNumReestr.ucWidthLabel = 120;
-            this.ucNumReestr.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.TextChangedEvent);
+            this.ucNumReestr.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
             // 
             // ucDateReestr
             // 
@@ -332,7 +332,7 @@ namespace soltaRix
             this.ucDateReestr.ucChanged = false;
             this.ucDateReestr.ucCheckOK = true;
             this.ucDateReestr.ucClearButton = false;
-            this.ucDateReestr.ucDataType = euControl.euDataType.Date;
+            this.ucDateReestr.ucDataType = xmlControl.euDataType.Date;
             this.ucDateReestr.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateReestr.ucDoubleValue = 0D;
             this.ucDateReestr.ucIntValue = 0;
@@ -346,7 +346,7 @@ namespace soltaRix
             this.ucDateReestr.ucTextLabel = "Дата вступления";
             this.ucDateReestr.ucTextValue = "";
             this.ucDateReestr.ucWidthLabel = 100;
-            this.ucDateReestr.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.TextChangedEvent);
+            this.ucDateReestr.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
             // 
             // ucDateInput
             // 
@@ -361,7 +361,7 @@ namespace soltaRix
             this.ucDateInput.ucChanged = false;
             this.ucDateInput.ucCheckOK = true;
             this.ucDateInput.ucClearButton = false;
-            this.ucDateInput.ucDataType = euControl.euDataType.Date;
+            this.ucDateInput.ucDataType = xmlControl.euDataType.Date;
             this.ucDateInput.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateInput.ucDoubleValue = 0D;
             this.ucDateInput.ucIntValue = 0;
@@ -375,7 +375,7 @@ namespace soltaRix
             this.ucDateInput.ucTextLabel = "Дата заявления";
             this.ucDateInput.ucTextValue = "";
             this.ucDateInput.ucWidthLabel = 100;
-            this.ucDateInput.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.TextChangedEvent);
+            this.ucDateInput.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
             // 
             // panel3
             // 
@@ -402,7 +402,7 @@ namespace soltaRix
             this.ucNumAttestat.ucChanged = false;
             this.ucNumAttestat.ucCheckOK = true;
             this.ucNumAttestat.ucClearButton = false;
-            this.ucNumAttestat.ucDataType = euControl.euDataType.Attestat;
+            this.ucNumAttestat.ucDataType = xmlControl.euDataType.Attestat;
             this.ucNumAttestat.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumAttestat.ucDoubleValue = 0D;
             this.ucNumAttestat.ucIntValue = 0;
@@ -416,7 +416,7 @@ namespace soltaRix
             this.ucNumAttestat.ucTextLabel = "Номер аттестата";
             this.ucNumAttestat.ucTextValue = "";
             this.ucNumAttestat.ucWidthLabel = 120;
-            this.ucNumAttestat.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.TextChangedEvent);
+            this.ucNumAttestat.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
             // 
             // ucDateAttestat
             // 
@@ -431,7 +431,7 @@ namespace soltaRix
             this.ucDateAttestat.ucChanged = false;
             this.ucDateAttestat.ucCheckOK = true;
             this.ucDateAttestat.ucClearButton = false;
-            this.ucDateAttestat.ucDataType = euControl.euDataType.Date;
+            this.ucDateAttestat.ucDataType = xmlControl.euDataType.Date;
             this.ucDateAttestat.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateAttestat.ucDoubleValue = 0D;
             this.ucDateAttestat.ucIntValue = 0;
@@ -445,7 +445,7 @@ namespace soltaRix
             this.ucDateAttestat.ucTextLabel = "Дата аттестата";
             this.ucDateAttestat.ucTextValue = "";
             this.ucDateAttestat.ucWidthLabel = 100;
-            this.ucDateAttestat.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.TextChangedEvent);
+            this.ucDateAttestat.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
             // 
             // ucO
             // 
@@ -461,7 +461,7 @@ namespace soltaRix
             this.ucO.ucChanged = false;
             this.ucO.ucCheckOK = true;
             this.ucO.ucClearButton = false;
-            this.ucO.ucDataType = euControl.euDataType.Text;
+            this.ucO.ucDataType = xmlControl.euDataType.Text;
             this.ucO.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucO.ucDoubleValue = 0D;
             this.ucO.ucIntValue = 0;
@@ -475,7 +475,7 @@ namespace soltaRix
             this.ucO.ucTextLabel = "Отчество";
             this.ucO.ucTextValue = "";
             this.ucO.ucWidthLabel = 120;
-            this.ucO.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.TextChangedEvent);
+            this.ucO.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
             // 
             // ucI
             // 
@@ -491,7 +491,7 @@ namespace soltaRix
             this.ucI.ucChanged = false;
             this.ucI.ucCheckOK = true;
             this.ucI.ucClearButton = false;
-            this.ucI.ucDataType = euControl.euDataType.Text;
+            this.ucI.ucDataType = xmlControl.euDataType.Text;
             this.ucI.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucI.ucDoubleValue = 0D;
             this.ucI.ucIntValue = 0;
@@ -505,7 +505,7 @@ namespace soltaRix
             this.ucI.ucTextLabel = "Имя";
             this.ucI.ucTextValue = "";
             this.ucI.ucWidthLabel = 120;
-            this.ucI.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.TextChangedEvent);
+            this.ucI.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
             // 
             // ucF
             // 
@@ -521,7 +521,7 @@ namespace soltaRix
             this.ucF.ucChanged = false;
             this.ucF.ucCheckOK = true;
             this.ucF.ucClearButton = false;
-            this.ucF.ucDataType = euControl.euDataType.Text;
+            this.ucF.ucDataType = xmlControl.euDataType.Text;
             this.ucF.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucF.ucDoubleValue = 0D;
             this.ucF.ucIntValue = 0;
@@ -535,7 +535,7 @@ namespace soltaRix
             this.ucF.ucTextLabel = "Фамилия";
             this.ucF.ucTextValue = "";
             this.ucF.ucWidthLabel = 120;
-            this.ucF.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.TextChangedEvent);
+            this.ucF.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
             // 
             // groupBox2
             // 
@@ -580,7 +580,7 @@ namespace soltaRix
             this.ucPassAdr.ucChanged = false;
             this.ucPassAdr.ucCheckOK = true;
             this.ucPassAdr.ucClearButton = false;
-            this.ucPassAdr.ucDataType = euControl.euDataType.Text;
+            this.ucPassAdr.ucDataType = xmlControl.euDataType.Text;
             this.ucPassAdr.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucPassAdr.ucDoubleValue = 0D;
             this.ucPassAdr.ucIntValue = 0;
@@ -594,7 +594,7 @@ namespace soltaRix
             this.ucPassAdr.ucTextLabel = "Прописка";
             this.ucPassAdr.ucTextValue = "";
             this.ucPassAdr.ucWidthLabel = 120;
-            this.ucPassAdr.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.TextChangedEvent);
+            this.ucPassAdr.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
             // 
             // ucADRES_BIRD
             // 
@@ -610,7 +610,7 @@ namespace soltaRix
             this.ucADRES_BIRD.ucChanged = false;
             this.ucADRES_BIRD.ucCheckOK = true;
             this.ucADRES_BIRD.ucClearButton = false;
-            this.ucADRES_BIRD.ucDataType = euControl.euDataType.Text;
+            this.ucADRES_BIRD.ucDataType = xmlControl.euDataType.Text;
             this.ucADRES_BIRD.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucADRES_BIRD.ucDoubleValue = 0D;
             this.ucADRES_BIRD.ucIntValue = 0;
@@ -624,7 +624,7 @@ namespace soltaRix
             this.ucADRES_BIRD.ucTextLabel = "Место рождения";
             this.ucADRES_BIRD.ucTextValue = "";
             this.ucADRES_BIRD.ucWidthLabel = 120;
-            this.ucADRES_BIRD.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.TextChangedEvent);
+            this.ucADRES_BIRD.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
             // 
             // ucBIRD_DAY
             // 
@@ -640,7 +640,7 @@ namespace soltaRix
             this.ucBIRD_DAY.ucChanged = false;
             this.ucBIRD_DAY.ucCheckOK = true;
             this.ucBIRD_DAY.ucClearButton = false;
-            this.ucBIRD_DAY.ucDataType = euControl.euDataType.Date;
+            this.ucBIRD_DAY.ucDataType = xmlControl.euDataType.Date;
             this.ucBIRD_DAY.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucBIRD_DAY.ucDoubleValue = 0D;
             this.ucBIRD_DAY.ucIntValue = 0;
@@ -654,7 +654,7 @@ namespace soltaRix
             this.ucBIRD_DAY.ucTextLabel = "Дата рождения";
             this.ucBIRD_DAY.ucTextValue = "";
             this.ucBIRD_DAY.ucWidthLabel = 120;
-            this.ucBIRD_DAY.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.TextChangedEvent);
+            this.ucBIRD_DAY.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
             // 
             // ucCODE_PASS
             // 
@@ -670,7 +670,7 @@ namespace soltaRix
             this.ucCODE_PASS.ucChanged = true;
             this.ucCODE_PASS.ucCheckOK = true;
             this.ucCODE_PASS.ucClearButton = false;
-            this.ucCODE_PASS.ucDataType = euControl.euDataType.PassCode;
+            this.ucCODE_PASS.ucDataType = xmlControl.euDataType.PassCode;
             this.ucCODE_PASS.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucCODE_PASS.ucDoubleValue = 0D;
             this.ucCODE_PASS.ucIntValue = 0;
@@ -684,7 +684,7 @@ namespace soltaRix
             this.ucCODE_PASS.ucTextLabel = "Код подразделения";
             this.ucCODE_PASS.ucTextValue = "";
             this.ucCODE_PASS.ucWidthLabel = 120;
-            this.ucCODE_PASS.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.TextChangedEvent);
+            this.ucCODE_PASS.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
             // 
             // ucORG_PASS
             // 
@@ -700,7 +700,7 @@ namespace soltaRix
             this.ucORG_PASS.ucChanged = false;
             this.ucORG_PASS.ucCheckOK = true;
             this.ucORG_PASS.ucClearButton = false;
-            this.ucORG_PASS.ucDataType = euControl.euDataType.Text;
+            this.ucORG_PASS.ucDataType = xmlControl.euDataType.Text;
             this.ucORG_PASS.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucORG_PASS.ucDoubleValue = 0D;
             this.ucORG_PASS.ucIntValue = 0;
@@ -714,7 +714,7 @@ namespace soltaRix
             this.ucORG_PASS.ucTextLabel = "Кем выдан";
             this.ucORG_PASS.ucTextValue = "";
             this.ucORG_PASS.ucWidthLabel = 120;
-            this.ucORG_PASS.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.TextChangedEvent);
+            this.ucORG_PASS.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
             // 
             // ucDATE_PASS
             // 
@@ -730,7 +730,7 @@ namespace soltaRix
             this.ucDATE_PASS.ucChanged = false;
             this.ucDATE_PASS.ucCheckOK = true;
             this.ucDATE_PASS.ucClearButton = false;
-            this.ucDATE_PASS.ucDataType = euControl.euDataType.Date;
+            this.ucDATE_PASS.ucDataType = xmlControl.euDataType.Date;
             this.ucDATE_PASS.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDATE_PASS.ucDoubleValue = 0D;
             this.ucDATE_PASS.ucIntValue = 0;
@@ -744,7 +744,7 @@ namespace soltaRix
             this.ucDATE_PASS.ucTextLabel = "Дата выдачи";
             this.ucDATE_PASS.ucTextValue = "";
             this.ucDATE_PASS.ucWidthLabel = 120;
-            this.ucDATE_PASS.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.TextChangedEvent);
+            this.ucDATE_PASS.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
             // 
             // ucNUM_PASS
             // 
@@ -760,7 +760,7 @@ namespace soltaRix
             this.ucNUM_PASS.ucChanged = true;
             this.ucNUM_PASS.ucCheckOK = true;
             this.ucNUM_PASS.ucClearButton = false;
-            this.ucNUM_PASS.ucDataType = euControl.euDataType.PassNumber;
+            this.ucNUM_PASS.ucDataType = xmlControl.euDataType.PassNumber;
             this.ucNUM_PASS.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNUM_PASS.ucDoubleValue = 0D;
             this.ucNUM_PASS.ucIntValue = 0;
@@ -774,7 +774,7 @@ namespace soltaRix
             this.ucNUM_PASS.ucTextLabel = "Серия, номер";
             this.ucNUM_PASS.ucTextValue = "";
             this.ucNUM_PASS.ucWidthLabel = 120;
-            this.ucNUM_PASS.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.TextChangedEvent);
+            this.ucNUM_PASS.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
             // 
             // panel5
             // 
@@ -805,7 +805,7 @@ namespace soltaRix
             this.ucEmail2.ucChanged = false;
             this.ucEmail2.ucCheckOK = true;
             this.ucEmail2.ucClearButton = false;
-            this.ucEmail2.ucDataType = euControl.euDataType.Text;
+            this.ucEmail2.ucDataType = xmlControl.euDataType.Text;
             this.ucEmail2.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucEmail2.ucDoubleValue = 0D;
             this.ucEmail2.ucIntValue = 0;
@@ -819,7 +819,7 @@ namespace soltaRix
             this.ucEmail2.ucTextLabel = "E-mail";
             this.ucEmail2.ucTextValue = "";
             this.ucEmail2.ucWidthLabel = 120;
-            this.ucEmail2.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.TextChangedEvent);
+            this.ucEmail2.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
             // 
             // ucEmail1
             // 
@@ -835,7 +835,7 @@ namespace soltaRix
             this.ucEmail1.ucChanged = false;
             this.ucEmail1.ucCheckOK = true;
             this.ucEmail1.ucClearButton = false;
-            this.ucEmail1.ucDataType = euControl.euDataType.Text;
+            this.ucEmail1.ucDataType = xmlControl.euDataType.Text;
             this.ucEmail1.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucEmail1.ucDoubleValue = 0D;
             this.ucEmail1.ucIntValue = 0;
@@ -849,7 +849,7 @@ namespace soltaRix
             this.ucEmail1.ucTextLabel = "E-mail";
             this.ucEmail1.ucTextValue = "";
             this.ucEmail1.ucWidthLabel = 120;
-            this.ucEmail1.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.TextChangedEvent);
+            this.ucEmail1.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
             // 
             // ucTelefon3
             // 
@@ -865,7 +865,7 @@ namespace soltaRix
             this.ucTelefon3.ucChanged = false;
             this.ucTelefon3.ucCheckOK = true;
             this.ucTelefon3.ucClearButton = false;
-            this.ucTelefon3.ucDataType = euControl.euDataType.Text;
+            this.ucTelefon3.ucDataType = xmlControl.euDataType.Text;
             this.ucTelefon3.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucTelefon3.ucDoubleValue = 0D;
             this.ucTelefon3.ucIntValue = 0;
@@ -879,7 +879,7 @@ namespace soltaRix
             this.ucTelefon3.ucTextLabel = "Телефон";
             this.ucTelefon3.ucTextValue = "";
             this.ucTelefon3.ucWidthLabel = 120;
-            this.ucTelefon3.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.TextChangedEvent);
+            this.ucTelefon3.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
             // 
             // ucTelefon2
             // 
@@ -895,7 +895,7 @@ namespace soltaRix
             this.ucTelefon2.ucChanged = false;
             this.ucTelefon2.ucCheckOK = true;
             this.ucTelefon2.ucClearButton = false;
-            this.ucTelefon2.ucDataType = euControl.euDataType.Text;
+            this.ucTelefon2.ucDataType = xmlControl.euDataType.Text;
             this.ucTelefon2.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucTelefon2.ucDoubleValue = 0D;
             this.ucTelefon2.ucIntValue = 0;
@@ -909,7 +909,7 @@ namespace soltaRix
             this.ucTelefon2.ucTextLabel = "Телефон";
             this.ucTelefon2.ucTextValue = "";
             this.ucTelefon2.ucWidthLabel = 120;
-            this.ucTelefon2.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.TextChangedEvent);
+            this.ucTelefon2.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
             // 
             // ucTelefon1
             // 
@@ -925,7 +925,7 @@ namespace soltaRix
             this.ucTelefon1.ucChanged = false;
             this.ucTelefon1.ucCheckOK = true;
             this.ucTelefon1.ucClearButton = false;
-            this.ucTelefon1.ucDataType = euControl.euDataType.Text;
+            this.ucTelefon1.ucDataType = xmlControl.euDataType.Text;
             this.ucTelefon1.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucTelefon1.ucDoubleValue = 0D;
             this.ucTelefon1.ucIntValue = 0;
@@ -939,7 +939,7 @@ namespace soltaRix
             this.ucTelefon1.ucTextLabel = "Телефон";
             this.ucTelefon1.ucTextValue = "";
             this.ucTelefon1.ucWidthLabel = 120;
-            this.ucTelefon1.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.TextChangedEvent);
+            this.ucTelefon1.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
             // 
             // ucSNILS
             // 
@@ -955,7 +955,7 @@ namespace soltaRix
             this.ucSNILS.ucChanged = false;
             this.ucSNILS.ucCheckOK = true;
             this.ucSNILS.ucClearButton = false;
-            this.ucSNILS.ucDataType = euControl.euDataType.Snils;
+            this.ucSNILS.ucDataType = xmlControl.euDataType.Snils;
             this.ucSNILS.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSNILS.ucDoubleValue = 0D;
             this.ucSNILS.ucIntValue = 0;
@@ -969,7 +969,7 @@ namespace soltaRix
             this.ucSNILS.ucTextLabel = "СНИЛС";
             this.ucSNILS.ucTextValue = "";
             this.ucSNILS.ucWidthLabel = 120;
-            this.ucSNILS.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.TextChangedEvent);
+            this.ucSNILS.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
             // 
             // ucINN
             // 
@@ -985,7 +985,7 @@ namespace soltaRix
             this.ucINN.ucChanged = false;
             this.ucINN.ucCheckOK = true;
             this.ucINN.ucClearButton = false;
-            this.ucINN.ucDataType = euControl.euDataType.Text;
+            this.ucINN.ucDataType = xmlControl.euDataType.Text;
             this.ucINN.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucINN.ucDoubleValue = 0D;
             this.ucINN.ucIntValue = 0;
@@ -999,7 +999,7 @@ namespace soltaRix
             this.ucINN.ucTextLabel = "ИНН";
             this.ucINN.ucTextValue = "";
             this.ucINN.ucWidthLabel = 120;
-            this.ucINN.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.TextChangedEvent);
+            this.ucINN.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
             // 
             // ucAdres
             // 
@@ -1010,7 +1010,7 @@ namespace soltaRix
             this.ucAdres.Name = "ucAdres";
             this.ucAdres.Size = new System.Drawing.Size(762, 48);
             this.ucAdres.TabIndex = 15;
-            this.ucAdres.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.TextChangedEvent);
+            this.ucAdres.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
             // 
             // groupBox3
             // 
@@ -1054,7 +1054,7 @@ namespace soltaRix
             this.ucDesc.ucChanged = false;
             this.ucDesc.ucCheckOK = true;
             this.ucDesc.ucClearButton = false;
-            this.ucDesc.ucDataType = euControl.euDataType.Text;
+            this.ucDesc.ucDataType = xmlControl.euDataType.Text;
             this.ucDesc.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDesc.ucDoubleValue = 0D;
             this.ucDesc.ucIntValue = 0;
@@ -1068,7 +1068,7 @@ namespace soltaRix
             this.ucDesc.ucTextLabel = "Примечание";
             this.ucDesc.ucTextValue = "";
             this.ucDesc.ucWidthLabel = 120;
-            this.ucDesc.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.TextChangedEvent);
+            this.ucDesc.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
             // 
             // ucDolg
             // 
@@ -1084,7 +1084,7 @@ namespace soltaRix
             this.ucDolg.ucChanged = false;
             this.ucDolg.ucCheckOK = true;
             this.ucDolg.ucClearButton = false;
-            this.ucDolg.ucDataType = euControl.euDataType.Text;
+            this.ucDolg.ucDataType = xmlControl.euDataType.Text;
             this.ucDolg.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDolg.ucDoubleValue = 0D;
             this.ucDolg.ucIntValue = 0;
@@ -1098,7 +1098,7 @@ namespace soltaRix
             this.ucDolg.ucTextLabel = "Должность";
             this.ucDolg.ucTextValue = "";
             this.ucDolg.ucWidthLabel = 120;
-            this.ucDolg.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.TextChangedEvent);
+            this.ucDolg.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
             // 
             // ucSprCompany
             // 
@@ -1119,8 +1119,8 @@ namespace soltaRix
             this.ucSprCompany.ucTextValue = "";
             this.ucSprCompany.ucValue = ((long)(-1));
             this.ucSprCompany.ucWidthLabel = 120;
-            this.ucSprCompany.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.TextChangedEvent);
-            this.ucSprCompany.TextSprChangedEvent += new euControl.jalmetixTextSprChangedEvent(this.ucSprCompany_TextSprChangedEvent);
+            this.ucSprCompany.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
+            this.ucSprCompany.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucSprCompany_TextSprChangedEvent);
             // 
             // ucWorkType
             // 
@@ -1141,8 +1141,8 @@ namespace soltaRix
             this.ucWorkType.ucTextValue = "";
             this.ucWorkType.ucValue = ((long)(-1));
             this.ucWorkType.ucWidthLabel = 120;
-            this.ucWorkType.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.TextChangedEvent);
-            this.ucWorkType.TextSprChangedEvent += new euControl.jalmetixTextSprChangedEvent(this.ucWorkType_TextSprChangedEvent);
+            this.ucWorkType.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.TextChangedEvent);
+            this.ucWorkType.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucWorkType_TextSprChangedEvent);
             // 
             // frmAddNew
             // 
@@ -1177,44 +1177,44 @@ namespace soltaRix
         private System.Windows.Forms.Button button1;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.Panel panel3;
-        private euControl.ucText ucNumAttestat;
-        private euControl.ucText ucDateAttestat;
-        private euControl.ucText ucO;
-        private euControl.ucText ucI;
-        private euControl.ucText ucF;
-        private euControl.ucText ucNumReestr;
+        private alvaVel.ucText ucNumAttestat;
+        private alvaVel.ucText ucDateAttestat;
+        private alvaVel.ucText ucO;
+        private alvaVel.ucText ucI;
+        private alvaVel.ucText ucF;
+        private alvaVel.ucText ucNumReestr;
         private System.Windows.Forms.Panel panel4;
         private System.Windows.Forms.Panel panel2;
-        private euControl.ucText ucDateReestr;
-        private euControl.ucText ucDateInput;
-        private euControl.ucText ucNumProtokol;
-        private euControl.ucText ucDateProtokol;
+        private alvaVel.ucText ucDateReestr;
+        private alvaVel.ucText ucDateInput;
+        private alvaVel.ucText ucNumProtokol;
+        private alvaVel.ucText ucDateProtokol;
         private System.Windows.Forms.GroupBox groupBox2;
-        private euControl.ucTextAdres ucAdres;
+        private alvaVel.ucTextAdres ucAdres;
         private System.Windows.Forms.Panel panel6;
         private System.Windows.Forms.Panel panel5;
-        private euControl.ucText ucSNILS;
-        private euControl.ucText ucTelefon1;
-        private euControl.ucText ucINN;
-        private euControl.ucText ucEmail2;
-        private euControl.ucText ucEmail1;
-        private euControl.ucText ucTelefon3;
-        private euControl.ucText ucTelefon2;
-        private euControl.ucText ucPassAdr;
-        private euControl.ucText ucADRES_BIRD;
-        private euControl.ucText ucBIRD_DAY;
-        private euControl.ucText ucCODE_PASS;
-        private euControl.ucText ucORG_PASS;
-        private euControl.ucText ucDATE_PASS;
-        private euControl.ucText ucNUM_PASS;
+        private alvaVel.ucText ucSNILS;
+        private alvaVel.ucText ucTelefon1;
+        private alvaVel.ucText ucINN;
+        private alvaVel.ucText ucEmail2;
+        private alvaVel.ucText ucEmail1;
+        private alvaVel.ucText ucTelefon3;
+        private alvaVel.ucText ucTelefon2;
+        private alvaVel.ucText ucPassAdr;
+        private alvaVel.ucText ucADRES_BIRD;
+        private alvaVel.ucText ucBIRD_DAY;
+        private alvaVel.ucText ucCODE_PASS;
+        private alvaVel.ucText ucORG_PASS;
+        private alvaVel.ucText ucDATE_PASS;
+        private alvaVel.ucText ucNUM_PASS;
         private System.Windows.Forms.GroupBox groupBox3;
-        private euControl.ucTextSpr ucWorkType;
-        private euControl.ucTextSpr ucSprCompany;
-        private euControl.ucText ucDolg;
-        private euControl.ucText ucDesc;
+        private alvaVel.ucTextSpr ucWorkType;
+        private alvaVel.ucTextSpr ucSprCompany;
+        private alvaVel.ucText ucDolg;
+        private alvaVel.ucText ucDesc;
         private System.Windows.Forms.CheckBox cbPay;
-        private euControl.ucTextSpr ucFilial;
-        private euControl.ucText ucExz;
-        private euControl.ucText ucNumRos;
+        private alvaVel.ucTextSpr ucFilial;
+        private alvaVel.ucText ucExz;
+        private alvaVel.ucText ucNumRos;
     }
 }

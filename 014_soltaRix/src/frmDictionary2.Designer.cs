@@ -15,8 +15,8 @@ namespace soltaRix
 
         private void InitializeComponent()
         {
-            this.ucSpr = new euControl.ucTextGrid();
-            this.ucFilter = new euControl.ucText();
+            this.ucSpr = new alvaVel.ucTextGrid();
+            this.ucFilter = new alvaVel.ucText();
             this.SuspendLayout();
             // 
             // ucSpr
@@ -32,7 +32,7 @@ namespace soltaRix
             this.ucSpr.ucViewButton = true;
             this.ucSpr.ucViewHeader = true;
             this.ucSpr.ucViewMenu = true;
-            this.ucSpr.SprActionEvent += new euControl.gkoSprActionEvent(this.ucSpr_SprActionEvent);
+            this.ucSpr.SprActionEvent += new xmlControl.gkoSprActionEvent(this.ucSpr_SprActionEvent);
             // 
             // ucFilter
             // 
@@ -47,7 +47,7 @@ namespace soltaRix
             this.ucFilter.ucChanged = false;
             this.ucFilter.ucCheckOK = true;
             this.ucFilter.ucClearButton = false;
-            this.ucFilter.ucDataType = euControl.euDataType.StringType;
+            this.ucFilter.ucDataType = xmlControl.euDataType.StringType;
             this.ucFilter.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucFilter.ucDoubleValue = 0D;
             this.ucFilter.ucIntValue = 0;
@@ -62,7 +62,7 @@ namespace soltaRix
             this.ucFilter.ucTextValue = "";
             this.ucFilter.ucWidthLabel = 83;
             this.ucFilter.Visible = false;
-            this.ucFilter.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucFilter_TextChangedEvent);
+            this.ucFilter.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucFilter_TextChangedEvent);
             // 
             // frmDictionary2
             // 

@@ -1,16 +1,17 @@
 using System;
 using System.Windows.Forms;
-using euControl;
+using alvaVel;
+using xmlControl;
 
 namespace soltaRix
 {
     public partial class frmDictionary2 : Form
     {
-        private euControl.recArray curDictionary;
-        private euControl.ucTextGrid ucSpr;
-        public euControl.ucText ucFilter;
+        private xmlControl.recArray curDictionary;
+        private alvaVel.ucTextGrid ucSpr;
+        public alvaVel.ucText ucFilter;
 
-        public euControl.recRecord Current
+        public alvaVel.recRecord Current
         {
             get { return ucSpr.Current; }
         }
@@ -37,7 +38,7 @@ namespace soltaRix
         /// Must run before the form is shown, because curDictionary stays null until then and the
         /// filter and action handlers read it.
         /// </summary>
-        public void InitData(euControl.recArray dictionary, long id, string[] caption, string[] name,bool select)
+        public void InitData(xmlControl.recArray dictionary, long id, string[] caption, string[] name,bool select)
         {
             this.curDictionary = dictionary;
             this.ucSpr.FillData(dictionary, id, caption, name);
@@ -58,11 +59,11 @@ namespace soltaRix
             ucSpr.FillDataFilter(curDictionary, ucSpr.Current, ucFilter.ucTextValue);
         }
 
-        private void ucSpr_SprActionEvent(euControl.euActionType action)
+        private void ucSpr_SprActionEvent(xmlControl.euActionType action)
         {
            
             // A Countfield other than 1 or 2 matches no branch, so edit and add then do nothing.
-            if (action == euControl.euActionType.EditAction)
+            if (action == xmlControl.euActionType.EditAction)
             {
                 if (this.ucSpr.Current != null)
                 {
@@ -101,7 +102,7 @@ namespace soltaRix
                     }
                 }
             }
-            if (action == euControl.euActionType.AddAction)
+            if (action == xmlControl.euActionType.AddAction)
             {
                 //Справочник одно знчение
                 if (curDictionary.Countfield == 1)
@@ -129,7 +130,7 @@ namespace soltaRix
                     }
                 }
             }
-            if (action == euControl.euActionType.SaveAction)
+            if (action == xmlControl.euActionType.SaveAction)
             {
                 
             }      

@@ -21,8 +21,8 @@ namespace soltaRix
             this.panel1 = new System.Windows.Forms.Panel();
             this.button2 = new System.Windows.Forms.Button();
             this.button1 = new System.Windows.Forms.Button();
-            this.ucData1 = new euControl.ucText();
-            this.ucData2 = new euControl.ucText();
+            this.ucData1 = new alvaVel.ucText();
+            this.ucData2 = new alvaVel.ucText();
             this.panel1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -72,7 +72,7 @@ namespace soltaRix
             this.ucData1.ucChanged = false;
             this.ucData1.ucCheckOK = true;
             this.ucData1.ucClearButton = false;
-            this.ucData1.ucDataType = euControl.euDataType.StringType;
+            this.ucData1.ucDataType = xmlControl.euDataType.StringType;
             this.ucData1.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucData1.ucDoubleValue = 0D;
             this.ucData1.ucIntValue = 0;
@@ -86,7 +86,7 @@ namespace soltaRix
             this.ucData1.ucTextLabel = "Подпись";
             this.ucData1.ucTextValue = "";
             this.ucData1.ucWidthLabel = 150;
-            this.ucData1.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucData_TextChangedEvent);
+            this.ucData1.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucData_TextChangedEvent);
             // 
             // ucData2
             // 
@@ -101,7 +101,7 @@ namespace soltaRix
             this.ucData2.ucChanged = false;
             this.ucData2.ucCheckOK = true;
             this.ucData2.ucClearButton = false;
-            this.ucData2.ucDataType = euControl.euDataType.StringType;
+            this.ucData2.ucDataType = xmlControl.euDataType.StringType;
             this.ucData2.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucData2.ucDoubleValue = 0D;
             this.ucData2.ucIntValue = 0;
@@ -115,7 +115,7 @@ namespace soltaRix
             this.ucData2.ucTextLabel = "Подпись";
             this.ucData2.ucTextValue = "";
             this.ucData2.ucWidthLabel = 150;
-            this.ucData2.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucData_TextChangedEvent);
+            this.ucData2.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucData_TextChangedEvent);
             // 
             // frmEditAttribut2
             // 

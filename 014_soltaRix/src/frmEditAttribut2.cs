@@ -1,19 +1,18 @@
 using System.Windows.Forms;
-using euControl;
 
 namespace soltaRix
 {
     public partial class frmEditAttribut2 : Form
     {
-        public euControl.ucText ucData1;
-        public euControl.ucText ucData2;
+        public alvaVel.ucText ucData1;
+        public alvaVel.ucText ucData2;
         public frmEditAttribut2()
         {
             InitializeComponent();
         }
       
         
-        public void InitData(euControl.euDataType datatype, string value, string caption,string value1, string caption1)
+        public void InitData(xmlControl.euDataType datatype, string value, string caption,string value1, string caption1)
         {
             ucData1.ucDataType = datatype;
             ucData1.ucTextValue = value;

@@ -31,8 +31,8 @@ namespace soltaRix
             this.panel1 = new System.Windows.Forms.Panel();
             this.button2 = new System.Windows.Forms.Button();
             this.button1 = new System.Windows.Forms.Button();
-            this.ucData1 = new euControl.ucText();
-            this.ucData2 = new euControl.ucTextMemo();
+            this.ucData1 = new alvaVel.ucText();
+            this.ucData2 = new alvaVel.ucTextMemo();
             this.panel1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -82,7 +82,7 @@ namespace soltaRix
             this.ucData1.ucChanged = false;
             this.ucData1.ucCheckOK = true;
             this.ucData1.ucClearButton = false;
-            this.ucData1.ucDataType = euControl.euDataType.String;
+            this.ucData1.ucDataType = xmlControl.euDataType.String;
             this.ucData1.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucData1.ucDoubleValue = 0D;
             this.ucData1.ucIntValue = 0;
@@ -97,7 +97,7 @@ namespace soltaRix
             this.ucData1.ucTextValue = "";
             this.ucData1.ucValOK = true;
             this.ucData1.ucWidthLabel = 120;
-            this.ucData1.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucData_TextChangedEvent);
+            this.ucData1.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucData_TextChangedEvent);
             // 
             // ucData2
             // 
@@ -111,7 +111,7 @@ namespace soltaRix
             this.ucData2.TabIndex = 2;
             this.ucData2.ucChanged = false;
             this.ucData2.ucCheckOK = true;
-            this.ucData2.ucDataType = euControl.euDataType.String;
+            this.ucData2.ucDataType = xmlControl.euDataType.String;
             this.ucData2.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucData2.ucDoubleValue = 0D;
             this.ucData2.ucIntValue = 0;
@@ -124,7 +124,7 @@ namespace soltaRix
             this.ucData2.ucTextLabel = "Подпись";
             this.ucData2.ucTextValue = "";
             this.ucData2.ucWidthLabel = 120;
-            this.ucData2.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucData_TextChangedEvent);
+            this.ucData2.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucData_TextChangedEvent);
             // 
             // frmEditAttribut3
             // 
@@ -150,7 +150,7 @@ namespace soltaRix
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Button button2;
         private System.Windows.Forms.Button button1;
-        public euControl.ucText ucData1;
-        public euControl.ucTextMemo ucData2;
+        public alvaVel.ucText ucData1;
+        public alvaVel.ucTextMemo ucData2;
     }
 }

@@ -8,8 +8,8 @@ namespace soltaRix
         {
             InitializeComponent();
         }
-        public void InitData(euControl.euDataType datatype1, string value1, string caption1,
-                euControl.euDataType datatype2, string value2, string caption2)
+        public void InitData(xmlControl.euDataType datatype1, string value1, string caption1,
+                xmlControl.euDataType datatype2, string value2, string caption2)
         {
             ucData1.ucDataType = datatype1;
             ucData1.ucTextValue = value1;

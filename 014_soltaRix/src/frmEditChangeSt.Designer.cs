@@ -31,8 +31,8 @@ namespace soltaRix
             this.panel3 = new System.Windows.Forms.Panel();
             this.button2 = new System.Windows.Forms.Button();
             this.button1 = new System.Windows.Forms.Button();
-            this.ucDate_Prot = new euControl.ucText();
-            this.ucNum_Prot = new euControl.ucText();
+            this.ucDate_Prot = new alvaVel.ucText();
+            this.ucNum_Prot = new alvaVel.ucText();
             this.panel3.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -84,7 +84,7 @@ namespace soltaRix
             this.ucDate_Prot.ucChanged = false;
             this.ucDate_Prot.ucCheckOK = true;
             this.ucDate_Prot.ucClearButton = false;
-            this.ucDate_Prot.ucDataType = euControl.euDataType.DateTime;
+            this.ucDate_Prot.ucDataType = xmlControl.euDataType.DateTime;
             this.ucDate_Prot.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDate_Prot.ucDoubleValue = 0;
             this.ucDate_Prot.ucIntValue = 0;
@@ -98,7 +98,7 @@ namespace soltaRix
             this.ucDate_Prot.ucTextLabel = "Дата протокола";
             this.ucDate_Prot.ucTextValue = "";
             this.ucDate_Prot.ucWidthLabel = 120;
-            this.ucDate_Prot.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucDate_Prot.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucNum_Prot
             // 
@@ -113,7 +113,7 @@ namespace soltaRix
             this.ucNum_Prot.ucChanged = false;
             this.ucNum_Prot.ucCheckOK = true;
             this.ucNum_Prot.ucClearButton = false;
-            this.ucNum_Prot.ucDataType = euControl.euDataType.String;
+            this.ucNum_Prot.ucDataType = xmlControl.euDataType.String;
             this.ucNum_Prot.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNum_Prot.ucDoubleValue = 0;
             this.ucNum_Prot.ucIntValue = 0;
@@ -127,7 +127,7 @@ namespace soltaRix
             this.ucNum_Prot.ucTextLabel = "Номер протокола";
             this.ucNum_Prot.ucTextValue = "";
             this.ucNum_Prot.ucWidthLabel = 120;
-            this.ucNum_Prot.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucNum_Prot.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // frmEditChangeSt
             // 
@@ -150,10 +150,10 @@ namespace soltaRix
         }
         #endregion
 
-        private euControl.ucText ucNum_Prot;
+        private alvaVel.ucText ucNum_Prot;
         private System.Windows.Forms.Panel panel3;
         private System.Windows.Forms.Button button2;
         private System.Windows.Forms.Button button1;
-        private euControl.ucText ucDate_Prot;
+        private alvaVel.ucText ucDate_Prot;
     }
 }

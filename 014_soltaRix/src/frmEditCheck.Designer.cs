@@ -19,8 +19,8 @@ namespace soltaRix
             this.button2 = new System.Windows.Forms.Button();
             this.button1 = new System.Windows.Forms.Button();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.ucDateIn = new euControl.ucText();
-            this.ucDateBegin = new euControl.ucText();
+            this.ucDateIn = new alvaVel.ucText();
+            this.ucDateBegin = new alvaVel.ucText();
             this.rbWait = new System.Windows.Forms.RadioButton();
             this.rbNoCheck = new System.Windows.Forms.RadioButton();
             this.rbCheck = new System.Windows.Forms.RadioButton();
@@ -29,12 +29,12 @@ namespace soltaRix
             this.rbPlan = new System.Windows.Forms.RadioButton();
             this.panel4 = new System.Windows.Forms.Panel();
             this.panel5 = new System.Windows.Forms.Panel();
-            this.ucMera = new euControl.ucTextMemo();
-            this.ucDesc = new euControl.ucText();
-            this.ucDateDoc = new euControl.ucText();
-            this.ucRekIn = new euControl.ucText();
-            this.ucName = new euControl.ucText();
-            this.ucJalob = new euControl.ucTextSpr();
+            this.ucMera = new alvaVel.ucTextMemo();
+            this.ucDesc = new alvaVel.ucText();
+            this.ucDateDoc = new alvaVel.ucText();
+            this.ucRekIn = new alvaVel.ucText();
+            this.ucName = new alvaVel.ucText();
+            this.ucJalob = new alvaVel.ucTextSpr();
             this.panel3.SuspendLayout();
             this.panel1.SuspendLayout();
             this.panel2.SuspendLayout();
@@ -98,7 +98,7 @@ namespace soltaRix
             this.ucDateIn.ucChanged = false;
             this.ucDateIn.ucCheckOK = true;
             this.ucDateIn.ucClearButton = false;
-            this.ucDateIn.ucDataType = euControl.euDataType.Date;
+            this.ucDateIn.ucDataType = xmlControl.euDataType.Date;
             this.ucDateIn.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateIn.ucDoubleValue = 0D;
             this.ucDateIn.ucIntValue = 0;
@@ -113,7 +113,7 @@ namespace soltaRix
             this.ucDateIn.ucTextValue = "";
             this.ucDateIn.ucValOK = true;
             this.ucDateIn.ucWidthLabel = 150;
-            this.ucDateIn.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucDateIn.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucDateBegin
             // 
@@ -128,7 +128,7 @@ namespace soltaRix
             this.ucDateBegin.ucChanged = false;
             this.ucDateBegin.ucCheckOK = true;
             this.ucDateBegin.ucClearButton = false;
-            this.ucDateBegin.ucDataType = euControl.euDataType.Date;
+            this.ucDateBegin.ucDataType = xmlControl.euDataType.Date;
             this.ucDateBegin.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateBegin.ucDoubleValue = 0D;
             this.ucDateBegin.ucIntValue = 0;
@@ -143,7 +143,7 @@ namespace soltaRix
             this.ucDateBegin.ucTextValue = "";
             this.ucDateBegin.ucValOK = true;
             this.ucDateBegin.ucWidthLabel = 160;
-            this.ucDateBegin.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucDateBegin.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // rbWait
             // 
@@ -251,7 +251,7 @@ namespace soltaRix
             this.ucMera.TabIndex = 12;
             this.ucMera.ucChanged = false;
             this.ucMera.ucCheckOK = true;
-            this.ucMera.ucDataType = euControl.euDataType.Text;
+            this.ucMera.ucDataType = xmlControl.euDataType.Text;
             this.ucMera.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucMera.ucDoubleValue = 0D;
             this.ucMera.ucIntValue = 0;
@@ -264,7 +264,7 @@ namespace soltaRix
             this.ucMera.ucTextLabel = "Выявленные нарушения";
             this.ucMera.ucTextValue = "";
             this.ucMera.ucWidthLabel = 160;
-            this.ucMera.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucMera.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucDesc
             // 
@@ -279,7 +279,7 @@ namespace soltaRix
             this.ucDesc.ucChanged = true;
             this.ucDesc.ucCheckOK = true;
             this.ucDesc.ucClearButton = false;
-            this.ucDesc.ucDataType = euControl.euDataType.Text;
+            this.ucDesc.ucDataType = xmlControl.euDataType.Text;
             this.ucDesc.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDesc.ucDoubleValue = 0D;
             this.ucDesc.ucIntValue = 0;
@@ -294,7 +294,7 @@ namespace soltaRix
             this.ucDesc.ucTextValue = "";
             this.ucDesc.ucValOK = true;
             this.ucDesc.ucWidthLabel = 160;
-            this.ucDesc.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucDesc.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucDateDoc
             // 
@@ -309,7 +309,7 @@ namespace soltaRix
             this.ucDateDoc.ucChanged = false;
             this.ucDateDoc.ucCheckOK = true;
             this.ucDateDoc.ucClearButton = false;
-            this.ucDateDoc.ucDataType = euControl.euDataType.Date;
+            this.ucDateDoc.ucDataType = xmlControl.euDataType.Date;
             this.ucDateDoc.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateDoc.ucDoubleValue = 0D;
             this.ucDateDoc.ucIntValue = 0;
@@ -324,7 +324,7 @@ namespace soltaRix
             this.ucDateDoc.ucTextValue = "";
             this.ucDateDoc.ucValOK = true;
             this.ucDateDoc.ucWidthLabel = 160;
-            this.ucDateDoc.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucDateDoc.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucRekIn
             // 
@@ -339,7 +339,7 @@ namespace soltaRix
             this.ucRekIn.ucChanged = false;
             this.ucRekIn.ucCheckOK = true;
             this.ucRekIn.ucClearButton = false;
-            this.ucRekIn.ucDataType = euControl.euDataType.Text;
+            this.ucRekIn.ucDataType = xmlControl.euDataType.Text;
             this.ucRekIn.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucRekIn.ucDoubleValue = 0D;
             this.ucRekIn.ucIntValue = 0;
@@ -354,7 +354,7 @@ namespace soltaRix
             this.ucRekIn.ucTextValue = "";
             this.ucRekIn.ucValOK = true;
             this.ucRekIn.ucWidthLabel = 160;
-            this.ucRekIn.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucRekIn.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucName
             // 
@@ -369,7 +369,7 @@ namespace soltaRix
             this.ucName.ucChanged = true;
             this.ucName.ucCheckOK = true;
             this.ucName.ucClearButton = false;
-            this.ucName.ucDataType = euControl.euDataType.Text;
+            this.ucName.ucDataType = xmlControl.euDataType.Text;
             this.ucName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucName.ucDoubleValue = 0D;
             this.ucName.ucIntValue = 0;
@@ -384,7 +384,7 @@ namespace soltaRix
             this.ucName.ucTextValue = "";
             this.ucName.ucValOK = true;
             this.ucName.ucWidthLabel = 160;
-            this.ucName.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucName.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucJalob
             // 
@@ -405,8 +405,8 @@ namespace soltaRix
             this.ucJalob.ucTextValue = "";
             this.ucJalob.ucValue = ((long)(-1));
             this.ucJalob.ucWidthLabel = 160;
-            this.ucJalob.TextSprChangedEvent += new euControl.jalmetixTextSprChangedEvent(this.ucJalob_TextSprChangedEvent);
-            this.ucJalob.TextSprClearEvent += new euControl.jalmetixTextSprClearEvent(this.ucJalob_TextSprClearEvent);
+            this.ucJalob.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucJalob_TextSprChangedEvent);
+            this.ucJalob.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucJalob_TextSprClearEvent);
             // 
             // frmEditCheck
             // 
@@ -438,25 +438,25 @@ namespace soltaRix
             this.ResumeLayout(false);
         }
 
-        private euControl.ucText ucDesc;
-        private euControl.ucText ucRekIn;
+        private alvaVel.ucText ucDesc;
+        private alvaVel.ucText ucRekIn;
         private System.Windows.Forms.Panel panel3;
         private System.Windows.Forms.Button button2;
         private System.Windows.Forms.Button button1;
         private System.Windows.Forms.Panel panel1;
-        private euControl.ucText ucDateIn;
+        private alvaVel.ucText ucDateIn;
         private System.Windows.Forms.Panel panel2;
         private System.Windows.Forms.RadioButton rbNoPlan;
         private System.Windows.Forms.RadioButton rbPlan;
-        private euControl.ucText ucName;
+        private alvaVel.ucText ucName;
         private System.Windows.Forms.RadioButton rbNoCheck;
         private System.Windows.Forms.RadioButton rbCheck;
         private System.Windows.Forms.RadioButton rbWait;
-        private euControl.ucTextSpr ucJalob;
-        private euControl.ucText ucDateBegin;
+        private alvaVel.ucTextSpr ucJalob;
+        private alvaVel.ucText ucDateBegin;
         private System.Windows.Forms.Panel panel4;
         private System.Windows.Forms.Panel panel5;
-        private euControl.ucTextMemo ucMera;
-        private euControl.ucText ucDateDoc;
+        private alvaVel.ucTextMemo ucMera;
+        private alvaVel.ucText ucDateDoc;
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using euControl;
 using jalmetixParadox;
 using lib30;
 using qs30;
@@ -170,12 +169,12 @@ namespace soltaRix
         {
             // The list is reloaded on every pick, and the current id is preselected in the grid.
             objSUBJECT_JALOB[] recs_jalobs = objSUBJECT_JALOB.GetList(_id_subject);
-            euControl.recArray objArray = new euControl.recArray();
+            xmlControl.recArray objArray = new xmlControl.recArray();
             foreach (objSUBJECT_JALOB r in recs_jalobs)
             {
                 objArray.Add(r.ID, new string[2] { r.NUM_IN, NullConvertor.DTtoSTR(r.DATE_IN) }, r);
             }
-            euControl.frmSprGrid frm = new euControl.frmSprGrid();
+            alvaVel.frmSprGrid frm = new alvaVel.frmSprGrid();
             frm.InitData(objArray, id, new string[2] { "Номер", "Дата" }, new string[2] { "dd1", "dtDateTime1" });
             if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {

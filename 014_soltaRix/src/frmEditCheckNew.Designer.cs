@@ -32,8 +32,8 @@ namespace soltaRix
             this.button2 = new System.Windows.Forms.Button();
             this.button1 = new System.Windows.Forms.Button();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.ucDateIn = new euControl.ucText();
-            this.ucDateBegin = new euControl.ucText();
+            this.ucDateIn = new alvaVel.ucText();
+            this.ucDateBegin = new alvaVel.ucText();
             this.rbWait = new System.Windows.Forms.RadioButton();
             this.rbNoCheck = new System.Windows.Forms.RadioButton();
             this.rbCheck = new System.Windows.Forms.RadioButton();
@@ -42,10 +42,10 @@ namespace soltaRix
             this.rbPlan = new System.Windows.Forms.RadioButton();
             this.panel4 = new System.Windows.Forms.Panel();
             this.panel5 = new System.Windows.Forms.Panel();
-            this.ucDesc = new euControl.ucText();
-            this.ucDateDoc = new euControl.ucText();
-            this.ucRekIn = new euControl.ucText();
-            this.ucName = new euControl.ucText();
+            this.ucDesc = new alvaVel.ucText();
+            this.ucDateDoc = new alvaVel.ucText();
+            this.ucRekIn = new alvaVel.ucText();
+            this.ucName = new alvaVel.ucText();
             this.panel3.SuspendLayout();
             this.panel1.SuspendLayout();
             this.panel2.SuspendLayout();
@@ -109,7 +109,7 @@ namespace soltaRix
             this.ucDateIn.ucChanged = false;
             this.ucDateIn.ucCheckOK = true;
             this.ucDateIn.ucClearButton = false;
-            this.ucDateIn.ucDataType = euControl.euDataType.DateString;
+            this.ucDateIn.ucDataType = xmlControl.euDataType.DateString;
             this.ucDateIn.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateIn.ucDoubleValue = 0D;
             this.ucDateIn.ucIntValue = 0;
@@ -124,7 +124,7 @@ namespace soltaRix
             this.ucDateIn.ucTextValue = "";
             this.ucDateIn.ucValOK = true;
             this.ucDateIn.ucWidthLabel = 150;
-            this.ucDateIn.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucDateIn.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucDateBegin
             // 
@@ -139,7 +139,7 @@ namespace soltaRix
             this.ucDateBegin.ucChanged = false;
             this.ucDateBegin.ucCheckOK = true;
             this.ucDateBegin.ucClearButton = false;
-            this.ucDateBegin.ucDataType = euControl.euDataType.DateString;
+            this.ucDateBegin.ucDataType = xmlControl.euDataType.DateString;
             this.ucDateBegin.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateBegin.ucDoubleValue = 0D;
             this.ucDateBegin.ucIntValue = 0;
@@ -154,7 +154,7 @@ namespace soltaRix
             this.ucDateBegin.ucTextValue = "";
             this.ucDateBegin.ucValOK = true;
             this.ucDateBegin.ucWidthLabel = 160;
-            this.ucDateBegin.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucDateBegin.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // rbWait
             // 
@@ -262,7 +262,7 @@ namespace soltaRix
             this.ucDesc.ucChanged = true;
             this.ucDesc.ucCheckOK = true;
             this.ucDesc.ucClearButton = false;
-            this.ucDesc.ucDataType = euControl.euDataType.String;
+            this.ucDesc.ucDataType = xmlControl.euDataType.String;
             this.ucDesc.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDesc.ucDoubleValue = 0D;
             this.ucDesc.ucIntValue = 0;
@@ -277,7 +277,7 @@ namespace soltaRix
             this.ucDesc.ucTextValue = "";
             this.ucDesc.ucValOK = true;
             this.ucDesc.ucWidthLabel = 160;
-            this.ucDesc.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucDesc.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucDateDoc
             // 
@@ -292,7 +292,7 @@ namespace soltaRix
             this.ucDateDoc.ucChanged = false;
             this.ucDateDoc.ucCheckOK = true;
             this.ucDateDoc.ucClearButton = false;
-            this.ucDateDoc.ucDataType = euControl.euDataType.DateString;
+            this.ucDateDoc.ucDataType = xmlControl.euDataType.DateString;
             this.ucDateDoc.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateDoc.ucDoubleValue = 0D;
             this.ucDateDoc.ucIntValue = 0;
@@ -307,7 +307,7 @@ namespace soltaRix
             this.ucDateDoc.ucTextValue = "";
             this.ucDateDoc.ucValOK = true;
             this.ucDateDoc.ucWidthLabel = 160;
-            this.ucDateDoc.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucDateDoc.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucRekIn
             // 
@@ -322,7 +322,7 @@ namespace soltaRix
             this.ucRekIn.ucChanged = false;
             this.ucRekIn.ucCheckOK = true;
             this.ucRekIn.ucClearButton = false;
-            this.ucRekIn.ucDataType = euControl.euDataType.String;
+            this.ucRekIn.ucDataType = xmlControl.euDataType.String;
             this.ucRekIn.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucRekIn.ucDoubleValue = 0D;
             this.ucRekIn.ucIntValue = 0;
@@ -337,7 +337,7 @@ namespace soltaRix
             this.ucRekIn.ucTextValue = "";
             this.ucRekIn.ucValOK = true;
             this.ucRekIn.ucWidthLabel = 160;
-            this.ucRekIn.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucRekIn.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucName
             // 
@@ -352,7 +352,7 @@ namespace soltaRix
             this.ucName.ucChanged = true;
             this.ucName.ucCheckOK = true;
             this.ucName.ucClearButton = false;
-            this.ucName.ucDataType = euControl.euDataType.String;
+            this.ucName.ucDataType = xmlControl.euDataType.String;
             this.ucName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucName.ucDoubleValue = 0D;
             this.ucName.ucIntValue = 0;
@@ -367,7 +367,7 @@ namespace soltaRix
             this.ucName.ucTextValue = "";
             this.ucName.ucValOK = true;
             this.ucName.ucWidthLabel = 160;
-            this.ucName.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucName.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // frmEditCheckNew
             // 
@@ -400,23 +400,23 @@ namespace soltaRix
 
         #endregion
 
-        private euControl.ucText ucDesc;
-        private euControl.ucText ucRekIn;
+        private alvaVel.ucText ucDesc;
+        private alvaVel.ucText ucRekIn;
         private System.Windows.Forms.Panel panel3;
         private System.Windows.Forms.Button button2;
         private System.Windows.Forms.Button button1;
         private System.Windows.Forms.Panel panel1;
-        private euControl.ucText ucDateIn;
+        private alvaVel.ucText ucDateIn;
         private System.Windows.Forms.Panel panel2;
         private System.Windows.Forms.RadioButton rbNoPlan;
         private System.Windows.Forms.RadioButton rbPlan;
-        private euControl.ucText ucName;
+        private alvaVel.ucText ucName;
         private System.Windows.Forms.RadioButton rbNoCheck;
         private System.Windows.Forms.RadioButton rbCheck;
         private System.Windows.Forms.RadioButton rbWait;
-        private euControl.ucText ucDateBegin;
+        private alvaVel.ucText ucDateBegin;
         private System.Windows.Forms.Panel panel4;
         private System.Windows.Forms.Panel panel5;
-        private euControl.ucText ucDateDoc;
+        private alvaVel.ucText ucDateDoc;
     }
 }

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using euControl;
+using alvaVel;
 
 namespace soltaRix
 {
@@ -114,16 +114,16 @@ namespace soltaRix
             this.panel3 = new System.Windows.Forms.Panel();
             this.button2 = new System.Windows.Forms.Button();
             this.button1 = new System.Windows.Forms.Button();
-            this.ucDateOGRN = new euControl.ucText();
-            this.ucOGRN = new euControl.ucText();
-            this.ucKPP = new euControl.ucText();
-            this.ucINN = new euControl.ucText();
-            this.ucFaks = new euControl.ucText();
-            this.ucTelefon = new euControl.ucText();
-            this.ucUrAdres = new euControl.ucText();
-            this.ucAdres = new euControl.ucText();
-            this.ucShort = new euControl.ucText();
-            this.ucName = new euControl.ucText();
+            this.ucDateOGRN = new alvaVel.ucText();
+            this.ucOGRN = new alvaVel.ucText();
+            this.ucKPP = new alvaVel.ucText();
+            this.ucINN = new alvaVel.ucText();
+            this.ucFaks = new alvaVel.ucText();
+            this.ucTelefon = new alvaVel.ucText();
+            this.ucUrAdres = new alvaVel.ucText();
+            this.ucAdres = new alvaVel.ucText();
+            this.ucShort = new alvaVel.ucText();
+            this.ucName = new alvaVel.ucText();
             this.panel3.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -174,7 +174,7 @@ namespace soltaRix
             this.ucDateOGRN.ucChanged = false;
             this.ucDateOGRN.ucCheckOK = true;
             this.ucDateOGRN.ucClearButton = false;
-            this.ucDateOGRN.ucDataType = euControl.euDataType.Date;
+            this.ucDateOGRN.ucDataType = xmlControl.euDataType.Date;
             this.ucDateOGRN.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateOGRN.ucDoubleValue = 0D;
             this.ucDateOGRN.ucIntValue = 0;
@@ -188,7 +188,7 @@ namespace soltaRix
             this.ucDateOGRN.ucTextLabel = "Дата присвоения ОГРН";
             this.ucDateOGRN.ucTextValue = "";
             this.ucDateOGRN.ucWidthLabel = 150;
-            this.ucDateOGRN.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucDateOGRN.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucOGRN
             // 
@@ -203,7 +203,7 @@ namespace soltaRix
             this.ucOGRN.ucChanged = false;
             this.ucOGRN.ucCheckOK = true;
             this.ucOGRN.ucClearButton = false;
-            this.ucOGRN.ucDataType = euControl.euDataType.String;
+            this.ucOGRN.ucDataType = xmlControl.euDataType.String;
             this.ucOGRN.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucOGRN.ucDoubleValue = 0D;
             this.ucOGRN.ucIntValue = 0;
@@ -217,7 +217,7 @@ namespace soltaRix
             this.ucOGRN.ucTextLabel = "ОГРН";
             this.ucOGRN.ucTextValue = "";
             this.ucOGRN.ucWidthLabel = 150;
-            this.ucOGRN.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucOGRN.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucKPP
             // 
@@ -232,7 +232,7 @@ namespace soltaRix
             this.ucKPP.ucChanged = false;
             this.ucKPP.ucCheckOK = true;
             this.ucKPP.ucClearButton = false;
-            this.ucKPP.ucDataType = euControl.euDataType.String;
+            this.ucKPP.ucDataType = xmlControl.euDataType.String;
             this.ucKPP.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucKPP.ucDoubleValue = 0D;
             this.ucKPP.ucIntValue = 0;
@@ -246,7 +246,7 @@ namespace soltaRix
             this.ucKPP.ucTextLabel = "КПП";
             this.ucKPP.ucTextValue = "";
             this.ucKPP.ucWidthLabel = 150;
-            this.ucKPP.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucKPP.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucINN
             // 
@@ -261,7 +261,7 @@ namespace soltaRix
             this.ucINN.ucChanged = false;
             this.ucINN.ucCheckOK = true;
             this.ucINN.ucClearButton = false;
-            this.ucINN.ucDataType = euControl.euDataType.String;
+            this.ucINN.ucDataType = xmlControl.euDataType.String;
             this.ucINN.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucINN.ucDoubleValue = 0D;
             this.ucINN.ucIntValue = 0;
@@ -275,7 +275,7 @@ namespace soltaRix
             this.ucINN.ucTextLabel = "ИНН";
             this.ucINN.ucTextValue = "";
             this.ucINN.ucWidthLabel = 150;
-            this.ucINN.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucINN.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucFaks
             // 
@@ -290,7 +290,7 @@ namespace soltaRix
             this.ucFaks.ucChanged = false;
             this.ucFaks.ucCheckOK = true;
             this.ucFaks.ucClearButton = false;
-            this.ucFaks.ucDataType = euControl.euDataType.String;
+            this.ucFaks.ucDataType = xmlControl.euDataType.String;
             this.ucFaks.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucFaks.ucDoubleValue = 0D;
             this.ucFaks.ucIntValue = 0;
@@ -304,7 +304,7 @@ namespace soltaRix
             this.ucFaks.ucTextLabel = "Факс";
             this.ucFaks.ucTextValue = "";
             this.ucFaks.ucWidthLabel = 150;
-            this.ucFaks.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucFaks.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucTelefon
             // 
@@ -319,7 +319,7 @@ namespace soltaRix
             this.ucTelefon.ucChanged = false;
             this.ucTelefon.ucCheckOK = true;
             this.ucTelefon.ucClearButton = false;
-            this.ucTelefon.ucDataType = euControl.euDataType.String;
+            this.ucTelefon.ucDataType = xmlControl.euDataType.String;
             this.ucTelefon.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucTelefon.ucDoubleValue = 0D;
             this.ucTelefon.ucIntValue = 0;
@@ -333,7 +333,7 @@ namespace soltaRix
             this.ucTelefon.ucTextLabel = "Телефон";
             this.ucTelefon.ucTextValue = "";
             this.ucTelefon.ucWidthLabel = 150;
-            this.ucTelefon.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucTelefon.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucUrAdres
             // 
@@ -348,7 +348,7 @@ namespace soltaRix
             this.ucUrAdres.ucChanged = false;
             this.ucUrAdres.ucCheckOK = true;
             this.ucUrAdres.ucClearButton = false;
-            this.ucUrAdres.ucDataType = euControl.euDataType.String;
+            this.ucUrAdres.ucDataType = xmlControl.euDataType.String;
             this.ucUrAdres.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucUrAdres.ucDoubleValue = 0D;
             this.ucUrAdres.ucIntValue = 0;
@@ -362,7 +362,7 @@ namespace soltaRix
             this.ucUrAdres.ucTextLabel = "Юридический адрес";
             this.ucUrAdres.ucTextValue = "";
             this.ucUrAdres.ucWidthLabel = 150;
-            this.ucUrAdres.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucUrAdres.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucAdres
             // 
@@ -377,7 +377,7 @@ namespace soltaRix
             this.ucAdres.ucChanged = false;
             this.ucAdres.ucCheckOK = true;
             this.ucAdres.ucClearButton = false;
-            this.ucAdres.ucDataType = euControl.euDataType.String;
+            this.ucAdres.ucDataType = xmlControl.euDataType.String;
             this.ucAdres.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucAdres.ucDoubleValue = 0D;
             this.ucAdres.ucIntValue = 0;
@@ -391,7 +391,7 @@ namespace soltaRix
             this.ucAdres.ucTextLabel = "Адрес";
             this.ucAdres.ucTextValue = "";
             this.ucAdres.ucWidthLabel = 150;
-            this.ucAdres.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucAdres.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucShort
             // 
@@ -406,7 +406,7 @@ namespace soltaRix
             this.ucShort.ucChanged = false;
             this.ucShort.ucCheckOK = true;
             this.ucShort.ucClearButton = false;
-            this.ucShort.ucDataType = euControl.euDataType.String;
+            this.ucShort.ucDataType = xmlControl.euDataType.String;
             this.ucShort.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucShort.ucDoubleValue = 0D;
             this.ucShort.ucIntValue = 0;
@@ -420,7 +420,7 @@ namespace soltaRix
             this.ucShort.ucTextLabel = "Сокращенное наим-ние";
             this.ucShort.ucTextValue = "";
             this.ucShort.ucWidthLabel = 150;
-            this.ucShort.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucShort.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucName
             // 
@@ -435,7 +435,7 @@ namespace soltaRix
             this.ucName.ucChanged = false;
             this.ucName.ucCheckOK = true;
             this.ucName.ucClearButton = false;
-            this.ucName.ucDataType = euControl.euDataType.String;
+            this.ucName.ucDataType = xmlControl.euDataType.String;
             this.ucName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucName.ucDoubleValue = 0D;
             this.ucName.ucIntValue = 0;
@@ -449,7 +449,7 @@ namespace soltaRix
             this.ucName.ucTextLabel = "Наименование";
             this.ucName.ucTextValue = "";
             this.ucName.ucWidthLabel = 150;
-            this.ucName.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucName.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // frmEditCompany
             // 

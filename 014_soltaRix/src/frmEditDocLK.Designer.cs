@@ -34,14 +34,14 @@ namespace soltaRix
         this.button2 = new System.Windows.Forms.Button();
         this.button1 = new System.Windows.Forms.Button();
         this.panel1 = new System.Windows.Forms.Panel();
-        this.ucDateIn = new euControl.ucText();
-        this.ucNull = new euControl.ucText();
-        this.ucDesc = new euControl.ucText();
-        this.ucSubject = new euControl.ucTextSpr();
-        this.ucReg = new euControl.ucText();
-        this.ucRekIn = new euControl.ucText();
-        this.ucSer = new euControl.ucText();
-        this.ucDocName = new euControl.ucTextSpr();
+        this.ucDateIn = new alvaVel.ucText();
+        this.ucNull = new alvaVel.ucText();
+        this.ucDesc = new alvaVel.ucText();
+        this.ucSubject = new alvaVel.ucTextSpr();
+        this.ucReg = new alvaVel.ucText();
+        this.ucRekIn = new alvaVel.ucText();
+        this.ucSer = new alvaVel.ucText();
+        this.ucDocName = new alvaVel.ucTextSpr();
         this.ucFile1 = new ucFile();
         this.panel3.SuspendLayout();
         this.panel1.SuspendLayout();
@@ -103,7 +103,7 @@ namespace soltaRix
         this.ucDateIn.ucChanged = false;
         this.ucDateIn.ucCheckOK = true;
         this.ucDateIn.ucClearButton = false;
-        this.ucDateIn.ucDataType = euControl.euDataType.Date;
+        this.ucDateIn.ucDataType = xmlControl.euDataType.Date;
         this.ucDateIn.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
         this.ucDateIn.ucDoubleValue = 0D;
         this.ucDateIn.ucIntValue = 0;
@@ -118,7 +118,7 @@ namespace soltaRix
         this.ucDateIn.ucTextValue = "";
         this.ucDateIn.ucValOK = true;
         this.ucDateIn.ucWidthLabel = 150;
-        this.ucDateIn.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+        this.ucDateIn.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
         // 
         // ucNull
         // 
@@ -133,7 +133,7 @@ namespace soltaRix
         this.ucNull.ucChanged = false;
         this.ucNull.ucCheckOK = true;
         this.ucNull.ucClearButton = false;
-        this.ucNull.ucDataType = euControl.euDataType.Date;
+        this.ucNull.ucDataType = xmlControl.euDataType.Date;
         this.ucNull.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
         this.ucNull.ucDoubleValue = 0D;
         this.ucNull.ucIntValue = 0;
@@ -148,7 +148,7 @@ namespace soltaRix
         this.ucNull.ucTextValue = "";
         this.ucNull.ucValOK = true;
         this.ucNull.ucWidthLabel = 150;
-        this.ucNull.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+        this.ucNull.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
         // 
         // ucDesc
         // 
@@ -163,7 +163,7 @@ namespace soltaRix
         this.ucDesc.ucChanged = true;
         this.ucDesc.ucCheckOK = true;
         this.ucDesc.ucClearButton = false;
-        this.ucDesc.ucDataType = euControl.euDataType.varcharType;
+        this.ucDesc.ucDataType = xmlControl.euDataType.varcharType;
         this.ucDesc.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
         this.ucDesc.ucDoubleValue = 0D;
         this.ucDesc.ucIntValue = 0;
@@ -178,7 +178,7 @@ namespace soltaRix
         this.ucDesc.ucTextValue = "";
         this.ucDesc.ucValOK = true;
         this.ucDesc.ucWidthLabel = 150;
-        this.ucDesc.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+        this.ucDesc.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
         // 
         // ucSubject
         // 
@@ -199,8 +199,8 @@ namespace soltaRix
         this.ucSubject.ucTextValue = "";
         this.ucSubject.ucValue = ((long)(-1));
         this.ucSubject.ucWidthLabel = 150;
-        this.ucSubject.TextSprChangedEvent += new euControl.gkoTextSprChangedEvent(this.ucSubject_TextSprChangedEvent);
-        this.ucSubject.TextSprClearEvent += new euControl.gkoTextSprClearEvent(this.ucSubject_TextSprClearEvent);
+        this.ucSubject.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucSubject_TextSprChangedEvent);
+        this.ucSubject.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucSubject_TextSprClearEvent);
         // 
         // ucReg
         // 
@@ -215,7 +215,7 @@ namespace soltaRix
         this.ucReg.ucChanged = false;
         this.ucReg.ucCheckOK = true;
         this.ucReg.ucClearButton = false;
-        this.ucReg.ucDataType = euControl.euDataType.varcharType;
+        this.ucReg.ucDataType = xmlControl.euDataType.varcharType;
         this.ucReg.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
         this.ucReg.ucDoubleValue = 0D;
         this.ucReg.ucIntValue = 0;
@@ -231,7 +231,7 @@ namespace soltaRix
         this.ucReg.ucValOK = true;
         this.ucReg.ucWidthLabel = 150;
         this.ucReg.Visible = false;
-        this.ucReg.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+        this.ucReg.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
         // 
         // ucRekIn
         // 
@@ -246,7 +246,7 @@ namespace soltaRix
         this.ucRekIn.ucChanged = false;
         this.ucRekIn.ucCheckOK = true;
         this.ucRekIn.ucClearButton = false;
-        this.ucRekIn.ucDataType = euControl.euDataType.varcharType;
+        this.ucRekIn.ucDataType = xmlControl.euDataType.varcharType;
         this.ucRekIn.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
         this.ucRekIn.ucDoubleValue = 0D;
         this.ucRekIn.ucIntValue = 0;
@@ -261,7 +261,7 @@ namespace soltaRix
         this.ucRekIn.ucTextValue = "";
         this.ucRekIn.ucValOK = true;
         this.ucRekIn.ucWidthLabel = 150;
-        this.ucRekIn.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+        this.ucRekIn.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
         // 
         // ucSer
         // 
@@ -276,7 +276,7 @@ namespace soltaRix
         this.ucSer.ucChanged = false;
         this.ucSer.ucCheckOK = true;
         this.ucSer.ucClearButton = false;
-        this.ucSer.ucDataType = euControl.euDataType.varcharType;
+        this.ucSer.ucDataType = xmlControl.euDataType.varcharType;
         this.ucSer.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
         this.ucSer.ucDoubleValue = 0D;
         this.ucSer.ucIntValue = 0;
@@ -292,7 +292,7 @@ namespace soltaRix
         this.ucSer.ucValOK = true;
         this.ucSer.ucWidthLabel = 150;
         this.ucSer.Visible = false;
-        this.ucSer.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+        this.ucSer.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
         // 
         // ucDocName
         // 
@@ -313,8 +313,8 @@ namespace soltaRix
         this.ucDocName.ucTextValue = "";
         this.ucDocName.ucValue = ((long)(-1));
         this.ucDocName.ucWidthLabel = 150;
-        this.ucDocName.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucDocName_TextChangedEvent);
-        this.ucDocName.TextSprChangedEvent += new euControl.gkoTextSprChangedEvent(this.ucDocName_TextSprChangedEvent);
+        this.ucDocName.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucDocName_TextChangedEvent);
+        this.ucDocName.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucDocName_TextSprChangedEvent);
         // 
         // ucFile1
         // 
@@ -357,18 +357,18 @@ namespace soltaRix
 
         #endregion
 
-        private euControl.ucText ucDesc;
-        private euControl.ucText ucRekIn;
+        private alvaVel.ucText ucDesc;
+        private alvaVel.ucText ucRekIn;
         private System.Windows.Forms.Panel panel3;
         private System.Windows.Forms.Button button2;
         private System.Windows.Forms.Button button1;
         private System.Windows.Forms.Panel panel1;
-        private euControl.ucText ucDateIn;
-        private euControl.ucTextSpr ucDocName;
-        private euControl.ucTextSpr ucSubject;
-        private euControl.ucText ucNull;
-        private euControl.ucText ucSer;
-        private euControl.ucText ucReg;
+        private alvaVel.ucText ucDateIn;
+        private alvaVel.ucTextSpr ucDocName;
+        private alvaVel.ucTextSpr ucSubject;
+        private alvaVel.ucText ucNull;
+        private alvaVel.ucText ucSer;
+        private alvaVel.ucText ucReg;
         private ucFile ucFile1;
     }
 }

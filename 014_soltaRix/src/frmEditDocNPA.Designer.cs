@@ -33,14 +33,14 @@ namespace soltaRix
             button2 = new System.Windows.Forms.Button();
             button1 = new System.Windows.Forms.Button();
             panel1 = new System.Windows.Forms.Panel();
-            ucRekIn = new euControl.ucText();
-            ucDateIn = new euControl.ucText();
-            ucDesc = new euControl.ucTextMemo();
-            ucDocName = new euControl.ucText();
-            ucDocUse = new euControl.ucTextSpr();
+            ucRekIn = new alvaVel.ucText();
+            ucDateIn = new alvaVel.ucText();
+            ucDesc = new alvaVel.ucTextMemo();
+            ucDocName = new alvaVel.ucText();
+            ucDocUse = new alvaVel.ucTextSpr();
             panel2 = new System.Windows.Forms.Panel();
-            ucCheckStatus = new euControl.ucTextSpr();
-            ucDateUse = new euControl.ucText();
+            ucCheckStatus = new alvaVel.ucTextSpr();
+            ucDateUse = new alvaVel.ucText();
             panel3.SuspendLayout();
             panel1.SuspendLayout();
             panel2.SuspendLayout();
@@ -103,7 +103,7 @@ namespace soltaRix
             ucRekIn.ucChanged = false;
             ucRekIn.ucCheckOK = true;
             ucRekIn.ucClearButton = false;
-            ucRekIn.ucDataType = euControl.euDataType.STRING;
+            ucRekIn.ucDataType = xmlControl.euDataType.STRING;
             ucRekIn.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             ucRekIn.ucDoubleValue = 0D;
             ucRekIn.ucIntValue = 0;
@@ -133,7 +133,7 @@ namespace soltaRix
             ucDateIn.ucChanged = false;
             ucDateIn.ucCheckOK = true;
             ucDateIn.ucClearButton = false;
-            ucDateIn.ucDataType = euControl.euDataType.DATE;
+            ucDateIn.ucDataType = xmlControl.euDataType.DATE;
             ucDateIn.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             ucDateIn.ucDoubleValue = 0D;
             ucDateIn.ucIntValue = 0;
@@ -162,7 +162,7 @@ namespace soltaRix
             ucDesc.TabIndex = 20;
             ucDesc.ucChanged = true;
             ucDesc.ucCheckOK = true;
-            ucDesc.ucDataType = euControl.euDataType.STRING;
+            ucDesc.ucDataType = xmlControl.euDataType.STRING;
             ucDesc.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             ucDesc.ucDoubleValue = 0D;
             ucDesc.ucIntValue = 0;
@@ -190,7 +190,7 @@ namespace soltaRix
             ucDocName.ucChanged = true;
             ucDocName.ucCheckOK = true;
             ucDocName.ucClearButton = false;
-            ucDocName.ucDataType = euControl.euDataType.STRING;
+            ucDocName.ucDataType = xmlControl.euDataType.STRING;
             ucDocName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             ucDocName.ucDoubleValue = 0D;
             ucDocName.ucIntValue = 0;
@@ -274,7 +274,7 @@ namespace soltaRix
             ucDateUse.ucChanged = false;
             ucDateUse.ucCheckOK = true;
             ucDateUse.ucClearButton = false;
-            ucDateUse.ucDataType = euControl.euDataType.DATE;
+            ucDateUse.ucDataType = xmlControl.euDataType.DATE;
             ucDateUse.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             ucDateUse.ucDoubleValue = 0D;
             ucDateUse.ucIntValue = 0;
@@ -316,17 +316,17 @@ namespace soltaRix
 
         #endregion
 
-        private euControl.ucTextMemo ucDesc;
-        private euControl.ucText ucRekIn;
+        private alvaVel.ucTextMemo ucDesc;
+        private alvaVel.ucText ucRekIn;
         private System.Windows.Forms.Panel panel3;
         private System.Windows.Forms.Button button2;
         private System.Windows.Forms.Button button1;
         private System.Windows.Forms.Panel panel1;
-        private euControl.ucText ucDateIn;
-        private euControl.ucTextSpr ucDocUse;
-        private euControl.ucText ucDocName;
+        private alvaVel.ucText ucDateIn;
+        private alvaVel.ucTextSpr ucDocUse;
+        private alvaVel.ucText ucDocName;
         private System.Windows.Forms.Panel panel2;
-        private euControl.ucTextSpr ucCheckStatus;
-        private euControl.ucText ucDateUse;
+        private alvaVel.ucTextSpr ucCheckStatus;
+        private alvaVel.ucText ucDateUse;
     }
 }

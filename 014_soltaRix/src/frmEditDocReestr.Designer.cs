@@ -32,11 +32,11 @@ namespace soltaRix
             this.button2 = new System.Windows.Forms.Button();
             this.button1 = new System.Windows.Forms.Button();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.ucSpeek = new euControl.ucText();
-            this.ucDate = new euControl.ucText();
-            this.ucDesc = new euControl.ucTextMemo();
-            this.ucName = new euControl.ucText();
-            this.ucType = new euControl.ucTextSpr();
+            this.ucSpeek = new alvaVel.ucText();
+            this.ucDate = new alvaVel.ucText();
+            this.ucDesc = new alvaVel.ucTextMemo();
+            this.ucName = new alvaVel.ucText();
+            this.ucType = new alvaVel.ucTextSpr();
             this.panel2 = new System.Windows.Forms.Panel();
             this.panel3.SuspendLayout();
             this.panel1.SuspendLayout();
@@ -99,7 +99,7 @@ namespace soltaRix
             this.ucSpeek.ucChanged = false;
             this.ucSpeek.ucCheckOK = true;
             this.ucSpeek.ucClearButton = false;
-            this.ucSpeek.ucDataType = euControl.euDataType.String;
+            this.ucSpeek.ucDataType = xmlControl.euDataType.String;
             this.ucSpeek.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSpeek.ucDoubleValue = 0D;
             this.ucSpeek.ucIntValue = 0;
@@ -114,7 +114,7 @@ namespace soltaRix
             this.ucSpeek.ucTextValue = "";
             this.ucSpeek.ucValOK = true;
             this.ucSpeek.ucWidthLabel = 150;
-            this.ucSpeek.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucSpeek.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucDate
             // 
@@ -129,7 +129,7 @@ namespace soltaRix
             this.ucDate.ucChanged = false;
             this.ucDate.ucCheckOK = true;
             this.ucDate.ucClearButton = false;
-            this.ucDate.ucDataType = euControl.euDataType.Date;
+            this.ucDate.ucDataType = xmlControl.euDataType.Date;
             this.ucDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDate.ucDoubleValue = 0D;
             this.ucDate.ucIntValue = 0;
@@ -144,7 +144,7 @@ namespace soltaRix
             this.ucDate.ucTextValue = "";
             this.ucDate.ucValOK = true;
             this.ucDate.ucWidthLabel = 150;
-            this.ucDate.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucDate.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucDesc
             // 
@@ -158,7 +158,7 @@ namespace soltaRix
             this.ucDesc.TabIndex = 6;
             this.ucDesc.ucChanged = true;
             this.ucDesc.ucCheckOK = true;
-            this.ucDesc.ucDataType = euControl.euDataType.String;
+            this.ucDesc.ucDataType = xmlControl.euDataType.String;
             this.ucDesc.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDesc.ucDoubleValue = 0D;
             this.ucDesc.ucIntValue = 0;
@@ -171,7 +171,7 @@ namespace soltaRix
             this.ucDesc.ucTextLabel = "Примечание";
             this.ucDesc.ucTextValue = "";
             this.ucDesc.ucWidthLabel = 150;
-            this.ucDesc.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucDesc_TextChangedEvent);
+            this.ucDesc.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucDesc_TextChangedEvent);
             // 
             // ucName
             // 
@@ -186,7 +186,7 @@ namespace soltaRix
             this.ucName.ucChanged = true;
             this.ucName.ucCheckOK = true;
             this.ucName.ucClearButton = false;
-            this.ucName.ucDataType = euControl.euDataType.String;
+            this.ucName.ucDataType = xmlControl.euDataType.String;
             this.ucName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucName.ucDoubleValue = 0D;
             this.ucName.ucIntValue = 0;
@@ -201,7 +201,7 @@ namespace soltaRix
             this.ucName.ucTextValue = "";
             this.ucName.ucValOK = true;
             this.ucName.ucWidthLabel = 150;
-            this.ucName.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucName.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucType
             // 
@@ -222,8 +222,8 @@ namespace soltaRix
             this.ucType.ucTextValue = "";
             this.ucType.ucValue = ((long)(-1));
             this.ucType.ucWidthLabel = 150;
-            this.ucType.TextSprChangedEvent += new euControl.jalmetixTextSprChangedEvent(this.ucDocUse_TextSprChangedEvent);
-            this.ucType.TextSprClearEvent += new euControl.jalmetixTextSprClearEvent(this.ucDocUse_TextSprClearEvent);
+            this.ucType.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucDocUse_TextSprChangedEvent);
+            this.ucType.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucDocUse_TextSprClearEvent);
             // 
             // panel2
             // 
@@ -260,15 +260,15 @@ namespace soltaRix
 
         #endregion
 
-        private euControl.ucTextMemo ucDesc;
-        private euControl.ucText ucSpeek;
+        private alvaVel.ucTextMemo ucDesc;
+        private alvaVel.ucText ucSpeek;
         private System.Windows.Forms.Panel panel3;
         private System.Windows.Forms.Button button2;
         private System.Windows.Forms.Button button1;
         private System.Windows.Forms.Panel panel1;
-        private euControl.ucText ucDate;
-        private euControl.ucTextSpr ucType;
-        private euControl.ucText ucName;
+        private alvaVel.ucText ucDate;
+        private alvaVel.ucTextSpr ucType;
+        private alvaVel.ucText ucName;
         private System.Windows.Forms.Panel panel2;
     }
 }

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using soltaRix;
-using euControl;
+using xmlControl;
 
 namespace soltaRix
 {

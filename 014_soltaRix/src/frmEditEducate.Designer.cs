@@ -20,18 +20,18 @@ namespace soltaRix
             this.button2 = new System.Windows.Forms.Button();
             this.button1 = new System.Windows.Forms.Button();
             this.cbUsePP = new System.Windows.Forms.CheckBox();
-            this.ucDateDiplom = new euControl.ucText();
-            this.ucDiplom = new euControl.ucText();
-            this.ucKval = new euControl.ucText();
-            this.ucNumNewSpec = new euControl.ucText();
-            this.ucSpec = new euControl.ucText();
-            this.ucNumSpec = new euControl.ucText();
-            this.ucNum = new euControl.ucText();
-            this.ucVidEdu = new euControl.ucTextSpr();
-            this.ucSer = new euControl.ucText();
-            this.ucReg = new euControl.ucText();
-            this.ucVolume = new euControl.ucText();
-            this.ucProgrammPK = new euControl.ucTextSpr();
+            this.ucDateDiplom = new alvaVel.ucText();
+            this.ucDiplom = new alvaVel.ucText();
+            this.ucKval = new alvaVel.ucText();
+            this.ucNumNewSpec = new alvaVel.ucText();
+            this.ucSpec = new alvaVel.ucText();
+            this.ucNumSpec = new alvaVel.ucText();
+            this.ucNum = new alvaVel.ucText();
+            this.ucVidEdu = new alvaVel.ucTextSpr();
+            this.ucSer = new alvaVel.ucText();
+            this.ucReg = new alvaVel.ucText();
+            this.ucVolume = new alvaVel.ucText();
+            this.ucProgrammPK = new alvaVel.ucTextSpr();
             this.panel3.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -104,7 +104,7 @@ namespace soltaRix
             this.ucDateDiplom.ucChanged = false;
             this.ucDateDiplom.ucCheckOK = true;
             this.ucDateDiplom.ucClearButton = false;
-            this.ucDateDiplom.ucDataType = euControl.euDataType.Date;
+            this.ucDateDiplom.ucDataType = xmlControl.euDataType.Date;
             this.ucDateDiplom.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateDiplom.ucDoubleValue = 0D;
             this.ucDateDiplom.ucIntValue = 0;
@@ -119,7 +119,7 @@ namespace soltaRix
             this.ucDateDiplom.ucTextValue = "";
             this.ucDateDiplom.ucValOK = true;
             this.ucDateDiplom.ucWidthLabel = 180;
-            this.ucDateDiplom.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucDateDiplom.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucDiplom
             // 
@@ -134,7 +134,7 @@ namespace soltaRix
             this.ucDiplom.ucChanged = false;
             this.ucDiplom.ucCheckOK = true;
             this.ucDiplom.ucClearButton = false;
-            this.ucDiplom.ucDataType = euControl.euDataType.String;
+            this.ucDiplom.ucDataType = xmlControl.euDataType.String;
             this.ucDiplom.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDiplom.ucDoubleValue = 0D;
             this.ucDiplom.ucIntValue = 0;
@@ -149,7 +149,7 @@ namespace soltaRix
             this.ucDiplom.ucTextValue = "";
             this.ucDiplom.ucValOK = true;
             this.ucDiplom.ucWidthLabel = 180;
-            this.ucDiplom.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucDiplom.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucKval
             // 
@@ -164,7 +164,7 @@ namespace soltaRix
             this.ucKval.ucChanged = false;
             this.ucKval.ucCheckOK = true;
             this.ucKval.ucClearButton = false;
-            this.ucKval.ucDataType = euControl.euDataType.String;
+            this.ucKval.ucDataType = xmlControl.euDataType.String;
             this.ucKval.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucKval.ucDoubleValue = 0D;
             this.ucKval.ucIntValue = 0;
@@ -179,7 +179,7 @@ namespace soltaRix
             this.ucKval.ucTextValue = "";
             this.ucKval.ucValOK = true;
             this.ucKval.ucWidthLabel = 180;
-            this.ucKval.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucKval.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucNumNewSpec
             // 
@@ -194,7 +194,7 @@ namespace soltaRix
             this.ucNumNewSpec.ucChanged = false;
             this.ucNumNewSpec.ucCheckOK = true;
             this.ucNumNewSpec.ucClearButton = false;
-            this.ucNumNewSpec.ucDataType = euControl.euDataType.String;
+            this.ucNumNewSpec.ucDataType = xmlControl.euDataType.String;
             this.ucNumNewSpec.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumNewSpec.ucDoubleValue = 0D;
             this.ucNumNewSpec.ucIntValue = 0;
@@ -223,7 +223,7 @@ namespace soltaRix
             this.ucSpec.ucChanged = false;
             this.ucSpec.ucCheckOK = true;
             this.ucSpec.ucClearButton = false;
-            this.ucSpec.ucDataType = euControl.euDataType.String;
+            this.ucSpec.ucDataType = xmlControl.euDataType.String;
             this.ucSpec.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSpec.ucDoubleValue = 0D;
             this.ucSpec.ucIntValue = 0;
@@ -238,7 +238,7 @@ namespace soltaRix
             this.ucSpec.ucTextValue = "";
             this.ucSpec.ucValOK = true;
             this.ucSpec.ucWidthLabel = 180;
-            this.ucSpec.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucSpec_TextChangedEvent);
+            this.ucSpec.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucSpec_TextChangedEvent);
             // 
             // ucNumSpec
             // 
@@ -253,7 +253,7 @@ namespace soltaRix
             this.ucNumSpec.ucChanged = false;
             this.ucNumSpec.ucCheckOK = true;
             this.ucNumSpec.ucClearButton = false;
-            this.ucNumSpec.ucDataType = euControl.euDataType.String;
+            this.ucNumSpec.ucDataType = xmlControl.euDataType.String;
             this.ucNumSpec.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumSpec.ucDoubleValue = 0D;
             this.ucNumSpec.ucIntValue = 0;
@@ -282,7 +282,7 @@ namespace soltaRix
             this.ucNum.ucChanged = false;
             this.ucNum.ucCheckOK = true;
             this.ucNum.ucClearButton = false;
-            this.ucNum.ucDataType = euControl.euDataType.String;
+            this.ucNum.ucDataType = xmlControl.euDataType.String;
             this.ucNum.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNum.ucDoubleValue = 0D;
             this.ucNum.ucIntValue = 0;
@@ -297,7 +297,7 @@ namespace soltaRix
             this.ucNum.ucTextValue = "";
             this.ucNum.ucValOK = true;
             this.ucNum.ucWidthLabel = 180;
-            this.ucNum.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucNum.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucVidEdu
             // 
@@ -318,8 +318,8 @@ namespace soltaRix
             this.ucVidEdu.ucTextValue = "";
             this.ucVidEdu.ucValue = ((long)(-1));
             this.ucVidEdu.ucWidthLabel = 180;
-            this.ucVidEdu.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucVidEdu_TextChangedEvent);
-            this.ucVidEdu.TextSprChangedEvent += new euControl.jalmetixTextSprChangedEvent(this.ucVidEdu_TextSprChangedEvent);
+            this.ucVidEdu.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucVidEdu_TextChangedEvent);
+            this.ucVidEdu.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucVidEdu_TextSprChangedEvent);
             // 
             // ucSer
             // 
@@ -334,7 +334,7 @@ namespace soltaRix
             this.ucSer.ucChanged = false;
             this.ucSer.ucCheckOK = true;
             this.ucSer.ucClearButton = false;
-            this.ucSer.ucDataType = euControl.euDataType.String;
+            this.ucSer.ucDataType = xmlControl.euDataType.String;
             this.ucSer.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSer.ucDoubleValue = 0D;
             this.ucSer.ucIntValue = 0;
@@ -349,7 +349,7 @@ namespace soltaRix
             this.ucSer.ucTextValue = "";
             this.ucSer.ucValOK = true;
             this.ucSer.ucWidthLabel = 180;
-            this.ucSer.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucSer.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucReg
             // 
@@ -364,7 +364,7 @@ namespace soltaRix
             this.ucReg.ucChanged = false;
             this.ucReg.ucCheckOK = true;
             this.ucReg.ucClearButton = false;
-            this.ucReg.ucDataType = euControl.euDataType.String;
+            this.ucReg.ucDataType = xmlControl.euDataType.String;
             this.ucReg.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucReg.ucDoubleValue = 0D;
             this.ucReg.ucIntValue = 0;
@@ -379,7 +379,7 @@ namespace soltaRix
             this.ucReg.ucTextValue = "";
             this.ucReg.ucValOK = true;
             this.ucReg.ucWidthLabel = 180;
-            this.ucReg.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucReg.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucVolume
             // 
@@ -394,7 +394,7 @@ namespace soltaRix
             this.ucVolume.ucChanged = true;
             this.ucVolume.ucCheckOK = true;
             this.ucVolume.ucClearButton = false;
-            this.ucVolume.ucDataType = euControl.euDataType.Int;
+            this.ucVolume.ucDataType = xmlControl.euDataType.Int;
             this.ucVolume.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucVolume.ucDoubleValue = 0D;
             this.ucVolume.ucIntValue = 0;
@@ -409,7 +409,7 @@ namespace soltaRix
             this.ucVolume.ucTextValue = "";
             this.ucVolume.ucValOK = true;
             this.ucVolume.ucWidthLabel = 180;
-            this.ucVolume.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucVolume.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucProgrammPK
             // 
@@ -430,8 +430,8 @@ namespace soltaRix
             this.ucProgrammPK.ucTextValue = "";
             this.ucProgrammPK.ucValue = ((long)(-1));
             this.ucProgrammPK.ucWidthLabel = 180;
-            this.ucProgrammPK.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucTextSpr1_TextChangedEvent);
-            this.ucProgrammPK.TextSprChangedEvent += new euControl.jalmetixTextSprChangedEvent(this.ucTextSpr1_TextSprChangedEvent);
+            this.ucProgrammPK.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucTextSpr1_TextChangedEvent);
+            this.ucProgrammPK.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucTextSpr1_TextSprChangedEvent);
             // 
             // frmEditEducate
             // 
@@ -464,22 +464,22 @@ namespace soltaRix
 
         }
 
-        private euControl.ucText ucNum;
-        private euControl.ucText ucSpec;
-        private euControl.ucText ucDiplom;
-        private euControl.ucText ucDateDiplom;
+        private alvaVel.ucText ucNum;
+        private alvaVel.ucText ucSpec;
+        private alvaVel.ucText ucDiplom;
+        private alvaVel.ucText ucDateDiplom;
         private System.Windows.Forms.Panel panel3;
         private System.Windows.Forms.Button button2;
         private System.Windows.Forms.Button button1;
-        private euControl.ucTextSpr ucVidEdu;
-        private euControl.ucText ucKval;
-        private euControl.ucText ucNumSpec;
-        private euControl.ucText ucNumNewSpec;
+        private alvaVel.ucTextSpr ucVidEdu;
+        private alvaVel.ucText ucKval;
+        private alvaVel.ucText ucNumSpec;
+        private alvaVel.ucText ucNumNewSpec;
         private System.Windows.Forms.Button button3;
         private System.Windows.Forms.CheckBox cbUsePP;
-        private euControl.ucText ucSer;
-        private euControl.ucText ucReg;
-        private euControl.ucText ucVolume;
-        private euControl.ucTextSpr ucProgrammPK;
+        private alvaVel.ucText ucSer;
+        private alvaVel.ucText ucReg;
+        private alvaVel.ucText ucVolume;
+        private alvaVel.ucTextSpr ucProgrammPK;
     }
 }

@@ -31,13 +31,13 @@ namespace soltaRix
             this.panel3 = new System.Windows.Forms.Panel();
             this.button2 = new System.Windows.Forms.Button();
             this.button1 = new System.Windows.Forms.Button();
-            this.ucDateDiplom = new euControl.ucText();
-            this.ucDiplom = new euControl.ucText();
-            this.ucKval = new euControl.ucText();
-            this.ucSpec = new euControl.ucText();
-            this.ucNumSpec = new euControl.ucText();
-            this.ucNum = new euControl.ucText();
-            this.ucVidEdu = new euControl.ucTextSpr();
+            this.ucDateDiplom = new alvaVel.ucText();
+            this.ucDiplom = new alvaVel.ucText();
+            this.ucKval = new alvaVel.ucText();
+            this.ucSpec = new alvaVel.ucText();
+            this.ucNumSpec = new alvaVel.ucText();
+            this.ucNum = new alvaVel.ucText();
+            this.ucVidEdu = new alvaVel.ucTextSpr();
             this.panel3.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -88,7 +88,7 @@ namespace soltaRix
             this.ucDateDiplom.ucChanged = false;
             this.ucDateDiplom.ucCheckOK = true;
             this.ucDateDiplom.ucClearButton = false;
-            this.ucDateDiplom.ucDataType = euControl.euDataType.ddMMyyyy;
+            this.ucDateDiplom.ucDataType = xmlControl.euDataType.ddMMyyyy;
             this.ucDateDiplom.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateDiplom.ucDoubleValue = 0D;
             this.ucDateDiplom.ucIntValue = 0;
@@ -102,7 +102,7 @@ namespace soltaRix
             this.ucDateDiplom.ucTextLabel = "Дата выдачи диплома";
             this.ucDateDiplom.ucTextValue = "";
             this.ucDateDiplom.ucWidthLabel = 160;
-            this.ucDateDiplom.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucDateDiplom.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucDiplom
             // 
@@ -117,7 +117,7 @@ namespace soltaRix
             this.ucDiplom.ucChanged = false;
             this.ucDiplom.ucCheckOK = true;
             this.ucDiplom.ucClearButton = false;
-            this.ucDiplom.ucDataType = euControl.euDataType.String;
+            this.ucDiplom.ucDataType = xmlControl.euDataType.String;
             this.ucDiplom.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDiplom.ucDoubleValue = 0D;
             this.ucDiplom.ucIntValue = 0;
@@ -131,7 +131,7 @@ namespace soltaRix
             this.ucDiplom.ucTextLabel = "Номер диплома";
             this.ucDiplom.ucTextValue = "";
             this.ucDiplom.ucWidthLabel = 160;
-            this.ucDiplom.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucDiplom.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucKval
             // 
@@ -146,7 +146,7 @@ namespace soltaRix
             this.ucKval.ucChanged = false;
             this.ucKval.ucCheckOK = true;
             this.ucKval.ucClearButton = false;
-            this.ucKval.ucDataType = euControl.euDataType.String;
+            this.ucKval.ucDataType = xmlControl.euDataType.String;
             this.ucKval.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucKval.ucDoubleValue = 0D;
             this.ucKval.ucIntValue = 0;
@@ -160,7 +160,7 @@ namespace soltaRix
             this.ucKval.ucTextLabel = "Квалификация";
             this.ucKval.ucTextValue = "";
             this.ucKval.ucWidthLabel = 160;
-            this.ucKval.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucKval.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucSpec
             // 
@@ -175,7 +175,7 @@ namespace soltaRix
             this.ucSpec.ucChanged = false;
             this.ucSpec.ucCheckOK = true;
             this.ucSpec.ucClearButton = false;
-            this.ucSpec.ucDataType = euControl.euDataType.String;
+            this.ucSpec.ucDataType = xmlControl.euDataType.String;
             this.ucSpec.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSpec.ucDoubleValue = 0D;
             this.ucSpec.ucIntValue = 0;
@@ -189,7 +189,7 @@ namespace soltaRix
             this.ucSpec.ucTextLabel = "Специальность";
             this.ucSpec.ucTextValue = "";
             this.ucSpec.ucWidthLabel = 160;
-            this.ucSpec.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucSpec_TextChangedEvent);
+            this.ucSpec.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucSpec_TextChangedEvent);
             // 
             // ucNumSpec
             // 
@@ -204,7 +204,7 @@ namespace soltaRix
             this.ucNumSpec.ucChanged = false;
             this.ucNumSpec.ucCheckOK = true;
             this.ucNumSpec.ucClearButton = false;
-            this.ucNumSpec.ucDataType = euControl.euDataType.String;
+            this.ucNumSpec.ucDataType = xmlControl.euDataType.String;
             this.ucNumSpec.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumSpec.ucDoubleValue = 0D;
             this.ucNumSpec.ucIntValue = 0;
@@ -232,7 +232,7 @@ namespace soltaRix
             this.ucNum.ucChanged = false;
             this.ucNum.ucCheckOK = true;
             this.ucNum.ucClearButton = false;
-            this.ucNum.ucDataType = euControl.euDataType.String;
+            this.ucNum.ucDataType = xmlControl.euDataType.String;
             this.ucNum.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNum.ucDoubleValue = 0D;
             this.ucNum.ucIntValue = 0;
@@ -246,7 +246,7 @@ namespace soltaRix
             this.ucNum.ucTextLabel = "Учебное заведение";
             this.ucNum.ucTextValue = "";
             this.ucNum.ucWidthLabel = 160;
-            this.ucNum.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucNum.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucVidEdu
             // 
@@ -266,8 +266,8 @@ namespace soltaRix
             this.ucVidEdu.ucTextValue = "";
             this.ucVidEdu.ucValue = ((long)(-1));
             this.ucVidEdu.ucWidthLabel = 160;
-            this.ucVidEdu.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucVidEdu_TextChangedEvent);
-            this.ucVidEdu.TextSprChangedEvent += new euControl.jalmetixTextSprChangedEvent(this.ucVidEdu_TextSprChangedEvent);
+            this.ucVidEdu.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucVidEdu_TextChangedEvent);
+            this.ucVidEdu.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucVidEdu_TextSprChangedEvent);
             // 
             // frmEditEducateSt
             // 
@@ -295,15 +295,15 @@ namespace soltaRix
 
         #endregion
      
-        private euControl.ucText ucNum;
-        private euControl.ucText ucSpec;
-        private euControl.ucText ucDiplom;
-        private euControl.ucText ucDateDiplom;
+        private alvaVel.ucText ucNum;
+        private alvaVel.ucText ucSpec;
+        private alvaVel.ucText ucDiplom;
+        private alvaVel.ucText ucDateDiplom;
         private System.Windows.Forms.Panel panel3;
         private System.Windows.Forms.Button button2;
         private System.Windows.Forms.Button button1;
-        private euControl.ucTextSpr ucVidEdu;
-        private euControl.ucText ucKval;
-        private euControl.ucText ucNumSpec;
+        private alvaVel.ucTextSpr ucVidEdu;
+        private alvaVel.ucText ucKval;
+        private alvaVel.ucText ucNumSpec;
     }
 }

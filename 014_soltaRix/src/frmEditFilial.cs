@@ -2,7 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using euControl;
+using alvaVel;
+using xmlControl;
 
 namespace soltaRix
 {

@@ -34,15 +34,15 @@ namespace soltaRix
             this.panel1 = new System.Windows.Forms.Panel();
             this.ucVopros1 = new soltaRix.ucQuest();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.ucStatus = new euControl.ucLabel();
+            this.ucStatus = new alvaVel.ucLabel();
             this.panel4 = new System.Windows.Forms.Panel();
-            this.ucRegText = new euControl.ucTextMemo();
-            this.ucWaitText = new euControl.ucTextMemo();
-            this.ucVideo = new euControl.ucText();
-            this.ucDate = new euControl.ucText();
-            this.ucName = new euControl.ucText();
-            this.ucNum = new euControl.ucText();
-            this.ucVideoWait = new euControl.ucText();
+            this.ucRegText = new alvaVel.ucTextMemo();
+            this.ucWaitText = new alvaVel.ucTextMemo();
+            this.ucVideo = new alvaVel.ucText();
+            this.ucDate = new alvaVel.ucText();
+            this.ucName = new alvaVel.ucText();
+            this.ucNum = new alvaVel.ucText();
+            this.ucVideoWait = new alvaVel.ucText();
             this.panel3.SuspendLayout();
             this.panel1.SuspendLayout();
             this.panel2.SuspendLayout();
@@ -147,7 +147,7 @@ namespace soltaRix
             this.ucRegText.TabIndex = 8;
             this.ucRegText.ucChanged = false;
             this.ucRegText.ucCheckOK = true;
-            this.ucRegText.ucDataType = euControl.euDataType.String;
+            this.ucRegText.ucDataType = xmlControl.euDataType.String;
             this.ucRegText.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucRegText.ucDoubleValue = 0D;
             this.ucRegText.ucIntValue = 0;
@@ -160,7 +160,7 @@ namespace soltaRix
             this.ucRegText.ucTextLabel = "Текст регистрации";
             this.ucRegText.ucTextValue = "";
             this.ucRegText.ucWidthLabel = 150;
-            this.ucRegText.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucRegText.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucWaitText
             // 
@@ -174,7 +174,7 @@ namespace soltaRix
             this.ucWaitText.TabIndex = 7;
             this.ucWaitText.ucChanged = false;
             this.ucWaitText.ucCheckOK = true;
-            this.ucWaitText.ucDataType = euControl.euDataType.String;
+            this.ucWaitText.ucDataType = xmlControl.euDataType.String;
             this.ucWaitText.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucWaitText.ucDoubleValue = 0D;
             this.ucWaitText.ucIntValue = 0;
@@ -187,7 +187,7 @@ namespace soltaRix
             this.ucWaitText.ucTextLabel = "Текст перед регистрацией";
             this.ucWaitText.ucTextValue = "";
             this.ucWaitText.ucWidthLabel = 150;
-            this.ucWaitText.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucWaitText.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucVideo
             // 
@@ -202,7 +202,7 @@ namespace soltaRix
             this.ucVideo.ucChanged = false;
             this.ucVideo.ucCheckOK = true;
             this.ucVideo.ucClearButton = false;
-            this.ucVideo.ucDataType = euControl.euDataType.String;
+            this.ucVideo.ucDataType = xmlControl.euDataType.String;
             this.ucVideo.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucVideo.ucDoubleValue = 0D;
             this.ucVideo.ucIntValue = 0;
@@ -217,7 +217,7 @@ namespace soltaRix
             this.ucVideo.ucTextValue = "";
             this.ucVideo.ucValOK = true;
             this.ucVideo.ucWidthLabel = 150;
-            this.ucVideo.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucVideo.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucDate
             // 
@@ -232,7 +232,7 @@ namespace soltaRix
             this.ucDate.ucChanged = false;
             this.ucDate.ucCheckOK = true;
             this.ucDate.ucClearButton = false;
-            this.ucDate.ucDataType = euControl.euDataType.Date;
+            this.ucDate.ucDataType = xmlControl.euDataType.Date;
             this.ucDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDate.ucDoubleValue = 0D;
             this.ucDate.ucIntValue = 0;
@@ -247,7 +247,7 @@ namespace soltaRix
             this.ucDate.ucTextValue = "";
             this.ucDate.ucValOK = true;
             this.ucDate.ucWidthLabel = 150;
-            this.ucDate.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucDate.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucName
             // 
@@ -262,7 +262,7 @@ namespace soltaRix
             this.ucName.ucChanged = false;
             this.ucName.ucCheckOK = true;
             this.ucName.ucClearButton = false;
-            this.ucName.ucDataType = euControl.euDataType.String;
+            this.ucName.ucDataType = xmlControl.euDataType.String;
             this.ucName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucName.ucDoubleValue = 0D;
             this.ucName.ucIntValue = 0;
@@ -277,7 +277,7 @@ namespace soltaRix
             this.ucName.ucTextValue = "";
             this.ucName.ucValOK = true;
             this.ucName.ucWidthLabel = 150;
-            this.ucName.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucName.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucNum
             // 
@@ -292,7 +292,7 @@ namespace soltaRix
             this.ucNum.ucChanged = false;
             this.ucNum.ucCheckOK = true;
             this.ucNum.ucClearButton = false;
-            this.ucNum.ucDataType = euControl.euDataType.String;
+            this.ucNum.ucDataType = xmlControl.euDataType.String;
             this.ucNum.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNum.ucDoubleValue = 0D;
             this.ucNum.ucIntValue = 0;
@@ -307,7 +307,7 @@ namespace soltaRix
             this.ucNum.ucTextValue = "";
             this.ucNum.ucValOK = true;
             this.ucNum.ucWidthLabel = 150;
-            this.ucNum.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucNum.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucVideoWait
             // 
@@ -322,7 +322,7 @@ namespace soltaRix
             this.ucVideoWait.ucChanged = false;
             this.ucVideoWait.ucCheckOK = true;
             this.ucVideoWait.ucClearButton = false;
-            this.ucVideoWait.ucDataType = euControl.euDataType.String;
+            this.ucVideoWait.ucDataType = xmlControl.euDataType.String;
             this.ucVideoWait.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucVideoWait.ucDoubleValue = 0D;
             this.ucVideoWait.ucIntValue = 0;
@@ -337,7 +337,7 @@ namespace soltaRix
             this.ucVideoWait.ucTextValue = "";
             this.ucVideoWait.ucValOK = true;
             this.ucVideoWait.ucWidthLabel = 150;
-            this.ucVideoWait.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucVideoWait.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // frmEditGolosOnline
             // 
@@ -372,17 +372,17 @@ namespace soltaRix
         private System.Windows.Forms.Panel panel3;
         private System.Windows.Forms.Button button2;
         private System.Windows.Forms.Button button1;
-        private euControl.ucText ucName;
-        private euControl.ucText ucNum;
+        private alvaVel.ucText ucName;
+        private alvaVel.ucText ucNum;
         private System.Windows.Forms.Panel panel1;
         private ucQuest ucVopros1;
-        private euControl.ucText ucDate;
+        private alvaVel.ucText ucDate;
         private System.Windows.Forms.Panel panel2;
         private System.Windows.Forms.Panel panel4;
-        private euControl.ucLabel ucStatus;
-        private euControl.ucText ucVideo;
-        private euControl.ucTextMemo ucWaitText;
-        private euControl.ucTextMemo ucRegText;
-        private euControl.ucText ucVideoWait;
+        private alvaVel.ucLabel ucStatus;
+        private alvaVel.ucText ucVideo;
+        private alvaVel.ucTextMemo ucWaitText;
+        private alvaVel.ucTextMemo ucRegText;
+        private alvaVel.ucText ucVideoWait;
     }
 }

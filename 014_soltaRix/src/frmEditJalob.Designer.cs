@@ -2,21 +2,21 @@ namespace soltaRix
 {
 	partial class frmEditJalob
 	{
-		private euControl.ucText ucNumIn;
-		private euControl.ucText ucDateIn;
-		private euControl.ucText ucOwnerIn;
+		private alvaVel.ucText ucNumIn;
+		private alvaVel.ucText ucDateIn;
+		private alvaVel.ucText ucOwnerIn;
 		private System.Windows.Forms.Panel panel3;
 		private System.Windows.Forms.Button button2;
 		private System.Windows.Forms.Button button1;
-		private euControl.ucText ucDateEnd;
-		private euControl.ucTextMemo ucDescIn;
-		private euControl.ucTextMemo ucRez;
+		private alvaVel.ucText ucDateEnd;
+		private alvaVel.ucTextMemo ucDescIn;
+		private alvaVel.ucTextMemo ucRez;
 		private System.Windows.Forms.Panel panel1;
 		private System.Windows.Forms.RadioButton rbJalob;
 		private System.Windows.Forms.CheckBox cbMail;
 		private System.Windows.Forms.RadioButton rbAct;
-		private euControl.ucText ucDateOut;
-		private euControl.ucText ucNumOut;
+		private alvaVel.ucText ucDateOut;
+		private alvaVel.ucText ucNumOut;
 
 		private System.ComponentModel.IContainer components = null;
 
@@ -40,14 +40,14 @@ namespace soltaRix
 			this.rbJalob = new System.Windows.Forms.RadioButton();
 			this.cbMail = new System.Windows.Forms.CheckBox();
 			this.rbAct = new System.Windows.Forms.RadioButton();
-			this.ucRez = new euControl.ucTextMemo();
-			this.ucDateEnd = new euControl.ucText();
-			this.ucDescIn = new euControl.ucTextMemo();
-			this.ucOwnerIn = new euControl.ucText();
-			this.ucDateIn = new euControl.ucText();
-			this.ucNumIn = new euControl.ucText();
-			this.ucNumOut = new euControl.ucText();
-			this.ucDateOut = new euControl.ucText();
+			this.ucRez = new alvaVel.ucTextMemo();
+			this.ucDateEnd = new alvaVel.ucText();
+			this.ucDescIn = new alvaVel.ucTextMemo();
+			this.ucOwnerIn = new alvaVel.ucText();
+			this.ucDateIn = new alvaVel.ucText();
+			this.ucNumIn = new alvaVel.ucText();
+			this.ucNumOut = new alvaVel.ucText();
+			this.ucDateOut = new alvaVel.ucText();
 			this.panel3.SuspendLayout();
 			this.panel1.SuspendLayout();
 			this.SuspendLayout();
@@ -146,7 +146,7 @@ namespace soltaRix
 			this.ucRez.TabIndex = 7;
 			this.ucRez.ucChanged = false;
 			this.ucRez.ucCheckOK = true;
-			this.ucRez.ucDataType = euControl.euDataType.String;
+			this.ucRez.ucDataType = xmlControl.euDataType.String;
 			this.ucRez.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucRez.ucDoubleValue = 0D;
 			this.ucRez.ucIntValue = 0;
@@ -159,7 +159,7 @@ namespace soltaRix
 			this.ucRez.ucTextLabel = "Результат рассмотрения";
 			this.ucRez.ucTextValue = "";
 			this.ucRez.ucWidthLabel = 140;
-			this.ucRez.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+			this.ucRez.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
 			// 
 			// ucDateEnd
 			// 
@@ -174,7 +174,7 @@ namespace soltaRix
 			this.ucDateEnd.ucChanged = false;
 			this.ucDateEnd.ucCheckOK = true;
 			this.ucDateEnd.ucClearButton = false;
-			this.ucDateEnd.ucDataType = euControl.euDataType.Date;
+			this.ucDateEnd.ucDataType = xmlControl.euDataType.Date;
 			this.ucDateEnd.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucDateEnd.ucDoubleValue = 0D;
 			this.ucDateEnd.ucIntValue = 0;
@@ -189,7 +189,7 @@ namespace soltaRix
 			this.ucDateEnd.ucTextValue = "";
 			this.ucDateEnd.ucValOK = true;
 			this.ucDateEnd.ucWidthLabel = 140;
-			this.ucDateEnd.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+			this.ucDateEnd.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
 			// 
 			// ucDescIn
 			// 
@@ -203,7 +203,7 @@ namespace soltaRix
 			this.ucDescIn.TabIndex = 5;
 			this.ucDescIn.ucChanged = false;
 			this.ucDescIn.ucCheckOK = true;
-			this.ucDescIn.ucDataType = euControl.euDataType.String;
+			this.ucDescIn.ucDataType = xmlControl.euDataType.String;
 			this.ucDescIn.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucDescIn.ucDoubleValue = 0D;
 			this.ucDescIn.ucIntValue = 0;
@@ -216,7 +216,7 @@ namespace soltaRix
 			this.ucDescIn.ucTextLabel = "Краткое описание";
 			this.ucDescIn.ucTextValue = "";
 			this.ucDescIn.ucWidthLabel = 140;
-			this.ucDescIn.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+			this.ucDescIn.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
 			// 
 			// ucOwnerIn
 			// 
@@ -231,7 +231,7 @@ namespace soltaRix
 			this.ucOwnerIn.ucChanged = false;
 			this.ucOwnerIn.ucCheckOK = true;
 			this.ucOwnerIn.ucClearButton = false;
-			this.ucOwnerIn.ucDataType = euControl.euDataType.String;
+			this.ucOwnerIn.ucDataType = xmlControl.euDataType.String;
 			this.ucOwnerIn.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucOwnerIn.ucDoubleValue = 0D;
 			this.ucOwnerIn.ucIntValue = 0;
@@ -246,7 +246,7 @@ namespace soltaRix
 			this.ucOwnerIn.ucTextValue = "";
 			this.ucOwnerIn.ucValOK = true;
 			this.ucOwnerIn.ucWidthLabel = 100;
-			this.ucOwnerIn.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+			this.ucOwnerIn.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
 			// 
 			// ucDateIn
 			// 
@@ -261,7 +261,7 @@ namespace soltaRix
 			this.ucDateIn.ucChanged = false;
 			this.ucDateIn.ucCheckOK = true;
 			this.ucDateIn.ucClearButton = false;
-			this.ucDateIn.ucDataType = euControl.euDataType.Date;
+			this.ucDateIn.ucDataType = xmlControl.euDataType.Date;
 			this.ucDateIn.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucDateIn.ucDoubleValue = 0D;
 			this.ucDateIn.ucIntValue = 0;
@@ -276,7 +276,7 @@ namespace soltaRix
 			this.ucDateIn.ucTextValue = "";
 			this.ucDateIn.ucValOK = true;
 			this.ucDateIn.ucWidthLabel = 100;
-			this.ucDateIn.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+			this.ucDateIn.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
 			// 
 			// ucNumIn
 			// 
@@ -291,7 +291,7 @@ namespace soltaRix
 			this.ucNumIn.ucChanged = false;
 			this.ucNumIn.ucCheckOK = true;
 			this.ucNumIn.ucClearButton = false;
-			this.ucNumIn.ucDataType = euControl.euDataType.String;
+			this.ucNumIn.ucDataType = xmlControl.euDataType.String;
 			this.ucNumIn.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucNumIn.ucDoubleValue = 0D;
 			this.ucNumIn.ucIntValue = 0;
@@ -306,7 +306,7 @@ namespace soltaRix
 			this.ucNumIn.ucTextValue = "";
 			this.ucNumIn.ucValOK = true;
 			this.ucNumIn.ucWidthLabel = 100;
-			this.ucNumIn.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+			this.ucNumIn.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
 			// 
 			// ucNumOut
 			// 
@@ -321,7 +321,7 @@ namespace soltaRix
 			this.ucNumOut.ucChanged = false;
 			this.ucNumOut.ucCheckOK = true;
 			this.ucNumOut.ucClearButton = false;
-			this.ucNumOut.ucDataType = euControl.euDataType.String;
+			this.ucNumOut.ucDataType = xmlControl.euDataType.String;
 			this.ucNumOut.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucNumOut.ucDoubleValue = 0D;
 			this.ucNumOut.ucIntValue = 0;
@@ -336,7 +336,7 @@ namespace soltaRix
 			this.ucNumOut.ucTextValue = "";
 			this.ucNumOut.ucValOK = true;
 			this.ucNumOut.ucWidthLabel = 100;
-			this.ucNumOut.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+			this.ucNumOut.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
 			// 
 			// ucDateOut
 			// 
@@ -351,7 +351,7 @@ namespace soltaRix
 			this.ucDateOut.ucChanged = false;
 			this.ucDateOut.ucCheckOK = true;
 			this.ucDateOut.ucClearButton = false;
-			this.ucDateOut.ucDataType = euControl.euDataType.Date;
+			this.ucDateOut.ucDataType = xmlControl.euDataType.Date;
 			this.ucDateOut.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucDateOut.ucDoubleValue = 0D;
 			this.ucDateOut.ucIntValue = 0;
@@ -366,7 +366,7 @@ namespace soltaRix
 			this.ucDateOut.ucTextValue = "";
 			this.ucDateOut.ucValOK = true;
 			this.ucDateOut.ucWidthLabel = 100;
-			this.ucDateOut.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+			this.ucDateOut.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
 			// 
 			// frmEditJalob
 			// 

@@ -152,14 +152,14 @@ namespace soltaRix
                 this.panel3 = new System.Windows.Forms.Panel();
                 this.button2 = new System.Windows.Forms.Button();
                 this.button1 = new System.Windows.Forms.Button();
-                this.ucAdresJob = new euControl.ucText();
-                this.ucDate_Prot = new euControl.ucText();
-                this.ucNum_Prot = new euControl.ucText();
-                this.ucTextStop = new euControl.ucText();
-                this.ucDateTD = new euControl.ucText();
-                this.ucNumTD = new euControl.ucText();
-                this.ucDateStop = new euControl.ucText();
-                this.ucNameJob = new euControl.ucText();
+                this.ucAdresJob = new alvaVel.ucText();
+                this.ucDate_Prot = new alvaVel.ucText();
+                this.ucNum_Prot = new alvaVel.ucText();
+                this.ucTextStop = new alvaVel.ucText();
+                this.ucDateTD = new alvaVel.ucText();
+                this.ucNumTD = new alvaVel.ucText();
+                this.ucDateStop = new alvaVel.ucText();
+                this.ucNameJob = new alvaVel.ucText();
                 this.panel3.SuspendLayout();
                 this.SuspendLayout();
                 // 
@@ -210,7 +210,7 @@ namespace soltaRix
                 this.ucAdresJob.ucChanged = false;
                 this.ucAdresJob.ucCheckOK = true;
                 this.ucAdresJob.ucClearButton = false;
-                this.ucAdresJob.ucDataType = euControl.euDataType.EuString;
+                this.ucAdresJob.ucDataType = xmlControl.euDataType.EuString;
                 this.ucAdresJob.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
                 this.ucAdresJob.ucDoubleValue = 0;
                 this.ucAdresJob.ucIntValue = 0;
@@ -224,7 +224,7 @@ namespace soltaRix
                 this.ucAdresJob.ucTextLabel = "Адрес  стажировки";
                 this.ucAdresJob.ucTextValue = "";
                 this.ucAdresJob.ucWidthLabel = 160;
-                this.ucAdresJob.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+                this.ucAdresJob.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
                 // 
                 // ucDate_Prot
                 // 
@@ -239,7 +239,7 @@ namespace soltaRix
                 this.ucDate_Prot.ucChanged = false;
                 this.ucDate_Prot.ucCheckOK = true;
                 this.ucDate_Prot.ucClearButton = false;
-                this.ucDate_Prot.ucDataType = euControl.euDataType.EuDateTime;
+                this.ucDate_Prot.ucDataType = xmlControl.euDataType.EuDateTime;
                 this.ucDate_Prot.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
                 this.ucDate_Prot.ucDoubleValue = 0;
                 this.ucDate_Prot.ucIntValue = 0;
@@ -253,7 +253,7 @@ namespace soltaRix
                 this.ucDate_Prot.ucTextLabel = "Дата протокола";
                 this.ucDate_Prot.ucTextValue = "";
                 this.ucDate_Prot.ucWidthLabel = 160;
-                this.ucDate_Prot.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+                this.ucDate_Prot.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
                 // 
                 // ucNum_Prot
                 // 
@@ -268,7 +268,7 @@ namespace soltaRix
                 this.ucNum_Prot.ucChanged = false;
                 this.ucNum_Prot.ucCheckOK = true;
                 this.ucNum_Prot.ucClearButton = false;
-                this.ucNum_Prot.ucDataType = euControl.euDataType.EuString;
+                this.ucNum_Prot.ucDataType = xmlControl.euDataType.EuString;
                 this.ucNum_Prot.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
                 this.ucNum_Prot.ucDoubleValue = 0;
                 this.ucNum_Prot.ucIntValue = 0;
@@ -282,7 +282,7 @@ namespace soltaRix
                 this.ucNum_Prot.ucTextLabel = "Номер протокола";
                 this.ucNum_Prot.ucTextValue = "";
                 this.ucNum_Prot.ucWidthLabel = 160;
-                this.ucNum_Prot.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+                this.ucNum_Prot.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
                 // 
                 // ucTextStop
                 // 
@@ -297,7 +297,7 @@ namespace soltaRix
                 this.ucTextStop.ucChanged = false;
                 this.ucTextStop.ucCheckOK = true;
                 this.ucTextStop.ucClearButton = false;
-                this.ucTextStop.ucDataType = euControl.euDataType.EuString;
+                this.ucTextStop.ucDataType = xmlControl.euDataType.EuString;
                 this.ucTextStop.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
                 this.ucTextStop.ucDoubleValue = 0;
                 this.ucTextStop.ucIntValue = 0;
@@ -311,7 +311,7 @@ namespace soltaRix
                 this.ucTextStop.ucTextLabel = "Срок";
                 this.ucTextStop.ucTextValue = "";
                 this.ucTextStop.ucWidthLabel = 160;
-                this.ucTextStop.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+                this.ucTextStop.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
                 // 
                 // ucDateTD
                 // 
@@ -326,7 +326,7 @@ namespace soltaRix
                 this.ucDateTD.ucChanged = false;
                 this.ucDateTD.ucCheckOK = true;
                 this.ucDateTD.ucClearButton = false;
-                this.ucDateTD.ucDataType = euControl.euDataType.EuDateTime;
+                this.ucDateTD.ucDataType = xmlControl.euDataType.EuDateTime;
                 this.ucDateTD.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
                 this.ucDateTD.ucDoubleValue = 0;
                 this.ucDateTD.ucIntValue = 0;
@@ -340,7 +340,7 @@ namespace soltaRix
                 this.ucDateTD.ucTextLabel = "Дата ТД";
                 this.ucDateTD.ucTextValue = "";
                 this.ucDateTD.ucWidthLabel = 160;
-                this.ucDateTD.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+                this.ucDateTD.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
                 // 
                 // ucNumTD
                 // 
@@ -355,7 +355,7 @@ namespace soltaRix
                 this.ucNumTD.ucChanged = false;
                 this.ucNumTD.ucCheckOK = true;
                 this.ucNumTD.ucClearButton = false;
-                this.ucNumTD.ucDataType = euControl.euDataType.EuString;
+                this.ucNumTD.ucDataType = xmlControl.euDataType.EuString;
                 this.ucNumTD.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
                 this.ucNumTD.ucDoubleValue = 0;
                 this.ucNumTD.ucIntValue = 0;
@@ -369,7 +369,7 @@ namespace soltaRix
                 this.ucNumTD.ucTextLabel = "Номер ТД";
                 this.ucNumTD.ucTextValue = "";
                 this.ucNumTD.ucWidthLabel = 160;
-                this.ucNumTD.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+                this.ucNumTD.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
                 // 
                 // ucDateStop
                 // 
@@ -384,7 +384,7 @@ namespace soltaRix
                 this.ucDateStop.ucChanged = false;
                 this.ucDateStop.ucCheckOK = true;
                 this.ucDateStop.ucClearButton = false;
-                this.ucDateStop.ucDataType = euControl.euDataType.EuString;
+                this.ucDateStop.ucDataType = xmlControl.euDataType.EuString;
                 this.ucDateStop.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
                 this.ucDateStop.ucDoubleValue = 0;
                 this.ucDateStop.ucIntValue = 0;
@@ -398,7 +398,7 @@ namespace soltaRix
                 this.ucDateStop.ucTextLabel = "Дата окончания";
                 this.ucDateStop.ucTextValue = "";
                 this.ucDateStop.ucWidthLabel = 160;
-                this.ucDateStop.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+                this.ucDateStop.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
                 // 
                 // ucNameJob
                 // 
@@ -413,7 +413,7 @@ namespace soltaRix
                 this.ucNameJob.ucChanged = false;
                 this.ucNameJob.ucCheckOK = true;
                 this.ucNameJob.ucClearButton = false;
-                this.ucNameJob.ucDataType = euControl.euDataType.EuString;
+                this.ucNameJob.ucDataType = xmlControl.euDataType.EuString;
                 this.ucNameJob.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
                 this.ucNameJob.ucDoubleValue = 0;
                 this.ucNameJob.ucIntValue = 0;
@@ -427,7 +427,7 @@ namespace soltaRix
                 this.ucNameJob.ucTextLabel = "Организация";
                 this.ucNameJob.ucTextValue = "";
                 this.ucNameJob.ucWidthLabel = 160;
-                this.ucNameJob.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+                this.ucNameJob.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
                 // 
                 // frmEditJobSt
                 // 
@@ -456,17 +456,17 @@ namespace soltaRix
 
             #endregion
 
-            private euControl.ucText ucDateTD;
-            private euControl.ucText ucNum_Prot;
-            private euControl.ucText ucAdresJob;
+            private alvaVel.ucText ucDateTD;
+            private alvaVel.ucText ucNum_Prot;
+            private alvaVel.ucText ucAdresJob;
             private Panel panel3;
             private Button button2;
             private Button button1;
-            private euControl.ucText ucDate_Prot;
-            private euControl.ucText ucTextStop;
-            private euControl.ucText ucNumTD;
-            private euControl.ucText ucDateStop;
-            private euControl.ucText ucNameJob;
+            private alvaVel.ucText ucDate_Prot;
+            private alvaVel.ucText ucTextStop;
+            private alvaVel.ucText ucNumTD;
+            private alvaVel.ucText ucDateStop;
+            private alvaVel.ucText ucNameJob;
 
      }
 }

@@ -31,14 +31,14 @@ namespace soltaRix
             this.panel3 = new System.Windows.Forms.Panel();
             this.button2 = new System.Windows.Forms.Button();
             this.button1 = new System.Windows.Forms.Button();
-            this.ucEndDate = new euControl.ucText();
-            this.ucStartDate = new euControl.ucText();
-            this.ucAddress = new euControl.ucText();
-            this.ucEmail = new euControl.ucText();
-            this.ucTelephone = new euControl.ucText();
-            this.ucO = new euControl.ucText();
-            this.ucI = new euControl.ucText();
-            this.ucF = new euControl.ucText();
+            this.ucEndDate = new alvaVel.ucText();
+            this.ucStartDate = new alvaVel.ucText();
+            this.ucAddress = new alvaVel.ucText();
+            this.ucEmail = new alvaVel.ucText();
+            this.ucTelephone = new alvaVel.ucText();
+            this.ucO = new alvaVel.ucText();
+            this.ucI = new alvaVel.ucText();
+            this.ucF = new alvaVel.ucText();
             this.panel3.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -90,7 +90,7 @@ namespace soltaRix
             this.ucEndDate.ucChanged = false;
             this.ucEndDate.ucCheckOK = true;
             this.ucEndDate.ucClearButton = false;
-            this.ucEndDate.ucDataType = euControl.euDataType.Date;
+            this.ucEndDate.ucDataType = xmlControl.euDataType.Date;
             this.ucEndDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucEndDate.ucDoubleValue = 0D;
             this.ucEndDate.ucIntValue = 0;
@@ -105,7 +105,7 @@ namespace soltaRix
             this.ucEndDate.ucTextValue = "";
             this.ucEndDate.ucValOK = true;
             this.ucEndDate.ucWidthLabel = 120;
-            this.ucEndDate.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucEndDate.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucStartDate
             // 
@@ -120,7 +120,7 @@ namespace soltaRix
             this.ucStartDate.ucChanged = false;
             this.ucStartDate.ucCheckOK = true;
             this.ucStartDate.ucClearButton = false;
-            this.ucStartDate.ucDataType = euControl.euDataType.Date;
+            this.ucStartDate.ucDataType = xmlControl.euDataType.Date;
             this.ucStartDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucStartDate.ucDoubleValue = 0D;
             this.ucStartDate.ucIntValue = 0;
@@ -135,7 +135,7 @@ namespace soltaRix
             this.ucStartDate.ucTextValue = "";
             this.ucStartDate.ucValOK = true;
             this.ucStartDate.ucWidthLabel = 120;
-            this.ucStartDate.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucStartDate.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucAddress
             // 
@@ -150,7 +150,7 @@ namespace soltaRix
             this.ucAddress.ucChanged = false;
             this.ucAddress.ucCheckOK = true;
             this.ucAddress.ucClearButton = false;
-            this.ucAddress.ucDataType = euControl.euDataType.String;
+            this.ucAddress.ucDataType = xmlControl.euDataType.String;
             this.ucAddress.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucAddress.ucDoubleValue = 0D;
             this.ucAddress.ucIntValue = 0;
@@ -165,7 +165,7 @@ namespace soltaRix
             this.ucAddress.ucTextValue = "";
             this.ucAddress.ucValOK = true;
             this.ucAddress.ucWidthLabel = 120;
-            this.ucAddress.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucAddress.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucEmail
             // 
@@ -180,7 +180,7 @@ namespace soltaRix
             this.ucEmail.ucChanged = false;
             this.ucEmail.ucCheckOK = true;
             this.ucEmail.ucClearButton = false;
-            this.ucEmail.ucDataType = euControl.euDataType.String;
+            this.ucEmail.ucDataType = xmlControl.euDataType.String;
             this.ucEmail.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucEmail.ucDoubleValue = 0D;
             this.ucEmail.ucIntValue = 0;
@@ -195,7 +195,7 @@ namespace soltaRix
             this.ucEmail.ucTextValue = "";
             this.ucEmail.ucValOK = true;
             this.ucEmail.ucWidthLabel = 120;
-            this.ucEmail.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucEmail.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucTelephone
             // 
@@ -210,7 +210,7 @@ namespace soltaRix
             this.ucTelephone.ucChanged = false;
             this.ucTelephone.ucCheckOK = true;
             this.ucTelephone.ucClearButton = false;
-            this.ucTelephone.ucDataType = euControl.euDataType.Telephone;
+            this.ucTelephone.ucDataType = xmlControl.euDataType.Telephone;
             this.ucTelephone.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucTelephone.ucDoubleValue = 0D;
             this.ucTelephone.ucIntValue = 0;
@@ -225,7 +225,7 @@ namespace soltaRix
             this.ucTelephone.ucTextValue = "";
             this.ucTelephone.ucValOK = true;
             this.ucTelephone.ucWidthLabel = 120;
-            this.ucTelephone.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucTelephone.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucO
             // 
@@ -240,7 +240,7 @@ namespace soltaRix
             this.ucO.ucChanged = false;
             this.ucO.ucCheckOK = true;
             this.ucO.ucClearButton = false;
-            this.ucO.ucDataType = euControl.euDataType.String;
+            this.ucO.ucDataType = xmlControl.euDataType.String;
             this.ucO.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucO.ucDoubleValue = 0D;
             this.ucO.ucIntValue = 0;
@@ -255,7 +255,7 @@ namespace soltaRix
             this.ucO.ucTextValue = "";
             this.ucO.ucValOK = true;
             this.ucO.ucWidthLabel = 120;
-            this.ucO.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucO.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucI
             // 
@@ -270,7 +270,7 @@ namespace soltaRix
             this.ucI.ucChanged = false;
             this.ucI.ucCheckOK = true;
             this.ucI.ucClearButton = false;
-            this.ucI.ucDataType = euControl.euDataType.String;
+            this.ucI.ucDataType = xmlControl.euDataType.String;
             this.ucI.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucI.ucDoubleValue = 0D;
             this.ucI.ucIntValue = 0;
@@ -285,7 +285,7 @@ namespace soltaRix
             this.ucI.ucTextValue = "";
             this.ucI.ucValOK = true;
             this.ucI.ucWidthLabel = 120;
-            this.ucI.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucI.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucF
             // 
@@ -300,7 +300,7 @@ namespace soltaRix
             this.ucF.ucChanged = false;
             this.ucF.ucCheckOK = true;
             this.ucF.ucClearButton = false;
-            this.ucF.ucDataType = euControl.euDataType.String;
+            this.ucF.ucDataType = xmlControl.euDataType.String;
             this.ucF.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucF.ucDoubleValue = 0D;
             this.ucF.ucIntValue = 0;
@@ -315,7 +315,7 @@ namespace soltaRix
             this.ucF.ucTextValue = "";
             this.ucF.ucValOK = true;
             this.ucF.ucWidthLabel = 120;
-            this.ucF.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucF.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // frmEditMobilization
             // 
@@ -343,16 +343,16 @@ namespace soltaRix
         }
 
         #endregion
-        private euControl.ucText ucF;
+        private alvaVel.ucText ucF;
         private System.Windows.Forms.Panel panel3;
         private System.Windows.Forms.Button button2;
         private System.Windows.Forms.Button button1;
-        private euControl.ucText ucStartDate;
-        private euControl.ucText ucEndDate;
-        private euControl.ucText ucI;
-        private euControl.ucText ucO;
-        private euControl.ucText ucTelephone;
-        private euControl.ucText ucEmail;
-        private euControl.ucText ucAddress;
+        private alvaVel.ucText ucStartDate;
+        private alvaVel.ucText ucEndDate;
+        private alvaVel.ucText ucI;
+        private alvaVel.ucText ucO;
+        private alvaVel.ucText ucTelephone;
+        private alvaVel.ucText ucEmail;
+        private alvaVel.ucText ucAddress;
     }
 }

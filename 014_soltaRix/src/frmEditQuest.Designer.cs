@@ -33,15 +33,15 @@ namespace soltaRix
             this.panel3 = new System.Windows.Forms.Panel();
             this.button2 = new System.Windows.Forms.Button();
             this.button1 = new System.Windows.Forms.Button();
-            this.ucVShort = new euControl.ucText();
-            this.ucVFull = new euControl.ucText();
-            this.ucNoShort = new euControl.ucText();
-            this.ucNoFull = new euControl.ucText();
-            this.ucYesShort = new euControl.ucText();
-            this.ucYesFull = new euControl.ucText();
-            this.ucStatus = new euControl.ucLabel();
-            this.ucName = new euControl.ucTextMemo();
-            this.ucNum = new euControl.ucText();
+            this.ucVShort = new alvaVel.ucText();
+            this.ucVFull = new alvaVel.ucText();
+            this.ucNoShort = new alvaVel.ucText();
+            this.ucNoFull = new alvaVel.ucText();
+            this.ucYesShort = new alvaVel.ucText();
+            this.ucYesFull = new alvaVel.ucText();
+            this.ucStatus = new alvaVel.ucLabel();
+            this.ucName = new alvaVel.ucTextMemo();
+            this.ucNum = new alvaVel.ucText();
             this.panel1 = new System.Windows.Forms.Panel();
             this.panel2 = new System.Windows.Forms.Panel();
             this.panel4 = new System.Windows.Forms.Panel();
@@ -98,7 +98,7 @@ namespace soltaRix
             this.ucVShort.ucChanged = true;
             this.ucVShort.ucCheckOK = true;
             this.ucVShort.ucClearButton = false;
-            this.ucVShort.ucDataType = euControl.euDataType.Text;
+            this.ucVShort.ucDataType = xmlControl.euDataType.Text;
             this.ucVShort.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucVShort.ucDoubleValue = 0;
             this.ucVShort.ucIntValue = 0;
@@ -113,7 +113,7 @@ namespace soltaRix
             this.ucVShort.ucTextValue = "";
             this.ucVShort.ucValOK = true;
             this.ucVShort.ucWidthLabel = 60;
-            this.ucVShort.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucVShort.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucVFull
             // 
@@ -128,7 +128,7 @@ namespace soltaRix
             this.ucVFull.ucChanged = true;
             this.ucVFull.ucCheckOK = true;
             this.ucVFull.ucClearButton = false;
-            this.ucVFull.ucDataType = euControl.euDataType.Text;
+            this.ucVFull.ucDataType = xmlControl.euDataType.Text;
             this.ucVFull.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucVFull.ucDoubleValue = 0;
             this.ucVFull.ucIntValue = 0;
@@ -143,7 +143,7 @@ namespace soltaRix
             this.ucVFull.ucTextValue = "";
             this.ucVFull.ucValOK = true;
             this.ucVFull.ucWidthLabel = 100;
-            this.ucVFull.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucVFull.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucNoShort
             // 
@@ -158,7 +158,7 @@ namespace soltaRix
             this.ucNoShort.ucChanged = true;
             this.ucNoShort.ucCheckOK = true;
             this.ucNoShort.ucClearButton = false;
-            this.ucNoShort.ucDataType = euControl.euDataType.Text;
+            this.ucNoShort.ucDataType = xmlControl.euDataType.Text;
             this.ucNoShort.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNoShort.ucDoubleValue = 0;
             this.ucNoShort.ucIntValue = 0;
@@ -173,7 +173,7 @@ namespace soltaRix
             this.ucNoShort.ucTextValue = "";
             this.ucNoShort.ucValOK = true;
             this.ucNoShort.ucWidthLabel = 60;
-            this.ucNoShort.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucNoShort.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucNoFull
             // 
@@ -188,7 +188,7 @@ namespace soltaRix
             this.ucNoFull.ucChanged = true;
             this.ucNoFull.ucCheckOK = true;
             this.ucNoFull.ucClearButton = false;
-            this.ucNoFull.ucDataType = euControl.euDataType.Text;
+            this.ucNoFull.ucDataType = xmlControl.euDataType.Text;
             this.ucNoFull.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNoFull.ucDoubleValue = 0;
             this.ucNoFull.ucIntValue = 0;
@@ -203,7 +203,7 @@ namespace soltaRix
             this.ucNoFull.ucTextValue = "";
             this.ucNoFull.ucValOK = true;
             this.ucNoFull.ucWidthLabel = 100;
-            this.ucNoFull.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucNoFull.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucYesShort
             // 
@@ -218,7 +218,7 @@ namespace soltaRix
             this.ucYesShort.ucChanged = true;
             this.ucYesShort.ucCheckOK = true;
             this.ucYesShort.ucClearButton = false;
-            this.ucYesShort.ucDataType = euControl.euDataType.Text;
+            this.ucYesShort.ucDataType = xmlControl.euDataType.Text;
             this.ucYesShort.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucYesShort.ucDoubleValue = 0;
             this.ucYesShort.ucIntValue = 0;
@@ -233,7 +233,7 @@ namespace soltaRix
             this.ucYesShort.ucTextValue = "";
             this.ucYesShort.ucValOK = true;
             this.ucYesShort.ucWidthLabel = 60;
-            this.ucYesShort.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucYesShort.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucYesFull
             // 
@@ -248,7 +248,7 @@ namespace soltaRix
             this.ucYesFull.ucChanged = true;
             this.ucYesFull.ucCheckOK = true;
             this.ucYesFull.ucClearButton = false;
-            this.ucYesFull.ucDataType = euControl.euDataType.Text;
+            this.ucYesFull.ucDataType = xmlControl.euDataType.Text;
             this.ucYesFull.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucYesFull.ucDoubleValue = 0;
             this.ucYesFull.ucIntValue = 0;
@@ -263,7 +263,7 @@ namespace soltaRix
             this.ucYesFull.ucTextValue = "";
             this.ucYesFull.ucValOK = true;
             this.ucYesFull.ucWidthLabel = 100;
-            this.ucYesFull.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucYesFull.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucStatus
             // 
@@ -295,7 +295,7 @@ namespace soltaRix
             this.ucName.TabIndex = 2;
             this.ucName.ucChanged = false;
             this.ucName.ucCheckOK = true;
-            this.ucName.ucDataType = euControl.euDataType.Text;
+            this.ucName.ucDataType = xmlControl.euDataType.Text;
             this.ucName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucName.ucDoubleValue = 0;
             this.ucName.ucIntValue = 0;
@@ -308,7 +308,7 @@ namespace soltaRix
             this.ucName.ucTextLabel = "Вопрос";
             this.ucName.ucTextValue = "";
             this.ucName.ucWidthLabel = 100;
-            this.ucName.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucName.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucNum
             // 
@@ -323,7 +323,7 @@ namespace soltaRix
             this.ucNum.ucChanged = true;
             this.ucNum.ucCheckOK = true;
             this.ucNum.ucClearButton = false;
-            this.ucNum.ucDataType = euControl.euDataType.Integer;
+            this.ucNum.ucDataType = xmlControl.euDataType.Integer;
             this.ucNum.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNum.ucDoubleValue = 0;
             this.ucNum.ucIntValue = 0;
@@ -338,7 +338,7 @@ namespace soltaRix
             this.ucNum.ucTextValue = "";
             this.ucNum.ucValOK = true;
             this.ucNum.ucWidthLabel = 100;
-            this.ucNum.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucNum.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // panel1
             // 
@@ -400,15 +400,15 @@ namespace soltaRix
         private System.Windows.Forms.Panel panel3;
         private System.Windows.Forms.Button button2;
         private System.Windows.Forms.Button button1;
-        private euControl.ucText ucNum;
-        private euControl.ucTextMemo ucName;
-        private euControl.ucLabel ucStatus;
-        private euControl.ucText ucYesFull;
-        private euControl.ucText ucYesShort;
-        private euControl.ucText ucNoShort;
-        private euControl.ucText ucNoFull;
-        private euControl.ucText ucVShort;
-        private euControl.ucText ucVFull;
+        private alvaVel.ucText ucNum;
+        private alvaVel.ucTextMemo ucName;
+        private alvaVel.ucLabel ucStatus;
+        private alvaVel.ucText ucYesFull;
+        private alvaVel.ucText ucYesShort;
+        private alvaVel.ucText ucNoShort;
+        private alvaVel.ucText ucNoFull;
+        private alvaVel.ucText ucVShort;
+        private alvaVel.ucText ucVFull;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel panel2;
         private System.Windows.Forms.Panel panel4;

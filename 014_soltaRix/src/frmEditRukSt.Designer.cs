@@ -31,10 +31,10 @@ namespace soltaRix
             this.panel3 = new System.Windows.Forms.Panel();
             this.button2 = new System.Windows.Forms.Button();
             this.button1 = new System.Windows.Forms.Button();
-            this.ucDate_Prot = new euControl.ucText();
-            this.ucNum_Prot = new euControl.ucText();
-            this.ucWork = new euControl.ucTextSpr();
-            this.ucRuk = new euControl.ucTextSpr();
+            this.ucDate_Prot = new alvaVel.ucText();
+            this.ucNum_Prot = new alvaVel.ucText();
+            this.ucWork = new alvaVel.ucTextSpr();
+            this.ucRuk = new alvaVel.ucTextSpr();
             this.panel3.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -85,7 +85,7 @@ namespace soltaRix
             this.ucDate_Prot.ucChanged = false;
             this.ucDate_Prot.ucCheckOK = true;
             this.ucDate_Prot.ucClearButton = false;
-            this.ucDate_Prot.ucDataType = euControl.euDataType.DateTime;
+            this.ucDate_Prot.ucDataType = xmlControl.euDataType.DateTime;
             this.ucDate_Prot.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDate_Prot.ucDoubleValue = 0;
             this.ucDate_Prot.ucIntValue = 0;
@@ -99,7 +99,7 @@ namespace soltaRix
             this.ucDate_Prot.ucTextLabel = "Дата протокола";
             this.ucDate_Prot.ucTextValue = "";
             this.ucDate_Prot.ucWidthLabel = 120;
-            this.ucDate_Prot.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucDate_Prot.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucNum_Prot
             // 
@@ -114,7 +114,7 @@ namespace soltaRix
             this.ucNum_Prot.ucChanged = false;
             this.ucNum_Prot.ucCheckOK = true;
             this.ucNum_Prot.ucClearButton = false;
-            this.ucNum_Prot.ucDataType = euControl.euDataType.String;
+            this.ucNum_Prot.ucDataType = xmlControl.euDataType.String;
             this.ucNum_Prot.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNum_Prot.ucDoubleValue = 0;
             this.ucNum_Prot.ucIntValue = 0;
@@ -128,7 +128,7 @@ namespace soltaRix
             this.ucNum_Prot.ucTextLabel = "Номер протокола";
             this.ucNum_Prot.ucTextValue = "";
             this.ucNum_Prot.ucWidthLabel = 120;
-            this.ucNum_Prot.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucNum_Prot.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucWork
             // 
@@ -148,8 +148,8 @@ namespace soltaRix
             this.ucWork.ucTextValue = "";
             this.ucWork.ucValue = ((long)(-1));
             this.ucWork.ucWidthLabel = 120;
-            this.ucWork.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
-            this.ucWork.TextSprChangedEvent += new euControl.jalmetixTextSprChangedEvent(ucWork_TextSprChangedEvent);
+            this.ucWork.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucWork.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(ucWork_TextSprChangedEvent);
             // 
             // ucRuk
             // 
@@ -169,8 +169,8 @@ namespace soltaRix
             this.ucRuk.ucTextValue = "";
             this.ucRuk.ucValue = ((long)(-1));
             this.ucRuk.ucWidthLabel = 120;
-            this.ucRuk.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
-            this.ucRuk.TextSprChangedEvent += new euControl.jalmetixTextSprChangedEvent(ucRuk_TextSprChangedEvent);
+            this.ucRuk.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucRuk.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(ucRuk_TextSprChangedEvent);
             // 
             // frmEditRukSt
             // 
@@ -194,12 +194,12 @@ namespace soltaRix
         }
         #endregion
 
-        private euControl.ucText ucNum_Prot;
+        private alvaVel.ucText ucNum_Prot;
         private System.Windows.Forms.Panel panel3;
         private System.Windows.Forms.Button button2;
         private System.Windows.Forms.Button button1;
-        private euControl.ucText ucDate_Prot;
-        private euControl.ucTextSpr ucRuk;
-        private euControl.ucTextSpr ucWork;
+        private alvaVel.ucText ucDate_Prot;
+        private alvaVel.ucTextSpr ucRuk;
+        private alvaVel.ucTextSpr ucWork;
     }
 }

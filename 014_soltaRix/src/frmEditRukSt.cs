@@ -134,9 +134,9 @@ namespace soltaRix
 
         private void ucWork_TextSprChangedEvent(object sender, long id, string text)
         {
-            euControl.frmSprGrid f = new euControl.frmSprGrid();
+            alvaVel.frmSprGrid f = new alvaVel.frmSprGrid();
 
-            euControl.recArray ss = new euControl.recArray();
+            xmlControl.recArray ss = new xmlControl.recArray();
 
             // Workplaces are listed for the supervisor currently selected, so the supervisor
             // choice drives this list.

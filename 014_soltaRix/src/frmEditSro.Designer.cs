@@ -22,14 +22,14 @@ namespace soltaRix
             this.rbMine = new System.Windows.Forms.RadioButton();
             this.rbActive = new System.Windows.Forms.RadioButton();
             this.rbNoActive = new System.Windows.Forms.RadioButton();
-            this.ucMailSro = new euControl.ucText();
-            this.ucEmail = new euControl.ucText();
-            this.ucTelefon = new euControl.ucText();
-            this.ucAdres = new euControl.ucText();
-            this.ucContact = new euControl.ucText();
-            this.ucOwner = new euControl.ucText();
-            this.ucName = new euControl.ucText();
-            this.ucPassword = new euControl.ucText();
+            this.ucMailSro = new alvaVel.ucText();
+            this.ucEmail = new alvaVel.ucText();
+            this.ucTelefon = new alvaVel.ucText();
+            this.ucAdres = new alvaVel.ucText();
+            this.ucContact = new alvaVel.ucText();
+            this.ucOwner = new alvaVel.ucText();
+            this.ucName = new alvaVel.ucText();
+            this.ucPassword = new alvaVel.ucText();
             this.panel3.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -128,7 +128,7 @@ namespace soltaRix
             this.ucMailSro.ucChanged = false;
             this.ucMailSro.ucCheckOK = true;
             this.ucMailSro.ucClearButton = false;
-            this.ucMailSro.ucDataType = euControl.euDataType.String;
+            this.ucMailSro.ucDataType = xmlControl.euDataType.String;
             this.ucMailSro.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucMailSro.ucDoubleValue = 0D;
             this.ucMailSro.ucIntValue = 0;
@@ -143,7 +143,7 @@ namespace soltaRix
             this.ucMailSro.ucTextValue = "";
             this.ucMailSro.ucValOK = true;
             this.ucMailSro.ucWidthLabel = 150;
-            this.ucMailSro.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucMailSro.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucEmail
             // 
@@ -158,7 +158,7 @@ namespace soltaRix
             this.ucEmail.ucChanged = false;
             this.ucEmail.ucCheckOK = true;
             this.ucEmail.ucClearButton = false;
-            this.ucEmail.ucDataType = euControl.euDataType.String;
+            this.ucEmail.ucDataType = xmlControl.euDataType.String;
             this.ucEmail.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucEmail.ucDoubleValue = 0D;
             this.ucEmail.ucIntValue = 0;
@@ -173,7 +173,7 @@ namespace soltaRix
             this.ucEmail.ucTextValue = "";
             this.ucEmail.ucValOK = true;
             this.ucEmail.ucWidthLabel = 150;
-            this.ucEmail.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucEmail.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucTelefon
             // 
@@ -188,7 +188,7 @@ namespace soltaRix
             this.ucTelefon.ucChanged = false;
             this.ucTelefon.ucCheckOK = true;
             this.ucTelefon.ucClearButton = false;
-            this.ucTelefon.ucDataType = euControl.euDataType.String;
+            this.ucTelefon.ucDataType = xmlControl.euDataType.String;
             this.ucTelefon.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucTelefon.ucDoubleValue = 0D;
             this.ucTelefon.ucIntValue = 0;
@@ -203,7 +203,7 @@ namespace soltaRix
             this.ucTelefon.ucTextValue = "";
             this.ucTelefon.ucValOK = true;
             this.ucTelefon.ucWidthLabel = 150;
-            this.ucTelefon.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucTelefon.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucAdres
             // 
@@ -218,7 +218,7 @@ namespace soltaRix
             this.ucAdres.ucChanged = false;
             this.ucAdres.ucCheckOK = true;
             this.ucAdres.ucClearButton = false;
-            this.ucAdres.ucDataType = euControl.euDataType.String;
+            this.ucAdres.ucDataType = xmlControl.euDataType.String;
             this.ucAdres.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucAdres.ucDoubleValue = 0D;
             this.ucAdres.ucIntValue = 0;
@@ -233,7 +233,7 @@ namespace soltaRix
             this.ucAdres.ucTextValue = "";
             this.ucAdres.ucValOK = true;
             this.ucAdres.ucWidthLabel = 150;
-            this.ucAdres.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucAdres.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucContact
             // 
@@ -248,7 +248,7 @@ namespace soltaRix
             this.ucContact.ucChanged = false;
             this.ucContact.ucCheckOK = true;
             this.ucContact.ucClearButton = false;
-            this.ucContact.ucDataType = euControl.euDataType.String;
+            this.ucContact.ucDataType = xmlControl.euDataType.String;
             this.ucContact.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucContact.ucDoubleValue = 0D;
             this.ucContact.ucIntValue = 0;
@@ -263,7 +263,7 @@ namespace soltaRix
             this.ucContact.ucTextValue = "";
             this.ucContact.ucValOK = true;
             this.ucContact.ucWidthLabel = 150;
-            this.ucContact.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucContact.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucOwner
             // 
@@ -278,7 +278,7 @@ namespace soltaRix
             this.ucOwner.ucChanged = false;
             this.ucOwner.ucCheckOK = true;
             this.ucOwner.ucClearButton = false;
-            this.ucOwner.ucDataType = euControl.euDataType.String;
+            this.ucOwner.ucDataType = xmlControl.euDataType.String;
             this.ucOwner.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucOwner.ucDoubleValue = 0D;
             this.ucOwner.ucIntValue = 0;
@@ -293,7 +293,7 @@ namespace soltaRix
             this.ucOwner.ucTextValue = "";
             this.ucOwner.ucValOK = true;
             this.ucOwner.ucWidthLabel = 150;
-            this.ucOwner.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucOwner.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucName
             // 
@@ -308,7 +308,7 @@ namespace soltaRix
             this.ucName.ucChanged = false;
             this.ucName.ucCheckOK = true;
             this.ucName.ucClearButton = false;
-            this.ucName.ucDataType = euControl.euDataType.String;
+            this.ucName.ucDataType = xmlControl.euDataType.String;
             this.ucName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucName.ucDoubleValue = 0D;
             this.ucName.ucIntValue = 0;
@@ -323,7 +323,7 @@ namespace soltaRix
             this.ucName.ucTextValue = "";
             this.ucName.ucValOK = true;
             this.ucName.ucWidthLabel = 150;
-            this.ucName.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucName.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucPassword
             // 
@@ -338,7 +338,7 @@ namespace soltaRix
             this.ucPassword.ucChanged = false;
             this.ucPassword.ucCheckOK = true;
             this.ucPassword.ucClearButton = false;
-            this.ucPassword.ucDataType = euControl.euDataType.String;
+            this.ucPassword.ucDataType = xmlControl.euDataType.String;
             this.ucPassword.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucPassword.ucDoubleValue = 0D;
             this.ucPassword.ucIntValue = 0;
@@ -353,7 +353,7 @@ namespace soltaRix
             this.ucPassword.ucTextValue = "";
             this.ucPassword.ucValOK = true;
             this.ucPassword.ucWidthLabel = 150;
-            this.ucPassword.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucPassword.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // frmEditSro
             // 
@@ -387,17 +387,17 @@ namespace soltaRix
         private System.Windows.Forms.Panel panel3;
         private System.Windows.Forms.Button button2;
         private System.Windows.Forms.Button button1;
-        private euControl.ucText ucName;
-        private euControl.ucText ucOwner;
-        private euControl.ucText ucAdres;
-        private euControl.ucText ucTelefon;
-        private euControl.ucText ucEmail;
-        private euControl.ucText ucContact;
-        private euControl.ucText ucMailSro;
+        private alvaVel.ucText ucName;
+        private alvaVel.ucText ucOwner;
+        private alvaVel.ucText ucAdres;
+        private alvaVel.ucText ucTelefon;
+        private alvaVel.ucText ucEmail;
+        private alvaVel.ucText ucContact;
+        private alvaVel.ucText ucMailSro;
         private System.Windows.Forms.RadioButton rbOff;
         private System.Windows.Forms.RadioButton rbMine;
         private System.Windows.Forms.RadioButton rbActive;
         private System.Windows.Forms.RadioButton rbNoActive;
-        private euControl.ucText ucPassword;
+        private alvaVel.ucText ucPassword;
     }
 }

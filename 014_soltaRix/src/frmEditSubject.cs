@@ -3,7 +3,7 @@ namespace soltaRix
     using System;
     using System.Windows.Forms;
     using System.Drawing;
-    using euControl;
+    using alvaVel;
 
     /// <summary>
     /// Modal editor; after ShowDialog returns OK the caller reads the edited values through the
@@ -214,21 +214,21 @@ namespace soltaRix
             this.rbNone = new System.Windows.Forms.RadioButton();
             this.rbWoman = new System.Windows.Forms.RadioButton();
             this.rbMan = new System.Windows.Forms.RadioButton();
-            this.ucNumRos = new euControl.ucText();
-            this.ucFilial = new euControl.ucTextSpr();
-            this.ucExz = new euControl.ucTextDate();
-            this.ucDateAttestat = new euControl.ucTextDate();
-            this.ucNumAttestat = new euControl.ucText();
+            this.ucNumRos = new alvaVel.ucText();
+            this.ucFilial = new alvaVel.ucTextSpr();
+            this.ucExz = new alvaVel.ucTextDate();
+            this.ucDateAttestat = new alvaVel.ucTextDate();
+            this.ucNumAttestat = new alvaVel.ucText();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.ucO = new euControl.ucText();
-            this.ucI = new euControl.ucText();
-            this.ucF = new euControl.ucText();
+            this.ucO = new alvaVel.ucText();
+            this.ucI = new alvaVel.ucText();
+            this.ucF = new alvaVel.ucText();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
-            this.ucDateProtokol = new euControl.ucTextDate();
-            this.ucNumProtokol = new euControl.ucText();
-            this.ucDateInput = new euControl.ucTextDate();
-            this.ucDateReestr = new euControl.ucTextDate();
-            this.ucNumReestr = new euControl.ucText();
+            this.ucDateProtokol = new alvaVel.ucTextDate();
+            this.ucNumProtokol = new alvaVel.ucText();
+            this.ucDateInput = new alvaVel.ucTextDate();
+            this.ucDateReestr = new alvaVel.ucTextDate();
+            this.ucNumReestr = new alvaVel.ucText();
             this.panel3.SuspendLayout();
             this.groupBox1.SuspendLayout();
             this.panel2.SuspendLayout();
@@ -351,7 +351,7 @@ namespace soltaRix
             this.ucNumRos.ucChanged = false;
             this.ucNumRos.ucCheckOK = true;
             this.ucNumRos.ucClearButton = false;
-            this.ucNumRos.ucDataType = euControl.euDataType.String;
+            this.ucNumRos.ucDataType = xmlControl.euDataType.String;
             this.ucNumRos.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumRos.ucDoubleValue = 0D;
             this.ucNumRos.ucIntValue = 0;
@@ -366,7 +366,7 @@ namespace soltaRix
             this.ucNumRos.ucTextValue = "";
             this.ucNumRos.ucValOK = true;
             this.ucNumRos.ucWidthLabel = 120;
-            this.ucNumRos.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucNumRos.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucFilial
             // 
@@ -388,8 +388,8 @@ namespace soltaRix
             this.ucFilial.ucTextValue = "";
             this.ucFilial.ucValue = ((long)(-1));
             this.ucFilial.ucWidthLabel = 120;
-            this.ucFilial.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
-            this.ucFilial.TextSprChangedEvent += new euControl.gkoTextSprChangedEvent(this.ucFilial_TextSprChangedEvent);
+            this.ucFilial.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucFilial.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucFilial_TextSprChangedEvent);
             // 
             // ucExz
             // 
@@ -407,7 +407,7 @@ namespace soltaRix
             this.ucExz.ucOK = false;
             this.ucExz.ucTextLabel = "Дата экзамена";
             this.ucExz.ucWidthLabel = 120;
-            this.ucExz.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucExz.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucDateAttestat
             // 
@@ -425,7 +425,7 @@ namespace soltaRix
             this.ucDateAttestat.ucOK = false;
             this.ucDateAttestat.ucTextLabel = "Дата аттестата";
             this.ucDateAttestat.ucWidthLabel = 120;
-            this.ucDateAttestat.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucDateAttestat.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucNumAttestat
             // 
@@ -441,7 +441,7 @@ namespace soltaRix
             this.ucNumAttestat.ucChanged = false;
             this.ucNumAttestat.ucCheckOK = true;
             this.ucNumAttestat.ucClearButton = false;
-            this.ucNumAttestat.ucDataType = euControl.euDataType.Number;
+            this.ucNumAttestat.ucDataType = xmlControl.euDataType.Number;
             this.ucNumAttestat.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumAttestat.ucDoubleValue = 0D;
             this.ucNumAttestat.ucIntValue = 0;
@@ -456,7 +456,7 @@ namespace soltaRix
             this.ucNumAttestat.ucTextValue = "";
             this.ucNumAttestat.ucValOK = true;
             this.ucNumAttestat.ucWidthLabel = 120;
-            this.ucNumAttestat.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucNumAttestat.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // panel1
             // 
@@ -484,7 +484,7 @@ namespace soltaRix
             this.ucO.ucChanged = false;
             this.ucO.ucCheckOK = true;
             this.ucO.ucClearButton = false;
-            this.ucO.ucDataType = euControl.euDataType.String;
+            this.ucO.ucDataType = xmlControl.euDataType.String;
             this.ucO.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucO.ucDoubleValue = 0D;
             this.ucO.ucIntValue = 0;
@@ -499,7 +499,7 @@ namespace soltaRix
             this.ucO.ucTextValue = "";
             this.ucO.ucValOK = true;
             this.ucO.ucWidthLabel = 60;
-            this.ucO.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucO.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucI
             // 
@@ -514,7 +514,7 @@ namespace soltaRix
             this.ucI.ucChanged = false;
             this.ucI.ucCheckOK = true;
             this.ucI.ucClearButton = false;
-            this.ucI.ucDataType = euControl.euDataType.String;
+            this.ucI.ucDataType = xmlControl.euDataType.String;
             this.ucI.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucI.ucDoubleValue = 0D;
             this.ucI.ucIntValue = 0;
@@ -529,7 +529,7 @@ namespace soltaRix
             this.ucI.ucTextValue = "";
             this.ucI.ucValOK = true;
             this.ucI.ucWidthLabel = 60;
-            this.ucI.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucI.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucF
             // 
@@ -544,7 +544,7 @@ namespace soltaRix
             this.ucF.ucChanged = false;
             this.ucF.ucCheckOK = true;
             this.ucF.ucClearButton = false;
-            this.ucF.ucDataType = euControl.euDataType.String;
+            this.ucF.ucDataType = xmlControl.euDataType.String;
             this.ucF.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucF.ucDoubleValue = 0D;
             this.ucF.ucIntValue = 0;
@@ -559,7 +559,7 @@ namespace soltaRix
             this.ucF.ucTextValue = "";
             this.ucF.ucValOK = true;
             this.ucF.ucWidthLabel = 60;
-            this.ucF.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucF.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // groupBox2
             // 
@@ -593,7 +593,7 @@ namespace soltaRix
             this.ucDateProtokol.ucOK = false;
             this.ucDateProtokol.ucTextLabel = "Дата протокола";
             this.ucDateProtokol.ucWidthLabel = 120;
-            this.ucDateProtokol.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucDateProtokol.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucNumProtokol
             // 
@@ -609,7 +609,7 @@ namespace soltaRix
             this.ucNumProtokol.ucChanged = false;
             this.ucNumProtokol.ucCheckOK = true;
             this.ucNumProtokol.ucClearButton = false;
-            this.ucNumProtokol.ucDataType = euControl.euDataType.String;
+            this.ucNumProtokol.ucDataType = xmlControl.euDataType.String;
             this.ucNumProtokol.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumProtokol.ucDoubleValue = 0D;
             this.ucNumProtokol.ucIntValue = 0;
@@ -624,7 +624,7 @@ namespace soltaRix
             this.ucNumProtokol.ucTextValue = "";
             this.ucNumProtokol.ucValOK = true;
             this.ucNumProtokol.ucWidthLabel = 120;
-            this.ucNumProtokol.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucNumProtokol.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucDateInput
             // 
@@ -642,7 +642,7 @@ namespace soltaRix
             this.ucDateInput.ucOK = false;
             this.ucDateInput.ucTextLabel = "Дата заявления";
             this.ucDateInput.ucWidthLabel = 120;
-            this.ucDateInput.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucDateInput.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucDateReestr
             // 
@@ -660,7 +660,7 @@ namespace soltaRix
             this.ucDateReestr.ucOK = false;
             this.ucDateReestr.ucTextLabel = "Дата вступления";
             this.ucDateReestr.ucWidthLabel = 120;
-            this.ucDateReestr.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucDateReestr.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucNumReestr
             // 
@@ -676,7 +676,7 @@ namespace soltaRix
             this.ucNumReestr.ucChanged = false;
             this.ucNumReestr.ucCheckOK = true;
             this.ucNumReestr.ucClearButton = false;
-            this.ucNumReestr.ucDataType = euControl.euDataType.String;
+            this.ucNumReestr.ucDataType = xmlControl.euDataType.String;
             this.ucNumReestr.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumReestr.ucDoubleValue = 0D;
             this.ucNumReestr.ucIntValue = 0;
@@ -691,7 +691,7 @@ namespace soltaRix
             this.ucNumReestr.ucTextValue = "";
             this.ucNumReestr.ucValOK = true;
             this.ucNumReestr.ucWidthLabel = 120;
-            this.ucNumReestr.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucNumReestr.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // frmEditSubject
             // 

@@ -18,10 +18,10 @@ namespace soltaRix
             this.panel3 = new System.Windows.Forms.Panel();
             this.button2 = new System.Windows.Forms.Button();
             this.button1 = new System.Windows.Forms.Button();
-            this.ucO = new euControl.ucText();
-            this.ucI = new euControl.ucText();
-            this.ucF = new euControl.ucText();
-            this.ucSNILS = new euControl.ucText();
+            this.ucO = new alvaVel.ucText();
+            this.ucI = new alvaVel.ucText();
+            this.ucF = new alvaVel.ucText();
+            this.ucSNILS = new alvaVel.ucText();
             this.panel3.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -72,7 +72,7 @@ namespace soltaRix
             this.ucO.ucChanged = false;
             this.ucO.ucCheckOK = true;
             this.ucO.ucClearButton = false;
-            this.ucO.ucDataType = euControl.euDataType.eString;
+            this.ucO.ucDataType = xmlControl.euDataType.eString;
             this.ucO.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucO.ucDoubleValue = 0D;
             this.ucO.ucIntValue = 0;
@@ -86,7 +86,7 @@ namespace soltaRix
             this.ucO.ucTextLabel = "Отчество";
             this.ucO.ucTextValue = "";
             this.ucO.ucWidthLabel = 60;
-            this.ucO.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucO.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucI
             // 
@@ -101,7 +101,7 @@ namespace soltaRix
             this.ucI.ucChanged = false;
             this.ucI.ucCheckOK = true;
             this.ucI.ucClearButton = false;
-            this.ucI.ucDataType = euControl.euDataType.eString;
+            this.ucI.ucDataType = xmlControl.euDataType.eString;
             this.ucI.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucI.ucDoubleValue = 0D;
             this.ucI.ucIntValue = 0;
@@ -115,7 +115,7 @@ namespace soltaRix
             this.ucI.ucTextLabel = "Имя";
             this.ucI.ucTextValue = "";
             this.ucI.ucWidthLabel = 60;
-            this.ucI.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucI.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucF
             // 
@@ -130,7 +130,7 @@ namespace soltaRix
             this.ucF.ucChanged = false;
             this.ucF.ucCheckOK = true;
             this.ucF.ucClearButton = false;
-            this.ucF.ucDataType = euControl.euDataType.eString;
+            this.ucF.ucDataType = xmlControl.euDataType.eString;
             this.ucF.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucF.ucDoubleValue = 0D;
             this.ucF.ucIntValue = 0;
@@ -144,7 +144,7 @@ namespace soltaRix
             this.ucF.ucTextLabel = "Фамилия";
             this.ucF.ucTextValue = "";
             this.ucF.ucWidthLabel = 60;
-            this.ucF.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucF.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucSNILS
             // 
@@ -159,7 +159,7 @@ namespace soltaRix
             this.ucSNILS.ucChanged = false;
             this.ucSNILS.ucCheckOK = true;
             this.ucSNILS.ucClearButton = false;
-            this.ucSNILS.ucDataType = euControl.euDataType.eSNILS;
+            this.ucSNILS.ucDataType = xmlControl.euDataType.eSNILS;
             this.ucSNILS.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSNILS.ucDoubleValue = 0D;
             this.ucSNILS.ucIntValue = 0;
@@ -173,7 +173,7 @@ namespace soltaRix
             this.ucSNILS.ucTextLabel = "СНИЛС";
             this.ucSNILS.ucTextValue = "";
             this.ucSNILS.ucWidthLabel = 60;
-            this.ucSNILS.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucSNILS.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // frmEditSubjectSmall
             // 
@@ -199,9 +199,9 @@ namespace soltaRix
         private System.Windows.Forms.Panel panel3;
         private System.Windows.Forms.Button button2;
         private System.Windows.Forms.Button button1;
-        private euControl.ucText ucO;
-        private euControl.ucText ucI;
-        private euControl.ucText ucF;
-        private euControl.ucText ucSNILS;
+        private alvaVel.ucText ucO;
+        private alvaVel.ucText ucI;
+        private alvaVel.ucText ucF;
+        private alvaVel.ucText ucSNILS;
     }
 }

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using bcTrans;
-using euControl;
+using xmlControl;
 using gkDatabase;
 
 namespace soltaRix

@@ -18,12 +18,12 @@ namespace soltaRix
       this.panel3 = new System.Windows.Forms.Panel();
       this.button2 = new System.Windows.Forms.Button();
       this.button1 = new System.Windows.Forms.Button();
-      this.ucRegion = new euControl.ucTextSpr();
-      this.ucPass = new euControl.ucText();
-      this.ucSNILS = new euControl.ucText();
-      this.ucO = new euControl.ucText();
-      this.ucI = new euControl.ucText();
-      this.ucF = new euControl.ucText();
+      this.ucRegion = new alvaVel.ucTextSpr();
+      this.ucPass = new alvaVel.ucText();
+      this.ucSNILS = new alvaVel.ucText();
+      this.ucO = new alvaVel.ucText();
+      this.ucI = new alvaVel.ucText();
+      this.ucF = new alvaVel.ucText();
       this.panel3.SuspendLayout();
       this.SuspendLayout();
       // 
@@ -80,9 +80,9 @@ namespace soltaRix
       this.ucRegion.ucTextValue = "";
       this.ucRegion.ucValue = ((long)(-1));
       this.ucRegion.ucWidthLabel = 60;
-      this.ucRegion.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
-      this.ucRegion.TextSprChangedEvent += new euControl.jalmetixTextSprChangedEvent(this.ucRegion_TextSprChangedEvent);
-      this.ucRegion.TextSprClearEvent += new euControl.jalmetixTextSprClearEvent(this.ucRegion_TextSprClearEvent);
+      this.ucRegion.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+      this.ucRegion.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucRegion_TextSprChangedEvent);
+      this.ucRegion.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucRegion_TextSprClearEvent);
       // 
       // ucPass
       // 
@@ -97,7 +97,7 @@ namespace soltaRix
       this.ucPass.ucChanged = false;
       this.ucPass.ucCheckOK = true;
       this.ucPass.ucClearButton = false;
-      this.ucPass.ucDataType = euControl.euDataType.Text;
+      this.ucPass.ucDataType = xmlControl.euDataType.Text;
       this.ucPass.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucPass.ucDoubleValue = 0D;
       this.ucPass.ucIntValue = 0;
@@ -112,7 +112,7 @@ namespace soltaRix
       this.ucPass.ucTextValue = "";
       this.ucPass.ucValOK = true;
       this.ucPass.ucWidthLabel = 60;
-      this.ucPass.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+      this.ucPass.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
       // 
       // ucSNILS
       // 
@@ -127,7 +127,7 @@ namespace soltaRix
       this.ucSNILS.ucChanged = false;
       this.ucSNILS.ucCheckOK = true;
       this.ucSNILS.ucClearButton = false;
-      this.ucSNILS.ucDataType = euControl.euDataType.Text;
+      this.ucSNILS.ucDataType = xmlControl.euDataType.Text;
       this.ucSNILS.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucSNILS.ucDoubleValue = 0D;
       this.ucSNILS.ucIntValue = 0;
@@ -142,7 +142,7 @@ namespace soltaRix
       this.ucSNILS.ucTextValue = "";
       this.ucSNILS.ucValOK = true;
       this.ucSNILS.ucWidthLabel = 60;
-      this.ucSNILS.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+      this.ucSNILS.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
       // 
       // ucO
       // 
@@ -157,7 +157,7 @@ namespace soltaRix
       this.ucO.ucChanged = false;
       this.ucO.ucCheckOK = true;
       this.ucO.ucClearButton = false;
-      this.ucO.ucDataType = euControl.euDataType.Text;
+      this.ucO.ucDataType = xmlControl.euDataType.Text;
       this.ucO.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucO.ucDoubleValue = 0D;
       this.ucO.ucIntValue = 0;
@@ -172,7 +172,7 @@ namespace soltaRix
       this.ucO.ucTextValue = "";
       this.ucO.ucValOK = true;
       this.ucO.ucWidthLabel = 60;
-      this.ucO.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+      this.ucO.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
       // 
       // ucI
       // 
@@ -187,7 +187,7 @@ namespace soltaRix
       this.ucI.ucChanged = false;
       this.ucI.ucCheckOK = true;
       this.ucI.ucClearButton = false;
-      this.ucI.ucDataType = euControl.euDataType.Text;
+      this.ucI.ucDataType = xmlControl.euDataType.Text;
       this.ucI.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucI.ucDoubleValue = 0D;
       this.ucI.ucIntValue = 0;
@@ -202,7 +202,7 @@ namespace soltaRix
       this.ucI.ucTextValue = "";
       this.ucI.ucValOK = true;
       this.ucI.ucWidthLabel = 60;
-      this.ucI.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+      this.ucI.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
       // 
       // ucF
       // 
@@ -217,7 +217,7 @@ namespace soltaRix
       this.ucF.ucChanged = false;
       this.ucF.ucCheckOK = true;
       this.ucF.ucClearButton = false;
-      this.ucF.ucDataType = euControl.euDataType.Text;
+      this.ucF.ucDataType = xmlControl.euDataType.Text;
       this.ucF.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucF.ucDoubleValue = 0D;
       this.ucF.ucIntValue = 0;
@@ -232,7 +232,7 @@ namespace soltaRix
       this.ucF.ucTextValue = "";
       this.ucF.ucValOK = true;
       this.ucF.ucWidthLabel = 60;
-      this.ucF.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+      this.ucF.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
       // 
       // frmEditSubjectSmallReg
       // 
@@ -260,11 +260,11 @@ namespace soltaRix
     private System.Windows.Forms.Panel panel3;
     private System.Windows.Forms.Button button2;
     private System.Windows.Forms.Button button1;
-    private euControl.ucText ucO;
-    private euControl.ucText ucI;
-    private euControl.ucText ucF;
-    private euControl.ucText ucSNILS;
-    private euControl.ucText ucPass;
-    private euControl.ucTextSpr ucRegion;
+    private alvaVel.ucText ucO;
+    private alvaVel.ucText ucI;
+    private alvaVel.ucText ucF;
+    private alvaVel.ucText ucSNILS;
+    private alvaVel.ucText ucPass;
+    private alvaVel.ucTextSpr ucRegion;
   }
 }

@@ -1,4 +1,5 @@
-using euControl;
+using alvaVel;
+using xmlControl;
 using System;
 using System.Windows.Forms;
 
@@ -103,7 +104,7 @@ namespace soltaRix
 
     private void ucRegion_TextSprChangedEvent(object sender, long id, string text)
     {
-      recArray r = new euControl.dictSubjectRegion();
+      recArray r = new xmlControl.dictSubjectRegion();
       frmSprGrid frm = new frmSprGrid();
       frm.InitData(r, id, new string[] { "Субъект" }, new string[] { "dd1" });
       // Cancelling the picker keeps the previous region.

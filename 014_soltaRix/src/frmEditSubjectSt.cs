@@ -13,18 +13,18 @@ namespace soltaRix
 		private Button button1;
 		private GroupBox groupBox1;
 		private Panel panel1;
-		private euControl.ucText ucO;
-		private euControl.ucText ucI;
-		private euControl.ucText ucF;
+		private alvaVel.ucText ucO;
+		private alvaVel.ucText ucI;
+		private alvaVel.ucText ucF;
 		private GroupBox groupBox2;
-		private euControl.ucText ucNumReestr;
-		private euControl.ucTextDate ucDateIn;
-		private euControl.ucTextDate ucDateOut;
-		private euControl.ucTextComboBox ucSrok_st;
-		private euControl.ucTextDate ucDate_prot;
-		private euControl.ucText ucNum_prot;
-		private euControl.ucTextDate ucDate_stop;
-		private euControl.ucText ucStop_st;
+		private alvaVel.ucText ucNumReestr;
+		private alvaVel.ucTextDate ucDateIn;
+		private alvaVel.ucTextDate ucDateOut;
+		private alvaVel.ucTextComboBox ucSrok_st;
+		private alvaVel.ucTextDate ucDate_prot;
+		private alvaVel.ucText ucNum_prot;
+		private alvaVel.ucTextDate ucDate_stop;
+		private alvaVel.ucText ucStop_st;
 		private Panel panel2;
 		private RadioButton rbState03;
 		private RadioButton rbState02;
@@ -226,9 +226,9 @@ namespace soltaRix
 			this.button1 = new System.Windows.Forms.Button();
 			this.groupBox1 = new System.Windows.Forms.GroupBox();
 			this.panel1 = new System.Windows.Forms.Panel();
-			this.ucO = new euControl.ucText();
-			this.ucI = new euControl.ucText();
-			this.ucF = new euControl.ucText();
+			this.ucO = new alvaVel.ucText();
+			this.ucI = new alvaVel.ucText();
+			this.ucF = new alvaVel.ucText();
 			this.groupBox2 = new System.Windows.Forms.GroupBox();
 			this.panel2 = new System.Windows.Forms.Panel();
 			this.rbState04 = new System.Windows.Forms.RadioButton();
@@ -237,14 +237,14 @@ namespace soltaRix
 			this.rbState02 = new System.Windows.Forms.RadioButton();
 			this.rbState01 = new System.Windows.Forms.RadioButton();
 			this.rbState00 = new System.Windows.Forms.RadioButton();
-			this.ucStop_st = new euControl.ucText();
-			this.ucDate_stop = new euControl.ucTextDate();
-			this.ucDate_prot = new euControl.ucTextDate();
-			this.ucNum_prot = new euControl.ucText();
-			this.ucSrok_st = new euControl.ucTextComboBox();
-			this.ucDateOut = new euControl.ucTextDate();
-			this.ucDateIn = new euControl.ucTextDate();
-			this.ucNumReestr = new euControl.ucText();
+			this.ucStop_st = new alvaVel.ucText();
+			this.ucDate_stop = new alvaVel.ucTextDate();
+			this.ucDate_prot = new alvaVel.ucTextDate();
+			this.ucNum_prot = new alvaVel.ucText();
+			this.ucSrok_st = new alvaVel.ucTextComboBox();
+			this.ucDateOut = new alvaVel.ucTextDate();
+			this.ucDateIn = new alvaVel.ucTextDate();
+			this.ucNumReestr = new alvaVel.ucText();
 			this.panel3.SuspendLayout();
 			this.groupBox1.SuspendLayout();
 			this.panel1.SuspendLayout();
@@ -338,7 +338,7 @@ namespace soltaRix
 			this.ucO.ucChanged = false;
 			this.ucO.ucCheckOK = true;
 			this.ucO.ucClearButton = false;
-			this.ucO.ucDataType = euControl.euDataType.String;
+			this.ucO.ucDataType = xmlControl.euDataType.String;
 			this.ucO.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucO.ucDoubleValue = 0D;
 			this.ucO.ucIntValue = 0;
@@ -352,7 +352,7 @@ namespace soltaRix
 			this.ucO.ucTextLabel = "Отчество";
 			this.ucO.ucTextValue = "";
 			this.ucO.ucWidthLabel = 60;
-			this.ucO.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+			this.ucO.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
 			// 
 			// ucI
 			// 
@@ -367,7 +367,7 @@ namespace soltaRix
 			this.ucI.ucChanged = false;
 			this.ucI.ucCheckOK = true;
 			this.ucI.ucClearButton = false;
-			this.ucI.ucDataType = euControl.euDataType.String;
+			this.ucI.ucDataType = xmlControl.euDataType.String;
 			this.ucI.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucI.ucDoubleValue = 0D;
 			this.ucI.ucIntValue = 0;
@@ -381,7 +381,7 @@ namespace soltaRix
 			this.ucI.ucTextLabel = "Имя";
 			this.ucI.ucTextValue = "";
 			this.ucI.ucWidthLabel = 60;
-			this.ucI.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+			this.ucI.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
 			// 
 			// ucF
 			// 
@@ -396,7 +396,7 @@ namespace soltaRix
 			this.ucF.ucChanged = false;
 			this.ucF.ucCheckOK = true;
 			this.ucF.ucClearButton = false;
-			this.ucF.ucDataType = euControl.euDataType.String;
+			this.ucF.ucDataType = xmlControl.euDataType.String;
 			this.ucF.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucF.ucDoubleValue = 0D;
 			this.ucF.ucIntValue = 0;
@@ -410,7 +410,7 @@ namespace soltaRix
 			this.ucF.ucTextLabel = "Фамилия";
 			this.ucF.ucTextValue = "";
 			this.ucF.ucWidthLabel = 60;
-			this.ucF.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+			this.ucF.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
 			// 
 			// groupBox2
 			// 
@@ -530,7 +530,7 @@ namespace soltaRix
 			this.ucStop_st.ucChanged = false;
 			this.ucStop_st.ucCheckOK = true;
 			this.ucStop_st.ucClearButton = false;
-			this.ucStop_st.ucDataType = euControl.euDataType.String;
+			this.ucStop_st.ucDataType = xmlControl.euDataType.String;
 			this.ucStop_st.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucStop_st.ucDoubleValue = 0D;
 			this.ucStop_st.ucIntValue = 0;
@@ -544,7 +544,7 @@ namespace soltaRix
 			this.ucStop_st.ucTextLabel = "Основание";
 			this.ucStop_st.ucTextValue = "";
 			this.ucStop_st.ucWidthLabel = 120;
-			this.ucStop_st.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+			this.ucStop_st.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
 			// 
 			// ucDate_stop
 			// 
@@ -562,7 +562,7 @@ namespace soltaRix
 			this.ucDate_stop.ucOK = false;
 			this.ucDate_stop.ucTextLabel = "Дата прекращения";
 			this.ucDate_stop.ucWidthLabel = 120;
-			this.ucDate_stop.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+			this.ucDate_stop.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
 			// 
 			// ucDate_prot
 			// 
@@ -580,7 +580,7 @@ namespace soltaRix
 			this.ucDate_prot.ucOK = false;
 			this.ucDate_prot.ucTextLabel = "Дата протокола";
 			this.ucDate_prot.ucWidthLabel = 120;
-			this.ucDate_prot.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+			this.ucDate_prot.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
 			// 
 			// ucNum_prot
 			// 
@@ -596,7 +596,7 @@ namespace soltaRix
 			this.ucNum_prot.ucChanged = false;
 			this.ucNum_prot.ucCheckOK = true;
 			this.ucNum_prot.ucClearButton = false;
-			this.ucNum_prot.ucDataType = euControl.euDataType.String;
+			this.ucNum_prot.ucDataType = xmlControl.euDataType.String;
 			this.ucNum_prot.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucNum_prot.ucDoubleValue = 0D;
 			this.ucNum_prot.ucIntValue = 0;
@@ -610,7 +610,7 @@ namespace soltaRix
 			this.ucNum_prot.ucTextLabel = "Номер протокола";
 			this.ucNum_prot.ucTextValue = "";
 			this.ucNum_prot.ucWidthLabel = 120;
-			this.ucNum_prot.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+			this.ucNum_prot.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
 			// 
 			// ucSrok_st
 			// 
@@ -636,7 +636,7 @@ namespace soltaRix
 			this.ucSrok_st.ucTextValue = "";
 			this.ucSrok_st.ucValue = ((long)(-1));
 			this.ucSrok_st.ucWidthLabel = 120;
-			this.ucSrok_st.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+			this.ucSrok_st.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
 			// 
 			// ucDateOut
 			// 
@@ -654,7 +654,7 @@ namespace soltaRix
 			this.ucDateOut.ucOK = false;
 			this.ucDateOut.ucTextLabel = "Дата окончания";
 			this.ucDateOut.ucWidthLabel = 120;
-			this.ucDateOut.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+			this.ucDateOut.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
 			// 
 			// ucDateIn
 			// 
@@ -672,7 +672,7 @@ namespace soltaRix
 			this.ucDateIn.ucOK = false;
 			this.ucDateIn.ucTextLabel = "Дата начала";
 			this.ucDateIn.ucWidthLabel = 120;
-			this.ucDateIn.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+			this.ucDateIn.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
 			// 
 			// ucNumReestr
 			// 
@@ -688,7 +688,7 @@ namespace soltaRix
 			this.ucNumReestr.ucChanged = false;
 			this.ucNumReestr.ucCheckOK = true;
 			this.ucNumReestr.ucClearButton = false;
-			this.ucNumReestr.ucDataType = euControl.euDataType.String;
+			this.ucNumReestr.ucDataType = xmlControl.euDataType.String;
 			this.ucNumReestr.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucNumReestr.ucDoubleValue = 0D;
 			this.ucNumReestr.ucIntValue = 0;
@@ -702,7 +702,7 @@ namespace soltaRix
 			this.ucNumReestr.ucTextLabel = "Номер в реестре";
 			this.ucNumReestr.ucTextValue = "";
 			this.ucNumReestr.ucWidthLabel = 120;
-			this.ucNumReestr.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+			this.ucNumReestr.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
 			// 
 			// frmEditSubjectSt
 			// 

@@ -15,10 +15,10 @@ namespace soltaRix
         private System.Windows.Forms.Panel panel4;
         private System.Windows.Forms.Button button2;
         private System.Windows.Forms.Button button1;
-        private euControl.ucText ucDatePay;
-        private euControl.ucText ucSumPP;
-        private euControl.ucTextSpr ucPeriodSpr;
-        private euControl.ucTextSpr ucOsnovanie;
+        private alvaVel.ucText ucDatePay;
+        private alvaVel.ucText ucSumPP;
+        private alvaVel.ucTextSpr ucPeriodSpr;
+        private alvaVel.ucTextSpr ucOsnovanie;
         private System.ComponentModel.IContainer components = null;
 
         /// <summary>
@@ -45,7 +45,7 @@ namespace soltaRix
             predit = edit;
 
             // This list is built only to look up the display text for id 28.
-            euControl.recArray lstPeriod = new euControl.recArray();
+            xmlControl.recArray lstPeriod = new xmlControl.recArray();
             objPERIOD[] ll = objPERIOD.GetPeriod();
             foreach (objPERIOD ou in ll)
             {
@@ -166,7 +166,7 @@ namespace soltaRix
         private void ucPeriodSpr_TextSprChangedEvent(object sender, long id, string text)
         {
 
-            euControl.recArray idxList = new euControl.recArray();
+            xmlControl.recArray idxList = new xmlControl.recArray();
 
             objPERIOD[] list = objPERIOD.GetPeriod();
 
@@ -199,7 +199,7 @@ namespace soltaRix
         /// </summary>
         private void ucOsnovanie_TextSprChangedEvent(object sender, long id, string text)
         {
-            euControl.recArray idxList = new euControl.recArray();
+            xmlControl.recArray idxList = new xmlControl.recArray();
 
             objOSNOVANIE[] list = objOSNOVANIE.GetList();
 
@@ -268,10 +268,10 @@ namespace soltaRix
             this.button1 = new System.Windows.Forms.Button();
             this.panel1 = new System.Windows.Forms.Panel();
             this.panel4 = new System.Windows.Forms.Panel();
-            this.ucDatePay = new euControl.ucText();
-            this.ucSumPP = new euControl.ucText();
-            this.ucPeriodSpr = new euControl.ucTextSpr();
-            this.ucOsnovanie = new euControl.ucTextSpr();
+            this.ucDatePay = new alvaVel.ucText();
+            this.ucSumPP = new alvaVel.ucText();
+            this.ucPeriodSpr = new alvaVel.ucTextSpr();
+            this.ucOsnovanie = new alvaVel.ucTextSpr();
             this.panel3.SuspendLayout();
             this.panel1.SuspendLayout();
             this.panel4.SuspendLayout();
@@ -344,7 +344,7 @@ namespace soltaRix
             this.ucDatePay.ucChanged = false;
             this.ucDatePay.ucCheckOK = true;
             this.ucDatePay.ucClearButton = false;
-            this.ucDatePay.ucDataType = euControl.euDataType.DateType;
+            this.ucDatePay.ucDataType = xmlControl.euDataType.DateType;
             this.ucDatePay.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDatePay.ucDoubleValue = ((double) (0));
             this.ucDatePay.ucIntValue = 0;
@@ -358,7 +358,7 @@ namespace soltaRix
             this.ucDatePay.ucTextLabel = "Дата оплаты";
             this.ucDatePay.ucTextValue = "";
             this.ucDatePay.ucWidthLabel = 83;
-            this.ucDatePay.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucDatePay.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucSumPP
             // 
@@ -373,7 +373,7 @@ namespace soltaRix
             this.ucSumPP.ucChanged = true;
             this.ucSumPP.ucCheckOK = true;
             this.ucSumPP.ucClearButton = false;
-            this.ucSumPP.ucDataType = euControl.euDataType.DoubleType;
+            this.ucSumPP.ucDataType = xmlControl.euDataType.DoubleType;
             this.ucSumPP.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSumPP.ucDoubleValue = ((double) (0));
             this.ucSumPP.ucIntValue = 0;
@@ -387,7 +387,7 @@ namespace soltaRix
             this.ucSumPP.ucTextLabel = "Сумма счета";
             this.ucSumPP.ucTextValue = "";
             this.ucSumPP.ucWidthLabel = 83;
-            this.ucSumPP.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucSumPP.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucPeriodSpr
             // 
@@ -407,8 +407,8 @@ namespace soltaRix
             this.ucPeriodSpr.ucTextValue = "";
             this.ucPeriodSpr.ucValue = -1;
             this.ucPeriodSpr.ucWidthLabel = 83;
-            this.ucPeriodSpr.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucPeriodSpr_TextChangedEvent);
-            this.ucPeriodSpr.TextSprChangedEvent += new euControl.jalmetixTextSprChangedEvent(this.ucPeriodSpr_TextSprChangedEvent);
+            this.ucPeriodSpr.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucPeriodSpr_TextChangedEvent);
+            this.ucPeriodSpr.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucPeriodSpr_TextSprChangedEvent);
             // 
             // ucOsnovanie
             // 
@@ -428,8 +428,8 @@ namespace soltaRix
             this.ucOsnovanie.ucTextValue = "";
             this.ucOsnovanie.ucValue = -1;
             this.ucOsnovanie.ucWidthLabel = 83;
-            this.ucOsnovanie.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucOsnovanie_TextChangedEvent);
-            this.ucOsnovanie.TextSprChangedEvent += new euControl.jalmetixTextSprChangedEvent(this.ucOsnovanie_TextSprChangedEvent);
+            this.ucOsnovanie.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucOsnovanie_TextChangedEvent);
+            this.ucOsnovanie.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucOsnovanie_TextSprChangedEvent);
             // 
             // frmEditVznosSmall
             // 

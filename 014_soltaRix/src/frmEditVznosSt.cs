@@ -15,13 +15,13 @@ namespace soltaRix
         #region Components
         private GroupBox gbBox;
         private Panel panel4;
-        private euControl.ucText ucSumPay;
-        private euControl.ucText ucDatePay;
-        private euControl.ucTextSpr ucCompany;
+        private alvaVel.ucText ucSumPay;
+        private alvaVel.ucText ucDatePay;
+        private alvaVel.ucTextSpr ucCompany;
         private Panel panel3;
-        private euControl.ucText ucSumPP;
-        private euControl.ucText ucDatePP;
-        private euControl.ucText ucNumPP;
+        private alvaVel.ucText ucSumPP;
+        private alvaVel.ucText ucDatePP;
+        private alvaVel.ucText ucNumPP;
         private Panel panel9;
         private Button button2;
         private Button button1;
@@ -161,13 +161,13 @@ namespace soltaRix
         {
             this.gbBox = new System.Windows.Forms.GroupBox();
             this.panel4 = new System.Windows.Forms.Panel();
-            this.ucSumPay = new euControl.ucText();
-            this.ucDatePay = new euControl.ucText();
-            this.ucCompany = new euControl.ucTextSpr();
+            this.ucSumPay = new alvaVel.ucText();
+            this.ucDatePay = new alvaVel.ucText();
+            this.ucCompany = new alvaVel.ucTextSpr();
             this.panel3 = new System.Windows.Forms.Panel();
-            this.ucSumPP = new euControl.ucText();
-            this.ucDatePP = new euControl.ucText();
-            this.ucNumPP = new euControl.ucText();
+            this.ucSumPP = new alvaVel.ucText();
+            this.ucDatePP = new alvaVel.ucText();
+            this.ucNumPP = new alvaVel.ucText();
             this.panel9 = new System.Windows.Forms.Panel();
             this.button2 = new System.Windows.Forms.Button();
             this.button1 = new System.Windows.Forms.Button();
@@ -217,7 +217,7 @@ namespace soltaRix
             this.ucSumPay.ucChanged = true;
             this.ucSumPay.ucCheckOK = true;
             this.ucSumPay.ucClearButton = false;
-            this.ucSumPay.ucDataType = euControl.euDataType.Double;
+            this.ucSumPay.ucDataType = xmlControl.euDataType.Double;
             this.ucSumPay.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSumPay.ucDoubleValue = 0;
             this.ucSumPay.ucIntValue = 0;
@@ -231,7 +231,7 @@ namespace soltaRix
             this.ucSumPay.ucTextLabel = "Сумма оплаты";
             this.ucSumPay.ucTextValue = "";
             this.ucSumPay.ucWidthLabel = 90;
-            this.ucSumPay.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucNumPP_TextChangedEvent);
+            this.ucSumPay.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNumPP_TextChangedEvent);
             // 
             // ucDatePay
             // 
@@ -248,7 +248,7 @@ namespace soltaRix
             this.ucDatePay.ucChanged = true;
             this.ucDatePay.ucCheckOK = true;
             this.ucDatePay.ucClearButton = false;
-            this.ucDatePay.ucDataType = euControl.euDataType.Date;
+            this.ucDatePay.ucDataType = xmlControl.euDataType.Date;
             this.ucDatePay.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDatePay.ucDoubleValue = 0;
             this.ucDatePay.ucIntValue = 0;
@@ -262,7 +262,7 @@ namespace soltaRix
             this.ucDatePay.ucTextLabel = "Дата оплаты";
             this.ucDatePay.ucTextValue = "";
             this.ucDatePay.ucWidthLabel = 80;
-            this.ucDatePay.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucNumPP_TextChangedEvent);
+            this.ucDatePay.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNumPP_TextChangedEvent);
             // 
             // ucCompany
             // 
@@ -283,8 +283,8 @@ namespace soltaRix
             this.ucCompany.ucTextValue = "";
             this.ucCompany.ucValue = ((long)(-1));
             this.ucCompany.ucWidthLabel = 80;
-            this.ucCompany.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucCompany_TextChangedEvent);
-            this.ucCompany.TextSprChangedEvent += new euControl.gkoTextSprChangedEvent(this.ucCompany_TextSprChangedEvent);
+            this.ucCompany.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucCompany_TextChangedEvent);
+            this.ucCompany.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucCompany_TextSprChangedEvent);
             // 
             // panel3
             // 
@@ -313,7 +313,7 @@ namespace soltaRix
             this.ucSumPP.ucChanged = true;
             this.ucSumPP.ucCheckOK = true;
             this.ucSumPP.ucClearButton = false;
-            this.ucSumPP.ucDataType = euControl.euDataType.Double;
+            this.ucSumPP.ucDataType = xmlControl.euDataType.Double;
             this.ucSumPP.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSumPP.ucDoubleValue = 0;
             this.ucSumPP.ucIntValue = 0;
@@ -327,7 +327,7 @@ namespace soltaRix
             this.ucSumPP.ucTextLabel = "Сумма счета";
             this.ucSumPP.ucTextValue = "";
             this.ucSumPP.ucWidthLabel = 90;
-            this.ucSumPP.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucNumPP_TextChangedEvent);
+            this.ucSumPP.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNumPP_TextChangedEvent);
             // 
             // ucDatePP
             // 
@@ -344,7 +344,7 @@ namespace soltaRix
             this.ucDatePP.ucChanged = true;
             this.ucDatePP.ucCheckOK = true;
             this.ucDatePP.ucClearButton = false;
-            this.ucDatePP.ucDataType = euControl.euDataType.Date;
+            this.ucDatePP.ucDataType = xmlControl.euDataType.Date;
             this.ucDatePP.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDatePP.ucDoubleValue = 0;
             this.ucDatePP.ucIntValue = 0;
@@ -358,7 +358,7 @@ namespace soltaRix
             this.ucDatePP.ucTextLabel = "Дата счета";
             this.ucDatePP.ucTextValue = "";
             this.ucDatePP.ucWidthLabel = 90;
-            this.ucDatePP.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucNumPP_TextChangedEvent);
+            this.ucDatePP.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNumPP_TextChangedEvent);
             // 
             // ucNumPP
             // 
@@ -375,7 +375,7 @@ namespace soltaRix
             this.ucNumPP.ucChanged = true;
             this.ucNumPP.ucCheckOK = true;
             this.ucNumPP.ucClearButton = false;
-            this.ucNumPP.ucDataType = euControl.euDataType.String;
+            this.ucNumPP.ucDataType = xmlControl.euDataType.String;
             this.ucNumPP.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumPP.ucDoubleValue = 0;
             this.ucNumPP.ucIntValue = 0;
@@ -389,7 +389,7 @@ namespace soltaRix
             this.ucNumPP.ucTextLabel = "Номер счета";
             this.ucNumPP.ucTextValue = "";
             this.ucNumPP.ucWidthLabel = 80;
-            this.ucNumPP.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucNumPP_TextChangedEvent);
+            this.ucNumPP.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNumPP_TextChangedEvent);
             // 
             // panel9
             // 

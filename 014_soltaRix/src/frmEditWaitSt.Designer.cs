@@ -31,11 +31,11 @@ namespace soltaRix
             this.panel3 = new System.Windows.Forms.Panel();
             this.button2 = new System.Windows.Forms.Button();
             this.button1 = new System.Windows.Forms.Button();
-            this.ucOsn = new euControl.ucText();
-            this.ucDate_Prot = new euControl.ucText();
-            this.ucNum_Prot = new euControl.ucText();
-            this.ucSrok = new euControl.ucText();
-            this.ucDate = new euControl.ucText();
+            this.ucOsn = new alvaVel.ucText();
+            this.ucDate_Prot = new alvaVel.ucText();
+            this.ucNum_Prot = new alvaVel.ucText();
+            this.ucSrok = new alvaVel.ucText();
+            this.ucDate = new alvaVel.ucText();
             this.panel3.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -86,7 +86,7 @@ namespace soltaRix
             this.ucOsn.ucChanged = false;
             this.ucOsn.ucCheckOK = true;
             this.ucOsn.ucClearButton = false;
-            this.ucOsn.ucDataType = euControl.euDataType.String;
+            this.ucOsn.ucDataType = xmlControl.euDataType.String;
             this.ucOsn.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucOsn.ucDoubleValue = 0F;
             this.ucOsn.ucIntValue = 0;
@@ -100,7 +100,7 @@ namespace soltaRix
             this.ucOsn.ucTextLabel = "Основание";
             this.ucOsn.ucTextValue = "";
             this.ucOsn.ucWidthLabel = 160;
-            this.ucOsn.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucOsn.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucDate_Prot
             // 
@@ -115,7 +115,7 @@ namespace soltaRix
             this.ucDate_Prot.ucChanged = false;
             this.ucDate_Prot.ucCheckOK = true;
             this.ucDate_Prot.ucClearButton = false;
-            this.ucDate_Prot.ucDataType = euControl.euDataType.Date;
+            this.ucDate_Prot.ucDataType = xmlControl.euDataType.Date;
             this.ucDate_Prot.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDate_Prot.ucDoubleValue = 0F;
             this.ucDate_Prot.ucIntValue = 0;
@@ -129,7 +129,7 @@ namespace soltaRix
             this.ucDate_Prot.ucTextLabel = "Дата протокола";
             this.ucDate_Prot.ucTextValue = "";
             this.ucDate_Prot.ucWidthLabel = 160;
-            this.ucDate_Prot.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucDate_Prot.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucNum_Prot
             // 
@@ -144,7 +144,7 @@ namespace soltaRix
             this.ucNum_Prot.ucChanged = false;
             this.ucNum_Prot.ucCheckOK = true;
             this.ucNum_Prot.ucClearButton = false;
-            this.ucNum_Prot.ucDataType = euControl.euDataType.String;
+            this.ucNum_Prot.ucDataType = xmlControl.euDataType.String;
             this.ucNum_Prot.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNum_Prot.ucDoubleValue = 0F;
             this.ucNum_Prot.ucIntValue = 0;
@@ -158,7 +158,7 @@ namespace soltaRix
             this.ucNum_Prot.ucTextLabel = "Номер протокола";
             this.ucNum_Prot.ucTextValue = "";
             this.ucNum_Prot.ucWidthLabel = 160;
-            this.ucNum_Prot.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucNum_Prot.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucSrok
             // 
@@ -173,7 +173,7 @@ namespace soltaRix
             this.ucSrok.ucChanged = false;
             this.ucSrok.ucCheckOK = true;
             this.ucSrok.ucClearButton = false;
-            this.ucSrok.ucDataType = euControl.euDataType.String;
+            this.ucSrok.ucDataType = xmlControl.euDataType.String;
             this.ucSrok.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSrok.ucDoubleValue = 0F;
             this.ucSrok.ucIntValue = 0;
@@ -187,7 +187,7 @@ namespace soltaRix
             this.ucSrok.ucTextLabel = "Срок";
             this.ucSrok.ucTextValue = "";
             this.ucSrok.ucWidthLabel = 160;
-            this.ucSrok.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucSrok.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucDate
             // 
@@ -202,7 +202,7 @@ namespace soltaRix
             this.ucDate.ucChanged = false;
             this.ucDate.ucCheckOK = true;
             this.ucDate.ucClearButton = false;
-            this.ucDate.ucDataType = euControl.euDataType.Date;
+            this.ucDate.ucDataType = xmlControl.euDataType.Date;
             this.ucDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDate.ucDoubleValue = 0F;
             this.ucDate.ucIntValue = 0;
@@ -216,7 +216,7 @@ namespace soltaRix
             this.ucDate.ucTextLabel = "Дата";
             this.ucDate.ucTextValue = "";
             this.ucDate.ucWidthLabel = 160;
-            this.ucDate.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucDate.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // frmEditWaitSt
             // 
@@ -242,13 +242,13 @@ namespace soltaRix
 
         #endregion
 
-        private euControl.ucText ucDate;
-        private euControl.ucText ucNum_Prot;
-        private euControl.ucText ucOsn;
+        private alvaVel.ucText ucDate;
+        private alvaVel.ucText ucNum_Prot;
+        private alvaVel.ucText ucOsn;
         private System.Windows.Forms.Panel panel3;
         private System.Windows.Forms.Button button2;
         private System.Windows.Forms.Button button1;
-        private euControl.ucText ucDate_Prot;
-        private euControl.ucText ucSrok;
+        private alvaVel.ucText ucDate_Prot;
+        private alvaVel.ucText ucSrok;
     }
 }

@@ -32,13 +32,13 @@ namespace soltaRix
             this.button2 = new System.Windows.Forms.Button();
             this.button1 = new System.Windows.Forms.Button();
             this.cbPay = new System.Windows.Forms.CheckBox();
-            this.ucDesc = new euControl.ucText();
-            this.ucDolg = new euControl.ucText();
-            this.ucSprCompany = new euControl.ucTextSpr();
-            this.ucWorkType = new euControl.ucTextSpr();
-            this.ucStartDate = new euControl.ucText();
-            this.ucEndDate = new euControl.ucText();
-            this.ucStopDate = new euControl.ucText();
+            this.ucDesc = new alvaVel.ucText();
+            this.ucDolg = new alvaVel.ucText();
+            this.ucSprCompany = new alvaVel.ucTextSpr();
+            this.ucWorkType = new alvaVel.ucTextSpr();
+            this.ucStartDate = new alvaVel.ucText();
+            this.ucEndDate = new alvaVel.ucText();
+            this.ucStopDate = new alvaVel.ucText();
             this.panel3.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -102,7 +102,7 @@ namespace soltaRix
             this.ucDesc.ucChanged = false;
             this.ucDesc.ucCheckOK = true;
             this.ucDesc.ucClearButton = false;
-            this.ucDesc.ucDataType = euControl.euDataType.String;
+            this.ucDesc.ucDataType = xmlControl.euDataType.String;
             this.ucDesc.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDesc.ucDoubleValue = 0D;
             this.ucDesc.ucIntValue = 0;
@@ -117,7 +117,7 @@ namespace soltaRix
             this.ucDesc.ucTextValue = "";
             this.ucDesc.ucValOK = true;
             this.ucDesc.ucWidthLabel = 120;
-            this.ucDesc.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucDesc.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucDolg
             // 
@@ -132,7 +132,7 @@ namespace soltaRix
             this.ucDolg.ucChanged = false;
             this.ucDolg.ucCheckOK = true;
             this.ucDolg.ucClearButton = false;
-            this.ucDolg.ucDataType = euControl.euDataType.String;
+            this.ucDolg.ucDataType = xmlControl.euDataType.String;
             this.ucDolg.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDolg.ucDoubleValue = 0D;
             this.ucDolg.ucIntValue = 0;
@@ -147,7 +147,7 @@ namespace soltaRix
             this.ucDolg.ucTextValue = "";
             this.ucDolg.ucValOK = true;
             this.ucDolg.ucWidthLabel = 120;
-            this.ucDolg.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucDolg.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucSprCompany
             // 
@@ -168,8 +168,8 @@ namespace soltaRix
             this.ucSprCompany.ucTextValue = "";
             this.ucSprCompany.ucValue = -1;
             this.ucSprCompany.ucWidthLabel = 120;
-            this.ucSprCompany.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
-            this.ucSprCompany.TextSprChangedEvent += new euControl.jalmetixTextSprChangedEvent(this.ucSprCompany_TextSprChangedEvent);
+            this.ucSprCompany.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucSprCompany.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucSprCompany_TextSprChangedEvent);
             // 
             // ucWorkType
             // 
@@ -190,8 +190,8 @@ namespace soltaRix
             this.ucWorkType.ucTextValue = "";
             this.ucWorkType.ucValue = -1;
             this.ucWorkType.ucWidthLabel = 120;
-            this.ucWorkType.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucWorkType_TextChangedEvent);
-            this.ucWorkType.TextSprChangedEvent += new euControl.jalmetixTextSprChangedEvent(this.ucWorkType_TextSprChangedEvent);
+            this.ucWorkType.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucWorkType_TextChangedEvent);
+            this.ucWorkType.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucWorkType_TextSprChangedEvent);
             // 
             // ucStartDate
             // 
@@ -206,7 +206,7 @@ namespace soltaRix
             this.ucStartDate.ucChanged = false;
             this.ucStartDate.ucCheckOK = true;
             this.ucStartDate.ucClearButton = false;
-            this.ucStartDate.ucDataType = euControl.euDataType.DateType;
+            this.ucStartDate.ucDataType = xmlControl.euDataType.DateType;
             this.ucStartDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucStartDate.ucDoubleValue = 0D;
             this.ucStartDate.ucIntValue = 0;
@@ -221,7 +221,7 @@ namespace soltaRix
             this.ucStartDate.ucTextValue = "";
             this.ucStartDate.ucValOK = true;
             this.ucStartDate.ucWidthLabel = 120;
-            this.ucStartDate.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucStartDate.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucEndDate
             // 
@@ -236,7 +236,7 @@ namespace soltaRix
             this.ucEndDate.ucChanged = false;
             this.ucEndDate.ucCheckOK = true;
             this.ucEndDate.ucClearButton = false;
-            this.ucEndDate.ucDataType = euControl.euDataType.DateType;
+            this.ucEndDate.ucDataType = xmlControl.euDataType.DateType;
             this.ucEndDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucEndDate.ucDoubleValue = 0D;
             this.ucEndDate.ucIntValue = 0;
@@ -251,7 +251,7 @@ namespace soltaRix
             this.ucEndDate.ucTextValue = "";
             this.ucEndDate.ucValOK = true;
             this.ucEndDate.ucWidthLabel = 120;
-            this.ucEndDate.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucEndDate.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucStopDate
             // 
@@ -266,7 +266,7 @@ namespace soltaRix
             this.ucStopDate.ucChanged = false;
             this.ucStopDate.ucCheckOK = true;
             this.ucStopDate.ucClearButton = false;
-            this.ucStopDate.ucDataType = euControl.euDataType.DateType;
+            this.ucStopDate.ucDataType = xmlControl.euDataType.DateType;
             this.ucStopDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucStopDate.ucDoubleValue = 0D;
             this.ucStopDate.ucIntValue = 0;
@@ -281,7 +281,7 @@ namespace soltaRix
             this.ucStopDate.ucTextValue = "";
             this.ucStopDate.ucValOK = true;
             this.ucStopDate.ucWidthLabel = 200;
-            this.ucStopDate.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucStopDate.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // frmEditWork
             // 
@@ -311,16 +311,16 @@ namespace soltaRix
 
         #endregion
 
-        private euControl.ucTextSpr ucSprCompany;
-        private euControl.ucText ucDolg;
+        private alvaVel.ucTextSpr ucSprCompany;
+        private alvaVel.ucText ucDolg;
         private System.Windows.Forms.Panel panel3;
         private System.Windows.Forms.Button button2;
         private System.Windows.Forms.Button button1;
-        private euControl.ucText ucDesc;
+        private alvaVel.ucText ucDesc;
         private System.Windows.Forms.CheckBox cbPay;
-        private euControl.ucTextSpr ucWorkType;
-        private euControl.ucText ucStartDate;
-        private euControl.ucText ucEndDate;
-        private euControl.ucText ucStopDate;
+        private alvaVel.ucTextSpr ucWorkType;
+        private alvaVel.ucText ucStartDate;
+        private alvaVel.ucText ucEndDate;
+        private alvaVel.ucText ucStopDate;
     }
 }

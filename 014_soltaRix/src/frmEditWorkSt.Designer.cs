@@ -28,15 +28,15 @@ partial class frmEditWorkSt
     /// </summary>
     private void InitializeComponent()
     {
-        this.ucSprCompany = new euControl.ucTextSpr();
-        this.ucDolg = new euControl.ucText();
+        this.ucSprCompany = new alvaVel.ucTextSpr();
+        this.ucDolg = new alvaVel.ucText();
         this.panel3 = new System.Windows.Forms.Panel();
         this.button2 = new System.Windows.Forms.Button();
         this.button1 = new System.Windows.Forms.Button();
-        this.ucDesc = new euControl.ucText();
-        this.ucWorkType = new euControl.ucTextSpr();
-        this.ucStartDate = new euControl.ucText();
-        this.ucEndDate = new euControl.ucText();
+        this.ucDesc = new alvaVel.ucText();
+        this.ucWorkType = new alvaVel.ucTextSpr();
+        this.ucStartDate = new alvaVel.ucText();
+        this.ucEndDate = new alvaVel.ucText();
         this.panel3.SuspendLayout();
         this.SuspendLayout();
         // 
@@ -58,8 +58,8 @@ partial class frmEditWorkSt
         this.ucSprCompany.ucTextValue = "";
         this.ucSprCompany.ucValue = ((long)(-1));
         this.ucSprCompany.ucWidthLabel = 120;
-        this.ucSprCompany.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
-        this.ucSprCompany.TextSprChangedEvent += new euControl.gkoTextSprChangedEvent(this.ucSprCompany_TextSprChangedEvent);
+        this.ucSprCompany.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+        this.ucSprCompany.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucSprCompany_TextSprChangedEvent);
         // 
         // ucDolg
         // 
@@ -74,7 +74,7 @@ partial class frmEditWorkSt
         this.ucDolg.ucChanged = false;
         this.ucDolg.ucCheckOK = true;
         this.ucDolg.ucClearButton = false;
-        this.ucDolg.ucDataType = euControl.euDataType.el;
+        this.ucDolg.ucDataType = xmlControl.euDataType.el;
         this.ucDolg.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
         this.ucDolg.ucDoubleValue = 0D;
         this.ucDolg.ucIntValue = 0;
@@ -88,7 +88,7 @@ partial class frmEditWorkSt
         this.ucDolg.ucTextLabel = "Должность";
         this.ucDolg.ucTextValue = "";
         this.ucDolg.ucWidthLabel = 120;
-        this.ucDolg.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+        this.ucDolg.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
         // 
         // panel3
         // 
@@ -138,7 +138,7 @@ partial class frmEditWorkSt
         this.ucDesc.ucChanged = false;
         this.ucDesc.ucCheckOK = true;
         this.ucDesc.ucClearButton = false;
-        this.ucDesc.ucDataType = euControl.euDataType.el;
+        this.ucDesc.ucDataType = xmlControl.euDataType.el;
         this.ucDesc.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
         this.ucDesc.ucDoubleValue = 0D;
         this.ucDesc.ucIntValue = 0;
@@ -152,7 +152,7 @@ partial class frmEditWorkSt
         this.ucDesc.ucTextLabel = "Примечание";
         this.ucDesc.ucTextValue = "";
         this.ucDesc.ucWidthLabel = 120;
-        this.ucDesc.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+        this.ucDesc.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
         // 
         // ucWorkType
         // 
@@ -172,8 +172,8 @@ partial class frmEditWorkSt
         this.ucWorkType.ucTextValue = "";
         this.ucWorkType.ucValue = ((long)(-1));
         this.ucWorkType.ucWidthLabel = 120;
-        this.ucWorkType.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucWorkType_TextChangedEvent);
-        this.ucWorkType.TextSprChangedEvent += new euControl.gkoTextSprChangedEvent(this.ucWorkType_TextSprChangedEvent);
+        this.ucWorkType.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucWorkType_TextChangedEvent);
+        this.ucWorkType.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucWorkType_TextSprChangedEvent);
         // 
         // ucStartDate
         // 
@@ -188,7 +188,7 @@ partial class frmEditWorkSt
         this.ucStartDate.ucChanged = false;
         this.ucStartDate.ucCheckOK = true;
         this.ucStartDate.ucClearButton = false;
-        this.ucStartDate.ucDataType = euControl.euDataType.date;
+        this.ucStartDate.ucDataType = xmlControl.euDataType.date;
         this.ucStartDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
         this.ucStartDate.ucDoubleValue = 0D;
         this.ucStartDate.ucIntValue = 0;
@@ -202,7 +202,7 @@ partial class frmEditWorkSt
         this.ucStartDate.ucTextLabel = "Дата заключения ТД";
         this.ucStartDate.ucTextValue = "";
         this.ucStartDate.ucWidthLabel = 120;
-        this.ucStartDate.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+        this.ucStartDate.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
         // 
         // ucEndDate
         // 
@@ -217,7 +217,7 @@ partial class frmEditWorkSt
         this.ucEndDate.ucChanged = false;
         this.ucEndDate.ucCheckOK = true;
         this.ucEndDate.ucClearButton = false;
-        this.ucEndDate.ucDataType = euControl.euDataType.date;
+        this.ucEndDate.ucDataType = xmlControl.euDataType.date;
         this.ucEndDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
         this.ucEndDate.ucDoubleValue = 0D;
         this.ucEndDate.ucIntValue = 0;
@@ -231,7 +231,7 @@ partial class frmEditWorkSt
         this.ucEndDate.ucTextLabel = "Дата окончания ТД";
         this.ucEndDate.ucTextValue = "";
         this.ucEndDate.ucWidthLabel = 120;
-        this.ucEndDate.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
+        this.ucEndDate.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
         // 
         // frmEditWorkSt
         // 
@@ -258,14 +258,14 @@ partial class frmEditWorkSt
 
     #endregion
 
-    private euControl.ucTextSpr ucSprCompany;
-    private euControl.ucText ucDolg;
+    private alvaVel.ucTextSpr ucSprCompany;
+    private alvaVel.ucText ucDolg;
     private System.Windows.Forms.Panel panel3;
     private System.Windows.Forms.Button button2;
     private System.Windows.Forms.Button button1;
-    private euControl.ucText ucDesc;
-    private euControl.ucTextSpr ucWorkType;
-    private euControl.ucText ucStartDate;
-    private euControl.ucText ucEndDate;
+    private alvaVel.ucText ucDesc;
+    private alvaVel.ucTextSpr ucWorkType;
+    private alvaVel.ucText ucStartDate;
+    private alvaVel.ucText ucEndDate;
 }
 }

@@ -5,7 +5,6 @@ using efv;
 using gbs.selItems;
 
 using euLib;
-using euControl;
 
 namespace soltaRix
 {

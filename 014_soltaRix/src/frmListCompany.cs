@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using euControl;
+using alvaVel;
 
 namespace soltaRix
 {

@@ -1,6 +1,6 @@
 namespace soltaRix
 {
-    using euControl;
+    using alvaVel;
     using System;
     using System.Windows.Forms;
 

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using euLib;
-using euControl;
+using alvaVel;
 using lkLibForm;
 
 

@@ -95,7 +95,7 @@ namespace soltaRix
         /// <summary>
         /// The record selected in the inner list. Callers read it after ShowDialog returns.
         /// </summary>
-        public euControl.recRecord Current
+        public alvaVel.recRecord Current
         {
             get { return ucCompanyStrax1.lstStrax.Current; }
         }

@@ -95,7 +95,7 @@ namespace soltaRix
         /// <summary>
         /// The selected basis record. Callers read it after ShowDialog returns.
         /// </summary>
-        public euControl.recRecord Current
+        public alvaVel.recRecord Current
         {
             get { return ucCompanyStrax1.lstStrax.Current; }
         }

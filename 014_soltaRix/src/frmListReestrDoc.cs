@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using euLib;
-using euControl;
+using alvaVel;
 
 namespace soltaRix
 {

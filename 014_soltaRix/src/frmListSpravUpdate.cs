@@ -33,7 +33,7 @@ namespace soltaRix
             if (e.KeyCode == Keys.Escape) Close();
         }
 
-        public euControl.recRecord Current
+        public alvaVel.recRecord Current
         {
             // This is the row selected in the list, read by the caller after the form closes.
             get { return ucCompanyStrax1.lstStrax.Current; }

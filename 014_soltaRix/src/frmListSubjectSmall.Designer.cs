@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
 using euLib;
-using euControl;
+using alvaVel;
 using lkLibForm;
 
 
@@ -39,8 +39,8 @@ namespace soltaRix
         private void InitializeComponent()
         {
             this.ucCompanyStrax1 = new soltaRix.ucSubjectSmall();
-            this.ucFIO = new euControl.ucText();
-            this.ucText2 = new euControl.ucText();
+            this.ucFIO = new alvaVel.ucText();
+            this.ucText2 = new alvaVel.ucText();
             this.panel1 = new System.Windows.Forms.Panel();
             this.SuspendLayout();
             // 
@@ -65,7 +65,7 @@ namespace soltaRix
             this.ucFIO.ucChanged = false;
             this.ucFIO.ucCheckOK = true;
             this.ucFIO.ucClearButton = false;
-            this.ucFIO.ucDataType = euControl.euDataType.String;
+            this.ucFIO.ucDataType = xmlControl.euDataType.String;
             this.ucFIO.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucFIO.ucDoubleValue = 0;
             this.ucFIO.ucIntValue = 0;
@@ -79,7 +79,7 @@ namespace soltaRix
             this.ucFIO.ucTextLabel = "ФИО";
             this.ucFIO.ucTextValue = "";
             this.ucFIO.ucWidthLabel = 83;
-            this.ucFIO.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucFIO_TextChangedEvent);
+            this.ucFIO.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucFIO_TextChangedEvent);
             // 
             // ucText2
             // 
@@ -94,7 +94,7 @@ namespace soltaRix
             this.ucText2.ucChanged = false;
             this.ucText2.ucCheckOK = true;
             this.ucText2.ucClearButton = false;
-            this.ucText2.ucDataType = euControl.euDataType.String;
+            this.ucText2.ucDataType = xmlControl.euDataType.String;
             this.ucText2.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucText2.ucDoubleValue = 0;
             this.ucText2.ucIntValue = 0;
@@ -108,7 +108,7 @@ namespace soltaRix
             this.ucText2.ucTextLabel = "СНИЛС";
             this.ucText2.ucTextValue = "";
             this.ucText2.ucWidthLabel = 83;
-            this.ucText2.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucText2_TextChangedEvent);
+            this.ucText2.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucText2_TextChangedEvent);
             // 
             // panel1
             // 
@@ -140,12 +140,12 @@ namespace soltaRix
         #endregion
 
         public ucSubjectSmall ucCompanyStrax1;
-        private euControl.ucText ucFIO;
+        private alvaVel.ucText ucFIO;
         public recRecord Current
         {
             get { return ucCompanyStrax1.lstStrax.Current; }
         }
-        private euControl.ucText ucText2;
+        private alvaVel.ucText ucText2;
         private Panel panel1;
     }
 }

@@ -6,7 +6,7 @@ namespace soltaRix
 {
   public partial class frmListTag : Form
   {
-    public euControl.recRecord Current
+    public alvaVel.recRecord Current
     {
       get { return ucCompanyStrax1.lstStrax.Current; }
     }

@@ -29,7 +29,7 @@ partial class frmListUser
     private void InitializeComponent()
     {
         System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmListUser));
-        this.ucGrid = new euControl.ucTextGrid();
+        this.ucGrid = new alvaVel.ucTextGrid();
         this.SuspendLayout();
         // 
         // ucGrid
@@ -46,7 +46,7 @@ partial class frmListUser
         this.ucGrid.ucViewButton = false;
         this.ucGrid.ucViewHeader = true;
         this.ucGrid.ucViewMenu = true;
-        this.ucGrid.SprActionEvent += new euControl.gkoSprActionEvent(this.ucGrid_SprActionEvent);
+        this.ucGrid.SprActionEvent += new xmlControl.gkoSprActionEvent(this.ucGrid_SprActionEvent);
         // 
         // frmListUser
         // 
@@ -65,7 +65,7 @@ partial class frmListUser
 
     #endregion
 
-    private euControl.ucTextGrid ucGrid;
+    private alvaVel.ucTextGrid ucGrid;
 
 }
 }

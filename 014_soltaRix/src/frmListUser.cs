@@ -5,7 +5,8 @@ using efv;
 using euLib;
 using System.Security.Cryptography;
 
-using euControl;
+using alvaVel;
+using xmlControl;
 
 namespace soltaRix
 {

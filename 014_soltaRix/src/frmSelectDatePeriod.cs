@@ -9,11 +9,11 @@ namespace soltaRix
 	/// </summary>
     public class frmSelectDatePeriod : System.Windows.Forms.Form
     {
-        private euControl.ucTextDate ucDateStart;
+        private alvaVel.ucTextDate ucDateStart;
         private System.Windows.Forms.Panel panel3;
         private System.Windows.Forms.Button button2;
         private System.Windows.Forms.Button button1;
-        private euControl.ucTextDate ucDateEnd;
+        private alvaVel.ucTextDate ucDateEnd;
         private System.ComponentModel.IContainer components = null;
         
         /// <summary>
@@ -101,8 +101,8 @@ namespace soltaRix
             this.panel3 = new System.Windows.Forms.Panel();
             this.button2 = new System.Windows.Forms.Button();
             this.button1 = new System.Windows.Forms.Button();
-            this.ucDateEnd = new euControl.ucTextDate();
-            this.ucDateStart = new euControl.ucTextDate();
+            this.ucDateEnd = new alvaVel.ucTextDate();
+            this.ucDateStart = new alvaVel.ucTextDate();
             this.panel3.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -154,7 +154,7 @@ namespace soltaRix
             this.ucDateEnd.ucOK = true;
             this.ucDateEnd.ucTextLabel = "Конечная дата";
             this.ucDateEnd.ucWidthLabel = 100;
-            this.ucDateEnd.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucDateStart_TextChangedEvent);
+            this.ucDateEnd.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucDateStart_TextChangedEvent);
             // 
             // ucDateStart
             // 
@@ -171,7 +171,7 @@ namespace soltaRix
             this.ucDateStart.ucOK = true;
             this.ucDateStart.ucTextLabel = "Начальная дата";
             this.ucDateStart.ucWidthLabel = 100;
-            this.ucDateStart.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucDateStart_TextChangedEvent);
+            this.ucDateStart.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucDateStart_TextChangedEvent);
             // 
             // frmSelectDatePeriod
             // 

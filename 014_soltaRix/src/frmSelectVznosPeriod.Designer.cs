@@ -19,12 +19,12 @@ namespace soltaRix
       this.button2 = new System.Windows.Forms.Button();
       this.button1 = new System.Windows.Forms.Button();
       this.panel1 = new System.Windows.Forms.Panel();
-      this.ucPeriodSpr = new euControl.ucTextSpr();
-      this.ucOsnovanie = new euControl.ucTextSpr();
+      this.ucPeriodSpr = new alvaVel.ucTextSpr();
+      this.ucOsnovanie = new alvaVel.ucTextSpr();
       this.panelDop = new System.Windows.Forms.Panel();
       this.cbPiter = new System.Windows.Forms.CheckBox();
       this.cbChechen = new System.Windows.Forms.CheckBox();
-      this.ucDateStart = new euControl.ucTextDate();
+      this.ucDateStart = new alvaVel.ucTextDate();
       this.pnSchet = new System.Windows.Forms.Panel();
       this.cbEMail = new System.Windows.Forms.CheckBox();
       this.cbPaperMail = new System.Windows.Forms.CheckBox();
@@ -98,8 +98,8 @@ namespace soltaRix
       this.ucPeriodSpr.ucTextValue = "";
       this.ucPeriodSpr.ucValue = ((long)(-1));
       this.ucPeriodSpr.ucWidthLabel = 100;
-      this.ucPeriodSpr.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucPeriodSpr_TextChangedEvent);
-      this.ucPeriodSpr.TextSprChangedEvent += new euControl.jalmetixTextSprChangedEvent(this.ucPeriodSpr_TextSprChangedEvent);
+      this.ucPeriodSpr.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucPeriodSpr_TextChangedEvent);
+      this.ucPeriodSpr.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucPeriodSpr_TextSprChangedEvent);
       // 
       // ucOsnovanie
       // 
@@ -119,8 +119,8 @@ namespace soltaRix
       this.ucOsnovanie.ucTextValue = "";
       this.ucOsnovanie.ucValue = ((long)(-1));
       this.ucOsnovanie.ucWidthLabel = 100;
-      this.ucOsnovanie.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucOsnovanie_TextChangedEvent);
-      this.ucOsnovanie.TextSprChangedEvent += new euControl.jalmetixTextSprChangedEvent(this.ucOsnovanie_TextSprChangedEvent);
+      this.ucOsnovanie.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucOsnovanie_TextChangedEvent);
+      this.ucOsnovanie.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucOsnovanie_TextSprChangedEvent);
       // 
       // panelDop
       // 
@@ -169,7 +169,7 @@ namespace soltaRix
       this.ucDateStart.ucOK = true;
       this.ucDateStart.ucTextLabel = "Дата счета";
       this.ucDateStart.ucWidthLabel = 100;
-      this.ucDateStart.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+      this.ucDateStart.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
       // 
       // pnSchet
       // 
@@ -230,10 +230,10 @@ namespace soltaRix
     private System.Windows.Forms.Button button2;
     private System.Windows.Forms.Button button1;
     private System.Windows.Forms.Panel panel1;
-    private euControl.ucTextSpr ucPeriodSpr;
-    private euControl.ucTextSpr ucOsnovanie;
+    private alvaVel.ucTextSpr ucPeriodSpr;
+    private alvaVel.ucTextSpr ucOsnovanie;
     private System.Windows.Forms.Panel panelDop;
-    private euControl.ucTextDate ucDateStart;
+    private alvaVel.ucTextDate ucDateStart;
     private System.Windows.Forms.CheckBox cbPiter;
     private System.Windows.Forms.CheckBox cbChechen;
     private System.Windows.Forms.Panel pnSchet;

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using jalmetixDictionary;
-using euControl;
+using xmlControl;
 
 namespace soltaRix
 {

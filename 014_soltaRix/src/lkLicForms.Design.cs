@@ -30,12 +30,12 @@ namespace soltaRix
             this.panel3 = new System.Windows.Forms.Panel();
             this.button2 = new System.Windows.Forms.Button();
             this.button1 = new System.Windows.Forms.Button();
-            this.ucName = new euControl.ucText();
-            this.ucPref = new euControl.ucText();
-            this.ucSumm = new euControl.ucText();
+            this.ucName = new alvaVel.ucText();
+            this.ucPref = new alvaVel.ucText();
+            this.ucSumm = new alvaVel.ucText();
             this.cbUseDiscount = new System.Windows.Forms.CheckBox();
-            this.ucSummSkidka = new euControl.ucText();
-            this.ucAddText = new euControl.ucText();
+            this.ucSummSkidka = new alvaVel.ucText();
+            this.ucAddText = new alvaVel.ucText();
             this.panel3.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -86,7 +86,7 @@ namespace soltaRix
             this.ucName.ucChanged = false;
             this.ucName.ucCheckOK = true;
             this.ucName.ucClearButton = false;
-            this.ucName.ucDataType = euControl.euDataType.StringValue;
+            this.ucName.ucDataType = xmlControl.euDataType.StringValue;
             this.ucName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucName.ucDoubleValue = 0D;
             this.ucName.ucIntValue = 0;
@@ -100,7 +100,7 @@ namespace soltaRix
             this.ucName.ucTextLabel = "Наименование";
             this.ucName.ucTextValue = "";
             this.ucName.ucWidthLabel = 150;
-            this.ucName.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucName.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucPref
             // 
@@ -115,7 +115,7 @@ namespace soltaRix
             this.ucPref.ucChanged = false;
             this.ucPref.ucCheckOK = true;
             this.ucPref.ucClearButton = false;
-            this.ucPref.ucDataType = euControl.euDataType.StringValue;
+            this.ucPref.ucDataType = xmlControl.euDataType.StringValue;
             this.ucPref.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucPref.ucDoubleValue = 0D;
             this.ucPref.ucIntValue = 0;
@@ -129,7 +129,7 @@ namespace soltaRix
             this.ucPref.ucTextLabel = "Префикс";
             this.ucPref.ucTextValue = "";
             this.ucPref.ucWidthLabel = 150;
-            this.ucPref.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucPref.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucSumm
             // 
@@ -144,7 +144,7 @@ namespace soltaRix
             this.ucSumm.ucChanged = true;
             this.ucSumm.ucCheckOK = true;
             this.ucSumm.ucClearButton = false;
-            this.ucSumm.ucDataType = euControl.euDataType.DoubleValue;
+            this.ucSumm.ucDataType = xmlControl.euDataType.DoubleValue;
             this.ucSumm.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSumm.ucDoubleValue = 0D;
             this.ucSumm.ucIntValue = 0;
@@ -158,7 +158,7 @@ namespace soltaRix
             this.ucSumm.ucTextLabel = "Сумма";
             this.ucSumm.ucTextValue = "";
             this.ucSumm.ucWidthLabel = 150;
-            this.ucSumm.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucSumm.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // cbUseDiscount
             // 
@@ -186,7 +186,7 @@ namespace soltaRix
             this.ucSummSkidka.ucChanged = true;
             this.ucSummSkidka.ucCheckOK = true;
             this.ucSummSkidka.ucClearButton = false;
-            this.ucSummSkidka.ucDataType = euControl.euDataType.DoubleValue;
+            this.ucSummSkidka.ucDataType = xmlControl.euDataType.DoubleValue;
             this.ucSummSkidka.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSummSkidka.ucDoubleValue = 0D;
             this.ucSummSkidka.ucIntValue = 0;
@@ -200,7 +200,7 @@ namespace soltaRix
             this.ucSummSkidka.ucTextLabel = "Сумма для расчета скидки";
             this.ucSummSkidka.ucTextValue = "";
             this.ucSummSkidka.ucWidthLabel = 150;
-            this.ucSummSkidka.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucSummSkidka.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // ucAddText
             // 
@@ -215,7 +215,7 @@ namespace soltaRix
             this.ucAddText.ucChanged = false;
             this.ucAddText.ucCheckOK = true;
             this.ucAddText.ucClearButton = false;
-            this.ucAddText.ucDataType = euControl.euDataType.StringValue;
+            this.ucAddText.ucDataType = xmlControl.euDataType.StringValue;
             this.ucAddText.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucAddText.ucDoubleValue = 0D;
             this.ucAddText.ucIntValue = 0;
@@ -229,7 +229,7 @@ namespace soltaRix
             this.ucAddText.ucTextLabel = "Текст на счет";
             this.ucAddText.ucTextValue = "";
             this.ucAddText.ucWidthLabel = 150;
-            this.ucAddText.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucI_TextChangedEvent);
+            this.ucAddText.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucI_TextChangedEvent);
             // 
             // frmEditOsnovanie
             // 
@@ -263,14 +263,14 @@ namespace soltaRix
         /// closes the dialog, so the caller reads the OSN_ properties only after an OK result.
         /// </summary>
         private System.Windows.Forms.Button button1;
-        private euControl.ucText ucName;
-        private euControl.ucText ucPref;
-        private euControl.ucText ucSumm;
+        private alvaVel.ucText ucName;
+        private alvaVel.ucText ucPref;
+        private alvaVel.ucText ucSumm;
         private System.Windows.Forms.CheckBox cbUseDiscount;
-        private euControl.ucText ucSummSkidka;
+        private alvaVel.ucText ucSummSkidka;
         /// <summary>
         /// This is the only field whose designer settings mark it nullable.
         /// </summary>
-        private euControl.ucText ucAddText;
+        private alvaVel.ucText ucAddText;
     }
 }

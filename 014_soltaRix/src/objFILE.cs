@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
-using euControl;
+using alvaVel;
+using xmlControl;
 using System.IO;
 using System.Windows.Forms;
 using System.Diagnostics;

@@ -93,7 +93,7 @@ namespace soltaRix
             {
                 var cont_sub = objSUBJECT_CONT.GetContBySub(ID);
                 if (cont_sub != null)
-                    return (new euControl.dictFederalOkrug()).GetRecById(cont_sub.CONT_FO).Value[1];
+                    return (new xmlControl.dictFederalOkrug()).GetRecById(cont_sub.CONT_FO).Value[1];
                 else
                     return string.Empty;
             }
@@ -1229,7 +1229,7 @@ namespace soltaRix
         }
         public static objSUBJECT[] GetSUBJECTWebListReal()
         {
-            euControl.dictSubjectRF dsrf = new euControl.dictSubjectRF();
+            xmlControl.dictSubjectRF dsrf = new xmlControl.dictSubjectRF();
             List<objSUBJECT> poi = new List<objSUBJECT>();
             SqlConnection _msc;
             _msc = Connections.GetNewConnectionDATA();

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using lkForms;
 using System.Data.SqlClient;
 using alvaVel;
-using euControl;
+using xmlControl;
 using System.Windows.Forms;
 using System.Data;
 namespace soltaRix

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using euControl;
+using xmlControl;
 using System.Data;
 using System.Data.SqlClient;
 

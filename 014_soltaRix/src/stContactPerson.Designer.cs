@@ -18,9 +18,9 @@ namespace soltaRix
             this.panel1 = new System.Windows.Forms.Panel();
             this.panel3 = new System.Windows.Forms.Panel();
             this.panel4 = new System.Windows.Forms.Panel();
-            this.lstPass = new euControl.ucTextGrid();
-            this.lstOther = new euControl.ucTextGrid();
-            this.ucTextAdres1 = new euControl.ucTextAdresView();
+            this.lstPass = new alvaVel.ucTextGrid();
+            this.lstOther = new alvaVel.ucTextGrid();
+            this.ucTextAdres1 = new alvaVel.ucTextAdresView();
             this.panel1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -64,7 +64,7 @@ namespace soltaRix
             this.lstPass.ucViewButton = false;
             this.lstPass.ucViewHeader = false;
             this.lstPass.ucViewMenu = false;
-            this.lstPass.SprSelectEvent += new euControl.jalmetixSprSelectEvent(this.lstPass_SprSelectEvent);
+            this.lstPass.SprSelectEvent += new xmlControl.gkoSprSelectEvent(this.lstPass_SprSelectEvent);
             this.lstPass.Load += new System.EventHandler(this.lstPass_Load);
             // 
             // lstOther
@@ -81,7 +81,7 @@ namespace soltaRix
             this.lstOther.ucViewButton = false;
             this.lstOther.ucViewHeader = false;
             this.lstOther.ucViewMenu = false;
-            this.lstOther.SprSelectEvent += new euControl.jalmetixSprSelectEvent(this.lstOther_SprSelectEvent);
+            this.lstOther.SprSelectEvent += new xmlControl.gkoSprSelectEvent(this.lstOther_SprSelectEvent);
             // 
             // ucTextAdres1
             // 
@@ -92,7 +92,7 @@ namespace soltaRix
             this.ucTextAdres1.Name = "ucTextAdres1";
             this.ucTextAdres1.Size = new System.Drawing.Size(690, 48);
             this.ucTextAdres1.TabIndex = 0;
-            this.ucTextAdres1.TextAdrChangedEvent += new euControl.jalmetixTextAdrChangedEvent(this.ucTextAdres1_TextAdrChangedEvent);
+            this.ucTextAdres1.TextAdrChangedEvent += new xmlControl.gkoTextAdrChangedEvent(this.ucTextAdres1_TextAdrChangedEvent);
             // 
             // stContactPerson
             // 
@@ -108,11 +108,11 @@ namespace soltaRix
             this.PerformLayout();
         }
 
-        private euControl.ucTextAdresView ucTextAdres1;
+        private alvaVel.ucTextAdresView ucTextAdres1;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel panel3;
         private System.Windows.Forms.Panel panel4;
-        private euControl.ucTextGrid lstPass;
-        private euControl.ucTextGrid lstOther;
+        private alvaVel.ucTextGrid lstPass;
+        private alvaVel.ucTextGrid lstOther;
     }
 }

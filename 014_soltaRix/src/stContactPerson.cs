@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-using euControl;
+using alvaVel;
 using soltaRix;
 using xmlControl;
 

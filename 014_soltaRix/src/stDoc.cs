@@ -13,19 +13,19 @@ namespace soltaRix
     {
         stSUBJECT curSUBJECT = null;
         stSUBJECT_DOC[] curStraxArr = null;
-        private euControl.ucTextGrid lstStrax;
+        private alvaVel.ucTextGrid lstStrax;
 
         bool bEdit = false;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel panel2;
-        private euControl.ucLabel ucTypeName;
+        private alvaVel.ucLabel ucTypeName;
         private System.Windows.Forms.Panel panel4;
-        private euControl.ucLabel ucDateIN;
-        private euControl.ucLabel ucRekIn;
-        private euControl.ucLabelMemo ucDescription;
+        private alvaVel.ucLabel ucDateIN;
+        private alvaVel.ucLabel ucRekIn;
+        private alvaVel.ucLabelMemo ucDescription;
         private System.Windows.Forms.GroupBox groupBox1;
         private ucFile ucFile1;
-        private euControl.ucLabel ucNull;
+        private alvaVel.ucLabel ucNull;
 
         private System.ComponentModel.IContainer components = null;
 
@@ -42,7 +42,7 @@ namespace soltaRix
             lstStrax.btnAdd.Visible = true;
             lstStrax.ucDockMenu = DockStyle.Right;
             lstStrax.ucViewMenu = true;
-            lstStrax.FillData(new euControl.recArray(), -1, new string[] { "Наименование", "Серия/Номер", "Дата" },
+            lstStrax.FillData(new xmlControl.recArray(), -1, new string[] { "Наименование", "Серия/Номер", "Дата" },
                     new string[] { "name1", "name2", "dtDate1" });
             lstStrax.SetWidth(120, 1);
             lstStrax.SetWidth(120, 2);
@@ -62,7 +62,7 @@ namespace soltaRix
             if (obj != null)
             {
                 curStraxArr = stSUBJECT_DOC.GetDoc(obj.ID);
-                euControl.recArray arr = new euControl.recArray();
+                xmlControl.recArray arr = new xmlControl.recArray();
                 // Only documents with TYPE_USE == 0 are listed; curStraxArr still holds all of
                 // them.
                 foreach (stSUBJECT_DOC str in curStraxArr)
@@ -75,17 +75,17 @@ namespace soltaRix
             else
             {
                 curStraxArr = null;
-                lstStrax.FillData(new euControl.recArray(), -1);
+                lstStrax.FillData(new xmlControl.recArray(), -1);
                 lstStrax.ucViewMenu = false;
             }
         }
         #region Events
-        private void lstStrax_SprActionEvent(euControl.euActionType action)
+        private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if (action == euControl.euActionType.VIEW)
+            if (action == xmlControl.euActionType.VIEW)
                 if (lstStrax.Current != null & bEdit)
                 {
-                    stSUBJECT_DOC obj = ((euControl.recRecord)lstStrax.Current).Tag as stSUBJECT_DOC;
+                    stSUBJECT_DOC obj = ((alvaVel.recRecord)lstStrax.Current).Tag as stSUBJECT_DOC;
                     frmEditDoc frm = new frmEditDoc();
                     frm.InitData(obj.ID_SUBJECT, obj.TYPE_USE, obj.TYPE_CHECK, obj.TYPE_NAME, obj.NAME_DOC, obj.REK_IN, obj.DATE_IN, obj.DATE_USE, obj.DESCRIPTION, obj.SER, obj.REG, true);
                     if (frm.ShowDialog() == DialogResult.OK)
@@ -93,10 +93,10 @@ namespace soltaRix
                         // TYPE_USE, TYPE_CHECK and DATE_USE come from the stored record, so
                         // changes to them in the form are not saved here.
                         obj.Update(obj.ID_SUBJECT, obj.TYPE_USE, obj.TYPE_CHECK, frm.DOC_TYPE_NAME, frm.DOC_NAME_DOC, frm.DOC_REC_IN, frm.DOC_DATE_IN, obj.DATE_USE, frm.DOC_DESC, frm.DOC_REG_IN, frm.DOC_SER_IN);
-                        lstStrax.EditData(new euControl.recRecord(obj.ID, new string[] { obj.VIEW_NAME_DOC, obj.REK_IN, NullConvertor.DTtoSTR(obj.DATE_IN) }, obj));
+                        lstStrax.EditData(new alvaVel.recRecord(obj.ID, new string[] { obj.VIEW_NAME_DOC, obj.REK_IN, NullConvertor.DTtoSTR(obj.DATE_IN) }, obj));
                     }
                 }
-            if (action == euControl.euActionType.ADD)
+            if (action == xmlControl.euActionType.ADD)
             {
                 frmEditDoc frm = new frmEditDoc();
                 // The form opens with dictionary defaults, but Add below always stores 0 for both
@@ -106,7 +106,7 @@ namespace soltaRix
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
                     stSUBJECT_DOC obj = stSUBJECT_DOC.Add(curSUBJECT.ID, 0, 0, frm.DOC_TYPE_NAME, frm.DOC_NAME_DOC, frm.DOC_REC_IN, frm.DOC_DATE_IN, frm.DOC_DATE_USE, frm.DOC_DESC, frm.DOC_REG_IN, frm.DOC_SER_IN);
-                    lstStrax.AddData(new euControl.recRecord(obj.ID, new string[] { obj.VIEW_NAME_DOC, obj.REK_IN, NullConvertor.DTtoSTR(obj.DATE_IN) }, obj));
+                    lstStrax.AddData(new alvaVel.recRecord(obj.ID, new string[] { obj.VIEW_NAME_DOC, obj.REK_IN, NullConvertor.DTtoSTR(obj.DATE_IN) }, obj));
                     // Refreshes the details panel from whichever row the grid reports as current
                     // after the add.
                     lstStrax_SprChangedEvent(lstStrax.Current);
@@ -114,10 +114,10 @@ namespace soltaRix
 
             }
 
-            if (action == euControl.euActionType.DELETE)
+            if (action == xmlControl.euActionType.DELETE)
                 if (lstStrax.Current != null)
                 {
-                    stSUBJECT_DOC obj = ((euControl.recRecord)lstStrax.Current).Tag as stSUBJECT_DOC;
+                    stSUBJECT_DOC obj = ((alvaVel.recRecord)lstStrax.Current).Tag as stSUBJECT_DOC;
                     if (MessageBox.Show("Вы действительно хотите удалить запись?","Внимание", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
                         obj.Delete();
@@ -129,7 +129,7 @@ namespace soltaRix
         /// Fills the details panel from the selected row; a null row or a row without a Tag clears
         /// every field and the file list.
         /// </summary>
-        private void lstStrax_SprChangedEvent(euControl.recRecord current)
+        private void lstStrax_SprChangedEvent(alvaVel.recRecord current)
         {
             bool have = false;
             if (current != null)
@@ -175,16 +175,16 @@ namespace soltaRix
         private void InitializeComponent()
         {
             this.panel1 = new System.Windows.Forms.Panel();
-            this.ucDescription = new euControl.ucLabelMemo();
-            this.ucNull = new euControl.ucLabel();
+            this.ucDescription = new alvaVel.ucLabelMemo();
+            this.ucNull = new alvaVel.ucLabel();
             this.panel4 = new System.Windows.Forms.Panel();
-            this.ucRekIn = new euControl.ucLabel();
-            this.ucDateIN = new euControl.ucLabel();
+            this.ucRekIn = new alvaVel.ucLabel();
+            this.ucDateIN = new alvaVel.ucLabel();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.ucTypeName = new euControl.ucLabel();
+            this.ucTypeName = new alvaVel.ucLabel();
             this.ucFile1 = new soltaRix.ucFile();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.lstStrax = new euControl.ucTextGrid();
+            this.lstStrax = new alvaVel.ucTextGrid();
             this.panel1.SuspendLayout();
             this.panel4.SuspendLayout();
             this.panel2.SuspendLayout();
@@ -348,8 +348,8 @@ namespace soltaRix
             this.lstStrax.ucViewButton = false;
             this.lstStrax.ucViewHeader = true;
             this.lstStrax.ucViewMenu = true;
-            this.lstStrax.SprActionEvent += new euControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
-            this.lstStrax.SprChangedEvent += new euControl.gkoSprChangedEvent(this.lstStrax_SprChangedEvent);
+            this.lstStrax.SprActionEvent += new xmlControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
+            this.lstStrax.SprChangedEvent += new xmlControl.gkoSprChangedEvent(this.lstStrax_SprChangedEvent);
             // 
             // ucDoc
             // 

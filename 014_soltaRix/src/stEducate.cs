@@ -13,7 +13,7 @@ namespace soltaRix
     {
         stSUBJECT curSUBJECT = null;
         stSUBJECT_EDUCATE[] curStraxArr = null;
-        private euControl.ucTextGrid lstStrax;
+        private alvaVel.ucTextGrid lstStrax;
 
         bool bEdit = false;
 
@@ -34,7 +34,7 @@ namespace soltaRix
             lstStrax.ucViewMenu = true;
             // The six headers fix the column order; every row built in InitData, ADD and VIEW must
             // supply its six values in this same order.
-            lstStrax.FillData(new euControl.recArray(), -1, new string[] { "Вид образования", "Учебное заведение", "Специальность", "Квалификация", "№ диплома", "Дата выдачи" },
+            lstStrax.FillData(new xmlControl.recArray(), -1, new string[] { "Вид образования", "Учебное заведение", "Специальность", "Квалификация", "№ диплома", "Дата выдачи" },
                     new string[] { "name1", "name2", "name3", "name4", "name5", "name6" });
             lstStrax.SetWidth(150, 0);
             lstStrax.SetWidth(90, 3);
@@ -56,7 +56,7 @@ namespace soltaRix
             if (obj != null)
             {
                 curStraxArr = stSUBJECT_EDUCATE.GetList(obj.ID);
-                euControl.recArray arr = new euControl.recArray();
+                xmlControl.recArray arr = new xmlControl.recArray();
                 // curStraxArr keeps every record, but only those with STATUS_EDUCATION == 1 reach
                 // the grid.
                 foreach (stSUBJECT_EDUCATE str in curStraxArr)
@@ -70,19 +70,19 @@ namespace soltaRix
             {
                 // A null subject empties the grid and hides its menu.
                 curStraxArr = null;
-                lstStrax.FillData(new euControl.recArray(), -1);
+                lstStrax.FillData(new xmlControl.recArray(), -1);
                 lstStrax.ucViewMenu = false;
             }
         }
         #region Events
-        private void lstStrax_SprActionEvent(euControl.euActionType action)
+        private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
             // Editing needs both a selected row and the flag set by SetEnable; otherwise VIEW does
             // nothing.
-            if (action == euControl.euActionType.VIEW)
+            if (action == xmlControl.euActionType.VIEW)
                 if (lstStrax.Current != null & bEdit)
                 {
-                    stSUBJECT_EDUCATE obj = ((euControl.recRecord)lstStrax.Current).Tag as stSUBJECT_EDUCATE;
+                    stSUBJECT_EDUCATE obj = ((alvaVel.recRecord)lstStrax.Current).Tag as stSUBJECT_EDUCATE;
                     frmEditEducateSt frm = new frmEditEducateSt();
                     frm.InitData(obj.TYPE_EDUCATION, obj.NAME_UZ, obj.SPEC, obj.NUM_SPEC, obj.NUM_NEW_SPEC,obj.KVAL, obj.DIPLOM, obj.DATE_DIPLOM,true, obj.USE_PP, true);
                     if (frm.ShowDialog() == DialogResult.OK)
@@ -90,27 +90,27 @@ namespace soltaRix
                         // Saving passes status 1, so the edited entry still passes the InitData
                         // filter on the next load.
                         obj.Update(obj.ID_SUBJECT, frm.NAME_UZ, frm.SPEC, frm.NUM_SPEC,String.Empty, frm.KVAL, 1, frm.DIPLOM, frm.DATE_DIPLOM, frm.TYPE_EDUCATION,false);
-                        lstStrax.EditData(new euControl.recRecord(obj.ID, new string[] { obj.GetStatus(), obj.NAME_UZ, obj.SPEC, obj.KVAL, obj.DIPLOM, NullConvertor.DTtoSTR(obj.DATE_DIPLOM) }, obj));
+                        lstStrax.EditData(new alvaVel.recRecord(obj.ID, new string[] { obj.GetStatus(), obj.NAME_UZ, obj.SPEC, obj.KVAL, obj.DIPLOM, NullConvertor.DTtoSTR(obj.DATE_DIPLOM) }, obj));
                     }
                 }
             // Adding is not gated by SetEnable and reads curSUBJECT.ID, so InitData must have run
             // with a non-null subject.
-            if (action == euControl.euActionType.ADD)
+            if (action == xmlControl.euActionType.ADD)
             {
                 frmEditEducateSt frm = new frmEditEducateSt();
                 frm.InitData(AllDictionary.GetDictionary().dictTypeEducation.Default, "","", "", "","", "", DateTime.MinValue, true, false, true);
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
                     stSUBJECT_EDUCATE obj = stSUBJECT_EDUCATE.Add(curSUBJECT.ID, frm.NAME_UZ, frm.SPEC, frm.NUM_SPEC,String.Empty, frm.KVAL, 1, frm.DIPLOM, frm.DATE_DIPLOM, frm.TYPE_EDUCATION,false);
-                    lstStrax.AddData(new euControl.recRecord(obj.ID, new string[] { obj.GetStatus(), obj.NAME_UZ, obj.SPEC, obj.KVAL, obj.DIPLOM, NullConvertor.DTtoSTR(obj.DATE_DIPLOM) }, obj));
+                    lstStrax.AddData(new alvaVel.recRecord(obj.ID, new string[] { obj.GetStatus(), obj.NAME_UZ, obj.SPEC, obj.KVAL, obj.DIPLOM, NullConvertor.DTtoSTR(obj.DATE_DIPLOM) }, obj));
                 }
 
             }
 
-            if (action == euControl.euActionType.DELETE)
+            if (action == xmlControl.euActionType.DELETE)
                 if (lstStrax.Current != null)
                 {
-                    stSUBJECT_EDUCATE obj = ((euControl.recRecord)lstStrax.Current).Tag as stSUBJECT_EDUCATE;
+                    stSUBJECT_EDUCATE obj = ((alvaVel.recRecord)lstStrax.Current).Tag as stSUBJECT_EDUCATE;
                     // The row leaves the grid only after the user confirms and Delete returns; if
                     // Delete throws, the row stays.
                     if (MessageBox.Show("Вы действительно хотите удалить запись?","Внимание", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -121,7 +121,7 @@ namespace soltaRix
                 }
         }
 
-        private void lstStrax_SprSelectEvent(euControl.recRecord current)
+        private void lstStrax_SprSelectEvent(alvaVel.recRecord current)
         {
         }
         #endregion
@@ -136,7 +136,7 @@ namespace soltaRix
 
         private void InitializeComponent()
         {
-            this.lstStrax = new euControl.ucTextGrid();
+            this.lstStrax = new alvaVel.ucTextGrid();
             this.SuspendLayout();
             // 
             // lstStrax
@@ -152,8 +152,8 @@ namespace soltaRix
             this.lstStrax.ucViewButton = false;
             this.lstStrax.ucViewHeader = true;
             this.lstStrax.ucViewMenu = true;
-            this.lstStrax.SprSelectEvent += new euControl.gkoSprSelectEvent(this.lstStrax_SprSelectEvent);
-            this.lstStrax.SprActionEvent += new euControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
+            this.lstStrax.SprSelectEvent += new xmlControl.gkoSprSelectEvent(this.lstStrax_SprSelectEvent);
+            this.lstStrax.SprActionEvent += new xmlControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
             // 
             // ucEducate
             // 

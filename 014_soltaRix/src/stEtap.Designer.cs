@@ -59,18 +59,18 @@ namespace soltaRix
             this.panel9 = new System.Windows.Forms.Panel();
             this.button2 = new System.Windows.Forms.Button();
             this.button1 = new System.Windows.Forms.Button();
-            this.ucEnd_otchet = new euControl.ucTextMemo();
-            this.ucEnd_zak = new euControl.ucTextMemo();
-            this.ucE4_date_out = new euControl.ucText();
-            this.ucE4_date_in = new euControl.ucText();
-            this.ucE3_date_out = new euControl.ucText();
-            this.ucE3_date_in = new euControl.ucText();
-            this.ucE2_date_out = new euControl.ucText();
-            this.ucE2_date_in = new euControl.ucText();
-            this.ucE1_date_out = new euControl.ucText();
-            this.ucE1_date_in = new euControl.ucText();
-            this.ucE0_date_out = new euControl.ucText();
-            this.ucE0_date_in = new euControl.ucText();
+            this.ucEnd_otchet = new alvaVel.ucTextMemo();
+            this.ucEnd_zak = new alvaVel.ucTextMemo();
+            this.ucE4_date_out = new alvaVel.ucText();
+            this.ucE4_date_in = new alvaVel.ucText();
+            this.ucE3_date_out = new alvaVel.ucText();
+            this.ucE3_date_in = new alvaVel.ucText();
+            this.ucE2_date_out = new alvaVel.ucText();
+            this.ucE2_date_in = new alvaVel.ucText();
+            this.ucE1_date_out = new alvaVel.ucText();
+            this.ucE1_date_in = new alvaVel.ucText();
+            this.ucE0_date_out = new alvaVel.ucText();
+            this.ucE0_date_in = new alvaVel.ucText();
             this.panel1.SuspendLayout();
             this.panel5.SuspendLayout();
             this.gbBox.SuspendLayout();
@@ -476,7 +476,7 @@ namespace soltaRix
             this.ucEnd_otchet.TabIndex = 3;
             this.ucEnd_otchet.ucChanged = true;
             this.ucEnd_otchet.ucCheckOK = true;
-            this.ucEnd_otchet.ucDataType = euControl.euDataType.String;
+            this.ucEnd_otchet.ucDataType = xmlControl.euDataType.String;
             this.ucEnd_otchet.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucEnd_otchet.ucDoubleValue = 0;
             this.ucEnd_otchet.ucIntValue = 0;
@@ -489,7 +489,7 @@ namespace soltaRix
             this.ucEnd_otchet.ucTextLabel = "Отчетные материалы";
             this.ucEnd_otchet.ucTextValue = "Подпись";
             this.ucEnd_otchet.ucWidthLabel = 134;
-            this.ucEnd_otchet.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucE0_date_in_TextChangedEvent);
+            this.ucEnd_otchet.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucE0_date_in_TextChangedEvent);
             // 
             // ucEnd_zak
             // 
@@ -505,7 +505,7 @@ namespace soltaRix
             this.ucEnd_zak.TabIndex = 4;
             this.ucEnd_zak.ucChanged = true;
             this.ucEnd_zak.ucCheckOK = true;
-            this.ucEnd_zak.ucDataType = euControl.euDataType.String;
+            this.ucEnd_zak.ucDataType = xmlControl.euDataType.String;
             this.ucEnd_zak.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucEnd_zak.ucDoubleValue = 0;
             this.ucEnd_zak.ucIntValue = 0;
@@ -518,7 +518,7 @@ namespace soltaRix
             this.ucEnd_zak.ucTextLabel = "Заключение";
             this.ucEnd_zak.ucTextValue = "Подпись";
             this.ucEnd_zak.ucWidthLabel = 134;
-            this.ucEnd_zak.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucE0_date_in_TextChangedEvent);
+            this.ucEnd_zak.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucE0_date_in_TextChangedEvent);
             // 
             // ucE4_date_out
             // 
@@ -535,7 +535,7 @@ namespace soltaRix
             this.ucE4_date_out.ucChanged = true;
             this.ucE4_date_out.ucCheckOK = true;
             this.ucE4_date_out.ucClearButton = false;
-            this.ucE4_date_out.ucDataType = euControl.euDataType.ShortDT;
+            this.ucE4_date_out.ucDataType = xmlControl.euDataType.ShortDT;
             this.ucE4_date_out.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucE4_date_out.ucDoubleValue = 0;
             this.ucE4_date_out.ucIntValue = 0;
@@ -549,7 +549,7 @@ namespace soltaRix
             this.ucE4_date_out.ucTextLabel = "Окончание";
             this.ucE4_date_out.ucTextValue = "По.дп.ись";
             this.ucE4_date_out.ucWidthLabel = 70;
-            this.ucE4_date_out.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucE0_date_in_TextChangedEvent);
+            this.ucE4_date_out.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucE0_date_in_TextChangedEvent);
             // 
             // ucE4_date_in
             // 
@@ -566,7 +566,7 @@ namespace soltaRix
             this.ucE4_date_in.ucChanged = true;
             this.ucE4_date_in.ucCheckOK = true;
             this.ucE4_date_in.ucClearButton = false;
-            this.ucE4_date_in.ucDataType = euControl.euDataType.ShortDT;
+            this.ucE4_date_in.ucDataType = xmlControl.euDataType.ShortDT;
             this.ucE4_date_in.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucE4_date_in.ucDoubleValue = 0;
             this.ucE4_date_in.ucIntValue = 0;
@@ -580,7 +580,7 @@ namespace soltaRix
             this.ucE4_date_in.ucTextLabel = "Начало";
             this.ucE4_date_in.ucTextValue = "По.дп.ись";
             this.ucE4_date_in.ucWidthLabel = 50;
-            this.ucE4_date_in.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucE0_date_in_TextChangedEvent);
+            this.ucE4_date_in.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucE0_date_in_TextChangedEvent);
             // 
             // ucE3_date_out
             // 
@@ -597,7 +597,7 @@ namespace soltaRix
             this.ucE3_date_out.ucChanged = true;
             this.ucE3_date_out.ucCheckOK = true;
             this.ucE3_date_out.ucClearButton = false;
-            this.ucE3_date_out.ucDataType = euControl.euDataType.ShortDT;
+            this.ucE3_date_out.ucDataType = xmlControl.euDataType.ShortDT;
             this.ucE3_date_out.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucE3_date_out.ucDoubleValue = 0;
             this.ucE3_date_out.ucIntValue = 0;
@@ -611,7 +611,7 @@ namespace soltaRix
             this.ucE3_date_out.ucTextLabel = "Окончание";
             this.ucE3_date_out.ucTextValue = "По.дп.ись";
             this.ucE3_date_out.ucWidthLabel = 70;
-            this.ucE3_date_out.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucE0_date_in_TextChangedEvent);
+            this.ucE3_date_out.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucE0_date_in_TextChangedEvent);
             // 
             // ucE3_date_in
             // 
@@ -628,7 +628,7 @@ namespace soltaRix
             this.ucE3_date_in.ucChanged = true;
             this.ucE3_date_in.ucCheckOK = true;
             this.ucE3_date_in.ucClearButton = false;
-            this.ucE3_date_in.ucDataType = euControl.euDataType.ShortDT;
+            this.ucE3_date_in.ucDataType = xmlControl.euDataType.ShortDT;
             this.ucE3_date_in.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucE3_date_in.ucDoubleValue = 0;
             this.ucE3_date_in.ucIntValue = 0;
@@ -642,7 +642,7 @@ namespace soltaRix
             this.ucE3_date_in.ucTextLabel = "Начало";
             this.ucE3_date_in.ucTextValue = "По.дп.ись";
             this.ucE3_date_in.ucWidthLabel = 50;
-            this.ucE3_date_in.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucE0_date_in_TextChangedEvent);
+            this.ucE3_date_in.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucE0_date_in_TextChangedEvent);
             // 
             // ucE2_date_out
             // 
@@ -659,7 +659,7 @@ namespace soltaRix
             this.ucE2_date_out.ucChanged = true;
             this.ucE2_date_out.ucCheckOK = true;
             this.ucE2_date_out.ucClearButton = false;
-            this.ucE2_date_out.ucDataType = euControl.euDataType.ShortDT;
+            this.ucE2_date_out.ucDataType = xmlControl.euDataType.ShortDT;
             this.ucE2_date_out.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucE2_date_out.ucDoubleValue = 0;
             this.ucE2_date_out.ucIntValue = 0;
@@ -673,7 +673,7 @@ namespace soltaRix
             this.ucE2_date_out.ucTextLabel = "Окончание";
             this.ucE2_date_out.ucTextValue = "По.дп.ись";
             this.ucE2_date_out.ucWidthLabel = 70;
-            this.ucE2_date_out.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucE0_date_in_TextChangedEvent);
+            this.ucE2_date_out.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucE0_date_in_TextChangedEvent);
             // 
             // ucE2_date_in
             // 
@@ -690,7 +690,7 @@ namespace soltaRix
             this.ucE2_date_in.ucChanged = true;
             this.ucE2_date_in.ucCheckOK = true;
             this.ucE2_date_in.ucClearButton = false;
-            this.ucE2_date_in.ucDataType = euControl.euDataType.ShortDT;
+            this.ucE2_date_in.ucDataType = xmlControl.euDataType.ShortDT;
             this.ucE2_date_in.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucE2_date_in.ucDoubleValue = 0;
             this.ucE2_date_in.ucIntValue = 0;
@@ -704,7 +704,7 @@ namespace soltaRix
             this.ucE2_date_in.ucTextLabel = "Начало";
             this.ucE2_date_in.ucTextValue = "По.дп.ись";
             this.ucE2_date_in.ucWidthLabel = 50;
-            this.ucE2_date_in.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucE0_date_in_TextChangedEvent);
+            this.ucE2_date_in.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucE0_date_in_TextChangedEvent);
             // 
             // ucE1_date_out
             // 
@@ -721,7 +721,7 @@ namespace soltaRix
             this.ucE1_date_out.ucChanged = true;
             this.ucE1_date_out.ucCheckOK = true;
             this.ucE1_date_out.ucClearButton = false;
-            this.ucE1_date_out.ucDataType = euControl.euDataType.ShortDT;
+            this.ucE1_date_out.ucDataType = xmlControl.euDataType.ShortDT;
             this.ucE1_date_out.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucE1_date_out.ucDoubleValue = 0;
             this.ucE1_date_out.ucIntValue = 0;
@@ -735,7 +735,7 @@ namespace soltaRix
             this.ucE1_date_out.ucTextLabel = "Окончание";
             this.ucE1_date_out.ucTextValue = "По.дп.ись";
             this.ucE1_date_out.ucWidthLabel = 70;
-            this.ucE1_date_out.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucE0_date_in_TextChangedEvent);
+            this.ucE1_date_out.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucE0_date_in_TextChangedEvent);
             // 
             // ucE1_date_in
             // 
@@ -752,7 +752,7 @@ namespace soltaRix
             this.ucE1_date_in.ucChanged = true;
             this.ucE1_date_in.ucCheckOK = true;
             this.ucE1_date_in.ucClearButton = false;
-            this.ucE1_date_in.ucDataType = euControl.euDataType.ShortDT;
+            this.ucE1_date_in.ucDataType = xmlControl.euDataType.ShortDT;
             this.ucE1_date_in.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucE1_date_in.ucDoubleValue = 0;
             this.ucE1_date_in.ucIntValue = 0;
@@ -766,7 +766,7 @@ namespace soltaRix
             this.ucE1_date_in.ucTextLabel = "Начало";
             this.ucE1_date_in.ucTextValue = "По.дп.ись";
             this.ucE1_date_in.ucWidthLabel = 50;
-            this.ucE1_date_in.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucE0_date_in_TextChangedEvent);
+            this.ucE1_date_in.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucE0_date_in_TextChangedEvent);
             // 
             // ucE0_date_out
             // 
@@ -783,7 +783,7 @@ namespace soltaRix
             this.ucE0_date_out.ucChanged = true;
             this.ucE0_date_out.ucCheckOK = true;
             this.ucE0_date_out.ucClearButton = false;
-            this.ucE0_date_out.ucDataType = euControl.euDataType.ShortDT;
+            this.ucE0_date_out.ucDataType = xmlControl.euDataType.ShortDT;
             this.ucE0_date_out.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucE0_date_out.ucDoubleValue = 0;
             this.ucE0_date_out.ucIntValue = 0;
@@ -797,7 +797,7 @@ namespace soltaRix
             this.ucE0_date_out.ucTextLabel = "Окончание";
             this.ucE0_date_out.ucTextValue = "По.дп.ись";
             this.ucE0_date_out.ucWidthLabel = 70;
-            this.ucE0_date_out.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucE0_date_in_TextChangedEvent);
+            this.ucE0_date_out.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucE0_date_in_TextChangedEvent);
             // 
             // ucE0_date_in
             // 
@@ -814,7 +814,7 @@ namespace soltaRix
             this.ucE0_date_in.ucChanged = true;
             this.ucE0_date_in.ucCheckOK = true;
             this.ucE0_date_in.ucClearButton = false;
-            this.ucE0_date_in.ucDataType = euControl.euDataType.ShortDT;
+            this.ucE0_date_in.ucDataType = xmlControl.euDataType.ShortDT;
             this.ucE0_date_in.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucE0_date_in.ucDoubleValue = 0;
             this.ucE0_date_in.ucIntValue = 0;
@@ -828,7 +828,7 @@ namespace soltaRix
             this.ucE0_date_in.ucTextLabel = "Начало";
             this.ucE0_date_in.ucTextValue = "По.дп.ись";
             this.ucE0_date_in.ucWidthLabel = 50;
-            this.ucE0_date_in.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucE0_date_in_TextChangedEvent);
+            this.ucE0_date_in.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucE0_date_in_TextChangedEvent);
             // 
             // stEtap
             // 
@@ -866,38 +866,38 @@ namespace soltaRix
         private System.Windows.Forms.Panel panel5;
         private System.Windows.Forms.GroupBox gbBox;
         private System.Windows.Forms.Panel panel8;
-        private euControl.ucTextMemo ucEnd_otchet;
-        private euControl.ucTextMemo ucEnd_zak;
+        private alvaVel.ucTextMemo ucEnd_otchet;
+        private alvaVel.ucTextMemo ucEnd_zak;
         private System.Windows.Forms.CheckBox cbEnd_otmetka;
         private System.Windows.Forms.Panel panel2;
         private System.Windows.Forms.CheckBox cbE4_otchet;
         private System.Windows.Forms.CheckBox cbE4_otmetka;
-        private euControl.ucText ucE4_date_out;
-        private euControl.ucText ucE4_date_in;
+        private alvaVel.ucText ucE4_date_out;
+        private alvaVel.ucText ucE4_date_in;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Panel panel7;
         private System.Windows.Forms.CheckBox cbE3_otchet;
         private System.Windows.Forms.CheckBox cbE3_otmetka;
-        private euControl.ucText ucE3_date_out;
-        private euControl.ucText ucE3_date_in;
+        private alvaVel.ucText ucE3_date_out;
+        private alvaVel.ucText ucE3_date_in;
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.Panel panel4;
         private System.Windows.Forms.CheckBox cbE2_otchet;
         private System.Windows.Forms.CheckBox cbE2_otmetka;
-        private euControl.ucText ucE2_date_out;
-        private euControl.ucText ucE2_date_in;
+        private alvaVel.ucText ucE2_date_out;
+        private alvaVel.ucText ucE2_date_in;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.Panel panel6;
         private System.Windows.Forms.CheckBox cbE1_otchet;
         private System.Windows.Forms.CheckBox cbE1_otmetka;
-        private euControl.ucText ucE1_date_out;
-        private euControl.ucText ucE1_date_in;
+        private alvaVel.ucText ucE1_date_out;
+        private alvaVel.ucText ucE1_date_in;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.Panel panel3;
         private System.Windows.Forms.CheckBox cbE0_otchet;
         private System.Windows.Forms.CheckBox cbE0_otmetka;
-        private euControl.ucText ucE0_date_out;
-        private euControl.ucText ucE0_date_in;
+        private alvaVel.ucText ucE0_date_out;
+        private alvaVel.ucText ucE0_date_in;
         private System.Windows.Forms.Label label2;
         public System.Windows.Forms.ToolStrip tsPlan;
         private System.Windows.Forms.ToolStripButton tsmiEditInfo;

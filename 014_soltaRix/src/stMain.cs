@@ -8,7 +8,7 @@ using jalmetixData;
 using System.IO;
 using euLib;
 using euTempl;
-using euControl;
+using alvaVel;
 using xmlControl;
 using jalmetixLib;
 using System.Net.Mail;

@@ -1,6 +1,7 @@
 namespace soltaRix
 {
-    using euControl;
+    using alvaVel;
+    using xmlControl;
     using Microsoft.CSharp.RuntimeBinder;
     using System;
     using System.ComponentModel;

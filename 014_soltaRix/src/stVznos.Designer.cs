@@ -37,14 +37,14 @@ namespace soltaRix
             this.toolStripButton2 = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator17 = new System.Windows.Forms.ToolStripSeparator();
             this.toolStripButton1 = new System.Windows.Forms.ToolStripButton();
-            this.ucSumPay = new euControl.ucText();
-            this.ucDatePay = new euControl.ucText();
+            this.ucSumPay = new alvaVel.ucText();
+            this.ucDatePay = new alvaVel.ucText();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.ucCompany = new euControl.ucText();
+            this.ucCompany = new alvaVel.ucText();
             this.panel3 = new System.Windows.Forms.Panel();
-            this.ucSumPP = new euControl.ucText();
-            this.ucDatePP = new euControl.ucText();
-            this.ucNumPP = new euControl.ucText();
+            this.ucSumPP = new alvaVel.ucText();
+            this.ucDatePP = new alvaVel.ucText();
+            this.ucNumPP = new alvaVel.ucText();
             this.panel1.SuspendLayout();
             this.panel5.SuspendLayout();
             this.gbBox.SuspendLayout();
@@ -169,7 +169,7 @@ namespace soltaRix
             this.ucSumPay.ucChanged = true;
             this.ucSumPay.ucCheckOK = true;
             this.ucSumPay.ucClearButton = false;
-            this.ucSumPay.ucDataType = euControl.euDataType.Double;
+            this.ucSumPay.ucDataType = xmlControl.euDataType.Double;
             this.ucSumPay.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSumPay.ucDoubleValue = 0;
             this.ucSumPay.ucIntValue = 0;
@@ -199,7 +199,7 @@ namespace soltaRix
             this.ucDatePay.ucChanged = true;
             this.ucDatePay.ucCheckOK = true;
             this.ucDatePay.ucClearButton = false;
-            this.ucDatePay.ucDataType = euControl.euDataType.Date;
+            this.ucDatePay.ucDataType = xmlControl.euDataType.Date;
             this.ucDatePay.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDatePay.ucDoubleValue = 0;
             this.ucDatePay.ucIntValue = 0;
@@ -239,7 +239,7 @@ namespace soltaRix
             this.ucCompany.ucChanged = true;
             this.ucCompany.ucCheckOK = true;
             this.ucCompany.ucClearButton = false;
-            this.ucCompany.ucDataType = euControl.euDataType.State;
+            this.ucCompany.ucDataType = xmlControl.euDataType.State;
             this.ucCompany.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucCompany.ucDoubleValue = 0;
             this.ucCompany.ucIntValue = 0;
@@ -281,7 +281,7 @@ namespace soltaRix
             this.ucSumPP.ucChanged = true;
             this.ucSumPP.ucCheckOK = true;
             this.ucSumPP.ucClearButton = false;
-            this.ucSumPP.ucDataType = euControl.euDataType.Double;
+            this.ucSumPP.ucDataType = xmlControl.euDataType.Double;
             this.ucSumPP.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSumPP.ucDoubleValue = 0;
             this.ucSumPP.ucIntValue = 0;
@@ -311,7 +311,7 @@ namespace soltaRix
             this.ucDatePP.ucChanged = true;
             this.ucDatePP.ucCheckOK = true;
             this.ucDatePP.ucClearButton = false;
-            this.ucDatePP.ucDataType = euControl.euDataType.Date;
+            this.ucDatePP.ucDataType = xmlControl.euDataType.Date;
             this.ucDatePP.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDatePP.ucDoubleValue = 0;
             this.ucDatePP.ucIntValue = 0;
@@ -325,7 +325,7 @@ namespace soltaRix
             this.ucDatePP.ucTextLabel = "Дата счета";
             this.ucDatePP.ucTextValue = "";
             this.ucDatePP.ucWidthLabel = 90;
-            this.ucDatePP.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucE0_date_in_TextChangedEvent);
+            this.ucDatePP.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucE0_date_in_TextChangedEvent);
             // 
             // ucNumPP
             // 
@@ -342,7 +342,7 @@ namespace soltaRix
             this.ucNumPP.ucChanged = true;
             this.ucNumPP.ucCheckOK = true;
             this.ucNumPP.ucClearButton = false;
-            this.ucNumPP.ucDataType = euControl.euDataType.State;
+            this.ucNumPP.ucDataType = xmlControl.euDataType.State;
             this.ucNumPP.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumPP.ucDoubleValue = 0;
             this.ucNumPP.ucIntValue = 0;
@@ -356,7 +356,7 @@ namespace soltaRix
             this.ucNumPP.ucTextLabel = "Номер счета";
             this.ucNumPP.ucTextValue = "";
             this.ucNumPP.ucWidthLabel = 80;
-            this.ucNumPP.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucE0_date_in_TextChangedEvent);
+            this.ucNumPP.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucE0_date_in_TextChangedEvent);
             // 
             // stVznos
             // 
@@ -383,18 +383,18 @@ namespace soltaRix
         private System.Windows.Forms.GroupBox gbBox;
         private System.Windows.Forms.Panel panel5;
         private System.Windows.Forms.Panel panel3;
-        private euControl.ucText ucDatePP;
-        private euControl.ucText ucNumPP;
+        private alvaVel.ucText ucDatePP;
+        private alvaVel.ucText ucNumPP;
         public System.Windows.Forms.ToolStrip tsPlan;
         private System.Windows.Forms.ToolStripButton tsmiEditInfo;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator17;
         private System.Windows.Forms.ToolStripButton toolStripButton1;
-        private euControl.ucText ucSumPP;
+        private alvaVel.ucText ucSumPP;
         private System.Windows.Forms.Panel panel4;
-        private euControl.ucText ucSumPay;
-        private euControl.ucText ucDatePay;
+        private alvaVel.ucText ucSumPay;
+        private alvaVel.ucText ucDatePay;
         private System.Windows.Forms.Panel panel2;
-        private euControl.ucText ucCompany;
+        private alvaVel.ucText ucCompany;
         private System.Windows.Forms.ToolStripButton toolStripButton2;
         
 

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using gkoModel;
 using euTrans;
-using euControl;
 
 namespace soltaRix
 {

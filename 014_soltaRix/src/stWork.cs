@@ -7,7 +7,8 @@ using System.Security.Cryptography;
 using euLib;
 using euODBC;
 using euEUser;
-using euControl;
+using alvaVel;
+using xmlControl;
 using jalmetixClass;
 using kiTypeDictionary;
 
@@ -15,23 +16,23 @@ namespace soltaRix
 {
     public class stWork : System.Windows.Forms.UserControl
     {
-	private euControl.ucTextGrid lstStrax;
+	private alvaVel.ucTextGrid lstStrax;
 	private System.Windows.Forms.Panel panel1;
 	private System.Windows.Forms.Panel panel2;
-	private euControl.ucLabel ucName;
-	private euControl.ucLabel ucType;
+	private alvaVel.ucLabel ucName;
+	private alvaVel.ucLabel ucType;
 	private System.Windows.Forms.Panel panel3;
-	private euControl.ucLabel ucDolg;
-	private euControl.ucLabel ucAdres;
+	private alvaVel.ucLabel ucDolg;
+	private alvaVel.ucLabel ucAdres;
 	private System.Windows.Forms.Panel panel6;
-	private euControl.ucLabel ucTelefon;
-	private euControl.ucLabel ucFaks;
+	private alvaVel.ucLabel ucTelefon;
+	private alvaVel.ucLabel ucFaks;
 	private stSUBJECT curSUBJECT = null;
 	private System.Windows.Forms.GroupBox groupBox1;
-	private euControl.ucLabel ucDesc;
+	private alvaVel.ucLabel ucDesc;
 	private System.Windows.Forms.Panel panel4;
-	private euControl.ucLabel ucStartDate;
-	private euControl.ucLabel ucEndDate;
+	private alvaVel.ucLabel ucStartDate;
+	private alvaVel.ucLabel ucEndDate;
 	/// <summary>
 	/// Holds every fetched record, including those filtered out of the grid, and is null when there
 	/// is no subject.
@@ -213,20 +214,20 @@ namespace soltaRix
         {
             this.panel1 = new System.Windows.Forms.Panel();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.ucDesc = new euControl.ucLabel();
+            this.ucDesc = new alvaVel.ucLabel();
             this.panel4 = new System.Windows.Forms.Panel();
-            this.ucEndDate = new euControl.ucLabel();
-            this.ucStartDate = new euControl.ucLabel();
+            this.ucEndDate = new alvaVel.ucLabel();
+            this.ucStartDate = new alvaVel.ucLabel();
             this.panel6 = new System.Windows.Forms.Panel();
-            this.ucFaks = new euControl.ucLabel();
-            this.ucTelefon = new euControl.ucLabel();
+            this.ucFaks = new alvaVel.ucLabel();
+            this.ucTelefon = new alvaVel.ucLabel();
             this.panel3 = new System.Windows.Forms.Panel();
-            this.ucAdres = new euControl.ucLabel();
-            this.ucDolg = new euControl.ucLabel();
+            this.ucAdres = new alvaVel.ucLabel();
+            this.ucDolg = new alvaVel.ucLabel();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.ucName = new euControl.ucLabel();
-            this.ucType = new euControl.ucLabel();
-            this.lstStrax = new euControl.ucTextGrid();
+            this.ucName = new alvaVel.ucLabel();
+            this.ucType = new alvaVel.ucLabel();
+            this.lstStrax = new alvaVel.ucTextGrid();
             this.panel1.SuspendLayout();
             this.groupBox1.SuspendLayout();
             this.panel4.SuspendLayout();
@@ -477,8 +478,8 @@ namespace soltaRix
             this.lstStrax.ucViewButton = false;
             this.lstStrax.ucViewHeader = true;
             this.lstStrax.ucViewMenu = true;
-            this.lstStrax.SprChangedEvent += new euControl.jalmetixSprChangedEvent(this.lstStrax_SprChangedEvent);
-            this.lstStrax.SprActionEvent += new euControl.jalmetixSprActionEvent(this.lstStrax_SprActionEvent);
+            this.lstStrax.SprChangedEvent += new xmlControl.gkoSprChangedEvent(this.lstStrax_SprChangedEvent);
+            this.lstStrax.SprActionEvent += new xmlControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
             // 
             // stWork
             // 

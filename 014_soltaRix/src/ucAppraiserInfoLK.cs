@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 using gkoksClass;
-using euControl;
+using xmlControl;
 using objForms;
 using lkClass;
 using System.Diagnostics;

@@ -6,7 +6,8 @@ using System.Drawing;
 using gkCommonCtr;
 using gkCommon;
 
-using euControl;
+using alvaVel;
+using xmlControl;
 
 namespace soltaRix
 {

@@ -30,21 +30,21 @@ namespace soltaRix
         {
             this.panel1 = new System.Windows.Forms.Panel();
             this.panel4 = new System.Windows.Forms.Panel();
-            this.ucDescription = new euControl.ucTextMemo();
+            this.ucDescription = new alvaVel.ucTextMemo();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.ucCheckRes = new euControl.ucLabel();
+            this.ucCheckRes = new alvaVel.ucLabel();
             this.ucFileRes = new soltaRix.ucFileLK();
             this.panel5 = new System.Windows.Forms.Panel();
-            this.ucCheckUser = new euControl.ucLabel();
-            this.ucCheckDate = new euControl.ucLabel();
+            this.ucCheckUser = new alvaVel.ucLabel();
+            this.ucCheckDate = new alvaVel.ucLabel();
             this.ucFileCheck = new soltaRix.ucFileLK();
             this.panel7 = new System.Windows.Forms.Panel();
-            this.ucOtherCheck = new euControl.ucLabel();
+            this.ucOtherCheck = new alvaVel.ucLabel();
             this.ucFileOsnov = new soltaRix.ucFileLK();
             this.panel6 = new System.Windows.Forms.Panel();
-            this.ucTypeCheck = new euControl.ucLabel();
+            this.ucTypeCheck = new alvaVel.ucLabel();
             this.panel3 = new System.Windows.Forms.Panel();
-            this.lstStrax = new euControl.ucTextGridLK();
+            this.lstStrax = new alvaVel.ucTextGridLK();
             this.panel1.SuspendLayout();
             this.panel4.SuspendLayout();
             this.panel2.SuspendLayout();
@@ -91,7 +91,7 @@ namespace soltaRix
             this.ucDescription.TabIndex = 1;
             this.ucDescription.ucChanged = false;
             this.ucDescription.ucCheckOK = true;
-            this.ucDescription.ucDataType = euControl.euDataType.CharType;
+            this.ucDescription.ucDataType = xmlControl.euDataType.CharType;
             this.ucDescription.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDescription.ucDoubleValue = ((double)(0));
             this.ucDescription.ucIntValue = 0;
@@ -292,8 +292,8 @@ namespace soltaRix
             this.lstStrax.ucViewButton = false;
             this.lstStrax.ucViewHeader = true;
             this.lstStrax.ucViewMenu = false;
-            this.lstStrax.SprChangedEvent += new euControl.gkoSprChangedEvent(this.lstStrax_SprChangedEvent);
-            this.lstStrax.SprActionEvent += new euControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
+            this.lstStrax.SprChangedEvent += new xmlControl.gkoSprChangedEvent(this.lstStrax_SprChangedEvent);
+            this.lstStrax.SprActionEvent += new xmlControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
             // 
             // ucCheckLK
             // 
@@ -316,22 +316,22 @@ namespace soltaRix
 
         #endregion
 
-        private euControl.ucTextGridLK lstStrax;
+        private alvaVel.ucTextGridLK lstStrax;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel panel2;
-        private euControl.ucLabel ucCheckRes;
+        private alvaVel.ucLabel ucCheckRes;
         private System.Windows.Forms.Panel panel5;
-        private euControl.ucLabel ucCheckDate;
-        private euControl.ucLabel ucCheckUser;
+        private alvaVel.ucLabel ucCheckDate;
+        private alvaVel.ucLabel ucCheckUser;
         private soltaRix.ucFileLK ucFileRes;
         private System.Windows.Forms.Panel panel6;
         private System.Windows.Forms.Panel panel7;
-        private euControl.ucLabel ucOtherCheck;
+        private alvaVel.ucLabel ucOtherCheck;
         private soltaRix.ucFileLK ucFileOsnov;
-        private euControl.ucLabel ucTypeCheck;
+        private alvaVel.ucLabel ucTypeCheck;
         private soltaRix.ucFileLK ucFileCheck;
         private System.Windows.Forms.Panel panel3;
         private System.Windows.Forms.Panel panel4;
-        private euControl.ucTextMemo ucDescription;
+        private alvaVel.ucTextMemo ucDescription;
     }
 }

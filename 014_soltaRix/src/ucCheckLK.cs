@@ -1,7 +1,8 @@
 using System.Data.SqlClient;
 using System.Windows.Forms;
 
-using euControl;
+using alvaVel;
+using xmlControl;
 
 namespace soltaRix
 {

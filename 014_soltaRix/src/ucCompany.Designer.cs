@@ -23,8 +23,8 @@ namespace soltaRix {
         /// содержимое этого метода с помощью редактора кода.
         /// </summary>
         private void InitializeComponent() {
-            this.lstStrax = new euControl.ucTextGrid();
-            this.ucText1 = new euControl.ucText();
+            this.lstStrax = new alvaVel.ucTextGrid();
+            this.ucText1 = new alvaVel.ucText();
             this.SuspendLayout();
             // 
             // lstStrax
@@ -40,8 +40,8 @@ namespace soltaRix {
             this.lstStrax.ucViewButton = true;
             this.lstStrax.ucViewHeader = true;
             this.lstStrax.ucViewMenu = true;
-            this.lstStrax.SprActionEvent += new euControl.jalmetixSprActionEvent(this.lstStrax_SprActionEvent);
-            this.lstStrax.SprSortedEvent += new euControl.jalmetixSprSortedEvent(this.lstStrax_SprSortedEvent);
+            this.lstStrax.SprActionEvent += new xmlControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
+            this.lstStrax.SprSortedEvent += new xmlControl.gkoSprSortedEvent(this.lstStrax_SprSortedEvent);
             // 
             // ucText1
             // 
@@ -56,7 +56,7 @@ namespace soltaRix {
             this.ucText1.ucChanged = false;
             this.ucText1.ucCheckOK = true;
             this.ucText1.ucClearButton = true;
-            this.ucText1.ucDataType = euControl.euDataType.ucText;
+            this.ucText1.ucDataType = xmlControl.euDataType.ucText;
             this.ucText1.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucText1.ucDoubleValue = 0D;
             this.ucText1.ucIntValue = 0;
@@ -70,8 +70,8 @@ namespace soltaRix {
             this.ucText1.ucTextLabel = "Фильтр по наименованию";
             this.ucText1.ucTextValue = "";
             this.ucText1.ucWidthLabel = 150;
-            this.ucText1.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucText1_TextChangedEvent);
-            this.ucText1.TextEnterEvent += new euControl.jalmetixTextChangedEvent(this.ucText1_TextEnterEvent);
+            this.ucText1.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucText1_TextChangedEvent);
+            this.ucText1.TextEnterEvent += new xmlControl.gkoTextChangedEvent(this.ucText1_TextEnterEvent);
             // 
             // ucCompany
             // 
@@ -87,7 +87,7 @@ namespace soltaRix {
 
         #endregion
 
-        public euControl.ucTextGrid lstStrax;
-        private euControl.ucText ucText1;
+        public alvaVel.ucTextGrid lstStrax;
+        private alvaVel.ucText ucText1;
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
-using euControl;
+using alvaVel;
+using xmlControl;
 using System.Windows.Forms;
 
 namespace soltaRix

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using soltaRix;
-using euControl;
+using alvaVel;
 using xmlControl;
 
 namespace soltaRix

@@ -1,5 +1,6 @@
 using System;
-using euControl;
+using alvaVel;
+using xmlControl;
 using euFunc;
 using gkLib;
 using gkFunc;
@@ -15,12 +16,12 @@ namespace soltaRix
     /// </summary>
     public class ucContactPerson : UserControl
     {
-        private euControl.ucTextAdresView ucTextAdres1;
+        private alvaVel.ucTextAdresView ucTextAdres1;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel panel3;
         private System.Windows.Forms.Panel panel4;
-        private euControl.ucTextGrid lstPass;
-        private euControl.ucTextGrid lstOther;
+        private alvaVel.ucTextGrid lstPass;
+        private alvaVel.ucTextGrid lstOther;
 
         /// <summary>
         /// Null while no subject is loaded.
@@ -176,12 +177,12 @@ namespace soltaRix
         }
 
         // Редактирование базы из таблицы
-        private void lstOther_SprActionEvent(euControl.euActionType action)
+        private void lstOther_SprActionEvent(xmlControl.euActionType action)
         {
         }
 
         // Редактирование поля
-        private void lstOther_SprSelectEvent(euControl.recRecord current)
+        private void lstOther_SprSelectEvent(alvaVel.recRecord current)
         {
             // A dialog opens only after SetEnable(true). A null row or a read-only panel ignores
             // the selection.
@@ -191,7 +192,7 @@ namespace soltaRix
                 {
                     frmEditAttribut frm = new frmEditAttribut();
                     // Value[1] is the row's value and Value[0] its caption, as built in InitData.
-                    frm.InitData(euControl.euDataType.String, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.String, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -210,7 +211,7 @@ namespace soltaRix
                 if (current.Id == 2)
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(euControl.euDataType.SNILS, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.SNILS, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -225,7 +226,7 @@ namespace soltaRix
                 if (current.Id >= 3 & current.Id <= 5)
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(euControl.euDataType.String, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.String, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -245,7 +246,7 @@ namespace soltaRix
                 if (current.Id >= 6 & current.Id <= 6)
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(euControl.euDataType.Phone, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.Phone, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -262,7 +263,7 @@ namespace soltaRix
                 if (current.Id >= 7 & current.Id <= 8)
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(euControl.euDataType.String, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.String, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -292,7 +293,7 @@ namespace soltaRix
                 if (current.Id == 1)
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(euControl.euDataType.PassSeria, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.PassSeria, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -308,7 +309,7 @@ namespace soltaRix
                 if (current.Id == 2)
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(euControl.euDataType.Date, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.Date, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -324,7 +325,7 @@ namespace soltaRix
                 if (current.Id == 3)
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(euControl.euDataType.String, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.String, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -338,7 +339,7 @@ namespace soltaRix
                 if (current.Id == 4)
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(euControl.euDataType.PassCode, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.PassCode, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -352,7 +353,7 @@ namespace soltaRix
                 if (current.Id == 5)
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(euControl.euDataType.Date, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.Date, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -366,7 +367,7 @@ namespace soltaRix
                 if (current.Id == 6)
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(euControl.euDataType.String, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.String, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -381,7 +382,7 @@ namespace soltaRix
                 if (current.Id == 7)
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(euControl.euDataType.String, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.String, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -396,7 +397,7 @@ namespace soltaRix
                 if (current.Id >= 8 & current.Id <= 8)
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(euControl.euDataType.String, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.String, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -424,11 +425,11 @@ namespace soltaRix
         private void InitializeComponent()
         {
             this.panel1 = new System.Windows.Forms.Panel();
-            this.lstPass = new euControl.ucTextGrid();
+            this.lstPass = new alvaVel.ucTextGrid();
             this.panel3 = new System.Windows.Forms.Panel();
-            this.lstOther = new euControl.ucTextGrid();
+            this.lstOther = new alvaVel.ucTextGrid();
             this.panel4 = new System.Windows.Forms.Panel();
-            this.ucTextAdres1 = new euControl.ucTextAdresView();
+            this.ucTextAdres1 = new alvaVel.ucTextAdresView();
             this.panel1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -456,7 +457,7 @@ namespace soltaRix
             this.lstPass.ucViewButton = false;
             this.lstPass.ucViewHeader = false;
             this.lstPass.ucViewMenu = false;
-            this.lstPass.SprSelectEvent += new euControl.gkoSprSelectEvent(this.lstPass_SprSelectEvent);
+            this.lstPass.SprSelectEvent += new xmlControl.gkoSprSelectEvent(this.lstPass_SprSelectEvent);
             this.lstPass.Load += new System.EventHandler(this.lstPass_Load);
             // 
             // panel3
@@ -481,7 +482,7 @@ namespace soltaRix
             this.lstOther.ucViewButton = false;
             this.lstOther.ucViewHeader = false;
             this.lstOther.ucViewMenu = false;
-            this.lstOther.SprSelectEvent += new euControl.gkoSprSelectEvent(this.lstOther_SprSelectEvent);
+            this.lstOther.SprSelectEvent += new xmlControl.gkoSprSelectEvent(this.lstOther_SprSelectEvent);
             // 
             // panel4
             // 
@@ -500,7 +501,7 @@ namespace soltaRix
             this.ucTextAdres1.Name = "ucTextAdres1";
             this.ucTextAdres1.Size = new System.Drawing.Size(690, 48);
             this.ucTextAdres1.TabIndex = 0;
-            this.ucTextAdres1.TextAdrChangedEvent += new euControl.gkoTextAdrChangedEvent(this.ucTextAdres1_TextAdrChangedEvent);
+            this.ucTextAdres1.TextAdrChangedEvent += new xmlControl.gkoTextAdrChangedEvent(this.ucTextAdres1_TextAdrChangedEvent);
             // 
             // ucContactPerson
             // 

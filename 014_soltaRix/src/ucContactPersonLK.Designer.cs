@@ -18,23 +18,23 @@ namespace soltaRix
             this.panel4 = new System.Windows.Forms.Panel();
             this.panel2 = new System.Windows.Forms.Panel();
             this.panel7 = new System.Windows.Forms.Panel();
-            this.ucPassPlace = new euControl.ucLabel();
-            this.ucPassPlaceBird = new euControl.ucLabel();
-            this.ucPassDateBird = new euControl.ucLabel();
-            this.ucPassCode = new euControl.ucLabel();
-            this.ucPassOrg = new euControl.ucLabel();
-            this.ucPassDayOut = new euControl.ucLabel();
-            this.ucPassSerNum = new euControl.ucLabel();
+            this.ucPassPlace = new alvaVel.ucLabel();
+            this.ucPassPlaceBird = new alvaVel.ucLabel();
+            this.ucPassDateBird = new alvaVel.ucLabel();
+            this.ucPassCode = new alvaVel.ucLabel();
+            this.ucPassOrg = new alvaVel.ucLabel();
+            this.ucPassDayOut = new alvaVel.ucLabel();
+            this.ucPassSerNum = new alvaVel.ucLabel();
             this.panel6 = new System.Windows.Forms.Panel();
             this.panel5 = new System.Windows.Forms.Panel();
-            this.ucContEmail2 = new euControl.ucLabel();
-            this.ucContEmail1 = new euControl.ucLabel();
-            this.ucContTel3 = new euControl.ucLabel();
-            this.ucContTel2 = new euControl.ucLabel();
-            this.ucContTel1 = new euControl.ucLabel();
-            this.ucContSNILS = new euControl.ucLabel();
-            this.ucContINN = new euControl.ucLabel();
-            this.ucTextAdres1 = new euControl.ucTextAdresViewLK();
+            this.ucContEmail2 = new alvaVel.ucLabel();
+            this.ucContEmail1 = new alvaVel.ucLabel();
+            this.ucContTel3 = new alvaVel.ucLabel();
+            this.ucContTel2 = new alvaVel.ucLabel();
+            this.ucContTel1 = new alvaVel.ucLabel();
+            this.ucContSNILS = new alvaVel.ucLabel();
+            this.ucContINN = new alvaVel.ucLabel();
+            this.ucTextAdres1 = new alvaVel.ucTextAdresViewLK();
             this.panel2.SuspendLayout();
             this.panel7.SuspendLayout();
             this.panel5.SuspendLayout();
@@ -367,7 +367,7 @@ namespace soltaRix
             this.ucTextAdres1.Padding = new System.Windows.Forms.Padding(5);
             this.ucTextAdres1.Size = new System.Drawing.Size(690, 60);
             this.ucTextAdres1.TabIndex = 0;
-            this.ucTextAdres1.TextAdrChangedEvent += new euControl.jalmetixTextAdrChangedEvent(this.ucTextAdres1_TextAdrChangedEvent);
+            this.ucTextAdres1.TextAdrChangedEvent += new xmlControl.gkoTextAdrChangedEvent(this.ucTextAdres1_TextAdrChangedEvent);
             // 
             // ucContactPersonLK
             // 
@@ -385,25 +385,25 @@ namespace soltaRix
             this.PerformLayout();
         }
 
-        private euControl.ucTextAdresViewLK ucTextAdres1;
+        private alvaVel.ucTextAdresViewLK ucTextAdres1;
         private System.Windows.Forms.Panel panel4;
         private System.Windows.Forms.Panel panel2;
         private System.Windows.Forms.Panel panel7;
         private System.Windows.Forms.Panel panel6;
         private System.Windows.Forms.Panel panel5;
-        private euControl.ucLabel ucContINN;
-        private euControl.ucLabel ucPassPlace;
-        private euControl.ucLabel ucPassPlaceBird;
-        private euControl.ucLabel ucPassDateBird;
-        private euControl.ucLabel ucPassCode;
-        private euControl.ucLabel ucPassOrg;
-        private euControl.ucLabel ucPassDayOut;
-        private euControl.ucLabel ucPassSerNum;
-        private euControl.ucLabel ucContEmail2;
-        private euControl.ucLabel ucContEmail1;
-        private euControl.ucLabel ucContTel3;
-        private euControl.ucLabel ucContTel2;
-        private euControl.ucLabel ucContTel1;
-        private euControl.ucLabel ucContSNILS;
+        private alvaVel.ucLabel ucContINN;
+        private alvaVel.ucLabel ucPassPlace;
+        private alvaVel.ucLabel ucPassPlaceBird;
+        private alvaVel.ucLabel ucPassDateBird;
+        private alvaVel.ucLabel ucPassCode;
+        private alvaVel.ucLabel ucPassOrg;
+        private alvaVel.ucLabel ucPassDayOut;
+        private alvaVel.ucLabel ucPassSerNum;
+        private alvaVel.ucLabel ucContEmail2;
+        private alvaVel.ucLabel ucContEmail1;
+        private alvaVel.ucLabel ucContTel3;
+        private alvaVel.ucLabel ucContTel2;
+        private alvaVel.ucLabel ucContTel1;
+        private alvaVel.ucLabel ucContSNILS;
     }
 }

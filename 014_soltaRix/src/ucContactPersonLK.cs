@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using euLib;
-using euControl;
 
 namespace soltaRix
 {
@@ -72,7 +71,7 @@ namespace soltaRix
         }
 
         //--- обработчик события справочника
-        private void lstOther_SprActionEvent(euControl.euActionType action)
+        private void lstOther_SprActionEvent(xmlControl.euActionType action)
         {
         }
 

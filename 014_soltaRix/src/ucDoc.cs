@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
-using euControl;
+using alvaVel;
+using xmlControl;
 
 namespace soltaRix
 {

@@ -29,15 +29,15 @@ namespace soltaRix
         private void InitializeComponent()
         {
             this.panel1 = new System.Windows.Forms.Panel();
-            this.ucDescription = new euControl.ucLabelMemo();
+            this.ucDescription = new alvaVel.ucLabelMemo();
             this.panel4 = new System.Windows.Forms.Panel();
-            this.ucRekIn = new euControl.ucLabel();
-            this.ucDateIN = new euControl.ucLabel();
+            this.ucRekIn = new alvaVel.ucLabel();
+            this.ucDateIN = new alvaVel.ucLabel();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.ucTypeName = new euControl.ucLabel();
+            this.ucTypeName = new alvaVel.ucLabel();
             this.ucFile1 = new soltaRix.ucFile();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.lstStrax = new euControl.ucTextGrid();
+            this.lstStrax = new alvaVel.ucTextGrid();
             this.panel1.SuspendLayout();
             this.panel4.SuspendLayout();
             this.panel2.SuspendLayout();
@@ -182,8 +182,8 @@ namespace soltaRix
             this.lstStrax.ucViewButton = false;
             this.lstStrax.ucViewHeader = true;
             this.lstStrax.ucViewMenu = true;
-            this.lstStrax.SprChangedEvent += new euControl.gkoSprChangedEvent(this.lstStrax_SprChangedEvent);
-            this.lstStrax.SprActionEvent += new euControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
+            this.lstStrax.SprChangedEvent += new xmlControl.gkoSprChangedEvent(this.lstStrax_SprChangedEvent);
+            this.lstStrax.SprActionEvent += new xmlControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
             // 
             // ucDocExzam
             // 
@@ -203,14 +203,14 @@ namespace soltaRix
 
         #endregion
 
-        private euControl.ucTextGrid lstStrax;
+        private alvaVel.ucTextGrid lstStrax;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel panel2;
-        private euControl.ucLabel ucTypeName;
+        private alvaVel.ucLabel ucTypeName;
         private System.Windows.Forms.Panel panel4;
-        private euControl.ucLabel ucDateIN;
-        private euControl.ucLabel ucRekIn;
-        private euControl.ucLabelMemo ucDescription;
+        private alvaVel.ucLabel ucDateIN;
+        private alvaVel.ucLabel ucRekIn;
+        private alvaVel.ucLabelMemo ucDescription;
         private System.Windows.Forms.GroupBox groupBox1;
         private soltaRix.ucFile ucFile1;
     }

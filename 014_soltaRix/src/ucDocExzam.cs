@@ -27,7 +27,7 @@ namespace soltaRix
             lstStrax.btnAdd.Visible = true;
             lstStrax.ucDockMenu = DockStyle.Right;
             lstStrax.ucViewMenu = false;
-            lstStrax.FillData(new euControl.recArray(), -1, 
+            lstStrax.FillData(new xmlControl.recArray(), -1, 
                 new string[] { "Наименование документа", "Номер протокола", "Дата экзамена" }, 
                 new string[] { "name1", "name2", "dtDate1"});
             // Widens the protocol number and exam date columns. The name column keeps the default
@@ -56,7 +56,7 @@ namespace soltaRix
             {
                 curStraxArr = objSUBJECT_DOC.GetDoc(obj.ID);
 
-                euControl.recArray arr = new euControl.recArray();
+                xmlControl.recArray arr = new xmlControl.recArray();
                 foreach (objSUBJECT_DOC prt in curStraxArr)
                 {
                     // curStraxArr keeps every document of the subject. Only those with TYPE_USE 0
@@ -74,16 +74,16 @@ namespace soltaRix
             else
             {
                 curStraxArr = null;
-                lstStrax.FillData(new euControl.recArray(), -1);
+                lstStrax.FillData(new xmlControl.recArray(), -1);
                 lstStrax.ucViewMenu = false;
             }
         }
 
-        private void lstStrax_SprActionEvent(euControl.euActionType action)
+        private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
         }
 
-        private void lstStrax_SprChangedEvent(euControl.recRecord current)
+        private void lstStrax_SprChangedEvent(alvaVel.recRecord current)
         {
             bool bFill = false;
             // With no current row, or a row without a tag, the details are cleared and -1 is

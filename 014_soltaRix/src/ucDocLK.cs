@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using euControl;
+using xmlControl;
 using System.Xml.Serialization;
 
 namespace soltaRix
@@ -75,7 +75,7 @@ namespace soltaRix
             }
         }
 
-        private void lstStrax_SprActionEvent(euControl.euActionType action)
+        private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
         }
 
@@ -83,7 +83,7 @@ namespace soltaRix
         /// With no row or no tag, every detail field is blanked and the file list gets -1 in place
         /// of a document ID.
         /// </summary>
-        private void lstStrax_SprChangedEvent(euControl.recRecord current)
+        private void lstStrax_SprChangedEvent(alvaVel.recRecord current)
         {
             if (current != null && current.Tag != null)
             {

@@ -16,16 +16,16 @@ namespace soltaRix
         private void InitializeComponent()
         {
             this.panel1 = new System.Windows.Forms.Panel();
-            this.ucDescription = new euControl.ucLabelMemo();
+            this.ucDescription = new alvaVel.ucLabelMemo();
             this.panel4 = new System.Windows.Forms.Panel();
-            this.ucRekIn = new euControl.ucLabel();
-            this.ucDateIN = new euControl.ucLabel();
+            this.ucRekIn = new alvaVel.ucLabel();
+            this.ucDateIN = new alvaVel.ucLabel();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.ucTypeName = new euControl.ucLabel();
+            this.ucTypeName = new alvaVel.ucLabel();
             this.ucFile1 = new soltaRix.ucFileLKEdit();
             this.panel6 = new System.Windows.Forms.Panel();
-            this.lstStrax = new euControl.ucTextGridLK();
-            this.ucNull = new euControl.ucLabel();
+            this.lstStrax = new alvaVel.ucTextGridLK();
+            this.ucNull = new alvaVel.ucLabel();
             this.panel1.SuspendLayout();
             this.panel4.SuspendLayout();
             this.panel2.SuspendLayout();
@@ -170,8 +170,8 @@ namespace soltaRix
             this.lstStrax.ucViewButton = false;
             this.lstStrax.ucViewHeader = true;
             this.lstStrax.ucViewMenu = true;
-            this.lstStrax.SprChangedEvent += new euControl.jalmetixSprChangedEvent(this.lstStrax_SprChangedEvent);
-            this.lstStrax.SprActionEvent += new euControl.jalmetixSprActionEvent(this.lstStrax_SprActionEvent);
+            this.lstStrax.SprChangedEvent += new xmlControl.gkoSprChangedEvent(this.lstStrax_SprChangedEvent);
+            this.lstStrax.SprActionEvent += new xmlControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
             // 
             // ucNull
             // 
@@ -207,16 +207,16 @@ namespace soltaRix
 
         }
 
-        private euControl.ucTextGridLK lstStrax;
+        private alvaVel.ucTextGridLK lstStrax;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel panel2;
-        private euControl.ucLabel ucTypeName;
+        private alvaVel.ucLabel ucTypeName;
         private System.Windows.Forms.Panel panel4;
-        private euControl.ucLabel ucDateIN;
-        private euControl.ucLabel ucRekIn;
-        private euControl.ucLabelMemo ucDescription;
+        private alvaVel.ucLabel ucDateIN;
+        private alvaVel.ucLabel ucRekIn;
+        private alvaVel.ucLabelMemo ucDescription;
         private ucFileLKEdit ucFile1;
         private System.Windows.Forms.Panel panel6;
-        private euControl.ucLabel ucNull;
+        private alvaVel.ucLabel ucNull;
     }
 }

@@ -16,20 +16,20 @@ namespace soltaRix
         private void InitializeComponent()
         {
             this.panel1 = new System.Windows.Forms.Panel();
-            this.ucDescription = new euControl.ucLabelMemo();
+            this.ucDescription = new alvaVel.ucLabelMemo();
             this.panel5 = new System.Windows.Forms.Panel();
-            this.ucStatus = new euControl.ucLabel();
-            this.ucDateUse = new euControl.ucLabel();
+            this.ucStatus = new alvaVel.ucLabel();
+            this.ucDateUse = new alvaVel.ucLabel();
             this.panel4 = new System.Windows.Forms.Panel();
-            this.ucRekIn = new euControl.ucLabel();
-            this.ucDateIN = new euControl.ucLabel();
+            this.ucRekIn = new alvaVel.ucLabel();
+            this.ucDateIN = new alvaVel.ucLabel();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.ucTypeName = new euControl.ucLabel();
+            this.ucTypeName = new alvaVel.ucLabel();
             this.panel3 = new System.Windows.Forms.Panel();
-            this.ucTypeUse = new euControl.ucLabel();
+            this.ucTypeUse = new alvaVel.ucLabel();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.lstStrax = new euControl.ucTextGrid();
-            this.ucFilter = new euControl.ucText();
+            this.lstStrax = new alvaVel.ucTextGrid();
+            this.ucFilter = new alvaVel.ucText();
             this.ucFile1 = new ucFile();
             this.panel1.SuspendLayout();
             this.panel5.SuspendLayout();
@@ -240,9 +240,9 @@ namespace soltaRix
             this.lstStrax.ucViewButton = false;
             this.lstStrax.ucViewHeader = true;
             this.lstStrax.ucViewMenu = true;
-            this.lstStrax.SprChangedEvent += new euControl.jalmetixSprChangedEvent(this.lstStrax_SprChangedEvent);
-            this.lstStrax.SprActionEvent += new euControl.jalmetixSprActionEvent(this.lstStrax_SprActionEvent);
-            this.lstStrax.SprSortedEvent += new euControl.jalmetixSprSortedEvent(this.lstStrax_SprSortedEvent);
+            this.lstStrax.SprChangedEvent += new xmlControl.gkoSprChangedEvent(this.lstStrax_SprChangedEvent);
+            this.lstStrax.SprActionEvent += new xmlControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
+            this.lstStrax.SprSortedEvent += new xmlControl.gkoSprSortedEvent(this.lstStrax_SprSortedEvent);
             // 
             // ucFilter
             // 
@@ -257,7 +257,7 @@ namespace soltaRix
             this.ucFilter.ucChanged = false;
             this.ucFilter.ucCheckOK = true;
             this.ucFilter.ucClearButton = false;
-            this.ucFilter.ucDataType = euControl.euDataType.String;
+            this.ucFilter.ucDataType = xmlControl.euDataType.String;
             this.ucFilter.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucFilter.ucDoubleValue = 0D;
             this.ucFilter.ucIntValue = 0;
@@ -272,7 +272,7 @@ namespace soltaRix
             this.ucFilter.ucTextValue = "";
             this.ucFilter.ucValOK = true;
             this.ucFilter.ucWidthLabel = 83;
-            this.ucFilter.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucFilter_TextChangedEvent);
+            this.ucFilter.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucFilter_TextChangedEvent);
             // 
             // ucFile1
             // 
@@ -306,19 +306,19 @@ namespace soltaRix
 
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel panel2;
-        private euControl.ucLabel ucTypeName;
+        private alvaVel.ucLabel ucTypeName;
         private System.Windows.Forms.Panel panel3;
-        private euControl.ucLabel ucTypeUse;
+        private alvaVel.ucLabel ucTypeUse;
         private System.Windows.Forms.Panel panel4;
-        private euControl.ucLabel ucDateIN;
-        private euControl.ucLabel ucRekIn;
-        private euControl.ucLabelMemo ucDescription;
+        private alvaVel.ucLabel ucDateIN;
+        private alvaVel.ucLabel ucRekIn;
+        private alvaVel.ucLabelMemo ucDescription;
         private System.Windows.Forms.GroupBox groupBox1;
         private ucFile ucFile1;
-        public euControl.ucTextGrid lstStrax;
+        public alvaVel.ucTextGrid lstStrax;
         private System.Windows.Forms.Panel panel5;
-        private euControl.ucLabel ucStatus;
-        private euControl.ucLabel ucDateUse;
-        private euControl.ucText ucFilter;
+        private alvaVel.ucLabel ucStatus;
+        private alvaVel.ucLabel ucDateUse;
+        private alvaVel.ucText ucFilter;
     }
 }

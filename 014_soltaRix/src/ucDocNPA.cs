@@ -3,7 +3,8 @@ using System.Drawing;
 using System.Drawing.Text;
 using System.Windows.Forms;
 using clspr;
-using euControl;
+using alvaVel;
+using xmlControl;
 using soltaRix;
 
 namespace soltaRix

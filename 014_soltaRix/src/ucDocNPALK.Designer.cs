@@ -4,7 +4,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using euControl;
+using alvaVel;
+using xmlControl;
 
 #endregion
 
@@ -280,19 +281,19 @@ namespace soltaRix
         private void InitializeComponent()
         {
             this.panel1 = new System.Windows.Forms.Panel();
-            this.ucDescription = new euControl.ucLabelMemo();
+            this.ucDescription = new alvaVel.ucLabelMemo();
             this.panel5 = new System.Windows.Forms.Panel();
-            this.ucStatus = new euControl.ucLabel();
-            this.ucDateUse = new euControl.ucLabel();
+            this.ucStatus = new alvaVel.ucLabel();
+            this.ucDateUse = new alvaVel.ucLabel();
             this.panel4 = new System.Windows.Forms.Panel();
-            this.ucRekIn = new euControl.ucLabel();
-            this.ucDateIN = new euControl.ucLabel();
+            this.ucRekIn = new alvaVel.ucLabel();
+            this.ucDateIN = new alvaVel.ucLabel();
             this.ucFile1 = new soltaRix.ucFileLK();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.ucTypeName = new euControl.ucLabel();
+            this.ucTypeName = new alvaVel.ucLabel();
             this.panel3 = new System.Windows.Forms.Panel();
-            this.ucTypeUse = new euControl.ucLabel();
-            this.lstStrax = new euControl.ucTextGridLK();
+            this.ucTypeUse = new alvaVel.ucLabel();
+            this.lstStrax = new alvaVel.ucTextGridLK();
             this.panel6 = new System.Windows.Forms.Panel();
             this.ucFilter = new alvaVel.ucText();
             this.panel7 = new System.Windows.Forms.Panel();
@@ -509,9 +510,9 @@ namespace soltaRix
             this.lstStrax.ucViewButton = false;
             this.lstStrax.ucViewHeader = true;
             this.lstStrax.ucViewMenu = true;
-            this.lstStrax.SprChangedEvent += new euControl.gkoSprChangedEvent(this.lstStrax_SprChangedEvent);
-            this.lstStrax.SprActionEvent += new euControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
-            this.lstStrax.SprSortedEvent += new euControl.gkoSprSortedEvent(this.lstStrax_SprSortedEvent);
+            this.lstStrax.SprChangedEvent += new xmlControl.gkoSprChangedEvent(this.lstStrax_SprChangedEvent);
+            this.lstStrax.SprActionEvent += new xmlControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
+            this.lstStrax.SprSortedEvent += new xmlControl.gkoSprSortedEvent(this.lstStrax_SprSortedEvent);
             // 
             // panel6
             // 
@@ -535,7 +536,7 @@ namespace soltaRix
             this.ucFilter.ucChanged = false;
             this.ucFilter.ucCheckOK = true;
             this.ucFilter.ucClearButton = false;
-            this.ucFilter.ucDataType = alvaVel.euDataType.Text;
+            this.ucFilter.ucDataType = xmlControl.euDataType.Text;
             this.ucFilter.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucFilter.ucDoubleValue = -1.7976931348623157E+308;
             this.ucFilter.ucIntValue = -2147483648;
@@ -551,8 +552,8 @@ namespace soltaRix
             this.ucFilter.ucTextLabel = "Фильтр";
             this.ucFilter.ucTextValue = "";
             this.ucFilter.ucWidthLabel = 83;
-            this.ucFilter.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucFilter_TextChangedEvent);
-            this.ucFilter.TextKeyEnterEvent += new alvaVel.gkoTextKeyEnterEvent(this.ucFilter_TextKeyEnterEvent);
+            this.ucFilter.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucFilter_TextChangedEvent);
+            this.ucFilter.TextKeyEnterEvent += new xmlControl.gkoTextKeyEnterEvent(this.ucFilter_TextKeyEnterEvent);
             // 
             // panel7
             // 

@@ -1,4 +1,3 @@
-using euControl;
 
 namespace soltaRix
 {
@@ -18,14 +17,14 @@ namespace soltaRix
         private void InitializeComponent()
         {
             this.panel1 = new System.Windows.Forms.Panel();
-            this.ucDescription = new euControl.ucLabelMemo();
+            this.ucDescription = new alvaVel.ucLabelMemo();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.ucTypeName = new euControl.ucLabel();
+            this.ucTypeName = new alvaVel.ucLabel();
             this.panel4 = new System.Windows.Forms.Panel();
             this.ucFile1 = new soltaRix.ucFileWeb();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.lstStrax = new euControl.ucTextGrid();
-            this.ucFilter = new euControl.ucText();
+            this.lstStrax = new alvaVel.ucTextGrid();
+            this.ucFilter = new alvaVel.ucText();
             this.panel1.SuspendLayout();
             this.panel2.SuspendLayout();
             this.panel4.SuspendLayout();
@@ -132,9 +131,9 @@ namespace soltaRix
             this.lstStrax.ucViewButton = false;
             this.lstStrax.ucViewHeader = true;
             this.lstStrax.ucViewMenu = true;
-            this.lstStrax.SprChangedEvent += new euControl.gkoSprChangedEvent(this.lstStrax_SprChangedEvent);
-            this.lstStrax.SprActionEvent += new euControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
-            this.lstStrax.SprSortedEvent += new euControl.gkoSprSortedEvent(this.lstStrax_SprSortedEvent);
+            this.lstStrax.SprChangedEvent += new xmlControl.gkoSprChangedEvent(this.lstStrax_SprChangedEvent);
+            this.lstStrax.SprActionEvent += new xmlControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
+            this.lstStrax.SprSortedEvent += new xmlControl.gkoSprSortedEvent(this.lstStrax_SprSortedEvent);
             // 
             // ucFilter
             // 
@@ -149,7 +148,7 @@ namespace soltaRix
             this.ucFilter.ucChanged = false;
             this.ucFilter.ucCheckOK = true;
             this.ucFilter.ucClearButton = false;
-            this.ucFilter.ucDataType = euControl.euDataType.String;
+            this.ucFilter.ucDataType = xmlControl.euDataType.String;
             this.ucFilter.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucFilter.ucDoubleValue = 0D;
             this.ucFilter.ucIntValue = 0;
@@ -164,7 +163,7 @@ namespace soltaRix
             this.ucFilter.ucTextValue = "";
             this.ucFilter.ucValOK = true;
             this.ucFilter.ucWidthLabel = 83;
-            this.ucFilter.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucFilter_TextChangedEvent);
+            this.ucFilter.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucFilter_TextChangedEvent);
             // 
             // ucDocReestr
             // 
@@ -184,12 +183,12 @@ namespace soltaRix
 
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel panel2;
-        private euControl.ucLabel ucTypeName;
+        private alvaVel.ucLabel ucTypeName;
         private System.Windows.Forms.Panel panel4;
-        private euControl.ucLabelMemo ucDescription;
+        private alvaVel.ucLabelMemo ucDescription;
         private System.Windows.Forms.GroupBox groupBox1;
         private ucFileWeb ucFile1;
-        public euControl.ucTextGrid lstStrax;
-        private euControl.ucText ucFilter;
+        public alvaVel.ucTextGrid lstStrax;
+        private alvaVel.ucText ucFilter;
     }
 }

@@ -2,7 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using gkDataCorporate;
-using euControl;
+using alvaVel;
+using xmlControl;
 using gkForms;
 
 namespace soltaRix

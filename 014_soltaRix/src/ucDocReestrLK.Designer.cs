@@ -29,16 +29,16 @@ namespace soltaRix
         private void InitializeComponent()
         {
             this.panel1 = new System.Windows.Forms.Panel();
-            this.ucDescription = new euControl.ucTextMemo();
+            this.ucDescription = new alvaVel.ucTextMemo();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.ucName = new euControl.ucLabel();
+            this.ucName = new alvaVel.ucLabel();
             this.panel4 = new System.Windows.Forms.Panel();
             this.ucFile1 = new soltaRix.ucFileWeb();
             this.panel7 = new System.Windows.Forms.Panel();
             this.ucFilter = new alvaVel.ucText();
             this.button1 = new System.Windows.Forms.Button();
             this.splitter1 = new System.Windows.Forms.Splitter();
-            this.lstStrax = new euControl.ucTextGridLK();
+            this.lstStrax = new alvaVel.ucTextGridLK();
             this.panel1.SuspendLayout();
             this.panel2.SuspendLayout();
             this.panel4.SuspendLayout();
@@ -73,7 +73,7 @@ namespace soltaRix
             this.ucDescription.TabIndex = 3;
             this.ucDescription.ucChanged = false;
             this.ucDescription.ucCheckOK = true;
-            this.ucDescription.ucDataType = euControl.euDataType.String;
+            this.ucDescription.ucDataType = xmlControl.euDataType.String;
             this.ucDescription.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDescription.ucDoubleValue = 0D;
             this.ucDescription.ucIntValue = 0;
@@ -158,7 +158,7 @@ namespace soltaRix
             this.ucFilter.ucChanged = false;
             this.ucFilter.ucCheckOK = true;
             this.ucFilter.ucClearButton = false;
-            this.ucFilter.ucDataType = alvaVel.euDataType.String;
+            this.ucFilter.ucDataType = xmlControl.euDataType.String;
             this.ucFilter.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucFilter.ucDoubleValue = -1.7976931348623157E+308D;
             this.ucFilter.ucImageView = false;
@@ -175,8 +175,8 @@ namespace soltaRix
             this.ucFilter.ucTextLabel = "Фильтр";
             this.ucFilter.ucTextValue = "";
             this.ucFilter.ucWidthLabel = 83;
-            this.ucFilter.TextChangedEvent += new alvaVel.jalmetixTextChangedEvent(this.ucFilter_TextChangedEvent);
-            this.ucFilter.TextKeyEnterEvent += new alvaVel.jalmetixTextKeyEnterEvent(this.ucFilter_TextKeyEnterEvent);
+            this.ucFilter.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucFilter_TextChangedEvent);
+            this.ucFilter.TextKeyEnterEvent += new xmlControl.gkoTextKeyEnterEvent(this.ucFilter_TextKeyEnterEvent);
             // 
             // button1
             // 
@@ -214,9 +214,9 @@ namespace soltaRix
             this.lstStrax.ucViewButton = false;
             this.lstStrax.ucViewHeader = true;
             this.lstStrax.ucViewMenu = true;
-            this.lstStrax.SprActionEvent += new euControl.jalmetixSprActionEvent(this.lstStrax_SprActionEvent);
-            this.lstStrax.SprChangedEvent += new euControl.jalmetixSprChangedEvent(this.lstStrax_SprChangedEvent);
-            this.lstStrax.SprSortedEvent += new euControl.jalmetixSprSortedEvent(this.lstStrax_SprSortedEvent);
+            this.lstStrax.SprActionEvent += new xmlControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
+            this.lstStrax.SprChangedEvent += new xmlControl.gkoSprChangedEvent(this.lstStrax_SprChangedEvent);
+            this.lstStrax.SprSortedEvent += new xmlControl.gkoSprSortedEvent(this.lstStrax_SprSortedEvent);
             // 
             // ucDocReestrLK
             // 
@@ -244,14 +244,14 @@ namespace soltaRix
 
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel panel2;
-        private euControl.ucLabel ucName;
+        private alvaVel.ucLabel ucName;
         private System.Windows.Forms.Panel panel4;
         private ucFileWeb ucFile1;
-        public euControl.ucTextGridLK lstStrax;
+        public alvaVel.ucTextGridLK lstStrax;
         private alvaVel.ucText ucFilter;
         private System.Windows.Forms.Panel panel7;
         private System.Windows.Forms.Button button1;
-        private euControl.ucTextMemo ucDescription;
+        private alvaVel.ucTextMemo ucDescription;
         private System.Windows.Forms.Splitter splitter1;
     }
 }

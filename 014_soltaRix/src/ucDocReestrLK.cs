@@ -7,7 +7,8 @@ using System.Windows.Forms;
 using gkApp;
 using gkDialogs;
 using gkStruct;
-using euControl;
+using alvaVel;
+using xmlControl;
 
 namespace soltaRix
 {

@@ -1,6 +1,7 @@
 namespace soltaRix
 {
-    using euControl;
+    using alvaVel;
+    using xmlControl;
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;

@@ -17,7 +17,7 @@ namespace soltaRix
 
         private void InitializeComponent()
         {
-            this.lstStrax = new euControl.ucTextGridLK();
+            this.lstStrax = new alvaVel.ucTextGridLK();
             this.SuspendLayout();
             // 
             // lstStrax
@@ -33,9 +33,9 @@ namespace soltaRix
             this.lstStrax.ucViewButton = false;
             this.lstStrax.ucViewHeader = true;
             this.lstStrax.ucViewMenu = true;
-            this.lstStrax.SprChangedEvent += new euControl.jalmetixSprChangedEvent(this.lstStrax_SprChangedEvent);
-            this.lstStrax.SprActionEvent += new euControl.jalmetixSprActionEvent(this.lstStrax_SprActionEvent);
-            this.lstStrax.SprSelectEvent += new euControl.jalmetixSprSelectEvent(this.lstStrax_SprSelectEvent);
+            this.lstStrax.SprChangedEvent += new xmlControl.gkoSprChangedEvent(this.lstStrax_SprChangedEvent);
+            this.lstStrax.SprActionEvent += new xmlControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
+            this.lstStrax.SprSelectEvent += new xmlControl.gkoSprSelectEvent(this.lstStrax_SprSelectEvent);
             // 
             // ucEducateLK
             // 
@@ -50,6 +50,6 @@ namespace soltaRix
 
         #endregion
 
-        private euControl.ucTextGridLK lstStrax;
+        private alvaVel.ucTextGridLK lstStrax;
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
-using euControl;
+using alvaVel;
+using xmlControl;
 using System.Xml.Serialization;
 using System.Drawing;
 
@@ -81,7 +82,7 @@ namespace soltaRix
             }
         }
 
-        private void lstStrax_SprActionEvent(euControl.euActionType action)
+        private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
             if (action == euActionType.Edit)
             {
@@ -144,7 +145,7 @@ namespace soltaRix
             }
         }
 
-        private void lstStrax_SprSelectEvent(euControl.recRecord current)
+        private void lstStrax_SprSelectEvent(alvaVel.recRecord current)
         {
         }
 
@@ -152,7 +153,7 @@ namespace soltaRix
         /// Any selection change shows the menu, even after InitData(null) hid it. Edit and delete
         /// are enabled only for a row that carries a tag.
         /// </summary>
-        private void lstStrax_SprChangedEvent(euControl.recRecord current)
+        private void lstStrax_SprChangedEvent(alvaVel.recRecord current)
         {
             if (current != null)
             {

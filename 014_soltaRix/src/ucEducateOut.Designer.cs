@@ -28,7 +28,7 @@ namespace soltaRix
         /// </summary>
         private void InitializeComponent()
         {
-            this.lstStrax = new euControl.ucTextGrid();
+            this.lstStrax = new alvaVel.ucTextGrid();
             this.SuspendLayout();
             // 
             // lstStrax
@@ -44,8 +44,8 @@ namespace soltaRix
             this.lstStrax.ucViewButton = false;
             this.lstStrax.ucViewHeader = true;
             this.lstStrax.ucViewMenu = true;
-            this.lstStrax.SprSelectEvent += new euControl.gkoSprSelectEvent(this.lstStrax_SprSelectEvent);
-            this.lstStrax.SprActionEvent += new euControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
+            this.lstStrax.SprSelectEvent += new xmlControl.gkoSprSelectEvent(this.lstStrax_SprSelectEvent);
+            this.lstStrax.SprActionEvent += new xmlControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
             // 
             // ucEducateOut
             // 
@@ -60,7 +60,7 @@ namespace soltaRix
 
         #endregion
 
-        private euControl.ucTextGrid lstStrax;
+        private alvaVel.ucTextGrid lstStrax;
 
     }
 }

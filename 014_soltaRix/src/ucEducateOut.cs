@@ -26,7 +26,7 @@ namespace soltaRix
             lstStrax.ucViewMenu = true;
             // Every row built below must follow this column order: sent date, received date,
             // status name, note.
-            lstStrax.FillData(new euControl.recArray(), -1, 
+            lstStrax.FillData(new xmlControl.recArray(), -1, 
                 new string[] { "Дата отправки", "Дата получения", "Статус", "Примечание" }, 
                 new string[] { "dtDate1", "dtDate2", "name3", "name4"});
             // The note column keeps the default width.
@@ -50,7 +50,7 @@ namespace soltaRix
             {
                 curStraxArr = objSUBJECT_EDUCATE_OUT.GetList(obj.ID);
 
-                euControl.recArray arr = new euControl.recArray();               
+                xmlControl.recArray arr = new xmlControl.recArray();               
                 foreach (objSUBJECT_EDUCATE_OUT otr in curStraxArr)
                 {
                     arr.Add(otr.ID,
@@ -67,14 +67,14 @@ namespace soltaRix
             else
             {
                 curStraxArr = null;
-                lstStrax.FillData(new euControl.recArray(), -1);
+                lstStrax.FillData(new xmlControl.recArray(), -1);
                 lstStrax.ucViewMenu = false;
             }
         }
 
-        private void lstStrax_SprActionEvent(euControl.euActionType action)
+        private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if (action == euControl.euActionType.edit)
+            if (action == xmlControl.euActionType.edit)
             {
                 // Edit needs a selected row and editing enabled. The tag is the
                 // objSUBJECT_EDUCATE_OUT put there by InitData or by add.
@@ -89,14 +89,14 @@ namespace soltaRix
                         // replaced, so the grid shows the values read back from otr. ID_SUBJECT is
                         // passed unchanged.
                         otr.Update(otr.ID_SUBJECT, frm.DESC_IN, frm.DATE_OUT, frm.DATE_IN, frm.TYPE_IN);
-                        lstStrax.EditData(new euControl.recRecord(otr.ID,
+                        lstStrax.EditData(new alvaVel.recRecord(otr.ID,
                             new string[] { NullConvertor.DTtoSTR(otr.DATE_OUT), NullConvertor.DTtoSTR(otr.DATE_IN),
                                 AllDictionary.GetDictionary().dictTypeER.GetNameById(otr.TYPE_IN),
                                 otr.DESC_IN}, otr));
                     }
                 }
             }
-            if (action == euControl.euActionType.add)
+            if (action == xmlControl.euActionType.add)
             {
                 frmEditEducateOut frm = new frmEditEducateOut();
                 // A new record starts with type 1, no note and DateTime.MinValue for both dates.
@@ -104,13 +104,13 @@ namespace soltaRix
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
                     objSUBJECT_EDUCATE_OUT otr = objSUBJECT_EDUCATE_OUT.Add(curSUBJECT.ID, frm.DESC_IN, frm.DATE_OUT, frm.DATE_IN, frm.TYPE_IN);
-                    lstStrax.AddData(new euControl.recRecord(otr.ID,
+                    lstStrax.AddData(new alvaVel.recRecord(otr.ID,
                         new string[] { NullConvertor.DTtoSTR(otr.DATE_OUT), NullConvertor.DTtoSTR(otr.DATE_IN),
                             AllDictionary.GetDictionary().dictTypeER.GetNameById(otr.TYPE_IN), 
                             otr.DESC_IN}, otr));
                 }
             }
-            if (action == euControl.euActionType.del)
+            if (action == xmlControl.euActionType.del)
             {
                 if (lstStrax.Current != null)
                 {
@@ -127,7 +127,7 @@ namespace soltaRix
             }            
         }
 
-        private void lstStrax_SprSelectEvent(euControl.recRecord current)
+        private void lstStrax_SprSelectEvent(alvaVel.recRecord current)
         {
         }         
     }

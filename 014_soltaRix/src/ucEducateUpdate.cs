@@ -3,7 +3,8 @@ using System.Windows.Forms;
 using euLibNA15;
 using euLib;
 using euInterface;
-using euControl;
+using alvaVel;
+using xmlControl;
 
 namespace soltaRix
 {

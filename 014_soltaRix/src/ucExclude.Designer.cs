@@ -11,24 +11,23 @@ using xmlApp;
 using euExporter;
 using euTelegram;
 using gekProtocol;
-using euControl;
 
 namespace soltaRix
 {
     public partial class ucExclude : UserControl
     {
-        private euControl.ucTextGrid lstStrax;
+        private alvaVel.ucTextGrid lstStrax;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel panel2;
-        private euControl.ucLabel ucVid;
-        private euControl.ucLabel ucType;
+        private alvaVel.ucLabel ucVid;
+        private alvaVel.ucLabel ucType;
         private System.Windows.Forms.Panel panel5;
-        private euControl.ucLabel ucDesc;
+        private alvaVel.ucLabel ucDesc;
         private System.Windows.Forms.Panel panel4;
-        private euControl.ucLabel ucDateIn;
-        private euControl.ucLabel ucDateEx;
+        private alvaVel.ucLabel ucDateIn;
+        private alvaVel.ucLabel ucDateEx;
         private System.Windows.Forms.Panel panel6;
-        private euControl.ucLabel ucProtokol;
+        private alvaVel.ucLabel ucProtokol;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.ComponentModel.IContainer components = null;
 
@@ -45,16 +44,16 @@ namespace soltaRix
         {
             this.panel1 = new System.Windows.Forms.Panel();
             this.panel5 = new System.Windows.Forms.Panel();
-            this.ucDesc = new euControl.ucLabel();
+            this.ucDesc = new alvaVel.ucLabel();
             this.panel6 = new System.Windows.Forms.Panel();
-            this.ucProtokol = new euControl.ucLabel();
+            this.ucProtokol = new alvaVel.ucLabel();
             this.panel4 = new System.Windows.Forms.Panel();
-            this.ucDateIn = new euControl.ucLabel();
-            this.ucDateEx = new euControl.ucLabel();
+            this.ucDateIn = new alvaVel.ucLabel();
+            this.ucDateEx = new alvaVel.ucLabel();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.ucVid = new euControl.ucLabel();
-            this.ucType = new euControl.ucLabel();
-            this.lstStrax = new euControl.ucTextGrid();
+            this.ucVid = new alvaVel.ucLabel();
+            this.ucType = new alvaVel.ucLabel();
+            this.lstStrax = new alvaVel.ucTextGrid();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.panel1.SuspendLayout();
             this.panel5.SuspendLayout();
@@ -210,8 +209,8 @@ namespace soltaRix
             this.lstStrax.ucViewButton = false;
             this.lstStrax.ucViewHeader = true;
             this.lstStrax.ucViewMenu = true;
-            this.lstStrax.SprChangedEvent += new euControl.jalmetixSprChangedEvent(this.lstStrax_SprChangedEvent);
-            this.lstStrax.SprActionEvent += new euControl.jalmetixSprActionEvent(this.lstStrax_SprActionEvent);
+            this.lstStrax.SprChangedEvent += new xmlControl.gkoSprChangedEvent(this.lstStrax_SprChangedEvent);
+            this.lstStrax.SprActionEvent += new xmlControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
 
             this.groupBox1.Controls.Add(this.panel1);
             this.groupBox1.Dock = System.Windows.Forms.DockStyle.Bottom;

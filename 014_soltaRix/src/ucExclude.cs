@@ -10,7 +10,8 @@ using xmlApp;
 using euExporter;
 using euTelegram;
 using gekProtocol;
-using euControl;
+using alvaVel;
+using xmlControl;
 
 
 namespace soltaRix
@@ -90,9 +91,9 @@ namespace soltaRix
             }
         }
 
-        private void lstStrax_SprActionEvent(euControl.euActionType action)
+        private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if(action == euControl.euActionType.edit)
+            if(action == xmlControl.euActionType.edit)
             {
                 if(lstStrax.Current!=null & bEdit)
                 {
@@ -136,7 +137,7 @@ namespace soltaRix
                     }                    
                 }
             }
-            if(action == euControl.euActionType.add)
+            if(action == xmlControl.euActionType.add)
             {
                 frmEditExclude frmEx = new frmEditExclude();
                 // A new record starts with the dictionary defaults and DateTime.MinValue for both
@@ -168,7 +169,7 @@ namespace soltaRix
                     if ( main != null) main.InitDataFilter(main.ucTextFilter.ucTextValue, curSUBJECT.ID, false);
                 }
             }
-            if (action == euControl.euActionType.del)
+            if (action == xmlControl.euActionType.del)
             {
                 if(lstStrax.Current!=null)
                 {

@@ -35,7 +35,7 @@ namespace soltaRix
             set { lbText.Text = value; }
         }
 
-        public event euControl.gkoFileAddEvent FileAddEvent;
+        public event xmlControl.gkoFileAddEvent FileAddEvent;
 
         public bool ucEdit = true;
         public bool MultiSelect = true;

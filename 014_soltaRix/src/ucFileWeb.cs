@@ -1,5 +1,5 @@
 using gkDataCorporate;
-using euControl;
+using xmlControl;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

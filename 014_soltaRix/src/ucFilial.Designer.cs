@@ -15,7 +15,7 @@ namespace soltaRix
 
         private void InitializeComponent()
         {
-            this.lstStrax = new euControl.ucTextGrid();
+            this.lstStrax = new alvaVel.ucTextGrid();
             this.SuspendLayout();
             // 
             // lstStrax
@@ -31,8 +31,8 @@ namespace soltaRix
             this.lstStrax.ucViewButton = true;
             this.lstStrax.ucViewHeader = true;
             this.lstStrax.ucViewMenu = true;
-            this.lstStrax.SprActionEvent += new euControl.jalmetixSprActionEvent(this.lstStrax_SprActionEvent);
-            this.lstStrax.SprSortedEvent += new euControl.jalmetixSprSortedEvent(this.lstStrax_SprSortedEvent);
+            this.lstStrax.SprActionEvent += new xmlControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
+            this.lstStrax.SprSortedEvent += new xmlControl.gkoSprSortedEvent(this.lstStrax_SprSortedEvent);
             // 
             // ucFilial
             // 
@@ -45,6 +45,6 @@ namespace soltaRix
 
         }
 
-        public euControl.ucTextGrid lstStrax;
+        public alvaVel.ucTextGrid lstStrax;
     }
 }

@@ -23,7 +23,7 @@ namespace soltaRix
             lstStrax.btnAdd.Visible = true;
             lstStrax.ucDockMenu = DockStyle.Right;
             lstStrax.ucViewMenu = true;
-            lstStrax.FillDataSort(new euControl.recArray(), -1,
+            lstStrax.FillDataSort(new xmlControl.recArray(), -1,
                 new string[] { "Наименование", "Ответственный", "Контактное лицо", "Адрес", "Телефон" },
                 new string[] { "name1", "name2", "name3", "name4", "name5" });
         }
@@ -35,7 +35,7 @@ namespace soltaRix
         public void InitData(long currentId)
         {
             curStraxArr = objFILIAL.GetFilials();
-            euControl.recArray arr = new euControl.recArray();
+            xmlControl.recArray arr = new xmlControl.recArray();
             foreach (objFILIAL str in curStraxArr)
             {
                 // ID_FILIAL is the row key, and Edit and Delete look rows up by the same key.
@@ -50,9 +50,9 @@ namespace soltaRix
 
         objFILIAL[] curStraxArr = null;
 
-        private void lstStrax_SprActionEvent(euControl.euActionType action)
+        private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if (action == euControl.euActionType.ucEdit)
+            if (action == xmlControl.euActionType.ucEdit)
             {
                 if ((lstStrax.Current != null))
                 {
@@ -64,7 +64,7 @@ namespace soltaRix
                     if (frm.ShowDialog() == DialogResult.OK)
                     {
                         str.Update(frm.NAME, frm.OWNER, frm.CONTACT, frm.ADRES, frm.TELEFON, frm.EMAIL);
-                        lstStrax.EditData(new euControl.recRecord(str.ID_FILIAL, new string[]{ str.Name_filial,
+                        lstStrax.EditData(new alvaVel.recRecord(str.ID_FILIAL, new string[]{ str.Name_filial,
                     str.Owner_filial ,
                     str.Contact_filial,
                     str.Adres_filial ,
@@ -72,7 +72,7 @@ namespace soltaRix
                     }
                 }
             }
-            if (action == euControl.euActionType.ucAdd)
+            if (action == xmlControl.euActionType.ucAdd)
             {
                 frmEditFilial frm = new frmEditFilial();
                 // A null record marks a new branch, and every field starts empty.
@@ -80,14 +80,14 @@ namespace soltaRix
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
                     objFILIAL str = objFILIAL.Add(frm.NAME, frm.OWNER, frm.CONTACT, frm.ADRES, frm.TELEFON, frm.EMAIL);
-                    lstStrax.AddData(new euControl.recRecord(str.ID_FILIAL, new string[]{ str.Name_filial,
+                    lstStrax.AddData(new alvaVel.recRecord(str.ID_FILIAL, new string[]{ str.Name_filial,
                     str.Owner_filial ,
                     str.Contact_filial,
                     str.Adres_filial ,
                     str.Tel_filial }, str));
                 }
             }
-            if (action == euControl.euActionType.ucDel)
+            if (action == xmlControl.euActionType.ucDel)
             {
                 if ((lstStrax.Current != null))
                 {

@@ -15,8 +15,8 @@ namespace soltaRix
 
         private void InitializeComponent()
         {
-            this.lstStrax = new euControl.ucTextGrid();
-            this.ucText1 = new euControl.ucText();
+            this.lstStrax = new alvaVel.ucTextGrid();
+            this.ucText1 = new alvaVel.ucText();
             this.SuspendLayout();
             // 
             // lstStrax
@@ -32,8 +32,8 @@ namespace soltaRix
             this.lstStrax.ucViewButton = true;
             this.lstStrax.ucViewHeader = true;
             this.lstStrax.ucViewMenu = true;
-            this.lstStrax.SprActionEvent += new euControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
-            this.lstStrax.SprSortedEvent += new euControl.gkoSprSortedEvent(this.lstStrax_SprSortedEvent);
+            this.lstStrax.SprActionEvent += new xmlControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
+            this.lstStrax.SprSortedEvent += new xmlControl.gkoSprSortedEvent(this.lstStrax_SprSortedEvent);
             // 
             // ucText1
             // 
@@ -48,7 +48,7 @@ namespace soltaRix
             this.ucText1.ucChanged = false;
             this.ucText1.ucCheckOK = true;
             this.ucText1.ucClearButton = true;
-            this.ucText1.ucDataType = euControl.euDataType.Text;
+            this.ucText1.ucDataType = xmlControl.euDataType.Text;
             this.ucText1.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucText1.ucDoubleValue = 0D;
             this.ucText1.ucIntValue = 0;
@@ -62,7 +62,7 @@ namespace soltaRix
             this.ucText1.ucTextLabel = "Фильтр по наименованию";
             this.ucText1.ucTextValue = "";
             this.ucText1.ucWidthLabel = 150;
-            this.ucText1.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucText1_TextChangedEvent);
+            this.ucText1.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucText1_TextChangedEvent);
             // 
             // ucGolos
             // 
@@ -76,7 +76,7 @@ namespace soltaRix
 
         }
 
-        public euControl.ucTextGrid lstStrax;
-        private euControl.ucText ucText1;
+        public alvaVel.ucTextGrid lstStrax;
+        private alvaVel.ucText ucText1;
     }
 }

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using euMessageBox;
 using euTemplate;
 using euUserControl;
-using euControl;
+using alvaVel;
 
 using xmlML;
 using xmlControl;

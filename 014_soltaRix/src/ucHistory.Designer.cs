@@ -17,7 +17,7 @@ namespace soltaRix
 
         private void InitializeComponent()
         {
-            this.lstStrax = new euControl.ucTextGrid();
+            this.lstStrax = new alvaVel.ucTextGrid();
             this.SuspendLayout();
             // 
             // lstStrax
@@ -33,7 +33,7 @@ namespace soltaRix
             this.lstStrax.ucViewButton = false;
             this.lstStrax.ucViewHeader = true;
             this.lstStrax.ucViewMenu = true;
-            this.lstStrax.SprActionEvent += new euControl.jalmetixSprActionEvent(this.lstStrax_SprActionEvent);
+            this.lstStrax.SprActionEvent += new xmlControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
             // 
             // ucHistory
             // 
@@ -48,6 +48,6 @@ namespace soltaRix
 
         #endregion
 
-        public euControl.ucTextGrid lstStrax;
+        public alvaVel.ucTextGrid lstStrax;
     }
 }

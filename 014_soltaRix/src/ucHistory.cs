@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using euControl;
+using xmlControl;
 namespace soltaRix
 {
     public partial class ucHistory : UserControl

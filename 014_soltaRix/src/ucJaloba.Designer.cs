@@ -15,17 +15,17 @@ namespace soltaRix
 
         private void InitializeComponent()
         {
-            this.lstStrax = new euControl.ucTextGrid();
+            this.lstStrax = new alvaVel.ucTextGrid();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.ucDateEnd = new euControl.ucLabel();
-            this.ucRez = new euControl.ucLabelMemo();
-            this.ucDescIn = new euControl.ucLabelMemo();
-            this.ucOwnerIn = new euControl.ucLabel();
+            this.ucDateEnd = new alvaVel.ucLabel();
+            this.ucRez = new alvaVel.ucLabelMemo();
+            this.ucDescIn = new alvaVel.ucLabelMemo();
+            this.ucOwnerIn = new alvaVel.ucLabel();
             this.panel2 = new System.Windows.Forms.Panel();
             this.ucFile1 = new ucFile();
-            this.ucDateIn = new euControl.ucLabel();
-            this.ucNumIn = new euControl.ucLabel();
+            this.ucDateIn = new alvaVel.ucLabel();
+            this.ucNumIn = new alvaVel.ucLabel();
             this.groupBox1.SuspendLayout();
             this.panel1.SuspendLayout();
             this.panel2.SuspendLayout();
@@ -44,9 +44,9 @@ namespace soltaRix
             this.lstStrax.ucViewButton = false;
             this.lstStrax.ucViewHeader = true;
             this.lstStrax.ucViewMenu = true;
-            this.lstStrax.SprChangedEvent += new euControl.gkoSprChangedEvent(this.lstStrax_SprChangedEvent);
-            this.lstStrax.SprActionEvent += new euControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
-            this.lstStrax.SprSelectEvent += new euControl.gkoSprSelectEvent(this.lstStrax_SprSelectEvent);
+            this.lstStrax.SprChangedEvent += new xmlControl.gkoSprChangedEvent(this.lstStrax_SprChangedEvent);
+            this.lstStrax.SprActionEvent += new xmlControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
+            this.lstStrax.SprSelectEvent += new xmlControl.gkoSprSelectEvent(this.lstStrax_SprSelectEvent);
             // 
             // groupBox1
             // 
@@ -162,7 +162,7 @@ namespace soltaRix
             this.ucFile1.TabIndex = 4;
             this.ucFile1.ucTextLabel = "Образ документов";
             this.ucFile1.ucWidthLabel = 150;
-            this.ucFile1.FileAddEvent += new euControl.gkoFileAddEvent(this.ucFile1_FileAddEvent);
+            this.ucFile1.FileAddEvent += new xmlControl.gkoFileAddEvent(this.ucFile1_FileAddEvent);
             // 
             // ucDateIn
             // 
@@ -214,16 +214,16 @@ namespace soltaRix
             this.ResumeLayout(false);
         }
 
-        private euControl.ucTextGrid lstStrax;
+        private alvaVel.ucTextGrid lstStrax;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel panel2;
-        private euControl.ucLabel ucDateIn;
-        private euControl.ucLabel ucNumIn;
-        private euControl.ucLabel ucOwnerIn;
-        private euControl.ucLabelMemo ucDescIn;
-        private euControl.ucLabel ucDateEnd;
-        private euControl.ucLabelMemo ucRez;
+        private alvaVel.ucLabel ucDateIn;
+        private alvaVel.ucLabel ucNumIn;
+        private alvaVel.ucLabel ucOwnerIn;
+        private alvaVel.ucLabelMemo ucDescIn;
+        private alvaVel.ucLabel ucDateEnd;
+        private alvaVel.ucLabelMemo ucRez;
         private ucFile ucFile1;
     }
 }

@@ -23,7 +23,7 @@ namespace soltaRix
             lstStrax.ucDockMenu = DockStyle.Right;
             lstStrax.ucViewMenu = true;
 
-            lstStrax.FillData(new euControl.recArray(), -1, new string[] { "Номер", "Дата", "От кого", "Результат" }, new string[] { "name1", "dtDate1", "dtname2", "dtname3" });
+            lstStrax.FillData(new xmlControl.recArray(), -1, new string[] { "Номер", "Дата", "От кого", "Результат" }, new string[] { "name1", "dtDate1", "dtname2", "dtname3" });
             lstStrax.SetWidth(100, 1);
             lstStrax.SetWidth(100, 2);
         }
@@ -62,7 +62,7 @@ namespace soltaRix
             if (obj != null)
             {
                 curStraxArr = objSUBJECT_JALOB.GetList(obj.ID);
-                euControl.recArray data = new euControl.recArray();
+                xmlControl.recArray data = new xmlControl.recArray();
                 foreach (objSUBJECT_JALOB rec in curStraxArr)
                 {
                     // Cell order must match the column headers set in the constructor: number,
@@ -75,14 +75,14 @@ namespace soltaRix
             else
             {
                 curStraxArr = null;
-                lstStrax.FillData(new euControl.recArray(), -1);
+                lstStrax.FillData(new xmlControl.recArray(), -1);
                 lstStrax.ucViewMenu = false;
             }
         }
 
-        private void lstStrax_SprActionEvent(euControl.euActionType action)
+        private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if (action == euControl.euActionType.Edit)
+            if (action == xmlControl.euActionType.Edit)
             {
                 tpSubject tp = (curSUBJECT == null) ? tpSubject.tsDel : curSUBJECT.TypeSubject;
                 if (lstStrax.Current != null && (bEdit && (tp != tpSubject.tsDel || bEditDel)))
@@ -96,12 +96,12 @@ namespace soltaRix
                         // The subject link and REZ_TYPE are kept from the stored record, so the
                         // dialog cannot change them.
                         rec.Update(rec.ID_SUBJECT, frm.NAME_IN, frm.DATE_IN, frm.NUM_OUT, frm.DATE_OUT, frm.OWNER_IN, frm.DESC_IN, frm.DATE_END, frm.REZ, rec.REZ_TYPE, frm.PR_TYPE, frm.PR_MAIL);
-                        lstStrax.EditData(new euControl.recRecord(rec.ID, new string[] { rec.NUM_IN, NullConvertor.DTtoSTR(rec.DATE_IN), rec.OWNER_IN, rec.REZ_STR }, rec));
+                        lstStrax.EditData(new alvaVel.recRecord(rec.ID, new string[] { rec.NUM_IN, NullConvertor.DTtoSTR(rec.DATE_IN), rec.OWNER_IN, rec.REZ_STR }, rec));
                     }
                 }
             }
 
-            if (action == euControl.euActionType.Add)
+            if (action == xmlControl.euActionType.Add)
             {
                 frmEditJalob frm = new frmEditJalob();
                 // Empty dates are passed as DateTime.MinValue and the outgoing number defaults to
@@ -112,7 +112,7 @@ namespace soltaRix
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
                     objSUBJECT_JALOB rec = objSUBJECT_JALOB.Add(curSUBJECT.ID, frm.NAME_IN, frm.DATE_IN, frm.NUM_OUT, frm.DATE_OUT, frm.OWNER_IN, frm.DESC_IN, frm.DATE_END, frm.REZ, 0, frm.PR_TYPE, frm.PR_MAIL);
-                    lstStrax.AddData(new euControl.recRecord(rec.ID, new string[] { rec.NUM_IN, NullConvertor.DTtoSTR(rec.DATE_IN), rec.OWNER_IN, rec.REZ_STR }, rec));
+                    lstStrax.AddData(new alvaVel.recRecord(rec.ID, new string[] { rec.NUM_IN, NullConvertor.DTtoSTR(rec.DATE_IN), rec.OWNER_IN, rec.REZ_STR }, rec));
 
                     // The text goes out only after the complaint is saved, and only when the
                     // subject's SMS_SEND value is non-empty.
@@ -122,7 +122,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euControl.euActionType.Del)
+            if (action == xmlControl.euActionType.Del)
             {
                 if (lstStrax.Current != null)
                 {
@@ -138,12 +138,12 @@ namespace soltaRix
             }
         }
 
-        private void lstStrax_SprSelectEvent(euControl.recRecord current)
+        private void lstStrax_SprSelectEvent(alvaVel.recRecord current)
         {
 
         }
 
-        private void lstStrax_SprChangedEvent(euControl.recRecord current)
+        private void lstStrax_SprChangedEvent(alvaVel.recRecord current)
         {
             bool blActive = false;
 

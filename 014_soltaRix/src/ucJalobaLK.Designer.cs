@@ -29,20 +29,20 @@ namespace soltaRix
         private void InitializeComponent()
         {
             this.panel6 = new System.Windows.Forms.Panel();
-            this.ucDescIn = new euControl.ucLabelMemo();
+            this.ucDescIn = new alvaVel.ucLabelMemo();
             this.panel3 = new System.Windows.Forms.Panel();
-            this.ucOwnerIn = new euControl.ucLabel();
+            this.ucOwnerIn = new alvaVel.ucLabel();
             this.panel2 = new System.Windows.Forms.Panel();
             this.ucFile1 = new soltaRix.ucFileLK();
-            this.ucDateIn = new euControl.ucLabel();
-            this.ucNumIn = new euControl.ucLabel();
+            this.ucDateIn = new alvaVel.ucLabel();
+            this.ucNumIn = new alvaVel.ucLabel();
             this.panel5 = new System.Windows.Forms.Panel();
             this.panel7 = new System.Windows.Forms.Panel();
-            this.ucDateEnd = new euControl.ucLabel();
+            this.ucDateEnd = new alvaVel.ucLabel();
             this.panel4 = new System.Windows.Forms.Panel();
-            this.ucRez = new euControl.ucLabelMemo();
+            this.ucRez = new alvaVel.ucLabelMemo();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.lstStrax = new euControl.ucTextGridLK();
+            this.lstStrax = new alvaVel.ucTextGridLK();
             this.panel6.SuspendLayout();
             this.panel3.SuspendLayout();
             this.panel2.SuspendLayout();
@@ -251,8 +251,8 @@ namespace soltaRix
             this.lstStrax.ucViewButton = false;
             this.lstStrax.ucViewHeader = true;
             this.lstStrax.ucViewMenu = false;
-            this.lstStrax.SprChangedEvent += new euControl.gkoSprChangedEvent(this.lstStrax_SprChangedEvent);
-            this.lstStrax.SprActionEvent += new euControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
+            this.lstStrax.SprChangedEvent += new xmlControl.gkoSprChangedEvent(this.lstStrax_SprChangedEvent);
+            this.lstStrax.SprActionEvent += new xmlControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
             // 
             // ucJalobaLK
             // 
@@ -275,20 +275,20 @@ namespace soltaRix
 
         #endregion
 
-        private euControl.ucTextGridLK lstStrax;
+        private alvaVel.ucTextGridLK lstStrax;
         private System.Windows.Forms.Panel panel2;
-        private euControl.ucLabel ucDateIn;
-        private euControl.ucLabel ucNumIn;
+        private alvaVel.ucLabel ucDateIn;
+        private alvaVel.ucLabel ucNumIn;
         private System.Windows.Forms.Panel panel3;
-        private euControl.ucLabel ucOwnerIn;
+        private alvaVel.ucLabel ucOwnerIn;
         private System.Windows.Forms.Panel panel6;
         private System.Windows.Forms.Panel panel5;
         private System.Windows.Forms.Panel panel1;
-        private euControl.ucLabelMemo ucDescIn;
+        private alvaVel.ucLabelMemo ucDescIn;
         private System.Windows.Forms.Panel panel4;
-        private euControl.ucLabelMemo ucRez;
+        private alvaVel.ucLabelMemo ucRez;
         private System.Windows.Forms.Panel panel7;
-        private euControl.ucLabel ucDateEnd;
+        private alvaVel.ucLabel ucDateEnd;
         private ucFileLK ucFile1;
     }
 }

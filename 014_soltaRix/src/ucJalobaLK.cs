@@ -2,7 +2,8 @@ using System.Windows.Forms;
 using gkDataBase;
 using euLib;
 using euLibLK;
-using euControl;
+using alvaVel;
+using xmlControl;
 
 
 namespace soltaRix

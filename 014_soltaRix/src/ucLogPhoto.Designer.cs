@@ -28,7 +28,7 @@ namespace soltaRix
         /// </summary>
         private void InitializeComponent()
         {
-            this.lstStrax = new euControl.ucTextGrid();
+            this.lstStrax = new alvaVel.ucTextGrid();
             this.SuspendLayout();
             // 
             // lstStrax
@@ -44,9 +44,9 @@ namespace soltaRix
             this.lstStrax.ucViewButton = true;
             this.lstStrax.ucViewHeader = true;
             this.lstStrax.ucViewMenu = true;
-            this.lstStrax.SprActionEvent += new euControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
-            this.lstStrax.SprSortedEvent += new euControl.gkoSprSortedEvent(this.lstStrax_SprSortedEvent);
-            this.lstStrax.SprSelectEvent += new euControl.gkoSprSelectEvent(this.lstStrax_SprSelectEvent);
+            this.lstStrax.SprActionEvent += new xmlControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
+            this.lstStrax.SprSortedEvent += new xmlControl.gkoSprSortedEvent(this.lstStrax_SprSortedEvent);
+            this.lstStrax.SprSelectEvent += new xmlControl.gkoSprSelectEvent(this.lstStrax_SprSelectEvent);
             // 
             // ucLogPhoto
             // 
@@ -61,6 +61,6 @@ namespace soltaRix
 
         #endregion
 
-        public euControl.ucTextGrid lstStrax;
+        public alvaVel.ucTextGrid lstStrax;
     }
 }

@@ -35,7 +35,7 @@ namespace soltaRix
             lstStrax.btnAdd.Visible = true;
             lstStrax.ucDockMenu = DockStyle.Right;
             lstStrax.ucViewMenu = false;
-            lstStrax.FillDataSort(new euControl.recArray(), -1, 
+            lstStrax.FillDataSort(new xmlControl.recArray(), -1, 
                 new string[] { "Фамилия", "Имя", "Отчество", "Номер", "Дата", "Удостоверение"},
                 new string[] { "name1", "name2", "name3", "name4", "dtDate5", "name5"});
             lstStrax.SetWidth(90, 3);
@@ -51,7 +51,7 @@ namespace soltaRix
             lstStrax.ucViewButton = false;
 
             curStraxArr.AddRange(objLogItem.GetPhotos());
-            euControl.recArray arr = new euControl.recArray();
+            xmlControl.recArray arr = new xmlControl.recArray();
             foreach (objLogItem lg in curStraxArr)
                 if ((all ||  (!all && !lg.prCheckUdo))  && lg.DATE.Date >= date.Date)
                 {
@@ -88,7 +88,7 @@ namespace soltaRix
         {
             // Filters the loaded entries by status and date only, without the subject and
             // certificate checks made in InitData.
-            euControl.recArray arr = new euControl.recArray();
+            xmlControl.recArray arr = new xmlControl.recArray();
             foreach (objLogItem lg in curStraxArr)
                 if ((all ||  (!all && !lg.prCheckUdo)) && lg.DATE.Date >= date.Date)
                     arr.Add(-1,
@@ -99,10 +99,10 @@ namespace soltaRix
         }
 
 
-        private void lstStrax_SprActionEvent(euControl.euActionType action)
+        private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if ((action == euControl.euActionType.edit) 
-                || (action == euControl.euActionType.view))
+            if ((action == xmlControl.euActionType.edit) 
+                || (action == xmlControl.euActionType.view))
             {
                 this.OnSelectEvent(null);
             }
@@ -140,7 +140,7 @@ namespace soltaRix
 
         }
 
-        private void lstStrax_SprSelectEvent(euControl.recRecord current)
+        private void lstStrax_SprSelectEvent(alvaVel.recRecord current)
         {
             OnSelectEvent(null);
         }        

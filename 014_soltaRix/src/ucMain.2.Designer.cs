@@ -175,8 +175,8 @@ namespace soltaRix
             this.tsmiStajer = new System.Windows.Forms.ToolStripMenuItem();
             this.openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
             this.plSubject = new System.Windows.Forms.Panel();
-            this.lstSUBJECT = new euControl.ucTextGrid();
-            this.ucTextFilter = new euControl.ucText();
+            this.lstSUBJECT = new alvaVel.ucTextGrid();
+            this.ucTextFilter = new alvaVel.ucText();
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
             this.tslblCount = new System.Windows.Forms.ToolStripLabel();
             this.splitter1 = new System.Windows.Forms.Splitter();
@@ -1573,8 +1573,8 @@ namespace soltaRix
             this.lstSUBJECT.ucViewButton = false;
             this.lstSUBJECT.ucViewHeader = true;
             this.lstSUBJECT.ucViewMenu = true;
-            this.lstSUBJECT.SprChangedEvent += new euControl.jalmetixSprChangedEvent(this.lstSUBJECT_SprChangedEvent);
-            this.lstSUBJECT.SprActionEvent += new euControl.jalmetixSprActionEvent(this.lstSUBJECT_SprActionEvent);
+            this.lstSUBJECT.SprChangedEvent += new xmlControl.gkoSprChangedEvent(this.lstSUBJECT_SprChangedEvent);
+            this.lstSUBJECT.SprActionEvent += new xmlControl.gkoSprActionEvent(this.lstSUBJECT_SprActionEvent);
             // 
             // ucTextFilter
             // 
@@ -1589,7 +1589,7 @@ namespace soltaRix
             this.ucTextFilter.ucChanged = false;
             this.ucTextFilter.ucCheckOK = true;
             this.ucTextFilter.ucClearButton = false;
-            this.ucTextFilter.ucDataType = euControl.euDataType.Varchar;
+            this.ucTextFilter.ucDataType = xmlControl.euDataType.Varchar;
             this.ucTextFilter.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucTextFilter.ucDoubleValue = 0;
             this.ucTextFilter.ucIntValue = 0;
@@ -1604,8 +1604,8 @@ namespace soltaRix
             this.ucTextFilter.ucTextValue = "";
             this.ucTextFilter.ucValOK = true;
             this.ucTextFilter.ucWidthLabel = 83;
-            this.ucTextFilter.TextChangedEvent += new euControl.jalmetixTextChangedEvent(this.ucTextFilter_TextChangedEvent);
-            this.ucTextFilter.TextEnterEvent += new euControl.jalmetixTextChangedEvent(this.ucTextFilter_TextEnterEvent);
+            this.ucTextFilter.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucTextFilter_TextChangedEvent);
+            this.ucTextFilter.TextEnterEvent += new xmlControl.gkoTextChangedEvent(this.ucTextFilter_TextEnterEvent);
             this.ucTextFilter.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ucTextFilter_KeyDown);
             // 
             // toolStrip1
@@ -2494,8 +2494,8 @@ namespace soltaRix
         private System.Windows.Forms.ToolStripMenuItem tsmiStajer;
         private System.Windows.Forms.OpenFileDialog openFileDialog1;
         private System.Windows.Forms.Panel plSubject;
-        private euControl.ucTextGrid lstSUBJECT;
-        private euControl.ucText ucTextFilter;
+        private alvaVel.ucTextGrid lstSUBJECT;
+        private alvaVel.ucText ucTextFilter;
         private System.Windows.Forms.ToolStrip toolStrip1;
         private System.Windows.Forms.ToolStripLabel tslblCount;
         private System.Windows.Forms.Splitter splitter1;

@@ -2,7 +2,8 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System;
 using System.Drawing;
-using euControl;
+using alvaVel;
+using xmlControl;
 
 namespace soltaRix
 {
@@ -672,13 +673,13 @@ namespace soltaRix
         }
 
 
-        private void lstSUBJECT_SprActionEvent(euControl.euActionType action)
+        private void lstSUBJECT_SprActionEvent(xmlControl.euActionType action)
         {
-            if (action == euControl.euActionType.atOpen)
+            if (action == xmlControl.euActionType.atOpen)
             {
             }
 
-            if (action == euControl.euActionType.atAdd)
+            if (action == xmlControl.euActionType.atAdd)
             {
                 frmAddNew frm = new frmAddNew();
 
@@ -734,13 +735,13 @@ namespace soltaRix
 
             }
 
-            if (action == euControl.euActionType.atSynhronize)
+            if (action == xmlControl.euActionType.atSynhronize)
             {
                 // Reloads the current type from the database with no row to select.
                 InitDataFilter(ucTextFilter.ucTextValue, -1, true);
                 SetCountSubject();
             }
-            if (action == euControl.euActionType.atDelete)
+            if (action == xmlControl.euActionType.atDelete)
             {
                 if (CurrentSubject != null)
                     if (MessageBox.Show("Вы действительно хотите удалить запись?", "Внимание", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)

@@ -7,7 +7,8 @@ using System.Security;
 using System.Text;
 using System.Windows.Forms;
 using System.IO;
-using euControl;
+using alvaVel;
+using xmlControl;
 using euTemplate.Dict;
 
 

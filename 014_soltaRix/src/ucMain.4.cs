@@ -6,7 +6,8 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
 using euLib;
-using euControl;
+using alvaVel;
+using xmlControl;
 using welsaNia;
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
-using euControl;
 using soltaRix.ReestrEditForm;
 using soltaRix.ReestrProtocol;
 using alvaVel;

@@ -12,7 +12,7 @@ using lkLibrary;
 using euLib;
 using welsaNia;
 using lkLibrary.Consts;
-using euControl;
+using alvaVel;
 
 namespace soltaRix
 {
@@ -36,7 +36,7 @@ namespace soltaRix
         {
             List<ChangeUserData> d = new List<ChangeUserData>();
 
-            euControl.frmWait w = new euControl.frmWait();
+            alvaVel.frmWait w = new alvaVel.frmWait();
             // The dialog is shown before the subject list is loaded, so it is visible while the
             // query runs. Once the count is known, the loop reports progress as i of ss.Length.
             w.ShowText("Получение данных", 1, 1);
@@ -268,7 +268,7 @@ namespace soltaRix
             // overwriting the previous one.
             string s = Application.StartupPath + "\\TMP\\Изменения_на_" + DateTime.Now.ToString("dd_MM_yyyy_hh_mm_ss") + ".xls";
             MSExcel e = new MSExcel(s, true, false);
-            euControl.frmWait ff = new frmWait();
+            alvaVel.frmWait ff = new frmWait();
             ff.ShowText("Обработка данных", 1, 0);
             int t = 1;
             int k = 1;
@@ -362,7 +362,7 @@ namespace soltaRix
             // form all refer to the same calendar day.
             DateTime d = date.Date;
 
-            euControl.frmWait w = new euControl.frmWait();
+            alvaVel.frmWait w = new alvaVel.frmWait();
             w.ShowText("Получение данных", 1, 1);
             // Unlike the full export, only subjects returned for the chosen day are visited.
             objSUBJECT[] ss = objSUBJECT.GetSUBJECTListByChange(tpSubject.tsAll, true, d);

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using euControl;
 using alvaVel;
 using xmlControl;
 using System.IO;
@@ -32,7 +31,7 @@ namespace soltaRix
                     // constructor throws.
                     LOGFILE = new StreamWriter(strLOG, false, Encoding.GetEncoding(1251));
                     List<objSUBJECT> lSel = frmSelSubj.GetNewSubjects();
-                    euControl.frmWait frmWait = new euControl.frmWait();
+                    alvaVel.frmWait frmWait = new alvaVel.frmWait();
                     frmWait.ShowText("Обработка данных", lSel.Count, 0);
                     int i = 0;
                     List<objPdfSchetItem> lSchet = new List<objPdfSchetItem>();
@@ -190,7 +189,7 @@ namespace soltaRix
                 {
                     // список КИ, которые подлежат исключению
                     List<objSUBJECT> LSUB = GetSubjectListVznosExit(frmSelectPeriod.VZ_ID_OSNOVANIE, frmSelectPeriod.VZ_ID_PERIOD);
-                    euControl.frmWait frmWait = new euControl.frmWait();
+                    alvaVel.frmWait frmWait = new alvaVel.frmWait();
                     int i = 0;
                     foreach (objSUBJECT sub in LSUB)
                     {
@@ -281,7 +280,7 @@ namespace soltaRix
                     string strLOG = Application.StartupPath + "\\TMP\\MailСчет" + DateTime.Now.ToString("dd_MM_yyyy_HH_mm_ss") + ".log";
                     LOGFILE = new StreamWriter(strLOG, false, Encoding.GetEncoding(1251));
                     List<objSUBJECT> lSel = frmSelSubj.GetNewSubjects();
-                    euControl.frmWait frmWait = new euControl.frmWait();
+                    alvaVel.frmWait frmWait = new alvaVel.frmWait();
                     frmWait.ShowText("Обработка данных", lSel.Count, 0);
                     int i = 0;
                     foreach (objSUBJECT sub in lSel)

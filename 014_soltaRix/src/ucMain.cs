@@ -24,7 +24,7 @@ namespace soltaRix
     {
         private bool CurrentMenuView;
         private System.Windows.Forms.OpenFileDialog openFileDialog1;
-        private euControl.ucTextGrid lstSUBJECT;
+        private alvaVel.ucTextGrid lstSUBJECT;
         private System.Windows.Forms.Panel plSubject;
         private System.Windows.Forms.ToolStrip toolStrip1;
         private System.Windows.Forms.ToolStripButton tslUser;
@@ -85,7 +85,7 @@ namespace soltaRix
         private ucJaloba ucJaloba1;
         private System.Windows.Forms.TabPage tpSprav;
         private ucSprav ucSprav1;
-        public euControl.ucText ucTextFilter;
+        public alvaVel.ucText ucTextFilter;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator12;
         private System.Windows.Forms.ToolStripMenuItem midictDocUse;
         private System.Windows.Forms.ToolStripMenuItem midictDocCheck;
@@ -384,7 +384,7 @@ namespace soltaRix
         /// <summary>
         /// Created once in the constructor and kept for the life of the control.
         /// </summary>
-        euControl.frmWait fWait = null;
+        alvaVel.frmWait fWait = null;
 
         // Текущий пользователь
         private objUserItem CurrentUser = null;
@@ -416,7 +416,7 @@ namespace soltaRix
         public ucMain()
         {
             InitializeComponent();
-            fWait = new euControl.frmWait();
+            fWait = new alvaVel.frmWait();
 
             // The list is only browsed here. Save, undo, edit and view are hidden, leaving just
             // sorting and filtering.
@@ -562,7 +562,7 @@ namespace soltaRix
         /// </summary>
         private void tsFilterRegion_Click(object sender, EventArgs e)
         {
-            euControl.frmEditRegion frm = new euControl.frmEditRegion();
+            alvaVel.frmEditRegion frm = new alvaVel.frmEditRegion();
             frm.ucTextAdres1.InitData(1, 1);
             frm.button1.Enabled = false;
             if (frm.ShowDialog() == DialogResult.OK)

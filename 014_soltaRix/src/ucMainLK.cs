@@ -12,14 +12,14 @@ namespace soltaRix
 {
     public partial class ucMainLK : UserControl
     {
-        euControl.frmWait fWait = null;
+        alvaVel.frmWait fWait = null;
         public objSUBJECT CurrentSubject = null;
         private clsSigner ECP = null;
 
         public ucMainLK()
         {
             InitializeComponent();
-            fWait = new euControl.frmWait();
+            fWait = new alvaVel.frmWait();
             ucContactPerson1.curMain = null;
         }
 
@@ -153,7 +153,7 @@ namespace soltaRix
             if (!sms)
             {
                 var frm = new frmEditInstagram();
-                frm.InitData(euControl.euDataType.String, cur.SMS.SMS, "СМС рассылка/Telegram");
+                frm.InitData(xmlControl.euDataType.String, cur.SMS.SMS, "СМС рассылка/Telegram");
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
                     var ss = cur.SMS;

@@ -30,19 +30,19 @@ namespace soltaRix
         {
             this.panel1 = new System.Windows.Forms.Panel();
             this.panel4 = new System.Windows.Forms.Panel();
-            this.ucEndDate = new euControl.ucLabel();
-            this.ucStartDate = new euControl.ucLabel();
+            this.ucEndDate = new alvaVel.ucLabel();
+            this.ucStartDate = new alvaVel.ucLabel();
             this.panel6 = new System.Windows.Forms.Panel();
-            this.ucAddress = new euControl.ucLabel();
-            this.ucO = new euControl.ucLabel();
+            this.ucAddress = new alvaVel.ucLabel();
+            this.ucO = new alvaVel.ucLabel();
             this.panel3 = new System.Windows.Forms.Panel();
-            this.ucEmail = new euControl.ucLabel();
-            this.ucI = new euControl.ucLabel();
+            this.ucEmail = new alvaVel.ucLabel();
+            this.ucI = new alvaVel.ucLabel();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.ucTelephone = new euControl.ucLabel();
-            this.ucF = new euControl.ucLabel();
+            this.ucTelephone = new alvaVel.ucLabel();
+            this.ucF = new alvaVel.ucLabel();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.lstStrax = new euControl.ucTextGrid();
+            this.lstStrax = new alvaVel.ucTextGrid();
             this.panel1.SuspendLayout();
             this.panel4.SuspendLayout();
             this.panel6.SuspendLayout();
@@ -274,8 +274,8 @@ namespace soltaRix
             this.lstStrax.ucViewButton = false;
             this.lstStrax.ucViewHeader = true;
             this.lstStrax.ucViewMenu = true;
-            this.lstStrax.SprChangedEvent += new euControl.jalmetixSprChangedEvent(this.lstStrax_SprChangedEvent);
-            this.lstStrax.SprActionEvent += new euControl.jalmetixSprActionEvent(this.lstStrax_SprActionEvent);
+            this.lstStrax.SprChangedEvent += new xmlControl.gkoSprChangedEvent(this.lstStrax_SprChangedEvent);
+            this.lstStrax.SprActionEvent += new xmlControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
             // 
             // ucMobilization
             // 
@@ -299,18 +299,18 @@ namespace soltaRix
 
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel panel2;
-        private euControl.ucLabel ucTelephone;
-        private euControl.ucLabel ucF;
+        private alvaVel.ucLabel ucTelephone;
+        private alvaVel.ucLabel ucF;
         private System.Windows.Forms.Panel panel3;
-        private euControl.ucLabel ucI;
-        private euControl.ucLabel ucEmail;
+        private alvaVel.ucLabel ucI;
+        private alvaVel.ucLabel ucEmail;
         private System.Windows.Forms.Panel panel6;
-        private euControl.ucLabel ucO;
-        private euControl.ucLabel ucAddress;
+        private alvaVel.ucLabel ucO;
+        private alvaVel.ucLabel ucAddress;
         private System.Windows.Forms.GroupBox groupBox1;
-        private euControl.ucTextGrid lstStrax;
+        private alvaVel.ucTextGrid lstStrax;
         private System.Windows.Forms.Panel panel4;
-        private euControl.ucLabel ucStartDate;
-        private euControl.ucLabel ucEndDate;
+        private alvaVel.ucLabel ucStartDate;
+        private alvaVel.ucLabel ucEndDate;
     }
 }

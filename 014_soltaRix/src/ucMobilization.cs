@@ -30,7 +30,7 @@ namespace soltaRix
 
             // Sets the column headers and field names once. Later FillData calls pass only
             // records, so every row's text array must keep this order: name, start date, end date.
-            lstStrax.FillData(new euControl.recArray(), -1,
+            lstStrax.FillData(new xmlControl.recArray(), -1,
                 new string[] { "ФИО", "Начало", "Окончание" },
                 new string[] { "name1", "dtname2", "dtname3" });
             lstStrax.SetWidth(120, 1);
@@ -57,7 +57,7 @@ namespace soltaRix
             {
                 curStraxArr = objMobilization.GetSUBJECT(obj.ID);
 
-                euControl.recArray aRec = new euControl.recArray();
+                xmlControl.recArray aRec = new xmlControl.recArray();
 
                 foreach (objMobilization mob in curStraxArr)
                 {
@@ -77,14 +77,14 @@ namespace soltaRix
             {
                 curStraxArr = null;
 
-                lstStrax.FillData(new euControl.recArray(), -1);
+                lstStrax.FillData(new xmlControl.recArray(), -1);
                 lstStrax.ucViewMenu = false;
             }
         }
 
-        private void lstStrax_SprActionEvent(euControl.euActionType action)
+        private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if (action == euControl.euActionType.Edit)
+            if (action == xmlControl.euActionType.Edit)
             {
                 // Editing needs both a selected row and edit mode from SetEnable. Otherwise the
                 // Edit action does nothing.
@@ -117,7 +117,7 @@ namespace soltaRix
                             ftEdit.MOB_DATE_START,
                             ftEdit.MOB_DATE_STOP);
 
-                        lstStrax.EditData(new euControl.recRecord(mobSel.ID,
+                        lstStrax.EditData(new alvaVel.recRecord(mobSel.ID,
                             new string[] { mobSel.F_Subject + " " + mobSel.I_Subject + " " + mobSel.O_Subject,
                             NullConvertor.DTtoSTR(mobSel.Date_Begin),
                             NullConvertor.DTtoSTR(mobSel.Date_End) }, mobSel));
@@ -125,7 +125,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euControl.euActionType.Add)
+            if (action == xmlControl.euActionType.Add)
             {
                 frmEditMobilization ftEdit = new frmEditMobilization(false);
                 // A new record starts with empty strings and DateTime.MinValue for both dates.
@@ -143,7 +143,7 @@ namespace soltaRix
                         ftEdit.MOB_DATE_START,
                         ftEdit.MOB_DATE_STOP);
 
-                    lstStrax.AddData(new euControl.recRecord(mobSel.ID,
+                    lstStrax.AddData(new alvaVel.recRecord(mobSel.ID,
                         new string[] { mobSel.F_Subject + " " + mobSel.I_Subject + " " + mobSel.O_Subject,
                             NullConvertor.DTtoSTR(mobSel.Date_Begin),
                             NullConvertor.DTtoSTR(mobSel.Date_End) }, mobSel));
@@ -154,7 +154,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euControl.euActionType.Del)
+            if (action == xmlControl.euActionType.Del)
             {
                 if (lstStrax.Current != null)
                 {
@@ -174,7 +174,7 @@ namespace soltaRix
             }
         }
 
-        private void lstStrax_SprChangedEvent(euControl.recRecord current)
+        private void lstStrax_SprChangedEvent(alvaVel.recRecord current)
         {
             bool flgCurObj = false;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using euControl;
+using alvaVel;
 using xmlControl;
 
 namespace soltaRix
@@ -171,13 +171,13 @@ namespace soltaRix
         }
 
         #region Windows Form Designer generated code
-        private euControl.ucTextGrid lstStrax;
+        private alvaVel.ucTextGrid lstStrax;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel panel2;
-        private euControl.ucLabel ucKn;
+        private alvaVel.ucLabel ucKn;
         private System.Windows.Forms.Panel panel4;
-        private euControl.ucLabel ucDateIN;
-        private euControl.ucLabel ucRekIn;
+        private alvaVel.ucLabel ucDateIN;
+        private alvaVel.ucLabel ucRekIn;
         private GroupBox groupBox1;
         private ucMemoSpr ucDescription;
         private ucMemoSpr ucAdres;
@@ -195,16 +195,16 @@ namespace soltaRix
             this.panel4 = new System.Windows.Forms.Panel();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.cbBN = new System.Windows.Forms.CheckBox();
-            this.lstStrax = new euControl.ucTextGrid();
-            this.ucSroVozr = new xmlControl.ucMemoSpr();
-            this.ucDescription = new xmlControl.ucMemoSpr();
-            this.ucAdres = new xmlControl.ucMemoSpr();
-            this.ucStatus = new euControl.ucLabel();
-            this.ucKn = new euControl.ucLabel();
-            this.ucDateOUT = new euControl.ucLabel();
-            this.ucReg = new euControl.ucLabel();
-            this.ucRekIn = new euControl.ucLabel();
-            this.ucDateIN = new euControl.ucLabel();
+            this.lstStrax = new alvaVel.ucTextGrid();
+            this.ucSroVozr = new alvaVel.ucMemoSpr();
+            this.ucDescription = new alvaVel.ucMemoSpr();
+            this.ucAdres = new alvaVel.ucMemoSpr();
+            this.ucStatus = new alvaVel.ucLabel();
+            this.ucKn = new alvaVel.ucLabel();
+            this.ucDateOUT = new alvaVel.ucLabel();
+            this.ucReg = new alvaVel.ucLabel();
+            this.ucRekIn = new alvaVel.ucLabel();
+            this.ucDateIN = new alvaVel.ucLabel();
             this.panel1.SuspendLayout();
             this.panel2.SuspendLayout();
             this.panel4.SuspendLayout();
@@ -286,8 +286,8 @@ namespace soltaRix
             this.lstStrax.ucViewButton = false;
             this.lstStrax.ucViewHeader = true;
             this.lstStrax.ucViewMenu = true;
-            this.lstStrax.SprChangedEvent += new euControl.gkoSprChangedEvent(this.lstStrax_SprChangedEvent);
-            this.lstStrax.SprActionEvent += new euControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
+            this.lstStrax.SprChangedEvent += new xmlControl.gkoSprChangedEvent(this.lstStrax_SprChangedEvent);
+            this.lstStrax.SprActionEvent += new xmlControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
             // 
             // ucSroVozr
             // 

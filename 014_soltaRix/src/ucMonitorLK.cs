@@ -19,18 +19,18 @@ namespace soltaRix {
 
     webStatusEndDict dict;
 
-    private euControl.ucTextGridLK lstStrax;
+    private alvaVel.ucTextGridLK lstStrax;
     private Panel panel1;
     private Panel panel2;
-    private euControl.ucLabel ucKn;
+    private alvaVel.ucLabel ucKn;
     private Panel panel4;
-    private euControl.ucLabel ucDateIN;
-    private euControl.ucLabel ucRekIn;
+    private alvaVel.ucLabel ucDateIN;
+    private alvaVel.ucLabel ucRekIn;
     private Panel panel6;
-    private euControl.ucTextMemo ucDescription;
-    private euControl.ucTextMemo ucAdres;
-    private euControl.ucLabel ucStatus;
-    private euControl.ucLabel ucDateOut;
+    private alvaVel.ucTextMemo ucDescription;
+    private alvaVel.ucTextMemo ucAdres;
+    private alvaVel.ucLabel ucStatus;
+    private alvaVel.ucLabel ucDateOut;
     private CheckBox cbKICheck;
     private Panel panel3;
     private CheckBox cbBN;
@@ -54,7 +54,7 @@ namespace soltaRix {
 
       // Header captions and field names pair up by position, and InitData adds each row's values
       // in this same order. Reordering one list means reordering all of them.
-      lstStrax.FillData(new euControl.recArray(), -1
+      lstStrax.FillData(new xmlControl.recArray(), -1
         , new string[] { "Дата замечания"
                        , "Номер КУВД"
                        , "Дата КУВД"
@@ -95,7 +95,7 @@ namespace soltaRix {
       // possibly none.
       if (objId != -1)
       {
-        euControl.recArray rArr = new euControl.recArray();
+        xmlControl.recArray rArr = new xmlControl.recArray();
         try
         {
           curStraxArr = webSUBJECTRegMonitor.GetMonitors(objId);
@@ -124,7 +124,7 @@ namespace soltaRix {
       {
         curStraxArr = null;
 
-        lstStrax.FillData(new euControl.recArray(), -1);
+        lstStrax.FillData(new xmlControl.recArray(), -1);
         lstStrax.ucViewMenu = false;
 
       }
@@ -139,11 +139,11 @@ namespace soltaRix {
     private IContainer components = null;
 
 
-    private void lstStrax_SprActionEvent(euControl.euActionType action)
+    private void lstStrax_SprActionEvent(xmlControl.euActionType action)
     {
     }
 
-    private void lstStrax_SprChangedEvent(euControl.recRecord current)
+    private void lstStrax_SprChangedEvent(alvaVel.recRecord current)
     {
       // Details are filled only for a row that carries a record; otherwise every field is blanked.
       bool bData = false;
@@ -221,18 +221,18 @@ namespace soltaRix {
     private void InitializeComponent()
     {
       this.panel1 = new Panel();
-      this.ucDescription = new euControl.ucTextMemo();
-      this.ucAdres = new euControl.ucTextMemo();
+      this.ucDescription = new alvaVel.ucTextMemo();
+      this.ucAdres = new alvaVel.ucTextMemo();
       this.panel2 = new Panel();
-      this.ucKn = new euControl.ucLabel();
+      this.ucKn = new alvaVel.ucLabel();
       this.cbKICheck = new CheckBox();
-      this.ucDateOut = new euControl.ucLabel();
+      this.ucDateOut = new alvaVel.ucLabel();
       this.panel4 = new Panel();
-      this.ucRekIn = new euControl.ucLabel();
-      this.ucStatus = new euControl.ucLabel();
-      this.ucDateIN = new euControl.ucLabel();
+      this.ucRekIn = new alvaVel.ucLabel();
+      this.ucStatus = new alvaVel.ucLabel();
+      this.ucDateIN = new alvaVel.ucLabel();
       this.panel6 = new Panel();
-      this.lstStrax = new euControl.ucTextGridLK();
+      this.lstStrax = new alvaVel.ucTextGridLK();
       this.panel3 = new Panel();
       this.cbBN = new CheckBox();
       this.panel1.SuspendLayout();
@@ -270,7 +270,7 @@ namespace soltaRix {
       this.ucDescription.TabIndex = 6;
       this.ucDescription.ucChanged = false;
       this.ucDescription.ucCheckOK = true;
-      this.ucDescription.ucDataType = default(euControl.euDataType);
+      this.ucDescription.ucDataType = default(xmlControl.euDataType);
       this.ucDescription.ucDateValue = new DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucDescription.ucDoubleValue = 0D;
       this.ucDescription.ucIntValue = 0;
@@ -296,7 +296,7 @@ namespace soltaRix {
       this.ucAdres.TabIndex = 7;
       this.ucAdres.ucChanged = false;
       this.ucAdres.ucCheckOK = true;
-      this.ucAdres.ucDataType = default(euControl.euDataType);
+      this.ucAdres.ucDataType = default(xmlControl.euDataType);
       this.ucAdres.ucDateValue = new DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucAdres.ucDoubleValue = 0D;
       this.ucAdres.ucIntValue = 0;

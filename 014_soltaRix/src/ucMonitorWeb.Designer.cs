@@ -16,14 +16,14 @@ namespace soltaRix
         private void InitializeComponent()
         {
             this.panel1 = new System.Windows.Forms.Panel();
-            this.ucSroVozr = new xmlControl.ucMemoSpr();
-            this.ucDescription = new xmlControl.ucMemoSpr();
-            this.ucAdres = new xmlControl.ucMemoSpr();
+            this.ucSroVozr = new alvaVel.ucMemoSpr();
+            this.ucDescription = new alvaVel.ucMemoSpr();
+            this.ucAdres = new alvaVel.ucMemoSpr();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.ucReg = new euControl.ucLabel();
-            this.ucDateOUT = new euControl.ucLabel();
+            this.ucReg = new alvaVel.ucLabel();
+            this.ucDateOUT = new alvaVel.ucLabel();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.lstStrax = new euControl.ucTextGrid();
+            this.lstStrax = new alvaVel.ucTextGrid();
             this.panel1.SuspendLayout();
             this.panel2.SuspendLayout();
             this.groupBox1.SuspendLayout();
@@ -196,14 +196,14 @@ namespace soltaRix
             this.ResumeLayout(false);
         }
 
-        private euControl.ucTextGrid lstStrax;
+        private alvaVel.ucTextGrid lstStrax;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel panel2;
         private System.Windows.Forms.GroupBox groupBox1;
-        private xmlControl.ucMemoSpr ucDescription;
-        private xmlControl.ucMemoSpr ucAdres;
-        private euControl.ucLabel ucDateOUT;
-        private xmlControl.ucMemoSpr ucSroVozr;
-        private euControl.ucLabel ucReg;
+        private alvaVel.ucMemoSpr ucDescription;
+        private alvaVel.ucMemoSpr ucAdres;
+        private alvaVel.ucLabel ucDateOUT;
+        private alvaVel.ucMemoSpr ucSroVozr;
+        private alvaVel.ucLabel ucReg;
     }
 }

@@ -1,4 +1,4 @@
-using euControl;
+using alvaVel;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -127,7 +127,7 @@ namespace soltaRix
             }
         }
 
-        private void lstStrax_SprChangedEvent(euControl.recRecord current)
+        private void lstStrax_SprChangedEvent(alvaVel.recRecord current)
         {
             // The detail fields clear when there is no row or the row carries no Tag.
             Boolean ok = false;

@@ -22,11 +22,11 @@ namespace soltaRix
             lstStrax.ucViewButton = false;
             // The "dtDate" part of the first two column keys makes lstStrax_SprSortedEvent compare
             // them as dates rather than as text. Renaming these keys changes how they sort.
-            lstStrax.FillDataSort(new euControl.recArray(), -1, new string[] { "Начало", "Окончание", "Описание" }, new string[] { "dtDate1", "dtDate2", "textt" });
+            lstStrax.FillDataSort(new xmlControl.recArray(), -1, new string[] { "Начало", "Окончание", "Описание" }, new string[] { "dtDate1", "dtDate2", "textt" });
             lstStrax.SetWidth(80, 0);
             lstStrax.SetWidth(80, 1);
         }
-        public euControl.ucTextGrid lstStrax;
+        public alvaVel.ucTextGrid lstStrax;
         private List<objNews> curStraxArr = null;
         /// <summary>
         /// Each call reloads the full news list. currentId is passed to FillData; select sets
@@ -35,7 +35,7 @@ namespace soltaRix
         public void InitData(long currentId, bool select, bool edit)
         {
             curStraxArr = objNews.GetNews();
-            euControl.recArray tara = new euControl.recArray();
+            xmlControl.recArray tara = new xmlControl.recArray();
             foreach (objNews c in curStraxArr)
             {
                 tara.Add(c.ID_News, new string[] { NullConvertor.DTtoSTR(c.START_NEWS), NullConvertor.DTtoSTR(c.STOP_NEWS), c.TEXT_NEWS }, c);
@@ -49,9 +49,9 @@ namespace soltaRix
         /// This single handler covers Edit, Add and Delete. Edit and Delete need a current row; Add
         /// does not.
         /// </summary>
-        private void lstStrax_SprActionEvent(euControl.euActionType action)
+        private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if (action == euControl.euActionType.Edit)
+            if (action == xmlControl.euActionType.Edit)
             {
                 if (lstStrax.Current != null)
                 {
@@ -61,11 +61,11 @@ namespace soltaRix
                     if (Form.ShowDialog() == DialogResult.OK)
                     {
                         c.Update(Form.START, Form.STOP, Form.TEXT);
-                        lstStrax.EditData(new euControl.recRecord(c.ID_News, new string[] { NullConvertor.DTtoSTR(c.START_NEWS), NullConvertor.DTtoSTR(c.STOP_NEWS), c.TEXT_NEWS }, c));
+                        lstStrax.EditData(new alvaVel.recRecord(c.ID_News, new string[] { NullConvertor.DTtoSTR(c.START_NEWS), NullConvertor.DTtoSTR(c.STOP_NEWS), c.TEXT_NEWS }, c));
                     }
                 }
             }
-            if (action == euControl.euActionType.Add)
+            if (action == xmlControl.euActionType.Add)
             {
                 frmEditNews Form = new frmEditNews();
                 // A new item opens with DateTime.MinValue for both dates and empty text.
@@ -75,11 +75,11 @@ namespace soltaRix
                     // The row is keyed by the ID_News returned from objNews.Add, which lets later
                     // edits and deletes find it.
                     objNews c = objNews.Add(Form.START, Form.STOP, Form.TEXT);
-                    lstStrax.AddData(new euControl.recRecord(c.ID_News, new string[] { NullConvertor.DTtoSTR(c.START_NEWS), NullConvertor.DTtoSTR(c.STOP_NEWS), c.TEXT_NEWS }, c));
+                    lstStrax.AddData(new alvaVel.recRecord(c.ID_News, new string[] { NullConvertor.DTtoSTR(c.START_NEWS), NullConvertor.DTtoSTR(c.STOP_NEWS), c.TEXT_NEWS }, c));
                 }
             }
 
-            if (action == euControl.euActionType.Delete)
+            if (action == xmlControl.euActionType.Delete)
             {
                 if (lstStrax.Current != null)
                 {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using euMessageBox;
 using euTemplate;
 using euUserControl;
-using euControl;
 
 using xmlML;
 using xmlControl;

@@ -1,7 +1,8 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using euControl;
+using alvaVel;
+using xmlControl;
 using System.Drawing;
 
 namespace soltaRix
@@ -165,7 +166,7 @@ namespace soltaRix
         private void InitializeComponent()
         {
             lstStrax = new ucTextGrid();
-            ucText1 = new euControl.ucText();
+            ucText1 = new alvaVel.ucText();
             this.SuspendLayout();
             // 
             // lstStrax
@@ -197,7 +198,7 @@ namespace soltaRix
             ucText1.ucChanged = false;
             ucText1.ucCheckOK = true;
             ucText1.ucClearButton = true;
-            ucText1.ucDataType = euControl.euDataType.String;
+            ucText1.ucDataType = xmlControl.euDataType.String;
             ucText1.ucDateValue = new DateTime(1901, 1, 1, 0, 0, 0, 0);
             ucText1.ucDoubleValue = 0D;
             ucText1.ucIntValue = 0;

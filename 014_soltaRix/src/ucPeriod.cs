@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using euChromo;
-using euControl;
+using xmlControl;
 
 
 namespace soltaRix
@@ -52,7 +52,7 @@ namespace soltaRix
             lstStrax.FillData(recs, currentId);
         }
 
-        private void lstStrax_SprActionEvent(euControl.euActionType action)
+        private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
             if (action == euActionType.Edit)
             {

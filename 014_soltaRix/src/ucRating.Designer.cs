@@ -30,24 +30,24 @@ namespace soltaRix
         {
             this.components = new System.ComponentModel.Container();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.ucDescription = new xmlControl.ucMemoSpr();
-            this.ucAdres = new xmlControl.ucMemoSpr();
+            this.ucDescription = new alvaVel.ucMemoSpr();
+            this.ucAdres = new alvaVel.ucMemoSpr();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.ucKn = new euControl.ucLabel();
-            this.ucDateRating = new euControl.ucLabel();
+            this.ucKn = new alvaVel.ucLabel();
+            this.ucDateRating = new alvaVel.ucLabel();
             this.ucFileRes = new soltaRix.ucFile();
-            this.ucDateOUT = new euControl.ucLabel();
+            this.ucDateOUT = new alvaVel.ucLabel();
             this.panel4 = new System.Windows.Forms.Panel();
-            this.ucSender = new euControl.ucLabel();
-            this.ucReg = new euControl.ucLabel();
-            this.ucRekIn = new euControl.ucLabel();
-            this.ucDateIN = new euControl.ucLabel();
+            this.ucSender = new alvaVel.ucLabel();
+            this.ucReg = new alvaVel.ucLabel();
+            this.ucRekIn = new alvaVel.ucLabel();
+            this.ucDateIN = new alvaVel.ucLabel();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripMenuItem();
-            this.lstStrax = new euControl.ucTextGrid();
+            this.lstStrax = new alvaVel.ucTextGrid();
             this.panel3 = new System.Windows.Forms.Panel();
             this.lbRating = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
@@ -338,9 +338,9 @@ namespace soltaRix
             this.lstStrax.ucViewButton = false;
             this.lstStrax.ucViewHeader = true;
             this.lstStrax.ucViewMenu = true;
-            this.lstStrax.SprChangedEvent += new euControl.jalmetixSprChangedEvent(this.lstStrax_SprChangedEvent);
-            this.lstStrax.SprActionEvent += new euControl.jalmetixSprActionEvent(this.lstStrax_SprActionEvent);
-            this.lstStrax.SprSortedEvent += new euControl.jalmetixSprSortedEvent(this.lstStrax_SprSortedEvent);
+            this.lstStrax.SprChangedEvent += new xmlControl.gkoSprChangedEvent(this.lstStrax_SprChangedEvent);
+            this.lstStrax.SprActionEvent += new xmlControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
+            this.lstStrax.SprSortedEvent += new xmlControl.gkoSprSortedEvent(this.lstStrax_SprSortedEvent);
             // 
             // panel3
             // 
@@ -401,18 +401,18 @@ namespace soltaRix
 
         #endregion
 
-        private euControl.ucTextGrid lstStrax;
+        private alvaVel.ucTextGrid lstStrax;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel panel2;
-        private euControl.ucLabel ucKn;
+        private alvaVel.ucLabel ucKn;
         private System.Windows.Forms.Panel panel4;
-        private euControl.ucLabel ucDateIN;
-        private euControl.ucLabel ucRekIn;
+        private alvaVel.ucLabel ucDateIN;
+        private alvaVel.ucLabel ucRekIn;
         private System.Windows.Forms.GroupBox groupBox1;
-        private xmlControl.ucMemoSpr ucDescription;
-        private xmlControl.ucMemoSpr ucAdres;
-        private euControl.ucLabel ucReg;
-        private euControl.ucLabel ucDateOUT;
+        private alvaVel.ucMemoSpr ucDescription;
+        private alvaVel.ucMemoSpr ucAdres;
+        private alvaVel.ucLabel ucReg;
+        private alvaVel.ucLabel ucDateOUT;
         private ucFile ucFileRes;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
@@ -421,8 +421,8 @@ namespace soltaRix
         private System.Windows.Forms.Panel panel3;
         private System.Windows.Forms.Label lbRating;
         private System.Windows.Forms.Label label1;
-        private euControl.ucLabel ucDateRating;
-        private euControl.ucLabel ucSender;
+        private alvaVel.ucLabel ucDateRating;
+        private alvaVel.ucLabel ucSender;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem4;
     }
 }

@@ -1,5 +1,6 @@
 using euAuthorise;
-using euControl;
+using alvaVel;
+using xmlControl;
 using euConst;
 using jalmetixMail;
 using System;

@@ -16,20 +16,20 @@ namespace soltaRix
         private void InitializeComponent()
         {
             this.panel1 = new System.Windows.Forms.Panel();
-            this.ucDescription = new euControl.ucTextMemo();
-            this.ucAdres = new euControl.ucTextMemo();
+            this.ucDescription = new alvaVel.ucTextMemo();
+            this.ucAdres = new alvaVel.ucTextMemo();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.ucKn = new euControl.ucLabel();
+            this.ucKn = new alvaVel.ucLabel();
             this.ucFileRes = new ucFile();
-            this.ucDateRating = new euControl.ucLabel();
-            this.ucValue = new euControl.ucLabel();
+            this.ucDateRating = new alvaVel.ucLabel();
+            this.ucValue = new alvaVel.ucLabel();
             this.panel4 = new System.Windows.Forms.Panel();
-            this.ucSender = new euControl.ucLabel();
-            this.ucStatus = new euControl.ucLabel();
-            this.ucRekIn = new euControl.ucLabel();
-            this.ucDateIN = new euControl.ucLabel();
+            this.ucSender = new alvaVel.ucLabel();
+            this.ucStatus = new alvaVel.ucLabel();
+            this.ucRekIn = new alvaVel.ucLabel();
+            this.ucDateIN = new alvaVel.ucLabel();
             this.panel6 = new System.Windows.Forms.Panel();
-            this.lstStrax = new euControl.ucTextGridLK();
+            this.lstStrax = new alvaVel.ucTextGridLK();
             this.panel3 = new System.Windows.Forms.Panel();
             this.lbRating = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
@@ -67,7 +67,7 @@ namespace soltaRix
             this.ucDescription.TabIndex = 6;
             this.ucDescription.ucChanged = false;
             this.ucDescription.ucCheckOK = true;
-            this.ucDescription.ucDataType = euControl.euDataType.Text;
+            this.ucDescription.ucDataType = xmlControl.euDataType.Text;
             this.ucDescription.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDescription.ucDoubleValue = 0D;
             this.ucDescription.ucIntValue = 0;
@@ -93,7 +93,7 @@ namespace soltaRix
             this.ucAdres.TabIndex = 7;
             this.ucAdres.ucChanged = false;
             this.ucAdres.ucCheckOK = true;
-            this.ucAdres.ucDataType = euControl.euDataType.Text;
+            this.ucAdres.ucDataType = xmlControl.euDataType.Text;
             this.ucAdres.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucAdres.ucDoubleValue = 0D;
             this.ucAdres.ucIntValue = 0;
@@ -291,8 +291,8 @@ namespace soltaRix
             this.lstStrax.ucViewButton = false;
             this.lstStrax.ucViewHeader = true;
             this.lstStrax.ucViewMenu = true;
-            this.lstStrax.SprChangedEvent += new euControl.gkoSprChangedEvent(this.lstStrax_SprChangedEvent);
-            this.lstStrax.SprActionEvent += new euControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
+            this.lstStrax.SprChangedEvent += new xmlControl.gkoSprChangedEvent(this.lstStrax_SprChangedEvent);
+            this.lstStrax.SprActionEvent += new xmlControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
             // 
             // panel3
             // 
@@ -342,20 +342,20 @@ namespace soltaRix
 
         }
 
-        private euControl.ucTextGridLK lstStrax;
+        private alvaVel.ucTextGridLK lstStrax;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel panel2;
-        private euControl.ucLabel ucKn;
+        private alvaVel.ucLabel ucKn;
         private System.Windows.Forms.Panel panel4;
-        private euControl.ucLabel ucDateIN;
-        private euControl.ucLabel ucRekIn;
+        private alvaVel.ucLabel ucDateIN;
+        private alvaVel.ucLabel ucRekIn;
         private System.Windows.Forms.Panel panel6;
-        private euControl.ucTextMemo ucDescription;
-        private euControl.ucTextMemo ucAdres;
-        private euControl.ucLabel ucSender;
-        private euControl.ucLabel ucStatus;
-        private euControl.ucLabel ucValue;
-        private euControl.ucLabel ucDateRating;
+        private alvaVel.ucTextMemo ucDescription;
+        private alvaVel.ucTextMemo ucAdres;
+        private alvaVel.ucLabel ucSender;
+        private alvaVel.ucLabel ucStatus;
+        private alvaVel.ucLabel ucValue;
+        private alvaVel.ucLabel ucDateRating;
         private ucFile ucFileRes;
         private System.Windows.Forms.Panel panel3;
         private System.Windows.Forms.Label lbRating;

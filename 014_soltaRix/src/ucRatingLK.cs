@@ -5,8 +5,8 @@ using System.Windows.Forms;
 using CommonLib;
 using gkDbXXXXX;
 using euLib;
-using euControl;
-using lkControl;
+using xmlControl;
+using alvaVel;
 using lkDbXXXX;
 
 namespace soltaRix

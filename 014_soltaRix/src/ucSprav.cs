@@ -29,7 +29,7 @@ namespace soltaRix
             lstStrax.ucViewMenu = true;
             // Column captions and field names are set once here, and later FillData calls pass
             // only rows. Columns 1 and 2 are the start and end dates.
-            lstStrax.FillData(new euControl.recArray(), -1,
+            lstStrax.FillData(new xmlControl.recArray(), -1,
                 new string[] { "Справка", "Дата начала", "Дата окончания" },
                 new string[] { "name1", "dtDate1", "dtDate2" });
             lstStrax.SetWidth(120, 1);
@@ -53,7 +53,7 @@ namespace soltaRix
             if (obj != null)
             {
                 curStraxArr = objSUBJECT_SPRAV.GetList(obj.ID);
-                euControl.recArray arr = new euControl.recArray();
+                xmlControl.recArray arr = new xmlControl.recArray();
                 foreach (objSUBJECT_SPRAV str in curStraxArr)
                 {
                     // Only records whose REZ_STR is "Y" are listed. The others stay in curStraxArr
@@ -71,14 +71,14 @@ namespace soltaRix
                 // With no subject the list is emptied and the menu turned off, because Add needs
                 // curSUBJECT.
                 curStraxArr = null;
-                lstStrax.FillData(new euControl.recArray(), -1);
+                lstStrax.FillData(new xmlControl.recArray(), -1);
                 lstStrax.ucViewMenu = false;
             }
         }
 
-        private void lstStrax_SprActionEvent(euControl.euActionType action)
+        private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if (action == euControl.euActionType.ucEdit)
+            if (action == xmlControl.euActionType.ucEdit)
             {
                 if ((lstStrax.Current != null) & bEdit)
                 {
@@ -91,13 +91,13 @@ namespace soltaRix
                         // The trailing "Y" is passed on every add and update, matching the REZ_STR
                         // filter in InitData, so saved records stay listed after a reload.
                         str.Update(str.ID_SUBJECT, frm.SPRAV_TYPE,"",frm.DATE_START, frm.DATE_END,"Y");
-                        lstStrax.EditData(new euControl.recRecord(str.ID, new string[] { objSUBJECT_SPRAV.GetSpravType((long)str.SPRAV_TYPE),
+                        lstStrax.EditData(new alvaVel.recRecord(str.ID, new string[] { objSUBJECT_SPRAV.GetSpravType((long)str.SPRAV_TYPE),
                                                 NullConvertor.DTtoSTR(str.DATE_START),
                                                 NullConvertor.DTtoSTR(str.DATE_END)}, str));
                     }
                 }
             }
-            if (action == euControl.euActionType.ucAdd)
+            if (action == xmlControl.euActionType.ucAdd)
             {
                 frmEditSprav frm = new frmEditSprav();
                 // A new entry starts with type 1 and both dates at DateTime.MinValue.
@@ -105,7 +105,7 @@ namespace soltaRix
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
                     objSUBJECT_SPRAV str = objSUBJECT_SPRAV.Add(curSUBJECT.ID, frm.SPRAV_TYPE, "",frm.DATE_START, frm.DATE_END,"Y");
-                    lstStrax.AddData(new euControl.recRecord(str.ID, new string[] { objSUBJECT_SPRAV.GetSpravType( (long)str.SPRAV_TYPE),
+                    lstStrax.AddData(new alvaVel.recRecord(str.ID, new string[] { objSUBJECT_SPRAV.GetSpravType( (long)str.SPRAV_TYPE),
                                                 NullConvertor.DTtoSTR(str.DATE_START),
                                                 NullConvertor.DTtoSTR(str.DATE_END)}, str));
                     // The image key is the record ID plus 2000000, e.g. ID 57 gives 2000057. Keep
@@ -113,7 +113,7 @@ namespace soltaRix
                     ucFile1.SetFile(2000000 + str.ID);
                 }
             }
-            if (action == euControl.euActionType.ucDel)
+            if (action == xmlControl.euActionType.ucDel)
             {
                 if ((lstStrax.Current != null))
                 {
@@ -132,7 +132,7 @@ namespace soltaRix
 
         }
 
-        private void lstStrax_SprSelectEvent(euControl.recRecord current)
+        private void lstStrax_SprSelectEvent(alvaVel.recRecord current)
         {
             
         }
@@ -141,7 +141,7 @@ namespace soltaRix
         /// Points the image control at the current row's record, or at -1 when there is no row or
         /// no record attached to it.
         /// </summary>
-        private void lstStrax_SprChangedEvent(euControl.recRecord current)
+        private void lstStrax_SprChangedEvent(alvaVel.recRecord current)
         {
             bool bActive = false;
             if (current != null) { if (current.Tag != null) { bActive = true; }; };

@@ -1,7 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using euControl;
+using alvaVel;
+using xmlControl;
 using System.Security.Cryptography;
 using Microsoft.Win32;
 using EASDUpdater;

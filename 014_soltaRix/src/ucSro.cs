@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using euControl;
 using euFormControl;
 using euLogic;
 using horseCommon;
@@ -30,7 +29,7 @@ namespace soltaRix
             lstStrax.ucViewMenu = true;
 
             // An empty set defines the headers and column names before any data is loaded.
-            lstStrax.FillDataSort(new euControl.recArray(),
+            lstStrax.FillDataSort(new xmlControl.recArray(),
                                     -1,
                                     new string[] { "Наименование", "Номер", "Контактное лицо", "Адрес", "Телефон", "Статус"},
                                     new string[] { "name1", "name2", "name3", "name4", "name5", "name6"});
@@ -44,7 +43,7 @@ namespace soltaRix
 
             curStraxArr = webSRO.GetFilials().ToArray();
 
-            euControl.recArray ra = new euControl.recArray();
+            xmlControl.recArray ra = new xmlControl.recArray();
 
             foreach (webSRO str in curStraxArr)
             {
@@ -60,9 +59,9 @@ namespace soltaRix
             lstStrax.FillData(ra, currentId);
         }
 
-        private void lstStrax_SprActionEvent(euControl.euActionType action)
+        private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if (action == euControl.euActionType.Edit)
+            if (action == xmlControl.euActionType.Edit)
             {
                 if (lstStrax.Current != null)
                 {
@@ -80,14 +79,14 @@ namespace soltaRix
 
                         // The row is rebuilt from the updated object under the same ID_FILIAL, so
                         // the grid shows what Update stored rather than raw dialog text.
-                        lstStrax.EditData(new euControl.recRecord(filial.ID_FILIAL,
+                        lstStrax.EditData(new alvaVel.recRecord(filial.ID_FILIAL,
                              new string[] { filial.Name_filial, filial.Owner_filial, filial.Contact_filial, filial.Adres_filial, filial.Tel_filial,webSRO.GetStatus(filial.Status_Sro) }, filial));
                     }
 
                 }
             }
 
-            if (action == euControl.euActionType.Add)
+            if (action == xmlControl.euActionType.Add)
             {
 
                 frmEditSro fes = new frmEditSro();
@@ -98,14 +97,14 @@ namespace soltaRix
                 {
                     webSRO filial = webSRO.Add(fes.NAME, fes.OWNER,
                         fes.CONTACT, fes.ADRES, fes.TELEFON, fes.EMAIL, fes.MAIL_SRO, fes.PASSWORD, fes.STATUS_SRO);
-                    lstStrax.AddData(new euControl.recRecord(filial.ID_FILIAL,
+                    lstStrax.AddData(new alvaVel.recRecord(filial.ID_FILIAL,
                         new string[] { filial.Name_filial, filial.Owner_filial, filial.Contact_filial, filial.Adres_filial,
                             filial.Tel_filial,  webSRO.GetStatus(filial.Status_Sro) }, filial));
                 }
 
             }
 
-            if (action == euControl.euActionType.Del)
+            if (action == xmlControl.euActionType.Del)
             {
                 if (lstStrax.Current != null)
                 {

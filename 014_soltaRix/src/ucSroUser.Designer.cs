@@ -15,8 +15,8 @@ namespace soltaRix
 
         private void InitializeComponent()
         {
-            this.lstStrax = new euControl.ucTextGrid();
-            this.ucText1 = new euControl.ucText();
+            this.lstStrax = new alvaVel.ucTextGrid();
+            this.ucText1 = new alvaVel.ucText();
             this.ucMonitorWeb1 = new ucMonitorWeb();
             this.SuspendLayout();
             // 
@@ -51,7 +51,7 @@ namespace soltaRix
             this.ucText1.ucChanged = false;
             this.ucText1.ucCheckOK = true;
             this.ucText1.ucClearButton = false;
-            this.ucText1.ucDataType = euControl.euDataType.dtString;
+            this.ucText1.ucDataType = xmlControl.euDataType.dtString;
             this.ucText1.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucText1.ucDoubleValue = 0D;
             this.ucText1.ucIntValue = 0;
@@ -89,8 +89,8 @@ namespace soltaRix
             this.ResumeLayout(false);
         }
 
-        public euControl.ucTextGrid lstStrax;
+        public alvaVel.ucTextGrid lstStrax;
         private ucMonitorWeb ucMonitorWeb1;
-        private euControl.ucText ucText1;
+        private alvaVel.ucText ucText1;
     }
 }

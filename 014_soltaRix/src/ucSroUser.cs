@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
-using euControl;
+using alvaVel;
+using xmlControl;
 
 namespace soltaRix
 {
@@ -136,7 +137,7 @@ namespace soltaRix
             }
         }
 
-        private void lstStrax_SprChangedEvent(euControl.recRecord current)
+        private void lstStrax_SprChangedEvent(alvaVel.recRecord current)
         {
             if (current != null)
                 if (current.Tag != null)

@@ -27,7 +27,7 @@ namespace soltaRix
             lstStrax.btnAdd.Visible = true;
             lstStrax.ucDockMenu = DockStyle.Right;
             lstStrax.ucViewMenu = true;
-            lstStrax.FillData(new euControl.recArray(), -1,
+            lstStrax.FillData(new xmlControl.recArray(), -1,
                 new string[] { "Наименование СРО", "Дата начала", "Дата окончания", "Дата заключения" },
                 new string[] { "name1", "dtDate1", "dtDate2", "dtDate3" });
             lstStrax.SetWidth(120, 1);
@@ -63,7 +63,7 @@ namespace soltaRix
             if (obj != null)
             {
                 curStraxArr = objSUBJECT_STAG.GetList(obj.ID);
-                euControl.recArray arr = new euControl.recArray();
+                xmlControl.recArray arr = new xmlControl.recArray();
                 foreach (objSUBJECT_STAG str in curStraxArr)
                 {
                     arr.Add(str.ID, new string[] {str.NAME_SRO ,
@@ -79,14 +79,14 @@ namespace soltaRix
             else
             {
                 curStraxArr = null;
-                lstStrax.FillData(new euControl.recArray(), -1);
+                lstStrax.FillData(new xmlControl.recArray(), -1);
                 lstStrax.ucViewMenu = false;
             }
         }
 
-        private void lstStrax_SprActionEvent(euControl.euActionType action)
+        private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if (action == euControl.euActionType.ucEdit)
+            if (action == xmlControl.euActionType.ucEdit)
             {
                 // Edit needs both a selected row and bEdit.
                 if ((lstStrax.Current != null) & bEdit)
@@ -97,14 +97,14 @@ namespace soltaRix
                     if (frm.ShowDialog() == DialogResult.OK)
                     {
                         str.Update(str.ID_SUBJECT, frm.NAME_SRO, frm.DATE_START, frm.DATE_END,frm.DATE_ZAK);
-                        lstStrax.EditData(new euControl.recRecord(str.ID, new string[] {str.NAME_SRO ,
+                        lstStrax.EditData(new alvaVel.recRecord(str.ID, new string[] {str.NAME_SRO ,
                                                 NullConvertor.DTtoSTR(str.DATE_START),
                                                 NullConvertor.DTtoSTR(str.DATE_END),
                                                 NullConvertor.DTtoSTR(str.DATE_ZAK)}, str));
                     }
                 }
             }
-            if (action == euControl.euActionType.ucAdd)
+            if (action == xmlControl.euActionType.ucAdd)
             {
                 frmEditStag frm = new frmEditStag();
                 // A new entry starts with an empty SRO name and all three dates at
@@ -115,13 +115,13 @@ namespace soltaRix
                     // Relies on InitData having loaded a subject, since curSUBJECT.ID throws when
                     // curSUBJECT is null.
                     objSUBJECT_STAG str = objSUBJECT_STAG.Add(curSUBJECT.ID, frm.NAME_SRO, frm.DATE_START, frm.DATE_END,frm.DATE_ZAK);
-                    lstStrax.AddData(new euControl.recRecord(str.ID, new string[] {str.NAME_SRO ,
+                    lstStrax.AddData(new alvaVel.recRecord(str.ID, new string[] {str.NAME_SRO ,
                                                 NullConvertor.DTtoSTR(str.DATE_START),
                                                 NullConvertor.DTtoSTR(str.DATE_END),
                                                 NullConvertor.DTtoSTR(str.DATE_ZAK)}, str));
                 }
             }
-            if (action == euControl.euActionType.ucDel)
+            if (action == xmlControl.euActionType.ucDel)
             {
                 if ((lstStrax.Current != null))
                 {
@@ -142,7 +142,7 @@ namespace soltaRix
 
 
 
-        private void lstStrax_SprSelectEvent(euControl.recRecord current)
+        private void lstStrax_SprSelectEvent(alvaVel.recRecord current)
         {
             
         }

@@ -28,7 +28,7 @@ namespace soltaRix
             // The menu is turned off here and in both InitData branches. This differs from ucStag,
             // which turns it on once a subject is loaded.
             lstStrax.ucViewMenu = false;
-            lstStrax.FillData(new euControl.recArray(), -1,
+            lstStrax.FillData(new xmlControl.recArray(), -1,
                 new string[] { "Наименование СРО", "Дата начала", "Дата окончания", "Дата заключения" },
                 new string[] { "name1", "dtDate1", "dtDate2", "dtDate3" });
             // Columns 1 to 3 are the start, end and conclusion dates.
@@ -53,7 +53,7 @@ namespace soltaRix
             if (obj != null)
             {
                 curStraxArr = objSUBJECT_STAG.GetList(obj.ID);
-                euControl.recArray arr = new euControl.recArray();
+                xmlControl.recArray arr = new xmlControl.recArray();
                 foreach (objSUBJECT_STAG str in curStraxArr)
                 {
                     // Every record is listed, with no filter on its fields.
@@ -68,14 +68,14 @@ namespace soltaRix
             else
             {
                 curStraxArr = null;
-                lstStrax.FillData(new euControl.recArray(), -1);
+                lstStrax.FillData(new xmlControl.recArray(), -1);
                 lstStrax.ucViewMenu = false;
             }
         }
 
-        private void lstStrax_SprActionEvent(euControl.euActionType action)
+        private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if (action == euControl.euActionType.ucEdit)
+            if (action == xmlControl.euActionType.ucEdit)
             {
                 if ((lstStrax.Current != null) & bEdit)
                 {
@@ -88,14 +88,14 @@ namespace soltaRix
                         // The row is rebuilt from str after Update, so the grid shows what the
                         // record now holds.
                         str.Update(str.ID_SUBJECT, frm.NAME_SRO, frm.DATE_START, frm.DATE_END,frm.DATE_ZAK);
-                        lstStrax.EditData(new euControl.recRecord(str.ID, new string[] {str.NAME_SRO ,
+                        lstStrax.EditData(new alvaVel.recRecord(str.ID, new string[] {str.NAME_SRO ,
                                                 NullConvertor.DTtoSTR(str.DATE_START),
                                                 NullConvertor.DTtoSTR(str.DATE_END),
                                                 NullConvertor.DTtoSTR(str.DATE_ZAK)}, str));
                     }
                 }
             }
-            if (action == euControl.euActionType.ucAdd)
+            if (action == xmlControl.euActionType.ucAdd)
             {
                 frmEditStag frm = new frmEditStag();
                 // A new entry starts with an empty SRO name and all three dates at
@@ -104,13 +104,13 @@ namespace soltaRix
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
                     objSUBJECT_STAG str = objSUBJECT_STAG.Add(curSUBJECT.ID, frm.NAME_SRO, frm.DATE_START, frm.DATE_END,frm.DATE_ZAK);
-                    lstStrax.AddData(new euControl.recRecord(str.ID, new string[] {str.NAME_SRO ,
+                    lstStrax.AddData(new alvaVel.recRecord(str.ID, new string[] {str.NAME_SRO ,
                                                 NullConvertor.DTtoSTR(str.DATE_START),
                                                 NullConvertor.DTtoSTR(str.DATE_END),
                                                 NullConvertor.DTtoSTR(str.DATE_ZAK)}, str));
                 }
             }
-            if (action == euControl.euActionType.ucDel)
+            if (action == xmlControl.euActionType.ucDel)
             {
                 if ((lstStrax.Current != null))
                 {
@@ -131,7 +131,7 @@ namespace soltaRix
 
 
 
-        private void lstStrax_SprSelectEvent(euControl.recRecord current)
+        private void lstStrax_SprSelectEvent(alvaVel.recRecord current)
         {
             
         }

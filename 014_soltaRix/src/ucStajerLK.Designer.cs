@@ -29,9 +29,9 @@ namespace soltaRix
         private void InitializeComponent()
         {
             this.panel1 = new System.Windows.Forms.Panel();
-            this.lstDoc = new euControl.ucTextGridLK();
+            this.lstDoc = new alvaVel.ucTextGridLK();
             this.panel3 = new System.Windows.Forms.Panel();
-            this.lstStrax = new euControl.ucTextGridLK();
+            this.lstStrax = new alvaVel.ucTextGridLK();
             this.panel1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -62,7 +62,7 @@ namespace soltaRix
             this.lstDoc.ucViewButton = false;
             this.lstDoc.ucViewHeader = true;
             this.lstDoc.ucViewMenu = false;
-            this.lstDoc.SprActionEvent += new euControl.jalmetixSprActionEvent(this.lstDoc_SprActionEvent);
+            this.lstDoc.SprActionEvent += new xmlControl.gkoSprActionEvent(this.lstDoc_SprActionEvent);
             // 
             // panel3
             // 
@@ -86,9 +86,9 @@ namespace soltaRix
             this.lstStrax.ucViewButton = false;
             this.lstStrax.ucViewHeader = true;
             this.lstStrax.ucViewMenu = false;
-            this.lstStrax.SprChangedEvent += new euControl.jalmetixSprChangedEvent(this.lstStrax_SprChangedEvent);
-            this.lstStrax.SprActionEvent += new euControl.jalmetixSprActionEvent(this.lstStrax_SprActionEvent);
-            this.lstStrax.SprSortedEvent += new euControl.jalmetixSprSortedEvent(this.lstStrax_SprSortedEvent);
+            this.lstStrax.SprChangedEvent += new xmlControl.gkoSprChangedEvent(this.lstStrax_SprChangedEvent);
+            this.lstStrax.SprActionEvent += new xmlControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
+            this.lstStrax.SprSortedEvent += new xmlControl.gkoSprSortedEvent(this.lstStrax_SprSortedEvent);
             // 
             // ucStajerLK
             // 
@@ -108,7 +108,7 @@ namespace soltaRix
         #endregion
 
         private System.Windows.Forms.Panel panel1;
-        private euControl.ucTextGridLK lstDoc;
+        private alvaVel.ucTextGridLK lstDoc;
         private System.Windows.Forms.Panel panel3;
     }
 }

@@ -7,7 +7,7 @@ namespace soltaRix
     public partial class ucStajerLK : UserControl
     {
         #region *** private ***
-        private euControl.ucTextGridLK lstStrax;
+        private alvaVel.ucTextGridLK lstStrax;
 
         private objSUBJECT curSUBJECT = null;
         private stSUBJECT [] curStraxArr = null;
@@ -31,7 +31,7 @@ namespace soltaRix
             lstStrax.ucViewMenu = false;
             // These four headers match the four strings built per trainee in InitData, in the same
             // order.
-            lstStrax.FillData(new euControl.recArray(), -1, new string[] { "Номер в реестре стажеров", "ФИО стажера", "Дата начала стажировки", "Дата завершения стажировки" }, new string[] { "name1", "name3", "dtDate1", "dtDate3" });
+            lstStrax.FillData(new xmlControl.recArray(), -1, new string[] { "Номер в реестре стажеров", "ФИО стажера", "Дата начала стажировки", "Дата завершения стажировки" }, new string[] { "name1", "name3", "dtDate1", "dtDate3" });
             lstDoc.btnSave.Visible = false;
             lstDoc.btnUndo.Visible = false;
             lstDoc.btnEdit.Visible = true;
@@ -44,7 +44,7 @@ namespace soltaRix
             lstDoc.ucViewMenu = true;
             // Only the document grid shows its menu, with Edit as its only button. Columns 1 and 2
             // (Серия/Номер and Дата) are fixed at 120.
-            lstDoc.FillData(new euControl.recArray(), -1, new string[] { "Наименование", "Серия/Номер", "Дата" }, new string[] { "name1", "name2", "dtDate1" });
+            lstDoc.FillData(new xmlControl.recArray(), -1, new string[] { "Наименование", "Серия/Номер", "Дата" }, new string[] { "name1", "name2", "dtDate1" });
             lstDoc.SetWidth(120, 1);
             lstDoc.SetWidth(120, 2);
         }
@@ -71,7 +71,7 @@ namespace soltaRix
                 lstStrax.ucViewMenu = false;
                 
                 curStraxArr = stSUBJECT.GetSUBJECTListByRuk(obj.ID);
-                euControl.recArray tara = new euControl.recArray();
+                xmlControl.recArray tara = new xmlControl.recArray();
                 foreach (stSUBJECT c in curStraxArr)
                 {
                     tara.Add(c.ID, new string[] { c.Num_reestr, c.ToString(false), NullConvertor.DTtoSTR(c.Date_input), NullConvertor.DTtoSTR(c.Date_output) }, c);
@@ -82,12 +82,12 @@ namespace soltaRix
             {
                 lstStrax.ucViewMenu = false;
                 curStraxArr = null;
-                lstStrax.FillData(new euControl.recArray(), -1);
+                lstStrax.FillData(new xmlControl.recArray(), -1);
             }
         }
         #endregion
         #region *** События ***
-        private void lstStrax_SprActionEvent(euControl.euActionType action)
+        private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
             
         }
@@ -96,7 +96,7 @@ namespace soltaRix
         /// Selecting a row loads that trainee's documents. A null selection or a row without a Tag
         /// clears the document grid.
         /// </summary>
-        private void lstStrax_SprChangedEvent(euControl.recRecord current)
+        private void lstStrax_SprChangedEvent(alvaVel.recRecord current)
         {
             bool isStaj = false;
             if (current != null)
@@ -123,7 +123,7 @@ namespace soltaRix
                         docArr.Add(stSUBJECT_DOC.Add(current.Id, 0, 0, docType, string.Empty, string.Empty, DateTime.MinValue, DateTime.MinValue, string.Empty, string.Empty, string.Empty));
                     }
                 }
-                euControl.recArray tara = new euControl.recArray();
+                xmlControl.recArray tara = new xmlControl.recArray();
                 foreach (stSUBJECT_DOC doc in docArr)
                 {
                     // Documents with any other TYPE_USE value are loaded but not listed.
@@ -133,7 +133,7 @@ namespace soltaRix
             }
             else
             {
-                lstDoc.FillData(new euControl.recArray(), -1);
+                lstDoc.FillData(new xmlControl.recArray(), -1);
             }
         }
         private void btnSelect_Click(object sender, EventArgs e)
@@ -149,10 +149,10 @@ namespace soltaRix
         {
         }
 
-        private void lstDoc_SprActionEvent(euControl.euActionType action)
+        private void lstDoc_SprActionEvent(xmlControl.euActionType action)
         {
             
-            if (action == euControl.euActionType.Edit)
+            if (action == xmlControl.euActionType.Edit)
             {
                 if (lstDoc.Current != null)
                 {
@@ -165,7 +165,7 @@ namespace soltaRix
                         // On OK, only the fields the dialog returns are replaced. ID_SUBJECT,
                         // TYPE_USE, TYPE_CHECK and DATE_USE are written back unchanged.
                         doc.Update(doc.ID_SUBJECT, doc.TYPE_USE, doc.TYPE_CHECK, Form.DOC_TYPE_NAME, Form.DOC_NAME_DOC, Form.DOC_REC_IN, Form.DOC_DATE_IN, doc.DATE_USE, Form.DOC_DESC, Form.DOC_REG_IN, Form.DOC_SER_IN);
-                        lstDoc.EditData(new euControl.recRecord(doc.ID, new string[] { doc.VIEW_NAME_DOC, doc.REK_IN, NullConvertor.DTtoSTR(doc.DATE_IN) }, doc));
+                        lstDoc.EditData(new alvaVel.recRecord(doc.ID, new string[] { doc.VIEW_NAME_DOC, doc.REK_IN, NullConvertor.DTtoSTR(doc.DATE_IN) }, doc));
                     }
                 }
             }

@@ -2,7 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using euControl;
+using alvaVel;
+using xmlControl;
 using System.Security.Cryptography;
 
 namespace soltaRix
@@ -76,7 +77,7 @@ namespace soltaRix
         /// Only NEW is handled, matching the visible buttons. On OK the record is created first,
         /// and its colour comes from the returned item.
         /// </summary>
-        private void lstStrax_SprActionEvent(euControl.euActionType action)
+        private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
             if (action == euActionType.NEW)
             {

@@ -32,7 +32,7 @@ namespace soltaRix
             lstStrax.ucViewMenu = true;
             // The empty fill defines the three columns up front. InitData passes only rows, so
             // each row's strings must stay in this header order.
-            lstStrax.FillDataSort(new euControl.recArray(), -1, new string[] { "Тэг", "Описание", "Статус" }, new string[] { "name0", "name1", "name2" });
+            lstStrax.FillDataSort(new xmlControl.recArray(), -1, new string[] { "Тэг", "Описание", "Статус" }, new string[] { "name0", "name1", "name2" });
             lstStrax.SetWidth(150, 0);
         }
 
@@ -50,7 +50,7 @@ namespace soltaRix
                 ccId = obj.ID;
                 curStraxArr = new List<objWorkKIsub>();
                 curStraxArr.AddRange(objWorkKIsub.GetList(ccId));
-                euControl.recArray tara = new euControl.recArray();
+                xmlControl.recArray tara = new xmlControl.recArray();
                 foreach (objWorkKIsub c in curStraxArr)
                 {
                     tara.Add(c.ID, new string[] { c.TAG_NAME, c.TAG_DESC, c.STATUS_WORKKI.ToString() }, c);
@@ -65,15 +65,15 @@ namespace soltaRix
                 // being acted on.
                 ccId = -1;
                 curStraxArr = null;
-                lstStrax.FillData(new euControl.recArray(), -1);
+                lstStrax.FillData(new xmlControl.recArray(), -1);
                 lstStrax.ucViewMenu = false;
             }
         }
         #endregion
         #region *** События ***
-        private void lstStrax_SprActionEvent(euControl.euActionType action)
+        private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if (action == euControl.euActionType.Edit)
+            if (action == xmlControl.euActionType.Edit)
             {
                 if (lstStrax.Current != null)
                 {
@@ -88,7 +88,7 @@ namespace soltaRix
             }
         }
 
-        private void lstStrax_SprChangedEvent(euControl.recRecord current)
+        private void lstStrax_SprChangedEvent(alvaVel.recRecord current)
         {
            
         }
@@ -102,7 +102,7 @@ namespace soltaRix
             c.Update((WorkKIStatus)Convert.ToInt32((sender as ToolStripMenuItem).Tag));
             // The row is rebuilt under the same ID so that the status column shows the updated
             // value.
-            lstStrax.EditData(new euControl.recRecord(c.ID, new string[] { c.TAG_NAME, c.TAG_DESC, c.STATUS_WORKKI.ToString() }, c));
+            lstStrax.EditData(new alvaVel.recRecord(c.ID, new string[] { c.TAG_NAME, c.TAG_DESC, c.STATUS_WORKKI.ToString() }, c));
         }
         #endregion
     }

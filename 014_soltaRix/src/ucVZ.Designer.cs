@@ -30,18 +30,18 @@ namespace soltaRix
         {
             this.panel1 = new System.Windows.Forms.Panel();
             this.panel6 = new System.Windows.Forms.Panel();
-            this.ucDesc = new euControl.ucLabel();
+            this.ucDesc = new alvaVel.ucLabel();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.ucMera = new euControl.ucLabel();
+            this.ucMera = new alvaVel.ucLabel();
             this.panel4 = new System.Windows.Forms.Panel();
-            this.ucDateEndVz = new euControl.ucLabel();
-            this.ucDateVZ = new euControl.ucLabel();
-            this.ucNumVZ = new euControl.ucLabel();
+            this.ucDateEndVz = new alvaVel.ucLabel();
+            this.ucDateVZ = new alvaVel.ucLabel();
+            this.ucNumVZ = new alvaVel.ucLabel();
             this.panel3 = new System.Windows.Forms.Panel();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
-            this.lstStrax = new euControl.ucTextGrid();
+            this.lstStrax = new alvaVel.ucTextGrid();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
-            this.ucDateUst = new euControl.ucLabel();
+            this.ucDateUst = new alvaVel.ucLabel();
             this.panel1.SuspendLayout();
             this.panel6.SuspendLayout();
             this.panel2.SuspendLayout();
@@ -220,9 +220,9 @@ namespace soltaRix
             this.lstStrax.ucViewButton = false;
             this.lstStrax.ucViewHeader = true;
             this.lstStrax.ucViewMenu = true;
-            this.lstStrax.SprActionEvent += new euControl.jalmetixSprActionEvent(this.lstStrax_SprActionEvent);
-            this.lstStrax.SprSortedEvent += new euControl.jalmetixSprSortedEvent(this.lstStrax_SprSortedEvent);
-            this.lstStrax.SprChangedEvent += new euControl.jalmetixSprChangedEvent(this.lstStrax_SprChangedEvent);
+            this.lstStrax.SprActionEvent += new xmlControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
+            this.lstStrax.SprSortedEvent += new xmlControl.gkoSprSortedEvent(this.lstStrax_SprSortedEvent);
+            this.lstStrax.SprChangedEvent += new xmlControl.gkoSprChangedEvent(this.lstStrax_SprChangedEvent);
             // 
             // groupBox3
             // 

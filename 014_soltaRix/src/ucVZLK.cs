@@ -2,7 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using euCommonControl;
-using euControl;
+using alvaVel;
+using xmlControl;
 
 namespace soltaRix
 {
@@ -233,7 +234,7 @@ namespace soltaRix
             ucError.TabIndex = 2;
             ucError.ucChanged = false;
             ucError.ucCheckOK = true;
-            ucError.ucDataType = euControl.euDataType.String;
+            ucError.ucDataType = xmlControl.euDataType.String;
             ucError.ucDateValue = new DateTime(1901, 1, 1, 0, 0, 0, 0);
             ucError.ucDoubleValue = 0D;
             ucError.ucIntValue = 0;
@@ -259,7 +260,7 @@ namespace soltaRix
             ucDesccription.TabIndex = 1;
             ucDesccription.ucChanged = false;
             ucDesccription.ucCheckOK = true;
-            ucDesccription.ucDataType = euControl.euDataType.String;
+            ucDesccription.ucDataType = xmlControl.euDataType.String;
             ucDesccription.ucDateValue = new DateTime(1901, 1, 1, 0, 0, 0, 0);
             ucDesccription.ucDoubleValue = 0D;
             ucDesccription.ucIntValue = 0;

@@ -1,7 +1,8 @@
 using System;
 using System.Windows.Forms;
 
-using euControl;
+using alvaVel;
+using xmlControl;
 namespace soltaRix
 {
     public partial class ucVersion : UserControl

@@ -27,7 +27,7 @@ namespace soltaRix
 
             lstStrax.ucViewMenu = true;
 
-            lstStrax.FillData(new euControl.recArray(), -1, new string[] { "Тип взноса", "Период", "№ счета", "Дата", "Сумма", "Дата оплаты", "Статус" }, new string[] { "name1", "name2", "name3", "name4", "name5", "name5", "name6" });
+            lstStrax.FillData(new xmlControl.recArray(), -1, new string[] { "Тип взноса", "Период", "№ счета", "Дата", "Сумма", "Дата оплаты", "Статус" }, new string[] { "name1", "name2", "name3", "name4", "name5", "name5", "name6" });
             lstStrax.SetWidth(80, 1);
             lstStrax.SetWidth(80, 3);
             lstStrax.SetAlingRight(4);
@@ -69,7 +69,7 @@ namespace soltaRix
 
                 curStraxArr = objSUBJECT_VZNOS.GetVznos(obj.ID);
 
-                euControl.recArray ra = new euControl.recArray();
+                xmlControl.recArray ra = new xmlControl.recArray();
                 foreach (objSUBJECT_VZNOS p in curStraxArr)
                 {
                     // The cell order must match the headers given in the constructor. The same row
@@ -84,7 +84,7 @@ namespace soltaRix
             {
                 lstStrax.ucViewMenu = false;
                 curStraxArr = null;
-                lstStrax.FillData(new euControl.recArray());
+                lstStrax.FillData(new xmlControl.recArray());
             }
         }
 
@@ -92,9 +92,9 @@ namespace soltaRix
 
         #region Event
 
-        private void lstStrax_SprActionEvent(euControl.euActionType action)
+        private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if (action == euControl.euActionType.View)
+            if (action == xmlControl.euActionType.View)
             {
                 // View and Edit do nothing unless SetEnable(true) was called.
                 if ((lstStrax.Current != null) & bEdit)
@@ -105,7 +105,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euControl.euActionType.Edit)
+            if (action == xmlControl.euActionType.Edit)
             {
                 if ((lstStrax.Current != null) & bEdit)
                 {
@@ -118,7 +118,7 @@ namespace soltaRix
                     {
                         vnos.Update(vnos.ID_SUBJECT, f.VZ_ID_PERIOD, f.VZ_OSNOVANIE, f.VZ_PERIOD, f.VZ_NUM, f.VZ_DATE, f.VZ_SUM, f.VZ_ID_OSNOVANIE, vnos.ID_COMPANY, vnos.ID_COMPANYDISC, f.VZ_DATE_PAY, true, f.VZ_REAL_PAY);
 
-                        lstStrax.EditData(new euControl.recRecord(vnos.ID, new string[] { vnos.OSNOVANIE, vnos.YEAR, vnos.NUM_PP, NullConvertor.DTtoSTR(vnos.DATE_PP), vnos.SUM_PP.ToString("#,0"), NullConvertor.DTtoSTR(vnos.DATE_PAY), vnos.PR_PAY ? "Оплачено" : "" }, vnos));
+                        lstStrax.EditData(new alvaVel.recRecord(vnos.ID, new string[] { vnos.OSNOVANIE, vnos.YEAR, vnos.NUM_PP, NullConvertor.DTtoSTR(vnos.DATE_PP), vnos.SUM_PP.ToString("#,0"), NullConvertor.DTtoSTR(vnos.DATE_PAY), vnos.PR_PAY ? "Оплачено" : "" }, vnos));
 
 
                         if (vnos != null)
@@ -184,7 +184,7 @@ namespace soltaRix
             }
             // Add reads curSUBJECT.ID without a null check. It relies on InitData(null) having
             // hidden the menu.
-            if (action == euControl.euActionType.Add)
+            if (action == xmlControl.euActionType.Add)
             {
                 frmEditVznos f = new frmEditVznos();
 
@@ -224,7 +224,7 @@ namespace soltaRix
                 {
                     objSUBJECT_VZNOS vnos = objSUBJECT_VZNOS.Add(curSUBJECT.ID, f.VZ_ID_PERIOD, f.VZ_OSNOVANIE, f.VZ_PERIOD, f.VZ_NUM, f.VZ_DATE, f.VZ_SUM, f.VZ_ID_OSNOVANIE, idCOMPANYDISC, idCOMPANY, f.VZ_DATE_PAY, true, f.VZ_REAL_PAY);
 
-                    lstStrax.AddData(new euControl.recRecord(vnos.ID, new string[] { vnos.OSNOVANIE, vnos.YEAR, vnos.NUM_PP, NullConvertor.DTtoSTR(vnos.DATE_PP), vnos.SUM_PP.ToString("#,0"), NullConvertor.DTtoSTR(vnos.DATE_PAY), vnos.PR_PAY ? "Оплачено" : "" }, vnos));
+                    lstStrax.AddData(new alvaVel.recRecord(vnos.ID, new string[] { vnos.OSNOVANIE, vnos.YEAR, vnos.NUM_PP, NullConvertor.DTtoSTR(vnos.DATE_PP), vnos.SUM_PP.ToString("#,0"), NullConvertor.DTtoSTR(vnos.DATE_PAY), vnos.PR_PAY ? "Оплачено" : "" }, vnos));
 
                     if (vnos != null)
                     {
@@ -271,7 +271,7 @@ namespace soltaRix
                     }
                 }
             }
-            if (action == euControl.euActionType.Delete)
+            if (action == xmlControl.euActionType.Delete)
             {
                 if (lstStrax.Current != null)
                 {
@@ -289,12 +289,12 @@ namespace soltaRix
                 }
             }
 
-            if (action == euControl.euActionType.Refresh)
+            if (action == xmlControl.euActionType.Refresh)
             {
             }
         }
 
-        private void lstStrax_SprChangedEvent(euControl.recRecord current)
+        private void lstStrax_SprChangedEvent(alvaVel.recRecord current)
         {
             bool bFind = false;
             if (current != null)
@@ -355,24 +355,24 @@ namespace soltaRix
 
         #endregion
 
-        private euControl.ucTextGrid lstStrax;
+        private alvaVel.ucTextGrid lstStrax;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel panel2;
-        private euControl.ucLabel ucYear;
-        private euControl.ucLabel ucType;
+        private alvaVel.ucLabel ucYear;
+        private alvaVel.ucLabel ucType;
         private System.Windows.Forms.Panel panel5;
-        private euControl.ucLabel ucSumPP;
+        private alvaVel.ucLabel ucSumPP;
         private System.Windows.Forms.Panel panel4;
-        private euControl.ucLabel ucDatePP;
-        private euControl.ucLabel ucNumPP;
+        private alvaVel.ucLabel ucDatePP;
+        private alvaVel.ucLabel ucNumPP;
         private System.Windows.Forms.Panel panel3;
         private System.Windows.Forms.GroupBox groupBox2;
         private System.Windows.Forms.GroupBox groupBox3;
-        private euControl.ucLabel ucStatusPay;
-        private euControl.ucLabel ucDatePay;
+        private alvaVel.ucLabel ucStatusPay;
+        private alvaVel.ucLabel ucDatePay;
         private System.Windows.Forms.Panel panel6;
-        private euControl.ucLabel ucPayment;
-        private euControl.ucLabel ucRealPP;
+        private alvaVel.ucLabel ucPayment;
+        private alvaVel.ucLabel ucRealPP;
         private soltaRix.ucFile ucFile1;
 
         private System.ComponentModel.IContainer components = null;
@@ -396,17 +396,17 @@ namespace soltaRix
             this.groupBox2 = new System.Windows.Forms.GroupBox();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
             this.panel6 = new System.Windows.Forms.Panel();
-            this.lstStrax = new euControl.ucTextGrid();
-            this.ucPayment = new euControl.ucLabel();
-            this.ucRealPP = new euControl.ucLabel();
-            this.ucStatusPay = new euControl.ucLabel();
-            this.ucDatePay = new euControl.ucLabel();
-            this.ucSumPP = new euControl.ucLabel();
-            this.ucDatePP = new euControl.ucLabel();
-            this.ucNumPP = new euControl.ucLabel();
+            this.lstStrax = new alvaVel.ucTextGrid();
+            this.ucPayment = new alvaVel.ucLabel();
+            this.ucRealPP = new alvaVel.ucLabel();
+            this.ucStatusPay = new alvaVel.ucLabel();
+            this.ucDatePay = new alvaVel.ucLabel();
+            this.ucSumPP = new alvaVel.ucLabel();
+            this.ucDatePP = new alvaVel.ucLabel();
+            this.ucNumPP = new alvaVel.ucLabel();
             this.ucFile1 = new soltaRix.ucFile();
-            this.ucYear = new euControl.ucLabel();
-            this.ucType = new euControl.ucLabel();
+            this.ucYear = new alvaVel.ucLabel();
+            this.ucType = new alvaVel.ucLabel();
             this.panel1.SuspendLayout();
             this.panel5.SuspendLayout();
             this.panel4.SuspendLayout();
@@ -522,8 +522,8 @@ namespace soltaRix
             this.lstStrax.ucViewButton = false;
             this.lstStrax.ucViewHeader = true;
             this.lstStrax.ucViewMenu = true;
-            this.lstStrax.SprChangedEvent += new euControl.jalmetixSprChangedEvent(this.lstStrax_SprChangedEvent);
-            this.lstStrax.SprActionEvent += new euControl.jalmetixSprActionEvent(this.lstStrax_SprActionEvent);
+            this.lstStrax.SprChangedEvent += new xmlControl.gkoSprChangedEvent(this.lstStrax_SprChangedEvent);
+            this.lstStrax.SprActionEvent += new xmlControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
             // 
             // ucPayment
             // 

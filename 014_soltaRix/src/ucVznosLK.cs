@@ -1,5 +1,5 @@
 using EIAS;
-using euControl;
+using alvaVel;
 using kiEllis;
 using kiEllis.HTTPConnect;
 using MessagingToolkit.QRCode.Codec;

@@ -29,22 +29,22 @@ namespace soltaRix
         private void InitializeComponent()
         {
             this.panel1 = new System.Windows.Forms.Panel();
-            this.ucDesc = new euControl.ucLabel();
+            this.ucDesc = new alvaVel.ucLabel();
             this.panel4 = new System.Windows.Forms.Panel();
-            this.ucEndDate = new euControl.ucLabel();
-            this.ucStartDate = new euControl.ucLabel();
+            this.ucEndDate = new alvaVel.ucLabel();
+            this.ucStartDate = new alvaVel.ucLabel();
             this.panel6 = new System.Windows.Forms.Panel();
-            this.ucFaks = new euControl.ucLabel();
-            this.ucTelefon = new euControl.ucLabel();
+            this.ucFaks = new alvaVel.ucLabel();
+            this.ucTelefon = new alvaVel.ucLabel();
             this.panel3 = new System.Windows.Forms.Panel();
-            this.ucAdres = new euControl.ucLabel();
-            this.ucDolg = new euControl.ucLabel();
+            this.ucAdres = new alvaVel.ucLabel();
+            this.ucDolg = new alvaVel.ucLabel();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.ucName = new euControl.ucLabel();
-            this.ucType = new euControl.ucLabel();
+            this.ucName = new alvaVel.ucLabel();
+            this.ucType = new alvaVel.ucLabel();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.lstStrax = new euControl.ucTextGrid();
-            this.ucStopDate = new euControl.ucLabel();
+            this.lstStrax = new alvaVel.ucTextGrid();
+            this.ucStopDate = new alvaVel.ucLabel();
             this.panel1.SuspendLayout();
             this.panel4.SuspendLayout();
             this.panel6.SuspendLayout();
@@ -296,8 +296,8 @@ namespace soltaRix
             this.lstStrax.ucViewButton = false;
             this.lstStrax.ucViewHeader = true;
             this.lstStrax.ucViewMenu = true;
-            this.lstStrax.SprChangedEvent += new euControl.jalmetixSprChangedEvent(this.lstStrax_SprChangedEvent);
-            this.lstStrax.SprActionEvent += new euControl.jalmetixSprActionEvent(this.lstStrax_SprActionEvent);
+            this.lstStrax.SprChangedEvent += new xmlControl.gkoSprChangedEvent(this.lstStrax_SprChangedEvent);
+            this.lstStrax.SprActionEvent += new xmlControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
             // 
             // ucStopDate
             // 
@@ -337,22 +337,22 @@ namespace soltaRix
 
         #endregion
 
-        private euControl.ucTextGrid lstStrax;
+        private alvaVel.ucTextGrid lstStrax;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel panel2;
-        private euControl.ucLabel ucName;
-        private euControl.ucLabel ucType;
+        private alvaVel.ucLabel ucName;
+        private alvaVel.ucLabel ucType;
         private System.Windows.Forms.Panel panel3;
-        private euControl.ucLabel ucDolg;
-        private euControl.ucLabel ucAdres;
+        private alvaVel.ucLabel ucDolg;
+        private alvaVel.ucLabel ucAdres;
         private System.Windows.Forms.Panel panel6;
-        private euControl.ucLabel ucTelefon;
-        private euControl.ucLabel ucFaks;
+        private alvaVel.ucLabel ucTelefon;
+        private alvaVel.ucLabel ucFaks;
         private System.Windows.Forms.GroupBox groupBox1;
-        private euControl.ucLabel ucDesc;
+        private alvaVel.ucLabel ucDesc;
         private System.Windows.Forms.Panel panel4;
-        private euControl.ucLabel ucStartDate;
-        private euControl.ucLabel ucEndDate;
-        private euControl.ucLabel ucStopDate;
+        private alvaVel.ucLabel ucStartDate;
+        private alvaVel.ucLabel ucEndDate;
+        private alvaVel.ucLabel ucStopDate;
     }
 }

@@ -2,7 +2,8 @@ using System;
 using System.Windows.Forms;
 
 using euLib;
-using euControl;
+using alvaVel;
+using xmlControl;
 
 namespace soltaRix
 {

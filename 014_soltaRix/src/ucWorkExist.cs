@@ -1,6 +1,7 @@
 namespace soltaRix
 {
-	using euControl;
+	using alvaVel;
+	using xmlControl;
 	using System;
 	using System.Drawing;
 	using System.Windows.Forms;
@@ -159,27 +160,27 @@ namespace soltaRix
 
 		private void InitializeComponent()
 		{
-			this.lstStrax = new euControl.ucTextGrid();
+			this.lstStrax = new alvaVel.ucTextGrid();
 			this.groupBox1 = new System.Windows.Forms.GroupBox();
 			this.panel1 = new System.Windows.Forms.Panel();
 			this.panel4 = new System.Windows.Forms.Panel();
-			this.ucKPP = new euControl.ucLabel();
-			this.ucDateOGRN = new euControl.ucLabel();
-			this.ucOGRN = new euControl.ucLabel();
+			this.ucKPP = new alvaVel.ucLabel();
+			this.ucDateOGRN = new alvaVel.ucLabel();
+			this.ucOGRN = new alvaVel.ucLabel();
 			this.panel6 = new System.Windows.Forms.Panel();
-			this.ucINN = new euControl.ucLabel();
-			this.ucFaks = new euControl.ucLabel();
-			this.ucTelefon = new euControl.ucLabel();
-			this.ucURAdres = new euControl.ucLabel();
-			this.ucAdres = new euControl.ucLabel();
-			this.ucName = new euControl.ucLabel();
+			this.ucINN = new alvaVel.ucLabel();
+			this.ucFaks = new alvaVel.ucLabel();
+			this.ucTelefon = new alvaVel.ucLabel();
+			this.ucURAdres = new alvaVel.ucLabel();
+			this.ucAdres = new alvaVel.ucLabel();
+			this.ucName = new alvaVel.ucLabel();
 			this.panel3 = new System.Windows.Forms.Panel();
-			this.ucDesc = new euControl.ucLabel();
-			this.ucDolg = new euControl.ucLabel();
+			this.ucDesc = new alvaVel.ucLabel();
+			this.ucDolg = new alvaVel.ucLabel();
 			this.panel2 = new System.Windows.Forms.Panel();
-			this.ucEndDate = new euControl.ucLabel();
-			this.ucStartDate = new euControl.ucLabel();
-			this.ucType = new euControl.ucLabel();
+			this.ucEndDate = new alvaVel.ucLabel();
+			this.ucStartDate = new alvaVel.ucLabel();
+			this.ucType = new alvaVel.ucLabel();
 			this.groupBox1.SuspendLayout();
 			this.panel1.SuspendLayout();
 			this.panel4.SuspendLayout();
@@ -202,8 +203,8 @@ namespace soltaRix
 			this.lstStrax.ucViewButton = false;
 			this.lstStrax.ucViewHeader = true;
 			this.lstStrax.ucViewMenu = true;
-			this.lstStrax.SprChangedEvent += new euControl.jalmetixSprChangedEvent(this.lstStrax_SprChangedEvent);
-			this.lstStrax.SprActionEvent += new euControl.jalmetixSprActionEvent(this.lstStrax_SprActionEvent);
+			this.lstStrax.SprChangedEvent += new xmlControl.gkoSprChangedEvent(this.lstStrax_SprChangedEvent);
+			this.lstStrax.SprActionEvent += new xmlControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
 			// 
 			// groupBox1
 			// 

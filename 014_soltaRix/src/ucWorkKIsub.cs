@@ -6,7 +6,7 @@ namespace soltaRix
     public partial class ucWorkKIsub : UserControl
     {
         #region *** private ***
-        private euControl.ucTextGrid lstStrax;
+        private alvaVel.ucTextGrid lstStrax;
 
         private objSUBJECT curSUBJECT = null;
         private List<objWorkKIsub> curStraxArr = null;
@@ -31,7 +31,7 @@ namespace soltaRix
             lstStrax.btnAdd.Visible = false;
             lstStrax.ucDockMenu = DockStyle.Right;
             lstStrax.ucViewMenu = true;
-            lstStrax.FillData(new euControl.recArray(), -1, new string[] { "Тэг", "Описание", "Статус" }, new string[] { "name1", "name2", "name3" });
+            lstStrax.FillData(new xmlControl.recArray(), -1, new string[] { "Тэг", "Описание", "Статус" }, new string[] { "name1", "name2", "name3" });
             lstStrax.SetWidth(120, 0);
             lstStrax.SetWidth(120, 2);
         }
@@ -53,7 +53,7 @@ namespace soltaRix
             if (obj != null)
             {
                 curStraxArr = objWorkKIsub.GetList(obj.ID);
-                euControl.recArray tara = new euControl.recArray();
+                xmlControl.recArray tara = new xmlControl.recArray();
                 foreach (objWorkKIsub c in curStraxArr)
                 {
                     // The status column shows STATUS_WORKKI as text, in the same order as the
@@ -66,15 +66,15 @@ namespace soltaRix
             else
             {
                 curStraxArr = null;
-                lstStrax.FillData(new euControl.recArray(), -1);
+                lstStrax.FillData(new xmlControl.recArray(), -1);
                 lstStrax.ucViewMenu = false;
             }
         }
         #endregion
         #region *** События ***
-        private void lstStrax_SprActionEvent(euControl.euActionType action)
+        private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if (action == euControl.euActionType.Edit)
+            if (action == xmlControl.euActionType.Edit)
             {
                 // Edit proceeds only after SetEnable(true) and only with a current row whose Tag
                 // is an objWorkKIsub.
@@ -87,7 +87,7 @@ namespace soltaRix
             }
         }
 
-        private void lstStrax_SprChangedEvent(euControl.recRecord current)
+        private void lstStrax_SprChangedEvent(alvaVel.recRecord current)
         {
 
         }

@@ -30,7 +30,7 @@ namespace soltaRix
 
       // This first FillData call sets the column headers and field names. Later calls pass only
       // the rows.
-      lstStrax.FillData(new euControl.recArray(), -1, new string[] { "Тип работы", "Компания", "Должность" },
+      lstStrax.FillData(new xmlControl.recArray(), -1, new string[] { "Тип работы", "Компания", "Должность" },
                                                       new string[] { "name1", "name2", "name3" });
       lstStrax.SetWidth(120, 0);
     }
@@ -53,7 +53,7 @@ namespace soltaRix
         curStraxArr = objSUBJECT_WORK.GetWorkList(obj.ID, date_stop, status);
         curStraxArrTmp = objSUBJECT_WORK.GetWorkListTmp(obj.ID, date_stop, status);
 
-        euControl.recArray recArr = new euControl.recArray();
+        xmlControl.recArray recArr = new xmlControl.recArray();
 
         foreach (objSUBJECT_WORK stx in curStraxArr)
         {
@@ -78,7 +78,7 @@ namespace soltaRix
       {
         // With no subject the list is emptied and the action menu is hidden.
         curStraxArr = null;
-        lstStrax.FillData(new euControl.recArray(), -1);
+        lstStrax.FillData(new xmlControl.recArray(), -1);
         lstStrax.ucViewMenu = false;
       }
     }
@@ -86,9 +86,9 @@ namespace soltaRix
    /// <summary>
    /// Only Edit checks bEdit.
    /// </summary>
-   private void lstStrax_SprActionEvent(euControl.euActionType action)
+   private void lstStrax_SprActionEvent(xmlControl.euActionType action)
     {
-      if (action == euControl.euActionType.Edit && lstStrax.Current != null && bEdit == true)
+      if (action == xmlControl.euActionType.Edit && lstStrax.Current != null && bEdit == true)
       {
         objSUBJECT_WORK staxObj = lstStrax.Current.Tag as objSUBJECT_WORK;
         // Confirmed ("Y") records are read-only. Only pending ("N") ones open the edit dialog.
@@ -105,12 +105,12 @@ namespace soltaRix
                              frmA.WORK_DATE_START, frmA.WORK_DATE_STOP, "N",frmA.WORK_TELEFON,frmA.WORK_FAKS,
                              frmA.WORK_EMAIL, frmA.WORK_TYPE,frmA.WORK_DESC,frmA.WORK_DATE_STOP_KI);
 
-              lstStrax.EditData(new euControl.recRecord(staxObj.ID, new string[] { objSUBJECT_WORK.GetStatus(staxObj.TYPE_WORK), staxObj.NAME_COMPANY, staxObj.DOLGNOST }, staxObj, _colNew));
+              lstStrax.EditData(new alvaVel.recRecord(staxObj.ID, new string[] { objSUBJECT_WORK.GetStatus(staxObj.TYPE_WORK), staxObj.NAME_COMPANY, staxObj.DOLGNOST }, staxObj, _colNew));
            }
         }
       }
 
-      if (action == euControl.euActionType.Add)
+      if (action == xmlControl.euActionType.Add)
       {
         frmEditWork frmA = new frmEditWork(true);
 
@@ -123,14 +123,14 @@ namespace soltaRix
                               frmA.WORK_DATE_START, frmA.WORK_DATE_STOP, "N",frmA.WORK_TELEFON, frmA.WORK_FAKS, 
                               frmA.WORK_EMAIL, frmA.WORK_TYPE, frmA.WORK_DESC, frmA.WORK_DATE_STOP_KI);
 
-           lstStrax.AddData(new euControl.recRecord(staxObj.ID, new string[] { objSUBJECT_WORK.GetStatus(staxObj.TYPE_WORK), staxObj.NAME_COMPANY, staxObj.DOLGNOST }, staxObj, _colNew));
+           lstStrax.AddData(new alvaVel.recRecord(staxObj.ID, new string[] { objSUBJECT_WORK.GetStatus(staxObj.TYPE_WORK), staxObj.NAME_COMPANY, staxObj.DOLGNOST }, staxObj, _colNew));
            // This refreshes the details area and the Edit/Delete enabled state for whichever row
            // is current after the insert.
            lstStrax_SprChangedEvent(lstStrax.Current);
         }
       }
 
-      if (action == euControl.euActionType.Del)
+      if (action == xmlControl.euActionType.Del)
       {
         if (lstStrax.Current != null)
         {
@@ -151,7 +151,7 @@ namespace soltaRix
 
     }
 
-    private void lstStrax_SprChangedEvent(euControl.recRecord current)
+    private void lstStrax_SprChangedEvent(alvaVel.recRecord current)
     {
       bool bFl = false;
 

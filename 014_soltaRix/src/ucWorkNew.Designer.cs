@@ -19,25 +19,25 @@ namespace soltaRix
         {
             this.panel1 = new System.Windows.Forms.Panel();
             this.panel4 = new System.Windows.Forms.Panel();
-            this.ucKPP = new euControl.ucLabel();
-            this.ucDateOGRN = new euControl.ucLabel();
-            this.ucOGRN = new euControl.ucLabel();
+            this.ucKPP = new alvaVel.ucLabel();
+            this.ucDateOGRN = new alvaVel.ucLabel();
+            this.ucOGRN = new alvaVel.ucLabel();
             this.panel6 = new System.Windows.Forms.Panel();
-            this.ucINN = new euControl.ucLabel();
-            this.ucFaks = new euControl.ucLabel();
-            this.ucTelefon = new euControl.ucLabel();
-            this.ucURAdres = new euControl.ucLabel();
-            this.ucAdres = new euControl.ucLabel();
-            this.ucName = new euControl.ucLabel();
+            this.ucINN = new alvaVel.ucLabel();
+            this.ucFaks = new alvaVel.ucLabel();
+            this.ucTelefon = new alvaVel.ucLabel();
+            this.ucURAdres = new alvaVel.ucLabel();
+            this.ucAdres = new alvaVel.ucLabel();
+            this.ucName = new alvaVel.ucLabel();
             this.panel3 = new System.Windows.Forms.Panel();
-            this.ucDesc = new euControl.ucLabel();
-            this.ucDolg = new euControl.ucLabel();
+            this.ucDesc = new alvaVel.ucLabel();
+            this.ucDolg = new alvaVel.ucLabel();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.ucEndDate = new euControl.ucLabel();
-            this.ucStartDate = new euControl.ucLabel();
-            this.ucType = new euControl.ucLabel();
+            this.ucEndDate = new alvaVel.ucLabel();
+            this.ucStartDate = new alvaVel.ucLabel();
+            this.ucType = new alvaVel.ucLabel();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.lstStrax = new euControl.ucTextGrid();
+            this.lstStrax = new alvaVel.ucTextGrid();
             this.panel1.SuspendLayout();
             this.panel4.SuspendLayout();
             this.panel6.SuspendLayout();
@@ -383,8 +383,8 @@ namespace soltaRix
             this.lstStrax.ucViewButton = false;
             this.lstStrax.ucViewHeader = true;
             this.lstStrax.ucViewMenu = true;
-            this.lstStrax.SprChangedEvent += new euControl.jalmetixSprChangedEvent(this.lstStrax_SprChangedEvent);
-            this.lstStrax.SprActionEvent += new euControl.jalmetixSprActionEvent(this.lstStrax_SprActionEvent);
+            this.lstStrax.SprChangedEvent += new xmlControl.gkoSprChangedEvent(this.lstStrax_SprChangedEvent);
+            this.lstStrax.SprActionEvent += new xmlControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
             // 
             // ucWorkNew
             // 
@@ -406,26 +406,26 @@ namespace soltaRix
 
         #endregion
 
-        private euControl.ucTextGrid lstStrax;
+        private alvaVel.ucTextGrid lstStrax;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel panel2;
-        private euControl.ucLabel ucName;
-        private euControl.ucLabel ucType;
+        private alvaVel.ucLabel ucName;
+        private alvaVel.ucLabel ucType;
         private System.Windows.Forms.Panel panel3;
-        private euControl.ucLabel ucDolg;
-        private euControl.ucLabel ucAdres;
+        private alvaVel.ucLabel ucDolg;
+        private alvaVel.ucLabel ucAdres;
         private System.Windows.Forms.Panel panel6;
-        private euControl.ucLabel ucTelefon;
-        private euControl.ucLabel ucFaks;
+        private alvaVel.ucLabel ucTelefon;
+        private alvaVel.ucLabel ucFaks;
         private System.Windows.Forms.GroupBox groupBox1;
-        private euControl.ucLabel ucDesc;
+        private alvaVel.ucLabel ucDesc;
         private System.Windows.Forms.Panel panel4;
-        private euControl.ucLabel ucStartDate;
-        private euControl.ucLabel ucEndDate;
-        private euControl.ucLabel ucINN;
-        private euControl.ucLabel ucOGRN;
-        private euControl.ucLabel ucDateOGRN;
-        private euControl.ucLabel ucURAdres;
-        private euControl.ucLabel ucKPP;
+        private alvaVel.ucLabel ucStartDate;
+        private alvaVel.ucLabel ucEndDate;
+        private alvaVel.ucLabel ucINN;
+        private alvaVel.ucLabel ucOGRN;
+        private alvaVel.ucLabel ucDateOGRN;
+        private alvaVel.ucLabel ucURAdres;
+        private alvaVel.ucLabel ucKPP;
     }
 }

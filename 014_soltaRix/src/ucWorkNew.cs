@@ -30,7 +30,7 @@ namespace soltaRix
 			lstStrax.ucViewMenu = false;
 			// The three row strings in InitData fill name1..name3 in this order: type of work,
 			// company, position.
-			lstStrax.FillData(new euControl.recArray(), -1, new string[] { "Тип работы", "Компания", "Должность" }, new string[] { "name1", "name2", "name3" });
+			lstStrax.FillData(new xmlControl.recArray(), -1, new string[] { "Тип работы", "Компания", "Должность" }, new string[] { "name1", "name2", "name3" });
 			lstStrax.SetWidth(120, 0);
 		}
 
@@ -52,7 +52,7 @@ namespace soltaRix
 			{
 				curStraxArr = objSUBJECT_WORK.GetWorkListTmp(obj.ID, date_stop, status);
 
-				euControl.recArray rr = new euControl.recArray();
+				xmlControl.recArray rr = new xmlControl.recArray();
 
 				foreach (var s in curStraxArr)
 				{
@@ -68,19 +68,19 @@ namespace soltaRix
 			else
 			{
 				curStraxArr = null;
-				lstStrax.FillData(new euControl.recArray(), -1);
+				lstStrax.FillData(new xmlControl.recArray(), -1);
 				lstStrax.ucViewMenu = false;
 			}
 		}
 
 		#region Попробуем все таки отобразить
 
-		private void lstStrax_SprActionEvent(euControl.euActionType action)
+		private void lstStrax_SprActionEvent(xmlControl.euActionType action)
 		{
 
 		}
 
-		private void lstStrax_SprChangedEvent(euControl.recRecord current)
+		private void lstStrax_SprChangedEvent(alvaVel.recRecord current)
 		{
 			// Reset first so that curWork stays null when nothing is selected or the selected row
 			// carries no Tag.

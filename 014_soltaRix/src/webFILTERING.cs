@@ -9,7 +9,7 @@ using System.Data.SqlClient;
 
 using euGen;
 using euLib;
-using euControl;
+using alvaVel;
 using gkClass;
 using xmlControl;
 using kiClass;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data.SqlClient;
 
-using euControl;
+using xmlControl;
 
 namespace soltaRix
 {

@@ -2,7 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using euControl;
+using alvaVel;
+using xmlControl;
 using System.Security.Cryptography;
 
 namespace soltaRix
@@ -71,7 +72,7 @@ namespace soltaRix
         /// 0; EDIT prefills it from the current row. Add or Update runs first, then the grid row is
         /// added or replaced from the saved item.
         /// </summary>
-        private void lstStrax_SprActionEvent(euControl.euActionType action)
+        private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
             if (action == euActionType.NEW)
             {

@@ -1,7 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using euControl;
+using alvaVel;
+using xmlControl;
 using System.Security.Cryptography;
 
 namespace soltaRix
@@ -63,7 +64,7 @@ namespace soltaRix
             lstStrax.FillData(re, -1);
         }
 
-        private void lstStrax_SprActionEvent(euControl.euActionType action)
+        private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
             if (action == euActionType.NEW)
             {

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.Data.Odbc;
 using System.Data.OleDb;
+using alvaVel;
 
 namespace xmlControl
 {

@@ -1,6 +1,7 @@
 namespace xmlControl
 {
     using System.Collections.Generic;
+    using alvaVel;
 
     /// <summary>
     /// List of id/code/value/text records searched linearly; ids and codes are not checked for

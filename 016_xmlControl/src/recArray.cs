@@ -2,6 +2,7 @@ namespace xmlControl
 {
     using System.Collections.Generic;
     using System.Drawing;
+    using alvaVel;
 
     /// <summary>
     /// List of records holding a string array of values; ids are not checked for uniqueness, so

@@ -2,6 +2,7 @@ namespace xmlControl
 {
     using System;
     using System.Collections.Generic;
+    using alvaVel;
 
     /// <summary>
     /// Code/value pairs with a per-record counter, used to tally how often each code occurs.

@@ -30,17 +30,17 @@ namespace XMLRequest
     {
       System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmEditAppliedDocument));
       this.panel1 = new System.Windows.Forms.Panel();
-      this.ucDocument = new xmlControl.ucTextSpr();
+      this.ucDocument = new alvaVel.ucTextSpr();
       this.panel16 = new System.Windows.Forms.Panel();
       this.btnSave = new System.Windows.Forms.Button();
       this.panel17 = new System.Windows.Forms.Panel();
       this.btnCancel = new System.Windows.Forms.Button();
       this.panel2 = new System.Windows.Forms.Panel();
-      this.ucQuantity_Original_Sheet = new xmlControl.ucText();
-      this.ucQuantity_Original = new xmlControl.ucText();
+      this.ucQuantity_Original_Sheet = new alvaVel.ucText();
+      this.ucQuantity_Original = new alvaVel.ucText();
       this.panel3 = new System.Windows.Forms.Panel();
-      this.ucQuantity_Copy_Sheet = new xmlControl.ucText();
-      this.ucQuantity_Copy = new xmlControl.ucText();
+      this.ucQuantity_Copy_Sheet = new alvaVel.ucText();
+      this.ucQuantity_Copy = new alvaVel.ucText();
       this.gbOriginal = new System.Windows.Forms.GroupBox();
       this.gbCopy = new System.Windows.Forms.GroupBox();
       this.panel4 = new System.Windows.Forms.Panel();
@@ -50,8 +50,8 @@ namespace XMLRequest
       this.rbOriginalAndCopy = new System.Windows.Forms.RadioButton();
       this.rbCopy = new System.Windows.Forms.RadioButton();
       this.rbOriginal = new System.Windows.Forms.RadioButton();
-      this.ucFile_Name = new xmlControl.ucTextSprCODE();
-      this.ucFile_Type = new xmlControl.ucTextSprCODE();
+      this.ucFile_Name = new alvaVel.ucTextSprCODE();
+      this.ucFile_Type = new alvaVel.ucTextSprCODE();
       this.panel1.SuspendLayout();
       this.panel16.SuspendLayout();
       this.panel2.SuspendLayout();
@@ -425,7 +425,7 @@ namespace XMLRequest
       this.ucFile_Name.ucToolTipSelect = "Выбор";
       this.ucFile_Name.ucWidthLabel = 140;
       this.ucFile_Name.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
-      this.ucFile_Name.TextSprCODEChangedEvent += new xmlControl.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucFile_Name_TextSprCODEChangedEvent);
+      this.ucFile_Name.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucFile_Name_TextSprCODEChangedEvent);
       this.ucFile_Name.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.uc_TextSprClearEvent);
       // 
       // ucFile_Type
@@ -460,7 +460,7 @@ namespace XMLRequest
       this.ucFile_Type.ucToolTipSelect = "Выбор";
       this.ucFile_Type.ucWidthLabel = 140;
       this.ucFile_Type.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
-      this.ucFile_Type.TextSprCODEChangedEvent += new xmlControl.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucFile_Type_TextSprCODEChangedEvent);
+      this.ucFile_Type.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucFile_Type_TextSprCODEChangedEvent);
       this.ucFile_Type.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.uc_TextSprClearEvent);
       // 
       // frmEditAppliedDocument
@@ -496,19 +496,19 @@ namespace XMLRequest
     #endregion
 
     private System.Windows.Forms.Panel panel1;
-    private xmlControl.ucTextSpr ucDocument;
+    private alvaVel.ucTextSpr ucDocument;
     private System.Windows.Forms.Panel panel16;
     private System.Windows.Forms.Button btnSave;
     private System.Windows.Forms.Panel panel17;
     private System.Windows.Forms.Button btnCancel;
     private System.Windows.Forms.Panel panel2;
-    private xmlControl.ucText ucQuantity_Original_Sheet;
-    private xmlControl.ucText ucQuantity_Original;
+    private alvaVel.ucText ucQuantity_Original_Sheet;
+    private alvaVel.ucText ucQuantity_Original;
     private System.Windows.Forms.Panel panel3;
-    private xmlControl.ucText ucQuantity_Copy_Sheet;
-    private xmlControl.ucText ucQuantity_Copy;
-    private xmlControl.ucTextSprCODE ucFile_Name;
-    private xmlControl.ucTextSprCODE ucFile_Type;
+    private alvaVel.ucText ucQuantity_Copy_Sheet;
+    private alvaVel.ucText ucQuantity_Copy;
+    private alvaVel.ucTextSprCODE ucFile_Name;
+    private alvaVel.ucTextSprCODE ucFile_Type;
     private System.Windows.Forms.GroupBox gbOriginal;
     private System.Windows.Forms.GroupBox gbCopy;
     private System.Windows.Forms.Panel panel4;

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using xmlType;
 using xmlControl;
-using lkControl;
+using alvaVel;
 using System.IO;
 using System.Web.Services.Protocols;
 

@@ -14,12 +14,12 @@ namespace XMLRequest
 		/// </summary>
 		public reqObjectItem Current = null;
 		private System.Windows.Forms.Panel panel1;
-		private xmlControl.ucTextSprCODE ucObj_Kind;
+		private alvaVel.ucTextSprCODE ucObj_Kind;
 		private System.Windows.Forms.Panel panel16;
 		private System.Windows.Forms.Button btnSave;
 		private System.Windows.Forms.Panel panel17;
 		private System.Windows.Forms.Button btnCancel;
-		private xmlControl.ucText ucVellenixlNumber;
+		private alvaVel.ucText ucVellenixlNumber;
 		private System.Windows.Forms.Panel pnlChange;
 		private System.Windows.Forms.CheckBox ChArea;
 		private System.Windows.Forms.CheckBox ChCategories;
@@ -28,13 +28,13 @@ namespace XMLRequest
 		private System.Windows.Forms.CheckBox ChLocation;
 		private System.Windows.Forms.CheckBox ChHiredHouse;
 		private System.Windows.Forms.CheckBox ChDecHiredHouse;
-		private xmlControl.ucTextSprCODE ChParts;
-		private xmlControl.ucText ChPermittedUseText;
+		private alvaVel.ucTextSprCODE ChParts;
+		private alvaVel.ucText ChPermittedUseText;
 		private System.Windows.Forms.CheckBox ChAssignation;
 		private System.Windows.Forms.CheckBox ChLevel;
 		private System.Windows.Forms.CheckBox ChWall;
 		private System.Windows.Forms.CheckBox ChName;
-		private xmlControl.ucTextSprCODE ParcelVellenixlNumber;
+		private alvaVel.ucTextSprCODE ParcelVellenixlNumber;
 		private System.Windows.Forms.CheckBox ChCharacteristic;
 		private System.Windows.Forms.CheckBox ChReadiness;
 		private System.Windows.Forms.CheckBox ChParentVellenixlNumber;
@@ -528,7 +528,7 @@ namespace XMLRequest
 		private void ucObj_Kind_TextSprCODEChangedEvent(object sender, string code, string text)
 		{
 			// If the lookup is cancelled, the kind and the visible details stay unchanged.
-			xmlControl.frmSprCODE frm = new xmlControl.frmSprCODE();
+			alvaVel.frmSprCODE frm = new alvaVel.frmSprCODE();
 			frm.InitData(new xmlType.dictObjKind(), code, "Вид объекта", "docname");
 			if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 			{
@@ -684,28 +684,28 @@ namespace XMLRequest
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmEditObj1));
 			this.panel1 = new System.Windows.Forms.Panel();
-			this.ucObj_Kind = new xmlControl.ucTextSprCODE();
+			this.ucObj_Kind = new alvaVel.ucTextSprCODE();
 			this.panel16 = new System.Windows.Forms.Panel();
 			this.btnSave = new System.Windows.Forms.Button();
 			this.panel17 = new System.Windows.Forms.Panel();
 			this.btnCancel = new System.Windows.Forms.Button();
-			this.ucVellenixlNumber = new xmlControl.ucText();
+			this.ucVellenixlNumber = new alvaVel.ucText();
 			this.pnlChange = new System.Windows.Forms.Panel();
 			this.ChTypeAccommodations = new System.Windows.Forms.CheckBox();
 			this.ChParentVellenixlNumber = new System.Windows.Forms.CheckBox();
 			this.ChReadiness = new System.Windows.Forms.CheckBox();
 			this.ChCharacteristic = new System.Windows.Forms.CheckBox();
-			this.ParcelVellenixlNumber = new xmlControl.ucTextSprCODE();
+			this.ParcelVellenixlNumber = new alvaVel.ucTextSprCODE();
 			this.ChName = new System.Windows.Forms.CheckBox();
 			this.ChWall = new System.Windows.Forms.CheckBox();
 			this.ChLevel = new System.Windows.Forms.CheckBox();
 			this.ChAssignation = new System.Windows.Forms.CheckBox();
-			this.ChParts = new xmlControl.ucTextSprCODE();
+			this.ChParts = new alvaVel.ucTextSprCODE();
 			this.ChDecHiredHouse = new System.Windows.Forms.CheckBox();
 			this.ChHiredHouse = new System.Windows.Forms.CheckBox();
 			this.ChLocation = new System.Windows.Forms.CheckBox();
 			this.ChAddress = new System.Windows.Forms.CheckBox();
-			this.ChPermittedUseText = new xmlControl.ucText();
+			this.ChPermittedUseText = new alvaVel.ucText();
 			this.ChPermittedUse = new System.Windows.Forms.CheckBox();
 			this.ChCategories = new System.Windows.Forms.CheckBox();
 			this.ChArea = new System.Windows.Forms.CheckBox();
@@ -758,7 +758,7 @@ namespace XMLRequest
 			this.ucObj_Kind.ucToolTipSelect = "Выбор";
 			this.ucObj_Kind.ucWidthLabel = 140;
 			this.ucObj_Kind.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
-			this.ucObj_Kind.TextSprCODEChangedEvent += new xmlControl.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucObj_Kind_TextSprCODEChangedEvent);
+			this.ucObj_Kind.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucObj_Kind_TextSprCODEChangedEvent);
 			this.ucObj_Kind.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.uc_TextSprClearEvent);
 			// 
 			// panel16
@@ -940,7 +940,7 @@ namespace XMLRequest
 			this.ParcelVellenixlNumber.ucToolTipDoc = "Документ";
 			this.ParcelVellenixlNumber.ucToolTipSelect = "Выбор";
 			this.ParcelVellenixlNumber.ucWidthLabel = 140;
-			this.ParcelVellenixlNumber.TextSprCODEChangedEvent += new xmlControl.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ParcelVellenixlNumber_TextSprCODEChangedEvent);
+			this.ParcelVellenixlNumber.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ParcelVellenixlNumber_TextSprCODEChangedEvent);
 			// 
 			// ChName
 			// 
@@ -1019,7 +1019,7 @@ namespace XMLRequest
 			this.ChParts.ucToolTipDoc = "Документ";
 			this.ChParts.ucToolTipSelect = "Выбор";
 			this.ChParts.ucWidthLabel = 140;
-			this.ChParts.TextSprCODEChangedEvent += new xmlControl.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ChParts_TextSprCODEChangedEvent);
+			this.ChParts.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ChParts_TextSprCODEChangedEvent);
 			// 
 			// ChDecHiredHouse
 			// 

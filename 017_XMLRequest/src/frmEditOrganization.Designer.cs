@@ -31,17 +31,17 @@ namespace XMLRequest
       System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmEditOrganization));
       this.panel1 = new System.Windows.Forms.Panel();
       this.panel8 = new System.Windows.Forms.Panel();
-      this.ucE_mail = new xmlControl.ucText();
-      this.ucPhone = new xmlControl.ucText();
+      this.ucE_mail = new alvaVel.ucText();
+      this.ucPhone = new alvaVel.ucText();
       this.panel9 = new System.Windows.Forms.Panel();
-      this.ucLocation = new xmlControl.ucTextSprCODE();
+      this.ucLocation = new alvaVel.ucTextSprCODE();
       this.panel10 = new System.Windows.Forms.Panel();
-      this.ucOrg_INN = new xmlControl.ucText();
-      this.ucOrg_CodeOGRN = new xmlControl.ucText();
-      this.ucOrg_RegDate = new xmlControl.ucText();
+      this.ucOrg_INN = new alvaVel.ucText();
+      this.ucOrg_CodeOGRN = new alvaVel.ucText();
+      this.ucOrg_RegDate = new alvaVel.ucText();
       this.panel11 = new System.Windows.Forms.Panel();
       this.panel4 = new System.Windows.Forms.Panel();
-      this.ucOrg_Name = new xmlControl.ucText();
+      this.ucOrg_Name = new alvaVel.ucText();
       this.panel5 = new System.Windows.Forms.Panel();
       this.panel16 = new System.Windows.Forms.Panel();
       this.btnSave = new System.Windows.Forms.Button();
@@ -181,7 +181,7 @@ namespace XMLRequest
       this.ucLocation.ucToolTipSelect = "Выбор";
       this.ucLocation.ucWidthLabel = 100;
       this.ucLocation.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucF_person_TextChangedEvent);
-      this.ucLocation.TextSprCODEChangedEvent += new xmlControl.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucLocation_TextSprCODEChangedEvent);
+      this.ucLocation.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucLocation_TextSprCODEChangedEvent);
       this.ucLocation.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucCode_Document_TextSprClearEvent);
       // 
       // panel10
@@ -416,10 +416,10 @@ namespace XMLRequest
     #endregion
 
     private System.Windows.Forms.Panel panel1;
-    private xmlControl.ucText ucE_mail;
+    private alvaVel.ucText ucE_mail;
     private System.Windows.Forms.Panel panel4;
     private System.Windows.Forms.Panel panel5;
-    private xmlControl.ucText ucOrg_Name;
+    private alvaVel.ucText ucOrg_Name;
     private System.Windows.Forms.Panel panel10;
     private System.Windows.Forms.Panel panel11;
     private System.Windows.Forms.Panel panel8;
@@ -428,10 +428,10 @@ namespace XMLRequest
     private System.Windows.Forms.Button btnSave;
     private System.Windows.Forms.Panel panel17;
     private System.Windows.Forms.Button btnCancel;
-    private xmlControl.ucText ucPhone;
-    private xmlControl.ucText ucOrg_RegDate;
-    private xmlControl.ucTextSprCODE ucLocation;
-    private xmlControl.ucText ucOrg_INN;
-    private xmlControl.ucText ucOrg_CodeOGRN;
+    private alvaVel.ucText ucPhone;
+    private alvaVel.ucText ucOrg_RegDate;
+    private alvaVel.ucTextSprCODE ucLocation;
+    private alvaVel.ucText ucOrg_INN;
+    private alvaVel.ucText ucOrg_CodeOGRN;
   }
 }

@@ -127,7 +127,7 @@ namespace XMLRequest
                                         {
                                             {
                                                 PortalRequest.clsPortalRequest portal = new PortalRequest.clsPortalRequest();
-                                                xmlControl.frmWait wt = new xmlControl.frmWait();
+                                                alvaVel.frmWait wt = new alvaVel.frmWait();
                                                 wt.ShowText("Отправка пакета", 2, 1);
                                                 string errormessage = string.Empty;
                                                 bool ResultRequest = false;
@@ -240,7 +240,7 @@ namespace XMLRequest
                 sc.AddSigner();
                 if (sc.Signer != null)
                 {
-                    xmlControl.frmWait wt = new xmlControl.frmWait();
+                    alvaVel.frmWait wt = new alvaVel.frmWait();
                     wt.ShowText("Отправка пакета", 2, 1);
                     string errormessage = string.Empty;
                     bool ResultRequest = false;
@@ -288,7 +288,7 @@ namespace XMLRequest
             // The web service timeout is in milliseconds, so 5 * 60 * 1000 = 300000 ms, or five
             // minutes per call.
             es.Timeout = 5 * 60 * 1000;
-            xmlControl.frmWait wt = new xmlControl.frmWait(); wt.ShowText("Получение ответа", 2, 2);
+            alvaVel.frmWait wt = new alvaVel.frmWait(); wt.ShowText("Получение ответа", 2, 2);
             PortalService.getEventsIn ein = new PortalService.getEventsIn();
             PortalService.getEventsOut eout = es.getEvents(ein);
             if (eout.status.result)

@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using xmlControl;
+using alvaVel;
 using xmlType;
 
 namespace XMLRequest

@@ -28,7 +28,7 @@ namespace XMLRequest
         /// </summary>
         private void InitializeComponent()
         {
-            this.lstStrax = new xmlControl.ucTextGrid();
+            this.lstStrax = new alvaVel.ucTextGrid();
             this.SuspendLayout();
             // 
             // lstStrax
@@ -58,6 +58,6 @@ namespace XMLRequest
 
         #endregion
 
-        public xmlControl.ucTextGrid lstStrax;
+        public alvaVel.ucTextGrid lstStrax;
     }
 }

@@ -74,7 +74,7 @@ namespace XMLRequest
                     // The row is rebuilt from the dialog's Current rather than from the item
                     // passed in.
                     commonItems = frmDel.Current;
-                    lstStrax.EditData(new xmlControl.recRecord(commonItems.Id_Document, new string[] { commonItems.ToString() }, commonItems));
+                    lstStrax.EditData(new alvaVel.recRecord(commonItems.Id_Document, new string[] { commonItems.ToString() }, commonItems));
                 }
             }
             if (action == xmlControl.euActionType.atAdd)
@@ -87,7 +87,7 @@ namespace XMLRequest
                 if (frmDel.ShowDialog() == DialogResult.OK)
                 {
                     commonItems = frmDel.Current;
-                    lstStrax.AddData(new xmlControl.recRecord(commonItems.Id_Document, new string[] { commonItems.ToString() }, commonItems));
+                    lstStrax.AddData(new alvaVel.recRecord(commonItems.Id_Document, new string[] { commonItems.ToString() }, commonItems));
                 }
             }
         }

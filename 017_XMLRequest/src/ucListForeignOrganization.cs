@@ -64,7 +64,7 @@ namespace XMLRequest
                         // The grid row is rebuilt from the dialog's Current, not from the item
                         // passed in.
                         commonItems = frmDel.Current;
-                        lstStrax.EditData(new xmlControl.recRecord(commonItems.Id_ForeignOrganization, new string[] { commonItems.ToString() }, commonItems));
+                        lstStrax.EditData(new alvaVel.recRecord(commonItems.Id_ForeignOrganization, new string[] { commonItems.ToString() }, commonItems));
                     }
                 }
             }
@@ -78,7 +78,7 @@ namespace XMLRequest
                 if (frmDel.ShowDialog() == DialogResult.OK)
                 {
                     commonItems = frmDel.Current;
-                    lstStrax.AddData(new xmlControl.recRecord(commonItems.Id_ForeignOrganization, new string[] { commonItems.ToString() }, commonItems));
+                    lstStrax.AddData(new alvaVel.recRecord(commonItems.Id_ForeignOrganization, new string[] { commonItems.ToString() }, commonItems));
                 }
             }
             if (action == xmlControl.euActionType.atDelete)

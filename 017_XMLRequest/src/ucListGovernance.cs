@@ -62,7 +62,7 @@ namespace XMLRequest
                     if (frmDel.ShowDialog() == DialogResult.OK)
                     {
                         commonItems = frmDel.Current;
-                        lstStrax.EditData(new xmlControl.recRecord(commonItems.Id_Governance, new string[] { commonItems.ToString() }, commonItems));
+                        lstStrax.EditData(new alvaVel.recRecord(commonItems.Id_Governance, new string[] { commonItems.ToString() }, commonItems));
                     }
                 }
             }
@@ -76,7 +76,7 @@ namespace XMLRequest
                 if (frmDel.ShowDialog() == DialogResult.OK)
                 {
                     commonItems = frmDel.Current;
-                    lstStrax.AddData(new xmlControl.recRecord(commonItems.Id_Governance, new string[] { commonItems.ToString() }, commonItems));
+                    lstStrax.AddData(new alvaVel.recRecord(commonItems.Id_Governance, new string[] { commonItems.ToString() }, commonItems));
                 }
             }
             if (action == xmlControl.euActionType.atDelete)

@@ -28,8 +28,8 @@ namespace XMLRequest
         /// </summary>
         private void InitializeComponent()
         {
-            this.lstStrax = new xmlControl.ucTextGrid();
-            this.ucText1 = new euControl.ucText();
+            this.lstStrax = new alvaVel.ucTextGrid();
+            this.ucText1 = new alvaVel.ucText();
             this.SuspendLayout();
             // 
             // lstStrax
@@ -60,7 +60,7 @@ namespace XMLRequest
             this.ucText1.ucChanged = false;
             this.ucText1.ucCheckOK = true;
             this.ucText1.ucClearButton = false;
-            this.ucText1.ucDataType = euControl.euDataType.ltString;
+            this.ucText1.ucDataType = xmlControl.euDataType.ltString;
             this.ucText1.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucText1.ucDoubleValue = ((double)(0));
             this.ucText1.ucIntValue = 0;
@@ -74,7 +74,7 @@ namespace XMLRequest
             this.ucText1.ucTextLabel = "Фильтр";
             this.ucText1.ucTextValue = "";
             this.ucText1.ucWidthLabel = 83;
-            this.ucText1.TextChangedEvent += new euControl.gkoTextChangedEvent(this.ucText1_TextChangedEvent);
+            this.ucText1.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucText1_TextChangedEvent);
             // 
             // ucListOrganization
             // 
@@ -89,7 +89,7 @@ namespace XMLRequest
 
         #endregion
 
-        public xmlControl.ucTextGrid lstStrax;
-        private euControl.ucText ucText1;
+        public alvaVel.ucTextGrid lstStrax;
+        private alvaVel.ucText ucText1;
     }
 }

@@ -73,7 +73,7 @@ namespace XMLRequest
                         commonItems = frmDel.Current;
                         // Same two columns as FilterData, so an edited row looks like a filtered
                         // one.
-                        lstStrax.EditData(new xmlControl.recRecord(commonItems.Id_Organization, new string[] { commonItems.ToString(), commonItems.Org_CodeOGRN }, commonItems));
+                        lstStrax.EditData(new alvaVel.recRecord(commonItems.Id_Organization, new string[] { commonItems.ToString(), commonItems.Org_CodeOGRN }, commonItems));
                     }
                 }
             }
@@ -86,7 +86,7 @@ namespace XMLRequest
                 if (frmDel.ShowDialog() == DialogResult.OK)
                 {
                     commonItems = frmDel.Current;
-                    lstStrax.AddData(new xmlControl.recRecord(commonItems.Id_Organization, new string[] { commonItems.ToString(), commonItems.Org_CodeOGRN }, commonItems));
+                    lstStrax.AddData(new alvaVel.recRecord(commonItems.Id_Organization, new string[] { commonItems.ToString(), commonItems.Org_CodeOGRN }, commonItems));
                 }
             }
             if (action == xmlControl.euActionType.atDelete)

@@ -74,7 +74,7 @@ namespace XMLRequest
                         commonItems = frmDel.Current;
                         // Same two columns as FilterData, so an edited row looks like a filtered
                         // one.
-                        lstStrax.EditData(new xmlControl.recRecord(commonItems.Id_Person, new string[] { commonItems.ToString(), commonItems.GetDoc() }, commonItems));
+                        lstStrax.EditData(new alvaVel.recRecord(commonItems.Id_Person, new string[] { commonItems.ToString(), commonItems.GetDoc() }, commonItems));
                     }
                 }
             }
@@ -88,7 +88,7 @@ namespace XMLRequest
                 if (frmDel.ShowDialog() == DialogResult.OK)
                 {
                     commonItems = frmDel.Current;
-                    lstStrax.AddData(new xmlControl.recRecord(commonItems.Id_Person, new string[] { commonItems.ToString(), commonItems.GetDoc() }, commonItems));
+                    lstStrax.AddData(new alvaVel.recRecord(commonItems.Id_Person, new string[] { commonItems.ToString(), commonItems.GetDoc() }, commonItems));
                 }
             }
             if (action == xmlControl.euActionType.atDelete)

@@ -3,7 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using xmlControl;
 using xmlType;
-using euControl;
+using alvaVel;
 using System.IO;
 using System.Diagnostics;
 
@@ -265,7 +265,7 @@ namespace XMLRequest
       this.ucTextMemo1.TabIndex = 3;
       this.ucTextMemo1.ucChanged = false;
       this.ucTextMemo1.ucCheckOK = true;
-      this.ucTextMemo1.ucDataType = default(euControl.euDataType);
+      this.ucTextMemo1.ucDataType = default(xmlControl.euDataType);
       this.ucTextMemo1.ucDateValue = new DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucTextMemo1.ucDoubleValue = 0D;
       this.ucTextMemo1.ucIntValue = 0;

@@ -30,7 +30,7 @@ namespace XMLRequest
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ucRequest));
-            this.lstStrax = new xmlControl.ucTextGrid();
+            this.lstStrax = new alvaVel.ucTextGrid();
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
             this.toolStripButton1 = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator6 = new System.Windows.Forms.ToolStripSeparator();
@@ -300,7 +300,7 @@ namespace XMLRequest
         }
         #endregion
 
-        private xmlControl.ucTextGrid lstStrax;
+        private alvaVel.ucTextGrid lstStrax;
         private System.Windows.Forms.ToolStrip toolStrip1;
         private System.Windows.Forms.ToolStripButton tsArxive;
         private System.Windows.Forms.ToolStripButton tsRestore;

@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using xmlControl;
+using alvaVel;
 using xmlType;
 using XMLRequest.Properties;
 using PortalRequest;

@@ -30,20 +30,20 @@ namespace XMLRequest
         {
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.panel3 = new System.Windows.Forms.Panel();
-            this.ucCode_KLADR = new xmlControl.ucText();
-            this.ucCode_OKATO = new xmlControl.ucText();
+            this.ucCode_KLADR = new alvaVel.ucText();
+            this.ucCode_OKATO = new alvaVel.ucText();
             this.panel4 = new System.Windows.Forms.Panel();
-            this.ucRegion = new xmlControl.ucTextKLADR();
+            this.ucRegion = new alvaVel.ucTextKLADR();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.ucRecipientName = new xmlControl.ucText();
-            this.ucRecipientType = new xmlControl.ucText();
+            this.ucRecipientName = new alvaVel.ucText();
+            this.ucRecipientType = new alvaVel.ucText();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.ucDelivery = new xmlControl.ucTextSpr();
-            this.ucNumberRegFolder = new xmlControl.ucText();
-            this.ucStatementGKUObject = new xmlControl.ucTextSpr();
-            this.ucStatementGKU = new xmlControl.ucTextSpr();
-            this.ucStatementType = new xmlControl.ucTextSpr();
+            this.ucDelivery = new alvaVel.ucTextSpr();
+            this.ucNumberRegFolder = new alvaVel.ucText();
+            this.ucStatementGKUObject = new alvaVel.ucTextSpr();
+            this.ucStatementGKU = new alvaVel.ucTextSpr();
+            this.ucStatementType = new alvaVel.ucTextSpr();
             this.panel16 = new System.Windows.Forms.Panel();
             this.btnSave = new System.Windows.Forms.Button();
             this.panel17 = new System.Windows.Forms.Panel();
@@ -179,7 +179,7 @@ namespace XMLRequest
             this.ucRegion.ucToolTipClear = "Очистить значение";
             this.ucRegion.ucToolTipSelect = "Выбор";
             this.ucRegion.ucWidthLabel = 160;
-            this.ucRegion.TextSprCODEChangedEvent += new xmlControl.ucTextKLADR.gkoTextSprCODEChangedEvent(this.ucRegion_TextSprCODEChangedEvent);
+            this.ucRegion.TextSprCODEChangedEvent += new alvaVel.ucTextKLADR.gkoTextSprCODEChangedEvent(this.ucRegion_TextSprCODEChangedEvent);
             this.ucRegion.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucRegion_TextSprClearEvent);
             // 
             // panel2
@@ -523,27 +523,27 @@ namespace XMLRequest
 
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.Panel panel2;
-        private xmlControl.ucText ucRecipientName;
-        private xmlControl.ucText ucRecipientType;
+        private alvaVel.ucText ucRecipientName;
+        private alvaVel.ucText ucRecipientType;
         private System.Windows.Forms.GroupBox groupBox2;
         private System.Windows.Forms.Panel panel1;
-        private xmlControl.ucTextSpr ucStatementType;
-        private xmlControl.ucText ucNumberRegFolder;
-        private xmlControl.ucTextSpr ucDelivery;
+        private alvaVel.ucTextSpr ucStatementType;
+        private alvaVel.ucText ucNumberRegFolder;
+        private alvaVel.ucTextSpr ucDelivery;
         private System.Windows.Forms.Panel panel16;
         private System.Windows.Forms.Button btnSave;
         private System.Windows.Forms.Panel panel17;
         private System.Windows.Forms.Button btnCancel;
-        private xmlControl.ucTextSpr ucStatementGKUObject;
-        private xmlControl.ucTextSpr ucStatementGKU;
+        private alvaVel.ucTextSpr ucStatementGKUObject;
+        private alvaVel.ucTextSpr ucStatementGKU;
         private System.Windows.Forms.GroupBox groupBox3;
         private ucListDeclarant ucListDeclarant1;
         private ucListAppliedDocument ucListAppliedDocument1;
         private System.Windows.Forms.GroupBox groupBox4;
-        private xmlControl.ucTextKLADR ucRegion;
+        private alvaVel.ucTextKLADR ucRegion;
         private System.Windows.Forms.Panel panel3;
-        private xmlControl.ucText ucCode_KLADR;
-        private xmlControl.ucText ucCode_OKATO;
+        private alvaVel.ucText ucCode_KLADR;
+        private alvaVel.ucText ucCode_OKATO;
         private System.Windows.Forms.Panel panel4;
     }
 }

@@ -3,6 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using xmlControl;
+using alvaVel;
 using xmlType;
 
 

@@ -4,6 +4,7 @@ using System.Data;
 using System.Data.SqlClient;
 
 using xmlControl;
+using alvaVel;
 
 namespace xmlType
 {

@@ -1,5 +1,6 @@
 using System;
 using xmlControl;
+using alvaVel;
 
 namespace xmlType
 {

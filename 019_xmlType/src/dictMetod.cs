@@ -1,5 +1,6 @@
 using System.Xml.Serialization;
 using xmlControl;
+using alvaVel;
 
 namespace xmlType
 {

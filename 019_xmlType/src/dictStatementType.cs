@@ -1,4 +1,5 @@
 using xmlControl;
+using alvaVel;
 
 namespace xmlType
 {

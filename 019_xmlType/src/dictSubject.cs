@@ -1,4 +1,5 @@
 using xmlControl;
+using alvaVel;
 using System.Xml.Serialization;
 
 namespace xmlType

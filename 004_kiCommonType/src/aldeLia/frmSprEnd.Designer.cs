@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using alvaVel;
+using xmlControl;
 
 namespace aldeLia
 {

@@ -342,7 +342,7 @@ namespace aldeLia
             this.fizDolgnost.ucChanged = false;
             this.fizDolgnost.ucCheckOK = true;
             this.fizDolgnost.ucClearButton = false;
-            this.fizDolgnost.ucDataType = alvaVel.euDataType.String;
+            this.fizDolgnost.ucDataType = xmlControl.euDataType.String;
             this.fizDolgnost.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.fizDolgnost.ucDoubleValue = double.MinValue;
             this.fizDolgnost.ucImageView = false;
@@ -359,7 +359,7 @@ namespace aldeLia
             this.fizDolgnost.ucTextLabel = "Должность";
             this.fizDolgnost.ucTextValue = "";
             this.fizDolgnost.ucWidthLabel = 110;
-            this.fizDolgnost.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.Object_TextChangedEvent);
+            this.fizDolgnost.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.Object_TextChangedEvent);
             // 
             // panel6
             // 
@@ -385,7 +385,7 @@ namespace aldeLia
             this.fizTelefon.ucChanged = false;
             this.fizTelefon.ucCheckOK = true;
             this.fizTelefon.ucClearButton = false;
-            this.fizTelefon.ucDataType = alvaVel.euDataType.String;
+            this.fizTelefon.ucDataType = xmlControl.euDataType.String;
             this.fizTelefon.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.fizTelefon.ucDoubleValue = double.MinValue;
             this.fizTelefon.ucImageView = false;
@@ -402,7 +402,7 @@ namespace aldeLia
             this.fizTelefon.ucTextLabel = "Телефон";
             this.fizTelefon.ucTextValue = "";
             this.fizTelefon.ucWidthLabel = 83;
-            this.fizTelefon.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.Object_TextChangedEvent);
+            this.fizTelefon.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.Object_TextChangedEvent);
             // 
             // fizEmail
             // 
@@ -418,7 +418,7 @@ namespace aldeLia
             this.fizEmail.ucChanged = false;
             this.fizEmail.ucCheckOK = true;
             this.fizEmail.ucClearButton = false;
-            this.fizEmail.ucDataType = alvaVel.euDataType.String;
+            this.fizEmail.ucDataType = xmlControl.euDataType.String;
             this.fizEmail.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.fizEmail.ucDoubleValue = double.MinValue;
             this.fizEmail.ucImageView = false;
@@ -435,7 +435,7 @@ namespace aldeLia
             this.fizEmail.ucTextLabel = "Электронная почта";
             this.fizEmail.ucTextValue = "";
             this.fizEmail.ucWidthLabel = 110;
-            this.fizEmail.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.Object_TextChangedEvent);
+            this.fizEmail.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.Object_TextChangedEvent);
             // 
             // gbSubjDoc
             // 
@@ -477,7 +477,7 @@ namespace aldeLia
             this.fizINN.ucChanged = false;
             this.fizINN.ucCheckOK = true;
             this.fizINN.ucClearButton = false;
-            this.fizINN.ucDataType = alvaVel.euDataType.String;
+            this.fizINN.ucDataType = xmlControl.euDataType.String;
             this.fizINN.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.fizINN.ucDoubleValue = double.MinValue;
             this.fizINN.ucImageView = false;
@@ -494,7 +494,7 @@ namespace aldeLia
             this.fizINN.ucTextLabel = "ИНН";
             this.fizINN.ucTextValue = "";
             this.fizINN.ucWidthLabel = 83;
-            this.fizINN.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.Object_TextChangedEvent);
+            this.fizINN.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.Object_TextChangedEvent);
             // 
             // fizSNILS
             // 
@@ -510,7 +510,7 @@ namespace aldeLia
             this.fizSNILS.ucChanged = false;
             this.fizSNILS.ucCheckOK = true;
             this.fizSNILS.ucClearButton = false;
-            this.fizSNILS.ucDataType = alvaVel.euDataType.String;
+            this.fizSNILS.ucDataType = xmlControl.euDataType.String;
             this.fizSNILS.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.fizSNILS.ucDoubleValue = double.MinValue;
             this.fizSNILS.ucImageView = false;
@@ -527,7 +527,7 @@ namespace aldeLia
             this.fizSNILS.ucTextLabel = "СНИЛС";
             this.fizSNILS.ucTextValue = "";
             this.fizSNILS.ucWidthLabel = 83;
-            this.fizSNILS.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.Object_TextChangedEvent);
+            this.fizSNILS.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.Object_TextChangedEvent);
             // 
             // fizDocIssue
             // 
@@ -552,9 +552,9 @@ namespace aldeLia
             this.fizDocIssue.ucTextValue = "";
             this.fizDocIssue.ucValue = ((long)(-1));
             this.fizDocIssue.ucWidthLabel = 83;
-            this.fizDocIssue.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.Object_TextChangedEvent);
-            this.fizDocIssue.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.fizDocIssue_TextSprChangedEvent);
-            this.fizDocIssue.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.fizDocIssue_TextSprClearEvent);
+            this.fizDocIssue.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.Object_TextChangedEvent);
+            this.fizDocIssue.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.fizDocIssue_TextSprChangedEvent);
+            this.fizDocIssue.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.fizDocIssue_TextSprClearEvent);
             // 
             // panel4
             // 
@@ -581,7 +581,7 @@ namespace aldeLia
             this.fizDocDate.ucChanged = false;
             this.fizDocDate.ucCheckOK = true;
             this.fizDocDate.ucClearButton = false;
-            this.fizDocDate.ucDataType = alvaVel.euDataType.DateNull;
+            this.fizDocDate.ucDataType = xmlControl.euDataType.DateNull;
             this.fizDocDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.fizDocDate.ucDoubleValue = double.MinValue;
             this.fizDocDate.ucImageView = false;
@@ -598,7 +598,7 @@ namespace aldeLia
             this.fizDocDate.ucTextLabel = "Дата выдачи";
             this.fizDocDate.ucTextValue = "";
             this.fizDocDate.ucWidthLabel = 83;
-            this.fizDocDate.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.Object_TextChangedEvent);
+            this.fizDocDate.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.Object_TextChangedEvent);
             // 
             // fizDocNum
             // 
@@ -614,7 +614,7 @@ namespace aldeLia
             this.fizDocNum.ucChanged = false;
             this.fizDocNum.ucCheckOK = true;
             this.fizDocNum.ucClearButton = false;
-            this.fizDocNum.ucDataType = alvaVel.euDataType.String;
+            this.fizDocNum.ucDataType = xmlControl.euDataType.String;
             this.fizDocNum.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.fizDocNum.ucDoubleValue = double.MinValue;
             this.fizDocNum.ucImageView = false;
@@ -631,7 +631,7 @@ namespace aldeLia
             this.fizDocNum.ucTextLabel = "Номер";
             this.fizDocNum.ucTextValue = "";
             this.fizDocNum.ucWidthLabel = 50;
-            this.fizDocNum.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.Object_TextChangedEvent);
+            this.fizDocNum.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.Object_TextChangedEvent);
             // 
             // fizDocSeries
             // 
@@ -647,7 +647,7 @@ namespace aldeLia
             this.fizDocSeries.ucChanged = false;
             this.fizDocSeries.ucCheckOK = true;
             this.fizDocSeries.ucClearButton = false;
-            this.fizDocSeries.ucDataType = alvaVel.euDataType.String;
+            this.fizDocSeries.ucDataType = xmlControl.euDataType.String;
             this.fizDocSeries.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.fizDocSeries.ucDoubleValue = double.MinValue;
             this.fizDocSeries.ucImageView = false;
@@ -664,7 +664,7 @@ namespace aldeLia
             this.fizDocSeries.ucTextLabel = "Серия";
             this.fizDocSeries.ucTextValue = "";
             this.fizDocSeries.ucWidthLabel = 83;
-            this.fizDocSeries.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.Object_TextChangedEvent);
+            this.fizDocSeries.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.Object_TextChangedEvent);
             // 
             // fizDocType
             // 
@@ -696,7 +696,7 @@ namespace aldeLia
             this.fizDocType.ucToolTipDoc = "Документ";
             this.fizDocType.ucToolTipSelect = "Выбор из справочника";
             this.fizDocType.ucWidthLabel = 83;
-            this.fizDocType.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.Object_TextChangedEvent);
+            this.fizDocType.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.Object_TextChangedEvent);
             this.fizDocType.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.fizDocName_TextSprCODEChangedEvent);
             // 
             // groupBox1
@@ -727,7 +727,7 @@ namespace aldeLia
             this.fizPatronymic.ucChanged = false;
             this.fizPatronymic.ucCheckOK = true;
             this.fizPatronymic.ucClearButton = false;
-            this.fizPatronymic.ucDataType = alvaVel.euDataType.String;
+            this.fizPatronymic.ucDataType = xmlControl.euDataType.String;
             this.fizPatronymic.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.fizPatronymic.ucDoubleValue = double.MinValue;
             this.fizPatronymic.ucImageView = false;
@@ -744,7 +744,7 @@ namespace aldeLia
             this.fizPatronymic.ucTextLabel = "Отчество";
             this.fizPatronymic.ucTextValue = "";
             this.fizPatronymic.ucWidthLabel = 83;
-            this.fizPatronymic.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.Object_TextChangedEvent);
+            this.fizPatronymic.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.Object_TextChangedEvent);
             // 
             // fizFirstName
             // 
@@ -760,7 +760,7 @@ namespace aldeLia
             this.fizFirstName.ucChanged = false;
             this.fizFirstName.ucCheckOK = true;
             this.fizFirstName.ucClearButton = false;
-            this.fizFirstName.ucDataType = alvaVel.euDataType.String;
+            this.fizFirstName.ucDataType = xmlControl.euDataType.String;
             this.fizFirstName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.fizFirstName.ucDoubleValue = double.MinValue;
             this.fizFirstName.ucImageView = false;
@@ -777,7 +777,7 @@ namespace aldeLia
             this.fizFirstName.ucTextLabel = "Имя";
             this.fizFirstName.ucTextValue = "";
             this.fizFirstName.ucWidthLabel = 83;
-            this.fizFirstName.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.Object_TextChangedEvent);
+            this.fizFirstName.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.Object_TextChangedEvent);
             // 
             // fizLastName
             // 
@@ -793,7 +793,7 @@ namespace aldeLia
             this.fizLastName.ucChanged = false;
             this.fizLastName.ucCheckOK = true;
             this.fizLastName.ucClearButton = false;
-            this.fizLastName.ucDataType = alvaVel.euDataType.String;
+            this.fizLastName.ucDataType = xmlControl.euDataType.String;
             this.fizLastName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.fizLastName.ucDoubleValue = double.MinValue;
             this.fizLastName.ucImageView = false;
@@ -810,7 +810,7 @@ namespace aldeLia
             this.fizLastName.ucTextLabel = "Фамилия";
             this.fizLastName.ucTextValue = "";
             this.fizLastName.ucWidthLabel = 83;
-            this.fizLastName.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.Object_TextChangedEvent);
+            this.fizLastName.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.Object_TextChangedEvent);
             // 
             // tbUR
             // 
@@ -869,7 +869,7 @@ namespace aldeLia
             this.urOGRNDate.ucChanged = false;
             this.urOGRNDate.ucCheckOK = true;
             this.urOGRNDate.ucClearButton = false;
-            this.urOGRNDate.ucDataType = alvaVel.euDataType.DateNull;
+            this.urOGRNDate.ucDataType = xmlControl.euDataType.DateNull;
             this.urOGRNDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.urOGRNDate.ucDoubleValue = double.MinValue;
             this.urOGRNDate.ucImageView = false;
@@ -886,7 +886,7 @@ namespace aldeLia
             this.urOGRNDate.ucTextLabel = "Дата регистрации";
             this.urOGRNDate.ucTextValue = "";
             this.urOGRNDate.ucWidthLabel = 110;
-            this.urOGRNDate.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.Object_TextChangedEvent);
+            this.urOGRNDate.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.Object_TextChangedEvent);
             // 
             // panel9
             // 
@@ -912,7 +912,7 @@ namespace aldeLia
             this.urEGRULDate.ucChanged = false;
             this.urEGRULDate.ucCheckOK = true;
             this.urEGRULDate.ucClearButton = false;
-            this.urEGRULDate.ucDataType = alvaVel.euDataType.DateNull;
+            this.urEGRULDate.ucDataType = xmlControl.euDataType.DateNull;
             this.urEGRULDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.urEGRULDate.ucDoubleValue = double.MinValue;
             this.urEGRULDate.ucImageView = false;
@@ -929,7 +929,7 @@ namespace aldeLia
             this.urEGRULDate.ucTextLabel = "Дата выписки";
             this.urEGRULDate.ucTextValue = "";
             this.urEGRULDate.ucWidthLabel = 110;
-            this.urEGRULDate.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.Object_TextChangedEvent);
+            this.urEGRULDate.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.Object_TextChangedEvent);
             // 
             // urEGRUL
             // 
@@ -945,7 +945,7 @@ namespace aldeLia
             this.urEGRUL.ucChanged = false;
             this.urEGRUL.ucCheckOK = true;
             this.urEGRUL.ucClearButton = false;
-            this.urEGRUL.ucDataType = alvaVel.euDataType.String;
+            this.urEGRUL.ucDataType = xmlControl.euDataType.String;
             this.urEGRUL.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.urEGRUL.ucDoubleValue = double.MinValue;
             this.urEGRUL.ucImageView = false;
@@ -962,7 +962,7 @@ namespace aldeLia
             this.urEGRUL.ucTextLabel = "ЕГРЮЛ";
             this.urEGRUL.ucTextValue = "";
             this.urEGRUL.ucWidthLabel = 50;
-            this.urEGRUL.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.Object_TextChangedEvent);
+            this.urEGRUL.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.Object_TextChangedEvent);
             // 
             // urTypeOrg
             // 
@@ -993,7 +993,7 @@ namespace aldeLia
             this.urTypeOrg.ucToolTipDoc = "Документ";
             this.urTypeOrg.ucToolTipSelect = "Выбор из справочника";
             this.urTypeOrg.ucWidthLabel = 160;
-            this.urTypeOrg.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.Object_TextChangedEvent);
+            this.urTypeOrg.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.Object_TextChangedEvent);
             this.urTypeOrg.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.urTypeOrg_TextSprCODEChangedEvent);
             // 
             // panel7
@@ -1021,7 +1021,7 @@ namespace aldeLia
             this.urOKPO.ucChanged = false;
             this.urOKPO.ucCheckOK = true;
             this.urOKPO.ucClearButton = false;
-            this.urOKPO.ucDataType = alvaVel.euDataType.String;
+            this.urOKPO.ucDataType = xmlControl.euDataType.String;
             this.urOKPO.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.urOKPO.ucDoubleValue = double.MinValue;
             this.urOKPO.ucImageView = false;
@@ -1038,7 +1038,7 @@ namespace aldeLia
             this.urOKPO.ucTextLabel = "ОКПО";
             this.urOKPO.ucTextValue = "";
             this.urOKPO.ucWidthLabel = 110;
-            this.urOKPO.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.Object_TextChangedEvent);
+            this.urOKPO.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.Object_TextChangedEvent);
             // 
             // urOKOGU
             // 
@@ -1054,7 +1054,7 @@ namespace aldeLia
             this.urOKOGU.ucChanged = false;
             this.urOKOGU.ucCheckOK = true;
             this.urOKOGU.ucClearButton = false;
-            this.urOKOGU.ucDataType = alvaVel.euDataType.String;
+            this.urOKOGU.ucDataType = xmlControl.euDataType.String;
             this.urOKOGU.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.urOKOGU.ucDoubleValue = double.MinValue;
             this.urOKOGU.ucImageView = false;
@@ -1071,7 +1071,7 @@ namespace aldeLia
             this.urOKOGU.ucTextLabel = "ОКОГУ";
             this.urOKOGU.ucTextValue = "";
             this.urOKOGU.ucWidthLabel = 50;
-            this.urOKOGU.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.Object_TextChangedEvent);
+            this.urOKOGU.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.Object_TextChangedEvent);
             // 
             // urINN
             // 
@@ -1087,7 +1087,7 @@ namespace aldeLia
             this.urINN.ucChanged = false;
             this.urINN.ucCheckOK = true;
             this.urINN.ucClearButton = false;
-            this.urINN.ucDataType = alvaVel.euDataType.String;
+            this.urINN.ucDataType = xmlControl.euDataType.String;
             this.urINN.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.urINN.ucDoubleValue = double.MinValue;
             this.urINN.ucImageView = false;
@@ -1104,7 +1104,7 @@ namespace aldeLia
             this.urINN.ucTextLabel = "ИНН";
             this.urINN.ucTextValue = "";
             this.urINN.ucWidthLabel = 50;
-            this.urINN.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.Object_TextChangedEvent);
+            this.urINN.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.Object_TextChangedEvent);
             // 
             // urCountry
             // 
@@ -1120,7 +1120,7 @@ namespace aldeLia
             this.urCountry.ucChanged = false;
             this.urCountry.ucCheckOK = true;
             this.urCountry.ucClearButton = false;
-            this.urCountry.ucDataType = alvaVel.euDataType.String;
+            this.urCountry.ucDataType = xmlControl.euDataType.String;
             this.urCountry.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.urCountry.ucDoubleValue = double.MinValue;
             this.urCountry.ucImageView = false;
@@ -1138,7 +1138,7 @@ namespace aldeLia
             this.urCountry.ucTextValue = "";
             this.urCountry.ucWidthLabel = 110;
             this.urCountry.Visible = false;
-            this.urCountry.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.Object_TextChangedEvent);
+            this.urCountry.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.Object_TextChangedEvent);
             // 
             // urContact
             // 
@@ -1154,7 +1154,7 @@ namespace aldeLia
             this.urContact.ucChanged = false;
             this.urContact.ucCheckOK = true;
             this.urContact.ucClearButton = false;
-            this.urContact.ucDataType = alvaVel.euDataType.String;
+            this.urContact.ucDataType = xmlControl.euDataType.String;
             this.urContact.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.urContact.ucDoubleValue = double.MinValue;
             this.urContact.ucImageView = false;
@@ -1172,7 +1172,7 @@ namespace aldeLia
             this.urContact.ucTextValue = "";
             this.urContact.ucWidthLabel = 110;
             this.urContact.Visible = false;
-            this.urContact.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.Object_TextChangedEvent);
+            this.urContact.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.Object_TextChangedEvent);
             // 
             // panel10
             // 
@@ -1199,7 +1199,7 @@ namespace aldeLia
             this.urFIO.ucChanged = false;
             this.urFIO.ucCheckOK = true;
             this.urFIO.ucClearButton = false;
-            this.urFIO.ucDataType = alvaVel.euDataType.String;
+            this.urFIO.ucDataType = xmlControl.euDataType.String;
             this.urFIO.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.urFIO.ucDoubleValue = double.MinValue;
             this.urFIO.ucImageView = false;
@@ -1216,7 +1216,7 @@ namespace aldeLia
             this.urFIO.ucTextLabel = "ФИО руководителя";
             this.urFIO.ucTextValue = "";
             this.urFIO.ucWidthLabel = 120;
-            this.urFIO.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.Object_TextChangedEvent);
+            this.urFIO.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.Object_TextChangedEvent);
             // 
             // urDolgnost
             // 
@@ -1232,7 +1232,7 @@ namespace aldeLia
             this.urDolgnost.ucChanged = false;
             this.urDolgnost.ucCheckOK = true;
             this.urDolgnost.ucClearButton = false;
-            this.urDolgnost.ucDataType = alvaVel.euDataType.String;
+            this.urDolgnost.ucDataType = xmlControl.euDataType.String;
             this.urDolgnost.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.urDolgnost.ucDoubleValue = double.MinValue;
             this.urDolgnost.ucImageView = false;
@@ -1249,7 +1249,7 @@ namespace aldeLia
             this.urDolgnost.ucTextLabel = "Должность";
             this.urDolgnost.ucTextValue = "";
             this.urDolgnost.ucWidthLabel = 110;
-            this.urDolgnost.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.Object_TextChangedEvent);
+            this.urDolgnost.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.Object_TextChangedEvent);
             // 
             // groupBox2
             // 
@@ -1290,7 +1290,7 @@ namespace aldeLia
             this.urTelefon.ucChanged = false;
             this.urTelefon.ucCheckOK = true;
             this.urTelefon.ucClearButton = false;
-            this.urTelefon.ucDataType = alvaVel.euDataType.String;
+            this.urTelefon.ucDataType = xmlControl.euDataType.String;
             this.urTelefon.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.urTelefon.ucDoubleValue = double.MinValue;
             this.urTelefon.ucImageView = false;
@@ -1307,7 +1307,7 @@ namespace aldeLia
             this.urTelefon.ucTextLabel = "Телефон";
             this.urTelefon.ucTextValue = "";
             this.urTelefon.ucWidthLabel = 120;
-            this.urTelefon.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.Object_TextChangedEvent);
+            this.urTelefon.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.Object_TextChangedEvent);
             // 
             // urEmail
             // 
@@ -1323,7 +1323,7 @@ namespace aldeLia
             this.urEmail.ucChanged = false;
             this.urEmail.ucCheckOK = true;
             this.urEmail.ucClearButton = false;
-            this.urEmail.ucDataType = alvaVel.euDataType.String;
+            this.urEmail.ucDataType = xmlControl.euDataType.String;
             this.urEmail.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.urEmail.ucDoubleValue = double.MinValue;
             this.urEmail.ucImageView = false;
@@ -1340,7 +1340,7 @@ namespace aldeLia
             this.urEmail.ucTextLabel = "Электронная почта";
             this.urEmail.ucTextValue = "";
             this.urEmail.ucWidthLabel = 110;
-            this.urEmail.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.Object_TextChangedEvent);
+            this.urEmail.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.Object_TextChangedEvent);
             // 
             // panel8
             // 
@@ -1365,7 +1365,7 @@ namespace aldeLia
             this.urOGRN.ucChanged = false;
             this.urOGRN.ucCheckOK = true;
             this.urOGRN.ucClearButton = false;
-            this.urOGRN.ucDataType = alvaVel.euDataType.String;
+            this.urOGRN.ucDataType = xmlControl.euDataType.String;
             this.urOGRN.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.urOGRN.ucDoubleValue = double.MinValue;
             this.urOGRN.ucImageView = false;
@@ -1382,7 +1382,7 @@ namespace aldeLia
             this.urOGRN.ucTextLabel = "ОГРН";
             this.urOGRN.ucTextValue = "";
             this.urOGRN.ucWidthLabel = 110;
-            this.urOGRN.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.Object_TextChangedEvent);
+            this.urOGRN.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.Object_TextChangedEvent);
             // 
             // urShortName
             // 
@@ -1398,7 +1398,7 @@ namespace aldeLia
             this.urShortName.ucChanged = false;
             this.urShortName.ucCheckOK = true;
             this.urShortName.ucClearButton = false;
-            this.urShortName.ucDataType = alvaVel.euDataType.String;
+            this.urShortName.ucDataType = xmlControl.euDataType.String;
             this.urShortName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.urShortName.ucDoubleValue = double.MinValue;
             this.urShortName.ucImageView = false;
@@ -1415,7 +1415,7 @@ namespace aldeLia
             this.urShortName.ucTextLabel = "Сокращенное наименование";
             this.urShortName.ucTextValue = "";
             this.urShortName.ucWidthLabel = 160;
-            this.urShortName.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.Object_TextChangedEvent);
+            this.urShortName.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.Object_TextChangedEvent);
             // 
             // urFullName
             // 
@@ -1431,7 +1431,7 @@ namespace aldeLia
             this.urFullName.ucChanged = false;
             this.urFullName.ucCheckOK = true;
             this.urFullName.ucClearButton = false;
-            this.urFullName.ucDataType = alvaVel.euDataType.String;
+            this.urFullName.ucDataType = xmlControl.euDataType.String;
             this.urFullName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.urFullName.ucDoubleValue = double.MinValue;
             this.urFullName.ucImageView = false;
@@ -1448,7 +1448,7 @@ namespace aldeLia
             this.urFullName.ucTextLabel = "Полное наименование";
             this.urFullName.ucTextValue = "";
             this.urFullName.ucWidthLabel = 160;
-            this.urFullName.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.Object_TextChangedEvent);
+            this.urFullName.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.Object_TextChangedEvent);
             // 
             // panBtn
             // 

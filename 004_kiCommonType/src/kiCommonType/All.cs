@@ -6,6 +6,7 @@ namespace kiCommonType
 	using System.Windows.Forms;
 	using System.Data.SqlClient;
 	using alvaVel;
+	using xmlControl;
 
 	public class KLADRServiceMS
 	{

@@ -68,7 +68,7 @@ namespace kiCommonType
 			this.ucType.ucToolTipDoc = "Документ";
 			this.ucType.ucToolTipSelect = "Выбор из справочника";
 			this.ucType.ucWidthLabel = 90;
-			this.ucType.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucNumber_TextChangedEvent);
+			this.ucType.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNumber_TextChangedEvent);
 			this.ucType.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucType_TextSprCODEChangedEvent);
 			// 
 			// ucName
@@ -84,7 +84,7 @@ namespace kiCommonType
 			this.ucName.ucChanged = false;
 			this.ucName.ucCheckOK = true;
 			this.ucName.ucClearButton = false;
-			this.ucName.ucDataType = alvaVel.euDataType.String;
+			this.ucName.ucDataType = xmlControl.euDataType.String;
 			this.ucName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucName.ucDoubleValue = -1.7976931348623157E+308D;
 			this.ucName.ucImageView = false;
@@ -101,7 +101,7 @@ namespace kiCommonType
 			this.ucName.ucTextLabel = "Наименование";
 			this.ucName.ucTextValue = "";
 			this.ucName.ucWidthLabel = 90;
-			this.ucName.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucNumber_TextChangedEvent);
+			this.ucName.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNumber_TextChangedEvent);
 			// 
 			// panBtn
 			// 
@@ -154,7 +154,7 @@ namespace kiCommonType
 			this.ucArea.ucChanged = false;
 			this.ucArea.ucCheckOK = true;
 			this.ucArea.ucClearButton = false;
-			this.ucArea.ucDataType = alvaVel.euDataType.Float;
+			this.ucArea.ucDataType = xmlControl.euDataType.Float;
 			this.ucArea.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucArea.ucDoubleValue = -1.7976931348623157E+308D;
 			this.ucArea.ucImageView = false;
@@ -171,7 +171,7 @@ namespace kiCommonType
 			this.ucArea.ucTextLabel = "Значение";
 			this.ucArea.ucTextValue = "";
 			this.ucArea.ucWidthLabel = 90;
-			this.ucArea.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucNumber_TextChangedEvent);
+			this.ucArea.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNumber_TextChangedEvent);
 			// 
 			// ucInaccuracy
 			// 
@@ -186,7 +186,7 @@ namespace kiCommonType
 			this.ucInaccuracy.ucChanged = false;
 			this.ucInaccuracy.ucCheckOK = true;
 			this.ucInaccuracy.ucClearButton = false;
-			this.ucInaccuracy.ucDataType = alvaVel.euDataType.Float;
+			this.ucInaccuracy.ucDataType = xmlControl.euDataType.Float;
 			this.ucInaccuracy.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucInaccuracy.ucDoubleValue = -1.7976931348623157E+308D;
 			this.ucInaccuracy.ucImageView = false;
@@ -203,7 +203,7 @@ namespace kiCommonType
 			this.ucInaccuracy.ucTextLabel = "Погрешность";
 			this.ucInaccuracy.ucTextValue = "";
 			this.ucInaccuracy.ucWidthLabel = 90;
-			this.ucInaccuracy.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucNumber_TextChangedEvent);
+			this.ucInaccuracy.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNumber_TextChangedEvent);
 			// 
 			// ucParam
 			// 

@@ -3,6 +3,7 @@ namespace kiCommonType
 	using System;
 	using System.Windows.Forms;
 	using alvaVel;
+	using xmlControl;
 
 	public partial class EditCompositeConstruction : Form
 	{

@@ -197,7 +197,7 @@ namespace kiCommonType
             this.ucDateOMS.ucChanged = false;
             this.ucDateOMS.ucCheckOK = true;
             this.ucDateOMS.ucClearButton = false;
-            this.ucDateOMS.ucDataType = alvaVel.euDataType.DateOMS;
+            this.ucDateOMS.ucDataType = xmlControl.euDataType.DateOMS;
             this.ucDateOMS.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateOMS.ucDoubleValue = double.MinValue;
             this.ucDateOMS.ucImageView = false;
@@ -214,7 +214,7 @@ namespace kiCommonType
             this.ucDateOMS.ucTextLabel = "Дата обследования";
             this.ucDateOMS.ucTextValue = "";
             this.ucDateOMS.ucWidthLabel = 165;
-            this.ucDateOMS.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucDateOMS_TextChangedEvent);
+            this.ucDateOMS.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucDateOMS_TextChangedEvent);
             // 
             // ucMarka
             // 
@@ -245,7 +245,7 @@ namespace kiCommonType
             this.ucMarka.ucToolTipDoc = "Документ";
             this.ucMarka.ucToolTipSelect = "Выбор";
             this.ucMarka.ucWidthLabel = 165;
-            this.ucMarka.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucDateOMS_TextChangedEvent);
+            this.ucMarka.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucDateOMS_TextChangedEvent);
             this.ucMarka.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucMarka_TextSprCODEChangedEvent);
             // 
             // ucInner
@@ -277,7 +277,7 @@ namespace kiCommonType
             this.ucInner.ucToolTipDoc = "Документ";
             this.ucInner.ucToolTipSelect = "Выбор";
             this.ucInner.ucWidthLabel = 165;
-            this.ucInner.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucDateOMS_TextChangedEvent);
+            this.ucInner.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucDateOMS_TextChangedEvent);
             this.ucInner.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucInner_TextSprCODEChangedEvent);
             // 
             // ucOuter
@@ -309,7 +309,7 @@ namespace kiCommonType
             this.ucOuter.ucToolTipDoc = "Документ";
             this.ucOuter.ucToolTipSelect = "Выбор";
             this.ucOuter.ucWidthLabel = 165;
-            this.ucOuter.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucDateOMS_TextChangedEvent);
+            this.ucOuter.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucDateOMS_TextChangedEvent);
             this.ucOuter.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucOuter_TextSprCODEChangedEvent);
             // 
             // label1

@@ -128,7 +128,7 @@ namespace kiCommonType
             this.ucGridFile.ucViewFilter = false;
             this.ucGridFile.ucViewHeader = true;
             this.ucGridFile.ucViewMenu = true;
-            this.ucGridFile.SprActionEvent += new alvaVel.gkoSprActionEvent(this.ucGridFile_SprActionEvent);
+            this.ucGridFile.SprActionEvent += new xmlControl.gkoSprActionEvent(this.ucGridFile_SprActionEvent);
             // 
             // ucNumOnPlan
             //
@@ -143,7 +143,7 @@ namespace kiCommonType
             this.ucNumOnPlan.ucChanged = false;
             this.ucNumOnPlan.ucCheckOK = true;
             this.ucNumOnPlan.ucClearButton = false;
-            this.ucNumOnPlan.ucDataType = alvaVel.euDataType.Text;
+            this.ucNumOnPlan.ucDataType = xmlControl.euDataType.Text;
             this.ucNumOnPlan.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumOnPlan.ucDoubleValue = double.MinValue;
             this.ucNumOnPlan.ucImageView = false;
@@ -160,7 +160,7 @@ namespace kiCommonType
             this.ucNumOnPlan.ucTextLabel = "Номер на плане";
             this.ucNumOnPlan.ucTextValue = "";
             this.ucNumOnPlan.ucWidthLabel = 90;
-            this.ucNumOnPlan.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucTypeStorey_TextChangedEvent);
+            this.ucNumOnPlan.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucTypeStorey_TextChangedEvent);
             // 
             // ucNumStorey
             // 
@@ -175,7 +175,7 @@ namespace kiCommonType
             this.ucNumStorey.ucChanged = false;
             this.ucNumStorey.ucCheckOK = true;
             this.ucNumStorey.ucClearButton = false;
-            this.ucNumStorey.ucDataType = alvaVel.euDataType.Text;
+            this.ucNumStorey.ucDataType = xmlControl.euDataType.Text;
             this.ucNumStorey.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumStorey.ucDoubleValue = double.MinValue;
             this.ucNumStorey.ucImageView = false;
@@ -192,7 +192,7 @@ namespace kiCommonType
             this.ucNumStorey.ucTextLabel = "Номер этажа";
             this.ucNumStorey.ucTextValue = "";
             this.ucNumStorey.ucWidthLabel = 90;
-            this.ucNumStorey.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucTypeStorey_TextChangedEvent);
+            this.ucNumStorey.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucTypeStorey_TextChangedEvent);
             // 
             // ucTypeStorey
             // 
@@ -223,7 +223,7 @@ namespace kiCommonType
             this.ucTypeStorey.ucToolTipDoc = "Документ";
             this.ucTypeStorey.ucToolTipSelect = "Выбор из справочника";
             this.ucTypeStorey.ucWidthLabel = 90;
-            this.ucTypeStorey.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucTypeStorey_TextChangedEvent);
+            this.ucTypeStorey.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucTypeStorey_TextChangedEvent);
             this.ucTypeStorey.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucTypeStorey_TextSprCODEChangedEvent);
             // 
             // panel2

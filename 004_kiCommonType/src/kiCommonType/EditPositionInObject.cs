@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using alvaVel;
-using lkControl;
+using xmlControl;
 
 namespace kiCommonType
 {

@@ -99,7 +99,7 @@ namespace kiCommonType
             this.ucUseCodeOld.ucToolTipDoc = "Документ";
             this.ucUseCodeOld.ucToolTipSelect = "Выбор из справочника";
             this.ucUseCodeOld.ucWidthLabel = 280;
-            this.ucUseCodeOld.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucUseCodeOld.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             this.ucUseCodeOld.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucUseCode_TextSprCODEChangedEvent);
             // 
             // ucUse
@@ -115,7 +115,7 @@ namespace kiCommonType
             this.ucUse.ucChanged = false;
             this.ucUse.ucCheckOK = true;
             this.ucUse.ucClearButton = false;
-            this.ucUse.ucDataType = alvaVel.euDataType.TextType;
+            this.ucUse.ucDataType = xmlControl.euDataType.TextType;
             this.ucUse.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucUse.ucDoubleValue = double.MinValue;
             this.ucUse.ucIntValue = int.MinValue;
@@ -131,7 +131,7 @@ namespace kiCommonType
             this.ucUse.ucTextLabel = "Разрешенное использование";
             this.ucUse.ucTextValue = "";
             this.ucUse.ucWidthLabel = 200;
-            this.ucUse.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucUse.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // ucUseCodeNew
             // 
@@ -162,7 +162,7 @@ namespace kiCommonType
             this.ucUseCodeNew.ucToolTipDoc = "Документ";
             this.ucUseCodeNew.ucToolTipSelect = "Выбор из справочника";
             this.ucUseCodeNew.ucWidthLabel = 280;
-            this.ucUseCodeNew.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.uc_TextChangedEvent);
+            this.ucUseCodeNew.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.uc_TextChangedEvent);
             this.ucUseCodeNew.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucUseCodeNew_TextSprCODEChangedEvent);
             // 
             // EditUseDop

@@ -245,7 +245,7 @@ namespace kiCommonType
             this.ucInaccuracy.ucChanged = false;
             this.ucInaccuracy.ucCheckOK = true;
             this.ucInaccuracy.ucClearButton = false;
-            this.ucInaccuracy.ucDataType = alvaVel.euDataType.dtDouble;
+            this.ucInaccuracy.ucDataType = xmlControl.euDataType.dtDouble;
             this.ucInaccuracy.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucInaccuracy.ucDoubleValue = double.MinValue;
             this.ucInaccuracy.ucImageView = false;
@@ -262,7 +262,7 @@ namespace kiCommonType
             this.ucInaccuracy.ucTextLabel = "Погрешность";
             this.ucInaccuracy.ucTextValue = "";
             this.ucInaccuracy.ucWidthLabel = 83;
-            this.ucInaccuracy.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucName_TextChangedEvent);
+            this.ucInaccuracy.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucName_TextChangedEvent);
             // 
             // ucValue
             // 
@@ -277,7 +277,7 @@ namespace kiCommonType
             this.ucValue.ucChanged = false;
             this.ucValue.ucCheckOK = true;
             this.ucValue.ucClearButton = false;
-            this.ucValue.ucDataType = alvaVel.euDataType.dtDouble;
+            this.ucValue.ucDataType = xmlControl.euDataType.dtDouble;
             this.ucValue.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucValue.ucDoubleValue = double.MinValue;
             this.ucValue.ucImageView = false;
@@ -294,7 +294,7 @@ namespace kiCommonType
             this.ucValue.ucTextLabel = "Значение";
             this.ucValue.ucTextValue = "";
             this.ucValue.ucWidthLabel = 83;
-            this.ucValue.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucName_TextChangedEvent);
+            this.ucValue.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucName_TextChangedEvent);
             // 
             // ucName
             // 
@@ -309,7 +309,7 @@ namespace kiCommonType
             this.ucName.ucChanged = false;
             this.ucName.ucCheckOK = true;
             this.ucName.ucClearButton = false;
-            this.ucName.ucDataType = alvaVel.euDataType.dtString;
+            this.ucName.ucDataType = xmlControl.euDataType.dtString;
             this.ucName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucName.ucDoubleValue = double.MinValue;
             this.ucName.ucImageView = false;
@@ -326,7 +326,7 @@ namespace kiCommonType
             this.ucName.ucTextLabel = "Наименование (вид использования)";
             this.ucName.ucTextValue = "";
             this.ucName.ucWidthLabel = 200;
-            this.ucName.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucName_TextChangedEvent);
+            this.ucName.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucName_TextChangedEvent);
             // 
             // FormCompositeConstruction
             // 

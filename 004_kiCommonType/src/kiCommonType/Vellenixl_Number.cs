@@ -7,6 +7,7 @@ using System.Data;
 
 
 using alvaVel;
+using xmlControl;
 
 
 namespace kiCommonType

@@ -1,4 +1,5 @@
 using alvaVel;
+using xmlControl;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 

@@ -6,7 +6,7 @@ namespace kiCommonType
     /// Code list of purposes for a building or a premises. Which records it holds depends on the
     /// object type passed to the constructor.
     /// </summary>
-    public class dictAssignationCode : alvaVel.recArrayCODE
+    public class dictAssignationCode : xmlControl.recArrayCODE
     {
         /// <summary>
         /// Fills the list for the given object type. Any type other than otBuilding or otFlat

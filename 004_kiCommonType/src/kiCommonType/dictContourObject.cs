@@ -3,7 +3,7 @@ namespace kiCommonType
     /// <summary>
     /// Справочник Объект, на который представлен контур
     /// </summary>
-    public class dictContourObject : alvaVel.recArray
+    public class dictContourObject : xmlControl.recArray
     {
       
         /// <summary>

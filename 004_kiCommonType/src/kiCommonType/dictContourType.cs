@@ -3,7 +3,7 @@ namespace kiCommonType
     /// <summary>
     /// Справочник признака контура
     /// </summary>
-    public class dictContourType: alvaVel.recArray
+    public class dictContourType: xmlControl.recArray
     {
       
         /// <summary>

@@ -3,7 +3,7 @@ namespace kiCommonType
     /// <summary>
     /// Справочник вид контура
     /// </summary>
-    public class dictContourVid: alvaVel.recArray
+    public class dictContourVid: xmlControl.recArray
     {
       
         /// <summary>

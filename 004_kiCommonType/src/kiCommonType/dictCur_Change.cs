@@ -5,7 +5,7 @@ namespace kiCommonType
     /// <summary>
     /// Code list of the kinds of change made to an object's details.
     /// </summary>
-    public class dictCur_Change : alvaVel.recArrayCODE
+    public class dictCur_Change : xmlControl.recArrayCODE
     {
         public dictCur_Change()
         {

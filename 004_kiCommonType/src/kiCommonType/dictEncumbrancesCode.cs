@@ -6,7 +6,7 @@ namespace kiCommonType
     /// Code list of encumbrances on rights. Codes ending in 001000 or 002000 are subtypes of the
     /// servitude at 022001000000.
     /// </summary>
-    public class dictEncumbrancesCode : alvaVel.recArrayCODE
+    public class dictEncumbrancesCode : xmlControl.recArrayCODE
     {
         public dictEncumbrancesCode()
         {

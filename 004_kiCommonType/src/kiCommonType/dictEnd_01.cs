@@ -5,7 +5,7 @@ namespace kiCommonType
     /// <summary>
     /// Conclusions that no objections were raised, loaded from the reference table.
     /// </summary>
-    public class dictEnd_01 : alvaVel.recArrayCODE
+    public class dictEnd_01 : xmlControl.recArrayCODE
     {
         public dictEnd_01()
         {

@@ -5,7 +5,7 @@ namespace kiCommonType
     /// <summary>
     /// Conclusions that objections were withdrawn, loaded from the reference table.
     /// </summary>
-    public class dictEnd_02 : alvaVel.recArrayCODE
+    public class dictEnd_02 : xmlControl.recArrayCODE
     {
         public dictEnd_02()
         {

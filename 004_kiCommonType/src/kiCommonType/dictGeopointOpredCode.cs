@@ -5,7 +5,7 @@ namespace kiCommonType
     /// <summary>
     /// Словарь. Метод опрделения координат
     /// </summary>
-    public class dictGeopointOpredCode : alvaVel.recArrayCODE
+    public class dictGeopointOpredCode : xmlControl.recArrayCODE
     {
         /// <summary>
         /// Fills the fixed list of methods used to determine point coordinates.

@@ -5,7 +5,7 @@ namespace kiCommonType
     /// <summary>
     /// Словарь. Метод опрделения координат
     /// </summary>
-    public class dictGeopointOpredCodeImport : alvaVel.recArrayCODE
+    public class dictGeopointOpredCodeImport : xmlControl.recArrayCODE
     {
         /// <summary>
         /// Coordinate methods used when importing. This list has the same codes as

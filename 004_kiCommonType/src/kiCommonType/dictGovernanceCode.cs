@@ -3,7 +3,7 @@ namespace kiCommonType
     /// <summary>
     /// Справочник видов собственности
     /// </summary>
-    public class dictGovernanceCode : alvaVel.recArrayCODE
+    public class dictGovernanceCode : xmlControl.recArrayCODE
     {
         /// <summary>
         /// Конструктор
@@ -73,7 +73,7 @@ namespace kiCommonType
     /// <summary>
     /// Справочник ЮЛ
     /// </summary>
-    public class dictUrCode: alvaVel.recArrayCODE
+    public class dictUrCode: xmlControl.recArrayCODE
     {
         /// <summary>
         /// Конструктор

@@ -5,7 +5,7 @@ namespace kiCommonType
     /// <summary>
     /// Code list of key measurements, such as length, depth, volume or area.
     /// </summary>
-    public class dictKeyParametr : alvaVel.recArrayCODE
+    public class dictKeyParametr : xmlControl.recArrayCODE
     {
         /// <summary>
         /// Code preselected when no other choice is made. Here 05 is area, so it must stay equal to

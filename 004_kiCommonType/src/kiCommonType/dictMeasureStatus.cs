@@ -3,7 +3,7 @@ namespace kiCommonType
     /// <summary>
     /// Справочник статус объектов, с которыми устанавливаются зоны с особыми условиями использования территории
     /// </summary>
-    public class dictMeasureStatus : alvaVel.recArrayCODE
+    public class dictMeasureStatus : xmlControl.recArrayCODE
     {
       
         /// <summary>

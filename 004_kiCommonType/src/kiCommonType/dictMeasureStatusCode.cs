@@ -3,7 +3,7 @@ namespace kiCommonType
     /// <summary>
     /// Справочник статус объектов, с которыми устанавливаются зоны с особыми условиями использования территории
     /// </summary>
-    public class dictMeasureStatusCode : alvaVel.recArrayCODE
+    public class dictMeasureStatusCode : xmlControl.recArrayCODE
     {
       
         /// <summary>

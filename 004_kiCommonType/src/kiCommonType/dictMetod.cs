@@ -3,7 +3,7 @@ using alvaVel;
 namespace kiCommonType
 {
     /// <summary>Словарь. METOD</summary>
-    public class dictMetod : alvaVel.recArrayCODE
+    public class dictMetod : xmlControl.recArrayCODE
     {
         /// <summary>Конструктор. Заполняет записи словаря</summary>
         public dictMetod()

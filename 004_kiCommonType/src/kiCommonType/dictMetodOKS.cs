@@ -3,7 +3,7 @@ using alvaVel;
 namespace kiCommonType
 {
     /// <summary>Словарь. METOD</summary>
-    public class dictMetodOKS : alvaVel.recArrayCODE
+    public class dictMetodOKS : xmlControl.recArrayCODE
     {
         /// <summary>Конструктор. Заполняет записи словаря</summary>
         public dictMetodOKS()

@@ -3,7 +3,7 @@ namespace kiCommonType
     /// <summary>
     /// Классификатор типов документов физических лиц
     /// </summary>
-    public class dictPersonDocument : alvaVel.recArrayCODE
+    public class dictPersonDocument : xmlControl.recArrayCODE
     {
         /// <summary>
         /// Конструктор

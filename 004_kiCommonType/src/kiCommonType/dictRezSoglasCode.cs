@@ -5,7 +5,7 @@ namespace kiCommonType
     /// <summary>
     /// Словарь. Результат согласования
     /// </summary>
-    public class dictRezSoglasCode : alvaVel.recArrayCODE
+    public class dictRezSoglasCode : xmlControl.recArrayCODE
     {
         /// <summary>
         /// Fills the results of agreeing the boundaries with neighbours.

@@ -5,7 +5,7 @@ namespace kiCommonType
     /// <summary>
     /// Словарь. Вид права
     /// </summary>
-    public class dictRightCode : alvaVel.recArrayCODE
+    public class dictRightCode : xmlControl.recArrayCODE
     {
         /// <summary>
         /// Fills the kinds of rights. These codes have the same form as the coordinate method

@@ -5,7 +5,7 @@ namespace kiCommonType
     /// <summary>
     /// Словарь. Способ оповещения
     /// </summary>
-    public class dictSposobIzvCode : alvaVel.recArrayCODE
+    public class dictSposobIzvCode : xmlControl.recArrayCODE
     {
         /// <summary>
         /// Fills the ways neighbours are notified. The order of the records is the display order,

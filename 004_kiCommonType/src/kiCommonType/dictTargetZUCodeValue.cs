@@ -1,4 +1,5 @@
 using alvaVel;
+using xmlControl;
 
 namespace kiCommonType
 {

@@ -3,7 +3,7 @@ namespace kiCommonType
     /// <summary>
     /// Справочник признак изменения объекта
     /// </summary>
-    public class dictTypeChange : alvaVel.recArrayCODE
+    public class dictTypeChange : xmlControl.recArrayCODE
     {
       
         /// <summary>
@@ -86,7 +86,7 @@ namespace kiCommonType
      /// This mirrors dictTypeChange with the same codes per type, but each name is in the genitive
      /// form used inside sentences. Entries must be kept in step with dictTypeChange code for code.
      /// </summary>
-     public class dictTypeChangeText : alvaVel.recArrayCODE
+     public class dictTypeChangeText : xmlControl.recArrayCODE
     {
       
         /// <summary>

@@ -3,7 +3,7 @@ namespace kiCommonType
     /// <summary>
     /// Справочник вид разрешенного использования
     /// </summary>
-    public class dictTypeUse : alvaVel.recArrayCODE
+    public class dictTypeUse : xmlControl.recArrayCODE
     {
 
         /// <summary>

@@ -3,7 +3,7 @@ namespace kiCommonType
     /// <summary>
     /// Справочник классификатор видов разрешенного использования
     /// </summary>
-    public class dictUseZoneNew: alvaVel.recArrayCODE
+    public class dictUseZoneNew: xmlControl.recArrayCODE
     {
 
         /// <summary>

@@ -3,7 +3,7 @@ namespace kiCommonType
     /// <summary>
     /// Вид докумета
     /// </summary>
-    public class dictVidDoc: alvaVel.recArray
+    public class dictVidDoc: xmlControl.recArray
     {
         /// <summary>
         /// Конструктор

@@ -3,7 +3,7 @@ namespace kiCommonType
     /// <summary>
     /// Вид объекта недвижимости
     /// </summary>
-    public class dictVidObject : alvaVel.recArrayCODE
+    public class dictVidObject : xmlControl.recArrayCODE
     {
         /// <summary>
         /// Конструктор

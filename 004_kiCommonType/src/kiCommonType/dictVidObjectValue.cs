@@ -4,7 +4,7 @@ namespace kiCommonType
     /// This lists object kinds by code, with names in a grammatical form that differs from
     /// dictVidObject. The codes "01" to "05" are the same in both lists.
     /// </summary>
-    public class dictVidObjectValue : alvaVel.recArrayCODE
+    public class dictVidObjectValue : xmlControl.recArrayCODE
     {
       
         public dictVidObjectValue()

@@ -6,7 +6,7 @@ namespace kiCommonType
     /// Code list of wall materials. Codes ending in 000 are group headings, and the entries right
     /// after a heading belong to it.
     /// </summary>
-    public class dictWall : alvaVel.recArrayCODE
+    public class dictWall : xmlControl.recArrayCODE
     {
         public dictWall()
         {

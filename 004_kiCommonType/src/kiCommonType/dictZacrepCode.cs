@@ -5,7 +5,7 @@ namespace kiCommonType
     /// <summary>
     /// The records come from the stored reference table under key "01" and not from fixed values.
     /// </summary>
-    public class dictZacrepCode : alvaVel.recArrayCODE
+    public class dictZacrepCode : xmlControl.recArrayCODE
     {
         public dictZacrepCode()
         {

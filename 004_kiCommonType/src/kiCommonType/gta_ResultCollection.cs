@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using alvaVel;
+using xmlControl;
 using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;

@@ -86,7 +86,7 @@ namespace kiCommonType
             this.tbNote.ucChanged = false;
             this.tbNote.ucCheckOK = true;
             this.tbNote.ucClearButton = false;
-            this.tbNote.ucDataType = alvaVel.euDataType.Text;
+            this.tbNote.ucDataType = xmlControl.euDataType.Text;
             this.tbNote.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbNote.ucDoubleValue = double.MinValue;
             this.tbNote.ucImageView = false;
@@ -103,7 +103,7 @@ namespace kiCommonType
             this.tbNote.ucTextLabel = "По документам";
             this.tbNote.ucTextValue = "";
             this.tbNote.ucWidthLabel = 126;
-            this.tbNote.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbNote.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             // 
             // tbOther
             // 
@@ -119,7 +119,7 @@ namespace kiCommonType
             this.tbOther.ucChanged = false;
             this.tbOther.ucCheckOK = true;
             this.tbOther.ucClearButton = false;
-            this.tbOther.ucDataType = alvaVel.euDataType.Text;
+            this.tbOther.ucDataType = xmlControl.euDataType.Text;
             this.tbOther.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbOther.ucDoubleValue = double.MinValue;
             this.tbOther.ucImageView = false;
@@ -136,7 +136,7 @@ namespace kiCommonType
             this.tbOther.ucTextLabel = "Описание места";
             this.tbOther.ucTextValue = "";
             this.tbOther.ucWidthLabel = 126;
-            this.tbOther.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbOther.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             // 
             // panel6
             // 
@@ -174,7 +174,7 @@ namespace kiCommonType
             this.tbApartment.ucTextName = "";
             this.tbApartment.ucTextShort = "";
             this.tbApartment.ucWidthLabel = 0;
-            this.tbApartment.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbApartment.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             // 
             // tbLevel3
             // 
@@ -200,7 +200,7 @@ namespace kiCommonType
             this.tbLevel3.ucTextName = "";
             this.tbLevel3.ucTextShort = "";
             this.tbLevel3.ucWidthLabel = 0;
-            this.tbLevel3.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbLevel3.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             // 
             // tbIndex
             // 
@@ -216,7 +216,7 @@ namespace kiCommonType
             this.tbIndex.ucChanged = false;
             this.tbIndex.ucCheckOK = true;
             this.tbIndex.ucClearButton = false;
-            this.tbIndex.ucDataType = alvaVel.euDataType.Text;
+            this.tbIndex.ucDataType = xmlControl.euDataType.Text;
             this.tbIndex.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbIndex.ucDoubleValue = double.MinValue;
             this.tbIndex.ucImageView = false;
@@ -233,7 +233,7 @@ namespace kiCommonType
             this.tbIndex.ucTextLabel = "Индекс";
             this.tbIndex.ucTextValue = "";
             this.tbIndex.ucWidthLabel = 62;
-            this.tbIndex.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbIndex.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             // 
             // panel5
             // 
@@ -271,7 +271,7 @@ namespace kiCommonType
             this.tbLevel2.ucTextName = "";
             this.tbLevel2.ucTextShort = "";
             this.tbLevel2.ucWidthLabel = 0;
-            this.tbLevel2.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbLevel2.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             // 
             // tbLevel1
             // 
@@ -297,7 +297,7 @@ namespace kiCommonType
             this.tbLevel1.ucTextName = "";
             this.tbLevel1.ucTextShort = "";
             this.tbLevel1.ucWidthLabel = 0;
-            this.tbLevel1.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbLevel1.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             // 
             // tbSoviet
             // 
@@ -313,7 +313,7 @@ namespace kiCommonType
             this.tbSoviet.ucChanged = false;
             this.tbSoviet.ucCheckOK = true;
             this.tbSoviet.ucClearButton = false;
-            this.tbSoviet.ucDataType = alvaVel.euDataType.Text;
+            this.tbSoviet.ucDataType = xmlControl.euDataType.Text;
             this.tbSoviet.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbSoviet.ucDoubleValue = double.MinValue;
             this.tbSoviet.ucImageView = false;
@@ -330,7 +330,7 @@ namespace kiCommonType
             this.tbSoviet.ucTextLabel = "Сельсовет";
             this.tbSoviet.ucTextValue = "";
             this.tbSoviet.ucWidthLabel = 62;
-            this.tbSoviet.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbSoviet.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             // 
             // panel4
             // 
@@ -366,7 +366,7 @@ namespace kiCommonType
             this.tbStreet.ucTextName = "";
             this.tbStreet.ucTextShort = "";
             this.tbStreet.ucWidthLabel = 60;
-            this.tbStreet.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbStreet.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             // 
             // tbUrbanDistrict
             // 
@@ -382,7 +382,7 @@ namespace kiCommonType
             this.tbUrbanDistrict.ucChanged = false;
             this.tbUrbanDistrict.ucCheckOK = true;
             this.tbUrbanDistrict.ucClearButton = false;
-            this.tbUrbanDistrict.ucDataType = alvaVel.euDataType.Text;
+            this.tbUrbanDistrict.ucDataType = xmlControl.euDataType.Text;
             this.tbUrbanDistrict.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbUrbanDistrict.ucDoubleValue = double.MinValue;
             this.tbUrbanDistrict.ucImageView = false;
@@ -399,7 +399,7 @@ namespace kiCommonType
             this.tbUrbanDistrict.ucTextLabel = "Гор.район";
             this.tbUrbanDistrict.ucTextValue = "";
             this.tbUrbanDistrict.ucWidthLabel = 62;
-            this.tbUrbanDistrict.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbUrbanDistrict.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             // 
             // panel3
             // 
@@ -435,7 +435,7 @@ namespace kiCommonType
             this.tbCity.ucTextName = "";
             this.tbCity.ucTextShort = "";
             this.tbCity.ucWidthLabel = 60;
-            this.tbCity.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbCity.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             // 
             // tbLocation
             // 
@@ -461,7 +461,7 @@ namespace kiCommonType
             this.tbLocation.ucTextName = "";
             this.tbLocation.ucTextShort = "";
             this.tbLocation.ucWidthLabel = 62;
-            this.tbLocation.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbLocation.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             // 
             // panel2
             // 
@@ -497,7 +497,7 @@ namespace kiCommonType
             this.tbRegion.ucTextName = "";
             this.tbRegion.ucTextShort = "";
             this.tbRegion.ucWidthLabel = 60;
-            this.tbRegion.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbRegion.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             // 
             // tbDistrict
             // 
@@ -523,7 +523,7 @@ namespace kiCommonType
             this.tbDistrict.ucTextName = "";
             this.tbDistrict.ucTextShort = "";
             this.tbDistrict.ucWidthLabel = 62;
-            this.tbDistrict.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbDistrict.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             // 
             // panel1
             // 
@@ -550,7 +550,7 @@ namespace kiCommonType
             this.tbKLADR.ucChanged = false;
             this.tbKLADR.ucCheckOK = true;
             this.tbKLADR.ucClearButton = false;
-            this.tbKLADR.ucDataType = alvaVel.euDataType.KLADR;
+            this.tbKLADR.ucDataType = xmlControl.euDataType.KLADR;
             this.tbKLADR.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbKLADR.ucDoubleValue = double.MinValue;
             this.tbKLADR.ucImageView = false;
@@ -567,7 +567,7 @@ namespace kiCommonType
             this.tbKLADR.ucTextLabel = "КЛАДР";
             this.tbKLADR.ucTextValue = "";
             this.tbKLADR.ucWidthLabel = 60;
-            this.tbKLADR.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbKLADR.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             // 
             // tbOKATO
             // 
@@ -583,7 +583,7 @@ namespace kiCommonType
             this.tbOKATO.ucChanged = false;
             this.tbOKATO.ucCheckOK = true;
             this.tbOKATO.ucClearButton = false;
-            this.tbOKATO.ucDataType = alvaVel.euDataType.Text;
+            this.tbOKATO.ucDataType = xmlControl.euDataType.Text;
             this.tbOKATO.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbOKATO.ucDoubleValue = double.MinValue;
             this.tbOKATO.ucImageView = false;
@@ -600,7 +600,7 @@ namespace kiCommonType
             this.tbOKATO.ucTextLabel = "ОКАТО";
             this.tbOKATO.ucTextValue = "";
             this.tbOKATO.ucWidthLabel = 62;
-            this.tbOKATO.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbOKATO.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             // 
             // ucFIAS
             // 
@@ -632,8 +632,8 @@ namespace kiCommonType
             this.ucFIAS.ucToolTipDoc = "Документ";
             this.ucFIAS.ucToolTipSelect = "Выбор из справочника";
             this.ucFIAS.ucWidthLabel = 60;
-            this.ucFIAS.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
-            this.ucFIAS.TextKeyEnterEvent += new alvaVel.gkoTextKeyEnterEvent(this.ucFIAS_TextKeyEnterEvent);
+            this.ucFIAS.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.ucFIAS.TextKeyEnterEvent += new xmlControl.gkoTextKeyEnterEvent(this.ucFIAS_TextKeyEnterEvent);
             this.ucFIAS.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucFIAS_TextSprCODEChangedEvent);
             // 
             // ttKLADR

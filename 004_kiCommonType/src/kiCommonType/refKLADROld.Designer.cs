@@ -86,7 +86,7 @@ namespace kiCommonType
             this.tbNote.ucChanged = false;
             this.tbNote.ucCheckOK = true;
             this.tbNote.ucClearButton = false;
-            this.tbNote.ucDataType = alvaVel.euDataType.String;
+            this.tbNote.ucDataType = xmlControl.euDataType.String;
             this.tbNote.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbNote.ucDoubleValue = double.MinValue;
             this.tbNote.ucImageView = false;
@@ -103,7 +103,7 @@ namespace kiCommonType
             this.tbNote.ucTextLabel = "По документам";
             this.tbNote.ucTextValue = "";
             this.tbNote.ucWidthLabel = 126;
-            this.tbNote.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbNote.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             // 
             // tbOther
             // 
@@ -119,7 +119,7 @@ namespace kiCommonType
             this.tbOther.ucChanged = false;
             this.tbOther.ucCheckOK = true;
             this.tbOther.ucClearButton = false;
-            this.tbOther.ucDataType = alvaVel.euDataType.String;
+            this.tbOther.ucDataType = xmlControl.euDataType.String;
             this.tbOther.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbOther.ucDoubleValue = double.MinValue;
             this.tbOther.ucImageView = false;
@@ -136,7 +136,7 @@ namespace kiCommonType
             this.tbOther.ucTextLabel = "Описание места";
             this.tbOther.ucTextValue = "";
             this.tbOther.ucWidthLabel = 126;
-            this.tbOther.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbOther.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             // 
             // panel6
             // 
@@ -172,7 +172,7 @@ namespace kiCommonType
             this.tbApartment.ucTextLabel = "";
             this.tbApartment.ucTextValue = "";
             this.tbApartment.ucWidthLabel = 85;
-            this.tbApartment.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbApartment.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             // 
             // tbLevel3
             // 
@@ -195,7 +195,7 @@ namespace kiCommonType
             this.tbLevel3.ucTextLabel = "";
             this.tbLevel3.ucTextValue = "";
             this.tbLevel3.ucWidthLabel = 85;
-            this.tbLevel3.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbLevel3.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             // 
             // tbIndex
             // 
@@ -211,7 +211,7 @@ namespace kiCommonType
             this.tbIndex.ucChanged = false;
             this.tbIndex.ucCheckOK = true;
             this.tbIndex.ucClearButton = false;
-            this.tbIndex.ucDataType = alvaVel.euDataType.String;
+            this.tbIndex.ucDataType = xmlControl.euDataType.String;
             this.tbIndex.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbIndex.ucDoubleValue = double.MinValue;
             this.tbIndex.ucImageView = false;
@@ -228,7 +228,7 @@ namespace kiCommonType
             this.tbIndex.ucTextLabel = "Индекс";
             this.tbIndex.ucTextValue = "";
             this.tbIndex.ucWidthLabel = 62;
-            this.tbIndex.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbIndex.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             // 
             // panel5
             // 
@@ -267,7 +267,7 @@ namespace kiCommonType
             this.tbLevel2.ucTextLabel = "";
             this.tbLevel2.ucTextValue = "";
             this.tbLevel2.ucWidthLabel = 85;
-            this.tbLevel2.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbLevel2.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             // 
             // tbLevel1
             // 
@@ -294,7 +294,7 @@ namespace kiCommonType
             this.tbLevel1.ucTextLabel = "";
             this.tbLevel1.ucTextValue = "";
             this.tbLevel1.ucWidthLabel = 85;
-            this.tbLevel1.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbLevel1.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             // 
             // tbSoviet
             // 
@@ -310,7 +310,7 @@ namespace kiCommonType
             this.tbSoviet.ucChanged = false;
             this.tbSoviet.ucCheckOK = true;
             this.tbSoviet.ucClearButton = false;
-            this.tbSoviet.ucDataType = alvaVel.euDataType.String;
+            this.tbSoviet.ucDataType = xmlControl.euDataType.String;
             this.tbSoviet.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbSoviet.ucDoubleValue = double.MinValue;
             this.tbSoviet.ucImageView = false;
@@ -327,7 +327,7 @@ namespace kiCommonType
             this.tbSoviet.ucTextLabel = "Сельсовет";
             this.tbSoviet.ucTextValue = "";
             this.tbSoviet.ucWidthLabel = 62;
-            this.tbSoviet.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbSoviet.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             // 
             // panel4
             // 
@@ -369,9 +369,9 @@ namespace kiCommonType
             this.tbStreet.ucToolTipDoc = "Документ";
             this.tbStreet.ucToolTipSelect = "Выбор из справочника";
             this.tbStreet.ucWidthLabel = 60;
-            this.tbStreet.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbStreet.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             this.tbStreet.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.tbStreet_TextSprCODEChangedEvent);
-            this.tbStreet.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.tbStreet_TextSprClearEvent);
+            this.tbStreet.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.tbStreet_TextSprClearEvent);
             // 
             // tbUrbanDistrict
             // 
@@ -387,7 +387,7 @@ namespace kiCommonType
             this.tbUrbanDistrict.ucChanged = false;
             this.tbUrbanDistrict.ucCheckOK = true;
             this.tbUrbanDistrict.ucClearButton = false;
-            this.tbUrbanDistrict.ucDataType = alvaVel.euDataType.String;
+            this.tbUrbanDistrict.ucDataType = xmlControl.euDataType.String;
             this.tbUrbanDistrict.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbUrbanDistrict.ucDoubleValue = double.MinValue;
             this.tbUrbanDistrict.ucImageView = false;
@@ -404,7 +404,7 @@ namespace kiCommonType
             this.tbUrbanDistrict.ucTextLabel = "Гор.район";
             this.tbUrbanDistrict.ucTextValue = "";
             this.tbUrbanDistrict.ucWidthLabel = 62;
-            this.tbUrbanDistrict.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbUrbanDistrict.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             // 
             // panel3
             // 
@@ -446,9 +446,9 @@ namespace kiCommonType
             this.tbCity.ucToolTipDoc = "Документ";
             this.tbCity.ucToolTipSelect = "Выбор из справочника";
             this.tbCity.ucWidthLabel = 60;
-            this.tbCity.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbCity.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             this.tbCity.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.tbCity_TextSprCODEChangedEvent);
-            this.tbCity.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.tbCity_TextSprClearEvent);
+            this.tbCity.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.tbCity_TextSprClearEvent);
             // 
             // tbLocation
             // 
@@ -480,9 +480,9 @@ namespace kiCommonType
             this.tbLocation.ucToolTipDoc = "Документ";
             this.tbLocation.ucToolTipSelect = "Выбор из справочника";
             this.tbLocation.ucWidthLabel = 62;
-            this.tbLocation.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbLocation.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             this.tbLocation.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.tbLocation_TextSprCODEChangedEvent);
-            this.tbLocation.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.tbLocation_TextSprClearEvent);
+            this.tbLocation.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.tbLocation_TextSprClearEvent);
             // 
             // panel2
             // 
@@ -524,9 +524,9 @@ namespace kiCommonType
             this.tbRegion.ucToolTipDoc = "Документ";
             this.tbRegion.ucToolTipSelect = "Выбор из справочника";
             this.tbRegion.ucWidthLabel = 60;
-            this.tbRegion.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbRegion.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             this.tbRegion.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.tbRegion_TextSprCODEChangedEvent);
-            this.tbRegion.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.tbRegion_TextSprClearEvent);
+            this.tbRegion.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.tbRegion_TextSprClearEvent);
             // 
             // tbDistrict
             // 
@@ -558,9 +558,9 @@ namespace kiCommonType
             this.tbDistrict.ucToolTipDoc = "Документ";
             this.tbDistrict.ucToolTipSelect = "Выбор из справочника";
             this.tbDistrict.ucWidthLabel = 62;
-            this.tbDistrict.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.tbDistrict.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             this.tbDistrict.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.tbDistrict_TextSprCODEChangedEvent);
-            this.tbDistrict.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.tbDistrict_TextSprClearEvent);
+            this.tbDistrict.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.tbDistrict_TextSprClearEvent);
             // 
             // panel1
             // 
@@ -641,7 +641,7 @@ namespace kiCommonType
             this.ucFIAS.ucToolTipDoc = "Документ";
             this.ucFIAS.ucToolTipSelect = "Выбор из справочника";
             this.ucFIAS.ucWidthLabel = 60;
-            this.ucFIAS.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.tb_TextChangedEvent);
+            this.ucFIAS.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.tb_TextChangedEvent);
             this.ucFIAS.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucFIAS_TextSprCODEChangedEvent);
             // 
             // ttKLADR

@@ -7,7 +7,7 @@ namespace kiCommonType
 {
     public partial class usListDocMulti : UserControl
     {
-        alvaVel.recArrayCODE _dict;
+        xmlControl.recArrayCODE _dict;
         ALLDocInfoItem _curdoc;
         bool _selectdisable;
         ALLFileInfoItem file;
@@ -36,7 +36,7 @@ namespace kiCommonType
         /// Must run before the file button is used, because file is dereferenced there while the
         /// shared default path is still empty.
         /// </summary>
-        public void Init(string title, alvaVel.recArrayCODE dict, int countPage, string link,  ALLDocInfoItem curdoc, string _defaultcode, bool _disableselect,  ALLFileInfoItem afile)
+        public void Init(string title, xmlControl.recArrayCODE dict, int countPage, string link,  ALLDocInfoItem curdoc, string _defaultcode, bool _disableselect,  ALLFileInfoItem afile)
         {
             file = afile;
             _seldoctypekod = _defaultcode;

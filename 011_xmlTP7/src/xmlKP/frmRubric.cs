@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.Xml;
 using kiCommonType;
 using alvaVel;
+using xmlControl;
 using System.IO;
 
 

@@ -11,6 +11,7 @@ using kNC = kiCommonType.NullConvertorMS;
 using kCC = alvaVel.ClassCommon;
 using lkCS = lkForms.ClassStatic;
 using alvaVel;
+using xmlControl;
 
 namespace xmlKPT
 {

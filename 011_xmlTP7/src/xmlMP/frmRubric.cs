@@ -6,6 +6,7 @@ using System.Configuration;
 using System.Xml;
 using kiCommonType;
 using alvaVel;
+using xmlControl;
 
 namespace xmlMP
 {

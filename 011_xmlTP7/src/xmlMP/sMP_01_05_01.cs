@@ -4,6 +4,7 @@ using System.Xml;
 using System.Windows.Forms;
 using kiCommonType;
 using alvaVel;
+using xmlControl;
 
 namespace xmlMP
 {

@@ -229,7 +229,7 @@ namespace xmlMP8
             ok = false;
             Node = Doc.CreateElement("GeopointsOpred");
             // The dictionary and the counters i and in_par are not read afterwards.
-            alvaVel.recArrayCODE _method = new kiCommonType.dictGeopointOpredCode();
+            xmlControl.recArrayCODE _method = new kiCommonType.dictGeopointOpredCode();
             int i = 0;
             foreach (kiCommonType.ALLObjectInfoItem z in zc)
             {

@@ -7,6 +7,7 @@ using System.Xml;
 using kiCommonType;
 using System.Windows.Forms;
 using alvaVel;
+using xmlControl;
 
 namespace xmlMP9
 {

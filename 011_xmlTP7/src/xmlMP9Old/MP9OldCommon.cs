@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using alvaVel;
+using xmlControl;
 using norviVo;
 
 namespace xmlMP9Old {

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Xml;
 using kiCommonType;
 using alvaVel;
+using xmlControl;
 
 namespace xmlMP9_R03
 {

@@ -105,7 +105,7 @@ namespace xmlSxema
             this.ucName.ucChanged = false;
             this.ucName.ucCheckOK = true;
             this.ucName.ucClearButton = false;
-            this.ucName.ucDataType = alvaVel.euDataType.dtChar;
+            this.ucName.ucDataType = xmlControl.euDataType.dtChar;
             this.ucName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucName.ucDoubleValue = -1.7976931348623157E+308D;
             this.ucName.ucIntValue = -2147483648;
@@ -121,7 +121,7 @@ namespace xmlSxema
             this.ucName.ucTextLabel = "Вид зоны";
             this.ucName.ucTextValue = "";
             this.ucName.ucWidthLabel = 90;
-            this.ucName.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
+            this.ucName.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
             // 
             // ucNum
             // 
@@ -136,7 +136,7 @@ namespace xmlSxema
             this.ucNum.ucChanged = false;
             this.ucNum.ucCheckOK = true;
             this.ucNum.ucClearButton = false;
-            this.ucNum.ucDataType = alvaVel.euDataType.dtChar;
+            this.ucNum.ucDataType = xmlControl.euDataType.dtChar;
             this.ucNum.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNum.ucDoubleValue = -1.7976931348623157E+308D;
             this.ucNum.ucIntValue = -2147483648;
@@ -152,7 +152,7 @@ namespace xmlSxema
             this.ucNum.ucTextLabel = "Обозначение территориальной  зоны";
             this.ucNum.ucTextValue = "";
             this.ucNum.ucWidthLabel = 200;
-            this.ucNum.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
+            this.ucNum.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
             // 
             // button1
             // 
@@ -188,7 +188,7 @@ namespace xmlSxema
             this.ucUse.ucChanged = false;
             this.ucUse.ucCheckOK = true;
             this.ucUse.ucClearButton = false;
-            this.ucUse.ucDataType = alvaVel.euDataType.dtChar;
+            this.ucUse.ucDataType = xmlControl.euDataType.dtChar;
             this.ucUse.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucUse.ucDoubleValue = -1.7976931348623157E+308D;
             this.ucUse.ucIntValue = -2147483648;
@@ -204,7 +204,7 @@ namespace xmlSxema
             this.ucUse.ucTextLabel = "По документам";
             this.ucUse.ucTextValue = "";
             this.ucUse.ucWidthLabel = 90;
-            this.ucUse.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
+            this.ucUse.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucNum_TextChangedEvent);
             // 
             // frmSxemaEdit
             // 

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using CryptoPro;
 using xmlType;
 using xmlControl;
+using alvaVel;
 using System.Xml;
 using PortalService;
 using System.Threading;
