@@ -15,7 +15,7 @@ namespace kiSetupTools
         kiCommonType.refVellenixlEnd       refKIEnd;
         kiCommonType.refOrganization       refOrg;
         kiCommonType.refSubjects           subjects;
-        kiCommonType.refMainOrganization   mainsubjects;
+        aldeLia.refMainOrganization   mainsubjects;
         kiCommonType.refOMS                oms;
         kiCommonType.refSredIzm            refSredIzm;
         kiCommonType.refFormula            refFormula;
@@ -53,7 +53,7 @@ namespace kiSetupTools
 
             refKIEnd = new kiCommonType.refVellenixlEnd();
             subjects = new kiCommonType.refSubjects();
-            mainsubjects = new kiCommonType.refMainOrganization();
+            mainsubjects = new aldeLia.refMainOrganization();
             oms = new kiCommonType.refOMS();
             refSredIzm = new kiCommonType.refSredIzm();
             refFormula = new kiCommonType.refFormula();
@@ -384,14 +384,14 @@ namespace kiSetupTools
         /// </summary>
         private void toolStripMenuItem4_Click(object sender, EventArgs e)
         {
-            kiCommonType.frmSprEnd frm = new kiCommonType.frmSprEnd();
+            aldeLia.frmSprEnd frm = new aldeLia.frmSprEnd();
             frm.Init_End_01("", false);
             frm.ShowDialog();
         }
 
         private void toolStripMenuItem5_Click(object sender, EventArgs e)
         {
-            kiCommonType.frmSprEnd frm = new kiCommonType.frmSprEnd();
+            aldeLia.frmSprEnd frm = new aldeLia.frmSprEnd();
             frm.Init_End_02("", false);
             frm.ShowDialog();
         }

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using aldeLia;
+using kiCommonType;
 
 namespace aldeLia
 {
@@ -15,7 +16,95 @@ namespace aldeLia
         onNone = 0,     // не определен тип объекта
         otParcel = 3,   // Земельный участок
         otRealtyBuild = 5,   // Здание
-        otRealtyBuildOnZU = 6     //ОНС
+        otRealtyBuildOnZU = 6,    //ОНС
+        otBuilding = 7,   // Здание
+        otConstruction = 8,   // Сооружение
+        otFlat = 9,   // Помещение
+        otUncomplited = 10,   // ОНС
+        otENK = 11,   // ЕНК
+        otOneObject = 12,   // Единый объект
+        otPark = 13,   // Машино-место
+        otKartaPlan = 14,   // Карта-план
+        ALLOBJECT_CADPASSPOINT = 15,
+        ALL_CV_FLAT = 16,
+        ALL_OKS_FLAT = 17,
+        ALL_TZ_BUILDING = 18,
+        ALL_TZ_CONSTRUCTION = 19,
+        ALL_TZ_NONE = 20,
+        ALL_TZ_UNCONSTRUCTION = 21,
+        BoundKP = 22,
+        Build = 23,
+        Building = 24,
+        BuildingKS = 25,
+        BuildingUnfinished = 26,
+        CON = 27,
+        CarPlace = 28,
+        Constr = 29,
+        Construction = 30,
+        EnCons = 31,
+        FlatKS = 32,
+        JKO_Building = 33,
+        JKO_ChZU_Alloc = 34,
+        JKO_ChZU_Allocation = 35,
+        JKO_ChZU_Entry = 36,
+        JKO_ChZU_Partition = 37,
+        JKO_Unit = 38,
+        KPT = 39,
+        KPTForNpd = 40,
+        KPTMPOtherForNpd = 41,
+        KV = 42,
+        MP = 43,
+        NetConstruction = 44,
+        NoObject = 45,
+        NoType = 46,
+        None = 47,
+        OKS = 48,
+        OMS = 49,
+        ObjectConstruct = 50,
+        ObjectNear = 51,
+        ObjectStead = 52,
+        PMT = 53,
+        PROP_OBJECT = 54,
+        Parcel = 55,
+        PointStart = 56,
+        SuperficiesConstruction = 57,
+        UNKNOWN = 58,
+        Undefined = 59,
+        Unfinished = 60,
+        Unit = 61,
+        ZU = 62,
+        Zone = 63,
+        Zu = 64,
+        ctBOUNDSEG = 65,
+        ctConstruction = 66,
+        ctOBJECTBOUND = 67,
+        ctTERRBOUND = 68,
+        ctTERRZONE = 69,
+        ctZONE = 70,
+        moAll = 71,
+        none = 72,
+        obj19 = 73,
+        objectCN = 74,
+        objectCY = 75,
+        objectZD = 76,
+        okPlanRaion = 77,
+        oksEZP = 78,
+        otAddResource = 79,
+        otBuild = 80,
+        otCandidate = 81,
+        otCarPlace = 82,
+        otEntryParcel = 83,
+        otNone = 84,
+        otOKS = 85,
+        otObject = 86,
+        otRoom = 87,
+        otSooruj = 88,
+        otSubObjOfOrg = 89,
+        otSuperBuilding = 90,
+        otUncompleteOKS = 91,
+        otUncompleted = 92,
+        ot_Building = 93,
+        zutUnknown = 94
     }
 
     /// <summary>

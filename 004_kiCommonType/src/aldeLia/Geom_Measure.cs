@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using alvaVel;
+using kiCommonType;
 
 namespace aldeLia
 {

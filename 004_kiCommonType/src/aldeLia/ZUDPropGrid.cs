@@ -8,6 +8,7 @@ using SourceGrid.Cells.Views;
 using DevAge.Drawing;
 using SourceGrid.Selection;
 using aldeLia.Properties;
+using kiCommonType;
 using SC = SourceGrid.Cells;
 
 namespace aldeLia

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
+using kiCommonType;
 
 namespace aldeLia
 {

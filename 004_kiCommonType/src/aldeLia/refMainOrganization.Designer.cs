@@ -1,3 +1,4 @@
+using kiCommonType;
 namespace aldeLia
 {
     partial class refMainOrganization

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using melvaRa;
+using kiCommonType;
 
 namespace aldeLia
     {

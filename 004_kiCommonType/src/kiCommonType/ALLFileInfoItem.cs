@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Configuration;
 using System.Windows.Forms;
+using aldeLia;
 namespace kiCommonType
 {
     public class ALLFileInfoItem: ALLBaseInfoItem

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using alvaVel;
 
 using allCommonTypeObmen;
+using aldeLia;
 
 namespace kiCommonType
 {

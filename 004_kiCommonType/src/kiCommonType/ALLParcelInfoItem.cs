@@ -1,3 +1,4 @@
+using aldeLia;
 namespace kiCommonType
 {
 	using System;

@@ -5,6 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 using alvaVel;
 using System.Management;
+using aldeLia;
 
 namespace kiCommonType
 {

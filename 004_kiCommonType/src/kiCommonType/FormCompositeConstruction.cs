@@ -3,6 +3,7 @@ using alvaVel;
 
 using System;
 using System.Windows.Forms;
+using aldeLia;
 #endregion
 
 namespace kiCommonType

@@ -7,6 +7,7 @@ using System.Net.Http.Headers;
 using Ionic.Zip;
 using System.Data.SqlClient;
 using allCommonTypeObmen;
+using aldeLia;
 
 namespace kiCommonType
 {

@@ -96,7 +96,7 @@ namespace kiCommonType
             this.refAssignationClass.Name = "refDocClass";
             this.refAssignationClass.Size = new System.Drawing.Size(444, 252);
             this.refAssignationClass.TabIndex = 0;
-            this.refAssignationClass.RefEvent += new kiCommonType.ZUDRefEditEventHandler(this.refDocClass_RefEvent);
+            this.refAssignationClass.RefEvent += new aldeLia.ZUDRefEditEventHandler(this.refDocClass_RefEvent);
             // 
             // SelDocDlg
             // 

@@ -6,6 +6,7 @@ using System.Data;
 
 
 using System.Windows.Forms;
+using aldeLia;
 
 namespace kiCommonType
 {

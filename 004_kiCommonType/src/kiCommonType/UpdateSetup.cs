@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Net;
 using System.IO;
 using System.Data.SqlClient;
-using allCommonRegister;
 using System.Reflection;
 using System.Data;
 using allCommonTypeObmen;

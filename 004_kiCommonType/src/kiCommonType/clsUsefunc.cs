@@ -3,6 +3,7 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Globalization;
+using aldeLia;
 
 namespace kiCommonType
 {

@@ -1,4 +1,5 @@
 using alvaVel;
+using aldeLia;
 
 namespace kiCommonType
 {

@@ -5,6 +5,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data;
+using aldeLia;
 namespace kiCommonType
 {
     public class geomSegmentItem

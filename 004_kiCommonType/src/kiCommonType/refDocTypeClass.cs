@@ -1,11 +1,12 @@
 using System;
+using aldeLia;
 
 namespace kiCommonType
 {
   /// <summary>
   /// Класс-контрол, обеспечивающий работу справочника "Cправочник наименований типов документов"
   /// </summary>
-  public partial class refDocTypeClass : alvaVel.ZUDRefEdit
+  public partial class refDocTypeClass : aldeLia.ZUDRefEdit
   {
 	/// <summary>
 	/// Конструктор класса. Инициализирует компоненты
@@ -36,27 +37,27 @@ namespace kiCommonType
 	/// Обрабатывает events справочника: обновить, добавить, изменить и удалить запись
 	/// </summary>
 	/// <param name="arg">Параметр события (действие) бновить, добавить, изменить и удалить</param>
-	protected override void OnRefEvent(alvaVel.ZUDRefEditEventsArg arg)
+	protected override void OnRefEvent(aldeLia.ZUDRefEditEventsArg arg)
 	{
 	  var idni = (itIdNameItem)arg.Tag;
 	  switch (arg.Action)
 	  {
-		case alvaVel.ZUDRefActions.Refresh:
+		case aldeLia.ZUDRefActions.Refresh:
 		  {
 			RefreshDocList();
 			break;
 		  }
 		// Add, Edit and Delete make no database call and leave Cancel as it arrived, so only
 		// Refresh changes this list.
-		case alvaVel.ZUDRefActions.Add:
+		case aldeLia.ZUDRefActions.Add:
 		  {
 			break;
 		  }
-		case alvaVel.ZUDRefActions.Edit:
+		case aldeLia.ZUDRefActions.Edit:
 		  {
 			break;
 		  }
-		case alvaVel.ZUDRefActions.Del:
+		case aldeLia.ZUDRefActions.Del:
 		  {
 			break;
 		  }

@@ -1,6 +1,7 @@
 using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
+using aldeLia;
 
 namespace kiCommonType
 {

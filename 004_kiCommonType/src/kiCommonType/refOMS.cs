@@ -2,13 +2,14 @@ using System;
 using System.Windows.Forms;
 using alvaVel;
 using allCommonTypeObmen;
+using aldeLia;
 
 namespace kiCommonType
 {
   /// <summary>
   /// Класс для работы со списком пунктов ОМС.
   /// </summary>
-  public partial class refOMS : alvaVel.ZUDRefListView
+  public partial class refOMS : aldeLia.ZUDRefListView
   {
     #region Private members
 

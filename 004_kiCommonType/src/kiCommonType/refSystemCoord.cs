@@ -3,6 +3,7 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
+using aldeLia;
 
 namespace kiCommonType
 {

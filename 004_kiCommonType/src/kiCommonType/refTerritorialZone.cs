@@ -7,6 +7,7 @@ using System.Drawing;
 using DevAge.Drawing;
 using DevAge.Windows.Forms;
 using SourceGrid;
+using aldeLia;
 
 namespace kiCommonType
 {
@@ -190,7 +191,7 @@ namespace kiCommonType
         {
             this.gbAll = new System.Windows.Forms.GroupBox();
             this.pnAll = new System.Windows.Forms.Panel();
-            this.ucLevels = new kiCommonType.ZUDPropGrid();
+            this.ucLevels = new aldeLia.ZUDPropGrid();
             this.gbAll.SuspendLayout();
             this.pnAll.SuspendLayout();
             this.SuspendLayout();

@@ -1,0 +1,10 @@
+namespace kiCommonType
+{
+    /// <summary>
+    /// Тип импортируемого контура
+    /// </summary>
+    public enum tmpConturType
+    {
+        ctNone = 0
+    }
+}
