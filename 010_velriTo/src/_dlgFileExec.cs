@@ -312,7 +312,7 @@ namespace velriTo
             this.tbEnd.PromptChar = ' ';
             this.tbEnd.Size = new System.Drawing.Size(80, 20);
             this.tbEnd.TabIndex = 4;
-            this.tbEnd.ValidChange += new kiCommonType.ValidChangeEventHandle(this.tbDate_ValidChange);
+            this.tbEnd.ValidChange += new aldeLia.ValidChangeEventHandle(this.tbDate_ValidChange);
             this.tbEnd.TextChanged += new System.EventHandler(this.tbDate_TextChanged);
             // 
             // ucTextSpr1
@@ -334,9 +334,9 @@ namespace velriTo
             this.ucTextSpr1.ucTextValue = "";
             this.ucTextSpr1.ucValue = ((long)(-1));
             this.ucTextSpr1.ucWidthLabel = 103;
-            this.ucTextSpr1.TextChangedEvent += new alvaVel.gkoTextChangedEvent(this.ucTextSpr1_TextChangedEvent);
-            this.ucTextSpr1.TextSprChangedEvent += new alvaVel.gkoTextSprChangedEvent(this.ucTextSpr1_TextSprChangedEvent);
-            this.ucTextSpr1.TextSprClearEvent += new alvaVel.gkoTextSprClearEvent(this.ucTextSpr1_TextSprClearEvent);
+            this.ucTextSpr1.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucTextSpr1_TextChangedEvent);
+            this.ucTextSpr1.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucTextSpr1_TextSprChangedEvent);
+            this.ucTextSpr1.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucTextSpr1_TextSprClearEvent);
             // 
             // _dlgFileExec
             // 

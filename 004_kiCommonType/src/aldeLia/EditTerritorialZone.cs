@@ -3,6 +3,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using alvaVel;
+using kiCommonType;
+using xmlControl;
 
 
 namespace aldeLia
