@@ -7,13 +7,9 @@ using kiCommonType;
 using System.Xml;
 using System.IO;
 using alvaVel;
-using garveRo;
-using garveRo.GeomData;
-using garveRo.GeomUnit;
 using ellaLix;
 using xmlMP;
 using xmlType;
-using lkForms;
 using System.Globalization;
 using norviVo;
 
@@ -35,7 +31,7 @@ namespace xmlAct
         private Guid coordSysGUID;
         private kiCommonType.ALLFileInfoItem ccFile;
 
-        public frmRubric frm;
+        public xmlKP.frmRubric frm;
 
         #endregion
         public static string GetAddressView(string address,bool Note)
@@ -351,7 +347,7 @@ namespace xmlAct
             }
             return (_st != string.Empty && _st != "\r") ? resu : "-";
         }
-        public void SaveReq(string filename, kiCommonType.itUserItem ki, string dest, frmRubric frm, string guidoks, DateTime enddate)
+        public void SaveReq(string filename, kiCommonType.itUserItem ki, string dest, xmlKP.frmRubric frm, string guidoks, DateTime enddate)
         {
             Dictionary<string, string> dictt = SetupParams.GetParamsDict();
 
@@ -373,7 +369,7 @@ namespace xmlAct
             AddAttribute(xmlFile, xnode, "xmlns:xsi", "http://www.w3.org/2001/XMLSchema-instance", false);
             AddAttribute(xmlFile, xnode, "GUID", guidoks, false);
             AddAttribute(xmlFile, xnode, "NameSoftware", "Личный кабинет BRIRONIX", false);
-            AddAttribute(xmlFile, xnode, "VersionSoftware", clsVersion.strVersion, false);
+            AddAttribute(xmlFile, xnode, "VersionSoftware", xmlMP.clsVersion.strVersion, false);
             XmlNode el1 = new eContractorACT(xmlFile, false, ki.LastName, ki.Name, ki.PatName, enddate, ki).Node;
             xnode.AppendChild(el1);
 
@@ -474,7 +470,7 @@ namespace xmlAct
             if (!Directory.Exists(path))
                 Directory.CreateDirectory(path);
             path += @"\";
-            frm = new frmRubric();
+            frm = new xmlKP.frmRubric();
             int aviz = 1;
             string strDateCreate = DateTime.Now.ToString("ddMMyyyy");
             string GUID = packageGUID.ToString();

@@ -1,10 +1,6 @@
 using Ionic.Zip;
 using System.Xml;
-using smeta;
 using System.Xml.XPath;
-using lk;
-using kiCommon;
-using kiCommon.TypesLib_1;
 
 
 namespace xmlAct3

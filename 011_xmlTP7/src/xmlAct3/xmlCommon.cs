@@ -126,7 +126,7 @@ namespace xmlAct3
         private Guid packageGUID;
         private Guid coordSysGUID;
         ALLFileInfoItem ccFile;
-        public xmlAct.frmRubric frm;
+        public xmlKP.frmRubric frm;
         /// <summary>
         /// The address is a '\r'-separated list of value/type pairs: an even index holds the value
         /// and the next index holds its type. With Note, pairs at indexes 0 and 2 render as "value
@@ -512,7 +512,7 @@ namespace xmlAct3
         /// Writes act_&lt;guidoks&gt;.xml into the filename folder. SavePackage later signs, zips
         /// and checks that exact name, so the two must agree.
         /// </summary>
-        public void SaveReq(string filename, itUserItem ki, string dest, xmlAct.frmRubric frm,string guidoks,DateTime enddate)
+        public void SaveReq(string filename, itUserItem ki, string dest, xmlKP.frmRubric frm,string guidoks,DateTime enddate)
         {
             var Dict = SetupParams.GetParamsDict();
 
@@ -707,7 +707,7 @@ namespace xmlAct3
             if (!Directory.Exists(pathZipout)) Directory.CreateDirectory(pathZipout);
             pathZipout = pathZipout + "\\";
 
-            frm = new xmlAct.frmRubric();
+            frm = new xmlKP.frmRubric();
             int typeout = 1;
             String dateActZak = DateTime.Now.ToString("ddMMyyyy");
             string guidoks = packageGUID.ToString();

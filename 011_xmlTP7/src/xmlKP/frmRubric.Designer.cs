@@ -126,7 +126,7 @@ namespace xmlKP
         private System.Windows.Forms.Panel panelDoc;
         private System.Windows.Forms.Panel panel2;
         private System.Windows.Forms.Button button1;
-        private kiCommonType.ALLFileInfoItem _file = null;
+        public kiCommonType.ALLFileInfoItem _file = null;
         public System.Windows.Forms.CheckBox cbSigned;
         public kiCommonType.usListGraf usListGraf1;
     }

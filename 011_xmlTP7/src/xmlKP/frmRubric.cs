@@ -31,6 +31,11 @@ namespace xmlKP
         }
 
         /// <summary>
+        /// The act's dialog: documents only; the caller sets _file before InitDocList.
+        /// </summary>
+        public frmRubric() : this(null) { usListGraf1.Visible = false; }
+
+        /// <summary>
         /// Сохранение значений в xml файл.
         /// </summary>
         public void SaveXML(kiCommonType.ALLFileInfoItem file)

@@ -7,7 +7,6 @@ using System.Globalization;
 using System.IO;
 using kCS = kiCommonType;
 using kNC = kiCommonType.NullConvertorMS;
-using lkCS = lkForms.ClassStatic;
 
 namespace xmlKPT
 {

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using kiCommonType;
-using kiOutDoc;
 using xmlType;
 using System.Windows.Forms;
-using garveRo;
 
 namespace xmlKPT
 {
@@ -15,7 +13,7 @@ namespace xmlKPT
     /// </summary>
     public class eChangeParcel6 : BaseXML6
     {     
-        public eChangeParcel6(XmlDocument doc, ALLObjectInfoItem obj, string CoordSys_GUID, bool changeXY, frmRubric frmRub, string dest)
+        public eChangeParcel6(XmlDocument doc, ALLObjectInfoItem obj, string CoordSys_GUID, bool changeXY, xmlMP.frmRubric frmRub, string dest)
         {
             Doc = doc;
             

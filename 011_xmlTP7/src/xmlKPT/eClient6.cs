@@ -1,6 +1,5 @@
 using System.Xml;
 using System.Windows.Forms;
-using kST = xmlType.typeKpt6;
 
 namespace xmlKPT
 {

@@ -138,7 +138,7 @@ namespace xmlKPT
         /// <param name="frmRub">Выбранные рубрики документов.</param>
         /// <param name="dest">директория с файлами электрон. образа заявления, помещаемая в пакет.</param>
         public eContours6(XmlDocument doc, XmlNode Parent, geomContourItem[] zc, string GUID, bool changeXY, bool border,
-            bool point, string caption, string attrib, bool numpp, bool newcontur, ALLObjectInfoItem obj, frmRubric frmRub, string dest, bool nnew)
+            bool point, string caption, string attrib, bool numpp, bool newcontur, ALLObjectInfoItem obj, xmlMP.frmRubric frmRub, string dest, bool nnew)
         {
              
             #region eContours...
@@ -228,7 +228,7 @@ namespace xmlKPT
         /// <param name="obj">ОКС.</param>
         /// <param name="frmRub">Выбранные рубрики документов.</param>
         /// <param name="dest">директория с файлами электрон. образа заявления, помещаемая в пакет.</param>
-        public eContours6(XmlDocument doc, XmlNode Parent, geomContourItem[] zc, string GUID, bool changeXY, bool border, bool point, string caption, string attrib, bool numpp, bool newcontur, ALLObjectInfoItem obj, frmRubric frmRub, string dest)
+        public eContours6(XmlDocument doc, XmlNode Parent, geomContourItem[] zc, string GUID, bool changeXY, bool border, bool point, string caption, string attrib, bool numpp, bool newcontur, ALLObjectInfoItem obj, xmlMP.frmRubric frmRub, string dest)
         {
             #region eContours...
 
@@ -449,7 +449,7 @@ namespace xmlKPT
         /// <param name="frmRub">Выбранные рубрики документов.</param>
         /// <param name="dest">директория с файлами электрон. образа заявления, помещаемая в пакет.</param>
         public eContours6(XmlDocument doc, XmlNode Parent, geomContourItem[] zc, geomContourItem[] sourcezc, string GUID,
-            bool changeXY, ALLObjectInfoItem obj, frmRubric frmRub, string dest)
+            bool changeXY, ALLObjectInfoItem obj, xmlMP.frmRubric frmRub, string dest)
         {
             #region eContours...
 
@@ -824,7 +824,7 @@ namespace xmlKPT
         /// <param name="dest">директория с файлами электрон. образа заявления, помещаемая в пакет.</param>
         /// <param name="oks">ОКС.</param>
         public eContours6(XmlDocument doc, XmlNode Parent, geomContourItem[] zc, geomContourItem[] sourcezc, string GUID,
-            bool changeXY, ALLObjectInfoItem obj, frmRubric frmRub, string dest, bool oks)
+            bool changeXY, ALLObjectInfoItem obj, xmlMP.frmRubric frmRub, string dest, bool oks)
         {
             #region eContours...
 

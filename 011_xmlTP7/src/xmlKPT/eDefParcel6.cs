@@ -1,16 +1,10 @@
 using System;
 using System.Xml;
-using xmlSchema;
-using xmlModel;
 using xmlType;
-using kiKvartal;
 using kiCommonType;
 using alvaVel;
-using kiDB;
-using lkFor;
 using ellaLix;
 using System.Security.Cryptography.X509Certificates;
-using Pkcs10;
 
 namespace xmlKPT
 {
@@ -29,7 +23,7 @@ namespace xmlKPT
         }
 
         public eDefParcel6(XmlDocument doc, XmlNode Parent, ALLObjectInfoItem obj, bool changeXY,
-            String CoordSys_GUID, frmRubric frmRub, String dest)
+            String CoordSys_GUID, xmlMP.frmRubric frmRub, String dest)
         {
             Doc = doc;
             bool isSdiel = false;

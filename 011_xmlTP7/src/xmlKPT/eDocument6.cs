@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 using System.Windows.Forms;
-using kST = xmlType.typeKpt6;
 
 
 namespace xmlKPT

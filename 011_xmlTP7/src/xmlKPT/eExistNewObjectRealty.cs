@@ -1,8 +1,6 @@
 using System;
 using System.Xml;
 using kiCommonType;
-using kiXML;
-using lkForms;
 
 namespace xmlKPT
 {
@@ -12,7 +10,7 @@ namespace xmlKPT
     /// </summary>
     public class eExistNewObjectRealty : BaseXML6
     {
-        public eExistNewObjectRealty(System.Xml.XmlDocument doc, ALLObjectInfoItem obj, string CoordSys_GUID, bool changeXY, frmRubric frm, string dest)
+        public eExistNewObjectRealty(System.Xml.XmlDocument doc, ALLObjectInfoItem obj, string CoordSys_GUID, bool changeXY, xmlMP.frmRubric frm, string dest)
         {
             Doc = doc;
             Node = Doc.CreateElement("ExistNewObjectRealty");

@@ -142,7 +142,7 @@ namespace xmlKPT
         /// <param name="newObj"></param>
         /// <param name="frm"></param>
         /// <param name="dest"></param>
-        public eExistParcel6(XmlDocument doc, ALLObjectInfoItem obj, string CoordSys_GUID, bool changeXY, ALLObjectInfoItem[] existObj, ALLObjectInfoItem[] newObj, ALLObjectInfoItem[] delObj, frmRubric frm, string dest)
+        public eExistParcel6(XmlDocument doc, ALLObjectInfoItem obj, string CoordSys_GUID, bool changeXY, ALLObjectInfoItem[] existObj, ALLObjectInfoItem[] newObj, ALLObjectInfoItem[] delObj, xmlMP.frmRubric frm, string dest)
         {
             // The parsed value p is not used further in this constructor.
             eCadNumPlot6 p = eCadNumPlot6.Parse(obj.zuVellenixlNumber);

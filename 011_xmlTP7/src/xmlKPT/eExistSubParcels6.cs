@@ -15,7 +15,7 @@ namespace xmlKPT
     public class eExistSubParcels6 : BaseXML6
     {
         public eExistSubParcels6(XmlDocument doc, XmlNode Parent, ALLObjectInfoItem obj, string GUID,
-            bool changeXY, frmRubric frmRub, string dest)
+            bool changeXY, xmlMP.frmRubric frmRub, string dest)
         {
             Doc = doc;
             Node = Doc.CreateElement("ExistSubParcels");

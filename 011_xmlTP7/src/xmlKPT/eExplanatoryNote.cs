@@ -16,7 +16,7 @@ namespace xmlKPT
         /// empty array throws.
         /// </summary>
         public eExplanatoryNote(System.Xml.XmlDocument doc, ALLObjectInfoItem[] arrObj, string CoordSys_GUID
-            , bool changeXY, int xml3, bool EZPChild, frmRubric frmRub, string dest, itUserItem ki)
+            , bool changeXY, int xml3, bool EZPChild, xmlMP.frmRubric frmRub, string dest, itUserItem ki)
         {
             Doc = doc;
             Node = Doc.CreateElement("ExplanatoryNote");

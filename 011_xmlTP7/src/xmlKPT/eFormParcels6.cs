@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using kiCommonType;
-using kiXML;
-using lkForms;
 
 namespace xmlKPT
 {
@@ -78,7 +76,7 @@ namespace xmlKPT
         /// Only wraps eNewParcel6 and takes its Node; usecode is passed by ref so that constructor
         /// can update it.
         /// </summary>
-        public eFormParcels6(System.Xml.XmlDocument doc, kiCommonType.ALLObjectInfoItem obj, string CoordSys_GUID, bool changeXY, int xml3, frmRubric frmRub, string dest, ref string usecode)
+        public eFormParcels6(System.Xml.XmlDocument doc, kiCommonType.ALLObjectInfoItem obj, string CoordSys_GUID, bool changeXY, int xml3, xmlMP.frmRubric frmRub, string dest, ref string usecode)
         {
             Doc = doc;
 

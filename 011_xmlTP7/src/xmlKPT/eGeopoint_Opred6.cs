@@ -3,13 +3,9 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Xml;
 using System.Windows.Forms;
-using kST = xmlType.typeKpt6;
 using CM = kiCommonType;
-using kCT = kiCommonType.ClassTools;
 using kCS = kiCommonType;
 using kNC = kiCommonType.NullConvertorMS;
-using kCC = alvaVel.ClassCommon;
-using lkCS = lkForms.ClassStatic;
 using alvaVel;
 using xmlControl;
 

@@ -168,7 +168,7 @@ namespace xmlKPT
         /// numbers, providing numbers, realty objects, area, address, category, natural object,
         /// permitted use, contours, limits and note.
         /// </summary>
-        public eNewParcel6(XmlDocument doc, ALLObjectInfoItem obj, string CoordSys_GUID, bool changeXY, bool _prIsxChangeBorder, int xml3, frmRubric frmRub, string dest, ref string usecode)
+        public eNewParcel6(XmlDocument doc, ALLObjectInfoItem obj, string CoordSys_GUID, bool changeXY, bool _prIsxChangeBorder, int xml3, xmlMP.frmRubric frmRub, string dest, ref string usecode)
         {
             eCadNumPlot6 plot = eCadNumPlot6.Parse(obj.zuVellenixlNumber);
             this.Doc = doc;

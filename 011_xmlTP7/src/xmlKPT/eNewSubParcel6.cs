@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Xml;
 using kiCommonType;
 using System.IO;
-using norviVo;
-using garveRo;
 
 namespace xmlKPT
 {
@@ -122,7 +120,7 @@ namespace xmlKPT
             ALLObjectInfoItem[] arrObj,
             string CoordSys_GUID,
             bool changeXY,
-            frmRubric frmRub, 
+            xmlMP.frmRubric frmRub, 
             string dest,
             bool prcadnum)
         {

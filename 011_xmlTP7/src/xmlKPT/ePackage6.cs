@@ -14,7 +14,7 @@ namespace xmlKPT
         /// it.
         /// </summary>
         public ePackage6(System.Xml.XmlDocument doc, ALLObjectInfoItem[] arrObj, string CoordSys_GUID
-            , bool changeXY, int xml3, bool EZPChild, frmRubric frmRub, string dest)
+            , bool changeXY, int xml3, bool EZPChild, xmlMP.frmRubric frmRub, string dest)
         {
             Doc = doc;
             Node = Doc.CreateElement("Package");

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Xml;
 using kiCommonType;
 using System.IO;
-using lkForms;
-using norviVo;
-using garveRo;
 
 namespace xmlKPT
 {
@@ -142,7 +139,7 @@ namespace xmlKPT
             ALLObjectInfoItem[] arrObj, 
             string CoordSys_GUID, 
             bool changeXY,
-            frmRubric frmRub,
+            xmlMP.frmRubric frmRub,
             string dest,
             bool prcadnum)
         {

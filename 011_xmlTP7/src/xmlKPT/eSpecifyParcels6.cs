@@ -16,7 +16,7 @@ namespace xmlKPT
         /// <param name="changeXY">признак необходимости изменения расположения координат X и У</param>
         public eSpecifyParcels6(System.Xml.XmlDocument doc, string Name, 
                 kiCommonType.ALLObjectInfoItem obj, string CoordSys_GUID, 
-                bool changeXY, bool related, frmRubric frm, string dest)
+                bool changeXY, bool related, xmlMP.frmRubric frm, string dest)
         {
             // запоминаем документ
             Doc = doc;

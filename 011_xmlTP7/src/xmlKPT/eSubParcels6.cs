@@ -112,7 +112,7 @@ namespace xmlKPT
         /// </summary>
         public eSubParcels6(System.Xml.XmlDocument doc, System.Xml.XmlNode Parent,
                 kiCommonType.ALLObjectInfoItem obj, string GUID, bool changeXY, 
-                frmRubric frmRub, string dest)
+                xmlMP.frmRubric frmRub, string dest)
         {
             Doc = doc;
             //  выбранные ЧЗУ в текущем КПТ

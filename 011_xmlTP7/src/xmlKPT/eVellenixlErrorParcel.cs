@@ -2,20 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using System.IO;
-using kiCommonForms;
 using kiCommonType;
 using ellaLix;
-using kiECPCtrl;
-using garveRo;
 using System.Windows.Forms;
 using xmlType;
-using norviVo;
 
 namespace xmlKPT
 {
     public class eVellenixlErrorParcel : BaseXML6
     {
-        public eVellenixlErrorParcel(XmlDocument doc, string Name, ALLObjectInfoItem obj, string CoordSys_GUID, bool changeXY, bool related, frmRubric frm, string dest)
+        public eVellenixlErrorParcel(XmlDocument doc, string Name, ALLObjectInfoItem obj, string CoordSys_GUID, bool changeXY, bool related, xmlMP.frmRubric frm, string dest)
         {
             Doc = doc;
             Node = Doc.CreateElement(Name);
@@ -204,7 +200,7 @@ namespace xmlKPT
 
             parent.AppendChild(Document);
         }
-        public eVellenixlErrorExistParcel(XmlDocument doc, ALLObjectInfoItem obj, string CoordSys_GUID, bool changeXY, ALLObjectInfoItem[] existObj, ALLObjectInfoItem[] newObj, ALLObjectInfoItem[] delObj, frmRubric frm, string dest)
+        public eVellenixlErrorExistParcel(XmlDocument doc, ALLObjectInfoItem obj, string CoordSys_GUID, bool changeXY, ALLObjectInfoItem[] existObj, ALLObjectInfoItem[] newObj, ALLObjectInfoItem[] delObj, xmlMP.frmRubric frm, string dest)
         {
             // The parsed value is not read later in this constructor.
             eCadNumPlot6 cad = eCadNumPlot6.Parse(obj.zuVellenixlNumber);
@@ -877,7 +873,7 @@ namespace xmlKPT
     /// </summary>
     public class eVellenixlErrorOKS : BaseXML6
     {
-        public eVellenixlErrorOKS(XmlDocument doc, ALLObjectInfoItem obj, string CoordSys_GUID, bool changeXY,frmRubric frm, string dest)
+        public eVellenixlErrorOKS(XmlDocument doc, ALLObjectInfoItem obj, string CoordSys_GUID, bool changeXY,xmlMP.frmRubric frm, string dest)
         {
             Doc = doc;
             Node = Doc.CreateElement("VellenixlErrorOKS");

@@ -52,7 +52,7 @@ namespace xmlKPT2
     {
 
         public string usecode = "";
-        public ePackage6(XmlDocument doc, ALLObjectInfoItem[] arrObj, string CoordSys_GUID, bool changeXY, int xml3, bool EZPChild,xmlKPT.frmRubric frmRub,string dest)
+        public ePackage6(XmlDocument doc, ALLObjectInfoItem[] arrObj, string CoordSys_GUID, bool changeXY, int xml3, bool EZPChild,xmlMP.frmRubric frmRub,string dest)
         {
             Doc = doc;
             Node = Doc.CreateElement("Package");
@@ -166,7 +166,7 @@ namespace xmlKPT2
     public class eExplanatoryNote : BaseXML6
     {
         public string usecode = "";
-        public eExplanatoryNote(XmlDocument doc, ALLObjectInfoItem[] arrObj,string CoordSys_GUID, bool changeXY, int xml3, bool EZPChild,xmlKPT.frmRubric frmRub,string dest,itUserItem ki)
+        public eExplanatoryNote(XmlDocument doc, ALLObjectInfoItem[] arrObj,string CoordSys_GUID, bool changeXY, int xml3, bool EZPChild,xmlMP.frmRubric frmRub,string dest,itUserItem ki)
         {
             Doc = doc;
             Node = Doc.CreateElement("ExplanatoryNote");

@@ -10,7 +10,7 @@ namespace xmlKPT2
     /// </summary>
     public class eChangeParcel6 : BaseXML6
     {
-        public eChangeParcel6( XmlDocument doc, kiCommonType.ALLObjectInfoItem obj, string CoordSys_GUID, bool changeXY, xmlKPT.frmRubric frmRub, string dest )
+        public eChangeParcel6( XmlDocument doc, kiCommonType.ALLObjectInfoItem obj, string CoordSys_GUID, bool changeXY, xmlMP.frmRubric frmRub, string dest )
         {
             Doc = doc;
             Node = Doc.CreateElement( "ChangeParcel" );

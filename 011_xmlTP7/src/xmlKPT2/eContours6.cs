@@ -101,7 +101,7 @@ namespace xmlKPT2
         /// nnew are not read here.
         /// </summary>
         public eContours6(System.Xml.XmlDocument doc, System.Xml.XmlNode Parent, geomContourItem[] zc, string GUID, bool changeXY, bool border, bool point,
-            string caption, string attrib, bool numpp, bool newcontur, ALLObjectInfoItem obj, xmlKPT.frmRubric frmRub, string dest, bool nnew)
+            string caption, string attrib, bool numpp, bool newcontur, ALLObjectInfoItem obj, xmlMP.frmRubric frmRub, string dest, bool nnew)
         {
             Doc = doc;
             Node = Doc.CreateElement("Contours");
@@ -160,7 +160,7 @@ namespace xmlKPT2
         /// they are formed from.
         /// </summary>
         public eContours6(System.Xml.XmlDocument doc, System.Xml.XmlNode Parent, geomContourItem[] zc, string GUID, bool changeXY, bool border, bool point,
-            string caption, string attrib, bool numpp, bool newcontur, ALLObjectInfoItem obj, xmlKPT.frmRubric frmRub, string dest)
+            string caption, string attrib, bool numpp, bool newcontur, ALLObjectInfoItem obj, xmlMP.frmRubric frmRub, string dest)
         {
             Doc = doc;
             Node = Doc.CreateElement("Contours");
@@ -323,7 +323,7 @@ namespace xmlKPT2
         /// changed order would change the element order in the package.
         /// </summary>
         public eContours6(System.Xml.XmlDocument doc, System.Xml.XmlNode Parent, geomContourItem[] zc, geomContourItem[] sourcezc, string GUID, bool changeXY, ALLObjectInfoItem obj, 
-            xmlKPT.frmRubric frmRub, string dest)
+            xmlMP.frmRubric frmRub, string dest)
         {
             Doc = doc;
             Node = Doc.CreateElement("Contours");
@@ -593,7 +593,7 @@ namespace xmlKPT2
         /// oks argument only tells the signatures apart.
         /// </summary>
         public eContours6(System.Xml.XmlDocument doc, System.Xml.XmlNode Parent, geomContourItem[] zc, geomContourItem[] sourcezc, string GUID, bool changeXY, ALLObjectInfoItem obj, 
-            xmlKPT.frmRubric frmRub, string dest, bool oks)
+            xmlMP.frmRubric frmRub, string dest, bool oks)
         {
             Doc = doc;
             Node = Doc.CreateElement("Contours");

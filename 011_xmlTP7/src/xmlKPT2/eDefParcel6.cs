@@ -31,7 +31,7 @@ namespace xmlKPT2
         /// point list, then the whole-contour fallback, and changeExisting is only honoured when
         /// Dyrka is off.
         /// </summary>
-        public eDefParcel6(XmlDocument doc, XmlNode Parent, ALLObjectInfoItem obj, bool changeXY, string CoordSys_GUID, frmRubric frmRub, string dest)
+        public eDefParcel6(XmlDocument doc, XmlNode Parent, ALLObjectInfoItem obj, bool changeXY, string CoordSys_GUID, xmlMP.frmRubric frmRub, string dest)
         {
             Doc = doc;
             bool changeExisting = false;

@@ -11,7 +11,7 @@ namespace xmlKPT2
     /// </summary>
     public class eExistNewObjectRealty : BaseXML6
     {
-        public eExistNewObjectRealty(XmlDocument doc, ALLObjectInfoItem obj,string CoordSys_GUID,bool changeXY, xmlKPT.frmRubric frm,string dest )
+        public eExistNewObjectRealty(XmlDocument doc, ALLObjectInfoItem obj,string CoordSys_GUID,bool changeXY, xmlMP.frmRubric frm,string dest )
         {
             Doc = doc;
             Node = Doc.CreateElement("ExistObjectRealty");

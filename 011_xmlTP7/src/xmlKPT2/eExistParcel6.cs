@@ -4,16 +4,13 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
 using kiCommonType;
-using garveRo;
-using norviVo;
-using kiControl;
 
 namespace xmlKPT2
 {
     /// <summary>
     /// Заявление об осуществлении учетных действий в отношении земельного участка
     /// </summary>
-    public class eExistParcel6 : xmlType.BaseXML6
+    public class eExistParcel6 : BaseXML6
     {
         /// <summary>
         /// Writes one Document element for a supporting document under parent and copies its
@@ -153,7 +150,7 @@ namespace xmlKPT2
             /// Инициализирует новый экземпляр класса eExistParcel6.
             /// </summary>
             /// <param name="doc">XML-документ</param>
-        public eExistParcel6(XmlDocument doc, ALLObjectInfoItem obj, string CoordSys_GUID, bool changeXY, ALLObjectInfoItem[] existObj, ALLObjectInfoItem[] newObj, ALLObjectInfoItem[] delObj, xmlKPT.frmRubric frm, string dest)
+        public eExistParcel6(XmlDocument doc, ALLObjectInfoItem obj, string CoordSys_GUID, bool changeXY, ALLObjectInfoItem[] existObj, ALLObjectInfoItem[] newObj, ALLObjectInfoItem[] delObj, xmlMP.frmRubric frm, string dest)
         {
             // Both branches below rebuild this.Node from scratch. The first branch handles a land
             // holding made of several parcels (ExistEZ); every other value of zuName produces a

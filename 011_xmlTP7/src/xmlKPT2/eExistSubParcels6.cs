@@ -11,7 +11,7 @@ namespace xmlKPT2
     /// </summary>
     public class eExistSubParcels6 : BaseXML6
     {
-        public eExistSubParcels6(XmlDocument doc, XmlNode Parent, ALLObjectInfoItem obj, string GUID, bool changeXY, frmRubric frmRub, string dest)
+        public eExistSubParcels6(XmlDocument doc, XmlNode Parent, ALLObjectInfoItem obj, string GUID, bool changeXY, xmlMP.frmRubric frmRub, string dest)
         {
             Doc = doc;
             Node = Doc.CreateElement("ExistSubParcels");

@@ -78,7 +78,7 @@ namespace xmlKPT2
         /// The NewParcel element is built by eNewParcel6 with its fifth argument set to false;
         /// usecode is passed through by reference and may be changed there.
         /// </summary>
-        public eFormParcels6(XmlDocument doc, ALLObjectInfoItem obj,string CoordSys_GUID,bool changeXY, int xml3, xmlKPT.frmRubric frmRub,string dest,ref string usecode)
+        public eFormParcels6(XmlDocument doc, ALLObjectInfoItem obj,string CoordSys_GUID,bool changeXY, int xml3, xmlMP.frmRubric frmRub,string dest,ref string usecode)
         {
             Doc = doc;
             Node = new eNewParcel6(Doc, obj,CoordSys_GUID,changeXY, false, xml3, frmRub,dest,ref usecode).Node;

@@ -4,7 +4,6 @@ namespace xmlKPT2
     using System.IO;
     using System.Xml;
     using kiCommonType;
-    using kXML;
     using xmlKPT;
     using System.Collections.Generic;
 
@@ -131,7 +130,7 @@ namespace xmlKPT2
         /// Every document is attached only if the user ticked it in frmRub.SelectListDoc. Attached
         /// files are copied into dest.
         /// </summary>
-        public eNewParcel6(XmlDocument doc, ALLObjectInfoItem obj, string CoordSys_GUID, bool changeXY, bool _prIsxChangeBorder, int xml3,xmlKPT.frmRubric frmRub, string dest,ref string usecode)
+        public eNewParcel6(XmlDocument doc, ALLObjectInfoItem obj, string CoordSys_GUID, bool changeXY, bool _prIsxChangeBorder, int xml3,xmlMP.frmRubric frmRub, string dest,ref string usecode)
         {
             eCadNumPlot6 num = eCadNumPlot6.Parse(obj.zuVellenixlNumber);
             this.Doc = doc;

@@ -77,7 +77,7 @@ namespace xmlKPT2
                         parent.AppendChild(xDocument);
                 }
 
-                public eNewSubParcel6(XmlDocument doc, XmlNode Parent, ALLObjectInfoItem[] arrObj, String CoordSys_GUID, bool changeXY, xmlKPT.frmRubric frmRub, string dest, bool prcadnum)
+                public eNewSubParcel6(XmlDocument doc, XmlNode Parent, ALLObjectInfoItem[] arrObj, String CoordSys_GUID, bool changeXY, xmlMP.frmRubric frmRub, string dest, bool prcadnum)
                 {
                         this.Doc = doc;
                         foreach (ALLObjectInfoItem obj in arrObj)

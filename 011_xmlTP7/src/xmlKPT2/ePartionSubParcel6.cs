@@ -92,7 +92,7 @@ namespace xmlKPT2
                         parent.AppendChild(xDocument);
                 }
 
-                public ePartionSubParcel6(XmlDocument doc, XmlNode Parent, ALLObjectInfoItem[] arrObj, String CoordSys_GUID, bool changeXY, xmlKPT.frmRubric frmRub, string dest, bool prcadnum)
+                public ePartionSubParcel6(XmlDocument doc, XmlNode Parent, ALLObjectInfoItem[] arrObj, String CoordSys_GUID, bool changeXY, xmlMP.frmRubric frmRub, string dest, bool prcadnum)
                 {
                         this.Doc = doc;
                         foreach (ALLObjectInfoItem obj in arrObj)

@@ -11,7 +11,7 @@ namespace xmlKPT2
   /// </summary>
   public class eSpecifyParcels6 : BaseXML6
   {
-    public eSpecifyParcels6(XmlDocument doc, string Name, ALLObjectInfoItem obj, string CoordSys_GUID, bool changeXY, bool related,frmRubric frm,string dest)
+    public eSpecifyParcels6(XmlDocument doc, string Name, ALLObjectInfoItem obj, string CoordSys_GUID, bool changeXY, bool related,xmlMP.frmRubric frm,string dest)
     {
       Doc = doc;
       Node = Doc.CreateElement(Name);

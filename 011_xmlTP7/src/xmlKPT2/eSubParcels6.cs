@@ -96,7 +96,7 @@ namespace xmlKPT2
     /// Builds SubParcels and appends it to Parent only if at least one part was written; a part
     /// without dopSquareStr aborts the whole package with ArgumentException after a message.
     /// </summary>
-    public eSubParcels6(XmlDocument doc, XmlNode Parent, ALLObjectInfoItem obj, string GUID, bool changeXY,frmRubric frmRub, string dest)
+    public eSubParcels6(XmlDocument doc, XmlNode Parent, ALLObjectInfoItem obj, string GUID, bool changeXY,xmlMP.frmRubric frmRub, string dest)
     {
       Doc = doc;
 

@@ -118,7 +118,7 @@ namespace xmlKPT2
 		/// </summary>
 		public eVellenixlErrorExistParcel(XmlDocument doc,
 			ALLObjectInfoItem obj, string CoordSys_GUID, bool changeXY,
-			ALLObjectInfoItem[] existObj, ALLObjectInfoItem[] newObj, ALLObjectInfoItem[] delObj, xmlKPT.frmRubric frm, string dest)
+			ALLObjectInfoItem[] existObj, ALLObjectInfoItem[] newObj, ALLObjectInfoItem[] delObj, xmlMP.frmRubric frm, string dest)
 		{
 			eCadNumPlot6 ecadNumPlot = eCadNumPlot6.Parse(obj.zuVellenixlNumber);
 			// Multi-part plots take this branch. Every other obj takes the else branch.

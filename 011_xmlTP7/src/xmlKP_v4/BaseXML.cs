@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml;
 using System.Data;
-using norviVo;
-using norviVo.PrintTask;
 using kiCommonType;
 using alvaVel;
 using System.IO;

@@ -359,7 +359,7 @@ namespace xmlKP_v4
         /// copied into dest. signed is always set to true here, and SavePackage later overwrites it
         /// from the form. xml3, EZPChild and paramsDict are not used.
         /// </summary>
-        public void SaveMapPlan(string filename, itUserItem ki, bool changeXY, bool xml3, bool EZPChild, DateTime enddate, string dest, out bool signed, frmRubric frm, bool bnd)
+        public void SaveMapPlan(string filename, itUserItem ki, bool changeXY, bool xml3, bool EZPChild, DateTime enddate, string dest, out bool signed, xmlKP.frmRubric frm, bool bnd)
         {
             Dictionary<string, string> paramsDict = SetupParams.GetParamsDict();
             XmlDocument newChild = new XmlDocument();
@@ -619,7 +619,7 @@ namespace xmlKP_v4
             // into it.
             Directory.CreateDirectory(str + packPath + this.packageGUIDString + @"\" + "Requests_GZK_Zone");
             bool signed = false;
-            frmRubric frm = new frmRubric(this.arrObj[0].FileParent);
+            xmlKP.frmRubric frm = new xmlKP.frmRubric(this.arrObj[0].FileParent);
             string str4 = AllParamXML.GetConfigParam("frmRubricKPW");
             // A saved window size is restored only when present. A non-numeric stored value makes
             // Convert.ToInt32 throw.
@@ -735,7 +735,7 @@ namespace xmlKP_v4
         /// Writes the boundary application BoundToGKN_&lt;package GUID&gt;.xml. Its Title has a
         /// fixed document code, the number "б/н", today's date and the customer's text as issuer.
         /// </summary>
-        public void SaveREQMapPlanBND(string filename, itUserItem ki, bool changeXY, bool xml3, bool EZPChild, DateTime enddate, string dest, out bool signed, frmRubric frm, bool bnd)
+        public void SaveREQMapPlanBND(string filename, itUserItem ki, bool changeXY, bool xml3, bool EZPChild, DateTime enddate, string dest, out bool signed, xmlKP.frmRubric frm, bool bnd)
         {
             Dictionary<string, string> paramsDict = SetupParams.GetParamsDict();
             XmlDocument newChild = new XmlDocument();
@@ -866,7 +866,7 @@ namespace xmlKP_v4
         /// Writes the zone application ZoneToGKN_&lt;package GUID&gt;.xml. It mirrors
         /// SaveREQMapPlanBND but also writes the agent's Location from its address.
         /// </summary>
-        public void SaveREQMapPlanZONE(string filename, itUserItem ki, bool changeXY, bool xml3, bool EZPChild, DateTime enddate, string dest, out bool signed, frmRubric frm, bool bnd)
+        public void SaveREQMapPlanZONE(string filename, itUserItem ki, bool changeXY, bool xml3, bool EZPChild, DateTime enddate, string dest, out bool signed, xmlKP.frmRubric frm, bool bnd)
         {
             Dictionary<string, string> d = SetupParams.GetParamsDict();
 

@@ -3,7 +3,6 @@ using System.Xml;
 using System.IO;
 using kiCommonType;
 using xmlType;
-using lkForms;
 
 namespace xmlKP_v7
 {

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 using kiCommonType;
-using lkForms;
-using lkDialoguePanel;
-using kiXML;
 
 namespace xmlKP_v8
 {

@@ -8,7 +8,6 @@ using System.IO;
 using kiCommonType;
 using Ionic.Zip;
 
-using garveRo;
 
 namespace xmlKP_v8
 {

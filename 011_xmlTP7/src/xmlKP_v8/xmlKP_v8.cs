@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using System.IO;
 using System.Windows.Forms;
-using kiXML;
 using kiCommonType;
 
 namespace xmlKP_v8

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using alvaVel;
-using garveRo;
 
 namespace xmlMP
 {

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Xml;
 using kiCommonType;
-using garveRo;
 using System.Collections.Generic;
 
 namespace xmlMP

@@ -4,7 +4,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 using kiCommonType;
-using lkForms;
 
 namespace xmlMP
 {

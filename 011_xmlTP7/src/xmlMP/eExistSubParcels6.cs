@@ -2,9 +2,6 @@ using System;
 using System.Xml;
 using System.Xml.Schema;
 using kiCommonType;
-using norviVo;
-using lkForms;
-using garveRo;
 
 namespace xmlMP
 {

@@ -5,8 +5,6 @@ using System.Linq;
 using System.Xml;
 using kiCommonType;
 using ellaLix;
-using garveRo;
-using lkForms;
 using Ionic.Zip;
 using xmlType;
 

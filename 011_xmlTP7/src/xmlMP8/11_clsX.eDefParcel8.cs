@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using kiCommonType;
-using kiXML;
 
 namespace xmlMP8
 {

@@ -4,10 +4,8 @@ using System.Xml;
 
 using xmlType;
 using xmlMP;
-using ExtDocum8;
 
 using kiCommonType;
-using kiCommon;
 using alvaVel;
 using System.Windows.Forms;
 

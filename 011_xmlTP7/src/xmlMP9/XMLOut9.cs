@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Xml;
 using kiCommonType;
-using garveRo;
 using alvaVel;
 using Ionic.Zip;
 using ellaLix;

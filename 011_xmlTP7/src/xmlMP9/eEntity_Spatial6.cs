@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 using kiCommonType;
-using garveRo;
 using System.Collections.Generic;
 
 namespace xmlMP9

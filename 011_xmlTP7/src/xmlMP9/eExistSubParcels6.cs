@@ -1,10 +1,7 @@
 using System;
 using System.Xml;
 using System.Xml.Schema;
-using lkHTMLTable;
-using kiCommon;
 using kiCommonType;
-using norviVo;
 using xmlType;
 using xmlMP;
 namespace xmlMP9

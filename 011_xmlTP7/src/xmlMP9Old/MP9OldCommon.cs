@@ -4,7 +4,6 @@ using System.Linq;
 using System.Xml;
 using alvaVel;
 using xmlControl;
-using norviVo;
 
 namespace xmlMP9Old {
     public class BaseXML9 {

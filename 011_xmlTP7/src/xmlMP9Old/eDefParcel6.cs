@@ -11,7 +11,6 @@ using xmlType;
 using Application = System.Windows.Forms.Application;
 
 using kiCommonType;
-using lkForms;
 namespace xmlMP9Old
 {
     /// <summary>

@@ -2,12 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Xml;
 using System.Collections.Generic;
-using lkMapGeodezi;
 using kiCommonType;
-using lkAdditionalForm;
-using lkType;
-using lkForms;
-using lkAV;
 using alvaVel;
 
 namespace xmlMP9_R03

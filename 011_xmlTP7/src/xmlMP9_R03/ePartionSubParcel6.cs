@@ -5,7 +5,6 @@ using System.Xml;
 using kiCommonType;
 using alvaVel;
 using xmlMP;
-using lkForms;
 
 namespace xmlMP9_R03
 {

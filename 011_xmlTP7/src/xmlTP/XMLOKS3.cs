@@ -17,7 +17,7 @@ namespace xmlTP
 
         private ALLObjectInfoItem[] arrObj;
 
-        public frmRubric frm;
+        public xmlTP7.frmRubric7 frm;
 
         private bool _changeXY = false;
 
@@ -336,7 +336,7 @@ namespace xmlTP
         /// </summary>
         /// <param name="filename">Имя файла</param>
         public void SaveGKU(string filename,itUserItem ki, bool changeXY, DateTime enddate, string fn, string GrafGeo, string GrafSxm, string[] GrafPlan,
-            frmRubric frm, string dest, bool sro)
+            xmlTP7.frmRubric7 frm, string dest, bool sro)
         {
             // Records one package-building event for the user in the statistics before any output
             // is produced.
@@ -949,7 +949,7 @@ namespace xmlTP
             if (!Directory.Exists(path)) Directory.CreateDirectory(path);
             path += "\\";
 
-            frm = new frmRubric(arrObj[0].FileParent);
+            frm = new xmlTP7.frmRubric7(arrObj[0].FileParent);
             string vs = AllParamXML.GetConfigParam("frmRubricTPW");
             // The dialog size is restored from and saved to the config, as a whole number of
             // pixels.

@@ -134,7 +134,7 @@ namespace xmlTP
         /// organisation from the setup parameters, and ki becomes its agent. arrObj must hold at
         /// least one item, because arrObj[0] decides the SubCode and the change block.
         /// </summary>
-        public eRequest4(XmlDocument doc, itUserItem ki, string GUID, ALLObjectInfoItem[] arrObj,string dest, string GUIDTitle, frmRubric frm, bool prKI)
+        public eRequest4(XmlDocument doc, itUserItem ki, string GUID, ALLObjectInfoItem[] arrObj,string dest, string GUIDTitle, xmlTP7.frmRubric7 frm, bool prKI)
         {
             Doc = doc;
 

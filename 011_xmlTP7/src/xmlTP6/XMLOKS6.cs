@@ -117,7 +117,7 @@ namespace xmlTP6
     /// </summary>
     public static string RTI4(int _st) { return _st == 0 ? "0000" : _st == int.MinValue ? "" : _st.ToString(); }
 
-    public frmRubric6 frm;
+    public xmlTP7.frmRubric7 frm;
 
     public string[] GrafGeo = null;
     public string[] GrafSxm = null;
@@ -378,7 +378,7 @@ namespace xmlTP6
     /// </summary>
     /// <param name="filename"></param>
     /// <param name="ki"></param>
-    public void SaveGKU(string filename, itUserItem ki, bool changeXY, DateTime enddate, string fn, string[] GrafGeo, string[] GrafSxm, string[] GrafPlan, frmRubric6 frm, string dest, bool sro)
+    public void SaveGKU(string filename, itUserItem ki, bool changeXY, DateTime enddate, string fn, string[] GrafGeo, string[] GrafSxm, string[] GrafPlan, xmlTP7.frmRubric7 frm, string dest, bool sro)
     {
       // заносим статистику
       objSUBJECT_MELLETO.AddNowStatistic((long)ki.Id, 0, 1, 0, 0, 0, 0);
@@ -1310,7 +1310,7 @@ namespace xmlTP6
       // it.
       xmlfiledir = xmlfiledir + "\\";
 
-      frm = new frmRubric6(arrObj[0].FileParent);
+      frm = new xmlTP7.frmRubric7(arrObj[0].FileParent);
       string _f = AllParamXML.GetConfigParam("frmRubricTPW");
       // The saved form size is restored before showing the form and stored again after OK.
       if (_f != string.Empty) frm.Width = Convert.ToInt32(_f);

@@ -1,5 +1,4 @@
 using System;
-using kiCommonClass;
 using kiCommonType;
 
 namespace xmlTP6

@@ -6,7 +6,6 @@ namespace xmlTP6
     using System.Windows.Forms;
     using System.Xml;
     using System.Xml.Schema;
-    using xmlType6;
 
     /// <summary>
     /// Builds the Request_GZK_Realty element on base.Node: Title, Declarants, optional Agents,
@@ -118,7 +117,7 @@ namespace xmlTP6
         /// Request_Document also points to declarant 1. When prKI is true the engineer applies as a
         /// person, and no agent_id or Agents block is written.
         /// </summary>
-        public eRequest4(XmlDocument doc, kiCommonType.itUserItem ki, string GUID, kiCommonType.ALLObjectInfoItem[] arrObj, string dest, string GUIDTitle, frmRubric6 frm, bool prKI)
+        public eRequest4(XmlDocument doc, kiCommonType.itUserItem ki, string GUID, kiCommonType.ALLObjectInfoItem[] arrObj, string dest, string GUIDTitle, xmlTP7.frmRubric7 frm, bool prKI)
         {
             base.Doc = doc;
             int num = 1;

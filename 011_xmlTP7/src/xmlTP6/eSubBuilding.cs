@@ -1,4 +1,3 @@
-using kiCommonClass;
 using kiCommonType;
 
 namespace xmlTP6

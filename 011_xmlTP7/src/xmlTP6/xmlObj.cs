@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using kiCommonType;
-using lkForms;
 using norviVo;
 
 namespace xmlTP6

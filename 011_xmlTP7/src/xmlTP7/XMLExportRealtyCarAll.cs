@@ -1,4 +1,3 @@
-using garveRo;
 using kiCommonType;
 using System;
 using System.Xml;

@@ -2,7 +2,6 @@ using System;
 using kiCommonType;
 using System.Xml;
 using System.IO;
-using norviVo;
 
 namespace xmlTP7
 {

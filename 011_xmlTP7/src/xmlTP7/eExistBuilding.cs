@@ -1,12 +1,9 @@
 using System;
 using System.Xml;
 using System.Collections.Generic;
-using EgrnLib;
 using System.IO;
 using System.Windows.Forms;
-using ExtKiLib;
 using kiCommonType;
-using kiCoreKD;
 
 namespace xmlTP7
 {

@@ -1,8 +1,6 @@
 namespace xmlTP7
 {
-    using geomXY;
     using kiCommonType;
-    using kiXML_v06;
     using System;
     using System.IO;
     using System.Windows.Forms;

@@ -6,8 +6,6 @@ using System.IO;
 using Ionic.Zip;
 using System.Windows.Forms;
 using alvaVel;
-using norviVo;
-using garveRo;
 using ellaLix;
 
 namespace xmlTP7

@@ -1,7 +1,5 @@
 using System.Xml;
-using EgrnLib;
 using System.Windows.Forms;
-using ExtKiLib;
 using kiCommonType;
 
 namespace xmlTP7

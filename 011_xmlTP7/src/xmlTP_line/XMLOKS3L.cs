@@ -23,7 +23,7 @@ namespace xmlTP_line
         private Guid coordSysGUID;
         private ALLObjectInfoItem[] arrObj;
         private ALLObjectInfoItem parentObj;
-        public xmlTP.frmRubric frm;
+        public xmlTP7.frmRubric7 frm;
         public string GrafGeo = string.Empty;
         public string GrafSxm = string.Empty;
         public string[] GrafPlan = null;
@@ -221,7 +221,7 @@ namespace xmlTP_line
         /// names, because they are listed at the end as Kind 02 attachments.
         /// </summary>
         public void SaveGKULinear(List<string> xmls, ALLObjectInfoItem[] objs, string xmlpath,
-            itUserItem ki, bool changeXY, DateTime enddate, string fn, string GrafGeo, string GrafSxm, string[] GrafPlan, bool organization, xmlTP.frmRubric frm, string docpath, bool sro)
+            itUserItem ki, bool changeXY, DateTime enddate, string fn, string GrafGeo, string GrafSxm, string[] GrafPlan, bool organization, xmlTP7.frmRubric7 frm, string docpath, bool sro)
         {
             // Records one package in the user's statistics before anything is built. The summary
             // file is written once per package, so the count is also made once.
@@ -686,7 +686,7 @@ namespace xmlTP_line
         /// the same as in the summary, but coordinate systems and survey data cover only objsource.
         /// </summary>
         public string SaveGKUPart(ALLObjectInfoItem objsource, string filename,
-            itUserItem ki, bool changeXY, DateTime enddate, string fn, string GrafGeo, string GrafSxm, string[] GrafPlan, bool organization, xmlTP.frmRubric frm, string dest, bool sro)
+            itUserItem ki, bool changeXY, DateTime enddate, string fn, string GrafGeo, string GrafSxm, string[] GrafPlan, bool organization, xmlTP7.frmRubric7 frm, string dest, bool sro)
         {
             Dictionary<string, string> par = SetupParams.GetParamsDict();
 
@@ -1101,7 +1101,7 @@ namespace xmlTP_line
             // The trailing backslash lets the package folder name be appended directly.
             StartPath += "\\";
             // По участкам
-            frm = new xmlTP.frmRubric(arrObj[0].FileParent);
+            frm = new xmlTP7.frmRubric7(arrObj[0].FileParent);
 
             string wi = AllParamXML.GetConfigParam("frmRubricTPW");
             if (wi != string.Empty)
