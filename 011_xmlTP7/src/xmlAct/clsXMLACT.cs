@@ -580,7 +580,7 @@ namespace xmlAct
         /// <param name="name">Имя атрибута</param>
         /// <param name="value">Значение атрибута</param>
         /// <param name="notnull">Не добавлять атрибут с пустым значением</param>
-        protected void AddAttribute(XmlDocument xmlFile, XmlNode xn, string name, string value, bool notnull)
+        protected void AddAttribute(XmlDocument xmlFile, XmlNode xn, string name, string value, bool notnull = false)
         {
             // When notnull is set, an empty value adds no attribute. A null value is still added.
             if (notnull & value == string.Empty) return;

@@ -813,7 +813,7 @@ namespace xmlAct3
         /// <summary>
         /// With notnull set, an empty value adds no attribute. Null is not treated as empty here.
         /// </summary>
-        protected void AddAttribute(XmlDocument xmlFile, XmlNode xn, string name, string value, bool notnull)
+        protected void AddAttribute(XmlDocument xmlFile, XmlNode xn, string name, string value, bool notnull = false)
         {
             if (notnull & value == string.Empty) return;
             XmlAttribute xa = xn.Attributes.Append(xmlFile.CreateAttribute(name));

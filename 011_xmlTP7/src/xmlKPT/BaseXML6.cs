@@ -26,7 +26,7 @@ namespace xmlKPT
         /// Appends the attribute even when the value is empty or null, because the notnull flag is
         /// never read; use AddAttributeIfNotEmpty to omit it.
         /// </summary>
-        protected void AddAttribute(XmlDocument xmlFile, XmlNode xn, string name, string value, bool notnull)
+        protected void AddAttribute(XmlDocument xmlFile, XmlNode xn, string name, string value, bool notnull = false)
         {
             XmlAttribute attribute = xn.Attributes.Append(xmlFile.CreateAttribute(name));
             attribute.Value = value;
@@ -41,7 +41,7 @@ namespace xmlKPT
                 attribute.Value = value;
             }
         }
-        protected void AddNode(XmlDocument xmlFile, XmlNode _parent, string _name, string _value, bool _required)
+        protected void AddNode(XmlDocument xmlFile, XmlNode _parent, string _name, string _value, bool _required = true)
         {
             XmlNode xn = xmlFile.CreateElement(_name);
 

@@ -2,6 +2,7 @@ using System;
 using System.Xml;
 using xmlType;
 using kiCommonType;
+using aldeLia;
 using alvaVel;
 using ellaLix;
 using System.Security.Cryptography.X509Certificates;
@@ -84,7 +85,7 @@ namespace xmlKPT
                     // whole parcel. Only the result is used.
                     geomPointItem[] PrevPnts = ALLFileInfoItem.GetSourcePoints(obj.FileParent.Id, true, obj.zuVellenixlNumber);
                     Int32 iSubCont = 0;
-                    foreach (kiCommonType.geomEasyContour ContPoint in cont.cnEasyContours)
+                    foreach (aldeLia.geomEasyContour ContPoint in cont.cnEasyContours)
                     {
                         iSubCont++;
 

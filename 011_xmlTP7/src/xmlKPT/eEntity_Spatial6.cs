@@ -17,19 +17,19 @@ namespace xmlKPT
 
             System.Xml.XmlNode Spatial = Doc.CreateElement("SpatialElement");
 
-            kiCommonType.geomPointItem[] pnt;
+            aldeLia.geomPointItem[] pnt;
             if (obj != null)
             {
-                pnt = kiCommonType.geomPointItem.GetObjectPoints(obj.Id, true);
+                pnt = aldeLia.geomPointItem.GetObjectPoints(obj.Id, true);
             }
             else
             {
-                pnt = kiCommonType.geomPointItem.GetObjectPartPoints(part.Id, true);
+                pnt = aldeLia.geomPointItem.GetObjectPartPoints(part.Id, true);
             }
 
             //Существующие точки
-            System.Collections.Generic.List<kiCommonType.geomPointItem> PNT = new System.Collections.Generic.List<kiCommonType.geomPointItem>();
-            foreach (kiCommonType.geomPointItem pnti in pnt)
+            System.Collections.Generic.List<aldeLia.geomPointItem> PNT = new System.Collections.Generic.List<aldeLia.geomPointItem>();
+            foreach (aldeLia.geomPointItem pnti in pnt)
             {
                 // The deleted flag is cleared on the object's own points. From here on, only
                 // points merged in from the owner can count as deleted.
@@ -50,7 +50,7 @@ namespace xmlKPT
             int sunum = 0;
             // The loop iterates a snapshot taken with ToArray, so a change to PNT does not break
             // the enumeration.
-            foreach (kiCommonType.geomPointItem pnti in PNT.ToArray())
+            foreach (aldeLia.geomPointItem pnti in PNT.ToArray())
             {
                 sunum++;
                 // The first point of each ring is also built as a separate unit and held back
@@ -233,19 +233,19 @@ namespace xmlKPT
 
             System.Xml.XmlNode Spatial = Doc.CreateElement("SpatialElement");
 
-            kiCommonType.geomPointItem[] pnt;
+            aldeLia.geomPointItem[] pnt;
             if (obj != null)
             {
-                pnt = kiCommonType.geomPointItem.GetObjectPoints(obj.Id, true);
+                pnt = aldeLia.geomPointItem.GetObjectPoints(obj.Id, true);
             }
             else
             {
-                pnt = kiCommonType.geomPointItem.GetObjectPartPoints(part.Id, true);
+                pnt = aldeLia.geomPointItem.GetObjectPartPoints(part.Id, true);
             }
 
             //Существующие точки
-            System.Collections.Generic.List<kiCommonType.geomPointItem> PNT = new System.Collections.Generic.List<kiCommonType.geomPointItem>();
-            foreach (kiCommonType.geomPointItem pnti in pnt)
+            System.Collections.Generic.List<aldeLia.geomPointItem> PNT = new System.Collections.Generic.List<aldeLia.geomPointItem>();
+            foreach (aldeLia.geomPointItem pnti in pnt)
             {
                 // The object's own points are never treated as deleted. Only owner points merged
                 // below can carry the flag.
@@ -261,14 +261,14 @@ namespace xmlKPT
             //Если есть родительский объект (точки берём из него)
             if (OwnerObject != null)
             {
-                System.Collections.Generic.List<kiCommonType.geomPointItem> existsgeompoints = new System.Collections.Generic.List<kiCommonType.geomPointItem>();
-                kiCommonType.geomPointItem[] points = kiCommonType.geomPointItem.GetObjectPoints(OwnerObject.Id, true);
+                System.Collections.Generic.List<aldeLia.geomPointItem> existsgeompoints = new System.Collections.Generic.List<aldeLia.geomPointItem>();
+                aldeLia.geomPointItem[] points = aldeLia.geomPointItem.GetObjectPoints(OwnerObject.Id, true);
                 if (points.Length > 0)
                 {
                     for (int i = 0; i < points.Length; i++)
                     {
-                        kiCommonType.geomPointItem point = points[i];
-                        kiCommonType.geomPointItem linkedpoint = null;
+                        aldeLia.geomPointItem point = points[i];
+                        aldeLia.geomPointItem linkedpoint = null;
                         point.pntStatus = kiCommonType.geomPointStatus.New;
                         // Only owner points marked deleted are merged in; the rest are skipped.
                         // Every owner point still has its status overwritten to New before this
@@ -333,7 +333,7 @@ namespace xmlKPT
             int sunum = 0;
             // The loop iterates a snapshot of the merged list, with deleted points already in
             // place.
-            foreach (kiCommonType.geomPointItem pnti in PNT.ToArray())
+            foreach (aldeLia.geomPointItem pnti in PNT.ToArray())
             {
                 if (!pnti.pntIsDel) sunum++;
                 if (firstpoint)
@@ -555,12 +555,12 @@ namespace xmlKPT
             System.Xml.XmlNode Spatial = Doc.CreateElement("SpatialElement");
 
             //Существующие точки
-            System.Collections.Generic.List<kiCommonType.geomPointItem> PNT = new System.Collections.Generic.List<kiCommonType.geomPointItem>();
+            System.Collections.Generic.List<aldeLia.geomPointItem> PNT = new System.Collections.Generic.List<aldeLia.geomPointItem>();
             //Существующие линии
             System.Collections.Generic.List<kiCommonType.geomSegmentItem> LINE = new System.Collections.Generic.List<kiCommonType.geomSegmentItem>();
 
 
-            foreach (kiCommonType.geomPointItem pnti in co.Points)
+            foreach (aldeLia.geomPointItem pnti in co.Points)
             {
                 // The contour's own points have the deleted flag cleared. These are the same
                 // objects held by the contour, so the change persists after this call.
@@ -583,14 +583,14 @@ namespace xmlKPT
             //Если есть родительский объект (точки берём из него)
             if ((OwnerObject != null) & (!newcontur))
             {
-                System.Collections.Generic.List<kiCommonType.geomPointItem> existsgeompoints = new System.Collections.Generic.List<kiCommonType.geomPointItem>();
-                kiCommonType.geomPointItem[] points = kiCommonType.geomPointItem.GetObjectPoints(OwnerObject.Id, true);
+                System.Collections.Generic.List<aldeLia.geomPointItem> existsgeompoints = new System.Collections.Generic.List<aldeLia.geomPointItem>();
+                aldeLia.geomPointItem[] points = aldeLia.geomPointItem.GetObjectPoints(OwnerObject.Id, true);
                 if (points.Length > 0)
                 {
                     for (int i = 0; i < points.Length; i++)
                     {
-                        kiCommonType.geomPointItem point = points[i];
-                        kiCommonType.geomPointItem linkedpoint = null;
+                        aldeLia.geomPointItem point = points[i];
+                        aldeLia.geomPointItem linkedpoint = null;
                         point.pntStatus = kiCommonType.geomPointStatus.New;
                         if (point.pntIsDel)
                         {
@@ -645,7 +645,7 @@ namespace xmlKPT
             //Новые точки
             int firstnum = 0;
             int sunum = 0;
-            foreach (kiCommonType.geomPointItem pnti in PNT)
+            foreach (aldeLia.geomPointItem pnti in PNT)
             {
                 sunum++;
                 if (firstpoint)
@@ -837,11 +837,11 @@ namespace xmlKPT
             System.Xml.XmlNode Spatial = Doc.CreateElement("SpatialElement");
 
             //Существующие точки
-            System.Collections.Generic.List<kiCommonType.geomPointItem> PNT = new System.Collections.Generic.List<kiCommonType.geomPointItem>();
+            System.Collections.Generic.List<aldeLia.geomPointItem> PNT = new System.Collections.Generic.List<aldeLia.geomPointItem>();
             //Существующие линии
             System.Collections.Generic.List<kiCommonType.geomSegmentItem> LINE = new System.Collections.Generic.List<kiCommonType.geomSegmentItem>();
 
-            foreach (kiCommonType.geomPointItem pnti in co.Points)
+            foreach (aldeLia.geomPointItem pnti in co.Points)
             {
                 // The contour's own points have the deleted flag cleared, on the objects held by
                 // the contour itself.
@@ -864,14 +864,14 @@ namespace xmlKPT
             //Если есть родительский объект (точки берём из него)
             if ((OwnerObject != null) & (!newcontur))
             {
-                System.Collections.Generic.List<kiCommonType.geomPointItem> existsgeompoints = new System.Collections.Generic.List<kiCommonType.geomPointItem>();
-                kiCommonType.geomPointItem[] points = kiCommonType.geomPointItem.GetObjectPoints(OwnerObject.Id, true);
+                System.Collections.Generic.List<aldeLia.geomPointItem> existsgeompoints = new System.Collections.Generic.List<aldeLia.geomPointItem>();
+                aldeLia.geomPointItem[] points = aldeLia.geomPointItem.GetObjectPoints(OwnerObject.Id, true);
                 if (points.Length > 0)
                 {
                     for (int i = 0; i < points.Length; i++)
                     {
-                        kiCommonType.geomPointItem point = points[i];
-                        kiCommonType.geomPointItem linkedpoint = null;
+                        aldeLia.geomPointItem point = points[i];
+                        aldeLia.geomPointItem linkedpoint = null;
                         point.pntStatus = kiCommonType.geomPointStatus.New;
                         if (point.pntIsDel)
                         {
@@ -924,7 +924,7 @@ namespace xmlKPT
             //Новые точки
             int firstnum = 0;
             int sunum = 0;
-            foreach (kiCommonType.geomPointItem pnti in PNT)
+            foreach (aldeLia.geomPointItem pnti in PNT)
             {
                 sunum++;
                 if (firstpoint)
@@ -1078,11 +1078,11 @@ namespace xmlKPT
             if (co.cnTypeContour == kiCommonType.geomContourType.Part_Границы) typeun = "2";
             AddAttribute(Doc, Spatial, "Underground", typeun);
             //Существующие точки
-            System.Collections.Generic.List<kiCommonType.geomPointItem> PNT = new System.Collections.Generic.List<kiCommonType.geomPointItem>();
+            System.Collections.Generic.List<aldeLia.geomPointItem> PNT = new System.Collections.Generic.List<aldeLia.geomPointItem>();
             //Существующие линии
             System.Collections.Generic.List<kiCommonType.geomSegmentItem> LINE = new System.Collections.Generic.List<kiCommonType.geomSegmentItem>();
 
-            foreach (kiCommonType.geomPointItem pnti in co.Points)
+            foreach (aldeLia.geomPointItem pnti in co.Points)
             {
                 // The contour's own points have the deleted flag cleared, on the objects held by
                 // the contour itself.
@@ -1105,14 +1105,14 @@ namespace xmlKPT
             //Если есть родительский объект (точки берём из него)
             if ((OwnerObject != null) & (!newcontur))
             {
-                System.Collections.Generic.List<kiCommonType.geomPointItem> existsgeompoints = new System.Collections.Generic.List<kiCommonType.geomPointItem>();
-                kiCommonType.geomPointItem[] points = kiCommonType.geomPointItem.GetObjectPoints(OwnerObject.Id, true);
+                System.Collections.Generic.List<aldeLia.geomPointItem> existsgeompoints = new System.Collections.Generic.List<aldeLia.geomPointItem>();
+                aldeLia.geomPointItem[] points = aldeLia.geomPointItem.GetObjectPoints(OwnerObject.Id, true);
                 if (points.Length > 0)
                 {
                     for (int i = 0; i < points.Length; i++)
                     {
-                        kiCommonType.geomPointItem point = points[i];
-                        kiCommonType.geomPointItem linkedpoint = null;
+                        aldeLia.geomPointItem point = points[i];
+                        aldeLia.geomPointItem linkedpoint = null;
                         point.pntStatus = kiCommonType.geomPointStatus.New;
                         if (point.pntIsDel)
                         {
@@ -1163,7 +1163,7 @@ namespace xmlKPT
             // spunit numbers every unit in list order. It does not restart per ring, so SuNmb
             // keeps rising across rings.
             int spunit = 0;
-            foreach (kiCommonType.geomPointItem pnti in PNT)
+            foreach (aldeLia.geomPointItem pnti in PNT)
             {
                 sunum++;
                 spunit++;
@@ -1292,19 +1292,19 @@ namespace xmlKPT
             AddAttribute(Doc, Spatial, "Underground", typeun);
 
 
-            kiCommonType.geomPointItem[] pnt;
+            aldeLia.geomPointItem[] pnt;
             if (obj != null)
             {
-                pnt = kiCommonType.geomPointItem.GetObjectPoints(obj.Id, true);
+                pnt = aldeLia.geomPointItem.GetObjectPoints(obj.Id, true);
             }
             else
             {
-                pnt = kiCommonType.geomPointItem.GetObjectPartPoints(part.Id, true);
+                pnt = aldeLia.geomPointItem.GetObjectPartPoints(part.Id, true);
             }
 
             //Существующие точки
-            System.Collections.Generic.List<kiCommonType.geomPointItem> PNT = new System.Collections.Generic.List<kiCommonType.geomPointItem>();
-            foreach (kiCommonType.geomPointItem pnti in pnt)
+            System.Collections.Generic.List<aldeLia.geomPointItem> PNT = new System.Collections.Generic.List<aldeLia.geomPointItem>();
+            foreach (aldeLia.geomPointItem pnti in pnt)
             {
                 // The object's own points are never treated as deleted; only owner points merged
                 // below can be.
@@ -1320,14 +1320,14 @@ namespace xmlKPT
             //Если есть родительский объект (точки берём из него)
             if (OwnerObject != null)
             {
-                System.Collections.Generic.List<kiCommonType.geomPointItem> existsgeompoints = new System.Collections.Generic.List<kiCommonType.geomPointItem>();
-                kiCommonType.geomPointItem[] points = kiCommonType.geomPointItem.GetObjectPoints(OwnerObject.Id, true);
+                System.Collections.Generic.List<aldeLia.geomPointItem> existsgeompoints = new System.Collections.Generic.List<aldeLia.geomPointItem>();
+                aldeLia.geomPointItem[] points = aldeLia.geomPointItem.GetObjectPoints(OwnerObject.Id, true);
                 if (points.Length > 0)
                 {
                     for (int i = 0; i < points.Length; i++)
                     {
-                        kiCommonType.geomPointItem point = points[i];
-                        kiCommonType.geomPointItem linkedpoint = null;
+                        aldeLia.geomPointItem point = points[i];
+                        aldeLia.geomPointItem linkedpoint = null;
                         point.pntStatus = kiCommonType.geomPointStatus.New;
                         if (point.pntIsDel)
                         {
@@ -1385,7 +1385,7 @@ namespace xmlKPT
             int spunit = 0;
             // The loop iterates a snapshot of the merged list. spunit counts every unit, deleted
             // or not, while sunum counts only the rest.
-            foreach (kiCommonType.geomPointItem pnti in PNT.ToArray())
+            foreach (aldeLia.geomPointItem pnti in PNT.ToArray())
             {
                 if (!pnti.pntIsDel)
                 { sunum++; }
@@ -1672,7 +1672,7 @@ namespace xmlKPT
 
 
             //Существующие точки
-            System.Collections.Generic.List<kiCommonType.geomPointItem> PNT = new System.Collections.Generic.List<kiCommonType.geomPointItem>();
+            System.Collections.Generic.List<aldeLia.geomPointItem> PNT = new System.Collections.Generic.List<aldeLia.geomPointItem>();
             //Существующие линии
             System.Collections.Generic.List<kiCommonType.geomSegmentItem> LINE = new System.Collections.Generic.List<kiCommonType.geomSegmentItem>();
 
@@ -1691,7 +1691,7 @@ namespace xmlKPT
                 // becomes one SpatialElement.
                 conturi.FillContours();
                 //Обрабатываем все массивы
-                foreach (kiCommonType.geomEasyContour geasyc in conturi.cnEasyContours)
+                foreach (aldeLia.geomEasyContour geasyc in conturi.cnEasyContours)
                 {
                     // Ok turns true only when at least one easy contour exists, so a set of
                     // contours without rings attaches nothing.
@@ -1703,7 +1703,7 @@ namespace xmlKPT
                     if (conturi.cnTypeContour == kiCommonType.geomContourType.Part_Границы) typeun = "2";
                     AddAttribute(Doc, SpatialElement, "Underground", typeun);
                     PNT.Clear();
-                    foreach (kiCommonType.geomPointItem point in geasyc.PointArray)
+                    foreach (aldeLia.geomPointItem point in geasyc.PointArray)
                         PNT.Add(point);
                     // For contour kind 1 the first point is repeated at the end to close the ring.
                     // PointArray must then be non-empty.
@@ -1713,7 +1713,7 @@ namespace xmlKPT
                     }
                     // SuNmb restarts at 1 for every SpatialElement.
                     int sunum = 1;
-                    foreach (kiCommonType.geomPointItem pnti in PNT)
+                    foreach (aldeLia.geomPointItem pnti in PNT)
                     {
                         System.Xml.XmlNode SpelementUnit = Doc.CreateElement("SpelementUnit");
                         if (conturi.cnVidContour == kiCommonType.geomContourVid.Окружность)
@@ -1781,9 +1781,9 @@ namespace xmlKPT
                         AddAttribute(Doc, DeleteContours, "NumberRecord", oldcii.cnNumberRecord, true);
                         oldcii.FillContours();
                         Boolean kick = false;
-                        foreach (kiCommonType.geomEasyContour geasyc in oldcii.cnEasyContours)
+                        foreach (aldeLia.geomEasyContour geasyc in oldcii.cnEasyContours)
                         {
-                            foreach (kiCommonType.geomPointItem geompointold in geasyc.PointArray)
+                            foreach (aldeLia.geomPointItem geompointold in geasyc.PointArray)
                             {
                                 System.Xml.XmlNode OldOrdinate = Doc.CreateElement("OldOrdinate");
                                 kick = true;

@@ -3,6 +3,7 @@
 using System;
 using System.Xml;
 using kiCommonType;
+using aldeLia;
 
 #endregion
 

@@ -33,7 +33,7 @@ namespace xmlKPT
                 cz++;
                 bool add = false;
 
-                kCS.geomPointItem[] gpis = kCS.geomPointItem.GetObjectPoints(zczu.Id, true);
+                aldeLia.geomPointItem[] gpis = aldeLia.geomPointItem.GetObjectPoints(zczu.Id, true);
 
                 XmlNode xgeopoint = this.Doc.CreateElement("GeopointOpred");
                 
@@ -43,7 +43,7 @@ namespace xmlKPT
                 xgeopoint.AppendChild(xobjuslid);
                 
                 
-                foreach (CM.geomPointItem pnt in gpis)
+                foreach (aldeLia.geomPointItem pnt in gpis)
                 {
                     XmlNode xMethods = this.Doc.CreateElement("Methods");
                     XmlNode xgeopoint1 = this.Doc.CreateElement("GeopointOpred");
@@ -76,7 +76,7 @@ namespace xmlKPT
                     nd++;
                     bool add1 = false;
 
-                    kCS.geomPointItem[] gpis1 = kCS.geomPointItem.GetObjectPartPoints(part.Id, true);
+                    aldeLia.geomPointItem[] gpis1 = aldeLia.geomPointItem.GetObjectPartPoints(part.Id, true);
 
                     XmlNode xgeopoint2 = this.Doc.CreateElement("GeopointOpred");
                     XmlNode xobjuslid1 = this.Doc.CreateElement("VellenixlNumberDefinition");
@@ -85,7 +85,7 @@ namespace xmlKPT
                     xobjuslid1.InnerText = zczu.zuVellenixlNumber+"/"+part.partNumberRecord;
                     xgeopoint2.AppendChild(xobjuslid1);
                     
-                    foreach (CM.geomPointItem pnt in gpis1)
+                    foreach (aldeLia.geomPointItem pnt in gpis1)
                     {
                         XmlNode xMethods = this.Doc.CreateElement("Methods");
                         XmlNode xgeopoint3 = this.Doc.CreateElement("GeopointOpred");
@@ -128,8 +128,8 @@ namespace xmlKPT
             foreach (kCS.ALLObjectInfoItem zczu in zc)
             {
                 List<string> list = new List<string>();               
-                kCS.geomPointItem[] gpc = kCS.geomPointItem.GetObjectPoints(zczu.Id, true);
-                foreach (kCS.geomPointItem gp in gpc)
+                aldeLia.geomPointItem[] gpc = aldeLia.geomPointItem.GetObjectPoints(zczu.Id, true);
+                foreach (aldeLia.geomPointItem gp in gpc)
                 {
                     // A fresh element is built for every point but appended only when its formula
                     // is new.
@@ -171,8 +171,8 @@ namespace xmlKPT
                 {
                     // Deduplication is per part, not per parcel.
                     List<string> list = new List<string>();
-                    kCS.geomPointItem[] gpc = kCS.geomPointItem.GetObjectPartPoints(part.Id, true);
-                    foreach (kCS.geomPointItem gp in gpc)
+                    aldeLia.geomPointItem[] gpc = aldeLia.geomPointItem.GetObjectPartPoints(part.Id, true);
+                    foreach (aldeLia.geomPointItem gp in gpc)
                     {
                         XmlNode Tochn_Point = this.Doc.CreateElement("TochnGeopointsSubParcel");
                         XmlNode XMLgpc = this.Doc.CreateElement("VellenixlNumberDefinition");

@@ -1,4 +1,5 @@
 using kiCommonType;
+using aldeLia;
 
 namespace xmlKPT
 {

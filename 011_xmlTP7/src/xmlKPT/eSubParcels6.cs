@@ -366,18 +366,18 @@ namespace xmlKPT
                         ifExistParent = true;
                         // If several parent parts share the record number, the last one's point
                         // count wins.
-                        ptrsParent = kiCommonType.geomPointItem.
+                        ptrsParent = aldeLia.geomPointItem.
                            GetObjectPartPoints(cz_parent.Id, true).Length;
                     }
                 }
                 bool is_full = true;
                 // контура ЧЗУ
-                kiCommonType.geomPointItem[] points_chzu =
-                        kiCommonType.geomPointItem.
+                aldeLia.geomPointItem[] points_chzu =
+                        aldeLia.geomPointItem.
                         GetObjectPartPoints(cz.Id, true);
-                ptrs = kiCommonType.geomPointItem.
+                ptrs = aldeLia.geomPointItem.
                            GetObjectPartPoints(cz.Id, true).Length;
-                foreach (kiCommonType.geomPointItem pnt in points_chzu)
+                foreach (aldeLia.geomPointItem pnt in points_chzu)
                 {
                     // A part counts as unchanged only if every point carries the repeatCoord flag.
                     // A part with no points at all also counts as unchanged, provided the point
@@ -600,18 +600,18 @@ namespace xmlKPT
                     if (cz_parent.partNumberRecord == cz.partNumberRecord)
                     {
                         ifExistParent = true;
-                        ptrsParent = kiCommonType.geomPointItem.
+                        ptrsParent = aldeLia.geomPointItem.
                            GetObjectPartPoints(cz_parent.Id, true).Length;
                     }
                 }
                 bool is_full = true;
                 // контура ЧЗУ
-                kiCommonType.geomPointItem[] points_chzu =
-                        kiCommonType.geomPointItem.
+                aldeLia.geomPointItem[] points_chzu =
+                        aldeLia.geomPointItem.
                         GetObjectPartPoints(cz.Id, true);
-                ptrs = kiCommonType.geomPointItem.
+                ptrs = aldeLia.geomPointItem.
                            GetObjectPartPoints(cz.Id, true).Length;
-                foreach (kiCommonType.geomPointItem pnt in points_chzu)
+                foreach (aldeLia.geomPointItem pnt in points_chzu)
                 {
                     if ((pnt.pntStatus & kiCommonType.geomPointStatus.repeatCoord)
                             != kiCommonType.geomPointStatus.repeatCoord) is_full = false;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Xml;
 using System.IO;
 using kiCommonType;
+using aldeLia;
 using ellaLix;
 using System.Windows.Forms;
 using xmlType;

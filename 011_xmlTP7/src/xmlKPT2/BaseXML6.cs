@@ -26,7 +26,7 @@ namespace xmlKPT2
         /// <param name="value">значение</param>
         /// <param name="notnull">обязательно</param>
 
-        protected void AddAttribute(System.Xml.XmlDocument xmlFile, XmlNode xn, string name, string value, bool notnull)
+        protected void AddAttribute(System.Xml.XmlDocument xmlFile, XmlNode xn, string name, string value, bool notnull = false)
         {
             // The notnull flag is not used; the attribute is always added, even with a null or
             // empty value.
@@ -58,7 +58,7 @@ namespace xmlKPT2
 		/// <param name="_name">Имя тега</param>
         /// <param name="_value">Значение</param>
 		/// <param name="_required">Обязательно</param>
-        protected void AddNode(System.Xml.XmlDocument xmlFile, XmlNode _parent, string _name, string _value, bool _required)
+        protected void AddNode(System.Xml.XmlDocument xmlFile, XmlNode _parent, string _name, string _value, bool _required = true)
         {
             XmlNode incopy = xmlFile.CreateElement(_name);
             incopy.InnerText = _value;

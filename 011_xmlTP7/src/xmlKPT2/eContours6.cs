@@ -1,5 +1,6 @@
 using System;
 using kiCommonType;
+using aldeLia;
 using alvaVel;
 
 namespace xmlKPT2

@@ -30,9 +30,9 @@ namespace xmlKPT2
       XmlNode SpatialElement = doc.CreateElement("SpatialElement");
 
       // Пространственные данные
-      lEntity.geomPointItem[] arrP = obj != null ? lEntity.geomPointItem.GetObjectPoints(obj.Id, true) : lEntity.geomPointItem.GetObjectPartPoints(part.Id, true);
-      List<lEntity.geomPointItem> arrPC = new List<lEntity.geomPointItem>();
-      foreach (lEntity.geomPointItem g in arrP)
+      aldeLia.geomPointItem[] arrP = obj != null ? aldeLia.geomPointItem.GetObjectPoints(obj.Id, true) : aldeLia.geomPointItem.GetObjectPartPoints(part.Id, true);
+      List<aldeLia.geomPointItem> arrPC = new List<aldeLia.geomPointItem>();
+      foreach (aldeLia.geomPointItem g in arrP)
       {
         // All of the object's own points are marked as not deleted, so only points inserted from
         // the matching object can be written without coordinates.
@@ -52,7 +52,7 @@ namespace xmlKPT2
       int PointCount = 0;
 
       // The loop iterates a snapshot of the list.
-      foreach (lEntity.geomPointItem i in arrPC.ToArray())
+      foreach (aldeLia.geomPointItem i in arrPC.ToArray())
       {
         PointCount++;
 
@@ -234,9 +234,9 @@ namespace xmlKPT2
       XmlNode SpatialElement = doc.CreateElement("SpatialElement");
 
       // Пространственные данные
-      lEntity.geomPointItem[] arrP = obj != null ? lEntity.geomPointItem.GetObjectPoints(obj.Id, true) : lEntity.geomPointItem.GetObjectPartPoints(part.Id, true);
-      List<lEntity.geomPointItem> arrPC = new List<lEntity.geomPointItem>();
-      foreach (lEntity.geomPointItem g in arrP)
+      aldeLia.geomPointItem[] arrP = obj != null ? aldeLia.geomPointItem.GetObjectPoints(obj.Id, true) : aldeLia.geomPointItem.GetObjectPartPoints(part.Id, true);
+      List<aldeLia.geomPointItem> arrPC = new List<aldeLia.geomPointItem>();
+      foreach (aldeLia.geomPointItem g in arrP)
       {
         g.pntIsDel = false;
         arrPC.Add(g);
@@ -251,16 +251,16 @@ namespace xmlKPT2
       //Линия обхода
       if (objpart != null)
       {
-        List<lEntity.geomPointItem> arrPC1 = new List<lEntity.geomPointItem>();
-        lEntity.geomPointItem[] arrP1 = lEntity.geomPointItem.GetObjectPoints(objpart.Id, true);
+        List<aldeLia.geomPointItem> arrPC1 = new List<aldeLia.geomPointItem>();
+        aldeLia.geomPointItem[] arrP1 = aldeLia.geomPointItem.GetObjectPoints(objpart.Id, true);
         if (arrP1.Length > 0)
         {
           for (int l = 0; l < arrP1.Length; l++)
           {
             // Every point of the matching object has its status overwritten with pntEnd, whether
             // or not it is deleted. These point items are changed in place.
-            lEntity.geomPointItem p = arrP1[l];
-            lEntity.geomPointItem fafter = null;
+            aldeLia.geomPointItem p = arrP1[l];
+            aldeLia.geomPointItem fafter = null;
             p.pntStatus = lEntity.geomPointStatus.pntEnd;
             if (p.pntIsDel)
             {
@@ -323,7 +323,7 @@ namespace xmlKPT2
       int IndexMainP = 0;
       int PointCount = 0;
 
-      foreach (lEntity.geomPointItem i in arrPC.ToArray())
+      foreach (aldeLia.geomPointItem i in arrPC.ToArray())
       {
         // Deleted points are left out of PointCount, so IndexMainP and the border numbers count
         // only points that carry coordinates.
@@ -530,9 +530,9 @@ namespace xmlKPT2
       XmlNode SpatialElement = doc.CreateElement("SpatialElement");
 
       // Пространственные данные
-      List<lEntity.geomPointItem> arrP = new List<lEntity.geomPointItem>();
+      List<aldeLia.geomPointItem> arrP = new List<aldeLia.geomPointItem>();
       List<lEntity.geomSegmentItem> arrS = new List<lEntity.geomSegmentItem>();
-      foreach (lEntity.geomPointItem g in co.Points)
+      foreach (aldeLia.geomPointItem g in co.Points)
       {
         g.pntIsDel = false;
         arrP.Add(g);
@@ -548,14 +548,14 @@ namespace xmlKPT2
       // contour with a matching object.
       if (objpart != null & !newcontur)
       {
-        List<lEntity.geomPointItem> arrPC1 = new List<lEntity.geomPointItem>();
-        lEntity.geomPointItem[] arrP1 = lEntity.geomPointItem.GetObjectPoints(objpart.Id, true);
+        List<aldeLia.geomPointItem> arrPC1 = new List<aldeLia.geomPointItem>();
+        aldeLia.geomPointItem[] arrP1 = aldeLia.geomPointItem.GetObjectPoints(objpart.Id, true);
         if (arrP1.Length > 0)
         {
           for (int l = 0; l < arrP1.Length; l++)
           {
-            lEntity.geomPointItem p = arrP1[l];
-            lEntity.geomPointItem fafter = null;
+            aldeLia.geomPointItem p = arrP1[l];
+            aldeLia.geomPointItem fafter = null;
             if (l == 283)
             {
               p.pntStatus = lEntity.geomPointStatus.pntEnd;
@@ -611,7 +611,7 @@ namespace xmlKPT2
       int IndexMainP = 0;
       int PointCount = 0;
 
-      foreach (lEntity.geomPointItem i in arrP)
+      foreach (aldeLia.geomPointItem i in arrP)
       {
         // Unlike the object overloads, this count includes deleted points, so IndexMainP counts
         // them too.
@@ -801,9 +801,9 @@ namespace xmlKPT2
       XmlNode SpatialElement = doc.CreateElement("SpatialElement");
 
       // Пространственные данные
-      List<lEntity.geomPointItem> arrP = new List<lEntity.geomPointItem>();
+      List<aldeLia.geomPointItem> arrP = new List<aldeLia.geomPointItem>();
       List<lEntity.geomSegmentItem> arrS = new List<lEntity.geomSegmentItem>();
-      foreach (lEntity.geomPointItem g in co.Points)
+      foreach (aldeLia.geomPointItem g in co.Points)
       {
         g.pntIsDel = false;
         arrP.Add(g);
@@ -819,14 +819,14 @@ namespace xmlKPT2
       // SpelementUnit elements.
       if (objpart != null & !newcontur)
       {
-        List<lEntity.geomPointItem> arrPC1 = new List<lEntity.geomPointItem>();
-        lEntity.geomPointItem[] arrP1 = lEntity.geomPointItem.GetObjectPoints(objpart.Id, true);
+        List<aldeLia.geomPointItem> arrPC1 = new List<aldeLia.geomPointItem>();
+        aldeLia.geomPointItem[] arrP1 = aldeLia.geomPointItem.GetObjectPoints(objpart.Id, true);
         if (arrP1.Length > 0)
         {
           for (int l = 0; l < arrP1.Length; l++)
           {
-            lEntity.geomPointItem p = arrP1[l];
-            lEntity.geomPointItem fafter = null;
+            aldeLia.geomPointItem p = arrP1[l];
+            aldeLia.geomPointItem fafter = null;
 
             p.pntStatus = lEntity.geomPointStatus.pntEnd;
             if (p.pntIsDel)
@@ -874,7 +874,7 @@ namespace xmlKPT2
       int IndexMainP = 0;
       int PointCount = 0;
 
-      foreach (lEntity.geomPointItem i in arrP)
+      foreach (aldeLia.geomPointItem i in arrP)
       {
         PointCount++;
         if (firstPoint)
@@ -1032,9 +1032,9 @@ namespace xmlKPT2
         typeSu = "2";
       AddAttribute(doc, SpatialElement, "Underground", typeSu, false);
       // Пространственные данные
-      List<lEntity.geomPointItem> arrP = new List<lEntity.geomPointItem>();
+      List<aldeLia.geomPointItem> arrP = new List<aldeLia.geomPointItem>();
       List<lEntity.geomSegmentItem> arrS = new List<lEntity.geomSegmentItem>();
-      foreach (lEntity.geomPointItem g in co.Points)
+      foreach (aldeLia.geomPointItem g in co.Points)
       {
         g.pntIsDel = false;
         arrP.Add(g);
@@ -1048,14 +1048,14 @@ namespace xmlKPT2
       }
       if (objpart != null & !newcontur)
       {
-        List<lEntity.geomPointItem> arrPC1 = new List<lEntity.geomPointItem>();
-        lEntity.geomPointItem[] arrP1 = lEntity.geomPointItem.GetObjectPoints(objpart.Id, true);
+        List<aldeLia.geomPointItem> arrPC1 = new List<aldeLia.geomPointItem>();
+        aldeLia.geomPointItem[] arrP1 = aldeLia.geomPointItem.GetObjectPoints(objpart.Id, true);
         if (arrP1.Length > 0)
         {
           for (int l = 0; l < arrP1.Length; l++)
           {
-            lEntity.geomPointItem p = arrP1[l];
-            lEntity.geomPointItem fafter = null;
+            aldeLia.geomPointItem p = arrP1[l];
+            aldeLia.geomPointItem fafter = null;
             p.pntStatus = lEntity.geomPointStatus.pntEnd;
             if (p.pntIsDel)
             {
@@ -1103,7 +1103,7 @@ namespace xmlKPT2
       int PointCount = 0;
       int psu = 0;
 
-      foreach (lEntity.geomPointItem i in arrP)
+      foreach (aldeLia.geomPointItem i in arrP)
       {
         // psu is not reset between contours, so SuNmb keeps running across the whole object. The
         // closing copy reuses the SuNmb of the first point of its contour.
@@ -1231,9 +1231,9 @@ namespace xmlKPT2
         typeSu = "2";
       AddAttribute(doc, SpatialElement, "Underground", typeSu, false);
       // Пространственные данные
-      lEntity.geomPointItem[] arrP = obj != null ? lEntity.geomPointItem.GetObjectPoints(obj.Id, true) : lEntity.geomPointItem.GetObjectPartPoints(part.Id, true);
-      List<lEntity.geomPointItem> arrPC = new List<lEntity.geomPointItem>();
-      foreach (lEntity.geomPointItem g in arrP)
+      aldeLia.geomPointItem[] arrP = obj != null ? aldeLia.geomPointItem.GetObjectPoints(obj.Id, true) : aldeLia.geomPointItem.GetObjectPartPoints(part.Id, true);
+      List<aldeLia.geomPointItem> arrPC = new List<aldeLia.geomPointItem>();
+      foreach (aldeLia.geomPointItem g in arrP)
       {
         g.pntIsDel = false;
         arrPC.Add(g);
@@ -1246,14 +1246,14 @@ namespace xmlKPT2
       //Линия обхода
       if (objpart != null)
       {
-        List<lEntity.geomPointItem> arrPC1 = new List<lEntity.geomPointItem>();
-        lEntity.geomPointItem[] arrP1 = lEntity.geomPointItem.GetObjectPoints(objpart.Id, true);
+        List<aldeLia.geomPointItem> arrPC1 = new List<aldeLia.geomPointItem>();
+        aldeLia.geomPointItem[] arrP1 = aldeLia.geomPointItem.GetObjectPoints(objpart.Id, true);
         if (arrP1.Length > 0)
         {
           for (int l = 0; l < arrP1.Length; l++)
           {
-            lEntity.geomPointItem p = arrP1[l];
-            lEntity.geomPointItem fafter = null;
+            aldeLia.geomPointItem p = arrP1[l];
+            aldeLia.geomPointItem fafter = null;
             p.pntStatus = lEntity.geomPointStatus.pntEnd;
             if (p.pntIsDel)
             {
@@ -1308,7 +1308,7 @@ namespace xmlKPT2
       int PointCount = 0;
       int psu = 0;
 
-      foreach (lEntity.geomPointItem i in arrPC.ToArray())
+      foreach (aldeLia.geomPointItem i in arrPC.ToArray())
       {
         psu++;
         // Only non-deleted points count toward IndexMainP. SuNmb, by contrast, counts every point.
@@ -1563,7 +1563,7 @@ namespace xmlKPT2
         }
       }
 
-      List<lEntity.geomPointItem> arrP = new List<lEntity.geomPointItem>();
+      List<aldeLia.geomPointItem> arrP = new List<aldeLia.geomPointItem>();
       List<lEntity.geomSegmentItem> arrS = new List<lEntity.geomSegmentItem>();
       Ok = false;
       foreach (lEntity.geomContourItem co in conts)
@@ -1584,7 +1584,7 @@ namespace xmlKPT2
         // simple contours it produces.
         co.FillContours();
 
-        foreach (lEntity.geomEasyContour c in co.cnEasyContours)
+        foreach (aldeLia.geomEasyContour c in co.cnEasyContours)
         {
           // Ok is set as soon as any simple contour exists, even if that contour has no points.
           Ok = true;
@@ -1599,7 +1599,7 @@ namespace xmlKPT2
           // arrP is shared across simple contours, so it is cleared each time to keep points from
           // one ring out of the next.
           arrP.Clear();
-          foreach (lEntity.geomPointItem g in c.PointArray)
+          foreach (aldeLia.geomPointItem g in c.PointArray)
             arrP.Add(g);
 
           // A closed contour repeats its first point at the end so the ring is explicit. For
@@ -1611,7 +1611,7 @@ namespace xmlKPT2
           }
 
           int psu = 1;
-          foreach (lEntity.geomPointItem i in arrP)
+          foreach (aldeLia.geomPointItem i in arrP)
           {
             XmlNode SpelementUnit = doc.CreateElement("SpelementUnit");
 
@@ -1687,9 +1687,9 @@ namespace xmlKPT2
             AddAttribute(doc, Cont, "NumberRecord", co.cnNumberRecord, true);
             co.FillContours();
             bool isdel2 = false;
-            foreach (lEntity.geomEasyContour c in co.cnEasyContours)
+            foreach (aldeLia.geomEasyContour c in co.cnEasyContours)
             {
-              foreach (lEntity.geomPointItem i in c.PointArray)
+              foreach (aldeLia.geomPointItem i in c.PointArray)
               {
                 XmlNode OldOrd = doc.CreateElement("OldOrdinate");
                 isdel2 = true;

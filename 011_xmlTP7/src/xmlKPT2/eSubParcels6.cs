@@ -3,6 +3,7 @@ namespace xmlKPT2
   using System;
   using System.Xml;
   using kiCommonType;
+  using aldeLia;
 
   using xmlKPT;
 

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Data;
 using kiCommonType;
+using aldeLia;
 using alvaVel;
 using System.IO;
 using System.Drawing.Imaging;
@@ -22,7 +23,7 @@ namespace xmlKP_v4
         /// This always appends the attribute, even when value is null or empty, so the attribute is
         /// present in the output either way.
         /// </summary>
-        protected void AddAttribute(XmlDocument xmlFile, XmlNode xn, string name, string value, bool notnull)
+        protected void AddAttribute(XmlDocument xmlFile, XmlNode xn, string name, string value, bool notnull = false)
         {
             XmlAttribute newatt = xn.Attributes.Append(xmlFile.CreateAttribute(name));
             newatt.Value = value;

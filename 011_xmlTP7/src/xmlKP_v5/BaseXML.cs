@@ -7,6 +7,7 @@ using System.Security.Cryptography;
 using System.Xml;
 
 using kiCommonType;
+using aldeLia;
 
 namespace xmlKP_v5
 {
@@ -22,7 +23,7 @@ namespace xmlKP_v5
         private XmlNode _node;
         private XmlDocument _doc;
 
-        protected void AddAttribute(XmlDocument xmlFile, XmlNode xn, string name, string value, bool notnull)
+        protected void AddAttribute(XmlDocument xmlFile, XmlNode xn, string name, string value, bool notnull = false)
         {
             // The notnull parameter does not change the result; the attribute is always written,
             // even when value is empty.

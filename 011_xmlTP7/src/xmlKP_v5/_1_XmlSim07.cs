@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Security.Cryptography;
 using kiCommonType;
+using aldeLia;
 using Ionic.Zip;
 
 namespace xmlKP_v5

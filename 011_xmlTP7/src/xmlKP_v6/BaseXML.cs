@@ -17,7 +17,7 @@ namespace xmlKP_v6
         /// The notnull flag is not consulted; the attribute is always added, even with a null or
         /// empty value.
         /// </summary>
-        protected void AddAttribute(XmlDocument xmlFile, XmlNode xn, String name, String value, Boolean notnull)
+        protected void AddAttribute(XmlDocument xmlFile, XmlNode xn, String name, String value, Boolean notnull = false)
         {
             XmlAttribute a = xn.Attributes.Append(xmlFile.CreateAttribute(name));
             a.Value = value;
@@ -417,9 +417,9 @@ namespace xmlKP_v6
 
             // When obj is null the part must be non-null; points are taken either for the whole
             // object or for the part.
-            kiCommonType.geomPointItem[] pnts = obj != null ? kiCommonType.geomPointItem.GetObjectPoints(obj.Id, true) : kiCommonType.geomPointItem.GetObjectPartPoints(part.Id, true);
+            aldeLia.geomPointItem[] pnts = obj != null ? aldeLia.geomPointItem.GetObjectPoints(obj.Id, true) : aldeLia.geomPointItem.GetObjectPartPoints(part.Id, true);
             int suNumb = 1;
-            foreach (kiCommonType.geomPointItem r in pnts)
+            foreach (aldeLia.geomPointItem r in pnts)
             {
                 XmlNode spatialelementunit = Doc.CreateElement("Spa1", "SpelementUnit", "urn://x-artefacts-rosreestr-ru/commons/complex-types/entity-spatial/1.0.2");
                 AddAttribute(Doc, spatialelementunit, "TypeUnit", "Точка", false);
@@ -522,8 +522,8 @@ namespace xmlKP_v6
                 int suNumb = 1;
                 XmlNode spatialelement = Doc.CreateElement("Spa2", "SpatialElement", "urn://x-artefacts-rosreestr-ru/commons/complex-types/entity-spatial/2.0.1");
 
-                kiCommonType.geomPointItem[] pnts = ctr.Points;
-                foreach (kiCommonType.geomPointItem r in pnts)
+                aldeLia.geomPointItem[] pnts = ctr.Points;
+                foreach (aldeLia.geomPointItem r in pnts)
                 {
                     XmlNode spatialelementunit = Doc.CreateElement("Spa2", "SpelementUnit", "urn://x-artefacts-rosreestr-ru/commons/complex-types/entity-spatial/2.0.1");
                     AddAttribute(Doc, spatialelementunit, "TypeUnit", "Точка", false);

@@ -19,7 +19,7 @@ namespace xmlKP_v7
         /// указанным именем и значением.
         /// </summary>
         protected void AddAttribute(XmlDocument xmlFile, XmlNode xn, string name,
-                                    string value, bool notnull)
+                                    string value, bool notnull = false)
         {
             XmlAttribute at = xn.Attributes.Append(xmlFile.CreateAttribute(name)); 
             at.Value = value;

@@ -23,7 +23,7 @@ namespace xmlKP_v8
         /// <summary>
         /// Добавление аттрибутов
         /// </summary>
-        protected void AddAttribute(XmlDocument xmlFile, XmlNode xn, string name, string value, bool notnull)
+        protected void AddAttribute(XmlDocument xmlFile, XmlNode xn, string name, string value, bool notnull = false)
         {
             // The value is set even when it is null or empty, so the attribute is always written;
             // the notnull flag is not consulted.

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 using kiCommonType;
+using aldeLia;
 
 namespace xmlKP_v8
 {

@@ -6,6 +6,7 @@ using System.Xml.Serialization;
 using System.IO;
 
 using kiCommonType;
+using aldeLia;
 using Ionic.Zip;
 
 

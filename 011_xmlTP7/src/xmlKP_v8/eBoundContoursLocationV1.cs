@@ -1,6 +1,7 @@
 using System;
 using System.Xml;
 using kiCommonType;
+using aldeLia;
 
 namespace xmlKP_v8
 {

@@ -1,6 +1,7 @@
 namespace xmlMP
 {
     using kiCommonType;
+    using aldeLia;
     using System;
     using System.Collections.Generic;
     using System.Windows.Forms;

@@ -1,6 +1,7 @@
 using System;
 using System.Xml;
 using kiCommonType;
+using aldeLia;
 using System.Collections.Generic;
 using alvaVel;
 using xmlType;

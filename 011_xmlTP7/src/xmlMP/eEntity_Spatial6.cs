@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Xml;
 using kiCommonType;
+using aldeLia;
 using System.Collections.Generic;
 
 namespace xmlMP

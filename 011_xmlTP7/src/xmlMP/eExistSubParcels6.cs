@@ -86,7 +86,7 @@ namespace xmlMP
                         }
                         else
                         {
-                            kiCommonType.geomPointItem[] pt = kiCommonType.geomPointItem.GetObjectPartPoints(part.Id, true);
+                            aldeLia.geomPointItem[] pt = aldeLia.geomPointItem.GetObjectPartPoints(part.Id, true);
                             // An outline needs at least three points; with fewer, the part is
                             // skipped and nothing is appended for it.
                             if (pt.Length > 2)

@@ -5,6 +5,7 @@ using System.Xml;
 using System.Windows.Forms;
 
 using kiCommonType;
+using aldeLia;
 
 namespace xmlMP
 {

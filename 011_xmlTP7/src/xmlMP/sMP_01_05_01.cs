@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Xml;
 using System.Windows.Forms;
 using kiCommonType;
+using aldeLia;
 using alvaVel;
 using xmlControl;
 
@@ -70,7 +71,7 @@ namespace xmlMP
         /// <summary>
         /// AddAttribute - добавляет аттрибут с именем name и значением value к узлу xn 
         /// </summary>
-        protected void AddAttribute(XmlDocument xmlFile, XmlNode xn, string name, string value, bool notnull)
+        protected void AddAttribute(XmlDocument xmlFile, XmlNode xn, string name, string value, bool notnull = false)
         {
             // Always adds the attribute, even when the value is empty; the last argument is not
             // read.
@@ -90,7 +91,7 @@ namespace xmlMP
         /// <summary>
         /// AddNode создает лист node в xmlFile и добавляет его к никоторой ноде parent
         /// </summary>
-        protected void AddNode(XmlDocument xmlFile, XmlNode _parent, string _name, string _value, bool _required)
+        protected void AddNode(XmlDocument xmlFile, XmlNode _parent, string _name, string _value, bool _required = true)
         {
             XmlNode node = xmlFile.CreateElement(_name);
             node.InnerText = _value;

@@ -5,6 +5,7 @@ using xmlType;
 using xmlMP;
 
 using kiCommonType;
+using aldeLia;
 using alvaVel;
 using System.Windows.Forms;
 

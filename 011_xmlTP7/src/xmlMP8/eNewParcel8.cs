@@ -2,6 +2,7 @@ using System;
 using System.Xml;
 using Ionic.Zip;
 using kiCommonType;
+using aldeLia;
  
 namespace xmlMP8
 {

@@ -3,6 +3,7 @@ using System.IO;
 using System.Xml;
 using xmlMP;
 using kiCommonType;
+using aldeLia;
 using System.Windows.Forms;
 
 namespace xmlMP8

@@ -22,7 +22,7 @@ namespace xmlMP8
         /// <summary>
         /// The notnull flag is not used; the attribute is always added, even with an empty value.
         /// </summary>
-        protected void AddAttribute(XmlDocument xmlFile, XmlNode xn, string name, string value, bool notnull)
+        protected void AddAttribute(XmlDocument xmlFile, XmlNode xn, string name, string value, bool notnull = false)
         {
             XmlAttribute __Att = xn.Attributes.Append(xmlFile.CreateAttribute(name));
             __Att.Value = value;
@@ -39,7 +39,7 @@ namespace xmlMP8
         /// An optional element is dropped only when its value is exactly empty; a null value still
         /// differs from String.Empty and is appended.
         /// </summary>
-        protected void AddNode(XmlDocument xmlFile, XmlNode _parent, string _name, string _value, bool _required)
+        protected void AddNode(XmlDocument xmlFile, XmlNode _parent, string _name, string _value, bool _required = true)
         {
             XmlNode xndoc = xmlFile.CreateElement(_name);
             xndoc.InnerText = _value;
@@ -236,12 +236,12 @@ namespace xmlMP8
                 List<string> l_method = new List<string>();
                 i++;
                 bool b = false;
-                kiCommonType.geomPointItem[] gpi = kiCommonType.geomPointItem.GetObjectPoints(z.Id, true);
+                aldeLia.geomPointItem[] gpi = aldeLia.geomPointItem.GetObjectPoints(z.Id, true);
                 XmlNode pntNode = Doc.CreateElement("GeopointOpred");
                 XmlNode VellenixlNumberDefinition = Doc.CreateElement("VellenixlNumberDefinition");
                 VellenixlNumberDefinition.InnerText = z.zuVellenixlNumber;
                 pntNode.AppendChild(VellenixlNumberDefinition);
-                foreach (kiCommonType.geomPointItem p in gpi)
+                foreach (aldeLia.geomPointItem p in gpi)
                 {
                     // A separate Methods wrapper is made for every new method, so each method gets
                     // its own Methods element.
@@ -273,13 +273,13 @@ namespace xmlMP8
                     List<string> l_method_par = new List<string>();
                     in_par++;
                     bool b_par = false;
-                    kiCommonType.geomPointItem[] gpi_par = kiCommonType.geomPointItem.GetObjectPartPoints(par.Id, true);
+                    aldeLia.geomPointItem[] gpi_par = aldeLia.geomPointItem.GetObjectPartPoints(par.Id, true);
                     XmlNode pntNode_par = Doc.CreateElement("GeopointOpred");
                     XmlNode VellenixlNumberDefinition_par = Doc.CreateElement("VellenixlNumberDefinition");
                     // Parts are identified as parcel number and part record joined by a slash.
                     VellenixlNumberDefinition_par.InnerText = z.zuVellenixlNumber + "/" + par.partNumberRecord;
                     pntNode_par.AppendChild(VellenixlNumberDefinition_par);
-                    foreach (kiCommonType.geomPointItem p in gpi_par)
+                    foreach (aldeLia.geomPointItem p in gpi_par)
                     {
                         XmlNode mtNode_par = Doc.CreateElement("Methods");
                         XmlNode methodNode_par = Doc.CreateElement("GeopointOpred");
@@ -323,8 +323,8 @@ namespace xmlMP8
                 // Duplicates are filtered per parcel, so the same formula can appear under
                 // different parcels.
                 List<string> tochn = new List<string>();
-                kiCommonType.geomPointItem[] gpi = kiCommonType.geomPointItem.GetObjectPoints(z.Id, true);
-                foreach (kiCommonType.geomPointItem p in gpi)
+                aldeLia.geomPointItem[] gpi = aldeLia.geomPointItem.GetObjectPoints(z.Id, true);
+                foreach (aldeLia.geomPointItem p in gpi)
                 {
                     XmlNode pntNode = Doc.CreateElement("TochnGeopointsParcel");
                     XmlNode VellenixlNumberDefinition = Doc.CreateElement("VellenixlNumberDefinition");
@@ -364,8 +364,8 @@ namespace xmlMP8
                     // Formula list resets for each part, so duplicates are removed within a part
                     // only.
                     List<string> tochnpart = new List<string>();
-                    kiCommonType.geomPointItem[] gpi = kiCommonType.geomPointItem.GetObjectPartPoints(par.Id, true);
-                    foreach (kiCommonType.geomPointItem p in gpi)
+                    aldeLia.geomPointItem[] gpi = aldeLia.geomPointItem.GetObjectPartPoints(par.Id, true);
+                    foreach (aldeLia.geomPointItem p in gpi)
                     {
                         XmlNode pntNode = Doc.CreateElement("TochnGeopointsSubParcel");
                         XmlNode VellenixlNumberDefinition = Doc.CreateElement("VellenixlNumberDefinition");

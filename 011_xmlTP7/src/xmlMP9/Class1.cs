@@ -5,6 +5,7 @@ using System.IO;
 using System.Xml.Serialization;
 using System.Xml;
 using kiCommonType;
+using aldeLia;
 using System.Windows.Forms;
 using alvaVel;
 using xmlControl;
@@ -590,7 +591,7 @@ namespace xmlMP9
                                     XmlNode xn,          // тэг узла 
                                     string name,         // имя атрибута
                                     string value,        // значение атрибута
-                                    bool notnull)        // требуется проверка на ненулевое значение
+                                    bool notnull = false)        // требуется проверка на ненулевое значение
         {
             // The notnull flag is ignored, so the attribute is always written, even with an empty
             // value.
@@ -616,7 +617,7 @@ namespace xmlMP9
                                XmlNode _parent,
                                string _name,
                                string _value,
-                               bool _required)
+                               bool _required = true)
         {
             XmlNode xn = xmlFile.CreateElement(_name);
             xn.InnerText = _value;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using kiCommonType;
+using aldeLia;
 using System;
 
 namespace xmlMP9

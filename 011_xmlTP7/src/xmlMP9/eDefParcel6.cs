@@ -1,6 +1,7 @@
 using System;
 using System.Xml;
 using kiCommonType;
+using aldeLia;
 using xmlType;
 using System.Collections.Generic;
 using System.Linq;

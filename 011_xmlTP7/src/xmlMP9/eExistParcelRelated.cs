@@ -1,4 +1,5 @@
 using kiCommonType;
+using aldeLia;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -640,7 +641,7 @@ namespace xmlMP9
                     // проверка на зем.участок обозначаемый в существующих границах
                     bool isZUDesText = false;
 
-                    geomPointItem[] pointsZacrepObj = kiCommonType.geomPointItem.GetObjectPoints(obj.Id, true);
+                    geomPointItem[] pointsZacrepObj = aldeLia.geomPointItem.GetObjectPoints(obj.Id, true);
                     foreach (geomPointItem gpia in pointsZacrepObj)
                     {
                         // Bit 1 of pntStatus on any point marks the parcel as designated within

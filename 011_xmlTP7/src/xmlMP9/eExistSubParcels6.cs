@@ -2,6 +2,7 @@ using System;
 using System.Xml;
 using System.Xml.Schema;
 using kiCommonType;
+using aldeLia;
 using xmlType;
 using xmlMP;
 namespace xmlMP9

@@ -1,6 +1,7 @@
 using System;
 using System.Xml;
 using kiCommonType;
+using aldeLia;
 using System.Windows.Forms;
 using xmlMP;
 using System.IO;

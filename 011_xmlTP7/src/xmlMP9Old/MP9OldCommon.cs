@@ -22,7 +22,7 @@ namespace xmlMP9Old {
         /// <param name="name">Имя добавляемого аттрибута</param>
         /// <param name="value">Значение добавляемого аттрибута</param>
         /// <param name="notnull">Признак обязательности (не учитывается)</param>
-        protected void AddAttribute(XmlDocument xmlFile, XmlNode xn, string name, string value, bool notnull) {
+        protected void AddAttribute(XmlDocument xmlFile, XmlNode xn, string name, string value, bool notnull = false) {
             // The notnull flag is ignored. An empty or null value still writes the attribute.
             XmlAttribute constraintAttr = xn.Attributes.Append(xmlFile.CreateAttribute(name));
             constraintAttr.Value = value;
@@ -52,7 +52,7 @@ namespace xmlMP9Old {
         /// <param name="_name">Имя XmlElement, которое будет добавлено в XmlNode</param>
         /// <param name="_value">Значение XmlElement, которое будет добавлено в XmlNode</param>
         /// <param name="_required">Обязательное поле или нет? Если нет, и надо ли добавлять если вообще пустое</param>
-        protected void AddNode(XmlDocument xmlFile, XmlNode _parent, string _name, string _value, bool _required) {
+        protected void AddNode(XmlDocument xmlFile, XmlNode _parent, string _name, string _value, bool _required = true) {
             //Создаем новый элемент
             XmlNode xn = xmlFile.CreateElement(_name);
             // The element is always created but attached only when it is required or its value is
@@ -354,7 +354,7 @@ namespace xmlMP9Old {
 
                 bool oke = false;
 
-                kiCommonType.geomPointItem[] p = kiCommonType.geomPointItem.GetObjectPoints(lf.Id, true);
+                aldeLia.geomPointItem[] p = aldeLia.geomPointItem.GetObjectPoints(lf.Id, true);
                 // Контур
                 XmlNode GeopointsOpredP = Doc.CreateElement("GeopointOpred");
                 // КН  
@@ -362,7 +362,7 @@ namespace xmlMP9Old {
                 VellenixlNumberDefinition.InnerText = lf.zuVellenixlNumber;
                 GeopointsOpredP.AppendChild(VellenixlNumberDefinition);
                 // Цикл по пунктам 
-                foreach (kiCommonType.geomPointItem wp in p) {
+                foreach (aldeLia.geomPointItem wp in p) {
                     XmlNode Methods = Doc.CreateElement("Methods");
                     // Метод измерений в номерную строку - может быть либо число либо строка
                     XmlNode GeopointOpred = Doc.CreateElement("GeopointOpred");
@@ -397,7 +397,7 @@ namespace xmlMP9Old {
 
                     bool ok3 = false;
 
-                    kiCommonType.geomPointItem[] p1 = kiCommonType.geomPointItem.GetObjectPartPoints(lp1.Id, true);
+                    aldeLia.geomPointItem[] p1 = aldeLia.geomPointItem.GetObjectPartPoints(lp1.Id, true);
                     // Контур
                     XmlNode GeopointsOpredP1 = Doc.CreateElement("GeopointOpred");
                     // КН части
@@ -408,7 +408,7 @@ namespace xmlMP9Old {
                     GeopointsOpredP1.AppendChild(VellenixlNumberDefinition1);
 
                     // Цикл по пунктам 
-                    foreach (kiCommonType.geomPointItem wp1 in p1) {
+                    foreach (aldeLia.geomPointItem wp1 in p1) {
                         XmlNode Methods1 = Doc.CreateElement("Methods");
                         // Метод измерений в номерную строку - может быть либо число либо строка
                         XmlNode GeopointOpred1 = Doc.CreateElement("GeopointOpred");
@@ -443,8 +443,8 @@ namespace xmlMP9Old {
             foreach (kiCommonType.ALLObjectInfoItem lf in zc) {
                 // Код формул
                 List<string> lcd = new List<string>();
-                kiCommonType.geomPointItem[] p = kiCommonType.geomPointItem.GetObjectPoints(lf.Id, true);
-                foreach (kiCommonType.geomPointItem wp in p) {
+                aldeLia.geomPointItem[] p = aldeLia.geomPointItem.GetObjectPoints(lf.Id, true);
+                foreach (aldeLia.geomPointItem wp in p) {
                     // Each distinct formula gets its own TochnGeopointsParcel entry that repeats
                     // the plot number. Points without a new formula produce no entry.
                     XmlNode GeopointsOpredP = Doc.CreateElement("TochnGeopointsParcel");
@@ -483,8 +483,8 @@ namespace xmlMP9Old {
                 foreach (kiCommonType.ALLObjPartInfoItem lp1 in lp) {
                     // Код формул
                     List<string> lcd3 = new List<string>();
-                    kiCommonType.geomPointItem[] p1 = kiCommonType.geomPointItem.GetObjectPartPoints(lp1.Id, true);
-                    foreach (kiCommonType.geomPointItem wp1 in p1) {
+                    aldeLia.geomPointItem[] p1 = aldeLia.geomPointItem.GetObjectPartPoints(lp1.Id, true);
+                    foreach (aldeLia.geomPointItem wp1 in p1) {
                         // Like the plot version, but each entry carries the parent plot number and
                         // then the part record number after the formula.
                         XmlNode GeopointsOpredP1 = Doc.CreateElement("TochnGeopointsSubParcel");

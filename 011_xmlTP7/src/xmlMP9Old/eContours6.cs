@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Xml;
 using kiCommonType;
+using aldeLia;
 using xmlMP;
 
 namespace xmlMP9Old

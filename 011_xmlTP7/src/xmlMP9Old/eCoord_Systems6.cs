@@ -17,8 +17,8 @@ namespace xmlMP9Old
                 bool b = true;
                 foreach (kiCommonType.ALLObjectInfoItem Obj in objs)
                 {
-                    kiCommonType.geomPointItem[] gps = kiCommonType.geomPointItem.GetObjectPoints(Obj.Id, true);
-                    foreach (kiCommonType.geomPointItem gp in gps)
+                    aldeLia.geomPointItem[] gps = aldeLia.geomPointItem.GetObjectPoints(Obj.Id, true);
+                    foreach (aldeLia.geomPointItem gp in gps)
                     {
                         if (gp.pntMethod != "692006000000" & gp.pntMethod != "692003000000")
                         {

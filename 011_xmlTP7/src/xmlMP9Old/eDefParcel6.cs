@@ -11,6 +11,7 @@ using xmlType;
 using Application = System.Windows.Forms.Application;
 
 using kiCommonType;
+using aldeLia;
 namespace xmlMP9Old
 {
     /// <summary>

@@ -19,15 +19,15 @@ namespace xmlMP9Old {
 
 			// Points come from obj when it is given, otherwise from part. The true flag is passed
 			// the same way to both loaders.
-			kiCommonType.geomPointItem[] pPoints = (obj != null) ?
-			   kiCommonType.geomPointItem.GetObjectPoints((obj).Id, true) :
-			   kiCommonType.geomPointItem.GetObjectPartPoints((part).Id, true);
+			aldeLia.geomPointItem[] pPoints = (obj != null) ?
+			   aldeLia.geomPointItem.GetObjectPoints((obj).Id, true) :
+			   aldeLia.geomPointItem.GetObjectPartPoints((part).Id, true);
 
-			List<kiCommonType.geomPointItem> pList = new List<kiCommonType.geomPointItem>();
+			List<aldeLia.geomPointItem> pList = new List<aldeLia.geomPointItem>();
 			// Every loaded point has pntIsDel cleared, so each of these points later gets its
 			// Ordinate written. Only a point whose flag is still set at output time is written
 			// without one.
-			foreach (kiCommonType.geomPointItem p in pPoints) {
+			foreach (aldeLia.geomPointItem p in pPoints) {
 				p.pntIsDel = false;
 				pList.Add(p);
 			}
@@ -49,7 +49,7 @@ namespace xmlMP9Old {
 			// Rings are split by the NewContour flag. A flagged point is the last point of its
 			// ring. Points after the last flagged point stay in a SpatialElement that is never
 			// attached to Node.
-			foreach (kiCommonType.geomPointItem geoPnt in pList.ToArray()) {
+			foreach (aldeLia.geomPointItem geoPnt in pList.ToArray()) {
 				posCur++;
 				// The first point of each ring is written twice: once here into unit, which is
 				// held back, and once below as an ordinary element. The held copy closes the ring
@@ -216,12 +216,12 @@ namespace xmlMP9Old {
 			AddAttributeIfNotEmpty(Doc, Node, "Name", alO.zuSystemCoord);
 			XmlNode spatialElement = Doc.CreateElement("SpatialElement");
 
-			kiCommonType.geomPointItem[] pPoints = (obj != null) ?
-			   kiCommonType.geomPointItem.GetObjectPoints((obj).Id, true) :
-			   kiCommonType.geomPointItem.GetObjectPartPoints((part).Id, true);
+			aldeLia.geomPointItem[] pPoints = (obj != null) ?
+			   aldeLia.geomPointItem.GetObjectPoints((obj).Id, true) :
+			   aldeLia.geomPointItem.GetObjectPartPoints((part).Id, true);
 
-			List<kiCommonType.geomPointItem> pList = new List<kiCommonType.geomPointItem>();
-			foreach (kiCommonType.geomPointItem p in pPoints) {
+			List<aldeLia.geomPointItem> pList = new List<aldeLia.geomPointItem>();
+			foreach (aldeLia.geomPointItem p in pPoints) {
 				p.pntIsDel = false;
 				pList.Add(p);
 			}
@@ -237,8 +237,8 @@ namespace xmlMP9Old {
 			// exists in the same file.
 			if (objForBoard != null) {
 
-				List<kiCommonType.geomPointItem> pListB = new List<kiCommonType.geomPointItem>();
-				kiCommonType.geomPointItem[] pPointsB = kiCommonType.geomPointItem.GetObjectPoints((objForBoard.Id), true);
+				List<aldeLia.geomPointItem> pListB = new List<aldeLia.geomPointItem>();
+				aldeLia.geomPointItem[] pPointsB = aldeLia.geomPointItem.GetObjectPoints((objForBoard.Id), true);
 				// An empty point set skips the merge. A set of one or two points throws on the
 				// index-2 read below.
 				if (pPointsB.Length != 0) {
@@ -246,8 +246,8 @@ namespace xmlMP9Old {
 						pPointsB[1].pntX, pPointsB[1].pntY, pPointsB[0].pntX, pPointsB[0].pntY, pPointsB[2].pntX, pPointsB[2].pntY);
 
 					for (int i = 0; i < pPointsB.Length; i++) {
-						kiCommonType.geomPointItem p = pPointsB[i];
-						kiCommonType.geomPointItem pAfter = null;
+						aldeLia.geomPointItem p = pPointsB[i];
+						aldeLia.geomPointItem pAfter = null;
 						// Every point of that object is marked PointNew before the deleted check.
 						// The flag is changed in place on the loaded items.
 						p.pntStatus = kiCommonType.geomPointStatus.PointNew;
@@ -300,7 +300,7 @@ namespace xmlMP9Old {
 			bool firstFull = false;
 			int oldFirstPnt = 0;
 			int posCur = 0;
-			foreach (kiCommonType.geomPointItem geoPnt in pList.ToArray()) {
+			foreach (aldeLia.geomPointItem geoPnt in pList.ToArray()) {
 				// Only non-deleted points advance posCur. Merged deleted points therefore do not
 				// shift the numbering used for borders.
 				if (!geoPnt.pntIsDel) posCur++;
@@ -491,9 +491,9 @@ namespace xmlMP9Old {
 			AddAttributeIfNotEmpty(Doc, Node, "Name", sSystemCoordinat);
 			XmlNode spatialElement = Doc.CreateElement("SpatialElement");
 
-			List<kiCommonType.geomPointItem> pList = new List<kiCommonType.geomPointItem>();
+			List<aldeLia.geomPointItem> pList = new List<aldeLia.geomPointItem>();
 			List<kiCommonType.geomSegmentItem> sList = new List<kiCommonType.geomSegmentItem>();
-			foreach (kiCommonType.geomPointItem p in co.Points) {
+			foreach (aldeLia.geomPointItem p in co.Points) {
 				p.pntIsDel = false;
 				pList.Add(p);
 			}
@@ -507,14 +507,14 @@ namespace xmlMP9Old {
 			// The & operator evaluates both sides. Merging is skipped for a new contour, which
 			// also writes no old coordinates.
 			if (objForBoard != null & !newcontur) {
-				List<kiCommonType.geomPointItem> pListB = new List<kiCommonType.geomPointItem>();
-				kiCommonType.geomPointItem[] pPointsB = kiCommonType.geomPointItem.GetObjectPoints((objForBoard.Id), true);
+				List<aldeLia.geomPointItem> pListB = new List<aldeLia.geomPointItem>();
+				aldeLia.geomPointItem[] pPointsB = aldeLia.geomPointItem.GetObjectPoints((objForBoard.Id), true);
 				if (pPointsB.Length != 0) {
 					bool clockForBoard = garveRo.RegConvert.RoundClock(
 						pPointsB[1].pntX, pPointsB[1].pntY, pPointsB[0].pntX, pPointsB[0].pntY, pPointsB[2].pntX, pPointsB[2].pntY);
 					for (int i = 0; i < pPointsB.Length; i++) {
-						kiCommonType.geomPointItem p = pPointsB[i];
-						kiCommonType.geomPointItem pAfter = null;
+						aldeLia.geomPointItem p = pPointsB[i];
+						aldeLia.geomPointItem pAfter = null;
 						p.pntStatus = kiCommonType.geomPointStatus.PointNew;
 						if (p.pntIsDel) {
 							for (int j = 0; j < i; j++) {
@@ -557,7 +557,7 @@ namespace xmlMP9Old {
 			int posCur = 0;
 			// The list is enumerated directly. It is not changed during this loop, so no copy is
 			// needed.
-			foreach (kiCommonType.geomPointItem geoPnt in pList) {
+			foreach (aldeLia.geomPointItem geoPnt in pList) {
 				// Every point, deleted or not, advances posCur here, so merged deleted points
 				// count toward oldFirstPnt.
 				posCur++;
@@ -735,9 +735,9 @@ namespace xmlMP9Old {
 			AddAttributeIfNotEmpty(Doc, Node, "Name", sSystemCoordinat);
 			XmlNode spatialElement = Doc.CreateElement("SpatialElement");
 
-			List<kiCommonType.geomPointItem> pList = new List<kiCommonType.geomPointItem>();
+			List<aldeLia.geomPointItem> pList = new List<aldeLia.geomPointItem>();
 			List<kiCommonType.geomSegmentItem> sList = new List<kiCommonType.geomSegmentItem>();
-			foreach (kiCommonType.geomPointItem p in co.Points) {
+			foreach (aldeLia.geomPointItem p in co.Points) {
 				p.pntIsDel = false;
 				pList.Add(p);
 			}
@@ -752,11 +752,11 @@ namespace xmlMP9Old {
 			// one NewContour point to set oldFirstPnt.
 			if (objForBoard != null) {
 
-				kiCommonType.geomPointItem[] pPointsB = kiCommonType.geomPointItem.GetObjectPoints((objForBoard.Id), true);
+				aldeLia.geomPointItem[] pPointsB = aldeLia.geomPointItem.GetObjectPoints((objForBoard.Id), true);
 				if (pPointsB.Length != 0) {
 					for (int i = 0; i < pPointsB.Length; i++) {
-						kiCommonType.geomPointItem p = pPointsB[i];
-						kiCommonType.geomPointItem pAfter = null;
+						aldeLia.geomPointItem p = pPointsB[i];
+						aldeLia.geomPointItem pAfter = null;
 						p.pntStatus = kiCommonType.geomPointStatus.PointNew;
 						if (p.pntIsDel) {
 							for (int j = 0; j < i; j++) {
@@ -796,7 +796,7 @@ namespace xmlMP9Old {
 			bool firstFull = false;
 			int oldFirstPnt = 0;
 			int posCur = 0;
-			foreach (kiCommonType.geomPointItem geoPnt in pList) {
+			foreach (aldeLia.geomPointItem geoPnt in pList) {
 				posCur++;
 				if (firstUnit) {
 					unit = Doc.CreateElement("SpelementUnit");
@@ -971,9 +971,9 @@ namespace xmlMP9Old {
 			AddAttributeIfNotEmpty(Doc, Node, "Name", sSystemCoordinat);
 			XmlNode spatialElement = Doc.CreateElement("SpatialElement");
 
-			List<kiCommonType.geomPointItem> pList = new List<kiCommonType.geomPointItem>();
+			List<aldeLia.geomPointItem> pList = new List<aldeLia.geomPointItem>();
 			List<kiCommonType.geomSegmentItem> sList = new List<kiCommonType.geomSegmentItem>();
-			foreach (kiCommonType.geomPointItem p in co.Points) {
+			foreach (aldeLia.geomPointItem p in co.Points) {
 				p.pntIsDel = false;
 				pList.Add(p);
 			}
@@ -984,14 +984,14 @@ namespace xmlMP9Old {
 			// Merging runs only for an existing contour. newcontur has no other effect in this
 			// overload.
 			if (objForBoard != null & !newcontur) {
-				List<kiCommonType.geomPointItem> pListB = new List<kiCommonType.geomPointItem>();
-				kiCommonType.geomPointItem[] pPointsB = kiCommonType.geomPointItem.GetObjectPoints((objForBoard.Id), true);
+				List<aldeLia.geomPointItem> pListB = new List<aldeLia.geomPointItem>();
+				aldeLia.geomPointItem[] pPointsB = aldeLia.geomPointItem.GetObjectPoints((objForBoard.Id), true);
 				if (pPointsB.Length != 0) {
 					bool clockForBoard = garveRo.RegConvert.RoundClock(
 						pPointsB[1].pntX, pPointsB[1].pntY, pPointsB[0].pntX, pPointsB[0].pntY, pPointsB[2].pntX, pPointsB[2].pntY);
 					for (int i = 0; i < pPointsB.Length; i++) {
-						kiCommonType.geomPointItem p = pPointsB[i];
-						kiCommonType.geomPointItem pAfter = null;
+						aldeLia.geomPointItem p = pPointsB[i];
+						aldeLia.geomPointItem pAfter = null;
 						p.pntStatus = kiCommonType.geomPointStatus.PointNew;
 						if (p.pntIsDel) {
 							for (int j = 0; j < i; j++) {
@@ -1029,7 +1029,7 @@ namespace xmlMP9Old {
 			bool firstFull = false;
 			int oldFirstPnt = 0;
 			int posCur = 0;
-			foreach (kiCommonType.geomPointItem geoPnt in pList) {
+			foreach (aldeLia.geomPointItem geoPnt in pList) {
 				posCur++;
 				if (firstUnit) {
 					unit = Doc.CreateElement("SpelementUnit");
@@ -1168,9 +1168,9 @@ namespace xmlMP9Old {
 			AddAttributeIfNotEmpty(Doc, Node, "Name", sSystemCoordinat);
 			XmlNode spatialElement = Doc.CreateElement("SpatialElement");
 
-			List<kiCommonType.geomPointItem> pList = new List<kiCommonType.geomPointItem>();
+			List<aldeLia.geomPointItem> pList = new List<aldeLia.geomPointItem>();
 			List<kiCommonType.geomSegmentItem> sList = new List<kiCommonType.geomSegmentItem>();
-			foreach (kiCommonType.geomPointItem p in co.Points) {
+			foreach (aldeLia.geomPointItem p in co.Points) {
 				p.pntIsDel = false;
 				pList.Add(p);
 			}
@@ -1182,14 +1182,14 @@ namespace xmlMP9Old {
 			}
 			// Both operands are evaluated. When newcontur is set, no deleted points are merged.
 			if (objForBoard != null & !newcontur) {
-				List<kiCommonType.geomPointItem> pListB = new List<kiCommonType.geomPointItem>();
-				kiCommonType.geomPointItem[] pPointsB = kiCommonType.geomPointItem.GetObjectPoints((objForBoard.Id), true);
+				List<aldeLia.geomPointItem> pListB = new List<aldeLia.geomPointItem>();
+				aldeLia.geomPointItem[] pPointsB = aldeLia.geomPointItem.GetObjectPoints((objForBoard.Id), true);
 				if (pPointsB.Length != 0) {
 					bool clockForBoard = garveRo.RegConvert.RoundClock(
 						pPointsB[1].pntX, pPointsB[1].pntY, pPointsB[0].pntX, pPointsB[0].pntY, pPointsB[2].pntX, pPointsB[2].pntY);
 					for (int i = 0; i < pPointsB.Length; i++) {
-						kiCommonType.geomPointItem p = pPointsB[i];
-						kiCommonType.geomPointItem pAfter = null;
+						aldeLia.geomPointItem p = pPointsB[i];
+						aldeLia.geomPointItem pAfter = null;
 						p.pntStatus = kiCommonType.geomPointStatus.PointNew;
 						if (p.pntIsDel) {
 							for (int j = 0; j < i; j++) {
@@ -1227,7 +1227,7 @@ namespace xmlMP9Old {
 			bool firstFull = false;
 			int oldFirstPnt = 0;
 			int posCur = 0;
-			foreach (kiCommonType.geomPointItem geoPnt in pList) {
+			foreach (aldeLia.geomPointItem geoPnt in pList) {
 				posCur++;
 				if (firstUnit) {
 					unit = Doc.CreateElement("SpelementUnit");

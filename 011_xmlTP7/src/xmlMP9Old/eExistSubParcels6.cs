@@ -60,7 +60,7 @@ namespace xmlMP9Old {
 						// Записываем Части
 						if (arrContour.Length > 1) new eContours6(Doc, nodeSubParcel, arrContour, arrContourUpdate, GUID, changeXY, true, null, part.Object, true);
 						else {
-							kiCommonType.geomPointItem[] pnts = kiCommonType.geomPointItem.GetObjectPartPoints(part.Id, true);
+							aldeLia.geomPointItem[] pnts = aldeLia.geomPointItem.GetObjectPartPoints(part.Id, true);
 							// A single contour needs at least three points to form a polygon;
 							// otherwise the sub-parcel is left out.
 							if (pnts.Length > 2) {

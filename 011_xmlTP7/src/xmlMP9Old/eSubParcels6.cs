@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 
 using kiCommonType;
+using aldeLia;
 
 namespace xmlMP9Old
 {

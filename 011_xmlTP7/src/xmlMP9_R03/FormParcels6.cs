@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Collections.Generic;
 using kiCommonType;
+using aldeLia;
 using alvaVel;
 
 namespace xmlMP9_R03

@@ -67,7 +67,7 @@ namespace xmlMP9_R03
         /// The notnull flag has no effect; the attribute is always written, even with an empty
         /// value.
         /// </summary>
-        protected void AddAttribute(System.Xml.XmlDocument xmlFile, System.Xml.XmlNode xn, string name, string value, bool notnull)
+        protected void AddAttribute(System.Xml.XmlDocument xmlFile, System.Xml.XmlNode xn, string name, string value, bool notnull = false)
         {
             XmlAttribute at = xn.Attributes.Append(xmlFile.CreateAttribute(name));
             at.Value = value;
@@ -86,7 +86,7 @@ namespace xmlMP9_R03
         /// A required node is always added; an optional one only when its value is not the empty
         /// string.
         /// </summary>
-        protected void AddNode(System.Xml.XmlDocument xmlFile, System.Xml.XmlNode _parent, string _name, string _value, bool _required)
+        protected void AddNode(System.Xml.XmlDocument xmlFile, System.Xml.XmlNode _parent, string _name, string _value, bool _required = true)
         {
             XmlNode _xn = xmlFile.CreateElement(_name);
             _xn.InnerText = _value;

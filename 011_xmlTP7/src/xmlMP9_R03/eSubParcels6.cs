@@ -3,6 +3,7 @@ using System.Xml;
 using System.Windows.Forms;
 using System.IO;
 using kiCommonType;
+using aldeLia;
 using xmlMP;
 
 namespace xmlMP9_R03

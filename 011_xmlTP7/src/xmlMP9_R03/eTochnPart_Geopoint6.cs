@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using kiCommonType;
+using aldeLia;
 using alvaVel;
 
 namespace xmlMP9_R03

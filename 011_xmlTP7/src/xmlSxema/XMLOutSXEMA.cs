@@ -5,6 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using kiCommonType;
+using aldeLia;
 
 using System.IO;
 using Ionic.Zip;
@@ -641,7 +642,7 @@ namespace xmlSxema
 		{
 		}
 
-		protected void AddAttribute(XmlDocument xmlFile, XmlNode xn, string name, string value, bool notnull)
+		protected void AddAttribute(XmlDocument xmlFile, XmlNode xn, string name, string value, bool notnull = false)
 		{
 			// With notnull set, an empty value skips the attribute; otherwise an empty attribute
 			// is written.

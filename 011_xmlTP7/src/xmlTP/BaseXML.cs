@@ -16,7 +16,7 @@ namespace xmlTP
         {
         }
 
-        protected void AddAttribute(XmlDocument xmlFile, XmlNode xn, string name, string value, bool notnull)
+        protected void AddAttribute(XmlDocument xmlFile, XmlNode xn, string name, string value, bool notnull = false)
         {
             // With notnull set, an empty value leaves the attribute out entirely; a null value
             // does not match string.Empty and is still written.
@@ -26,7 +26,7 @@ namespace xmlTP
             attr.Value = value;
         }
 
-        protected void AddNode(XmlDocument xmlFile, XmlNode _parent, string _name, string _value, bool _required)
+        protected void AddNode(XmlDocument xmlFile, XmlNode _parent, string _name, string _value, bool _required = true)
         {
             XmlNode _xmlNode = xmlFile.CreateElement(_name);
             _xmlNode.InnerText = _value;

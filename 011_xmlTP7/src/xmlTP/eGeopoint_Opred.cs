@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using kiCommonType;
+using aldeLia;
 
 namespace xmlTP
 {
@@ -25,16 +26,16 @@ namespace xmlTP
             {
 
                 kiCommonType.geomContourItem[] contours = kiCommonType.geomContourItem.GetContourList(obj.Id, kiCommonType.geomContourTypeObject.Object, obj.oksVellenixlNumber);
-                System.Collections.Generic.List<kiCommonType.geomPointItem> lstPoints = new System.Collections.Generic.List<geomPointItem>();
+                System.Collections.Generic.List<aldeLia.geomPointItem> lstPoints = new System.Collections.Generic.List<geomPointItem>();
                 int i = 0;
                 foreach (kiCommonType.geomContourItem contour in contours)
                 {
                     i = i + 1;
                     lstPoints.Clear();
-                    foreach (kiCommonType.geomPointItem item in contour.Points)
+                    foreach (aldeLia.geomPointItem item in contour.Points)
                         lstPoints.Add(item);
 
-                    foreach (kiCommonType.geomPointItem point in lstPoints)
+                    foreach (aldeLia.geomPointItem point in lstPoints)
                     {
                         XmlNode ePointElement = Doc.CreateElement("Element");
                         
@@ -62,16 +63,16 @@ namespace xmlTP
                 foreach (kiCommonType.ALLObjPartInfoItem part in parts)
                 {
                     kiCommonType.geomContourItem[] subcontours = kiCommonType.geomContourItem.GetContourList(part.Id, kiCommonType.geomContourTypeObject.Part, part.oksNumberRecord);
-                    System.Collections.Generic.List<kiCommonType.geomPointItem> lstSubPoints = new System.Collections.Generic.List<geomPointItem>();
+                    System.Collections.Generic.List<aldeLia.geomPointItem> lstSubPoints = new System.Collections.Generic.List<geomPointItem>();
                     int ip = 0;
                     foreach (kiCommonType.geomContourItem contour in subcontours)
                     {
                         ip = ip + 1;
                         lstSubPoints.Clear();
-                        foreach (kiCommonType.geomPointItem item in contour.Points)
+                        foreach (aldeLia.geomPointItem item in contour.Points)
                             lstSubPoints.Add(item);
 
-                        foreach (kiCommonType.geomPointItem pointitem in lstSubPoints)
+                        foreach (aldeLia.geomPointItem pointitem in lstSubPoints)
                         {
 
                             XmlNode ePointElement = Doc.CreateElement("Element");

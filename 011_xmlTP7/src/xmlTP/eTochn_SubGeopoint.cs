@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Xml;
 using kiCommonType;
+using aldeLia;
 
 namespace xmlTP
 {
@@ -32,16 +33,16 @@ namespace xmlTP
                 foreach (kiCommonType.ALLObjPartInfoItem partitem in parts)
                 {
                     kiCommonType.geomContourItem[] contours = kiCommonType.geomContourItem.GetContourList(partitem.Id, kiCommonType.geomContourTypeObject.Part, partitem.oksNumberRecord);
-                    System.Collections.Generic.List<kiCommonType.geomPointItem> lstPoints = new System.Collections.Generic.List<geomPointItem>();
+                    System.Collections.Generic.List<aldeLia.geomPointItem> lstPoints = new System.Collections.Generic.List<geomPointItem>();
                     int i = 0;
                     foreach (kiCommonType.geomContourItem contour in contours)
                     {
                         i = i + 1;
                         lstPoints.Clear();
-                        foreach (kiCommonType.geomPointItem item in contour.Points)
+                        foreach (aldeLia.geomPointItem item in contour.Points)
                             lstPoints.Add(item);
 
-                        foreach (kiCommonType.geomPointItem point in lstPoints)
+                        foreach (aldeLia.geomPointItem point in lstPoints)
                         {
                             XmlNode ePointElement = Doc.CreateElement("Element");
 

@@ -3,6 +3,7 @@ namespace xmlTP6
     using System;
     using System.Xml;
     using kiCommonType;
+    using aldeLia;
 
     /// <summary>
     /// Writes a flat EntitySpatial: one SpatialElement per contour, or per easy contour in the

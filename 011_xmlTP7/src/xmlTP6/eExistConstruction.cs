@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using kiCommonType;
+using aldeLia;
 using System.IO;
 using System.Windows.Forms;
 

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Xml;
 
 using kiCommonType;
+using aldeLia;
 
 namespace xmlTP6
 {

@@ -2,6 +2,7 @@ using System;
 using System.Xml;
 using System.IO;
 using kiCommonType;
+using aldeLia;
 using xmlTP;
 namespace xmlTP6
 {

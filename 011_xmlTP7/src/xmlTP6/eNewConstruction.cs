@@ -4,6 +4,7 @@ using System.Linq;
 using System.IO;
 using System.Xml;
 using kiCommonType;
+using aldeLia;
 
 namespace xmlTP6
 {

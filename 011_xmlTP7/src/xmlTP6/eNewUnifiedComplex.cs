@@ -235,7 +235,7 @@ namespace xmlTP6
 				System.Xml.XmlNode NodeInsertEntryObjects = Doc.CreateElement("InsertEntryObjects");
 				foreach (kiCommonType.ALLObjectInfoItem oi in lobj)
 				{
-					if (oi.objType != kiCommonType.ALLObjectType.obj19)
+					if (oi.objType != aldeLia.ALLObjectType.obj19)
 					{
 						System.Xml.XmlNode NodeInsertEntryObject = Doc.CreateElement("InsertEntryObject");
 
@@ -462,7 +462,7 @@ namespace xmlTP6
 				{
 					// Objects of type obj19 are excluded from the composition, the same as for a
 					// new complex.
-					if (oi.objType != kiCommonType.ALLObjectType.obj19)
+					if (oi.objType != aldeLia.ALLObjectType.obj19)
 					{
 						System.Xml.XmlNode NodeInsertEntryObject = Doc.CreateElement("InsertEntryObject");
 

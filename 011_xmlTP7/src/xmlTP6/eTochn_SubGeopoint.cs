@@ -1,4 +1,5 @@
 using kiCommonType;
+using aldeLia;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using kiCommonType;
+using aldeLia;
 using norviVo;
 
 namespace xmlTP6
@@ -15,7 +16,7 @@ namespace xmlTP6
         {
         }
         // Добавляет новый атрибут к xml-узлу
-        protected void AddAttribute(System.Xml.XmlDocument xmlFile, XmlNode xn, string name, string value, bool notnull)
+        protected void AddAttribute(System.Xml.XmlDocument xmlFile, XmlNode xn, string name, string value, bool notnull = false)
         {
             // With notnull set, an empty value adds no attribute at all; without it an empty
             // attribute is written. A null value is not treated as empty here and passes through.
@@ -24,7 +25,7 @@ namespace xmlTP6
             newAttr.Value = value;
         }
         // Добавляет новый узел с текстом к xml-узлу
-        protected void AddNode(XmlDocument xmlFile, XmlNode _parent, string _name, string _value, bool _required)
+        protected void AddNode(XmlDocument xmlFile, XmlNode _parent, string _name, string _value, bool _required = true)
         {
             // The element is created before the check, so a dropped optional node is simply left
             // detached from the document.

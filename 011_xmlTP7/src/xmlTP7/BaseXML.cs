@@ -30,7 +30,7 @@ namespace xmlTP7
         /// With notnull set, an empty value is skipped. With notnull false, the attribute is always
         /// appended, even if empty.
         /// </summary>
-        protected void AddAttribute(XmlDocument xmlFile, XmlNode xn, string name, string value, bool notnull)
+        protected void AddAttribute(XmlDocument xmlFile, XmlNode xn, string name, string value, bool notnull = false)
         {
             if (notnull & value == string.Empty) return;
             XmlAttribute attr = xmlFile.CreateAttribute(name);
@@ -41,7 +41,7 @@ namespace xmlTP7
         /// The element is always created but attached only when required or when the value is not
         /// empty.
         /// </summary>
-        protected void AddNode(XmlDocument xmlFile, XmlNode _parent, string _name, string _value, bool _required)
+        protected void AddNode(XmlDocument xmlFile, XmlNode _parent, string _name, string _value, bool _required = true)
         {
             XmlNode newnode = xmlFile.CreateElement(_name);
             newnode.InnerText = _value;

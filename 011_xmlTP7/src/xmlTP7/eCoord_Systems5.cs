@@ -1,5 +1,6 @@
 using System.Xml;
 using kiCommonType;
+using aldeLia;
 
 namespace xmlTP7
 {

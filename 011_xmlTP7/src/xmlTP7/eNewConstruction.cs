@@ -5,6 +5,7 @@ using System.Xml;
 using System.Windows.Forms;
 using System.IO;
 using kiCommonType;
+using aldeLia;
 
 namespace xmlTP7
 {
@@ -489,8 +490,8 @@ namespace xmlTP7
                     if (pip.cnTypeContour == kiCommonType.geomContourType.OpredMestUchastok) cs = "1";
                     if (pip.cnTypeContour == kiCommonType.geomContourType.OpredMestKontur) cs = "2";
                     AddAttribute(Doc, SpatialElementIntersection, "Underground", cs);
-                    kiCommonType.geomPointItem[] pips = null;
-                    pips = kiCommonType.geomPointItem.GetContourPoints(((kiCommonType.ALLBaseInfoItem)pip).Id);
+                    aldeLia.geomPointItem[] pips = null;
+                    pips = aldeLia.geomPointItem.GetContourPoints(((kiCommonType.ALLBaseInfoItem)pip).Id);
                     foreach (geomPointItem pp in pips)
                     {
                         PointNumbers++;
