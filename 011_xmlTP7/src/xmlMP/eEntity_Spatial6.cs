@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Xml;
 using kiCommonType;
+using garveRo;
 using aldeLia;
 using System.Collections.Generic;
 

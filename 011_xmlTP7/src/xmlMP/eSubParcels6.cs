@@ -212,52 +212,52 @@ namespace xmlMP
 					bool AddDocFl = false;
 
 					ALLDocInfoItem[] docs = obj.FileParent.GetDocList();
-					foreach (ALLDocInfoItem doc in docs)
+					foreach (ALLDocInfoItem doc3 in docs)
 					{
 						// A document is matched to the part by rebuilding its display text "name,
 						// № number от date" and comparing it to the part's stored document string
 						// exactly.
-						string newDocName = doc.doDocName+
-							(doc.doDocNum != null?", № "+doc.doDocNum:string.Empty)+
-							(doc.doDocDate != DateTime.MinValue?" от "+doc.dpDocDateStr:string.Empty);
+						string newDocName = doc3.doDocName+
+							(doc3.doDocNum != null?", № "+doc3.doDocNum:string.Empty)+
+							(doc3.doDocDate != DateTime.MinValue?" от "+doc3.dpDocDateStr:string.Empty);
 						
 						if (newDocName == part.dopDocument)
 						{
-							string docname = doc.doDocName;
+							string docname = doc3.doDocName;
 							// Missing name, series or number become "б/н", a missing issuing body
 							// "н/н".
 							if (docname == string.Empty || docname == null)
 								docname = "б/н";
 
-							string docseries = doc.doDocSeries;
+							string docseries = doc3.doDocSeries;
 							if (docseries == string.Empty || docseries == null)
 								docseries = "б/н";
 
-							string docnum = doc.doDocNum;
+							string docnum = doc3.doDocNum;
 							if (docnum == string.Empty || docnum == null)
 								docnum = "б/н";
 
-                            string docIssueOrgName = doc.doIssueOrgName;
+                            string docIssueOrgName = doc3.doIssueOrgName;
                             if (docIssueOrgName == string.Empty || docIssueOrgName == null)
                                 docIssueOrgName = "н/н";
 
 							string docDocDate = string.Empty;
-							if (doc.doDocDate != DateTime.MinValue)
-								docDocDate = doc.doDocDate.ToString("yyyy-MM-dd");
+							if (doc3.doDocDate != DateTime.MinValue)
+								docDocDate = doc3.doDocDate.ToString("yyyy-MM-dd");
 
 							string docStatedDate = string.Empty;
-							if (doc.GetStartDate() != DateTime.MinValue)
-								docStatedDate = doc.GetStartDate().ToString("yyyy-MM-dd");
+							if (doc3.GetStartDate() != DateTime.MinValue)
+								docStatedDate = doc3.GetStartDate().ToString("yyyy-MM-dd");
 
 							string  docUpdateDate=string.Empty;
-							if(doc.doDateCreate!=DateTime.MinValue)
-								docUpdateDate=doc.doDateCreate.ToString("yyyy-MM-dd");
+							if(doc3.doDateCreate!=DateTime.MinValue)
+								docUpdateDate=doc3.doDateCreate.ToString("yyyy-MM-dd");
 
 							string docDateUpdate=string.Empty;
-							if(doc.doDateUpdate!=DateTime.MinValue)
-							    docDateUpdate=doc.doDateUpdate.ToString("yyyy-MM-dd");
+							if(doc3.doDateUpdate!=DateTime.MinValue)
+							    docDateUpdate=doc3.doDateUpdate.ToString("yyyy-MM-dd");
 
-							string docSacale=doc.doScaleDoc;
+							string docSacale=doc3.doScaleDoc;
 							if(docSacale==string.Empty||docSacale==null)
 								docSacale=string.Empty;
 
@@ -268,7 +268,7 @@ namespace xmlMP
 							{
 								if(docMult.Doc!=null)
 								{
-									if(docMult.SelectUse&docMult.Doc.Id==doc.Id)
+									if(docMult.SelectUse&docMult.Doc.Id==doc3.Id)
 									{
 										AddDocFl = true;									
 										AddInputData(Doc, xeDocumentsNew, docMult.SelectItem.Code, docname, docseries, 
@@ -412,47 +412,47 @@ namespace xmlMP
 					bool AddDocFl = false;
 
 					ALLDocInfoItem[] docs = obj.FileParent.GetDocList();
-					foreach (ALLDocInfoItem doc in docs)
+					foreach (ALLDocInfoItem doc2 in docs)
 					{
-						string newDocName = doc.doDocName+
-							(doc.doDocNum != null?", № "+doc.doDocNum:string.Empty)+
-							(doc.doDocDate != DateTime.MinValue?" от "+doc.dpDocDateStr:string.Empty);
+						string newDocName = doc2.doDocName+
+							(doc2.doDocNum != null?", № "+doc2.doDocNum:string.Empty)+
+							(doc2.doDocDate != DateTime.MinValue?" от "+doc2.dpDocDateStr:string.Empty);
 						
 						if (newDocName == part.dopDocument)
 						{
-							string docname = doc.doDocName;
+							string docname = doc2.doDocName;
 							if (docname == string.Empty || docname == null)
 								docname = "б/н";
 
-							string docseries = doc.doDocSeries;
+							string docseries = doc2.doDocSeries;
 							if (docseries == string.Empty || docseries == null)
 								docseries = "б/н";
 
-							string docnum = doc.doDocNum;
+							string docnum = doc2.doDocNum;
 							if (docnum == string.Empty || docnum == null)
 								docnum = "б/н";
 
-                            string docIssueOrgName = doc.doIssueOrgName;
+                            string docIssueOrgName = doc2.doIssueOrgName;
                             if (docIssueOrgName == string.Empty || docIssueOrgName == null)
                                 docIssueOrgName = "н/н";
 
 							string docDocDate = string.Empty;
-							if (doc.doDocDate != DateTime.MinValue)
-								docDocDate = doc.doDocDate.ToString("yyyy-MM-dd");
+							if (doc2.doDocDate != DateTime.MinValue)
+								docDocDate = doc2.doDocDate.ToString("yyyy-MM-dd");
 
 							string docStatedDate = string.Empty;
-							if (doc.GetStartDate() != DateTime.MinValue)
-								docStatedDate = doc.GetStartDate().ToString("yyyy-MM-dd");
+							if (doc2.GetStartDate() != DateTime.MinValue)
+								docStatedDate = doc2.GetStartDate().ToString("yyyy-MM-dd");
 
 							string  docUpdateDate=string.Empty;
-							if(doc.doDateCreate!=DateTime.MinValue)
-								docUpdateDate=doc.doDateCreate.ToString("yyyy-MM-dd");
+							if(doc2.doDateCreate!=DateTime.MinValue)
+								docUpdateDate=doc2.doDateCreate.ToString("yyyy-MM-dd");
 
 							string docDateUpdate=string.Empty;
-							if(doc.doDateUpdate!=DateTime.MinValue)
-								docDateUpdate=doc.doDateUpdate.ToString("yyyy-MM-dd");
+							if(doc2.doDateUpdate!=DateTime.MinValue)
+								docDateUpdate=doc2.doDateUpdate.ToString("yyyy-MM-dd");
 
-							string docSacale=doc.doScaleDoc;
+							string docSacale=doc2.doScaleDoc;
 							if(docSacale==string.Empty||docSacale==null)
 								docSacale=string.Empty;
 
@@ -460,7 +460,7 @@ namespace xmlMP
 							{
 								if(docMult.Doc!=null)
 								{
-									if(docMult.SelectUse&docMult.Doc.Id==doc.Id)
+									if(docMult.SelectUse&docMult.Doc.Id==doc2.Id)
 									{
 										AddDocFl = true;
 										AddInputData(Doc, xeDocumentsIsx, docMult.SelectItem.Code, docname, docseries, 
@@ -588,47 +588,47 @@ namespace xmlMP
 					bool AddDocFl = false;
 
 					ALLDocInfoItem[] docs = obj.FileParent.GetDocList();
-					foreach (ALLDocInfoItem doc in docs)
+					foreach (ALLDocInfoItem doc1 in docs)
 					{
-						string newDocName = doc.doDocName +
-							(doc.doDocNum != null ? ", № " + doc.doDocNum : string.Empty) +
-							(doc.doDocDate != DateTime.MinValue ? " от " + doc.dpDocDateStr : string.Empty);
+						string newDocName = doc1.doDocName +
+							(doc1.doDocNum != null ? ", № " + doc1.doDocNum : string.Empty) +
+							(doc1.doDocDate != DateTime.MinValue ? " от " + doc1.dpDocDateStr : string.Empty);
 
 						if (newDocName == part.dopDocument)
 						{
-							string docname = doc.doDocName;
+							string docname = doc1.doDocName;
 							if (docname == string.Empty || docname == null)
 								docname = "б/н";
 
-							string docseries = doc.doDocSeries;
+							string docseries = doc1.doDocSeries;
 							if (docseries == string.Empty || docseries == null)
 								docseries = "б/н";
 
-							string docnum = doc.doDocNum;
+							string docnum = doc1.doDocNum;
 							if (docnum == string.Empty || docnum == null)
 								docnum = "б/н";
 
-                            string docIssueOrgName = doc.doIssueOrgName;
+                            string docIssueOrgName = doc1.doIssueOrgName;
                             if (docIssueOrgName == string.Empty || docIssueOrgName == null)
                                 docIssueOrgName = "н/н";
 
 							string docDocDate = string.Empty;
-							if (doc.doDocDate != DateTime.MinValue)
-								docDocDate = doc.doDocDate.ToString("yyyy-MM-dd");
+							if (doc1.doDocDate != DateTime.MinValue)
+								docDocDate = doc1.doDocDate.ToString("yyyy-MM-dd");
 
 							string docStatedDate = string.Empty;
-							if (doc.GetStartDate() != DateTime.MinValue)
-								docStatedDate = doc.GetStartDate().ToString("yyyy-MM-dd");
+							if (doc1.GetStartDate() != DateTime.MinValue)
+								docStatedDate = doc1.GetStartDate().ToString("yyyy-MM-dd");
 
 							string  docUpdateDate=string.Empty;
-							if(doc.doDateCreate!=DateTime.MinValue)
-							docUpdateDate=doc.doDateCreate.ToString("yyyy-MM-dd");
+							if(doc1.doDateCreate!=DateTime.MinValue)
+							docUpdateDate=doc1.doDateCreate.ToString("yyyy-MM-dd");
 
 							string docDateUpdate=string.Empty;
-							if(doc.doDateUpdate!=DateTime.MinValue)
-								docDateUpdate=doc.doDateUpdate.ToString("yyyy-MM-dd");
+							if(doc1.doDateUpdate!=DateTime.MinValue)
+								docDateUpdate=doc1.doDateUpdate.ToString("yyyy-MM-dd");
 
-							string docSacale=doc.doScaleDoc;
+							string docSacale=doc1.doScaleDoc;
 							if(docSacale==string.Empty||docSacale==null)
 								docSacale=string.Empty;
 
@@ -636,7 +636,7 @@ namespace xmlMP
 							{
 								if(docMult.Doc!=null)
 								{
-									if(docMult.SelectUse&docMult.Doc.Id==doc.Id)
+									if(docMult.SelectUse&docMult.Doc.Id==doc1.Id)
 									{
 										AddDocFl = true;
 										AddInputData(Doc, xeDocumentsIsx, docMult.SelectItem.Code, docname, docseries, docnum,

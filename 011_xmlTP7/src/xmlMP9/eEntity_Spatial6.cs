@@ -1,6 +1,7 @@
 using System;
 using System.Xml;
 using kiCommonType;
+using garveRo;
 using aldeLia;
 using System.Collections.Generic;
 

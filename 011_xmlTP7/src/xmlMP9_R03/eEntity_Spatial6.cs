@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using kiCommonType;
+using garveRo;
 using aldeLia;
 
 namespace xmlMP9_R03

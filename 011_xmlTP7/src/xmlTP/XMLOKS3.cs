@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.Text;
 using System.Xml;
@@ -998,8 +999,8 @@ namespace xmlTP
                 dictMetod DM = new dictMetod();
                 MetodZU = DM.GetRecByValue(frm.MetodZU).Code;
 
-                GrafGeo = frm.SelectGrafGeo;
-                GrafSxm = frm.SelectGrafSxm;
+                GrafGeo = frm.SelectGrafGeo.FirstOrDefault() ?? string.Empty;
+                GrafSxm = frm.SelectGrafSxm.FirstOrDefault() ?? string.Empty;
                 GrafPlan = frm.SelectGrafPlans;
 
                 // Attachments are copied into the request folder and the XML is written before any

@@ -124,78 +124,78 @@ namespace xmlTP
                     AddAttribute(Doc, nodeDistrict, "Type", level.TypeLevel, false);
                     nodeAddr.AppendChild(nodeDistrict);
                 }
-                kiCommonType.KLADRLevel levelCITY = kiCommonType.refKLADR.XMLCity(sAddrParent);
-                if (!levelCITY.isEmptyName)
+                kiCommonType.KLADRLevel levelCITY1 = kiCommonType.refKLADR.XMLCity(sAddrParent);
+                if (!levelCITY1.isEmptyName)
                 {
                     XmlNode nodeCity = Doc.CreateElement("City");
-                    AddAttribute(Doc, nodeCity, "Name", levelCITY.NameLevel, false);
-                    AddAttribute(Doc, nodeCity, "Type", levelCITY.TypeLevel, false);
+                    AddAttribute(Doc, nodeCity, "Name", levelCITY1.NameLevel, false);
+                    AddAttribute(Doc, nodeCity, "Type", levelCITY1.TypeLevel, false);
                     nodeAddr.AppendChild(nodeCity);
                 }
 
-                kiCommonType.KLADRLevel levelUrbanDistrict = kiCommonType.refKLADR.XMLUrbanDistrict(sAddrParent);
-                if (!levelUrbanDistrict.isEmptyName)
+                kiCommonType.KLADRLevel levelUrbanDistrict1 = kiCommonType.refKLADR.XMLUrbanDistrict(sAddrParent);
+                if (!levelUrbanDistrict1.isEmptyName)
                 {
                     XmlNode nodeUrbanDistrict = Doc.CreateElement("UrbanDistrict");
-                    AddAttribute(Doc, nodeUrbanDistrict, "Name", levelUrbanDistrict.NameLevel, false);
-                    AddAttribute(Doc, nodeUrbanDistrict, "Type", levelUrbanDistrict.TypeLevel, false);
+                    AddAttribute(Doc, nodeUrbanDistrict, "Name", levelUrbanDistrict1.NameLevel, false);
+                    AddAttribute(Doc, nodeUrbanDistrict, "Type", levelUrbanDistrict1.TypeLevel, false);
                     nodeAddr.AppendChild(nodeUrbanDistrict);
                 }
 
-                kiCommonType.KLADRLevel levelSoviet = kiCommonType.refKLADR.XMLSoviet(sAddrParent);
-                if (!levelSoviet.isEmptyName)
+                kiCommonType.KLADRLevel levelSoviet1 = kiCommonType.refKLADR.XMLSoviet(sAddrParent);
+                if (!levelSoviet1.isEmptyName)
                 {
                     XmlNode nodeSovietVillage = Doc.CreateElement("SovietVillage");
-                    AddAttribute(Doc, nodeSovietVillage, "Name", levelSoviet.NameLevel, false);
-                    AddAttribute(Doc, nodeSovietVillage, "Type", levelSoviet.TypeLevel, false);
+                    AddAttribute(Doc, nodeSovietVillage, "Name", levelSoviet1.NameLevel, false);
+                    AddAttribute(Doc, nodeSovietVillage, "Type", levelSoviet1.TypeLevel, false);
                     nodeAddr.AppendChild(nodeSovietVillage);
                 }
-                kiCommonType.KLADRLevel levelLocation = kiCommonType.refKLADR.XMLLocation(sAddrParent);
-                if (!levelLocation.isEmptyName)
+                kiCommonType.KLADRLevel levelLocation1 = kiCommonType.refKLADR.XMLLocation(sAddrParent);
+                if (!levelLocation1.isEmptyName)
                 {
                     XmlNode nodeLocality = Doc.CreateElement("Locality");
-                    AddAttribute(Doc, nodeLocality, "Name", levelLocation.NameLevel, false);
-                    AddAttribute(Doc, nodeLocality, "Type", levelLocation.TypeLevel, false);
+                    AddAttribute(Doc, nodeLocality, "Name", levelLocation1.NameLevel, false);
+                    AddAttribute(Doc, nodeLocality, "Type", levelLocation1.TypeLevel, false);
                     nodeAddr.AppendChild(nodeLocality);
                 }
-                kiCommonType.KLADRLevel levelStreet = kiCommonType.refKLADR.XMLStreet(sAddrParent);
-                if (!levelStreet.isEmptyName)
+                kiCommonType.KLADRLevel levelStreet1 = kiCommonType.refKLADR.XMLStreet(sAddrParent);
+                if (!levelStreet1.isEmptyName)
                 {
                     XmlNode nodeStreet = Doc.CreateElement("Street");
-                    AddAttribute(Doc, nodeStreet, "Name", levelStreet.NameLevel, false);
-                    AddAttribute(Doc, nodeStreet, "Type", levelStreet.TypeLevel, false);
+                    AddAttribute(Doc, nodeStreet, "Name", levelStreet1.NameLevel, false);
+                    AddAttribute(Doc, nodeStreet, "Type", levelStreet1.TypeLevel, false);
                     nodeAddr.AppendChild(nodeStreet);
                 }
-                kiCommonType.KLADRLevel levelL1 = kiCommonType.refKLADR.XMLLevel1(sAddrParent);
-                if (!levelL1.isEmptyName)
+                kiCommonType.KLADRLevel levelL11 = kiCommonType.refKLADR.XMLLevel1(sAddrParent);
+                if (!levelL11.isEmptyName)
                 {
                     XmlNode nodelevelL1 = Doc.CreateElement("Level1");
-                    AddAttribute(Doc, nodelevelL1, "Value", levelL1.NameLevel, false);
-                    AddAttribute(Doc, nodelevelL1, "Type", levelL1.TypeLevel, false);
+                    AddAttribute(Doc, nodelevelL1, "Value", levelL11.NameLevel, false);
+                    AddAttribute(Doc, nodelevelL1, "Type", levelL11.TypeLevel, false);
                     nodeAddr.AppendChild(nodelevelL1);
                 }
-                kiCommonType.KLADRLevel levelL2 = kiCommonType.refKLADR.XMLLevel2(sAddrParent);
-                if (!levelL2.isEmptyName)
+                kiCommonType.KLADRLevel levelL21 = kiCommonType.refKLADR.XMLLevel2(sAddrParent);
+                if (!levelL21.isEmptyName)
                 {
                     XmlNode nodelevelL2 = Doc.CreateElement("Level2");
-                    AddAttribute(Doc, nodelevelL2, "Value", levelL2.NameLevel, false);
-                    AddAttribute(Doc, nodelevelL2, "Type", levelL2.TypeLevel, false);
+                    AddAttribute(Doc, nodelevelL2, "Value", levelL21.NameLevel, false);
+                    AddAttribute(Doc, nodelevelL2, "Type", levelL21.TypeLevel, false);
                     nodeAddr.AppendChild(nodelevelL2);
                 }
-                kiCommonType.KLADRLevel levelL3 = kiCommonType.refKLADR.XMLLevel3(sAddrParent);
-                if (!levelL3.isEmptyName)
+                kiCommonType.KLADRLevel levelL31 = kiCommonType.refKLADR.XMLLevel3(sAddrParent);
+                if (!levelL31.isEmptyName)
                 {
                     XmlNode nodelevelL3 = Doc.CreateElement("Level3");
-                    AddAttribute(Doc, nodelevelL3, "Value", levelL3.NameLevel, false);
-                    AddAttribute(Doc, nodelevelL3, "Type", levelL3.TypeLevel, false);
+                    AddAttribute(Doc, nodelevelL3, "Value", levelL31.NameLevel, false);
+                    AddAttribute(Doc, nodelevelL3, "Type", levelL31.TypeLevel, false);
                     nodeAddr.AppendChild(nodelevelL3);
                 }
-                kiCommonType.KLADRLevel levelapp = kiCommonType.refKLADR.XMLApartment(sAddrParent);
-                if (!levelapp.isEmptyName)
+                kiCommonType.KLADRLevel levelapp1 = kiCommonType.refKLADR.XMLApartment(sAddrParent);
+                if (!levelapp1.isEmptyName)
                 {
                     XmlNode nodelevelapp = Doc.CreateElement("Apartment");
-                    AddAttribute(Doc, nodelevelapp, "Value", levelapp.NameLevel, false);
-                    AddAttribute(Doc, nodelevelapp, "Type", levelapp.TypeLevel, false);
+                    AddAttribute(Doc, nodelevelapp, "Value", levelapp1.NameLevel, false);
+                    AddAttribute(Doc, nodelevelapp, "Type", levelapp1.TypeLevel, false);
                     nodeAddr.AppendChild(nodelevelapp);
                 }
 

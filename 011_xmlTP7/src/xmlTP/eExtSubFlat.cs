@@ -138,8 +138,8 @@ namespace xmlTP
                             AddAttribute(Doc, ElementPosLevel, "Number", XmlLevel.NumberLevel);
                             AddAttribute(Doc, ElementPosLevel, "Type", XmlLevel.TypeLevelCode);
 
-                            XmlNode ElementPosPosition = Doc.CreateElement("Position");
-                            AddAttribute(Doc, ElementPosPosition, "NumberOnPlan", XmlLevel.NumberOnPlan);
+                            XmlNode ElementPosPosition3 = Doc.CreateElement("Position");
+                            AddAttribute(Doc, ElementPosPosition3, "NumberOnPlan", XmlLevel.NumberOnPlan);
 
                             string oks_dir = obj.FileParent.GetDocDir(true);
                             string[] files = Directory.GetFiles(oks_dir, "PlanPosition" + XmlLevel.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
@@ -164,10 +164,10 @@ namespace xmlTP
                                     AddAttribute(Doc, ElementPosPositionPlan, "Scale", scale);
                                     ElementPosPositionPlans.AppendChild(ElementPosPositionPlan);
                                 }
-                                ElementPosPosition.AppendChild(ElementPosPositionPlans);
+                                ElementPosPosition3.AppendChild(ElementPosPositionPlans);
                             }
 
-                            ElementPosLevel.AppendChild(ElementPosPosition);
+                            ElementPosLevel.AppendChild(ElementPosPosition3);
 
                             ElementPosLevels.AppendChild(ElementPosLevel);
                         }
@@ -297,8 +297,8 @@ namespace xmlTP
                                 AddAttribute(Doc, ElementPosLevel, "Number", XmlLevel.NumberLevel);
                                 AddAttribute(Doc, ElementPosLevel, "Type", XmlLevel.TypeLevelCode);
 
-                                XmlNode ElementPosPosition = Doc.CreateElement("Position");
-                                AddAttribute(Doc, ElementPosPosition, "NumberOnPlan", XmlLevel.NumberOnPlan);
+                                XmlNode ElementPosPosition2 = Doc.CreateElement("Position");
+                                AddAttribute(Doc, ElementPosPosition2, "NumberOnPlan", XmlLevel.NumberOnPlan);
 
                                 string oks_dir = obj.FileParent.GetDocDir(true);
                                 string[] files = Directory.GetFiles(oks_dir, "PlanPosition" + XmlLevel.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
@@ -323,10 +323,10 @@ namespace xmlTP
                                         AddAttribute(Doc, ElementPosPositionPlan, "Scale", scale);
                                         ElementPosPositionPlans.AppendChild(ElementPosPositionPlan);
                                     }
-                                    ElementPosPosition.AppendChild(ElementPosPositionPlans);
+                                    ElementPosPosition2.AppendChild(ElementPosPositionPlans);
                                 }
 
-                                ElementPosLevel.AppendChild(ElementPosPosition);
+                                ElementPosLevel.AppendChild(ElementPosPosition2);
 
                                 ElementPosLevels.AppendChild(ElementPosLevel);
                             }
@@ -443,8 +443,8 @@ namespace xmlTP
                                 AddAttribute(Doc, ElementPosLevel, "Number", XmlLevel.NumberLevel);
                                 AddAttribute(Doc, ElementPosLevel, "Type", XmlLevel.TypeLevelCode);
 
-                                XmlNode ElementPosPosition = Doc.CreateElement("Position");
-                                AddAttribute(Doc, ElementPosPosition, "NumberOnPlan", XmlLevel.NumberOnPlan);
+                                XmlNode ElementPosPosition1 = Doc.CreateElement("Position");
+                                AddAttribute(Doc, ElementPosPosition1, "NumberOnPlan", XmlLevel.NumberOnPlan);
 
                                 string oks_dir = obj.FileParent.GetDocDir(true);
                                 string[] files = Directory.GetFiles(oks_dir, "PlanPosition" + XmlLevel.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
@@ -469,10 +469,10 @@ namespace xmlTP
                                         AddAttribute(Doc, ElementPosPositionPlan, "Scale", scale);
                                         ElementPosPositionPlans.AppendChild(ElementPosPositionPlan);
                                     }
-                                    ElementPosPosition.AppendChild(ElementPosPositionPlans);
+                                    ElementPosPosition1.AppendChild(ElementPosPositionPlans);
                                 }
 
-                                ElementPosLevel.AppendChild(ElementPosPosition);
+                                ElementPosLevel.AppendChild(ElementPosPosition1);
 
                                 ElementPosLevels.AppendChild(ElementPosLevel);
                             }

@@ -104,8 +104,8 @@ namespace xmlTP
                                 AddAttribute(Doc, ElementPosLevel, "Number", XmlLevel.NumberLevel);
                                 AddAttribute(Doc, ElementPosLevel, "Type", XmlLevel.TypeLevelCode);
 
-                                XmlNode ElementPosPosition = Doc.CreateElement("Position");
-                                AddAttribute(Doc, ElementPosPosition, "NumberOnPlan", XmlLevel.NumberOnPlan);
+                                XmlNode ElementPosPosition1 = Doc.CreateElement("Position");
+                                AddAttribute(Doc, ElementPosPosition1, "NumberOnPlan", XmlLevel.NumberOnPlan);
 
                                 string oks_dir = obj.FileParent.GetDocDir(true);
                                 string[] files = Directory.GetFiles(oks_dir, "PlanPosition" + XmlLevel.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
@@ -130,10 +130,10 @@ namespace xmlTP
                                         AddAttribute(Doc, ElementPosPositionPlan, "Scale", scale);
                                         ElementPosPositionPlans.AppendChild(ElementPosPositionPlan);
                                     }
-                                    ElementPosPosition.AppendChild(ElementPosPositionPlans);
+                                    ElementPosPosition1.AppendChild(ElementPosPositionPlans);
                                 }
 
-                                ElementPosLevel.AppendChild(ElementPosPosition);
+                                ElementPosLevel.AppendChild(ElementPosPosition1);
 
                                 ElementPosLevels.AppendChild(ElementPosLevel);
                             }

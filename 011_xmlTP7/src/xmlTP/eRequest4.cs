@@ -456,8 +456,8 @@ namespace xmlTP
                         XmlNode Snils = Doc.CreateElement("SNILS");
                         Snils.InnerText = ki.SNILSREQ;
 
-                        XmlNode Appointment = Doc.CreateElement("Appointment");
-                        Appointment.InnerText = ki.Profession;
+                        XmlNode Appointment1 = Doc.CreateElement("Appointment");
+                        Appointment1.InnerText = ki.Profession;
 
 
                         Agent.AppendChild(Email);
@@ -465,7 +465,7 @@ namespace xmlTP
                         Agent.AppendChild(Snils);
 
                         // Appointment goes last in Agent, after the contacts.
-                        Agent.AppendChild(Appointment);
+                        Agent.AppendChild(Appointment1);
 
                         Agents.AppendChild(Agent);
                         Node.AppendChild(Agents);
@@ -700,10 +700,10 @@ namespace xmlTP
                     // These are independent ifs on one enum value, so at most one matches. A type
                     // not listed leaves Obj_Kind empty. Building and Bulding are separate enum
                     // members with different codes.
-                    if (ai.objType == ALLObjectInfoItem.ALLObjType.Building) Obj_Kind.InnerText = "002001003000";
-                    if (ai.objType == ALLObjectInfoItem.ALLObjType.Bulding) Obj_Kind.InnerText = "002001002000";
-                    if (ai.objType == ALLObjectInfoItem.ALLObjType.Pomeshenie) Obj_Kind.InnerText = "002001004000";
-                    if (ai.objType == ALLObjectInfoItem.ALLObjType.Nezavershennoe) Obj_Kind.InnerText = "002001005000";
+                    if (ai.objType == aldeLia.ALLObjectType.otBuilding) Obj_Kind.InnerText = "002001003000";
+                    if (ai.objType == aldeLia.ALLObjectType.otConstruction) Obj_Kind.InnerText = "002001002000";
+                    if (ai.objType == aldeLia.ALLObjectType.otFlat) Obj_Kind.InnerText = "002001004000";
+                    if (ai.objType == aldeLia.ALLObjectType.otUncomplited) Obj_Kind.InnerText = "002001005000";
                     Realty_Object.AppendChild(Obj_Kind);
 
                     //Добавляем в основную часть Realty для каждого объекта

@@ -411,13 +411,13 @@ namespace xmlTP6
         elementData = new ePackageBuilding(doc, arrObj, CoordSysGUID.ToString(), changeXY, MetodZU, filename + "\\Requests_GZK_Realty").Node;
       }
       else
-        if (arrObj[0].FileParent.flType == ALLFileType.Flat & arrObj[0].objType == enkTypeObjGKN.Flat)
+        if (arrObj[0].FileParent.flType == ALLFileType.Flat & arrObj[0].objType == aldeLia.ALLObjectType.otFlat)
         {
           elementObject = doc.CreateElement("Flat");
           elementData = new ePackageFlat(doc, arrObj, CoordSysGUID.ToString(), changeXY, filename + "\\Requests_GZK_Realty", MetodZU).Node;
         }
         else
-          if (arrObj[0].FileParent.flType == ALLFileType.Flat & arrObj[0].objType == enkTypeObjGKN.CarParking)
+          if (arrObj[0].FileParent.flType == ALLFileType.Flat & arrObj[0].objType == aldeLia.ALLObjectType.otPark)
           {
             elementObject = doc.CreateElement("CarParkingSpace");
             elementData = new ePackageCarParking(doc, arrObj, CoordSysGUID.ToString(), changeXY, filename + "\\Requests_GZK_Realty", MetodZU).Node;
@@ -962,17 +962,17 @@ namespace xmlTP6
 
         foreach (ALLObjectInfoItem oi in arrobjQU)
         {
-          if (oi.objType == enkTypeObjGKN.Building | oi.objType == enkTypeObjGKN.Construction)
+          if (oi.objType == aldeLia.ALLObjectType.otBuilding | oi.objType == aldeLia.ALLObjectType.otConstruction)
           {
             forEntryUnifiedComplex = true;
 
             XmlNode elementEntENK = doc.CreateElement("EntryENK");
-            if (oi.objType == enkTypeObjGKN.Building)
+            if (oi.objType == aldeLia.ALLObjectType.otBuilding)
             {
               elementData = new ePackageBuilding(doc, oi, CoordSysGUID.ToString(), changeXY, MetodZU, filename + "\\Requests_GZK_Realty").Node;
               elementEntENK.AppendChild(elementData);
             }
-            else if (oi.objType == enkTypeObjGKN.Construction)
+            else if (oi.objType == aldeLia.ALLObjectType.otConstruction)
             {
               elementData = new ePackageConstruction(doc, oi, CoordSysGUID.ToString(), changeXY, MetodZU, filename + "\\Requests_GZK_Realty").Node;
               elementEntENK.AppendChild(elementData);

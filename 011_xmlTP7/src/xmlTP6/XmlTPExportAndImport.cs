@@ -70,14 +70,14 @@ namespace xmlTP6
             {
                 XmlNode elemXml_OldNumbers = Doc.CreateElement("OldNumbers");
 
-                foreach (AllOldNumber allOldNumber in allOldNumbers)
+                foreach (AllOldNumber allOldNumber2 in allOldNumbers)
                 {
                     XmlNode elemXml_OldNumber = Doc.CreateElement("OldNumber");
 
-                    AddAttribute(Doc, elemXml_OldNumber, "Number", allOldNumber.Number, true);
-                    AddAttribute(Doc, elemXml_OldNumber, "Type", allOldNumber.Type_Number, true);
-                    AddAttribute(Doc, elemXml_OldNumber, "Date", allOldNumber.DateXML, true);
-                    AddAttribute(Doc, elemXml_OldNumber, "Organ", allOldNumber.Organ, true);
+                    AddAttribute(Doc, elemXml_OldNumber, "Number", allOldNumber2.Number, true);
+                    AddAttribute(Doc, elemXml_OldNumber, "Type", allOldNumber2.Type_Number, true);
+                    AddAttribute(Doc, elemXml_OldNumber, "Date", allOldNumber2.DateXML, true);
+                    AddAttribute(Doc, elemXml_OldNumber, "Organ", allOldNumber2.Organ, true);
 
                     elemXml_OldNumbers.AppendChild(elemXml_OldNumber);
                 }
@@ -523,14 +523,14 @@ namespace xmlTP6
             {
                 XmlNode elemXml_OldNumbers = Doc.CreateElement("OldNumbers");
 
-                foreach (AllOldNumber allOldNumber in allOldNumbers)
+                foreach (AllOldNumber allOldNumber1 in allOldNumbers)
                 {
                     XmlNode elemXml_OldNumber = Doc.CreateElement("OldNumber");
 
-                    AddAttribute(Doc, elemXml_OldNumber, "Number", allOldNumber.Number, true);
-                    AddAttribute(Doc, elemXml_OldNumber, "Type", allOldNumber.Type_Number, true);
-                    AddAttribute(Doc, elemXml_OldNumber, "Date", allOldNumber.DateXML, true);
-                    AddAttribute(Doc, elemXml_OldNumber, "Organ", allOldNumber.Organ, true);
+                    AddAttribute(Doc, elemXml_OldNumber, "Number", allOldNumber1.Number, true);
+                    AddAttribute(Doc, elemXml_OldNumber, "Type", allOldNumber1.Type_Number, true);
+                    AddAttribute(Doc, elemXml_OldNumber, "Date", allOldNumber1.DateXML, true);
+                    AddAttribute(Doc, elemXml_OldNumber, "Organ", allOldNumber1.Organ, true);
 
                     elemXml_OldNumbers.AppendChild(elemXml_OldNumber);
                 }

@@ -140,7 +140,7 @@ namespace xmlTP6
             Node.AppendChild(areaNode);
 
             XmlNode addressNode = Doc.CreateElement("Address");
-            kiCommonType.ALLAddressParsingItem ap = obj.zuAddress;
+            string ap = obj.zuAddress;
 
             // A true zuOrient is written as "0", and false as "1".
             AddAttribute(Doc, addressNode, "AddressOrLocation", obj.zuOrient ? "0" : "1", false);

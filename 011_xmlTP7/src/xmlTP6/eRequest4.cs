@@ -531,19 +531,19 @@ namespace xmlTP6
                 node68.AppendChild(node74);
                 // Object types other than these four leave Obj_Kind empty.
                 XmlNode node86 = base.Doc.CreateElement("Obj_Kind");
-                if (item.objType == kiCommonType.ALLObjects.PPParcels)
+                if (item.objType == aldeLia.ALLObjectType.otBuilding)
                 {
                     node86.InnerText = "002001003000";
                 }
-                if (item.objType == kiCommonType.ALLObjects.PPObject)
+                if (item.objType == aldeLia.ALLObjectType.otConstruction)
                 {
                     node86.InnerText = "002001002000";
                 }
-                if (item.objType == kiCommonType.ALLObjects.PPVellenixlBlock)
+                if (item.objType == aldeLia.ALLObjectType.otFlat)
                 {
                     node86.InnerText = "002001004000";
                 }
-                if (item.objType == kiCommonType.ALLObjects.PPEntryParcel)
+                if (item.objType == aldeLia.ALLObjectType.otUncomplited)
                 {
                     node86.InnerText = "002001005000";
                 }

@@ -30,7 +30,7 @@ namespace xmlTP7
         /// With notnull set, an empty value is skipped. With notnull false, the attribute is always
         /// appended, even if empty.
         /// </summary>
-        protected void AddAttribute(XmlDocument xmlFile, XmlNode xn, string name, string value, bool notnull = false)
+        protected static void AddAttribute(XmlDocument xmlFile, XmlNode xn, string name, string value, bool notnull = false)
         {
             if (notnull & value == string.Empty) return;
             XmlAttribute attr = xmlFile.CreateAttribute(name);

@@ -250,7 +250,7 @@ namespace xmlTP7
             AddNodeAdres(Locations, !obj.zuOrient, obj.zuAddress, obj.oksWaterName);
             // Extra addresses from ALLObjectAdressDop are added only when the parent file's
             // flTargetCode is "101". Otherwise Locations holds just the object's own address.
-            if (((kiCommonType.ALLBaseInfoItem)obj).FileParent.flTargetCode == "101")
+            if (obj.FileParent.flTargetCode == "101")
             {
                 kiCommonType.ALLObjectAdressDop[] doplist = ALLObjectAdressDop.GetList(((kiCommonType.ALLBaseInfoItem)obj).Id);
                 foreach (ALLObjectAdressDop dop in doplist)
@@ -341,7 +341,7 @@ namespace xmlTP7
                     ((kiCommonType.ALLBaseInfoItem)obj).Id, kiCommonType.ALLTypePositionInObject.Construct);
                 if (pos != null)
                 {
-                    string path3 = ((kiCommonType.ALLBaseInfoItem)obj).FileParent.GetDocDir(true);
+                    string path3 = obj.FileParent.GetDocDir(true);
                     // Plan files are matched by the prefix "PlanPosition" plus the position Id,
                     // using a trailing wildcard. This means Id 1 also matches the files of Id 10,
                     // 11 and so on.
@@ -387,7 +387,7 @@ namespace xmlTP7
                     XmlNode Plans = Doc.CreateElement("Plans");
                     foreach (kiCommonType.AllPositionInObject posl_ in posl)
                     {
-                        string path3 = ((kiCommonType.ALLBaseInfoItem)obj).FileParent.GetDocDir(true);
+                        string path3 = obj.FileParent.GetDocDir(true);
                         string[] plans = Directory.GetFiles(path3, "PlanPosition" + posl_.Id + "*.*",
                             SearchOption.TopDirectoryOnly);
                         if (plans.Length > 0)
@@ -707,7 +707,7 @@ namespace xmlTP7
             AddNode(Doc, Locations, "PostalCode", Index, false);
             // The country element always carries the fixed text, whatever the address contains.
             AddNode(Doc, Locations, "RussianFederation", "Российская Федерация", false);
-            string Region = kiCommonType.refKLADR.XMLRegionCodeMP9(Adres);
+            string Region = kiCommonType.refKLADR.XMLRegionCodeMP9(Adres, string.Empty);
             AddNode(Doc, Locations, "Region", Region, true);
             KLADRLevel District = kiCommonType.refKLADR.XMLDistrict(Adres);
             if (!District.isEmptyName)

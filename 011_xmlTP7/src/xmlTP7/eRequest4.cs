@@ -770,10 +770,10 @@ namespace xmlTP7
 				// ----------------------------
 				// Реквизиты формируются на основе РТУ
 				// ----------------------------
-				if (item.objType == ALLObjectTypes.oksBuilding) Obj_Kind.InnerText = "002001003000";
-				if (item.objType == ALLObjectTypes.oksStrucrure) Obj_Kind.InnerText = "002001002000";
-				if (item.objType == ALLObjectTypes.oksRoom) Obj_Kind.InnerText = "002001004000";
-				if (item.objType == ALLObjectTypes.oksConstruction) Obj_Kind.InnerText = "002001005000";
+				if (item.objType == aldeLia.ALLObjectType.otBuilding) Obj_Kind.InnerText = "002001003000";
+				if (item.objType == aldeLia.ALLObjectType.otConstruction) Obj_Kind.InnerText = "002001002000";
+				if (item.objType == aldeLia.ALLObjectType.otFlat) Obj_Kind.InnerText = "002001004000";
+				if (item.objType == aldeLia.ALLObjectType.otUncomplited) Obj_Kind.InnerText = "002001005000";
 				
 				Realty_Object.AppendChild(Obj_Kind);
 				

@@ -463,14 +463,14 @@ namespace xmlTP7
                 planNode = pb.Node;
             }
             else
-            if (arrObj[0].FileParent.flType == ALLFileType.flfFlat && arrObj[0].objType == (short)(ALLObjectTypes.potDFlat))
+            if (arrObj[0].FileParent.flType == ALLFileType.flfFlat && arrObj[0].objType == aldeLia.ALLObjectType.otFlat)
             {
                 plan = doc.CreateElement("Flat");
                 ePackageFlat pb = new ePackageFlat(doc, arrObj, CoordSysGUID.ToString(), changeXY, filename + "\\Requests_GZK_Realty",MetodZU);
                 planNode = pb.Node;
             }
             else
-            if (arrObj[0].FileParent.flType == ALLFileType.flfFlat && arrObj[0].objType == (short)(ALLObjectTypes.potDParking))
+            if (arrObj[0].FileParent.flType == ALLFileType.flfFlat && arrObj[0].objType == aldeLia.ALLObjectType.otPark)
             {
                 plan = doc.CreateElement("CarParkingSpace");
                 ePackageCarParking pb = new ePackageCarParking(doc, arrObj, CoordSysGUID.ToString(), changeXY, filename + "\\Requests_GZK_Realty", MetodZU);
@@ -642,7 +642,7 @@ namespace xmlTP7
 
                         // Geodesic bases and instruments are skipped when the file type is flat or
                         // when the first object is a flat; either condition alone is enough.
-                        if ((arrObj[0].FileParent.flType != ALLFileType.flfFlat) && (arrObj[0].objType != (short)(ALLObjectTypes.potDFlat)))
+                        if ((arrObj[0].FileParent.flType != ALLFileType.flfFlat) && (arrObj[0].objType != aldeLia.ALLObjectType.otFlat))
                         {
 
                         // Геодезия из КИЮ
@@ -1118,27 +1118,27 @@ namespace xmlTP7
 
                 foreach (ALLObjectInfoItem item in Objects)
                 {
-                    if (item.objType == (short)(ALLObjectTypes.potDBuilding) |
-                        item.objType == (short)(ALLObjectTypes.potDConstruction) |
-                        item.objType == (short)(ALLObjectTypes.potDBuildUncompleted))
+                    if (item.objType == aldeLia.ALLObjectType.otBuilding |
+                        item.objType == aldeLia.ALLObjectType.otConstruction |
+                        item.objType == aldeLia.ALLObjectType.otUncomplited)
                     {
 
                         isENKObj = true;
                         XmlNode chs2 = doc.CreateElement("EntryENK");
 
-                        if (item.objType == (short)(ALLObjectTypes.potDBuilding))
+                        if (item.objType == aldeLia.ALLObjectType.otBuilding)
                         {
                              planNode = new ePackageBuilding(doc, item, CoordSysGUID.ToString(), changeXY, MetodZU, filename + "\\Requests_GZK_Realty").Node;
                              chs2.AppendChild(planNode);
                         }
                         else
-                            if (item.objType == (short)(ALLObjectTypes.potDConstruction))
+                            if (item.objType == aldeLia.ALLObjectType.otConstruction)
                             {
                                 planNode = new ePackageConstruction(doc, item, CoordSysGUID.ToString(), changeXY, MetodZU, filename + "\\Requests_GZK_Realty").Node;
                                 chs2.AppendChild(planNode);
                             }
                             else
-                                if (item.objType == (short)(ALLObjectTypes.potDBuildUncompleted))
+                                if (item.objType == aldeLia.ALLObjectType.otUncomplited)
                                 {
                                     planNode = new ePackageUnderConstruction(doc, item, CoordSysGUID.ToString(), changeXY, MetodZU, filename + "\\Requests_GZK_Realty").Node;
                                     chs2.AppendChild(planNode);

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.IO;
 using System.Xml;
 using System.Collections.Generic;
@@ -234,7 +235,7 @@ namespace xmlTP_line
             AddAttribute(doc, root, "GUID", fn, false);
             AddAttribute(doc, root, "Version", "03", false);
             AddAttribute(doc, root, "NameSoftware", "Личный кабинет КИЮ", false);
-            AddAttribute(doc, root, "VersionSoftware", clsVersion.strVersion, false);
+            AddAttribute(doc, root, "VersionSoftware", xmlMP.clsVersion.strVersion, false);
             AddAttribute(doc, root, "xmlns:xsi", "http://www.w3.org/2001/XMLSchema-instance", false);
 
             XmlNode PackageConstructionE = null;
@@ -696,7 +697,7 @@ namespace xmlTP_line
             AddAttribute(doc, root, "GUID", fn, false);
             AddAttribute(doc, root, "Version", "03", false);
             AddAttribute(doc, root, "NameSoftware", "Личный кабинет КИЮ", false);
-            AddAttribute(doc, root, "VersionSoftware", clsVersion.strVersion, false);
+            AddAttribute(doc, root, "VersionSoftware", xmlMP.clsVersion.strVersion, false);
             AddAttribute(doc, root, "xmlns:xsi", "http://www.w3.org/2001/XMLSchema-instance", false);
 
             XmlNode PackageConstructionE = null;
@@ -1142,8 +1143,8 @@ namespace xmlTP_line
             {
                 dictMetod dm = new dictMetod();
                 MetodZU = dm.GetRecByValue(frm.MetodZU).Code;
-                GrafGeo = frm.SelectGrafGeo;
-                GrafSxm = frm.SelectGrafSxm;
+                GrafGeo = frm.SelectGrafGeo.FirstOrDefault() ?? string.Empty;
+                GrafSxm = frm.SelectGrafSxm.FirstOrDefault() ?? string.Empty;
                 GrafPlan = frm.SelectGrafPlans;
 
                 string sg = Guid.NewGuid().ToString();
