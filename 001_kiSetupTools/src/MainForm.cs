@@ -76,11 +76,11 @@ namespace kiSetupTools
                 kiCommonType.frmLogin frm = new kiCommonType.frmLogin();
                 frm.ModName = "Модуль \"Администратор\"";
     
-                while (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                while (frm.ShowDialog() == System.Windows.Forms.DialogResult.Retry)
                 {
                 }
 
-                Close();
+                if (kiCommonType.MSSQLConnections.LoggedUser == null) Close();
             }
 
             // With no logged user the user label stays empty.

@@ -573,8 +573,8 @@ namespace aldeLia
             com.Parameters.Add("@p_nOrderIn", System.Data.SqlDbType.Decimal).Value = order;
             com.Parameters.Add("@p_nCorXIn", System.Data.SqlDbType.Decimal).Value = x;
             com.Parameters.Add("@p_nCorYIn", System.Data.SqlDbType.Decimal).Value = y;
-            com.Parameters.Add("@p_nCorH1In", System.Data.SqlDbType.Decimal).Value = aldeLia.NullConvertorMS.DoubleToDB(h1); ;
-            com.Parameters.Add("@p_nCorH2In", System.Data.SqlDbType.Decimal).Value = aldeLia.NullConvertorMS.DoubleToDB(h2);
+            com.Parameters.Add("@p_nCorH1In", System.Data.SqlDbType.Decimal).Value = kiCommonType.NullConvertorMS.DoubleToDB(h1); ;
+            com.Parameters.Add("@p_nCorH2In", System.Data.SqlDbType.Decimal).Value = kiCommonType.NullConvertorMS.DoubleToDB(h2);
             com.Parameters.Add("@p_cMethodIn", System.Data.SqlDbType.NVarChar).Value = method;
             com.Parameters.Add("@p_cWayIn", System.Data.SqlDbType.NVarChar).Value = way;
             com.Parameters.Add("@p_cKindIn", System.Data.SqlDbType.NVarChar).Value = kind;
@@ -794,8 +794,8 @@ namespace aldeLia
             com.Parameters.Add("@p_nCorYIn", System.Data.SqlDbType.Decimal).Value = dY;
             // The heights sent here come from the h1 and h2 parameters after the swap calls, and
             // the same values are stored into the fields at the end.
-            com.Parameters.Add("@p_nCorH1In", System.Data.SqlDbType.Decimal).Value = aldeLia.NullConvertorMS.DoubleToDB(h1); ;
-            com.Parameters.Add("@p_nCorH2In", System.Data.SqlDbType.Decimal).Value = aldeLia.NullConvertorMS.DoubleToDB(h2);
+            com.Parameters.Add("@p_nCorH1In", System.Data.SqlDbType.Decimal).Value = kiCommonType.NullConvertorMS.DoubleToDB(h1); ;
+            com.Parameters.Add("@p_nCorH2In", System.Data.SqlDbType.Decimal).Value = kiCommonType.NullConvertorMS.DoubleToDB(h2);
             com.Parameters.Add("@p_cMethodIn", System.Data.SqlDbType.NVarChar).Value = method;
             com.Parameters.Add("@p_cWayIn", System.Data.SqlDbType.NVarChar).Value = way;
             com.Parameters.Add("@p_cKindIn", System.Data.SqlDbType.NVarChar).Value = kind;
@@ -859,8 +859,8 @@ namespace aldeLia
             com.Parameters.Add("@p_nOrderIn", System.Data.SqlDbType.Decimal).Value = dOrder;
             com.Parameters.Add("@p_nCorXIn", System.Data.SqlDbType.Decimal).Value = dX;
             com.Parameters.Add("@p_nCorYIn", System.Data.SqlDbType.Decimal).Value = dY;
-            com.Parameters.Add("@p_nCorH1In", System.Data.SqlDbType.Decimal).Value = aldeLia.NullConvertorMS.DoubleToDB(dHdown); ;
-            com.Parameters.Add("@p_nCorH2In", System.Data.SqlDbType.Decimal).Value = aldeLia.NullConvertorMS.DoubleToDB(dHup);
+            com.Parameters.Add("@p_nCorH1In", System.Data.SqlDbType.Decimal).Value = kiCommonType.NullConvertorMS.DoubleToDB(dHdown); ;
+            com.Parameters.Add("@p_nCorH2In", System.Data.SqlDbType.Decimal).Value = kiCommonType.NullConvertorMS.DoubleToDB(dHup);
             com.Parameters.Add("@p_cMethodIn", System.Data.SqlDbType.NVarChar).Value = method;
             com.Parameters.Add("@p_cWayIn", System.Data.SqlDbType.NVarChar).Value = way;
             com.Parameters.Add("@p_cKindIn", System.Data.SqlDbType.NVarChar).Value = kind;

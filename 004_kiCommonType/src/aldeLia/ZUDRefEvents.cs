@@ -9,7 +9,8 @@ namespace aldeLia
     public enum ZUDRefActions { Add, Edit, Del, Refresh, Import, Export, BtnOk, BtnCancel }
 
     /// <summary>
-    /// Аргумент события ZUDRefEdit: элемент, операция и новое имя; обработчик может отменить операцию
+    /// Аргумент события ZUDRefEdit: элемент, операция и новое имя. Операция отменена (Cancel),
+    /// пока обработчик ее не выполнит
     /// </summary>
     public class ZUDRefEditEventsArg : EventArgs
     {
@@ -18,6 +19,7 @@ namespace aldeLia
             Tag = tag;
             Action = action;
             NewName = newName;
+            Cancel = true;
         }
         public object Tag { get; set; }
         public ZUDRefActions Action { get; private set; }

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using alvaVel;
 using xmlControl;
+using kiCommonType;
 
 
 

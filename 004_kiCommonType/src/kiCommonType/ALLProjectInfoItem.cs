@@ -6,6 +6,7 @@ using System.Data.SqlClient;
 using System.Data.Sql;
 using System.IO;
 using alvaVel;
+using aldeLia;
 
 namespace kiCommonType
 {

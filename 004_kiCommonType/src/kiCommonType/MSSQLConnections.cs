@@ -6,7 +6,7 @@ namespace kiCommonType
 {
     public class MSSQLConnections
     {
-        public static string ParamConnectionReg = "Data Source=203.0.113.10;Initial Catalog=registry_db;Integrated Security=False;User ID=<db_user>;password=<db_password>; Connect Timeout=15;Encrypt=False;Packet Size=4096";
+        public static string ParamConnectionReg = "Data Source=" + (System.Configuration.ConfigurationManager.AppSettings["dbregserver"] ?? "127.0.0.1") + ";Initial Catalog=registry_db;Integrated Security=False;User ID=<db_user>;password=<db_password>; Connect Timeout=15;Encrypt=False;Packet Size=4096";
         public static string ParamConnectionDATA = "";
 
         //Авторизованный пользователь

@@ -1,3 +1,4 @@
+using aldeLia;
 namespace kiCommonType
 {
     partial class SelLandUseDlg

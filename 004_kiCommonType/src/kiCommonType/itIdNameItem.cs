@@ -42,9 +42,19 @@ namespace kiCommonType
         /// </summary>
         public static itIdNameItem GetItem(string proc, string id, string name, long value)
         {
-            foreach (itIdNameItem it in GetItem(proc, id, name))
-                if (it.Id == value) return it;
-            return null;
+            // Процедура ...ByID принимает идентификатор (@nID), иначе ищем в полном списке
+            if (!proc.EndsWith("ByID", StringComparison.OrdinalIgnoreCase))
+            {
+                foreach (itIdNameItem it in GetItem(proc, id, name))
+                    if (it.Id == value) return it;
+                return null;
+            }
+            SqlCommand cmd = MSSQLConnections.GetConnectionDATA().CreateCommand();
+            cmd.CommandType = CommandType.StoredProcedure;
+            cmd.CommandText = proc;
+            cmd.Parameters.Add("@nID", SqlDbType.BigInt).Value = value;
+            using (SqlDataReader r = cmd.ExecuteReader())
+                return r.Read() ? new itIdNameItem(Convert.ToInt32(r[id]), r[name].ToString()) : null;
         }
 
         /// <summary>

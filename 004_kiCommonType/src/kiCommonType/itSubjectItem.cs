@@ -7,6 +7,9 @@ namespace kiCommonType
 {
     public class itSubjectItem
     {
+        // Типы субъекта (nTypeSubject): 1 - физическое лицо, 2 - иностранная организация
+        public const int cns_TYPESUBJECT_FIZPERSON = 1;
+        public const int cns_TYPESUBJECT_INORGANIZATION = 2;
         #region Private Fields
         private long _nSubjectID;
 		private int _nTypeSubject;

@@ -365,5 +365,32 @@ namespace kiCommonType
             }
             return ret;
         }
+
+        /// <summary>
+        /// Пользователь с этими именем и паролем (процедура sysUserCheck); null, если такого нет
+        /// </summary>
+        public static itUserItem GetUser(string login, string password)
+        {
+            System.Data.SqlClient.SqlCommand cmd = MSSQLConnections.GetConnectionDATA().CreateCommand();
+            cmd.CommandType = System.Data.CommandType.StoredProcedure;
+            cmd.CommandText = "sysUserCheck";
+            cmd.Parameters.Add("@login", System.Data.SqlDbType.NVarChar).Value = login;
+            cmd.Parameters.Add("@password", System.Data.SqlDbType.NVarChar).Value = password;
+            using (System.Data.SqlClient.SqlDataReader r = cmd.ExecuteReader())
+            {
+                if (!r.Read()) return null;
+                return new itUserItem(Convert.ToInt32(r["id"]), NullConvertorMS.ToString(r["login"]), NullConvertorMS.ToString(r["password"]),
+                    NullConvertorMS.ToString(r["name"]), NullConvertorMS.ToString(r["lastname"]), NullConvertorMS.ToString(r["patname"]),
+                    NullConvertorMS.ToString(r["profession"]), NullConvertorMS.DBToBoolean(r["admin"]), NullConvertorMS.DBToBoolean(r["engineer"]),
+                    NullConvertorMS.DBToBoolean(r["changestatus"]), NullConvertorMS.DBToBoolean(r["delfile"]),
+                    NullConvertorMS.ToString(r["attestat"]), NullConvertorMS.ToString(r["telefon"]), NullConvertorMS.ToString(r["adres"]),
+                    NullConvertorMS.ToString(r["email"]), NullConvertorMS.ToString(r["inn"]), NullConvertorMS.ToString(r["numpass"]),
+                    NullConvertorMS.ToString(r["issueorgan"]), NullConvertorMS.ToString(r["snils"]), NullConvertorMS.DBToDateTime(r["datepass"]),
+                    NullConvertorMS.ToString(r["ser_Name"]), NullConvertorMS.ToString(r["ser_Num"]), NullConvertorMS.ToString(r["sro_Name"]),
+                    NullConvertorMS.ToString(r["sro_Num"]), NullConvertorMS.DBToDateTime(r["sro_Date"]), NullConvertorMS.ToString(r["sro_Web"]),
+                    NullConvertorMS.ToString(r["sro_Reestr"]), NullConvertorMS.DBToDateTime(r["sro_ReestrDate"]),
+                    NullConvertorMS.ToString(r["ros_Num"]), NullConvertorMS.ToString(r["sro_OGRN"]));
+            }
+        }
     }
 }
