@@ -575,7 +575,7 @@ namespace kiSetupTools
             this.tbGRN.ucChanged = false;
             this.tbGRN.ucCheckOK = true;
             this.tbGRN.ucClearButton = false;
-            this.tbGRN.ucDataType = xmlControl.euDataType.String;
+            this.tbGRN.ucDataType = xmlControl.euDataType.dtText;
             this.tbGRN.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbGRN.ucDoubleValue = double.MinValue;
             this.tbGRN.ucImageView = false;
@@ -609,7 +609,7 @@ namespace kiSetupTools
             this.tbOrgPhone.ucChanged = false;
             this.tbOrgPhone.ucCheckOK = true;
             this.tbOrgPhone.ucClearButton = false;
-            this.tbOrgPhone.ucDataType = xmlControl.euDataType.String;
+            this.tbOrgPhone.ucDataType = xmlControl.euDataType.dtText;
             this.tbOrgPhone.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbOrgPhone.ucDoubleValue = double.MinValue;
             this.tbOrgPhone.ucImageView = false;
@@ -643,7 +643,7 @@ namespace kiSetupTools
             this.tbOrgAddress.ucChanged = false;
             this.tbOrgAddress.ucCheckOK = true;
             this.tbOrgAddress.ucClearButton = false;
-            this.tbOrgAddress.ucDataType = xmlControl.euDataType.String;
+            this.tbOrgAddress.ucDataType = xmlControl.euDataType.dtText;
             this.tbOrgAddress.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbOrgAddress.ucDoubleValue = double.MinValue;
             this.tbOrgAddress.ucImageView = false;
@@ -677,7 +677,7 @@ namespace kiSetupTools
             this.tbUrNameSokr.ucChanged = false;
             this.tbUrNameSokr.ucCheckOK = true;
             this.tbUrNameSokr.ucClearButton = false;
-            this.tbUrNameSokr.ucDataType = xmlControl.euDataType.String;
+            this.tbUrNameSokr.ucDataType = xmlControl.euDataType.dtText;
             this.tbUrNameSokr.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbUrNameSokr.ucDoubleValue = double.MinValue;
             this.tbUrNameSokr.ucImageView = false;
@@ -711,7 +711,7 @@ namespace kiSetupTools
             this.tbUrName.ucChanged = false;
             this.tbUrName.ucCheckOK = true;
             this.tbUrName.ucClearButton = false;
-            this.tbUrName.ucDataType = xmlControl.euDataType.String;
+            this.tbUrName.ucDataType = xmlControl.euDataType.dtText;
             this.tbUrName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbUrName.ucDoubleValue = double.MinValue;
             this.tbUrName.ucImageView = false;
@@ -933,7 +933,7 @@ namespace kiSetupTools
             this.tbORGPOL.ucChanged = false;
             this.tbORGPOL.ucCheckOK = true;
             this.tbORGPOL.ucClearButton = false;
-            this.tbORGPOL.ucDataType = xmlControl.euDataType.String;
+            this.tbORGPOL.ucDataType = xmlControl.euDataType.dtText;
             this.tbORGPOL.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbORGPOL.ucDoubleValue = double.MinValue;
             this.tbORGPOL.ucImageView = false;
@@ -979,7 +979,7 @@ namespace kiSetupTools
             this.tbPrefix.ucChanged = false;
             this.tbPrefix.ucCheckOK = true;
             this.tbPrefix.ucClearButton = false;
-            this.tbPrefix.ucDataType = xmlControl.euDataType.String;
+            this.tbPrefix.ucDataType = xmlControl.euDataType.dtText;
             this.tbPrefix.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbPrefix.ucDoubleValue = double.MinValue;
             this.tbPrefix.ucImageView = false;
@@ -1098,7 +1098,7 @@ namespace kiSetupTools
             this.ucHTTP.ucChanged = false;
             this.ucHTTP.ucCheckOK = true;
             this.ucHTTP.ucClearButton = false;
-            this.ucHTTP.ucDataType = xmlControl.euDataType.String;
+            this.ucHTTP.ucDataType = xmlControl.euDataType.dtText;
             this.ucHTTP.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucHTTP.ucDoubleValue = double.MinValue;
             this.ucHTTP.ucImageView = false;

@@ -673,7 +673,7 @@ namespace alvaVel {
                         }
                     };
 
-                    if (_dataType == euDataType.dtINNUR)
+                    if (_dataType == euDataType.dtINNUr)
                     {
                         try
                         {
@@ -1220,7 +1220,7 @@ namespace alvaVel {
                         }
                     };
 
-                    if (_dataType == euDataType.dtINNUR)
+                    if (_dataType == euDataType.dtINNUr)
                     {
                         try
                         {
@@ -1419,7 +1419,7 @@ namespace alvaVel {
 
             }
 
-            if (ucDataType ==euDataType.dtINNUR)
+            if (ucDataType ==euDataType.dtINNUr)
             {
                 if (tbText.Text.Length > 10)
                 {

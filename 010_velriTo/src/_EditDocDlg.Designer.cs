@@ -152,7 +152,7 @@ namespace velriTo
 			this.ucPages.ucChanged = true;
 			this.ucPages.ucCheckOK = true;
 			this.ucPages.ucClearButton = false;
-			this.ucPages.ucDataType = xmlControl.euDataType.euInteger;
+			this.ucPages.ucDataType = xmlControl.euDataType.dtInt;
 			this.ucPages.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucPages.ucDoubleValue = double.MinValue;
 			this.ucPages.ucImageView = false;
@@ -184,7 +184,7 @@ namespace velriTo
 			this.ucSource.ucChanged = false;
 			this.ucSource.ucCheckOK = true;
 			this.ucSource.ucClearButton = false;
-			this.ucSource.ucDataType = xmlControl.euDataType.euString;
+			this.ucSource.ucDataType = xmlControl.euDataType.dtText;
 			this.ucSource.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucSource.ucDoubleValue = double.MinValue;
 			this.ucSource.ucImageView = false;
@@ -287,7 +287,7 @@ namespace velriTo
 			this.ucStartDate.ucChanged = false;
 			this.ucStartDate.ucCheckOK = true;
 			this.ucStartDate.ucClearButton = false;
-			this.ucStartDate.ucDataType = xmlControl.euDataType.euDate;
+			this.ucStartDate.ucDataType = xmlControl.euDataType.dtDate;
 			this.ucStartDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucStartDate.ucDoubleValue = double.MinValue;
 			this.ucStartDate.ucImageView = false;
@@ -328,7 +328,7 @@ namespace velriTo
 			this.ucDocDate.ucChanged = false;
 			this.ucDocDate.ucCheckOK = true;
 			this.ucDocDate.ucClearButton = false;
-			this.ucDocDate.ucDataType = xmlControl.euDataType.euDate;
+			this.ucDocDate.ucDataType = xmlControl.euDataType.dtDate;
 			this.ucDocDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucDocDate.ucDoubleValue = double.MinValue;
 			this.ucDocDate.ucImageView = false;
@@ -371,7 +371,7 @@ namespace velriTo
 			this.ucDocNum.ucChanged = false;
 			this.ucDocNum.ucCheckOK = true;
 			this.ucDocNum.ucClearButton = false;
-			this.ucDocNum.ucDataType = xmlControl.euDataType.euString;
+			this.ucDocNum.ucDataType = xmlControl.euDataType.dtText;
 			this.ucDocNum.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucDocNum.ucDoubleValue = double.MinValue;
 			this.ucDocNum.ucImageView = false;
@@ -411,7 +411,7 @@ namespace velriTo
 			this.ucDocSeries.ucChanged = false;
 			this.ucDocSeries.ucCheckOK = true;
 			this.ucDocSeries.ucClearButton = false;
-			this.ucDocSeries.ucDataType = xmlControl.euDataType.euString;
+			this.ucDocSeries.ucDataType = xmlControl.euDataType.dtText;
 			this.ucDocSeries.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucDocSeries.ucDoubleValue = double.MinValue;
 			this.ucDocSeries.ucImageView = false;
@@ -567,7 +567,7 @@ namespace velriTo
 			this.ucUpdate.ucChanged = false;
 			this.ucUpdate.ucCheckOK = true;
 			this.ucUpdate.ucClearButton = false;
-			this.ucUpdate.ucDataType = xmlControl.euDataType.euDate;
+			this.ucUpdate.ucDataType = xmlControl.euDataType.dtDate;
 			this.ucUpdate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucUpdate.ucDoubleValue = double.MinValue;
 			this.ucUpdate.ucImageView = false;
@@ -599,7 +599,7 @@ namespace velriTo
 			this.ucCreate.ucChanged = false;
 			this.ucCreate.ucCheckOK = true;
 			this.ucCreate.ucClearButton = false;
-			this.ucCreate.ucDataType = xmlControl.euDataType.euDate;
+			this.ucCreate.ucDataType = xmlControl.euDataType.dtDate;
 			this.ucCreate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucCreate.ucDoubleValue = double.MinValue;
 			this.ucCreate.ucImageView = false;
@@ -639,7 +639,7 @@ namespace velriTo
 			this.ucScale.ucChanged = false;
 			this.ucScale.ucCheckOK = true;
 			this.ucScale.ucClearButton = false;
-			this.ucScale.ucDataType = xmlControl.euDataType.euString;
+			this.ucScale.ucDataType = xmlControl.euDataType.dtText;
 			this.ucScale.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucScale.ucDoubleValue = double.MinValue;
 			this.ucScale.ucImageView = false;

@@ -77,7 +77,7 @@ namespace velriTo {
             this.ucVellenixlNumberRestriction.ucChanged = false;
             this.ucVellenixlNumberRestriction.ucCheckOK = true;
             this.ucVellenixlNumberRestriction.ucClearButton = false;
-            this.ucVellenixlNumberRestriction.ucDataType = xmlControl.euDataType.VellenixlNumber;
+            this.ucVellenixlNumberRestriction.ucDataType = xmlControl.euDataType.dtVellenixlNumber;
             this.ucVellenixlNumberRestriction.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucVellenixlNumberRestriction.ucDoubleValue = double.MinValue;
             this.ucVellenixlNumberRestriction.ucIntValue = int.MinValue;
@@ -108,7 +108,7 @@ namespace velriTo {
             this.ucAccountNumber.ucChanged = false;
             this.ucAccountNumber.ucCheckOK = true;
             this.ucAccountNumber.ucClearButton = false;
-            this.ucAccountNumber.ucDataType = xmlControl.euDataType.String;
+            this.ucAccountNumber.ucDataType = xmlControl.euDataType.dtText;
             this.ucAccountNumber.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucAccountNumber.ucDoubleValue = double.MinValue;
             this.ucAccountNumber.ucIntValue = int.MinValue;
@@ -194,7 +194,7 @@ namespace velriTo {
             this.ucDesc.ucChanged = false;
             this.ucDesc.ucCheckOK = true;
             this.ucDesc.ucClearButton = false;
-            this.ucDesc.ucDataType = xmlControl.euDataType.String;
+            this.ucDesc.ucDataType = xmlControl.euDataType.dtText;
             this.ucDesc.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDesc.ucDoubleValue = double.MinValue;
             this.ucDesc.ucIntValue = int.MinValue;
@@ -269,7 +269,7 @@ namespace velriTo {
             this.ucDelta.ucChanged = false;
             this.ucDelta.ucCheckOK = true;
             this.ucDelta.ucClearButton = false;
-            this.ucDelta.ucDataType = xmlControl.euDataType.Double;
+            this.ucDelta.ucDataType = xmlControl.euDataType.dtDouble;
             this.ucDelta.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDelta.ucDoubleValue = double.MinValue;
             this.ucDelta.ucIntValue = int.MinValue;
@@ -300,7 +300,7 @@ namespace velriTo {
             this.ucSquare.ucChanged = false;
             this.ucSquare.ucCheckOK = true;
             this.ucSquare.ucClearButton = false;
-            this.ucSquare.ucDataType = xmlControl.euDataType.Double;
+            this.ucSquare.ucDataType = xmlControl.euDataType.dtDouble;
             this.ucSquare.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSquare.ucDoubleValue = double.MinValue;
             this.ucSquare.ucIntValue = int.MinValue;
@@ -331,7 +331,7 @@ namespace velriTo {
             this.ucNum.ucChanged = false;
             this.ucNum.ucCheckOK = true;
             this.ucNum.ucClearButton = false;
-            this.ucNum.ucDataType = xmlControl.euDataType.String;
+            this.ucNum.ucDataType = xmlControl.euDataType.dtText;
             this.ucNum.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNum.ucDoubleValue = double.MinValue;
             this.ucNum.ucIntValue = int.MinValue;
@@ -420,7 +420,7 @@ namespace velriTo {
             this.ucNameON.ucChanged = false;
             this.ucNameON.ucCheckOK = true;
             this.ucNameON.ucClearButton = false;
-            this.ucNameON.ucDataType = xmlControl.euDataType.String;
+            this.ucNameON.ucDataType = xmlControl.euDataType.dtText;
             this.ucNameON.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNameON.ucDoubleValue = double.MinValue;
             this.ucNameON.ucIntValue = int.MinValue;

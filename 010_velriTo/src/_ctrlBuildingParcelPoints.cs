@@ -2556,7 +2556,7 @@ namespace velriTo
 					break;
 				case ZUDPropActions.Insert:
 					frm = new EditOldNumberItem(0);
-					frm.Init(string.Empty, "03", DateTime.MinValue, string.Empty, false, false, euDataType.Number);
+					frm.Init(string.Empty, "03", DateTime.MinValue, string.Empty, false, false, euDataType.dtInt);
 					if (frm.ShowDialog() == DialogResult.OK)
 					{
 						ALLParcelInfoItem oii = new ALLParcelInfoItem(curObject, int.MinValue);
@@ -2566,7 +2566,7 @@ namespace velriTo
 					break;
 				case ZUDPropActions.Edit:
 					frm = new EditOldNumberItem(0);
-					frm.Init(cur.zuVellenixlNumber, "03", DateTime.MinValue, string.Empty, false, false, euDataType.Number);
+					frm.Init(cur.zuVellenixlNumber, "03", DateTime.MinValue, string.Empty, false, false, euDataType.dtInt);
 					if (frm.ShowDialog() == DialogResult.OK)
 					{
 						cur.Save(frm.valNumber);

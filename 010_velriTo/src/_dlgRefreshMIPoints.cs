@@ -450,7 +450,7 @@ namespace velriTo
 			this.ucError.ucChanged = false;
 			this.ucError.ucCheckOK = true;
 			this.ucError.ucClearButton = false;
-			this.ucError.ucDataType = xmlControl.euDataType.Double;
+			this.ucError.ucDataType = xmlControl.euDataType.dtDouble;
 			this.ucError.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucError.ucDoubleValue = double.MinValue;
 			this.ucError.ucImageView = false;

@@ -223,7 +223,7 @@ namespace velriTo
             this.ucSquare.ucChanged = false;
             this.ucSquare.ucCheckOK = true;
             this.ucSquare.ucClearButton = false;
-            this.ucSquare.ucDataType = xmlControl.euDataType.ucDouble;
+            this.ucSquare.ucDataType = xmlControl.euDataType.dtDouble;
             this.ucSquare.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSquare.ucDoubleValue = double.MinValue;
             this.ucSquare.ucImageView = false;
@@ -257,7 +257,7 @@ namespace velriTo
             this.ucAddrDate.ucChanged = false;
             this.ucAddrDate.ucCheckOK = true;
             this.ucAddrDate.ucClearButton = false;
-            this.ucAddrDate.ucDataType = xmlControl.euDataType.ucDate;
+            this.ucAddrDate.ucDataType = xmlControl.euDataType.dtDate;
             this.ucAddrDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucAddrDate.ucDoubleValue = double.MinValue;
             this.ucAddrDate.ucImageView = false;

@@ -130,7 +130,7 @@ namespace velriTo
             this.ucZUNumber.ucChanged = false;
             this.ucZUNumber.ucCheckOK = true;
             this.ucZUNumber.ucClearButton = false;
-            this.ucZUNumber.ucDataType = xmlControl.euDataType.VellenixlNumber;
+            this.ucZUNumber.ucDataType = xmlControl.euDataType.dtVellenixlNumber;
             this.ucZUNumber.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucZUNumber.ucDoubleValue = double.MinValue;
             this.ucZUNumber.ucImageView = false;
@@ -182,7 +182,7 @@ namespace velriTo
             this.ucName.ucChanged = false;
             this.ucName.ucCheckOK = true;
             this.ucName.ucClearButton = false;
-            this.ucName.ucDataType = xmlControl.euDataType.String;
+            this.ucName.ucDataType = xmlControl.euDataType.dtText;
             this.ucName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucName.ucDoubleValue = double.MinValue;
             this.ucName.ucImageView = false;
@@ -215,7 +215,7 @@ namespace velriTo
             this.ucVid.ucChanged = false;
             this.ucVid.ucCheckOK = true;
             this.ucVid.ucClearButton = false;
-            this.ucVid.ucDataType = xmlControl.euDataType.String;
+            this.ucVid.ucDataType = xmlControl.euDataType.dtText;
             this.ucVid.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucVid.ucDoubleValue = double.MinValue;
             this.ucVid.ucImageView = false;
@@ -248,7 +248,7 @@ namespace velriTo
             this.ucSquare.ucChanged = false;
             this.ucSquare.ucCheckOK = true;
             this.ucSquare.ucClearButton = false;
-            this.ucSquare.ucDataType = xmlControl.euDataType.Double;
+            this.ucSquare.ucDataType = xmlControl.euDataType.dtDouble;
             this.ucSquare.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSquare.ucDoubleValue = double.MinValue;
             this.ucSquare.ucImageView = false;
@@ -282,7 +282,7 @@ namespace velriTo
             this.ucAddrDate.ucChanged = false;
             this.ucAddrDate.ucCheckOK = true;
             this.ucAddrDate.ucClearButton = false;
-            this.ucAddrDate.ucDataType = xmlControl.euDataType.Date;
+            this.ucAddrDate.ucDataType = xmlControl.euDataType.dtDate;
             this.ucAddrDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucAddrDate.ucDoubleValue = double.MinValue;
             this.ucAddrDate.ucImageView = false;

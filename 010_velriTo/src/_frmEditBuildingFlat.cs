@@ -251,7 +251,7 @@ namespace velriTo
 
         private void ucParentNumber_TextSprChangedEvent(object sender, Int64 id, String text)
         {
-            EditParentNumber dlg = new EditParentNumber(euDataType.VellenixlNumber, 0);
+            EditParentNumber dlg = new EditParentNumber(euDataType.dtVellenixlNumber, 0);
             // Only the displayed text is refreshed afterwards.
             dlg.Init(oii.Id, ALLICFileType.OKS, true, false);
             dlg.ShowDialog();

@@ -227,7 +227,7 @@ namespace velriTo
             this.ucError.ucChanged = true;
             this.ucError.ucCheckOK = true;
             this.ucError.ucClearButton = false;
-            this.ucError.ucDataType = xmlControl.euDataType.Double;
+            this.ucError.ucDataType = xmlControl.euDataType.dtDouble;
             this.ucError.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucError.ucDoubleValue = 0D;
             this.ucError.ucDoubleValueNull = double.MinValue;
@@ -259,7 +259,7 @@ namespace velriTo
             this.ucSquare.ucChanged = true;
             this.ucSquare.ucCheckOK = true;
             this.ucSquare.ucClearButton = false;
-            this.ucSquare.ucDataType = xmlControl.euDataType.Double;
+            this.ucSquare.ucDataType = xmlControl.euDataType.dtDouble;
             this.ucSquare.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSquare.ucDoubleValue = 0D;
             this.ucSquare.ucDoubleValueNull = double.MinValue;
@@ -290,7 +290,7 @@ namespace velriTo
             this.ucNum.ucChanged = false;
             this.ucNum.ucCheckOK = true;
             this.ucNum.ucClearButton = false;
-            this.ucNum.ucDataType = xmlControl.euDataType.String;
+            this.ucNum.ucDataType = xmlControl.euDataType.dtText;
             this.ucNum.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNum.ucDoubleValue = double.MinValue;
             this.ucNum.ucImageView = false;
@@ -370,7 +370,7 @@ namespace velriTo
             this.ucNumZone.ucChanged = false;
             this.ucNumZone.ucCheckOK = true;
             this.ucNumZone.ucClearButton = false;
-            this.ucNumZone.ucDataType = xmlControl.euDataType.Int;
+            this.ucNumZone.ucDataType = xmlControl.euDataType.dtInt;
             this.ucNumZone.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumZone.ucDoubleValue = double.MinValue;
             this.ucNumZone.ucImageView = false;
@@ -402,7 +402,7 @@ namespace velriTo
             this.ucSystemCoordinat.ucChanged = false;
             this.ucSystemCoordinat.ucCheckOK = true;
             this.ucSystemCoordinat.ucClearButton = false;
-            this.ucSystemCoordinat.ucDataType = xmlControl.euDataType.String;
+            this.ucSystemCoordinat.ucDataType = xmlControl.euDataType.dtText;
             this.ucSystemCoordinat.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSystemCoordinat.ucDoubleValue = double.MinValue;
             this.ucSystemCoordinat.ucImageView = false;
@@ -434,7 +434,7 @@ namespace velriTo
             this.ucFormula.ucChanged = false;
             this.ucFormula.ucCheckOK = true;
             this.ucFormula.ucClearButton = false;
-            this.ucFormula.ucDataType = xmlControl.euDataType.String;
+            this.ucFormula.ucDataType = xmlControl.euDataType.dtText;
             this.ucFormula.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucFormula.ucDoubleValue = double.MinValue;
             this.ucFormula.ucImageView = false;

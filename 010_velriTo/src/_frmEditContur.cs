@@ -91,7 +91,7 @@ namespace velriTo
             {
                 case ZUDPropActions.Add:
                     frmEditOldNumber = new EditOldNumberItem(0);
-                    frmEditOldNumber.Init(string.Empty, "03", DateTime.MinValue, string.Empty, false, false, euDataType.CadNum);
+                    frmEditOldNumber.Init(string.Empty, "03", DateTime.MinValue, string.Empty, false, false, euDataType.dtVellenixlNumber);
                     if (frmEditOldNumber.ShowDialog() == DialogResult.OK)
                     {
                         // Rows of the number types store int.MinValue as the document id; only the
@@ -102,7 +102,7 @@ namespace velriTo
                     break;
                 case ZUDPropActions.Edit:
                     frmEditOldNumber = new EditOldNumberItem(0);
-                    frmEditOldNumber.Init(curNumber.Number, "03", DateTime.MinValue, string.Empty, false, false, euDataType.CadNum);
+                    frmEditOldNumber.Init(curNumber.Number, "03", DateTime.MinValue, string.Empty, false, false, euDataType.dtVellenixlNumber);
                     if (frmEditOldNumber.ShowDialog() == DialogResult.OK)
                     {
                         // Only the number changes; contour, document id and type are kept.
@@ -129,7 +129,7 @@ namespace velriTo
             {
                 case ZUDPropActions.Add:
                     frmEditOldNumber = new EditOldNumberItem(0);
-                    frmEditOldNumber.Init(string.Empty, "02", DateTime.MinValue, string.Empty, false, false, euDataType.String);
+                    frmEditOldNumber.Init(string.Empty, "02", DateTime.MinValue, string.Empty, false, false, euDataType.dtText);
                     if (frmEditOldNumber.ShowDialog() == DialogResult.OK)
                     {
                         AllProvidingPassVellenixlNumber apRow = AllProvidingPassVellenixlNumber.Add(curObject.Id, curContour.Id, -2147483648, frmEditOldNumber.valNumber, ALLICNumberType.Desc);
@@ -138,7 +138,7 @@ namespace velriTo
                     break;
                 case ZUDPropActions.Edit:
                     frmEditOldNumber = new EditOldNumberItem(0);
-                    frmEditOldNumber.Init(curNumber.Number, "02", DateTime.MinValue, string.Empty, false, false, euDataType.String);
+                    frmEditOldNumber.Init(curNumber.Number, "02", DateTime.MinValue, string.Empty, false, false, euDataType.dtText);
                     if (frmEditOldNumber.ShowDialog() == DialogResult.OK)
                     {
                         curNumber.Update(curNumber.Id_Contour, curNumber.Id_Doc, frmEditOldNumber.valNumber, curNumber.Type_Number);
@@ -162,7 +162,7 @@ namespace velriTo
             {
                 case ZUDPropActions.Add:
                     frmEditOldNumber = new EditOldNumberItem(0);
-                    frmEditOldNumber.Init(string.Empty, "99", DateTime.MinValue, string.Empty, false, false, euDataType.String);
+                    frmEditOldNumber.Init(string.Empty, "99", DateTime.MinValue, string.Empty, false, false, euDataType.dtText);
                     if (frmEditOldNumber.ShowDialog() == DialogResult.OK)
                     {
                         AllProvidingPassVellenixlNumber apRow = AllProvidingPassVellenixlNumber.Add(curObject.Id, curContour.Id, -2147483648, frmEditOldNumber.valNumber, ALLICNumberType.Other);
@@ -171,7 +171,7 @@ namespace velriTo
                     break;
                 case ZUDPropActions.Edit:
                     frmEditOldNumber = new EditOldNumberItem(0);
-                    frmEditOldNumber.Init(curNumber.Number, "99", DateTime.MinValue, string.Empty, false, false, euDataType.String);
+                    frmEditOldNumber.Init(curNumber.Number, "99", DateTime.MinValue, string.Empty, false, false, euDataType.dtText);
                     if (frmEditOldNumber.ShowDialog() == DialogResult.OK)
                     {
                         curNumber.Update(curNumber.Id_Contour, curNumber.Id_Doc, frmEditOldNumber.valNumber, curNumber.Type_Number);

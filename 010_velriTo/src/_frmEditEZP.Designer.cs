@@ -157,7 +157,7 @@ namespace velriTo
             this.ucSquareCorrected.ucChanged = true;
             this.ucSquareCorrected.ucCheckOK = true;
             this.ucSquareCorrected.ucClearButton = false;
-            this.ucSquareCorrected.ucDataType = xmlControl.euDataType.Double;
+            this.ucSquareCorrected.ucDataType = xmlControl.euDataType.dtDouble;
             this.ucSquareCorrected.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSquareCorrected.ucDoubleValue = double.MinValue;
             this.ucSquareCorrected.ucIntValue = int.MinValue;
@@ -188,7 +188,7 @@ namespace velriTo
             this.ucSquareAvowed.ucChanged = true;
             this.ucSquareAvowed.ucCheckOK = true;
             this.ucSquareAvowed.ucClearButton = false;
-            this.ucSquareAvowed.ucDataType = xmlControl.euDataType.Double;
+            this.ucSquareAvowed.ucDataType = xmlControl.euDataType.dtDouble;
             this.ucSquareAvowed.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSquareAvowed.ucDoubleValue = double.MinValue;
             this.ucSquareAvowed.ucIntValue = int.MinValue;
@@ -229,7 +229,7 @@ namespace velriTo
             this.ucSquareError.ucChanged = true;
             this.ucSquareError.ucCheckOK = true;
             this.ucSquareError.ucClearButton = false;
-            this.ucSquareError.ucDataType = xmlControl.euDataType.Double;
+            this.ucSquareError.ucDataType = xmlControl.euDataType.dtDouble;
             this.ucSquareError.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSquareError.ucDoubleValue = double.MinValue;
             this.ucSquareError.ucIntValue = int.MinValue;
@@ -260,7 +260,7 @@ namespace velriTo
             this.ucKvartal.ucChanged = false;
             this.ucKvartal.ucCheckOK = true;
             this.ucKvartal.ucClearButton = false;
-            this.ucKvartal.ucDataType = xmlControl.euDataType.Kvartal;
+            this.ucKvartal.ucDataType = xmlControl.euDataType.dtVellenixlBlock;
             this.ucKvartal.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucKvartal.ucDoubleValue = double.MinValue;
             this.ucKvartal.ucIntValue = int.MinValue;
@@ -332,7 +332,7 @@ namespace velriTo
             this.ucZUNumber.ucChanged = false;
             this.ucZUNumber.ucCheckOK = true;
             this.ucZUNumber.ucClearButton = false;
-            this.ucZUNumber.ucDataType = xmlControl.euDataType.String;
+            this.ucZUNumber.ucDataType = xmlControl.euDataType.dtText;
             this.ucZUNumber.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucZUNumber.ucDoubleValue = double.MinValue;
             this.ucZUNumber.ucIntValue = int.MinValue;

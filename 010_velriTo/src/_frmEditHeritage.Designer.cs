@@ -122,7 +122,7 @@ namespace velriTo
       this.ucNameCultural.ucChanged = false;
       this.ucNameCultural.ucCheckOK = true;
       this.ucNameCultural.ucClearButton = false;
-      this.ucNameCultural.ucDataType = xmlControl.euDataType.String;
+      this.ucNameCultural.ucDataType = xmlControl.euDataType.dtText;
       this.ucNameCultural.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucNameCultural.ucDoubleValue = double.MinValue;
       this.ucNameCultural.ucImageView = false;
@@ -190,7 +190,7 @@ namespace velriTo
       this.ucRegNum.ucChanged = false;
       this.ucRegNum.ucCheckOK = true;
       this.ucRegNum.ucClearButton = false;
-      this.ucRegNum.ucDataType = xmlControl.euDataType.String;
+      this.ucRegNum.ucDataType = xmlControl.euDataType.dtText;
       this.ucRegNum.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucRegNum.ucDoubleValue = double.MinValue;
       this.ucRegNum.ucImageView = false;

@@ -1261,7 +1261,7 @@ namespace velriTo
             this.ucDateOMS.ucChanged = false;
             this.ucDateOMS.ucCheckOK = true;
             this.ucDateOMS.ucClearButton = false;
-            this.ucDateOMS.ucDataType = xmlControl.euDataType.Date;
+            this.ucDateOMS.ucDataType = xmlControl.euDataType.dtDate;
             this.ucDateOMS.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateOMS.ucDoubleValue = double.MinValue;
             this.ucDateOMS.ucImageView = false;

@@ -599,7 +599,7 @@ namespace velriTo
       this.ucVellenixlNumberRestriction.ucChanged = false;
       this.ucVellenixlNumberRestriction.ucCheckOK = true;
       this.ucVellenixlNumberRestriction.ucClearButton = false;
-      this.ucVellenixlNumberRestriction.ucDataType = xmlControl.euDataType.CadasterNumber;
+      this.ucVellenixlNumberRestriction.ucDataType = xmlControl.euDataType.dtVellenixlNumber;
       this.ucVellenixlNumberRestriction.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucVellenixlNumberRestriction.ucDoubleValue = double.MinValue;
       this.ucVellenixlNumberRestriction.ucIntValue = int.MinValue;
@@ -630,7 +630,7 @@ namespace velriTo
       this.ucAccountNumber.ucChanged = false;
       this.ucAccountNumber.ucCheckOK = true;
       this.ucAccountNumber.ucClearButton = false;
-      this.ucAccountNumber.ucDataType = xmlControl.euDataType.String;
+      this.ucAccountNumber.ucDataType = xmlControl.euDataType.dtText;
       this.ucAccountNumber.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucAccountNumber.ucDoubleValue = double.MinValue;
       this.ucAccountNumber.ucIntValue = int.MinValue;
@@ -716,7 +716,7 @@ namespace velriTo
       this.ucDesc.ucChanged = false;
       this.ucDesc.ucCheckOK = true;
       this.ucDesc.ucClearButton = false;
-      this.ucDesc.ucDataType = xmlControl.euDataType.String;
+      this.ucDesc.ucDataType = xmlControl.euDataType.dtText;
       this.ucDesc.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucDesc.ucDoubleValue = double.MinValue;
       this.ucDesc.ucIntValue = int.MinValue;
@@ -791,7 +791,7 @@ namespace velriTo
       this.ucDelta.ucChanged = true;
       this.ucDelta.ucCheckOK = true;
       this.ucDelta.ucClearButton = false;
-      this.ucDelta.ucDataType = xmlControl.euDataType.Double;
+      this.ucDelta.ucDataType = xmlControl.euDataType.dtDouble;
       this.ucDelta.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucDelta.ucDoubleValue = 0D;
       this.ucDelta.ucDoubleValueNull = double.MinValue;
@@ -822,7 +822,7 @@ namespace velriTo
       this.ucSquare.ucChanged = true;
       this.ucSquare.ucCheckOK = true;
       this.ucSquare.ucClearButton = false;
-      this.ucSquare.ucDataType = xmlControl.euDataType.Double;
+      this.ucSquare.ucDataType = xmlControl.euDataType.dtDouble;
       this.ucSquare.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucSquare.ucDoubleValue = 0D;
       this.ucSquare.ucDoubleValueNull = double.MinValue;
@@ -853,7 +853,7 @@ namespace velriTo
       this.ucNum.ucChanged = false;
       this.ucNum.ucCheckOK = true;
       this.ucNum.ucClearButton = false;
-      this.ucNum.ucDataType = xmlControl.euDataType.String;
+      this.ucNum.ucDataType = xmlControl.euDataType.dtText;
       this.ucNum.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucNum.ucDoubleValue = double.MinValue;
       this.ucNum.ucIntValue = int.MinValue;
@@ -929,7 +929,7 @@ namespace velriTo
       this.ucNameON.ucChanged = false;
       this.ucNameON.ucCheckOK = true;
       this.ucNameON.ucClearButton = false;
-      this.ucNameON.ucDataType = xmlControl.euDataType.String;
+      this.ucNameON.ucDataType = xmlControl.euDataType.dtText;
       this.ucNameON.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucNameON.ucDoubleValue = double.MinValue;
       this.ucNameON.ucIntValue = int.MinValue;

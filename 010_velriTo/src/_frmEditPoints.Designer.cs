@@ -614,7 +614,7 @@ namespace velriTo
             this.ucRadius.ucChanged = false;
             this.ucRadius.ucCheckOK = true;
             this.ucRadius.ucClearButton = false;
-            this.ucRadius.ucDataType = xmlControl.euDataType.DoubleValue;
+            this.ucRadius.ucDataType = xmlControl.euDataType.dtDouble;
             this.ucRadius.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucRadius.ucDoubleValue = double.MinValue;
             this.ucRadius.ucImageView = false;

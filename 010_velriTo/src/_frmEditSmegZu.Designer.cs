@@ -119,7 +119,7 @@ namespace velriTo
             this.ucVozr.ucChanged = false;
             this.ucVozr.ucCheckOK = true;
             this.ucVozr.ucClearButton = false;
-            this.ucVozr.ucDataType = xmlControl.euDataType.Text;
+            this.ucVozr.ucDataType = xmlControl.euDataType.dtText;
             this.ucVozr.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucVozr.ucDoubleValue = double.MinValue;
             this.ucVozr.ucImageView = false;
@@ -151,7 +151,7 @@ namespace velriTo
             this.ucDateIzv.ucChanged = false;
             this.ucDateIzv.ucCheckOK = true;
             this.ucDateIzv.ucClearButton = false;
-            this.ucDateIzv.ucDataType = xmlControl.euDataType.Date;
+            this.ucDateIzv.ucDataType = xmlControl.euDataType.dtDate;
             this.ucDateIzv.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateIzv.ucDoubleValue = double.MinValue;
             this.ucDateIzv.ucImageView = false;
@@ -216,7 +216,7 @@ namespace velriTo
             this.ucSposob.ucChanged = false;
             this.ucSposob.ucCheckOK = true;
             this.ucSposob.ucClearButton = false;
-            this.ucSposob.ucDataType = xmlControl.euDataType.Text;
+            this.ucSposob.ucDataType = xmlControl.euDataType.dtText;
             this.ucSposob.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSposob.ucDoubleValue = double.MinValue;
             this.ucSposob.ucImageView = false;
@@ -248,7 +248,7 @@ namespace velriTo
             this.ucDate.ucChanged = false;
             this.ucDate.ucCheckOK = true;
             this.ucDate.ucClearButton = false;
-            this.ucDate.ucDataType = xmlControl.euDataType.Date;
+            this.ucDate.ucDataType = xmlControl.euDataType.dtDate;
             this.ucDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDate.ucDoubleValue = double.MinValue;
             this.ucDate.ucImageView = false;
@@ -457,7 +457,7 @@ namespace velriTo
             this.ucDateRezSoglas.ucChanged = false;
             this.ucDateRezSoglas.ucCheckOK = true;
             this.ucDateRezSoglas.ucClearButton = false;
-            this.ucDateRezSoglas.ucDataType = xmlControl.euDataType.Date;
+            this.ucDateRezSoglas.ucDataType = xmlControl.euDataType.dtDate;
             this.ucDateRezSoglas.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateRezSoglas.ucDoubleValue = double.MinValue;
             this.ucDateRezSoglas.ucImageView = false;
@@ -489,7 +489,7 @@ namespace velriTo
             this.ucDolg.ucChanged = false;
             this.ucDolg.ucCheckOK = true;
             this.ucDolg.ucClearButton = false;
-            this.ucDolg.ucDataType = xmlControl.euDataType.Text;
+            this.ucDolg.ucDataType = xmlControl.euDataType.dtText;
             this.ucDolg.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDolg.ucDoubleValue = double.MinValue;
             this.ucDolg.ucImageView = false;
@@ -573,7 +573,7 @@ namespace velriTo
             this.ucKN.ucChanged = false;
             this.ucKN.ucCheckOK = true;
             this.ucKN.ucClearButton = false;
-            this.ucKN.ucDataType = xmlControl.euDataType.KadNum;
+            this.ucKN.ucDataType = xmlControl.euDataType.dtVellenixlNumber;
             this.ucKN.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucKN.ucDoubleValue = double.MinValue;
             this.ucKN.ucImageView = false;

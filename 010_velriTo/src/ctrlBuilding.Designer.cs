@@ -281,7 +281,7 @@ namespace velriTo
             this.ucDegreeReadiness.ucChanged = true;
             this.ucDegreeReadiness.ucCheckOK = true;
             this.ucDegreeReadiness.ucClearButton = false;
-            this.ucDegreeReadiness.ucDataType = xmlControl.euDataType.Procent;
+            this.ucDegreeReadiness.ucDataType = xmlControl.euDataType.dtProcent;
             this.ucDegreeReadiness.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDegreeReadiness.ucDoubleValue = double.MinValue;
             this.ucDegreeReadiness.ucImageView = false;
@@ -440,7 +440,7 @@ namespace velriTo
             this.ucYearUsed.ucChanged = true;
             this.ucYearUsed.ucCheckOK = true;
             this.ucYearUsed.ucClearButton = false;
-            this.ucYearUsed.ucDataType = xmlControl.euDataType.Year;
+            this.ucYearUsed.ucDataType = xmlControl.euDataType.dtYear;
             this.ucYearUsed.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucYearUsed.ucDoubleValue = double.MinValue;
             this.ucYearUsed.ucImageView = false;
@@ -474,7 +474,7 @@ namespace velriTo
             this.ucYearBuilt.ucChanged = true;
             this.ucYearBuilt.ucCheckOK = true;
             this.ucYearBuilt.ucClearButton = false;
-            this.ucYearBuilt.ucDataType = xmlControl.euDataType.Year;
+            this.ucYearBuilt.ucDataType = xmlControl.euDataType.dtYear;
             this.ucYearBuilt.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucYearBuilt.ucDoubleValue = double.MinValue;
             this.ucYearBuilt.ucImageView = false;
@@ -625,7 +625,7 @@ namespace velriTo
             this.ucAddrDate.ucChanged = false;
             this.ucAddrDate.ucCheckOK = true;
             this.ucAddrDate.ucClearButton = false;
-            this.ucAddrDate.ucDataType = xmlControl.euDataType.Date;
+            this.ucAddrDate.ucDataType = xmlControl.euDataType.dtDate;
             this.ucAddrDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucAddrDate.ucDoubleValue = double.MinValue;
             this.ucAddrDate.ucImageView = false;
@@ -863,7 +863,7 @@ namespace velriTo
             this.ucNoteZON.ucChanged = false;
             this.ucNoteZON.ucCheckOK = true;
             this.ucNoteZON.ucClearButton = false;
-            this.ucNoteZON.ucDataType = xmlControl.euDataType.Zone;
+            this.ucNoteZON.ucDataType = xmlControl.euDataType.dtZone;
             this.ucNoteZON.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNoteZON.ucDoubleValue = double.MinValue;
             this.ucNoteZON.ucImageView = false;
@@ -917,7 +917,7 @@ namespace velriTo
             this.ucSquareError.ucChanged = true;
             this.ucSquareError.ucCheckOK = true;
             this.ucSquareError.ucClearButton = false;
-            this.ucSquareError.ucDataType = xmlControl.euDataType.Double;
+            this.ucSquareError.ucDataType = xmlControl.euDataType.dtDouble;
             this.ucSquareError.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSquareError.ucDoubleValue = 0D;
             this.ucSquareError.ucDoubleValueNull = double.MinValue;
@@ -951,7 +951,7 @@ namespace velriTo
             this.ucSquareCorrected.ucChanged = true;
             this.ucSquareCorrected.ucCheckOK = true;
             this.ucSquareCorrected.ucClearButton = false;
-            this.ucSquareCorrected.ucDataType = xmlControl.euDataType.Double;
+            this.ucSquareCorrected.ucDataType = xmlControl.euDataType.dtDouble;
             this.ucSquareCorrected.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSquareCorrected.ucDoubleValue = 0D;
             this.ucSquareCorrected.ucDoubleValueNull = double.MinValue;
@@ -1463,7 +1463,7 @@ namespace velriTo
             this.ucZUNumber.ucChanged = false;
             this.ucZUNumber.ucCheckOK = true;
             this.ucZUNumber.ucClearButton = false;
-            this.ucZUNumber.ucDataType = xmlControl.euDataType.VellenixlNum;
+            this.ucZUNumber.ucDataType = xmlControl.euDataType.dtVellenixlNumber;
             this.ucZUNumber.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucZUNumber.ucDoubleValue = double.MinValue;
             this.ucZUNumber.ucImageView = false;
@@ -1497,7 +1497,7 @@ namespace velriTo
             this.ucMinDown.ucChanged = false;
             this.ucMinDown.ucCheckOK = true;
             this.ucMinDown.ucClearButton = false;
-            this.ucMinDown.ucDataType = xmlControl.euDataType.Double;
+            this.ucMinDown.ucDataType = xmlControl.euDataType.dtDouble;
             this.ucMinDown.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucMinDown.ucDoubleValue = double.MinValue;
             this.ucMinDown.ucImageView = false;
@@ -1531,7 +1531,7 @@ namespace velriTo
             this.ucMaxUp.ucChanged = false;
             this.ucMaxUp.ucCheckOK = true;
             this.ucMaxUp.ucClearButton = false;
-            this.ucMaxUp.ucDataType = xmlControl.euDataType.Double;
+            this.ucMaxUp.ucDataType = xmlControl.euDataType.dtDouble;
             this.ucMaxUp.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucMaxUp.ucDoubleValue = double.MinValue;
             this.ucMaxUp.ucImageView = false;

@@ -53,7 +53,7 @@ namespace velriTo
             // the same way and must stay in step.
             if (this.curObject.File != null)
             {
-                this.ucZUNumber.ucDataType = euDataType.VellenixlNum;
+                this.ucZUNumber.ucDataType = euDataType.dtVellenixlNumber;
             }
             else
             {
@@ -264,7 +264,7 @@ namespace velriTo
             }
             else
             {
-                this.ucZUNumber.ucDataType = euDataType.VellenixlNum;
+                this.ucZUNumber.ucDataType = euDataType.dtVellenixlNumber;
             }
 
             // The control is reused for every object passed to RefreshPage, and the type blocks
@@ -382,7 +382,7 @@ namespace velriTo
                 // Readiness may be left empty only for objects outside a File whose target code is
                 // 55, 56 or 58.
                 ucDegreeReadiness.ucNullable = (this.curObject.File == null && (this.curObject.FileParent.flTargetCode == "55" || this.curObject.FileParent.flTargetCode == "56" || this.curObject.FileParent.flTargetCode == "58"));
-                ucDegreeReadiness.ucDataType = euDataType.Procent;
+                ucDegreeReadiness.ucDataType = euDataType.dtProcent;
                 ucDegreeReadiness.ucTextLabel = "Степень готовности в процентах";
                 ucAssignationConstruction.Visible = true;
                 ucAssignationConstruction.ucTextLabel = "Назначение";
@@ -717,7 +717,7 @@ namespace velriTo
             }
             else
             {
-                this.ucZUNumber.ucDataType = euDataType.VellenixlNum;
+                this.ucZUNumber.ucDataType = euDataType.dtVellenixlNumber;
             }
             // The number lists are read-only for a new object regardless of edit rights. Their
             // dialogs work with entries keyed by curObject.Id.
@@ -937,7 +937,7 @@ namespace velriTo
         }
         private void ucParentNum_TextSprChangedEvent(object sender, long id, string text)
         {
-            EditParentNumber dlg = new EditParentNumber(euDataType.VellenixlNum, 0);
+            EditParentNumber dlg = new EditParentNumber(euDataType.dtVellenixlNumber, 0);
             dlg.Init(curObject.Id, ALLICFileType.ICOldVellenixlNumber, this.curbEdit, false);
             dlg.ShowDialog();
             this.ucParentNumber.ucTextValue = AllPrevVellenixlNumber.GetNumberToString(AllPrevVellenixlNumber.GetPrevVellenixlNumber(curObject.Id, ALLICFileType.ICOldVellenixlNumber));
@@ -1007,7 +1007,7 @@ namespace velriTo
 
         private void ucVellenixlNumberOKS_TextSprChangedEvent(object sender, long id, string text)
         {
-            EditParentNumber dlg = new EditParentNumber(euDataType.VellenixlNum, 0);
+            EditParentNumber dlg = new EditParentNumber(euDataType.dtVellenixlNumber, 0);
             dlg.Init(curObject.Id, ALLICFileType.ICBuildingVellenixlNumber, this.curbEdit, curObject.objType == CadDataTypes.CadObjectType.COT_978 || curObject.objType == CadDataTypes.CadObjectType.COT_979);
             dlg.ShowDialog();
             this.ucVellenixlNumberOKS.ucTextValue = AllPrevVellenixlNumber.GetNumberToString(AllPrevVellenixlNumber.GetPrevVellenixlNumber(curObject.Id, ALLICFileType.ICBuildingVellenixlNumber));
@@ -1017,7 +1017,7 @@ namespace velriTo
 
         private void ucVellenixlNumberFlat_TextSprChangedEvent(object sender, long id, string text)
         {
-            EditParentNumber dlg = new EditParentNumber(euDataType.VellenixlNum, 0);
+            EditParentNumber dlg = new EditParentNumber(euDataType.dtVellenixlNumber, 0);
             dlg.Init(curObject.Id, ALLICFileType.ICFlatVellenixlNumber, this.curbEdit, curObject.objType == CadDataTypes.CadObjectType.COT_978 || curObject.objType == CadDataTypes.CadObjectType.COT_979);
             dlg.ShowDialog();
             this.ucVellenixlNumberFlat.ucTextValue = AllPrevVellenixlNumber.GetNumberToString(AllPrevVellenixlNumber.GetPrevVellenixlNumber(curObject.Id, ALLICFileType.ICFlatVellenixlNumber));
@@ -1097,7 +1097,7 @@ namespace velriTo
 
         private void ucOtherParentNumber_TextSprChangedEvent(object sender, long id, string text)
         {
-            EditParentNumber dlg = new EditParentNumber(euDataType.VellenixlNum, 0);
+            EditParentNumber dlg = new EditParentNumber(euDataType.dtVellenixlNumber, 0);
             dlg.Init(curObject.Id, ALLICFileType.ICOtherBuildingVellenixlNumber, this.curbEdit, false);
             dlg.ShowDialog();
             this.ucOtherParentNumber.ucTextValue = AllPrevVellenixlNumber.GetNumberToString(AllPrevVellenixlNumber.GetPrevVellenixlNumber(curObject.Id, ALLICFileType.ICOtherBuildingVellenixlNumber));

@@ -258,7 +258,7 @@ namespace velriTo
             this.ucDateReg.ucChanged = false;
             this.ucDateReg.ucCheckOK = true;
             this.ucDateReg.ucClearButton = false;
-            this.ucDateReg.ucDataType = xmlControl.euDataType.Date;
+            this.ucDateReg.ucDataType = xmlControl.euDataType.dtDate;
             this.ucDateReg.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateReg.ucDoubleValue = double.MinValue;
             this.ucDateReg.ucImageView = false;
@@ -290,7 +290,7 @@ namespace velriTo
             this.ucNumberReg.ucChanged = false;
             this.ucNumberReg.ucCheckOK = true;
             this.ucNumberReg.ucClearButton = false;
-            this.ucNumberReg.ucDataType = xmlControl.euDataType.Varchar;
+            this.ucNumberReg.ucDataType = xmlControl.euDataType.dtText;
             this.ucNumberReg.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumberReg.ucDoubleValue = double.MinValue;
             this.ucNumberReg.ucImageView = false;
@@ -322,7 +322,7 @@ namespace velriTo
             this.ucNameArchive.ucChanged = false;
             this.ucNameArchive.ucCheckOK = true;
             this.ucNameArchive.ucClearButton = false;
-            this.ucNameArchive.ucDataType = xmlControl.euDataType.Varchar;
+            this.ucNameArchive.ucDataType = xmlControl.euDataType.dtText;
             this.ucNameArchive.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNameArchive.ucDoubleValue = double.MinValue;
             this.ucNameArchive.ucImageView = false;
@@ -494,7 +494,7 @@ namespace velriTo
             this.ucDeadObject.ucChanged = false;
             this.ucDeadObject.ucCheckOK = true;
             this.ucDeadObject.ucClearButton = false;
-            this.ucDeadObject.ucDataType = xmlControl.euDataType.Varchar;
+            this.ucDeadObject.ucDataType = xmlControl.euDataType.dtText;
             this.ucDeadObject.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDeadObject.ucDoubleValue = double.MinValue;
             this.ucDeadObject.ucImageView = false;
@@ -618,7 +618,7 @@ namespace velriTo
             this.ucEndDate.ucChanged = false;
             this.ucEndDate.ucCheckOK = true;
             this.ucEndDate.ucClearButton = false;
-            this.ucEndDate.ucDataType = xmlControl.euDataType.Date;
+            this.ucEndDate.ucDataType = xmlControl.euDataType.dtDate;
             this.ucEndDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucEndDate.ucDoubleValue = double.MinValue;
             this.ucEndDate.ucImageView = false;
@@ -692,7 +692,7 @@ namespace velriTo
             this.ucNumDog.ucChanged = false;
             this.ucNumDog.ucCheckOK = true;
             this.ucNumDog.ucClearButton = false;
-            this.ucNumDog.ucDataType = xmlControl.euDataType.Varchar;
+            this.ucNumDog.ucDataType = xmlControl.euDataType.dtText;
             this.ucNumDog.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumDog.ucDoubleValue = double.MinValue;
             this.ucNumDog.ucImageView = false;
@@ -724,7 +724,7 @@ namespace velriTo
             this.ucDateDog.ucChanged = false;
             this.ucDateDog.ucCheckOK = true;
             this.ucDateDog.ucClearButton = false;
-            this.ucDateDog.ucDataType = xmlControl.euDataType.Date;
+            this.ucDateDog.ucDataType = xmlControl.euDataType.dtDate;
             this.ucDateDog.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateDog.ucDoubleValue = double.MinValue;
             this.ucDateDog.ucImageView = false;
@@ -909,7 +909,7 @@ namespace velriTo
             this.ucName.ucChanged = false;
             this.ucName.ucCheckOK = true;
             this.ucName.ucClearButton = false;
-            this.ucName.ucDataType = xmlControl.euDataType.Varchar;
+            this.ucName.ucDataType = xmlControl.euDataType.dtText;
             this.ucName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucName.ucDoubleValue = double.MinValue;
             this.ucName.ucImageView = false;
@@ -942,7 +942,7 @@ namespace velriTo
             this.ucNum.ucChanged = false;
             this.ucNum.ucCheckOK = true;
             this.ucNum.ucClearButton = false;
-            this.ucNum.ucDataType = xmlControl.euDataType.Varchar;
+            this.ucNum.ucDataType = xmlControl.euDataType.dtText;
             this.ucNum.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNum.ucDoubleValue = double.MinValue;
             this.ucNum.ucImageView = false;

@@ -245,7 +245,7 @@ namespace velriTo
             }else if (curZUDFile.flType == ALLFileType.Schet)
             {
                 ucActKN.ucTextLabel = "Территория";
-                ucActKN.ucDataType = euDataType.Varchar;
+                ucActKN.ucDataType = euDataType.dtText;
                 ucActKN.ucNullable = true;
                 ucActKN.ucWidthLabel = 90;
                 ucActKN.Visible = true;

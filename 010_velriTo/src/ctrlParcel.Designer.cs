@@ -266,7 +266,7 @@ namespace velriTo
             this.ucDopObr.ucChanged = false;
             this.ucDopObr.ucCheckOK = true;
             this.ucDopObr.ucClearButton = false;
-            this.ucDopObr.ucDataType = xmlControl.euDataType.NumberOnly;
+            this.ucDopObr.ucDataType = xmlControl.euDataType.dtNumOnly;
             this.ucDopObr.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDopObr.ucDoubleValue = double.MinValue;
             this.ucDopObr.ucImageView = false;
@@ -298,7 +298,7 @@ namespace velriTo
             this.ucNote.TabIndex = 44;
             this.ucNote.ucChanged = true;
             this.ucNote.ucCheckOK = true;
-            this.ucNote.ucDataType = xmlControl.euDataType.NumberOnly;
+            this.ucNote.ucDataType = xmlControl.euDataType.dtNumOnly;
             this.ucNote.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNote.ucDoubleValue = 0D;
             this.ucNote.ucIntValue = 0;
@@ -327,7 +327,7 @@ namespace velriTo
             this.ucDopName.ucChanged = false;
             this.ucDopName.ucCheckOK = true;
             this.ucDopName.ucClearButton = false;
-            this.ucDopName.ucDataType = xmlControl.euDataType.NumberOnly;
+            this.ucDopName.ucDataType = xmlControl.euDataType.dtNumOnly;
             this.ucDopName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDopName.ucDoubleValue = double.MinValue;
             this.ucDopName.ucImageView = false;
@@ -559,7 +559,7 @@ namespace velriTo
             this.ucDopPM.TabIndex = 50;
             this.ucDopPM.ucChanged = false;
             this.ucDopPM.ucCheckOK = true;
-            this.ucDopPM.ucDataType = xmlControl.euDataType.NumberOnly;
+            this.ucDopPM.ucDataType = xmlControl.euDataType.dtNumOnly;
             this.ucDopPM.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDopPM.ucDoubleValue = 0D;
             this.ucDopPM.ucIntValue = 0;
@@ -659,7 +659,7 @@ namespace velriTo
             this.ucSquarePM.ucChanged = false;
             this.ucSquarePM.ucCheckOK = true;
             this.ucSquarePM.ucClearButton = false;
-            this.ucSquarePM.ucDataType = xmlControl.euDataType.Double;
+            this.ucSquarePM.ucDataType = xmlControl.euDataType.dtDouble;
             this.ucSquarePM.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSquarePM.ucDoubleValue = double.MinValue;
             this.ucSquarePM.ucImageView = false;
@@ -719,7 +719,7 @@ namespace velriTo
             this.ucForest_Protective.ucChanged = false;
             this.ucForest_Protective.ucCheckOK = true;
             this.ucForest_Protective.ucClearButton = false;
-            this.ucForest_Protective.ucDataType = xmlControl.euDataType.NumberOnly;
+            this.ucForest_Protective.ucDataType = xmlControl.euDataType.dtNumOnly;
             this.ucForest_Protective.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucForest_Protective.ucDoubleValue = double.MinValue;
             this.ucForest_Protective.ucImageView = false;
@@ -905,7 +905,7 @@ namespace velriTo
             this.ucNoteZON.ucChanged = false;
             this.ucNoteZON.ucCheckOK = true;
             this.ucNoteZON.ucClearButton = false;
-            this.ucNoteZON.ucDataType = xmlControl.euDataType.ZoneNumber;
+            this.ucNoteZON.ucDataType = xmlControl.euDataType.dtZone;
             this.ucNoteZON.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNoteZON.ucDoubleValue = double.MinValue;
             this.ucNoteZON.ucImageView = false;
@@ -998,7 +998,7 @@ namespace velriTo
             this.ucMaxSize.ucChanged = true;
             this.ucMaxSize.ucCheckOK = true;
             this.ucMaxSize.ucClearButton = false;
-            this.ucMaxSize.ucDataType = xmlControl.euDataType.Double;
+            this.ucMaxSize.ucDataType = xmlControl.euDataType.dtDouble;
             this.ucMaxSize.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucMaxSize.ucDoubleValue = double.MinValue;
             this.ucMaxSize.ucImageView = false;
@@ -1145,7 +1145,7 @@ namespace velriTo
             this.ucSquareError.ucChanged = true;
             this.ucSquareError.ucCheckOK = true;
             this.ucSquareError.ucClearButton = false;
-            this.ucSquareError.ucDataType = xmlControl.euDataType.Double;
+            this.ucSquareError.ucDataType = xmlControl.euDataType.dtDouble;
             this.ucSquareError.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSquareError.ucDoubleValue = 0D;
             this.ucSquareError.ucDoubleValueNull = double.MinValue;
@@ -1177,7 +1177,7 @@ namespace velriTo
             this.ucSquareCorrected.ucChanged = true;
             this.ucSquareCorrected.ucCheckOK = true;
             this.ucSquareCorrected.ucClearButton = false;
-            this.ucSquareCorrected.ucDataType = xmlControl.euDataType.Double;
+            this.ucSquareCorrected.ucDataType = xmlControl.euDataType.dtDouble;
             this.ucSquareCorrected.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSquareCorrected.ucDoubleValue = 0D;
             this.ucSquareCorrected.ucDoubleValueNull = double.MinValue;
@@ -1208,7 +1208,7 @@ namespace velriTo
             this.ucSquareAvowed.ucChanged = true;
             this.ucSquareAvowed.ucCheckOK = true;
             this.ucSquareAvowed.ucClearButton = false;
-            this.ucSquareAvowed.ucDataType = xmlControl.euDataType.Square;
+            this.ucSquareAvowed.ucDataType = xmlControl.euDataType.dtDouble;
             this.ucSquareAvowed.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSquareAvowed.ucDoubleValue = double.MinValue;
             this.ucSquareAvowed.ucImageView = false;
@@ -1251,7 +1251,7 @@ namespace velriTo
             this.ucMinSize.ucChanged = true;
             this.ucMinSize.ucCheckOK = true;
             this.ucMinSize.ucClearButton = false;
-            this.ucMinSize.ucDataType = xmlControl.euDataType.Double;
+            this.ucMinSize.ucDataType = xmlControl.euDataType.dtDouble;
             this.ucMinSize.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucMinSize.ucDoubleValue = double.MinValue;
             this.ucMinSize.ucImageView = false;
@@ -1283,7 +1283,7 @@ namespace velriTo
             this.ucKvartal.ucChanged = true;
             this.ucKvartal.ucCheckOK = true;
             this.ucKvartal.ucClearButton = false;
-            this.ucKvartal.ucDataType = xmlControl.euDataType.VellenixlBlock;
+            this.ucKvartal.ucDataType = xmlControl.euDataType.dtVellenixlBlock;
             this.ucKvartal.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucKvartal.ucDoubleValue = double.MinValue;
             this.ucKvartal.ucImageView = false;

@@ -142,7 +142,7 @@ namespace velriTo
             }
             else
             {
-                ucZUNumber.ucDataType = euDataType.NumberOnly;
+                ucZUNumber.ucDataType = euDataType.dtNumOnly;
                 
             }
 
@@ -314,7 +314,7 @@ namespace velriTo
 
             if (curObject.File == null)
             {
-                ucZUNumber.ucDataType = euDataType.NumberOnly;
+                ucZUNumber.ucDataType = euDataType.dtNumOnly;
             } else
             {
                 ucZUNumber.ucDataType = euDataType.ObjectItem;
@@ -763,7 +763,7 @@ namespace velriTo
                 case ZUDPropActions.Add:
 
                     frmEditOldNumber = new EditOldNumberItem(0);
-                    frmEditOldNumber.Init(string.Empty, "02", DateTime.MinValue, string.Empty, false, false, euDataType.NumberOnly);
+                    frmEditOldNumber.Init(string.Empty, "02", DateTime.MinValue, string.Empty, false, false, euDataType.dtNumOnly);
                     if (frmEditOldNumber.ShowDialog() == DialogResult.OK)
                     {
                         AllProvidingPassVellenixlNumber pass = AllProvidingPassVellenixlNumber.Add(curObject.Id, int.MinValue, int.MinValue, frmEditOldNumber.valNumber,ALLICNumberType.DefinitionZU);
@@ -773,7 +773,7 @@ namespace velriTo
                 case ZUDPropActions.Edit:
 
                     frmEditOldNumber = new EditOldNumberItem(0);
-                    frmEditOldNumber.Init(aP.Number, "02", DateTime.MinValue, string.Empty, false, false, euDataType.NumberOnly);
+                    frmEditOldNumber.Init(aP.Number, "02", DateTime.MinValue, string.Empty, false, false, euDataType.dtNumOnly);
                     if (frmEditOldNumber.ShowDialog() == DialogResult.OK)
                     {
                         aP.Update(aP.Id_Contour, aP.Id_Doc, frmEditOldNumber.valNumber,aP.Type_Number);
@@ -806,7 +806,7 @@ namespace velriTo
             {
                 case ZUDPropActions.Add:
                         frmEditOldNumber = new EditOldNumberItem(0);
-                        frmEditOldNumber.Init(string.Empty, "99", DateTime.MinValue, string.Empty, false,false,euDataType.NumberOnly);
+                        frmEditOldNumber.Init(string.Empty, "99", DateTime.MinValue, string.Empty, false,false,euDataType.dtNumOnly);
                         if (frmEditOldNumber.ShowDialog() == DialogResult.OK)
                         {
                             AllProvidingPassVellenixlNumber pass = AllProvidingPassVellenixlNumber.Add(curObject.Id, int.MinValue, int.MinValue, frmEditOldNumber.valNumber,ALLICNumberType.Other);
@@ -815,7 +815,7 @@ namespace velriTo
                     break;
                 case ZUDPropActions.Edit:
                     frmEditOldNumber = new EditOldNumberItem(0);
-                    frmEditOldNumber.Init(aP.Number, "99", DateTime.MinValue, string.Empty, false, false, euDataType.NumberOnly);
+                    frmEditOldNumber.Init(aP.Number, "99", DateTime.MinValue, string.Empty, false, false, euDataType.dtNumOnly);
                     if (frmEditOldNumber.ShowDialog() == DialogResult.OK)
                     {
                         aP.Update(aP.Id_Contour, aP.Id_Doc, frmEditOldNumber.valNumber,aP.Type_Number);
@@ -1062,7 +1062,7 @@ namespace velriTo
             }
             if (curObject.File == null)
             {
-                ucZUNumber.ucDataType = euDataType.NumberOnly;
+                ucZUNumber.ucDataType = euDataType.dtNumOnly;
 
             }
             else
@@ -1208,7 +1208,7 @@ namespace velriTo
             {
                 case ZUDPropActions.Add:
                     frmEditOldNumber = new EditOldNumberItem(0);
-                    frmEditOldNumber.Init(string.Empty, string.Empty, DateTime.MinValue, string.Empty, true, false, euDataType.NumberOnly);
+                    frmEditOldNumber.Init(string.Empty, string.Empty, DateTime.MinValue, string.Empty, true, false, euDataType.dtNumOnly);
                     if (frmEditOldNumber.ShowDialog() == DialogResult.OK)
                     {
                         // Previously assigned numbers keep a type code, a date and an issuing
@@ -1220,7 +1220,7 @@ namespace velriTo
                     break;
                 case ZUDPropActions.Edit:
                     frmEditOldNumber = new EditOldNumberItem(0);
-                    frmEditOldNumber.Init(aON.Number, aON.Type_Number, DateTime.MinValue, string.Empty, true, false, euDataType.NumberOnly);
+                    frmEditOldNumber.Init(aON.Number, aON.Type_Number, DateTime.MinValue, string.Empty, true, false, euDataType.dtNumOnly);
                     if (frmEditOldNumber.ShowDialog() == DialogResult.OK)
                     {
                         aON.Update(frmEditOldNumber.valCode, frmEditOldNumber.valNumber, frmEditOldNumber.valDate, frmEditOldNumber.valOrgan);

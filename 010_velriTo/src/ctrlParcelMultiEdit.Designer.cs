@@ -646,7 +646,7 @@ namespace velriTo
             this.ucNote.ucChanged = false;
             this.ucNote.ucCheckOK = true;
             this.ucNote.ucClearButton = false;
-            this.ucNote.ucDataType = xmlControl.euDataType.DTString;
+            this.ucNote.ucDataType = xmlControl.euDataType.dtText;
             this.ucNote.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNote.ucDoubleValue = Double.MinValue;
             this.ucNote.ucIntValue = int.MinValue;
@@ -678,7 +678,7 @@ namespace velriTo
             this.ucDopName.ucChanged = false;
             this.ucDopName.ucCheckOK = true;
             this.ucDopName.ucClearButton = false;
-            this.ucDopName.ucDataType = xmlControl.euDataType.DTString;
+            this.ucDopName.ucDataType = xmlControl.euDataType.dtText;
             this.ucDopName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDopName.ucDoubleValue = Double.MinValue;
             this.ucDopName.ucIntValue = int.MinValue;

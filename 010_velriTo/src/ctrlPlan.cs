@@ -527,7 +527,7 @@ namespace velriTo
           refPublicEasement.Visible = true;
           refPublicEasement.Dock = DockStyle.Fill;
           ucZoneVellenixlDistrict.ucTextLabel = "Кадастровый квартал";
-          ucZoneVellenixlDistrict.ucDataType = euDataType.ControlCadasterKvart;
+          ucZoneVellenixlDistrict.ucDataType = euDataType.dtVellenixlBlock;
         }
         else if (ucZoneCode.ucCODE == "218020040002")
         {
@@ -697,7 +697,7 @@ namespace velriTo
           refPublicEasement.Visible = true;
           refPublicEasement.Dock = DockStyle.Fill;
           ucZoneVellenixlDistrict.ucTextLabel = "Кадастровый квартал";
-          ucZoneVellenixlDistrict.ucDataType = euDataType.ControlCadasterKvart;
+          ucZoneVellenixlDistrict.ucDataType = euDataType.dtVellenixlBlock;
         }
         else if (ucZoneCode.ucCODE == "218020040002")
         {
@@ -1309,7 +1309,7 @@ namespace velriTo
       this.ucReservDuration.ucChanged = false;
       this.ucReservDuration.ucCheckOK = true;
       this.ucReservDuration.ucClearButton = false;
-      this.ucReservDuration.ucDataType = xmlControl.euDataType.String;
+      this.ucReservDuration.ucDataType = xmlControl.euDataType.dtText;
       this.ucReservDuration.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucReservDuration.ucDoubleValue = double.MinValue;
       this.ucReservDuration.ucImageView = false;
@@ -1342,7 +1342,7 @@ namespace velriTo
       this.ucReservStop.ucChanged = false;
       this.ucReservStop.ucCheckOK = true;
       this.ucReservStop.ucClearButton = false;
-      this.ucReservStop.ucDataType = xmlControl.euDataType.Date;
+      this.ucReservStop.ucDataType = xmlControl.euDataType.dtDate;
       this.ucReservStop.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucReservStop.ucDoubleValue = double.MinValue;
       this.ucReservStop.ucImageView = false;
@@ -1375,7 +1375,7 @@ namespace velriTo
       this.ucReservStart.ucChanged = false;
       this.ucReservStart.ucCheckOK = true;
       this.ucReservStart.ucClearButton = false;
-      this.ucReservStart.ucDataType = xmlControl.euDataType.Date;
+      this.ucReservStart.ucDataType = xmlControl.euDataType.dtDate;
       this.ucReservStart.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucReservStart.ucDoubleValue = double.MinValue;
       this.ucReservStart.ucImageView = false;
@@ -1459,7 +1459,7 @@ namespace velriTo
       this.ucEasementDeal.ucChanged = false;
       this.ucEasementDeal.ucCheckOK = true;
       this.ucEasementDeal.ucClearButton = false;
-      this.ucEasementDeal.ucDataType = xmlControl.euDataType.String;
+      this.ucEasementDeal.ucDataType = xmlControl.euDataType.dtText;
       this.ucEasementDeal.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucEasementDeal.ucDoubleValue = double.MinValue;
       this.ucEasementDeal.ucImageView = false;
@@ -1492,7 +1492,7 @@ namespace velriTo
       this.ucEasementEnd.ucChanged = false;
       this.ucEasementEnd.ucCheckOK = true;
       this.ucEasementEnd.ucClearButton = false;
-      this.ucEasementEnd.ucDataType = xmlControl.euDataType.Date;
+      this.ucEasementEnd.ucDataType = xmlControl.euDataType.dtDate;
       this.ucEasementEnd.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucEasementEnd.ucDoubleValue = double.MinValue;
       this.ucEasementEnd.ucImageView = false;
@@ -1537,7 +1537,7 @@ namespace velriTo
       this.ucEasementStart.ucChanged = false;
       this.ucEasementStart.ucCheckOK = true;
       this.ucEasementStart.ucClearButton = false;
-      this.ucEasementStart.ucDataType = xmlControl.euDataType.Date;
+      this.ucEasementStart.ucDataType = xmlControl.euDataType.dtDate;
       this.ucEasementStart.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucEasementStart.ucDoubleValue = double.MinValue;
       this.ucEasementStart.ucImageView = false;
@@ -1645,7 +1645,7 @@ namespace velriTo
       this.ucCoastName.ucChanged = false;
       this.ucCoastName.ucCheckOK = true;
       this.ucCoastName.ucClearButton = false;
-      this.ucCoastName.ucDataType = xmlControl.euDataType.String;
+      this.ucCoastName.ucDataType = xmlControl.euDataType.dtText;
       this.ucCoastName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucCoastName.ucDoubleValue = double.MinValue;
       this.ucCoastName.ucImageView = false;
@@ -1988,7 +1988,7 @@ namespace velriTo
       this.ucZoneCodeDoc.ucChanged = false;
       this.ucZoneCodeDoc.ucCheckOK = true;
       this.ucZoneCodeDoc.ucClearButton = false;
-      this.ucZoneCodeDoc.ucDataType = xmlControl.euDataType.String;
+      this.ucZoneCodeDoc.ucDataType = xmlControl.euDataType.dtText;
       this.ucZoneCodeDoc.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucZoneCodeDoc.ucDoubleValue = double.MinValue;
       this.ucZoneCodeDoc.ucImageView = false;
@@ -2055,7 +2055,7 @@ namespace velriTo
       this.ucZoneAutority.ucChanged = false;
       this.ucZoneAutority.ucCheckOK = true;
       this.ucZoneAutority.ucClearButton = false;
-      this.ucZoneAutority.ucDataType = xmlControl.euDataType.String;
+      this.ucZoneAutority.ucDataType = xmlControl.euDataType.dtText;
       this.ucZoneAutority.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucZoneAutority.ucDoubleValue = double.MinValue;
       this.ucZoneAutority.ucImageView = false;
@@ -2132,7 +2132,7 @@ namespace velriTo
       this.ucZoneIndex.ucChanged = false;
       this.ucZoneIndex.ucCheckOK = true;
       this.ucZoneIndex.ucClearButton = false;
-      this.ucZoneIndex.ucDataType = xmlControl.euDataType.String;
+      this.ucZoneIndex.ucDataType = xmlControl.euDataType.dtText;
       this.ucZoneIndex.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucZoneIndex.ucDoubleValue = double.MinValue;
       this.ucZoneIndex.ucImageView = false;
@@ -2404,7 +2404,7 @@ namespace velriTo
       this.ucUchNumber.ucChanged = false;
       this.ucUchNumber.ucCheckOK = true;
       this.ucUchNumber.ucClearButton = false;
-      this.ucUchNumber.ucDataType = xmlControl.euDataType.String;
+      this.ucUchNumber.ucDataType = xmlControl.euDataType.dtText;
       this.ucUchNumber.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucUchNumber.ucDoubleValue = double.MinValue;
       this.ucUchNumber.ucImageView = false;
@@ -2482,7 +2482,7 @@ namespace velriTo
       this.ucAllNumber.ucChanged = false;
       this.ucAllNumber.ucCheckOK = true;
       this.ucAllNumber.ucClearButton = false;
-      this.ucAllNumber.ucDataType = xmlControl.euDataType.String;
+      this.ucAllNumber.ucDataType = xmlControl.euDataType.dtText;
       this.ucAllNumber.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucAllNumber.ucDoubleValue = double.MinValue;
       this.ucAllNumber.ucImageView = false;
@@ -2515,7 +2515,7 @@ namespace velriTo
       this.ucZoneSquare.ucChanged = true;
       this.ucZoneSquare.ucCheckOK = true;
       this.ucZoneSquare.ucClearButton = false;
-      this.ucZoneSquare.ucDataType = xmlControl.euDataType.Double;
+      this.ucZoneSquare.ucDataType = xmlControl.euDataType.dtDouble;
       this.ucZoneSquare.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucZoneSquare.ucDoubleValue = 0;
       this.ucZoneSquare.ucDoubleValueNull = double.MinValue;
@@ -2548,7 +2548,7 @@ namespace velriTo
       this.ucZoneError.ucChanged = true;
       this.ucZoneError.ucCheckOK = true;
       this.ucZoneError.ucClearButton = false;
-      this.ucZoneError.ucDataType = xmlControl.euDataType.Double;
+      this.ucZoneError.ucDataType = xmlControl.euDataType.dtDouble;
       this.ucZoneError.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucZoneError.ucDoubleValue = 0;
       this.ucZoneError.ucDoubleValueNull = double.MinValue;

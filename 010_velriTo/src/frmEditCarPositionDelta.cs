@@ -218,9 +218,9 @@ namespace velriTo
             // 
             // поля ввода
             // 
-            SetupField(this.ucDelta, "ucDelta", "Расстояние", euDataType.Double, 53, 3, this.ucZUNumber_TextChangedEvent);
-            SetupField(this.ucPoint2, "ucPoint2", "Номер точки", euDataType.String, 29, 2, this.ucZUNumber_TextChangedEvent);
-            SetupField(this.ucPoint1, "ucPoint1", "Номер метки", euDataType.String, 5, 1, this.ucZUNumber_TextChangedEvent);
+            SetupField(this.ucDelta, "ucDelta", "Расстояние", euDataType.dtDouble, 53, 3, this.ucZUNumber_TextChangedEvent);
+            SetupField(this.ucPoint2, "ucPoint2", "Номер точки", euDataType.dtText, 29, 2, this.ucZUNumber_TextChangedEvent);
+            SetupField(this.ucPoint1, "ucPoint1", "Номер метки", euDataType.dtText, 5, 1, this.ucZUNumber_TextChangedEvent);
             // 
             // frmEditCarPositionDelta
             // 

@@ -229,10 +229,10 @@ namespace velriTo
             // 
             // поля ввода
             // 
-            SetupField(this.ucDelta, "ucDelta", "Погрешность", euDataType.Double, 77, 3, this.ucZUNumber_TextChangedEvent);
-            SetupField(this.ucY, "ucY", "Y", euDataType.Double, 53, 2, this.ucZUNumber_TextChangedEvent);
-            SetupField(this.ucX, "ucX", "X", euDataType.Double, 29, 1, this.ucZUNumber_TextChangedEvent);
-            SetupField(this.ucPoint, "ucPoint", "Номер точки", euDataType.String, 5, 0, this.ucZUNumber_TextChangedEvent);
+            SetupField(this.ucDelta, "ucDelta", "Погрешность", euDataType.dtDouble, 77, 3, this.ucZUNumber_TextChangedEvent);
+            SetupField(this.ucY, "ucY", "Y", euDataType.dtDouble, 53, 2, this.ucZUNumber_TextChangedEvent);
+            SetupField(this.ucX, "ucX", "X", euDataType.dtDouble, 29, 1, this.ucZUNumber_TextChangedEvent);
+            SetupField(this.ucPoint, "ucPoint", "Номер точки", euDataType.dtText, 5, 0, this.ucZUNumber_TextChangedEvent);
             // 
             // frmEditCarPositionPoint
             // 

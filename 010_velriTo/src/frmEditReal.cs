@@ -373,7 +373,7 @@ namespace velriTo
             this.ucCenterY.ucChanged = false;
             this.ucCenterY.ucCheckOK = true;
             this.ucCenterY.ucClearButton = false;
-            this.ucCenterY.ucDataType = xmlControl.euDataType.Double;
+            this.ucCenterY.ucDataType = xmlControl.euDataType.dtDouble;
             this.ucCenterY.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucCenterY.ucDoubleValue = double.MinValue;
             this.ucCenterY.ucIntValue = int.MinValue;
@@ -404,7 +404,7 @@ namespace velriTo
             this.ucCenterX.ucChanged = false;
             this.ucCenterX.ucCheckOK = true;
             this.ucCenterX.ucClearButton = false;
-            this.ucCenterX.ucDataType = xmlControl.euDataType.Double;
+            this.ucCenterX.ucDataType = xmlControl.euDataType.dtDouble;
             this.ucCenterX.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucCenterX.ucDoubleValue = double.MinValue;
             this.ucCenterX.ucIntValue = int.MinValue;
@@ -435,7 +435,7 @@ namespace velriTo
             this.ucSquareCorrected.ucChanged = false;
             this.ucSquareCorrected.ucCheckOK = true;
             this.ucSquareCorrected.ucClearButton = false;
-            this.ucSquareCorrected.ucDataType = xmlControl.euDataType.Double;
+            this.ucSquareCorrected.ucDataType = xmlControl.euDataType.dtDouble;
             this.ucSquareCorrected.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSquareCorrected.ucDoubleValue = double.MinValue;
             this.ucSquareCorrected.ucIntValue = int.MinValue;
@@ -466,7 +466,7 @@ namespace velriTo
             this.ucZUNumber.ucChanged = false;
             this.ucZUNumber.ucCheckOK = true;
             this.ucZUNumber.ucClearButton = false;
-            this.ucZUNumber.ucDataType = xmlControl.euDataType.String;
+            this.ucZUNumber.ucDataType = xmlControl.euDataType.dtText;
             this.ucZUNumber.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucZUNumber.ucDoubleValue = double.MinValue;
             this.ucZUNumber.ucIntValue = int.MinValue;

@@ -54,7 +54,7 @@ namespace velriTo {
 			box.ucChanged = true;
 			box.ucCheckOK = true;
 			box.ucClearButton = false;
-			box.ucDataType = euDataType.Double;
+			box.ucDataType = euDataType.dtDouble;
 			box.ucDateValue = new DateTime(1901, 1, 1, 0, 0, 0, 0);
 			box.ucDoubleValue = 0D;
 			box.ucIntValue = 0;

@@ -140,7 +140,7 @@ namespace soltaRix
             this.ucNumRos.ucChanged = false;
             this.ucNumRos.ucCheckOK = true;
             this.ucNumRos.ucClearButton = false;
-            this.ucNumRos.ucDataType = xmlControl.euDataType.Text;
+            this.ucNumRos.ucDataType = xmlControl.euDataType.dtText;
             this.ucNumRos.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumRos.ucDoubleValue = 0D;
             this.ucNumRos.ucIntValue = 0;
@@ -192,7 +192,7 @@ namespace soltaRix
             this.ucExz.ucChanged = false;
             this.ucExz.ucCheckOK = true;
             this.ucExz.ucClearButton = false;
-            this.ucExz.ucDataType = xmlControl.euDataType.Date;
+            this.ucExz.ucDataType = xmlControl.euDataType.dtDate;
             this.ucExz.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucExz.ucDoubleValue = 0D;
             this.ucExz.ucIntValue = 0;
@@ -232,7 +232,7 @@ namespace soltaRix
             this.ucNumProtokol.ucChanged = false;
             this.ucNumProtokol.ucCheckOK = true;
             this.ucNumProtokol.ucClearButton = false;
-            this.ucNumProtokol.ucDataType = xmlControl.euDataType.Text;
+            this.ucNumProtokol.ucDataType = xmlControl.euDataType.dtText;
             this.ucNumProtokol.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumProtokol.ucDoubleValue = 0D;
             this.ucNumProtokol.ucIntValue = 0;
@@ -261,7 +261,7 @@ namespace soltaRix
             this.ucDateProtokol.ucChanged = false;
             this.ucDateProtokol.ucCheckOK = true;
             this.ucDateProtokol.ucClearButton = false;
-            this.ucDateProtokol.ucDataType = xmlControl.euDataType.Date;
+            this.ucDateProtokol.ucDataType = xmlControl.euDataType.dtDate;
             this.ucDateProtokol.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateProtokol.ucDoubleValue = 0D;
             this.ucDateProtokol.ucIntValue = 0;
@@ -303,7 +303,7 @@ namespace soltaRix
             this.ucNumReestr.ucChanged = false;
             this.ucNumReestr.ucCheckOK = true;
             this.ucNumReestr.ucClearButton = false;
-            this.ucNumReestr.ucDataType = xmlControl.euDataType.Text;
+            this.ucNumReestr.ucDataType = xmlControl.euDataType.dtText;
             this.ucNumReestr.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumReestr.ucDoubleValue = 0D;
             this.ucNumReestr.ucIntValue = 0;
@@ -332,7 +332,7 @@ namespace soltaRix
             this.ucDateReestr.ucChanged = false;
             this.ucDateReestr.ucCheckOK = true;
             this.ucDateReestr.ucClearButton = false;
-            this.ucDateReestr.ucDataType = xmlControl.euDataType.Date;
+            this.ucDateReestr.ucDataType = xmlControl.euDataType.dtDate;
             this.ucDateReestr.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateReestr.ucDoubleValue = 0D;
             this.ucDateReestr.ucIntValue = 0;
@@ -361,7 +361,7 @@ namespace soltaRix
             this.ucDateInput.ucChanged = false;
             this.ucDateInput.ucCheckOK = true;
             this.ucDateInput.ucClearButton = false;
-            this.ucDateInput.ucDataType = xmlControl.euDataType.Date;
+            this.ucDateInput.ucDataType = xmlControl.euDataType.dtDate;
             this.ucDateInput.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateInput.ucDoubleValue = 0D;
             this.ucDateInput.ucIntValue = 0;
@@ -431,7 +431,7 @@ namespace soltaRix
             this.ucDateAttestat.ucChanged = false;
             this.ucDateAttestat.ucCheckOK = true;
             this.ucDateAttestat.ucClearButton = false;
-            this.ucDateAttestat.ucDataType = xmlControl.euDataType.Date;
+            this.ucDateAttestat.ucDataType = xmlControl.euDataType.dtDate;
             this.ucDateAttestat.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateAttestat.ucDoubleValue = 0D;
             this.ucDateAttestat.ucIntValue = 0;
@@ -461,7 +461,7 @@ namespace soltaRix
             this.ucO.ucChanged = false;
             this.ucO.ucCheckOK = true;
             this.ucO.ucClearButton = false;
-            this.ucO.ucDataType = xmlControl.euDataType.Text;
+            this.ucO.ucDataType = xmlControl.euDataType.dtText;
             this.ucO.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucO.ucDoubleValue = 0D;
             this.ucO.ucIntValue = 0;
@@ -491,7 +491,7 @@ namespace soltaRix
             this.ucI.ucChanged = false;
             this.ucI.ucCheckOK = true;
             this.ucI.ucClearButton = false;
-            this.ucI.ucDataType = xmlControl.euDataType.Text;
+            this.ucI.ucDataType = xmlControl.euDataType.dtText;
             this.ucI.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucI.ucDoubleValue = 0D;
             this.ucI.ucIntValue = 0;
@@ -521,7 +521,7 @@ namespace soltaRix
             this.ucF.ucChanged = false;
             this.ucF.ucCheckOK = true;
             this.ucF.ucClearButton = false;
-            this.ucF.ucDataType = xmlControl.euDataType.Text;
+            this.ucF.ucDataType = xmlControl.euDataType.dtText;
             this.ucF.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucF.ucDoubleValue = 0D;
             this.ucF.ucIntValue = 0;
@@ -580,7 +580,7 @@ namespace soltaRix
             this.ucPassAdr.ucChanged = false;
             this.ucPassAdr.ucCheckOK = true;
             this.ucPassAdr.ucClearButton = false;
-            this.ucPassAdr.ucDataType = xmlControl.euDataType.Text;
+            this.ucPassAdr.ucDataType = xmlControl.euDataType.dtText;
             this.ucPassAdr.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucPassAdr.ucDoubleValue = 0D;
             this.ucPassAdr.ucIntValue = 0;
@@ -610,7 +610,7 @@ namespace soltaRix
             this.ucADRES_BIRD.ucChanged = false;
             this.ucADRES_BIRD.ucCheckOK = true;
             this.ucADRES_BIRD.ucClearButton = false;
-            this.ucADRES_BIRD.ucDataType = xmlControl.euDataType.Text;
+            this.ucADRES_BIRD.ucDataType = xmlControl.euDataType.dtText;
             this.ucADRES_BIRD.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucADRES_BIRD.ucDoubleValue = 0D;
             this.ucADRES_BIRD.ucIntValue = 0;
@@ -640,7 +640,7 @@ namespace soltaRix
             this.ucBIRD_DAY.ucChanged = false;
             this.ucBIRD_DAY.ucCheckOK = true;
             this.ucBIRD_DAY.ucClearButton = false;
-            this.ucBIRD_DAY.ucDataType = xmlControl.euDataType.Date;
+            this.ucBIRD_DAY.ucDataType = xmlControl.euDataType.dtDate;
             this.ucBIRD_DAY.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucBIRD_DAY.ucDoubleValue = 0D;
             this.ucBIRD_DAY.ucIntValue = 0;
@@ -670,7 +670,7 @@ namespace soltaRix
             this.ucCODE_PASS.ucChanged = true;
             this.ucCODE_PASS.ucCheckOK = true;
             this.ucCODE_PASS.ucClearButton = false;
-            this.ucCODE_PASS.ucDataType = xmlControl.euDataType.PassCode;
+            this.ucCODE_PASS.ucDataType = xmlControl.euDataType.dtCodePassport;
             this.ucCODE_PASS.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucCODE_PASS.ucDoubleValue = 0D;
             this.ucCODE_PASS.ucIntValue = 0;
@@ -700,7 +700,7 @@ namespace soltaRix
             this.ucORG_PASS.ucChanged = false;
             this.ucORG_PASS.ucCheckOK = true;
             this.ucORG_PASS.ucClearButton = false;
-            this.ucORG_PASS.ucDataType = xmlControl.euDataType.Text;
+            this.ucORG_PASS.ucDataType = xmlControl.euDataType.dtText;
             this.ucORG_PASS.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucORG_PASS.ucDoubleValue = 0D;
             this.ucORG_PASS.ucIntValue = 0;
@@ -730,7 +730,7 @@ namespace soltaRix
             this.ucDATE_PASS.ucChanged = false;
             this.ucDATE_PASS.ucCheckOK = true;
             this.ucDATE_PASS.ucClearButton = false;
-            this.ucDATE_PASS.ucDataType = xmlControl.euDataType.Date;
+            this.ucDATE_PASS.ucDataType = xmlControl.euDataType.dtDate;
             this.ucDATE_PASS.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDATE_PASS.ucDoubleValue = 0D;
             this.ucDATE_PASS.ucIntValue = 0;
@@ -760,7 +760,7 @@ namespace soltaRix
             this.ucNUM_PASS.ucChanged = true;
             this.ucNUM_PASS.ucCheckOK = true;
             this.ucNUM_PASS.ucClearButton = false;
-            this.ucNUM_PASS.ucDataType = xmlControl.euDataType.PassNumber;
+            this.ucNUM_PASS.ucDataType = xmlControl.euDataType.dtNumPassport;
             this.ucNUM_PASS.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNUM_PASS.ucDoubleValue = 0D;
             this.ucNUM_PASS.ucIntValue = 0;
@@ -805,7 +805,7 @@ namespace soltaRix
             this.ucEmail2.ucChanged = false;
             this.ucEmail2.ucCheckOK = true;
             this.ucEmail2.ucClearButton = false;
-            this.ucEmail2.ucDataType = xmlControl.euDataType.Text;
+            this.ucEmail2.ucDataType = xmlControl.euDataType.dtText;
             this.ucEmail2.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucEmail2.ucDoubleValue = 0D;
             this.ucEmail2.ucIntValue = 0;
@@ -835,7 +835,7 @@ namespace soltaRix
             this.ucEmail1.ucChanged = false;
             this.ucEmail1.ucCheckOK = true;
             this.ucEmail1.ucClearButton = false;
-            this.ucEmail1.ucDataType = xmlControl.euDataType.Text;
+            this.ucEmail1.ucDataType = xmlControl.euDataType.dtText;
             this.ucEmail1.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucEmail1.ucDoubleValue = 0D;
             this.ucEmail1.ucIntValue = 0;
@@ -865,7 +865,7 @@ namespace soltaRix
             this.ucTelefon3.ucChanged = false;
             this.ucTelefon3.ucCheckOK = true;
             this.ucTelefon3.ucClearButton = false;
-            this.ucTelefon3.ucDataType = xmlControl.euDataType.Text;
+            this.ucTelefon3.ucDataType = xmlControl.euDataType.dtText;
             this.ucTelefon3.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucTelefon3.ucDoubleValue = 0D;
             this.ucTelefon3.ucIntValue = 0;
@@ -895,7 +895,7 @@ namespace soltaRix
             this.ucTelefon2.ucChanged = false;
             this.ucTelefon2.ucCheckOK = true;
             this.ucTelefon2.ucClearButton = false;
-            this.ucTelefon2.ucDataType = xmlControl.euDataType.Text;
+            this.ucTelefon2.ucDataType = xmlControl.euDataType.dtText;
             this.ucTelefon2.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucTelefon2.ucDoubleValue = 0D;
             this.ucTelefon2.ucIntValue = 0;
@@ -925,7 +925,7 @@ namespace soltaRix
             this.ucTelefon1.ucChanged = false;
             this.ucTelefon1.ucCheckOK = true;
             this.ucTelefon1.ucClearButton = false;
-            this.ucTelefon1.ucDataType = xmlControl.euDataType.Text;
+            this.ucTelefon1.ucDataType = xmlControl.euDataType.dtText;
             this.ucTelefon1.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucTelefon1.ucDoubleValue = 0D;
             this.ucTelefon1.ucIntValue = 0;
@@ -955,7 +955,7 @@ namespace soltaRix
             this.ucSNILS.ucChanged = false;
             this.ucSNILS.ucCheckOK = true;
             this.ucSNILS.ucClearButton = false;
-            this.ucSNILS.ucDataType = xmlControl.euDataType.Snils;
+            this.ucSNILS.ucDataType = xmlControl.euDataType.dtSNILS;
             this.ucSNILS.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSNILS.ucDoubleValue = 0D;
             this.ucSNILS.ucIntValue = 0;
@@ -985,7 +985,7 @@ namespace soltaRix
             this.ucINN.ucChanged = false;
             this.ucINN.ucCheckOK = true;
             this.ucINN.ucClearButton = false;
-            this.ucINN.ucDataType = xmlControl.euDataType.Text;
+            this.ucINN.ucDataType = xmlControl.euDataType.dtText;
             this.ucINN.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucINN.ucDoubleValue = 0D;
             this.ucINN.ucIntValue = 0;
@@ -1054,7 +1054,7 @@ namespace soltaRix
             this.ucDesc.ucChanged = false;
             this.ucDesc.ucCheckOK = true;
             this.ucDesc.ucClearButton = false;
-            this.ucDesc.ucDataType = xmlControl.euDataType.Text;
+            this.ucDesc.ucDataType = xmlControl.euDataType.dtText;
             this.ucDesc.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDesc.ucDoubleValue = 0D;
             this.ucDesc.ucIntValue = 0;
@@ -1084,7 +1084,7 @@ namespace soltaRix
             this.ucDolg.ucChanged = false;
             this.ucDolg.ucCheckOK = true;
             this.ucDolg.ucClearButton = false;
-            this.ucDolg.ucDataType = xmlControl.euDataType.Text;
+            this.ucDolg.ucDataType = xmlControl.euDataType.dtText;
             this.ucDolg.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDolg.ucDoubleValue = 0D;
             this.ucDolg.ucIntValue = 0;

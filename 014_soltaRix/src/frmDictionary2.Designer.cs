@@ -47,7 +47,7 @@ namespace soltaRix
             this.ucFilter.ucChanged = false;
             this.ucFilter.ucCheckOK = true;
             this.ucFilter.ucClearButton = false;
-            this.ucFilter.ucDataType = xmlControl.euDataType.StringType;
+            this.ucFilter.ucDataType = xmlControl.euDataType.dtText;
             this.ucFilter.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucFilter.ucDoubleValue = 0D;
             this.ucFilter.ucIntValue = 0;

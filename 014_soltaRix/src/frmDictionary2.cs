@@ -63,7 +63,7 @@ namespace soltaRix
         {
            
             // A Countfield other than 1 or 2 matches no branch, so edit and add then do nothing.
-            if (action == xmlControl.euActionType.EditAction)
+            if (action == xmlControl.euActionType.atEdit)
             {
                 if (this.ucSpr.Current != null)
                 {
@@ -72,7 +72,7 @@ namespace soltaRix
                     {
                         string name = ucSpr.Current.Value[0];
                         frmEditAttribut edt = new frmEditAttribut();
-                        edt.InitData(euDataType.StringType, name, "Значение");
+                        edt.InitData(euDataType.dtText, name, "Значение");
                         if (edt.ShowDialog() == DialogResult.OK)
                         {
                             // The id is narrowed to int, and Convert.ToInt32 throws
@@ -90,7 +90,7 @@ namespace soltaRix
                         string name = ucSpr.Current.Value[0];
                         string name2 = ucSpr.Current.Value[1];
                         frmEditAttribut2 edt2 = new frmEditAttribut2();
-                        edt2.InitData(euDataType.StringType, name, "Описание", name2, "Печать");
+                        edt2.InitData(euDataType.dtText, name, "Описание", name2, "Печать");
                         if (edt2.ShowDialog() == DialogResult.OK)
                         {
                             // Both values are stored as one string joined by "$", so "Box" and
@@ -102,13 +102,13 @@ namespace soltaRix
                     }
                 }
             }
-            if (action == xmlControl.euActionType.AddAction)
+            if (action == xmlControl.euActionType.atAdd)
             {
                 //Справочник одно знчение
                 if (curDictionary.Countfield == 1)
                 {
                     frmEditAttribut edt = new frmEditAttribut();
-                    edt.InitData(euDataType.StringType, "", "Значение");
+                    edt.InitData(euDataType.dtText, "", "Значение");
                     if (edt.ShowDialog() == DialogResult.OK)
                     {
                         // Add returns the new entry's id, which the new grid row uses.
@@ -121,7 +121,7 @@ namespace soltaRix
                 if (curDictionary.Countfield == 2)
                 {
                     frmEditAttribut2 edt2 = new frmEditAttribut2();
-                    edt2.InitData(euDataType.StringType,"","Описание", "", "Печать");
+                    edt2.InitData(euDataType.dtText,"","Описание", "", "Печать");
                     if (edt2.ShowDialog() == DialogResult.OK)
                     {
                         long id = AllDictionary.Add(edt2.ucData1.ucTextValue + "$" + edt2.ucData2.ucTextValue, curDictionary);
@@ -130,7 +130,7 @@ namespace soltaRix
                     }
                 }
             }
-            if (action == xmlControl.euActionType.SaveAction)
+            if (action == xmlControl.euActionType.atSave)
             {
                 
             }      

@@ -72,7 +72,7 @@ namespace soltaRix
             this.ucData1.ucChanged = false;
             this.ucData1.ucCheckOK = true;
             this.ucData1.ucClearButton = false;
-            this.ucData1.ucDataType = xmlControl.euDataType.StringType;
+            this.ucData1.ucDataType = xmlControl.euDataType.dtText;
             this.ucData1.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucData1.ucDoubleValue = 0D;
             this.ucData1.ucIntValue = 0;
@@ -101,7 +101,7 @@ namespace soltaRix
             this.ucData2.ucChanged = false;
             this.ucData2.ucCheckOK = true;
             this.ucData2.ucClearButton = false;
-            this.ucData2.ucDataType = xmlControl.euDataType.StringType;
+            this.ucData2.ucDataType = xmlControl.euDataType.dtText;
             this.ucData2.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucData2.ucDoubleValue = 0D;
             this.ucData2.ucIntValue = 0;

@@ -84,7 +84,7 @@ namespace soltaRix
             this.ucDate_Prot.ucChanged = false;
             this.ucDate_Prot.ucCheckOK = true;
             this.ucDate_Prot.ucClearButton = false;
-            this.ucDate_Prot.ucDataType = xmlControl.euDataType.DateTime;
+            this.ucDate_Prot.ucDataType = xmlControl.euDataType.dtDate;
             this.ucDate_Prot.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDate_Prot.ucDoubleValue = 0;
             this.ucDate_Prot.ucIntValue = 0;
@@ -113,7 +113,7 @@ namespace soltaRix
             this.ucNum_Prot.ucChanged = false;
             this.ucNum_Prot.ucCheckOK = true;
             this.ucNum_Prot.ucClearButton = false;
-            this.ucNum_Prot.ucDataType = xmlControl.euDataType.String;
+            this.ucNum_Prot.ucDataType = xmlControl.euDataType.dtText;
             this.ucNum_Prot.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNum_Prot.ucDoubleValue = 0;
             this.ucNum_Prot.ucIntValue = 0;

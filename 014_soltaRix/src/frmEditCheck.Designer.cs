@@ -98,7 +98,7 @@ namespace soltaRix
             this.ucDateIn.ucChanged = false;
             this.ucDateIn.ucCheckOK = true;
             this.ucDateIn.ucClearButton = false;
-            this.ucDateIn.ucDataType = xmlControl.euDataType.Date;
+            this.ucDateIn.ucDataType = xmlControl.euDataType.dtDate;
             this.ucDateIn.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateIn.ucDoubleValue = 0D;
             this.ucDateIn.ucIntValue = 0;
@@ -128,7 +128,7 @@ namespace soltaRix
             this.ucDateBegin.ucChanged = false;
             this.ucDateBegin.ucCheckOK = true;
             this.ucDateBegin.ucClearButton = false;
-            this.ucDateBegin.ucDataType = xmlControl.euDataType.Date;
+            this.ucDateBegin.ucDataType = xmlControl.euDataType.dtDate;
             this.ucDateBegin.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateBegin.ucDoubleValue = 0D;
             this.ucDateBegin.ucIntValue = 0;
@@ -251,7 +251,7 @@ namespace soltaRix
             this.ucMera.TabIndex = 12;
             this.ucMera.ucChanged = false;
             this.ucMera.ucCheckOK = true;
-            this.ucMera.ucDataType = xmlControl.euDataType.Text;
+            this.ucMera.ucDataType = xmlControl.euDataType.dtText;
             this.ucMera.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucMera.ucDoubleValue = 0D;
             this.ucMera.ucIntValue = 0;
@@ -279,7 +279,7 @@ namespace soltaRix
             this.ucDesc.ucChanged = true;
             this.ucDesc.ucCheckOK = true;
             this.ucDesc.ucClearButton = false;
-            this.ucDesc.ucDataType = xmlControl.euDataType.Text;
+            this.ucDesc.ucDataType = xmlControl.euDataType.dtText;
             this.ucDesc.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDesc.ucDoubleValue = 0D;
             this.ucDesc.ucIntValue = 0;
@@ -309,7 +309,7 @@ namespace soltaRix
             this.ucDateDoc.ucChanged = false;
             this.ucDateDoc.ucCheckOK = true;
             this.ucDateDoc.ucClearButton = false;
-            this.ucDateDoc.ucDataType = xmlControl.euDataType.Date;
+            this.ucDateDoc.ucDataType = xmlControl.euDataType.dtDate;
             this.ucDateDoc.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateDoc.ucDoubleValue = 0D;
             this.ucDateDoc.ucIntValue = 0;
@@ -339,7 +339,7 @@ namespace soltaRix
             this.ucRekIn.ucChanged = false;
             this.ucRekIn.ucCheckOK = true;
             this.ucRekIn.ucClearButton = false;
-            this.ucRekIn.ucDataType = xmlControl.euDataType.Text;
+            this.ucRekIn.ucDataType = xmlControl.euDataType.dtText;
             this.ucRekIn.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucRekIn.ucDoubleValue = 0D;
             this.ucRekIn.ucIntValue = 0;
@@ -369,7 +369,7 @@ namespace soltaRix
             this.ucName.ucChanged = true;
             this.ucName.ucCheckOK = true;
             this.ucName.ucClearButton = false;
-            this.ucName.ucDataType = xmlControl.euDataType.Text;
+            this.ucName.ucDataType = xmlControl.euDataType.dtText;
             this.ucName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucName.ucDoubleValue = 0D;
             this.ucName.ucIntValue = 0;

@@ -109,7 +109,7 @@ namespace soltaRix
             this.ucDateIn.ucChanged = false;
             this.ucDateIn.ucCheckOK = true;
             this.ucDateIn.ucClearButton = false;
-            this.ucDateIn.ucDataType = xmlControl.euDataType.DateString;
+            this.ucDateIn.ucDataType = xmlControl.euDataType.dtDate;
             this.ucDateIn.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateIn.ucDoubleValue = 0D;
             this.ucDateIn.ucIntValue = 0;
@@ -139,7 +139,7 @@ namespace soltaRix
             this.ucDateBegin.ucChanged = false;
             this.ucDateBegin.ucCheckOK = true;
             this.ucDateBegin.ucClearButton = false;
-            this.ucDateBegin.ucDataType = xmlControl.euDataType.DateString;
+            this.ucDateBegin.ucDataType = xmlControl.euDataType.dtDate;
             this.ucDateBegin.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateBegin.ucDoubleValue = 0D;
             this.ucDateBegin.ucIntValue = 0;
@@ -262,7 +262,7 @@ namespace soltaRix
             this.ucDesc.ucChanged = true;
             this.ucDesc.ucCheckOK = true;
             this.ucDesc.ucClearButton = false;
-            this.ucDesc.ucDataType = xmlControl.euDataType.String;
+            this.ucDesc.ucDataType = xmlControl.euDataType.dtText;
             this.ucDesc.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDesc.ucDoubleValue = 0D;
             this.ucDesc.ucIntValue = 0;
@@ -292,7 +292,7 @@ namespace soltaRix
             this.ucDateDoc.ucChanged = false;
             this.ucDateDoc.ucCheckOK = true;
             this.ucDateDoc.ucClearButton = false;
-            this.ucDateDoc.ucDataType = xmlControl.euDataType.DateString;
+            this.ucDateDoc.ucDataType = xmlControl.euDataType.dtDate;
             this.ucDateDoc.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateDoc.ucDoubleValue = 0D;
             this.ucDateDoc.ucIntValue = 0;
@@ -322,7 +322,7 @@ namespace soltaRix
             this.ucRekIn.ucChanged = false;
             this.ucRekIn.ucCheckOK = true;
             this.ucRekIn.ucClearButton = false;
-            this.ucRekIn.ucDataType = xmlControl.euDataType.String;
+            this.ucRekIn.ucDataType = xmlControl.euDataType.dtText;
             this.ucRekIn.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucRekIn.ucDoubleValue = 0D;
             this.ucRekIn.ucIntValue = 0;
@@ -352,7 +352,7 @@ namespace soltaRix
             this.ucName.ucChanged = true;
             this.ucName.ucCheckOK = true;
             this.ucName.ucClearButton = false;
-            this.ucName.ucDataType = xmlControl.euDataType.String;
+            this.ucName.ucDataType = xmlControl.euDataType.dtText;
             this.ucName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucName.ucDoubleValue = 0D;
             this.ucName.ucIntValue = 0;

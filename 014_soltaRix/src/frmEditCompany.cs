@@ -174,7 +174,7 @@ namespace soltaRix
             this.ucDateOGRN.ucChanged = false;
             this.ucDateOGRN.ucCheckOK = true;
             this.ucDateOGRN.ucClearButton = false;
-            this.ucDateOGRN.ucDataType = xmlControl.euDataType.Date;
+            this.ucDateOGRN.ucDataType = xmlControl.euDataType.dtDate;
             this.ucDateOGRN.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateOGRN.ucDoubleValue = 0D;
             this.ucDateOGRN.ucIntValue = 0;
@@ -203,7 +203,7 @@ namespace soltaRix
             this.ucOGRN.ucChanged = false;
             this.ucOGRN.ucCheckOK = true;
             this.ucOGRN.ucClearButton = false;
-            this.ucOGRN.ucDataType = xmlControl.euDataType.String;
+            this.ucOGRN.ucDataType = xmlControl.euDataType.dtText;
             this.ucOGRN.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucOGRN.ucDoubleValue = 0D;
             this.ucOGRN.ucIntValue = 0;
@@ -232,7 +232,7 @@ namespace soltaRix
             this.ucKPP.ucChanged = false;
             this.ucKPP.ucCheckOK = true;
             this.ucKPP.ucClearButton = false;
-            this.ucKPP.ucDataType = xmlControl.euDataType.String;
+            this.ucKPP.ucDataType = xmlControl.euDataType.dtText;
             this.ucKPP.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucKPP.ucDoubleValue = 0D;
             this.ucKPP.ucIntValue = 0;
@@ -261,7 +261,7 @@ namespace soltaRix
             this.ucINN.ucChanged = false;
             this.ucINN.ucCheckOK = true;
             this.ucINN.ucClearButton = false;
-            this.ucINN.ucDataType = xmlControl.euDataType.String;
+            this.ucINN.ucDataType = xmlControl.euDataType.dtText;
             this.ucINN.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucINN.ucDoubleValue = 0D;
             this.ucINN.ucIntValue = 0;
@@ -290,7 +290,7 @@ namespace soltaRix
             this.ucFaks.ucChanged = false;
             this.ucFaks.ucCheckOK = true;
             this.ucFaks.ucClearButton = false;
-            this.ucFaks.ucDataType = xmlControl.euDataType.String;
+            this.ucFaks.ucDataType = xmlControl.euDataType.dtText;
             this.ucFaks.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucFaks.ucDoubleValue = 0D;
             this.ucFaks.ucIntValue = 0;
@@ -319,7 +319,7 @@ namespace soltaRix
             this.ucTelefon.ucChanged = false;
             this.ucTelefon.ucCheckOK = true;
             this.ucTelefon.ucClearButton = false;
-            this.ucTelefon.ucDataType = xmlControl.euDataType.String;
+            this.ucTelefon.ucDataType = xmlControl.euDataType.dtText;
             this.ucTelefon.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucTelefon.ucDoubleValue = 0D;
             this.ucTelefon.ucIntValue = 0;
@@ -348,7 +348,7 @@ namespace soltaRix
             this.ucUrAdres.ucChanged = false;
             this.ucUrAdres.ucCheckOK = true;
             this.ucUrAdres.ucClearButton = false;
-            this.ucUrAdres.ucDataType = xmlControl.euDataType.String;
+            this.ucUrAdres.ucDataType = xmlControl.euDataType.dtText;
             this.ucUrAdres.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucUrAdres.ucDoubleValue = 0D;
             this.ucUrAdres.ucIntValue = 0;
@@ -377,7 +377,7 @@ namespace soltaRix
             this.ucAdres.ucChanged = false;
             this.ucAdres.ucCheckOK = true;
             this.ucAdres.ucClearButton = false;
-            this.ucAdres.ucDataType = xmlControl.euDataType.String;
+            this.ucAdres.ucDataType = xmlControl.euDataType.dtText;
             this.ucAdres.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucAdres.ucDoubleValue = 0D;
             this.ucAdres.ucIntValue = 0;
@@ -406,7 +406,7 @@ namespace soltaRix
             this.ucShort.ucChanged = false;
             this.ucShort.ucCheckOK = true;
             this.ucShort.ucClearButton = false;
-            this.ucShort.ucDataType = xmlControl.euDataType.String;
+            this.ucShort.ucDataType = xmlControl.euDataType.dtText;
             this.ucShort.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucShort.ucDoubleValue = 0D;
             this.ucShort.ucIntValue = 0;
@@ -435,7 +435,7 @@ namespace soltaRix
             this.ucName.ucChanged = false;
             this.ucName.ucCheckOK = true;
             this.ucName.ucClearButton = false;
-            this.ucName.ucDataType = xmlControl.euDataType.String;
+            this.ucName.ucDataType = xmlControl.euDataType.dtText;
             this.ucName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucName.ucDoubleValue = 0D;
             this.ucName.ucIntValue = 0;

@@ -103,7 +103,7 @@ namespace soltaRix
         this.ucDateIn.ucChanged = false;
         this.ucDateIn.ucCheckOK = true;
         this.ucDateIn.ucClearButton = false;
-        this.ucDateIn.ucDataType = xmlControl.euDataType.Date;
+        this.ucDateIn.ucDataType = xmlControl.euDataType.dtDate;
         this.ucDateIn.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
         this.ucDateIn.ucDoubleValue = 0D;
         this.ucDateIn.ucIntValue = 0;
@@ -133,7 +133,7 @@ namespace soltaRix
         this.ucNull.ucChanged = false;
         this.ucNull.ucCheckOK = true;
         this.ucNull.ucClearButton = false;
-        this.ucNull.ucDataType = xmlControl.euDataType.Date;
+        this.ucNull.ucDataType = xmlControl.euDataType.dtDate;
         this.ucNull.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
         this.ucNull.ucDoubleValue = 0D;
         this.ucNull.ucIntValue = 0;
@@ -163,7 +163,7 @@ namespace soltaRix
         this.ucDesc.ucChanged = true;
         this.ucDesc.ucCheckOK = true;
         this.ucDesc.ucClearButton = false;
-        this.ucDesc.ucDataType = xmlControl.euDataType.varcharType;
+        this.ucDesc.ucDataType = xmlControl.euDataType.dtText;
         this.ucDesc.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
         this.ucDesc.ucDoubleValue = 0D;
         this.ucDesc.ucIntValue = 0;
@@ -215,7 +215,7 @@ namespace soltaRix
         this.ucReg.ucChanged = false;
         this.ucReg.ucCheckOK = true;
         this.ucReg.ucClearButton = false;
-        this.ucReg.ucDataType = xmlControl.euDataType.varcharType;
+        this.ucReg.ucDataType = xmlControl.euDataType.dtText;
         this.ucReg.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
         this.ucReg.ucDoubleValue = 0D;
         this.ucReg.ucIntValue = 0;
@@ -246,7 +246,7 @@ namespace soltaRix
         this.ucRekIn.ucChanged = false;
         this.ucRekIn.ucCheckOK = true;
         this.ucRekIn.ucClearButton = false;
-        this.ucRekIn.ucDataType = xmlControl.euDataType.varcharType;
+        this.ucRekIn.ucDataType = xmlControl.euDataType.dtText;
         this.ucRekIn.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
         this.ucRekIn.ucDoubleValue = 0D;
         this.ucRekIn.ucIntValue = 0;
@@ -276,7 +276,7 @@ namespace soltaRix
         this.ucSer.ucChanged = false;
         this.ucSer.ucCheckOK = true;
         this.ucSer.ucClearButton = false;
-        this.ucSer.ucDataType = xmlControl.euDataType.varcharType;
+        this.ucSer.ucDataType = xmlControl.euDataType.dtText;
         this.ucSer.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
         this.ucSer.ucDoubleValue = 0D;
         this.ucSer.ucIntValue = 0;

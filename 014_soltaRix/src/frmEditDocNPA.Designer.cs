@@ -103,7 +103,7 @@ namespace soltaRix
             ucRekIn.ucChanged = false;
             ucRekIn.ucCheckOK = true;
             ucRekIn.ucClearButton = false;
-            ucRekIn.ucDataType = xmlControl.euDataType.STRING;
+            ucRekIn.ucDataType = xmlControl.euDataType.dtText;
             ucRekIn.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             ucRekIn.ucDoubleValue = 0D;
             ucRekIn.ucIntValue = 0;
@@ -133,7 +133,7 @@ namespace soltaRix
             ucDateIn.ucChanged = false;
             ucDateIn.ucCheckOK = true;
             ucDateIn.ucClearButton = false;
-            ucDateIn.ucDataType = xmlControl.euDataType.DATE;
+            ucDateIn.ucDataType = xmlControl.euDataType.dtDate;
             ucDateIn.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             ucDateIn.ucDoubleValue = 0D;
             ucDateIn.ucIntValue = 0;
@@ -162,7 +162,7 @@ namespace soltaRix
             ucDesc.TabIndex = 20;
             ucDesc.ucChanged = true;
             ucDesc.ucCheckOK = true;
-            ucDesc.ucDataType = xmlControl.euDataType.STRING;
+            ucDesc.ucDataType = xmlControl.euDataType.dtText;
             ucDesc.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             ucDesc.ucDoubleValue = 0D;
             ucDesc.ucIntValue = 0;
@@ -190,7 +190,7 @@ namespace soltaRix
             ucDocName.ucChanged = true;
             ucDocName.ucCheckOK = true;
             ucDocName.ucClearButton = false;
-            ucDocName.ucDataType = xmlControl.euDataType.STRING;
+            ucDocName.ucDataType = xmlControl.euDataType.dtText;
             ucDocName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             ucDocName.ucDoubleValue = 0D;
             ucDocName.ucIntValue = 0;
@@ -274,7 +274,7 @@ namespace soltaRix
             ucDateUse.ucChanged = false;
             ucDateUse.ucCheckOK = true;
             ucDateUse.ucClearButton = false;
-            ucDateUse.ucDataType = xmlControl.euDataType.DATE;
+            ucDateUse.ucDataType = xmlControl.euDataType.dtDate;
             ucDateUse.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             ucDateUse.ucDoubleValue = 0D;
             ucDateUse.ucIntValue = 0;

@@ -99,7 +99,7 @@ namespace soltaRix
             this.ucSpeek.ucChanged = false;
             this.ucSpeek.ucCheckOK = true;
             this.ucSpeek.ucClearButton = false;
-            this.ucSpeek.ucDataType = xmlControl.euDataType.String;
+            this.ucSpeek.ucDataType = xmlControl.euDataType.dtText;
             this.ucSpeek.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSpeek.ucDoubleValue = 0D;
             this.ucSpeek.ucIntValue = 0;
@@ -129,7 +129,7 @@ namespace soltaRix
             this.ucDate.ucChanged = false;
             this.ucDate.ucCheckOK = true;
             this.ucDate.ucClearButton = false;
-            this.ucDate.ucDataType = xmlControl.euDataType.Date;
+            this.ucDate.ucDataType = xmlControl.euDataType.dtDate;
             this.ucDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDate.ucDoubleValue = 0D;
             this.ucDate.ucIntValue = 0;
@@ -158,7 +158,7 @@ namespace soltaRix
             this.ucDesc.TabIndex = 6;
             this.ucDesc.ucChanged = true;
             this.ucDesc.ucCheckOK = true;
-            this.ucDesc.ucDataType = xmlControl.euDataType.String;
+            this.ucDesc.ucDataType = xmlControl.euDataType.dtText;
             this.ucDesc.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDesc.ucDoubleValue = 0D;
             this.ucDesc.ucIntValue = 0;
@@ -186,7 +186,7 @@ namespace soltaRix
             this.ucName.ucChanged = true;
             this.ucName.ucCheckOK = true;
             this.ucName.ucClearButton = false;
-            this.ucName.ucDataType = xmlControl.euDataType.String;
+            this.ucName.ucDataType = xmlControl.euDataType.dtText;
             this.ucName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucName.ucDoubleValue = 0D;
             this.ucName.ucIntValue = 0;

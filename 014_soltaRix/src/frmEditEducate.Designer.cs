@@ -104,7 +104,7 @@ namespace soltaRix
             this.ucDateDiplom.ucChanged = false;
             this.ucDateDiplom.ucCheckOK = true;
             this.ucDateDiplom.ucClearButton = false;
-            this.ucDateDiplom.ucDataType = xmlControl.euDataType.Date;
+            this.ucDateDiplom.ucDataType = xmlControl.euDataType.dtDate;
             this.ucDateDiplom.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateDiplom.ucDoubleValue = 0D;
             this.ucDateDiplom.ucIntValue = 0;
@@ -134,7 +134,7 @@ namespace soltaRix
             this.ucDiplom.ucChanged = false;
             this.ucDiplom.ucCheckOK = true;
             this.ucDiplom.ucClearButton = false;
-            this.ucDiplom.ucDataType = xmlControl.euDataType.String;
+            this.ucDiplom.ucDataType = xmlControl.euDataType.dtText;
             this.ucDiplom.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDiplom.ucDoubleValue = 0D;
             this.ucDiplom.ucIntValue = 0;
@@ -164,7 +164,7 @@ namespace soltaRix
             this.ucKval.ucChanged = false;
             this.ucKval.ucCheckOK = true;
             this.ucKval.ucClearButton = false;
-            this.ucKval.ucDataType = xmlControl.euDataType.String;
+            this.ucKval.ucDataType = xmlControl.euDataType.dtText;
             this.ucKval.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucKval.ucDoubleValue = 0D;
             this.ucKval.ucIntValue = 0;
@@ -194,7 +194,7 @@ namespace soltaRix
             this.ucNumNewSpec.ucChanged = false;
             this.ucNumNewSpec.ucCheckOK = true;
             this.ucNumNewSpec.ucClearButton = false;
-            this.ucNumNewSpec.ucDataType = xmlControl.euDataType.String;
+            this.ucNumNewSpec.ucDataType = xmlControl.euDataType.dtText;
             this.ucNumNewSpec.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumNewSpec.ucDoubleValue = 0D;
             this.ucNumNewSpec.ucIntValue = 0;
@@ -223,7 +223,7 @@ namespace soltaRix
             this.ucSpec.ucChanged = false;
             this.ucSpec.ucCheckOK = true;
             this.ucSpec.ucClearButton = false;
-            this.ucSpec.ucDataType = xmlControl.euDataType.String;
+            this.ucSpec.ucDataType = xmlControl.euDataType.dtText;
             this.ucSpec.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSpec.ucDoubleValue = 0D;
             this.ucSpec.ucIntValue = 0;
@@ -253,7 +253,7 @@ namespace soltaRix
             this.ucNumSpec.ucChanged = false;
             this.ucNumSpec.ucCheckOK = true;
             this.ucNumSpec.ucClearButton = false;
-            this.ucNumSpec.ucDataType = xmlControl.euDataType.String;
+            this.ucNumSpec.ucDataType = xmlControl.euDataType.dtText;
             this.ucNumSpec.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumSpec.ucDoubleValue = 0D;
             this.ucNumSpec.ucIntValue = 0;
@@ -282,7 +282,7 @@ namespace soltaRix
             this.ucNum.ucChanged = false;
             this.ucNum.ucCheckOK = true;
             this.ucNum.ucClearButton = false;
-            this.ucNum.ucDataType = xmlControl.euDataType.String;
+            this.ucNum.ucDataType = xmlControl.euDataType.dtText;
             this.ucNum.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNum.ucDoubleValue = 0D;
             this.ucNum.ucIntValue = 0;
@@ -334,7 +334,7 @@ namespace soltaRix
             this.ucSer.ucChanged = false;
             this.ucSer.ucCheckOK = true;
             this.ucSer.ucClearButton = false;
-            this.ucSer.ucDataType = xmlControl.euDataType.String;
+            this.ucSer.ucDataType = xmlControl.euDataType.dtText;
             this.ucSer.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSer.ucDoubleValue = 0D;
             this.ucSer.ucIntValue = 0;
@@ -364,7 +364,7 @@ namespace soltaRix
             this.ucReg.ucChanged = false;
             this.ucReg.ucCheckOK = true;
             this.ucReg.ucClearButton = false;
-            this.ucReg.ucDataType = xmlControl.euDataType.String;
+            this.ucReg.ucDataType = xmlControl.euDataType.dtText;
             this.ucReg.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucReg.ucDoubleValue = 0D;
             this.ucReg.ucIntValue = 0;
@@ -394,7 +394,7 @@ namespace soltaRix
             this.ucVolume.ucChanged = true;
             this.ucVolume.ucCheckOK = true;
             this.ucVolume.ucClearButton = false;
-            this.ucVolume.ucDataType = xmlControl.euDataType.Int;
+            this.ucVolume.ucDataType = xmlControl.euDataType.dtInt;
             this.ucVolume.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucVolume.ucDoubleValue = 0D;
             this.ucVolume.ucIntValue = 0;

@@ -88,7 +88,7 @@ namespace soltaRix
             this.ucDateDiplom.ucChanged = false;
             this.ucDateDiplom.ucCheckOK = true;
             this.ucDateDiplom.ucClearButton = false;
-            this.ucDateDiplom.ucDataType = xmlControl.euDataType.ddMMyyyy;
+            this.ucDateDiplom.ucDataType = xmlControl.euDataType.dtDate;
             this.ucDateDiplom.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDateDiplom.ucDoubleValue = 0D;
             this.ucDateDiplom.ucIntValue = 0;
@@ -117,7 +117,7 @@ namespace soltaRix
             this.ucDiplom.ucChanged = false;
             this.ucDiplom.ucCheckOK = true;
             this.ucDiplom.ucClearButton = false;
-            this.ucDiplom.ucDataType = xmlControl.euDataType.String;
+            this.ucDiplom.ucDataType = xmlControl.euDataType.dtText;
             this.ucDiplom.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDiplom.ucDoubleValue = 0D;
             this.ucDiplom.ucIntValue = 0;
@@ -146,7 +146,7 @@ namespace soltaRix
             this.ucKval.ucChanged = false;
             this.ucKval.ucCheckOK = true;
             this.ucKval.ucClearButton = false;
-            this.ucKval.ucDataType = xmlControl.euDataType.String;
+            this.ucKval.ucDataType = xmlControl.euDataType.dtText;
             this.ucKval.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucKval.ucDoubleValue = 0D;
             this.ucKval.ucIntValue = 0;
@@ -175,7 +175,7 @@ namespace soltaRix
             this.ucSpec.ucChanged = false;
             this.ucSpec.ucCheckOK = true;
             this.ucSpec.ucClearButton = false;
-            this.ucSpec.ucDataType = xmlControl.euDataType.String;
+            this.ucSpec.ucDataType = xmlControl.euDataType.dtText;
             this.ucSpec.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSpec.ucDoubleValue = 0D;
             this.ucSpec.ucIntValue = 0;
@@ -204,7 +204,7 @@ namespace soltaRix
             this.ucNumSpec.ucChanged = false;
             this.ucNumSpec.ucCheckOK = true;
             this.ucNumSpec.ucClearButton = false;
-            this.ucNumSpec.ucDataType = xmlControl.euDataType.String;
+            this.ucNumSpec.ucDataType = xmlControl.euDataType.dtText;
             this.ucNumSpec.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumSpec.ucDoubleValue = 0D;
             this.ucNumSpec.ucIntValue = 0;
@@ -232,7 +232,7 @@ namespace soltaRix
             this.ucNum.ucChanged = false;
             this.ucNum.ucCheckOK = true;
             this.ucNum.ucClearButton = false;
-            this.ucNum.ucDataType = xmlControl.euDataType.String;
+            this.ucNum.ucDataType = xmlControl.euDataType.dtText;
             this.ucNum.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNum.ucDoubleValue = 0D;
             this.ucNum.ucIntValue = 0;

@@ -164,7 +164,7 @@ namespace soltaRix
             field.ucChanged = false;
             field.ucCheckOK = true;
             field.ucClearButton = false;
-            field.ucDataType = euDataType.String;
+            field.ucDataType = euDataType.dtText;
             field.ucDateValue = new DateTime(1901, 1, 1, 0, 0, 0, 0);
             field.ucDoubleValue = 0d;
             field.ucIntValue = 0;

@@ -147,7 +147,7 @@ namespace soltaRix
             this.ucRegText.TabIndex = 8;
             this.ucRegText.ucChanged = false;
             this.ucRegText.ucCheckOK = true;
-            this.ucRegText.ucDataType = xmlControl.euDataType.String;
+            this.ucRegText.ucDataType = xmlControl.euDataType.dtText;
             this.ucRegText.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucRegText.ucDoubleValue = 0D;
             this.ucRegText.ucIntValue = 0;
@@ -174,7 +174,7 @@ namespace soltaRix
             this.ucWaitText.TabIndex = 7;
             this.ucWaitText.ucChanged = false;
             this.ucWaitText.ucCheckOK = true;
-            this.ucWaitText.ucDataType = xmlControl.euDataType.String;
+            this.ucWaitText.ucDataType = xmlControl.euDataType.dtText;
             this.ucWaitText.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucWaitText.ucDoubleValue = 0D;
             this.ucWaitText.ucIntValue = 0;
@@ -202,7 +202,7 @@ namespace soltaRix
             this.ucVideo.ucChanged = false;
             this.ucVideo.ucCheckOK = true;
             this.ucVideo.ucClearButton = false;
-            this.ucVideo.ucDataType = xmlControl.euDataType.String;
+            this.ucVideo.ucDataType = xmlControl.euDataType.dtText;
             this.ucVideo.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucVideo.ucDoubleValue = 0D;
             this.ucVideo.ucIntValue = 0;
@@ -232,7 +232,7 @@ namespace soltaRix
             this.ucDate.ucChanged = false;
             this.ucDate.ucCheckOK = true;
             this.ucDate.ucClearButton = false;
-            this.ucDate.ucDataType = xmlControl.euDataType.Date;
+            this.ucDate.ucDataType = xmlControl.euDataType.dtDate;
             this.ucDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDate.ucDoubleValue = 0D;
             this.ucDate.ucIntValue = 0;
@@ -262,7 +262,7 @@ namespace soltaRix
             this.ucName.ucChanged = false;
             this.ucName.ucCheckOK = true;
             this.ucName.ucClearButton = false;
-            this.ucName.ucDataType = xmlControl.euDataType.String;
+            this.ucName.ucDataType = xmlControl.euDataType.dtText;
             this.ucName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucName.ucDoubleValue = 0D;
             this.ucName.ucIntValue = 0;
@@ -292,7 +292,7 @@ namespace soltaRix
             this.ucNum.ucChanged = false;
             this.ucNum.ucCheckOK = true;
             this.ucNum.ucClearButton = false;
-            this.ucNum.ucDataType = xmlControl.euDataType.String;
+            this.ucNum.ucDataType = xmlControl.euDataType.dtText;
             this.ucNum.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNum.ucDoubleValue = 0D;
             this.ucNum.ucIntValue = 0;
@@ -322,7 +322,7 @@ namespace soltaRix
             this.ucVideoWait.ucChanged = false;
             this.ucVideoWait.ucCheckOK = true;
             this.ucVideoWait.ucClearButton = false;
-            this.ucVideoWait.ucDataType = xmlControl.euDataType.String;
+            this.ucVideoWait.ucDataType = xmlControl.euDataType.dtText;
             this.ucVideoWait.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucVideoWait.ucDoubleValue = 0D;
             this.ucVideoWait.ucIntValue = 0;

@@ -146,7 +146,7 @@ namespace soltaRix
 			this.ucRez.TabIndex = 7;
 			this.ucRez.ucChanged = false;
 			this.ucRez.ucCheckOK = true;
-			this.ucRez.ucDataType = xmlControl.euDataType.String;
+			this.ucRez.ucDataType = xmlControl.euDataType.dtText;
 			this.ucRez.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucRez.ucDoubleValue = 0D;
 			this.ucRez.ucIntValue = 0;
@@ -174,7 +174,7 @@ namespace soltaRix
 			this.ucDateEnd.ucChanged = false;
 			this.ucDateEnd.ucCheckOK = true;
 			this.ucDateEnd.ucClearButton = false;
-			this.ucDateEnd.ucDataType = xmlControl.euDataType.Date;
+			this.ucDateEnd.ucDataType = xmlControl.euDataType.dtDate;
 			this.ucDateEnd.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucDateEnd.ucDoubleValue = 0D;
 			this.ucDateEnd.ucIntValue = 0;
@@ -203,7 +203,7 @@ namespace soltaRix
 			this.ucDescIn.TabIndex = 5;
 			this.ucDescIn.ucChanged = false;
 			this.ucDescIn.ucCheckOK = true;
-			this.ucDescIn.ucDataType = xmlControl.euDataType.String;
+			this.ucDescIn.ucDataType = xmlControl.euDataType.dtText;
 			this.ucDescIn.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucDescIn.ucDoubleValue = 0D;
 			this.ucDescIn.ucIntValue = 0;
@@ -231,7 +231,7 @@ namespace soltaRix
 			this.ucOwnerIn.ucChanged = false;
 			this.ucOwnerIn.ucCheckOK = true;
 			this.ucOwnerIn.ucClearButton = false;
-			this.ucOwnerIn.ucDataType = xmlControl.euDataType.String;
+			this.ucOwnerIn.ucDataType = xmlControl.euDataType.dtText;
 			this.ucOwnerIn.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucOwnerIn.ucDoubleValue = 0D;
 			this.ucOwnerIn.ucIntValue = 0;
@@ -261,7 +261,7 @@ namespace soltaRix
 			this.ucDateIn.ucChanged = false;
 			this.ucDateIn.ucCheckOK = true;
 			this.ucDateIn.ucClearButton = false;
-			this.ucDateIn.ucDataType = xmlControl.euDataType.Date;
+			this.ucDateIn.ucDataType = xmlControl.euDataType.dtDate;
 			this.ucDateIn.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucDateIn.ucDoubleValue = 0D;
 			this.ucDateIn.ucIntValue = 0;
@@ -291,7 +291,7 @@ namespace soltaRix
 			this.ucNumIn.ucChanged = false;
 			this.ucNumIn.ucCheckOK = true;
 			this.ucNumIn.ucClearButton = false;
-			this.ucNumIn.ucDataType = xmlControl.euDataType.String;
+			this.ucNumIn.ucDataType = xmlControl.euDataType.dtText;
 			this.ucNumIn.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucNumIn.ucDoubleValue = 0D;
 			this.ucNumIn.ucIntValue = 0;
@@ -321,7 +321,7 @@ namespace soltaRix
 			this.ucNumOut.ucChanged = false;
 			this.ucNumOut.ucCheckOK = true;
 			this.ucNumOut.ucClearButton = false;
-			this.ucNumOut.ucDataType = xmlControl.euDataType.String;
+			this.ucNumOut.ucDataType = xmlControl.euDataType.dtText;
 			this.ucNumOut.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucNumOut.ucDoubleValue = 0D;
 			this.ucNumOut.ucIntValue = 0;
@@ -351,7 +351,7 @@ namespace soltaRix
 			this.ucDateOut.ucChanged = false;
 			this.ucDateOut.ucCheckOK = true;
 			this.ucDateOut.ucClearButton = false;
-			this.ucDateOut.ucDataType = xmlControl.euDataType.Date;
+			this.ucDateOut.ucDataType = xmlControl.euDataType.dtDate;
 			this.ucDateOut.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucDateOut.ucDoubleValue = 0D;
 			this.ucDateOut.ucIntValue = 0;

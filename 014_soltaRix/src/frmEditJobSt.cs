@@ -210,7 +210,7 @@ namespace soltaRix
                 this.ucAdresJob.ucChanged = false;
                 this.ucAdresJob.ucCheckOK = true;
                 this.ucAdresJob.ucClearButton = false;
-                this.ucAdresJob.ucDataType = xmlControl.euDataType.EuString;
+                this.ucAdresJob.ucDataType = xmlControl.euDataType.dtText;
                 this.ucAdresJob.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
                 this.ucAdresJob.ucDoubleValue = 0;
                 this.ucAdresJob.ucIntValue = 0;
@@ -239,7 +239,7 @@ namespace soltaRix
                 this.ucDate_Prot.ucChanged = false;
                 this.ucDate_Prot.ucCheckOK = true;
                 this.ucDate_Prot.ucClearButton = false;
-                this.ucDate_Prot.ucDataType = xmlControl.euDataType.EuDateTime;
+                this.ucDate_Prot.ucDataType = xmlControl.euDataType.dtDate;
                 this.ucDate_Prot.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
                 this.ucDate_Prot.ucDoubleValue = 0;
                 this.ucDate_Prot.ucIntValue = 0;
@@ -268,7 +268,7 @@ namespace soltaRix
                 this.ucNum_Prot.ucChanged = false;
                 this.ucNum_Prot.ucCheckOK = true;
                 this.ucNum_Prot.ucClearButton = false;
-                this.ucNum_Prot.ucDataType = xmlControl.euDataType.EuString;
+                this.ucNum_Prot.ucDataType = xmlControl.euDataType.dtText;
                 this.ucNum_Prot.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
                 this.ucNum_Prot.ucDoubleValue = 0;
                 this.ucNum_Prot.ucIntValue = 0;
@@ -297,7 +297,7 @@ namespace soltaRix
                 this.ucTextStop.ucChanged = false;
                 this.ucTextStop.ucCheckOK = true;
                 this.ucTextStop.ucClearButton = false;
-                this.ucTextStop.ucDataType = xmlControl.euDataType.EuString;
+                this.ucTextStop.ucDataType = xmlControl.euDataType.dtText;
                 this.ucTextStop.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
                 this.ucTextStop.ucDoubleValue = 0;
                 this.ucTextStop.ucIntValue = 0;
@@ -326,7 +326,7 @@ namespace soltaRix
                 this.ucDateTD.ucChanged = false;
                 this.ucDateTD.ucCheckOK = true;
                 this.ucDateTD.ucClearButton = false;
-                this.ucDateTD.ucDataType = xmlControl.euDataType.EuDateTime;
+                this.ucDateTD.ucDataType = xmlControl.euDataType.dtDate;
                 this.ucDateTD.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
                 this.ucDateTD.ucDoubleValue = 0;
                 this.ucDateTD.ucIntValue = 0;
@@ -355,7 +355,7 @@ namespace soltaRix
                 this.ucNumTD.ucChanged = false;
                 this.ucNumTD.ucCheckOK = true;
                 this.ucNumTD.ucClearButton = false;
-                this.ucNumTD.ucDataType = xmlControl.euDataType.EuString;
+                this.ucNumTD.ucDataType = xmlControl.euDataType.dtText;
                 this.ucNumTD.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
                 this.ucNumTD.ucDoubleValue = 0;
                 this.ucNumTD.ucIntValue = 0;
@@ -384,7 +384,7 @@ namespace soltaRix
                 this.ucDateStop.ucChanged = false;
                 this.ucDateStop.ucCheckOK = true;
                 this.ucDateStop.ucClearButton = false;
-                this.ucDateStop.ucDataType = xmlControl.euDataType.EuString;
+                this.ucDateStop.ucDataType = xmlControl.euDataType.dtText;
                 this.ucDateStop.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
                 this.ucDateStop.ucDoubleValue = 0;
                 this.ucDateStop.ucIntValue = 0;
@@ -413,7 +413,7 @@ namespace soltaRix
                 this.ucNameJob.ucChanged = false;
                 this.ucNameJob.ucCheckOK = true;
                 this.ucNameJob.ucClearButton = false;
-                this.ucNameJob.ucDataType = xmlControl.euDataType.EuString;
+                this.ucNameJob.ucDataType = xmlControl.euDataType.dtText;
                 this.ucNameJob.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
                 this.ucNameJob.ucDoubleValue = 0;
                 this.ucNameJob.ucIntValue = 0;

@@ -90,7 +90,7 @@ namespace soltaRix
             this.ucEndDate.ucChanged = false;
             this.ucEndDate.ucCheckOK = true;
             this.ucEndDate.ucClearButton = false;
-            this.ucEndDate.ucDataType = xmlControl.euDataType.Date;
+            this.ucEndDate.ucDataType = xmlControl.euDataType.dtDate;
             this.ucEndDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucEndDate.ucDoubleValue = 0D;
             this.ucEndDate.ucIntValue = 0;
@@ -120,7 +120,7 @@ namespace soltaRix
             this.ucStartDate.ucChanged = false;
             this.ucStartDate.ucCheckOK = true;
             this.ucStartDate.ucClearButton = false;
-            this.ucStartDate.ucDataType = xmlControl.euDataType.Date;
+            this.ucStartDate.ucDataType = xmlControl.euDataType.dtDate;
             this.ucStartDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucStartDate.ucDoubleValue = 0D;
             this.ucStartDate.ucIntValue = 0;
@@ -150,7 +150,7 @@ namespace soltaRix
             this.ucAddress.ucChanged = false;
             this.ucAddress.ucCheckOK = true;
             this.ucAddress.ucClearButton = false;
-            this.ucAddress.ucDataType = xmlControl.euDataType.String;
+            this.ucAddress.ucDataType = xmlControl.euDataType.dtText;
             this.ucAddress.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucAddress.ucDoubleValue = 0D;
             this.ucAddress.ucIntValue = 0;
@@ -180,7 +180,7 @@ namespace soltaRix
             this.ucEmail.ucChanged = false;
             this.ucEmail.ucCheckOK = true;
             this.ucEmail.ucClearButton = false;
-            this.ucEmail.ucDataType = xmlControl.euDataType.String;
+            this.ucEmail.ucDataType = xmlControl.euDataType.dtText;
             this.ucEmail.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucEmail.ucDoubleValue = 0D;
             this.ucEmail.ucIntValue = 0;
@@ -210,7 +210,7 @@ namespace soltaRix
             this.ucTelephone.ucChanged = false;
             this.ucTelephone.ucCheckOK = true;
             this.ucTelephone.ucClearButton = false;
-            this.ucTelephone.ucDataType = xmlControl.euDataType.Telephone;
+            this.ucTelephone.ucDataType = xmlControl.euDataType.dtTelefon;
             this.ucTelephone.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucTelephone.ucDoubleValue = 0D;
             this.ucTelephone.ucIntValue = 0;
@@ -240,7 +240,7 @@ namespace soltaRix
             this.ucO.ucChanged = false;
             this.ucO.ucCheckOK = true;
             this.ucO.ucClearButton = false;
-            this.ucO.ucDataType = xmlControl.euDataType.String;
+            this.ucO.ucDataType = xmlControl.euDataType.dtText;
             this.ucO.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucO.ucDoubleValue = 0D;
             this.ucO.ucIntValue = 0;
@@ -270,7 +270,7 @@ namespace soltaRix
             this.ucI.ucChanged = false;
             this.ucI.ucCheckOK = true;
             this.ucI.ucClearButton = false;
-            this.ucI.ucDataType = xmlControl.euDataType.String;
+            this.ucI.ucDataType = xmlControl.euDataType.dtText;
             this.ucI.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucI.ucDoubleValue = 0D;
             this.ucI.ucIntValue = 0;
@@ -300,7 +300,7 @@ namespace soltaRix
             this.ucF.ucChanged = false;
             this.ucF.ucCheckOK = true;
             this.ucF.ucClearButton = false;
-            this.ucF.ucDataType = xmlControl.euDataType.String;
+            this.ucF.ucDataType = xmlControl.euDataType.dtText;
             this.ucF.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucF.ucDoubleValue = 0D;
             this.ucF.ucIntValue = 0;

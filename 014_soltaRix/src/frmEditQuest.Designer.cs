@@ -98,7 +98,7 @@ namespace soltaRix
             this.ucVShort.ucChanged = true;
             this.ucVShort.ucCheckOK = true;
             this.ucVShort.ucClearButton = false;
-            this.ucVShort.ucDataType = xmlControl.euDataType.Text;
+            this.ucVShort.ucDataType = xmlControl.euDataType.dtText;
             this.ucVShort.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucVShort.ucDoubleValue = 0;
             this.ucVShort.ucIntValue = 0;
@@ -128,7 +128,7 @@ namespace soltaRix
             this.ucVFull.ucChanged = true;
             this.ucVFull.ucCheckOK = true;
             this.ucVFull.ucClearButton = false;
-            this.ucVFull.ucDataType = xmlControl.euDataType.Text;
+            this.ucVFull.ucDataType = xmlControl.euDataType.dtText;
             this.ucVFull.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucVFull.ucDoubleValue = 0;
             this.ucVFull.ucIntValue = 0;
@@ -158,7 +158,7 @@ namespace soltaRix
             this.ucNoShort.ucChanged = true;
             this.ucNoShort.ucCheckOK = true;
             this.ucNoShort.ucClearButton = false;
-            this.ucNoShort.ucDataType = xmlControl.euDataType.Text;
+            this.ucNoShort.ucDataType = xmlControl.euDataType.dtText;
             this.ucNoShort.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNoShort.ucDoubleValue = 0;
             this.ucNoShort.ucIntValue = 0;
@@ -188,7 +188,7 @@ namespace soltaRix
             this.ucNoFull.ucChanged = true;
             this.ucNoFull.ucCheckOK = true;
             this.ucNoFull.ucClearButton = false;
-            this.ucNoFull.ucDataType = xmlControl.euDataType.Text;
+            this.ucNoFull.ucDataType = xmlControl.euDataType.dtText;
             this.ucNoFull.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNoFull.ucDoubleValue = 0;
             this.ucNoFull.ucIntValue = 0;
@@ -218,7 +218,7 @@ namespace soltaRix
             this.ucYesShort.ucChanged = true;
             this.ucYesShort.ucCheckOK = true;
             this.ucYesShort.ucClearButton = false;
-            this.ucYesShort.ucDataType = xmlControl.euDataType.Text;
+            this.ucYesShort.ucDataType = xmlControl.euDataType.dtText;
             this.ucYesShort.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucYesShort.ucDoubleValue = 0;
             this.ucYesShort.ucIntValue = 0;
@@ -248,7 +248,7 @@ namespace soltaRix
             this.ucYesFull.ucChanged = true;
             this.ucYesFull.ucCheckOK = true;
             this.ucYesFull.ucClearButton = false;
-            this.ucYesFull.ucDataType = xmlControl.euDataType.Text;
+            this.ucYesFull.ucDataType = xmlControl.euDataType.dtText;
             this.ucYesFull.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucYesFull.ucDoubleValue = 0;
             this.ucYesFull.ucIntValue = 0;
@@ -295,7 +295,7 @@ namespace soltaRix
             this.ucName.TabIndex = 2;
             this.ucName.ucChanged = false;
             this.ucName.ucCheckOK = true;
-            this.ucName.ucDataType = xmlControl.euDataType.Text;
+            this.ucName.ucDataType = xmlControl.euDataType.dtText;
             this.ucName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucName.ucDoubleValue = 0;
             this.ucName.ucIntValue = 0;
@@ -323,7 +323,7 @@ namespace soltaRix
             this.ucNum.ucChanged = true;
             this.ucNum.ucCheckOK = true;
             this.ucNum.ucClearButton = false;
-            this.ucNum.ucDataType = xmlControl.euDataType.Integer;
+            this.ucNum.ucDataType = xmlControl.euDataType.dtInt;
             this.ucNum.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNum.ucDoubleValue = 0;
             this.ucNum.ucIntValue = 0;

@@ -128,7 +128,7 @@ namespace soltaRix
             this.ucMailSro.ucChanged = false;
             this.ucMailSro.ucCheckOK = true;
             this.ucMailSro.ucClearButton = false;
-            this.ucMailSro.ucDataType = xmlControl.euDataType.String;
+            this.ucMailSro.ucDataType = xmlControl.euDataType.dtText;
             this.ucMailSro.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucMailSro.ucDoubleValue = 0D;
             this.ucMailSro.ucIntValue = 0;
@@ -158,7 +158,7 @@ namespace soltaRix
             this.ucEmail.ucChanged = false;
             this.ucEmail.ucCheckOK = true;
             this.ucEmail.ucClearButton = false;
-            this.ucEmail.ucDataType = xmlControl.euDataType.String;
+            this.ucEmail.ucDataType = xmlControl.euDataType.dtText;
             this.ucEmail.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucEmail.ucDoubleValue = 0D;
             this.ucEmail.ucIntValue = 0;
@@ -188,7 +188,7 @@ namespace soltaRix
             this.ucTelefon.ucChanged = false;
             this.ucTelefon.ucCheckOK = true;
             this.ucTelefon.ucClearButton = false;
-            this.ucTelefon.ucDataType = xmlControl.euDataType.String;
+            this.ucTelefon.ucDataType = xmlControl.euDataType.dtText;
             this.ucTelefon.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucTelefon.ucDoubleValue = 0D;
             this.ucTelefon.ucIntValue = 0;
@@ -218,7 +218,7 @@ namespace soltaRix
             this.ucAdres.ucChanged = false;
             this.ucAdres.ucCheckOK = true;
             this.ucAdres.ucClearButton = false;
-            this.ucAdres.ucDataType = xmlControl.euDataType.String;
+            this.ucAdres.ucDataType = xmlControl.euDataType.dtText;
             this.ucAdres.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucAdres.ucDoubleValue = 0D;
             this.ucAdres.ucIntValue = 0;
@@ -248,7 +248,7 @@ namespace soltaRix
             this.ucContact.ucChanged = false;
             this.ucContact.ucCheckOK = true;
             this.ucContact.ucClearButton = false;
-            this.ucContact.ucDataType = xmlControl.euDataType.String;
+            this.ucContact.ucDataType = xmlControl.euDataType.dtText;
             this.ucContact.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucContact.ucDoubleValue = 0D;
             this.ucContact.ucIntValue = 0;
@@ -278,7 +278,7 @@ namespace soltaRix
             this.ucOwner.ucChanged = false;
             this.ucOwner.ucCheckOK = true;
             this.ucOwner.ucClearButton = false;
-            this.ucOwner.ucDataType = xmlControl.euDataType.String;
+            this.ucOwner.ucDataType = xmlControl.euDataType.dtText;
             this.ucOwner.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucOwner.ucDoubleValue = 0D;
             this.ucOwner.ucIntValue = 0;
@@ -308,7 +308,7 @@ namespace soltaRix
             this.ucName.ucChanged = false;
             this.ucName.ucCheckOK = true;
             this.ucName.ucClearButton = false;
-            this.ucName.ucDataType = xmlControl.euDataType.String;
+            this.ucName.ucDataType = xmlControl.euDataType.dtText;
             this.ucName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucName.ucDoubleValue = 0D;
             this.ucName.ucIntValue = 0;
@@ -338,7 +338,7 @@ namespace soltaRix
             this.ucPassword.ucChanged = false;
             this.ucPassword.ucCheckOK = true;
             this.ucPassword.ucClearButton = false;
-            this.ucPassword.ucDataType = xmlControl.euDataType.String;
+            this.ucPassword.ucDataType = xmlControl.euDataType.dtText;
             this.ucPassword.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucPassword.ucDoubleValue = 0D;
             this.ucPassword.ucIntValue = 0;

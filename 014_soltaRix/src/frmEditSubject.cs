@@ -351,7 +351,7 @@ namespace soltaRix
             this.ucNumRos.ucChanged = false;
             this.ucNumRos.ucCheckOK = true;
             this.ucNumRos.ucClearButton = false;
-            this.ucNumRos.ucDataType = xmlControl.euDataType.String;
+            this.ucNumRos.ucDataType = xmlControl.euDataType.dtText;
             this.ucNumRos.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumRos.ucDoubleValue = 0D;
             this.ucNumRos.ucIntValue = 0;
@@ -441,7 +441,7 @@ namespace soltaRix
             this.ucNumAttestat.ucChanged = false;
             this.ucNumAttestat.ucCheckOK = true;
             this.ucNumAttestat.ucClearButton = false;
-            this.ucNumAttestat.ucDataType = xmlControl.euDataType.Number;
+            this.ucNumAttestat.ucDataType = xmlControl.euDataType.dtInt;
             this.ucNumAttestat.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumAttestat.ucDoubleValue = 0D;
             this.ucNumAttestat.ucIntValue = 0;
@@ -484,7 +484,7 @@ namespace soltaRix
             this.ucO.ucChanged = false;
             this.ucO.ucCheckOK = true;
             this.ucO.ucClearButton = false;
-            this.ucO.ucDataType = xmlControl.euDataType.String;
+            this.ucO.ucDataType = xmlControl.euDataType.dtText;
             this.ucO.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucO.ucDoubleValue = 0D;
             this.ucO.ucIntValue = 0;
@@ -514,7 +514,7 @@ namespace soltaRix
             this.ucI.ucChanged = false;
             this.ucI.ucCheckOK = true;
             this.ucI.ucClearButton = false;
-            this.ucI.ucDataType = xmlControl.euDataType.String;
+            this.ucI.ucDataType = xmlControl.euDataType.dtText;
             this.ucI.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucI.ucDoubleValue = 0D;
             this.ucI.ucIntValue = 0;
@@ -544,7 +544,7 @@ namespace soltaRix
             this.ucF.ucChanged = false;
             this.ucF.ucCheckOK = true;
             this.ucF.ucClearButton = false;
-            this.ucF.ucDataType = xmlControl.euDataType.String;
+            this.ucF.ucDataType = xmlControl.euDataType.dtText;
             this.ucF.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucF.ucDoubleValue = 0D;
             this.ucF.ucIntValue = 0;
@@ -609,7 +609,7 @@ namespace soltaRix
             this.ucNumProtokol.ucChanged = false;
             this.ucNumProtokol.ucCheckOK = true;
             this.ucNumProtokol.ucClearButton = false;
-            this.ucNumProtokol.ucDataType = xmlControl.euDataType.String;
+            this.ucNumProtokol.ucDataType = xmlControl.euDataType.dtText;
             this.ucNumProtokol.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumProtokol.ucDoubleValue = 0D;
             this.ucNumProtokol.ucIntValue = 0;
@@ -676,7 +676,7 @@ namespace soltaRix
             this.ucNumReestr.ucChanged = false;
             this.ucNumReestr.ucCheckOK = true;
             this.ucNumReestr.ucClearButton = false;
-            this.ucNumReestr.ucDataType = xmlControl.euDataType.String;
+            this.ucNumReestr.ucDataType = xmlControl.euDataType.dtText;
             this.ucNumReestr.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumReestr.ucDoubleValue = 0D;
             this.ucNumReestr.ucIntValue = 0;

@@ -72,7 +72,7 @@ namespace soltaRix
             this.ucO.ucChanged = false;
             this.ucO.ucCheckOK = true;
             this.ucO.ucClearButton = false;
-            this.ucO.ucDataType = xmlControl.euDataType.eString;
+            this.ucO.ucDataType = xmlControl.euDataType.dtText;
             this.ucO.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucO.ucDoubleValue = 0D;
             this.ucO.ucIntValue = 0;
@@ -101,7 +101,7 @@ namespace soltaRix
             this.ucI.ucChanged = false;
             this.ucI.ucCheckOK = true;
             this.ucI.ucClearButton = false;
-            this.ucI.ucDataType = xmlControl.euDataType.eString;
+            this.ucI.ucDataType = xmlControl.euDataType.dtText;
             this.ucI.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucI.ucDoubleValue = 0D;
             this.ucI.ucIntValue = 0;
@@ -130,7 +130,7 @@ namespace soltaRix
             this.ucF.ucChanged = false;
             this.ucF.ucCheckOK = true;
             this.ucF.ucClearButton = false;
-            this.ucF.ucDataType = xmlControl.euDataType.eString;
+            this.ucF.ucDataType = xmlControl.euDataType.dtText;
             this.ucF.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucF.ucDoubleValue = 0D;
             this.ucF.ucIntValue = 0;
@@ -159,7 +159,7 @@ namespace soltaRix
             this.ucSNILS.ucChanged = false;
             this.ucSNILS.ucCheckOK = true;
             this.ucSNILS.ucClearButton = false;
-            this.ucSNILS.ucDataType = xmlControl.euDataType.eSNILS;
+            this.ucSNILS.ucDataType = xmlControl.euDataType.dtSNILS;
             this.ucSNILS.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSNILS.ucDoubleValue = 0D;
             this.ucSNILS.ucIntValue = 0;

@@ -30,7 +30,7 @@ namespace soltaRix
             ucSNILS.ucTextValue = snils;
             this.ucSNILS.ucTextLabel = "Логин";
             // Replaces the designer's eSNILS type so a login is validated as plain text.
-            this.ucSNILS.ucDataType = euDataType.eString;
+            this.ucSNILS.ucDataType = euDataType.dtText;
             button1.Enabled = false;
         }
 

@@ -97,7 +97,7 @@ namespace soltaRix
       this.ucPass.ucChanged = false;
       this.ucPass.ucCheckOK = true;
       this.ucPass.ucClearButton = false;
-      this.ucPass.ucDataType = xmlControl.euDataType.Text;
+      this.ucPass.ucDataType = xmlControl.euDataType.dtText;
       this.ucPass.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucPass.ucDoubleValue = 0D;
       this.ucPass.ucIntValue = 0;
@@ -127,7 +127,7 @@ namespace soltaRix
       this.ucSNILS.ucChanged = false;
       this.ucSNILS.ucCheckOK = true;
       this.ucSNILS.ucClearButton = false;
-      this.ucSNILS.ucDataType = xmlControl.euDataType.Text;
+      this.ucSNILS.ucDataType = xmlControl.euDataType.dtText;
       this.ucSNILS.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucSNILS.ucDoubleValue = 0D;
       this.ucSNILS.ucIntValue = 0;
@@ -157,7 +157,7 @@ namespace soltaRix
       this.ucO.ucChanged = false;
       this.ucO.ucCheckOK = true;
       this.ucO.ucClearButton = false;
-      this.ucO.ucDataType = xmlControl.euDataType.Text;
+      this.ucO.ucDataType = xmlControl.euDataType.dtText;
       this.ucO.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucO.ucDoubleValue = 0D;
       this.ucO.ucIntValue = 0;
@@ -187,7 +187,7 @@ namespace soltaRix
       this.ucI.ucChanged = false;
       this.ucI.ucCheckOK = true;
       this.ucI.ucClearButton = false;
-      this.ucI.ucDataType = xmlControl.euDataType.Text;
+      this.ucI.ucDataType = xmlControl.euDataType.dtText;
       this.ucI.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucI.ucDoubleValue = 0D;
       this.ucI.ucIntValue = 0;
@@ -217,7 +217,7 @@ namespace soltaRix
       this.ucF.ucChanged = false;
       this.ucF.ucCheckOK = true;
       this.ucF.ucClearButton = false;
-      this.ucF.ucDataType = xmlControl.euDataType.Text;
+      this.ucF.ucDataType = xmlControl.euDataType.dtText;
       this.ucF.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucF.ucDoubleValue = 0D;
       this.ucF.ucIntValue = 0;

@@ -338,7 +338,7 @@ namespace soltaRix
 			this.ucO.ucChanged = false;
 			this.ucO.ucCheckOK = true;
 			this.ucO.ucClearButton = false;
-			this.ucO.ucDataType = xmlControl.euDataType.String;
+			this.ucO.ucDataType = xmlControl.euDataType.dtText;
 			this.ucO.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucO.ucDoubleValue = 0D;
 			this.ucO.ucIntValue = 0;
@@ -367,7 +367,7 @@ namespace soltaRix
 			this.ucI.ucChanged = false;
 			this.ucI.ucCheckOK = true;
 			this.ucI.ucClearButton = false;
-			this.ucI.ucDataType = xmlControl.euDataType.String;
+			this.ucI.ucDataType = xmlControl.euDataType.dtText;
 			this.ucI.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucI.ucDoubleValue = 0D;
 			this.ucI.ucIntValue = 0;
@@ -396,7 +396,7 @@ namespace soltaRix
 			this.ucF.ucChanged = false;
 			this.ucF.ucCheckOK = true;
 			this.ucF.ucClearButton = false;
-			this.ucF.ucDataType = xmlControl.euDataType.String;
+			this.ucF.ucDataType = xmlControl.euDataType.dtText;
 			this.ucF.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucF.ucDoubleValue = 0D;
 			this.ucF.ucIntValue = 0;
@@ -530,7 +530,7 @@ namespace soltaRix
 			this.ucStop_st.ucChanged = false;
 			this.ucStop_st.ucCheckOK = true;
 			this.ucStop_st.ucClearButton = false;
-			this.ucStop_st.ucDataType = xmlControl.euDataType.String;
+			this.ucStop_st.ucDataType = xmlControl.euDataType.dtText;
 			this.ucStop_st.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucStop_st.ucDoubleValue = 0D;
 			this.ucStop_st.ucIntValue = 0;
@@ -596,7 +596,7 @@ namespace soltaRix
 			this.ucNum_prot.ucChanged = false;
 			this.ucNum_prot.ucCheckOK = true;
 			this.ucNum_prot.ucClearButton = false;
-			this.ucNum_prot.ucDataType = xmlControl.euDataType.String;
+			this.ucNum_prot.ucDataType = xmlControl.euDataType.dtText;
 			this.ucNum_prot.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucNum_prot.ucDoubleValue = 0D;
 			this.ucNum_prot.ucIntValue = 0;
@@ -688,7 +688,7 @@ namespace soltaRix
 			this.ucNumReestr.ucChanged = false;
 			this.ucNumReestr.ucCheckOK = true;
 			this.ucNumReestr.ucClearButton = false;
-			this.ucNumReestr.ucDataType = xmlControl.euDataType.String;
+			this.ucNumReestr.ucDataType = xmlControl.euDataType.dtText;
 			this.ucNumReestr.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucNumReestr.ucDoubleValue = 0D;
 			this.ucNumReestr.ucIntValue = 0;

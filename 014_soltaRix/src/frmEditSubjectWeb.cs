@@ -258,7 +258,7 @@ namespace soltaRix
             ucPass.ucChanged = false;
             ucPass.ucCheckOK = true;
             ucPass.ucClearButton = false;
-            ucPass.ucDataType = xmlControl.euDataType.String;
+            ucPass.ucDataType = xmlControl.euDataType.dtText;
             ucPass.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             ucPass.ucDoubleValue = 0D;
             ucPass.ucIntValue = 0;
@@ -286,7 +286,7 @@ namespace soltaRix
             ucLogin.ucChanged = false;
             ucLogin.ucCheckOK = true;
             ucLogin.ucClearButton = false;
-            ucLogin.ucDataType = xmlControl.euDataType.String;
+            ucLogin.ucDataType = xmlControl.euDataType.dtText;
             ucLogin.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             ucLogin.ucDoubleValue = 0D;
             ucLogin.ucIntValue = 0;
@@ -314,7 +314,7 @@ namespace soltaRix
             ucO.ucChanged = false;
             ucO.ucCheckOK = true;
             ucO.ucClearButton = false;
-            ucO.ucDataType = xmlControl.euDataType.String;
+            ucO.ucDataType = xmlControl.euDataType.dtText;
             ucO.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             ucO.ucDoubleValue = 0D;
             ucO.ucIntValue = 0;
@@ -342,7 +342,7 @@ namespace soltaRix
             ucI.ucChanged = false;
             ucI.ucCheckOK = true;
             ucI.ucClearButton = false;
-            ucI.ucDataType = xmlControl.euDataType.String;
+            ucI.ucDataType = xmlControl.euDataType.dtText;
             ucI.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             ucI.ucDoubleValue = 0D;
             ucI.ucIntValue = 0;
@@ -370,7 +370,7 @@ namespace soltaRix
             ucF.ucChanged = false;
             ucF.ucCheckOK = true;
             ucF.ucClearButton = false;
-            ucF.ucDataType = xmlControl.euDataType.String;
+            ucF.ucDataType = xmlControl.euDataType.dtText;
             ucF.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             ucF.ucDoubleValue = 0D;
             ucF.ucIntValue = 0;
@@ -398,7 +398,7 @@ namespace soltaRix
             ucNum.ucChanged = false;
             ucNum.ucCheckOK = true;
             ucNum.ucClearButton = false;
-            ucNum.ucDataType = xmlControl.euDataType.String;
+            ucNum.ucDataType = xmlControl.euDataType.dtText;
             ucNum.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             ucNum.ucDoubleValue = 0D;
             ucNum.ucIntValue = 0;
@@ -426,7 +426,7 @@ namespace soltaRix
             ucMail.ucChanged = false;
             ucMail.ucCheckOK = true;
             ucMail.ucClearButton = false;
-            ucMail.ucDataType = xmlControl.euDataType.String;
+            ucMail.ucDataType = xmlControl.euDataType.dtText;
             ucMail.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             ucMail.ucDoubleValue = 0D;
             ucMail.ucIntValue = 0;
@@ -454,7 +454,7 @@ namespace soltaRix
             ucTel.ucChanged = false;
             ucTel.ucCheckOK = true;
             ucTel.ucClearButton = false;
-            ucTel.ucDataType = xmlControl.euDataType.String;
+            ucTel.ucDataType = xmlControl.euDataType.dtText;
             ucTel.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             ucTel.ucDoubleValue = 0D;
             ucTel.ucIntValue = 0;
@@ -482,7 +482,7 @@ namespace soltaRix
             ucNumRos.ucChanged = false;
             ucNumRos.ucCheckOK = true;
             ucNumRos.ucClearButton = false;
-            ucNumRos.ucDataType = xmlControl.euDataType.String;
+            ucNumRos.ucDataType = xmlControl.euDataType.dtText;
             ucNumRos.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             ucNumRos.ucDoubleValue = 0D;
             ucNumRos.ucIntValue = 0;

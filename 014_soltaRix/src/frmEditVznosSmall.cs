@@ -344,7 +344,7 @@ namespace soltaRix
             this.ucDatePay.ucChanged = false;
             this.ucDatePay.ucCheckOK = true;
             this.ucDatePay.ucClearButton = false;
-            this.ucDatePay.ucDataType = xmlControl.euDataType.DateType;
+            this.ucDatePay.ucDataType = xmlControl.euDataType.dtDate;
             this.ucDatePay.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDatePay.ucDoubleValue = ((double) (0));
             this.ucDatePay.ucIntValue = 0;
@@ -373,7 +373,7 @@ namespace soltaRix
             this.ucSumPP.ucChanged = true;
             this.ucSumPP.ucCheckOK = true;
             this.ucSumPP.ucClearButton = false;
-            this.ucSumPP.ucDataType = xmlControl.euDataType.DoubleType;
+            this.ucSumPP.ucDataType = xmlControl.euDataType.dtDouble;
             this.ucSumPP.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSumPP.ucDoubleValue = ((double) (0));
             this.ucSumPP.ucIntValue = 0;

@@ -217,7 +217,7 @@ namespace soltaRix
             this.ucSumPay.ucChanged = true;
             this.ucSumPay.ucCheckOK = true;
             this.ucSumPay.ucClearButton = false;
-            this.ucSumPay.ucDataType = xmlControl.euDataType.Double;
+            this.ucSumPay.ucDataType = xmlControl.euDataType.dtDouble;
             this.ucSumPay.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSumPay.ucDoubleValue = 0;
             this.ucSumPay.ucIntValue = 0;
@@ -248,7 +248,7 @@ namespace soltaRix
             this.ucDatePay.ucChanged = true;
             this.ucDatePay.ucCheckOK = true;
             this.ucDatePay.ucClearButton = false;
-            this.ucDatePay.ucDataType = xmlControl.euDataType.Date;
+            this.ucDatePay.ucDataType = xmlControl.euDataType.dtDate;
             this.ucDatePay.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDatePay.ucDoubleValue = 0;
             this.ucDatePay.ucIntValue = 0;
@@ -313,7 +313,7 @@ namespace soltaRix
             this.ucSumPP.ucChanged = true;
             this.ucSumPP.ucCheckOK = true;
             this.ucSumPP.ucClearButton = false;
-            this.ucSumPP.ucDataType = xmlControl.euDataType.Double;
+            this.ucSumPP.ucDataType = xmlControl.euDataType.dtDouble;
             this.ucSumPP.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSumPP.ucDoubleValue = 0;
             this.ucSumPP.ucIntValue = 0;
@@ -344,7 +344,7 @@ namespace soltaRix
             this.ucDatePP.ucChanged = true;
             this.ucDatePP.ucCheckOK = true;
             this.ucDatePP.ucClearButton = false;
-            this.ucDatePP.ucDataType = xmlControl.euDataType.Date;
+            this.ucDatePP.ucDataType = xmlControl.euDataType.dtDate;
             this.ucDatePP.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDatePP.ucDoubleValue = 0;
             this.ucDatePP.ucIntValue = 0;
@@ -375,7 +375,7 @@ namespace soltaRix
             this.ucNumPP.ucChanged = true;
             this.ucNumPP.ucCheckOK = true;
             this.ucNumPP.ucClearButton = false;
-            this.ucNumPP.ucDataType = xmlControl.euDataType.String;
+            this.ucNumPP.ucDataType = xmlControl.euDataType.dtText;
             this.ucNumPP.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumPP.ucDoubleValue = 0;
             this.ucNumPP.ucIntValue = 0;

@@ -86,7 +86,7 @@ namespace soltaRix
             this.ucOsn.ucChanged = false;
             this.ucOsn.ucCheckOK = true;
             this.ucOsn.ucClearButton = false;
-            this.ucOsn.ucDataType = xmlControl.euDataType.String;
+            this.ucOsn.ucDataType = xmlControl.euDataType.dtText;
             this.ucOsn.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucOsn.ucDoubleValue = 0F;
             this.ucOsn.ucIntValue = 0;
@@ -115,7 +115,7 @@ namespace soltaRix
             this.ucDate_Prot.ucChanged = false;
             this.ucDate_Prot.ucCheckOK = true;
             this.ucDate_Prot.ucClearButton = false;
-            this.ucDate_Prot.ucDataType = xmlControl.euDataType.Date;
+            this.ucDate_Prot.ucDataType = xmlControl.euDataType.dtDate;
             this.ucDate_Prot.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDate_Prot.ucDoubleValue = 0F;
             this.ucDate_Prot.ucIntValue = 0;
@@ -144,7 +144,7 @@ namespace soltaRix
             this.ucNum_Prot.ucChanged = false;
             this.ucNum_Prot.ucCheckOK = true;
             this.ucNum_Prot.ucClearButton = false;
-            this.ucNum_Prot.ucDataType = xmlControl.euDataType.String;
+            this.ucNum_Prot.ucDataType = xmlControl.euDataType.dtText;
             this.ucNum_Prot.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNum_Prot.ucDoubleValue = 0F;
             this.ucNum_Prot.ucIntValue = 0;
@@ -173,7 +173,7 @@ namespace soltaRix
             this.ucSrok.ucChanged = false;
             this.ucSrok.ucCheckOK = true;
             this.ucSrok.ucClearButton = false;
-            this.ucSrok.ucDataType = xmlControl.euDataType.String;
+            this.ucSrok.ucDataType = xmlControl.euDataType.dtText;
             this.ucSrok.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSrok.ucDoubleValue = 0F;
             this.ucSrok.ucIntValue = 0;
@@ -202,7 +202,7 @@ namespace soltaRix
             this.ucDate.ucChanged = false;
             this.ucDate.ucCheckOK = true;
             this.ucDate.ucClearButton = false;
-            this.ucDate.ucDataType = xmlControl.euDataType.Date;
+            this.ucDate.ucDataType = xmlControl.euDataType.dtDate;
             this.ucDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDate.ucDoubleValue = 0F;
             this.ucDate.ucIntValue = 0;

@@ -102,7 +102,7 @@ namespace soltaRix
             this.ucDesc.ucChanged = false;
             this.ucDesc.ucCheckOK = true;
             this.ucDesc.ucClearButton = false;
-            this.ucDesc.ucDataType = xmlControl.euDataType.String;
+            this.ucDesc.ucDataType = xmlControl.euDataType.dtText;
             this.ucDesc.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDesc.ucDoubleValue = 0D;
             this.ucDesc.ucIntValue = 0;
@@ -132,7 +132,7 @@ namespace soltaRix
             this.ucDolg.ucChanged = false;
             this.ucDolg.ucCheckOK = true;
             this.ucDolg.ucClearButton = false;
-            this.ucDolg.ucDataType = xmlControl.euDataType.String;
+            this.ucDolg.ucDataType = xmlControl.euDataType.dtText;
             this.ucDolg.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDolg.ucDoubleValue = 0D;
             this.ucDolg.ucIntValue = 0;
@@ -206,7 +206,7 @@ namespace soltaRix
             this.ucStartDate.ucChanged = false;
             this.ucStartDate.ucCheckOK = true;
             this.ucStartDate.ucClearButton = false;
-            this.ucStartDate.ucDataType = xmlControl.euDataType.DateType;
+            this.ucStartDate.ucDataType = xmlControl.euDataType.dtDate;
             this.ucStartDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucStartDate.ucDoubleValue = 0D;
             this.ucStartDate.ucIntValue = 0;
@@ -236,7 +236,7 @@ namespace soltaRix
             this.ucEndDate.ucChanged = false;
             this.ucEndDate.ucCheckOK = true;
             this.ucEndDate.ucClearButton = false;
-            this.ucEndDate.ucDataType = xmlControl.euDataType.DateType;
+            this.ucEndDate.ucDataType = xmlControl.euDataType.dtDate;
             this.ucEndDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucEndDate.ucDoubleValue = 0D;
             this.ucEndDate.ucIntValue = 0;
@@ -266,7 +266,7 @@ namespace soltaRix
             this.ucStopDate.ucChanged = false;
             this.ucStopDate.ucCheckOK = true;
             this.ucStopDate.ucClearButton = false;
-            this.ucStopDate.ucDataType = xmlControl.euDataType.DateType;
+            this.ucStopDate.ucDataType = xmlControl.euDataType.dtDate;
             this.ucStopDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucStopDate.ucDoubleValue = 0D;
             this.ucStopDate.ucIntValue = 0;

@@ -188,7 +188,7 @@ partial class frmEditWorkSt
         this.ucStartDate.ucChanged = false;
         this.ucStartDate.ucCheckOK = true;
         this.ucStartDate.ucClearButton = false;
-        this.ucStartDate.ucDataType = xmlControl.euDataType.date;
+        this.ucStartDate.ucDataType = xmlControl.euDataType.dtDate;
         this.ucStartDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
         this.ucStartDate.ucDoubleValue = 0D;
         this.ucStartDate.ucIntValue = 0;
@@ -217,7 +217,7 @@ partial class frmEditWorkSt
         this.ucEndDate.ucChanged = false;
         this.ucEndDate.ucCheckOK = true;
         this.ucEndDate.ucClearButton = false;
-        this.ucEndDate.ucDataType = xmlControl.euDataType.date;
+        this.ucEndDate.ucDataType = xmlControl.euDataType.dtDate;
         this.ucEndDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
         this.ucEndDate.ucDoubleValue = 0D;
         this.ucEndDate.ucIntValue = 0;

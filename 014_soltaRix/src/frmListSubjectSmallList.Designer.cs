@@ -65,7 +65,7 @@ namespace soltaRix
             this.ucFIO.ucChanged = false;
             this.ucFIO.ucCheckOK = true;
             this.ucFIO.ucClearButton = false;
-            this.ucFIO.ucDataType = xmlControl.euDataType.String;
+            this.ucFIO.ucDataType = xmlControl.euDataType.dtText;
             this.ucFIO.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucFIO.ucDoubleValue = 0;
             this.ucFIO.ucIntValue = 0;
@@ -94,7 +94,7 @@ namespace soltaRix
             this.ucText2.ucChanged = false;
             this.ucText2.ucCheckOK = true;
             this.ucText2.ucClearButton = false;
-            this.ucText2.ucDataType = xmlControl.euDataType.String;
+            this.ucText2.ucDataType = xmlControl.euDataType.dtText;
             this.ucText2.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucText2.ucDoubleValue = 0;
             this.ucText2.ucIntValue = 0;

@@ -81,7 +81,7 @@ namespace soltaRix
 
         private void ucGrid_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.Add)
+            if (action == euActionType.atAdd)
             {
                 frmEditUser frm = new frmEditUser();
                 frm.InitData(null);
@@ -93,7 +93,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euActionType.Edit)
+            if (action == euActionType.atEdit)
             {
                 frmEditUser frm = new frmEditUser();
                 objUserItem itzm = ucGrid.Current.Tag as objUserItem;
@@ -105,7 +105,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euActionType.Del)
+            if (action == euActionType.atDel)
             {
                 // Deletes only on Yes. Yes is also the default button.
                 if (DialogResult.Yes == MessageBox.Show("Вы действительно хотите удалить запись?", "Внимание", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1))

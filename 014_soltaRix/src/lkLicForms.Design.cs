@@ -86,7 +86,7 @@ namespace soltaRix
             this.ucName.ucChanged = false;
             this.ucName.ucCheckOK = true;
             this.ucName.ucClearButton = false;
-            this.ucName.ucDataType = xmlControl.euDataType.StringValue;
+            this.ucName.ucDataType = xmlControl.euDataType.dtText;
             this.ucName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucName.ucDoubleValue = 0D;
             this.ucName.ucIntValue = 0;
@@ -115,7 +115,7 @@ namespace soltaRix
             this.ucPref.ucChanged = false;
             this.ucPref.ucCheckOK = true;
             this.ucPref.ucClearButton = false;
-            this.ucPref.ucDataType = xmlControl.euDataType.StringValue;
+            this.ucPref.ucDataType = xmlControl.euDataType.dtText;
             this.ucPref.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucPref.ucDoubleValue = 0D;
             this.ucPref.ucIntValue = 0;
@@ -144,7 +144,7 @@ namespace soltaRix
             this.ucSumm.ucChanged = true;
             this.ucSumm.ucCheckOK = true;
             this.ucSumm.ucClearButton = false;
-            this.ucSumm.ucDataType = xmlControl.euDataType.DoubleValue;
+            this.ucSumm.ucDataType = xmlControl.euDataType.dtDouble;
             this.ucSumm.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSumm.ucDoubleValue = 0D;
             this.ucSumm.ucIntValue = 0;
@@ -186,7 +186,7 @@ namespace soltaRix
             this.ucSummSkidka.ucChanged = true;
             this.ucSummSkidka.ucCheckOK = true;
             this.ucSummSkidka.ucClearButton = false;
-            this.ucSummSkidka.ucDataType = xmlControl.euDataType.DoubleValue;
+            this.ucSummSkidka.ucDataType = xmlControl.euDataType.dtDouble;
             this.ucSummSkidka.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSummSkidka.ucDoubleValue = 0D;
             this.ucSummSkidka.ucIntValue = 0;
@@ -215,7 +215,7 @@ namespace soltaRix
             this.ucAddText.ucChanged = false;
             this.ucAddText.ucCheckOK = true;
             this.ucAddText.ucClearButton = false;
-            this.ucAddText.ucDataType = xmlControl.euDataType.StringValue;
+            this.ucAddText.ucDataType = xmlControl.euDataType.dtText;
             this.ucAddText.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucAddText.ucDoubleValue = 0D;
             this.ucAddText.ucIntValue = 0;

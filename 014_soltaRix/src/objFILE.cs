@@ -610,7 +610,7 @@ namespace soltaRix
             string err = string.Empty;
             filepath = string.Empty;
             frmEditAttribut2 f = new frmEditAttribut2();
-            f.InitData(euDataType.String, "", "Наименование", "", "Ссылка/Путь");
+            f.InitData(euDataType.dtText, "", "Наименование", "", "Ссылка/Путь");
             DialogResult result = f.ShowDialog();
             if (result == DialogResult.OK)
             {

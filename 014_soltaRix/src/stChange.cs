@@ -80,7 +80,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.Edit)
+            if (action == euActionType.atEdit)
             {
                 if ((this.lstStrax.Current != null) && this.bEdit)
                 {
@@ -96,7 +96,7 @@ namespace soltaRix
                     }
                 }
             }
-            else if (action == euActionType.Add)
+            else if (action == euActionType.atAdd)
             {
                 frmEditChangeSt st = new frmEditChangeSt();
                 st.InitData("", DateTime.MinValue);
@@ -106,7 +106,7 @@ namespace soltaRix
                     this.lstStrax.AddData(new recRecord(item.ID, new string[] { item.NUM_PROT, NullConvertor.DTtoSTR(item.DATE_PROT), " " },item));
                 }
             }
-            else if ((action == euActionType.Del) && (this.lstStrax.Current != null))
+            else if ((action == euActionType.atDel) && (this.lstStrax.Current != null))
             {
                 stSUBJECT_CHANGE tag = this.lstStrax.Current.Tag as stSUBJECT_CHANGE;
                 // Yes is the default button, so Enter confirms the delete.

@@ -155,7 +155,7 @@ namespace soltaRix
                 if (current.Id == 1) // Редактирование ИНН
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(euDataType.Text, current.Value[1], current.Value[0]);
+                    frm.InitData(euDataType.dtText, current.Value[1], current.Value[0]);
                     if (frm.ShowDialog() == DialogResult.OK)
                     {
                         // Each branch keeps this order: set the field on curContact, show the new
@@ -182,7 +182,7 @@ namespace soltaRix
                 if (current.Id >= 3 & current.Id <= 6) // Редактирование Телефонов
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(euDataType.Text, current.Value[1], current.Value[0]);
+                    frm.InitData(euDataType.dtText, current.Value[1], current.Value[0]);
                     if (frm.ShowDialog() == DialogResult.OK)
                     {
                         if (current.Id == 3) curContact.CONT_TEL_M_O = frm.ucData.ucTextValue;
@@ -197,7 +197,7 @@ namespace soltaRix
                 if (current.Id >= 7 & current.Id <= 9) // Редактирование EMAIL
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(euDataType.Text, current.Value[1], current.Value[0]);
+                    frm.InitData(euDataType.dtText, current.Value[1], current.Value[0]);
                     if (frm.ShowDialog() == DialogResult.OK)
                     {
                         if (current.Id == 7) curContact.CONT_EMAIL_O = frm.ucData.ucTextValue;
@@ -226,7 +226,7 @@ namespace soltaRix
                 if (current.Id == 1) // Редактирование PASS_NUM
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(euDataType.PassSeria, current.Value[1], current.Value[0]);
+                    frm.InitData(euDataType.dtNumPassport, current.Value[1], current.Value[0]);
                     if (frm.ShowDialog() == DialogResult.OK)
                     {
                         // Each passport branch sets one property on curSUBJECT.PassportReal,
@@ -239,7 +239,7 @@ namespace soltaRix
                 if (current.Id == 2) // Редактирование PASS_DATE
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(euDataType.CurrDate, current.Value[1], current.Value[0]);
+                    frm.InitData(euDataType.dtDate, current.Value[1], current.Value[0]);
                     if (frm.ShowDialog() == DialogResult.OK)
                     {
                         // The model stores the editor's date value while the grid shows its text
@@ -252,7 +252,7 @@ namespace soltaRix
                 if (current.Id == 3) // Редактирование PASS_ORG
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(euDataType.Text, current.Value[1], current.Value[0]);
+                    frm.InitData(euDataType.dtText, current.Value[1], current.Value[0]);
                     if (frm.ShowDialog() == DialogResult.OK)
                     {
                         curSUBJECT.PassportReal.ORG_PASS = frm.ucData.ucTextValue;
@@ -263,7 +263,7 @@ namespace soltaRix
                 if (current.Id == 4) // Редактирование PASS_CODE
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(euDataType.PassCode, current.Value[1], current.Value[0]);
+                    frm.InitData(euDataType.dtCodePassport, current.Value[1], current.Value[0]);
                     if (frm.ShowDialog() == DialogResult.OK)
                     {
                         curSUBJECT.PassportReal.CODE_PASS = frm.ucData.ucTextValue;
@@ -274,7 +274,7 @@ namespace soltaRix
                 if (current.Id == 5) // Редактирование PASS_BD
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(euDataType.CurrDate, current.Value[1], current.Value[0]);
+                    frm.InitData(euDataType.dtDate, current.Value[1], current.Value[0]);
                     if (frm.ShowDialog() == DialogResult.OK)
                     {
                         curSUBJECT.PassportReal.BIRD_DAY = frm.ucData.ucDateValue;
@@ -285,7 +285,7 @@ namespace soltaRix
                 if (current.Id == 6) // Редактирование PASS_BIRD
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(euDataType.Text, current.Value[1], current.Value[0]);
+                    frm.InitData(euDataType.dtText, current.Value[1], current.Value[0]);
                     if (frm.ShowDialog() == DialogResult.OK)
                     {
                         curSUBJECT.PassportReal.ADRES_BIRD = frm.ucData.ucTextValue;
@@ -296,7 +296,7 @@ namespace soltaRix
                 if (current.Id == 7) // Редактирование PASS_ADR
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(euDataType.Text, current.Value[1], current.Value[0]);
+                    frm.InitData(euDataType.dtText, current.Value[1], current.Value[0]);
                     if (frm.ShowDialog() == DialogResult.OK)
                     {
                         curSUBJECT.PassportReal.ADRES = frm.ucData.ucTextValue;

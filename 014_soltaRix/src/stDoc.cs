@@ -82,7 +82,7 @@ namespace soltaRix
         #region Events
         private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if (action == xmlControl.euActionType.VIEW)
+            if (action == xmlControl.euActionType.atView)
                 if (lstStrax.Current != null & bEdit)
                 {
                     stSUBJECT_DOC obj = ((alvaVel.recRecord)lstStrax.Current).Tag as stSUBJECT_DOC;
@@ -96,7 +96,7 @@ namespace soltaRix
                         lstStrax.EditData(new alvaVel.recRecord(obj.ID, new string[] { obj.VIEW_NAME_DOC, obj.REK_IN, NullConvertor.DTtoSTR(obj.DATE_IN) }, obj));
                     }
                 }
-            if (action == xmlControl.euActionType.ADD)
+            if (action == xmlControl.euActionType.atAdd)
             {
                 frmEditDoc frm = new frmEditDoc();
                 // The form opens with dictionary defaults, but Add below always stores 0 for both
@@ -114,7 +114,7 @@ namespace soltaRix
 
             }
 
-            if (action == xmlControl.euActionType.DELETE)
+            if (action == xmlControl.euActionType.atDel)
                 if (lstStrax.Current != null)
                 {
                     stSUBJECT_DOC obj = ((alvaVel.recRecord)lstStrax.Current).Tag as stSUBJECT_DOC;

@@ -79,7 +79,7 @@ namespace soltaRix
         {
             // Editing needs both a selected row and the flag set by SetEnable; otherwise VIEW does
             // nothing.
-            if (action == xmlControl.euActionType.VIEW)
+            if (action == xmlControl.euActionType.atView)
                 if (lstStrax.Current != null & bEdit)
                 {
                     stSUBJECT_EDUCATE obj = ((alvaVel.recRecord)lstStrax.Current).Tag as stSUBJECT_EDUCATE;
@@ -95,7 +95,7 @@ namespace soltaRix
                 }
             // Adding is not gated by SetEnable and reads curSUBJECT.ID, so InitData must have run
             // with a non-null subject.
-            if (action == xmlControl.euActionType.ADD)
+            if (action == xmlControl.euActionType.atAdd)
             {
                 frmEditEducateSt frm = new frmEditEducateSt();
                 frm.InitData(AllDictionary.GetDictionary().dictTypeEducation.Default, "","", "", "","", "", DateTime.MinValue, true, false, true);
@@ -107,7 +107,7 @@ namespace soltaRix
 
             }
 
-            if (action == xmlControl.euActionType.DELETE)
+            if (action == xmlControl.euActionType.atDel)
                 if (lstStrax.Current != null)
                 {
                     stSUBJECT_EDUCATE obj = ((alvaVel.recRecord)lstStrax.Current).Tag as stSUBJECT_EDUCATE;

@@ -476,7 +476,7 @@ namespace soltaRix
             this.ucEnd_otchet.TabIndex = 3;
             this.ucEnd_otchet.ucChanged = true;
             this.ucEnd_otchet.ucCheckOK = true;
-            this.ucEnd_otchet.ucDataType = xmlControl.euDataType.String;
+            this.ucEnd_otchet.ucDataType = xmlControl.euDataType.dtText;
             this.ucEnd_otchet.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucEnd_otchet.ucDoubleValue = 0;
             this.ucEnd_otchet.ucIntValue = 0;
@@ -505,7 +505,7 @@ namespace soltaRix
             this.ucEnd_zak.TabIndex = 4;
             this.ucEnd_zak.ucChanged = true;
             this.ucEnd_zak.ucCheckOK = true;
-            this.ucEnd_zak.ucDataType = xmlControl.euDataType.String;
+            this.ucEnd_zak.ucDataType = xmlControl.euDataType.dtText;
             this.ucEnd_zak.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucEnd_zak.ucDoubleValue = 0;
             this.ucEnd_zak.ucIntValue = 0;
@@ -535,7 +535,7 @@ namespace soltaRix
             this.ucE4_date_out.ucChanged = true;
             this.ucE4_date_out.ucCheckOK = true;
             this.ucE4_date_out.ucClearButton = false;
-            this.ucE4_date_out.ucDataType = xmlControl.euDataType.ShortDT;
+            this.ucE4_date_out.ucDataType = xmlControl.euDataType.dtDate;
             this.ucE4_date_out.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucE4_date_out.ucDoubleValue = 0;
             this.ucE4_date_out.ucIntValue = 0;
@@ -566,7 +566,7 @@ namespace soltaRix
             this.ucE4_date_in.ucChanged = true;
             this.ucE4_date_in.ucCheckOK = true;
             this.ucE4_date_in.ucClearButton = false;
-            this.ucE4_date_in.ucDataType = xmlControl.euDataType.ShortDT;
+            this.ucE4_date_in.ucDataType = xmlControl.euDataType.dtDate;
             this.ucE4_date_in.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucE4_date_in.ucDoubleValue = 0;
             this.ucE4_date_in.ucIntValue = 0;
@@ -597,7 +597,7 @@ namespace soltaRix
             this.ucE3_date_out.ucChanged = true;
             this.ucE3_date_out.ucCheckOK = true;
             this.ucE3_date_out.ucClearButton = false;
-            this.ucE3_date_out.ucDataType = xmlControl.euDataType.ShortDT;
+            this.ucE3_date_out.ucDataType = xmlControl.euDataType.dtDate;
             this.ucE3_date_out.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucE3_date_out.ucDoubleValue = 0;
             this.ucE3_date_out.ucIntValue = 0;
@@ -628,7 +628,7 @@ namespace soltaRix
             this.ucE3_date_in.ucChanged = true;
             this.ucE3_date_in.ucCheckOK = true;
             this.ucE3_date_in.ucClearButton = false;
-            this.ucE3_date_in.ucDataType = xmlControl.euDataType.ShortDT;
+            this.ucE3_date_in.ucDataType = xmlControl.euDataType.dtDate;
             this.ucE3_date_in.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucE3_date_in.ucDoubleValue = 0;
             this.ucE3_date_in.ucIntValue = 0;
@@ -659,7 +659,7 @@ namespace soltaRix
             this.ucE2_date_out.ucChanged = true;
             this.ucE2_date_out.ucCheckOK = true;
             this.ucE2_date_out.ucClearButton = false;
-            this.ucE2_date_out.ucDataType = xmlControl.euDataType.ShortDT;
+            this.ucE2_date_out.ucDataType = xmlControl.euDataType.dtDate;
             this.ucE2_date_out.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucE2_date_out.ucDoubleValue = 0;
             this.ucE2_date_out.ucIntValue = 0;
@@ -690,7 +690,7 @@ namespace soltaRix
             this.ucE2_date_in.ucChanged = true;
             this.ucE2_date_in.ucCheckOK = true;
             this.ucE2_date_in.ucClearButton = false;
-            this.ucE2_date_in.ucDataType = xmlControl.euDataType.ShortDT;
+            this.ucE2_date_in.ucDataType = xmlControl.euDataType.dtDate;
             this.ucE2_date_in.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucE2_date_in.ucDoubleValue = 0;
             this.ucE2_date_in.ucIntValue = 0;
@@ -721,7 +721,7 @@ namespace soltaRix
             this.ucE1_date_out.ucChanged = true;
             this.ucE1_date_out.ucCheckOK = true;
             this.ucE1_date_out.ucClearButton = false;
-            this.ucE1_date_out.ucDataType = xmlControl.euDataType.ShortDT;
+            this.ucE1_date_out.ucDataType = xmlControl.euDataType.dtDate;
             this.ucE1_date_out.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucE1_date_out.ucDoubleValue = 0;
             this.ucE1_date_out.ucIntValue = 0;
@@ -752,7 +752,7 @@ namespace soltaRix
             this.ucE1_date_in.ucChanged = true;
             this.ucE1_date_in.ucCheckOK = true;
             this.ucE1_date_in.ucClearButton = false;
-            this.ucE1_date_in.ucDataType = xmlControl.euDataType.ShortDT;
+            this.ucE1_date_in.ucDataType = xmlControl.euDataType.dtDate;
             this.ucE1_date_in.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucE1_date_in.ucDoubleValue = 0;
             this.ucE1_date_in.ucIntValue = 0;
@@ -783,7 +783,7 @@ namespace soltaRix
             this.ucE0_date_out.ucChanged = true;
             this.ucE0_date_out.ucCheckOK = true;
             this.ucE0_date_out.ucClearButton = false;
-            this.ucE0_date_out.ucDataType = xmlControl.euDataType.ShortDT;
+            this.ucE0_date_out.ucDataType = xmlControl.euDataType.dtDate;
             this.ucE0_date_out.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucE0_date_out.ucDoubleValue = 0;
             this.ucE0_date_out.ucIntValue = 0;
@@ -814,7 +814,7 @@ namespace soltaRix
             this.ucE0_date_in.ucChanged = true;
             this.ucE0_date_in.ucCheckOK = true;
             this.ucE0_date_in.ucClearButton = false;
-            this.ucE0_date_in.ucDataType = xmlControl.euDataType.ShortDT;
+            this.ucE0_date_in.ucDataType = xmlControl.euDataType.dtDate;
             this.ucE0_date_in.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucE0_date_in.ucDoubleValue = 0;
             this.ucE0_date_in.ucIntValue = 0;

@@ -82,7 +82,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.Edit)
+            if (action == euActionType.atEdit)
             {
                 if ((this.lstStrax.Current != null) && this.bEdit)
                 {
@@ -100,7 +100,7 @@ namespace soltaRix
                     }
                 }
             }
-            else if (action == euActionType.Add)
+            else if (action == euActionType.atAdd)
             {
                 frmEditJobSt st = new frmEditJobSt();
                 st.InitData(string.Empty, DateTime.MinValue, DateTime.MinValue, string.Empty, string.Empty, string.Empty, string.Empty, DateTime.MinValue);
@@ -110,7 +110,7 @@ namespace soltaRix
                     this.lstStrax.AddData(new recRecord(item.ID, new string[] { item.NUM_TD, NullConvertor.DTtoSTR(item.DATE_TD), item.SROK_TD, item.ADRES_JOB, item.NUM_PROT, NullConvertor.DTtoSTR(item.DATE_PROT) }, item));
                 }
             }
-            else if (action == euActionType.Del)
+            else if (action == euActionType.atDel)
             {
                 if (this.lstStrax.Current != null)
                 {

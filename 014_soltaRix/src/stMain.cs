@@ -350,7 +350,7 @@ namespace soltaRix {
             }
             #endregion Select
             #region Add
-            if (action == euActionType.Add) {
+            if (action == euActionType.atAdd) {
                 frmAddNewSt frm = new frmAddNewSt();
                 if (frm.ShowDialog() == DialogResult.OK) {
                     // The subject is created first, with empty strings, DateTime.MinValue, -1 and
@@ -399,12 +399,12 @@ namespace soltaRix {
             }
             #endregion Add
             #region Refresh
-            if (action == euActionType.Refresh) {
+            if (action == euActionType.atRefresh) {
                 InitDataFilter(ucTextFilter.ucTextValue, -1, true);
             }
             #endregion Refresh
             #region Delete
-            if (action == euActionType.Delete) {
+            if (action == euActionType.atDel) {
                 if (CurrentSubject != null)
                     if (MessageBox.Show("Вы действительно хотите удалить запись?", "Внимание", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
                         // CurrentSubject is read again from the grid after Delete, so the row must
@@ -1200,7 +1200,7 @@ namespace soltaRix {
             this.ucTextFilter.ucChanged = false;
             this.ucTextFilter.ucCheckOK = true;
             this.ucTextFilter.ucClearButton = false;
-            this.ucTextFilter.ucDataType = euDataType.String;
+            this.ucTextFilter.ucDataType = euDataType.dtText;
             this.ucTextFilter.ucDateValue = new DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucTextFilter.ucDoubleValue = 0D;
             this.ucTextFilter.ucIntValue = 0;

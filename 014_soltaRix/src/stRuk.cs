@@ -81,7 +81,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.Edit)
+            if (action == euActionType.atEdit)
             {
                 if ((this.lstStrax.Current != null) && this.bEdit)
                 {
@@ -99,7 +99,7 @@ namespace soltaRix
                     }
                 }
             }
-            else if (action == euActionType.Add)
+            else if (action == euActionType.atAdd)
             {
                 frmEditRukSt st = new frmEditRukSt();
                 st.InitData(-1L, -1L, "", DateTime.MinValue);
@@ -109,7 +109,7 @@ namespace soltaRix
                     this.lstStrax.AddData(new recRecord(item.ID, new string[] { objSUBJECT.GetSUBJECT(item.ID_SUBJECT_RUK).ToString(true), item.NUM_PROT, NullConvertor.DTtoSTR(item.DATE_PROT), " " }, item));
                 }
             }
-            else if (action == euActionType.Del)
+            else if (action == euActionType.atDel)
             {
                 if (this.lstStrax.Current != null)
                 {

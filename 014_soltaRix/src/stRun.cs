@@ -80,7 +80,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.Edit)
+            if (action == euActionType.atEdit)
             {
                 if ((this.lstStrax.Current != null) && this.bEdit)
                 {
@@ -98,7 +98,7 @@ namespace soltaRix
                     }
                 }
             }
-            else if (action == euActionType.Add)
+            else if (action == euActionType.atAdd)
             {
                 frmEditRunSt st = new frmEditRunSt();
                 st.InitData(DateTime.MinValue, "", DateTime.MinValue);
@@ -108,7 +108,7 @@ namespace soltaRix
                     this.lstStrax.AddData(new recRecord(item.ID, new string[] { NullConvertor.DTtoSTR(item.DATE_WAIT), item.NUM_PROT, NullConvertor.DTtoSTR(item.DATE_PROT), " " }, item));
                 }
             }
-            else if (action == euActionType.Del)
+            else if (action == euActionType.atDel)
             {
                 if (this.lstStrax.Current != null)
                 {

@@ -100,7 +100,7 @@ namespace soltaRix
 
 	private void lstStrax_SprActionEvent(euActionType action)
 	{
-		if (action == euActionType.Edit)
+		if (action == euActionType.atEdit)
 		{
 			// Editing is possible only after SetEnable(true), because bEdit starts out false.
 			if (lstStrax.Current != null && bEdit)
@@ -119,7 +119,7 @@ namespace soltaRix
 				}
 			}
 		}
-		if (action == euActionType.Add)
+		if (action == euActionType.atAdd)
 		{
 			frmEditWorkSt frm = new frmEditWorkSt();
 			frm.InitData(-1, string.Empty, string.Empty, string.Empty, AllDictionary.GetDictionary().dictTypeWork.Default, string.Empty, DateTime.MinValue, DateTime.MinValue, true, curSUBJECT);
@@ -136,7 +136,7 @@ namespace soltaRix
 				this.lstStrax_SprChangedEvent(this.lstStrax.Current);
             }
 		}
-		if (action == euActionType.Delete)
+		if (action == euActionType.atDel)
 		{
 			if (lstStrax.Current != null)
 			{

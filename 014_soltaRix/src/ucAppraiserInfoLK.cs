@@ -367,7 +367,7 @@ namespace soltaRix
         private void button8_Click(object sender, EventArgs e)
         {
             frmEditAttribut f = new frmEditAttribut();
-            f.InitData(euDataType.String, _current.SMS.INSTAGRAM, "Instagram");
+            f.InitData(euDataType.dtText, _current.SMS.INSTAGRAM, "Instagram");
             if (f.ShowDialog() == DialogResult.OK)
             {
                 objSUBJECT_SMS objSms = _current.SMS;

@@ -128,7 +128,7 @@ namespace soltaRix
         /// </summary>
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.Edit)
+            if (action == euActionType.atEdit)
             {
                 // Same rule as SetEnable(objSUBJECT): edit needs bEdit, and bEditDel too when the
                 // subject is deleted or missing.
@@ -177,7 +177,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euActionType.Add)
+            if (action == euActionType.atAdd)
             {
                 frmEditCheck frm = new frmEditCheck();
                 frm.InitData(curSUBJECT.ID, int.MinValue, 1, 1, "", "", DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, "", "");
@@ -210,7 +210,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euActionType.Del)
+            if (action == euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {

@@ -59,7 +59,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.EDIT)
+            if (action == euActionType.atEdit)
             {
                 if (lstStrax.Current != null)
                 {
@@ -77,7 +77,7 @@ namespace soltaRix
                     }
                 }
             }
-            if (action == euActionType.ADD)
+            if (action == euActionType.atAdd)
             {
                 frmEditCompany frm = new frmEditCompany();
                 // A new entry starts with empty fields and DateTime.MinValue as the OGRN date.
@@ -89,7 +89,7 @@ namespace soltaRix
                     lstStrax.AddData(new recRecord(strax.ID, new string[] { strax.NAME, strax.ADRES, strax.CountApp.ToString(), strax.CountPay.ToString(), strax.CountDel.ToString() }, strax));
                 }
             }
-            if (action == euActionType.DELETE)
+            if (action == euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {

@@ -81,7 +81,7 @@ namespace soltaRix
                     }
                 }
             }
-            if (action == euActionType.Add)
+            if (action == euActionType.atAdd)
             {
                 frmEditCompany frmList = new frmEditCompany();
                 frmList.InitData("", "", "", "", "", "", "", "", "", DateTime.MinValue, "", false, true);
@@ -91,7 +91,7 @@ namespace soltaRix
                     lstStrax.AddData(new recRecord(curCompany.ID, new string[] { curCompany.NAME, curCompany.ADRES, "0", "0", "0" }, curCompany));
                 }
             }
-            if (action == euActionType.Del)
+            if (action == euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {

@@ -192,7 +192,7 @@ namespace soltaRix
                 {
                     frmEditAttribut frm = new frmEditAttribut();
                     // Value[1] is the row's value and Value[0] its caption, as built in InitData.
-                    frm.InitData(xmlControl.euDataType.String, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.dtText, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -211,7 +211,7 @@ namespace soltaRix
                 if (current.Id == 2)
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(xmlControl.euDataType.SNILS, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.dtSNILS, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -226,7 +226,7 @@ namespace soltaRix
                 if (current.Id >= 3 & current.Id <= 5)
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(xmlControl.euDataType.String, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.dtText, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -246,7 +246,7 @@ namespace soltaRix
                 if (current.Id >= 6 & current.Id <= 6)
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(xmlControl.euDataType.Phone, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.dtTelefon, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -263,7 +263,7 @@ namespace soltaRix
                 if (current.Id >= 7 & current.Id <= 8)
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(xmlControl.euDataType.String, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.dtText, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -293,7 +293,7 @@ namespace soltaRix
                 if (current.Id == 1)
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(xmlControl.euDataType.PassSeria, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.dtNumPassport, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -309,7 +309,7 @@ namespace soltaRix
                 if (current.Id == 2)
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(xmlControl.euDataType.Date, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.dtDate, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -325,7 +325,7 @@ namespace soltaRix
                 if (current.Id == 3)
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(xmlControl.euDataType.String, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.dtText, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -339,7 +339,7 @@ namespace soltaRix
                 if (current.Id == 4)
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(xmlControl.euDataType.PassCode, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.dtCodePassport, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -353,7 +353,7 @@ namespace soltaRix
                 if (current.Id == 5)
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(xmlControl.euDataType.Date, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.dtDate, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -367,7 +367,7 @@ namespace soltaRix
                 if (current.Id == 6)
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(xmlControl.euDataType.String, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.dtText, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -382,7 +382,7 @@ namespace soltaRix
                 if (current.Id == 7)
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(xmlControl.euDataType.String, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.dtText, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -397,7 +397,7 @@ namespace soltaRix
                 if (current.Id >= 8 & current.Id <= 8)
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(xmlControl.euDataType.String, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.dtText, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {

@@ -76,7 +76,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.Edit)
+            if (action == euActionType.atEdit)
             {
                 // Editing also requires SetEnable(true).
                 if (lstStrax.Current != null && bEdit)
@@ -98,7 +98,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euActionType.Add)
+            if (action == euActionType.atAdd)
             {
                 frmEditDoc frm = new frmEditDoc();
                 frm.InitData(curSUBJECT.ID, AllDictionary.GetDictionary().dictDocUse.Default, AllDictionary.GetDictionary().dictDocCheck.Default, AllDictionary.GetDictionary().dictDocName.Default, "", "", DateTime.MinValue, DateTime.MinValue, "", "", "", true);
@@ -113,7 +113,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euActionType.Del)
+            if (action == euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {

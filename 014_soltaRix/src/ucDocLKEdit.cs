@@ -78,7 +78,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.actEdit)
+            if (action == euActionType.atEdit)
             {
                 // Editing also requires SetEnable(true); without it a selected row is ignored.
                 if ((lstStrax.Current != null) & (bEdit))
@@ -104,7 +104,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euActionType.actAdd)
+            if (action == euActionType.atAdd)
             {
                 frmEditDoc frm = new frmEditDoc(true, ECP);
                 // New documents always start with TYPE_USE 1 and TYPE_CHECK 1, the default
@@ -125,7 +125,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euActionType.actDel)
+            if (action == euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {

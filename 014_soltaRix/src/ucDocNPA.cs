@@ -105,7 +105,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if(action== euActionType.Edit)
+            if(action== euActionType.atEdit)
             {
                 // Editing only opens once SetEnable(true) has been called.
                 if(lstStrax.Current != null && bEdit)
@@ -125,7 +125,7 @@ namespace soltaRix
                 }
             }
             
-            if(action == euActionType.AddNew)
+            if(action == euActionType.atAdd)
             {
                 frmEditDocNPA frm = new frmEditDocNPA();
                
@@ -142,7 +142,7 @@ namespace soltaRix
                     lstStrax_SprChangedEvent(lstStrax.Current);
                 }
             }
-            if (action == euActionType.Delete)
+            if (action == euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {

@@ -536,7 +536,7 @@ namespace soltaRix
             this.ucFilter.ucChanged = false;
             this.ucFilter.ucCheckOK = true;
             this.ucFilter.ucClearButton = false;
-            this.ucFilter.ucDataType = xmlControl.euDataType.Text;
+            this.ucFilter.ucDataType = xmlControl.euDataType.dtText;
             this.ucFilter.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucFilter.ucDoubleValue = -1.7976931348623157E+308;
             this.ucFilter.ucIntValue = -2147483648;

@@ -109,7 +109,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.Edit)
+            if (action == euActionType.atEdit)
             {
                 if (lstStrax.Current != null && bEdit)
                 {
@@ -138,7 +138,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euActionType.New)
+            if (action == euActionType.atAdd)
             {
                 frmEditDocReestr fff = new frmEditDocReestr();
                 // A new entry starts as an audio lecture with empty text and DateTime.MinValue as
@@ -165,7 +165,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euActionType.Delete)
+            if (action == euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {

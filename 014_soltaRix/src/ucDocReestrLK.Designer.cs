@@ -73,7 +73,7 @@ namespace soltaRix
             this.ucDescription.TabIndex = 3;
             this.ucDescription.ucChanged = false;
             this.ucDescription.ucCheckOK = true;
-            this.ucDescription.ucDataType = xmlControl.euDataType.String;
+            this.ucDescription.ucDataType = xmlControl.euDataType.dtText;
             this.ucDescription.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDescription.ucDoubleValue = 0D;
             this.ucDescription.ucIntValue = 0;
@@ -158,7 +158,7 @@ namespace soltaRix
             this.ucFilter.ucChanged = false;
             this.ucFilter.ucCheckOK = true;
             this.ucFilter.ucClearButton = false;
-            this.ucFilter.ucDataType = xmlControl.euDataType.String;
+            this.ucFilter.ucDataType = xmlControl.euDataType.dtText;
             this.ucFilter.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucFilter.ucDoubleValue = -1.7976931348623157E+308D;
             this.ucFilter.ucImageView = false;

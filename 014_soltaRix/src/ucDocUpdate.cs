@@ -86,7 +86,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.Edit)
+            if (action == euActionType.atEdit)
             {
                 // Editing needs both a selected row and editing turned on through SetEnable.
                 if ((this.lstStrax.Current != null) & this.bEdit)
@@ -105,7 +105,7 @@ namespace soltaRix
                     }
                 }
             }
-            if (action == euActionType.Del)
+            if (action == euActionType.atDel)
             {
                 if (this.lstStrax.Current != null)
                 {

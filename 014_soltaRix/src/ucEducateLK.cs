@@ -84,7 +84,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if (action == euActionType.Edit)
+            if (action == euActionType.atEdit)
             {
                 // Editing needs both a selected row and SetEnable(true).
                 if (lstStrax.Current != null & bEdit)
@@ -109,7 +109,7 @@ namespace soltaRix
                     }
                 }
             }
-            if (action == euActionType.Add)
+            if (action == euActionType.atAdd)
             {
                 frmEditEducate FE = new frmEditEducate();
 
@@ -128,7 +128,7 @@ namespace soltaRix
                     lstStrax.AddData(new recRecord(obj.ID, new string[] { obj.GetStatus(), obj.NAME_UZ, obj.SPEC, obj.sPRYES, obj.DIPLOM, NullConvertor.DTtoSTR(obj.DATE_DIPLOM) }, obj, _colNew));
                 }
             }
-            if (action == euActionType.Del)
+            if (action == euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {

@@ -74,7 +74,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if (action == xmlControl.euActionType.edit)
+            if (action == xmlControl.euActionType.atEdit)
             {
                 // Edit needs a selected row and editing enabled. The tag is the
                 // objSUBJECT_EDUCATE_OUT put there by InitData or by add.
@@ -96,7 +96,7 @@ namespace soltaRix
                     }
                 }
             }
-            if (action == xmlControl.euActionType.add)
+            if (action == xmlControl.euActionType.atAdd)
             {
                 frmEditEducateOut frm = new frmEditEducateOut();
                 // A new record starts with type 1, no note and DateTime.MinValue for both dates.
@@ -110,7 +110,7 @@ namespace soltaRix
                             otr.DESC_IN}, otr));
                 }
             }
-            if (action == xmlControl.euActionType.del)
+            if (action == xmlControl.euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {

@@ -69,7 +69,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.actEdit)
+            if (action == euActionType.atEdit)
             {
                 // Edit and lock need SetEnable(true). Delete below checks only that a row is
                 // selected.
@@ -105,7 +105,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euActionType.actDel)
+            if (action == euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {

@@ -93,7 +93,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if(action == xmlControl.euActionType.edit)
+            if(action == xmlControl.euActionType.atEdit)
             {
                 if(lstStrax.Current!=null & bEdit)
                 {
@@ -137,7 +137,7 @@ namespace soltaRix
                     }                    
                 }
             }
-            if(action == xmlControl.euActionType.add)
+            if(action == xmlControl.euActionType.atAdd)
             {
                 frmEditExclude frmEx = new frmEditExclude();
                 // A new record starts with the dictionary defaults and DateTime.MinValue for both
@@ -169,7 +169,7 @@ namespace soltaRix
                     if ( main != null) main.InitDataFilter(main.ucTextFilter.ucTextValue, curSUBJECT.ID, false);
                 }
             }
-            if (action == xmlControl.euActionType.del)
+            if (action == xmlControl.euActionType.atDel)
             {
                 if(lstStrax.Current!=null)
                 {

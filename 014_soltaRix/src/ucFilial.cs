@@ -52,7 +52,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if (action == xmlControl.euActionType.ucEdit)
+            if (action == xmlControl.euActionType.atEdit)
             {
                 if ((lstStrax.Current != null))
                 {
@@ -72,7 +72,7 @@ namespace soltaRix
                     }
                 }
             }
-            if (action == xmlControl.euActionType.ucAdd)
+            if (action == xmlControl.euActionType.atAdd)
             {
                 frmEditFilial frm = new frmEditFilial();
                 // A null record marks a new branch, and every field starts empty.
@@ -87,7 +87,7 @@ namespace soltaRix
                     str.Tel_filial }, str));
                 }
             }
-            if (action == xmlControl.euActionType.ucDel)
+            if (action == xmlControl.euActionType.atDel)
             {
                 if ((lstStrax.Current != null))
                 {

@@ -61,7 +61,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.Edit)
+            if (action == euActionType.atEdit)
             {
                 if (lstStrax.Current != null)
                 {
@@ -84,7 +84,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euActionType.Add)
+            if (action == euActionType.atAdd)
             {
                 frmEditGolos form = new frmEditGolos();
                 // A new item opens with no ID (-1), blank number and name, and the flag off.
@@ -98,7 +98,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euActionType.Del)
+            if (action == euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {
@@ -114,7 +114,7 @@ namespace soltaRix
             }
 
 
-            if (action == euActionType.View)
+            if (action == euActionType.atView)
             {
                 if (lstStrax.Current != null)
                 {

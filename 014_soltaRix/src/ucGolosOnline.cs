@@ -58,7 +58,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.edit)
+            if (action == euActionType.atEdit)
             {
                 if (lstStrax.Current != null)
                 {
@@ -76,7 +76,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euActionType.add)
+            if (action == euActionType.atAdd)
             {
                 frmEditGolosOnline frm = new frmEditGolosOnline();
                 // Null is passed for a new vote; the created vote is read back from frm.vote after
@@ -90,7 +90,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euActionType.delete)
+            if (action == euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {

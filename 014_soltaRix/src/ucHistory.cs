@@ -88,7 +88,7 @@ namespace soltaRix
         #region Button
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.Edit)
+            if (action == euActionType.atEdit)
             {
                 if (lstStrax.Current.Tag != null)
                 {

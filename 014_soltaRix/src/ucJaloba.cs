@@ -82,7 +82,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if (action == xmlControl.euActionType.Edit)
+            if (action == xmlControl.euActionType.atEdit)
             {
                 tpSubject tp = (curSUBJECT == null) ? tpSubject.tsDel : curSUBJECT.TypeSubject;
                 if (lstStrax.Current != null && (bEdit && (tp != tpSubject.tsDel || bEditDel)))
@@ -101,7 +101,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == xmlControl.euActionType.Add)
+            if (action == xmlControl.euActionType.atAdd)
             {
                 frmEditJalob frm = new frmEditJalob();
                 // Empty dates are passed as DateTime.MinValue and the outgoing number defaults to
@@ -122,7 +122,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == xmlControl.euActionType.Del)
+            if (action == xmlControl.euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {

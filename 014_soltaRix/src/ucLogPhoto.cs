@@ -101,8 +101,8 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if ((action == xmlControl.euActionType.edit) 
-                || (action == xmlControl.euActionType.view))
+            if ((action == xmlControl.euActionType.atEdit) 
+                || (action == xmlControl.euActionType.atView))
             {
                 this.OnSelectEvent(null);
             }

@@ -1589,7 +1589,7 @@ namespace soltaRix
             this.ucTextFilter.ucChanged = false;
             this.ucTextFilter.ucCheckOK = true;
             this.ucTextFilter.ucClearButton = false;
-            this.ucTextFilter.ucDataType = xmlControl.euDataType.Varchar;
+            this.ucTextFilter.ucDataType = xmlControl.euDataType.dtText;
             this.ucTextFilter.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucTextFilter.ucDoubleValue = 0;
             this.ucTextFilter.ucIntValue = 0;

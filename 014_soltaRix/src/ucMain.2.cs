@@ -741,7 +741,7 @@ namespace soltaRix
                 InitDataFilter(ucTextFilter.ucTextValue, -1, true);
                 SetCountSubject();
             }
-            if (action == xmlControl.euActionType.atDelete)
+            if (action == xmlControl.euActionType.atDel)
             {
                 if (CurrentSubject != null)
                     if (MessageBox.Show("Вы действительно хотите удалить запись?", "Внимание", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)

@@ -775,7 +775,7 @@ namespace soltaRix
         if (PASP != null)
         {
           frmEditAttribut frm = new frmEditAttribut();
-          frm.InitData(euDataType.euString, PASP.PASSWORD, "Пароль", false);
+          frm.InitData(euDataType.dtText, PASP.PASSWORD, "Пароль", false);
 
           if (frm.ShowDialog() == DialogResult.OK)
           {

@@ -153,7 +153,7 @@ namespace soltaRix
             if (!sms)
             {
                 var frm = new frmEditInstagram();
-                frm.InitData(xmlControl.euDataType.String, cur.SMS.SMS, "СМС рассылка/Telegram");
+                frm.InitData(xmlControl.euDataType.dtText, cur.SMS.SMS, "СМС рассылка/Telegram");
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
                     var ss = cur.SMS;

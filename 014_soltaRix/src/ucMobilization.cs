@@ -84,7 +84,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if (action == xmlControl.euActionType.Edit)
+            if (action == xmlControl.euActionType.atEdit)
             {
                 // Editing needs both a selected row and edit mode from SetEnable. Otherwise the
                 // Edit action does nothing.
@@ -125,7 +125,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == xmlControl.euActionType.Add)
+            if (action == xmlControl.euActionType.atAdd)
             {
                 frmEditMobilization ftEdit = new frmEditMobilization(false);
                 // A new record starts with empty strings and DateTime.MinValue for both dates.
@@ -154,7 +154,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == xmlControl.euActionType.Del)
+            if (action == xmlControl.euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {

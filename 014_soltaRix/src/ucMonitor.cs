@@ -86,7 +86,7 @@ namespace soltaRix
         }
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.euEdit)
+            if (action == euActionType.atEdit)
             {
                 // Editing runs only when a row is selected and SetEnable(true) has been called.
                 if ((lstStrax.Current != null) & bEdit)

@@ -97,7 +97,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.View)
+            if (action == euActionType.atView)
             {
                 if (lstStrax.Current != null && bEdit)
                 {

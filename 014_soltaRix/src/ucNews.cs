@@ -51,7 +51,7 @@ namespace soltaRix
         /// </summary>
         private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if (action == xmlControl.euActionType.Edit)
+            if (action == xmlControl.euActionType.atEdit)
             {
                 if (lstStrax.Current != null)
                 {
@@ -65,7 +65,7 @@ namespace soltaRix
                     }
                 }
             }
-            if (action == xmlControl.euActionType.Add)
+            if (action == xmlControl.euActionType.atAdd)
             {
                 frmEditNews Form = new frmEditNews();
                 // A new item opens with DateTime.MinValue for both dates and empty text.
@@ -79,7 +79,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == xmlControl.euActionType.Delete)
+            if (action == xmlControl.euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {

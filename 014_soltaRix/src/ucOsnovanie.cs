@@ -70,7 +70,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.sprEDIT)
+            if (action == euActionType.atEdit)
             {
                 // Edit and delete need a selected row; with no selection they do nothing.
                 if (lstStrax.Current != null)
@@ -88,7 +88,7 @@ namespace soltaRix
                     }
                 }
             }
-            if (action == euActionType.sprADD)
+            if (action == euActionType.atAdd)
             {
                 frmEditOsnovanie frmE = new frmEditOsnovanie();
                 frmE.InitData("", "",0.0, false, 0.0, string.Empty);
@@ -100,7 +100,7 @@ namespace soltaRix
                          ins.USE_DISCOUNT ? "Есть" :"Нет", ins.SUM_SKIDKA.ToString("0.00") }, ins));
                 }
             }
-            if (action == euActionType.sprdel)
+            if (action == euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {
@@ -198,7 +198,7 @@ namespace soltaRix
             ucText1.ucChanged = false;
             ucText1.ucCheckOK = true;
             ucText1.ucClearButton = true;
-            ucText1.ucDataType = xmlControl.euDataType.String;
+            ucText1.ucDataType = xmlControl.euDataType.dtText;
             ucText1.ucDateValue = new DateTime(1901, 1, 1, 0, 0, 0, 0);
             ucText1.ucDoubleValue = 0D;
             ucText1.ucIntValue = 0;

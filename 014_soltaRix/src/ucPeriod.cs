@@ -54,14 +54,14 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if (action == euActionType.Edit)
+            if (action == euActionType.atEdit)
             {
                 if (lstStrax.Current != null)
                 {
                 }
             }
 
-            if (action == euActionType.Add)
+            if (action == euActionType.atAdd)
             {
                 frmEditCompany frm = new frmEditCompany();
                 frm.InitData("", "", "", "", "", "", "", "", "",
@@ -71,7 +71,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euActionType.Delete)
+            if (action == euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {

@@ -70,7 +70,7 @@ namespace soltaRix
         #region Button
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.Edit)
+            if (action == euActionType.atEdit)
             {
                 if (lstStrax.Current != null)
                 {
@@ -96,7 +96,7 @@ namespace soltaRix
                 }
 
             }
-            if (action == euActionType.Add)
+            if (action == euActionType.atAdd)
             {
                 frmEditQuest frm = new frmEditQuest();
                 frm.InitData(int.MinValue, "", QuestStatus.Новый, "За","Против","Воздержался",
@@ -123,7 +123,7 @@ namespace soltaRix
                         rec.STATUS.ToString()}, rec));
                 }
             }
-            if (action == euActionType.Delete)
+            if (action == euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {

@@ -67,7 +67,7 @@ namespace soltaRix
             this.ucDescription.TabIndex = 6;
             this.ucDescription.ucChanged = false;
             this.ucDescription.ucCheckOK = true;
-            this.ucDescription.ucDataType = xmlControl.euDataType.Text;
+            this.ucDescription.ucDataType = xmlControl.euDataType.dtText;
             this.ucDescription.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDescription.ucDoubleValue = 0D;
             this.ucDescription.ucIntValue = 0;
@@ -93,7 +93,7 @@ namespace soltaRix
             this.ucAdres.TabIndex = 7;
             this.ucAdres.ucChanged = false;
             this.ucAdres.ucCheckOK = true;
-            this.ucAdres.ucDataType = xmlControl.euDataType.Text;
+            this.ucAdres.ucDataType = xmlControl.euDataType.dtText;
             this.ucAdres.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucAdres.ucDoubleValue = 0D;
             this.ucAdres.ucIntValue = 0;

@@ -78,7 +78,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if (action == xmlControl.euActionType.ucEdit)
+            if (action == xmlControl.euActionType.atEdit)
             {
                 if ((lstStrax.Current != null) & bEdit)
                 {
@@ -97,7 +97,7 @@ namespace soltaRix
                     }
                 }
             }
-            if (action == xmlControl.euActionType.ucAdd)
+            if (action == xmlControl.euActionType.atAdd)
             {
                 frmEditSprav frm = new frmEditSprav();
                 // A new entry starts with type 1 and both dates at DateTime.MinValue.
@@ -113,7 +113,7 @@ namespace soltaRix
                     ucFile1.SetFile(2000000 + str.ID);
                 }
             }
-            if (action == xmlControl.euActionType.ucDel)
+            if (action == xmlControl.euActionType.atDel)
             {
                 if ((lstStrax.Current != null))
                 {

@@ -89,7 +89,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.Edit)
+            if (action == euActionType.atEdit)
             {
                 if (lstStrax.Current != null & bEdit)
                 {
@@ -106,7 +106,7 @@ namespace soltaRix
                     }
                 }
             }
-            if (action == euActionType.Add)
+            if (action == euActionType.atAdd)
             {
                 
                 frmEditSprav form = new frmEditSprav();
@@ -124,7 +124,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euActionType.Del)
+            if (action == euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {

@@ -85,7 +85,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.Edit)
+            if (action == euActionType.atEdit)
             {
                 if (lstStrax.Current != null & bEdit)
                 {
@@ -102,7 +102,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euActionType.Save)
+            if (action == euActionType.atSave)
             {
                 if (lstStrax.Current != null)
                 {
@@ -136,7 +136,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euActionType.Del)
+            if (action == euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {

@@ -61,7 +61,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if (action == xmlControl.euActionType.Edit)
+            if (action == xmlControl.euActionType.atEdit)
             {
                 if (lstStrax.Current != null)
                 {
@@ -86,7 +86,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == xmlControl.euActionType.Add)
+            if (action == xmlControl.euActionType.atAdd)
             {
 
                 frmEditSro fes = new frmEditSro();
@@ -104,7 +104,7 @@ namespace soltaRix
 
             }
 
-            if (action == xmlControl.euActionType.Del)
+            if (action == xmlControl.euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {

@@ -67,7 +67,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.View)
+            if (action == euActionType.atView)
             {
                 if (lstStrax.Current != null)
                 {
@@ -86,7 +86,7 @@ namespace soltaRix
                     }
                 }
             }
-            if (action == euActionType.Add)
+            if (action == euActionType.atAdd)
             {
                 frmEditSubjectWeb frmObj = new frmEditSubjectWeb();
                 // A new member starts with id -1, empty fields, the current body preselected and
@@ -102,7 +102,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euActionType.Del)
+            if (action == euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {

@@ -86,7 +86,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if (action == xmlControl.euActionType.ucEdit)
+            if (action == xmlControl.euActionType.atEdit)
             {
                 // Edit needs both a selected row and bEdit.
                 if ((lstStrax.Current != null) & bEdit)
@@ -104,7 +104,7 @@ namespace soltaRix
                     }
                 }
             }
-            if (action == xmlControl.euActionType.ucAdd)
+            if (action == xmlControl.euActionType.atAdd)
             {
                 frmEditStag frm = new frmEditStag();
                 // A new entry starts with an empty SRO name and all three dates at
@@ -121,7 +121,7 @@ namespace soltaRix
                                                 NullConvertor.DTtoSTR(str.DATE_ZAK)}, str));
                 }
             }
-            if (action == xmlControl.euActionType.ucDel)
+            if (action == xmlControl.euActionType.atDel)
             {
                 if ((lstStrax.Current != null))
                 {

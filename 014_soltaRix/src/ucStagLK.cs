@@ -75,7 +75,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if (action == xmlControl.euActionType.ucEdit)
+            if (action == xmlControl.euActionType.atEdit)
             {
                 if ((lstStrax.Current != null) & bEdit)
                 {
@@ -95,7 +95,7 @@ namespace soltaRix
                     }
                 }
             }
-            if (action == xmlControl.euActionType.ucAdd)
+            if (action == xmlControl.euActionType.atAdd)
             {
                 frmEditStag frm = new frmEditStag();
                 // A new entry starts with an empty SRO name and all three dates at
@@ -110,7 +110,7 @@ namespace soltaRix
                                                 NullConvertor.DTtoSTR(str.DATE_ZAK)}, str));
                 }
             }
-            if (action == xmlControl.euActionType.ucDel)
+            if (action == xmlControl.euActionType.atDel)
             {
                 if ((lstStrax.Current != null))
                 {

@@ -152,7 +152,7 @@ namespace soltaRix
         private void lstDoc_SprActionEvent(xmlControl.euActionType action)
         {
             
-            if (action == xmlControl.euActionType.Edit)
+            if (action == xmlControl.euActionType.atEdit)
             {
                 if (lstDoc.Current != null)
                 {

@@ -99,7 +99,7 @@ namespace soltaRix
         /// </summary>
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.add)
+            if (action == euActionType.atAdd)
             {
                 frmEditSubjectSmall frm = new frmEditSubjectSmall();
                 frm.InitData("", "", "", "");

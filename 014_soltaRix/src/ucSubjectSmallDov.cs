@@ -82,7 +82,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.add)
+            if (action == euActionType.atAdd)
             {
                 frmEditSubjectSmall frm = new frmEditSubjectSmall();
                 frm.InitData("", "", "", "");
@@ -96,7 +96,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euActionType.view || action == euActionType.edit)
+            if (action == euActionType.atView || action == euActionType.atEdit)
             {
                 // -1 is passed when no row is selected.
                 long currentId = -1;

@@ -79,7 +79,7 @@ namespace soltaRix
         /// </summary>
         private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if (action == euActionType.NEW)
+            if (action == euActionType.atAdd)
             {
                 frmEditSubjectSmall frm = new frmEditSubjectSmall();
                 frm.InitData("", "", "", "");

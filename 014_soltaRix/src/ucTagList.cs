@@ -63,7 +63,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.Add)
+            if (action == euActionType.atAdd)
             {
                 frmEditTag f = new frmEditTag();
                 // A new tag starts with an empty name and description in the dialog.
@@ -74,7 +74,7 @@ namespace soltaRix
                     lstStrax.AddData(new recRecord(k.ID, new string[] { k.TAG_NAME, k.TAG_DESC, k.TAG_COUNT.ToString() }, k));
                 }
             }
-            if (action == euActionType.Edit)
+            if (action == euActionType.atEdit)
             {
                 objWorkKI st = lstStrax.Current.Tag as objWorkKI;
                 frmEditTag f = new frmEditTag();

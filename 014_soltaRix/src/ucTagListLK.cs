@@ -73,7 +73,7 @@ namespace soltaRix
         #region *** События ***
         private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if (action == xmlControl.euActionType.Edit)
+            if (action == xmlControl.euActionType.atEdit)
             {
                 if (lstStrax.Current != null)
                 {

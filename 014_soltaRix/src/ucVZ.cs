@@ -102,7 +102,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.Edit)
+            if (action == euActionType.atEdit)
             {
                 tpSubject tp = curSUBJECT == null ? tpSubject.tsDel : curSUBJECT.TypeSubject;
                 // This repeats the rule from SetEnable(objSUBJECT), so Edit is refused even if the
@@ -126,7 +126,7 @@ namespace soltaRix
                     }
                 }
             }
-            if (action == euActionType.Add)
+            if (action == euActionType.atAdd)
             {
                 frmEditVZ frm = new frmEditVZ();
 
@@ -149,7 +149,7 @@ namespace soltaRix
                     this.lstStrax_SprChangedEvent(this.lstStrax.Current);
                 }
             }
-            if (action == euActionType.Del)
+            if (action == euActionType.atDel)
             {
                 if (this.lstStrax.Current != null)
                 {

@@ -234,7 +234,7 @@ namespace soltaRix
             ucError.TabIndex = 2;
             ucError.ucChanged = false;
             ucError.ucCheckOK = true;
-            ucError.ucDataType = xmlControl.euDataType.String;
+            ucError.ucDataType = xmlControl.euDataType.dtText;
             ucError.ucDateValue = new DateTime(1901, 1, 1, 0, 0, 0, 0);
             ucError.ucDoubleValue = 0D;
             ucError.ucIntValue = 0;
@@ -260,7 +260,7 @@ namespace soltaRix
             ucDesccription.TabIndex = 1;
             ucDesccription.ucChanged = false;
             ucDesccription.ucCheckOK = true;
-            ucDesccription.ucDataType = xmlControl.euDataType.String;
+            ucDesccription.ucDataType = xmlControl.euDataType.dtText;
             ucDesccription.ucDateValue = new DateTime(1901, 1, 1, 0, 0, 0, 0);
             ucDesccription.ucDoubleValue = 0D;
             ucDesccription.ucIntValue = 0;

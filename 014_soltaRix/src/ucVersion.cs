@@ -65,7 +65,7 @@ namespace soltaRix
         #region Button
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.Edit)
+            if (action == euActionType.atEdit)
             {
                 if (lstStrax.Current != null)
                 {
@@ -84,7 +84,7 @@ namespace soltaRix
                 }
 
             }
-            if (action == euActionType.Add)
+            if (action == euActionType.atAdd)
             {
                 frmEditVersion frm = new frmEditVersion();
                 // A new version starts with empty number and description.
@@ -98,7 +98,7 @@ namespace soltaRix
                         rec.TEXT_VERSION}, rec));
                 }
             }
-            if (action == euActionType.Delete)
+            if (action == euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {

@@ -69,7 +69,7 @@ namespace soltaRix
         #region Button
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.Edit)
+            if (action == euActionType.atEdit)
             {
                 if (lstStrax.Current != null)
                 {
@@ -91,7 +91,7 @@ namespace soltaRix
                 }
 
             }
-            if (action == euActionType.Add)
+            if (action == euActionType.atAdd)
             {
                 frmEditVopros frm = new frmEditVopros();
                 // A new question starts with an empty decision and the three default answer
@@ -112,7 +112,7 @@ namespace soltaRix
                         rec.RES_VOPROS}, rec));
                 }
             }
-            if (action == euActionType.Delete)
+            if (action == euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {

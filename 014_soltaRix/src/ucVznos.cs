@@ -94,7 +94,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if (action == xmlControl.euActionType.View)
+            if (action == xmlControl.euActionType.atView)
             {
                 // View and Edit do nothing unless SetEnable(true) was called.
                 if ((lstStrax.Current != null) & bEdit)
@@ -105,7 +105,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == xmlControl.euActionType.Edit)
+            if (action == xmlControl.euActionType.atEdit)
             {
                 if ((lstStrax.Current != null) & bEdit)
                 {
@@ -184,7 +184,7 @@ namespace soltaRix
             }
             // Add reads curSUBJECT.ID without a null check. It relies on InitData(null) having
             // hidden the menu.
-            if (action == xmlControl.euActionType.Add)
+            if (action == xmlControl.euActionType.atAdd)
             {
                 frmEditVznos f = new frmEditVznos();
 
@@ -271,7 +271,7 @@ namespace soltaRix
                     }
                 }
             }
-            if (action == xmlControl.euActionType.Delete)
+            if (action == xmlControl.euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {
@@ -289,7 +289,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == xmlControl.euActionType.Refresh)
+            if (action == xmlControl.euActionType.atRefresh)
             {
             }
         }

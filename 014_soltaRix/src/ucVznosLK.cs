@@ -161,7 +161,7 @@ namespace soltaRix
         {
             // Save is relabelled "Сформировать" in the constructor, so it builds the PDF here. It
             // runs only after SetEnable(true) and with a row selected.
-            if (action == euActionType.Save && this.lstStrax.Current != null && this.bEdit)
+            if (action == euActionType.atSave && this.lstStrax.Current != null && this.bEdit)
             {
                 objSUBJECT_VZNOS rec = this.lstStrax.Current.Tag as objSUBJECT_VZNOS;
                 clsPDF clsPDF = new clsPDF();

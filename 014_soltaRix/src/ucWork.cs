@@ -79,7 +79,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.Edit)
+            if (action == euActionType.atEdit)
             {
                 // Editing opens only after SetEnable(true) and only with a row selected.
                 if (lstStrax.Current != null && bEdit)
@@ -101,7 +101,7 @@ namespace soltaRix
                     }
                 }
             }
-            if (action == euActionType.Add)
+            if (action == euActionType.atAdd)
             {
                 frmEditWork frm = new frmEditWork(false);
                 // New entries start with the default work type and DateTime.MinValue dates, and
@@ -118,7 +118,7 @@ namespace soltaRix
                     lstStrax_SprChangedEvent(lstStrax.Current);
                 }
             }
-            if (action == euActionType.Delete)
+            if (action == euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {

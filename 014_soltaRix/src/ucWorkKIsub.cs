@@ -74,7 +74,7 @@ namespace soltaRix
         #region *** События ***
         private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if (action == xmlControl.euActionType.Edit)
+            if (action == xmlControl.euActionType.atEdit)
             {
                 // Edit proceeds only after SetEnable(true) and only with a current row whose Tag
                 // is an objWorkKIsub.

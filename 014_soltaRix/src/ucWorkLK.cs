@@ -88,7 +88,7 @@ namespace soltaRix
    /// </summary>
    private void lstStrax_SprActionEvent(xmlControl.euActionType action)
     {
-      if (action == xmlControl.euActionType.Edit && lstStrax.Current != null && bEdit == true)
+      if (action == xmlControl.euActionType.atEdit && lstStrax.Current != null && bEdit == true)
       {
         objSUBJECT_WORK staxObj = lstStrax.Current.Tag as objSUBJECT_WORK;
         // Confirmed ("Y") records are read-only. Only pending ("N") ones open the edit dialog.
@@ -110,7 +110,7 @@ namespace soltaRix
         }
       }
 
-      if (action == xmlControl.euActionType.Add)
+      if (action == xmlControl.euActionType.atAdd)
       {
         frmEditWork frmA = new frmEditWork(true);
 
@@ -130,7 +130,7 @@ namespace soltaRix
         }
       }
 
-      if (action == xmlControl.euActionType.Del)
+      if (action == xmlControl.euActionType.atDel)
       {
         if (lstStrax.Current != null)
         {

@@ -74,7 +74,7 @@ namespace soltaRix
         /// </summary>
         private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if (action == euActionType.NEW)
+            if (action == euActionType.atAdd)
             {
                 frmEditSubjectSmallReg frm = new frmEditSubjectSmallReg();
                 frm.InitDataReg("", "", "", "", "", true, 0);
@@ -85,7 +85,7 @@ namespace soltaRix
 
                 }
             }
-            if (action == euActionType.EDIT)
+            if (action == euActionType.atEdit)
             {
                 webSUBJECTReg item = lstStrax.Current.Tag as webSUBJECTReg;
                 frmEditSubjectSmallReg frm = new frmEditSubjectSmallReg();

@@ -66,7 +66,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if (action == euActionType.NEW)
+            if (action == euActionType.atAdd)
             {
                 // The picker lists existing persons for double-click choice with the menu off, so
                 // no person is created here. Only the document links the chosen person.

@@ -147,7 +147,32 @@ namespace xmlControl
         /// <summary>
         /// Электронная почта
         /// </summary>
-        dtEmail
+        dtEmail,
+
+        /// <summary>
+        /// ИНН физического лица
+        /// </summary>
+        dtINN,
+
+        /// <summary>
+        /// ОГРН индивидуального предпринимателя
+        /// </summary>
+        dtOGRNIP,
+
+        /// <summary>
+        /// текст русскими буквами
+        /// </summary>
+        dtTextRus,
+
+        /// <summary>
+        /// кадастровый номер (цифры и двоеточия)
+        /// </summary>
+        dtVellenixl,
+
+        /// <summary>
+        /// номер зоны
+        /// </summary>
+        dtZone
     }
 
     public delegate void gkoTextAdrChangedEvent(object sender, long fo, long sb, string home, string korp);

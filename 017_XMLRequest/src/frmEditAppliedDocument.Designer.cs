@@ -162,7 +162,7 @@ namespace XMLRequest
       this.ucQuantity_Original_Sheet.ucChanged = true;
       this.ucQuantity_Original_Sheet.ucCheckOK = true;
       this.ucQuantity_Original_Sheet.ucClearButton = false;
-      this.ucQuantity_Original_Sheet.ucDataType = xmlControl.euDataType.Int;
+      this.ucQuantity_Original_Sheet.ucDataType = xmlControl.euDataType.dtInt;
       this.ucQuantity_Original_Sheet.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucQuantity_Original_Sheet.ucDoubleValue = -1.7976931348623157E+308;
       this.ucQuantity_Original_Sheet.ucHintValue = "";
@@ -194,7 +194,7 @@ namespace XMLRequest
       this.ucQuantity_Original.ucChanged = true;
       this.ucQuantity_Original.ucCheckOK = true;
       this.ucQuantity_Original.ucClearButton = false;
-      this.ucQuantity_Original.ucDataType = xmlControl.euDataType.Int;
+      this.ucQuantity_Original.ucDataType = xmlControl.euDataType.dtInt;
       this.ucQuantity_Original.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucQuantity_Original.ucDoubleValue = -1.7976931348623157E+308;
       this.ucQuantity_Original.ucHintValue = "";
@@ -236,7 +236,7 @@ namespace XMLRequest
       this.ucQuantity_Copy_Sheet.ucChanged = true;
       this.ucQuantity_Copy_Sheet.ucCheckOK = true;
       this.ucQuantity_Copy_Sheet.ucClearButton = false;
-      this.ucQuantity_Copy_Sheet.ucDataType = xmlControl.euDataType.Int;
+      this.ucQuantity_Copy_Sheet.ucDataType = xmlControl.euDataType.dtInt;
       this.ucQuantity_Copy_Sheet.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucQuantity_Copy_Sheet.ucDoubleValue = -1.7976931348623157E+308;
       this.ucQuantity_Copy_Sheet.ucHintValue = "";
@@ -268,7 +268,7 @@ namespace XMLRequest
       this.ucQuantity_Copy.ucChanged = true;
       this.ucQuantity_Copy.ucCheckOK = true;
       this.ucQuantity_Copy.ucClearButton = false;
-      this.ucQuantity_Copy.ucDataType = xmlControl.euDataType.Int;
+      this.ucQuantity_Copy.ucDataType = xmlControl.euDataType.dtInt;
       this.ucQuantity_Copy.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucQuantity_Copy.ucDoubleValue = -1.7976931348623157E+308;
       this.ucQuantity_Copy.ucHintValue = "";

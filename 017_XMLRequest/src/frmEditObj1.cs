@@ -642,9 +642,9 @@ namespace XMLRequest
 			// The dialog result is not checked. The parts code is always replaced by what the list
 			// form returns.
 			frmListMultiHar frm = new frmListMultiHar();
-			frm.InitData(ChParts.ucCODE, code, false, xmlControl.euDataType.tpParts, ucObj_Kind.ucCODE);
+			frm.InitData(ChParts.ucCODE, code, false, xmlControl.euDataType.dtParts, ucObj_Kind.ucCODE);
 			frm.ShowDialog();
-			ChParts.ucCODE = frm.Data(xmlControl.euDataType.tpParts);
+			ChParts.ucCODE = frm.Data(xmlControl.euDataType.dtParts);
             ChParts.ucTextValue = reqObjectItem.GetPartsDesc(ChParts.ucCODE);
 
 			CheckData();
@@ -657,7 +657,7 @@ namespace XMLRequest
 			frmListMultiHar frm = new frmListMultiHar();
 			frm.InitData(ParcelVellenixlNumber.ucCODE, code, false, xmlControl.euDataType.tpKeyLand, ucObj_Kind.ucCODE);
 			frm.ShowDialog();
-			ParcelVellenixlNumber.ucCODE = frm.Data(xmlControl.euDataType.Varchar);
+			ParcelVellenixlNumber.ucCODE = frm.Data(xmlControl.euDataType.dtText);
 			ParcelVellenixlNumber.ucTextValue = reqObjectItem.GetParcelVellenixlNumberDesc(ParcelVellenixlNumber.ucCODE);
 
 			CheckData();
@@ -1084,7 +1084,7 @@ namespace XMLRequest
 			this.ChPermittedUseText.ucChanged = false;
 			this.ChPermittedUseText.ucCheckOK = true;
 			this.ChPermittedUseText.ucClearButton = false;
-			this.ChPermittedUseText.ucDataType = xmlControl.euDataType.Varchar;
+			this.ChPermittedUseText.ucDataType = xmlControl.euDataType.dtText;
 			this.ChPermittedUseText.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ChPermittedUseText.ucDoubleValue = double.MinValue;
 			this.ChPermittedUseText.ucHintValue = "";

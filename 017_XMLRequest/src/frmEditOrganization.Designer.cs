@@ -90,7 +90,7 @@ namespace XMLRequest
       this.ucE_mail.ucChanged = false;
       this.ucE_mail.ucCheckOK = true;
       this.ucE_mail.ucClearButton = false;
-      this.ucE_mail.ucDataType = xmlControl.euDataType.Email;
+      this.ucE_mail.ucDataType = xmlControl.euDataType.dtEmail;
       this.ucE_mail.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucE_mail.ucDoubleValue = -1.7976931348623157E+308;
       this.ucE_mail.ucHintValue = "";
@@ -122,7 +122,7 @@ namespace XMLRequest
       this.ucPhone.ucChanged = false;
       this.ucPhone.ucCheckOK = true;
       this.ucPhone.ucClearButton = false;
-      this.ucPhone.ucDataType = xmlControl.euDataType.String;
+      this.ucPhone.ucDataType = xmlControl.euDataType.dtText;
       this.ucPhone.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucPhone.ucDoubleValue = -1.7976931348623157E+308;
       this.ucPhone.ucHintValue = "";
@@ -209,7 +209,7 @@ namespace XMLRequest
       this.ucOrg_INN.ucChanged = false;
       this.ucOrg_INN.ucCheckOK = true;
       this.ucOrg_INN.ucClearButton = false;
-      this.ucOrg_INN.ucDataType = xmlControl.euDataType.INN;
+      this.ucOrg_INN.ucDataType = xmlControl.euDataType.dtINN;
       this.ucOrg_INN.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucOrg_INN.ucDoubleValue = -1.7976931348623157E+308;
       this.ucOrg_INN.ucHintValue = "";
@@ -241,7 +241,7 @@ namespace XMLRequest
       this.ucOrg_CodeOGRN.ucChanged = false;
       this.ucOrg_CodeOGRN.ucCheckOK = true;
       this.ucOrg_CodeOGRN.ucClearButton = false;
-      this.ucOrg_CodeOGRN.ucDataType = xmlControl.euDataType.OGRN;
+      this.ucOrg_CodeOGRN.ucDataType = xmlControl.euDataType.dtOGRN;
       this.ucOrg_CodeOGRN.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucOrg_CodeOGRN.ucDoubleValue = -1.7976931348623157E+308;
       this.ucOrg_CodeOGRN.ucHintValue = "";
@@ -273,7 +273,7 @@ namespace XMLRequest
       this.ucOrg_RegDate.ucChanged = false;
       this.ucOrg_RegDate.ucCheckOK = true;
       this.ucOrg_RegDate.ucClearButton = false;
-      this.ucOrg_RegDate.ucDataType = xmlControl.euDataType.DateTime;
+      this.ucOrg_RegDate.ucDataType = xmlControl.euDataType.dtDate;
       this.ucOrg_RegDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucOrg_RegDate.ucDoubleValue = -1.7976931348623157E+308;
       this.ucOrg_RegDate.ucHintValue = "";
@@ -323,7 +323,7 @@ namespace XMLRequest
       this.ucOrg_Name.ucChanged = false;
       this.ucOrg_Name.ucCheckOK = true;
       this.ucOrg_Name.ucClearButton = false;
-      this.ucOrg_Name.ucDataType = xmlControl.euDataType.String;
+      this.ucOrg_Name.ucDataType = xmlControl.euDataType.dtText;
       this.ucOrg_Name.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucOrg_Name.ucDoubleValue = -1.7976931348623157E+308;
       this.ucOrg_Name.ucHintValue = "";

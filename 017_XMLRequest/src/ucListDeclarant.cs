@@ -64,7 +64,7 @@ namespace XMLRequest
     private void lstStrax_SprActionEvent(euActionType action)
     {
       // КОМАНДА - Редактировать
-      if (action == euActionType.Edit)
+      if (action == euActionType.atEdit)
       {
           if (lstStrax.Current != null)
           {
@@ -86,7 +86,7 @@ namespace XMLRequest
           }
       }
       // КОМАНДА - Добавить
-      if (action == euActionType.Add)
+      if (action == euActionType.atAdd)
       {
         frmEditDeclarant frmEdit = new frmEditDeclarant();
 
@@ -104,7 +104,7 @@ namespace XMLRequest
         }
       }
       // КОМАНДА - Удалить
-      if (action == euActionType.Del)
+      if (action == euActionType.atDel)
       {
         if (lstStrax.Current != null)
         {

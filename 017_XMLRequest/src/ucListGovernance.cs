@@ -79,7 +79,7 @@ namespace XMLRequest
                     lstStrax.AddData(new alvaVel.recRecord(commonItems.Id_Governance, new string[] { commonItems.ToString() }, commonItems));
                 }
             }
-            if (action == xmlControl.euActionType.atDelete)
+            if (action == xmlControl.euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {

@@ -64,7 +64,7 @@ namespace XMLRequest
           // Date values are stored with '#' in place of '-' and shown with '-'; GetData reverses
           // this. The row code is the 5-digit counter followed by the current long time, e.g.
           // count 7 gives "00007" and then the time text.
-          if(DataType == euDataType.Date)
+          if(DataType == euDataType.dtDate)
             arCODE.Add(count.ToString().PadLeft(5,'0')+DateTime.Now.ToLongTimeString(), s.Replace("#", "-"));
           else if (DataType == euDataType.TizerColor)
             arCODE.Add(count.ToString().PadLeft(5, '0') + DateTime.Now.ToLongTimeString(), s);
@@ -93,9 +93,9 @@ namespace XMLRequest
       ret = lstStrax.GetAllData("|");
 
       // Every '-' is replaced, including one typed inside a value.
-      if (datatype == euDataType.Date)
+      if (datatype == euDataType.dtDate)
         return ret.Replace("-", "#");
-      if (datatype == euDataType.String)
+      if (datatype == euDataType.dtText)
         return ret;
       if(datatype == euDataType.TizerColor)
         return ret;
@@ -106,7 +106,7 @@ namespace XMLRequest
     private void lstStrax_SprActionEvent(euActionType action)
     {
       // КОМАНДА - Редактировать
-      if (action == euActionType.Edit && lstStrax.Current != null)
+      if (action == euActionType.atEdit && lstStrax.Current != null)
       {
         frmEditHar frmEdit = new frmEditHar();
         // Получим текущее значение
@@ -123,7 +123,7 @@ namespace XMLRequest
         }
       }
       // КОМАНДА - Добавить
-      if (action == euActionType.Add)
+      if (action == euActionType.atAdd)
       {
         frmEditHar frmEdit = new frmEditHar();
 
@@ -141,7 +141,7 @@ namespace XMLRequest
         }
       }
       // КОМАНДА - Удалить
-      if (action == euActionType.Del)
+      if (action == euActionType.atDel)
       {
         if (lstStrax.Current != null)
         {

@@ -65,7 +65,7 @@ namespace XMLRequest
     private void lstStrax_SprActionEvent(euActionType action)
     {
       // КОМАНДА - Редактировать
-      if (action == euActionType.Edit && lstStrax.Current != null)
+      if (action == euActionType.atEdit && lstStrax.Current != null)
       {
         frmEditObj frmEdit = new frmEditObj();
 
@@ -83,7 +83,7 @@ namespace XMLRequest
         }
       }
       // КОМАНДА - Добавить
-      if (action == euActionType.Add)
+      if (action == euActionType.atAdd)
       {
         frmEditObj frmEdit = new frmEditObj();
 
@@ -101,7 +101,7 @@ namespace XMLRequest
         }
       }
       // КОМАНДА - Удалить
-      if (action == euActionType.Del)
+      if (action == euActionType.atDel)
       {
         if (lstStrax.Current != null)
         {

@@ -89,7 +89,7 @@ namespace XMLRequest
                     lstStrax.AddData(new alvaVel.recRecord(commonItems.Id_Organization, new string[] { commonItems.ToString(), commonItems.Org_CodeOGRN }, commonItems));
                 }
             }
-            if (action == xmlControl.euActionType.atDelete)
+            if (action == xmlControl.euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {

@@ -91,7 +91,7 @@ namespace XMLRequest
                     lstStrax.AddData(new alvaVel.recRecord(commonItems.Id_Person, new string[] { commonItems.ToString(), commonItems.GetDoc() }, commonItems));
                 }
             }
-            if (action == xmlControl.euActionType.atDelete)
+            if (action == xmlControl.euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {

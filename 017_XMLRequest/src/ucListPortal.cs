@@ -71,7 +71,7 @@ namespace XMLRequest
       lstStrax.ucDblClickSelect = viewbutton;
 
       // Every load also queries the portal before showing the stored replies.
-      lstStrax_SprActionEvent(euActionType.Refresh);
+      lstStrax_SprActionEvent(euActionType.atRefresh);
     }
         
     private void lstStrax_SprActionEvent(euActionType action)
@@ -99,7 +99,7 @@ namespace XMLRequest
         lstStrax.FillData(ar, -1);
       }
       // КОМАНДА - Обновить данные
-      if (action == euActionType.Refresh)
+      if (action == euActionType.atRefresh)
       {
         PortalRequest.clsPortalRequest mClass = new PortalRequest.clsPortalRequest();
         string msg = null;

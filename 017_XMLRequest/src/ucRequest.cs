@@ -138,7 +138,7 @@ namespace XMLRequest
         {
             // After OK the statement is read again because the dialog may have saved changes. The
             // row is then rebuilt with the same five columns as in RefreshData.
-            if (action == euActionType.EditRec)
+            if (action == euActionType.atEdit)
             {
                 if (lstStrax.Current != null)
                 {
@@ -172,7 +172,7 @@ namespace XMLRequest
             }
             // The request is created and stored before the dialog opens, so the dialog edits a
             // record that already has an Id_Request.
-            if (action == euActionType.AddRec)
+            if (action == euActionType.atAdd)
             {
                 reqRequest item = reqRequest.AddNew();
                 item.Statement = reqStatementItem.StatementGet(item.Title.Id_Request);
@@ -223,7 +223,7 @@ namespace XMLRequest
                     lstStrax.DeleteData(item.Title.Id_Request);
                 }
             }
-            if (action == euActionType.DeleteRec)
+            if (action == euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {

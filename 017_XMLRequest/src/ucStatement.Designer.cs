@@ -102,7 +102,7 @@ namespace XMLRequest
             this.ucCode_KLADR.ucChanged = false;
             this.ucCode_KLADR.ucCheckOK = true;
             this.ucCode_KLADR.ucClearButton = false;
-            this.ucCode_KLADR.ucDataType = xmlControl.euDataType.Numeric;
+            this.ucCode_KLADR.ucDataType = xmlControl.euDataType.dtDouble;
             this.ucCode_KLADR.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucCode_KLADR.ucDoubleValue = double.MinValue;
             this.ucCode_KLADR.ucHintValue = "";
@@ -134,7 +134,7 @@ namespace XMLRequest
             this.ucCode_OKATO.ucChanged = false;
             this.ucCode_OKATO.ucCheckOK = true;
             this.ucCode_OKATO.ucClearButton = false;
-            this.ucCode_OKATO.ucDataType = xmlControl.euDataType.Numeric;
+            this.ucCode_OKATO.ucDataType = xmlControl.euDataType.dtDouble;
             this.ucCode_OKATO.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucCode_OKATO.ucDoubleValue = double.MinValue;
             this.ucCode_OKATO.ucHintValue = "";
@@ -206,7 +206,7 @@ namespace XMLRequest
             this.ucRecipientName.ucChanged = false;
             this.ucRecipientName.ucCheckOK = true;
             this.ucRecipientName.ucClearButton = false;
-            this.ucRecipientName.ucDataType = xmlControl.euDataType.String;
+            this.ucRecipientName.ucDataType = xmlControl.euDataType.dtText;
             this.ucRecipientName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucRecipientName.ucDoubleValue = double.MinValue;
             this.ucRecipientName.ucHintValue = "";
@@ -238,7 +238,7 @@ namespace XMLRequest
             this.ucRecipientType.ucChanged = true;
             this.ucRecipientType.ucCheckOK = true;
             this.ucRecipientType.ucClearButton = false;
-            this.ucRecipientType.ucDataType = xmlControl.euDataType.String;
+            this.ucRecipientType.ucDataType = xmlControl.euDataType.dtText;
             this.ucRecipientType.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucRecipientType.ucDoubleValue = double.MinValue;
             this.ucRecipientType.ucHintValue = "";
@@ -322,7 +322,7 @@ namespace XMLRequest
             this.ucNumberRegFolder.ucChanged = false;
             this.ucNumberRegFolder.ucCheckOK = true;
             this.ucNumberRegFolder.ucClearButton = false;
-            this.ucNumberRegFolder.ucDataType = xmlControl.euDataType.String;
+            this.ucNumberRegFolder.ucDataType = xmlControl.euDataType.dtText;
             this.ucNumberRegFolder.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumberRegFolder.ucDoubleValue = double.MinValue;
             this.ucNumberRegFolder.ucHintValue = "";

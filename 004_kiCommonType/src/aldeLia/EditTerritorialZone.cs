@@ -330,7 +330,7 @@ namespace aldeLia
             this.ucMax.ucChanged = false;
             this.ucMax.ucCheckOK = true;
             this.ucMax.ucClearButton = false;
-            this.ucMax.ucDataType = euDataType.Double;
+            this.ucMax.ucDataType = euDataType.dtDouble;
             this.ucMax.ucDateValue = new DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucMax.ucDoubleValue = double.MinValue;
             this.ucMax.ucIntValue = int.MinValue;
@@ -360,7 +360,7 @@ namespace aldeLia
             this.ucMin.ucChanged = false;
             this.ucMin.ucCheckOK = true;
             this.ucMin.ucClearButton = false;
-            this.ucMin.ucDataType = euDataType.Double;
+            this.ucMin.ucDataType = euDataType.dtDouble;
             this.ucMin.ucDateValue = new DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucMin.ucDoubleValue = double.MinValue;
             this.ucMin.ucIntValue = int.MinValue;
@@ -423,7 +423,7 @@ namespace aldeLia
             this.ucUse.ucChanged = false;
             this.ucUse.ucCheckOK = true;
             this.ucUse.ucClearButton = false;
-            this.ucUse.ucDataType = euDataType.String;
+            this.ucUse.ucDataType = euDataType.dtText;
             this.ucUse.ucDateValue = new DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucUse.ucDoubleValue = double.MinValue;
             this.ucUse.ucIntValue = int.MinValue;

@@ -68,7 +68,7 @@ namespace aldeLia
         /// </summary>
         private void ucSpr_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.NEW)
+            if (action == euActionType.atAdd)
             {
                 frmEditMemo frm = new frmEditMemo();
                 frm.ucTextValue = string.Empty;
@@ -78,7 +78,7 @@ namespace aldeLia
                     ucSpr.AddData(new recRecordCODE(rec.Id.ToString(), rec.refName));
                 }
             }
-            if (action == euActionType.DELETE)
+            if (action == euActionType.atDel)
             {
                 if (Current.Code != null)
                 {
@@ -93,7 +93,7 @@ namespace aldeLia
                         }
                 }
             }
-            if (action == euActionType.EDIT)
+            if (action == euActionType.atEdit)
             {
                 if (Current.Code != null)
                 {

@@ -54,7 +54,7 @@ namespace aldeLia
         /// </summary>
         private void ucSpr_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.NEW)
+            if (action == euActionType.atAdd)
             {
                 frmEditText frm = new frmEditText();
                 frm.ucTextValue = string.Empty;
@@ -64,7 +64,7 @@ namespace aldeLia
                     ucSpr.AddData(new recRecordCODE(rec.Id.ToString(), rec.refName));
                 }
             }
-            if (action == euActionType.DELETE)
+            if (action == euActionType.atDel)
             {
                 if (Current.Code != null)
                 {
@@ -79,7 +79,7 @@ namespace aldeLia
                             }
                 }
             }
-            if (action == euActionType.EDIT)
+            if (action == euActionType.atEdit)
             {
                 if (Current.Code != null)
                 {

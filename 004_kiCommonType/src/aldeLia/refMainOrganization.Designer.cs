@@ -342,7 +342,7 @@ namespace aldeLia
             this.fizDolgnost.ucChanged = false;
             this.fizDolgnost.ucCheckOK = true;
             this.fizDolgnost.ucClearButton = false;
-            this.fizDolgnost.ucDataType = xmlControl.euDataType.String;
+            this.fizDolgnost.ucDataType = xmlControl.euDataType.dtText;
             this.fizDolgnost.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.fizDolgnost.ucDoubleValue = double.MinValue;
             this.fizDolgnost.ucImageView = false;
@@ -385,7 +385,7 @@ namespace aldeLia
             this.fizTelefon.ucChanged = false;
             this.fizTelefon.ucCheckOK = true;
             this.fizTelefon.ucClearButton = false;
-            this.fizTelefon.ucDataType = xmlControl.euDataType.String;
+            this.fizTelefon.ucDataType = xmlControl.euDataType.dtText;
             this.fizTelefon.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.fizTelefon.ucDoubleValue = double.MinValue;
             this.fizTelefon.ucImageView = false;
@@ -418,7 +418,7 @@ namespace aldeLia
             this.fizEmail.ucChanged = false;
             this.fizEmail.ucCheckOK = true;
             this.fizEmail.ucClearButton = false;
-            this.fizEmail.ucDataType = xmlControl.euDataType.String;
+            this.fizEmail.ucDataType = xmlControl.euDataType.dtText;
             this.fizEmail.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.fizEmail.ucDoubleValue = double.MinValue;
             this.fizEmail.ucImageView = false;
@@ -477,7 +477,7 @@ namespace aldeLia
             this.fizINN.ucChanged = false;
             this.fizINN.ucCheckOK = true;
             this.fizINN.ucClearButton = false;
-            this.fizINN.ucDataType = xmlControl.euDataType.String;
+            this.fizINN.ucDataType = xmlControl.euDataType.dtText;
             this.fizINN.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.fizINN.ucDoubleValue = double.MinValue;
             this.fizINN.ucImageView = false;
@@ -510,7 +510,7 @@ namespace aldeLia
             this.fizSNILS.ucChanged = false;
             this.fizSNILS.ucCheckOK = true;
             this.fizSNILS.ucClearButton = false;
-            this.fizSNILS.ucDataType = xmlControl.euDataType.String;
+            this.fizSNILS.ucDataType = xmlControl.euDataType.dtText;
             this.fizSNILS.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.fizSNILS.ucDoubleValue = double.MinValue;
             this.fizSNILS.ucImageView = false;
@@ -581,7 +581,7 @@ namespace aldeLia
             this.fizDocDate.ucChanged = false;
             this.fizDocDate.ucCheckOK = true;
             this.fizDocDate.ucClearButton = false;
-            this.fizDocDate.ucDataType = xmlControl.euDataType.DateNull;
+            this.fizDocDate.ucDataType = xmlControl.euDataType.dtDate;
             this.fizDocDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.fizDocDate.ucDoubleValue = double.MinValue;
             this.fizDocDate.ucImageView = false;
@@ -614,7 +614,7 @@ namespace aldeLia
             this.fizDocNum.ucChanged = false;
             this.fizDocNum.ucCheckOK = true;
             this.fizDocNum.ucClearButton = false;
-            this.fizDocNum.ucDataType = xmlControl.euDataType.String;
+            this.fizDocNum.ucDataType = xmlControl.euDataType.dtText;
             this.fizDocNum.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.fizDocNum.ucDoubleValue = double.MinValue;
             this.fizDocNum.ucImageView = false;
@@ -647,7 +647,7 @@ namespace aldeLia
             this.fizDocSeries.ucChanged = false;
             this.fizDocSeries.ucCheckOK = true;
             this.fizDocSeries.ucClearButton = false;
-            this.fizDocSeries.ucDataType = xmlControl.euDataType.String;
+            this.fizDocSeries.ucDataType = xmlControl.euDataType.dtText;
             this.fizDocSeries.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.fizDocSeries.ucDoubleValue = double.MinValue;
             this.fizDocSeries.ucImageView = false;
@@ -727,7 +727,7 @@ namespace aldeLia
             this.fizPatronymic.ucChanged = false;
             this.fizPatronymic.ucCheckOK = true;
             this.fizPatronymic.ucClearButton = false;
-            this.fizPatronymic.ucDataType = xmlControl.euDataType.String;
+            this.fizPatronymic.ucDataType = xmlControl.euDataType.dtText;
             this.fizPatronymic.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.fizPatronymic.ucDoubleValue = double.MinValue;
             this.fizPatronymic.ucImageView = false;
@@ -760,7 +760,7 @@ namespace aldeLia
             this.fizFirstName.ucChanged = false;
             this.fizFirstName.ucCheckOK = true;
             this.fizFirstName.ucClearButton = false;
-            this.fizFirstName.ucDataType = xmlControl.euDataType.String;
+            this.fizFirstName.ucDataType = xmlControl.euDataType.dtText;
             this.fizFirstName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.fizFirstName.ucDoubleValue = double.MinValue;
             this.fizFirstName.ucImageView = false;
@@ -793,7 +793,7 @@ namespace aldeLia
             this.fizLastName.ucChanged = false;
             this.fizLastName.ucCheckOK = true;
             this.fizLastName.ucClearButton = false;
-            this.fizLastName.ucDataType = xmlControl.euDataType.String;
+            this.fizLastName.ucDataType = xmlControl.euDataType.dtText;
             this.fizLastName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.fizLastName.ucDoubleValue = double.MinValue;
             this.fizLastName.ucImageView = false;
@@ -869,7 +869,7 @@ namespace aldeLia
             this.urOGRNDate.ucChanged = false;
             this.urOGRNDate.ucCheckOK = true;
             this.urOGRNDate.ucClearButton = false;
-            this.urOGRNDate.ucDataType = xmlControl.euDataType.DateNull;
+            this.urOGRNDate.ucDataType = xmlControl.euDataType.dtDate;
             this.urOGRNDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.urOGRNDate.ucDoubleValue = double.MinValue;
             this.urOGRNDate.ucImageView = false;
@@ -912,7 +912,7 @@ namespace aldeLia
             this.urEGRULDate.ucChanged = false;
             this.urEGRULDate.ucCheckOK = true;
             this.urEGRULDate.ucClearButton = false;
-            this.urEGRULDate.ucDataType = xmlControl.euDataType.DateNull;
+            this.urEGRULDate.ucDataType = xmlControl.euDataType.dtDate;
             this.urEGRULDate.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.urEGRULDate.ucDoubleValue = double.MinValue;
             this.urEGRULDate.ucImageView = false;
@@ -945,7 +945,7 @@ namespace aldeLia
             this.urEGRUL.ucChanged = false;
             this.urEGRUL.ucCheckOK = true;
             this.urEGRUL.ucClearButton = false;
-            this.urEGRUL.ucDataType = xmlControl.euDataType.String;
+            this.urEGRUL.ucDataType = xmlControl.euDataType.dtText;
             this.urEGRUL.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.urEGRUL.ucDoubleValue = double.MinValue;
             this.urEGRUL.ucImageView = false;
@@ -1021,7 +1021,7 @@ namespace aldeLia
             this.urOKPO.ucChanged = false;
             this.urOKPO.ucCheckOK = true;
             this.urOKPO.ucClearButton = false;
-            this.urOKPO.ucDataType = xmlControl.euDataType.String;
+            this.urOKPO.ucDataType = xmlControl.euDataType.dtText;
             this.urOKPO.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.urOKPO.ucDoubleValue = double.MinValue;
             this.urOKPO.ucImageView = false;
@@ -1054,7 +1054,7 @@ namespace aldeLia
             this.urOKOGU.ucChanged = false;
             this.urOKOGU.ucCheckOK = true;
             this.urOKOGU.ucClearButton = false;
-            this.urOKOGU.ucDataType = xmlControl.euDataType.String;
+            this.urOKOGU.ucDataType = xmlControl.euDataType.dtText;
             this.urOKOGU.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.urOKOGU.ucDoubleValue = double.MinValue;
             this.urOKOGU.ucImageView = false;
@@ -1087,7 +1087,7 @@ namespace aldeLia
             this.urINN.ucChanged = false;
             this.urINN.ucCheckOK = true;
             this.urINN.ucClearButton = false;
-            this.urINN.ucDataType = xmlControl.euDataType.String;
+            this.urINN.ucDataType = xmlControl.euDataType.dtText;
             this.urINN.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.urINN.ucDoubleValue = double.MinValue;
             this.urINN.ucImageView = false;
@@ -1120,7 +1120,7 @@ namespace aldeLia
             this.urCountry.ucChanged = false;
             this.urCountry.ucCheckOK = true;
             this.urCountry.ucClearButton = false;
-            this.urCountry.ucDataType = xmlControl.euDataType.String;
+            this.urCountry.ucDataType = xmlControl.euDataType.dtText;
             this.urCountry.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.urCountry.ucDoubleValue = double.MinValue;
             this.urCountry.ucImageView = false;
@@ -1154,7 +1154,7 @@ namespace aldeLia
             this.urContact.ucChanged = false;
             this.urContact.ucCheckOK = true;
             this.urContact.ucClearButton = false;
-            this.urContact.ucDataType = xmlControl.euDataType.String;
+            this.urContact.ucDataType = xmlControl.euDataType.dtText;
             this.urContact.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.urContact.ucDoubleValue = double.MinValue;
             this.urContact.ucImageView = false;
@@ -1199,7 +1199,7 @@ namespace aldeLia
             this.urFIO.ucChanged = false;
             this.urFIO.ucCheckOK = true;
             this.urFIO.ucClearButton = false;
-            this.urFIO.ucDataType = xmlControl.euDataType.String;
+            this.urFIO.ucDataType = xmlControl.euDataType.dtText;
             this.urFIO.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.urFIO.ucDoubleValue = double.MinValue;
             this.urFIO.ucImageView = false;
@@ -1232,7 +1232,7 @@ namespace aldeLia
             this.urDolgnost.ucChanged = false;
             this.urDolgnost.ucCheckOK = true;
             this.urDolgnost.ucClearButton = false;
-            this.urDolgnost.ucDataType = xmlControl.euDataType.String;
+            this.urDolgnost.ucDataType = xmlControl.euDataType.dtText;
             this.urDolgnost.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.urDolgnost.ucDoubleValue = double.MinValue;
             this.urDolgnost.ucImageView = false;
@@ -1290,7 +1290,7 @@ namespace aldeLia
             this.urTelefon.ucChanged = false;
             this.urTelefon.ucCheckOK = true;
             this.urTelefon.ucClearButton = false;
-            this.urTelefon.ucDataType = xmlControl.euDataType.String;
+            this.urTelefon.ucDataType = xmlControl.euDataType.dtText;
             this.urTelefon.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.urTelefon.ucDoubleValue = double.MinValue;
             this.urTelefon.ucImageView = false;
@@ -1323,7 +1323,7 @@ namespace aldeLia
             this.urEmail.ucChanged = false;
             this.urEmail.ucCheckOK = true;
             this.urEmail.ucClearButton = false;
-            this.urEmail.ucDataType = xmlControl.euDataType.String;
+            this.urEmail.ucDataType = xmlControl.euDataType.dtText;
             this.urEmail.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.urEmail.ucDoubleValue = double.MinValue;
             this.urEmail.ucImageView = false;
@@ -1365,7 +1365,7 @@ namespace aldeLia
             this.urOGRN.ucChanged = false;
             this.urOGRN.ucCheckOK = true;
             this.urOGRN.ucClearButton = false;
-            this.urOGRN.ucDataType = xmlControl.euDataType.String;
+            this.urOGRN.ucDataType = xmlControl.euDataType.dtText;
             this.urOGRN.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.urOGRN.ucDoubleValue = double.MinValue;
             this.urOGRN.ucImageView = false;
@@ -1398,7 +1398,7 @@ namespace aldeLia
             this.urShortName.ucChanged = false;
             this.urShortName.ucCheckOK = true;
             this.urShortName.ucClearButton = false;
-            this.urShortName.ucDataType = xmlControl.euDataType.String;
+            this.urShortName.ucDataType = xmlControl.euDataType.dtText;
             this.urShortName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.urShortName.ucDoubleValue = double.MinValue;
             this.urShortName.ucImageView = false;
@@ -1431,7 +1431,7 @@ namespace aldeLia
             this.urFullName.ucChanged = false;
             this.urFullName.ucCheckOK = true;
             this.urFullName.ucClearButton = false;
-            this.urFullName.ucDataType = xmlControl.euDataType.String;
+            this.urFullName.ucDataType = xmlControl.euDataType.dtText;
             this.urFullName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.urFullName.ucDoubleValue = double.MinValue;
             this.urFullName.ucImageView = false;

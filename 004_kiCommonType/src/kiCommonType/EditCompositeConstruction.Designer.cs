@@ -84,7 +84,7 @@ namespace kiCommonType
 			this.ucName.ucChanged = false;
 			this.ucName.ucCheckOK = true;
 			this.ucName.ucClearButton = false;
-			this.ucName.ucDataType = xmlControl.euDataType.String;
+			this.ucName.ucDataType = xmlControl.euDataType.dtText;
 			this.ucName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucName.ucDoubleValue = -1.7976931348623157E+308D;
 			this.ucName.ucImageView = false;
@@ -154,7 +154,7 @@ namespace kiCommonType
 			this.ucArea.ucChanged = false;
 			this.ucArea.ucCheckOK = true;
 			this.ucArea.ucClearButton = false;
-			this.ucArea.ucDataType = xmlControl.euDataType.Float;
+			this.ucArea.ucDataType = xmlControl.euDataType.dtDouble;
 			this.ucArea.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucArea.ucDoubleValue = -1.7976931348623157E+308D;
 			this.ucArea.ucImageView = false;
@@ -186,7 +186,7 @@ namespace kiCommonType
 			this.ucInaccuracy.ucChanged = false;
 			this.ucInaccuracy.ucCheckOK = true;
 			this.ucInaccuracy.ucClearButton = false;
-			this.ucInaccuracy.ucDataType = xmlControl.euDataType.Float;
+			this.ucInaccuracy.ucDataType = xmlControl.euDataType.dtDouble;
 			this.ucInaccuracy.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucInaccuracy.ucDoubleValue = -1.7976931348623157E+308D;
 			this.ucInaccuracy.ucImageView = false;

@@ -143,7 +143,7 @@ namespace kiCommonType
             this.ucNumOnPlan.ucChanged = false;
             this.ucNumOnPlan.ucCheckOK = true;
             this.ucNumOnPlan.ucClearButton = false;
-            this.ucNumOnPlan.ucDataType = xmlControl.euDataType.Text;
+            this.ucNumOnPlan.ucDataType = xmlControl.euDataType.dtText;
             this.ucNumOnPlan.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumOnPlan.ucDoubleValue = double.MinValue;
             this.ucNumOnPlan.ucImageView = false;
@@ -175,7 +175,7 @@ namespace kiCommonType
             this.ucNumStorey.ucChanged = false;
             this.ucNumStorey.ucCheckOK = true;
             this.ucNumStorey.ucClearButton = false;
-            this.ucNumStorey.ucDataType = xmlControl.euDataType.Text;
+            this.ucNumStorey.ucDataType = xmlControl.euDataType.dtText;
             this.ucNumStorey.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumStorey.ucDoubleValue = double.MinValue;
             this.ucNumStorey.ucImageView = false;

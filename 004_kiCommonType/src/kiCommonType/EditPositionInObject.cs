@@ -162,7 +162,7 @@ namespace kiCommonType
         private void ucGridFile_SprActionEvent(euActionType action)
         {
             // Удалить файл
-            if (action == euActionType.Delete)
+            if (action == euActionType.atDel)
             {
                 if (ucGridFile.Current != null)
                 {
@@ -179,7 +179,7 @@ namespace kiCommonType
             }
 
             // добавить файл
-            if (action == euActionType.Add)
+            if (action == euActionType.atAdd)
             {
                 EditFileScale fs = new EditFileScale();
                 fs.Init(string.Empty, string.Empty, true) ;
@@ -198,7 +198,7 @@ namespace kiCommonType
             }
 
             // редактировать файл
-            if (action == euActionType.Edit && ucGridFile.Current != null)
+            if (action == euActionType.atEdit && ucGridFile.Current != null)
             {
                 EditFileScale fs = new EditFileScale();
 
@@ -222,7 +222,7 @@ namespace kiCommonType
             }
 
             // посмотреть файл
-            if (action == euActionType.View)
+            if (action == euActionType.atView)
             {
                 if (ucGridFile.Current != null)
                 {

@@ -115,7 +115,7 @@ namespace kiCommonType
             this.ucUse.ucChanged = false;
             this.ucUse.ucCheckOK = true;
             this.ucUse.ucClearButton = false;
-            this.ucUse.ucDataType = xmlControl.euDataType.TextType;
+            this.ucUse.ucDataType = xmlControl.euDataType.dtText;
             this.ucUse.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucUse.ucDoubleValue = double.MinValue;
             this.ucUse.ucIntValue = int.MinValue;

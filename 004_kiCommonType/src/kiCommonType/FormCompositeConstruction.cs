@@ -309,7 +309,7 @@ namespace kiCommonType
             this.ucName.ucChanged = false;
             this.ucName.ucCheckOK = true;
             this.ucName.ucClearButton = false;
-            this.ucName.ucDataType = xmlControl.euDataType.dtString;
+            this.ucName.ucDataType = xmlControl.euDataType.dtText;
             this.ucName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucName.ucDoubleValue = double.MinValue;
             this.ucName.ucImageView = false;

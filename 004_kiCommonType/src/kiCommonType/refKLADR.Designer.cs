@@ -86,7 +86,7 @@ namespace kiCommonType
             this.tbNote.ucChanged = false;
             this.tbNote.ucCheckOK = true;
             this.tbNote.ucClearButton = false;
-            this.tbNote.ucDataType = xmlControl.euDataType.Text;
+            this.tbNote.ucDataType = xmlControl.euDataType.dtText;
             this.tbNote.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbNote.ucDoubleValue = double.MinValue;
             this.tbNote.ucImageView = false;
@@ -119,7 +119,7 @@ namespace kiCommonType
             this.tbOther.ucChanged = false;
             this.tbOther.ucCheckOK = true;
             this.tbOther.ucClearButton = false;
-            this.tbOther.ucDataType = xmlControl.euDataType.Text;
+            this.tbOther.ucDataType = xmlControl.euDataType.dtText;
             this.tbOther.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbOther.ucDoubleValue = double.MinValue;
             this.tbOther.ucImageView = false;
@@ -216,7 +216,7 @@ namespace kiCommonType
             this.tbIndex.ucChanged = false;
             this.tbIndex.ucCheckOK = true;
             this.tbIndex.ucClearButton = false;
-            this.tbIndex.ucDataType = xmlControl.euDataType.Text;
+            this.tbIndex.ucDataType = xmlControl.euDataType.dtText;
             this.tbIndex.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbIndex.ucDoubleValue = double.MinValue;
             this.tbIndex.ucImageView = false;
@@ -313,7 +313,7 @@ namespace kiCommonType
             this.tbSoviet.ucChanged = false;
             this.tbSoviet.ucCheckOK = true;
             this.tbSoviet.ucClearButton = false;
-            this.tbSoviet.ucDataType = xmlControl.euDataType.Text;
+            this.tbSoviet.ucDataType = xmlControl.euDataType.dtText;
             this.tbSoviet.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbSoviet.ucDoubleValue = double.MinValue;
             this.tbSoviet.ucImageView = false;
@@ -382,7 +382,7 @@ namespace kiCommonType
             this.tbUrbanDistrict.ucChanged = false;
             this.tbUrbanDistrict.ucCheckOK = true;
             this.tbUrbanDistrict.ucClearButton = false;
-            this.tbUrbanDistrict.ucDataType = xmlControl.euDataType.Text;
+            this.tbUrbanDistrict.ucDataType = xmlControl.euDataType.dtText;
             this.tbUrbanDistrict.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbUrbanDistrict.ucDoubleValue = double.MinValue;
             this.tbUrbanDistrict.ucImageView = false;
@@ -550,7 +550,7 @@ namespace kiCommonType
             this.tbKLADR.ucChanged = false;
             this.tbKLADR.ucCheckOK = true;
             this.tbKLADR.ucClearButton = false;
-            this.tbKLADR.ucDataType = xmlControl.euDataType.KLADR;
+            this.tbKLADR.ucDataType = xmlControl.euDataType.dtNumOnly;
             this.tbKLADR.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbKLADR.ucDoubleValue = double.MinValue;
             this.tbKLADR.ucImageView = false;
@@ -583,7 +583,7 @@ namespace kiCommonType
             this.tbOKATO.ucChanged = false;
             this.tbOKATO.ucCheckOK = true;
             this.tbOKATO.ucClearButton = false;
-            this.tbOKATO.ucDataType = xmlControl.euDataType.Text;
+            this.tbOKATO.ucDataType = xmlControl.euDataType.dtText;
             this.tbOKATO.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbOKATO.ucDoubleValue = double.MinValue;
             this.tbOKATO.ucImageView = false;

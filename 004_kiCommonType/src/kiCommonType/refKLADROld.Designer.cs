@@ -86,7 +86,7 @@ namespace kiCommonType
             this.tbNote.ucChanged = false;
             this.tbNote.ucCheckOK = true;
             this.tbNote.ucClearButton = false;
-            this.tbNote.ucDataType = xmlControl.euDataType.String;
+            this.tbNote.ucDataType = xmlControl.euDataType.dtText;
             this.tbNote.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbNote.ucDoubleValue = double.MinValue;
             this.tbNote.ucImageView = false;
@@ -119,7 +119,7 @@ namespace kiCommonType
             this.tbOther.ucChanged = false;
             this.tbOther.ucCheckOK = true;
             this.tbOther.ucClearButton = false;
-            this.tbOther.ucDataType = xmlControl.euDataType.String;
+            this.tbOther.ucDataType = xmlControl.euDataType.dtText;
             this.tbOther.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbOther.ucDoubleValue = double.MinValue;
             this.tbOther.ucImageView = false;
@@ -211,7 +211,7 @@ namespace kiCommonType
             this.tbIndex.ucChanged = false;
             this.tbIndex.ucCheckOK = true;
             this.tbIndex.ucClearButton = false;
-            this.tbIndex.ucDataType = xmlControl.euDataType.String;
+            this.tbIndex.ucDataType = xmlControl.euDataType.dtText;
             this.tbIndex.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbIndex.ucDoubleValue = double.MinValue;
             this.tbIndex.ucImageView = false;
@@ -310,7 +310,7 @@ namespace kiCommonType
             this.tbSoviet.ucChanged = false;
             this.tbSoviet.ucCheckOK = true;
             this.tbSoviet.ucClearButton = false;
-            this.tbSoviet.ucDataType = xmlControl.euDataType.String;
+            this.tbSoviet.ucDataType = xmlControl.euDataType.dtText;
             this.tbSoviet.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbSoviet.ucDoubleValue = double.MinValue;
             this.tbSoviet.ucImageView = false;
@@ -387,7 +387,7 @@ namespace kiCommonType
             this.tbUrbanDistrict.ucChanged = false;
             this.tbUrbanDistrict.ucCheckOK = true;
             this.tbUrbanDistrict.ucClearButton = false;
-            this.tbUrbanDistrict.ucDataType = xmlControl.euDataType.String;
+            this.tbUrbanDistrict.ucDataType = xmlControl.euDataType.dtText;
             this.tbUrbanDistrict.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.tbUrbanDistrict.ucDoubleValue = double.MinValue;
             this.tbUrbanDistrict.ucImageView = false;
