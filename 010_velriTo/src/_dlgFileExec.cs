@@ -312,7 +312,7 @@ namespace velriTo
             this.tbEnd.PromptChar = ' ';
             this.tbEnd.Size = new System.Drawing.Size(80, 20);
             this.tbEnd.TabIndex = 4;
-            this.tbEnd.ValidChange += new aldeLia.ValidChangeEventHandle(this.tbDate_ValidChange);
+            this.tbEnd.ValidChange += new kiCommonType.ValidChangeEventHandle(this.tbDate_ValidChange);
             this.tbEnd.TextChanged += new System.EventHandler(this.tbDate_TextChanged);
             // 
             // ucTextSpr1

@@ -314,7 +314,7 @@ namespace aldeLia
             this.kcFIZ.TitleColor = System.Drawing.SystemColors.ControlText;
             this.kcFIZ.TitleFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
             this.kcFIZ.TitleText = "Контактный адрес";
-            this.kcFIZ.DataChangedEvent += new kiCommonType.UserDataChangedEventHandler(this.kcFIZ_DataChangedEvent);
+            this.kcFIZ.DataChangedEvent += new UserDataChangedEventHandler(this.kcFIZ_DataChangedEvent);
             // 
             // groupBox3
             // 
@@ -836,7 +836,7 @@ namespace aldeLia
             this.kcUR.TitleColor = System.Drawing.SystemColors.ControlText;
             this.kcUR.TitleFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
             this.kcUR.TitleText = "Контактный адрес";
-            this.kcUR.DataChangedEvent += new kiCommonType.UserDataChangedEventHandler(this.kcFIZ_DataChangedEvent);
+            this.kcUR.DataChangedEvent += new UserDataChangedEventHandler(this.kcFIZ_DataChangedEvent);
             // 
             // groupBox4
             // 
