@@ -14,6 +14,11 @@ namespace alvaVel
         private Object      _tag;
         private Color       _color;
 
+        public recRecord(Int64 id, string[] value)
+            : this(id, value, null)
+        {
+        }
+
         /// <summary>
         /// Rows built without a colour are White.
         /// </summary>

@@ -11,6 +11,8 @@ namespace alvaVel
         private string _code;
         private string _value;
         private Object _object;
+        private string _parent;
+        private int _count;
 
         public recRecordCODE(string code, string value)
         {
@@ -24,6 +26,34 @@ namespace alvaVel
             _code       = code;
             _value      = value;
             _object     = obj;
+        }
+
+        /// <summary>
+        /// Entry of a tree: parent is the code of the group it belongs to.
+        /// </summary>
+        public recRecordCODE(Object obj, string code, string parent, string value)
+        {
+            _code       = code;
+            _parent     = parent;
+            _value      = value;
+            _object     = obj;
+        }
+
+        /// <summary>
+        /// True when the parent code, without its trailing zeros, is the given one.
+        /// </summary>
+        public bool CheckParent(string parent)
+        {
+            return _parent != null && _parent.TrimEnd('0') == parent;
+        }
+
+        /// <summary>
+        /// How often the code was met (recArrayCODE.AddCountByCode).
+        /// </summary>
+        public int Count
+        {
+            get { return _count; }
+            set { _count = value; }
         }
 
         public override string ToString()

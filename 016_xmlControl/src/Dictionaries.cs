@@ -894,4 +894,32 @@ namespace xmlControl
             Records.Add(new recRecordCODE("284048000000", "Номер кадастрового квартала"));
         }
     }
+    /// <summary>
+    /// Оспариваемые в суде характеристики сооружения: те же, что у здания
+    /// </summary>
+    public class dictCharaConstructioon : dictCharaBuild
+    {
+    }
+    /// <summary>
+    /// Оспариваемые в суде характеристики помещения: характеристики здания без тех, что
+    /// относятся к зданию в целом (место на участке, этажность, стены, год, номер участка)
+    /// </summary>
+    public class dictCharaFlat : dictCharaBuild
+    {
+        public dictCharaFlat()
+        {
+            Records.RemoveAll(r => "284016000000 284018000000 284019000000 284021000000 284039000000".Contains(r.Code));
+        }
+    }
+    /// <summary>
+    /// Оспариваемые в суде характеристики объекта незавершённого строительства: характеристики
+    /// здания без года ввода в эксплуатацию
+    /// </summary>
+    public class dictCharaUncomplited : dictCharaBuild
+    {
+        public dictCharaUncomplited()
+        {
+            Records.RemoveAll(r => r.Code == "284021000000");
+        }
+    }
 }

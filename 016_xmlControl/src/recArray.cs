@@ -20,6 +20,11 @@ namespace xmlControl
             this.NameDictionary = "Справочник";
         }
 
+        public void Add(long id, string[] value)
+        {
+            this.Records.Add(new recRecord(id, value));
+        }
+
         public void Add(long id, string[] value, object tag)
         {
             this.Records.Add(new recRecord(id, value, tag));

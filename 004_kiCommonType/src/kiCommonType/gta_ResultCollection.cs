@@ -141,6 +141,8 @@ namespace kiCommonType
   {
     #region TextChangedEvent
 
+    public delegate void gkoTextChangedEvent(gta_ResultCollection data);
+
     public event gkoTextChangedEvent TextChangedEvent;
 
     protected virtual void OnTextChangedEvent(gta_ResultCollection data)
