@@ -101,6 +101,21 @@ namespace alvaVel {
             }
         }
 
+        private bool _valOK = true;
+        public bool ucValOK {
+            get { return _valOK; }
+            set { _valOK = value; CheckData(); }
+        }
+
+        private string _hint = string.Empty;
+        public string ucHintValue {
+            get { return _hint; }
+            set {
+                _hint = value;
+                toolTip1.SetToolTip(lbText, _hint);
+            }
+        }
+
         public bool ucChanged {
             get { return _ucChanged; }
             set { _ucChanged = value; }
@@ -1341,6 +1356,11 @@ namespace alvaVel {
                 ret = false;
                 toolTip1.Show("Введенное значение уже существует", tbText, 3000);
             }
+            if (!ucValOK) {
+                lbText.ForeColor = tbText.ForeColor = System.Drawing.Color.Red;
+                ret = false;
+                toolTip1.Show("Введенное значение должно быть больше предыдущего", tbText, 3000);
+            }
             return ret;
         }
 
@@ -1484,10 +1504,18 @@ namespace alvaVel {
         private void tbText_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             OnTextKeyEnterEvent(sender, e);
+            if (e.KeyCode == System.Windows.Forms.Keys.Return)
+                OnTextEnterEvent(this, true, true);
         }
 
         public event gkoTextKeyEnterEvent TextKeyEnterEvent;
         public event gkoTextChangedEvent TextChangedEvent;
+        public event gkoTextChangedEvent TextEnterEvent;
+
+        protected virtual void OnTextEnterEvent(object sender, bool chahged, bool ok)
+        {
+            if (TextEnterEvent != null) TextEnterEvent(sender, chahged, ok);
+        }
 
         protected virtual void OnTextKeyEnterEvent(object sender, System.Windows.Forms.KeyEventArgs e)
         {
