@@ -196,4 +196,6 @@ namespace xmlControl
     public delegate void gkoTextChangedEvent(object sender, bool chahged, bool ok);
 
     public delegate void gkoCheckedEvent(bool ok, bool button);
+
+    public delegate void gkoFileAddEvent(object sender, string filename, string filepath);
 }
