@@ -1,4 +1,5 @@
 using xmlControl;
+using kiCommonType;
 
 namespace xmlType
 {

@@ -4,6 +4,7 @@ using System.Data;
 using System.Collections.Generic;
 using System.Xml;
 using xmlControl;
+using kiCommonType;
 
 namespace xmlType
 	{

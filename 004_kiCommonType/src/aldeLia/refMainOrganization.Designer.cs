@@ -50,7 +50,7 @@ namespace aldeLia
             this.panelAll = new System.Windows.Forms.Panel();
             this.tabControl1 = new System.Windows.Forms.TabControl();
             this.tbFIZ = new System.Windows.Forms.TabPage();
-            this.kcFIZ = new aldeLia.refKLADR();
+            this.kcFIZ = new kiCommonType.refKLADR();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
             this.fizDolgnost = new alvaVel.ucText();
             this.panel6 = new System.Windows.Forms.Panel();
@@ -71,7 +71,7 @@ namespace aldeLia
             this.fizFirstName = new alvaVel.ucText();
             this.fizLastName = new alvaVel.ucText();
             this.tbUR = new System.Windows.Forms.TabPage();
-            this.kcUR = new aldeLia.refKLADR();
+            this.kcUR = new kiCommonType.refKLADR();
             this.groupBox4 = new System.Windows.Forms.GroupBox();
             this.urOGRNDate = new alvaVel.ucText();
             this.panel9 = new System.Windows.Forms.Panel();

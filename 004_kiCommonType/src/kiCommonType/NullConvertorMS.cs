@@ -32,6 +32,10 @@ namespace kiCommonType
         {
             return o == null || o == DBNull.Value ? Int32.MinValue : Convert.ToInt32(o);
         }
+        public static int DBToInt(object o, int def)
+        {
+            return o == null || o == DBNull.Value ? def : Convert.ToInt32(o);
+        }
         public static long DBToInt64(object o)
         {
             return o == null || o == DBNull.Value ? Int64.MinValue : Convert.ToInt64(o);
