@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml;
-using DevAge.Windows.Forms;
 using alvaVel.ProgressBarForm;
 using alvaVel.PrintToPageForm;
 using alvaVel.PropertyForm;

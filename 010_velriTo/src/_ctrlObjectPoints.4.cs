@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
-using DevAge.Windows.Forms;
 
 using kiCommonType;
 using allCommonTypeObmen;

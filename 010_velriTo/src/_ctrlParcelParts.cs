@@ -6,7 +6,6 @@ using kiCommonType;
 using alvaVel;
 using kiSetup;
 using SourceGrid.Cells.Controllers;
-using SourceGrid.Cells.Virtual;
 using SourceGrid.Cells;
 using SourceGrid.Cells.Editors;
 

@@ -6,8 +6,6 @@ using SourceGrid;
 using SourceGrid.Cells;
 using SourceGrid.Cells.Controllers;
 using SourceGrid.Cells.Editors;
-using SourceGrid.Cells.Modifiers;
-using SourceGrid.Cells.Renderers;
 using SourceGrid.Cells.Views;
 using kiCommonType;
 using clsRegister;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using DevAge.Drawing;
-using DevAge.Windows.Forms;
 using SourceGrid;
 
 namespace kiCommonType
