@@ -362,4 +362,49 @@ namespace alvaVel
             FillData(dictionary, currentid, captions, names, true);
         }
     }
+
+    /// <summary>
+    /// Modal dialog for picking one record of a recArray; after OK the caller reads Current.
+    /// ucFilter, hidden until the caller shows it, narrows the list to rows holding its text.
+    /// </summary>
+    public class frmSprGrid : Form
+    {
+        private ucTextGrid ucSpr;
+        public ucText ucFilter;
+        private recArray _dictionary;
+
+        public recRecord Current
+        {
+            get { return ucSpr.Current; }
+        }
+
+        public frmSprGrid()
+        {
+            ucSpr = new ucTextGrid();
+            ucFilter = new ucText();
+            SuspendLayout();
+            ucSpr.Dock = DockStyle.Fill;
+            ucSpr.ucViewMenu = false;
+            ucSpr.ucDblClickSelect = true;
+            ucFilter.Dock = DockStyle.Top;
+            ucFilter.ucTextLabel = "Фильтр";
+            ucFilter.ucNullable = true;
+            ucFilter.Visible = false;
+            ucFilter.TextChangedEvent += delegate { ucSpr.FillDataFilter(_dictionary, ucSpr.Current, ucFilter.ucTextValue); };
+            ClientSize = new Size(421, 459);
+            Controls.Add(ucSpr);
+            Controls.Add(ucFilter);
+            FormBorderStyle = FormBorderStyle.SizableToolWindow;
+            StartPosition = FormStartPosition.CenterScreen;
+            Load += delegate { ucSpr.SetSelection(); };
+            ResumeLayout(false);
+        }
+
+        public void InitData(recArray dictionary, long id, string[] captions, string[] names)
+        {
+            _dictionary = dictionary;
+            ucSpr.FillData(dictionary, id, captions, names);
+            Text = dictionary.NameDictionary;
+        }
+    }
 }
