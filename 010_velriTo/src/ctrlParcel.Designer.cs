@@ -28,7 +28,7 @@ namespace velriTo
             this.gbCmnInfo = new System.Windows.Forms.GroupBox();
             this.ucReallocation = new alvaVel.ucTextSpr();
             this.ucDopObr = new alvaVel.ucText();
-            this.ucNote = new alvaVel.ucTextMemoSpr();
+            this.ucNote = new alvaVel.ucTextMemo();
             this.ucDopName = new alvaVel.ucText();
             this.panel2 = new System.Windows.Forms.Panel();
             this.ucAddr = new alvaVel.ucTextSprCODE();
@@ -1792,7 +1792,7 @@ namespace velriTo
         private alvaVel.ucTextSprCODE ucPermisDoc;
         private alvaVel.ucTextSprCODE ucAddr;
         private alvaVel.ucTextSprCODE ucCodePermis;
-        private alvaVel.ucTextMemoSpr ucNote;
+        private alvaVel.ucTextMemo ucNote;
         private System.Windows.Forms.Panel panel8;
         private System.Windows.Forms.Panel panel9;
         private alvaVel.ucTextSprCODE ucFormula;

@@ -33,7 +33,7 @@ namespace XMLRequest
             this.ucCode_KLADR = new alvaVel.ucText();
             this.ucCode_OKATO = new alvaVel.ucText();
             this.panel4 = new System.Windows.Forms.Panel();
-            this.ucRegion = new alvaVel.ucTextKLADR();
+            this.ucRegion = new alvaVel.ucTextSprCODE();
             this.panel2 = new System.Windows.Forms.Panel();
             this.ucRecipientName = new alvaVel.ucText();
             this.ucRecipientType = new alvaVel.ucText();
@@ -179,7 +179,7 @@ namespace XMLRequest
             this.ucRegion.ucToolTipClear = "Очистить значение";
             this.ucRegion.ucToolTipSelect = "Выбор";
             this.ucRegion.ucWidthLabel = 160;
-            this.ucRegion.TextSprCODEChangedEvent += new alvaVel.ucTextKLADR.gkoTextSprCODEChangedEvent(this.ucRegion_TextSprCODEChangedEvent);
+            this.ucRegion.TextSprCODEChangedEvent += new alvaVel.ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucRegion_TextSprCODEChangedEvent);
             this.ucRegion.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucRegion_TextSprClearEvent);
             // 
             // panel2
@@ -540,7 +540,7 @@ namespace XMLRequest
         private ucListDeclarant ucListDeclarant1;
         private ucListAppliedDocument ucListAppliedDocument1;
         private System.Windows.Forms.GroupBox groupBox4;
-        private alvaVel.ucTextKLADR ucRegion;
+        private alvaVel.ucTextSprCODE ucRegion;
         private System.Windows.Forms.Panel panel3;
         private alvaVel.ucText ucCode_KLADR;
         private alvaVel.ucText ucCode_OKATO;
