@@ -12,8 +12,11 @@ namespace kiCommonType
             Row = row;
             Tag = tag;
             Action = action;
+            Col = -1;
         }
         public int Row { get; private set; }
+        /// <summary>Колонка ячейки (щелчок по изображению)</summary>
+        public int Col { get; set; }
         public object Tag { get; private set; }
         public ZUDPropActions Action { get; private set; }
     }

@@ -12,5 +12,6 @@ namespace aldeLia.Properties
         internal static Bitmap Delete { get { return new Bitmap(16, 16); } }
         internal static Bitmap Refresh { get { return new Bitmap(16, 16); } }
         internal static Bitmap Down { get { return new Bitmap(16, 16); } }
+        internal static Bitmap Up { get { return new Bitmap(16, 16); } }
     }
 }
