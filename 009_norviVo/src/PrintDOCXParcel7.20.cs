@@ -2,7 +2,7 @@ using kiCommonType;
 using System;
 using System.Windows.Forms;
 using System.IO;
-using DocX;
+using Novacode;
 
 namespace norviVo
 {

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using kiCommonType;
 using Novacode;
+using BorderStyle = Novacode.BorderStyle;
 using System.IO;
 
 namespace norviVo

@@ -1,4 +1,4 @@
-using DocX;
+using Novacode;
 using alvaVel;
 using garveRo;
 using System.IO;

@@ -4,8 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Drawing;
 
-using Xceed.Words.NET;
-using Xceed.Document.NET;
+using Novacode;
 using Microsoft.VisualBasic;
 
 using kiConstPrint;

@@ -4,6 +4,7 @@ using System.Xml.Serialization;
 using System.Drawing;
 using System.Windows.Forms;
 using Novacode;
+using BorderStyle = Novacode.BorderStyle;
 
 namespace norviVo
 {

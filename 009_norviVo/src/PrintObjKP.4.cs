@@ -4,6 +4,7 @@ using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using Novacode;
+using BorderStyle = Novacode.BorderStyle;
 
 using kiCommonType;
 using garveRo;

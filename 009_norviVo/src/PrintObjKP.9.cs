@@ -5,7 +5,6 @@ using kiCommonFunc;
 using kiCommonType;
 
 
-using TableStyle = Novacode.TableStyle;
 using Table = Novacode.Table;
 
 namespace norviVo

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using Microsoft.Win32;
-using DocX_;
+using Novacode;
 using Novacode;
 using kiCommonType;
 using alvaVel;

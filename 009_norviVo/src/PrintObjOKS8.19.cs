@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using kiCommonType;
 using Novacode;
+using BorderStyle = Novacode.BorderStyle;
 using System.Linq;
 using System.Drawing;
 

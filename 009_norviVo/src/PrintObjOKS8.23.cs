@@ -3,6 +3,7 @@ using System.Linq;
 using System.Drawing;
 using System.Data.OleDb;
 using Novacode;
+using BorderStyle = Novacode.BorderStyle;
 using System.Windows.Forms;
 namespace norviVo
 {

@@ -2,6 +2,7 @@ using System.Linq;
 using System.Drawing;
 using System.Data.SqlClient;
 using Novacode;
+using BorderStyle = Novacode.BorderStyle;
 using System.Windows.Forms;
 
 

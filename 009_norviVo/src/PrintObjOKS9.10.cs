@@ -2,6 +2,7 @@ using System.Linq;
 using System.Xml.Linq;
 using System.Windows.Forms;
 using Novacode;
+using BorderStyle = Novacode.BorderStyle;
 using System.Drawing;
 using kiCommonType;
 

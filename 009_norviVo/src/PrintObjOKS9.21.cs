@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Novacode;
+using BorderStyle = Novacode.BorderStyle;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data.SqlTypes;

@@ -9,6 +9,8 @@ using euControl;
 using alvaVel;
 using welsaNia;
 using Novacode;
+using BorderStyle = Novacode.BorderStyle;
+using Orientation = Novacode.Orientation;
 using lkControl;
 using soltaRix;
 
