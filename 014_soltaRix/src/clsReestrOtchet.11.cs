@@ -8,6 +8,8 @@ using System.IO;
 using alvaVel;
 using welsaNia;
 using Novacode;
+using BorderStyle = Novacode.BorderStyle;
+using Orientation = Novacode.Orientation;
 using soltaRix;
 
 
