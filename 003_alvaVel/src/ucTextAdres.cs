@@ -51,6 +51,14 @@ namespace alvaVel
             ucAdrSB.ucTextValue = SB.GetRecById(sb).Value[1] as string;
         }
 
+        /// <summary>
+        /// Region only: district and region, home and building left empty.
+        /// </summary>
+        public void InitData(long fo, long sb)
+        {
+            InitData(fo, sb, string.Empty, string.Empty);
+        }
+
         private void ucAdrFO_TextSprChangedEvent(object sender, long id, string text)
         {
         }
