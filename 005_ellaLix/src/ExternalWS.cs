@@ -24,7 +24,7 @@ namespace ellaLix
 
         public ExternalWS()
         {
-            this.Url = "https://portal.rosreestr.ru:4433/cxf/External";
+            this.Url = System.Configuration.ConfigurationManager.AppSettings["portalurl"] ?? "https://portal.rosreestr.ru:4433/cxf/External";
         }
 
         public event createRequestCompletedEventHandler createRequestCompleted;

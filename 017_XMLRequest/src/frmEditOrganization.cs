@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using xmlTools;
 using xmlType;
 using xmlControl;
 

@@ -134,7 +134,7 @@ namespace XMLRequest
                                                 // Sending reads the zip written above. It only works
                                                 // when ziped was true, and every menu handler passes
                                                 // true.
-                                                if (portal.SendData(Request, catalogpath + @"\req_" + Request.Title.REQGUID + ".zip", sc, wt, 10, ref errormessage, ref ResultRequest))
+                                                if (portal.SendData(Request, catalogpath + @"\req_" + Request.Title.REQGUID + ".zip", sc, wt, 10, out errormessage, out ResultRequest))
                                                 {
 
                                                     // SendData returning true means the call went
@@ -145,7 +145,7 @@ namespace XMLRequest
                                                     {
                                                         wt.ShowText("Получение ответа", 2, 2);
                                                         string coderequest = string.Empty;
-                                                        portal.GetData(false, wt, 1, ref coderequest);
+                                                        portal.GetData(false, wt, 1, out coderequest);
                                                         wt.HideText();
                                                         System.Windows.Forms.MessageBox.Show("Отправка пакета данных успешно завершена");
                                                     }
@@ -244,13 +244,13 @@ namespace XMLRequest
                     wt.ShowText("Отправка пакета", 2, 1);
                     string errormessage = string.Empty;
                     bool ResultRequest = false;
-                    if (portal.SendData(Request, ofd.FileName, sc, wt, 10, ref errormessage, ref ResultRequest))
+                    if (portal.SendData(Request, ofd.FileName, sc, wt, 10, out errormessage, out ResultRequest))
                     {
                         if (ResultRequest)
                         {
                             wt.ShowText("Получение ответа", 2, 2);
                             string coderequest = string.Empty;
-                            portal.GetData(false, wt, 1, ref coderequest);
+                            portal.GetData(false, wt, 1, out coderequest);
                             wt.HideText();
                             System.Windows.Forms.MessageBox.Show("Отправка пакета данных успешно завершена");
                         }
@@ -280,7 +280,7 @@ namespace XMLRequest
 
             CryptoPro.clsSigner sc = new CryptoPro.clsSigner("0000-0000-0000-0000");
             sc.AddSigner();
-            PortalService.ExternalWS es = new PortalService.ExternalWS();
+            ellaLix.ExternalWS es = new ellaLix.ExternalWS();
             // The client certificate from the signer is attached to every request made through
             // this proxy.
             es.PreAuthenticate = true;
@@ -289,17 +289,17 @@ namespace XMLRequest
             // minutes per call.
             es.Timeout = 5 * 60 * 1000;
             alvaVel.frmWait wt = new alvaVel.frmWait(); wt.ShowText("Получение ответа", 2, 2);
-            PortalService.getEventsIn ein = new PortalService.getEventsIn();
-            PortalService.getEventsOut eout = es.getEvents(ein);
+            ellaLix.getEventsIn ein = new ellaLix.getEventsIn();
+            ellaLix.getEventsOut eout = es.getEvents(ein);
             if (eout.status.result)
             {
                 // Details are fetched with a separate service call for each event. An event whose
                 // details call fails is skipped silently.
-                foreach (PortalService.eventStruct ev in eout.events)
+                foreach (ellaLix.eventStruct ev in eout.events)
                 {
-                    PortalService.loadEventDetailsIn lin = new PortalService.loadEventDetailsIn();
+                    ellaLix.loadEventDetailsIn lin = new ellaLix.loadEventDetailsIn();
                     lin.eventID = ev.eventID;
-                    PortalService.loadEventDetailsOut lout = es.loadEventDetails(lin);
+                    ellaLix.loadEventDetailsOut lout = es.loadEventDetails(lin);
                     if (lout.status.result)
                     {
                         string ok = lout.detailsXML;

@@ -81,7 +81,7 @@ namespace XMLRequest
       {
         PortalRequest.clsPortalRequest mClass = new PortalRequest.clsPortalRequest();
         string msg = null;
-        bool resg = mClass.GetData(true, null, 10, ref msg);
+        bool resg = mClass.GetData(true, null, 10, out msg);
 
         // On failure the message is shown, and the list is still rebuilt from what is stored
         // locally.
@@ -103,7 +103,7 @@ namespace XMLRequest
       {
         PortalRequest.clsPortalRequest mClass = new PortalRequest.clsPortalRequest();
         string msg = null;
-        bool res = mClass.GetData(true, null, 1, ref msg);
+        bool res = mClass.GetData(true, null, 1, out msg);
 
 
           if (!res)
@@ -188,7 +188,7 @@ namespace XMLRequest
     {
       PortalRequest.clsPortalRequest mClass = new PortalRequest.clsPortalRequest();
       string msg = null;
-      bool res = mClass.GetData(curPortal, true, null, 1, ref msg);
+      bool res = mClass.GetData(curPortal, true, null, 1, out msg);
 
       if (!res)
         MessageBox.Show(msg);

@@ -353,9 +353,9 @@ namespace XMLRequest
             DateTime dt1 = DateTime.ParseExact("20.10.2016 08:10:00", "dd.MM.yyyy HH:mm:ss", null);
                 if (DateTime.Now > dt1)
             {
-                 ok = run.GetData(true, null, 10, ref MSG);
+                 ok = run.GetData(true, null, 10, out MSG);
             }
-            else ok = run.GetData(false, null, 10, ref MSG);
+            else ok = run.GetData(false, null, 10, out MSG);
             if (!ok)
             {
                 MessageBox.Show(MSG);

@@ -8,6 +8,11 @@ namespace xmlType
         inOriginal = 0,
         inElectron = 1,
         inCopy = 2,
-        inOriginalAndCopy = 3
+        inOriginalAndCopy = 3,
+        Original = 0,
+        eDocOriginal = 0,
+        eDocElectron = 1,
+        eDocCopy = 2,
+        eDocOriginalAndCopy = 3
     }
 }

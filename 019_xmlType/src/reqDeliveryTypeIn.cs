@@ -10,6 +10,8 @@ namespace xmlType
         inWebService = 3,
         inOKU = 4,
         inMFC = 5,
-        inPost = 6
+        inPost = 6,
+        IN_PUBLIC = 1,
+        InPerson = 4
     }
 }

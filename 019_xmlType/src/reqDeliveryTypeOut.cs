@@ -8,6 +8,8 @@ namespace xmlType
         outNone = 1,
         outOKU = 2,
         outMFC = 3,
-        outPost = 4
+        outPost = 4,
+        OUT_PUBLIC = 1,
+        ToEMail = 1
     }
 }

@@ -8,6 +8,8 @@ namespace xmlType
         dtAll = 1,
         dtPerson = 2,
         dtApplied = 3,
-        dtDeclarant = 4
+        dtDeclarant = 4,
+        All = 1,
+        rtContent = 5
     }
 }

@@ -7,6 +7,8 @@ namespace xmlType
         /// </summary>
         ftAll = -1,
         ftArxive = 0,
-        ftActual = 1
+        ftActual = 1,
+        OnlyArxive = 0,
+        OnlyActual = 1
     }
 }

@@ -8,6 +8,8 @@ namespace xmlType
     {
         outObject = 0,
         outFlat = 1,
-        outParentFlat = 2
+        outParentFlat = 2,
+        land = 3,
+        EZ_ZU = 4
     }
 }

@@ -11,11 +11,13 @@ using xmlType;
 using xmlControl;
 using alvaVel;
 using System.Xml;
-using PortalService;
+using ellaLix;
 using System.Threading;
 
 namespace PortalRequest
 {
+    using CryptoPro; // its clsSigner, clsCryptography and TypeCoder before ellaLix's
+
     /// <summary>
     /// Класс аутентификации пользователей
     /// </summary>
