@@ -59,7 +59,7 @@ namespace XMLRequest
     private void lstStrax_SprActionEvent(euActionType action)
     {
       // КОМАНДА - Редактировать
-      if (action == euActionType.Edit)
+      if (action == euActionType.atEdit)
       {
           if (lstStrax.Current != null)
           {
@@ -79,7 +79,7 @@ namespace XMLRequest
           }
       }
       // КОМАНДА - Добавить
-      if (action == euActionType.Add)
+      if (action == euActionType.atAdd)
       {
         frmEditAppliedDocument frmEdit = new frmEditAppliedDocument();
 
@@ -96,7 +96,7 @@ namespace XMLRequest
         }
       }
       // КОМАНДА - Удалить
-      if (action == euActionType.Del)
+      if (action == euActionType.atDel)
       {
         if (lstStrax.Current != null)
         {

@@ -3,6 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using xmlControl;
 using xmlType;
+using kiCommonType;
 using alvaVel;
 using System.IO;
 using System.Diagnostics;

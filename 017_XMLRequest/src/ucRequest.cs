@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using xmlControl;
 using alvaVel;
 using xmlType;
+using kiCommonType;
 using XMLRequest.Properties;
 using PortalRequest;
 
