@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using xmlType;
+using kiCommonType;
 
 namespace XMLRequest
 {

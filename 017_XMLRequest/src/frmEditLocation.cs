@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using xmlControl;
 using alvaVel;
 using xmlType;
+using kiCommonType;
 
 namespace XMLRequest
 {

@@ -649,7 +649,7 @@ namespace XMLRequest
             
             // kiCommonType reads through this static connection, so it must be assigned and opened
             // before GetList. Each call replaces it with a newly opened connection.
-            kiCommonType.MSSQLConnections.MSSQL_DATA = new System.Data.SqlClient.SqlConnection(xmlType.MSSQLConnections.ParamConnectionDATA);
+            kiCommonType.MSSQLConnections.MSSQL_DATA = new System.Data.SqlClient.SqlConnection(kiCommonType.MSSQLConnections.ParamConnectionDATA);
             kiCommonType.MSSQLConnections.MSSQL_DATA.Open();    
             
             kiCommonType.ALLFileInfoItem[] files = kiCommonType.ALLFileInfoItem.GetList(ftype);
@@ -1170,7 +1170,7 @@ namespace XMLRequest
         private void ImportDataA(kiCommonType.ALLFileType ftype)
         {
 
-            kiCommonType.MSSQLConnections.MSSQL_DATA = new System.Data.SqlClient.SqlConnection(xmlType.MSSQLConnections.ParamConnectionDATA);
+            kiCommonType.MSSQLConnections.MSSQL_DATA = new System.Data.SqlClient.SqlConnection(kiCommonType.MSSQLConnections.ParamConnectionDATA);
             kiCommonType.MSSQLConnections.MSSQL_DATA.Open();
 
             kiCommonType.ALLFileInfoItem[] files = kiCommonType.ALLFileInfoItem.GetList(ftype);

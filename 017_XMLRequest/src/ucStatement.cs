@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using xmlControl;
 using alvaVel;
 using xmlType;
+using kiCommonType;
 
 
 //

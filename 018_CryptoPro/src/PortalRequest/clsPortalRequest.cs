@@ -8,6 +8,7 @@ using System.IO.Compression;
 using System.Windows.Forms;
 using CryptoPro;
 using xmlType;
+using kiCommonType;
 using xmlControl;
 using alvaVel;
 using System.Xml;
