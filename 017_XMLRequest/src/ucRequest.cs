@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using xmlControl;
 using alvaVel;
 using xmlType;
+using kiCommonType;
 using XMLRequest.Properties;
 using PortalRequest;
 
@@ -353,9 +354,9 @@ namespace XMLRequest
             DateTime dt1 = DateTime.ParseExact("20.10.2016 08:10:00", "dd.MM.yyyy HH:mm:ss", null);
                 if (DateTime.Now > dt1)
             {
-                 ok = run.GetData(true, null, 10, ref MSG);
+                 ok = run.GetData(true, null, 10, out MSG);
             }
-            else ok = run.GetData(false, null, 10, ref MSG);
+            else ok = run.GetData(false, null, 10, out MSG);
             if (!ok)
             {
                 MessageBox.Show(MSG);
@@ -648,7 +649,7 @@ namespace XMLRequest
             
             // kiCommonType reads through this static connection, so it must be assigned and opened
             // before GetList. Each call replaces it with a newly opened connection.
-            kiCommonType.MSSQLConnections.MSSQL_DATA = new System.Data.SqlClient.SqlConnection(xmlType.MSSQLConnections.ParamConnectionDATA);
+            kiCommonType.MSSQLConnections.MSSQL_DATA = new System.Data.SqlClient.SqlConnection(kiCommonType.MSSQLConnections.ParamConnectionDATA);
             kiCommonType.MSSQLConnections.MSSQL_DATA.Open();    
             
             kiCommonType.ALLFileInfoItem[] files = kiCommonType.ALLFileInfoItem.GetList(ftype);
@@ -1169,7 +1170,7 @@ namespace XMLRequest
         private void ImportDataA(kiCommonType.ALLFileType ftype)
         {
 
-            kiCommonType.MSSQLConnections.MSSQL_DATA = new System.Data.SqlClient.SqlConnection(xmlType.MSSQLConnections.ParamConnectionDATA);
+            kiCommonType.MSSQLConnections.MSSQL_DATA = new System.Data.SqlClient.SqlConnection(kiCommonType.MSSQLConnections.ParamConnectionDATA);
             kiCommonType.MSSQLConnections.MSSQL_DATA.Open();
 
             kiCommonType.ALLFileInfoItem[] files = kiCommonType.ALLFileInfoItem.GetList(ftype);
