@@ -670,7 +670,7 @@ namespace xmlKP_v4
                 // point is appended to close the ring, the element is added to Node, and numbering
                 // restarts at 1 for the next contour. For example, points A, B, C(State) give
                 // SuNmb values 1, 2, 3 followed by A again.
-                if ((pnt.pntStatus & ALLPointInfoItem.PointStatusEnum.State) == ALLPointInfoItem.PointStatusEnum.State)
+                if ((pnt.pntStatus & geomPointStatus.mpsEnd) == geomPointStatus.mpsEnd)
                 {
                     if (xnFirst != null) xn.AppendChild(xnFirst);
                     xnFirst = null;
@@ -694,13 +694,13 @@ namespace xmlKP_v4
                 AddAttribute(Doc, xn1Segment, "Point1", i.ToString(), false);
                 // A segment that starts at a point flagged State closes the contour back to point
                 // 1. For example, in a three-point contour the borders are 1-2, 2-3 and 3-1.
-                if ((segment.BegStatus & ALLPointInfoItem.PointStatusEnum.State) == ALLPointInfoItem.PointStatusEnum.State)
+                if ((segment.BegStatus & geomPointStatus.mpsEnd) == geomPointStatus.mpsEnd)
                     AddAttribute(Doc, xn1Segment, "Point2", 1.ToString(), false);
                 else
                     AddAttribute(Doc, xn1Segment, "Point2", (i + 1).ToString(), false);
                 i++;
                 // After a closing segment, the next border starts a new contour at point 1.
-                if ((segment.BegStatus & ALLPointInfoItem.PointStatusEnum.State) == ALLPointInfoItem.PointStatusEnum.State)
+                if ((segment.BegStatus & geomPointStatus.mpsEnd) == geomPointStatus.mpsEnd)
                 {
                     j1++;
                     i = 1;

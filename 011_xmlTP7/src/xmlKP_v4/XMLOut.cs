@@ -376,7 +376,7 @@ namespace xmlKP_v4
             base.AddAttribute(newChild, node2, "xmlns:xsi", "http://www.w3.org/2001/XMLSchema-instance", false);
             base.AddAttribute(newChild, node2, "GUID", this.PackageGUIDString, false);
             base.AddAttribute(newChild, node2, "NameSoftware", "Личный кабинет КИЮ", false);
-            base.AddAttribute(newChild, node2, "VersionSoftware", clsVersion.strVersion, false);
+            base.AddAttribute(newChild, node2, "VersionSoftware", xmlMP.clsVersion.strVersion, false);
             XmlNode node3 = newChild.CreateElement("Title");
             XmlNode node4 = newChild.CreateElement("Clients");
             XmlNode child = null;
@@ -645,7 +645,7 @@ namespace xmlKP_v4
             }
             AllParamXML.SetConfigParam("frmRubricKPW", frm.Width.ToString());
             AllParamXML.SetConfigParam("frmRubricKPH", frm.Height.ToString());
-            objSUBJECT_MELLETO.AddNowStatistic((long)ki.Id, 0, 0, 1, 0, 0, 0L);
+            objSUBJECT_MELLETO.AddNowStatistic((long)ki.Id, 0, 0, 1, 0, 0, 0);
 
             // The map-plan and the application are built while the form is still alive, because
             // both read its selected documents. The form is disposed only after this.
@@ -754,7 +754,7 @@ namespace xmlKP_v4
             base.AddAttribute(newChild, node2, "xmlns:xsi", "http://www.w3.org/2001/XMLSchema-instance", false);
             base.AddAttribute(newChild, node2, "GUID", this.PackageGUIDString, false);
             base.AddAttribute(newChild, node2, "NameSoftware", "Личный кабинет КИЮ", false);
-            base.AddAttribute(newChild, node2, "VersionSoftware", clsVersion.strVersion, false);
+            base.AddAttribute(newChild, node2, "VersionSoftware", xmlMP.clsVersion.strVersion, false);
             XmlNode node3 = newChild.CreateElement("Title");
             XmlNode node4 = newChild.CreateElement("Docl3", "CodeDocument", "urn://x-artefacts-rosreestr-ru/commons/complex-types/document-info/3.1.1");
             node4.InnerText = "558221030000";
@@ -886,7 +886,7 @@ namespace xmlKP_v4
             base.AddAttribute(doc, newChild, "xmlns:xsi", "http://www.w3.org/2001/XMLSchema-instance", false);
             base.AddAttribute(doc, newChild, "GUID", this.PackageGUIDString, false);
             base.AddAttribute(doc, newChild, "NameSoftware", "Личный кабинет КИЮ", false);
-            base.AddAttribute(doc, newChild, "VersionSoftware", clsVersion.strVersion, false);
+            base.AddAttribute(doc, newChild, "VersionSoftware", xmlMP.clsVersion.strVersion, false);
             XmlNode node = doc.CreateElement("Title");
             XmlNode child = doc.CreateElement("Docl3", "CodeDocument", "urn://x-artefacts-rosreestr-ru/commons/complex-types/document-info/3.1.1");
             child.InnerText = "558221040000";

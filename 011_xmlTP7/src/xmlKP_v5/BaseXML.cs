@@ -776,7 +776,7 @@ namespace xmlKP_v5
                 // is cloned and appended so the ring ends where it began, then numbering restarts
                 // at 1 in a fresh SpatialElement. Example: points A,B,C with C flagged give units
                 // 1,2,3 and a copy of 1.
-                if ((pnt.pntStatus & ptStatusPoint.geomStart) == ptStatusPoint.geomStart)
+                if ((pnt.pntStatus & geomPointStatus.mpsEnd) == geomPointStatus.mpsEnd)
                 {
                     //Первая запись в таблице всегда относится к началу таблицы
                     XmlNode cln_first = vXSpatialElement.FirstChild.Clone();
@@ -806,7 +806,7 @@ namespace xmlKP_v5
                 // A segment whose start point carries geomStart is the closing edge of its
                 // contour, so Point2 wraps back to 1 instead of seg_num + 1. Example: a contour of
                 // 4 segments gives borders 1-2, 2-3, 3-4, 4-1.
-                if ((seg.BegStatus & ptStatusPoint.geomStart) == ptStatusPoint.geomStart)
+                if ((seg.BegStatus & geomPointStatus.mpsEnd) == geomPointStatus.mpsEnd)
                     AddAttribute(Doc, vXBorder, "Point2", 1.ToString(), false);
                 else
                     AddAttribute(Doc, vXBorder, "Point2", (seg_num + 1).ToString(), false);
@@ -815,7 +815,7 @@ namespace xmlKP_v5
                 // This check must run after Point2 is written: it moves the counters to the next
                 // contour, so the following segment gets Spatial one higher and starts again at
                 // Point1 = 1.
-                if ((seg.BegStatus & ptStatusPoint.geomStart) == ptStatusPoint.geomStart)
+                if ((seg.BegStatus & geomPointStatus.mpsEnd) == geomPointStatus.mpsEnd)
                 {
                     spat_num += 1;
                     seg_num = 1;

@@ -71,7 +71,7 @@ namespace xmlKP_v5
                     spa.AppendChild(su);
 
                     // замыкающая точка внешнего контура - повторяем первую точку и начинаем новый элемент
-                    if ((point.pntStatus & geomSegmentStatus.Close) == geomSegmentStatus.Close && contur.cnVidContour == geomContourVid.Outer)
+                    if ((point.pntStatus & geomPointStatus.Close) == geomPointStatus.Close && contur.cnVidContour == geomContourVid.Outer)
                     {
                         // Clone is required because an XmlNode can have only one parent; appending
                         // FirstChild itself would move it from the head of the ring to the tail
@@ -109,7 +109,7 @@ namespace xmlKP_v5
                     AddAttribute(Doc, border, "Point1", N_b.ToString());
                     // A closing segment joins back to point 1 rather than to the next number. For
                     // a ring of 4 segments the borders are 1-2, 2-3, 3-4 and 4-1.
-                    if ((seg.BegStatus & geomSegmentStatus.Close) == geomSegmentStatus.Close) AddAttribute(Doc, border, "Point2", 1.ToString());
+                    if ((seg.BegStatus & geomPointStatus.Close) == geomPointStatus.Close) AddAttribute(Doc, border, "Point2", 1.ToString());
                     else
                         AddAttribute(Doc, border, "Point2", (N_b + 1).ToString());
 
@@ -119,7 +119,7 @@ namespace xmlKP_v5
                     // Spatial index at each closing segment. The Borders element then refers to
                     // the same elements the SpatialElement list produced. If the two loops
                     // disagree, Border points at the wrong ring.
-                    if ((seg.BegStatus & geomSegmentStatus.Close) == geomSegmentStatus.Close && contur.cnVidContour == geomContourVid.Outer)
+                    if ((seg.BegStatus & geomPointStatus.Close) == geomPointStatus.Close && contur.cnVidContour == geomContourVid.Outer)
                     {
                         N_sp += 1;
                         N_b = 1;

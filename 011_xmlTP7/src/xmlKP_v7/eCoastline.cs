@@ -58,7 +58,7 @@ namespace xmlKP_v7
             XmlNode relationnode4 = Doc.CreateElement("iBND2", "contours_location", "urn://x-artefacts-rosreestr-ru/interact/interact-entry-boundaries/2.0.1");
             // eBoundContoursLocation fills relationnode4 before relationnode4 is attached to
             // newnode.
-            new eBoundContoursLocation(Doc, relationnode4, obj, changeXY);
+            new eBoundContoursLocationV1(Doc, relationnode4, obj, changeXY);
             newnode.AppendChild(relationnode4);
 
             parent.AppendChild(newnode);
@@ -100,7 +100,7 @@ namespace xmlKP_v7
 
             //contours_location
             XmlNode relationnode4 = Doc.CreateElement("iBND2", "contours_location", "urn://x-artefacts-rosreestr-ru/interact/interact-entry-boundaries/2.0.1");
-            new eBoundContoursLocationChange(Doc, relationnode4, obj, changeXY);
+            new eBoundContoursLocationChangeV1(Doc, relationnode4, obj, changeXY);
             newnode.AppendChild(relationnode4);
 
             parent.AppendChild(newnode);

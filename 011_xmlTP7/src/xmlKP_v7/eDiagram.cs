@@ -113,7 +113,7 @@ namespace xmlKP_v7
                 // Bit 1 of pntStatus marks the last point of a ring: the first point is copied to
                 // the end to close it, the element is emitted and a new one starts. Points after
                 // the last marked point are never added to the node.
-                if ((point.pntStatus & 1) == 1)
+                if (((int)point.pntStatus & 1) == 1)
                 {
                     XmlNode clone = SpatialElement.FirstChild.Clone();
                     SpatialElement.AppendChild(clone);
@@ -137,14 +137,14 @@ namespace xmlKP_v7
 
                 // A segment whose BegStatus bit 1 is set closes the ring, so its second end is
                 // point 1, e.g. 4 segments in a square give 1-2, 2-3, 3-4, 4-1.
-                if ((segment.BegStatus & 1) == 1)
+                if (((int)segment.BegStatus & 1) == 1)
                     AddAttribute(Doc, Border, "Point2", 1.ToString(), false);
                 else
                     AddAttribute(Doc, Border, "Point2", (k1 + 1).ToString(), false);
 
                 k1++;
                 // After the closing segment the ring index moves on and point numbering restarts.
-                if ((segment.BegStatus & 1) == 1)
+                if (((int)segment.BegStatus & 1) == 1)
                 {
                     k2++;
                     k1 = 1;
@@ -226,7 +226,7 @@ namespace xmlKP_v7
                     // Only unclosed external contours are split by the ring-end flag, with the
                     // first point repeated to close each ring; closed contours are emitted whole
                     // after their points.
-                    if ((point.pntStatus & 1) == 1 && cn.cnVidContour == geomContourVid.externalUnclosed)
+                    if (((int)point.pntStatus & 1) == 1 && cn.cnVidContour == geomContourVid.externalUnclosed)
                     {
                         XmlNode clone = SpatialElement.FirstChild.Clone();
                         SpatialElement.AppendChild(clone);
@@ -257,7 +257,7 @@ namespace xmlKP_v7
                     AddAttribute(Doc, Border, "Spatial", k2.ToString(), false);
                     AddAttribute(Doc, Border, "Point1", k1.ToString(), false);
 
-                    if ((segment.BegStatus & 1) == 1)
+                    if (((int)segment.BegStatus & 1) == 1)
                         AddAttribute(Doc, Border, "Point2", 1.ToString(), false);
                     else
                         AddAttribute(Doc, Border, "Point2", (k1 + 1).ToString(), false);
@@ -265,7 +265,7 @@ namespace xmlKP_v7
                     k1++;
                     // Within an unclosed contour each closing segment starts a new ring; a closed
                     // contour keeps one ring and is advanced after its segments.
-                    if ((segment.BegStatus & 1) == 1 && cn.cnVidContour == geomContourVid.externalUnclosed)
+                    if (((int)segment.BegStatus & 1) == 1 && cn.cnVidContour == geomContourVid.externalUnclosed)
                     {
                         k2++;
                         k1 = 1;

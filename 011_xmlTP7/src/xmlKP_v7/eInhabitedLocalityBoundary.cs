@@ -49,7 +49,7 @@ namespace xmlKP_v7
 
             //contours_location
             XmlNode relationnode4 = Doc.CreateElement("iBND2", "contours_location", "urn://x-artefacts-rosreestr-ru/interact/interact-entry-boundaries/2.0.1");
-            new eBoundContoursLocation(Doc, relationnode4, obj, changeXY);
+            new eBoundContoursLocationV1(Doc, relationnode4, obj, changeXY);
             newnode.AppendChild(relationnode4);
 
             parent.AppendChild(newnode);
@@ -83,7 +83,7 @@ namespace xmlKP_v7
 
             //contours_location
             XmlNode relationnode4 = Doc.CreateElement("iBND2", "contours_location", "urn://x-artefacts-rosreestr-ru/interact/interact-entry-boundaries/2.0.1");
-            new eBoundContoursLocationChange(Doc, relationnode4, obj, changeXY);
+            new eBoundContoursLocationChangeV1(Doc, relationnode4, obj, changeXY);
             newnode.AppendChild(relationnode4);
 
             parent.AppendChild(newnode);

@@ -131,7 +131,7 @@ namespace xmlKP_v7
             #endregion
 
             XmlNode contours_location = Doc.CreateElement(prefix, "contours_location", "urn://x-artefacts-rosreestr-ru/interact/interact-entry-boundaries/2.0.1");
-            new eBoundContoursLocation(Doc, contours_location, obj, changeXY);
+            new eBoundContoursLocationV1(Doc, contours_location, obj, changeXY);
             land_reserve_establishment.AppendChild(contours_location);
 
             parent.AppendChild(land_reserve_establishment);
@@ -240,7 +240,7 @@ namespace xmlKP_v7
             #endregion
 
             XmlNode contours_location = Doc.CreateElement(prefix, "contours_location", "urn://x-artefacts-rosreestr-ru/interact/interact-entry-boundaries/2.0.1");
-            new eBoundContoursLocationChange(Doc, contours_location, obj, changeXY);
+            new eBoundContoursLocationChangeV1(Doc, contours_location, obj, changeXY);
             land_reserve_changing.AppendChild(contours_location);
 
             parent.AppendChild(land_reserve_changing);

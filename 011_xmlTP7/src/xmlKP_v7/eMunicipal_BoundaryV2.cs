@@ -38,7 +38,7 @@ namespace xmlKP_v7
             new eAddressCity1(Doc, location, obj);
             establishment.AppendChild(location);
             XmlNode contours_location = Doc.CreateElement("iMAP1", "contours_location", "urn://x-artefacts-rosreestr-ru/interact/interact-map-plan/2.0.1");
-            new eBoundContoursLocationV2(Doc, contours_location, obj, changeXY);
+            new eBoundContoursLocationV1(Doc, contours_location, obj, changeXY);
             establishment.AppendChild(contours_location);
 
             parent.AppendChild(establishment);
@@ -61,7 +61,7 @@ namespace xmlKP_v7
             new eAddressCity1(Doc, location, obj);
             changing.AppendChild(location);
             XmlNode contours_location = Doc.CreateElement("iMAP1", "contours_location", "urn://x-artefacts-rosreestr-ru/interact/interact-map-plan/2.0.1");
-            new eBoundContoursLocationChangeV2(Doc, contours_location, obj, changeXY);
+            new eBoundContoursLocationChangeV1(Doc, contours_location, obj, changeXY);
             changing.AppendChild(contours_location);
 
             parent.AppendChild(changing);

@@ -177,7 +177,7 @@ namespace xmlKP_v7
             #endregion
 
             XmlNode contours_location = Doc.CreateElement(prefix, "contours_location", "urn://x-artefacts-rosreestr-ru/interact/interact-entry-boundaries/2.0.1");
-            new eBoundContoursLocation(Doc, contours_location, obj, changeXY);
+            new eBoundContoursLocationV1(Doc, contours_location, obj, changeXY);
             public_easement_establishment.AppendChild(contours_location);
 
             parent.AppendChild(public_easement_establishment);
@@ -343,7 +343,7 @@ namespace xmlKP_v7
             #endregion
 
             XmlNode contours_location = Doc.CreateElement(prefix, "contours_location", "urn://x-artefacts-rosreestr-ru/interact/interact-entry-boundaries/2.0.1");
-            new eBoundContoursLocationChange(Doc, contours_location, obj, changeXY);
+            new eBoundContoursLocationChangeV1(Doc, contours_location, obj, changeXY);
             public_easement_changing.AppendChild(contours_location);
 
             parent.AppendChild(public_easement_changing);

@@ -79,7 +79,7 @@ namespace xmlKP_v7
                     forming_parcel.AppendChild(use);
 
                     XmlNode location = Doc.CreateElement("iBND2", "zu_contours_location", "urn://x-artefacts-rosreestr-ru/interact/interact-entry-boundaries/2.0.1");
-                    new eBoundContoursLocation(Doc, location, obj, changeXY);
+                    new eBoundContoursLocationV1(Doc, location, obj, changeXY);
                     forming_parcel.AppendChild(location);
 
                     // Extra planning data decides the common_use block; a null result or any
@@ -186,7 +186,7 @@ namespace xmlKP_v7
                     modify_parcel.AppendChild(use);
 
                     XmlNode location = Doc.CreateElement("iBND2", "zu_contours_location", "urn://x-artefacts-rosreestr-ru/interact/interact-entry-boundaries/2.0.1");
-                    new eBoundContoursLocation(Doc, location, obj, changeXY);
+                    new eBoundContoursLocationV1(Doc, location, obj, changeXY);
                     // Contours are still built for every object but left detached for
                     // EntryConstructionOnAreaUse, so that kind of entry carries no
                     // zu_contours_location.
@@ -425,7 +425,7 @@ namespace xmlKP_v7
             XmlNode contours_location = Doc.CreateElement("iBND2", "contours_location", "urn://x-artefacts-rosreestr-ru/interact/interact-entry-boundaries/2.0.1");
             // Contours are always written, after zone_parameter, as the last child of the changing
             // entry.
-            new eBoundContoursLocationChange(Doc, contours_location, obj, changeXY);
+            new eBoundContoursLocationChangeV1(Doc, contours_location, obj, changeXY);
             changing.AppendChild(contours_location);
 
             parent.AppendChild(changing);

@@ -262,7 +262,7 @@ namespace xmlKP_v7
 
             // eBoundContoursLocation fills the contours from the object. changeXY is passed
             // through unchanged.
-            new eBoundContoursLocation(Doc, contours_locationNode, obj, changeXY);
+            new eBoundContoursLocationV1(Doc, contours_locationNode, obj, changeXY);
 
             Establishment_BZNode.AppendChild(contours_locationNode);
 
@@ -483,7 +483,7 @@ namespace xmlKP_v7
 
             // The changing case uses eBoundContoursLocationChange rather than the establishment
             // contour builder.
-            new eBoundContoursLocationChange(Doc, contours_locationNode, obj, changeXY);
+            new eBoundContoursLocationChangeV1(Doc, contours_locationNode, obj, changeXY);
 
             Changing_BZNode.AppendChild(contours_locationNode);
             #endregion

@@ -996,7 +996,7 @@ namespace xmlTP
             // If the target dialog is cancelled, nothing is saved.
             if (et.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                dictMetod DM = new dictMetod();
+                xmlType.dictMetod DM = new xmlType.dictMetod();
                 MetodZU = DM.GetRecByValue(frm.MetodZU).Code;
 
                 GrafGeo = frm.SelectGrafGeo.FirstOrDefault() ?? string.Empty;

@@ -1356,7 +1356,7 @@ namespace xmlTP6
       et.Init(arrObj);
       if (et.ShowDialog() == DialogResult.OK)
       {
-        dictMetod dm = new dictMetod();
+        xmlType.dictMetod dm = new xmlType.dictMetod();
         
         // The form's method text is turned into its dictionary code before SaveGKU uses MetodZU.
         MetodZU = dm.GetRecByValue(frm.MetodZU).Code;

@@ -1305,7 +1305,7 @@ namespace xmlTP7
             if (fEditTarget.ShowDialog() == DialogResult.OK)
             {
 
-                dictMetod dcMetod = new dictMetod();
+                xmlType.dictMetod dcMetod = new xmlType.dictMetod();
                 MetodZU = dcMetod.GetRecByValue(frm.MetodZU).Code;
                 GrafGeo = frm.SelectGrafGeo;
                 GrafSxm = frm.SelectGrafSxm;

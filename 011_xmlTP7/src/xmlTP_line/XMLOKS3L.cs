@@ -1141,7 +1141,7 @@ namespace xmlTP_line
             // If the target dialog is cancelled, nothing is written and no check runs.
             if (et.ShowDialog() == DialogResult.OK)
             {
-                dictMetod dm = new dictMetod();
+                xmlType.dictMetod dm = new xmlType.dictMetod();
                 MetodZU = dm.GetRecByValue(frm.MetodZU).Code;
                 GrafGeo = frm.SelectGrafGeo.FirstOrDefault() ?? string.Empty;
                 GrafSxm = frm.SelectGrafSxm.FirstOrDefault() ?? string.Empty;
