@@ -4,7 +4,6 @@ using System.Linq;
 using System.Xml;
 using kiCommonType;
 using aldeLia;
-using xmlKPT;
 
 
 namespace xmlKPT2

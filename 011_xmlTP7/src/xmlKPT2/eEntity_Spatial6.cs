@@ -252,14 +252,14 @@ namespace xmlKPT2
       if (objpart != null)
       {
         List<aldeLia.geomPointItem> arrPC1 = new List<aldeLia.geomPointItem>();
-        aldeLia.geomPointItem[] arrP1 = aldeLia.geomPointItem.GetObjectPoints(objpart.Id, true);
-        if (arrP1.Length > 0)
+        aldeLia.geomPointItem[] arrP12 = aldeLia.geomPointItem.GetObjectPoints(objpart.Id, true);
+        if (arrP12.Length > 0)
         {
-          for (int l = 0; l < arrP1.Length; l++)
+          for (int l = 0; l < arrP12.Length; l++)
           {
             // Every point of the matching object has its status overwritten with pntEnd, whether
             // or not it is deleted. These point items are changed in place.
-            aldeLia.geomPointItem p = arrP1[l];
+            aldeLia.geomPointItem p = arrP12[l];
             aldeLia.geomPointItem fafter = null;
             p.pntStatus = lEntity.geomPointStatus.pntEnd;
             if (p.pntIsDel)
@@ -267,17 +267,17 @@ namespace xmlKPT2
               // fafter is the last non-deleted point before the deleted one.
               for (int k = 0; k < l; k++)
               {
-                if (!arrP1[k].pntIsDel)
-                  fafter = arrP1[k];
+                if (!arrP12[k].pntIsDel)
+                  fafter = arrP12[k];
               }
               // If there is no such point, the search continues from the deleted point to the end
               // and keeps the last non-deleted point found.
               if (fafter == null)
               {
-                for (int k = l; k < arrP1.Length; k++)
+                for (int k = l; k < arrP12.Length; k++)
                 {
-                  if (!arrP1[k].pntIsDel)
-                    fafter = arrP1[k];
+                  if (!arrP12[k].pntIsDel)
+                    fafter = arrP12[k];
                 }
               }
               if (fafter != null)
@@ -1247,27 +1247,27 @@ namespace xmlKPT2
       if (objpart != null)
       {
         List<aldeLia.geomPointItem> arrPC1 = new List<aldeLia.geomPointItem>();
-        aldeLia.geomPointItem[] arrP1 = aldeLia.geomPointItem.GetObjectPoints(objpart.Id, true);
-        if (arrP1.Length > 0)
+        aldeLia.geomPointItem[] arrP11 = aldeLia.geomPointItem.GetObjectPoints(objpart.Id, true);
+        if (arrP11.Length > 0)
         {
-          for (int l = 0; l < arrP1.Length; l++)
+          for (int l = 0; l < arrP11.Length; l++)
           {
-            aldeLia.geomPointItem p = arrP1[l];
+            aldeLia.geomPointItem p = arrP11[l];
             aldeLia.geomPointItem fafter = null;
             p.pntStatus = lEntity.geomPointStatus.pntEnd;
             if (p.pntIsDel)
             {
               for (int k = 0; k < l; k++)
               {
-                if (!arrP1[k].pntIsDel)
-                  fafter = arrP1[k];
+                if (!arrP11[k].pntIsDel)
+                  fafter = arrP11[k];
               }
               if (fafter == null)
               {
-                for (int k = l; k < arrP1.Length; k++)
+                for (int k = l; k < arrP11.Length; k++)
                 {
-                  if (!arrP1[k].pntIsDel)
-                    fafter = arrP1[k];
+                  if (!arrP11[k].pntIsDel)
+                    fafter = arrP11[k];
                 }
               }
               if (fafter != null)

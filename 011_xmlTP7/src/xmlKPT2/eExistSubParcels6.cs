@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using kiCommonType;
 using aldeLia;
-using xmlKPT;
 
 namespace xmlKPT2
 {
@@ -74,7 +73,7 @@ namespace xmlKPT2
                     {
                         if (cntr.Length > 1)
                         {
-                            new eContours6(Doc, spnode, cntr, povContur, GUID, changeXY, true);
+                            new eContours6(Doc, spnode, cntr, povContur, GUID, changeXY, true, part.Object);
                         }
                         else
                         {

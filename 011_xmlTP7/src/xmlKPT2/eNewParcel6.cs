@@ -4,7 +4,6 @@ namespace xmlKPT2
     using System.IO;
     using System.Xml;
     using kiCommonType;
-    using xmlKPT;
     using System.Collections.Generic;
 
     /// <summary>

@@ -4,7 +4,6 @@ namespace xmlKPT2
   using System.Linq;
   using System.Xml;
   using kiCommonType;
-  using xmlKPT;
 
   /// <summary>
   /// Builds the element named by Name around an ExistParcel for the plot being refined.

@@ -5,7 +5,6 @@ namespace xmlKPT2
   using kiCommonType;
   using aldeLia;
 
-  using xmlKPT;
 
   /// <summary>
   /// Emits the SubParcels block for one plot, sorting its parts against the parts of the plot with
@@ -299,7 +298,7 @@ namespace xmlKPT2
         foreach (geomPointItem p in points)
         {
           // One point lacking the Changeable flag is enough to treat the part as changed.
-          if ((p.pntStatus & pntStatuses.Changeable) != pntStatuses.Changeable)
+          if ((p.pntStatus & geomPointStatus.mpsExist) != geomPointStatus.mpsExist)
             Unchangeable = false;
         }
         if (Unchangeable)
@@ -486,7 +485,7 @@ namespace xmlKPT2
         countPoints = geomPointItem.GetObjectPartPoints(part.Id, true).Length;
         foreach (geomPointItem p in points)
         {
-          if ((p.pntStatus & pntStatuses.Changeable) != pntStatuses.Changeable)
+          if ((p.pntStatus & geomPointStatus.mpsExist) != geomPointStatus.mpsExist)
             Unchangeable = false;
         }
         if (Unchangeable)

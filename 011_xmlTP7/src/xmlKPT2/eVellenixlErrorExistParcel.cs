@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using kiCommonType;
 using aldeLia;
-using xmlKPT;
 using System.Xml;
 
 namespace xmlKPT2

@@ -1,7 +1,6 @@
 using System.Xml;
 using System.Collections.Generic;
 using kiCommonType;
-using xmlKPT;
 
 namespace xmlKPT2
 {

@@ -49,7 +49,7 @@ namespace xmlKP_v8
             Water.AppendChild(WaterObjName);
             NewCoastline.AppendChild(Water);
             XmlNode GeomContents = Doc.CreateElement("iBND2", "contours_location", "urn://x-artefacts-rosreestr-ru/interact/interact-entry-boundaries/2.0.1");
-            new eBoundContoursLocation(Doc, GeomContents, obj, changeXY);
+            new eBoundContoursLocationV1(Doc, GeomContents, obj, changeXY);
             NewCoastline.AppendChild(GeomContents);
             parent.AppendChild(NewCoastline);
         }
@@ -75,7 +75,7 @@ namespace xmlKP_v8
             Water.AppendChild(WaterName);
             Changing_Coastline.AppendChild(Water);
             XmlNode GeomContents = Doc.CreateElement("iBND2", "contours_location", "urn://x-artefacts-rosreestr-ru/interact/interact-entry-boundaries/2.0.1");
-            new eBoundContoursLocationChange(Doc, GeomContents, obj, changeXY);
+            new eBoundContoursLocationChangeV1(Doc, GeomContents, obj, changeXY);
             Changing_Coastline.AppendChild(GeomContents);
             parent.AppendChild(Changing_Coastline);
         }

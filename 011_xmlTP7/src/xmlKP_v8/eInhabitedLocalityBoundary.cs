@@ -44,7 +44,7 @@ namespace xmlKP_v8
             new eAddressCity(Doc, Location, obj);
             NewEstablishment.AppendChild(Location);
             XmlNode GeomContents = Doc.CreateElement("iBND2", "contours_location", "urn://x-artefacts-rosreestr-ru/interact/interact-entry-boundaries/2.0.1");
-            new eBoundContoursLocation(Doc, GeomContents, obj, changeXY);
+            new eBoundContoursLocationV1(Doc, GeomContents, obj, changeXY);
             NewEstablishment.AppendChild(GeomContents);
             parent.AppendChild(NewEstablishment);
         }
@@ -65,7 +65,7 @@ namespace xmlKP_v8
             new eAddressCity(Doc, Location, obj);
             ChangingBoundary.AppendChild(Location);
             XmlNode GeomContents = Doc.CreateElement("iBND2", "contours_location", "urn://x-artefacts-rosreestr-ru/interact/interact-entry-boundaries/2.0.1");
-            new eBoundContoursLocationChange(Doc, GeomContents, obj, changeXY);
+            new eBoundContoursLocationChangeV1(Doc, GeomContents, obj, changeXY);
             ChangingBoundary.AppendChild(GeomContents);
             parent.AppendChild(ChangingBoundary);
         }

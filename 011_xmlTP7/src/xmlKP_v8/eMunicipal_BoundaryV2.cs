@@ -58,7 +58,7 @@ namespace xmlKP_v8
             //Местоположение границ объекта кадастровых работ
             System.Xml.XmlNode contours_location = Doc.CreateElement("iMAP1", "contours_location", "urn://x-artefacts-rosreestr-ru/interact/interact-map-plan/2.0.1");
             // Establishment contours use eBoundContoursLocationV2.
-            eBoundContoursLocationV2 econt = new eBoundContoursLocationV2(Doc, contours_location, obj, changeXY);
+            eBoundContoursLocationV1 econt = new eBoundContoursLocationV1(Doc, contours_location, obj, changeXY);
             est_m_b.AppendChild(contours_location);
 
 
@@ -95,7 +95,7 @@ namespace xmlKP_v8
             //Местоположение характерных точек границы (части границы) объекта кадастровых работ
             System.Xml.XmlNode contours_location = Doc.CreateElement("iMAP1", "contours_location", "urn://x-artefacts-rosreestr-ru/interact/interact-map-plan/2.0.1");
             // Changing contours use eBoundContoursLocationChangeV2.
-            eBoundContoursLocationChangeV2 econt = new eBoundContoursLocationChangeV2(Doc, contours_location, obj, changeXY);
+            eBoundContoursLocationChangeV1 econt = new eBoundContoursLocationChangeV1(Doc, contours_location, obj, changeXY);
             chn_m_b.AppendChild(contours_location);
 
 

@@ -239,7 +239,7 @@ namespace xmlKP_v8
 
             XmlNode contours_location = Doc.CreateElement("iBND2", "contours_location", "urn://x-artefacts-rosreestr-ru/interact/interact-entry-boundaries/2.0.1");
             // Establishment contours use eBoundContoursLocation.
-            eBoundContoursLocation econt = new eBoundContoursLocation(Doc, contours_location, obj, changeXY);
+            eBoundContoursLocationV1 econt = new eBoundContoursLocationV1(Doc, contours_location, obj, changeXY);
             est_z_a_t.AppendChild(contours_location);
 
             parent.AppendChild(est_z_a_t);
@@ -438,7 +438,7 @@ namespace xmlKP_v8
             XmlNode contours_location = Doc.CreateElement("iBND2", "contours_location", "urn://x-artefacts-rosreestr-ru/interact/interact-entry-boundaries/2.0.1");
 
             //Местоположение характерных точек границы (части границы) объекта кадастровых работ
-            eBoundContoursLocationChange econt = new eBoundContoursLocationChange(Doc, contours_location, obj, changeXY);
+            eBoundContoursLocationChangeV1 econt = new eBoundContoursLocationChangeV1(Doc, contours_location, obj, changeXY);
             // Changing contours are filled by eBoundContoursLocationChange before being attached.
             chn_z_a_t.AppendChild(contours_location);
 

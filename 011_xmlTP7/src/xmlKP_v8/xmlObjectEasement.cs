@@ -414,7 +414,7 @@ namespace xmlKP_v8
             XmlNode contours_location = Doc.CreateElement("iBND2", "contours_location", "urn://x-artefacts-rosreestr-ru/interact/interact-entry-boundaries/2.0.1");
             // The contour builder fills contours_location itself. contours_location is appended
             // after the parameters because the append order sets the element order in the output.
-            eBoundContoursLocation contors_location = new eBoundContoursLocation(Doc, contours_location, obj, changeXY);
+            eBoundContoursLocationV1 contors_location = new eBoundContoursLocationV1(Doc, contours_location, obj, changeXY);
             establishment_public_easement.AppendChild(contours_location);
             parent.AppendChild(establishment_public_easement);
 
@@ -584,7 +584,7 @@ namespace xmlKP_v8
 
             XmlNode contours_location = Doc.CreateElement("iBND2", "contours_location", "urn://x-artefacts-rosreestr-ru/interact/interact-entry-boundaries/2.0.1");
             // Changes use the change variant of the contour builder, unlike new zones.
-            eBoundContoursLocationChange contors_location = new eBoundContoursLocationChange(Doc, contours_location, obj, changeXY);
+            eBoundContoursLocationChangeV1 contors_location = new eBoundContoursLocationChangeV1(Doc, contours_location, obj, changeXY);
             changing_public_easement.AppendChild(contours_location);
             parent.AppendChild(changing_public_easement);
 		}

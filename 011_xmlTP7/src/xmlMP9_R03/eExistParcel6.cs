@@ -363,8 +363,8 @@ namespace xmlMP9_R03
                             XmlNode Area2 = Doc.CreateElement("Area");
                             XmlNode Area3 = Doc.CreateElement("Area");
                             Area3.InnerText = child.zuAdjustSquareStr.Replace(',', '.');
-                            XmlNode Unit2 = Doc.CreateElement("Unit");
-                            Unit2.InnerText = "055";
+                            XmlNode Unit21 = Doc.CreateElement("Unit");
+                            Unit21.InnerText = "055";
                             XmlNode Inaccuracy3 = Doc.CreateElement("Inaccuracy");
                             Inaccuracy3.InnerText = child.zuErrorSquareStr.Replace(',', '.');
                             if (Inaccuracy3.InnerText == string.Empty)
@@ -374,7 +374,7 @@ namespace xmlMP9_R03
                             }
 
                             if (Area3.InnerText != String.Empty) Area2.AppendChild(Area3);
-                            Area2.AppendChild(Unit2);
+                            Area2.AppendChild(Unit21);
                             if (Inaccuracy3.InnerText != String.Empty) Area2.AppendChild(Inaccuracy3);
 
                             NewEntryParcel.AppendChild(VellenixlBlock1);

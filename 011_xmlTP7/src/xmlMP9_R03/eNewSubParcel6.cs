@@ -197,7 +197,7 @@ namespace xmlMP9_R03
                             string DocScale = objDoc.doScaleDoc;
                             if (DocScale == string.Empty || DocScale == null) DocScale = string.Empty;
 
-                            for (int j = 0; j < frmRub.SelectListDoc.Length; j++)
+                            for (int j = 0; j < frmRub.SelectListDoc.Count; j++)
                             {
                                 usListDocMulti sd = frmRub.SelectListDoc[j];
                                 if (sd.Doc != null)

@@ -240,7 +240,7 @@ namespace xmlMP9_R03
                             // Its code, page count and file link come from that selection entry.
                             // Several selected entries for the same document add several Document
                             // nodes.
-                            for (int js = 0; js < frmRub.SelectListDoc.Length; js++)
+                            for (int js = 0; js < frmRub.SelectListDoc.Count; js++)
                             {
                                 usListDocMulti sd = frmRub.SelectListDoc[js];
                                 if (sd.Doc != null)
@@ -368,7 +368,7 @@ namespace xmlMP9_R03
                             string DocScale = objDoc.doScaleDoc;
                             if (DocScale == string.Empty || DocScale == null) DocScale = string.Empty;
 
-                            for (int js = 0; js < frmRub.SelectListDoc.Length; js++)
+                            for (int js = 0; js < frmRub.SelectListDoc.Count; js++)
                             {
                                 usListDocMulti sd = frmRub.SelectListDoc[js];
                                 if (sd.Doc != null)

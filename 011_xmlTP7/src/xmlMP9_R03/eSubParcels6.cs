@@ -244,7 +244,7 @@ namespace xmlMP9_R03
                 // pnt.Length as long as the query returns the same result.
                 countAreaNew = geomPointItem.GetObjectPartPoints(objPart.Id, true).Length;
                 foreach (geomPointItem point in pnt)
-                    if (geomPointItem.pntStatuses.Used != (point.pntStatus & geomPointItem.pntStatuses.Used)) ExistOld = false;
+                    if (geomPointStatus.mpsExist != (point.pntStatus & geomPointStatus.mpsExist)) ExistOld = false;
                 if (ExistOld)
                 {
                     if (countAreaOld != countAreaNew) ExistOld = false;
@@ -390,7 +390,7 @@ namespace xmlMP9_R03
                 geomPointItem[] pnt = geomPointItem.GetObjectPartPoints(objPart.Id, true);
                 countAreaNew = geomPointItem.GetObjectPartPoints(objPart.Id, true).Length;
                 foreach (geomPointItem point in pnt)
-                    if (geomPointItem.pntStatuses.Used != (point.pntStatus & geomPointItem.pntStatuses.Used)) ExistOld = false;
+                    if (geomPointStatus.mpsExist != (point.pntStatus & geomPointStatus.mpsExist)) ExistOld = false;
                 if (ExistOld)
                 {
                     if (countAreaOld != countAreaNew) ExistOld = false;

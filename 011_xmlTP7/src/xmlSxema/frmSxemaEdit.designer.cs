@@ -105,7 +105,7 @@ namespace xmlSxema
             this.ucName.ucChanged = false;
             this.ucName.ucCheckOK = true;
             this.ucName.ucClearButton = false;
-            this.ucName.ucDataType = xmlControl.euDataType.dtChar;
+            this.ucName.ucDataType = xmlControl.euDataType.dtText;
             this.ucName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucName.ucDoubleValue = -1.7976931348623157E+308D;
             this.ucName.ucIntValue = -2147483648;
@@ -136,7 +136,7 @@ namespace xmlSxema
             this.ucNum.ucChanged = false;
             this.ucNum.ucCheckOK = true;
             this.ucNum.ucClearButton = false;
-            this.ucNum.ucDataType = xmlControl.euDataType.dtChar;
+            this.ucNum.ucDataType = xmlControl.euDataType.dtText;
             this.ucNum.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNum.ucDoubleValue = -1.7976931348623157E+308D;
             this.ucNum.ucIntValue = -2147483648;
@@ -188,7 +188,7 @@ namespace xmlSxema
             this.ucUse.ucChanged = false;
             this.ucUse.ucCheckOK = true;
             this.ucUse.ucClearButton = false;
-            this.ucUse.ucDataType = xmlControl.euDataType.dtChar;
+            this.ucUse.ucDataType = xmlControl.euDataType.dtText;
             this.ucUse.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucUse.ucDoubleValue = -1.7976931348623157E+308D;
             this.ucUse.ucIntValue = -2147483648;
