@@ -33,7 +33,7 @@ namespace XMLRequest
     private string[] items = new string[FieldCount];
 
     private Panel panel1;
-    private ucTextKLADR ucRegion;
+    private ucTextSprCODE ucRegion;
     private ucText[] ucFields;
     private Panel panel16;
     private Button btnSave;
@@ -55,8 +55,10 @@ namespace XMLRequest
       for (int i = 0; i < FieldCount; i++)
         items[i] = i < src.Length ? src[i] : string.Empty;
 
+      // The region field keeps the region's four fields (code, KLADR, name, type) as its code.
       reqLocationItem loc = new reqLocationItem(code ?? string.Empty);
-      ucRegion.KladrItem = loc.Region;
+      ucRegion.ucCODE = loc.Region.Code > 0 ? loc.Region.GetCode() : string.Empty;
+      ucRegion.ucTextValue = loc.Region.Code > 0 ? loc.Region.Name + " " + loc.Region.Type : string.Empty;
       for (int i = 0; i < Fields.Length; i++)
         ucFields[i].ucTextValue = items[Fields[i]];
 
@@ -68,7 +70,7 @@ namespace XMLRequest
     /// </summary>
     public string GetCodeLocation()
     {
-      string[] region = ucRegion.KladrItem.GetCode().Split('|');
+      string[] region = ucRegion.ucCODE.Split('|');
       for (int i = 0; i < 4; i++)
         items[i] = i < region.Length ? region[i] : string.Empty;
       for (int i = 0; i < Fields.Length; i++)
@@ -97,14 +99,15 @@ namespace XMLRequest
       CheckData();
     }
 
-    private void ucRegion_TextSprCODEChangedEvent(object sender, strLocationItem kladr)
+    private void ucRegion_TextSprCODEChangedEvent(object sender, string code, string text)
     {
       frmSprCODE frm = new frmSprCODE();
-      frm.InitData(MSSQLConnections.KLADR.FillRegionRec(), kladr.Code.ToString(), "Субъект", "docname");
+      frm.InitData(MSSQLConnections.KLADR.FillRegionRec(), code.Split('|')[0], "Субъект", "docname");
       if (frm.ShowDialog() == DialogResult.OK)
       {
         itKLADRItem item = frm.Current.Object as itKLADRItem;
-        ucRegion.KladrItem = new strLocationItem(item.Code, item.KLADR, item.Name, item.Short);
+        ucRegion.ucCODE = new strLocationItem(item.Code, item.KLADR, item.Name, item.Short).GetCode();
+        ucRegion.ucTextValue = item.Name + " " + item.Short;
         ucFields[0].ucTextValue = item.KLADR;
         ucFields[1].ucTextValue = item.OKATO;
         CheckData();
@@ -123,7 +126,7 @@ namespace XMLRequest
     private void InitializeComponent()
     {
       this.panel1 = new Panel();
-      this.ucRegion = new ucTextKLADR();
+      this.ucRegion = new ucTextSprCODE();
       this.panel16 = new Panel();
       this.btnSave = new Button();
       this.panel17 = new Panel();
@@ -167,7 +170,9 @@ namespace XMLRequest
       this.ucRegion.ucNullable = false;
       this.ucRegion.ucTextLabel = "Субъект РФ";
       this.ucRegion.ucWidthLabel = 180;
-      this.ucRegion.TextSprCODEChangedEvent += new ucTextKLADR.gkoTextSprCODEChangedEvent(this.ucRegion_TextSprCODEChangedEvent);
+      this.ucRegion.ucClearVisible = true;
+      this.ucRegion.TextChangedEvent += new gkoTextChangedEvent(this.uc_TextChangedEvent);
+      this.ucRegion.TextSprCODEChangedEvent += new ucTextSprCODE.gkoTextSprCODEChangedEvent(this.ucRegion_TextSprCODEChangedEvent);
       this.ucRegion.TextSprClearEvent += new gkoTextSprClearEvent(this.ucRegion_TextSprClearEvent);
       this.panel1.Controls.Add(this.ucRegion);
       // 
