@@ -48,7 +48,7 @@ namespace XMLRequest
             // Builds "region|KLADR|OKATO" from the three fields, e.g. region code 5 with KLADR
             // "123" and OKATO "456" gives "5|123|456". Empty fields keep their separators, as in
             // "5||". Save passes this string to TitleUpdate.
-            code = ucRegion.KladrItem.GetCode() + "|" + ucCode_KLADR.ucTextValue + "|" + ucCode_OKATO.ucTextValue;
+            code = (ucRegion.ucCODE != string.Empty ? ucRegion.ucCODE : new xmlControl.strLocationItem(true).GetCode()) + "|" + ucCode_KLADR.ucTextValue + "|" + ucCode_OKATO.ucTextValue;
             return code;
         }
 
@@ -81,14 +81,14 @@ namespace XMLRequest
             reqLocationItem loc = new reqLocationItem(request.Title.RecipientKLADR);
             if (loc != null)
             {
-                ucRegion.KladrItem = loc.Region;
+                ucRegion.ucCODE = loc.Region.Code > 0 ? loc.Region.GetCode() : string.Empty; ucRegion.ucTextValue = loc.Region.Name;
 
                 ucCode_KLADR.ucTextValue = loc.Code_KLADR;
                 ucCode_OKATO.ucTextValue = loc.Code_OKATO;
             }
             else
             {
-                ucRegion.KladrItem = new xmlControl.strLocationItem(true);
+                ucRegion.ucCODE = string.Empty; ucRegion.ucTextValue = string.Empty;
 
                 ucCode_KLADR.ucTextValue = String.Empty;
                 ucCode_OKATO.ucTextValue = String.Empty;
@@ -523,22 +523,22 @@ namespace XMLRequest
             CheckData();
         }
 
-        private void ucRegion_TextSprCODEChangedEvent(object sender, strLocationItem kladr)
+        private void ucRegion_TextSprCODEChangedEvent(object sender, string code, string text)
         {
             frmSprCODE frm = new frmSprCODE();
             // The region picker opens at the current region code.
-            frm.InitData(MSSQLConnections.KLADR.FillRegionRec(), kladr.Code.ToString(), "Субъект", "docname");
+            frm.InitData(MSSQLConnections.KLADR.FillRegionRec(), code.Split('|')[0], "Субъект", "docname");
 
             if (frm.ShowDialog() == DialogResult.OK)
             {
-                strLocationItem k = ucRegion.KladrItem;
+                string k = ucRegion.ucCODE.Split('|')[0];
                 // Picking the same region again leaves the codes untouched and skips revalidation.
-                if (k.Code.ToString() != frm.Current.Code)
+                if (k != frm.Current.Code)
                 {
                     itKLADRItem item = frm.Current.Object as itKLADRItem;
                     // The region, OKATO and KLADR fields are all taken from the same selected
                     // record, so they stay consistent.
-                    ucRegion.KladrItem = new strLocationItem(item.Code, item.KLADR, item.Name, item.Short);
+                    ucRegion.ucCODE = new strLocationItem(item.Code, item.KLADR, item.Name, item.Short).GetCode(); ucRegion.ucTextValue = item.Name;
                     ucCode_OKATO.ucTextValue = item.OKATO;
                     ucCode_KLADR.ucTextValue = item.KLADR;
 
