@@ -19,7 +19,7 @@ namespace Enterprise.Tests
                 Set(frm, "tbPassword", password);
                 // The wrong-password message box is closed as a user would close it.
                 var timer = new Timer { Interval = 300 };
-                timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f != frm) f.Close(); };
+                timer.Tick += (s, e) => { foreach (Form f in new System.Collections.ArrayList(Application.OpenForms)) if (f != frm) f.Close(); };
                 timer.Start();
                 typeof(frmLogin).GetMethod("btnOk_Click", BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(frm, new object[] { frm, EventArgs.Empty });
@@ -42,7 +42,7 @@ namespace Enterprise.Tests
             Assert.Null(MSSQLConnections.MSSQL_DATA);
 
             Assert.Equal(DialogResult.OK, Login("ADMIN", "admin"));
-            Assert.Equal("admin", MSSQLConnections.LoggedUser.Login);
+            Assert.Equal("Администратор", MSSQLConnections.LoggedUser.Name);
             Assert.Equal(ConnectionState.Open, MSSQLConnections.MSSQL_DATA.State);
         }
 
