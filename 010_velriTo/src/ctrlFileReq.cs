@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using kiCommonType;
 using alvaVel;
+using xmlControl;
 using System.IO;
 
 namespace velriTo
@@ -244,7 +245,7 @@ namespace velriTo
             }else if (curZUDFile.flType == ALLFileType.Schet)
             {
                 ucActKN.ucTextLabel = "Территория";
-                ucActKN.ucDataType = euDataType.Varchar;
+                ucActKN.ucDataType = euDataType.dtText;
                 ucActKN.ucNullable = true;
                 ucActKN.ucWidthLabel = 90;
                 ucActKN.Visible = true;

@@ -3,7 +3,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using kiCommonType;
-using euControl;
+using alvaVel;
+using xmlControl;
 
 namespace velriTo {
 	public partial class frmSelectSKP : Form {
@@ -53,7 +54,7 @@ namespace velriTo {
 			box.ucChanged = true;
 			box.ucCheckOK = true;
 			box.ucClearButton = false;
-			box.ucDataType = euDataType.Double;
+			box.ucDataType = euDataType.dtDouble;
 			box.ucDateValue = new DateTime(1901, 1, 1, 0, 0, 0, 0);
 			box.ucDoubleValue = 0D;
 			box.ucIntValue = 0;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
-using euControl;
+using alvaVel;
+using xmlControl;
 using System.IO;
 using System.Windows.Forms;
 using System.Diagnostics;
@@ -609,7 +610,7 @@ namespace soltaRix
             string err = string.Empty;
             filepath = string.Empty;
             frmEditAttribut2 f = new frmEditAttribut2();
-            f.InitData(euDataType.String, "", "Наименование", "", "Ссылка/Путь");
+            f.InitData(euDataType.dtText, "", "Наименование", "", "Ссылка/Путь");
             DialogResult result = f.ShowDialog();
             if (result == DialogResult.OK)
             {

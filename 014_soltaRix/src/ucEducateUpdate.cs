@@ -3,7 +3,8 @@ using System.Windows.Forms;
 using euLibNA15;
 using euLib;
 using euInterface;
-using euControl;
+using alvaVel;
+using xmlControl;
 
 namespace soltaRix
 {
@@ -68,7 +69,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.actEdit)
+            if (action == euActionType.atEdit)
             {
                 // Edit and lock need SetEnable(true). Delete below checks only that a row is
                 // selected.
@@ -104,7 +105,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euActionType.actDel)
+            if (action == euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using euChromo;
-using euControl;
+using xmlControl;
 
 
 namespace soltaRix
@@ -52,16 +52,16 @@ namespace soltaRix
             lstStrax.FillData(recs, currentId);
         }
 
-        private void lstStrax_SprActionEvent(euControl.euActionType action)
+        private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if (action == euActionType.Edit)
+            if (action == euActionType.atEdit)
             {
                 if (lstStrax.Current != null)
                 {
                 }
             }
 
-            if (action == euActionType.Add)
+            if (action == euActionType.atAdd)
             {
                 frmEditCompany frm = new frmEditCompany();
                 frm.InitData("", "", "", "", "", "", "", "", "",
@@ -71,7 +71,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euActionType.Delete)
+            if (action == euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {

@@ -1,7 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using euControl;
+using alvaVel;
+using xmlControl;
 using System.Security.Cryptography;
 using Microsoft.Win32;
 using EASDUpdater;
@@ -84,7 +85,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.Edit)
+            if (action == euActionType.atEdit)
             {
                 if (lstStrax.Current != null & bEdit)
                 {
@@ -101,7 +102,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euActionType.Save)
+            if (action == euActionType.atSave)
             {
                 if (lstStrax.Current != null)
                 {
@@ -135,7 +136,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euActionType.Del)
+            if (action == euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using euMessageBox;
 using euTemplate;
 using euUserControl;
-using euControl;
+using alvaVel;
 
 using xmlML;
 using xmlControl;
@@ -99,7 +99,7 @@ namespace soltaRix
         /// </summary>
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.add)
+            if (action == euActionType.atAdd)
             {
                 frmEditSubjectSmall frm = new frmEditSubjectSmall();
                 frm.InitData("", "", "", "");

@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using alvaVel;
+using xmlControl;
 using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -139,6 +140,8 @@ namespace kiCommonType
   public class gta_FIAS
   {
     #region TextChangedEvent
+
+    public delegate void gkoTextChangedEvent(gta_ResultCollection data);
 
     public event gkoTextChangedEvent TextChangedEvent;
 
