@@ -10,7 +10,7 @@ namespace GDBEngineLib
     /// declared, even where the DispIds are not consecutive.
     /// </summary>
     [ComImport, Guid("A5E45495-1644-11D6-876B-008048DD5B76"), TypeLibType(4160)]
-    public interface IGDBLayer
+    public partial interface IGDBLayer
     {
         /// <summary>
         /// Returns a new layer object, not this one. Changes to the copy go through the returned

@@ -16,7 +16,7 @@ namespace GDBEngineLib
     /// the engine, so the managed side holds no state of its own.
     /// </summary>
     [Guid("A5E45498-1644-11D6-876B-008048DD5B76"), ComImport, ClassInterface(ClassInterfaceType.None), DefaultMember("Layers")]
-    public class GDBThemeClass : IGDBTheme, GDBTheme
+    public partial class GDBThemeClass : IGDBTheme, GDBTheme
     {
         /// <summary>
         /// Each setter below that changes the view has a paired Can... query; calling the query

@@ -12,7 +12,7 @@ namespace GDBEngineLib {
     [ComImport()]
     [ClassInterface(ClassInterfaceType.None)]
     [Guid("A5E45496-1644-11D6-876B-008048DD5B76")]
-    public class GDBFeatureTypeClass : IGDBFeatureType, GDBFeatureType {
+    public partial class GDBFeatureTypeClass : IGDBFeatureType, GDBFeatureType {
         
         /// <summary>
         /// Returns a new COM object; the caller owns that reference, separate from this feature

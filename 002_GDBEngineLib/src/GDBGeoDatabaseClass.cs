@@ -15,7 +15,7 @@ namespace GDBEngineLib
     [ComImport]
     [DefaultMember("Name")]
     [Guid("A5E45484-1644-11D6-876B-008048DD5B76")]
-    public class GDBGeoDatabaseClass : IGDBGeoDatabase, GDBGeoDatabase, GeoDatabaseEvents_Event
+    public partial class GDBGeoDatabaseClass : IGDBGeoDatabase, GDBGeoDatabase, GeoDatabaseEvents_Event
     {
         // Methods
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x6001000d)][return: MarshalAs(UnmanagedType.Interface)]

@@ -10,7 +10,7 @@ namespace GDBEngineLib
 	/// registered type library or calls bind to the wrong member.
 	/// </summary>
 	[ComImport, ClassInterface(ClassInterfaceType.None), Guid("a5e45494-1644-11d6-876b-008048dd5b76")]
-	public class GDBLayerClass : IGDBLayer, GDBLayer
+	public partial class GDBLayerClass : IGDBLayer, GDBLayer
 	{
 		/// <summary>
 		/// Methods are extern with InternalCall, so they have no managed body and the runtime

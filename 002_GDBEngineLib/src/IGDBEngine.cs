@@ -16,7 +16,7 @@ namespace GDBEngineLib {
     [Guid("a5e45482-1644-11d6-876b-008048dd5b76")]
     [TypeLibType(4160)]
     [DefaultMember("GeoDatabases")]
-    public interface IGDBEngine {
+    public partial interface IGDBEngine {
 
         /// <summary>
         /// Shuts down the engine itself. Any object obtained from this interface should be treated

@@ -12,7 +12,7 @@ namespace GDBEngineLib
     /// renaming breaks late-bound and vtable calls.
     /// </summary>
     [ComImport, Guid("A5E45497-1644-11D6-876B-008048DD5B76"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
-    public interface IGDBFeatureType
+    public partial interface IGDBFeatureType
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x60020006)]
         [return: MarshalAs(UnmanagedType.Interface)]

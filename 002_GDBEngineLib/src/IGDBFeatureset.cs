@@ -13,7 +13,7 @@ namespace GDBEngineLib
 	[TypeLibType(4160)]
 	[ComImport]
 	[DefaultMember("Feature")]
-	public interface IGDBFeatureset
+	public partial interface IGDBFeatureset
 	{
 		[return: MarshalAs(UnmanagedType.Interface)]
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]

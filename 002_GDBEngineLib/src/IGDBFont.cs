@@ -11,7 +11,7 @@ namespace GDBEngineLib
     [ComImport]
     [Guid("A5E454AD-1644-11D6-876B-008048DD5B76")]
     [TypeLibType((short)0x1040)]
-    public interface IGDBFont
+    public partial interface IGDBFont
     {
         [DispId(1610743814)]
         [MethodImpl(MethodImplOptions.InternalCall)]

@@ -124,7 +124,7 @@ namespace GDBEngineLib
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("A5E454AE-1644-11D6-876B-008048DD5B76")]
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
-    public class GDBMapSymbolClass : IGDBMapSymbol, GDBMapSymbol
+    public partial class GDBMapSymbolClass : IGDBMapSymbol, GDBMapSymbol
     {
         
         /// <summary>

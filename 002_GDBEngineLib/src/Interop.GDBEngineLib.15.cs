@@ -188,7 +188,7 @@ namespace GDBEngineLib
 	/// browser reach .NET handlers through GDBThemeBrowserEvents_Event.
 	/// </summary>
 	[ComImport, ClassInterface(ClassInterfaceType.None), Guid("A5E454BC-1644-11D6-876B-008048DD5B76"), ComSourceInterfaces("GDBEngineLib.GDBThemeBrowserEvents\0\0")]
-	public class GDBThemeBrowserClass : IGDBThemeBrowser, GDBThemeBrowser, GDBThemeBrowserEvents_Event
+	public partial class GDBThemeBrowserClass : IGDBThemeBrowser, GDBThemeBrowser, GDBThemeBrowserEvents_Event
 	{
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(1610743808)]

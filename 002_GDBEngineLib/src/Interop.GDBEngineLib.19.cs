@@ -10,7 +10,7 @@ namespace GDBEngineLib {
     [Guid("A5E454A5-1644-11D6-876B-008048DD5B76")]
     [ComImport()]
     [TypeLibType(4160)]
-    public interface IGDBFeature {
+    public partial interface IGDBFeature {
         /// <summary>
         /// Member order here defines the vtable layout for early-bound calls, so members must not
         /// be reordered, inserted or removed, even where DispIds skip numbers.

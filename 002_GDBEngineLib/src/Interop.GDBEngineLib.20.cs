@@ -14,7 +14,7 @@ namespace GDBEngineLib
 	/// </summary>
 	[ComImport, Guid("A5E45485-1644-11D6-876B-008048DD5B76"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
 	[DefaultMember("Name")]
-	public interface IGDBGeoDatabase
+	public partial interface IGDBGeoDatabase
 	{
 		/// <summary>
 		/// DispIds are the dispatch identifiers fixed by the type library, and late-bound callers

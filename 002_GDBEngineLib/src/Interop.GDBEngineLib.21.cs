@@ -240,7 +240,7 @@ namespace GDBEngineLib
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
     [System.Runtime.InteropServices.GuidAttribute("A5E454B7-1644-11D6-876B-008048DD5B76")]
-    public interface IGDBLibrary
+    public partial interface IGDBLibrary
     {
 
         /// <summary>
@@ -270,7 +270,7 @@ namespace GDBEngineLib
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
     [System.Runtime.InteropServices.GuidAttribute("A5E454B1-1644-11D6-876B-008048DD5B76")]
-    public interface IGDBLineStyle
+    public partial interface IGDBLineStyle
     {
 
         /// <summary>
@@ -352,7 +352,7 @@ namespace GDBEngineLib
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
     [System.Runtime.InteropServices.GuidAttribute("A5E45493-1644-11D6-876B-008048DD5B76")]
     [System.Reflection.DefaultMemberAttribute("Layers")]
-    public interface IGDBMap
+    public partial interface IGDBMap
     {
 
         [System.Runtime.InteropServices.DispIdAttribute(0x60020005)]

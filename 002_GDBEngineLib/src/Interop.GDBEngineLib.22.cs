@@ -39,7 +39,7 @@ namespace GDBEngineLib
     }
 
     [ComImport, Guid("A5E454AF-1644-11D6-876B-008048DD5B76"), TypeLibType(0x1040)]
-    public interface IGDBMapSymbol
+    public partial interface IGDBMapSymbol
     {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x60020007)][return: MarshalAs(UnmanagedType.Interface)]
         GDBMapSymbol Clone();

@@ -7,7 +7,7 @@ namespace GDBEngineLib {
     [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4160)))]
     [System.Runtime.InteropServices.GuidAttribute("A5E454BD-1644-11D6-876B-008048DD5B76")]
     [System.Runtime.InteropServices.ComImport()]
-    public interface IGDBThemeBrowser {
+    public partial interface IGDBThemeBrowser {
         
         [System.Runtime.InteropServices.DispIdAttribute(1610743808)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -96,7 +96,7 @@ namespace GDBEngineLib {
     [System.Runtime.InteropServices.GuidAttribute("A5E45499-1644-11D6-876B-008048DD5B76")]
     [System.Reflection.DefaultMemberAttribute("Layers")]
     [System.Runtime.InteropServices.ComImport()]
-    public interface IGDBTheme {
+    public partial interface IGDBTheme {
 
         [System.Runtime.InteropServices.DispIdAttribute(1610743816)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]

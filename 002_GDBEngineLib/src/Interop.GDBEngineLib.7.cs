@@ -10,7 +10,7 @@ namespace GDBEngineLib {
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.GuidAttribute("A5E454A4-1644-11D6-876B-008048DD5B76")]
-    public class GDBFeatureClass : GDBEngineLib.IGDBFeature, GDBEngineLib.GDBFeature {
+    public partial class GDBFeatureClass : GDBEngineLib.IGDBFeature, GDBEngineLib.GDBFeature {
         /// <summary>
         /// DispId 1610743816 is the dispatch identifier for this member. Changing it rebinds
         /// late-bound callers to a different native method.

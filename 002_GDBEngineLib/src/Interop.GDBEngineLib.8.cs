@@ -83,7 +83,7 @@ namespace GDBEngineLib {
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Reflection.DefaultMemberAttribute("Feature")]
     [System.Runtime.InteropServices.GuidAttribute("A5E454A2-1644-11D6-876B-008048DD5B76")]
-    public class GDBFeaturesetClass : IGDBFeatureset, GDBFeatureset {
+    public partial class GDBFeaturesetClass : IGDBFeatureset, GDBFeatureset {
         
         /// <summary>
         /// Clone returns a new interface pointer from the native side. Moving it with MoveNext and

@@ -407,7 +407,7 @@ public class GDBFilterGroupsClass : IGDBFilterGroups, GDBFilterGroups, global::S
 [Guid("A5E454AC-1644-11D6-876B-008048DD5B76")]
 [ClassInterface(ClassInterfaceType.None)]
 [ComImport]
-public class GDBFontClass : IGDBFont, GDBFont
+public partial class GDBFontClass : IGDBFont, GDBFont
 {
     [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
     [DispId(1610743814)]

@@ -9,15 +9,8 @@ namespace GDBEngineLib
 	/// COM interop declaration of the engine's line style; members bind by DispId, so a DispId or
 	/// signature must not change or calls reach the wrong member.
 	/// </summary>
-	[ComImport]
-	[Guid("A5E454B1-1644-11D6-876B-008048DD5B76")]
-	[TypeIdentifier]
-	public interface IGDBLineStyle
+	public partial interface IGDBLineStyle
 	{
-		[DispId(0x6002000A)]
-		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-		void Update();
-
 		/// <summary>
 		/// Getter and setter share one DispId, as COM property get/put pairs do.
 		/// </summary>
@@ -50,15 +43,8 @@ namespace GDBEngineLib
 		}
 	}
 
-	[ComImport]
-	[Guid("A5E454AF-1644-11D6-876B-008048DD5B76")]
-	[TypeIdentifier]
-	public interface IGDBMapSymbol
+	public partial interface IGDBMapSymbol
 	{
-		[DispId(0x60020009)]
-		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-		void Update();
-
 		[DispId(0x6002000B)]
 		object CommandArray
 		{
@@ -77,11 +63,7 @@ namespace GDBEngineLib
 	/// <summary>
 	/// DefaultMember maps DispId 0, so Layers is the default property of the theme.
 	/// </summary>
-	[ComImport]
-	[Guid("A5E45499-1644-11D6-876B-008048DD5B76")]
-	[DefaultMember("Layers")]
-	[TypeIdentifier]
-	public interface IGDBTheme
+	public partial interface IGDBTheme
 	{
 		[DispId(0)]
 		GDBLayers Layers
@@ -92,25 +74,6 @@ namespace GDBEngineLib
 			get;
 		}
 
-		[DispId(0x6002000D)]
-		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-		void Update([In] GdbThemeWindowFixMode State);
-
-		/// <summary>
-		/// All five out values come back as VARIANTs; unbox each before use.
-		/// </summary>
-		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-		[DispId(0x60020013)]
-		void GetWindow([MarshalAs(UnmanagedType.Struct)] out object X, [MarshalAs(UnmanagedType.Struct)] out object Y, [MarshalAs(UnmanagedType.Struct)] out object Width, [MarshalAs(UnmanagedType.Struct)] out object Height, [MarshalAs(UnmanagedType.Struct)] out object Angle);
-
-		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-		[DispId(0x60020021)]
-		void WindowZoom([In, MarshalAs(UnmanagedType.Struct)] object Amount);
-
-		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-		[DispId(0x60020026)]
-		void WindowPosToFeatureset([In, MarshalAs(UnmanagedType.Interface)] GDBFeatureset Featureset, [In, MarshalAs(UnmanagedType.Struct)] object Ratio, [In, MarshalAs(UnmanagedType.Struct)] object MinVisible);
-	
 		/// <summary>
 		/// Scale is a VARIANT property, so the value's runtime type decides what the engine
 		/// receives.
