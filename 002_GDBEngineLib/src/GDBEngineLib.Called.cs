@@ -123,4 +123,62 @@ namespace GDBEngineLib
         [DispId(0x60020060)]
         public virtual extern object Scale { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)][return: MarshalAs(UnmanagedType.Struct)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)][param: In, MarshalAs(UnmanagedType.Struct)] set; }
     }
+
+    public partial interface IGDBLibrary
+    {
+        GDBMapSymbols MapSymbols { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        GDBLineStyles LineStyles { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        GDBFonts Fonts { [return: MarshalAs(UnmanagedType.Interface)] get; }
+    }
+
+    public partial class GDBLibraryClass
+    {
+        public virtual extern GDBMapSymbols MapSymbols { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)][return: MarshalAs(UnmanagedType.Interface)] get; }
+        public virtual extern GDBLineStyles LineStyles { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)][return: MarshalAs(UnmanagedType.Interface)] get; }
+        public virtual extern GDBFonts Fonts { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)][return: MarshalAs(UnmanagedType.Interface)] get; }
+    }
+
+    public partial interface IGDBMap
+    {
+        [DispId(0)]
+        GDBLayers Layers { [return: MarshalAs(UnmanagedType.Interface)] get; }
+    }
+
+    public partial class GDBMapClass
+    {
+        [DispId(0)]
+        public virtual extern GDBLayers Layers { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)][return: MarshalAs(UnmanagedType.Interface)] get; }
+    }
+
+    public partial interface IGDBFeatureset
+    {
+        IGDBFeature Feature { [return: MarshalAs(UnmanagedType.Interface)] get; [param: In, MarshalAs(UnmanagedType.Interface)] set; }
+        int FeatureCount { get; }
+        bool EOF { get; }
+        bool BOF { get; }
+    }
+
+    public partial class GDBFeaturesetClass
+    {
+        public virtual extern IGDBFeature Feature { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)][return: MarshalAs(UnmanagedType.Interface)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)][param: In, MarshalAs(UnmanagedType.Interface)] set; }
+        public virtual extern int FeatureCount { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] get; }
+        public virtual extern bool EOF { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] get; }
+        public virtual extern bool BOF { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] get; }
+    }
+
+    public partial interface IGDBThemeBrowser
+    {
+        GDBTheme Theme { [return: MarshalAs(UnmanagedType.Interface)] get; [param: In, MarshalAs(UnmanagedType.Interface)] set; }
+        GDBFeatureset Featureset { [return: MarshalAs(UnmanagedType.Interface)] get; [param: In, MarshalAs(UnmanagedType.Interface)] set; }
+        int hWnd { get; }
+        bool Locked { get; }
+    }
+
+    public partial class GDBThemeBrowserClass
+    {
+        public virtual extern GDBTheme Theme { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)][return: MarshalAs(UnmanagedType.Interface)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)][param: In, MarshalAs(UnmanagedType.Interface)] set; }
+        public virtual extern GDBFeatureset Featureset { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)][return: MarshalAs(UnmanagedType.Interface)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)][param: In, MarshalAs(UnmanagedType.Interface)] set; }
+        public virtual extern int hWnd { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] get; }
+        public virtual extern bool Locked { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] get; }
+    }
 }

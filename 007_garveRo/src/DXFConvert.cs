@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using netDxf;
-using netDxf.Entities;
-using Catfood.Shapefile;
 using ClipperLib;
 using System.Drawing;
 using kiCommonType;
+using aldeLia;
 using garveRo;
 
 namespace garveRo

@@ -175,7 +175,7 @@ namespace garveRo
 
         // конструктор
         public grPoint(long _id, double _x, double _y, string _name, grPointType _pointType, bool _isDel, bool _isItalic,
-                        Color _color, Color _colorLabel, PictureBox _control, int dx, int dy, double bx, double by, bool pointer)
+                        Color _color, Color _colorLabel, PictureBox _control, int dx, int dy, double bx, double by, bool pointer = false)
         {
             Color _col = _color;
             this.ColorSelect = _colorLabel;

@@ -6,6 +6,7 @@ using System.IO;
 using System.Windows;
 using System.Windows.Forms;
 using allCommonTypeObmen;
+using MapInfo;
 
 namespace garveRo
 {

@@ -14,6 +14,7 @@ namespace garveRo
     using System.Security.Permissions;
     using System.Text;
     using System.Windows.Forms;
+    using MapInfo;
 
     public class _ctrlMap : UserControl
     {

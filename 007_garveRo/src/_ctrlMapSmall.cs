@@ -6,11 +6,8 @@ using System.IO;
 using System.Xml;
 using System.Drawing;
 using System.Drawing.Imaging;
-using ArcShapeFile;
-using netDxf;
-using netDxf.Entities;
-using netDxf.Tables;
 using System.Text;
+using MapInfo;
 #endregion
 namespace garveRo {
 	/// <summary>Контрол работы с картами</summary>

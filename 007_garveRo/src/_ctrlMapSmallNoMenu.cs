@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using MapInfo;
 using System.IO;
+using MapInfo;
 
 namespace garveRo
 {

@@ -23,7 +23,7 @@ namespace garveRo
             this.btnClear = new System.Windows.Forms.Button();
             this.btnBuild = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
-            this.pgPoints = new kiCommonType.ZUDPropGrid();
+            this.pgPoints = new aldeLia.ZUDPropGrid();
             this.splitter1 = new System.Windows.Forms.Splitter();
             this.ctrlMapSmall = new _ctrlMapSmallNoMenu();
             this.panel1.SuspendLayout();
@@ -153,7 +153,7 @@ namespace garveRo
         private System.Windows.Forms.Button btnClear;
         private System.Windows.Forms.Button btnBuild;
         private System.Windows.Forms.Button btnCancel;
-        private kiCommonType.ZUDPropGrid pgPoints;
+        private aldeLia.ZUDPropGrid pgPoints;
         private System.Windows.Forms.Splitter splitter1;
     }
 }

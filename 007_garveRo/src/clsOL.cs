@@ -116,7 +116,7 @@ namespace garveRo
             string strGDBPath = "";
             strGDBPath = Path + @"\" + GDB_NAME;
             objGDBEngine = new GDBEngine();
-            objGDB = objGDBEngine.OpenGDB(strGDBPath, GDBEngineLib.GdbOpenFlags.gdbOpenReadWrite, "", "", "");
+            objGDB = objGDBEngine.OpenGDB(strGDBPath, (int)GDBEngineLib.GdbOpenModes.gdbOpenReadWrite, "", "", "");
 
             // Создаем набор данных, в который будем помещать элементы
             SelectionFeatureset = objGDBEngine.CreateFeatureset();
@@ -126,7 +126,7 @@ namespace garveRo
 
             IGDBLayer objGDBLayer;
             IGDBLayer objGDBLayerCopy;
-            IGDBFeatureType objGDBFeatureType;
+            GDBFeatureType objGDBFeatureType;
             IGDBLibrary objGDBGDBLibrary = objGDB.Library;
             IGDBFont NewStepFont = ObjectStyle.GetNewFont(objGDBGDBLibrary);
             // Зу проектное
@@ -558,6 +558,13 @@ namespace garveRo
             objGDBTheme.Update(GDBEngineLib.GdbThemeWindowFixMode.gdbThemeWindowStay);
 
             #endregion
+        }
+        // Открытие окна просмотра темы в панели parent
+        public void cmdOpenThemeBrowser()
+        {
+            objGDBThemeBrowser = objGDBEngine.CreateThemeBrowser((GDBEngineLib.GDBTheme)objGDBTheme);
+            if (objGDBThemeBrowser.hWnd != 0) SetParent(objGDBThemeBrowser.hWnd, parent.Handle.ToInt32());
+            objGDBThemeBrowser.SetSize(parent.ClientSize.Width, parent.ClientSize.Height);
         }
         public void cmdExit()
         {
@@ -1377,6 +1384,8 @@ namespace garveRo
         }
         [DllImport("user32.dll", SetLastError = true)]
         static extern int MoveWindow(int hWnd, int x, int y, int nWidth, int nHeight, bool bRepaint);
+        [DllImport("user32.dll", SetLastError = true)]
+        static extern int SetParent(int hWndChild, int hWndNewParent);
         #endregion
     }
 }

@@ -75,7 +75,7 @@ namespace garveRo
         }
 
         
-        public grLine(double _x1, double _y1, double _x2, double _y2, string _name, grLineType _lineType, Color _color, Color _colorSelect, PictureBox _control, bool prParent, _ctrlMapSmall ctrl)
+        public grLine(double _x1, double _y1, double _x2, double _y2, string _name, grLineType _lineType, Color _color, Color _colorSelect, PictureBox _control, bool prParent, _ctrlMapSmall ctrl = null)
         {
             this._x1 = _x1;
             this._y1 = _y1;
