@@ -175,7 +175,7 @@ namespace renvoBex
             {
                 tssMapInfo = tss;
             }
-            mapinfoType = Type.GetTypeFromProgID("MapInfo.Application");
+            mapinfoType = Type.GetType("MapInfo.Application, MapInfo");
             mapinfo = Activator.CreateInstance(mapinfoType);
             // The status handler is attached only when a StatusStrip is given, because
             // micw_SetStatusTextEvent writes into its items.
@@ -217,7 +217,7 @@ namespace renvoBex
         /// </summary>
         public void DestroyMapInfo()
         {
-            Marshal.ReleaseComObject(mapinfo);
+            if (Marshal.IsComObject(mapinfo)) Marshal.ReleaseComObject(mapinfo);
             GC.GetTotalMemory(true);
         }
         public void SetCoordSys()

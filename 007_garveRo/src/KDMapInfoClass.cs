@@ -191,9 +191,9 @@ namespace garveRo
                 tssMapInfo = tss;
             }
 
-            // Needs MapInfo registered under this ProgID. Otherwise the type is null and
+            // MapInfo.Application comes from the MapInfo assembly. Otherwise the type is null and
             // CreateInstance throws.
-            mapinfoType = Type.GetTypeFromProgID("MapInfo.Application");
+            mapinfoType = Type.GetType("MapInfo.Application, MapInfo");
             mapinfo = Activator.CreateInstance(mapinfoType);
             //add callback object
             micw = new MapInfoCallbackWrapper(ParentForm);
@@ -250,7 +250,7 @@ namespace garveRo
         //_______________________Закрытие MapInfo окна_______________________________
         public void DestroyMapInfo()
         {
-            Marshal.ReleaseComObject(mapinfo);
+            if (Marshal.IsComObject(mapinfo)) Marshal.ReleaseComObject(mapinfo);
             System.GC.GetTotalMemory(true);
         }
         //_________________________Установка параметров карты________________________
