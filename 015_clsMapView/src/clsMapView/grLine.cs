@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using grPointType = garveRo.grPointType;
 
 namespace clsMapView {
   /// <summary>

@@ -4,6 +4,7 @@ using System.Text;
 using System.Xml;
 using System.Globalization;
 using System.IO;
+using grPointType = garveRo.grPointType;
 
 namespace clsMapView
 {
