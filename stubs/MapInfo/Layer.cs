@@ -25,7 +25,7 @@ namespace MapInfo
         TABFC_Collection = 11
     }
 
-    public class Layer
+    public partial class Layer
     {
         private static bool registered;
         private IntPtr ds, layer;

@@ -1,5 +1,5 @@
 // Replacement for the MITAB .tab reader: the calls into GDAL/OGR (Debian's libgdal32), which
-// reads MapInfo TAB and MIF layers.
+// reads and writes MapInfo TAB and MIF layers.
 using System;
 using System.Runtime.InteropServices;
 using System.Text;
@@ -30,6 +30,21 @@ namespace MapInfo
         [DllImport(Gdal)] public static extern int OGR_G_GetPointCount(IntPtr hGeom);
         [DllImport(Gdal)] public static extern double OGR_G_GetX(IntPtr hGeom, int i);
         [DllImport(Gdal)] public static extern double OGR_G_GetY(IntPtr hGeom, int i);
+        [DllImport(Gdal)] public static extern long OGR_F_GetFID(IntPtr hFeat);
+        [DllImport(Gdal)] public static extern int OGR_L_DeleteFeature(IntPtr hLayer, long nFID);
+        [DllImport(Gdal)] public static extern int OGR_F_GetFieldIndex(IntPtr hFeat, string pszName);
+        [DllImport(Gdal)] public static extern IntPtr OGR_L_GetLayerDefn(IntPtr hLayer);
+        [DllImport(Gdal)] public static extern int OGR_FD_GetFieldCount(IntPtr hDefn);
+        [DllImport(Gdal)] public static extern IntPtr OGR_FD_GetFieldDefn(IntPtr hDefn, int i);
+        [DllImport(Gdal)] public static extern int OGR_L_CreateField(IntPtr hLayer, IntPtr hField, int bApproxOK);
+        [DllImport(Gdal)] public static extern IntPtr OGR_F_Create(IntPtr hDefn);
+        [DllImport(Gdal)] public static extern int OGR_F_SetGeometry(IntPtr hFeat, IntPtr hGeom);
+        [DllImport(Gdal)] public static extern void OGR_F_SetFieldString(IntPtr hFeat, int i, IntPtr pszValue);
+        [DllImport(Gdal)] public static extern void OGR_F_SetStyleString(IntPtr hFeat, IntPtr pszStyle);
+        [DllImport(Gdal)] public static extern int OGR_L_CreateFeature(IntPtr hLayer, IntPtr hFeat);
+        [DllImport(Gdal)] public static extern IntPtr OGRGetDriverByName(string pszName);
+        [DllImport(Gdal)] public static extern IntPtr OGR_Dr_CreateDataSource(IntPtr hDriver, string pszName, IntPtr papszOptions);
+        [DllImport(Gdal)] public static extern IntPtr OGR_DS_CreateLayer(IntPtr hDS, string pszName, IntPtr hSRS, int eType, IntPtr papszOptions);
 
         /// <summary>OGR hands strings out as UTF-8.</summary>
         public static string Text(IntPtr p)
