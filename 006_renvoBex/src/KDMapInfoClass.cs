@@ -217,7 +217,7 @@ namespace renvoBex
         /// </summary>
         public void DestroyMapInfo()
         {
-            if (Marshal.IsComObject(mapinfo)) Marshal.ReleaseComObject(mapinfo);
+            if (mapinfo != null && Marshal.IsComObject(mapinfo)) Marshal.ReleaseComObject(mapinfo);
             GC.GetTotalMemory(true);
         }
         public void SetCoordSys()

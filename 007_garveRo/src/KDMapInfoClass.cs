@@ -250,7 +250,7 @@ namespace garveRo
         //_______________________Закрытие MapInfo окна_______________________________
         public void DestroyMapInfo()
         {
-            if (Marshal.IsComObject(mapinfo)) Marshal.ReleaseComObject(mapinfo);
+            if (mapinfo != null && Marshal.IsComObject(mapinfo)) Marshal.ReleaseComObject(mapinfo);
             System.GC.GetTotalMemory(true);
         }
         //_________________________Установка параметров карты________________________

@@ -548,6 +548,7 @@ namespace garveRo
             write(file, false);
             write(Path.ChangeExtension(file, ".shx"), true);
             WriteDBF(Path.ChangeExtension(file, ".dbf"), names);
+            File.WriteAllText(Path.ChangeExtension(file, ".cpg"), "1251");
         }
 
         // чтение shapefile: полигоны и линии - регионы, точки - номера вершин или свой контур

@@ -89,7 +89,7 @@ namespace garveRo
         private ToolStripButton tsbState;
 
         public ToolStripButton tsExportImage;
-        private ToolStripButton tsSaveCurrentImage;
+        public ToolStripButton tsSaveCurrentImage;
 
         private ToolStripSplitButton tsZoom;
         private ToolStripMenuItem tsZoomAll;

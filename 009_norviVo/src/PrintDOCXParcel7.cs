@@ -14,7 +14,6 @@ using garveRo;
 using SIO = System.IO;
 using PVC = kiCommonType.kiParamItem;
 using System.Drawing;
-using _GF = garveRo.geomFunc;
 using System.Linq;
 using System.Drawing.Imaging;
 

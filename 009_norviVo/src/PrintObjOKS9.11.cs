@@ -7,9 +7,6 @@ using kiCommonType;
 using alvaVel;
 using xmlControl;
 
-using ScaleTypes = garveRo.ScaleTypes;
-using DirectionTypes = garveRo.DirectionTypes;
-using GeometryElements = garveRo.GeometryElements;
 
 
 namespace norviVo
