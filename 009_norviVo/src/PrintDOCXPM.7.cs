@@ -4,7 +4,6 @@ using System.Linq;
 using System.Drawing;
 using Novacode;
 using kiCommonType;
-using garveRo.Functions;
 using System.Windows.Forms;
 using System.Data.OleDb;
 using System.Data.SqlClient;

@@ -8,8 +8,6 @@ using System.Xml;
 using System.IO;
 using alvaVel;
 using garveRo;
-using garveRo.GeomData;
-using garveRo.GeomUnit;
 using ellaLix;
 using xmlMP;
 using xmlType;
