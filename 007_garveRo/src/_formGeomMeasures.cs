@@ -168,7 +168,7 @@ namespace garveRo
                             geomPointItem mp = sections_parts[j];
                             AddRow(-1, mp, false);
                             i++;
-                            if ((mp.pntStatus & 1) == 1) break; // 1  Point_State_PolylineEnd
+                            if (((int)mp.pntStatus & 1) == 1) break; // 1  Point_State_PolylineEnd
                         }
                     }
                 }
@@ -177,7 +177,7 @@ namespace garveRo
 
         private int AddRow(int row, geomPointItem mp, bool bEnd)
         {
-            bool bNoName = (mp.pntStatus & 2) == 2; // 2  Point_State_NoName
+            bool bNoName = ((int)mp.pntStatus & 2) == 2; // 2  Point_State_NoName
 
             object[] val = GetPointRowValue(mp);
 
