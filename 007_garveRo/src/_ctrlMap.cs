@@ -14,6 +14,7 @@ namespace garveRo
     using System.Security.Permissions;
     using System.Text;
     using System.Windows.Forms;
+    using MapInfo;
 
     public class _ctrlMap : UserControl
     {
@@ -88,7 +89,7 @@ namespace garveRo
         private ToolStripButton tsbState;
 
         public ToolStripButton tsExportImage;
-        private ToolStripButton tsSaveCurrentImage;
+        public ToolStripButton tsSaveCurrentImage;
 
         private ToolStripSplitButton tsZoom;
         private ToolStripMenuItem tsZoomAll;

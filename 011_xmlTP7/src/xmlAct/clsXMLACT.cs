@@ -7,6 +7,7 @@ using kiCommonType;
 using System.Xml;
 using System.IO;
 using alvaVel;
+using garveRo;
 using ellaLix;
 using xmlMP;
 using xmlType;
