@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using selberaSubwinControl;
-using selberaCommonControl;
 
 namespace soltaRix
 {

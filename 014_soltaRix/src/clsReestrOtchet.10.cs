@@ -1,8 +1,4 @@
-using euLib;
 using welsaNia;
-using jalmetixDocument;
-using lkForms.Controls;
-using MessagingToolkit.QRCode.Codec;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using euLib;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -12,7 +12,7 @@ namespace soltaRix
     /// Static entry points that fill Excel reports from templates while a wait window shows
     /// progress.
     /// </summary>
-    public class clsReestrOtchet
+    public partial class clsReestrOtchet
     {
         /// <summary>
         /// Complaints, checks and measures for a chosen period. Complaints are fetched unfiltered

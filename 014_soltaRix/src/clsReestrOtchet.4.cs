@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using welsaNia;
 using alvaVel;
 using xmlControl;
-using gkLib;
 using System.IO;
 using System.Diagnostics;
 using Novacode;
@@ -14,7 +13,7 @@ namespace soltaRix
     /// <summary>
     /// Класс отчетов по СРО
     /// </summary>
-    public class clsReestrOtchet
+    public partial class clsReestrOtchet
     {
         public static void InformationProtokol(objProtokol protokol)
         {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using euCommonClass;
 using alvaVel;
 using xmlControl;
 using System.IO;
@@ -12,7 +11,7 @@ namespace soltaRix
     /// <summary>
     /// Класс отчетов
     /// </summary>
-    public class clsReestrOtchet
+    public partial class clsReestrOtchet
     {
         #region Члены класса
 

@@ -10,7 +10,7 @@ using BorderStyle = Novacode.BorderStyle;
 
 namespace soltaRix
 {
-    public class clsReestrOtchet
+    public partial class clsReestrOtchet
     {
         /// <summary>
         /// Writes the account statistics to an .xls file under TMP with one row per record, then

@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
-using xmlSecurity;
 
 namespace soltaRix
 {
@@ -14,7 +13,7 @@ namespace soltaRix
     /// table rows of near-deadline remarks. Each method shows a frmWait progress display while it
     /// loops over the subjects.
     /// </summary>
-    public class clsReestrOtchet
+    public partial class clsReestrOtchet
     {
         #region отчет место работы на дату Сведения в реестре местах работы старое
         /// <summary>

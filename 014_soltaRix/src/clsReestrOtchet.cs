@@ -3,7 +3,6 @@ namespace soltaRix
   using alvaVel;
   using xmlControl;
   using welsaNia;
-  using lkExc;
   using System;
   using System.Collections.Generic;
   using System.IO;
@@ -13,7 +12,7 @@ namespace soltaRix
   /// <summary>
   /// Класс для формирования отчетов реестра
   /// </summary>
-  public class clsReestrOtchet
+  public partial class clsReestrOtchet
   {
     /// <summary>
     /// Преобразует вопросы тестирования из файла Excel в текстовый формат для импорта

@@ -1,8 +1,5 @@
 using System;
 using System.Windows.Forms;
-using jalmetixParadox;
-using lib30;
-using qs30;
 using soltaRix;
 
 namespace soltaRix

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
-using euLib;
 using alvaVel;
-using executeserver2;
 
 namespace soltaRix
 {

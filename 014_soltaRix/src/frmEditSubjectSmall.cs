@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
-using bcTrans;
 using xmlControl;
-using gkDatabase;
 
 namespace soltaRix
 {

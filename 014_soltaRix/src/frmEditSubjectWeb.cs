@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using gPP4;
 using soltaRix;
 using alvaVel;
-using euTemplate;
 namespace soltaRix
 {
     public class frmEditSubjectWeb : System.Windows.Forms.Form

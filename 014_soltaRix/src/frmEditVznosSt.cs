@@ -1,4 +1,3 @@
-using euLib;
 using System;
 using System.ComponentModel;
 using System.Drawing;

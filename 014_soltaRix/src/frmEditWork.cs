@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using euLib;
-using lk;
 
 namespace soltaRix
 {

@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-using efv;
-using gbs.selItems;
 
-using euLib;
 
 namespace soltaRix
 {

@@ -1,9 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using euLib;
 using alvaVel;
-using lkLibForm;
 
 
 namespace soltaRix

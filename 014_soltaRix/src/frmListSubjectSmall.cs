@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using euLib;
-using lkLibForm;
 
 namespace soltaRix
 {

@@ -2,9 +2,7 @@ using System;
 using System.Drawing;
 using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
-using euLib;
 using alvaVel;
-using lkLibForm;
 
 
 

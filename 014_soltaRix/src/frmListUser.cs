@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 
-using efv;
 
-using euLib;
 using System.Security.Cryptography;
 
 using alvaVel;

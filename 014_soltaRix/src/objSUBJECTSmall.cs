@@ -3,8 +3,6 @@ using System.Linq;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using System.Data;
-using jalmetixClasses;
-using kcWriteLog;
 
 namespace soltaRix
 {

@@ -1,6 +1,5 @@
 using System.Data.SqlClient;
 using alvaVel;
-using DBSql;
 
 namespace soltaRix
 {

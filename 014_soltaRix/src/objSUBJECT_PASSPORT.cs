@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlClient;
 using System.Data;
 
-using kcDBLogicClassLibrary;
 
 namespace soltaRix
 {

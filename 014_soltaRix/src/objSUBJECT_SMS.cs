@@ -1,7 +1,6 @@
 using System;
 using System.Data.SqlClient;
 using alvaVel;
-using DBSql;
 
 namespace soltaRix
 {

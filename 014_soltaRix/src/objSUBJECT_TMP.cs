@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using lkForms;
 using System.Data.SqlClient;
 using alvaVel;
 using xmlControl;

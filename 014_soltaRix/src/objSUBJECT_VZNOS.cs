@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlClient;
 using System.Collections.Generic;
 using alvaVel;
-using DBSql;
 
 namespace soltaRix
 {

@@ -4,16 +4,11 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using jalmetixData;
 using System.IO;
-using euLib;
-using euTempl;
 using alvaVel;
 using xmlControl;
-using jalmetixLib;
 using System.Net.Mail;
 using System.Net.NetworkInformation;
-using kiCommonData;
 namespace soltaRix {
     /// <summary>
     /// Список обучаемых

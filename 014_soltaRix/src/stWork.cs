@@ -4,13 +4,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Security.Cryptography;
 
-using euLib;
-using euODBC;
-using euEUser;
 using alvaVel;
 using xmlControl;
-using jalmetixClass;
-using kiTypeDictionary;
 
 namespace soltaRix
 {

@@ -2,10 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
-using gkoksClass;
 using xmlControl;
-using objForms;
-using lkClass;
 using System.Diagnostics;
 
 namespace soltaRix

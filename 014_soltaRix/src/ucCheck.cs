@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 
-using gkCommonCtr;
-using gkCommon;
 
 using alvaVel;
 using xmlControl;

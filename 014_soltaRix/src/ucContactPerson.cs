@@ -1,9 +1,6 @@
 using System;
 using alvaVel;
 using xmlControl;
-using euFunc;
-using gkLib;
-using gkFunc;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;

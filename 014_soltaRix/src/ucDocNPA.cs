@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Text;
 using System.Windows.Forms;
-using clspr;
 using alvaVel;
 using xmlControl;
 using soltaRix;

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using gkDataCorporate;
 using alvaVel;
 using xmlControl;
-using gkForms;
 
 namespace soltaRix
 {

@@ -4,9 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-using gkApp;
-using gkDialogs;
-using gkStruct;
 using alvaVel;
 using xmlControl;
 

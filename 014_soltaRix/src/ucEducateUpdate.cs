@@ -1,8 +1,5 @@
 using System;
 using System.Windows.Forms;
-using euLibNA15;
-using euLib;
-using euInterface;
 using alvaVel;
 using xmlControl;
 

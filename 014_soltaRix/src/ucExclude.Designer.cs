@@ -3,14 +3,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Net.Mail;
 
-using dralaTix;
-using jalmetixData;
-using euLib;
-using euLing;
-using xmlApp;
-using euExporter;
-using euTelegram;
-using gekProtocol;
 
 namespace soltaRix
 {

@@ -2,14 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Net.Mail;
 
-using dralaTix;
-using jalmetixData;
-using euLib;
-using euLing;
-using xmlApp;
-using euExporter;
-using euTelegram;
-using gekProtocol;
 using alvaVel;
 using xmlControl;
 

@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 
-using QuaveVan.gkoControl;
-using QuaveVan.alvaVels;
 using soltaRix;
 
 namespace soltaRix

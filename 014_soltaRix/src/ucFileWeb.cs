@@ -1,4 +1,3 @@
-using gkDataCorporate;
 using xmlControl;
 using System;
 using System.Collections.Generic;

@@ -1,12 +1,8 @@
 using System;
 using System.Windows.Forms;
 
-using euMessageBox;
-using euTemplate;
-using euUserControl;
 using alvaVel;
 
-using xmlML;
 using xmlControl;
 
 namespace soltaRix

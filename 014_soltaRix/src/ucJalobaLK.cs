@@ -1,7 +1,4 @@
 using System.Windows.Forms;
-using gkDataBase;
-using euLib;
-using euLibLK;
 using alvaVel;
 using xmlControl;
 

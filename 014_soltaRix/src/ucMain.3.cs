@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using System.IO;
 using alvaVel;
 using xmlControl;
-using euTemplate.Dict;
 
 
 namespace soltaRix

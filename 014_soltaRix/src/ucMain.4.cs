@@ -5,7 +5,6 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
-using euLib;
 using alvaVel;
 using xmlControl;
 using welsaNia;

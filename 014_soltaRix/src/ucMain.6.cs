@@ -8,10 +8,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Xml.Schema;
 
-using lkLibrary;
-using euLib;
 using welsaNia;
-using lkLibrary.Consts;
 using alvaVel;
 
 namespace soltaRix

@@ -1,9 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using app1C;
-using euLib;
-using euPodpis;
 using Application = System.Windows.Forms.Application;
 using DataTable = System.Data.DataTable;
 using MessageBox = System.Windows.Forms.MessageBox;

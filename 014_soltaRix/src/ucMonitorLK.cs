@@ -1,13 +1,8 @@
-using euForms;
-using euLib;
-using euLib.Macros;
-using lkForms;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using xmlUtility;
 
 namespace soltaRix {
 

@@ -1,11 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-using euMessageBox;
-using euTemplate;
-using euUserControl;
 
-using xmlML;
 using xmlControl;
 
 namespace soltaRix

@@ -1,8 +1,5 @@
-using euAuthorise;
 using alvaVel;
 using xmlControl;
-using euConst;
-using jalmetixMail;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -2,12 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using CommonLib;
-using gkDbXXXXX;
-using euLib;
 using xmlControl;
 using alvaVel;
-using lkDbXXXX;
 
 namespace soltaRix
 {

@@ -4,7 +4,6 @@ using alvaVel;
 using xmlControl;
 using System.Security.Cryptography;
 using Microsoft.Win32;
-using EASDUpdater;
 
 namespace soltaRix
 {

@@ -1,10 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using euFormControl;
-using euLogic;
-using horseCommon;
-using horseCommon.Models;
 
 namespace soltaRix
 {

@@ -2,12 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using euMessageBox;
-using euTemplate;
-using euUserControl;
 using alvaVel;
 
-using xmlML;
 using xmlControl;
 
 namespace soltaRix

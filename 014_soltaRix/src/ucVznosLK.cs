@@ -1,8 +1,4 @@
-using EIAS;
 using alvaVel;
-using kiEllis;
-using kiEllis.HTTPConnect;
-using MessagingToolkit.QRCode.Codec;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using euLib;
 using alvaVel;
 using xmlControl;
 

@@ -7,12 +7,8 @@ using System.Data;
 using System.Data.SqlClient;
 #endregion
 
-using euGen;
-using euLib;
 using alvaVel;
-using gkClass;
 using xmlControl;
-using kiClass;
 using System.Windows.Forms;
 using System.Xml;
 namespace soltaRix
