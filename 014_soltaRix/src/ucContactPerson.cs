@@ -189,7 +189,7 @@ namespace soltaRix
                 {
                     frmEditAttribut frm = new frmEditAttribut();
                     // Value[1] is the row's value and Value[0] its caption, as built in InitData.
-                    frm.InitData(xmlControl.euDataType.String, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.dtText, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -208,7 +208,7 @@ namespace soltaRix
                 if (current.Id == 2)
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(xmlControl.euDataType.SNILS, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.dtSNILS, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -223,7 +223,7 @@ namespace soltaRix
                 if (current.Id >= 3 & current.Id <= 5)
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(xmlControl.euDataType.String, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.dtText, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -243,7 +243,7 @@ namespace soltaRix
                 if (current.Id >= 6 & current.Id <= 6)
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(xmlControl.euDataType.Phone, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.dtTelefon, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -260,7 +260,7 @@ namespace soltaRix
                 if (current.Id >= 7 & current.Id <= 8)
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(xmlControl.euDataType.String, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.dtText, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -290,7 +290,7 @@ namespace soltaRix
                 if (current.Id == 1)
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(xmlControl.euDataType.PassSeria, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.dtNumPassport, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -306,7 +306,7 @@ namespace soltaRix
                 if (current.Id == 2)
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(xmlControl.euDataType.Date, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.dtDate, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -322,7 +322,7 @@ namespace soltaRix
                 if (current.Id == 3)
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(xmlControl.euDataType.String, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.dtText, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -336,7 +336,7 @@ namespace soltaRix
                 if (current.Id == 4)
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(xmlControl.euDataType.PassCode, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.dtCodePassport, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -350,7 +350,7 @@ namespace soltaRix
                 if (current.Id == 5)
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(xmlControl.euDataType.Date, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.dtDate, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -364,7 +364,7 @@ namespace soltaRix
                 if (current.Id == 6)
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(xmlControl.euDataType.String, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.dtText, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -379,7 +379,7 @@ namespace soltaRix
                 if (current.Id == 7)
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(xmlControl.euDataType.String, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.dtText, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -394,7 +394,7 @@ namespace soltaRix
                 if (current.Id >= 8 & current.Id <= 8)
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(xmlControl.euDataType.String, current.Value[1], current.Value[0]);
+                    frm.InitData(xmlControl.euDataType.dtText, current.Value[1], current.Value[0]);
 
                     if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {

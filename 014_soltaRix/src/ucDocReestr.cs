@@ -107,7 +107,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.Edit)
+            if (action == euActionType.atEdit)
             {
                 if (lstStrax.Current != null && bEdit)
                 {
@@ -136,7 +136,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euActionType.New)
+            if (action == euActionType.atAdd)
             {
                 frmEditDocReestr fff = new frmEditDocReestr();
                 // A new entry starts as an audio lecture with empty text and DateTime.MinValue as
@@ -163,7 +163,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euActionType.Delete)
+            if (action == euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {

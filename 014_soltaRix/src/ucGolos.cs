@@ -60,7 +60,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.Edit)
+            if (action == euActionType.atEdit)
             {
                 if (lstStrax.Current != null)
                 {
@@ -83,7 +83,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euActionType.Add)
+            if (action == euActionType.atAdd)
             {
                 frmEditGolos form = new frmEditGolos();
                 // A new item opens with no ID (-1), blank number and name, and the flag off.
@@ -97,7 +97,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euActionType.Del)
+            if (action == euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {
@@ -113,7 +113,7 @@ namespace soltaRix
             }
 
 
-            if (action == euActionType.View)
+            if (action == euActionType.atView)
             {
                 if (lstStrax.Current != null)
                 {

@@ -84,7 +84,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.Edit)
+            if (action == euActionType.atEdit)
             {
                 if (lstStrax.Current != null & bEdit)
                 {
@@ -101,7 +101,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euActionType.Save)
+            if (action == euActionType.atSave)
             {
                 if (lstStrax.Current != null)
                 {
@@ -135,7 +135,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euActionType.Del)
+            if (action == euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {
