@@ -13,7 +13,7 @@ namespace soltaRix
             InitializeComponent();
         }
 
-        public void InitData(long id, kTV.kTVDataStructure.objSUBJECT curSubj)
+        public void InitData(long id, objSUBJECT curSubj)
         {
             // The id and subject are passed through to the embedded list control.
             ucCompanyStrax1.InitData(id, curSubj);

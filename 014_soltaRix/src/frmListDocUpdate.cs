@@ -12,7 +12,7 @@ namespace soltaRix
             InitializeComponent();
         }
 
-        public void InitData(kTVDataStructure.objSUBJECT obj)
+        public void InitData(objSUBJECT obj)
         {
             // The control is enabled before it is loaded with the subject.
             ucCompanyStrax1.SetEnable(true);

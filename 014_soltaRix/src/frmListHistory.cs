@@ -12,7 +12,7 @@ namespace soltaRix
             InitializeComponent();
         }
 
-        public void InitData(kTVDataStructure.objSUBJECT cur)
+        public void InitData(objSUBJECT cur)
         {
             // Unlike the update lists, this form calls no SetEnable before loading.
             ucCompanyStrax1.InitData(cur);

@@ -91,8 +91,8 @@ namespace soltaRix
             this.ucListSro.ucTextValue = "";
             this.ucListSro.ucValue = -1;
             this.ucListSro.ucWidthLabel = 83;
-            this.ucListSro.TextSprChangedEvent += new jalmetixTextSprChangedEvent(this.ucTextSpr1_TextSprChangedEvent);
-            this.ucListSro.TextSprClearEvent += new jalmetixTextSprClearEvent(this.ucListSro_TextSprClearEvent);
+            this.ucListSro.TextSprChangedEvent += new xmlControl.gkoTextSprChangedEvent(this.ucTextSpr1_TextSprChangedEvent);
+            this.ucListSro.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucListSro_TextSprClearEvent);
             // 
             // frmListSroUser
             // 

@@ -148,8 +148,8 @@ namespace soltaRix
             this.lstStrax.ucViewButton = false;
             this.lstStrax.ucViewHeader = true;
             this.lstStrax.ucViewMenu = true;
-            this.lstStrax.SprSelectEvent += new jalmetixSprSelectEvent(this.lstStrax_SprSelectEvent);
-            this.lstStrax.SprActionEvent += new jalmetixSprActionEvent(this.lstStrax_SprActionEvent);
+            this.lstStrax.SprSelectEvent += new xmlControl.gkoSprSelectEvent(this.lstStrax_SprSelectEvent);
+            this.lstStrax.SprActionEvent += new xmlControl.gkoSprActionEvent(this.lstStrax_SprActionEvent);
             base.AutoScaleDimensions = new SizeF(6f, 13f);
             base.AutoScaleMode = AutoScaleMode.Font;
             base.Controls.Add(this.lstStrax);

@@ -1179,8 +1179,8 @@ namespace soltaRix {
             this.lstSUBJECT.ucViewButton = false;
             this.lstSUBJECT.ucViewHeader = true;
             this.lstSUBJECT.ucViewMenu = true;
-            this.lstSUBJECT.SprChangedEvent += new jalmetixSprChangedEvent(this.lstSUBJECT_SprChangedEvent);
-            this.lstSUBJECT.SprActionEvent += new jalmetixSprActionEvent(this.lstSUBJECT_SprActionEvent);
+            this.lstSUBJECT.SprChangedEvent += new xmlControl.gkoSprChangedEvent(this.lstSUBJECT_SprChangedEvent);
+            this.lstSUBJECT.SprActionEvent += new xmlControl.gkoSprActionEvent(this.lstSUBJECT_SprActionEvent);
             // 
             // ucTextFilter
             // 
@@ -1210,8 +1210,8 @@ namespace soltaRix {
             this.ucTextFilter.ucTextValue = "";
             this.ucTextFilter.ucValOK = true;
             this.ucTextFilter.ucWidthLabel = 83;
-            this.ucTextFilter.TextChangedEvent += new jalmetixTextChangedEvent(this.ucTextFilter_TextChangedEvent);
-            this.ucTextFilter.TextEnterEvent += new jalmetixTextChangedEvent(this.ucTextFilter_TextEnterEvent);
+            this.ucTextFilter.TextChangedEvent += new xmlControl.gkoTextChangedEvent(this.ucTextFilter_TextChangedEvent);
+            this.ucTextFilter.TextEnterEvent += new xmlControl.gkoTextChangedEvent(this.ucTextFilter_TextEnterEvent);
             this.ucTextFilter.KeyDown += new KeyEventHandler(this.ucTextFilter_KeyDown);
             // 
             // menuStrip1

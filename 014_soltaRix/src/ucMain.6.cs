@@ -16,15 +16,6 @@ namespace soltaRix
     public partial class ucMain : UserControl
     {
         /// <summary>
-        /// Reads SUBJECTControl.CURRENT on every access, so it reflects the subject selected at the
-        /// moment of the call. Nothing is cached here.
-        /// </summary>
-        public objSUBJECT CurrentSubject
-        {
-            get { return SUBJECTControl.CURRENT; }
-        }
-
-        /// <summary>
         /// Builds one change row per field that differs between consecutive history rows of every
         /// subject. It then writes all rows to a new spreadsheet under TMP and shows it. Each flag
         /// enables one group of fields, and with all flags false the sheet holds only the header.

@@ -182,8 +182,8 @@ namespace soltaRix
             lstStrax.ucViewButton = true;
             lstStrax.ucViewHeader = true;
             lstStrax.ucViewMenu = true;
-            lstStrax.SprActionEvent += new jalmetixSprActionEvent(lstStrax_SprActionEvent);
-            lstStrax.SprSortedEvent += new jalmetixSprSortedEvent(lstStrax_SprSortedEvent);
+            lstStrax.SprActionEvent += new xmlControl.gkoSprActionEvent(lstStrax_SprActionEvent);
+            lstStrax.SprSortedEvent += new xmlControl.gkoSprSortedEvent(lstStrax_SprSortedEvent);
             // 
             // ucText1
             // 
@@ -213,7 +213,7 @@ namespace soltaRix
             ucText1.ucTextLabel = "Фильтр по наименованию";
             ucText1.ucTextValue = "";
             ucText1.ucWidthLabel = 150;
-            ucText1.TextChangedEvent += new jalmetixTextChangedEvent(ucText1_TextChangedEvent);
+            ucText1.TextChangedEvent += new xmlControl.gkoTextChangedEvent(ucText1_TextChangedEvent);
             // 
             // ucCompany
             // 

@@ -407,9 +407,9 @@ namespace soltaRix
             lstStrax.ucViewButton = false;
             lstStrax.ucViewHeader = true;
             lstStrax.ucViewMenu = false;
-            lstStrax.SprChangedEvent += new jalmetixSprChangedEvent(lstStrax_SprChangedEvent);
-            lstStrax.SprActionEvent += new jalmetixSprActionEvent(lstStrax_SprActionEvent);
-            lstStrax.SprSortedEvent += new jalmetixSprSortedEvent(lstStrax_SprSortedEvent);
+            lstStrax.SprChangedEvent += new xmlControl.gkoSprChangedEvent(lstStrax_SprChangedEvent);
+            lstStrax.SprActionEvent += new xmlControl.gkoSprActionEvent(lstStrax_SprActionEvent);
+            lstStrax.SprSortedEvent += new xmlControl.gkoSprSortedEvent(lstStrax_SprSortedEvent);
             // 
             // ucVZLK
             // 
