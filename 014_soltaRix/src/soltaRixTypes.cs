@@ -109,4 +109,34 @@ namespace soltaRix
     }
 
     public delegate void SelectEvent(object sender);
+
+    /// <summary>Статус тэга работ члена СРО (Tag пунктов меню ucTagListLK)</summary>
+    public enum WorkKIStatus
+    {
+        Неактивно = 0,
+        Активно = 1
+    }
+
+    /// <summary>Право голосования (значение, сравниваемое в ucOnlineVote)</summary>
+    public enum EnabledGridVote
+    {
+        Нет = 0,
+        Разрешено = 1,
+        Доверенность = 2
+    }
+
+    /// <summary>Номера телефонов и адресов почты в контактах (GetTel, GetEmail)</summary>
+    public static class SubjectEnums
+    {
+        public const int TEL2 = 1;
+        public const int TEL3 = 2;
+        public const int EmailPERSONAL = 0;
+        public const int EmailSRO = 1;
+    }
+
+    /// <summary>Номера значений записи словаря субъектов РФ</summary>
+    public static class DictSubjectRF
+    {
+        public const int pNAIMENOVANIE = 1;
+    }
 }
