@@ -106,7 +106,7 @@ namespace soltaRix
         /// </summary>
         private void ucWorkType_TextSprChangedEvent(object sender, long id, string text)
         {
-            frmDictionary fDict = new frmDictionary(true);
+            frmDictionary2 fDict = new frmDictionary2(true);
             // One column, captioned "Наименование" and bound to "Name1"; Current.Value[0] below
             // reads it.
             fDict.InitData(AllDictionary.GetDictionary().dictTypeWork, id, new string[] { "Наименование" }, new string[] { "Name1" });

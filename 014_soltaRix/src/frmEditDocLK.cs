@@ -126,7 +126,7 @@ namespace soltaRix
             objSUBJECT_DOC d = dd.Find(x => x.TYPE_NAME == 3736);
             objSUBJECT s = objSUBJECT.GetSUBJECT(Id_Subject);
                 long check_id = d == null ? 0 : 3736;
-                frmDictionary l = new frmDictionary(edit);
+                frmDictionary2 l = new frmDictionary2(edit);
 
                 l.InitData(AllDictionary.GetDictionary().dictDocName, id, new string[] { "Наименование" }, new string[] { "Name1" }, Type_Use == 0 ? new long[] { } : new long[] { 1959,317, 28475,3737,24690 });
                 if (l.ShowDialog() == DialogResult.OK)

@@ -89,7 +89,7 @@ namespace soltaRix
 
         private void ucDocUse_TextSprChangedEvent(object sender, long id, string text)
         {
-            frmDictionary dFrm = new frmDictionary(true);
+            frmDictionary2 dFrm = new frmDictionary2(true);
             dFrm.InitData(AllDictionary.GetDictionary().dictTypeNPAD, id, 
                 new string[] { "Наименование" },
                 new string[] { "Name1" });
@@ -125,7 +125,7 @@ namespace soltaRix
 
         private void ucCheckStatus_TextSprChangedEvent(object sender, long id, string text)
         {
-            frmDictionary dFrm = new frmDictionary(true);
+            frmDictionary2 dFrm = new frmDictionary2(true);
             dFrm.InitData(AllDictionary.GetDictionary().dictStatusNPA, id,
                 new string[] { "Наименование" },
                 new string[] { "Name1" });

@@ -90,7 +90,7 @@ namespace soltaRix
 
         private void ucDocUse_TextSprChangedEvent(object sender, long id, string text)
         {
-            frmDictionary frm = new frmDictionary(false);
+            frmDictionary2 frm = new frmDictionary2(false);
             frm.InitData(dictTypeER, id,
                 new string[] { "Тип" }, new string[] { "Name1" });
             // On cancel, the previous type stays as it was.

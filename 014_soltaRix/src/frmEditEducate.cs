@@ -176,7 +176,7 @@ namespace soltaRix
 
         private void ucVidEdu_TextSprChangedEvent(object sender, long id, string text)
         {
-            frmDictionary frm = new frmDictionary(false);
+            frmDictionary2 frm = new frmDictionary2(false);
 
             frm.InitData(AllDictionary.GetDictionary().dictTypeEducation, id, new String[] { "Наименование" }, new String[] { "Name1" });
             if (frm.ShowDialog() == DialogResult.OK)
@@ -247,7 +247,7 @@ namespace soltaRix
 
         private void ucTextSpr1_TextSprChangedEvent(object sender, long id, string text)
         {
-            frmDictionary frm = new frmDictionary(false);
+            frmDictionary2 frm = new frmDictionary2(false);
             frm.InitData(new dictProgrammPk(), id, new String[] { "Наименование" }, new String[] { "Name1" });
             if (frm.ShowDialog() == DialogResult.OK)
             {

@@ -89,7 +89,7 @@ namespace soltaRix
             fields.Add("Наименование");
             List<string> codes = new List<string>();
             codes.Add("Name1");
-            frmDictionary fdic = new frmDictionary(false);
+            frmDictionary2 fdic = new frmDictionary2(false);
             fdic.InitData(AllDictionary.GetDictionary().dictTypeEducation, id, fields.ToArray(), codes.ToArray());
             // On Cancel the previous type text and id stay unchanged.
             if (fdic.ShowDialog() == DialogResult.OK)

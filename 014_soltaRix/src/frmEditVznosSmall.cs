@@ -175,7 +175,7 @@ namespace soltaRix
                 idxList.Add(obj.ID_PERIOD, new string[] { obj.PERIOD }, obj);
             }
 
-            frmDictionary frm = new frmDictionary(false);
+            frmDictionary2 frm = new frmDictionary2(false);
             frm.InitData(idxList, id, new string[] { "Наименование" }, new string[] { "Name1" });
             if (frm.ShowDialog() == DialogResult.OK)
             {
@@ -208,7 +208,7 @@ namespace soltaRix
                 idxList.Add(obj.ID, new string[] { obj.OSNOVANIE }, obj);
             }
 
-            frmDictionary frm = new frmDictionary(false);
+            frmDictionary2 frm = new frmDictionary2(false);
             frm.InitData(idxList, id, new string[] { "Наименование" }, new string[] { "Name1" });
             if (frm.ShowDialog() == DialogResult.OK)
             {

@@ -169,7 +169,7 @@ namespace soltaRix
 
         private void ucWorkType_TextSprChangedEvent(object sender, long id, string text)
         {
-            frmDictionary frm = new frmDictionary(false);
+            frmDictionary2 frm = new frmDictionary2(false);
             // The list is opened on the current work-type id and shows only the name column.
             frm.InitData(AllDictionary.GetDictionary().dictTypeWork, id, new string[] { "Наименование" }, new string[] { "Name1" });
             if(frm.ShowDialog()==DialogResult.OK)

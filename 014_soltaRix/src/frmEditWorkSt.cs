@@ -115,7 +115,7 @@ namespace soltaRix
 
         private void ucWorkType_TextSprChangedEvent(object sender, long id, string text)
         {
-            frmDictionary frm = new frmDictionary(false);
+            frmDictionary2 frm = new frmDictionary2(false);
 
             frm.InitData(AllDictionary.GetDictionary().dictTypeWork, id, new string[] { "Наименование" }, new string[] { "Name1" });
 

@@ -148,7 +148,7 @@ namespace soltaRix
           DICT_PR.Add(d.ID_PERIOD, new string[] { d.PERIOD }, d);
 
 
-      frmDictionary frm = new frmDictionary(false);
+      frmDictionary2 frm = new frmDictionary2(false);
       frm.InitData(DICT_PR, id, new string[] { "Наименование" }, new string[] { "Name1" });
       // Both fields change only on OK, so cancelling keeps the previous choice.
       if (frm.ShowDialog() == DialogResult.OK)
@@ -180,7 +180,7 @@ namespace soltaRix
           DICT_PR.Add(o.ID, new string[] { o.OSNOVANIE }, o);
 
 
-      frmDictionary frm = new frmDictionary(false);
+      frmDictionary2 frm = new frmDictionary2(false);
       frm.InitData(DICT_PR, id, new string[] { "Наименование" }, new string[] { "Name1" });
       if (frm.ShowDialog() == DialogResult.OK)
       {

@@ -139,7 +139,7 @@ namespace soltaRix
 
         private void midictTypeWork_Click(object sender, EventArgs e)
         {
-            frmDictionary frmYL = new frmDictionary(true);
+            frmDictionary2 frmYL = new frmDictionary2(true);
             // The caption and field arrays are parallel, so caption i heads field i. The other
             // dictionary actions follow the same pattern.
             frmYL.InitData(AllDictionary.GetDictionary().dictTypeWork, -1, new string[] { "Наименование" }, new string[] { "Name1" }, false);
@@ -148,14 +148,14 @@ namespace soltaRix
 
         private void midictTypeEducation_Click(object sender, EventArgs e)
         {
-            frmDictionary frmYL = new frmDictionary(true);
+            frmDictionary2 frmYL = new frmDictionary2(true);
             frmYL.InitData(AllDictionary.GetDictionary().dictTypeEducation, -1, new string[] { "Наименование" }, new string[] { "Name1" }, false);
             frmYL.ShowDialog();
         }
 
         private void midictDocName_Click(object sender, EventArgs e)
         {
-            frmDictionary frmYL = new frmDictionary(true);
+            frmDictionary2 frmYL = new frmDictionary2(true);
             frmYL.InitData(AllDictionary.GetDictionary().dictDocName, -1, new string[] { "Наименование" }, new string[] { "Name1" }, false);
             frmYL.ShowDialog();
         }
@@ -170,14 +170,14 @@ namespace soltaRix
 
         private void midictDocCheck_Click(object sender, EventArgs e)
         {
-            frmDictionary frmYL = new frmDictionary(true);
+            frmDictionary2 frmYL = new frmDictionary2(true);
             frmYL.InitData(AllDictionary.GetDictionary().dictDocCheck, -1, new string[] { "Наименование" }, new string[] { "Name1" }, false);
             frmYL.ShowDialog();
         }
 
         private void midictDocUse_Click(object sender, EventArgs e)
         {
-            frmDictionary frmYL = new frmDictionary(true);
+            frmDictionary2 frmYL = new frmDictionary2(true);
             frmYL.InitData(AllDictionary.GetDictionary().dictDocUse, -1, new string[] { "Наименование" }, new string[] { "Name1" }, false);
             frmYL.ShowDialog();
         }
@@ -214,7 +214,7 @@ namespace soltaRix
 
         private void toolStripMenuItem27_Click(object sender, EventArgs e)
         {
-            frmDictionary frmYL = new frmDictionary(true);
+            frmDictionary2 frmYL = new frmDictionary2(true);
             frmYL.InitData(AllDictionary.GetDictionary().dictTypeNPA, -1, new string[] { "Наименование" }, new string[] { "Name1" }, false);
             frmYL.ShowDialog();
         }
@@ -228,7 +228,7 @@ namespace soltaRix
 
         private void toolStripMenuItem29_Click(object sender, EventArgs e)
         {
-            frmDictionary frmYL = new frmDictionary(true);
+            frmDictionary2 frmYL = new frmDictionary2(true);
             frmYL.InitData(AllDictionary.GetDictionary().dictStatusNPA, -1, new string[] { "Наименование" }, new string[] { "Name1" }, false);
             frmYL.ShowDialog();
 

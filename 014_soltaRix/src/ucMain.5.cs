@@ -126,7 +126,7 @@ namespace soltaRix
 
     private void toolStripMenuItem56_Click(object sender, EventArgs e)
     {
-      frmDictionary frm = new frmDictionary(true);
+      frmDictionary2 frm = new frmDictionary2(true);
       frm.InitData(AllDictionary.GetDictionary().dictTypeMera, -1, new string[] { "Наименование" }, new string[] { "Name1" },false);
       frm.ShowDialog();
     }

@@ -294,7 +294,7 @@ namespace soltaRix
 
         private void midictTypeWork_Click(object sender, EventArgs e)
         {
-            var dict = new frmDictionary(true);
+            var dict = new frmDictionary2(true);
             dict.InitData(AllDictionary.GetDictionary().dictTypeWork, -1, new[] { "Наименование" }, new[] { "Name1" },
                 false);
 
@@ -303,7 +303,7 @@ namespace soltaRix
 
         private void midictTypeEducation_Click(object sender, EventArgs e)
         {
-            var dict = new frmDictionary(true);
+            var dict = new frmDictionary2(true);
             dict.InitData(AllDictionary.GetDictionary().dictTypeEducation, -1, new[] { "Наименование" }, new[] { "Name1" },
                 false);
 
@@ -312,7 +312,7 @@ namespace soltaRix
 
         private void midictDocName_Click(object sender, EventArgs e)
         {
-            var dict = new frmDictionary(true);
+            var dict = new frmDictionary2(true);
             dict.InitData(AllDictionary.GetDictionary().dictDocName, -1, new[] { "Наименование" }, new[] { "Name1" },
                 false);
 
@@ -331,7 +331,7 @@ namespace soltaRix
 
         private void midictDocCheck_Click(object sender, EventArgs e)
         {
-            var dict = new frmDictionary(true);
+            var dict = new frmDictionary2(true);
             dict.InitData(AllDictionary.GetDictionary().dictDocCheck, -1, new[] { "Наименование" }, new[] { "Name1" },
                 false);
 
@@ -340,7 +340,7 @@ namespace soltaRix
 
         private void midictDocUse_Click(object sender, EventArgs e)
         {
-            var dict = new frmDictionary(true);
+            var dict = new frmDictionary2(true);
             dict.InitData(AllDictionary.GetDictionary().dictDocUse, -1, new[] { "Наименование" }, new[] { "Name1" },
                 false);
 
