@@ -2495,7 +2495,6 @@ namespace soltaRix
         private System.Windows.Forms.OpenFileDialog openFileDialog1;
         private System.Windows.Forms.Panel plSubject;
         private alvaVel.ucTextGrid lstSUBJECT;
-        private alvaVel.ucText ucTextFilter;
         private System.Windows.Forms.ToolStrip toolStrip1;
         private System.Windows.Forms.ToolStripLabel tslblCount;
         private System.Windows.Forms.Splitter splitter1;
@@ -2539,7 +2538,6 @@ namespace soltaRix
         private ucRating ucRating1;
         private System.Windows.Forms.Panel panel2;
         private ucAppraiserInfo ucAppraiserInfo1;
-        private System.Windows.Forms.ToolStrip tsPlan;
         private System.Windows.Forms.ToolStripButton btnSelect;
         private System.Windows.Forms.ToolStripButton tsmiEditInfo;
         private System.Windows.Forms.ToolStripDropDownButton tsmiPrintInfo;

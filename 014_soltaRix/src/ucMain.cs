@@ -15,6 +15,8 @@ namespace soltaRix
     public partial class ucMain : UserControl
     {
         private bool CurrentMenuView;
+        public System.Windows.Forms.ToolStrip tsPlan;
+        public alvaVel.ucText ucTextFilter;
 
         #region "Свойства"
 

@@ -12,6 +12,7 @@ namespace Microsoft.Office.Interop.Excel
         public bool Text;
         public bool Wrap;
         public XlHAlign Align = XlHAlign.xlHAlignGeneral;
+        public int Fill = -1;
     }
 
     public class Worksheet
@@ -143,6 +144,7 @@ namespace Microsoft.Office.Interop.Excel
 
         public Borders Borders { get; }
         public Font Font { get; }
+        public Interior Interior { get { return new Interior(this); } }
 
         public object Merge(object Across)
         {
@@ -172,6 +174,19 @@ namespace Microsoft.Office.Interop.Excel
         {
             set { bool b = Convert.ToBoolean(value); range.Each(d => d.Bold = b); }
             get { return false; }
+        }
+    }
+
+    /// <summary>Заливка; Color - цвет OLE (0xBBGGRR), как в Excel</summary>
+    public class Interior
+    {
+        readonly Range range;
+        internal Interior(Range range) { this.range = range; }
+
+        public object Color
+        {
+            set { int c = Convert.ToInt32(value); range.Each(d => d.Fill = c); }
+            get { return 0xFFFFFF; }
         }
     }
 }

@@ -11,30 +11,37 @@ namespace Microsoft.Office.Interop.Excel
 {
     internal static class XlsxFile
     {
-        static readonly XlHAlign[] aligns = { XlHAlign.xlHAlignGeneral, XlHAlign.xlHAlignLeft, XlHAlign.xlHAlignCenter, XlHAlign.xlHAlignRight };
-
-        static uint Style(CellData d, bool date)
+        // стиль ячейки: шрифт, рамка, формат, перенос, выравнивание, заливка
+        static string Key(CellData d, bool date)
         {
-            int a = Math.Max(0, Array.IndexOf(aligns, d.Align));
-            return (uint)((d.Bold ? 1 : 0) | (d.Border ? 2 : 0) | (d.Text ? 4 : 0) | (d.Wrap ? 8 : 0) | (a << 4) | (date ? 64 : 0));
+            return (d.Bold ? "b" : "") + (d.Border ? "r" : "") + (d.Text ? "t" : "") + (d.Wrap ? "w" : "") + (date ? "d" : "") + "|" + (int)d.Align + "|" + d.Fill;
         }
 
-        static X.Stylesheet Styles()
+        static X.Stylesheet Styles(System.Collections.Generic.List<CellData> styles, System.Collections.Generic.List<bool> dates)
         {
-            X.CellFormats formats = new X.CellFormats();
-            for (int i = 0; i < 128; i++)
+            X.CellFormats formats = new X.CellFormats(new X.CellFormat());
+            X.Fills fills = new X.Fills(new X.Fill(new X.PatternFill { PatternType = X.PatternValues.None }),
+                                        new X.Fill(new X.PatternFill { PatternType = X.PatternValues.Gray125 }));
+            for (int i = 0; i < styles.Count; i++)
             {
+                CellData d = styles[i];
+                uint fill = 0;
+                if (d.Fill >= 0)
+                {
+                    string rgb = "FF" + (d.Fill & 0xFF).ToString("X2") + ((d.Fill >> 8) & 0xFF).ToString("X2") + ((d.Fill >> 16) & 0xFF).ToString("X2");
+                    fills.Append(new X.Fill(new X.PatternFill(new X.ForegroundColor { Rgb = rgb }) { PatternType = X.PatternValues.Solid }));
+                    fill = (uint)fills.ChildElements.Count - 1;
+                }
                 X.CellFormat f = new X.CellFormat
                 {
-                    FontId = (uint)(i & 1), FillId = 0, BorderId = (uint)((i >> 1) & 1),
-                    NumberFormatId = (i & 64) != 0 ? 14u : (i & 4) != 0 ? 49u : 0u,
-                    ApplyFont = true, ApplyBorder = true, ApplyNumberFormat = true, ApplyAlignment = true,
-                    Alignment = new X.Alignment { WrapText = (i & 8) != 0, Vertical = X.VerticalAlignmentValues.Center }
+                    FontId = d.Bold ? 1u : 0u, FillId = fill, BorderId = d.Border ? 1u : 0u,
+                    NumberFormatId = dates[i] ? 14u : d.Text ? 49u : 0u,
+                    ApplyFont = true, ApplyBorder = true, ApplyFill = true, ApplyNumberFormat = true, ApplyAlignment = true,
+                    Alignment = new X.Alignment { WrapText = d.Wrap, Vertical = X.VerticalAlignmentValues.Center }
                 };
-                XlHAlign a = aligns[(i >> 4) & 3];
-                if (a == XlHAlign.xlHAlignLeft) f.Alignment.Horizontal = X.HorizontalAlignmentValues.Left;
-                if (a == XlHAlign.xlHAlignCenter) f.Alignment.Horizontal = X.HorizontalAlignmentValues.Center;
-                if (a == XlHAlign.xlHAlignRight) f.Alignment.Horizontal = X.HorizontalAlignmentValues.Right;
+                if (d.Align == XlHAlign.xlHAlignLeft) f.Alignment.Horizontal = X.HorizontalAlignmentValues.Left;
+                if (d.Align == XlHAlign.xlHAlignCenter) f.Alignment.Horizontal = X.HorizontalAlignmentValues.Center;
+                if (d.Align == XlHAlign.xlHAlignRight) f.Alignment.Horizontal = X.HorizontalAlignmentValues.Right;
                 formats.Append(f);
             }
             X.Border thin = new X.Border(
@@ -44,8 +51,7 @@ namespace Microsoft.Office.Interop.Excel
             return new X.Stylesheet(
                 new X.Fonts(new X.Font(new X.FontSize { Val = 11 }, new X.FontName { Val = "Calibri" }),
                             new X.Font(new X.Bold(), new X.FontSize { Val = 11 }, new X.FontName { Val = "Calibri" })),
-                new X.Fills(new X.Fill(new X.PatternFill { PatternType = X.PatternValues.None }),
-                            new X.Fill(new X.PatternFill { PatternType = X.PatternValues.Gray125 })),
+                fills,
                 new X.Borders(new X.Border(new X.LeftBorder(), new X.RightBorder(), new X.TopBorder(), new X.BottomBorder(), new X.DiagonalBorder()), thin),
                 formats);
         }
@@ -57,12 +63,20 @@ namespace Microsoft.Office.Interop.Excel
             return s;
         }
 
-        static X.Cell MakeCell(int row, int col, CellData d)
+        static X.Cell MakeCell(int row, int col, CellData d, System.Collections.Generic.Dictionary<string, uint> keys,
+            System.Collections.Generic.List<CellData> styles, System.Collections.Generic.List<bool> dates)
         {
             X.Cell cell = new X.Cell { CellReference = Col(col) + row };
             object v = d.Value;
             bool date = v is DateTime;
-            cell.StyleIndex = Style(d, date);
+            uint style;
+            if (!keys.TryGetValue(Key(d, date), out style))
+            {
+                styles.Add(d);
+                dates.Add(date);
+                keys[Key(d, date)] = style = (uint)styles.Count;
+            }
+            cell.StyleIndex = style;
             if (v == null) return cell;
             if (date)
                 cell.CellValue = new X.CellValue(((DateTime)v).ToOADate().ToString(CultureInfo.InvariantCulture));
@@ -89,7 +103,9 @@ namespace Microsoft.Office.Interop.Excel
             {
                 WorkbookPart wbp = doc.AddWorkbookPart();
                 wbp.Workbook = new X.Workbook();
-                wbp.AddNewPart<WorkbookStylesPart>().Stylesheet = Styles();
+                var keys = new System.Collections.Generic.Dictionary<string, uint>();
+                var styles = new System.Collections.Generic.List<CellData>();
+                var dates = new System.Collections.Generic.List<bool>();
                 X.Sheets sheets = wbp.Workbook.AppendChild(new X.Sheets());
                 uint id = 1;
                 foreach (Worksheet ws in wb.Worksheets.List)
@@ -105,7 +121,7 @@ namespace Microsoft.Office.Interop.Excel
                         int r = (int)(kv.Key >> 16), c = (int)(kv.Key & 0xFFFF);
                         if (xrow == null || xrow.RowIndex.Value != (uint)r)
                             xrow = data.AppendChild(new X.Row { RowIndex = (uint)r });
-                        xrow.Append(MakeCell(r, c, kv.Value));
+                        xrow.Append(MakeCell(r, c, kv.Value, keys, styles, dates));
                     }
                     xws.Append(data);
                     if (ws.Merges.Count > 0)
@@ -113,6 +129,7 @@ namespace Microsoft.Office.Interop.Excel
                     wsp.Worksheet = xws;
                     sheets.Append(new X.Sheet { Id = wbp.GetIdOfPart(wsp), SheetId = id++, Name = ws.Name });
                 }
+                wbp.AddNewPart<WorkbookStylesPart>().Stylesheet = Styles(styles, dates);
                 wbp.Workbook.Save();
             }
         }

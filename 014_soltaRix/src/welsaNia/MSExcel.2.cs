@@ -39,9 +39,19 @@ namespace welsaNia
         /// Записать значения в строку, начиная с колонки _x
         /// </summary>
         /// <param name="count">Число значений</param>
-        public void SetValue(int _x, int _y, int count, object[] values)
+        public void SetValue(int _x, int _y, int count, params object[] values)
         {
             SetRow(Sheet(), _x, _y, count, values, false, false, false);
+        }
+
+        /// <summary>
+        /// Записать значения в строку и залить ячейки цветом
+        /// </summary>
+        public void SetValue(int _x, int _y, int count, object[] values, System.Drawing.Color color)
+        {
+            SetRow(Sheet(), _x, _y, count, values, false, false, false);
+            for (int i = 0; i < count; i++)
+                Cell(Sheet(), _x + i, _y).Interior.Color = System.Drawing.ColorTranslator.ToOle(color);
         }
 
         public void SetValue(int _x, int _y, int count, object[] values, bool border)
