@@ -55,6 +55,12 @@ namespace soltaRix
             Fill(Select(id_osnovanie, id_period, true, true), check);
         }
 
+        /// <param name="check">Отметить всех</param>
+        public frmSelectVznosSubject(bool check, long id_osnovanie, long id_period)
+            : this(id_osnovanie, id_period, check)
+        {
+        }
+
         /// <param name="paper">Члены, получающие счет на бумаге (символ 10 строки признаков)</param>
         /// <param name="digital">Члены, получающие счет электронно</param>
         public frmSelectVznosSubject(long id_osnovanie, long id_period, bool paper, bool digital)
