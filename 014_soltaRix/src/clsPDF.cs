@@ -279,7 +279,7 @@ namespace soltaRix
             _y += 10;
             double[] w = { 165, 70, 80, 70, 110 };
             Row(new[] { "ФИО", "Дата", "Номер в реестре", "Дата включения", "Аттестат" }, w, fText);
-            foreach (recRecord r in lis.Records) Row(r.Value, w, fText);
+            foreach (alvaVel.recRecord r in lis.Records) Row(r.Value, w, fText);
             return End(true);
         }
 
