@@ -8,25 +8,13 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Xml.Schema;
 
-using lkLibrary;
-using euLib;
 using welsaNia;
-using lkLibrary.Consts;
 using alvaVel;
 
 namespace soltaRix
 {
     public partial class ucMain : UserControl
     {
-        /// <summary>
-        /// Reads SUBJECTControl.CURRENT on every access, so it reflects the subject selected at the
-        /// moment of the call. Nothing is cached here.
-        /// </summary>
-        public objSUBJECT CurrentSubject
-        {
-            get { return SUBJECTControl.CURRENT; }
-        }
-
         /// <summary>
         /// Builds one change row per field that differs between consecutive history rows of every
         /// subject. It then writes all rows to a new spreadsheet under TMP and shows it. Each flag
