@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 using gkoksClass;
-using euControl;
+using xmlControl;
 using objForms;
 using lkClass;
 using System.Diagnostics;
@@ -367,7 +367,7 @@ namespace soltaRix
         private void button8_Click(object sender, EventArgs e)
         {
             frmEditAttribut f = new frmEditAttribut();
-            f.InitData(euDataType.String, _current.SMS.INSTAGRAM, "Instagram");
+            f.InitData(euDataType.dtText, _current.SMS.INSTAGRAM, "Instagram");
             if (f.ShowDialog() == DialogResult.OK)
             {
                 objSUBJECT_SMS objSms = _current.SMS;

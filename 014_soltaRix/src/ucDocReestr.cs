@@ -2,7 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using gkDataCorporate;
-using euControl;
+using alvaVel;
+using xmlControl;
 using gkForms;
 
 namespace soltaRix
@@ -108,7 +109,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.Edit)
+            if (action == euActionType.atEdit)
             {
                 if (lstStrax.Current != null && bEdit)
                 {
@@ -137,7 +138,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euActionType.New)
+            if (action == euActionType.atAdd)
             {
                 frmEditDocReestr fff = new frmEditDocReestr();
                 // A new entry starts as an audio lecture with empty text and DateTime.MinValue as
@@ -164,7 +165,7 @@ namespace soltaRix
                 }
             }
 
-            if (action == euActionType.Delete)
+            if (action == euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {

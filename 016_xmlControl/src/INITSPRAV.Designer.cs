@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using alvaVel;
 
 namespace xmlControl
 {
@@ -146,7 +147,32 @@ namespace xmlControl
         /// <summary>
         /// Электронная почта
         /// </summary>
-        dtEmail
+        dtEmail,
+
+        /// <summary>
+        /// ИНН физического лица
+        /// </summary>
+        dtINN,
+
+        /// <summary>
+        /// ОГРН индивидуального предпринимателя
+        /// </summary>
+        dtOGRNIP,
+
+        /// <summary>
+        /// текст русскими буквами
+        /// </summary>
+        dtTextRus,
+
+        /// <summary>
+        /// кадастровый номер (цифры и двоеточия)
+        /// </summary>
+        dtVellenixl,
+
+        /// <summary>
+        /// номер зоны
+        /// </summary>
+        dtZone
     }
 
     public delegate void gkoTextAdrChangedEvent(object sender, long fo, long sb, string home, string korp);
@@ -170,4 +196,6 @@ namespace xmlControl
     public delegate void gkoTextChangedEvent(object sender, bool chahged, bool ok);
 
     public delegate void gkoCheckedEvent(bool ok, bool button);
+
+    public delegate void gkoFileAddEvent(object sender, string filename, string filepath);
 }

@@ -2,6 +2,7 @@ namespace xmlControl
 {
     using System.Collections.Generic;
     using System.Drawing;
+    using alvaVel;
 
     /// <summary>
     /// List of records holding a string array of values; ids are not checked for uniqueness, so
@@ -17,6 +18,11 @@ namespace xmlControl
             this._records = new List<recRecord>();
             this._records.Clear();
             this.NameDictionary = "Справочник";
+        }
+
+        public void Add(long id, string[] value)
+        {
+            this.Records.Add(new recRecord(id, value));
         }
 
         public void Add(long id, string[] value, object tag)
