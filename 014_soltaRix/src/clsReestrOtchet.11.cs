@@ -8,6 +8,12 @@ using System.IO;
 using alvaVel;
 using welsaNia;
 using Novacode;
+<<<<<<< HEAD
+=======
+using BorderStyle = Novacode.BorderStyle;
+using Orientation = Novacode.Orientation;
+using lkControl;
+>>>>>>> stub-novacode
 using soltaRix;
 
 
