@@ -4,12 +4,9 @@ using System.Linq;
 using System.Drawing;
 using Novacode;
 using kiCommonType;
-using garveRo.Functions;
 using System.Windows.Forms;
 using System.Data.OleDb;
 using System.Data.SqlClient;
-using kiCommonType.SystemFunctions;
-using norviVo.Helpers;
 
 namespace norviVo
 {

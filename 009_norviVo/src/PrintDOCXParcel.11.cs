@@ -1,8 +1,6 @@
 using System.Linq;
 
-using GeoCalcKI;
 using Novacode;
-using kiCommonTypes;
 
 namespace norviVo
 {

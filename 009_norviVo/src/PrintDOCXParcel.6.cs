@@ -5,14 +5,6 @@ using System.IO;
 using Novacode;
 using System.Drawing;
 
-using ALLSystem = kiCommonTypeObmen.ALLSystems.Systems;
-using ALLObjectType = kiCommonTypeObmen.ALLObjectTypes.ObjectsType;
-using ALLLength = kiCommonTypeObmen.ALLLengths.Lengths;
-using ALLArea = kiCommonTypeObmen.ALLAreas.Areas;
-using ALLCategory = kiCommonTypeObmen.ALLCategories.Categories;
-using ALLUtilization = kiCommonTypeObmen.ALLUtilizations.Utilizations;
-using ALLEncoding = kiCommonTypeObmen.ALLEncodings.Encodings;
-using ALLZonesFormationMethod = kiCommonTypeObmen.ALLZonesFormationMethods.ZonesFormationMethods;
 
 using allCommonTypeObmen;
 using kiCommonType;

@@ -1,12 +1,4 @@
-using kiCommonAC;
-using kiCommonFunction;
-using kiCommonFunction.FEDExtract;
-using kiCommonFunction.GTROKExtract;
-using kiCommonFunction.OKSExtract;
-using kiCommonFunction.RosReestrExtract;
-using kiOKS;
 using System.Linq;
-using kiClassRosreestr;
 namespace norviVo
 {
     public partial class PrintDOCXParcel

@@ -2,11 +2,8 @@ using System.Linq;
 using System.Windows.Forms;
 using System.IO;
 
-using kiAddReadCtrl;
-using kiParamStr;
 using System.Drawing;
 
-using kiOleData;
 using Novacode;
 
 using kiCommonType;

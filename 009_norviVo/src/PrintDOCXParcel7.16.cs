@@ -4,9 +4,6 @@ using System.Data.OleDb;
 using System.Data.Odbc;
 using System.IO;
 using Microsoft.VisualBasic;
-using kiCommon;
-using KIDLLReturn;
-using EIAS;
 
 namespace norviVo
 {

@@ -7,7 +7,6 @@ using LineSpacingType = Novacode.LineSpacingType;
 using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
-using kiCadOffice_n;
 
 namespace norviVo
 {

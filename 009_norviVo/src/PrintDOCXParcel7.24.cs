@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Linq;
-using Excel = kiCommonType.ExcelNamespace.Excel;
 using System.IO;
 
 using norviVo;

@@ -5,10 +5,8 @@ using System.Windows.Forms;
 using System.Drawing;
 using kiCommonType;
 using allCommonTypeObmen;
-using allCommonTypeDataUtils;
 using garveRo;
 using Microsoft.Win32;
-using allCommonTypeStorage;
 
 
 namespace norviVo

@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Novacode;
 using kiCommonType;
-using allCommonType;
 using alvaVel;
 using norviVo.Properties;
 

@@ -6,7 +6,6 @@ using Novacode;
 using System.Drawing;
 using System.Drawing.Imaging;
 
-using kiCommonTypes;
 
 namespace norviVo
 {

@@ -3,14 +3,12 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Novacode;
 using System.Drawing;
-using kiCommonTypeXML;
 using System.IO;
 using System.Linq;
 using alvaVel;
 using kiCommonType;
 using System.Drawing.Imaging;
 
-using kiCommonType.GeomPlIO;
 
 namespace norviVo
 {

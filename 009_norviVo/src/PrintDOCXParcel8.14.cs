@@ -7,10 +7,6 @@ using System.Drawing;
 using Novacode;
 using Microsoft.VisualBasic;
 
-using kiConstPrint;
-using kiCommonDalTable;
-using kiCommon;
-using kiShapeInfo;
 
 namespace norviVo
 {   //класс вывода документа на печать

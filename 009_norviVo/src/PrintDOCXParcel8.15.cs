@@ -3,7 +3,6 @@ using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using kiCommonTypes;
 using Novacode;
 using norviVo;
 

@@ -1,20 +1,10 @@
-using kiCommon;
-using kiCommonCheck;
-using kiCommonInp;
-using kiCommonPrj;
-using kiEntityBase;
-using kiEntityLand;
-using kiEntityPrj;
 using garveRo;
 using System;
 using System.Linq;
 using System.Drawing;
 using System.Resources;
 using Novacode;
-using kiFiasCommon;
 using kiCommonType;
-using kiCommonCadastre;
-using kiOptions;
 
 namespace norviVo
 {

@@ -4,7 +4,6 @@ using Novacode;
 using System.Drawing;
 using System.IO.Packaging;
 using System.Windows.Forms;
-using KodCommon;
 
 namespace norviVo
 {

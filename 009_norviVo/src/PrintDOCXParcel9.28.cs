@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using kiCommon.ADAP;
 using kiCommonType;
 using garveRo;
 using allCommonTypeObmen;

@@ -7,7 +7,6 @@ using System.IO;
 using Novacode;
 using kiCommonType;
 
-using alvaVel.Print;
 
 namespace norviVo
 {

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Data.SqlClient;
 
 using Novacode;
-using ki_ComponentDb;
 using kiCommonType;
 using System.Drawing;
 using System.Security.Policy;

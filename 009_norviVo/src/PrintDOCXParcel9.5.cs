@@ -6,7 +6,6 @@ using kiCommonType;
 using alvaVel;
 using garveRo;
 using System.Drawing;
-using norviVo.NMP.Parcel;
 
 namespace norviVo
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using Novacode;
-using kiCommon;
-using kiCommonTypes;
 
 namespace norviVo
 {

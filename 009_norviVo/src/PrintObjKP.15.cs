@@ -3,8 +3,6 @@ using System.Linq;
 using Novacode;
 using System.Drawing;
 
-using kiUtils;
-using kiRosreestrService;
 
 namespace norviVo
 {

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 
 using System.Data.OleDb;
 
-using kiCommon;
 using kiCommonType;
 using alvaVel;
 using garveRo;

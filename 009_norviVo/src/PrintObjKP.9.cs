@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using Novacode;
 using System.IO;
-using kiCommonFunc;
 using kiCommonType;
 
 

@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
-using Shared;
 
 using Novacode;
 

@@ -6,14 +6,9 @@ using System.Data;
 using System.Windows.Forms;
 using kiCommonType;
 using Novacode;
-using kiInput;
-using kiSetup;
-using kiDAL;
 using alvaVel;
-using kiView;
 using Microsoft.VisualBasic;
 using garveRo;
-using kiUtilities;
 
 namespace norviVo
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
 using Novacode;
-using norviVo.ClassForPrint;
 using kiCommonType;
 using garveRo;
 

@@ -9,12 +9,9 @@ using O2S = System.IO.File;
 using WinF = System.Windows.Forms;
 using CoordSys = System.IO.FileInfo;
 using System.IO;
-using oble;
 using kiCommonType;
 using alvaVel;
-using kiCommonModule;
 using garveRo;
-using kiBookmarkControl;
 namespace norviVo
 {
     /// <summary>

@@ -2,7 +2,6 @@ using Novacode;
 using System;
 using System.Linq;
 
-using norviVo.Text;
 
 using kiCommonType;
 using alvaVel;

@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Linq;
 using Novacode;
-using kiCommonTypes;
 namespace norviVo
 {
     public partial class PrintObjOKS7

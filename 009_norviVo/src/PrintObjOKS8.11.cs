@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
-using Utilits;
 using Novacode;
-using Model;
 using System.Drawing;
 
 namespace norviVo

@@ -2,19 +2,12 @@ using System.Linq;
 using System.Data.Common;
 using System.Xml.Linq;
 
-using kiNivList;
 
-using kiStreams;
 
-using kiCollections;
-using kiAdoNet;
-using kiCommonFunction;
-using kiGlobalVar;
 
 using Novacode;
 using System.Drawing;
 
-using kiEnums;
 
 namespace norviVo
 {

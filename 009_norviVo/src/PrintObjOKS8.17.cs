@@ -5,15 +5,10 @@ using System.Xml.Linq;
 using Novacode;
 using kiCommonType;
 
-using KIPTUtils;
-using KIPTUtils.CoordTrans;
 
-using kiStandartTables;
 
-using kiXMLSP;
 using alvaVel;
 using garveRo;
-using KPT;
 namespace norviVo
 {
     public partial class PrintObjOKS8

@@ -1,8 +1,5 @@
 using System.Drawing;
 using System.Linq;
-using kiSurf;
-using kiSurfFunc;
-using kiCommonFunc;
 using System.Windows.Forms;
 using System.Data.OleDb;
 using kiCommonType;

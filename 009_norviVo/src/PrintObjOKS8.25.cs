@@ -6,7 +6,6 @@ using BorderStyle = Novacode.BorderStyle;
 using System.Windows.Forms;
 
 
-using ProjObjwnd;
 using System.Data.OleDb;
 namespace norviVo
 {

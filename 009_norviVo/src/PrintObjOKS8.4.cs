@@ -1,10 +1,8 @@
-using norviVo.Reports;
 using System;
 using System.Data.OleDb;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 using System.Xml.Xsl;
-using norviVo.inc;
 using Novacode;
 
 namespace norviVo

@@ -4,8 +4,6 @@ using System.Drawing;
 
 using Novacode;
 
-using kiCommonTypes;
-using kiCommonTypes.FieldCode;
 
 namespace norviVo
 {

@@ -3,7 +3,6 @@ using System;
 using kiCommonType;
 using Novacode;
 
-using kiCommonContol;
 
 namespace norviVo
 {

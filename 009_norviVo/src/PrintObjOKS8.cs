@@ -7,7 +7,6 @@ using System.IO;
 using System.Globalization;
 using kiCommonType;
 using garveRo;
-using OKS4;
 using allCommonTypeObmen;
 using System.Drawing;
 

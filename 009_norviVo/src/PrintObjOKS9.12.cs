@@ -1,6 +1,5 @@
 using System.Drawing;
 
-using kiCommonTypes;
 using Novacode;
 using System.Linq;
 

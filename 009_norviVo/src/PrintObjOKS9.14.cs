@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using Novacode;
 using System.Drawing;
-using ListRTF;
-using bv;
 
 using kiCommonType;
 

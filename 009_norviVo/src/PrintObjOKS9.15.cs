@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using kiCommonType;
 using alvaVel;
 using garveRo;
-using norviVo.ExtensionMethods;
 using Novacode;
 
 namespace norviVo

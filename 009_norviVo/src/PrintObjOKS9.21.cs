@@ -5,8 +5,6 @@ using BorderStyle = Novacode.BorderStyle;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data.SqlTypes;
-using kiProject;
-using kiCommonOperations;
 using garveRo;
 using kiCommonType;
 using alvaVel;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using kiCommonType;
-using kiCommonType.SimpleMath;
 using System.IO;
 using System.Windows.Forms;
 using Novacode;

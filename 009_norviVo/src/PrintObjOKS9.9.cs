@@ -1,8 +1,6 @@
 using System.Linq;
 using Novacode;
 using System.Drawing;
-using kiCalcGeom;
-using kiSpravSpr;
 using garveRo;
 namespace norviVo
 {
