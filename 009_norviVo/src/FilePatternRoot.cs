@@ -284,9 +284,9 @@ namespace norviVo
 				if (_omssimple == null)
 				{
 					// собираем в коллекцию ОМС
-					kiCommonType.geomMeasureItem[] meases = kiCommonType.geomMeasureItem.GetMeasures(_id, int.MinValue);
+					aldeLia.geomMeasureItem[] meases = aldeLia.geomMeasureItem.GetMeasures(_id, int.MinValue);
 					Dictionary<string, LMOMSSimple> lomsdic = new Dictionary<string, LMOMSSimple>();
-					foreach (kiCommonType.geomMeasureItem meas in meases)
+					foreach (aldeLia.geomMeasureItem meas in meases)
 					{
 						// Only the two shown point types are kept. A repeated point name keeps the
 						// first measure's coordinates, so each marker appears once.

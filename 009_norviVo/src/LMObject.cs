@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using kiCommonType;
+using aldeLia;
 using allCommonTypeObmen;
 
 namespace norviVo

@@ -38,7 +38,7 @@ namespace norviVo
                     cib = true;
                     cic = 0;
                     cikk++;
-                    foreach (kiCommonType.geomPointItem bgi in ch.Points)
+                    foreach (aldeLia.geomPointItem bgi in ch.Points)
                     {
                         // s1 remembers the first point of the current contour. The contour is
                         // closed by printing that point again.
@@ -125,7 +125,7 @@ namespace norviVo
 
                         //Заполнение списка ОЗУ
                         cib = true;
-                        foreach (kiCommonType.geomPointItem bgi in CZU_P.Points)
+                        foreach (aldeLia.geomPointItem bgi in CZU_P.Points)
                         {
                             if (cib)
                             {

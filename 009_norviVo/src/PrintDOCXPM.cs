@@ -3,6 +3,7 @@ namespace norviVo
     using allCommonTypeObmen;
     using alvaVel;
     using kiCommonType;
+    using aldeLia;
     using garveRo;
     using System;
     using System.Collections;

@@ -7,7 +7,7 @@ using kiCommonType;
 
 namespace norviVo
 {
-    public class PrintDOCXParcel
+    public partial class PrintDOCXParcel
     {
         /// <summary>
         /// Writes one scheme page into document: the approval block, then for each parcel in

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using kiCommonType;
+using aldeLia;
 using alvaVel;
 using System.Windows.Forms;
 using garveRo;
@@ -448,7 +449,7 @@ namespace norviVo
 
             foreach (kiCommonType.ALLObjectInfoItem p in _dictSrcParcel.Values)
             {
-                kiCommonType.geomPointItem[] arrMP = kiCommonType.geomPointItem.GetObjectPoints(p.Id,true);
+                aldeLia.geomPointItem[] arrMP = aldeLia.geomPointItem.GetObjectPoints(p.Id,true);
                 kiCommonType.geomSegmentItem[] arrMSG = kiCommonType.geomSegmentItem.GetObjectSegments(p.Id, true);
                 // A positive adjusted area marks every point and segment of the parcel as accurate
                 // through prAdjust. Parts never get this flag.
@@ -459,7 +460,7 @@ namespace norviVo
                     ALLObjPartInfoItem[] parts = p.GetPartList();
                     foreach (ALLObjPartInfoItem _part in parts)
                     {
-                        kiCommonType.geomPointItem[] arrMPpart = kiCommonType.geomPointItem.GetObjectPartPoints(_part.Id, true);
+                        aldeLia.geomPointItem[] arrMPpart = aldeLia.geomPointItem.GetObjectPartPoints(_part.Id, true);
                         kiCommonType.geomSegmentItem[] arrMSGpart = kiCommonType.geomSegmentItem.GetObjectPartSegments(_part.Id, true);
                         AddPointsParcel(arrMPpart, true, false, (new kiCommonType.dictCategoryError()).GetValueByCode(p.zuCategoryCode));
                         AddSegmentsParcel(arrMSGpart, true, true, true, false, (new kiCommonType.dictCategoryError()).GetValueByCode(p.zuCategoryCode));
@@ -469,7 +470,7 @@ namespace norviVo
 
             foreach (ParcelLinks p in _ParcelLinks)
             {
-                kiCommonType.geomPointItem[] arrMP = kiCommonType.geomPointItem.GetObjectPoints(p.ObjPrj.Id,true);
+                aldeLia.geomPointItem[] arrMP = aldeLia.geomPointItem.GetObjectPoints(p.ObjPrj.Id,true);
                 kiCommonType.geomSegmentItem[] arrMSG = kiCommonType.geomSegmentItem.GetObjectSegments(p.ObjPrj.Id, true);
                 AddPointsParcel(arrMP, false, (p.ObjPrj.zuAdjustSquare > 0), (new kiCommonType.dictCategoryError()).GetValueByCode(p.ObjPrj.zuCategoryCode));
                 AddSegmentsParcel(arrMSG, false, false, false, (p.ObjPrj.zuAdjustSquare > 0), (new kiCommonType.dictCategoryError()).GetValueByCode(p.ObjPrj.zuCategoryCode));
@@ -478,7 +479,7 @@ namespace norviVo
                     ALLObjPartInfoItem[] parts = p.ObjPrj.GetPartList();
                     foreach (ALLObjPartInfoItem _part in parts)
                     {
-                        kiCommonType.geomPointItem[] arrMPpart = kiCommonType.geomPointItem.GetObjectPartPoints(_part.Id, true);
+                        aldeLia.geomPointItem[] arrMPpart = aldeLia.geomPointItem.GetObjectPartPoints(_part.Id, true);
                         kiCommonType.geomSegmentItem[] arrMSGpart = kiCommonType.geomSegmentItem.GetObjectPartSegments(_part.Id, true);
                         AddPointsParcel(arrMPpart, true, false, (new kiCommonType.dictCategoryError()).GetValueByCode(p.ObjPrj.zuCategoryCode));
                         AddSegmentsParcel(arrMSGpart, false, true, false,false, (new kiCommonType.dictCategoryError()).GetValueByCode(p.ObjPrj.zuCategoryCode));
@@ -505,7 +506,7 @@ namespace norviVo
                     ALLObjPartInfoItem[] parts = p.GetPartList();
                     foreach (ALLObjPartInfoItem _part in parts)
                     {
-                        kiCommonType.geomPointItem[] arrMPpart = kiCommonType.geomPointItem.GetObjectPartPoints(_part.Id, true);
+                        aldeLia.geomPointItem[] arrMPpart = aldeLia.geomPointItem.GetObjectPartPoints(_part.Id, true);
                         kiCommonType.geomSegmentItem[] arrMSGpart = kiCommonType.geomSegmentItem.GetObjectPartSegments(_part.Id, true);
                         AddPointsParcel(arrMPpart, true, false, (new kiCommonType.dictCategoryError()).GetValueByCode(p.zuCategoryCode));
                         AddSegmentsParcel(arrMSGpart, true, true, true, false, (new kiCommonType.dictCategoryError()).GetValueByCode(p.zuCategoryCode));
@@ -515,7 +516,7 @@ namespace norviVo
 
             foreach (ParcelLinks p in _ParcelLinks)
             {
-                kiCommonType.geomPointItem[] arrMP = kiCommonType.geomPointItem.GetObjectPoints(p.ObjPrj.Id,true);
+                aldeLia.geomPointItem[] arrMP = aldeLia.geomPointItem.GetObjectPoints(p.ObjPrj.Id,true);
                 kiCommonType.geomSegmentItem[] arrMSG = kiCommonType.geomSegmentItem.GetObjectSegments(p.ObjPrj.Id, true);
                 AddPointsParcel(arrMP, false, (p.ObjPrj.zuAdjustSquare > 0), (new kiCommonType.dictCategoryError()).GetValueByCode(p.ObjPrj.zuCategoryCode));
                 AddSegmentsParcel(arrMSG, false, false, false, (p.ObjPrj.zuAdjustSquare > 0), (new kiCommonType.dictCategoryError()).GetValueByCode(p.ObjPrj.zuCategoryCode));
@@ -556,7 +557,7 @@ namespace norviVo
 
             foreach (ParcelLinks p in _ParcelLinks)
             {
-                kiCommonType.geomPointItem[] arrMP = kiCommonType.geomPointItem.GetObjectPoints(p.ObjPrj.Id, true);
+                aldeLia.geomPointItem[] arrMP = aldeLia.geomPointItem.GetObjectPoints(p.ObjPrj.Id, true);
                 kiCommonType.geomSegmentItem[] arrMSG = kiCommonType.geomSegmentItem.GetObjectSegments(p.ObjPrj.Id, true);
                 AddPointsParcel(arrMP, false, (p.ObjPrj.zuAdjustSquare > 0), (new kiCommonType.dictCategoryError()).GetValueByCode(p.ObjPrj.zuCategoryCode));
                 AddSegmentsParcel(arrMSG, false, false, false, (p.ObjPrj.zuAdjustSquare > 0), (new kiCommonType.dictCategoryError()).GetValueByCode(p.ObjPrj.zuCategoryCode));
@@ -565,7 +566,7 @@ namespace norviVo
                     ALLObjPartInfoItem[] parts = p.ObjPrj.GetPartList();
                     foreach (ALLObjPartInfoItem _part in parts)
                     {
-                        kiCommonType.geomPointItem[] arrMPpart = kiCommonType.geomPointItem.GetObjectPartPoints(_part.Id, true);
+                        aldeLia.geomPointItem[] arrMPpart = aldeLia.geomPointItem.GetObjectPartPoints(_part.Id, true);
                         kiCommonType.geomSegmentItem[] arrMSGpart = kiCommonType.geomSegmentItem.GetObjectPartSegments(_part.Id, true);
                         AddPointsParcel(arrMPpart, true, false, (new kiCommonType.dictCategoryError()).GetValueByCode(p.ObjPrj.zuCategoryCode));
                         AddSegmentsParcel(arrMSGpart, false, true, false, false, (new kiCommonType.dictCategoryError()).GetValueByCode(p.ObjPrj.zuCategoryCode));
@@ -676,7 +677,7 @@ namespace norviVo
             string _ptnum = string.Empty;
             foreach (kiCommonType.ALLObjectInfoItem p in arr)
             {
-                foreach (kiCommonType.geomPointItem pnt in p.Points)
+                foreach (aldeLia.geomPointItem pnt in p.Points)
                 {
                     if (pnt.pntX == _x & pnt.pntY == _y) _ptnum = pnt.pntNumView;
                 }

@@ -21,7 +21,7 @@ namespace norviVo
                 System.Windows.Forms.MessageBox.Show("Выбрано несколько участков. Формирование формы " + Environment.NewLine + "\"Сведения об уточняемых участках\"." + Environment.NewLine + "будет выполнено для первого участка ", "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
             var objectinfo = arrObjSel[0];
-            var pntsource = kiCommonType.geomPointItem.GetObjectPoints(objectinfo.Id, true);
+            var pntsource = aldeLia.geomPointItem.GetObjectPoints(objectinfo.Id, true);
             var segsource = kiCommonType.geomSegmentItem.GetObjectSegments(objectinfo.Id, true);
             var partobj = objectinfo.GetPartList();
 
@@ -492,7 +492,7 @@ namespace norviVo
                 // Here the matched source point supplies the first coordinate pair and the current
                 // point the second, the reverse of the single-plot variant.
                 var pntsource = kiCommonType.ALLFileInfoItem.GetSourcePoints(_project.File.Id, true, curobject.zuVellenixlNumber);
-                var pntsource2 = kiCommonType.geomPointItem.GetObjectPoints(curobject.Id, true);
+                var pntsource2 = aldeLia.geomPointItem.GetObjectPoints(curobject.Id, true);
                 
                  // Resmp is reset for each child, but firstptmp is not. If a child's last ring is
                  // not closed by BUTT1, the next child does not start a new ring.
@@ -579,7 +579,7 @@ namespace norviVo
             foreach (var curobject in subset)
             {
                 var segsource = kiCommonType.geomSegmentItem.GetObjectSegments(curobject.Id, true);
-                var pntsource = kiCommonType.geomPointItem.GetObjectPoints(curobject.Id, true);
+                var pntsource = aldeLia.geomPointItem.GetObjectPoints(curobject.Id, true);
                 indexpage = 0;
                 IndexRow++;
                 // Unlike the points, the header row for a child is written even if it has no
@@ -608,7 +608,7 @@ namespace norviVo
             {
                 foreach (var curpart in partobj)
                 {
-                    var pntsource = kiCommonType.geomPointItem.GetObjectPartPoints(curpart.Id, true);                    
+                    var pntsource = aldeLia.geomPointItem.GetObjectPartPoints(curpart.Id, true);                    
                     
                     IsSmeg = false;
                     var data2 = new CZU_NMP();
@@ -752,7 +752,7 @@ namespace norviVo
             // because the same SmegZuList is searched every time.
             foreach (var curobject in subset)
             {
-                var pntsource = kiCommonType.geomPointItem.GetObjectPoints(curobject.Id, true);
+                var pntsource = aldeLia.geomPointItem.GetObjectPoints(curobject.Id, true);
 
                 foreach (var point in pntsource)
                 {

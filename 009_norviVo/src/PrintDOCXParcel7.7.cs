@@ -5,7 +5,7 @@ using System.IO;
 
 namespace norviVo
 {
-    public class PrintDOCXParcel7
+    public partial class PrintDOCXParcel7
     {
     
         /// <summary>

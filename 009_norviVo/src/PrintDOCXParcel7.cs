@@ -5,6 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using Novacode;
 using kiCommonType;
+using aldeLia;
 using alvaVel;
 using norviVo.Properties;
 
@@ -45,7 +46,7 @@ namespace norviVo
         private SortedList<Int64, ALLObjectInfoItem> _dictSrcParcel;
         private ParcelLinks[] _ParcelLinks;
         private List<garveRo.PointD> newnumpointPM = new List<garveRo.PointD>();
-        private kiCommonType.geomPointItem[] mpfile;
+        private aldeLia.geomPointItem[] mpfile;
         private int _name;
         private List<geomPointItem> _points;
         private List<geomSegmentItem> _segments;

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace norviVo
 {
-    public class PrintDOCXParcel8
+    public partial class PrintDOCXParcel8
     {
         /// <summary>
         /// Returns null only when the template file is missing, after warning the user. Otherwise

@@ -11,7 +11,7 @@ using Microsoft.VisualBasic;
 namespace norviVo
 {   //класс вывода документа на печать
     //DOCX8
-    public class PrintDOCXParcel8
+    public partial class PrintDOCXParcel8
     {   //Новый Протокол согласования ЗУ 
         /// <summary>
         /// Builds the approval protocol page from the HTML template at aFileName and returns it

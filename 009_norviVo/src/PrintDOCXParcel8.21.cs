@@ -56,10 +56,10 @@ namespace norviVo
                 pHastes = 0;
                 pMaxCount++;
                 geomPointItem[] pointsPriz = ALLFileInfoItem.GetSourcePoints(_project.File.Id, true, allObj.zuVellenixlNumber);
-                kiCommonType.geomPointItem[] pointsObj = geomPointItem.GetObjectPoints(allObj.Id, true);
+                aldeLia.geomPointItem[] pointsObj = geomPointItem.GetObjectPoints(allObj.Id, true);
                 String[] saw = new String[8];
 
-                foreach (kiCommonType.geomPointItem pt1 in pointsObj)
+                foreach (aldeLia.geomPointItem pt1 in pointsObj)
                 {
                     //Если это точка с учетом контура то мы можем определить систему координат и номер зоны
                     geomContourItem innerContour = geomContourItem.GetContourByPoint(pt1.Id, allObj.zuVellenixlNumber);

@@ -554,7 +554,7 @@ namespace norviVo
 
                     // Points are taken directly from the part, not through its contours, so this
                     // table never has contour header rows.
-                    kiCommonType.geomPointItem[] lstPnt = geomPointItem.GetObjectPartPoints(item.Id, true);
+                    aldeLia.geomPointItem[] lstPnt = geomPointItem.GetObjectPartPoints(item.Id, true);
 
                     foreach (geomPointItem pnt1 in lstPnt)
                     {

@@ -85,7 +85,7 @@ namespace norviVo
                 // is not asked.
                 ohrzvu = ohrzvu || _mp.AllPage;
 
-                List<kiCommonType.geomMeasureItem> measures = new List<kiCommonType.geomMeasureItem>();
+                List<aldeLia.geomMeasureItem> measures = new List<aldeLia.geomMeasureItem>();
 
                 // Without the detailed plan, source links are always built without AllSrc, so
                 // InitLinksParcel only takes the parcels linked directly. The overview branch adds
@@ -160,7 +160,7 @@ namespace norviVo
 
                 // Source points are loaded once here and passed to every GetNumIsxP call, so the
                 // numbering lookup does not reload them for each point.
-                kiCommonType.geomPointItem[] pts = kiCommonType.ALLFileInfoItem.GetSourcePoints(_project.File.Id, true, ":");
+                aldeLia.geomPointItem[] pts = kiCommonType.ALLFileInfoItem.GetSourcePoints(_project.File.Id, true, ":");
 
                 // OMS collects measurement points and OMD collects measurement lines. They are
                 // used only to skip duplicates, so an identical point or line from another object
@@ -173,16 +173,16 @@ namespace norviVo
 
                 foreach (kiCommonType.ALLObjectInfoItem obj in arrObjSel)
                 {
-                    SortedDictionary<string, List<kiCommonType.geomMeasureItem>> allm = kiCommonType.geomMeasureItem.GetMeasuresDict(obj.Project.Id, obj.Id);
-                    foreach (KeyValuePair<string, List<kiCommonType.geomMeasureItem>> mesList in allm)
+                    SortedDictionary<string, List<aldeLia.geomMeasureItem>> allm = aldeLia.geomMeasureItem.GetMeasuresDict(obj.Project.Id, obj.Id);
+                    foreach (KeyValuePair<string, List<aldeLia.geomMeasureItem>> mesList in allm)
                     {
                         // The loop stops at Count - 1 because each step joins item i to item i+1.
                         // A group with 0 or 1 measurements draws no line, but its points are still
                         // drawn in the loop below.
                         for (int i = 0; i < mesList.Value.Count - 1; i++)
                         {
-                            kiCommonType.geomMeasureItem msi = mesList.Value[i];
-                            kiCommonType.geomMeasureItem nmsi = mesList.Value[i + 1];
+                            aldeLia.geomMeasureItem msi = mesList.Value[i];
+                            aldeLia.geomMeasureItem nmsi = mesList.Value[i + 1];
                             // The label is the plane distance between the two measured points,
                             // rounded to at most two decimals. For example, points (0,0) and (3,4)
                             // give "5", and a distance of 5.127 gives "5.13".
@@ -223,7 +223,7 @@ namespace norviVo
                                 DocMapObjectsOMD.Add(dmo);
                             }
                         }
-                        foreach (kiCommonType.geomMeasureItem mes in mesList.Value)
+                        foreach (aldeLia.geomMeasureItem mes in mesList.Value)
                         {
                             int RadiusPointIndex;
                             System.Drawing.Color MeasurePointColor;
@@ -367,7 +367,7 @@ namespace norviVo
                             KDFormDocMapVG.mapControl.SetLabelPromer(labs, scolor, (sg.BegX + sg.EndX) / 2, (sg.BegY + sg.EndY) / 2, false);
                         }
                     }
-                    foreach (kiCommonType.geomPointItem pt in _points)
+                    foreach (aldeLia.geomPointItem pt in _points)
                     {
                         String name = String.Empty;
                         String labelName = String.Empty;

@@ -15,8 +15,6 @@ namespace norviVo
     /// </summary>
     public partial class PrintDOCXParcel8
     {
-        private string _basepath;
-        private LMProject _project;
 
         /// <summary>
         /// Чертеж 10см

@@ -273,8 +273,8 @@ namespace norviVo
             {
                 // Points are loaded per object by its id, so the check costs one lookup per
                 // object.
-                kiCommonType.geomPointItem[] gpoints = kiCommonType.geomPointItem.GetObjectPoints(obj.Id, true);
-                foreach (kiCommonType.geomPointItem p in gpoints)
+                aldeLia.geomPointItem[] gpoints = aldeLia.geomPointItem.GetObjectPoints(obj.Id, true);
+                foreach (aldeLia.geomPointItem p in gpoints)
                 {
                     // A point counts as analytic only if its method code is one of these two
                     // values; a single other point anywhere in any object makes the result false.

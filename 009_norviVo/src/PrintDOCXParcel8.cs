@@ -7,6 +7,7 @@ using System.IO;
 using System.Data.OleDb;
 
 using kiCommonType;
+using aldeLia;
 using alvaVel;
 using garveRo;
 

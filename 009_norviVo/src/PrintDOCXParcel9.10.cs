@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace norviVo
 {
-   public class PrintDOCXParcel9
+   public partial class PrintDOCXParcel9
     {
         
        /// <summary>

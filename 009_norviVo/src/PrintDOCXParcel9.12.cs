@@ -26,7 +26,7 @@ var RHomenote = default(string);
 foreach (var wk_1 in arrObjSel)
 {
 var w =
-kiCommonType.geomPointItem.GetObjectPoints(wk_1.Id, true);
+aldeLia.geomPointItem.GetObjectPoints(wk_1.Id, true);
 var x =
 kiCommonType.geomSegmentItem.GetObjectSegments(wk_1.Id, true);
 var y = wk_1.GetPartList();

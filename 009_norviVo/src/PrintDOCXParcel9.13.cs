@@ -81,7 +81,7 @@ namespace norviVo
                 for (int childIndex = 0; childIndex < ZUchild.Length; childIndex++)
                 {
                     kiCommonType.ALLObjectInfoItem vellenixlBlock = ZUchild[childIndex];
-                    kiCommonType.geomPointItem[] node = kiCommonType.geomPointItem.GetObjectPoints(vellenixlBlock.Id, true);
+                    aldeLia.geomPointItem[] node = aldeLia.geomPointItem.GetObjectPoints(vellenixlBlock.Id, true);
                     // first and isx restart for each child contour. This makes every child begin
                     // with its own header row and its own saved first point.
                     first = true;
@@ -161,7 +161,7 @@ namespace norviVo
                 {
                     kiCommonType.ALLObjectInfoItem vellenixlBlock = ZUchild[childIndex];
                     kiCommonType.geomSegmentItem[] seg = geomSegmentItem.GetObjectSegments(vellenixlBlock.Id, true);
-                    geomPointItem[] allpoints = kiCommonType.geomPointItem.GetObjectPoints(vellenixlBlock.Id, true);
+                    geomPointItem[] allpoints = aldeLia.geomPointItem.GetObjectPoints(vellenixlBlock.Id, true);
                     isx = 0;
                     childCounter++;
                     // isx was just reset, so the header row is always added, even for a child with
@@ -195,7 +195,7 @@ namespace norviVo
                         // method, formula and point kind.
                         arr = new string[5];
                         first = true;
-                        geomPointItem[] pointpart = kiCommonType.geomPointItem.GetObjectPartPoints(part.Id, true);
+                        geomPointItem[] pointpart = aldeLia.geomPointItem.GetObjectPartPoints(part.Id, true);
                         foreach (geomPointItem nodecoord in pointpart)
                         {
                             if (first)
@@ -332,7 +332,7 @@ namespace norviVo
                 bool mprestricted = false;
                 foreach (ALLObjectInfoItem child in ZUchild)
                 {
-                    geomPointItem[] nodecoord = kiCommonType.geomPointItem.GetObjectPoints(child.Id, true);
+                    geomPointItem[] nodecoord = aldeLia.geomPointItem.GetObjectPoints(child.Id, true);
                     foreach (geomPointItem point in nodecoord)
                     {
                         // Holders are collected separately for every point. The buffers are

@@ -11,7 +11,7 @@ namespace norviVo
 	/// colspans, plus any cells still spanned from the row above, must add up to 7. Otherwise the
 	/// columns shift in the printed table.
 	/// </summary>
-	public class PrintDOCXParcel9
+	public partial class PrintDOCXParcel9
 	{
 		/// <summary>
 		/// Returns null when the template file is missing, after telling the user, so callers must

@@ -7,7 +7,7 @@ namespace norviVo
     /// <summary>
     /// Печать сведений об измененных земельных участках
     /// </summary>
-    public class PrintDOCXParcel9
+    public partial class PrintDOCXParcel9
     {
         /// <summary>
         /// Заполнить страницы данными

@@ -75,7 +75,7 @@ namespace norviVo
                     renewzuDATAMP.PointList.AddRow(new string[] { item.cnNumberViewParcel, "$", "", "", "", "", "", "" });
 
 
-                foreach (kiCommonType.geomPointItem point in item.Points)
+                foreach (aldeLia.geomPointItem point in item.Points)
                 {
                     ncount += 1;
                     msNum = point.pntNumView;
@@ -98,7 +98,7 @@ namespace norviVo
                         // The scan does not stop at the first match, so if ids repeat, the last
                         // match wins. If nothing matches, the existing coordinates stay empty and
                         // the point keeps its own number.
-                        foreach (kiCommonType.geomPointItem p in mf)
+                        foreach (aldeLia.geomPointItem p in mf)
                         {
                             if (p.Id == point.pntUtPointId)
                             {
@@ -170,7 +170,7 @@ namespace norviVo
                 {
                     if (item1.cnNumberRecord == item.cnNumberRecord)
                     {
-                        foreach (kiCommonType.geomPointItem point in item1.Points)
+                        foreach (aldeLia.geomPointItem point in item1.Points)
                         {
                             if (point.pntIsDel == true)
                             {
@@ -241,7 +241,7 @@ namespace norviVo
                         if (arrContourPart.Length > 1)
                             oneczu.GrPartList.AddRow(new string[] { cuItem.cnNumberViewParcel, "$", "", "", "" });
 
-                        foreach (kiCommonType.geomPointItem point in cuItem.Points)
+                        foreach (aldeLia.geomPointItem point in cuItem.Points)
                         {
                             
 

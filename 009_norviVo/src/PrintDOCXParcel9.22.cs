@@ -13,7 +13,7 @@ namespace norviVo
   /// they are, with no escaping. Values can therefore carry markup such as "&amp;nbsp;" or
   /// "&lt;br&gt;".
   /// </summary>
-  public class PrintDOCXParcel9
+  public partial class PrintDOCXParcel9
   {
     /// <summary>
     /// Returns null only when the template file is missing. If aReNewZuData is null, the opened

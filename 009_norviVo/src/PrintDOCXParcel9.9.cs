@@ -36,7 +36,7 @@ namespace norviVo
                 MetodTupiList.Clear();
                 foreach (kiCommonType.geomContourItem iCont in contArr)
                 {
-                    foreach (kiCommonType.geomPointItem iPoint in iCont.Points)
+                    foreach (aldeLia.geomPointItem iPoint in iCont.Points)
                     {
                         // Grouping key joins the contour number and the method text with '$'; a
                         // method text that itself contains '$' would be cut short by the
@@ -98,7 +98,7 @@ namespace norviVo
                     MetodTupiList.Clear();
                     foreach (kiCommonType.geomContourItem iCont in contArrPart)
                     {
-                        foreach (kiCommonType.geomPointItem iPoint in iCont.Points)
+                        foreach (aldeLia.geomPointItem iPoint in iCont.Points)
                         {
                             if (MetodList.Contains(iCont.cnNumberViewParcel + "$" + iPoint.pntMethodText))
                             {
@@ -196,7 +196,7 @@ namespace norviVo
                 MetodTupiList.Clear();
                 foreach (kiCommonType.geomContourItem iCont in contArr)
                 {
-                    foreach (kiCommonType.geomPointItem iPoint in iCont.Points)
+                    foreach (aldeLia.geomPointItem iPoint in iCont.Points)
                     {
                         if (MetodList.Contains(iCont.cnNumberViewParcel + "$" + iPoint.pntFormula))
                         {
@@ -290,8 +290,8 @@ namespace norviVo
                     MetodTupiList.Clear();
                     // The second argument is passed as true; its meaning lies in
                     // GetObjectPartPoints.
-                    kiCommonType.geomPointItem[] PointArrPart = kiCommonType.geomPointItem.GetObjectPartPoints(iPart.Id, true);
-                    foreach (kiCommonType.geomPointItem iPoint in PointArrPart)
+                    aldeLia.geomPointItem[] PointArrPart = aldeLia.geomPointItem.GetObjectPartPoints(iPart.Id, true);
+                    foreach (aldeLia.geomPointItem iPoint in PointArrPart)
                     {
                         if (MetodList.Contains(iPoint.pntFormula))
                         {
@@ -456,7 +456,7 @@ namespace norviVo
             MetodTupiList.Clear();
             foreach (LMObject objItem in arrObjSelectedList)
             {
-                foreach (kiCommonType.geomPointItem iPoint in objItem.Points)
+                foreach (aldeLia.geomPointItem iPoint in objItem.Points)
                 {
                     if (MetodList.Contains(objItem.CadNumStr + "$" + iPoint.pntMethodText))
                     {
@@ -503,7 +503,7 @@ namespace norviVo
             MetodTupiList.Clear();
             foreach (LMObject objItem in arrObjSelectedList)
             {
-                foreach (kiCommonType.geomPointItem iPoint in objItem.Points)
+                foreach (aldeLia.geomPointItem iPoint in objItem.Points)
                 {
                     if (MetodList.Contains(objItem.CadNumStr + "$" + iPoint.pntFormula))
                     {
@@ -554,7 +554,7 @@ namespace norviVo
                     strMetod = string.Empty;
                     MetodList.Clear();
                     MetodTupiList.Clear();
-                    foreach (kiCommonType.geomPointItem iPoint in iPart.Points)
+                    foreach (aldeLia.geomPointItem iPoint in iPart.Points)
                     {
                         if (MetodList.Contains(iPoint.pntFormula))
                         {

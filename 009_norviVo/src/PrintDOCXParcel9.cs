@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using allCommonTypeObmen;
 using alvaVel;
 using kiCommonType;
+using aldeLia;
 using garveRo;
 
 namespace norviVo
@@ -367,7 +368,7 @@ namespace norviVo
             _segments.Clear();
             foreach (ALLObjectInfoItem obj in _dictSrcParcel.Values)
             { 
-                geomPointItem[] lm_p = kiCommonType.geomPointItem.GetObjectPoints(obj.Id, true);
+                geomPointItem[] lm_p = aldeLia.geomPointItem.GetObjectPoints(obj.Id, true);
                 geomSegmentItem[] lm_s = kiCommonType.geomSegmentItem.GetObjectSegments(obj.Id, true);
                 // Parcel points load with prCZU false. Part points below load with prCZU true, so
                 // a part point that replaces a parcel point changes the CZU flag.
@@ -379,7 +380,7 @@ namespace norviVo
                     kiCommonType.ALLObjPartInfoItem[] parts = obj.GetPartList();
                     foreach (kiCommonType.ALLObjPartInfoItem p in parts)
                     {
-                        geomPointItem[] part_p = kiCommonType.geomPointItem.GetObjectPartPoints(p.Id, true);
+                        geomPointItem[] part_p = aldeLia.geomPointItem.GetObjectPartPoints(p.Id, true);
                         geomSegmentItem[] part_s = kiCommonType.geomSegmentItem.GetObjectPartSegments(p.Id, true);
                         AddPointsParcel(part_p, true, false, (new kiCommonType.dictCategoryError().GetValueByCode(obj.zuCategoryCode)), false);
                         AddSegmentsParcel(part_s, true, true,true,false,(new kiCommonType.dictCategoryError().GetValueByCode(obj.zuCategoryCode)),false);
@@ -390,7 +391,7 @@ namespace norviVo
             
             foreach (ParcelLinks obj in _ParcelLinks)
             {
-                geomPointItem[] lm_new_p = kiCommonType.geomPointItem.GetObjectPoints(obj.ObjPrj.Id, true);
+                geomPointItem[] lm_new_p = aldeLia.geomPointItem.GetObjectPoints(obj.ObjPrj.Id, true);
                 geomSegmentItem[] lm_new_s = kiCommonType.geomSegmentItem.GetObjectSegments(obj.ObjPrj.Id, true);
 
                 AddPointsParcel(lm_new_p, false, (obj.ObjPrj.zuAdjustSquare > 0), (new kiCommonType.dictCategoryError().GetValueByCode(obj.ObjPrj.zuCategoryCode)), false);
@@ -401,7 +402,7 @@ namespace norviVo
                     kiCommonType.ALLObjPartInfoItem[] parts1 = obj.ObjPrj.GetPartList();
                     foreach (kiCommonType.ALLObjPartInfoItem p in parts1)
                     {
-                        geomPointItem[] part_pp = kiCommonType.geomPointItem.GetObjectPartPoints(p.Id, true);
+                        geomPointItem[] part_pp = aldeLia.geomPointItem.GetObjectPartPoints(p.Id, true);
                         geomSegmentItem[] part_ss = kiCommonType.geomSegmentItem.GetObjectPartSegments(p.Id, true);
                         AddPointsParcel(part_pp, true, false, (new kiCommonType.dictCategoryError().GetValueByCode(obj.ObjPrj.zuCategoryCode)), false);
                         AddSegmentsParcel(part_ss, false, true, false, false, (new kiCommonType.dictCategoryError().GetValueByCode(obj.ObjPrj.zuCategoryCode)), false);
@@ -411,7 +412,7 @@ namespace norviVo
 
             foreach (ALLObjectInfoItem obj in objs_main)
             {
-                kiCommonType.geomPointItem[] lm_p = kiCommonType.geomPointItem.GetObjectPoints(obj.Id, true);
+                aldeLia.geomPointItem[] lm_p = aldeLia.geomPointItem.GetObjectPoints(obj.Id, true);
                 kiCommonType.geomSegmentItem[] lm_s = kiCommonType.geomSegmentItem.GetObjectSegments(obj.Id, true);
                 AddPointsParcel(lm_p, false, (obj.zuAdjustSquare > 0), (new kiCommonType.dictCategoryError().GetValueByCode(obj.zuCategoryCode)), true);
                 AddSegmentsParcel(lm_s, false, false, false,(obj.zuAdjustSquare > 0), (new kiCommonType.dictCategoryError().GetValueByCode(obj.zuCategoryCode)), true);
@@ -420,7 +421,7 @@ namespace norviVo
                     kiCommonType.ALLObjPartInfoItem[] parts = obj.GetPartList();
                     foreach (kiCommonType.ALLObjPartInfoItem p in parts)
                     {
-                        geomPointItem[] part_p = kiCommonType.geomPointItem.GetObjectPartPoints(p.Id, true);
+                        geomPointItem[] part_p = aldeLia.geomPointItem.GetObjectPartPoints(p.Id, true);
                         geomSegmentItem[] part_s = kiCommonType.geomSegmentItem.GetObjectPartSegments(p.Id, true);
                         AddPointsParcel(part_p, true, false, (new kiCommonType.dictCategoryError().GetValueByCode(obj.zuCategoryCode)), true);
                         AddSegmentsParcel(part_s, false, true, false, false, (new kiCommonType.dictCategoryError().GetValueByCode(obj.zuCategoryCode)), true);
@@ -447,7 +448,7 @@ namespace norviVo
                     kiCommonType.ALLObjPartInfoItem[] parts = obj.GetPartList();
                     foreach (kiCommonType.ALLObjPartInfoItem p in parts)
                     {
-                        geomPointItem[] part_p = kiCommonType.geomPointItem.GetObjectPartPoints(p.Id, true);
+                        geomPointItem[] part_p = aldeLia.geomPointItem.GetObjectPartPoints(p.Id, true);
                         geomSegmentItem[] part_s = kiCommonType.geomSegmentItem.GetObjectPartSegments(p.Id, true);
                         AddPointsParcel(part_p, true, false,(new kiCommonType.dictCategoryError().GetValueByCode(obj.zuCategoryCode)), false);
                         AddSegmentsParcel(part_s, true, true,true,false,(new kiCommonType.dictCategoryError().GetValueByCode(obj.zuCategoryCode)), false);
@@ -458,7 +459,7 @@ namespace norviVo
             //Загрузка НОВЫХ образованных объектов
             foreach (ParcelLinks obj in _ParcelLinks)
             {
-                geomPointItem[] lm_new_p = kiCommonType.geomPointItem.GetObjectPoints(obj.ObjPrj.Id, true);
+                geomPointItem[] lm_new_p = aldeLia.geomPointItem.GetObjectPoints(obj.ObjPrj.Id, true);
                 geomSegmentItem[] lm_new_s = kiCommonType.geomSegmentItem.GetObjectSegments(obj.ObjPrj.Id, true);
 
                 AddPointsParcel(lm_new_p, false, (obj.ObjPrj.zuAdjustSquare > 0), (new kiCommonType.dictCategoryError().GetValueByCode(obj.ObjPrj.zuCategoryCode)), false);
@@ -502,7 +503,7 @@ namespace norviVo
             //Загрузка НОВЫХ образованных объектов
             foreach (ParcelLinks obj in _ParcelLinks)
             {
-                geomPointItem[] lm_new_p = kiCommonType.geomPointItem.GetObjectPoints(obj.ObjPrj.Id, true);
+                geomPointItem[] lm_new_p = aldeLia.geomPointItem.GetObjectPoints(obj.ObjPrj.Id, true);
                 geomSegmentItem[] lm_new_s = kiCommonType.geomSegmentItem.GetObjectSegments(obj.ObjPrj.Id, true);
 
                 AddPointsParcel(lm_new_p, false, (obj.ObjPrj.zuAdjustSquare > 0), (new kiCommonType.dictCategoryError().GetValueByCode(obj.ObjPrj.zuCategoryCode)), false);
@@ -513,7 +514,7 @@ namespace norviVo
                     kiCommonType.ALLObjPartInfoItem[] parts1 = obj.ObjPrj.GetPartList();
                     foreach (kiCommonType.ALLObjPartInfoItem p in parts1)
                     {
-                        geomPointItem[] part_pp = kiCommonType.geomPointItem.GetObjectPartPoints(p.Id, true);
+                        geomPointItem[] part_pp = aldeLia.geomPointItem.GetObjectPartPoints(p.Id, true);
                         geomSegmentItem[] part_ss = kiCommonType.geomSegmentItem.GetObjectPartSegments(p.Id, true);
                         AddPointsParcel(part_pp, true, false, (new kiCommonType.dictCategoryError().GetValueByCode(obj.ObjPrj.zuCategoryCode)), false);
                         AddSegmentsParcel(part_ss, false, true,false,false,(new kiCommonType.dictCategoryError().GetValueByCode(obj.ObjPrj.zuCategoryCode)), false);
@@ -630,7 +631,7 @@ namespace norviVo
             // A nonpositive id keeps the given number; FileId is not used.
             if (PointUtId > 0)
             {
-                geomPointEasy pnt = kiCommonType.geomPointItem.GetPoint(PointUtId, true);
+                geomPointEasy pnt = aldeLia.geomPointItem.GetPoint(PointUtId, true);
                 str = pnt.Num;
             }
             return str;

@@ -72,12 +72,12 @@ namespace norviVo
         /// no mpfile entry matches, pNum is returned unchanged. If several items match, the last
         /// one wins in both loops.
         /// </summary>
-        public String GetNumSIsx(string pNum, kiCommonType.geomPointItem[] _pPoint, long PointId, long FileId)
+        public String GetNumSIsx(string pNum, aldeLia.geomPointItem[] _pPoint, long PointId, long FileId)
         {
             // -1 marks "not found". The second loop still runs and keeps pNum unless an mpfile
             // item has Id -1.
             long pointNum = -1;
-            foreach (kiCommonType.geomPointItem pp in _pPoint)
+            foreach (aldeLia.geomPointItem pp in _pPoint)
             {
                 if (pp.Id == PointId)
                 {
@@ -86,7 +86,7 @@ namespace norviVo
             }
 
             string zu = pNum;
-            foreach (kiCommonType.geomPointItem pr in mpfile)
+            foreach (aldeLia.geomPointItem pr in mpfile)
             {
 
                 if (pr.Id == pointNum)
@@ -102,10 +102,10 @@ namespace norviVo
         /// Same two-step lookup as GetNumSIsx, but returns pntNumViewKKR_ZU. pNum is the fallback
         /// when nothing matches.
         /// </summary>
-        public String GetNumSIsxZU(string pNum, kiCommonType.geomPointItem[] _pPoint, long PointId, long FileId)
+        public String GetNumSIsxZU(string pNum, aldeLia.geomPointItem[] _pPoint, long PointId, long FileId)
         {
             long pointNum = -1;
-            foreach (kiCommonType.geomPointItem pp in _pPoint)
+            foreach (aldeLia.geomPointItem pp in _pPoint)
             {
                 if (pp.Id == PointId)
                 {
@@ -114,7 +114,7 @@ namespace norviVo
             }
 
             string zu = pNum;
-            foreach (kiCommonType.geomPointItem pr in mpfile)
+            foreach (aldeLia.geomPointItem pr in mpfile)
             {
 
                 if (pr.Id == pointNum)
@@ -130,10 +130,10 @@ namespace norviVo
         /// Same two-step lookup as GetNumSIsx, but returns pntNumViewKKR_OKS. pNum is the fallback
         /// when nothing matches.
         /// </summary>
-        public String GetNumSIsxOKS(string pNum, kiCommonType.geomPointItem[] _pPoint, long PointId, long FileId)
+        public String GetNumSIsxOKS(string pNum, aldeLia.geomPointItem[] _pPoint, long PointId, long FileId)
         {
             long pointNum = -1;
-            foreach (kiCommonType.geomPointItem pp in _pPoint)
+            foreach (aldeLia.geomPointItem pp in _pPoint)
             {
                 if (pp.Id == PointId)
                 {
@@ -142,7 +142,7 @@ namespace norviVo
             }
 
             string zu = pNum;
-            foreach (kiCommonType.geomPointItem pr in mpfile)
+            foreach (aldeLia.geomPointItem pr in mpfile)
             {
 
                 if (pr.Id == pointNum)

@@ -123,14 +123,14 @@ namespace norviVo
                 if (papersize == 3) document.InsertSectionBreak(false, false);
             }
         }
-        private void AddPointsParcel(kiCommonType.geomPointItem[] arrMP, bool prCZU, bool prAdjust, string categoryerror)
+        private void AddPointsParcel(aldeLia.geomPointItem[] arrMP, bool prCZU, bool prAdjust, string categoryerror)
         {
             double error = 0;
             string str = categoryerror;
             if (str != null)
                 if (str != String.Empty)
                     error = Convert.ToDouble(str);
-            foreach (kiCommonType.geomPointItem mpa in arrMP)
+            foreach (aldeLia.geomPointItem mpa in arrMP)
             {
                     // A point counts as meeting the limit only if its error is non-zero and not
                     // above the category limit; a zero error means no accuracy is recorded, so
@@ -140,7 +140,7 @@ namespace norviVo
                     AddPointParcel(mpa, prCZU, prAdjust);
             }
         }
-        private void AddPointParcel(kiCommonType.geomPointItem mpa, bool prCZU, bool prAdjust)
+        private void AddPointParcel(aldeLia.geomPointItem mpa, bool prCZU, bool prAdjust)
         {
             mpa.CZU = prCZU;
             // Parcels with an adjusted area have every point forced to enough, whatever its
@@ -149,7 +149,7 @@ namespace norviVo
             bool prAdd = true;
             for (int i = 0; i < _points.Count; i++)
             {
-                kiCommonType.geomPointItem mps = _points[i];
+                aldeLia.geomPointItem mps = _points[i];
                 // Points are matched by coordinates only; a later point at the same place replaces
                 // the stored one just when it is deleted or meets the limit, otherwise the first
                 // one stays. Duplicates are never added twice.
@@ -239,7 +239,7 @@ namespace norviVo
 
             foreach (kiCommonType.ALLObjectInfoItem src in _dictSrcParcel.Values)
             {
-                kiCommonType.geomPointItem[] arMP = kiCommonType.geomPointItem.GetObjectPoints(src.Id, true);
+                aldeLia.geomPointItem[] arMP = aldeLia.geomPointItem.GetObjectPoints(src.Id, true);
                 kiCommonType.geomSegmentItem[] arSG = kiCommonType.geomSegmentItem.GetObjectSegments(src.Id, true);
                 AddPointsParcel(arMP, false, src.zuAdjustSquare > 0, new kiCommonType.dictCategoryError().GetValueByCode(src.zuCategoryCode));
                 // Source segments are passed with src and ISX set; planned ones below clear both.
@@ -249,7 +249,7 @@ namespace norviVo
                 kiCommonType.ALLObjPartInfoItem[] arSrcPart = src.GetPartList();
                 foreach (kiCommonType.ALLObjPartInfoItem srcpart in arSrcPart)
                 {
-                    kiCommonType.geomPointItem[] arMP_PART = kiCommonType.geomPointItem.GetObjectPartPoints(srcpart.Id, true);
+                    aldeLia.geomPointItem[] arMP_PART = aldeLia.geomPointItem.GetObjectPartPoints(srcpart.Id, true);
                     kiCommonType.geomSegmentItem[] arSG_PART = kiCommonType.geomSegmentItem.GetObjectPartSegments(srcpart.Id, true);
                     // Parts never get the adjusted-area override, even when their parcel has one.
                     AddPointsParcel(arMP_PART, true, false, new kiCommonType.dictCategoryError().GetValueByCode(src.zuCategoryCode));
@@ -258,7 +258,7 @@ namespace norviVo
             }
             foreach (ParcelLinks obj in _ParcelLinks)
             {
-                kiCommonType.geomPointItem[] arMP = kiCommonType.geomPointItem.GetObjectPoints(obj.ObjPrj.Id, true);
+                aldeLia.geomPointItem[] arMP = aldeLia.geomPointItem.GetObjectPoints(obj.ObjPrj.Id, true);
                 kiCommonType.geomSegmentItem[] arSG = kiCommonType.geomSegmentItem.GetObjectSegments(obj.ObjPrj.Id, true);
                 AddPointsParcel(arMP, false, obj.ObjPrj.zuAdjustSquare > 0, new kiCommonType.dictCategoryError().GetValueByCode(obj.ObjPrj.zuCategoryCode));
                 AddSegmentsParcel(arSG, false, false, false, obj.ObjPrj.zuAdjustSquare > 0, new kiCommonType.dictCategoryError().GetValueByCode(obj.ObjPrj.zuCategoryCode));
@@ -267,7 +267,7 @@ namespace norviVo
                 kiCommonType.ALLObjPartInfoItem[] arPrjPart = obj.ObjPrj.GetPartList();
                 foreach (kiCommonType.ALLObjPartInfoItem prjpart in arPrjPart)
                 {
-                    kiCommonType.geomPointItem[] arMP_PART = kiCommonType.geomPointItem.GetObjectPartPoints(prjpart.Id, true);
+                    aldeLia.geomPointItem[] arMP_PART = aldeLia.geomPointItem.GetObjectPartPoints(prjpart.Id, true);
                     kiCommonType.geomSegmentItem[] arSG_PART = kiCommonType.geomSegmentItem.GetObjectPartSegments(prjpart.Id, true);
                     AddPointsParcel(arMP_PART, true, false, new kiCommonType.dictCategoryError().GetValueByCode(obj.ObjPrj.zuCategoryCode));
                     AddSegmentsParcel(arSG_PART, false, true, false, false, new kiCommonType.dictCategoryError().GetValueByCode(obj.ObjPrj.zuCategoryCode));

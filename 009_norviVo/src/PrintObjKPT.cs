@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using garveRo;
 using kiCommonType;
+using aldeLia;
 using System.Drawing;
 
 

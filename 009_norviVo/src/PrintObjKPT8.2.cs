@@ -8,6 +8,7 @@ using ConfigurationManager = System.Configuration.ConfigurationManager;
 using Settings = System.Configuration.ConfigurationSettings;
 using Novacode;
 using kiCommonType;
+using aldeLia;
 
 
 namespace norviVo

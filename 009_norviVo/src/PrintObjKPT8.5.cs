@@ -1,4 +1,5 @@
 using kiCommonType;
+using aldeLia;
 using Novacode;
 using System;
 using System.Drawing;

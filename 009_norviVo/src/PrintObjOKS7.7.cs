@@ -56,7 +56,7 @@ namespace norviVo
                     zu_item.PointList9.AddRow(new string[] { "", "", "", "", "", "", "", "", "" });
 
                 zu_item.firstContour = false;
-                foreach (kiCommonType.geomPointItem pt in cntrZU.Points)
+                foreach (aldeLia.geomPointItem pt in cntrZU.Points)
                 {
                     String radius = pt.pntRadius.ToString("0.00");
                     // A radius is printed only for circle contours; every other contour kind shows
@@ -178,7 +178,7 @@ namespace norviVo
                 if (!zu_item.firstContour)
                     zu_item.PointList9.AddRow(new string[] { "", "", "", "", "", "", "", "", "" });
                 zu_item.firstContour = false;
-                foreach (kiCommonType.geomPointItem pt in cntrZU.Points)
+                foreach (aldeLia.geomPointItem pt in cntrZU.Points)
                 {
 
                     String type_zu = "Наземный";

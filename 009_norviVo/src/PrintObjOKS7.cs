@@ -11,6 +11,7 @@ using System.IO;
 using System.Windows.Forms;
 using alvaVel;
 using kiCommonType;
+using aldeLia;
 using garveRo;
 using norviVo;
 

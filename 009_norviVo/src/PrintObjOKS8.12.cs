@@ -37,7 +37,7 @@ namespace norviVo
             // The contour list is fetched once. Its length is passed to cnNumberView1 for every
             // row, so contour numbering depends on the total count.
             kiCommonType.geomContourItem[] __ContourList = kiCommonType.geomContourItem.GetContourList(OBJ.Id, kiCommonType.geomContourTypeObject.Object, OBJ.zuVellenixlNumber);
-            if (!(ObjSel.objType == kiCommonType.ALLObjectType.Parcel))
+            if (!(ObjSel.objType == aldeLia.ALLObjectType.Parcel))
             {
                 foreach (kiCommonType.geomContourItem __geomContourItem in __ContourList)
                 {
@@ -57,7 +57,7 @@ namespace norviVo
                     else { _oksnt.PointList11.AddRow("", "", "", "", "", "", "", "", "", "", ""); }
 
                     _oksnt.firstContour = false;
-                    foreach (kiCommonType.geomPointItem __geomPointItem in __geomContourItem.Points)
+                    foreach (aldeLia.geomPointItem __geomPointItem in __geomContourItem.Points)
                     {
                         String _R = __geomPointItem.pntRadius.ToString("0.00");
                         // A radius is printed only for contours of kind Mark. All other contours
@@ -144,7 +144,7 @@ namespace norviVo
 
                         __notData = true;
                         //прибавляем точку сопряжения
-                        if ((__geomPointItem.pntStatus & kiCommonType.geomPointItem.statusPoint.AddCoupling) == kiCommonType.geomPointItem.statusPoint.AddCoupling)
+                        if ((__geomPointItem.pntStatus & aldeLia.geomPointItem.statusPoint.AddCoupling) == aldeLia.geomPointItem.statusPoint.AddCoupling)
                         {
                             // When a point carries the AddCoupling flag, the saved first point of
                             // the current run is repeated as an extra row, closing the ring.
@@ -169,7 +169,7 @@ namespace norviVo
             //ОСНОВНЫЕ ПП ОПИСАНИЯ ХАР-К
             __notData = false;
            
-            if (!(ObjSel.objType == kiCommonType.ALLObjectType.Parcel))
+            if (!(ObjSel.objType == aldeLia.ALLObjectType.Parcel))
             {
                 // Parts are fetched by the parcel-part contour type and collected separately in
                 // oCadNoukaDataPP, so their zone tables never mix with the object's.
@@ -186,7 +186,7 @@ namespace norviVo
                     else { _oksnt.PointList11.AddRow("", "", "", "", "", "", "", "", "", "", ""); }
 
                     _oksnt.firstContour = false;
-                    foreach (kiCommonType.geomPointItem __geomPointItem in __geomContourItem.Points)
+                    foreach (aldeLia.geomPointItem __geomPointItem in __geomContourItem.Points)
                     {
                         String _TypeContour = "Наземный";
                         if (__geomContourItem.cnTypeContour == kiCommonType.geomContourType.Underground) _TypeContour = "Подземный";
@@ -270,7 +270,7 @@ namespace norviVo
 
                         __notData = true;
                         //прибавляем точку сопряжения
-                        if ((__geomPointItem.pntStatus & kiCommonType.geomPointItem.statusPoint.AddCoupling) == kiCommonType.geomPointItem.statusPoint.AddCoupling)
+                        if ((__geomPointItem.pntStatus & aldeLia.geomPointItem.statusPoint.AddCoupling) == aldeLia.geomPointItem.statusPoint.AddCoupling)
                         {
                             // The same ring closing applies to parts. The repeated row has the
                             // part layout, because __PointList_81 was rebuilt from this part's own
@@ -301,7 +301,7 @@ namespace norviVo
             // A parcel or a car place is printed as itself. Any other object is printed through
             // its child parking list, and an empty child list falls through to the dash-only block
             // below.
-            if ((ObjSel.objType == kiCommonType.ALLObjectType.Parcel) || (ObjSel.oksFlatCar == "CarPlace"))
+            if ((ObjSel.objType == aldeLia.ALLObjectType.Parcel) || (ObjSel.oksFlatCar == "CarPlace"))
                 _objList.Add(ObjSel);
             else
                 _objList.AddRange(ObjSel.GetChildParkList(true));
@@ -315,7 +315,7 @@ namespace norviVo
                 {
                     var lstCZU = new CZU_NMP();
 
-                    if ((_obj.objType == kiCommonType.ALLObjectType.Parcel) || (_obj.oksFlatCar == "CarPlace"))
+                    if ((_obj.objType == aldeLia.ALLObjectType.Parcel) || (_obj.oksFlatCar == "CarPlace"))
                     {
                         lstCZU.KN = _obj.oksVellenixlNumber;
                         // An empty vellenixl number is printed as "-" so the cell is never blank.
@@ -326,17 +326,17 @@ namespace norviVo
                     }
                     else { lstCZU.KN = "-"; }
 
-                    List<kiCommonType.geomMeasureItem> _geomMeasureItemList = new List<kiCommonType.geomMeasureItem>();
+                    List<aldeLia.geomMeasureItem> _geomMeasureItemList = new List<aldeLia.geomMeasureItem>();
                     // Measures are fetched per project and object. Both the path list and the
                     // catalogue are built from this single list.
-                    _geomMeasureItemList.AddRange(kiCommonType.geomMeasureItem.GetMeasures(_obj.Project.Id, _obj.Id));
+                    _geomMeasureItemList.AddRange(aldeLia.geomMeasureItem.GetMeasures(_obj.Project.Id, _obj.Id));
                     List<String> __Move_List = new List<string>();
-                    List<kiCommonType.geomMeasureItem> __Move_Points = new List<kiCommonType.geomMeasureItem>();
+                    List<aldeLia.geomMeasureItem> __Move_Points = new List<aldeLia.geomMeasureItem>();
 
                     int N81_1_1 = 0;
-                    List<kiCommonType.geomPointItem> _geomPointItemList = new List<kiCommonType.geomPointItem>();
+                    List<aldeLia.geomPointItem> _geomPointItemList = new List<aldeLia.geomPointItem>();
                     //1.1 добавляем точки
-                    _geomPointItemList.AddRange(kiCommonType.geomPointItem.GetObjectPoints(_obj.Id, true));
+                    _geomPointItemList.AddRange(aldeLia.geomPointItem.GetObjectPoints(_obj.Id, true));
                     //************
                     //1.2 формируем список
                     foreach (var _measure in _geomMeasureItemList)
@@ -471,7 +471,7 @@ namespace norviVo
                 // With no objects to list, one dash-only block is still added so the section keeps
                 // its layout.
                 var lstCZU = new CZU_NMP();
-                if (ObjSel.objType == kiCommonType.ALLObjectType.Parcel)
+                if (ObjSel.objType == aldeLia.ALLObjectType.Parcel)
                 {
                     // For a parcel its vellenixl number is used as given here, without the
                     // empty-to-dash substitution applied in the loop.

@@ -137,7 +137,7 @@ namespace norviVo
                         // KN_SK and KN_ZON are overwritten for every point, so the contour of the
                         // last point decides them. A part with no points keeps the empty strings
                         // set above.
-                        foreach (var item in kiCommonType.geomPointItem.GetObjectPartPoints(owner.Id, true))
+                        foreach (var item in aldeLia.geomPointItem.GetObjectPartPoints(owner.Id, true))
                         {
                             var cont = kiCommonType.geomContourItem.GetContourByPoint(item.Id, "-");
                             oks.KN_SK = cont.cnSystemCoordinat;
@@ -202,7 +202,7 @@ namespace norviVo
                             // appended again to close it, and first is reset so the next point
                             // opens a new contour. Example: points 1, 2 and 3, with 3 flagged
                             // Base, give rows 1, 2, 3, 1.
-                            if ((item.pntStatus & kiCommonType.geomPointItem.pntStatusValue.Base) == kiCommonType.geomPointItem.pntStatusValue.Base)
+                            if ((item.pntStatus & aldeLia.geomPointItem.pntStatusValue.Base) == aldeLia.geomPointItem.pntStatusValue.Base)
                             {
                                 oks.PartZuList8.AddRow(i_x);
                                 first = true;

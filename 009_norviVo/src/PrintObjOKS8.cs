@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Globalization;
 using kiCommonType;
+using aldeLia;
 using garveRo;
 using allCommonTypeObmen;
 using System.Drawing;
@@ -27,7 +28,7 @@ namespace norviVo
         ParcelLinks[] _ParcelLinks;
 
         //Список точек участка
-        List<kiCommonType.geomPointItem> _points = new List<kiCommonType.geomPointItem>();
+        List<aldeLia.geomPointItem> _points = new List<aldeLia.geomPointItem>();
         List<geomSegmentItem> _segments = new List<geomSegmentItem>();
         geomPointItem[] mpfile;
         //Список сторон участка

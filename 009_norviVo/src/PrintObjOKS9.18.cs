@@ -9,7 +9,7 @@ using HorizontalAlignment = Novacode.Alignment;
 
 namespace norviVo
 {
-    public  class PrintObjOKS9
+    public  partial class PrintObjOKS9
     {
          /// <summary>
          /// Each value is 0.5 mm at 96 units per inch, and all four sides are kept equal.

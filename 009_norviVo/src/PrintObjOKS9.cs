@@ -1,4 +1,5 @@
 using kiCommonType;
+using aldeLia;
 using System;
 using System.Collections.Generic;
 using System.Data.OleDb;
@@ -10,7 +11,7 @@ using allCommonTypeObmen;
 
 namespace norviVo
 {
-    public class PrintObjOKS9
+    public partial class PrintObjOKS9
     {
         private string _basepath;
         private string _emptydot;
