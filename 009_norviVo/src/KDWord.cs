@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using Word = Microsoft.Office.Interop.Word;
 using System.Linq;
 
 namespace norviVo
@@ -211,7 +210,7 @@ namespace norviVo
         {
             object obCount = (object)Count;
             object obUnit = (object)5;
-            object pwdMovementType = (object)Microsoft.Office.Interop.Word.WdMovementType.wdExtend;
+            object pwdMovementType = (object)Word.WdMovementType.wdExtend;
             WordApp.Selection.MoveDown(ref obUnit, ref obCount, ref pwdMovementType);
             // This fixed one-second pause runs on every call, and also inside CopyPasteRowsTables.
             System.Threading.Thread.Sleep(1000);
@@ -1221,10 +1220,10 @@ namespace norviVo
             object oTrue = true;
             object oFalse = false;
             object oEmpty = "";
-            object Range = Microsoft.Office.Interop.Word.WdPrintOutRange.wdPrintAllDocument;//Диапазон печати
-            object Item = Microsoft.Office.Interop.Word.WdPrintOutItem.wdPrintDocumentContent; //Что печатать
+            object Range = Word.WdPrintOutRange.wdPrintAllDocument;//Диапазон печати
+            object Item = Word.WdPrintOutItem.wdPrintDocumentContent; //Что печатать
             object oCopies = 1;//Число экземпляров
-            object oPages = Microsoft.Office.Interop.Word.WdPrintOutPages.wdPrintAllPages;
+            object oPages = Word.WdPrintOutPages.wdPrintAllPages;
             this.WordApp.ActiveDocument.PrintOutOld(ref oTrue, ref oTrue, ref Range, ref oEmpty, ref oEmpty, ref oEmpty, ref Item, ref oCopies, ref oEmpty, ref oPages, ref oFalse, ref oTrue, ref oEmpty, ref wdFalse);
         }
         //Выделение таблицы

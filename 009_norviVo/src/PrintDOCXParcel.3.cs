@@ -4,7 +4,6 @@ using System.IO;
 using System.Windows.Forms;
 
 using Novacode;
-using Word = Microsoft.Office.Interop.Word;
 
 using kiCommonType;
 using alvaVel;
@@ -312,7 +311,7 @@ namespace norviVo
 		/// <param name="_cb">список участвующих в печати файлов</param>
 		/// <param name="_mp">выбранные параметры печати</param>
 		/// <param name="FistPageNum">номер первой страницы</param>
-		public Microsoft.Office.Interop.Word.Application PrintZapiskaDataPM(ALLObjectInfoItem[] arrObjSel, CheckedListBox _cb, ZUSostavPM _mp, int FistPageNum)
+		public Word.Application PrintZapiskaDataPM(ALLObjectInfoItem[] arrObjSel, CheckedListBox _cb, ZUSostavPM _mp, int FistPageNum)
 		{
 			return _template.GetTemplate_Zapiska_NPM(_basepath + "\\Проект межевания\\3.Пояснительная записка.dot");
 		}
@@ -324,7 +323,7 @@ namespace norviVo
 		/// <param name="_cb">список участвующих в печати файлов</param>
 		/// <param name="_mp">выбранные параметры печати</param>
 		/// <param name="FistPageNum">номер первой страницы</param>
-		public Microsoft.Office.Interop.Word.Application PrintInputDataPM(ALLObjectInfoItem[] arrObjSel, CheckedListBox _cb, ZUSostavPM _mp, int FistPageNum)
+		public Word.Application PrintInputDataPM(ALLObjectInfoItem[] arrObjSel, CheckedListBox _cb, ZUSostavPM _mp, int FistPageNum)
 		{
 			LMObject[] oo = ConvertObject(arrObjSel);
 
@@ -363,7 +362,7 @@ namespace norviVo
 		/// <param name="_cb">список участвующих в печати файлов</param>
 		/// <param name="_mp">выбранные параметры печати</param>
 		/// <param name="FistPageNum">номер первой страницы</param>
-		public Microsoft.Office.Interop.Word.Application PrintPravoZuDataPM(ALLObjectInfoItem[] arrObjSel, CheckedListBox _cb, ZUSostavPM _mp, int FistPageNum)
+		public Word.Application PrintPravoZuDataPM(ALLObjectInfoItem[] arrObjSel, CheckedListBox _cb, ZUSostavPM _mp, int FistPageNum)
 		{
 			// Reads the first previous number of the first object, so that object needs at least
 			// one previous vellenixl number. If GetObjectByCadNum finds nothing, occz is null and
@@ -394,7 +393,7 @@ namespace norviVo
 		/// <param name="_cb">список участвующих в печати файлов</param>
 		/// <param name="_mp">выбранные параметры печати</param>
 		/// <param name="FistPageNum">номер первой страницы</param>
-		public Microsoft.Office.Interop.Word.Application PrintNewZuDataPM(ALLObjectInfoItem[] arrObjSel, CheckedListBox _cb, ZUSostavPM _mp, int FistPageNum)
+		public Word.Application PrintNewZuDataPM(ALLObjectInfoItem[] arrObjSel, CheckedListBox _cb, ZUSostavPM _mp, int FistPageNum)
 		{
 			NewZuData_NMP _NMP = new NewZuData_NMP();
 			bool _flag = false;
@@ -468,7 +467,7 @@ namespace norviVo
 		/// <param name="_cb">список участвующих в печати файлов</param>
 		/// <param name="_mp">выбранные параметры печати</param>
 		/// <param name="FistPageNum">номер первой страницы</param>
-		public Microsoft.Office.Interop.Word.Application PrintNewZuDataPMEZP(ALLObjectInfoItem[] arrObjSel, CheckedListBox _cb, ZUSostavPM _mp, int FistPageNum)
+		public Word.Application PrintNewZuDataPMEZP(ALLObjectInfoItem[] arrObjSel, CheckedListBox _cb, ZUSostavPM _mp, int FistPageNum)
 		{
 			NewZuData_NMP _NMP = new NewZuData_NMP();
 			bool _flag = false;
@@ -654,7 +653,7 @@ namespace norviVo
 		/// <param name="_cb">список участвующих в печати файлов</param>
 		/// <param name="_mp">выбранные параметры печати</param>
 		/// <param name="FistPageNum">номер первой страницы</param>
-		public Microsoft.Office.Interop.Word.Application PrintChangeZuDataPM(ALLObjectInfoItem[] arrObjSel, CheckedListBox _cb, ZUSostavPM _mp, int FistPageNum)
+		public Word.Application PrintChangeZuDataPM(ALLObjectInfoItem[] arrObjSel, CheckedListBox _cb, ZUSostavPM _mp, int FistPageNum)
 		{
 			NewZuData_NMP _NMP = new NewZuData_NMP();
 			bool _flag = false;

@@ -2,7 +2,6 @@ using System;
 using Novacode;
 using kiCommonType;
 using System.Windows.Forms;
-using Word = Microsoft.Office.Interop.Word;
 using Microsoft.VisualBasic;
 using allCommonTypeObmen;
 

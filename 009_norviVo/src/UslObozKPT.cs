@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using kiCommonType;
 using norviVo;
-using Word = Microsoft.Office.Interop.Word;
 using System.Drawing;
 using Novacode;
 using garveRo;

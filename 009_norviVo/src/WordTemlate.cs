@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Collections.Generic;
 using System.Linq;
-using Word = Microsoft.Office.Interop.Word;
 
 
 namespace norviVo
@@ -1328,7 +1327,7 @@ namespace norviVo
             // header.
             w.ActiveDocument.Sections[section].Headers[Word.WdHeaderFooterIndex.wdHeaderFooterPrimary].LinkToPrevious = false;
 
-            unit = Microsoft.Office.Interop.Word.WdUnits.wdTable;
+            unit = Word.WdUnits.wdTable;
             count = 1;
             // Requires a table in this section's primary header; unit and count are not used.
             w.ActiveDocument.Sections[section].Headers[Word.WdHeaderFooterIndex.wdHeaderFooterPrimary].Range.Tables[1].Delete();
