@@ -8,12 +8,8 @@ using System.IO;
 using alvaVel;
 using welsaNia;
 using Novacode;
-<<<<<<< HEAD
-=======
 using BorderStyle = Novacode.BorderStyle;
 using Orientation = Novacode.Orientation;
-using lkControl;
->>>>>>> stub-novacode
 using soltaRix;
 
 
