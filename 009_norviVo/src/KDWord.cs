@@ -65,7 +65,7 @@ namespace norviVo
             {
                 Word._Application aWordApp = null;
                 //Создаем экземпляр объекта Word
-                aWordApp = (Word.Application)System.Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("000209FF-0000-0000-C000-000000000046")));
+                aWordApp = (Word.Application)new Word.Application();
                 bRes = true;
                 object doNotSaveChanges = (object)false;
                 object originalFormat = (object)true;
@@ -91,7 +91,7 @@ namespace norviVo
         public void OpenWordFile(string aFileName, bool Visible)
         {
             //Выделяем память для Word-приложения
-            WordApp = (Word.Application)System.Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("000209FF-0000-0000-C000-000000000046")));
+            WordApp = (Word.Application)new Word.Application();
             //Открываем существующий MS Word-документ
             object FileName = aFileName;
             object ConfirmConversions = false;
@@ -113,7 +113,7 @@ namespace norviVo
         public Word.Application OpenWordFile(string aFileName)
         {
             //Выделяем память для Word-приложения
-            WordApp = (Word.Application)System.Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("000209FF-0000-0000-C000-000000000046")));
+            WordApp = (Word.Application)new Word.Application();
             //Открываем существующий MS Word-документ
             object FileName = aFileName;
             object ConfirmConversions = false;
@@ -134,7 +134,7 @@ namespace norviVo
         public Word.Application OpenTemplateFile(string aFileName, bool Visible)
         {
             //Выделяем память для Word-приложения
-            WordApp = (Word.Application)System.Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("000209FF-0000-0000-C000-000000000046")));
+            WordApp = (Word.Application)new Word.Application();
             //Открываем существующий шаблон MS Word-документа
             object FileName = aFileName;
             //Если документ нам необходимо отредактировать, то NewTemplate=false 
@@ -1281,6 +1281,34 @@ namespace norviVo
         public void SetList()
         {
 
+        }
+        //Запись текста в закладку: подчеркнутый, жирный, курсив
+        public void SetBookMarkTextE(string aBookMark, string aText, bool aUnderline, bool aBold, bool aItalic)
+        {
+            object oBookMark = aBookMark;
+            Word.Range aRange = WordApp.ActiveDocument.Bookmarks.Item(ref oBookMark).Range;
+            aRange.Text = aText;
+            aRange.Font.Underline = aUnderline ? Word.WdUnderline.wdUnderlineSingle : Word.WdUnderline.wdUnderlineNone;
+            aRange.Font.Bold = aBold ? 1 : 0;
+            aRange.Font.Italic = aItalic ? 1 : 0;
+            // Запись текста удаляет закладку, ставим ее снова на записанный текст
+            object oRange = aRange;
+            WordApp.ActiveDocument.Bookmarks.Add(aBookMark, ref oRange);
+        }
+        //Установка флажка в поле формы с именем закладки
+        public void SetBookMarkCheckE(string aBookMark, bool aValue)
+        {
+            object oBookMark = aBookMark;
+            WordApp.ActiveDocument.FormFields.Item(ref oBookMark).CheckBox.Value = aValue;
+        }
+        //Вставка рисунка из файла в закладку
+        public void SetPictureFromFile(string aFileName, string aBookMark)
+        {
+            object oBookMark = aBookMark;
+            object LinkToFile = false;
+            object SaveWithDocument = true;
+            object Range = WordApp.ActiveDocument.Bookmarks.Item(ref oBookMark).Range;
+            ((Word.Range)Range).InlineShapes.AddPicture(aFileName, ref LinkToFile, ref SaveWithDocument, ref Range);
         }
     }
 }
