@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using kiCommonType;
+using aldeLia;
 using Novacode;
 using garveRo;
 using allCommonTypeObmen;

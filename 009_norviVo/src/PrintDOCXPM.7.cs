@@ -4,6 +4,7 @@ using System.Linq;
 using System.Drawing;
 using Novacode;
 using kiCommonType;
+using aldeLia;
 using System.Windows.Forms;
 using System.Data.OleDb;
 using System.Data.SqlClient;

@@ -6,6 +6,7 @@ namespace norviVo
     using Novacode;
     using System.Drawing;
     using kiCommonType;
+    using aldeLia;
     using norviVo.Properties;
     public partial class PrintDOCXParcel
     {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using kiCommonType;
+using aldeLia;
 
 using System.Xml.Serialization;
 using allCommonTypeObmen;

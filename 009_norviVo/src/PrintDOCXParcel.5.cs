@@ -1,6 +1,7 @@
 using System;
 using Novacode;
 using kiCommonType;
+using aldeLia;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using allCommonTypeObmen;

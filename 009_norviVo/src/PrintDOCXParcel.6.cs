@@ -8,6 +8,7 @@ using System.Drawing;
 
 using allCommonTypeObmen;
 using kiCommonType;
+using aldeLia;
 using garveRo;
 
 namespace norviVo

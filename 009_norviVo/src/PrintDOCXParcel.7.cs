@@ -4,6 +4,7 @@ using System.Drawing;
 
 using Novacode;
 using kiCommonType;
+using aldeLia;
 
 namespace norviVo
 {

@@ -1,4 +1,5 @@
 using kiCommonType;
+using aldeLia;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 
 using Novacode;
 using kiCommonType;
+using aldeLia;
 using garveRo;
 using alvaVel;
 

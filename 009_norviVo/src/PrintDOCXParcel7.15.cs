@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Novacode;
 using kiCommonType;
+using aldeLia;
 
 namespace norviVo
 {

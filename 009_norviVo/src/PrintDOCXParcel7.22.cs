@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using kiCommonType;
+using aldeLia;
 using alvaVel;
 using garveRo;
 using Novacode;

@@ -4,6 +4,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.Drawing;
 using kiCommonType;
+using aldeLia;
 using allCommonTypeObmen;
 using garveRo;
 using Microsoft.Win32;

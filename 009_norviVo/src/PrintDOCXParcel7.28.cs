@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Resources;
 using garveRo;
 using kiCommonType;
+using aldeLia;
 using System.Windows.Forms;
 using System.IO;
 using DocX = Novacode.DocX;

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.IO;
 using kiCommonType;
+using aldeLia;
 using alvaVel;
 using System.Drawing;
 using System.Windows.Forms;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using kiCommonType;
+using aldeLia;
 using System.IO;
 using alvaVel;
 using Novacode;

@@ -6,6 +6,7 @@ using Novacode;
 using System.IO;
 using System.Windows.Forms;
 using kiCommonType;
+using aldeLia;
 
 namespace norviVo
 {

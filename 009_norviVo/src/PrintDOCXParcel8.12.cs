@@ -7,6 +7,7 @@ using System.IO;
 using System.Linq;
 using alvaVel;
 using kiCommonType;
+using aldeLia;
 using System.Drawing.Imaging;
 
 

@@ -9,6 +9,7 @@ using System.IO;
 using Microsoft.VisualBasic;
 
 using kiCommonType;
+using aldeLia;
 using alvaVel;
 
 namespace norviVo

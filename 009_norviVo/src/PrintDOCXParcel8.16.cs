@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using kiCommonType;
+using aldeLia;
 using Novacode;
 
 namespace norviVo

@@ -1,5 +1,6 @@
 using norviVo;
 using kiCommonType;
+using aldeLia;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.IO;
 using Novacode;
 using kiCommonType;
+using aldeLia;
 
 namespace norviVo
 {

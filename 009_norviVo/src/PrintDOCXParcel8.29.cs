@@ -6,6 +6,7 @@ using System.Drawing.Imaging;
 using alvaVel;
 using garveRo;
 using kiCommonType;
+using aldeLia;
 using Novacode;
 
 namespace norviVo

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System;
 using System.Windows.Forms;
 using kiCommonType;
+using aldeLia;
 using norviVo.Properties;
 using garveRo;
 using alvaVel;

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using Novacode;
 using System.IO;
 using kiCommonType;
+using aldeLia;
 
 namespace norviVo
 {

@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using kiCommonType;
+using aldeLia;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;

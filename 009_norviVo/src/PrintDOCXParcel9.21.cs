@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using garveRo;
 using alvaVel;
 using kiCommonType;
+using aldeLia;
 using Novacode;
 using System.Drawing;
 using Microsoft.VisualBasic;

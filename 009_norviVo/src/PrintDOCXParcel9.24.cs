@@ -7,6 +7,7 @@ using System.Windows.Forms;
 
 
 using kiCommonType;
+using aldeLia;
 using alvaVel;
 using Novacode;
 

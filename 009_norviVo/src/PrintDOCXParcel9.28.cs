@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using kiCommonType;
+using aldeLia;
 using garveRo;
 using allCommonTypeObmen;
 

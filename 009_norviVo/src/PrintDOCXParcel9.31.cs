@@ -6,6 +6,7 @@ namespace norviVo
     using System.Drawing;
     using alvaVel;
     using kiCommonType;
+    using aldeLia;
     using System.Windows.Forms;
     using garveRo;
 

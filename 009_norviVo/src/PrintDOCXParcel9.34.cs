@@ -8,6 +8,7 @@ using System.Data.SqlClient;
 
 using Novacode;
 using kiCommonType;
+using aldeLia;
 using System.Drawing;
 using System.Security.Policy;
 

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using kiCommonType;
+using aldeLia;
 using garveRo;
 
 namespace norviVo

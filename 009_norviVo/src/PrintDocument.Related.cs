@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using Novacode;
 using kiCommonType;
+using aldeLia;
 using alvaVel;
 using System.Drawing;
 using System.Collections.Generic;

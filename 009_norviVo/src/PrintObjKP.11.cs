@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using allCommonTypeObmen;
 using alvaVel;
 using kiCommonType;
+using aldeLia;
 using garveRo;
 
 namespace norviVo

@@ -1,4 +1,5 @@
 using kiCommonType;
+using aldeLia;
 using System.Data.SqlClient;
 using System.IO;
 using System.Windows.Forms;

@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using kiCommonType;
+using aldeLia;
 using Novacode;
 using System.IO;
 

@@ -2,6 +2,7 @@ using System.Windows.Forms;
 using Novacode;
 using System.IO;
 using kiCommonType;
+using aldeLia;
 
 
 using Table = Novacode.Table;

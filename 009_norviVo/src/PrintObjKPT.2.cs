@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using kiCommonType;
+using aldeLia;
 using garveRo;
 using Novacode;
 using System.Diagnostics;

@@ -10,6 +10,7 @@ using Microsoft.Win32;
 using Novacode;
 using Novacode;
 using kiCommonType;
+using aldeLia;
 using alvaVel;
 using garveRo;
 using allCommonTypeObmen;

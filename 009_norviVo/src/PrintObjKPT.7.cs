@@ -8,6 +8,7 @@ using DocX = Novacode.DocX;
 using Table = Novacode.Table;
 using Novacode;
 using kiCommonType;
+using aldeLia;
 using garveRo;
 using allCommonTypeObmen;
 

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using kiCommonType;
+using aldeLia;
 using garveRo;
 
 using Novacode;

@@ -6,6 +6,7 @@ using Novacode;
 
 using alvaVel;
 using kiCommonType;
+using aldeLia;
 using garveRo;
 
 using allCommonTypeObmen;

@@ -5,6 +5,7 @@ using Novacode;
 using System.Windows.Forms;
 using garveRo;
 using kiCommonType;
+using aldeLia;
 using allCommonTypeObmen;
 
 namespace norviVo

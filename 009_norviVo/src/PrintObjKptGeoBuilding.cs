@@ -1,4 +1,5 @@
 using kiCommonType;
+using aldeLia;
 using garveRo;
 using Novacode;
 using System;

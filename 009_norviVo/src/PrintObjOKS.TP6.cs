@@ -6,6 +6,7 @@ using System.Data;
 using System.Drawing;
 
 using kiCommonType;
+using aldeLia;
 using alvaVel;
 using garveRo;
 using norviVo.Properties;

@@ -1,5 +1,6 @@
 using Novacode;
 using kiCommonType;
+using aldeLia;
 using System.Windows.Forms;
 
 namespace norviVo

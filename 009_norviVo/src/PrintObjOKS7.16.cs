@@ -5,6 +5,7 @@ using System.IO;
 using System.Data;
 using System.Windows.Forms;
 using kiCommonType;
+using aldeLia;
 using Novacode;
 using alvaVel;
 using Microsoft.VisualBasic;

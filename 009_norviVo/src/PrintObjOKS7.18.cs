@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Novacode;
 
 using kiCommonType;
+using aldeLia;
 using alvaVel;
 using garveRo;
 

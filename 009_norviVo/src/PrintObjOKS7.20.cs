@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using kiCommonType;
+using aldeLia;
 using alvaVel;
 using garveRo;
 using Microsoft.VisualBasic;

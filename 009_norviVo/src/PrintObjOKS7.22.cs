@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using Novacode;
 using kiCommonType;
+using aldeLia;
 using garveRo;
 
 namespace norviVo

@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using Microsoft.VisualBasic;
 using kiCommonType;
+using aldeLia;
 using alvaVel;
 using garveRo;
 using Novacode;

@@ -10,6 +10,7 @@ using WinF = System.Windows.Forms;
 using CoordSys = System.IO.FileInfo;
 using System.IO;
 using kiCommonType;
+using aldeLia;
 using alvaVel;
 using garveRo;
 namespace norviVo

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using Novacode;
 using kiCommonType;
+using aldeLia;
 using alvaVel;
 using garveRo;
 

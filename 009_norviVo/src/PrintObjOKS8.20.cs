@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using alvaVel;
 using allCommonTypeObmen;
 using kiCommonType;
+using aldeLia;
 using garveRo;
 using Novacode;
 using System.IO;

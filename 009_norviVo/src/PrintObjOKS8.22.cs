@@ -6,6 +6,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using kiCommonType;
+using aldeLia;
 using garveRo;
 
 namespace norviVo

@@ -3,6 +3,7 @@ using System;
 using Novacode;
 using System.Drawing;
 using kiCommonType;
+using aldeLia;
 using System.Xml.Linq;
 using System.Collections.Generic;
 using garveRo;

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using kiCommonType;
+using aldeLia;
 using garveRo;
 using System.Windows.Forms;
 using Novacode;

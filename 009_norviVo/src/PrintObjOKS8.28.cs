@@ -6,6 +6,7 @@ using System.Security.Cryptography;
 using System.Runtime.InteropServices;
 using System.Data;
 using kiCommonType;
+using aldeLia;
 using garveRo;
 using alvaVel;
 using Novacode;

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using kiCommonType;
+using aldeLia;
 using Novacode;
 using garveRo;
 

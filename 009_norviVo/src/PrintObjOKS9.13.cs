@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Novacode;
 using BorderStyle = Novacode.BorderStyle;
 using kiCommonType;
+using aldeLia;
 
 
 namespace norviVo

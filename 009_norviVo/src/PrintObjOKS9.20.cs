@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Novacode;
 using alvaVel;
 using kiCommonType;
+using aldeLia;
 
 namespace norviVo
 {

@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using Novacode;
 using kiCommonType;
+using aldeLia;
 using garveRo;
 using Font = System.Drawing.Font;
 using Point = System.Drawing.Point;

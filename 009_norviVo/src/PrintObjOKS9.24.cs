@@ -7,6 +7,7 @@ using System.Xml.Linq;
 using System.Drawing;
 using Microsoft.VisualBasic;
 using kiCommonType;
+using aldeLia;
 using garveRo;
 using Novacode;
 #endregion

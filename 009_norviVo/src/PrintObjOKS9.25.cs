@@ -2,6 +2,7 @@ using System;
 using Novacode;
 using System.Windows.Forms;
 using kiCommonType;
+using aldeLia;
 using System.Drawing;
 using garveRo;
 

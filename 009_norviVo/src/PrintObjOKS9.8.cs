@@ -2,6 +2,7 @@ using Novacode;
 using System;
 using System.Collections.Generic;
 using kiCommonType;
+using aldeLia;
 using alvaVel;
 using garveRo;
 using System.Windows.Forms;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using alvaVel;
 using kiCommonType;
+using aldeLia;
 using Novacode;
 
 namespace norviVo

@@ -1,5 +1,6 @@
 using System;
 using kiCommonType;
+using aldeLia;
 
 namespace norviVo
 {
