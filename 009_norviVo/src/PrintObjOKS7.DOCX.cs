@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using kiCommonType;
+using aldeLia;
 using System.IO;
 using System.Diagnostics;
 using Novacode;
@@ -112,7 +113,7 @@ namespace norviVo
                         ObjAnn1.Add(arrObj[0]);
                         ObjAnn2.Add(arrObj[0]);
                         //если тип найденого объекта ОНС - добавлем все ОКС, входящие в него
-                        if (arrObj[0].objType == ALLTypeObjectInfo.allOnsObject)
+                        if (arrObj[0].objType == ALLObjectType.otUncomplited)
                         {
                             // For an ONS object the lists are refilled with every other object of
                             // the project, excluding the ONS itself, so its parts are printed one
@@ -160,7 +161,7 @@ namespace norviVo
                         }
 
                         bool IsText1 = false;
-                        if (arrObj[0].objType == ALLTypeObjectInfo.allOnsObject)
+                        if (arrObj[0].objType == ALLObjectType.otUncomplited)
                         {
                             //Печать Исходных данных
                             if (_mp.Tabl3)
@@ -392,7 +393,7 @@ namespace norviVo
                                     IsText1 = true;
                                     if (!_mp.ZuOther)
                                     {
-                                        if (obj.objType == ALLTypeObjectInfo.allConstruction)
+                                        if (obj.objType == ALLObjectType.otConstruction)
                                             DOCX_PrintGeoBuildingDataMPConstruction(html, hp, document, "", new ALLObjectInfoItem[] { obj },
                                             _cb, _mp, CountPages, 1, pd_path, 1, true, true, IsEnd, insertbreak, obj.oksEONNUM);
                                         else
@@ -411,7 +412,7 @@ namespace norviVo
                                     if (!_mp.ZuOther)
                                     {
                                         //Печать схем расположения объектов недвижимости
-                                        if (obj.objType == ALLTypeObjectInfo.allBuilding)
+                                        if (obj.objType == ALLObjectType.otBuilding)
                                             DOCX_PrintPositionDataMP(html, hp, document, "", new ALLObjectInfoItem[] { obj },
                                             _cb, _mp, CountPages1, CountPages, pd_path, 1, true, true, IsEnd, insertbreak, obj.oksEONNUM);
                                         else
@@ -432,7 +433,7 @@ namespace norviVo
                                     IsText1 = true;
                                     if (!_mp.ZuOther)
                                     {
-                                        if (obj.objType == ALLTypeObjectInfo.allBuilding)
+                                        if (obj.objType == ALLObjectType.otBuilding)
                                             DOCX_PrintPlanDataMP(html, hp, document, "", new ALLObjectInfoItem[] { obj },
                                             _cb, _mp, CountPages1, CountPages, pd_path, 1, true, true, IsEnd, insertbreak, obj.oksEONNUM);
                                         else
@@ -662,7 +663,7 @@ namespace norviVo
                                         if (MessageBox.Show("Выводить все объекты на одной схеме геодезических построений?", "Внимание", MessageBoxButtons.YesNo,
                                             MessageBoxIcon.Question) == DialogResult.Yes)
                                         {
-                                            if (arrObj[0].objType == ALLTypeObjectInfo.allConstruction)
+                                            if (arrObj[0].objType == ALLObjectType.otConstruction)
                                                 DOCX_PrintGeoBuildingDataMPConstruction(html, hp, document, "", arrObj,
                                                 _cb, _mp, CountPages, 1, pd_path, 1, true, true, IsEnd, insertbreak, arrObj[0].oksEONNUM);
                                             else
@@ -673,7 +674,7 @@ namespace norviVo
                                         {
                                             foreach (ALLObjectInfoItem obj in arrObj)
                                             {
-                                                if (arrObj[0].objType == ALLTypeObjectInfo.allConstruction)
+                                                if (arrObj[0].objType == ALLObjectType.otConstruction)
                                                     DOCX_PrintGeoBuildingDataMPConstruction(html, hp, document, "", new ALLObjectInfoItem[] { obj },
                                                     _cb, _mp, CountPages, 1, pd_path, 1, true, true, IsEnd, insertbreak, arrObj[0].oksEONNUM);
                                                 else
@@ -684,7 +685,7 @@ namespace norviVo
                                     }
                                     else
                                     {
-                                        if (arrObj[0].objType == ALLTypeObjectInfo.allConstruction)
+                                        if (arrObj[0].objType == ALLObjectType.otConstruction)
                                             DOCX_PrintGeoBuildingDataMPConstruction(html, hp, document, "", arrObj,
                                             _cb, _mp, CountPages, 1, pd_path, 1, true, true, IsEnd, insertbreak, arrObj[0].oksEONNUM);
                                         else
@@ -713,7 +714,7 @@ namespace norviVo
                                             MessageBoxIcon.Question) == DialogResult.Yes)
                                         {
                                             //Печать схем расположения объектов недвижимости
-                                            if (arrObj[0].objType == ALLTypeObjectInfo.allBuilding)
+                                            if (arrObj[0].objType == ALLObjectType.otBuilding)
                                                 DOCX_PrintPositionDataMP(html, hp, document, "", arrObj,
                                                 _cb, _mp, CountPages1, CountPages, pd_path, 1, true, true, IsEnd, insertbreak, arrObj[0].oksEONNUM);
                                             else
@@ -725,7 +726,7 @@ namespace norviVo
                                             foreach (ALLObjectInfoItem obj in arrObj)
                                             {
                                                 //Печать схем расположения объектов недвижимости
-                                                if (arrObj[0].objType == ALLTypeObjectInfo.allBuilding)
+                                                if (arrObj[0].objType == ALLObjectType.otBuilding)
                                                     DOCX_PrintPositionDataMP(html, hp, document, "", new ALLObjectInfoItem[] { obj },
                                                     _cb, _mp, CountPages1, CountPages, pd_path, 1, true, true, IsEnd, insertbreak, arrObj[0].oksEONNUM);
                                                 else
@@ -737,7 +738,7 @@ namespace norviVo
                                     else
                                     {
                                         //Печать схем расположения объектов недвижимости
-                                        if (arrObj[0].objType == ALLTypeObjectInfo.allBuilding)
+                                        if (arrObj[0].objType == ALLObjectType.otBuilding)
                                             DOCX_PrintPositionDataMP(html, hp, document, "", arrObj,
                                             _cb, _mp, CountPages1, CountPages, pd_path, 1, true, true, IsEnd, insertbreak, arrObj[0].oksEONNUM);
                                         else
@@ -763,7 +764,7 @@ namespace norviVo
                                         if (MessageBox.Show("Выводить все объекты на одном чертеже?", "Внимание", MessageBoxButtons.YesNo,
                                             MessageBoxIcon.Question) == DialogResult.Yes)
                                         {
-                                            if (arrObj[0].objType == ALLTypeObjectInfo.allBuilding)
+                                            if (arrObj[0].objType == ALLObjectType.otBuilding)
                                                 DOCX_PrintPlanDataMP(html, hp, document, "", arrObj,
                                                 _cb, _mp, CountPages1, CountPages, pd_path, 1, true, true, IsEnd, insertbreak, arrObj[0].oksEONNUM);
                                             else
@@ -776,7 +777,7 @@ namespace norviVo
                                             foreach (ALLObjectInfoItem obj in arrObj)
                                             {
                                                 cnt++;
-                                                if (obj.objType == ALLTypeObjectInfo.allBuilding)
+                                                if (obj.objType == ALLObjectType.otBuilding)
                                                     DOCX_PrintPlanDataMP(html, hp, document, "", new ALLObjectInfoItem[] { obj },
                                                     _cb, _mp, CountPages1, CountPages, pd_path, 1, true, true, IsEnd, insertbreak, arrObj[0].oksEONNUM);
                                                 else
@@ -795,7 +796,7 @@ namespace norviVo
                                     }
                                     else
                                     {
-                                        if (arrObj[0].objType == ALLTypeObjectInfo.allBuilding)
+                                        if (arrObj[0].objType == ALLObjectType.otBuilding)
                                             DOCX_PrintPlanDataMP(html, hp, document, "", arrObj,
                                             _cb, _mp, CountPages1, CountPages, pd_path, 1, true, true, IsEnd, insertbreak, arrObj[0].oksEONNUM);
                                         else

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Novacode;
 
 using kiCommonType;
+using aldeLia;
 
 namespace norviVo
 {
@@ -25,12 +26,12 @@ namespace norviVo
 
             // At most one of these matches. For any other objType no type row is added, which
             // shifts every following row up by one.
-            if (ObjSel.objType == ALLObjType.Building) datazu.BuildingList.AddRow(new string[] { RT("Здание") });
-            if (ObjSel.objType == ALLObjType.Construction) datazu.BuildingList.AddRow(new string[] { RT("Сооружение") });
-            if (ObjSel.objType == ALLObjType.Flat) datazu.BuildingList.AddRow(new string[] { RT("Помещение") });
-            if (ObjSel.objType == ALLObjType.Parking) datazu.BuildingList.AddRow(new string[] { RT("Машино-место") });
-            if (ObjSel.objType == ALLObjType.UncompletedObject) datazu.BuildingList.AddRow(new string[] { RT("Объект незавершенного строительства") });
-            if (ObjSel.objType == ALLObjType.EnterpriseProperty) datazu.BuildingList.AddRow(new string[] { RT("Единый недвижимый комплекс") });
+            if (ObjSel.objType == ALLObjectType.otBuilding) datazu.BuildingList.AddRow(new string[] { RT("Здание") });
+            if (ObjSel.objType == ALLObjectType.otConstruction) datazu.BuildingList.AddRow(new string[] { RT("Сооружение") });
+            if (ObjSel.objType == ALLObjectType.otFlat) datazu.BuildingList.AddRow(new string[] { RT("Помещение") });
+            if (ObjSel.objType == ALLObjectType.otPark) datazu.BuildingList.AddRow(new string[] { RT("Машино-место") });
+            if (ObjSel.objType == ALLObjectType.otUncomplited) datazu.BuildingList.AddRow(new string[] { RT("Объект незавершенного строительства") });
+            if (ObjSel.objType == ALLObjectType.otENK) datazu.BuildingList.AddRow(new string[] { RT("Единый недвижимый комплекс") });
 
             // For existing objects the stored vellenixl number is printed as is; the new-object
             // path below prints it only when it is well formed.
@@ -83,7 +84,7 @@ namespace norviVo
                 datazu.BuildingList.AddRow(new string[] { RT("-") });
             }
 
-            if (ObjSel.objType == ALLObjType.Flat || ObjSel.objType == ALLObjType.Parking)
+            if (ObjSel.objType == ALLObjectType.otFlat || ObjSel.objType == ALLObjectType.otPark)
             {
                 datazu.BuildingList.AddRow(new string[] { RT(AllPrevVellenixlNumber.GetNumberToString(AllPrevVellenixlNumber.GetPrevVellenixlNumber(ObjSel.Id, ALLICFileType.UncompletedObject))) });
             }
@@ -92,7 +93,7 @@ namespace norviVo
                 datazu.BuildingList.AddRow(new string[] { RT(string.Empty) });
             }
 
-            if (ObjSel.objType == ALLObjType.Flat)
+            if (ObjSel.objType == ALLObjectType.otFlat)
             {
                 datazu.BuildingList.AddRow(new string[] { RT(AllPrevVellenixlNumber.GetNumberToString(AllPrevVellenixlNumber.GetPrevVellenixlNumber(ObjSel.Id, ALLICFileType.Construction))) });
             }
@@ -101,7 +102,7 @@ namespace norviVo
                 datazu.BuildingList.AddRow(new string[] { RT(string.Empty) });
             }
 
-            if (ObjSel.objType == ALLObjType.Building || ObjSel.objType == ALLObjType.Construction)
+            if (ObjSel.objType == ALLObjectType.otBuilding || ObjSel.objType == ALLObjectType.otConstruction)
             {
                 List<ALLObjectInfoItem> ItemObjs = new List<ALLObjectInfoItem>();
                 ItemObjs.AddRange(ObjSel.GetChildFlatList(true));
@@ -155,12 +156,12 @@ namespace norviVo
 
             datazu.BuildingList.AddRow(new string[] { RT(string.Empty) });       // Кадастровый округ
 
-            if (ObjSel.objType == ALLObjType.Building)
+            if (ObjSel.objType == ALLObjectType.otBuilding)
             {
                 datazu.BuildingList.AddRow(new string[] { new dictAssignationCode(ObjSel.objType).GetValueByCode(ObjSel.oksAssignationCode) });     // Назначение здания
                 datazu.BuildingList.AddRow(new string[] { "-" });                       // Назначение помещения
             }
-            else if (ObjSel.objType == ALLObjType.Flat)
+            else if (ObjSel.objType == ALLObjectType.otFlat)
             {
                 // Codes with no match leave the row empty. The last two codes have thirteen digits
                 // and can match only a thirteen-digit value.
@@ -188,7 +189,7 @@ namespace norviVo
                 datazu.BuildingList.AddRow(new string[] { zas });       // Назначение здания
                 datazu.BuildingList.AddRow(new string[] { "-" });       // Назначение помещения
             }
-            else if (ObjSel.objType == ALLObjType.Construction)
+            else if (ObjSel.objType == ALLObjectType.otConstruction)
             {
                 datazu.BuildingList.AddRow(new string[] { ObjSel.oksAssignationCode });     // Назначение здания
                 datazu.BuildingList.AddRow(new string[] { "-" });                       // Назначение помещения
@@ -213,7 +214,7 @@ namespace norviVo
             datazu.BuildingList.AddRow(new string[] { RT(ObjSel.oksKeyCodeVID) });          // Вид 
             datazu.BuildingList.AddRow(new string[] { ObjSel.oksName });                    // Наименование
 
-            if (ObjSel.objType == ALLObjType.Building || ObjSel.objType == ALLObjType.Construction)
+            if (ObjSel.objType == ALLObjectType.otBuilding || ObjSel.objType == ALLObjectType.otConstruction)
             {
                 datazu.BuildingList.AddRow(new string[] { RT(ObjSel.oksFloors) });       // Число эт.
                 datazu.BuildingList.AddRow(new string[] { RT(ObjSel.oksUnFloors) }); ;   // Число подземных
@@ -223,11 +224,11 @@ namespace norviVo
                 datazu.BuildingList.AddRow(new string[] { RT("-") });                       // Число эт.
                 datazu.BuildingList.AddRow(new string[] { RT("-") }); ;                     // Число подземных
             }
-            if (ObjSel.objType == ALLObjType.Building)
+            if (ObjSel.objType == ALLObjectType.otBuilding)
                 datazu.BuildingList.AddRow(new string[] { new dictWall().GetValuesByCode(ObjSel.oksWallCode) });    // Материал стен
             else datazu.BuildingList.AddRow(new string[] { RT("-") });   // Материал стен
 
-            if (ObjSel.objType == ALLObjType.Building || ObjSel.objType == ALLObjType.Construction)
+            if (ObjSel.objType == ALLObjectType.otBuilding || ObjSel.objType == ALLObjectType.otConstruction)
             {
                 datazu.BuildingList.AddRow(new string[] { RT(ObjSel.oksYearUsed) });            // Год ввода в эксплуатацию по завершению строительства
                 datazu.BuildingList.AddRow(new string[] { RT(ObjSel.oksYearBuilt) });           // Год завершения стр-ва
@@ -242,7 +243,7 @@ namespace norviVo
 
             // Area is shown for buildings and for any object in a flat file; RTD is used for this
             // value rather than RT.
-            if (ObjSel.objType == ALLObjType.Building || ObjSel.FileParent.flType == ALLFileType.Flats)
+            if (ObjSel.objType == ALLObjectType.otBuilding || ObjSel.FileParent.flType == ALLFileType.Flats)
             {
                 datazu.BuildingList.AddRow(new string[] { RTD(ObjSel.oksSquare) });             // Площадь литерала
             }
@@ -251,7 +252,7 @@ namespace norviVo
                 datazu.BuildingList.AddRow(new string[] { RT("-") });
             }
 
-            if (ObjSel.objType == ALLObjType.Construction)
+            if (ObjSel.objType == ALLObjectType.otConstruction)
             {
                 // For constructions the key parameters fill both a text row and har1. Other types
                 // get an empty-code dictionary, so har1 is always assigned.
@@ -288,7 +289,7 @@ namespace norviVo
             // Flats and parkings each get their own floor row, and the type of the object decides
             // which one is filled. Each entry is "<number> <floor type>" joined with ", ", for
             // example "3 Этаж, 4 Этаж".
-            if (ObjSel.objType == ALLObjType.Flat)
+            if (ObjSel.objType == ALLObjectType.otFlat)
             {
                 String sbfloor = "";
 
@@ -304,7 +305,7 @@ namespace norviVo
                 datazu.BuildingList.AddRow(new string[] { RT("-") });
             }
 
-            if (ObjSel.objType == ALLObjType.Parking)
+            if (ObjSel.objType == ALLObjectType.otPark)
             {
                 String sbfloor = "";
 
@@ -337,7 +338,7 @@ namespace norviVo
                 datazu.BuildingList.AddRow(new string[] { RT("-") });
             }
 
-            if (ObjSel.objType == ALLObjType.Flat)
+            if (ObjSel.objType == ALLObjectType.otFlat)
             {
                 // Only the apartment and room codes get a unit-kind word; every other code gives
                 // an empty row.

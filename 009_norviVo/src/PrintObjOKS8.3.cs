@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using System.Xml.XPath;
 using System.Xml.Schema;
 using kiCommonType;
+using aldeLia;
 
 namespace norviVo
 {
@@ -100,7 +101,7 @@ namespace norviVo
                         listObjParent.Add(arrObj[0]);
 
                         //формируем списки
-                        if (arrObj[0].objType == kiConstALLObjType.OKSBlock)
+                        if (arrObj[0].objType == ALLObjectType.otOneObject)
                         {
                             // For a block, the per-object lists hold every object of the project
                             // except the block. The block's own sections use listEON.
@@ -163,7 +164,7 @@ namespace norviVo
                         bool nonewpage = false;
                         // A block prints its own summary sections first, then repeats the
                         // per-object sections for each object of the project.
-                        if (arrObj[0].objType == kiConstALLObjType.OKSBlock)
+                        if (arrObj[0].objType == ALLObjectType.otOneObject)
                         {
                            
                             if (_mp.Tabl3)
@@ -418,7 +419,7 @@ namespace norviVo
                                         // Here the choice of writer depends only on whether the
                                         // object is a construction. Every other type uses the
                                         // building writer.
-                                        if (itemobj.objType == kiConstALLObjType.OKSConstruction)
+                                        if (itemobj.objType == ALLObjectType.otConstruction)
                                             DOCX_PrintGeoBuildingDataMPConstruction(html, htmlFile, document, "", new kiCommonType.ALLObjectInfoItem[] { itemobj },
                                                 _cb, _mp, sectionNo, 1, dir, 1, true, true, lastitem, insertbreak, itemobj.oksEONNUM);
                                         else
@@ -444,7 +445,7 @@ namespace norviVo
                                         // Here only a building uses DOCX_PrintPositionDataMP.
                                         // Every other type uses the construction variant with a
                                         // fixed heading.
-                                        if (itemobj.objType == kiConstALLObjType.OKSBuilding)
+                                        if (itemobj.objType == ALLObjectType.otBuilding)
                                             DOCX_PrintPositionDataMP(html, htmlFile, document, "", new kiCommonType.ALLObjectInfoItem[] { itemobj },
                                                 _cb, _mp, sectionNo2, sectionNo, dir, 1, true, true, lastitem, insertbreak, itemobj.oksEONNUM);
                                         else
@@ -464,7 +465,7 @@ namespace norviVo
                                         if (!_mp.ZuOther)
                                         {
 
-                                        if (itemobj.objType == kiConstALLObjType.OKSBuilding)
+                                        if (itemobj.objType == ALLObjectType.otBuilding)
                                             DOCX_PrintPlanDataMP(html, htmlFile, document, "", new kiCommonType.ALLObjectInfoItem[] { itemobj },
                                                 _cb, _mp, sectionNo2, sectionNo, dir, 1, true, true, lastitem, insertbreak, itemobj.oksEONNUM);
                                         else
@@ -706,7 +707,7 @@ namespace norviVo
                                         {
                                         // The combined scheme picks the writer by the type of the
                                         // first object.
-                                        if (arrObj[0].objType == kiConstALLObjType.OKSConstruction)
+                                        if (arrObj[0].objType == ALLObjectType.otConstruction)
                                             DOCX_PrintGeoBuildingDataMPConstruction(html, htmlFile, document, "", arrObj,
                                                 _cb, _mp, sectionNo, 1, dir, 1, true, true, lastitem, insertbreak, arrObj[0].oksEONNUM);
                                         else
@@ -720,7 +721,7 @@ namespace norviVo
                                         // In the per-object loop the writer is still chosen by the
                                         // first object's type, so every object is drawn with the
                                         // same writer.
-                                        if (arrObj[0].objType == kiConstALLObjType.OKSConstruction)
+                                        if (arrObj[0].objType == ALLObjectType.otConstruction)
                                             DOCX_PrintGeoBuildingDataMPConstruction(html, htmlFile, document, "", new kiCommonType.ALLObjectInfoItem[] { itemobj },
                                                 _cb, _mp, sectionNo, 1, dir, 1, true, true, lastitem, insertbreak, arrObj[0].oksEONNUM);
                                         else
@@ -731,7 +732,7 @@ namespace norviVo
                                     }
                                     else//один объект
                                     {
-                                    if (arrObj[0].objType == kiConstALLObjType.OKSConstruction)
+                                    if (arrObj[0].objType == ALLObjectType.otConstruction)
                                         DOCX_PrintGeoBuildingDataMPConstruction(html, htmlFile, document, "", arrObj,
                                             _cb, _mp, sectionNo, 1, dir, 1, true, true, lastitem, insertbreak, arrObj[0].oksEONNUM);
                                     else
@@ -759,7 +760,7 @@ namespace norviVo
                                         // For the layout scheme only buildings use the plain
                                         // writer, and the first object's type decides for all of
                                         // them.
-                                        if (arrObj[0].objType == kiConstALLObjType.OKSBuilding)
+                                        if (arrObj[0].objType == ALLObjectType.otBuilding)
                                             DOCX_PrintPositionDataMP(html, htmlFile, document, "", arrObj,
                                                 _cb, _mp, sectionNo2, sectionNo, dir, 1, true, true, lastitem, insertbreak, arrObj[0].oksEONNUM);
                                         else
@@ -770,7 +771,7 @@ namespace norviVo
                                         {
                                             foreach (kiCommonType.ALLObjectInfoItem itemobj in arrObj)
                                             {
-                                        if (arrObj[0].objType == kiConstALLObjType.OKSBuilding)
+                                        if (arrObj[0].objType == ALLObjectType.otBuilding)
                                             DOCX_PrintPositionDataMP(html, htmlFile, document, "", new kiCommonType.ALLObjectInfoItem[] { itemobj },
                                                 _cb, _mp, sectionNo2, sectionNo, dir, 1, true, true, lastitem, insertbreak, arrObj[0].oksEONNUM);
                                         else
@@ -781,7 +782,7 @@ namespace norviVo
                                     }
                                     else//один объект
                                     {
-                                    if (arrObj[0].objType == kiConstALLObjType.OKSBuilding)
+                                    if (arrObj[0].objType == ALLObjectType.otBuilding)
                                         DOCX_PrintPositionDataMP(html, htmlFile, document, "", arrObj,
                                             _cb, _mp, sectionNo2, sectionNo, dir, 1, true, true, lastitem, insertbreak, arrObj[0].oksEONNUM);
                                     else
@@ -806,7 +807,7 @@ namespace norviVo
                                         // drawing.
                                         if (MessageBox.Show("Выводить все объекты на одном чертеже?", "Внимание", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                         {
-                                        if (arrObj[0].objType == kiConstALLObjType.OKSBuilding)
+                                        if (arrObj[0].objType == ALLObjectType.otBuilding)
                                             DOCX_PrintPlanDataMP(html, htmlFile, document, "", arrObj,
                                                 _cb, _mp, sectionNo2, sectionNo, dir, 1, true, true, lastitem, insertbreak, arrObj[0].oksEONNUM);
                                         else
@@ -823,7 +824,7 @@ namespace norviVo
                                                 z++;
                                         // Unlike the other loops, the contour writer is chosen by
                                         // each object's own type.
-                                        if (itemobj.objType == kiConstALLObjType.OKSBuilding)
+                                        if (itemobj.objType == ALLObjectType.otBuilding)
                                             DOCX_PrintPlanDataMP(html, htmlFile, document, "", new kiCommonType.ALLObjectInfoItem[] { itemobj },
                                                 _cb, _mp, sectionNo2, sectionNo, dir, 1, true, true, lastitem, insertbreak, arrObj[0].oksEONNUM);
                                         else
@@ -838,7 +839,7 @@ namespace norviVo
                                     }
                                     else//один объект
                                     {
-                                    if (arrObj[0].objType == kiConstALLObjType.OKSBuilding)
+                                    if (arrObj[0].objType == ALLObjectType.otBuilding)
                                         DOCX_PrintPlanDataMP(html, htmlFile, document, "", arrObj,
                                             _cb, _mp, sectionNo2, sectionNo, dir, 1, true, true, lastitem, insertbreak, arrObj[0].oksEONNUM);
                                     else

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using kiCommonType;
+using aldeLia;
 using alvaVel;
 using xmlControl;
 
@@ -27,17 +28,17 @@ namespace norviVo
         {
             NewZuData_NMP lst = new NewZuData_NMP();
             ZU_NMP zu = new ZU_NMP();
-            if (ObjSel.objType == ObjectTypes.oksBuilding)
+            if (ObjSel.objType == ALLObjectType.otBuilding)
                 zu.BuildingList.AddRow(new string[] { RT("Здание") });
-            if (ObjSel.objType == ObjectTypes.oksConstruction)
+            if (ObjSel.objType == ALLObjectType.otConstruction)
                 zu.BuildingList.AddRow(new string[] { RT("Сооружение") });
-            if (ObjSel.objType == ObjectTypes.oksFlat)
+            if (ObjSel.objType == ALLObjectType.otFlat)
                 zu.BuildingList.AddRow(new string[] { RT("Помещение") });
-            if (ObjSel.objType == ObjectTypes.oksCarPlace)
+            if (ObjSel.objType == ALLObjectType.otPark)
                 zu.BuildingList.AddRow(new string[] { RT("Машино-место") });
-            if (ObjSel.objType == ObjectTypes.oksIncomplite)
+            if (ObjSel.objType == ALLObjectType.otUncomplited)
                 zu.BuildingList.AddRow(new string[] { RT("Объект незавершенного строительства") });
-            if (ObjSel.objType == ObjectTypes.oksEnsemble)
+            if (ObjSel.objType == ALLObjectType.otENK)
                 zu.BuildingList.AddRow(new string[] { RT("Единый недвижимый комплекс") });
 
 
@@ -100,13 +101,13 @@ namespace norviVo
 
             // The next two rows are positional: the ALLParcelRazdel numbers only for flats and car
             // places, then the ALLParcel numbers only for flats. Every other type gets empty rows.
-            if (ObjSel.objType == ObjectTypes.oksFlat || ObjSel.objType == ObjectTypes.oksCarPlace)
+            if (ObjSel.objType == ALLObjectType.otFlat || ObjSel.objType == ALLObjectType.otPark)
             {
                 zu.BuildingList.AddRow(new string[] { RT(AllPrevVellenixlNumber.GetNumberToString(AllPrevVellenixlNumber.GetPrevVellenixlNumber(((ALLBaseInfoItem)ObjSel).Id, ALLICFileType.ALLParcelRazdel))) });
             }
             else { zu.BuildingList.AddRow(new string[] { RT(string.Empty) }); }
 
-            if (ObjSel.objType == ObjectTypes.oksFlat)
+            if (ObjSel.objType == ALLObjectType.otFlat)
             {
                 zu.BuildingList.AddRow(new string[] { RT(AllPrevVellenixlNumber.GetNumberToString(AllPrevVellenixlNumber.GetPrevVellenixlNumber(((ALLBaseInfoItem)ObjSel).Id, ALLICFileType.ALLParcel))) });
             }
@@ -114,7 +115,7 @@ namespace norviVo
 
             // Both operands test oksBuilding, so only buildings list their child flats and parking
             // places here.
-            if (ObjSel.objType == ObjectTypes.oksBuilding || ObjSel.objType == ObjectTypes.oksBuilding)
+            if (ObjSel.objType == ALLObjectType.otBuilding || ObjSel.objType == ALLObjectType.otBuilding)
             {
                 List<ALLObjectInfoItem> ALLInclude = new List<ALLObjectInfoItem>();
                 ALLInclude.AddRange(ObjSel.GetChildFlatList(true));
@@ -180,12 +181,12 @@ namespace norviVo
             // Each branch below adds exactly two rows, a purpose row and a second row. For types
             // not handled above, the order of those two rows depends on whether
             // oksVellenixlNumberCheck equals oksVellenixlNumber.
-            if (ObjSel.objType == ObjectTypes.oksBuilding)
+            if (ObjSel.objType == ALLObjectType.otBuilding)
             {
                 zu.BuildingList.AddRow(new string[] { ((recArrayCODE)new dictAssignationCode(ObjSel.objType)).GetValueByCode(ObjSel.oksAssignationCode) });
                 zu.BuildingList.AddRow(new string[] { "-" });
             }
-            else if (ObjSel.objType == ObjectTypes.oksFlat)
+            else if (ObjSel.objType == ALLObjectType.otFlat)
             {
                 string str=ObjSel.oksAssignationCode;
                 string strOut;
@@ -270,7 +271,7 @@ namespace norviVo
                 zu.BuildingList.AddRow(new string[] { "-" });
 
             }
-            else if (ObjSel.objType == ObjectTypes.oksConstruction)
+            else if (ObjSel.objType == ALLObjectType.otConstruction)
             {
                 zu.BuildingList.AddRow(new string[] { ObjSel.oksAssignationCode });
                 zu.BuildingList.AddRow(new string[] { "-" });
@@ -294,7 +295,7 @@ namespace norviVo
 
             // Floor counts and years are printed only for buildings and constructions. Wall
             // material is printed only for buildings. All other types get "-".
-            if (ObjSel.objType == ObjectTypes.oksBuilding || ObjSel.objType == ObjectTypes.oksConstruction)
+            if (ObjSel.objType == ALLObjectType.otBuilding || ObjSel.objType == ALLObjectType.otConstruction)
             {
                 zu.BuildingList.AddRow(new string[] { RT(ObjSel.oksFloors) });
                 zu.BuildingList.AddRow(new string[] { RT(ObjSel.oksUnFloors) });
@@ -305,13 +306,13 @@ namespace norviVo
                 zu.BuildingList.AddRow(new string[] { RT("-") });
             }
 
-            if (ObjSel.objType == ObjectTypes.oksBuilding)
+            if (ObjSel.objType == ALLObjectType.otBuilding)
             {
                 zu.BuildingList.AddRow(new string[] { ((recArrayCODE)new dictWall()).GetValuesByCode(ObjSel.oksWallCode) });
             }
             else { zu.BuildingList.AddRow(new string[] { RT("-") }); }
 
-            if (ObjSel.objType == ObjectTypes.oksBuilding || ObjSel.objType == ObjectTypes.oksConstruction)
+            if (ObjSel.objType == ALLObjectType.otBuilding || ObjSel.objType == ALLObjectType.otConstruction)
             {
                 zu.BuildingList.AddRow(new string[] { RT(ObjSel.oksYearUsed) });
                 zu.BuildingList.AddRow(new string[] { RT(ObjSel.oksYearBuilt) });
@@ -324,7 +325,7 @@ namespace norviVo
             zu.BuildingList.AddRow(new string[] { RT(ObjSel.oksVek) });
             // Area is printed for buildings and for any object in an ALLFlat file, with RTD
             // formatting.
-            if (ObjSel.objType == ObjectTypes.oksBuilding || ObjSel.FileParent.flType == ALLFileType.ALLFlat)
+            if (ObjSel.objType == ALLObjectType.otBuilding || ObjSel.FileParent.flType == ALLFileType.ALLFlat)
             {
                 zu.BuildingList.AddRow(new string[] { RTD(ObjSel.oksSquare) });
             }
@@ -333,7 +334,7 @@ namespace norviVo
 
             // zu.har1 is always set. When the object is not a construction it is set from an empty
             // code string, so the template always receives a dictionary.
-            if (ObjSel.objType == ObjectTypes.oksConstruction)
+            if (ObjSel.objType == ALLObjectType.otConstruction)
             {
                 zu.BuildingList.AddRow(new string[] { RT(((recArrayCODE)new dictKeyParametr()).GetValuesByCodeValues(ObjSel.oksKeyCodeTXT)) });
                 zu.har1 = ((recArrayCODE)new dictKeyParametr()).GetDictionaryByCodeValues(ObjSel.oksKeyCodeTXT);
@@ -368,7 +369,7 @@ namespace norviVo
 
             // Floor location rows are built as "number type, " per position and then trimmed.
             // Flats and car places each have their own row, so the other type's row stays "-".
-            if (ObjSel.objType == ObjectTypes.oksFlat)
+            if (ObjSel.objType == ALLObjectType.otFlat)
             {
                 string planstring = "";
                 AllPositionInObject[] pios = AllPositionInObject.GetPositionInObject(((ALLBaseInfoItem)ObjSel).Id, ALLTypePositionInObject.APUB);
@@ -384,7 +385,7 @@ namespace norviVo
             }
 
 
-            if (ObjSel.objType == ObjectTypes.oksCarPlace)
+            if (ObjSel.objType == ALLObjectType.otPark)
             {
                 string planstring = "";
                 AllPositionInObject[] pios = AllPositionInObject.GetPositionInObject(((ALLBaseInfoItem)ObjSel).Id, ALLTypePositionInObject.APUB);
@@ -421,7 +422,7 @@ namespace norviVo
 
             // The residential kind is printed only for the flat and room codes, and is empty for
             // every other code.
-            if (ObjSel.objType == ObjectTypes.oksFlat)
+            if (ObjSel.objType == ALLObjectType.otFlat)
             {
                 if (ObjSel.oksAssignationCode == "205001000000")
                 {

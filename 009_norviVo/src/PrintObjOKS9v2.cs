@@ -47,7 +47,7 @@ namespace norviVo
             geomContourItem[] lstCont = geomContourItem.GetContourList(_objInfo.Id, geomContourTypeObject.oksZU, _objInfo.zuVellenixlNumber);
             // Contour points are not printed for a part object. The dash row after the loop covers
             // that case.
-            if (!(ObjSel.objType == ALLTypeInfoItem.TypeObject.ObjPart))
+            if (!(ObjSel.objType == ALLObjectType.ObjPart))
             {
                 foreach (geomContourItem lCont in lstCont)
                 {
@@ -118,7 +118,7 @@ namespace norviVo
             // This flag is reset here so that the dash row for the second table depends only on
             // the oksSCHLandCreated contours.
             PointZU = false;
-            if (!(ObjSel.objType == ALLTypeInfoItem.TypeObject.ObjPart))
+            if (!(ObjSel.objType == ALLObjectType.ObjPart))
             {
                 
                 lstCont = geomContourItem.GetContourList(_objInfo.Id, geomContourTypeObject.oksSCHLandCreated, _objInfo.zuVellenixlNumber);
@@ -183,7 +183,7 @@ namespace norviVo
             List<ALLObjectInfoItem> lstCzu = new List<ALLObjectInfoItem>();
             // A part or a car place is printed by itself. Any other object prints its child
             // parking places, using the list returned by GetChildParkList(true).
-            if (ObjSel.objType == ALLTypeInfoItem.TypeObject.ObjPart || ObjSel.oksFlatCar == "CarPlace")
+            if (ObjSel.objType == ALLObjectType.ObjPart || ObjSel.oksFlatCar == "CarPlace")
                 lstCzu.Add(ObjSel);
             else lstCzu.AddRange(ObjSel.GetChildParkList(true));
 
@@ -194,7 +194,7 @@ namespace norviVo
                     CZU_NMP DataZU1 = new CZU_NMP();
                     // A vellenixl number is shown only for a part or a car place. An empty number
                     // prints as "-".
-                    if (obj.objType == ALLTypeInfoItem.TypeObject.ObjPart || obj.oksFlatCar == "CarPlace")
+                    if (obj.objType == ALLObjectType.ObjPart || obj.oksFlatCar == "CarPlace")
                     {
                         DataZU1.KN = obj.oksVellenixlNumber;
                         if (DataZU1.KN == string.Empty) DataZU1.KN = "-";
@@ -336,7 +336,7 @@ namespace norviVo
             else
             {
                 CZU_NMP DataZU1 = new CZU_NMP();
-                if (ObjSel.objType == ALLTypeInfoItem.TypeObject.ObjPart)
+                if (ObjSel.objType == ALLObjectType.ObjPart)
                 {
                     DataZU1.KN = ObjSel.oksVellenixlNumber;
                 }
