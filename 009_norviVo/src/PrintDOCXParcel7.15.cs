@@ -274,7 +274,7 @@ namespace norviVo
                                     //Заполняем координаты здесь
                                     isIsx = true;
 
-                                    if ((czupnt.pntStatus & PointStatus.Starter) == PointStatus.Starter)
+                                    if ((czupnt.pntStatus & geomPointStatus.Starter) == geomPointStatus.Starter)
                                     {
                                         Partt.GrPartList.AddRow(point_details);
                                         is_point = true;
@@ -330,7 +330,7 @@ namespace norviVo
                             //Заполняем координаты здесь
                             isIsx = true;
 
-                            if ((par.pntStatus & PointStatus.Starter) == PointStatus.Starter)
+                            if ((par.pntStatus & geomPointStatus.Starter) == geomPointStatus.Starter)
                             {
                                 ChildINZU.GrPartList.AddRow(point_details);
                                 is_point = true;

@@ -108,7 +108,7 @@ namespace norviVo
                                 // appended right after it, and b is reset so the next point opens
                                 // a new ring. For example, points 1, 2, 3 with 3 flagged give the
                                 // rows 1, 2, 3, 1.
-                                if ((Point.pntStatus & geomPointFlags.PartStart) == geomPointFlags.PartStart)
+                                if ((Point.pntStatus & geomPointStatus.PartStart) == geomPointStatus.PartStart)
                                 {
                                     czu.GrPartList.AddRow(item);
                                     b = true;
@@ -167,7 +167,7 @@ namespace norviVo
                                 {
                                     // A point flagged PartNew and not linked is shown with the
                                     // same coordinates as both existing and new.
-                                    if ((Point.pntStatus & geomPointFlags.PartNew) == geomPointFlags.PartNew)
+                                    if ((Point.pntStatus & geomPointStatus.PartNew) == geomPointStatus.PartNew)
                                     {
                                         xmzu = Point.pntX.ToString("0.00");
                                         ymzu = Point.pntY.ToString("0.00");
@@ -202,7 +202,7 @@ namespace norviVo
                                 #region Если существует ТЧ части
                                 // The ring is closed the same way as in the first table: the first
                                 // row is repeated after the PartStart point.
-                                if ((Point.pntStatus & geomPointFlags.PartStart) == geomPointFlags.PartStart)
+                                if ((Point.pntStatus & geomPointStatus.PartStart) == geomPointStatus.PartStart)
                                 {
                                     czu.PointListU.AddRow(item);
                                     b = true;
@@ -377,7 +377,7 @@ namespace norviVo
                         resint = true;
 
                         #region Если существует ТЧ части
-                        if ((Point.pntStatus & geomPointFlags.PartStart) == geomPointFlags.PartStart)
+                        if ((Point.pntStatus & geomPointStatus.PartStart) == geomPointStatus.PartStart)
                         {
                             czu.GrPartList.AddRow(item);
                             b = true;

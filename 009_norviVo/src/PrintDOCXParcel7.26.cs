@@ -255,7 +255,7 @@ namespace norviVo
                     foreach (geomSegmentItem segment in _segments)
                     {
                         docobj = new garveRo.DocMapObject("", -1, 1);
-                        if ((segment.segStatus & geomSegmentItem.segmentStatus.kptExist) == geomSegmentItem.segmentStatus.kptExist)
+                        if ((segment.segStatus & geomSegmentStatus.kptExist) == geomSegmentStatus.kptExist)
                         {
                             _col1 = col1;
                             _col2 = col1;

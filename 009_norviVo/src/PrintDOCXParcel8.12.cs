@@ -71,7 +71,7 @@ namespace norviVo
                         // A point with the Added flag ends a ring. The saved first point is
                         // written again to close it, and bt is reset so the next point starts a
                         // new ring.
-                        if ((pt.pntStatus & geomPointItem.StatusPoint.Added) == geomPointItem.StatusPoint.Added)
+                        if ((pt.pntStatus & geomPointStatus.Added) == geomPointStatus.Added)
                         {
                             ZU.PointListM6.AddRow(ar);
                             // The "$" separator row is only added when more points follow in this
@@ -103,7 +103,7 @@ namespace norviVo
                         IsAdd = true;
                         // Segments start a new ring after a segment whose beginning point carries
                         // the Added flag. Unlike the point table, no closing row is repeated here.
-                        if ((sg.BegStatus & geomPointItem.StatusPoint.Added) == geomPointItem.StatusPoint.Added)
+                        if ((sg.BegStatus & geomPointStatus.Added) == geomPointStatus.Added)
                         {
                             if (iDet < cn.Segments.Length)
                                 ZU.GrList.AddRow(new string[4] { "", "$", "", "" });
@@ -155,7 +155,7 @@ namespace norviVo
                                 else
                                     cz.GrPartList.AddRow(new string[5] { GetNumIsx(pt.pntNumView, pt.pntUtPointId, _project.File.Id), pt.pntY.ToString("0.00"), pt.pntX.ToString("0.00"), DTN(pt.pntError.ToString("0.00")), partkind });
                                 IsAdd = true;
-                                if ((pt.pntStatus & geomPointItem.StatusPoint.Added) == geomPointItem.StatusPoint.Added)
+                                if ((pt.pntStatus & geomPointStatus.Added) == geomPointStatus.Added)
                                 {
                                     cz.GrPartList.AddRow(ar2);
                                     Cl = true;

@@ -94,7 +94,7 @@ namespace norviVo
                         else
                             zu1.PointListM6.AddRow(new string[] { GetNumIsx(point.pntNumView, point.pntUtPointId, _project.File.Id), point.pntY.ToString("0.00"), point.pntX.ToString("0.00"), RT(point.pntMethodText), RT(point.pntFormula), RT(point.pntKindText) });
                         isPrint = true;
-                        if ((point.pntStatus & geomPointItem.PointStatus.Conturn) == geomPointItem.PointStatus.Conturn)
+                        if ((point.pntStatus & geomPointStatus.Conturn) == geomPointStatus.Conturn)
                         {
                             // Closes the contour by repeating its first point, held in tmpStr
                             // since the row where isFirstLimit was true. The point flagged Conturn
@@ -105,7 +105,7 @@ namespace norviVo
                         }
                         // A blank row separates contours within a plot. It is skipped after the
                         // plot's last point so no empty row trails the plot.
-                        if ((point.pntStatus & geomPointItem.PointStatus.Conturn) == geomPointItem.PointStatus.Conturn && numstr != pnt.Length)
+                        if ((point.pntStatus & geomPointStatus.Conturn) == geomPointStatus.Conturn && numstr != pnt.Length)
                             zu1.PointListM6.AddRow(new string[] { "", "", "", "", "", "" });
                     }
                 }
@@ -135,7 +135,7 @@ namespace norviVo
                         // A blank row follows a segment that starts at a contour-closing point.
                         // The count of segments so far is compared with the point count, so the
                         // separator is left off at the matching position.
-                        if ((segm.BegStatus & geomPointItem.PointStatus.Conturn) == geomPointItem.PointStatus.Conturn && numstr != pnt.Length)
+                        if ((segm.BegStatus & geomPointStatus.Conturn) == geomPointStatus.Conturn && numstr != pnt.Length)
                             zu1.GrList.AddRow(new string[] { "", "", "", "" });
                     }
                 }
@@ -177,7 +177,7 @@ namespace norviVo
                             // Part contours are closed the same way as plot contours, by repeating
                             // the first point. Unlike the plot table, there is no blank separator
                             // between contours.
-                            if ((point.pntStatus & geomPointItem.PointStatus.Conturn) == geomPointItem.PointStatus.Conturn)
+                            if ((point.pntStatus & geomPointStatus.Conturn) == geomPointStatus.Conturn)
                             {
                                 czu12.GrPartList.AddRow(tmpStr);
                                 isFirstLimit = true;

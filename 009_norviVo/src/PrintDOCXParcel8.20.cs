@@ -112,7 +112,7 @@ namespace norviVo
                     // This check runs after the branch above and overrides it, so a new point that
                     // is not an outsider shows empty old coordinates. Outsider points keep the old
                     // values set above.
-                    if (pnt.pntUtPointId <= 0 & (!((pnt.pntStatus & PointStatus.isOutsider) == PointStatus.isOutsider)))
+                    if (pnt.pntUtPointId <= 0 & (!((pnt.pntStatus & geomPointStatus.isOutsider) == geomPointStatus.isOutsider)))
                     {
                         x = string.Empty;
                         y = string.Empty;
@@ -150,7 +150,7 @@ namespace norviVo
 
 
                     isDataFound = true;
-                    if ((pnt.pntStatus & PointStatus.ToGetUtPoints) == PointStatus.ToGetUtPoints)
+                    if ((pnt.pntStatus & geomPointStatus.ToGetUtPoints) == geomPointStatus.ToGetUtPoints)
                     {
                         Tdef.PointList.AddRow(lst);
                         bid = true;
@@ -268,7 +268,7 @@ namespace norviVo
 
 
                             isDataFound = true;
-                            if ((pnt.pntStatus & PointStatus.ToGetUtPoints) == PointStatus.ToGetUtPoints)
+                            if ((pnt.pntStatus & geomPointStatus.ToGetUtPoints) == geomPointStatus.ToGetUtPoints)
                             {
                                 czTdef.GrPartList.AddRow(lst);
                                 bid = true;

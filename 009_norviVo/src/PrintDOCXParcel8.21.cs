@@ -103,7 +103,7 @@ namespace norviVo
                     // This overrides the first branch. An unlinked point without the L2 flag is
                     // printed as a new point, with empty existing columns. Only unlinked points
                     // flagged L2 keep their coordinates in the existing columns.
-                    if ((pt1.pntUtPointId <= 0) & ((pt1.pntStatus & geomPointItemStatus.L2) != geomPointItemStatus.L2))
+                    if ((pt1.pntUtPointId <= 0) & ((pt1.pntStatus & geomPointStatus.L2) != geomPointStatus.L2))
                     {
                         xstr = string.Empty;
                         ystr = string.Empty;
@@ -181,14 +181,14 @@ namespace norviVo
                     pst = true;
                     // L1 marks the last point of a ring. The saved first point is written again to
                     // close the ring, and the next point starts a new ring.
-                    if ((pt1.pntStatus & geomPointItemStatus.L1) == geomPointItemStatus.L1)
+                    if ((pt1.pntStatus & geomPointStatus.L1) == geomPointStatus.L1)
                     {
                         _RZD.PointList.AddRow(saw);
                         bfirstpoint = true;
                     }
                     // A blank row separates rings within a child, except after the child's final
                     // point.
-                    if (((pt1.pntStatus & geomPointItemStatus.L1) == geomPointItemStatus.L1) && (pHastes != pointsObj.Length)) _RZD.PointList.AddRow(new string[] {"",
+                    if (((pt1.pntStatus & geomPointStatus.L1) == geomPointStatus.L1) && (pHastes != pointsObj.Length)) _RZD.PointList.AddRow(new string[] {"",
                                                 "",
                                                 "",
                                                 "",
@@ -227,7 +227,7 @@ namespace norviVo
                     pst = true;
                     // A blank row follows a segment whose begin point ends a ring, unless it is
                     // the child's last segment.
-                    if (((seg1.BegStatus & geomPointItemStatus.L1) == geomPointItemStatus.L1) && (pHastes != objSegments.Length)) _RZD.GrList.AddRow(new string[] {"",
+                    if (((seg1.BegStatus & geomPointStatus.L1) == geomPointStatus.L1) && (pHastes != objSegments.Length)) _RZD.GrList.AddRow(new string[] {"",
                                                 "",
                                                 "",
                                                 "" });
@@ -291,7 +291,7 @@ namespace norviVo
                         }
 
                         pst = true;
-                        if ((pt1.pntStatus & geomPointItemStatus.L1) == geomPointItemStatus.L1)
+                        if ((pt1.pntStatus & geomPointStatus.L1) == geomPointStatus.L1)
                         {
                             _CZU.GrPartList.AddRow(sec);
                             bfirstpoint = true;

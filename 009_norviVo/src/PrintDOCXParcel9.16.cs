@@ -299,7 +299,7 @@ namespace norviVo
                                     // A NODE point ends the ring. The ring's first point is
                                     // repeated, and the next point starts a new ring. For example,
                                     // points 1, 2, 3(NODE), 4 produce the rows 1, 2, 3, 1, 4.
-                                    if ((cp.pntStatus & KPointStatus.NODE) == KPointStatus.NODE)
+                                    if ((cp.pntStatus & geomPointStatus.NODE) == geomPointStatus.NODE)
                                     {
                                         CZUZU.GrPartList.AddRow(prbp);
                                         flgprb = true;
@@ -341,7 +341,7 @@ namespace norviVo
                             else
                                 CZUZU.GrPartList.AddRow(new[] { GetNumIsx(pnt.pntNumView, pnt.pntUtPointId, _project.File.Id), pnt.pntY.ToString("0.00"), pnt.pntX.ToString("0.00"), DTN(pnt.pntError.ToString("0.00")), partkind });
                             first = true;
-                            if ((pnt.pntStatus & KPointStatus.NODE) == KPointStatus.NODE)
+                            if ((pnt.pntStatus & geomPointStatus.NODE) == geomPointStatus.NODE)
                             {
                                 CZUZU.GrPartList.AddRow(prbp);
                                 flgprb = true;

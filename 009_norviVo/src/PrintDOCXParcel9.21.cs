@@ -95,7 +95,7 @@ namespace norviVo
                     // A new point not flagged ptInside is treated as a point that no longer
                     // exists, so its coordinates move to the second pair and the first pair is
                     // cleared. This overrides the branch above.
-                    if (point.pntUtPointId <= 0 & (point.pntStatus & geomPointStatusType.ptInside) != geomPointStatusType.ptInside)
+                    if (point.pntUtPointId <= 0 & (point.pntStatus & geomPointStatus.ptInside) != geomPointStatus.ptInside)
                     {
                         X = string.Empty;
                         Y = string.Empty;
@@ -134,13 +134,13 @@ namespace norviVo
                     write = true;
                     // A head point ends a ring: the ring's first row is repeated to close it, and
                     // cnt resets so the next point starts a new ring.
-                    if ((point.pntStatus & geomPointStatusType.ptHead) == geomPointStatusType.ptHead)
+                    if ((point.pntStatus & geomPointStatus.ptHead) == geomPointStatus.ptHead)
                     {
                         rManyZU.PointList.AddRow(PntArr);
                         cnt = true;
                     }
                     // Blank separator between rings, but not after the contour's last point.
-                    if ((point.pntStatus & geomPointStatusType.ptHead) == geomPointStatusType.ptHead & count != arrPoints.Length)
+                    if ((point.pntStatus & geomPointStatus.ptHead) == geomPointStatus.ptHead & count != arrPoints.Length)
                         rManyZU.PointList.AddRow(new string[] { "", "", "", "", "", "", "", "" });
                 }
             }
@@ -169,7 +169,7 @@ namespace norviVo
 
                     // A blank separator follows a segment that starts at a head point, unless it
                     // is the contour's last segment.
-                    if (((segment.BegStatus & geomPointStatusType.ptHead) == geomPointStatusType.ptHead) & count != arrSegment.Length)
+                    if (((segment.BegStatus & geomPointStatus.ptHead) == geomPointStatus.ptHead) & count != arrSegment.Length)
                         rManyZU.GrList.AddRow(new string[] { "", "", "", "" });
                 }
             }
@@ -212,7 +212,7 @@ namespace norviVo
                         }
                         write = true;
 
-                        if ((point.pntStatus & geomPointStatusType.ptHead) == geomPointStatusType.ptHead)
+                        if ((point.pntStatus & geomPointStatus.ptHead) == geomPointStatus.ptHead)
                         {
                             rCZU.GrPartList.AddRow(PntArr);
                             cnt = true;

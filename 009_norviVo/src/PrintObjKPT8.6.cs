@@ -389,7 +389,7 @@ namespace norviVo
                     // of the start point decides first: a lower or upper contour uses a cut line
                     // type and fixed colours, and no ObjectLand style is set. Otherwise the CZU
                     // and Enough flags pick one of four configured styles.
-                    if ((segm.segStatus & ObjPart.opSource) == ObjPart.opSource)
+                    if ((segm.segStatus & geomSegmentStatus.opSource) == geomSegmentStatus.opSource)
                     {
                         // When the start point belongs to no contour, the segment is treated as
                         // ctTypeFP and falls through to the parcel or part styles.
@@ -561,7 +561,7 @@ namespace norviVo
                     // Points with the opDelta bit set use source styles, and all others use
                     // projected styles. The CZU and Enough flags then pick the configured colour,
                     // label colour and symbol type.
-                    if ((pnt.pntStatus & ObjPart.opDelta) == ObjPart.opDelta)
+                    if ((pnt.pntStatus & geomPointStatus.opDelta) == geomPointStatus.opDelta)
                     {
                         if (!pnt.CZU)
                         {
@@ -747,7 +747,7 @@ namespace norviVo
                     // number is drawn instead as a separate crossed-out label (true), and in
                     // ObjectLand it gets the deleted text style. All other points carry their
                     // number and id as the object name.
-                    if (pnt.pntIsDel & ((pnt.pntStatus & ObjPart.opDelta) == ObjPart.opDelta))
+                    if (pnt.pntIsDel & ((pnt.pntStatus & geomPointStatus.opDelta) == geomPointStatus.opDelta))
                     {
                         uslobozkpt.SetUseAndColor(UslObozType.uoPointIsxDel, okscForObj);
                         TStep = os.FT_TEXT_ZU_ISX_DEL;

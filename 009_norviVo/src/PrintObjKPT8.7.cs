@@ -384,7 +384,7 @@ namespace norviVo
                     int intDashStyle;
                     // Every bit of GeomStatusIsxProisx must be set. A segment with only some of
                     // those bits set is treated as new.
-                    if ((_seg.segStatus & geomObjectStatus.GeomStatusIsxProisx) == geomObjectStatus.GeomStatusIsxProisx)
+                    if ((_seg.segStatus & geomSegmentStatus.GeomStatusIsxProisx) == geomSegmentStatus.GeomStatusIsxProisx)
                     {
                         geomContourItem _cont = geomContourItem.GetContourByPoint(_seg.segBegPointId);
 
@@ -589,7 +589,7 @@ namespace norviVo
                     else
                         contType = geomContourType.GeomConturNone;
 
-                    if ((pt.pntStatus & geomObjectStatus.GeomStatusIsxProisx) == geomObjectStatus.GeomStatusIsxProisx)
+                    if ((pt.pntStatus & geomPointStatus.GeomStatusIsxProisx) == geomPointStatus.GeomStatusIsxProisx)
                     {
                         if (!pt.CZU)
                         {
@@ -788,7 +788,7 @@ namespace norviVo
                     // deleted flag set, and its map object keeps the ID -1 and an empty name. The
                     // object-land map gets no separate label and instead switches to the deleted
                     // text style.
-                    if (pt.pntIsDel && ((pt.pntStatus & geomObjectStatus.GeomStatusIsxProisx) == geomObjectStatus.GeomStatusIsxProisx))
+                    if (pt.pntIsDel && ((pt.pntStatus & geomPointStatus.GeomStatusIsxProisx) == geomPointStatus.GeomStatusIsxProisx))
                     {
                         _uo.SetUseAndColor(UslObozType.uoPointIsxDel, colPoint);
 

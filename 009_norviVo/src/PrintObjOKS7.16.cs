@@ -370,7 +370,7 @@ namespace norviVo
                     Int32 t;
                     // The segment status is a flag set. Segments with gosIsx use the source
                     // colours, and all others use the projected colours.
-                    if ((_s.segStatus & geomObjectStatus.gosIsx) == geomObjectStatus.gosIsx)
+                    if ((_s.segStatus & geomSegmentStatus.Isx) == geomSegmentStatus.Isx)
                     {
                         // A segment with no contour for its start point is treated as ctyN and
                         // falls through to the CZU/Enough styles.
@@ -539,7 +539,7 @@ namespace norviVo
                     geomContourType ctype = geomContourType.ctyN;
                     if (_co != null) ctype = _co.cnTypeContour;
 
-                    if ((_p.pntStatus & geomObjectStatus.gosIsx) == geomObjectStatus.gosIsx)
+                    if ((_p.pntStatus & geomPointStatus.Isx) == geomPointStatus.Isx)
                     {
                         if (!_p.CZU)
                         {
@@ -736,7 +736,7 @@ namespace norviVo
                     // its number is drawn through SetLabelMap with the last argument true. This
                     // keeps the number from also showing as the object's own label. In ObjectLand
                     // mode only the text style changes, and _label still carries the number.
-                    if ((_p.pntIsDel) & ((_p.pntStatus & geomObjectStatus.gosIsx) == geomObjectStatus.gosIsx))
+                    if ((_p.pntIsDel) & ((_p.pntStatus & geomPointStatus.Isx) == geomPointStatus.Isx))
                     {
                         uo.SetUseAndColor(UslObozType.uoPointIsxDel, _c);
                         _ft = os.FT_TEXT_ZU_ISX_DEL;

@@ -151,7 +151,7 @@ namespace norviVo
                     // their colours, legend entries and line-type names. The status is tested as a
                     // bit flag, so a segment that carries other flags as well as the original flag
                     // still counts as original.
-                    if ((s.segStatus & segStatusType.ssIsx) == segStatusType.ssIsx)
+                    if ((s.segStatus & geomSegmentStatus.Isx) == geomSegmentStatus.Isx)
                     {
                         // The contour is looked up from the segment's begin point only. When no
                         // contour is found, the segment is treated as a plain schema contour and
@@ -286,7 +286,7 @@ namespace norviVo
                     geomContourType ct = geomContourType.ShemaContour;
                     if (c != null) ct = c.cnTypeContour;
 
-                    if ((p.pntStatus & pointStatusType.psIsx) == pointStatusType.psIsx)
+                    if ((p.pntStatus & geomPointStatus.Isx) == geomPointStatus.Isx)
                     {
                         if (!p.CZU)
                         {
@@ -413,7 +413,7 @@ namespace norviVo
                             // A point keeps ID -1 only when it is both deleted and an original
                             // point. Every other point gets its own Id and an empty name, so the
                             // map can tie the mark back to the point.
-                            if (!(p.pntIsDel && (p.pntStatus & pointStatusType.psIsx) == pointStatusType.psIsx))
+                            if (!(p.pntIsDel && (p.pntStatus & geomPointStatus.Isx) == geomPointStatus.Isx))
                             {
                                 objstyle2.Name = "";
                                 objstyle2.ID = (int)p.Id;

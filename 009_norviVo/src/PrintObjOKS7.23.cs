@@ -140,7 +140,7 @@ namespace norviVo
                     Color lineColor;
                     Color lineColorText;
                     Int32 typeLine;
-                    if ((gmSegment.segStatus.HasFlag(geomSpatialRelationEqualType.seqSgDelta)))
+                    if ((gmSegment.segStatus.HasFlag(geomSegmentStatus.seqSgDelta)))
                     {
                         // The contour type is taken from the segment's begin point only. A point
                         // with no contour counts as cntNone and falls through to the
@@ -294,7 +294,7 @@ namespace norviVo
                     geomContourType cContourType = geomContourType.cntNone;
                     if (cItem != null) cContourType = cItem.cnTypeContour;
 
-                    if (gmPoint.pntStatus.HasFlag(geomSpatialRelationEqualType.seqPdelta))
+                    if (gmPoint.pntStatus.HasFlag(geomPointStatus.seqPdelta))
                     {
                         if (!gmPoint.CZU)
                         {
@@ -480,7 +480,7 @@ namespace norviVo
                     // A deleted source point gets its number as a separate map label (last
                     // argument true), and its object keeps an empty name and ID -1. Any other
                     // point carries its number and Id on the object itself.
-                    if (gmPoint.pntIsDel && gmPoint.pntStatus.HasFlag(geomSpatialRelationEqualType.seqPdelta))
+                    if (gmPoint.pntIsDel && gmPoint.pntStatus.HasFlag(geomPointStatus.seqPdelta))
                     {
                         objoboz.SetUseAndColor(UslObozType.uoPointIsxDel, pointColor);
                         if (form)

@@ -378,7 +378,7 @@ namespace norviVo
 										// to pick the existing or projected style family. Below
 										// and above contours override the ZU/CZU and Enough styles
 										// with fixed symbols 84 and 85.
-										if ((segment.segStatus & geomContourStatus.csExistContour) == geomContourStatus.csExistContour)
+										if ((segment.segStatus & geomSegmentStatus.csExistContour) == geomSegmentStatus.csExistContour)
 										{
 												geomContourItem contour = geomContourItem.GetContourByPoint(segment.segBegPointId, "");
 												geomContourType contourType = geomContourType.ctLand;
@@ -567,7 +567,7 @@ namespace norviVo
 										{
 												contourType = contour.cnTypeContour;
 										}
-										if ((point.pntStatus & geomContourStatus.csInnerContour) == geomContourStatus.csInnerContour)
+										if ((point.pntStatus & geomPointStatus.csInnerContour) == geomPointStatus.csInnerContour)
 										{
 												if (!point.CZU)
 												{
@@ -762,7 +762,7 @@ namespace norviVo
 										// the existing (inner) state gets the deleted style. A
 										// deleted point with no csInnerContour bit is drawn
 										// normally, with its number.
-										bool pointDeleted = point.pntIsDel & (point.pntStatus & geomContourStatus.csInnerContour) == geomContourStatus.csInnerContour;
+										bool pointDeleted = point.pntIsDel & (point.pntStatus & geomPointStatus.csInnerContour) == geomPointStatus.csInnerContour;
 										if (pointDeleted)
 										{
 												uslOboz.SetUseAndColor(UslObozType.uoPointIsxDel, pointPenColor);

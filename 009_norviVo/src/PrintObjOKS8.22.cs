@@ -381,7 +381,7 @@ namespace norviVo
                     // Segments with the Planned flag take the "Isx" settings, which default to
                     // black. All other segments take the "Pro" settings, which default to red.
                     // Points below follow the same split.
-                    if ((sg.segStatus & geomSegmentMask.Planned) == geomSegmentMask.Planned)
+                    if ((sg.segStatus & geomSegmentStatus.Planned) == geomSegmentStatus.Planned)
                     {
                         // A segment whose start point belongs to no contour is treated as a land
                         // contour.

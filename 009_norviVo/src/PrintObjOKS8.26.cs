@@ -161,7 +161,7 @@ namespace norviVo
                     // Segments with the sgProject bit set take the "Isx" styles and legend
                     // entries, and all other segments take the "Pro" ones. The point loop below
                     // uses the same pairing, keyed on the sgPoint bit.
-                    if ((segm.segStatus & geomDataSegmentItem.geomSegmentStatus.sgProject) == geomDataSegmentItem.geomSegmentStatus.sgProject)
+                    if ((segm.segStatus & geomSegmentStatus.sgProject) == geomSegmentStatus.sgProject)
                     {
                         // The contour is looked up from the segment's start point. When none is
                         // found, the segment is treated as an area contour and gets the ordinary
@@ -363,7 +363,7 @@ namespace norviVo
                     if (N != null)
                         ct = N.cnTypeContour;
 
-                    if ((pnt.pntStatus & geomDataSegmentItem.geomSegmentStatus.sgPoint) == geomDataSegmentItem.geomSegmentStatus.sgPoint)
+                    if ((pnt.pntStatus & geomPointStatus.sgPoint) == geomPointStatus.sgPoint)
                     {
                         if (!pnt.CZU)
                             if (pnt.pntEnough)
@@ -518,7 +518,7 @@ namespace norviVo
                         // A deleted point with sgPoint set keeps ID -1, so it is not linked to its
                         // point id. All other points carry their id. The marker is still added in
                         // both cases.
-                        if ((pnt.pntIsDel) && ((pnt.pntStatus & geomDataSegmentItem.geomSegmentStatus.sgPoint) == geomDataSegmentItem.geomSegmentStatus.sgPoint))
+                        if ((pnt.pntIsDel) && ((pnt.pntStatus & geomPointStatus.sgPoint) == geomPointStatus.sgPoint))
                         {
                         }
                         else

@@ -147,7 +147,7 @@ namespace norviVo
                     int type;
                     // A segment counts as source when the gsIsx bit is set in its status. Any
                     // other status is drawn with the project colours.
-                    if ((sg.segStatus & geomStatus.gsIsx) == geomStatus.gsIsx)
+                    if ((sg.segStatus & geomSegmentStatus.Isx) == geomSegmentStatus.Isx)
                     {
                         // The contour type is looked up through the segment's start point. When no
                         // contour is found, the segment is treated as a plain boundary (ctBound).
@@ -312,7 +312,7 @@ namespace norviVo
                     if (ct != null)
                         colC = ct.cnTypeContour;
 
-                    if ((pp.pntStatus & geomStatus.gsIsx) == geomStatus.gsIsx)
+                    if ((pp.pntStatus & geomPointStatus.Isx) == geomPointStatus.Isx)
                     {
                         // Исходная
                         #region  // Тип и цвет исходной точки
@@ -471,7 +471,7 @@ namespace norviVo
                     // A deleted source point is added with an empty name and ID -1. Its number is
                     // drawn as a separate label through SetLabelMap with the last argument set to
                     // true. All other points carry their number and Id on the object itself.
-                    if (pp.pntIsDel && ((pp.pntStatus & geomStatus.gsIsx) == geomStatus.gsIsx))
+                    if (pp.pntIsDel && ((pp.pntStatus & geomPointStatus.Isx) == geomPointStatus.Isx))
                     {
                         ObozMPFile.SetUseAndColor(UslObozType.uoPointIsxDel, cPPp);
                         if (userMapGeom)

@@ -172,7 +172,7 @@ namespace norviVo
                     // collapsed-up contours get fixed colours and line types 84 and 85. Other
                     // segments are split by CZU (part) and Enough into four configured styles. The
                     // legend entry is marked used with the same colour that is drawn.
-                    if ((objSeg.segStatus & enGeomStatus.Del) == enGeomStatus.Del)
+                    if ((objSeg.segStatus & geomSegmentStatus.Del) == geomSegmentStatus.Del)
                     {
                         geomContourItem con = geomContourItem.GetContourByPoint(objSeg.segBegPointId);
                         // A segment whose start point has no contour is treated as an ordinary
@@ -341,7 +341,7 @@ namespace norviVo
                     // Point styling follows the same source/planned and CZU/Enough split as the
                     // segments. The collapsed-contour block after it overrides colour and type, so
                     // it must stay after the four-way choice.
-                    if ((objPt.pntStatus & enGeomStatus.Del) == enGeomStatus.Del)
+                    if ((objPt.pntStatus & geomPointStatus.Del) == geomPointStatus.Del)
                     {
                         if (!objPt.CZU)
                         {
@@ -504,7 +504,7 @@ namespace norviVo
                         string pntNum = objPt.pntNum;
                         // A deleted source point keeps ID -1. Any other point gets its own Id, so
                         // the map can tie the symbol back to the point.
-                        if (objPt.pntIsDel && (objPt.pntStatus & enGeomStatus.Del) == enGeomStatus.Del)
+                        if (objPt.pntIsDel && (objPt.pntStatus & geomPointStatus.Del) == geomPointStatus.Del)
                         {
                         }
                         else
