@@ -45,7 +45,7 @@ namespace norviVo
 						// drawing step below branches the same way.
 						if (useObjectLand)
 						{
-								base.SetObjectStyleFromBase(objectStyle);
+								this.SetObjectStyleFromBase(objectStyle);
 								formGeomOL = new _formGeomOL(arrObjSel[0].FileParent.flDir, objectStyle);
 								formGeomOL.Preview = true;
 						}
@@ -82,22 +82,22 @@ namespace norviVo
 								// existing or projected, ZU or CZU, and sufficient accuracy (T) or
 								// not. Missing settings fall back to black for existing and red
 								// for projected, with line type 1.
-								Color colorIsxZuT = base.GetColorFromParam(SetupParams.GetValue("okspIsxZuT", true), Color.Black);
-								int lineIsxZuT = base.GetTypeLineFromParam(SetupParams.GetValue("okscbIsxZuT", true), 1);
-								Color colorIsxZu = base.GetColorFromParam(SetupParams.GetValue("okspIsxZu", true), Color.Black);
-								int lineIsxZu = base.GetTypeLineFromParam(SetupParams.GetValue("okscbIsxZu", true), 1);
-								Color colorIsxCZuT = base.GetColorFromParam(SetupParams.GetValue("okspIsxCZuT", true), Color.Black);
-								int lineIsxCZuT = base.GetTypeLineFromParam(SetupParams.GetValue("okscbIsxCZuT", true), 1);
-								Color colorIsxCZu = base.GetColorFromParam(SetupParams.GetValue("okspIsxCZu", true), Color.Black);
-								int lineIsxCZu = base.GetTypeLineFromParam(SetupParams.GetValue("okscbIsxCZu", true), 1);
-								Color colorProZuT = base.GetColorFromParam(SetupParams.GetValue("okspProZuT", true), Color.Red);
-								int lineProZuT = base.GetTypeLineFromParam(SetupParams.GetValue("okscbProZuT", true), 1);
-								Color colorProZu = base.GetColorFromParam(SetupParams.GetValue("okspProZu", true), Color.Red);
-								int lineProZu = base.GetTypeLineFromParam(SetupParams.GetValue("okscbProZu", true), 1);
-								Color colorProCZuT = base.GetColorFromParam(SetupParams.GetValue("okspProCZuT", true), Color.Red);
-								int lineProCZuT = base.GetTypeLineFromParam(SetupParams.GetValue("okscbProCZuT", true), 1);
-								Color colorProCZu = base.GetColorFromParam(SetupParams.GetValue("okspProCZu", true), Color.Red);
-								int lineProCZu = base.GetTypeLineFromParam(SetupParams.GetValue("okscbProCZu", true), 1);
+								Color colorIsxZuT = this.GetColorFromParam(SetupParams.GetValue("okspIsxZuT", true), Color.Black);
+								int lineIsxZuT = this.GetTypeLineFromParam(SetupParams.GetValue("okscbIsxZuT", true), 1);
+								Color colorIsxZu = this.GetColorFromParam(SetupParams.GetValue("okspIsxZu", true), Color.Black);
+								int lineIsxZu = this.GetTypeLineFromParam(SetupParams.GetValue("okscbIsxZu", true), 1);
+								Color colorIsxCZuT = this.GetColorFromParam(SetupParams.GetValue("okspIsxCZuT", true), Color.Black);
+								int lineIsxCZuT = this.GetTypeLineFromParam(SetupParams.GetValue("okscbIsxCZuT", true), 1);
+								Color colorIsxCZu = this.GetColorFromParam(SetupParams.GetValue("okspIsxCZu", true), Color.Black);
+								int lineIsxCZu = this.GetTypeLineFromParam(SetupParams.GetValue("okscbIsxCZu", true), 1);
+								Color colorProZuT = this.GetColorFromParam(SetupParams.GetValue("okspProZuT", true), Color.Red);
+								int lineProZuT = this.GetTypeLineFromParam(SetupParams.GetValue("okscbProZuT", true), 1);
+								Color colorProZu = this.GetColorFromParam(SetupParams.GetValue("okspProZu", true), Color.Red);
+								int lineProZu = this.GetTypeLineFromParam(SetupParams.GetValue("okscbProZu", true), 1);
+								Color colorProCZuT = this.GetColorFromParam(SetupParams.GetValue("okspProCZuT", true), Color.Red);
+								int lineProCZuT = this.GetTypeLineFromParam(SetupParams.GetValue("okscbProCZuT", true), 1);
+								Color colorProCZu = this.GetColorFromParam(SetupParams.GetValue("okspProCZu", true), Color.Red);
+								int lineProCZu = this.GetTypeLineFromParam(SetupParams.GetValue("okscbProCZu", true), 1);
 								// Below and above contour colours are fixed, not read from setup.
 								Color colorDownIsx = Color.Black;
 								Color brushDownIsx = Color.Black;
@@ -109,30 +109,30 @@ namespace norviVo
 								Color brushUpPro = Color.Red;
 								// Point styles are read the same way as line styles, with point
 								// type 6 as the default symbol.
-								Color penIsxZuPT = base.GetColorFromParam(SetupParams.GetValue("okspIsxZuPT", true), Color.Black);
-								Color textIsxZuPT = base.GetColorFromParam(SetupParams.GetValue("okstIsxZuPT", true), Color.Black);
-								int typeIsxZuPT = base.GetTypePointFromParam(SetupParams.GetValue("okscbIsxZuPT", true), 6);
-								Color penIsxZuP = base.GetColorFromParam(SetupParams.GetValue("okspIsxZuP", true), Color.Black);
-								Color textIsxZuP = base.GetColorFromParam(SetupParams.GetValue("okstIsxZuP", true), Color.Black);
-								int typeIsxZuP = base.GetTypePointFromParam(SetupParams.GetValue("okscbIsxZuP", true), 6);
-								Color penIsxCZuPT = base.GetColorFromParam(SetupParams.GetValue("okspIsxCZuPT", true), Color.Black);
-								Color textIsxCZuPT = base.GetColorFromParam(SetupParams.GetValue("okstIsxCZuPT", true), Color.Black);
-								int typeIsxCZuPT = base.GetTypePointFromParam(SetupParams.GetValue("okscbIsxCZuPT", true), 6);
-								Color penIsxCZuP = base.GetColorFromParam(SetupParams.GetValue("okspIsxCZuP", true), Color.Black);
-								Color textIsxCZuP = base.GetColorFromParam(SetupParams.GetValue("okstIsxCZuP", true), Color.Black);
-								int typeIsxCZuP = base.GetTypePointFromParam(SetupParams.GetValue("okscbIsxCZuP", true), 6);
-								Color penProZuPT = base.GetColorFromParam(SetupParams.GetValue("okspProZuPT", true), Color.Black);
-								Color textProZuPT = base.GetColorFromParam(SetupParams.GetValue("okstProZuPT", true), Color.Black);
-								int typeProZuPT = base.GetTypePointFromParam(SetupParams.GetValue("okscbProZuPT", true), 6);
-								Color penProZuP = base.GetColorFromParam(SetupParams.GetValue("okspProZuP", true), Color.Black);
-								Color textProZuP = base.GetColorFromParam(SetupParams.GetValue("okstProZuP", true), Color.Black);
-								int typeProZuP = base.GetTypePointFromParam(SetupParams.GetValue("okscbProZuP", true), 6);
-								Color penProCZuPT = base.GetColorFromParam(SetupParams.GetValue("okspProCZuPT", true), Color.Black);
-								Color textProCZuPT = base.GetColorFromParam(SetupParams.GetValue("okstProCZuPT", true), Color.Black);
-								int typeProCZuPT = base.GetTypePointFromParam(SetupParams.GetValue("okscbProCZuPT", true), 6);
-								Color penProCZuP = base.GetColorFromParam(SetupParams.GetValue("okspProCZuP", true), Color.Black);
-								Color textProCZuP = base.GetColorFromParam(SetupParams.GetValue("okstProCZuP", true), Color.Black);
-								int typeProCZuP = base.GetTypePointFromParam(SetupParams.GetValue("okscbProCZuP", true), 6);
+								Color penIsxZuPT = this.GetColorFromParam(SetupParams.GetValue("okspIsxZuPT", true), Color.Black);
+								Color textIsxZuPT = this.GetColorFromParam(SetupParams.GetValue("okstIsxZuPT", true), Color.Black);
+								int typeIsxZuPT = this.GetTypePointFromParam(SetupParams.GetValue("okscbIsxZuPT", true), 6);
+								Color penIsxZuP = this.GetColorFromParam(SetupParams.GetValue("okspIsxZuP", true), Color.Black);
+								Color textIsxZuP = this.GetColorFromParam(SetupParams.GetValue("okstIsxZuP", true), Color.Black);
+								int typeIsxZuP = this.GetTypePointFromParam(SetupParams.GetValue("okscbIsxZuP", true), 6);
+								Color penIsxCZuPT = this.GetColorFromParam(SetupParams.GetValue("okspIsxCZuPT", true), Color.Black);
+								Color textIsxCZuPT = this.GetColorFromParam(SetupParams.GetValue("okstIsxCZuPT", true), Color.Black);
+								int typeIsxCZuPT = this.GetTypePointFromParam(SetupParams.GetValue("okscbIsxCZuPT", true), 6);
+								Color penIsxCZuP = this.GetColorFromParam(SetupParams.GetValue("okspIsxCZuP", true), Color.Black);
+								Color textIsxCZuP = this.GetColorFromParam(SetupParams.GetValue("okstIsxCZuP", true), Color.Black);
+								int typeIsxCZuP = this.GetTypePointFromParam(SetupParams.GetValue("okscbIsxCZuP", true), 6);
+								Color penProZuPT = this.GetColorFromParam(SetupParams.GetValue("okspProZuPT", true), Color.Black);
+								Color textProZuPT = this.GetColorFromParam(SetupParams.GetValue("okstProZuPT", true), Color.Black);
+								int typeProZuPT = this.GetTypePointFromParam(SetupParams.GetValue("okscbProZuPT", true), 6);
+								Color penProZuP = this.GetColorFromParam(SetupParams.GetValue("okspProZuP", true), Color.Black);
+								Color textProZuP = this.GetColorFromParam(SetupParams.GetValue("okstProZuP", true), Color.Black);
+								int typeProZuP = this.GetTypePointFromParam(SetupParams.GetValue("okscbProZuP", true), 6);
+								Color penProCZuPT = this.GetColorFromParam(SetupParams.GetValue("okspProCZuPT", true), Color.Black);
+								Color textProCZuPT = this.GetColorFromParam(SetupParams.GetValue("okstProCZuPT", true), Color.Black);
+								int typeProCZuPT = this.GetTypePointFromParam(SetupParams.GetValue("okscbProCZuPT", true), 6);
+								Color penProCZuP = this.GetColorFromParam(SetupParams.GetValue("okspProCZuP", true), Color.Black);
+								Color textProCZuP = this.GetColorFromParam(SetupParams.GetValue("okstProCZuP", true), Color.Black);
+								int typeProCZuP = this.GetTypePointFromParam(SetupParams.GetValue("okscbProCZuP", true), 6);
 								List<DocMapObject> omsPoints = new List<DocMapObject>();
 								omsPoints.Clear();
 								List<DocMapObject> omsLines = new List<DocMapObject>();
@@ -163,8 +163,8 @@ namespace norviVo
 														string NumberView2 = objectStyle.FT_TEXT_STEP;
 														if (measBeg.measTypePoint == geomMeasurePointType.mptOMSPoint && measEnd.measTypePoint == geomMeasurePointType.mptOMSPoint)
 														{
-																uslOboz.SetUseAndColor(UslObozType.uoBase, base.GetColorFromParam(SetupParams.GetValue("okspPromer", true), Color.DarkBlue));
-																objContur = new ObjContur(base.GetColorFromParam(SetupParams.GetValue("okspPromer", true), Color.DarkBlue), 4, base.GetColorFromParam(SetupParams.GetValue("okstPromer", true), Color.DarkBlue));
+																uslOboz.SetUseAndColor(UslObozType.uoBase, this.GetColorFromParam(SetupParams.GetValue("okspPromer", true), Color.DarkBlue));
+																objContur = new ObjContur(this.GetColorFromParam(SetupParams.GetValue("okspPromer", true), Color.DarkBlue), 4, this.GetColorFromParam(SetupParams.GetValue("okstPromer", true), Color.DarkBlue));
 																desContur = new actObjContur();
 																NumberView = objectStyle.FT_STEP_LINE_TWO;
 														}
@@ -176,20 +176,20 @@ namespace norviVo
 														// the uoBase legend entry stays.
 														if (measEnd.measTypePoint == geomMeasurePointType.mptDirPoint)
 														{
-																uslOboz.SetUseAndColor(UslObozType.uookspromer, base.GetColorFromParam(SetupParams.GetValue("okspPromer", true), Color.DarkBlue));
-																objContur = new ObjContur(base.GetColorFromParam(SetupParams.GetValue("okspPromer", true), Color.DarkBlue), 5, base.GetColorFromParam(SetupParams.GetValue("okstPromer", true), Color.DarkBlue));
+																uslOboz.SetUseAndColor(UslObozType.uookspromer, this.GetColorFromParam(SetupParams.GetValue("okspPromer", true), Color.DarkBlue));
+																objContur = new ObjContur(this.GetColorFromParam(SetupParams.GetValue("okspPromer", true), Color.DarkBlue), 5, this.GetColorFromParam(SetupParams.GetValue("okstPromer", true), Color.DarkBlue));
 																desContur = new actObjContur();
 																NumberView = objectStyle.FT_STEP_LINE_ONE;
 														}
 														else
 														{
-																uslOboz.SetUseAndColor(UslObozType.uookspromer, base.GetColorFromParam(SetupParams.GetValue("okspPromer", true), Color.DarkBlue));
-																objContur = new ObjContur(base.GetColorFromParam(SetupParams.GetValue("okspPromer", true), Color.DarkBlue), 1, base.GetColorFromParam(SetupParams.GetValue("okstPromer", true), Color.DarkBlue));
+																uslOboz.SetUseAndColor(UslObozType.uookspromer, this.GetColorFromParam(SetupParams.GetValue("okspPromer", true), Color.DarkBlue));
+																objContur = new ObjContur(this.GetColorFromParam(SetupParams.GetValue("okspPromer", true), Color.DarkBlue), 1, this.GetColorFromParam(SetupParams.GetValue("okstPromer", true), Color.DarkBlue));
 																desContur = new actObjContur();
 																NumberView = objectStyle.FT_STEP_LINE_ONE;
 														}
-														objContur.Color = base.GetColorFromParam(SetupParams.GetValue("okspPromer", true), Color.DarkBlue);
-														objContur.ColorLabel = base.GetColorFromParam(SetupParams.GetValue("okstPromer", true), Color.DarkBlue);
+														objContur.Color = this.GetColorFromParam(SetupParams.GetValue("okspPromer", true), Color.DarkBlue);
+														objContur.ColorLabel = this.GetColorFromParam(SetupParams.GetValue("okstPromer", true), Color.DarkBlue);
 														objContur.X.Add(measBeg.measX);
 														objContur.Y.Add(measBeg.measY);
 														objContur.X.Add(measEnd.measX);
@@ -270,7 +270,7 @@ namespace norviVo
 																				// Only the non-MapInfo map draws the direction arc.
 																				// The radius is measDistance divided by 10, so a
 																				// distance of 25 gives a radius of 2.5.
-																				this.KDFormDocMapVG.mapControl.SetAngleArc(measure.measX, measure.measY, (double)measure.measDistance / 10.0, measure.measDirAngle, base.GetColorFromParam(SetupParams.GetValue("okspPromer", true), Color.DarkBlue));
+																				this.KDFormDocMapVG.mapControl.SetAngleArc(measure.measX, measure.measY, (double)measure.measDistance / 10.0, measure.measDirAngle, this.GetColorFromParam(SetupParams.GetValue("okspPromer", true), Color.DarkBlue));
 																		}
 																}
 																// FindPointOMS keeps a station from being drawn
@@ -814,7 +814,7 @@ namespace norviVo
 										// the source parcels, and those objects get labels. The
 										// fromSource flag then chooses the existing or projected
 										// style.
-										if (!base.FindFromSource(obj, this._dictSrcParcel.Values, out fromSource, out parcelObj))
+										if (!this.FindFromSource(obj, this._dictSrcParcel.Values, out fromSource, out parcelObj))
 										{
 												double centerX = obj.CenterX;
 												double centerY = obj.CenterY;
@@ -825,43 +825,43 @@ namespace norviVo
 												{
 														if (!fromSource)
 														{
-																uslOboz.SetUseAndColor(UslObozType.uoOKSPro, base.GetColorFromParam(SetupParams.GetValue("okstKNZUP", true), Color.Red));
+																uslOboz.SetUseAndColor(UslObozType.uoOKSPro, this.GetColorFromParam(SetupParams.GetValue("okstKNZUP", true), Color.Red));
 																if (useObjectLand)
 																{
-																		formGeomOL.ObjectLand.AddTextObject(objectStyle.FT_TEXT_ZU_PRO, base.GetKN1(obj.oksVellenixlNumber), centerX, centerY);
+																		formGeomOL.ObjectLand.AddTextObject(objectStyle.FT_TEXT_ZU_PRO, this.GetKN1(obj.oksVellenixlNumber), centerX, centerY);
 																}
 																else
 																{
 																		if (useMapInfo)
 																		{
-																				this.KDFormDocMapG.SetLabelMap(base.GetKN1(obj.oksVellenixlNumber), base.GetColorFromParam(SetupParams.GetValue("okstKNZUP", true), Color.Red), centerX, centerY, false);
+																				this.KDFormDocMapG.SetLabelMap(this.GetKN1(obj.oksVellenixlNumber), this.GetColorFromParam(SetupParams.GetValue("okstKNZUP", true), Color.Red), centerX, centerY, false);
 																		}
 																		else
 																		{
-																				this.KDFormDocMapVG.mapControl.SetLabelMap(-obj.Id, base.GetKN1(obj.oksVellenixlNumber), base.GetColorFromParam(SetupParams.GetValue("okstKNZUP", true), Color.Red), centerX, centerY, false);
+																				this.KDFormDocMapVG.mapControl.SetLabelMap(-obj.Id, this.GetKN1(obj.oksVellenixlNumber), this.GetColorFromParam(SetupParams.GetValue("okstKNZUP", true), Color.Red), centerX, centerY, false);
 																		}
 																}
 														}
 														else
 														{
-																uslOboz.SetUseAndColor(UslObozType.uoOKSIsx, base.GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black));
+																uslOboz.SetUseAndColor(UslObozType.uoOKSIsx, this.GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black));
 																if (useObjectLand)
 																{
-																		formGeomOL.ObjectLand.AddTextObject(objectStyle.FT_TEXT_ZU_ISX, base.GetKN1(obj.oksVellenixlNumber), centerX, centerY);
+																		formGeomOL.ObjectLand.AddTextObject(objectStyle.FT_TEXT_ZU_ISX, this.GetKN1(obj.oksVellenixlNumber), centerX, centerY);
 																}
 																else
 																{
 																		if (useMapInfo)
 																		{
-																				this.KDFormDocMapG.SetLabelMap(base.GetKN1(obj.oksVellenixlNumber), base.GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black), centerX, centerY, false);
+																				this.KDFormDocMapG.SetLabelMap(this.GetKN1(obj.oksVellenixlNumber), this.GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black), centerX, centerY, false);
 																		}
 																		else
 																		{
-																				this.KDFormDocMapVG.mapControl.SetLabelMap(-obj.Id, base.GetKN1(obj.oksVellenixlNumber), base.GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black), centerX, centerY, false);
+																				this.KDFormDocMapVG.mapControl.SetLabelMap(-obj.Id, this.GetKN1(obj.oksVellenixlNumber), this.GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black), centerX, centerY, false);
 																		}
 																}
 														}
-														geomContourItem[] contourList = geomContourItem.GetContourList(obj.Id, geomContourTypeObject.cnMain, base.GetKN1(obj.oksVellenixlNumber));
+														geomContourItem[] contourList = geomContourItem.GetContourList(obj.Id, geomContourTypeObject.cnMain, this.GetKN1(obj.oksVellenixlNumber));
 														// Per-contour labels appear only when the object has
 														// more than one main contour. cnNumberView1 gets the
 														// total count.
@@ -871,7 +871,7 @@ namespace norviVo
 																{
 																		if (!fromSource)
 																		{
-																				uslOboz.SetUseAndColor(UslObozType.uoContOKSPro, base.GetColorFromParam(SetupParams.GetValue("okstKNZUP", true), Color.Red));
+																				uslOboz.SetUseAndColor(UslObozType.uoContOKSPro, this.GetColorFromParam(SetupParams.GetValue("okstKNZUP", true), Color.Red));
 																				if (useObjectLand)
 																				{
 																						formGeomOL.ObjectLand.AddTextObject(objectStyle.FT_TEXT_ZU_PRO, contour.cnNumberView1(contourList.Length), contour.CenterX, contour.CenterY);
@@ -880,17 +880,17 @@ namespace norviVo
 																				{
 																						if (useMapInfo)
 																						{
-																								this.KDFormDocMapG.SetLabelMap(contour.cnNumberView1(contourList.Length), base.GetColorFromParam(SetupParams.GetValue("okstKNZUP", true), Color.Red), contour.CenterX, contour.CenterY, false);
+																								this.KDFormDocMapG.SetLabelMap(contour.cnNumberView1(contourList.Length), this.GetColorFromParam(SetupParams.GetValue("okstKNZUP", true), Color.Red), contour.CenterX, contour.CenterY, false);
 																						}
 																						else
 																						{
-																								this.KDFormDocMapVG.mapControl.SetLabelMap(-2147483648L, contour.cnNumberView1(contourList.Length), base.GetColorFromParam(SetupParams.GetValue("okstKNZUP", true), Color.Red), contour.CenterX, contour.CenterY, false);
+																								this.KDFormDocMapVG.mapControl.SetLabelMap(-2147483648L, contour.cnNumberView1(contourList.Length), this.GetColorFromParam(SetupParams.GetValue("okstKNZUP", true), Color.Red), contour.CenterX, contour.CenterY, false);
 																						}
 																				}
 																		}
 																		else
 																		{
-																				uslOboz.SetUseAndColor(UslObozType.uoContOKSIsx, base.GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black));
+																				uslOboz.SetUseAndColor(UslObozType.uoContOKSIsx, this.GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black));
 																				if (useObjectLand)
 																				{
 																						formGeomOL.ObjectLand.AddTextObject(objectStyle.FT_TEXT_ZU_ISX, contour.cnNumberView1(contourList.Length), contour.CenterX, contour.CenterY);
@@ -899,11 +899,11 @@ namespace norviVo
 																				{
 																						if (useMapInfo)
 																						{
-																								this.KDFormDocMapG.SetLabelMap(contour.cnNumberView1(contourList.Length), base.GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black), contour.CenterX, contour.CenterY, false);
+																								this.KDFormDocMapG.SetLabelMap(contour.cnNumberView1(contourList.Length), this.GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black), contour.CenterX, contour.CenterY, false);
 																						}
 																						else
 																						{
-																								this.KDFormDocMapVG.mapControl.SetLabelMap(-2147483648L, contour.cnNumberView1(contourList.Length), base.GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black), contour.CenterX, contour.CenterY, false);
+																								this.KDFormDocMapVG.mapControl.SetLabelMap(-2147483648L, contour.cnNumberView1(contourList.Length), this.GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black), contour.CenterX, contour.CenterY, false);
 																						}
 																				}
 																		}
@@ -913,14 +913,14 @@ namespace norviVo
 										}
 										else
 										{
-												geomContourItem[] contours = geomContourItem.GetContourList(obj.Id, geomContourTypeObject.cnMain, base.GetKN1(obj.oksVellenixlNumber));
+												geomContourItem[] contours = geomContourItem.GetContourList(obj.Id, geomContourTypeObject.cnMain, this.GetKN1(obj.oksVellenixlNumber));
 												// For an object matched to a source parcel, the
 												// object label is skipped. Its contours are labelled
 												// only when their record number is missing from the
 												// source parcel's contours. This keeps a label from
 												// being placed twice where the source loop below
 												// also labels.
-												geomContourItem[] srcContours = geomContourItem.GetContourList(parcelObj.Id, geomContourTypeObject.cnMain, base.GetKN1(parcelObj.oksVellenixlNumber));
+												geomContourItem[] srcContours = geomContourItem.GetContourList(parcelObj.Id, geomContourTypeObject.cnMain, this.GetKN1(parcelObj.oksVellenixlNumber));
 												if (contours.Length > 1)
 												{
 														foreach (geomContourItem contour in contours)
@@ -937,7 +937,7 @@ namespace norviVo
 																{
 																		if (!fromSource)
 																		{
-																				uslOboz.SetUseAndColor(UslObozType.uoContOKSPro, base.GetColorFromParam(SetupParams.GetValue("okstKNZUP", true), Color.Red));
+																				uslOboz.SetUseAndColor(UslObozType.uoContOKSPro, this.GetColorFromParam(SetupParams.GetValue("okstKNZUP", true), Color.Red));
 																				if (useObjectLand)
 																				{
 																						formGeomOL.ObjectLand.AddTextObject(objectStyle.FT_TEXT_ZU_PRO, contour.cnNumberView1(contours.Length), contour.CenterX, contour.CenterY);
@@ -946,17 +946,17 @@ namespace norviVo
 																				{
 																						if (useMapInfo)
 																						{
-																								this.KDFormDocMapG.SetLabelMap(contour.cnNumberView1(contours.Length), base.GetColorFromParam(SetupParams.GetValue("okstKNZUP", true), Color.Red), contour.CenterX, contour.CenterY, false);
+																								this.KDFormDocMapG.SetLabelMap(contour.cnNumberView1(contours.Length), this.GetColorFromParam(SetupParams.GetValue("okstKNZUP", true), Color.Red), contour.CenterX, contour.CenterY, false);
 																						}
 																						else
 																						{
-																								this.KDFormDocMapVG.mapControl.SetLabelMap(-2147483648L, contour.cnNumberView1(contours.Length), base.GetColorFromParam(SetupParams.GetValue("okstKNZUP", true), Color.Red), contour.CenterX, contour.CenterY, false);
+																								this.KDFormDocMapVG.mapControl.SetLabelMap(-2147483648L, contour.cnNumberView1(contours.Length), this.GetColorFromParam(SetupParams.GetValue("okstKNZUP", true), Color.Red), contour.CenterX, contour.CenterY, false);
 																						}
 																				}
 																		}
 																		else
 																		{
-																				uslOboz.SetUseAndColor(UslObozType.uoContOKSIsx, base.GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black));
+																				uslOboz.SetUseAndColor(UslObozType.uoContOKSIsx, this.GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black));
 																				if (useObjectLand)
 																				{
 																						formGeomOL.ObjectLand.AddTextObject(objectStyle.FT_TEXT_ZU_ISX, contour.cnNumberView1(contours.Length), contour.CenterX, contour.CenterY);
@@ -965,11 +965,11 @@ namespace norviVo
 																				{
 																						if (useMapInfo)
 																						{
-																								this.KDFormDocMapG.SetLabelMap(contour.cnNumberView1(contours.Length), base.GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black), contour.CenterX, contour.CenterY, false);
+																								this.KDFormDocMapG.SetLabelMap(contour.cnNumberView1(contours.Length), this.GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black), contour.CenterX, contour.CenterY, false);
 																						}
 																						else
 																						{
-																								this.KDFormDocMapVG.mapControl.SetLabelMap(-2147483648L, contour.cnNumberView1(contours.Length), base.GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black), contour.CenterX, contour.CenterY, false);
+																								this.KDFormDocMapVG.mapControl.SetLabelMap(-2147483648L, contour.cnNumberView1(contours.Length), this.GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black), contour.CenterX, contour.CenterY, false);
 																						}
 																				}
 																		}
@@ -984,47 +984,47 @@ namespace norviVo
 										foreach (ALLObjPartInfoItem part in obj.GetPartList())
 										{
 												bool partFromSource = false;
-												if (!base.FindPartFromSource(part, this._dictSrcParcel.Values, out partFromSource))
+												if (!this.FindPartFromSource(part, this._dictSrcParcel.Values, out partFromSource))
 												{
 														if (geomPointItem.GetObjectPartPoints(part.Id, true).Length != 0)
 														{
 																if (!partFromSource)
 																{
-																		uslOboz.SetUseAndColor(UslObozType.uoCOKSPro, base.GetColorFromParam(SetupParams.GetValue("okstKNCZUP", true), Color.Red));
+																		uslOboz.SetUseAndColor(UslObozType.uoCOKSPro, this.GetColorFromParam(SetupParams.GetValue("okstKNCZUP", true), Color.Red));
 																		if (useObjectLand)
 																		{
 																				// Part labels read "<vellenixl number>/<part record
 																				// number>".
-																				formGeomOL.ObjectLand.AddTextObject(objectStyle.FT_TEXT_CZU_PRO, base.GetKN1(obj.oksVellenixlNumber) + "/" + part.oksNumberRecord, part.CenterX, part.CenterY);
+																				formGeomOL.ObjectLand.AddTextObject(objectStyle.FT_TEXT_CZU_PRO, this.GetKN1(obj.oksVellenixlNumber) + "/" + part.oksNumberRecord, part.CenterX, part.CenterY);
 																		}
 																		else
 																		{
 																				if (useMapInfo)
 																				{
-																						this.KDFormDocMapG.SetLabelMap(base.GetKN1(obj.oksVellenixlNumber) + "/" + part.oksNumberRecord, base.GetColorFromParam(SetupParams.GetValue("okstKNCZUP", true), Color.Red), part.CenterX, part.CenterY, false);
+																						this.KDFormDocMapG.SetLabelMap(this.GetKN1(obj.oksVellenixlNumber) + "/" + part.oksNumberRecord, this.GetColorFromParam(SetupParams.GetValue("okstKNCZUP", true), Color.Red), part.CenterX, part.CenterY, false);
 																				}
 																				else
 																				{
-																						this.KDFormDocMapVG.mapControl.SetLabelMap(-part.Id, base.GetKN1(obj.oksVellenixlNumber) + "/" + part.oksNumberRecord, base.GetColorFromParam(SetupParams.GetValue("okstKNCZUP", true), Color.Red), part.CenterX, part.CenterY, false);
+																						this.KDFormDocMapVG.mapControl.SetLabelMap(-part.Id, this.GetKN1(obj.oksVellenixlNumber) + "/" + part.oksNumberRecord, this.GetColorFromParam(SetupParams.GetValue("okstKNCZUP", true), Color.Red), part.CenterX, part.CenterY, false);
 																				}
 																		}
 																}
 																else
 																{
-																		uslOboz.SetUseAndColor(UslObozType.uoCOKSIsx, base.GetColorFromParam(SetupParams.GetValue("okstKNCZU", true), Color.Black));
+																		uslOboz.SetUseAndColor(UslObozType.uoCOKSIsx, this.GetColorFromParam(SetupParams.GetValue("okstKNCZU", true), Color.Black));
 																		if (useObjectLand)
 																		{
-																				formGeomOL.ObjectLand.AddTextObject(objectStyle.FT_TEXT_CZU_ISX, base.GetKN1(obj.oksVellenixlNumber) + "/" + part.oksNumberRecord, part.CenterX, part.CenterY);
+																				formGeomOL.ObjectLand.AddTextObject(objectStyle.FT_TEXT_CZU_ISX, this.GetKN1(obj.oksVellenixlNumber) + "/" + part.oksNumberRecord, part.CenterX, part.CenterY);
 																		}
 																		else
 																		{
 																				if (useMapInfo)
 																				{
-																						this.KDFormDocMapG.SetLabelMap(base.GetKN1(obj.oksVellenixlNumber) + "/" + part.oksNumberRecord, base.GetColorFromParam(SetupParams.GetValue("okstKNCZU", true), Color.Black), part.CenterX, part.CenterY, false);
+																						this.KDFormDocMapG.SetLabelMap(this.GetKN1(obj.oksVellenixlNumber) + "/" + part.oksNumberRecord, this.GetColorFromParam(SetupParams.GetValue("okstKNCZU", true), Color.Black), part.CenterX, part.CenterY, false);
 																				}
 																				else
 																				{
-																						this.KDFormDocMapVG.mapControl.SetLabelMap(-part.Id, base.GetKN1(obj.oksVellenixlNumber) + "/" + part.oksNumberRecord, base.GetColorFromParam(SetupParams.GetValue("okstKNCZU", true), Color.Black), part.CenterX, part.CenterY, false);
+																						this.KDFormDocMapVG.mapControl.SetLabelMap(-part.Id, this.GetKN1(obj.oksVellenixlNumber) + "/" + part.oksNumberRecord, this.GetColorFromParam(SetupParams.GetValue("okstKNCZU", true), Color.Black), part.CenterX, part.CenterY, false);
 																				}
 																		}
 																}
@@ -1042,29 +1042,29 @@ namespace norviVo
 										double centerY = src.CenterY;
 										if (geomPointItem.GetObjectPoints(src.Id, true).Length != 0)
 										{
-												uslOboz.SetUseAndColor(UslObozType.uoOKSIsx, base.GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black));
+												uslOboz.SetUseAndColor(UslObozType.uoOKSIsx, this.GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black));
 												if (useObjectLand)
 												{
 														string NumberView6 = (!srcDeleted) ? objectStyle.FT_TEXT_ZU_ISX : objectStyle.FT_TEXT_ZU_ISX_DEL;
-														formGeomOL.ObjectLand.AddTextObject(NumberView6, base.GetKN1(src.oksVellenixlNumber), centerX, centerY);
+														formGeomOL.ObjectLand.AddTextObject(NumberView6, this.GetKN1(src.oksVellenixlNumber), centerX, centerY);
 												}
 												else
 												{
 														if (useMapInfo)
 														{
-																this.KDFormDocMapG.SetLabelMap(base.GetKN1(src.oksVellenixlNumber), base.GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black), centerX, centerY, srcDeleted);
+																this.KDFormDocMapG.SetLabelMap(this.GetKN1(src.oksVellenixlNumber), this.GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black), centerX, centerY, srcDeleted);
 														}
 														else
 														{
-																this.KDFormDocMapVG.mapControl.SetLabelMap(-src.Id, base.GetKN1(src.oksVellenixlNumber), base.GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black), centerX, centerY, srcDeleted);
+																this.KDFormDocMapVG.mapControl.SetLabelMap(-src.Id, this.GetKN1(src.oksVellenixlNumber), this.GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black), centerX, centerY, srcDeleted);
 														}
 												}
-												geomContourItem[] contours = geomContourItem.GetContourList(src.Id, geomContourTypeObject.cnMain, base.GetKN1(src.oksVellenixlNumber));
+												geomContourItem[] contours = geomContourItem.GetContourList(src.Id, geomContourTypeObject.cnMain, this.GetKN1(src.oksVellenixlNumber));
 												if (contours.Length > 1)
 												{
 														foreach (geomContourItem contour in contours)
 														{
-																uslOboz.SetUseAndColor(UslObozType.uoContOKSIsx, base.GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black));
+																uslOboz.SetUseAndColor(UslObozType.uoContOKSIsx, this.GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black));
 																if (useObjectLand)
 																{
 																		string NumberView7 = (!srcDeleted) ? objectStyle.FT_TEXT_ZU_ISX : objectStyle.FT_TEXT_ZU_ISX_DEL;
@@ -1074,11 +1074,11 @@ namespace norviVo
 																{
 																		if (useMapInfo)
 																		{
-																				this.KDFormDocMapG.SetLabelMap(contour.cnNumberView1(contours.Length), base.GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black), contour.CenterX, contour.CenterY, srcDeleted);
+																				this.KDFormDocMapG.SetLabelMap(contour.cnNumberView1(contours.Length), this.GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black), contour.CenterX, contour.CenterY, srcDeleted);
 																		}
 																		else
 																		{
-																				this.KDFormDocMapVG.mapControl.SetLabelMap(-2147483648L, contour.cnNumberView1(contours.Length), base.GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black), contour.CenterX, contour.CenterY, srcDeleted);
+																				this.KDFormDocMapVG.mapControl.SetLabelMap(-2147483648L, contour.cnNumberView1(contours.Length), this.GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black), contour.CenterX, contour.CenterY, srcDeleted);
 																		}
 																}
 														}
@@ -1088,24 +1088,24 @@ namespace norviVo
 										{
 												if (geomPointItem.GetObjectPartPoints(part.Id, true).Length != 0)
 												{
-														uslOboz.SetUseAndColor(UslObozType.uoCOKSIsx, base.GetColorFromParam(SetupParams.GetValue("okstKNCZU", true), Color.Black));
+														uslOboz.SetUseAndColor(UslObozType.uoCOKSIsx, this.GetColorFromParam(SetupParams.GetValue("okstKNCZU", true), Color.Black));
 														if (useObjectLand)
 														{
 																// For deleted parts, this falls back to
 																// FT_TEXT_ZU_ISX_DEL, the parcel-level deleted
 																// style, because no part-level one is used.
 																string NumberView8 = (!srcDeleted) ? objectStyle.FT_TEXT_CZU_ISX : objectStyle.FT_TEXT_ZU_ISX_DEL;
-																formGeomOL.ObjectLand.AddTextObject(NumberView8, base.GetKN1(src.oksVellenixlNumber) + "/" + part.oksNumberRecord, part.CenterX, part.CenterY);
+																formGeomOL.ObjectLand.AddTextObject(NumberView8, this.GetKN1(src.oksVellenixlNumber) + "/" + part.oksNumberRecord, part.CenterX, part.CenterY);
 														}
 														else
 														{
 																if (useMapInfo)
 																{
-																		this.KDFormDocMapG.SetLabelMap(base.GetKN1(src.oksVellenixlNumber) + "/" + part.oksNumberRecord, base.GetColorFromParam(SetupParams.GetValue("okstKNCZU", true), Color.Black), part.CenterX, part.CenterY, srcDeleted);
+																		this.KDFormDocMapG.SetLabelMap(this.GetKN1(src.oksVellenixlNumber) + "/" + part.oksNumberRecord, this.GetColorFromParam(SetupParams.GetValue("okstKNCZU", true), Color.Black), part.CenterX, part.CenterY, srcDeleted);
 																}
 																else
 																{
-																		this.KDFormDocMapVG.mapControl.SetLabelMap(-part.Id, base.GetKN1(src.oksVellenixlNumber) + "/" + part.oksNumberRecord, base.GetColorFromParam(SetupParams.GetValue("okstKNCZU", true), Color.Black), part.CenterX, part.CenterY, srcDeleted);
+																		this.KDFormDocMapVG.mapControl.SetLabelMap(-part.Id, this.GetKN1(src.oksVellenixlNumber) + "/" + part.oksNumberRecord, this.GetColorFromParam(SetupParams.GetValue("okstKNCZU", true), Color.Black), part.CenterX, part.CenterY, srcDeleted);
 																}
 														}
 												}
@@ -1137,7 +1137,7 @@ namespace norviVo
 														// flagged as last in the set. The ObjectLand path
 														// passes markend through, while the other two always
 														// pass true.
-														base.DOCX_GeoBuildingPlan_NMP(document, format, formGeomOL.PathMapLocal, file, firstPage, PageNum.ToString() + pageSuffix, Convert.ToString(formGeomOL.MapScale), dir, bookmark, uslOboz, formGeomOL.ReturnMap.File.Count > 1, fileIndex, _mp.UO, mark, markend, last, formGeomOL.ReturnMap.File.Count == fileIndex, eonnum);
+														this.DOCX_GeoBuildingPlan_NMP(document, format, formGeomOL.PathMapLocal, file, firstPage, PageNum.ToString() + pageSuffix, Convert.ToString(formGeomOL.MapScale), dir, bookmark, uslOboz, formGeomOL.ReturnMap.File.Count > 1, fileIndex, _mp.UO, mark, markend, last, formGeomOL.ReturnMap.File.Count == fileIndex, eonnum);
 														mark = false;
 												}
 												return true;
@@ -1166,7 +1166,7 @@ namespace norviVo
 																// from zero, so fileIndex - 1 picks the scale of the
 																// current file. The other paths use one scale for
 																// the whole map.
-																base.DOCX_GeoBuildingPlan_NMP(document, formatSize, this.KDFormDocMapG.KDMapInfo.PathMapLocal, file, firstPage, PageNum.ToString() + pageSuffix, this.KDFormDocMapG.ReturnMap.Scale[fileIndex - 1], dir, bookmark, uslOboz, this.KDFormDocMapG.ReturnMap.File.Count > 1, fileIndex, _mp.UO, mark, true, last, this.KDFormDocMapG.ReturnMap.File.Count == fileIndex, eonnum);
+																this.DOCX_GeoBuildingPlan_NMP(document, formatSize, this.KDFormDocMapG.KDMapInfo.PathMapLocal, file, firstPage, PageNum.ToString() + pageSuffix, this.KDFormDocMapG.ReturnMap.Scale[fileIndex - 1], dir, bookmark, uslOboz, this.KDFormDocMapG.ReturnMap.File.Count > 1, fileIndex, _mp.UO, mark, true, last, this.KDFormDocMapG.ReturnMap.File.Count == fileIndex, eonnum);
 																mark = false;
 														}
 														return true;
@@ -1195,7 +1195,7 @@ namespace norviVo
 														{
 																fileIndex++;
 																bookmark = "POSTROENIE" + index.ToString() + "_" + fileIndex.ToString();
-																base.DOCX_GeoBuildingPlan_NMP(document, format, this.KDFormDocMapVG.PathMapLocal, file, firstPage, PageNum.ToString() + pageSuffix, Convert.ToString(this.KDFormDocMapVG.MapScale), dir, bookmark, uslOboz, this.KDFormDocMapVG.mapControl.ReturnMap.File.Count > 1, fileIndex, _mp.UO, mark, true, last, this.KDFormDocMapVG.mapControl.ReturnMap.File.Count == fileIndex, eonnum);
+																this.DOCX_GeoBuildingPlan_NMP(document, format, this.KDFormDocMapVG.PathMapLocal, file, firstPage, PageNum.ToString() + pageSuffix, Convert.ToString(this.KDFormDocMapVG.MapScale), dir, bookmark, uslOboz, this.KDFormDocMapVG.mapControl.ReturnMap.File.Count > 1, fileIndex, _mp.UO, mark, true, last, this.KDFormDocMapVG.mapControl.ReturnMap.File.Count == fileIndex, eonnum);
 																mark = false;
 														}
 														return true;
