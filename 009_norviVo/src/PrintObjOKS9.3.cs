@@ -119,7 +119,7 @@ namespace norviVo
                         // Objects of any type are included. If the project holds only the
                         // building, both lists end up empty and the per-object loop prints
                         // nothing.
-                        if (arrObj[0].objType == kiCommonType.ALLTypeElement.Building)//Формируется разделы при формировании технического плана 1 объекта
+                        if (arrObj[0].objType == aldeLia.ALLObjectType.otBuilding)//Формируется разделы при формировании технического плана 1 объекта
                         {
                             listchild.Clear();
                             listchild2.Clear();
@@ -177,7 +177,7 @@ namespace norviVo
                         // Building layout. The shared sections are printed once with the building
                         // as the parent and the child list as extra data. After that, each child
                         // is printed as its own block.
-                        if (arrObj[0].objType == kiCommonType.ALLTypeElement.Building)//Формирование всех планов для 1 объекта
+                        if (arrObj[0].objType == aldeLia.ALLObjectType.otBuilding)//Формирование всех планов для 1 объекта
                         {
                             //Новый раздел
                             if (_mp.Tabl3)//исх данные
@@ -421,7 +421,7 @@ namespace norviVo
                                         // Constructions use their own geodetic drawing variant.
                                         // Everything else, including buildings, uses the general
                                         // one.
-                                        if (objhjk.objType == kiCommonType.ALLTypeElement.Construction)
+                                        if (objhjk.objType == aldeLia.ALLObjectType.otConstruction)
                                             DOCX_PrintGeoBuildingDataMPConstruction(html, html_file, document, "", new ALLObjectInfoItem[] { objhjk }, _cb, _mp, Lcount, 1, path, 1, true, true, edgetatl, insertbreak, objhjk.oksEONNUM);
                                         else
                                             DOCX_PrintGeoBuildingDataMP(html, html_file, document, "", new ALLObjectInfoItem[] { objhjk }, _cb, _mp, Lcount, 1, path, 1, true, true, edgetatl, insertbreak, objhjk.oksEONNUM);
@@ -446,7 +446,7 @@ namespace norviVo
                                         // Any type other than Parcel gets the building-style
                                         // scheme with its fixed title. Parcels use the parcel
                                         // scheme with an empty title.
-                                        if (objhjk.objType != kiCommonType.ALLTypeElement.Parcel)
+                                        if (objhjk.objType != aldeLia.ALLObjectType.otParcel)
                                             DOCX_PrintPositionDataMPConstruction(false, html, html_file, document, "Схема расположения здания, сооружения (части объекта недвижимости), объекта незавершенного строительства в границах земельного участка", new ALLObjectInfoItem[] { objhjk }, _cb, _mp, Lcountss, Lcount, path, 1, true, true, SHORTPTA, insertbreak, objhjk.oksEONNUM);
                                         else
                                             DOCX_PrintPositionDataMP(html, html_file, document, "", new ALLObjectInfoItem[] { objhjk }, _cb, _mp, Lcountss, Lcount, path, 1, true, true, SHORTPTA, insertbreak, objhjk.oksEONNUM);
@@ -466,7 +466,7 @@ namespace norviVo
                                     ShowZVNRZU = true;
                                     if (!_mp.ZuOther)
                                     {
-                                        if (objhjk.objType != kiCommonType.ALLTypeElement.Parcel)
+                                        if (objhjk.objType != aldeLia.ALLObjectType.otParcel)
                                             DOCX_PrintPlanDataMPConstruction(false, html, html_file, document, "Чертеж контура здания, сооружения (части объекта недвижимости), объекта незавершенного строительства", new ALLObjectInfoItem[] { objhjk }, _cb, _mp, Lcountss, Lcount, path, 1, true, true, SOTT, insertbreak, objhjk.oksEONNUM);
                                         else
                                             DOCX_PrintPlanDataMP(html, html_file, document, "", new ALLObjectInfoItem[] { objhjk }, _cb, _mp, Lcountss, Lcount, path, 1, true, true, SOTT, insertbreak, objhjk.oksEONNUM);
@@ -704,7 +704,7 @@ namespace norviVo
                                     {
                                         if (MessageBox.Show("Выводить все объекты на одной схеме геодезических построений?", "Внимание", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                         {
-                                            if (arrObj[0].objType == kiCommonType.ALLTypeElement.Construction)
+                                            if (arrObj[0].objType == aldeLia.ALLObjectType.otConstruction)
                                                 DOCX_PrintGeoBuildingDataMPConstruction(html, html_file, document, "", arrObj, _cb, _mp, Lcount, 1, path, 1, true, true, edgetatl, insertbreak, arrObj[0].oksEONNUM);
                                             else
                                                 DOCX_PrintGeoBuildingDataMP(html, html_file, document, "", arrObj, _cb, _mp, Lcount, 1, path, 1, true, true, edgetatl, insertbreak, arrObj[0].oksEONNUM);
@@ -716,7 +716,7 @@ namespace norviVo
                                                 // The type choice comes from arrObj[0] for every
                                                 // subitem here, unlike the contour loop below, which
                                                 // checks each subitem's own type.
-                                                if (arrObj[0].objType == kiCommonType.ALLTypeElement.Construction)
+                                                if (arrObj[0].objType == aldeLia.ALLObjectType.otConstruction)
                                                     DOCX_PrintGeoBuildingDataMPConstruction(html, html_file, document, "", new kiCommonType.ALLObjectInfoItem[] { subitem }, _cb, _mp, Lcount, 1, path, 1, true, true, edgetatl, insertbreak, arrObj[0].oksEONNUM);
                                                 else
                                                     DOCX_PrintGeoBuildingDataMP(html, html_file, document, "", new kiCommonType.ALLObjectInfoItem[] { subitem }, _cb, _mp, Lcount, 1, path, 1, true, true, edgetatl, insertbreak, arrObj[0].oksEONNUM);
@@ -724,7 +724,7 @@ namespace norviVo
                                         }
                                     }
                                     else
-                                        if (arrObj[0].objType == kiCommonType.ALLTypeElement.Construction)
+                                        if (arrObj[0].objType == aldeLia.ALLObjectType.otConstruction)
                                             DOCX_PrintGeoBuildingDataMPConstruction(html, html_file, document, "", arrObj, _cb, _mp, Lcount, 1, path, 1, true, true, edgetatl, insertbreak, arrObj[0].oksEONNUM);
                                         else
                                             DOCX_PrintGeoBuildingDataMP(html, html_file, document, "", arrObj, _cb, _mp, Lcount, 1, path, 1, true, true, edgetatl, insertbreak, arrObj[0].oksEONNUM);
@@ -745,7 +745,7 @@ namespace norviVo
                                     {
                                         if (MessageBox.Show("Выводить все объекты на одной схеме расположения?", "Внимание", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                         {
-                                            if (arrObj[0].objType == kiCommonType.ALLTypeElement.Parcel)
+                                            if (arrObj[0].objType == aldeLia.ALLObjectType.otParcel)
                                                 DOCX_PrintPositionDataMP(html, html_file, document, "", arrObj, _cb, _mp, Lcounts, Lcount, path, 1, true, true, SHORTPTA, insertbreak, arrObj[0].oksEONNUM);
                                             else
                                                 DOCX_PrintPositionDataMPConstruction(false, html, html_file, document, "Схема расположения здания, сооружения (части объекта недвижимости), объекта незавершенного строительства в границах земельного участка", arrObj, _cb, _mp, Lcounts, Lcount, path, 1, true, true, SHORTPTA, insertbreak, arrObj[0].oksEONNUM);
@@ -755,7 +755,7 @@ namespace norviVo
                                             foreach (var subitem in arrObj)
                                             {
 
-                                                if (arrObj[0].objType == kiCommonType.ALLTypeElement.Parcel)
+                                                if (arrObj[0].objType == aldeLia.ALLObjectType.otParcel)
                                                     DOCX_PrintPositionDataMP(html, html_file, document, "", new kiCommonType.ALLObjectInfoItem[] { subitem }, _cb, _mp, Lcounts, Lcount, path, 1, true, true, SHORTPTA, insertbreak, arrObj[0].oksEONNUM);
                                                 else
                                                     DOCX_PrintPositionDataMPConstruction(false, html, html_file, document, "Схема расположения здания, сооружения (части объекта недвижимости), объекта незавершенного строительства в границах земельного участка", new ALLObjectInfoItem[] { subitem }, _cb, _mp, Lcounts, Lcount, path, 1, true, true, SHORTPTA, insertbreak, arrObj[0].oksEONNUM);
@@ -763,7 +763,7 @@ namespace norviVo
                                         }
                                     }
                                     else
-                                        if (arrObj[0].objType == kiCommonType.ALLTypeElement.Parcel)
+                                        if (arrObj[0].objType == aldeLia.ALLObjectType.otParcel)
                                             DOCX_PrintPositionDataMP(html, html_file, document, "", arrObj, _cb, _mp, Lcounts, Lcount, path, 1, true, true, SHORTPTA, insertbreak, arrObj[0].oksEONNUM);
                                         else
                                             DOCX_PrintPositionDataMPConstruction(false, html, html_file, document, "Схема расположения здания, сооружения (части объекта недвижимости), объекта незавершенного строительства в границах земельного участка", arrObj, _cb, _mp, Lcounts, Lcount, path, 1, true, true, SHORTPTA, insertbreak, arrObj[0].oksEONNUM);
@@ -786,7 +786,7 @@ namespace norviVo
                                     {
                                         if (MessageBox.Show("Выводить все объекты на одном чертеже?", "Внимание", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                         {
-                                            if (arrObj[0].objType == kiCommonType.ALLTypeElement.Parcel)
+                                            if (arrObj[0].objType == aldeLia.ALLObjectType.otParcel)
                                                 DOCX_PrintPlanDataMP(html, html_file, document, "", arrObj, _cb, _mp, Lcounts, Lcount, path, 1, true, true, SOTT, insertbreak, arrObj[0].oksEONNUM);
                                             else
                                                 DOCX_PrintPlanDataMPConstruction(false, html, html_file, document, "Чертеж контура здания, сооружения (части объекта недвижимости), объекта незавершенного строительства", arrObj, _cb, _mp, Lcounts, Lcount, path, 1, true, true, SOTT, insertbreak, arrObj[0].oksEONNUM);
@@ -801,7 +801,7 @@ namespace norviVo
                                             foreach (var subitem in arrObj)
                                             {
                                                 obb++;
-                                                if (subitem.objType == kiCommonType.ALLTypeElement.Parcel)
+                                                if (subitem.objType == aldeLia.ALLObjectType.otParcel)
                                                     DOCX_PrintPlanDataMP(html, html_file, document, "", new ALLObjectInfoItem[] { subitem }, _cb, _mp, Lcounts, Lcount, path, 1, true, true, SOTT, insertbreak, arrObj[0].oksEONNUM);
                                                 else
                                                     DOCX_PrintPlanDataMPConstruction(false, html, html_file, document, "Чертеж контура здания, сооружения (части объекта недвижимости), объекта незавершенного строительства", new ALLObjectInfoItem[] { subitem }, _cb, _mp, Lcounts, Lcount, path, 1, true, true, SOTT, insertbreak, arrObj[0].oksEONNUM);
@@ -816,7 +816,7 @@ namespace norviVo
                                         }
                                     }
                                     else
-                                        if (arrObj[0].objType == kiCommonType.ALLTypeElement.Parcel)
+                                        if (arrObj[0].objType == aldeLia.ALLObjectType.otParcel)
                                             DOCX_PrintPlanDataMP(html, html_file, document, "", arrObj, _cb, _mp, Lcounts, Lcount, path, 1, true, true, SOTT, insertbreak, arrObj[0].oksEONNUM);
                                         else
                                             DOCX_PrintPlanDataMPConstruction(false, html, html_file, document, "Чертеж контура здания, сооружения (части объекта недвижимости), объекта незавершенного строительства", arrObj, _cb, _mp, Lcounts, Lcount, path, 1, true, true, SOTT, insertbreak, arrObj[0].oksEONNUM);

@@ -11,7 +11,7 @@ using allCommonTypeObmen;
 
 namespace norviVo
 {
-    public partial class PrintObjOKS9
+    public partial class PrintObjOKS9 : PrintObjOKSTemplate
     {
         private string _basepath;
         private string _emptydot;
