@@ -817,7 +817,7 @@ namespace norviVo
         /// </summary>
         /// <param name="_color">Значение параметра</param>
         /// <param name="_default">Значение параметра по умолчанию</param>
-        private Color GetColorFromParam(string _color, Color _default)
+        protected Color GetColorFromParam(string _color, Color _default)
         {
             // The stored value is a signed ARGB integer. The non-short-circuit & is harmless here
             // because both comparisons are always safe to evaluate.
@@ -840,7 +840,7 @@ namespace norviVo
         /// <summary>
         /// Only 0 maps to 1, and every other number maps to 2. An empty value gives the default.
         /// </summary>
-        private int GetTypeLineFromParam(string _param, int _default)
+        protected int GetTypeLineFromParam(string _param, int _default)
         {
             if (_param != string.Empty & _param != null)
             {
@@ -855,7 +855,7 @@ namespace norviVo
         /// <summary>
         /// Only 0 maps to 6, and every other number maps to 9. An empty value gives the default.
         /// </summary>
-        private int GetTypePointFromParam(string _param, int _default)
+        protected int GetTypePointFromParam(string _param, int _default)
         {
             if (_param != string.Empty & _param != null)
             {

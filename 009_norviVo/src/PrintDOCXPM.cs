@@ -15,7 +15,7 @@ namespace norviVo
 
     public partial class PrintDOCXPM
     {
-        private string _basepath;
+        protected string _basepath;
         private actCadNumBlock _cnb;
         private Dictionary<actCadNumBlock, List<LMObject>> _dictCBO;
         private SortedList<long, LMObject> _dictSrcObj;
@@ -24,16 +24,16 @@ namespace norviVo
         private ListTable _content;
         private LMObjectLinks[] _links;
         private int _name;
-        private LMProject _project;
-        private List<geomPointItem> _points;
-        private List<geomSegmentItem> _segments;
+        protected LMProject _project;
+        protected List<geomPointItem> _points;
+        protected List<geomSegmentItem> _segments;
         private Dictionary<string, string> _sowners;
-        private geomPointItem[] mpfile;
+        protected geomPointItem[] mpfile;
         private int[] _pagecount = new int[0x10];
         private List<PointD> newnumpointPM = new List<PointD>();
         private int actcount = 0;
-        private _formGeom KDFormDocMapVG = null;
-        private _formGeomMI KDFormDocMapG = null;
+        protected _formGeom KDFormDocMapVG = null;
+        protected _formGeomMI KDFormDocMapG = null;
         private int g3count = 0;
         public WordTemlate _template;
 
@@ -179,7 +179,7 @@ namespace norviVo
         /// <summary>
         /// Builds new LMObject instances from Ids only; no other fields are copied here.
         /// </summary>
-        private LMObject[] ConvertObject(ALLObjectInfoItem[] arrObj)
+        protected LMObject[] ConvertObject(ALLObjectInfoItem[] arrObj)
         {
             LMObject[] objArray = new LMObject[arrObj.Length];
             for (int i = 0; i < arrObj.Length; i++)
@@ -227,7 +227,7 @@ namespace norviVo
         /// <summary>
         /// Parcel version of InitLinks: distinct sources keyed by Id, nulls skipped.
         /// </summary>
-        private void InitLinksParcel(ALLObjectInfoItem[] arrObj, bool allsrc)
+        protected void InitLinksParcel(ALLObjectInfoItem[] arrObj, bool allsrc)
         {
             this._dictSrcParcel.Clear();
             this._ParcelLinks = new ParcelLinks[arrObj.Length];
@@ -500,7 +500,7 @@ namespace norviVo
         /// Source parcels go first and planned ones second, so for a shared coordinate the planned
         /// point or segment can replace the source one.
         /// </summary>
-        private void InitPointsSegmentsParcel(bool Part)
+        protected void InitPointsSegmentsParcel(bool Part)
         {
             this._points.Clear();
             this._segments.Clear();
@@ -624,7 +624,7 @@ namespace norviVo
         /// Matches on first contour vertex and Name; objContur and its first X and Y entries must
         /// exist.
         /// </summary>
-        private bool FindPointOMS(List<DocMapObject> lst, DocMapObject obj)
+        protected bool FindPointOMS(List<DocMapObject> lst, DocMapObject obj)
         {
             bool flag = false;
             foreach (DocMapObject obj2 in lst)
@@ -640,7 +640,7 @@ namespace norviVo
         /// <summary>
         /// Compares the first two vertices of the first contour, so each object needs at least two.
         /// </summary>
-        private bool FindLineOMS(List<DocMapObject> lst, DocMapObject obj)
+        protected bool FindLineOMS(List<DocMapObject> lst, DocMapObject obj)
         {
             bool flag = false;
             foreach (DocMapObject obj2 in lst)
@@ -656,7 +656,7 @@ namespace norviVo
         /// <summary>
         /// Null, empty, a lone carriage return or a newline all print as a dash.
         /// </summary>
-        private string RT(string _st) => 
+        protected string RT(string _st) => 
             ((((_st == null) || (_st == string.Empty)) || ((_st == "\r") || (_st == Environment.NewLine))) ? "-" : _st);
 
         /// <summary>
@@ -688,7 +688,7 @@ namespace norviVo
             return (((_st != string.Empty) && (_st != "\r")) ? str : "-");
         }
 
-        private string DTN(string _st)
+        protected string DTN(string _st)
         {
             double num;
             string str = _st;

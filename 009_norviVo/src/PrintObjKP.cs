@@ -6,7 +6,7 @@ using System.Drawing;
 
 namespace norviVo
 {
-    public partial class PrintObjKP
+    public partial class PrintObjKP : PrintDOCXPM
     {
         private Paragraph DOCX_Titul1(DocX document, Titul_NMP aTitul)
         {
