@@ -20,7 +20,7 @@ namespace norviVo
 
 		private LMOMSSimple[] _omssimple;
 
-		public LMProject(long idfile, long idprj, DataRow req)
+		public LMProject(long idfile, long idprj, DataRow req = null)
 			: base(idprj)
 		{
 			_file = new LMFile(idfile);

@@ -241,7 +241,7 @@ namespace norviVo
                     {
                         // A false result stops the whole export without saving the document. The
                         // finally block still closes the wait window.
-                        if (DOCX_PrintPositionDataMP(false, null, document, arrObj, _cb, 1, cou, s, 0, true, true, true) == false) return;
+                        if (DOCX_PrintPositionDataMP(false, null, document, arrObj, _cb, 1, cou, s, 0, true, true, true, true) == false) return;
                     }
                     else
                     {
@@ -252,7 +252,7 @@ namespace norviVo
                             var curarr = new ALLObjectInfoItem[1];
                             nom++;
                             curarr[0] = item;
-                            if (DOCX_PrintPositionDataMP(false, null, document, curarr, _cb, 1, cou, s, nom, false, flseg, true) == false) return;
+                            if (DOCX_PrintPositionDataMP(false, null, document, curarr, _cb, 1, cou, s, nom, false, flseg, true, nom == Zus.Count) == false) return;
                             cou++;
                             flseg = false;
                         }
@@ -262,7 +262,7 @@ namespace norviVo
                 }
 
                 // Планы границ объекта
-                DOCX_PrintGeoBuildingDataMPConstruction(html, null, document, "", arrObj, _cb, _mp, cou, 1, s, 1, true, true, false, insertbreak);
+                DOCX_PrintGeoBuildingDataMPConstruction(html, null, document, "", arrObj, _cb, _mp, cou, 1, s, 1, true, true, false, insertbreak, "");
 
                 // The margins are set again after all content has been added, so the saved
                 // document carries these values whatever the helper methods changed.
