@@ -44,7 +44,7 @@ namespace norviVo
         /// A new row is padded to CountCol cells first; input longer than CountCol throws, shorter
         /// input leaves the remaining cells empty.
         /// </summary>
-        public void AddRow(String[] aRowData)
+        public void AddRow(params String[] aRowData)
         {
             this.Row.Add(new ColTable(this.CountCol));
             for (int i = 1; i <= aRowData.Length; i++)

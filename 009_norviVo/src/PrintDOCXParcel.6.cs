@@ -320,27 +320,27 @@ namespace norviVo
                                     // A single contour would repeat the parcel label.
                                     if (cntArr.Length > 1)
                                     {
-                                        foreach (geomContourItem cnt in cntArr)
+                                        foreach (geomContourItem ctr in cntArr)
                                         {
                                             if (prsource == false)
                                             {
                                                 USLOBOZ.SetUseAndColor(UslObozType.uoContPro, GetColorFromParam(SetupParams.GetValue("tKNZUP", true), Color.Red));
                                                 if (useMI == true)
                                                 {
-                                                    KDFormDocMapG.SetLabelMap(cnt.cnNumberViewParcel, GetColorFromParam(SetupParams.GetValue("tKNZUP", true), Color.Red), cnt.CenterX, cnt.CenterY, false);
+                                                    KDFormDocMapG.SetLabelMap(ctr.cnNumberViewParcel, GetColorFromParam(SetupParams.GetValue("tKNZUP", true), Color.Red), ctr.CenterX, ctr.CenterY, false);
                                                 }
                                                 else
-                                                    KDFormDocMapVG.mapControl.SetLabelMap(int.MinValue, cnt.cnNumberViewParcel, GetColorFromParam(SetupParams.GetValue("tKNZUP", true), Color.Red), cnt.CenterX, cnt.CenterY, false);
+                                                    KDFormDocMapVG.mapControl.SetLabelMap(int.MinValue, ctr.cnNumberViewParcel, GetColorFromParam(SetupParams.GetValue("tKNZUP", true), Color.Red), ctr.CenterX, ctr.CenterY, false);
                                             }
                                             else
                                             {
                                                 USLOBOZ.SetUseAndColor(UslObozType.uoContIsx, GetColorFromParam(SetupParams.GetValue("tKNZU", true), Color.Black));
                                                 if (useMI == true)
                                                 {
-                                                    KDFormDocMapG.SetLabelMap(cnt.cnNumberViewParcel, GetColorFromParam(SetupParams.GetValue("tKNZU", true), Color.Black), cnt.CenterX, cnt.CenterY, false);
+                                                    KDFormDocMapG.SetLabelMap(ctr.cnNumberViewParcel, GetColorFromParam(SetupParams.GetValue("tKNZU", true), Color.Black), ctr.CenterX, ctr.CenterY, false);
                                                 }
                                                 else
-                                                    KDFormDocMapVG.mapControl.SetLabelMap(int.MinValue, cnt.cnNumberViewParcel, GetColorFromParam(SetupParams.GetValue("tKNZU", true), Color.Black), cnt.CenterX, cnt.CenterY, false);
+                                                    KDFormDocMapVG.mapControl.SetLabelMap(int.MinValue, ctr.cnNumberViewParcel, GetColorFromParam(SetupParams.GetValue("tKNZU", true), Color.Black), ctr.CenterX, ctr.CenterY, false);
                                             }
                                         }
                                     }
@@ -384,15 +384,15 @@ namespace norviVo
 
                             if (cntArr.Length > 1)
                             {
-                                foreach (geomContourItem cnt in cntArr)
+                                foreach (geomContourItem ctr in cntArr)
                                 {
                                     USLOBOZ.SetUseAndColor(UslObozType.uoContIsx, GetColorFromParam(SetupParams.GetValue("tKNZU", true), Color.Black));
                                     if (useMI == true)
                                     {
-                                        KDFormDocMapG.SetLabelMap(cnt.cnNumberViewParcel, GetColorFromParam(SetupParams.GetValue("tKNZU", true), Color.Black), cnt.CenterX, cnt.CenterY, markSource);
+                                        KDFormDocMapG.SetLabelMap(ctr.cnNumberViewParcel, GetColorFromParam(SetupParams.GetValue("tKNZU", true), Color.Black), ctr.CenterX, ctr.CenterY, markSource);
                                     }
                                     else
-                                        KDFormDocMapVG.mapControl.SetLabelMap(int.MinValue, cnt.cnNumberViewParcel, GetColorFromParam(SetupParams.GetValue("tKNZU", true), Color.Black), cnt.CenterX, cnt.CenterY, markSource);
+                                        KDFormDocMapVG.mapControl.SetLabelMap(int.MinValue, ctr.cnNumberViewParcel, GetColorFromParam(SetupParams.GetValue("tKNZU", true), Color.Black), ctr.CenterX, ctr.CenterY, markSource);
                                 }
                             }
                         }

@@ -828,7 +828,7 @@ namespace norviVo
 
                             
 
-                            m_uO.SetUseAndColor(Sad == string.Empty ? UslObozType.uoParcel : UslObozType.uoParcelA, col);
+                            m_uO.SetUseAndColor(Sad == string.Empty ? UslObozType.uoZuPro : UslObozType.uoZuPro, col);
 
                             if (visMapInfo) KDFormDocMapG.objMapPoint.objRegion.Add(oms); else KDFormDocMapVG.mapControl.objMapPoint.objRegion.Add(oms);
                         }

@@ -511,7 +511,7 @@ namespace norviVo
                             objc.X.Add(cx1);
                             objc.Y.Add(cy1);
                             docobj.objContur.Add(objc);
-                            UO.SetUseAndColor((subParcelInfo == string.Empty) ? UslObozType.uoZemelZU : UslObozType.uoZemelZU_EZD, prlabel);
+                            UO.SetUseAndColor((subParcelInfo == string.Empty) ? UslObozType.uoZuPro : UslObozType.uoZuPro, prlabel);
 
                             if ((GMapInfo))
                                 mapcontrol.objMapPoint.objRegion.Add(docobj);

@@ -502,7 +502,7 @@ namespace norviVo
 
             // All parcels are written in one call. The markbeg and markend flags pass through
             // unchanged.
-            DOCX_NewCZuData_NMP(document, zudata,markbeg, markend);
+            new PrintDOCXParcel9().DOCX_NewCZuData_NMP(document, zudata,markbeg, markend);
 
             // The return is a boxed bool, so T must be bool or object; any other type fails when
             // cast.
@@ -686,7 +686,7 @@ namespace norviVo
             else
             {
                 // The Word path writes AZ into the document and reports success as a boxed bool.
-                DOCX_NewCZuData_NMP(document, AZ, markbeg, markend);
+                new PrintDOCXParcel9().DOCX_NewCZuData_NMP(document, AZ, markbeg, markend);
 
                 return (T)(object)true;
             }

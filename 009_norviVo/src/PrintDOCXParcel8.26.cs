@@ -767,7 +767,7 @@ namespace norviVo
                             objcntr = new garveRo.ObjContur(fcol, 1);
                             objcntr.X.Add(x); objcntr.Y.Add(y);
                             dmo.objContur.Add(objcntr);
-                            usl.SetUseAndColor((sq == String.Empty) ? UslObozType.uoZuKNXMax : UslObozType.uoZuKNXMaX, fcol);
+                            usl.SetUseAndColor((sq == String.Empty) ? UslObozType.uoZuPro : UslObozType.uoZuPro, fcol);
                             if (MapInfoExists) KDFormDocMapG.objMapPoint.objRegion.Add(dmo); else KDFormDocMapVG.mapControl.objMapPoint.objRegion.Add(dmo);
                         }
                     }

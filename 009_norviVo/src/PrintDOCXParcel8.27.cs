@@ -554,7 +554,7 @@ namespace norviVo
                             newCN.X.Add(cx);
                             newCN.Y.Add(cy);
                             newObjSrc.objContur.Add(newCN);
-                            UO.SetUseAndColor((zuname == string.Empty) ? UslObozType.uoZuPro : UslObozType.uoZuPoint, newColor);
+                            UO.SetUseAndColor((zuname == string.Empty) ? UslObozType.uoZuPro : UslObozType.uoZuPro, newColor);
                             if (MI)
                                 _fgMI.objMapPoint.objRegion.Add(newObjSrc);
                             else

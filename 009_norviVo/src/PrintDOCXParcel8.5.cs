@@ -12,7 +12,7 @@ namespace norviVo
         /// 1-point spacer paragraph after it. The returned paragraph is always null, because
         /// lParaReturn is never reassigned.
         /// </summary>
-        private Paragraph DOCX_Titul(DocX document, Titul_NMP aTitul)
+        internal Paragraph DOCX_Titul(DocX document, Titul_NMP aTitul)
         {
             Paragraph lParaReturn = null;
             // The row count is fixed. Content is written to rows 1 through 26, so 27 is the

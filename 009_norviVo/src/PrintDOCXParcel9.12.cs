@@ -358,7 +358,7 @@ ZuNew.KN = RT(wk_1.zuVellenixlNumber);
 // Both address views are computed. RAddress is passed by ref to the first call and then
 // overwritten through out by the second, so OtherPlace uses the second call's value.
 var VL =
-kiCommonType.refKLADR.GetAdressViewNotNoteOtherGar(wk_1.oksAddress, ref RAddress, ref RHomenote);
+kiCommonType.refKLADR.GetAdressViewNotNoteOtherGar(wk_1.oksAddress, out RAddress, out RHomenote);
 var VLV =
 kiCommonType.refKLADR.GetAdressViewNotNoteOther(wk_1.oksAddress, out RAddress, out RHomenote);
 

@@ -30,7 +30,7 @@ namespace norviVo
 
             KIR.ALLObjectInfoItem mp = arrObjSel[0];
 
-            KIR.geomPointItem[] arrObjPoints = KIR.geomPointItem.GetObjectPoints(mp.Id, true);
+            aldeLia.geomPointItem[] arrObjPoints = aldeLia.geomPointItem.GetObjectPoints(mp.Id, true);
             KIR.geomSegmentItem[] arrObjSegs = KIR.geomSegmentItem.GetObjectSegments(mp.Id, true);
             kiCommonType.ALLObjPartInfoItem[] arrOKSObjInfo = mp.GetPartList();
 
@@ -48,7 +48,7 @@ namespace norviVo
             flag = false;
 
             //Масив для поиска связей
-            KIR.geomPointItem[] mf = mpfile;
+            aldeLia.geomPointItem[] mf = mpfile;
 
             bool one1 = true;
             //Формирование сведений об образуемых из основного ЗУ участках
@@ -461,7 +461,7 @@ namespace norviVo
             string s_perenos = string.Empty;
             bool fint = false;
 
-            foreach (KIR.geomPointItem p in arrObjPoints)
+            foreach (aldeLia.geomPointItem p in arrObjPoints)
             {
                 s_cadnum = string.Empty;
                 s_owner = string.Empty;

@@ -831,7 +831,7 @@ namespace norviVo
                             omc.Y.Add(Y);
 
                             _obj.objContur.Add(omc);
-                            UOO.SetUseAndColor(s == string.Empty? UslObozType.uoPrj : UslObozType.uoPrjAdjPlot, color);
+                            UOO.SetUseAndColor(s == string.Empty? UslObozType.uoZuPro : UslObozType.uoZuPro, color);
 
                             if (useGeom)
                                 KDFormDocMapG.objMapPoint.objRegion.Add(_obj);

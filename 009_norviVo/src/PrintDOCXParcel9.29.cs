@@ -513,7 +513,7 @@ namespace norviVo
                             oc.X.Add(centerXSrc);
                             oc.Y.Add(centerYSrc);
                             mapRegion.objContur.Add(oc);
-                            UO.SetUseAndColor(str == string.Empty ? UslObozType.uoTocHD : UslObozType.uoTocPR, clr);
+                            UO.SetUseAndColor(str == string.Empty ? UslObozType.uoZuPro : UslObozType.uoZuPro, clr);
                             if (useMH) mapControlMH.objMapPoint.objRegion.Add(mapRegion);
                             else mapControl.mapControl.objMapPoint.objRegion.Add(mapRegion);
                         }

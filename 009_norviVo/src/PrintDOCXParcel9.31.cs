@@ -37,7 +37,7 @@ namespace norviVo
             _points.Clear();
             _segments.Clear();
 
-            bool MI = geomControl.MI.CheckMapInfo();
+            bool MI = garveRo.MI.CheckMapInfo();
 
             // The plug flag becomes false only when a new map form is created below. Segments and
             // points are added to the map only in that case. Labels from the plot loops are added

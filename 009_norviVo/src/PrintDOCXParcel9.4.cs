@@ -323,7 +323,7 @@ namespace norviVo
             }
 			else
 			{
-				object fl = DOCX_Titul(document, aTitulNaim);
+				object fl = new PrintDOCXParcel8().DOCX_Titul(document, aTitulNaim);
                 return (T)fl;
 			}
         }

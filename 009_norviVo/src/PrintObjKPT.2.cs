@@ -491,7 +491,7 @@ namespace norviVo
                     if (item.doInMPlan) countall = countall + Convert.ToInt32(item.doPages);
             }
             _titul_NMP.COUNT_PAGE = (counts + countall).ToString();
-            object ff = DOCX_TitulBuilding(document, _titul_NMP, arrObjSel, _mp);
+            object ff = new PrintObjOKS8().DOCX_TitulBuilding(document, _titul_NMP);
             // The title builder returns object. The cast fails at run time if T does not match
             // what DOCX_TitulBuilding actually returns.
             return (T)ff;

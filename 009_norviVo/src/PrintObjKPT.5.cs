@@ -749,7 +749,7 @@ namespace norviVo
                             ContourPoint.Y.Add(centerY);
                             DocMapPoint.objContur.Add(ContourPoint);
 
-                            uoDescr.SetUseAndColor(AdjustSquareStr == string.Empty ? UslObozType.uoZuPro : UslObozType.uoZuUpd, colorobl);
+                            uoDescr.SetUseAndColor(AdjustSquareStr == string.Empty ? UslObozType.uoZuPro : UslObozType.uoZuPro, colorobl);
 
                             if (isMIMB)
                                 KDFormDocMapM.objMapPoint.objRegion.Add(DocMapPoint);

@@ -11,7 +11,7 @@ namespace norviVo {
 		/// <summary>
 		/// Титульный лист СТРОЕНИЯ, СООРУЖЕНИЯ, ОБЪЕКТА НЕЗАВЕРШЕННОГО СТРОИТЕЛЬСТВА
 		/// </summary>
-		private Paragraph DOCX_TitulBuilding( DocX document, Titul_NMP aTitul ) {
+		internal Paragraph DOCX_TitulBuilding( DocX document, Titul_NMP aTitul ) {
 			// Rows are addressed by index, so rCount must be at least the number of rows filled
 			// below, or indexing past the end throws. The rows filled run from index 0 to 27,
 			// which is 28 rows.

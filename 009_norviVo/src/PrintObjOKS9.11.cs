@@ -150,7 +150,7 @@ namespace norviVo
             // Two address views are built. The first fills StrAdd and feeds the row used when
             // zuOrient is false; the second fills StrAdd2 and StrSubObj2 for the rows used when it
             // is true. StrEntity2 is built up but never printed.
-            StrAdd = refKLADR.GetAdressViewNotNoteOtherGar(ObjSel.oksAddress, ref StrSubObj, ref StrEntity);
+            StrAdd = refKLADR.GetAdressViewNotNoteOtherGar(ObjSel.oksAddress, out StrSubObj, out StrEntity);
             StrAdd2 = refKLADR.GetAdressViewNotNoteOther(ObjSel.oksAddress, out StrSubObj2, out StrEntity2);
             // For target codes "101" and "102", extra addresses are appended to the second view
             // with "; ", and each part is appended only when it is non-empty.

@@ -227,7 +227,7 @@ namespace norviVo
         /// Source objects are collected from all links, without duplicates, keyed by Id. The first
         /// object seen for each Id is kept, and the SortedList keeps them in Id order.
         /// </summary>
-        private void InitLinksParcel(ALLObjectInfoItem[] arrObj, bool allsrc)
+        private void InitLinksParcel(ALLObjectInfoItem[] arrObj, bool allsrc = false)
         {
             _dictSrcParcel.Clear();
             _ParcelLinks = new ParcelLinks[arrObj.Length];

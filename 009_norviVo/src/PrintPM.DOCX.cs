@@ -27,7 +27,7 @@ namespace norviVo
         {
             
 
-            DataType.NewZuData_NMP ZuData = new DataType.NewZuData_NMP();
+            NewZuData_NMP ZuData = new NewZuData_NMP();
             bool b_IsSkip = false;
 
             int iZUCntr = 0;
@@ -91,7 +91,7 @@ namespace norviVo
                 kiCommonType.geomContourItem[] arrCONT =
                        kiCommonType.geomContourItem.GetContourList(item.Id, kiCommonType.geomContourTypeObject.ZU, item.zuVellenixlNumber);
 
-                DataType.ZU_NMP ZUitem = new DataType.ZU_NMP();
+                ZU_NMP ZUitem = new ZU_NMP();
                 ZUitem.KN = item.zuVellenixlNumber;
 
                 //есть ли хоть 1 граница
@@ -177,7 +177,7 @@ namespace norviVo
 
             //Определяем доп. эл-ты по k в таблицу:
             int k = 0;
-            foreach (DataType.ZU_NMP item in ZuData.lstZU)
+            foreach (ZU_NMP item in ZuData.lstZU)
             {
                 //Добавлю в список k сумму  кол-ва строк grlist+кол-ва строк PartZuListp
                 //k+4(заголовок)+3(Колонки)
@@ -254,7 +254,7 @@ namespace norviVo
 
             #region данные
             // One row per plot, in the same column spans as the headings above.
-            foreach (DataType.ColTable script in ZuData.ZUList.Row)
+            foreach (ColTable script in ZuData.ZUList.Row)
             {
                 c++;
                 
@@ -273,7 +273,7 @@ namespace norviVo
             c++;
             SetDataCell(table, c, 0, 8 - 1, 0, true, false, true, true, 0, VerticalAlignment.Center, Alignment.left, 11, true, false, false, "2. Сведения о частях границ образуемых земельных участков"); ////Заголовок Части границы
 
-            foreach (DataType.ZU_NMP ZUitem in ZuData.lstZU)
+            foreach (ZU_NMP ZUitem in ZuData.lstZU)
             {
                 c++;
 
@@ -303,7 +303,7 @@ namespace norviVo
 
 
                 /////Заполнение таблицы с данными новый алгоритм/////
-                foreach (DataType.ColTable script in ZUitem.GrList.Row)
+                foreach (ColTable script in ZUitem.GrList.Row)
                 {
                     c++;
 
@@ -331,7 +331,7 @@ namespace norviVo
             SetDataCell(table, c, 0, 8 - 1, 0, true, false, true, true, 0, VerticalAlignment.Center, Alignment.left, 11, true, false, false, "3. Сведения об образуемых частях образуемых земельных участков"); ////Заголовок Обр
 
 
-            foreach (DataType.ZU_NMP ZUitem in ZuData.lstZU)
+            foreach (ZU_NMP ZUitem in ZuData.lstZU)
             {
                 c++;
 
@@ -356,7 +356,7 @@ namespace norviVo
 
 
                 /////Заполнение таблицы с данными части/////
-                foreach (DataType.ColTable script in ZUitem.PartZuListp.Row)
+                foreach (ColTable script in ZUitem.PartZuListp.Row)
                 {
                     c++;
 
