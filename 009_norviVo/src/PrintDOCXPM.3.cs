@@ -200,7 +200,7 @@ namespace norviVo
                         // pntStatus is a flag set, so the sISX bit is tested with a mask; other
                         // bits may be set at the same time. The point style then depends on three
                         // choices: source or project, CZU or not, and pntEnough.
-                        if ((((ALLPointStatus)item.pntStatus) & geomPointStatus.Isx) == geomPointStatus.Isx)
+                        if ((((geomPointStatus)item.pntStatus) & geomPointStatus.Isx) == geomPointStatus.Isx)
                         {
                             if (!item.CZU)
                             {

@@ -97,7 +97,7 @@ namespace norviVo
                     // An unlinked point without the BUTT2 flag is treated as new, so its old
                     // coordinates are blanked. Only unlinked points carrying BUTT2 keep their own
                     // coordinates as old values.
-                    if ((point.pntUtPointId <= 0) & ((point.pntStatus & kiCommonType.USL_TYPES.BUTT2) != kiCommonType.USL_TYPES.BUTT2))
+                    if ((point.pntUtPointId <= 0) & ((point.pntStatus & kiCommonType.geomPointStatus.BUTT2) != kiCommonType.geomPointStatus.BUTT2))
                     {
                         pointsP = string.Empty;
                         pointsP2 = string.Empty;
@@ -126,7 +126,7 @@ namespace norviVo
                     IsSmeg = true;
                     // BUTT1 marks the last point of a ring: the saved first row is appended to
                     // close the ring, and the next point starts a new ring.
-                    if ((point.pntStatus & kiCommonType.USL_TYPES.BUTT1) == kiCommonType.USL_TYPES.BUTT1)
+                    if ((point.pntStatus & kiCommonType.geomPointStatus.BUTT1) == kiCommonType.geomPointStatus.BUTT1)
                     {
                         data.PointList.AddRow(Resmp);
                         firstptmp = true;
@@ -236,7 +236,7 @@ namespace norviVo
                                 data2.GrPartList.AddRow(new string[] { GetNumIsx(point.pntNumView, point.pntUtPointId, _project.File.Id), point.pntY.ToString("0.00"), point.pntX.ToString("0.00"), DTN(point.pntError.ToString("0.00")), partkind });
                             }
                             IsSmeg = true;
-                            if ((point.pntStatus & kiCommonType.USL_TYPES.BUTT1) == kiCommonType.USL_TYPES.BUTT1)
+                            if ((point.pntStatus & kiCommonType.geomPointStatus.BUTT1) == kiCommonType.geomPointStatus.BUTT1)
                             {
                                 data2.GrPartList.AddRow(Res);
                                 firstptmp = true;
@@ -526,7 +526,7 @@ namespace norviVo
                         pointsP2 = pnt.pntY.ToString("0.00");
                     }
 
-                    if ((pnt.pntUtPointId <= 0) & ((pnt.pntStatus & kiCommonType.USL_TYPES.BUTT2) != kiCommonType.USL_TYPES.BUTT2))
+                    if ((pnt.pntUtPointId <= 0) & ((pnt.pntStatus & kiCommonType.geomPointStatus.BUTT2) != kiCommonType.geomPointStatus.BUTT2))
                     {
                         pointsN = string.Empty;
                         pointsN2 = string.Empty;
@@ -558,14 +558,14 @@ namespace norviVo
 
                     IsSmeg = true;
 
-                    if ((pnt.pntStatus & kiCommonType.USL_TYPES.BUTT1) == kiCommonType.USL_TYPES.BUTT1)
+                    if ((pnt.pntStatus & kiCommonType.geomPointStatus.BUTT1) == kiCommonType.geomPointStatus.BUTT1)
                     {
                         data.PointList.AddRow(Resmp);
                         firstptmp = true;
                     }
                     // An empty separator row follows a closed ring unless it is the child's last
                     // point, so rings within one child are visually separated.
-                    if (((pnt.pntStatus & kiCommonType.USL_TYPES.BUTT1) == kiCommonType.USL_TYPES.BUTT1) & !(indexpage == pntsource2.Length))
+                    if (((pnt.pntStatus & kiCommonType.geomPointStatus.BUTT1) == kiCommonType.geomPointStatus.BUTT1) & !(indexpage == pntsource2.Length))
                         data.PointList.AddRow(new string[] { "", "", "", "", "", "", "" });
 
                 }
@@ -593,7 +593,7 @@ namespace norviVo
 
                     // A blank row follows a segment whose start point closes a ring, except after
                     // the last segment of the child.
-                    if (((seg.BegStatus & kiCommonType.USL_TYPES.BUTT1) == kiCommonType.USL_TYPES.BUTT1) & !(indexpage == segsource.Length))
+                    if (((seg.BegStatus & kiCommonType.geomPointStatus.BUTT1) == kiCommonType.geomPointStatus.BUTT1) & !(indexpage == segsource.Length))
                         data.GrList.AddRow(new string[] { "", "", "", "" });
                 }
             }
@@ -640,7 +640,7 @@ namespace norviVo
                             data2.GrPartList.AddRow(new string[] { point.pntNumView, point.pntY.ToString("0.00"), point.pntX.ToString("0.00"), DTN(point.pntError.ToString("0.00")), partkind });
                         }
                         IsSmeg = true;
-                        if ((point.pntStatus & kiCommonType.USL_TYPES.BUTT1) == kiCommonType.USL_TYPES.BUTT1)
+                        if ((point.pntStatus & kiCommonType.geomPointStatus.BUTT1) == kiCommonType.geomPointStatus.BUTT1)
                         {
                             data2.GrPartList.AddRow(Res);
                             firstptmp = true;

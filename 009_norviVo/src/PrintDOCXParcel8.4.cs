@@ -80,7 +80,7 @@ namespace norviVo
 					{
 						// The test checks every bit of shNoChange, so a status that holds only
 						// some of those bits also clears the flag.
-						if ((gp.pntStatus & geomPointItem.GPBaseStatus.shNoChange) != geomPointItem.GPBaseStatus.shNoChange)
+						if ((gp.pntStatus & geomPointStatus.shNoChange) != geomPointStatus.shNoChange)
 							isChanged = false;
 					}
 					if (isChanged)
@@ -118,7 +118,7 @@ namespace norviVo
 					currentPntCount = geomPointItem.GetObjectPartPoints(tempp.Id, true).Length;
 					foreach (geomPointItem gp in arrPntsCurrent)
 					{
-						if ((gp.pntStatus & geomPointItem.GPBaseStatus.shNoChange) != geomPointItem.GPBaseStatus.shNoChange)
+						if ((gp.pntStatus & geomPointStatus.shNoChange) != geomPointStatus.shNoChange)
 							isChanged = false;
 					}
 					if (isChanged)

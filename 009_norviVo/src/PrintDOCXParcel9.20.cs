@@ -116,7 +116,7 @@ namespace norviVo
                     // An unlinked point without the inUtochRec status is treated as new. Its
                     // existing-coordinate columns are blanked and only the new coordinates are
                     // printed.
-                    if (point.pntUtPointId <= 0 && (point.pntStatus & KIR.geomPointStatEnum.inUtochRec) != KIR.geomPointStatEnum.inUtochRec)
+                    if (point.pntUtPointId <= 0 && (point.pntStatus & KIR.geomPointStatus.inUtochRec) != KIR.geomPointStatus.inUtochRec)
                     {
                         msX = string.Empty;
                         msY = string.Empty;
@@ -155,7 +155,7 @@ namespace norviVo
                     // The notForAll status marks the last point of a ring. The saved first row is
                     // repeated to close the ring, and one1 is reset so the next point starts a new
                     // ring. A ring with no such point is never closed in the table.
-                    if ( (point.pntStatus & KIR.geomPointStatEnum.notForAll) == KIR.geomPointStatEnum.notForAll )
+                    if ( (point.pntStatus & KIR.geomPointStatus.notForAll) == KIR.geomPointStatus.notForAll )
                     {
                         renewzuDATAMP.PointList.AddRow(M);
                         one1 = true;
@@ -279,7 +279,7 @@ namespace norviVo
                                                 partkind });
                             }
                             flag = true;
-                            if ((point.pntStatus & KIR.geomPointStatEnum.notForAll) == KIR.geomPointStatEnum.notForAll)
+                            if ((point.pntStatus & KIR.geomPointStatus.notForAll) == KIR.geomPointStatus.notForAll)
                             {
                                 oneczu.GrPartList.AddRow(M);
                                 one1 = true;

@@ -350,7 +350,7 @@ namespace norviVo
                     string _xl = GetNumIsxP((long)_point.pntNumView, (long)_point.pntUtPointId, _PointsSrc, _project.File.Id);
                     // Only points that have bit 2 set and are flagged deleted get the
                     // deleted-point symbol in the legend and on the map.
-                    if (_point.pntIsDel && ((_point.pntStatus & 2) == 2))
+                    if (_point.pntIsDel && (((int)_point.pntStatus & 2) == 2))
                     {
                         _listObozMP9str.SetUseAndColor(UslObozType.uoPointIsxDel, col);
                         // Удалить пункт на обратном чертеже               

@@ -370,7 +370,7 @@ namespace norviVo
                     // and all others take the planned (red) palette. Within each branch the
                     // contour type of the start point comes first: Down gives index 84 and Up
                     // gives index 85, before the Enough and CZU checks are applied.
-                    if ((segment.segStatus & geomPointStatus.gmrObject) == geomPointStatus.gmrObject)
+                    if (((geomPointStatus)segment.segStatus & geomPointStatus.gmrObject) == geomPointStatus.gmrObject)
                     {
                         geomContourItem contour_1 = geomContourItem.GetContourByPoint(segment.segBegPointId,"");
                         geomContourType contype1 = geomContourType.Point;

@@ -169,7 +169,7 @@ namespace norviVo
                     int itLine;
 
                     //уз_иск_3D_г_вышепост
-                    if ((gs.segStatus & (Int32)geomSegmentItem.SegmentStatus.OKSPoint) == (Int32)geomSegmentItem.SegmentStatus.OKSPoint)
+                    if (((Int32)gs.segStatus & (Int32)geomSegmentStatus.OKSPoint) == (Int32)geomSegmentStatus.OKSPoint)
                     {
                         geomContourItem cntr = geomContourItem.GetContourByPoint(gs.segBegPointId);
                         // A segment whose start point belongs to no contour is treated as contAct,
@@ -333,7 +333,7 @@ namespace norviVo
                     kiCommonType.geomContourType ContType = geomContourType.contAct;
                     if (cntr != null) ContType = cntr.cnTypeContour;
 
-                    if ((gp.pntStatus & (Int32)geomPointStatus.PlanOKS) == (Int32)geomPointStatus.PlanOKS)
+                    if (((Int32)gp.pntStatus & (Int32)geomPointStatus.PlanOKS) == (Int32)geomPointStatus.PlanOKS)
                     {
                         if (!gp.CZU)
                         {
@@ -512,7 +512,7 @@ namespace norviVo
                     // A deleted point that belongs to an existing OKS gets its number as a free
                     // map label with the last flag set to true. It is also registered under the
                     // uoPointIsxDel legend entry. A deleted project point does not take this path.
-                    if (gp.pntIsDel && ((gp.pntStatus & (Int32)geomPointStatus.PlanOKS) == (Int32)geomPointStatus.PlanOKS))
+                    if (gp.pntIsDel && (((Int32)gp.pntStatus & (Int32)geomPointStatus.PlanOKS) == (Int32)geomPointStatus.PlanOKS))
                     {
                         uo.SetUseAndColor(UslObozType.uoPointIsxDel, clContur);
 

@@ -204,7 +204,7 @@ namespace norviVo
                         isFirstRow = true;
                         // A bitwise test is used because pntStatus can combine several flags. Only
                         // the published-localization bit matters here.
-                        if (((int)item.pntStatus & (int)kiCommonType.PntStatusType.pntPublishedLocalization) == (int)kiCommonType.PntStatusType.pntPublishedLocalization)
+                        if (((int)item.pntStatus & (int)geomPointStatus.pntPublishedLocalization) == (int)geomPointStatus.pntPublishedLocalization)
                         {
                             zu.PartZuList8.AddRow(currPartRow);
                             currRowAdd = true;

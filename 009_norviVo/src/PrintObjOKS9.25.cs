@@ -139,7 +139,7 @@ namespace norviVo
 
                     // Segment status is a bit flag. A segment counts as existing only when the Isx
                     // bit is set, and everything else is treated as planned.
-                    if ((gs.segStatus & (UInt16)kiCommonType.geomSegmentStatus.Isx) == (UInt16)kiCommonType.geomSegmentStatus.Isx)
+                    if (((UInt16)gs.segStatus & (UInt16)kiCommonType.geomSegmentStatus.Isx) == (UInt16)kiCommonType.geomSegmentStatus.Isx)
                     {
                         // The contour is found through the segment's start point. When no contour
                         // is found, the type stays gctNeOpr and the plain parcel or part colours
@@ -294,7 +294,7 @@ namespace norviVo
                     if ((object)gci != null) 
                         gti = gci.cnTypeContour;
                                         
-                    if ((gpc.pntStatus & (UInt16)kiCommonType.geomPointStatus.Isx) == (UInt16)kiCommonType.geomPointStatus.Isx)
+                    if (((UInt16)gpc.pntStatus & (UInt16)kiCommonType.geomPointStatus.Isx) == (UInt16)kiCommonType.geomPointStatus.Isx)
                     {
                         if (!gpc.CZU)
                         {
@@ -466,7 +466,7 @@ namespace norviVo
                     // A deleted existing point gets a separate label, and dmoPoint keeps ID -1 and
                     // no name. Every other point is named by its number and identified by its
                     // point Id.
-                    if (gpc.pntIsDel && (gpc.pntStatus & (UInt16)kiCommonType.geomPointStatus.Isx) == (UInt16)kiCommonType.geomPointStatus.Isx)
+                    if (gpc.pntIsDel && ((UInt16)gpc.pntStatus & (UInt16)kiCommonType.geomPointStatus.Isx) == (UInt16)kiCommonType.geomPointStatus.Isx)
                     {
                         uoUO.SetUseAndColor(UslObozType.uoPointIsxDel, clr);
                         if (okG)
