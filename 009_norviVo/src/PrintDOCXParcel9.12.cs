@@ -588,7 +588,7 @@ ZuNewData.N_Page = FistPageNum.ToString();
 if (typeof (T).Name == "HTMLFile")
 {
 var o = HTML_NewZuData_NMP(_basepath + "\\HTML\\5.Сведения об образуемых участках.html", ZuNewData);
-return (T) o;
+return (T)(object) o;
 }
 DOCX_NewZuData_NMP(document, ZuNewData, markbeg, markend);
 Object bc = true;

@@ -347,7 +347,7 @@ namespace norviVo
                     _contur = new ObjContur(col, 2, coll, _point);
                     _contur.X.Add(_point.pntX); _contur.Y.Add(_point.pntY);
                     _region.ID = -1;
-                    string _xl = GetNumIsxP((long)_point.pntNumView, (long)_point.pntUtPointId, _PointsSrc, _project.File.Id);
+                    string _xl = GetNumIsxP(_point.pntNumView, (long)_point.pntUtPointId, _PointsSrc, _project.File.Id);
                     // Only points that have bit 2 set and are flagged deleted get the
                     // deleted-point symbol in the legend and on the map.
                     if (_point.pntIsDel && (((int)_point.pntStatus & 2) == 2))

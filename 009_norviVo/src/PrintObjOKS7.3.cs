@@ -114,7 +114,7 @@ namespace norviVo
             }
             // Overwrites the count set at the start with the total that includes attached pages.
             titul_nmp.COUNT_PAGE = (counts + num).ToString();
-            return (T)DOCX_TitulBuilding(document, titul_nmp);
+            return (T)(object)DOCX_TitulBuilding(document, titul_nmp);
         }
     }
 }

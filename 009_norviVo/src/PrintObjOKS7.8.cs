@@ -283,7 +283,7 @@ namespace norviVo
             {
                 // The degree of readiness goes through IntZeroToSTR and is shown only for
                 // OKSincomplet files.
-                _zu.BuildingList.AddRow(new[] { RT(NullConvertorMS.IntZeroToSTR(ObjSel.oksDegreeReadiness)) });
+                _zu.BuildingList.AddRow(new[] { RT(NullConvertorMS.IntZeroToSTR((int)ObjSel.oksDegreeReadiness)) });
             }
             else
             {

@@ -267,7 +267,7 @@ namespace norviVo
 
             if (ObjSel.FileParent.flType == ALLFileType.UncompletedObject)
             {
-                datazu.BuildingList.AddRow(new string[] { RT(NullConvertorMS.IntZeroToSTR(ObjSel.oksDegreeReadiness)) });   // Готовность объекта
+                datazu.BuildingList.AddRow(new string[] { RT(NullConvertorMS.IntZeroToSTR((int)ObjSel.oksDegreeReadiness)) });   // Готовность объекта
             }
             else
             {

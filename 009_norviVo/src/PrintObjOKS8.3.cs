@@ -42,7 +42,7 @@ namespace norviVo
                 // arrObj[0] is used to open it.
                 _project = new LMProject(arrObj[0].Project.File.Id, arrObj[0].Project.Id, null);
                 //ID МП
-                string mpfile_num = ALLFileInfoItem.GetSourcePoints(_project.File.Id, true, ":");
+                var mpfile_num = ALLFileInfoItem.GetSourcePoints(_project.File.Id, true, ":");
                 mpfile = mpfile_num;
                 // The shared point and segment collections are emptied so that this run starts
                 // with them empty.

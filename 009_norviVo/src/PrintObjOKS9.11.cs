@@ -349,7 +349,7 @@ namespace norviVo
             // IntZeroToSTR handles a value of zero.
             if (ObjSel.FileParent.flType == ALLFileType.ALLIncomplite)
             {
-                zu.BuildingList.AddRow(new string[] { RT(NullConvertorMS.IntZeroToSTR(ObjSel.oksDegreeReadiness)) });
+                zu.BuildingList.AddRow(new string[] { RT(NullConvertorMS.IntZeroToSTR((int)ObjSel.oksDegreeReadiness)) });
             }
             else
             {
