@@ -19,7 +19,7 @@ namespace norviVo
                                      string aPictureDirectoryName, string imagefilename,
                                      string n_page,
                                      string page, string scale, string dir, string fname,
-                                     alvaVel.UslOboz UO, bool prStr, int count,
+                                     UslOboz UO, bool prStr, int count,
                                      bool prUO, bool markbeg, bool markend, bool last, bool lastall,
                                      string caption, string eonnum)
         {
@@ -192,7 +192,7 @@ namespace norviVo
                                      string aPictureDirectoryName, string imagefilename, 
                                      string n_page,
                                      string page, string scale, string dir, string fname, 
-                                     alvaVel.UslOboz UO, bool prStr, int count,
+                                     UslOboz UO, bool prStr, int count,
                                      bool prUO, bool markbeg, bool markend, bool last, bool lastall,
                                      string eonnum)
         {
@@ -335,7 +335,7 @@ namespace norviVo
                                      string aPictureDirectoryName, string imagefilename,
                                      string n_page,
                                      string page, string scale, string dir, string fname,
-                                     alvaVel.UslOboz UO, bool prStr, int count,
+                                     UslOboz UO, bool prStr, int count,
                                      bool prUO, bool markbeg, bool markend, bool last, bool lastall,
                                      string caption, string eonnum)
         {
