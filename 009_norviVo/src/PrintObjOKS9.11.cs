@@ -8,9 +8,6 @@ using aldeLia;
 using alvaVel;
 using xmlControl;
 
-using ScaleTypes = garveRo.ScaleTypes;
-using DirectionTypes = garveRo.DirectionTypes;
-using GeometryElements = garveRo.GeometryElements;
 
 
 namespace norviVo
