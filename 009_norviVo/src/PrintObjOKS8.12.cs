@@ -144,7 +144,7 @@ namespace norviVo
 
                         __notData = true;
                         //прибавляем точку сопряжения
-                        if ((__geomPointItem.pntStatus & geomPointStatus.AddCoupling) == geomPointStatus.AddCoupling)
+                        if ((__geomPointItem.pntStatus & kiCommonType.geomPointStatus.AddCoupling) == kiCommonType.geomPointStatus.AddCoupling)
                         {
                             // When a point carries the AddCoupling flag, the saved first point of
                             // the current run is repeated as an extra row, closing the ring.
@@ -270,7 +270,7 @@ namespace norviVo
 
                         __notData = true;
                         //прибавляем точку сопряжения
-                        if ((__geomPointItem.pntStatus & geomPointStatus.AddCoupling) == geomPointStatus.AddCoupling)
+                        if ((__geomPointItem.pntStatus & kiCommonType.geomPointStatus.AddCoupling) == kiCommonType.geomPointStatus.AddCoupling)
                         {
                             // The same ring closing applies to parts. The repeated row has the
                             // part layout, because __PointList_81 was rebuilt from this part's own

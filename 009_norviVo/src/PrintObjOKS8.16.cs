@@ -202,7 +202,7 @@ namespace norviVo
                             // appended again to close it, and first is reset so the next point
                             // opens a new contour. Example: points 1, 2 and 3, with 3 flagged
                             // Base, give rows 1, 2, 3, 1.
-                            if ((item.pntStatus & geomPointStatus.Base) == geomPointStatus.Base)
+                            if ((item.pntStatus & kiCommonType.geomPointStatus.Base) == kiCommonType.geomPointStatus.Base)
                             {
                                 oks.PartZuList8.AddRow(i_x);
                                 first = true;
