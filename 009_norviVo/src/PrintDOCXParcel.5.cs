@@ -1,8 +1,8 @@
 using System;
 using Novacode;
 using kiCommonType;
+using aldeLia;
 using System.Windows.Forms;
-using Word = Microsoft.Office.Interop.Word;
 using Microsoft.VisualBasic;
 using allCommonTypeObmen;
 

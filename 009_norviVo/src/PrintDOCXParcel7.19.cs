@@ -21,7 +21,7 @@ namespace norviVo
                 System.Windows.Forms.MessageBox.Show("Выбрано несколько участков. Формирование формы " + Environment.NewLine + "\"Сведения об уточняемых участках\"." + Environment.NewLine + "будет выполнено для первого участка ", "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
             var objectinfo = arrObjSel[0];
-            var pntsource = kiCommonType.geomPointItem.GetObjectPoints(objectinfo.Id, true);
+            var pntsource = aldeLia.geomPointItem.GetObjectPoints(objectinfo.Id, true);
             var segsource = kiCommonType.geomSegmentItem.GetObjectSegments(objectinfo.Id, true);
             var partobj = objectinfo.GetPartList();
 
@@ -97,7 +97,7 @@ namespace norviVo
                     // An unlinked point without the BUTT2 flag is treated as new, so its old
                     // coordinates are blanked. Only unlinked points carrying BUTT2 keep their own
                     // coordinates as old values.
-                    if ((point.pntUtPointId <= 0) & ((point.pntStatus & kiCommonType.USL_TYPES.BUTT2) != kiCommonType.USL_TYPES.BUTT2))
+                    if ((point.pntUtPointId <= 0) & ((point.pntStatus & kiCommonType.geomPointStatus.BUTT2) != kiCommonType.geomPointStatus.BUTT2))
                     {
                         pointsP = string.Empty;
                         pointsP2 = string.Empty;
@@ -126,7 +126,7 @@ namespace norviVo
                     IsSmeg = true;
                     // BUTT1 marks the last point of a ring: the saved first row is appended to
                     // close the ring, and the next point starts a new ring.
-                    if ((point.pntStatus & kiCommonType.USL_TYPES.BUTT1) == kiCommonType.USL_TYPES.BUTT1)
+                    if ((point.pntStatus & kiCommonType.geomPointStatus.BUTT1) == kiCommonType.geomPointStatus.BUTT1)
                     {
                         data.PointList.AddRow(Resmp);
                         firstptmp = true;
@@ -236,7 +236,7 @@ namespace norviVo
                                 data2.GrPartList.AddRow(new string[] { GetNumIsx(point.pntNumView, point.pntUtPointId, _project.File.Id), point.pntY.ToString("0.00"), point.pntX.ToString("0.00"), DTN(point.pntError.ToString("0.00")), partkind });
                             }
                             IsSmeg = true;
-                            if ((point.pntStatus & kiCommonType.USL_TYPES.BUTT1) == kiCommonType.USL_TYPES.BUTT1)
+                            if ((point.pntStatus & kiCommonType.geomPointStatus.BUTT1) == kiCommonType.geomPointStatus.BUTT1)
                             {
                                 data2.GrPartList.AddRow(Res);
                                 firstptmp = true;
@@ -492,7 +492,7 @@ namespace norviVo
                 // Here the matched source point supplies the first coordinate pair and the current
                 // point the second, the reverse of the single-plot variant.
                 var pntsource = kiCommonType.ALLFileInfoItem.GetSourcePoints(_project.File.Id, true, curobject.zuVellenixlNumber);
-                var pntsource2 = kiCommonType.geomPointItem.GetObjectPoints(curobject.Id, true);
+                var pntsource2 = aldeLia.geomPointItem.GetObjectPoints(curobject.Id, true);
                 
                  // Resmp is reset for each child, but firstptmp is not. If a child's last ring is
                  // not closed by BUTT1, the next child does not start a new ring.
@@ -526,7 +526,7 @@ namespace norviVo
                         pointsP2 = pnt.pntY.ToString("0.00");
                     }
 
-                    if ((pnt.pntUtPointId <= 0) & ((pnt.pntStatus & kiCommonType.USL_TYPES.BUTT2) != kiCommonType.USL_TYPES.BUTT2))
+                    if ((pnt.pntUtPointId <= 0) & ((pnt.pntStatus & kiCommonType.geomPointStatus.BUTT2) != kiCommonType.geomPointStatus.BUTT2))
                     {
                         pointsN = string.Empty;
                         pointsN2 = string.Empty;
@@ -558,14 +558,14 @@ namespace norviVo
 
                     IsSmeg = true;
 
-                    if ((pnt.pntStatus & kiCommonType.USL_TYPES.BUTT1) == kiCommonType.USL_TYPES.BUTT1)
+                    if ((pnt.pntStatus & kiCommonType.geomPointStatus.BUTT1) == kiCommonType.geomPointStatus.BUTT1)
                     {
                         data.PointList.AddRow(Resmp);
                         firstptmp = true;
                     }
                     // An empty separator row follows a closed ring unless it is the child's last
                     // point, so rings within one child are visually separated.
-                    if (((pnt.pntStatus & kiCommonType.USL_TYPES.BUTT1) == kiCommonType.USL_TYPES.BUTT1) & !(indexpage == pntsource2.Length))
+                    if (((pnt.pntStatus & kiCommonType.geomPointStatus.BUTT1) == kiCommonType.geomPointStatus.BUTT1) & !(indexpage == pntsource2.Length))
                         data.PointList.AddRow(new string[] { "", "", "", "", "", "", "" });
 
                 }
@@ -579,7 +579,7 @@ namespace norviVo
             foreach (var curobject in subset)
             {
                 var segsource = kiCommonType.geomSegmentItem.GetObjectSegments(curobject.Id, true);
-                var pntsource = kiCommonType.geomPointItem.GetObjectPoints(curobject.Id, true);
+                var pntsource = aldeLia.geomPointItem.GetObjectPoints(curobject.Id, true);
                 indexpage = 0;
                 IndexRow++;
                 // Unlike the points, the header row for a child is written even if it has no
@@ -593,7 +593,7 @@ namespace norviVo
 
                     // A blank row follows a segment whose start point closes a ring, except after
                     // the last segment of the child.
-                    if (((seg.BegStatus & kiCommonType.USL_TYPES.BUTT1) == kiCommonType.USL_TYPES.BUTT1) & !(indexpage == segsource.Length))
+                    if (((seg.BegStatus & kiCommonType.geomPointStatus.BUTT1) == kiCommonType.geomPointStatus.BUTT1) & !(indexpage == segsource.Length))
                         data.GrList.AddRow(new string[] { "", "", "", "" });
                 }
             }
@@ -608,7 +608,7 @@ namespace norviVo
             {
                 foreach (var curpart in partobj)
                 {
-                    var pntsource = kiCommonType.geomPointItem.GetObjectPartPoints(curpart.Id, true);                    
+                    var pntsource = aldeLia.geomPointItem.GetObjectPartPoints(curpart.Id, true);                    
                     
                     IsSmeg = false;
                     var data2 = new CZU_NMP();
@@ -640,7 +640,7 @@ namespace norviVo
                             data2.GrPartList.AddRow(new string[] { point.pntNumView, point.pntY.ToString("0.00"), point.pntX.ToString("0.00"), DTN(point.pntError.ToString("0.00")), partkind });
                         }
                         IsSmeg = true;
-                        if ((point.pntStatus & kiCommonType.USL_TYPES.BUTT1) == kiCommonType.USL_TYPES.BUTT1)
+                        if ((point.pntStatus & kiCommonType.geomPointStatus.BUTT1) == kiCommonType.geomPointStatus.BUTT1)
                         {
                             data2.GrPartList.AddRow(Res);
                             firstptmp = true;
@@ -752,7 +752,7 @@ namespace norviVo
             // because the same SmegZuList is searched every time.
             foreach (var curobject in subset)
             {
-                var pntsource = kiCommonType.geomPointItem.GetObjectPoints(curobject.Id, true);
+                var pntsource = aldeLia.geomPointItem.GetObjectPoints(curobject.Id, true);
 
                 foreach (var point in pntsource)
                 {

@@ -4,11 +4,10 @@ using System.Data;
 using System.Windows.Forms;
 using System.Drawing;
 using kiCommonType;
+using aldeLia;
 using allCommonTypeObmen;
-using allCommonTypeDataUtils;
 using garveRo;
 using Microsoft.Win32;
-using allCommonTypeStorage;
 
 
 namespace norviVo
@@ -829,7 +828,7 @@ namespace norviVo
 
                             
 
-                            m_uO.SetUseAndColor(Sad == string.Empty ? UslObozType.uoParcel : UslObozType.uoParcelA, col);
+                            m_uO.SetUseAndColor(Sad == string.Empty ? UslObozType.uoZuPro : UslObozType.uoZuPro, col);
 
                             if (visMapInfo) KDFormDocMapG.objMapPoint.objRegion.Add(oms); else KDFormDocMapVG.mapControl.objMapPoint.objRegion.Add(oms);
                         }

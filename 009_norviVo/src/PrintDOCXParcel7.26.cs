@@ -255,7 +255,7 @@ namespace norviVo
                     foreach (geomSegmentItem segment in _segments)
                     {
                         docobj = new garveRo.DocMapObject("", -1, 1);
-                        if ((segment.segStatus & geomSegmentItem.segmentStatus.kptExist) == geomSegmentItem.segmentStatus.kptExist)
+                        if ((segment.segStatus & geomSegmentStatus.kptExist) == geomSegmentStatus.kptExist)
                         {
                             _col1 = col1;
                             _col2 = col1;
@@ -511,7 +511,7 @@ namespace norviVo
                             objc.X.Add(cx1);
                             objc.Y.Add(cy1);
                             docobj.objContur.Add(objc);
-                            UO.SetUseAndColor((subParcelInfo == string.Empty) ? UslObozType.uoZemelZU : UslObozType.uoZemelZU_EZD, prlabel);
+                            UO.SetUseAndColor((subParcelInfo == string.Empty) ? UslObozType.uoZuPro : UslObozType.uoZuPro, prlabel);
 
                             if ((GMapInfo))
                                 mapcontrol.objMapPoint.objRegion.Add(docobj);

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.IO;
 using Novacode;
 using kiCommonType;
+using aldeLia;
 
 namespace norviVo
 {
@@ -501,7 +502,7 @@ namespace norviVo
 
             // All parcels are written in one call. The markbeg and markend flags pass through
             // unchanged.
-            DOCX_NewCZuData_NMP(document, zudata,markbeg, markend);
+            new PrintDOCXParcel9().DOCX_NewCZuData_NMP(document, zudata,markbeg, markend);
 
             // The return is a boxed bool, so T must be bool or object; any other type fails when
             // cast.
@@ -554,7 +555,7 @@ namespace norviVo
 
                     // Points are taken directly from the part, not through its contours, so this
                     // table never has contour header rows.
-                    kiCommonType.geomPointItem[] lstPnt = geomPointItem.GetObjectPartPoints(item.Id, true);
+                    aldeLia.geomPointItem[] lstPnt = geomPointItem.GetObjectPartPoints(item.Id, true);
 
                     foreach (geomPointItem pnt1 in lstPnt)
                     {
@@ -685,7 +686,7 @@ namespace norviVo
             else
             {
                 // The Word path writes AZ into the document and reports success as a boxed bool.
-                DOCX_NewCZuData_NMP(document, AZ, markbeg, markend);
+                new PrintDOCXParcel9().DOCX_NewCZuData_NMP(document, AZ, markbeg, markend);
 
                 return (T)(object)true;
             }

@@ -26,7 +26,7 @@ var RHomenote = default(string);
 foreach (var wk_1 in arrObjSel)
 {
 var w =
-kiCommonType.geomPointItem.GetObjectPoints(wk_1.Id, true);
+aldeLia.geomPointItem.GetObjectPoints(wk_1.Id, true);
 var x =
 kiCommonType.geomSegmentItem.GetObjectSegments(wk_1.Id, true);
 var y = wk_1.GetPartList();
@@ -358,7 +358,7 @@ ZuNew.KN = RT(wk_1.zuVellenixlNumber);
 // Both address views are computed. RAddress is passed by ref to the first call and then
 // overwritten through out by the second, so OtherPlace uses the second call's value.
 var VL =
-kiCommonType.refKLADR.GetAdressViewNotNoteOtherGar(wk_1.oksAddress, ref RAddress, ref RHomenote);
+kiCommonType.refKLADR.GetAdressViewNotNoteOtherGar(wk_1.oksAddress, out RAddress, out RHomenote);
 var VLV =
 kiCommonType.refKLADR.GetAdressViewNotNoteOther(wk_1.oksAddress, out RAddress, out RHomenote);
 
@@ -588,7 +588,7 @@ ZuNewData.N_Page = FistPageNum.ToString();
 if (typeof (T).Name == "HTMLFile")
 {
 var o = HTML_NewZuData_NMP(_basepath + "\\HTML\\5.Сведения об образуемых участках.html", ZuNewData);
-return (T) o;
+return (T)(object) o;
 }
 DOCX_NewZuData_NMP(document, ZuNewData, markbeg, markend);
 Object bc = true;

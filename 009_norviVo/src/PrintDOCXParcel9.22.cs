@@ -4,7 +4,6 @@ using Novacode;
 using System.Drawing;
 using System.IO.Packaging;
 using System.Windows.Forms;
-using KodCommon;
 
 namespace norviVo
 {
@@ -14,7 +13,7 @@ namespace norviVo
   /// they are, with no escaping. Values can therefore carry markup such as "&amp;nbsp;" or
   /// "&lt;br&gt;".
   /// </summary>
-  public class PrintDOCXParcel9
+  public partial class PrintDOCXParcel9
   {
     /// <summary>
     /// Returns null only when the template file is missing. If aReNewZuData is null, the opened

@@ -7,8 +7,8 @@ using System.Linq;
 using System.Data.SqlClient;
 
 using Novacode;
-using ki_ComponentDb;
 using kiCommonType;
+using aldeLia;
 using System.Drawing;
 using System.Security.Policy;
 

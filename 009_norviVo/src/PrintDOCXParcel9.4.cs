@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using kiCommonType;
+using aldeLia;
 using garveRo;
 
 namespace norviVo
@@ -74,7 +75,7 @@ namespace norviVo
                     intObjCount = geomPointItem.GetObjectPartPoints(itm.Id, true).Length;
                     foreach (geomPointItem pnt in itm2)
                     {
-                        if ((pnt.pntStatus & geomPointItem.PointStatus.pntExist) != geomPointItem.PointStatus.pntExist)
+                        if ((pnt.pntStatus & geomPointStatus.pntExist) != geomPointStatus.pntExist)
                             IsNew = false;
                     }
                     if (IsNew)
@@ -116,7 +117,7 @@ namespace norviVo
                     intObjCount = geomPointItem.GetObjectPartPoints(itm.Id, true).Length;
                     foreach (geomPointItem pnt in itm2)
                     {
-                        if ((pnt.pntStatus & geomPointItem.PointStatus.pntExist) != geomPointItem.PointStatus.pntExist)
+                        if ((pnt.pntStatus & geomPointStatus.pntExist) != geomPointStatus.pntExist)
                             IsNew = false;
                     }
                     if (IsNew)
@@ -322,7 +323,7 @@ namespace norviVo
             }
 			else
 			{
-				object fl = DOCX_Titul(document, aTitulNaim);
+				object fl = new PrintDOCXParcel8().DOCX_Titul(document, aTitulNaim);
                 return (T)fl;
 			}
         }

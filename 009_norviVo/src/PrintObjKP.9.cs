@@ -1,8 +1,8 @@
 using System.Windows.Forms;
 using Novacode;
 using System.IO;
-using kiCommonFunc;
 using kiCommonType;
+using aldeLia;
 
 
 using Table = Novacode.Table;

@@ -2,7 +2,6 @@ using Novacode;
 using System;
 using System.Linq;
 
-using norviVo.Text;
 
 using kiCommonType;
 using alvaVel;
@@ -57,7 +56,7 @@ namespace norviVo
                     zu_item.PointList9.AddRow(new string[] { "", "", "", "", "", "", "", "", "" });
 
                 zu_item.firstContour = false;
-                foreach (kiCommonType.geomPointItem pt in cntrZU.Points)
+                foreach (aldeLia.geomPointItem pt in cntrZU.Points)
                 {
                     String radius = pt.pntRadius.ToString("0.00");
                     // A radius is printed only for circle contours; every other contour kind shows
@@ -150,7 +149,7 @@ namespace norviVo
                     // point opens a new ring. For a ring of points 1,2,3,4 with 4 flagged, the
                     // rows come out as 1,2,3,4,1. If no point in a contour is flagged, the ring is
                     // left open.
-                    if ((pt.pntStatus & kiCommonType.OpredPoint.First) == kiCommonType.OpredPoint.First)
+                    if ((pt.pntStatus & geomPointStatus.First) == geomPointStatus.First)
                     {
                         zu_item.PointList9.AddRow(firstPoint);
                         isfirstPoint = true;
@@ -179,7 +178,7 @@ namespace norviVo
                 if (!zu_item.firstContour)
                     zu_item.PointList9.AddRow(new string[] { "", "", "", "", "", "", "", "", "" });
                 zu_item.firstContour = false;
-                foreach (kiCommonType.geomPointItem pt in cntrZU.Points)
+                foreach (aldeLia.geomPointItem pt in cntrZU.Points)
                 {
 
                     String type_zu = "Наземный";
@@ -256,7 +255,7 @@ namespace norviVo
 
                     hasdata = true;
 
-                    if ((pt.pntStatus & kiCommonType.OpredPoint.First) == kiCommonType.OpredPoint.First)
+                    if ((pt.pntStatus & geomPointStatus.First) == geomPointStatus.First)
                     {
                         zu_item.PointList9.AddRow(firstPoint);
                         isfirstPoint = true;

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using kiCommonType;
+using aldeLia;
 using alvaVel;
 using xmlControl;
 
@@ -24,17 +25,17 @@ namespace norviVo
         {
             NewZuData_NMP lst = new NewZuData_NMP();
             ZU_NMP zu = new ZU_NMP();
-            if (ObjSel.objType == ObjectTypes.oksBuilding)
+            if (ObjSel.objType == ALLObjectType.otBuilding)
                 zu.BuildingList.AddRow(new string[] { RT("Здание") });
-            if (ObjSel.objType == ObjectTypes.oksConstruction)
+            if (ObjSel.objType == ALLObjectType.otConstruction)
                 zu.BuildingList.AddRow(new string[] { RT("Сооружение") });
-            if (ObjSel.objType == ObjectTypes.oksFlat)
+            if (ObjSel.objType == ALLObjectType.otFlat)
                 zu.BuildingList.AddRow(new string[] { RT("Помещение") });
-            if (ObjSel.objType == ObjectTypes.oksCarPlace)
+            if (ObjSel.objType == ALLObjectType.otPark)
                 zu.BuildingList.AddRow(new string[] { RT("Машино-место") });
-            if (ObjSel.objType == ObjectTypes.oksIncomplite)
+            if (ObjSel.objType == ALLObjectType.otUncomplited)
                 zu.BuildingList.AddRow(new string[] { RT("Объект незавершенного строительства") });
-            if (ObjSel.objType == ObjectTypes.oksEnsemble)
+            if (ObjSel.objType == ALLObjectType.otENK)
                 zu.BuildingList.AddRow(new string[] { RT("Единый недвижимый комплекс") });
 
 
@@ -97,13 +98,13 @@ namespace norviVo
 
             // The next two rows are positional: the ALLParcelRazdel numbers only for flats and car
             // places, then the ALLParcel numbers only for flats. Every other type gets empty rows.
-            if (ObjSel.objType == ObjectTypes.oksFlat || ObjSel.objType == ObjectTypes.oksCarPlace)
+            if (ObjSel.objType == ALLObjectType.otFlat || ObjSel.objType == ALLObjectType.otPark)
             {
                 zu.BuildingList.AddRow(new string[] { RT(AllPrevVellenixlNumber.GetNumberToString(AllPrevVellenixlNumber.GetPrevVellenixlNumber(((ALLBaseInfoItem)ObjSel).Id, ALLICFileType.ALLParcelRazdel))) });
             }
             else { zu.BuildingList.AddRow(new string[] { RT(string.Empty) }); }
 
-            if (ObjSel.objType == ObjectTypes.oksFlat)
+            if (ObjSel.objType == ALLObjectType.otFlat)
             {
                 zu.BuildingList.AddRow(new string[] { RT(AllPrevVellenixlNumber.GetNumberToString(AllPrevVellenixlNumber.GetPrevVellenixlNumber(((ALLBaseInfoItem)ObjSel).Id, ALLICFileType.ALLParcel))) });
             }
@@ -111,7 +112,7 @@ namespace norviVo
 
             // Both operands test oksBuilding, so only buildings list their child flats and parking
             // places here.
-            if (ObjSel.objType == ObjectTypes.oksBuilding || ObjSel.objType == ObjectTypes.oksBuilding)
+            if (ObjSel.objType == ALLObjectType.otBuilding || ObjSel.objType == ALLObjectType.otBuilding)
             {
                 List<ALLObjectInfoItem> ALLInclude = new List<ALLObjectInfoItem>();
                 ALLInclude.AddRange(ObjSel.GetChildFlatList(true));
@@ -146,7 +147,7 @@ namespace norviVo
             // Two address views are built. The first fills StrAdd and feeds the row used when
             // zuOrient is false; the second fills StrAdd2 and StrSubObj2 for the rows used when it
             // is true. StrEntity2 is built up but never printed.
-            StrAdd = refKLADR.GetAdressViewNotNoteOtherGar(ObjSel.oksAddress, ref StrSubObj, ref StrEntity);
+            StrAdd = refKLADR.GetAdressViewNotNoteOtherGar(ObjSel.oksAddress, out StrSubObj, out StrEntity);
             StrAdd2 = refKLADR.GetAdressViewNotNoteOther(ObjSel.oksAddress, out StrSubObj2, out StrEntity2);
             // For target codes "101" and "102", extra addresses are appended to the second view
             // with "; ", and each part is appended only when it is non-empty.
@@ -177,12 +178,12 @@ namespace norviVo
             // Each branch below adds exactly two rows, a purpose row and a second row. For types
             // not handled above, the order of those two rows depends on whether
             // oksVellenixlNumberCheck equals oksVellenixlNumber.
-            if (ObjSel.objType == ObjectTypes.oksBuilding)
+            if (ObjSel.objType == ALLObjectType.otBuilding)
             {
                 zu.BuildingList.AddRow(new string[] { ((recArrayCODE)new dictAssignationCode(ObjSel.objType)).GetValueByCode(ObjSel.oksAssignationCode) });
                 zu.BuildingList.AddRow(new string[] { "-" });
             }
-            else if (ObjSel.objType == ObjectTypes.oksFlat)
+            else if (ObjSel.objType == ALLObjectType.otFlat)
             {
                 string str=ObjSel.oksAssignationCode;
                 string strOut;
@@ -267,7 +268,7 @@ namespace norviVo
                 zu.BuildingList.AddRow(new string[] { "-" });
 
             }
-            else if (ObjSel.objType == ObjectTypes.oksConstruction)
+            else if (ObjSel.objType == ALLObjectType.otConstruction)
             {
                 zu.BuildingList.AddRow(new string[] { ObjSel.oksAssignationCode });
                 zu.BuildingList.AddRow(new string[] { "-" });
@@ -291,7 +292,7 @@ namespace norviVo
 
             // Floor counts and years are printed only for buildings and constructions. Wall
             // material is printed only for buildings. All other types get "-".
-            if (ObjSel.objType == ObjectTypes.oksBuilding || ObjSel.objType == ObjectTypes.oksConstruction)
+            if (ObjSel.objType == ALLObjectType.otBuilding || ObjSel.objType == ALLObjectType.otConstruction)
             {
                 zu.BuildingList.AddRow(new string[] { RT(ObjSel.oksFloors) });
                 zu.BuildingList.AddRow(new string[] { RT(ObjSel.oksUnFloors) });
@@ -302,13 +303,13 @@ namespace norviVo
                 zu.BuildingList.AddRow(new string[] { RT("-") });
             }
 
-            if (ObjSel.objType == ObjectTypes.oksBuilding)
+            if (ObjSel.objType == ALLObjectType.otBuilding)
             {
                 zu.BuildingList.AddRow(new string[] { ((recArrayCODE)new dictWall()).GetValuesByCode(ObjSel.oksWallCode) });
             }
             else { zu.BuildingList.AddRow(new string[] { RT("-") }); }
 
-            if (ObjSel.objType == ObjectTypes.oksBuilding || ObjSel.objType == ObjectTypes.oksConstruction)
+            if (ObjSel.objType == ALLObjectType.otBuilding || ObjSel.objType == ALLObjectType.otConstruction)
             {
                 zu.BuildingList.AddRow(new string[] { RT(ObjSel.oksYearUsed) });
                 zu.BuildingList.AddRow(new string[] { RT(ObjSel.oksYearBuilt) });
@@ -321,7 +322,7 @@ namespace norviVo
             zu.BuildingList.AddRow(new string[] { RT(ObjSel.oksVek) });
             // Area is printed for buildings and for any object in an ALLFlat file, with RTD
             // formatting.
-            if (ObjSel.objType == ObjectTypes.oksBuilding || ObjSel.FileParent.flType == ALLFileType.ALLFlat)
+            if (ObjSel.objType == ALLObjectType.otBuilding || ObjSel.FileParent.flType == ALLFileType.ALLFlat)
             {
                 zu.BuildingList.AddRow(new string[] { RTD(ObjSel.oksSquare) });
             }
@@ -330,7 +331,7 @@ namespace norviVo
 
             // zu.har1 is always set. When the object is not a construction it is set from an empty
             // code string, so the template always receives a dictionary.
-            if (ObjSel.objType == ObjectTypes.oksConstruction)
+            if (ObjSel.objType == ALLObjectType.otConstruction)
             {
                 zu.BuildingList.AddRow(new string[] { RT(((recArrayCODE)new dictKeyParametr()).GetValuesByCodeValues(ObjSel.oksKeyCodeTXT)) });
                 zu.har1 = ((recArrayCODE)new dictKeyParametr()).GetDictionaryByCodeValues(ObjSel.oksKeyCodeTXT);
@@ -345,7 +346,7 @@ namespace norviVo
             // IntZeroToSTR handles a value of zero.
             if (ObjSel.FileParent.flType == ALLFileType.ALLIncomplite)
             {
-                zu.BuildingList.AddRow(new string[] { RT(NullConvertorMS.IntZeroToSTR(ObjSel.oksDegreeReadiness)) });
+                zu.BuildingList.AddRow(new string[] { RT(NullConvertorMS.IntZeroToSTR((int)ObjSel.oksDegreeReadiness)) });
             }
             else
             {
@@ -365,7 +366,7 @@ namespace norviVo
 
             // Floor location rows are built as "number type, " per position and then trimmed.
             // Flats and car places each have their own row, so the other type's row stays "-".
-            if (ObjSel.objType == ObjectTypes.oksFlat)
+            if (ObjSel.objType == ALLObjectType.otFlat)
             {
                 string planstring = "";
                 AllPositionInObject[] pios = AllPositionInObject.GetPositionInObject(((ALLBaseInfoItem)ObjSel).Id, ALLTypePositionInObject.APUB);
@@ -381,7 +382,7 @@ namespace norviVo
             }
 
 
-            if (ObjSel.objType == ObjectTypes.oksCarPlace)
+            if (ObjSel.objType == ALLObjectType.otPark)
             {
                 string planstring = "";
                 AllPositionInObject[] pios = AllPositionInObject.GetPositionInObject(((ALLBaseInfoItem)ObjSel).Id, ALLTypePositionInObject.APUB);
@@ -418,7 +419,7 @@ namespace norviVo
 
             // The residential kind is printed only for the flat and room codes, and is empty for
             // every other code.
-            if (ObjSel.objType == ObjectTypes.oksFlat)
+            if (ObjSel.objType == ALLObjectType.otFlat)
             {
                 if (ObjSel.oksAssignationCode == "205001000000")
                 {

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Novacode;
 using BorderStyle = Novacode.BorderStyle;
 using kiCommonType;
+using aldeLia;
 
 
 namespace norviVo
@@ -203,7 +204,7 @@ namespace norviVo
                         isFirstRow = true;
                         // A bitwise test is used because pntStatus can combine several flags. Only
                         // the published-localization bit matters here.
-                        if (((int)item.pntStatus & (int)kiCommonType.PntStatusType.pntPublishedLocalization) == (int)kiCommonType.PntStatusType.pntPublishedLocalization)
+                        if (((int)item.pntStatus & (int)geomPointStatus.pntPublishedLocalization) == (int)geomPointStatus.pntPublishedLocalization)
                         {
                             zu.PartZuList8.AddRow(currPartRow);
                             currRowAdd = true;

@@ -1,4 +1,5 @@
 using kiCommonType;
+using aldeLia;
 using System;
 using System.Collections.Generic;
 using System.Data.OleDb;
@@ -10,7 +11,7 @@ using allCommonTypeObmen;
 
 namespace norviVo
 {
-    public class PrintObjOKS9
+    public partial class PrintObjOKS9 : PrintObjOKSTemplate
     {
         private string _basepath;
         private string _emptydot;
@@ -226,7 +227,7 @@ namespace norviVo
         /// Source objects are collected from all links, without duplicates, keyed by Id. The first
         /// object seen for each Id is kept, and the SortedList keeps them in Id order.
         /// </summary>
-        private void InitLinksParcel(ALLObjectInfoItem[] arrObj, bool allsrc)
+        private void InitLinksParcel(ALLObjectInfoItem[] arrObj, bool allsrc = false)
         {
             _dictSrcParcel.Clear();
             _ParcelLinks = new ParcelLinks[arrObj.Length];
