@@ -5,13 +5,11 @@ using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
-using euControl;
 using alvaVel;
 using welsaNia;
 using Novacode;
 using BorderStyle = Novacode.BorderStyle;
 using Orientation = Novacode.Orientation;
-using lkControl;
 using soltaRix;
 
 

@@ -1,16 +1,17 @@
 using System;
 using System.Windows.Forms;
-using euControl;
+using alvaVel;
+using xmlControl;
 
 namespace soltaRix
 {
     public partial class frmDictionary2 : Form
     {
-        private euControl.recArray curDictionary;
-        private euControl.ucTextGrid ucSpr;
-        public euControl.ucText ucFilter;
+        private xmlControl.recArray curDictionary;
+        private alvaVel.ucTextGrid ucSpr;
+        public alvaVel.ucText ucFilter;
 
-        public euControl.recRecord Current
+        public alvaVel.recRecord Current
         {
             get { return ucSpr.Current; }
         }
@@ -37,7 +38,7 @@ namespace soltaRix
         /// Must run before the form is shown, because curDictionary stays null until then and the
         /// filter and action handlers read it.
         /// </summary>
-        public void InitData(euControl.recArray dictionary, long id, string[] caption, string[] name,bool select)
+        public void InitData(xmlControl.recArray dictionary, long id, string[] caption, string[] name,bool select)
         {
             this.curDictionary = dictionary;
             this.ucSpr.FillData(dictionary, id, caption, name);
@@ -58,11 +59,11 @@ namespace soltaRix
             ucSpr.FillDataFilter(curDictionary, ucSpr.Current, ucFilter.ucTextValue);
         }
 
-        private void ucSpr_SprActionEvent(euControl.euActionType action)
+        private void ucSpr_SprActionEvent(xmlControl.euActionType action)
         {
            
             // A Countfield other than 1 or 2 matches no branch, so edit and add then do nothing.
-            if (action == euControl.euActionType.EditAction)
+            if (action == xmlControl.euActionType.atEdit)
             {
                 if (this.ucSpr.Current != null)
                 {
@@ -71,7 +72,7 @@ namespace soltaRix
                     {
                         string name = ucSpr.Current.Value[0];
                         frmEditAttribut edt = new frmEditAttribut();
-                        edt.InitData(euDataType.StringType, name, "Значение");
+                        edt.InitData(euDataType.dtText, name, "Значение");
                         if (edt.ShowDialog() == DialogResult.OK)
                         {
                             // The id is narrowed to int, and Convert.ToInt32 throws
@@ -89,7 +90,7 @@ namespace soltaRix
                         string name = ucSpr.Current.Value[0];
                         string name2 = ucSpr.Current.Value[1];
                         frmEditAttribut2 edt2 = new frmEditAttribut2();
-                        edt2.InitData(euDataType.StringType, name, "Описание", name2, "Печать");
+                        edt2.InitData(euDataType.dtText, name, "Описание", name2, "Печать");
                         if (edt2.ShowDialog() == DialogResult.OK)
                         {
                             // Both values are stored as one string joined by "$", so "Box" and
@@ -101,13 +102,13 @@ namespace soltaRix
                     }
                 }
             }
-            if (action == euControl.euActionType.AddAction)
+            if (action == xmlControl.euActionType.atAdd)
             {
                 //Справочник одно знчение
                 if (curDictionary.Countfield == 1)
                 {
                     frmEditAttribut edt = new frmEditAttribut();
-                    edt.InitData(euDataType.StringType, "", "Значение");
+                    edt.InitData(euDataType.dtText, "", "Значение");
                     if (edt.ShowDialog() == DialogResult.OK)
                     {
                         // Add returns the new entry's id, which the new grid row uses.
@@ -120,7 +121,7 @@ namespace soltaRix
                 if (curDictionary.Countfield == 2)
                 {
                     frmEditAttribut2 edt2 = new frmEditAttribut2();
-                    edt2.InitData(euDataType.StringType,"","Описание", "", "Печать");
+                    edt2.InitData(euDataType.dtText,"","Описание", "", "Печать");
                     if (edt2.ShowDialog() == DialogResult.OK)
                     {
                         long id = AllDictionary.Add(edt2.ucData1.ucTextValue + "$" + edt2.ucData2.ucTextValue, curDictionary);
@@ -129,7 +130,7 @@ namespace soltaRix
                     }
                 }
             }
-            if (action == euControl.euActionType.SaveAction)
+            if (action == xmlControl.euActionType.atSave)
             {
                 
             }      

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using bcTrans;
-using euControl;
+using xmlControl;
 using gkDatabase;
 
 namespace soltaRix
@@ -30,7 +30,7 @@ namespace soltaRix
             ucSNILS.ucTextValue = snils;
             this.ucSNILS.ucTextLabel = "Логин";
             // Replaces the designer's eSNILS type so a login is validated as plain text.
-            this.ucSNILS.ucDataType = euDataType.eString;
+            this.ucSNILS.ucDataType = euDataType.dtText;
             button1.Enabled = false;
         }
 

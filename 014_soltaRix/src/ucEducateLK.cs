@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
-using euControl;
+using alvaVel;
+using xmlControl;
 using System.Xml.Serialization;
 using System.Drawing;
 
@@ -81,9 +82,9 @@ namespace soltaRix
             }
         }
 
-        private void lstStrax_SprActionEvent(euControl.euActionType action)
+        private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if (action == euActionType.Edit)
+            if (action == euActionType.atEdit)
             {
                 // Editing needs both a selected row and SetEnable(true).
                 if (lstStrax.Current != null & bEdit)
@@ -108,7 +109,7 @@ namespace soltaRix
                     }
                 }
             }
-            if (action == euActionType.Add)
+            if (action == euActionType.atAdd)
             {
                 frmEditEducate FE = new frmEditEducate();
 
@@ -127,7 +128,7 @@ namespace soltaRix
                     lstStrax.AddData(new recRecord(obj.ID, new string[] { obj.GetStatus(), obj.NAME_UZ, obj.SPEC, obj.sPRYES, obj.DIPLOM, NullConvertor.DTtoSTR(obj.DATE_DIPLOM) }, obj, _colNew));
                 }
             }
-            if (action == euActionType.Del)
+            if (action == euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {
@@ -144,7 +145,7 @@ namespace soltaRix
             }
         }
 
-        private void lstStrax_SprSelectEvent(euControl.recRecord current)
+        private void lstStrax_SprSelectEvent(alvaVel.recRecord current)
         {
         }
 
@@ -152,7 +153,7 @@ namespace soltaRix
         /// Any selection change shows the menu, even after InitData(null) hid it. Edit and delete
         /// are enabled only for a row that carries a tag.
         /// </summary>
-        private void lstStrax_SprChangedEvent(euControl.recRecord current)
+        private void lstStrax_SprChangedEvent(alvaVel.recRecord current)
         {
             if (current != null)
             {

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using euControl;
+using xmlControl;
 namespace soltaRix
 {
     public partial class ucHistory : UserControl
@@ -88,7 +88,7 @@ namespace soltaRix
         #region Button
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.Edit)
+            if (action == euActionType.atEdit)
             {
                 if (lstStrax.Current.Tag != null)
                 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
-using euControl;
 using soltaRix.ReestrEditForm;
 using soltaRix.ReestrProtocol;
 using alvaVel;
@@ -776,7 +775,7 @@ namespace soltaRix
         if (PASP != null)
         {
           frmEditAttribut frm = new frmEditAttribut();
-          frm.InitData(euDataType.euString, PASP.PASSWORD, "Пароль", false);
+          frm.InitData(euDataType.dtText, PASP.PASSWORD, "Пароль", false);
 
           if (frm.ShowDialog() == DialogResult.OK)
           {

@@ -1,7 +1,8 @@
 using System;
 using System.Windows.Forms;
 
-using euControl;
+using alvaVel;
+using xmlControl;
 namespace soltaRix
 {
     public partial class ucQuest : UserControl
@@ -69,7 +70,7 @@ namespace soltaRix
         #region Button
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.Edit)
+            if (action == euActionType.atEdit)
             {
                 if (lstStrax.Current != null)
                 {
@@ -95,7 +96,7 @@ namespace soltaRix
                 }
 
             }
-            if (action == euActionType.Add)
+            if (action == euActionType.atAdd)
             {
                 frmEditQuest frm = new frmEditQuest();
                 frm.InitData(int.MinValue, "", QuestStatus.Новый, "За","Против","Воздержался",
@@ -122,7 +123,7 @@ namespace soltaRix
                         rec.STATUS.ToString()}, rec));
                 }
             }
-            if (action == euActionType.Delete)
+            if (action == euActionType.atDel)
             {
                 if (lstStrax.Current != null)
                 {

@@ -30,20 +30,20 @@ namespace XMLRequest
         {
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.panel3 = new System.Windows.Forms.Panel();
-            this.ucCode_KLADR = new xmlControl.ucText();
-            this.ucCode_OKATO = new xmlControl.ucText();
+            this.ucCode_KLADR = new alvaVel.ucText();
+            this.ucCode_OKATO = new alvaVel.ucText();
             this.panel4 = new System.Windows.Forms.Panel();
-            this.ucRegion = new xmlControl.ucTextKLADR();
+            this.ucRegion = new alvaVel.ucTextKLADR();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.ucRecipientName = new xmlControl.ucText();
-            this.ucRecipientType = new xmlControl.ucText();
+            this.ucRecipientName = new alvaVel.ucText();
+            this.ucRecipientType = new alvaVel.ucText();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.ucDelivery = new xmlControl.ucTextSpr();
-            this.ucNumberRegFolder = new xmlControl.ucText();
-            this.ucStatementGKUObject = new xmlControl.ucTextSpr();
-            this.ucStatementGKU = new xmlControl.ucTextSpr();
-            this.ucStatementType = new xmlControl.ucTextSpr();
+            this.ucDelivery = new alvaVel.ucTextSpr();
+            this.ucNumberRegFolder = new alvaVel.ucText();
+            this.ucStatementGKUObject = new alvaVel.ucTextSpr();
+            this.ucStatementGKU = new alvaVel.ucTextSpr();
+            this.ucStatementType = new alvaVel.ucTextSpr();
             this.panel16 = new System.Windows.Forms.Panel();
             this.btnSave = new System.Windows.Forms.Button();
             this.panel17 = new System.Windows.Forms.Panel();
@@ -102,7 +102,7 @@ namespace XMLRequest
             this.ucCode_KLADR.ucChanged = false;
             this.ucCode_KLADR.ucCheckOK = true;
             this.ucCode_KLADR.ucClearButton = false;
-            this.ucCode_KLADR.ucDataType = xmlControl.euDataType.Numeric;
+            this.ucCode_KLADR.ucDataType = xmlControl.euDataType.dtDouble;
             this.ucCode_KLADR.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucCode_KLADR.ucDoubleValue = double.MinValue;
             this.ucCode_KLADR.ucHintValue = "";
@@ -134,7 +134,7 @@ namespace XMLRequest
             this.ucCode_OKATO.ucChanged = false;
             this.ucCode_OKATO.ucCheckOK = true;
             this.ucCode_OKATO.ucClearButton = false;
-            this.ucCode_OKATO.ucDataType = xmlControl.euDataType.Numeric;
+            this.ucCode_OKATO.ucDataType = xmlControl.euDataType.dtDouble;
             this.ucCode_OKATO.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucCode_OKATO.ucDoubleValue = double.MinValue;
             this.ucCode_OKATO.ucHintValue = "";
@@ -179,7 +179,7 @@ namespace XMLRequest
             this.ucRegion.ucToolTipClear = "Очистить значение";
             this.ucRegion.ucToolTipSelect = "Выбор";
             this.ucRegion.ucWidthLabel = 160;
-            this.ucRegion.TextSprCODEChangedEvent += new xmlControl.ucTextKLADR.gkoTextSprCODEChangedEvent(this.ucRegion_TextSprCODEChangedEvent);
+            this.ucRegion.TextSprCODEChangedEvent += new alvaVel.ucTextKLADR.gkoTextSprCODEChangedEvent(this.ucRegion_TextSprCODEChangedEvent);
             this.ucRegion.TextSprClearEvent += new xmlControl.gkoTextSprClearEvent(this.ucRegion_TextSprClearEvent);
             // 
             // panel2
@@ -206,7 +206,7 @@ namespace XMLRequest
             this.ucRecipientName.ucChanged = false;
             this.ucRecipientName.ucCheckOK = true;
             this.ucRecipientName.ucClearButton = false;
-            this.ucRecipientName.ucDataType = xmlControl.euDataType.String;
+            this.ucRecipientName.ucDataType = xmlControl.euDataType.dtText;
             this.ucRecipientName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucRecipientName.ucDoubleValue = double.MinValue;
             this.ucRecipientName.ucHintValue = "";
@@ -238,7 +238,7 @@ namespace XMLRequest
             this.ucRecipientType.ucChanged = true;
             this.ucRecipientType.ucCheckOK = true;
             this.ucRecipientType.ucClearButton = false;
-            this.ucRecipientType.ucDataType = xmlControl.euDataType.String;
+            this.ucRecipientType.ucDataType = xmlControl.euDataType.dtText;
             this.ucRecipientType.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucRecipientType.ucDoubleValue = double.MinValue;
             this.ucRecipientType.ucHintValue = "";
@@ -322,7 +322,7 @@ namespace XMLRequest
             this.ucNumberRegFolder.ucChanged = false;
             this.ucNumberRegFolder.ucCheckOK = true;
             this.ucNumberRegFolder.ucClearButton = false;
-            this.ucNumberRegFolder.ucDataType = xmlControl.euDataType.String;
+            this.ucNumberRegFolder.ucDataType = xmlControl.euDataType.dtText;
             this.ucNumberRegFolder.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumberRegFolder.ucDoubleValue = double.MinValue;
             this.ucNumberRegFolder.ucHintValue = "";
@@ -523,27 +523,27 @@ namespace XMLRequest
 
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.Panel panel2;
-        private xmlControl.ucText ucRecipientName;
-        private xmlControl.ucText ucRecipientType;
+        private alvaVel.ucText ucRecipientName;
+        private alvaVel.ucText ucRecipientType;
         private System.Windows.Forms.GroupBox groupBox2;
         private System.Windows.Forms.Panel panel1;
-        private xmlControl.ucTextSpr ucStatementType;
-        private xmlControl.ucText ucNumberRegFolder;
-        private xmlControl.ucTextSpr ucDelivery;
+        private alvaVel.ucTextSpr ucStatementType;
+        private alvaVel.ucText ucNumberRegFolder;
+        private alvaVel.ucTextSpr ucDelivery;
         private System.Windows.Forms.Panel panel16;
         private System.Windows.Forms.Button btnSave;
         private System.Windows.Forms.Panel panel17;
         private System.Windows.Forms.Button btnCancel;
-        private xmlControl.ucTextSpr ucStatementGKUObject;
-        private xmlControl.ucTextSpr ucStatementGKU;
+        private alvaVel.ucTextSpr ucStatementGKUObject;
+        private alvaVel.ucTextSpr ucStatementGKU;
         private System.Windows.Forms.GroupBox groupBox3;
         private ucListDeclarant ucListDeclarant1;
         private ucListAppliedDocument ucListAppliedDocument1;
         private System.Windows.Forms.GroupBox groupBox4;
-        private xmlControl.ucTextKLADR ucRegion;
+        private alvaVel.ucTextKLADR ucRegion;
         private System.Windows.Forms.Panel panel3;
-        private xmlControl.ucText ucCode_KLADR;
-        private xmlControl.ucText ucCode_OKATO;
+        private alvaVel.ucText ucCode_KLADR;
+        private alvaVel.ucText ucCode_OKATO;
         private System.Windows.Forms.Panel panel4;
     }
 }

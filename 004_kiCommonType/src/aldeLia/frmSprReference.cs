@@ -1,6 +1,8 @@
 using System;
 using System.Windows.Forms;
 using alvaVel;
+using xmlControl;
+using kiCommonType;
 
 
 
@@ -53,7 +55,7 @@ namespace aldeLia
         /// </summary>
         private void ucSpr_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.NEW)
+            if (action == euActionType.atAdd)
             {
                 frmEditText frm = new frmEditText();
                 frm.ucTextValue = string.Empty;
@@ -63,7 +65,7 @@ namespace aldeLia
                     ucSpr.AddData(new recRecordCODE(rec.Id.ToString(), rec.refName));
                 }
             }
-            if (action == euActionType.DELETE)
+            if (action == euActionType.atDel)
             {
                 if (Current.Code != null)
                 {
@@ -78,7 +80,7 @@ namespace aldeLia
                             }
                 }
             }
-            if (action == euActionType.EDIT)
+            if (action == euActionType.atEdit)
             {
                 if (Current.Code != null)
                 {
