@@ -3,6 +3,7 @@
 using System;
 using System.Windows.Forms;
 using kiCommonType;
+using aldeLia;
 #endregion
 
 namespace velriTo

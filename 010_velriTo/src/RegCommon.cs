@@ -43,14 +43,14 @@ namespace velriTo
                 // outlines are drawn.
                 if (item.zuName != kiCommonType.ALLZUName.RECORD_PLAN_SUBPARCEL)
                 {
-                    kiCommonType.geomPointItem[] objectPointItemsByScroll = kiCommonType.geomPointItem.GetObjectPoints(item.Id, false);
+                    aldeLia.geomPointItem[] objectPointItemsByScroll = aldeLia.geomPointItem.GetObjectPoints(item.Id, false);
                     if (objectPointItemsByScroll == null)
                     {
                         // A missing or empty outline clears the result flag but does not stop the
                         // loop, so the remaining items are still collected.
                         flag = false;
                     }
-                    else if (((kiCommonType.geomPointItem[])objectPointItemsByScroll).Length == 0)
+                    else if (((aldeLia.geomPointItem[])objectPointItemsByScroll).Length == 0)
                     {
                         flag = false;
                     }
@@ -73,10 +73,10 @@ namespace velriTo
                 {
                     foreach (kiCommonType.ALLObjPartInfoItem part in partList)
                     {
-                        kiCommonType.geomPointItem[] objectPartPointItemsByScroll = kiCommonType.geomPointItem.GetObjectPartPoints(part.Id, false);
+                        aldeLia.geomPointItem[] objectPartPointItemsByScroll = aldeLia.geomPointItem.GetObjectPartPoints(part.Id, false);
                         // Parts without points are skipped without clearing the flag, unlike
                         // top-level parcels.
-                        if ((objectPartPointItemsByScroll != null) && (((kiCommonType.geomPointItem[])objectPartPointItemsByScroll).Length != 0))
+                        if ((objectPartPointItemsByScroll != null) && (((aldeLia.geomPointItem[])objectPartPointItemsByScroll).Length != 0))
                         {
                             allCommonTypeObmen.actObjRegion region2 = kiCommonType.GeoMapWrapper.GetRegion(objectPartPointItemsByScroll, part.Id, part.partNumberRecord);
                             region2.Selected = selected;
@@ -108,12 +108,12 @@ namespace velriTo
                                 continue;
                             }
 
-                            kiCommonType.geomPointItem[] objectPointItemsByScroll2 = kiCommonType.geomPointItem.GetObjectPoints(aIObj.Id, false);
+                            aldeLia.geomPointItem[] objectPointItemsByScroll2 = aldeLia.geomPointItem.GetObjectPoints(aIObj.Id, false);
 
 
                             // Children without points are skipped silently and do not clear the
                             // flag.
-                            if (objectPointItemsByScroll2 != null && ((kiCommonType.geomPointItem[])objectPointItemsByScroll2).Length != 0)
+                            if (objectPointItemsByScroll2 != null && ((aldeLia.geomPointItem[])objectPointItemsByScroll2).Length != 0)
                             {
                                 allCommonTypeObmen.actObjRegion region = kiCommonType.GeoMapWrapper.GetRegion(objectPointItemsByScroll2, aIObj.Id, aIObj.zuVellenixlNumber);
                                 region.Selected = selected;

@@ -6,7 +6,6 @@ using System.Xml.Schema;
 
 using System.Xml;
 
-using XMLTypeOkrug;
 using allCommonTypeObmen;
 using xmlType;
 

@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using System.Windows.Forms;
 using norviVo;
-using kiRegions;
 using alvaVel;
 using kiCommonType;
 using allCommonTypeObmen;

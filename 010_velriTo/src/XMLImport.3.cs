@@ -1,8 +1,8 @@
 using System;
 using kiCommonType;
 using System.Xml;
-using kiXML;
 using garveRo;
+using aldeLia;
 
 namespace velriTo
 {

@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 using kiCommonType;
 using clsRegister;
-using kiXML;
 using System.Xml;
-using kiSetup;
 
 namespace velriTo
 {

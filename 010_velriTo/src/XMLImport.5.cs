@@ -6,7 +6,6 @@ using Microsoft.Win32;
 using System.Xml;
 using System.Security.Cryptography.X509Certificates;
 using kiCommonType;
-using kiRegisterObmen;
 
 namespace velriTo
 {

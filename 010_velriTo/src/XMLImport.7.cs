@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
-using kiCommon;
 using System.Windows.Forms;
 using SourceGrid;
 using kiCommonType;
-using GAIS.Integration.XMLTypes;
 
 namespace velriTo
 {
@@ -379,7 +377,7 @@ namespace velriTo
                         }
                     }
 
-                    if (objInfo.Save(kiCommonType.ALLZUOperation.zuAdd, cad_number, "", str_YearCalculated, m_SquareStat_Area, double.MinValue, double.MinValue, m_srvGU_State, str_tmp, str_AssignationBuild, str_BuildingFloor, obj_status, str_Address, -2147483648L, str_UBuildingFloor, -2147483648L, str_YearCommissioning, m_strMaterialWall, grVolume, double.MinValue, double.MinValue, str_srv_kv, -2147483648L, kiCommonType.ALLObjectType.BuildingKS, string.Empty, string.Empty,string.Empty))
+                    if (objInfo.Save(kiCommonType.ALLZUOperation.zuAdd, cad_number, "", str_YearCalculated, m_SquareStat_Area, double.MinValue, double.MinValue, m_srvGU_State, str_tmp, str_AssignationBuild, str_BuildingFloor, obj_status, str_Address, -2147483648L, str_UBuildingFloor, -2147483648L, str_YearCommissioning, m_strMaterialWall, grVolume, double.MinValue, double.MinValue, str_srv_kv, -2147483648L, aldeLia.ALLObjectType.BuildingKS, string.Empty, string.Empty,string.Empty))
                     {
                         foreach (string obj in lstPrevNum)
                         {
@@ -409,7 +407,7 @@ namespace velriTo
                     // The assignment type takes priority over the assignation code when both are
                     // present.
                     if (str_OKSName != string.Empty) obj_status = str_OKSName; else obj_status = str_OKSPurpose;
-                    if (objInfo.Save(kiCommonType.ALLZUOperation.zuAdd, cad_number, "", str_YearCalculated, m_SquareStat_Area, double.MinValue, double.MinValue, m_srvGU_State, provInfo, obj_status, str_BuildingFloor, stuff2, str_Address,  -2147483648L, str_UBuildingFloor, -2147483648L, str_YearCommissioning, m_strMaterialWall, grVolume,  double.MinValue, double.MinValue, str_srv_kv,  -2147483648L, kiCommonType.ALLObjectType.FlatKS, string.Empty, string.Empty,string.Empty))
+                    if (objInfo.Save(kiCommonType.ALLZUOperation.zuAdd, cad_number, "", str_YearCalculated, m_SquareStat_Area, double.MinValue, double.MinValue, m_srvGU_State, provInfo, obj_status, str_BuildingFloor, stuff2, str_Address,  -2147483648L, str_UBuildingFloor, -2147483648L, str_YearCommissioning, m_strMaterialWall, grVolume,  double.MinValue, double.MinValue, str_srv_kv,  -2147483648L, aldeLia.ALLObjectType.FlatKS, string.Empty, string.Empty,string.Empty))
                     {
                         foreach (string obj in lstPrevNum)
                         {
@@ -462,7 +460,7 @@ namespace velriTo
 
                     // For structures the area is always stored as "no value", even when the
                     // extract gives one.
-                    if (objInfo.Save(kiCommonType.ALLZUOperation.zuAdd, cad_number, "", str_YearCalculated, double.MinValue, double.MinValue, double.MinValue, m_srvGU_State, anyway, str_AssignationName, str_BuildingFloor, obj_status, str_Address,  -2147483648L, str_UBuildingFloor,  -2147483648L, str_YearCommissioning, m_strMaterialWall, grVolume,  double.MinValue, double.MinValue, str_srv_kv,  -2147483648L, kiCommonType.ALLObjectType.SuperficiesConstruction, string.Empty, string.Empty,string.Empty))
+                    if (objInfo.Save(kiCommonType.ALLZUOperation.zuAdd, cad_number, "", str_YearCalculated, double.MinValue, double.MinValue, double.MinValue, m_srvGU_State, anyway, str_AssignationName, str_BuildingFloor, obj_status, str_Address,  -2147483648L, str_UBuildingFloor,  -2147483648L, str_YearCommissioning, m_strMaterialWall, grVolume,  double.MinValue, double.MinValue, str_srv_kv,  -2147483648L, aldeLia.ALLObjectType.SuperficiesConstruction, string.Empty, string.Empty,string.Empty))
                     {
                         int partnum = 1;
                         foreach (allCommonTypeObmen.actListRegion lstReg in lstPrev)
@@ -550,7 +548,7 @@ namespace velriTo
                             }
                         }
                     }
-                    if (objInfo.Save(kiCommonType.ALLZUOperation.zuAdd, cad_number, "", str_YearCalculated, double.MinValue, double.MinValue, double.MinValue, m_srvGU_State, anyway, str_AssignationName, str_BuildingFloor, obj_status, str_Address, -2147483648L, str_UBuildingFloor, -2147483648L, str_YearCommissioning, m_strMaterialWall, grVolume, double.MinValue, double.MinValue, str_srv_kv, -2147483648L, kiCommonType.ALLObjectType.BuildingUnfinished, string.Empty, string.Empty, string.Empty))
+                    if (objInfo.Save(kiCommonType.ALLZUOperation.zuAdd, cad_number, "", str_YearCalculated, double.MinValue, double.MinValue, double.MinValue, m_srvGU_State, anyway, str_AssignationName, str_BuildingFloor, obj_status, str_Address, -2147483648L, str_UBuildingFloor, -2147483648L, str_YearCommissioning, m_strMaterialWall, grVolume, double.MinValue, double.MinValue, str_srv_kv, -2147483648L, aldeLia.ALLObjectType.BuildingUnfinished, string.Empty, string.Empty, string.Empty))
                     {
                        foreach(string obj in lstPrevNum)
                         {
@@ -630,10 +628,10 @@ namespace velriTo
         /// </summary>
         private void GetFlatKPT2(XmlNode xnParent, Object nFileId, int maxpoint, kiCommonType.ALLFileInfoItem curZUDFile, string[] objlst, ref int countZU)
         {
-            kiCommonType.ALLObjectType InfoType = new kiCommonType.ALLObjectType();
+            aldeLia.ALLObjectType InfoType = new aldeLia.ALLObjectType();
             System.Xml.XmlNode node = xnParent;
 
-            InfoType = kiCommonType.ALLObjectType.FlatKS;
+            InfoType = aldeLia.ALLObjectType.FlatKS;
             
             System.Windows.Forms.Application.DoEvents();
             string strObjectNumber = string.Empty;
@@ -703,7 +701,7 @@ namespace velriTo
                 string OKS_cad_number_quart_num1 = OKS_cad_number_quart_num[0] + ":" + OKS_cad_number_quart_num[1] + ":" + OKS_cad_number_quart_num[2];
                 if (string.IsNullOrEmpty(qurt_number_oks))
                     qurt_number_oks = OKS_cad_number_quart_num1;
-                if (InfoType == kiCommonType.ALLObjectType.FlatKS)
+                if (InfoType == aldeLia.ALLObjectType.FlatKS)
                 {
                     string stuff = "";
                     string S_kod_obj = "";
@@ -808,10 +806,10 @@ namespace velriTo
         /// </summary>
         private void GetBuildingEON(XmlNode xnParent, XmlNodeList rights, XmlNodeList rooms, Object nFileId, int maxpoint, kiCommonType.ALLFileInfoItem curZUDFile, string[] objlst, ref int countZU)
         {
-            kiCommonType.ALLObjectType InfoType = new kiCommonType.ALLObjectType();
+            aldeLia.ALLObjectType InfoType = new aldeLia.ALLObjectType();
             System.Xml.XmlNode node = xnParent;
 
-            InfoType = kiCommonType.ALLObjectType.EnCons;
+            InfoType = aldeLia.ALLObjectType.EnCons;
 
             System.Windows.Forms.Application.DoEvents();
             string strObjectNumber = string.Empty;
@@ -869,7 +867,7 @@ namespace velriTo
                 }
                 kiCommonType.ALLObjectInfoItem objInfo = new kiCommonType.ALLObjectInfoItem(curZUDFile);
 
-                if (InfoType == kiCommonType.ALLObjectType.EnCons)
+                if (InfoType == aldeLia.ALLObjectType.EnCons)
                 {
                     string S_kod_obj = "";
                     string T_kod_obj = "";

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml;
 using alvaVel;
+using aldeLia;
 
 namespace velriTo
 {

@@ -9,10 +9,6 @@ using System.Data.OleDb;
 using Microsoft.Win32;
 
 
-using kiRMSetup;
-using kiXMLCore;
-using kiXMLZone;
-using kiXMLData;
 using kiXMLExchange_2.exchangeCls;
 using allCommonTypeObmen;
 using kCompToObj_2;

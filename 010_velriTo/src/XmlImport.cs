@@ -6,11 +6,10 @@ using clsRegister;
 using alvaVel;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using kiSetup;
 using System.Xml.Schema;
 
 namespace velriTo {
-    public class XMLImport {
+    public partial class XMLImport {
         /// <summary>
         /// A single shared instance; xmlFile and ReplaceXY live on it, so two imports must not run
         /// at the same time.

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using kiCommonType;
-using velriTo.ZUObject;
 
 namespace velriTo
 {

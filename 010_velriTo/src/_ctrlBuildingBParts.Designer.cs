@@ -5,6 +5,7 @@ namespace velriTo
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
+    using aldeLia;
 
     public class _ctrlBuildingBParts : System.Windows.Forms.UserControl, IALLPropPage<ALLObjectInfoItem>
     {

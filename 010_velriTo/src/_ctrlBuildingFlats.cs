@@ -19,8 +19,8 @@ namespace velriTo
 		private dictAssignationCode dictAssignation;
 		private System.Windows.Forms.ToolStripButton rbCopy_Flat;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
-		private kiCommonType.ZUDPropGrid pgFlats;
-		private kiCommonType.ZUDPropGrid pgCarPlace;
+		private aldeLia.ZUDPropGrid pgFlats;
+		private aldeLia.ZUDPropGrid pgCarPlace;
 		private System.Windows.Forms.ToolStrip toolStrip1;
 		private System.ComponentModel.IContainer components = null;
 		private System.Windows.Forms.Splitter splitter1;

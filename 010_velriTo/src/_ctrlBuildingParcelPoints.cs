@@ -11,6 +11,7 @@ using kiCommonType;
 using alvaVel;
 using xmlControl;
 using garveRo;
+using aldeLia;
 
 namespace velriTo
 {
@@ -2720,7 +2721,7 @@ namespace velriTo
 			this.panel1 = new System.Windows.Forms.Panel();
 			this.groupBox1 = new System.Windows.Forms.GroupBox();
 			this.panel3 = new System.Windows.Forms.Panel();
-			this.pgPoints = new kiCommonType.ZUDPropGrid();
+			this.pgPoints = new aldeLia.ZUDPropGrid();
 			this.panBot = new System.Windows.Forms.ToolStrip();
 			this.btnImport = new System.Windows.Forms.ToolStripDropDownButton();
 			this.tsmiCSV = new System.Windows.Forms.ToolStripMenuItem();
@@ -2737,7 +2738,7 @@ namespace velriTo
 			this.toolStripSeparator6 = new System.Windows.Forms.ToolStripSeparator();
 			this.groupBox2 = new System.Windows.Forms.GroupBox();
 			this.panel2 = new System.Windows.Forms.Panel();
-			this.pgContours = new kiCommonType.ZUDPropGrid();
+			this.pgContours = new aldeLia.ZUDPropGrid();
 			this.panBtnContour = new System.Windows.Forms.ToolStrip();
 			this.tsmiOperation = new System.Windows.Forms.ToolStripDropDownButton();
 			this.tsmiImportAll = new System.Windows.Forms.ToolStripMenuItem();
@@ -2747,7 +2748,7 @@ namespace velriTo
 			this.toolStripMenuItem5 = new System.Windows.Forms.ToolStripMenuItem();
 			this.groupBox3 = new System.Windows.Forms.GroupBox();
 			this.panel4 = new System.Windows.Forms.Panel();
-			this.pgParcel = new kiCommonType.ZUDPropGrid();
+			this.pgParcel = new aldeLia.ZUDPropGrid();
 			this.panBotParcel = new System.Windows.Forms.ToolStrip();
 			this.toolStripDropDownButton1 = new System.Windows.Forms.ToolStripDropDownButton();
 			this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();

@@ -34,7 +34,7 @@ namespace velriTo
             this.panel1 = new System.Windows.Forms.Panel();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.panel3 = new System.Windows.Forms.Panel();
-            this.pgPoints = new kiCommonType.ZUDPropGrid();
+            this.pgPoints = new aldeLia.ZUDPropGrid();
             this.panBot = new System.Windows.Forms.ToolStrip();
             this.btnImport = new System.Windows.Forms.ToolStripDropDownButton();
             this.tsmiCSV = new System.Windows.Forms.ToolStripMenuItem();
@@ -49,7 +49,7 @@ namespace velriTo
             this.btnDelAll = new System.Windows.Forms.ToolStripMenuItem();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.pgContours = new kiCommonType.ZUDPropGrid();
+            this.pgContours = new aldeLia.ZUDPropGrid();
             this.panBtnContour = new System.Windows.Forms.ToolStrip();
             this.tsmiOperation = new System.Windows.Forms.ToolStripDropDownButton();
             this.tsmiImportAll = new System.Windows.Forms.ToolStripMenuItem();
@@ -413,13 +413,13 @@ namespace velriTo
         /// <summary>
         /// Панель координатных точек.
         /// </summary>
-        private kiCommonType.ZUDPropGrid pgPoints;
+        private aldeLia.ZUDPropGrid pgPoints;
         /// <summary>
         /// Группа элементов управления, содержащих карту.
         /// </summary>
         private garveRo._ctrlMapSmall ctrlMapSmall;
         private System.Windows.Forms.Panel panel1;
-        private kiCommonType.ZUDPropGrid pgContours;
+        private aldeLia.ZUDPropGrid pgContours;
         private System.Windows.Forms.ToolStrip panBot;
         private System.Windows.Forms.ToolStripDropDownButton btnImport;
         private System.Windows.Forms.ToolStripMenuItem tsmiCSV;

@@ -7,6 +7,7 @@ using System.Drawing;
 using kiCommonType;
 using garveRo;
 using allCommonTypeObmen;
+using aldeLia;
 
 
 namespace velriTo

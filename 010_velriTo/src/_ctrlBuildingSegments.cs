@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using kiCommonType;
 using alvaVel;
 using garveRo;
+using aldeLia;
 using Views = SourceGrid.Cells.Views;
 
 namespace velriTo

@@ -28,7 +28,7 @@ namespace velriTo
         /// </summary>
         private void InitializeComponent()
         {
-            this.pgEZP = new kiCommonType.ZUDPropGrid();
+            this.pgEZP = new aldeLia.ZUDPropGrid();
             this.panel1 = new System.Windows.Forms.Panel();
             this.btnDel = new System.Windows.Forms.Button();
             this.panel1.SuspendLayout();
@@ -87,7 +87,7 @@ namespace velriTo
 
         #endregion
 
-        private kiCommonType.ZUDPropGrid pgEZP;
+        private aldeLia.ZUDPropGrid pgEZP;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Button btnDel;
     }

@@ -14,7 +14,7 @@ namespace velriTo
         #region Переменные
         kiCommonType.ALLObjectInfoItem curObject;
         kiCommonType.CarPositionTypePoint curTp;
-        kiCommonType.ZUDPropGrid pgFlats;
+        aldeLia.ZUDPropGrid pgFlats;
         #endregion
 
         #region Свойства
@@ -196,7 +196,7 @@ namespace velriTo
 		private void InitializeComponent()
 		{
             this.splitter1 = new System.Windows.Forms.Splitter();
-            pgFlats = new kiCommonType.ZUDPropGrid();
+            pgFlats = new aldeLia.ZUDPropGrid();
             this.SuspendLayout();
             // 
             // splitter1

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Drawing;
 using kiCommonType;
+using aldeLia;
 
 namespace velriTo
 {
@@ -219,7 +220,7 @@ namespace velriTo
     /// </summary>
     private void InitializeComponent()
 		{
-		      this.pgEZP = new kiCommonType.ZUDPropGrid();
+		      this.pgEZP = new aldeLia.ZUDPropGrid();
       this.SuspendLayout();
       // 
       // pgEZP

@@ -32,7 +32,7 @@ namespace velriTo
             this.ttRollback = new System.Windows.Forms.ToolTip(this.components);
             this.ttNext = new System.Windows.Forms.ToolTip(this.components);
             this.panel2 = new System.Windows.Forms.Panel();
-            this.pgDostupCad = new kiCommonType.ZUDPropGrid();
+            this.pgDostupCad = new aldeLia.ZUDPropGrid();
             this.panel2.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -95,7 +95,7 @@ namespace velriTo
         private System.Windows.Forms.ToolTip ttRollback;
         private System.Windows.Forms.ToolTip ttNext;
         private System.Windows.Forms.Panel panel2;
-        public kiCommonType.ZUDPropGrid pgDostupCad;
+        public aldeLia.ZUDPropGrid pgDostupCad;
 
     }
 }

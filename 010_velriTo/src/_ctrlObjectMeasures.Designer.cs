@@ -33,8 +33,8 @@ namespace velriTo
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.btnCalc = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
-            this.pgMeasures = new kiCommonType.ZUDPropGrid();
-            this.pgPath = new kiCommonType.ZUDPropGrid();
+            this.pgMeasures = new aldeLia.ZUDPropGrid();
+            this.pgPath = new aldeLia.ZUDPropGrid();
             this.btnExportAll = new System.Windows.Forms.ToolStripMenuItem();
             this.panelBtn.SuspendLayout();
             this.toolStrip1.SuspendLayout();
@@ -244,9 +244,9 @@ namespace velriTo
 
         }
 
-        private kiCommonType.ZUDPropGrid pgPath;
+        private aldeLia.ZUDPropGrid pgPath;
         private System.Windows.Forms.Panel panel1;
-        private kiCommonType.ZUDPropGrid pgMeasures;
+        private aldeLia.ZUDPropGrid pgMeasures;
         private System.Windows.Forms.Panel panelBtn;
         private System.Windows.Forms.ToolStrip toolStrip1;
         private System.Windows.Forms.ToolStripButton btnMap;

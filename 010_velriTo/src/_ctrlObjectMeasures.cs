@@ -6,12 +6,12 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 
-using lkCtrl;
 
 using allCommonTypeObmen;
 
 using garveRo;
 using kiCommonType;
+using aldeLia;
 
 namespace velriTo
 {

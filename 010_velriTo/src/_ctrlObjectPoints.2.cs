@@ -6,6 +6,7 @@ using kiCommonType;
 using garveRo;
 using System.IO;
 using alvaVel;
+using aldeLia;
 
 namespace velriTo
 {

@@ -4,6 +4,7 @@ using System.Data;
 using System.Windows.Forms;
 using kiCommonType;
 using allCommonTypeObmen;
+using aldeLia;
 
 namespace velriTo
 {

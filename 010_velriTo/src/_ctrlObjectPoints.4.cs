@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using kiCommonType;
 using allCommonTypeObmen;
 using xmlType;
+using aldeLia;
 
 namespace velriTo
 {

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 using kiCommonType;
 using garveRo;
+using aldeLia;
 
 namespace velriTo
 {

@@ -11,6 +11,7 @@ using norviVo;
 using alvaVel;
 using kiCommonType;
 using ellaLix;
+using aldeLia;
 
 
 

@@ -8,10 +8,6 @@ using Polygon = System.Collections.Generic.List<kiCommonType.ZUDPoint>;
 using Polygons = System.Collections.Generic.List<System.Collections.Generic.List<kiCommonType.ZUDPoint>>;
 using ContourPoints = System.Collections.Generic.List<kiCommonType.ZUDPoint>;
 using kiCommonType;
-using kiExportXML;
-using kiXML;
-using kiShapeFile;
-using kiDXF;
 
 namespace velriTo
 {
@@ -34,7 +30,7 @@ namespace velriTo
             this.panel1 = new System.Windows.Forms.Panel();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.panel3 = new System.Windows.Forms.Panel();
-            this.pgPoints = new kiCommonType.ZUDPropGrid();
+            this.pgPoints = new aldeLia.ZUDPropGrid();
             this.pgPointBar = new System.Windows.Forms.ProgressBar();
             this.panBot = new System.Windows.Forms.ToolStrip();
             this.btnPrefix = new System.Windows.Forms.ToolStripButton();
@@ -88,7 +84,7 @@ namespace velriTo
             this.splitter1 = new System.Windows.Forms.Splitter();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.pgContours = new kiCommonType.ZUDPropGrid();
+            this.pgContours = new aldeLia.ZUDPropGrid();
             this.panBtnContour = new System.Windows.Forms.ToolStrip();
             this.tsmiOperation = new System.Windows.Forms.ToolStripDropDownButton();
             this.tsmiCalcAll = new System.Windows.Forms.ToolStripMenuItem();

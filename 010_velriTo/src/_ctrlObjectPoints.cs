@@ -8,6 +8,7 @@ using alvaVel;
 using garveRo;
 using System.IO;
 using allCommonTypeObmen;
+using aldeLia;
 
 namespace velriTo
 {

@@ -20,11 +20,11 @@ namespace velriTo
             this.splitter = new System.Windows.Forms.Splitter();
             this.panel1 = new System.Windows.Forms.Panel();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.pgSegments = new kiCommonType.ZUDPropGrid();
+            this.pgSegments = new aldeLia.ZUDPropGrid();
             this.splitter1 = new System.Windows.Forms.Splitter();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.pgContours = new kiCommonType.ZUDPropGrid();
+            this.pgContours = new aldeLia.ZUDPropGrid();
             this.gbPlan.SuspendLayout();
             this.panel1.SuspendLayout();
             this.groupBox1.SuspendLayout();
@@ -171,14 +171,14 @@ namespace velriTo
             this.ResumeLayout(false);
         }
 
-        private kiCommonType.ZUDPropGrid pgSegments;
+        private aldeLia.ZUDPropGrid pgSegments;
         private garveRo._ctrlMapSmall ctrlMapSmall;
         private System.Windows.Forms.GroupBox gbPlan;
         private System.Windows.Forms.Splitter splitter;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.GroupBox groupBox2;
         private System.Windows.Forms.Panel panel2;
-        private kiCommonType.ZUDPropGrid pgContours;
+        private aldeLia.ZUDPropGrid pgContours;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.Splitter splitter1;
     }

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using lk;
 using SourceGrid;
 
 namespace velriTo
@@ -109,7 +108,7 @@ namespace velriTo
             {
                 case kiCommonType.ZUDPropActions.acAdd:
                     // Добавление наследника ЕЗП
-                    dlgEditEZP.Object = new kiCommonType.ALLObjectInfoItem(curObject.Parent, curObject.Id, kiCommonType.ALLObjectType.UNKNOWN);
+                    dlgEditEZP.Object = new kiCommonType.ALLObjectInfoItem(curObject.Parent, curObject.Id, aldeLia.ALLObjectType.UNKNOWN);
                     if (dlgEditEZP.ShowDialog() == DialogResult.OK)
                         pgEZP.AddRow(-1, GetEZPRowValue(dlgEditEZP.Object),
                                      dlgEditEZP.Object);
@@ -144,7 +143,7 @@ namespace velriTo
 
         #region Component Designer generated code
 
-        private kiCommonType.ZUDPropGrid pgEZP;
+        private aldeLia.ZUDPropGrid pgEZP;
 
         private System.ComponentModel.IContainer components = null;
 
@@ -159,7 +158,7 @@ namespace velriTo
 
         private void InitializeComponent()
         {
-            this.pgEZP = new kiCommonType.ZUDPropGrid();
+            this.pgEZP = new aldeLia.ZUDPropGrid();
             this.SuspendLayout();
             // 
             // pgEZP

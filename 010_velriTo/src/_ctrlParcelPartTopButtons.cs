@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using kiCommonType;
 using alvaVel;
-using kiSetup;
 using SourceGrid.Cells.Controllers;
 
 namespace velriTo

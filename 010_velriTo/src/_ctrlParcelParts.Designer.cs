@@ -13,7 +13,7 @@ namespace velriTo
         SourceGrid.Cells.Controllers.Button cbtnPoints;
         SourceGrid.Cells.Controllers.Button cbtnSegments;
 
-        kiCommonType.ZUDPropGrid pgParts;
+        aldeLia.ZUDPropGrid pgParts;
 
         /// <summary> 
         /// Освободить все используемые ресурсы.
@@ -36,7 +36,7 @@ namespace velriTo
         /// </summary>
         private void InitializeComponent()
         {
-			this.pgParts = new kiCommonType.ZUDPropGrid();
+			this.pgParts = new aldeLia.ZUDPropGrid();
 
 
 

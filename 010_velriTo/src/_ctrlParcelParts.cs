@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using kiCommonType;
 using alvaVel;
-using kiSetup;
 using SourceGrid.Cells.Controllers;
 using SourceGrid.Cells;
 using SourceGrid.Cells.Editors;

@@ -19,7 +19,7 @@ namespace velriTo
         {
             this.panel1 = new System.Windows.Forms.Panel();
             this.btnDel = new System.Windows.Forms.Button();
-            this.pgEZP = new kiCommonType.ZUDPropGrid();
+            this.pgEZP = new aldeLia.ZUDPropGrid();
             this.panel1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -75,7 +75,7 @@ namespace velriTo
 
         #endregion
 
-        private kiCommonType.ZUDPropGrid pgEZP;
+        private aldeLia.ZUDPropGrid pgEZP;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Button btnDel;
     }

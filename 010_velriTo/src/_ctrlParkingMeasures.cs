@@ -22,17 +22,17 @@ namespace velriTo
 
 		private kiCommonType.ALLObjectInfoItem curObject = null;
 		private _frmEditMeasureParking dlgEditMeasure;
-		private kiCommonType.ZUDPropGrid pgPath;
+		private aldeLia.ZUDPropGrid pgPath;
 		private bool bCanEdit;
 		private Panel panel1;
-		private System.Collections.Generic.SortedDictionary<string, System.Collections.Generic.List<kiCommonType.geomMeasureItem>> dictPath;
+		private System.Collections.Generic.SortedDictionary<string, System.Collections.Generic.List<aldeLia.geomMeasureItem>> dictPath;
 		/// <summary>
 		/// Maps a point name to the first measure with that name across all traverses, in sorted
 		/// traverse-name order. It is handed to the edit dialog when a mark is added.
 		/// </summary>
-		private System.Collections.Generic.Dictionary<string, kiCommonType.geomMeasureItem> dictPoints;
+		private System.Collections.Generic.Dictionary<string, aldeLia.geomMeasureItem> dictPoints;
 
-		private kiCommonType.ZUDPropGrid pgMeasures;
+		private aldeLia.ZUDPropGrid pgMeasures;
 		private System.Windows.Forms.Panel panelBtn;
 		private System.Windows.Forms.ToolStripButton btnMap;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
@@ -50,7 +50,7 @@ namespace velriTo
 			this.AutoScroll = false;
 			curObject = null;
 			dlgEditMeasure = new _frmEditMeasureParking();
-			dictPoints = new Dictionary<string, kiCommonType.geomMeasureItem>();
+			dictPoints = new Dictionary<string, aldeLia.geomMeasureItem>();
 			dictPath = null;
 			SetupPath();
 			SetupMeasures();
@@ -114,7 +114,7 @@ namespace velriTo
 			this.pgMeasures.ClearProp();
 			this.pgPath.ClearProp();
 			this.pgMeasures.EnableEditMode(false,false);
-			this.dictPath = kiCommonType.geomMeasureItem.GetMeasuresDict(curObject.Project.Id, curObject.Id);
+			this.dictPath = aldeLia.geomMeasureItem.GetMeasuresDict(curObject.Project.Id, curObject.Id);
 			
 			if (this.dictPath == null)
 			{
@@ -122,8 +122,8 @@ namespace velriTo
 				return;
 			}
 			this.pgPath.Enabled = true;
-			kiCommonType.geomMeasureComparer gmc = new kiCommonType.geomMeasureComparer();
-			foreach(KeyValuePair<string, List<kiCommonType.geomMeasureItem>> kvp in this.dictPath)
+			aldeLia.geomMeasureComparer gmc = new aldeLia.geomMeasureComparer();
+			foreach(KeyValuePair<string, List<aldeLia.geomMeasureItem>> kvp in this.dictPath)
 			{
 				this.pgPath.AddRow(-1, new object[] { kvp.Key }, kvp.Value);
 			}
@@ -135,9 +135,9 @@ namespace velriTo
 			this.dictPoints.Clear();
 			if (dictPath == null)
 				return;
-			foreach (KeyValuePair<string, List<kiCommonType.geomMeasureItem>> kvp in dictPath)
+			foreach (KeyValuePair<string, List<aldeLia.geomMeasureItem>> kvp in dictPath)
 			{
-				foreach (kiCommonType.geomMeasureItem gmi in kvp.Value)
+				foreach (aldeLia.geomMeasureItem gmi in kvp.Value)
 				{
 					if (!(this.dictPoints.ContainsKey(gmi.measPointName)))
 						this.dictPoints[gmi.measPointName] = gmi;
@@ -148,7 +148,7 @@ namespace velriTo
 		/// <summary>
 		/// Массив со значениями полей
 		/// </summary>
-		private object[] GetMeasureRowValue(kiCommonType.geomMeasureItem mii)
+		private object[] GetMeasureRowValue(aldeLia.geomMeasureItem mii)
 		{
 			return new Object[] {	
 				mii.measPointName,
@@ -171,7 +171,7 @@ namespace velriTo
 			string mask = "";
 			string maxName = "";
 			int iName = 0;
-			foreach (KeyValuePair<string, List<kiCommonType.geomMeasureItem>> kvp in dictPath)
+			foreach (KeyValuePair<string, List<aldeLia.geomMeasureItem>> kvp in dictPath)
 			{
 				maxName = kvp.Key;
 			}
@@ -187,7 +187,7 @@ namespace velriTo
 
 		private void pgPath_PropEvent(object sender, kiCommonType.ZUDPropControlEventsArg e)
 		{
-			System.Collections.Generic.List<kiCommonType.geomMeasureItem> pathtags = (System.Collections.Generic.List<kiCommonType.geomMeasureItem>)e.Tag;
+			System.Collections.Generic.List<aldeLia.geomMeasureItem> pathtags = (System.Collections.Generic.List<aldeLia.geomMeasureItem>)e.Tag;
 			switch (e.Action)
 			{
 				case kiCommonType.ZUDPropActions.Add:
@@ -221,7 +221,7 @@ namespace velriTo
 		}
 
 		/// <param name="pathname"></param>
-		private List<kiCommonType.geomMeasureItem> AddPath(string pathname)
+		private List<aldeLia.geomMeasureItem> AddPath(string pathname)
 		{
 			if (this.dictPath.ContainsKey(pathname))
 			{
@@ -231,7 +231,7 @@ namespace velriTo
 			}
 			else
 			{
-				this.dictPath[pathname] = new List<kiCommonType.geomMeasureItem>();
+				this.dictPath[pathname] = new List<aldeLia.geomMeasureItem>();
 				this.pgPath.AddRow(-1, new object[] { pathname }, this.dictPath[pathname]);
 				return this.dictPath[pathname];
 			}
@@ -242,10 +242,10 @@ namespace velriTo
 		/// row and the dictionary key are removed either way, and the return value reports whether
 		/// every delete succeeded.
 		/// </summary>
-		private bool DelPath(List<kiCommonType.geomMeasureItem> listMeasure, string pathname, int row)
+		private bool DelPath(List<aldeLia.geomMeasureItem> listMeasure, string pathname, int row)
 		{
 			bool goodAll = true;
-			foreach (kiCommonType.geomMeasureItem gmi in listMeasure)
+			foreach (aldeLia.geomMeasureItem gmi in listMeasure)
 			{
 				bool good = gmi.Del(false);
 				if (!good)
@@ -260,11 +260,11 @@ namespace velriTo
 			return goodAll;
 		}
 
-		private void FillPathMeasures(List<kiCommonType.geomMeasureItem> listMeasure)
+		private void FillPathMeasures(List<aldeLia.geomMeasureItem> listMeasure)
 		{
 			if (listMeasure == null) return;
 			this.pgMeasures.ClearProp();
-			foreach (kiCommonType.geomMeasureItem rowdata in listMeasure)
+			foreach (aldeLia.geomMeasureItem rowdata in listMeasure)
 			{
 				this.pgMeasures.AddRow(-1, GetMeasureRowValue(rowdata), rowdata);
 			}
@@ -278,9 +278,9 @@ namespace velriTo
 		{
 			if (this.pgPath.SelectedRows.Length > 0)
 			{
-				System.Collections.Generic.List<kiCommonType.geomMeasureItem> path = (System.Collections.Generic.List<kiCommonType.geomMeasureItem>)this.pgPath.GetTag(this.pgPath.SelectedRows[0]);
+				System.Collections.Generic.List<aldeLia.geomMeasureItem> path = (System.Collections.Generic.List<aldeLia.geomMeasureItem>)this.pgPath.GetTag(this.pgPath.SelectedRows[0]);
 				string pathname = (string)this.pgPath.GetValue(this.pgPath.SelectedRows[0], 0);
-				kiCommonType.geomMeasureItem miiSelected = (kiCommonType.geomMeasureItem)e.Tag;
+				aldeLia.geomMeasureItem miiSelected = (aldeLia.geomMeasureItem)e.Tag;
 				switch (e.Action)
 				{
 					case kiCommonType.ZUDPropActions.Add:
@@ -311,14 +311,14 @@ namespace velriTo
 		/// Order is placed between the neighbouring rows. With prev 2 and next 3 the new order is
 		/// 2.5. With only prev 2 it is 3. With only next 3 it is 1.5. With neither it is 1.
 		/// </summary>
-		private void AddMeasure(int row, System.Collections.Generic.List<kiCommonType.geomMeasureItem> path, string pathname)
+		private void AddMeasure(int row, System.Collections.Generic.List<aldeLia.geomMeasureItem> path, string pathname)
 		{
-			kiCommonType.geomMeasureItem[] _lm;
-			kiCommonType.geomMeasureItem mmiPrev2 = null;
-			kiCommonType.geomMeasureItem mmiPrev = null;
-			kiCommonType.geomMeasureItem mmiNext = null;
+			aldeLia.geomMeasureItem[] _lm;
+			aldeLia.geomMeasureItem mmiPrev2 = null;
+			aldeLia.geomMeasureItem mmiPrev = null;
+			aldeLia.geomMeasureItem mmiNext = null;
 			double order;
-			_lm = kiCommonType.geomMeasureItem.GetMeasures(this.curObject.Project.Id, this.curObject.Id);
+			_lm = aldeLia.geomMeasureItem.GetMeasures(this.curObject.Project.Id, this.curObject.Id);
 
 			String BaseName = string.Empty;
 			double BaseX = 0;
@@ -328,7 +328,7 @@ namespace velriTo
 			string BaseVid = string.Empty;
 
 			// When several ks points exist, the last one in the returned array becomes the base.
-			foreach (kiCommonType.geomMeasureItem _lmi in _lm)
+			foreach (aldeLia.geomMeasureItem _lmi in _lm)
 			{
 				if (_lmi.measTypePoint == kiCommonType.geomMeasurePointType.ks)
 				{
@@ -348,18 +348,18 @@ namespace velriTo
 			{
 				if (row > pgMeasures.HeadRowsCount)
 				{
-					mmiPrev = (kiCommonType.geomMeasureItem)pgMeasures.GetTag(row - 1);
+					mmiPrev = (aldeLia.geomMeasureItem)pgMeasures.GetTag(row - 1);
 					if (row - 1 > pgMeasures.HeadRowsCount)
-						mmiPrev2 = (kiCommonType.geomMeasureItem)pgMeasures.GetTag(row - 2);
+						mmiPrev2 = (aldeLia.geomMeasureItem)pgMeasures.GetTag(row - 2);
 				}
 				if (row < pgMeasures.RowsCount)
-					mmiNext = (kiCommonType.geomMeasureItem)pgMeasures.GetTag(row);
+					mmiNext = (aldeLia.geomMeasureItem)pgMeasures.GetTag(row);
 			}
 			else if (pgMeasures.DataRowsCount > 0)
 			{
-				mmiPrev = (kiCommonType.geomMeasureItem)pgMeasures.GetTag(pgMeasures.RowsCount - 1);
+				mmiPrev = (aldeLia.geomMeasureItem)pgMeasures.GetTag(pgMeasures.RowsCount - 1);
 				if (pgMeasures.DataRowsCount > 1)
-					mmiPrev2 = (kiCommonType.geomMeasureItem)pgMeasures.GetTag(pgMeasures.RowsCount - 2);
+					mmiPrev2 = (aldeLia.geomMeasureItem)pgMeasures.GetTag(pgMeasures.RowsCount - 2);
 			}
 
 			if (mmiPrev != null)
@@ -385,7 +385,7 @@ namespace velriTo
 			this.dlgEditMeasure.Text = string.Format("Добавление {0}", "метки");
 			if (this.dlgEditMeasure.ShowDialog() == DialogResult.OK)
 			{
-				kiCommonType.geomMeasureItem mii = new kiCommonType.geomMeasureItem(
+				aldeLia.geomMeasureItem mii = new aldeLia.geomMeasureItem(
 						this.curObject.Project.Id, this.curObject.Id,
 						pathname,
 						this.dlgEditMeasure.PointType,
@@ -412,25 +412,25 @@ namespace velriTo
 		/// Order and traverse are kept unchanged. DictPoints is cleared so the dialog does not
 		/// offer the point list while editing.
 		/// </summary>
-		private void EditMeasure(int row, kiCommonType.geomMeasureItem miiCur)
+		private void EditMeasure(int row, aldeLia.geomMeasureItem miiCur)
 		{
-			kiCommonType.geomMeasureItem mmiPrev2 = null;
-			kiCommonType.geomMeasureItem mmiPrev = null;
+			aldeLia.geomMeasureItem mmiPrev2 = null;
+			aldeLia.geomMeasureItem mmiPrev = null;
 
 			if (row >= 0)
 			{
 				if (row > pgMeasures.HeadRowsCount)
 				{
-					mmiPrev = (kiCommonType.geomMeasureItem)pgMeasures.GetTag(row - 1);
+					mmiPrev = (aldeLia.geomMeasureItem)pgMeasures.GetTag(row - 1);
 					if (row - 1 > pgMeasures.HeadRowsCount)
-						mmiPrev2 = (kiCommonType.geomMeasureItem)pgMeasures.GetTag(row - 2);
+						mmiPrev2 = (aldeLia.geomMeasureItem)pgMeasures.GetTag(row - 2);
 				}
 			}
 			else if (pgMeasures.DataRowsCount > 0)
 			{
-				mmiPrev = (kiCommonType.geomMeasureItem)pgMeasures.GetTag(pgMeasures.RowsCount - 1);
+				mmiPrev = (aldeLia.geomMeasureItem)pgMeasures.GetTag(pgMeasures.RowsCount - 1);
 				if (pgMeasures.DataRowsCount > 1)
-					mmiPrev2 = (kiCommonType.geomMeasureItem)pgMeasures.GetTag(pgMeasures.RowsCount - 2);
+					mmiPrev2 = (aldeLia.geomMeasureItem)pgMeasures.GetTag(pgMeasures.RowsCount - 2);
 			}
 
 			if (mmiPrev2 != null)
@@ -471,9 +471,9 @@ namespace velriTo
 			}
 		}
 
-		private void DelMeasure(int row, System.Collections.Generic.List<kiCommonType.geomMeasureItem> path)
+		private void DelMeasure(int row, System.Collections.Generic.List<aldeLia.geomMeasureItem> path)
 		{
-			kiCommonType.geomMeasureItem miiSelected = (kiCommonType.geomMeasureItem)this.pgMeasures.GetTag(row);
+			aldeLia.geomMeasureItem miiSelected = (aldeLia.geomMeasureItem)this.pgMeasures.GetTag(row);
 			if (miiSelected.Del(true))
 			{
 				this.pgMeasures.RemRow(row);
@@ -492,12 +492,12 @@ namespace velriTo
 		/// </summary>
 		private void RecalcAngles()
 		{
-			kiCommonType.geomMeasureItem mmi1 = null;
-			kiCommonType.geomMeasureItem mmi2 = null;
-			kiCommonType.geomMeasureItem mmib = null;
+			aldeLia.geomMeasureItem mmi1 = null;
+			aldeLia.geomMeasureItem mmi2 = null;
+			aldeLia.geomMeasureItem mmib = null;
 			for (int i = this.pgMeasures.HeadRowsCount; i < this.pgMeasures.RowsCount; i++)
 			{
-				mmib = (kiCommonType.geomMeasureItem)this.pgMeasures.GetTag(i);
+				mmib = (aldeLia.geomMeasureItem)this.pgMeasures.GetTag(i);
 				double backpit = 0;
 				double anglehor1 = 0;
 				double angledir1 = 0;
@@ -525,11 +525,11 @@ namespace velriTo
 		/// <summary>
 		/// Same calculation as RecalcAngles, applied to an array without touching the grid.
 		/// </summary>
-		private void RecalcAnglesImport(kiCommonType.geomMeasureItem[] _measure)
+		private void RecalcAnglesImport(aldeLia.geomMeasureItem[] _measure)
 		{
-			kiCommonType.geomMeasureItem mmi1 = null;
-			kiCommonType.geomMeasureItem mmi2 = null;
-			kiCommonType.geomMeasureItem mmib = null;
+			aldeLia.geomMeasureItem mmi1 = null;
+			aldeLia.geomMeasureItem mmi2 = null;
+			aldeLia.geomMeasureItem mmib = null;
 			for (int i = 0; i < _measure.Length; i++)
 			{
 				mmib = _measure[i];
@@ -561,14 +561,14 @@ namespace velriTo
 		/// one-based. The last point is never altered, so it keeps the constructor's zeros.
 		/// </summary>
 		private void GetMeasuresFromMap(allCommonTypeObmen.actObjContur cont,
-			System.Collections.Generic.List<kiCommonType.geomMeasureItem> path, string pathname)
+			System.Collections.Generic.List<aldeLia.geomMeasureItem> path, string pathname)
 		{
 			// AddPath returns null when the name already exists, which ends the import here.
 			if (path == null) return;
 
-			kiCommonType.geomMeasureItem mii2_2 = null;
-			kiCommonType.geomMeasureItem mii2 = null;
-			kiCommonType.geomMeasureItem mii;
+			aldeLia.geomMeasureItem mii2_2 = null;
+			aldeLia.geomMeasureItem mii2 = null;
+			aldeLia.geomMeasureItem mii;
 			kiCommonType.itOMSItem[] oms = kiCommonType.itOMSItem.GetList(false);
 			for (int i = 0; i < cont.CountPoint; i++)
 			{
@@ -586,7 +586,7 @@ namespace velriTo
 				}
 				if (omsCur != null)
 				{
-					mii = new kiCommonType.geomMeasureItem(
+					mii = new aldeLia.geomMeasureItem(
 						this.curObject.Project.Id, this.curObject.Id,
 						pathname,
 						kiCommonType.geomMeasurePointType.kv,
@@ -600,7 +600,7 @@ namespace velriTo
 				}
 				else
 				{
-					mii = new kiCommonType.geomMeasureItem(
+					mii = new aldeLia.geomMeasureItem(
 						this.curObject.Project.Id, this.curObject.Id,
 						pathname,
 						kiCommonType.geomMeasurePointType.obschiein,
@@ -648,7 +648,7 @@ namespace velriTo
 			allCommonTypeObmen.actListRegion listRegpart = new allCommonTypeObmen.actListRegion();
             listRegmain.Visible = listRegpart.Visible = true;
 			//основной регион
-			kiCommonType.geomPointItem[] gpi = kiCommonType.geomPointItem.GetObjectPoints( this.curObject.Id, false);
+			aldeLia.geomPointItem[] gpi = aldeLia.geomPointItem.GetObjectPoints( this.curObject.Id, false);
 
 			if (gpi != null)
 			{
@@ -660,7 +660,7 @@ namespace velriTo
 				{
 					foreach (kiCommonType.ALLObjPartInfoItem oupii in opii)
 					{
-						gpi = kiCommonType.geomPointItem.GetObjectPartPoints(oupii.Id, false);
+						gpi = aldeLia.geomPointItem.GetObjectPartPoints(oupii.Id, false);
 						if (gpi != null)
 						{
 							if (gpi.Length > 0)
@@ -724,7 +724,7 @@ namespace velriTo
 			if (region.objContur.Count == 0) return;
 			allCommonTypeObmen.actObjContur cont = region.objContur[0];
 			if (cont.CountPoint == 0) return;
-			IEnumerator<KeyValuePair<string, List<kiCommonType.geomMeasureItem>>> enm = this.dictPath.GetEnumerator();
+			IEnumerator<KeyValuePair<string, List<aldeLia.geomMeasureItem>>> enm = this.dictPath.GetEnumerator();
 			bool same = false;
 			while (enm.MoveNext())
 			{
@@ -740,7 +740,7 @@ namespace velriTo
 						bool isamepoint = false;
 						for (int j = 0; j < enm.Current.Value.Count; j++)
 						{
-							kiCommonType.geomMeasureItem gmi = enm.Current.Value[j];
+							aldeLia.geomMeasureItem gmi = enm.Current.Value[j];
 							if (Math.Abs(gmi.measX - cont.X[i]) < 0.01 &&
 								Math.Abs(gmi.measY - cont.Y[i]) < 0.01)
 							{
@@ -769,9 +769,9 @@ namespace velriTo
 		/// points. Each further point gets a new traverse that copies all current marks with orders
 		/// 1..n and then the kz point at n + 1.
 		/// </summary>
-		private void BuildMeasure(kiCommonType.geomPointItem[] arrPoint)
+		private void BuildMeasure(aldeLia.geomPointItem[] arrPoint)
 		{
-			kiCommonType.geomMeasureItem[] mii = this.pgMeasures.GetTagsType<kiCommonType.geomMeasureItem>();
+			aldeLia.geomMeasureItem[] mii = this.pgMeasures.GetTagsType<aldeLia.geomMeasureItem>();
 			if (mii.Length != 0)
 			{
 				for (int n = 0; n < arrPoint.Length; n++)
@@ -779,7 +779,7 @@ namespace velriTo
 					////Первый
 					if (n == 0)
 					{
-						kiCommonType.geomMeasureItem _miinew = new kiCommonType.geomMeasureItem(
+						aldeLia.geomMeasureItem _miinew = new aldeLia.geomMeasureItem(
 							this.curObject.Project.Id,
 							this.curObject.Id,
 							((string)this.pgPath.GetValue(this.pgPath.SelectedRows[0], 0)),
@@ -791,10 +791,10 @@ namespace velriTo
 							arrPoint[n].pntX,
 							arrPoint[n].pntY,
 							0, 0, 0, 111, false);
-						System.Collections.Generic.List<kiCommonType.geomMeasureItem> _milist;
-						_milist = new List<kiCommonType.geomMeasureItem>();
+						System.Collections.Generic.List<aldeLia.geomMeasureItem> _milist;
+						_milist = new List<aldeLia.geomMeasureItem>();
 						_milist.Clear();
-						foreach (kiCommonType.geomMeasureItem _mii in mii)
+						foreach (aldeLia.geomMeasureItem _mii in mii)
 						{
 							_milist.Add(_mii);
 						}
@@ -805,12 +805,12 @@ namespace velriTo
 					else//Обычный
 					{
 						/////получаем имя следующего хода
-						kiCommonType.geomMeasureItem[] _ndmii = new kiCommonType.geomMeasureItem[mii.Length + 1];
+						aldeLia.geomMeasureItem[] _ndmii = new aldeLia.geomMeasureItem[mii.Length + 1];
 						// True keeps an existing 'н' prefix in the new name.
 						string SelectKeyNew = this.GetNextName(true);
 						for (int i = 0; i < mii.Length; i++)
 						{
-							kiCommonType.geomMeasureItem _miinew = new kiCommonType.geomMeasureItem(
+							aldeLia.geomMeasureItem _miinew = new aldeLia.geomMeasureItem(
 								this.curObject.Project.Id,
 								this.curObject.Id,
 								SelectKeyNew,
@@ -825,7 +825,7 @@ namespace velriTo
 							_ndmii[i] = _miinew;
 						}
 						int _indxlast = mii.Length;
-						kiCommonType.geomMeasureItem _mii1 = new kiCommonType.geomMeasureItem(
+						aldeLia.geomMeasureItem _mii1 = new aldeLia.geomMeasureItem(
 							this.curObject.Project.Id,
 							this.curObject.Id,
 							SelectKeyNew,
@@ -856,7 +856,7 @@ namespace velriTo
 			frmGeom.Object = this.curObject;
 			if (frmGeom.ShowDialog() == DialogResult.OK)
 			{
-				kiCommonType.geomPointItem[] _outpoint = frmGeom.GetSelectPoint();
+				aldeLia.geomPointItem[] _outpoint = frmGeom.GetSelectPoint();
 				BuildMeasure(_outpoint);
 
 			}
@@ -885,8 +885,8 @@ namespace velriTo
 			this.btnMap = new System.Windows.Forms.ToolStripButton();
 			this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
 			this.btnBuild = new System.Windows.Forms.ToolStripButton();
-			this.pgMeasures = new kiCommonType.ZUDPropGrid();
-			this.pgPath = new kiCommonType.ZUDPropGrid();
+			this.pgMeasures = new aldeLia.ZUDPropGrid();
+			this.pgPath = new aldeLia.ZUDPropGrid();
 			this.panelBtn.SuspendLayout();
 			this.toolStrip1.SuspendLayout();
 			this.SuspendLayout();

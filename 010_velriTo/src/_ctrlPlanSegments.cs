@@ -4,6 +4,7 @@ using System.Drawing;
 using kiCommonType;
 using alvaVel;
 using garveRo;
+using aldeLia;
 
 namespace velriTo
 {
@@ -926,11 +927,11 @@ namespace velriTo
             this.splitter = new System.Windows.Forms.Splitter();
             this.panel1 = new System.Windows.Forms.Panel();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.pgSegments = new kiCommonType.ZUDPropGrid();
+            this.pgSegments = new aldeLia.ZUDPropGrid();
             this.splitter1 = new System.Windows.Forms.Splitter();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.pgContours = new kiCommonType.ZUDPropGrid();
+            this.pgContours = new aldeLia.ZUDPropGrid();
             this.gbPlan.SuspendLayout();
             this.panel1.SuspendLayout();
             this.groupBox1.SuspendLayout();

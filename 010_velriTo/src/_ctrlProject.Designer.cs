@@ -32,7 +32,7 @@ namespace velriTo
             this.tabPage3 = new System.Windows.Forms.TabPage();
             this.ucSoglas = new alvaVel.ucMemoSpr();
             this.ucKISection = new System.Windows.Forms.Panel();
-            this.pgDostupCad = new kiCommonType.ZUDPropGrid();
+            this.pgDostupCad = new aldeLia.ZUDPropGrid();
             this.ucLabelMemo1 = new alvaVel.ucLabelMemo();
             this.ucChange = new alvaVel.ucTextSprCODE();
             this.ucVarNote = new alvaVel.ucText();
@@ -506,7 +506,7 @@ namespace velriTo
         private alvaVel.ucTextSprCODE ucChange;
         private alvaVel.ucLabelMemo ucLabelMemo1;
         private System.Windows.Forms.Panel ucKISection;
-        private kiCommonType.ZUDPropGrid pgDostupCad;
+        private aldeLia.ZUDPropGrid pgDostupCad;
         private System.Windows.Forms.TabControl tabControl1;
         private System.Windows.Forms.TabPage tabPage1;
         private System.Windows.Forms.TabPage tabPage2;

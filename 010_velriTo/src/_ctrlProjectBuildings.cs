@@ -5,6 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 using aldeLia;
 using SourceGrid.Cells.Views;
+using kiCommonType;
 
 namespace velriTo
 {

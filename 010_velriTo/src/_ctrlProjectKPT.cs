@@ -9,6 +9,7 @@ namespace velriTo
     using System.Drawing;
     using System.Windows.Forms;
     using xmlKPT2;
+    using aldeLia;
 
     /// <summary>
     /// Элемент управления "Информация о проекте схемы планировочной организации земельного участка"
@@ -576,7 +577,7 @@ namespace velriTo
             this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator8 = new System.Windows.Forms.ToolStripSeparator();
             this.btnOpenDir = new System.Windows.Forms.ToolStripButton();
-            this.pgObjects = new kiCommonType.ZUDPropGrid();
+            this.pgObjects = new aldeLia.ZUDPropGrid();
             this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
             this.gbMode.SuspendLayout();
             this.panel1.SuspendLayout();

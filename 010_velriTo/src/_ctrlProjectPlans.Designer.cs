@@ -37,7 +37,7 @@ namespace velriTo
             this.gbMode = new System.Windows.Forms.GroupBox();
             this.rbModeEdit = new System.Windows.Forms.RadioButton();
             this.rbModeView = new System.Windows.Forms.RadioButton();
-            this.pgObjects = new kiCommonType.ZUDPropGrid();
+            this.pgObjects = new aldeLia.ZUDPropGrid();
             this.panel1 = new System.Windows.Forms.Panel();
             this.panel2 = new System.Windows.Forms.Panel();
             this.gbProjectButtons = new System.Windows.Forms.ToolStrip();
@@ -463,7 +463,7 @@ namespace velriTo
         #endregion
 
         private System.Windows.Forms.Label lbProjName;
-        private kiCommonType.ZUDPropGrid pgObjects;
+        private aldeLia.ZUDPropGrid pgObjects;
         private System.Windows.Forms.OpenFileDialog openFileDialog;
         private System.Windows.Forms.ToolTip ttRollback;
         private System.Windows.Forms.ToolTip ttNext;

@@ -16,7 +16,6 @@ using System.Security.Cryptography;
 
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using kiXML;
 using xmlType;
 using allCommonTypeObmen;
 

@@ -37,7 +37,7 @@ namespace velriTo
             this.rbModeView = new System.Windows.Forms.RadioButton();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
-            this.pgProjVar = new kiCommonType.ZUDPropGrid();
+            this.pgProjVar = new aldeLia.ZUDPropGrid();
             this.gbMode.SuspendLayout();
             this.contextMenuStrip1.SuspendLayout();
             this.SuspendLayout();
@@ -158,7 +158,7 @@ namespace velriTo
 
         #endregion
         private System.Windows.Forms.Label lbFileName;
-        private kiCommonType.ZUDPropGrid pgProjVar;
+        private aldeLia.ZUDPropGrid pgProjVar;
         private System.Windows.Forms.ToolTip ttRollback;
         private System.Windows.Forms.ToolTip ttNext;
         private System.Windows.Forms.GroupBox gbMode;

@@ -8,6 +8,7 @@ using System.Collections.Generic;
 
 using kiCommonType;
 using alvaVel;
+using aldeLia;
 
 namespace velriTo
 {
@@ -226,7 +227,7 @@ namespace velriTo
             this.btnOk = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
             this.lbUser = new System.Windows.Forms.Label();
-            this.tbEnd = new kiCommonType.ctrlDateBox();
+            this.tbEnd = new aldeLia.ctrlDateBox();
             this.ucTextSpr1 = new alvaVel.ucTextSpr();
             this.SuspendLayout();
             // 

@@ -5,10 +5,8 @@ using System.Windows.Forms;
 
 using kiCommonType;
 using alvaVel;
-using kiSetup;
 using xmlControl;
 using norviVo;
-using xmlTypeDGU;
 
 namespace velriTo
 {

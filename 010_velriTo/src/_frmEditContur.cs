@@ -304,7 +304,7 @@ namespace velriTo
 
             // && binds tighter than ||, so this reads REFPP4XX || (_object != null &&
             // CADPASSPOINT); for REFPP4XX files the access group shows even when _object is null.
-            groupBox2.Visible = filetype == ALLFileType.REFPP4XX || _object != null && _object.objType == kiCommonType.ALLObjectType.ALLOBJECT_CADPASSPOINT;
+            groupBox2.Visible = filetype == ALLFileType.REFPP4XX || _object != null && _object.objType == aldeLia.ALLObjectType.ALLOBJECT_CADPASSPOINT;
             // Save stays disabled until a field change runs CheckData.
             button1.Enabled = false;
         }  

@@ -30,7 +30,7 @@ namespace velriTo
       this.rbEGROKN = new System.Windows.Forms.RadioButton();
       this.panel2 = new System.Windows.Forms.Panel();
       this.panel3 = new System.Windows.Forms.Panel();
-      this.pgDostupZu = new kiCommonType.ZUDPropGrid();
+      this.pgDostupZu = new aldeLia.ZUDPropGrid();
       this.panel4 = new System.Windows.Forms.Panel();
       this.label1 = new System.Windows.Forms.Label();
       this.gbNoVellenixl.SuspendLayout();
@@ -349,7 +349,7 @@ namespace velriTo
     private alvaVel.ucTextSprCODE ucObjCultural;
     private alvaVel.ucTextSpr ucDetailsDocument;
     private System.Windows.Forms.Panel panel3;
-    private kiCommonType.ZUDPropGrid pgDostupZu;
+    private aldeLia.ZUDPropGrid pgDostupZu;
     private System.Windows.Forms.Panel panel4;
     private System.Windows.Forms.Label label1;
   }

@@ -5,6 +5,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using kiCommonType;
+using aldeLia;
 
 namespace velriTo
 {

@@ -68,7 +68,7 @@ namespace velriTo
             this.panel8 = new System.Windows.Forms.Panel();
             this.cbUtPointIsx = new alvaVel.ucTextSpr();
             this.panel7 = new System.Windows.Forms.Panel();
-            this.pgSmegZU = new kiCommonType.ZUDPropGrid();
+            this.pgSmegZU = new aldeLia.ZUDPropGrid();
             this.panel11 = new System.Windows.Forms.Panel();
             this.tbH1 = new System.Windows.Forms.TextBox();
             this.lbH1 = new System.Windows.Forms.Label();
@@ -717,7 +717,7 @@ namespace velriTo
         private System.Windows.Forms.Label lbNew;
         private System.Windows.Forms.TextBox tbFormula1;
         private System.Windows.Forms.Label lbFormula;
-        private kiCommonType.ZUDPropGrid pgSmegZU;
+        private aldeLia.ZUDPropGrid pgSmegZU;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.ToolStrip tsPlan;
         private System.Windows.Forms.ToolStripButton btnClearFormula;

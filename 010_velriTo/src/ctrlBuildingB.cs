@@ -7,7 +7,6 @@ using System.Drawing.Drawing2D;
 using alvaVel;
 using xmlControl;
 using kiCommonType;
-using kiSetup;
 
 namespace velriTo
 {

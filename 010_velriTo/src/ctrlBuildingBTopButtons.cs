@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using kiCommonType;
 
-using velriTo.ZUObject;
 
 namespace velriTo
 {

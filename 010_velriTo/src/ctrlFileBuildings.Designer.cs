@@ -55,7 +55,7 @@ namespace velriTo
             this.gbMode = new System.Windows.Forms.GroupBox();
             this.rbModeEdit = new System.Windows.Forms.RadioButton();
             this.rbModeView = new System.Windows.Forms.RadioButton();
-            this.pgObjects = new kiCommonType.ZUDPropGrid();
+            this.pgObjects = new aldeLia.ZUDPropGrid();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.btnUnitExist = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStrip1.SuspendLayout();
@@ -366,7 +366,7 @@ namespace velriTo
         private System.Windows.Forms.ToolStripDropDownButton toolStripButton8;
         private System.Windows.Forms.ToolStripMenuItem btnDefinite;
         private System.Windows.Forms.ToolStripMenuItem btnPartite;
-        private kiCommonType.ZUDPropGrid pgObjects;
+        private aldeLia.ZUDPropGrid pgObjects;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
         private System.Windows.Forms.ToolStripButton btnCopy;

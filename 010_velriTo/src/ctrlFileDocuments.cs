@@ -1339,7 +1339,7 @@ namespace velriTo
         private System.Windows.Forms.ToolStripButton tsImport;
         private System.Windows.Forms.OpenFileDialog openXML;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
-        private kiCommonType.ZUDPropGrid pgObjects;
+        private aldeLia.ZUDPropGrid pgObjects;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.ToolStripSeparator tsSeparatorXML;
         private System.Windows.Forms.GroupBox groupBox1;
@@ -1382,7 +1382,7 @@ namespace velriTo
             this.tsSeparatorXML = new System.Windows.Forms.ToolStripSeparator();
             this.imList = new System.Windows.Forms.ImageList(this.components);
             this.openXML = new System.Windows.Forms.OpenFileDialog();
-            this.pgObjects = new kiCommonType.ZUDPropGrid();
+            this.pgObjects = new aldeLia.ZUDPropGrid();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.panTop.SuspendLayout();
             this.gbMode.SuspendLayout();

@@ -52,7 +52,7 @@ namespace velriTo
             this.gbMode = new System.Windows.Forms.GroupBox();
             this.rbModeEdit = new System.Windows.Forms.RadioButton();
             this.rbModeView = new System.Windows.Forms.RadioButton();
-            this.pgObjects = new kiCommonType.ZUDPropGrid();
+            this.pgObjects = new aldeLia.ZUDPropGrid();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.toolStrip1.SuspendLayout();
             this.gbMode.SuspendLayout();
@@ -331,7 +331,7 @@ namespace velriTo
         }
 
         #endregion
-        private kiCommonType.ZUDPropGrid pgObjects;
+        private aldeLia.ZUDPropGrid pgObjects;
         private System.Windows.Forms.Label lbFileName;
         private System.Windows.Forms.OpenFileDialog openFileDialog;
         private System.Windows.Forms.OpenFileDialog openXML;

@@ -681,7 +681,7 @@ namespace velriTo
             this.gbMode = new System.Windows.Forms.GroupBox();
             this.rbModeEdit = new System.Windows.Forms.RadioButton();
             this.rbModeView = new System.Windows.Forms.RadioButton();
-            this.pgObjects = new kiCommonType.ZUDPropGrid();
+            this.pgObjects = new aldeLia.ZUDPropGrid();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.tsKN = new System.Windows.Forms.ToolStripTextBox();
             this.toolStrip1.SuspendLayout();
@@ -1024,7 +1024,7 @@ namespace velriTo
 
         #endregion
 
-        private kiCommonType.ZUDPropGrid pgObjects;
+        private aldeLia.ZUDPropGrid pgObjects;
         private Label lbFileName;
         private OpenFileDialog openFileDialog;
         private OpenFileDialog openXML;

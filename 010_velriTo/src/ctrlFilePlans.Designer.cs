@@ -6,6 +6,7 @@ using System.ComponentModel;
 using allCommonTypeObmen;
 using garveRo;
 using kiCommonType;
+using aldeLia;
 
 namespace velriTo
 {
@@ -481,7 +482,7 @@ namespace velriTo
             this.gbMode = new System.Windows.Forms.GroupBox();
             this.rbModeEdit = new System.Windows.Forms.RadioButton();
             this.rbModeView = new System.Windows.Forms.RadioButton();
-            this.pgObjects = new kiCommonType.ZUDPropGrid();
+            this.pgObjects = new aldeLia.ZUDPropGrid();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.btnRestore = new System.Windows.Forms.ToolStripDropDownButton();
             this.tsmiAdd = new System.Windows.Forms.ToolStripMenuItem();

@@ -36,7 +36,7 @@ namespace velriTo
             this.gbReq = new System.Windows.Forms.GroupBox();
             this.plKarta = new System.Windows.Forms.Panel();
             this.panel5 = new System.Windows.Forms.Panel();
-            this.pgSoglasovanie = new kiCommonType.ZUDPropGrid();
+            this.pgSoglasovanie = new aldeLia.ZUDPropGrid();
             this.panel6 = new System.Windows.Forms.Panel();
             this.label1 = new System.Windows.Forms.Label();
             this.panel9 = new System.Windows.Forms.Panel();
@@ -48,7 +48,7 @@ namespace velriTo
             this.label2 = new System.Windows.Forms.Label();
             this.ucActZak = new alvaVel.ucMemoSpr();
             this.panReq6 = new System.Windows.Forms.Panel();
-            this.pgFileSredIzm = new kiCommonType.ZUDPropGrid();
+            this.pgFileSredIzm = new aldeLia.ZUDPropGrid();
             this.panel1 = new System.Windows.Forms.Panel();
             this.panReq1 = new System.Windows.Forms.Panel();
             this.plCheckPravo = new System.Windows.Forms.Panel();
@@ -67,7 +67,7 @@ namespace velriTo
             this.ucDov = new alvaVel.ucTextSpr();
             this.ucInspector = new alvaVel.ucTextSpr();
             this.panel3 = new System.Windows.Forms.Panel();
-            this.pgDostupZu = new kiCommonType.ZUDPropGrid();
+            this.pgDostupZu = new aldeLia.ZUDPropGrid();
             this.panel4 = new System.Windows.Forms.Panel();
             this.ucCustomer = new alvaVel.ucTextSpr();
             this.panel2 = new System.Windows.Forms.Panel();
@@ -1114,10 +1114,10 @@ namespace velriTo
         private System.Windows.Forms.ToolTip ttRollback;
         private System.Windows.Forms.ToolTip ttNext;
         private System.Windows.Forms.ToolTip ttCust;
-        private kiCommonType.ZUDPropGrid pgFileSredIzm;
+        private aldeLia.ZUDPropGrid pgFileSredIzm;
         private System.Windows.Forms.FolderBrowserDialog Dirdlg;
         private System.Windows.Forms.Button btnDelConfig;
-        private kiCommonType.ZUDPropGrid pgDostupZu;
+        private aldeLia.ZUDPropGrid pgDostupZu;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel panel2;
         private alvaVel.ucText ucNum;
@@ -1136,7 +1136,7 @@ namespace velriTo
         private alvaVel.ucTextSprCODE ucActVidObject;
         private System.Windows.Forms.Panel plKarta;
         private System.Windows.Forms.Panel panel5;
-        private kiCommonType.ZUDPropGrid pgSoglasovanie;
+        private aldeLia.ZUDPropGrid pgSoglasovanie;
         private System.Windows.Forms.Panel panel6;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Panel panel7;

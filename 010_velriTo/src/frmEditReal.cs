@@ -23,7 +23,7 @@ namespace velriTo
         private alvaVel.ucText ucZUNumber;
         private alvaVel.ucText ucSquareCorrected;
         private System.Windows.Forms.Panel panel2;
-        private kiCommonType.ZUDPropGrid pgDostupZu;
+        private aldeLia.ZUDPropGrid pgDostupZu;
         private Button button1;
         private ucText ucCenterY;
         private ucText ucCenterX;
@@ -271,7 +271,7 @@ namespace velriTo
             this.button2 = new System.Windows.Forms.Button();
             this.btSave = new System.Windows.Forms.Button();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.pgDostupZu = new kiCommonType.ZUDPropGrid();
+            this.pgDostupZu = new aldeLia.ZUDPropGrid();
             this.ucCenterY = new ucText();
             this.ucCenterX = new ucText();
             this.ucSquareCorrected = new alvaVel.ucText();

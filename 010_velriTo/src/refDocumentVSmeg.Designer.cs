@@ -30,7 +30,7 @@ namespace velriTo
         {
             this.gbAll = new System.Windows.Forms.GroupBox();
             this.pnAll = new System.Windows.Forms.Panel();
-            this.ucLevels = new kiCommonType.ZUDPropGrid();
+            this.ucLevels = new aldeLia.ZUDPropGrid();
             this.gbAll.SuspendLayout();
             this.pnAll.SuspendLayout();
             this.SuspendLayout();
@@ -92,7 +92,7 @@ namespace velriTo
 
         private System.Windows.Forms.GroupBox gbAll;
         private System.Windows.Forms.Panel pnAll;
-        private kiCommonType.ZUDPropGrid ucLevels;
+        private aldeLia.ZUDPropGrid ucLevels;
 
 
 

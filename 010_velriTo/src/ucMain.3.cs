@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using alvaVel;
 using kiCommonType;
 using garveRo;
-using velriTo.Controls;
 using velriTo.Properties;
 
 namespace velriTo

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using kiCommonType;
 using System.Security.Cryptography.X509Certificates;
-using kiSetup;
 
 using garveRo;
 using System.IO;

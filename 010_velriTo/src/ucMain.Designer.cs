@@ -4,44 +4,6 @@ namespace velriTo
 {
     partial class ucMain
     {
-        /// <summary> 
-        /// Обязательная переменная конструктора.
-        /// </summary>
-        private System.ComponentModel.IContainer components = null;
-        private kiCommonType.ctrlTabPage tpFileReq;
-        private ctrlFileReq fileReq;
-        private kiCommonType.ctrlTabPage tpFileDocs;
-        private ctrlFileDocuments fd;
-        private kiCommonType.ctrlTabPage tpInfoGZKParcel;
-        private ctrlParcelTopButtons otbGZK;
-        private _ctrlParcelPartTopButtons opbGZK;
-        private ctrlParcel objectGZK;
-        private _ctrlObjectSegments objectSegmentsGZK;
-        private _ctrlObjectPoints objectPointsGZK;
-        private _ctrlParcelParts objectPartsGZK;
-        private _ctrlParcelChilds objectEZPGZK;
-        private kiCommonType.ctrlTabPage tpProjectParcel;
-        private _ctrlParcelSubject objectSubjectGZK;
-        private kiCommonType.ctrlTabPage tpInfoGZKBuild;
-        private kiCommonType.ctrlTabPage tpProjectBuild;
-        private kiCommonType.ctrlTabPage tpInfoGZKKartaPlan;
-        private kiCommonType.ctrlTabPage tpProjectKartaPlan;
-        private kiCommonType.ctrlTabPage tpInfoGZKKPT;
-        private kiCommonType.ctrlTabPage tpProjectKPT;
-
-        /// <summary> 
-        /// Clean up any resources being used.
-        /// </summary>
-        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         private void InitializeZUDComponents()
         {
             kiCommonType.ALLFileInfoItem.ItemChangedEvent += ZUDFileInfoItem_ItemChangedEvent;

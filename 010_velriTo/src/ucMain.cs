@@ -7,10 +7,6 @@ using alvaVel;
 using kiCommonType;
 using garveRo;
 using norviVo;
-using kiProperties;
-using kiSetup;
-using kiXML;
-using lk;
 
 namespace velriTo {
     public partial class ucMain : UserControl {
