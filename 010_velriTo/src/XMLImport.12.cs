@@ -12,6 +12,7 @@ using xmlType;
 using kiCommonType;
 using System.Collections.Generic;
 using System.Linq;
+using aldeLia;
 
 
 namespace velriTo

@@ -6,6 +6,7 @@ using kiCommonType;
 using alvaVel;
 using SourceGrid;
 using allCommonTypeObmen;
+using aldeLia;
 
 
 namespace velriTo

@@ -6,6 +6,7 @@ using alvaVel;
 using kiCommonType;
 using allCommonTypeObmen;
 using SourceGrid;
+using aldeLia;
 
 namespace velriTo
 {

@@ -7,6 +7,7 @@ using kiCommonType;
 using xmlType;
 using allCommonTypeObmen;
 using garveRo;
+using aldeLia;
 
 namespace velriTo
 {

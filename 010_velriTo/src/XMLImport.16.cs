@@ -6,6 +6,7 @@ using System.Xml;
 using kiCommonType;
 using garveRo;
 using velriTo;
+using aldeLia;
 
 namespace velriTo
 {

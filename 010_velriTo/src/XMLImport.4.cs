@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using kiCommonType;
 using clsRegister;
 using System.Xml;
+using aldeLia;
 
 namespace velriTo
 {

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Xml;
 using kiCommonType;
 using garveRo;
+using aldeLia;
 using Object = System.Object;
 
 namespace velriTo

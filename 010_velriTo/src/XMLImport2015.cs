@@ -9,12 +9,10 @@ using System.Data.OleDb;
 using Microsoft.Win32;
 
 
-using kiXMLExchange_2.exchangeCls;
 using allCommonTypeObmen;
-using kCompToObj_2;
 using alvaVel;
 using kiCommonType;
-using kiXMLExchange_2.importCls;
+using aldeLia;
 
 namespace velriTo
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using kiCommonType;
+using aldeLia;
 
 namespace velriTo
 {

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 using alvaVel;
 using kiCommonType;
+using aldeLia;
 
 namespace velriTo
 {

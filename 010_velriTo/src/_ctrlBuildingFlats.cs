@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using kiCommonType;
 using alvaVel;
+using aldeLia;
 
 namespace velriTo
 {

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using kiCommonType;
 using garveRo;
 using allCommonTypeObmen;
+using aldeLia;
 
 namespace velriTo
 {

@@ -4,9 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Polygon = System.Collections.Generic.List<kiCommonType.ZUDPoint>;
-using Polygons = System.Collections.Generic.List<System.Collections.Generic.List<kiCommonType.ZUDPoint>>;
-using ContourPoints = System.Collections.Generic.List<kiCommonType.ZUDPoint>;
 using kiCommonType;
 
 namespace velriTo

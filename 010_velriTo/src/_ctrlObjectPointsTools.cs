@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using kiCommonType;
 using garveRo;
 using System.Xml;
+using aldeLia;
 
 namespace velriTo
 {

@@ -7,6 +7,8 @@ using kiCommonType;
 
 namespace velriTo
 {
+    public delegate void ObjectProjectEventHandler(ALLProjectInfoItem pii, bool exist);
+
     public partial class _ctrlObjectProjectSelect : UserControl
     {
         bool bBtn;

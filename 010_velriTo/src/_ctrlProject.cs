@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 using kiCommonType;
 using alvaVel;
+using aldeLia;
 
 namespace velriTo
 {

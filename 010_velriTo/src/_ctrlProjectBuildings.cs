@@ -986,7 +986,7 @@ namespace velriTo
             this.pgObjects.TitleFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
             this.pgObjects.TitleHeight = 20;
             this.pgObjects.TitleText = "Проектируемые объекты";
-            this.pgObjects.PropEvent += new aldeLia.ZUDPropControlEventHandler(this.pgObjects_PropEvent);
+            this.pgObjects.PropEvent += new kiCommonType.ZUDPropControlEventHandler(this.pgObjects_PropEvent);
             // 
             // panel1
             // 

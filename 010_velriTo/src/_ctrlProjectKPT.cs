@@ -504,7 +504,7 @@ namespace velriTo
                 dlgExec.Executor.ParentSubject = dlgExec.Subject;
                 try
                 {
-                    XMLOut6 xmlOut6 = new XMLOut6(coiis);
+                    xmlMP.XMLOut6 xmlOut6 = new xmlMP.XMLOut6(coiis);
                     // The stored setting decides the X/Y swap. When the check option is set, the
                     // user is asked instead, with "No" as the default.
                     bool bNeedChangeXY = clsMainRegistry.GetChangeXYParam("rbOutputChangeXY");

@@ -18,6 +18,7 @@ using System.Xml.Schema;
 using System.Xml.Serialization;
 using xmlType;
 using allCommonTypeObmen;
+using aldeLia;
 
 namespace velriTo
 {

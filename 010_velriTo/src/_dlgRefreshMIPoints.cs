@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using alvaVel;
 using kiCommonType;
+using aldeLia;
 
 
 namespace velriTo

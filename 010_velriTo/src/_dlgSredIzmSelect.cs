@@ -8,6 +8,7 @@ using System.Collections.Generic;
 
 using kiCommonType;
 using alvaVel;
+using aldeLia;
 
 namespace velriTo
 {

@@ -7,6 +7,7 @@ using kiCommonType;
 using alvaVel;
 using xmlControl;
 using norviVo;
+using aldeLia;
 
 namespace velriTo
 {

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using kiCommonType;
 using alvaVel;
 using xmlControl;
+using aldeLia;
 
 namespace velriTo
 {

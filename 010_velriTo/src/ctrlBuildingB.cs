@@ -7,6 +7,7 @@ using System.Drawing.Drawing2D;
 using alvaVel;
 using xmlControl;
 using kiCommonType;
+using aldeLia;
 
 namespace velriTo
 {

@@ -9,6 +9,7 @@ using SourceGrid.Cells.Editors;
 using SourceGrid.Cells.Views;
 using kiCommonType;
 using clsRegister;
+using aldeLia;
 
 namespace velriTo
 {

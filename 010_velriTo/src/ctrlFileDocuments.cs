@@ -173,7 +173,7 @@ namespace velriTo
         {
             // A fresh dialog for the file's type is created on every grid event, including
             // selection changes, and stored in RegDialogs.EditDoc.
-            RegDialogs.EditDoc = new EditDocDlg(curZUDFile.flType);
+            RegDialogs.EditDoc = new _EditDocDlg(curZUDFile.flType);
             RegDialogs.EditDoc.ZUDParent = curZUDFile;
             // Casting a null tag succeeds, so events without a row still reach the switch. The
             // cast throws only when the tag holds some other type.
@@ -1181,12 +1181,12 @@ namespace velriTo
                         DateTime dt = Convert.ToDateTime(sDate);
                         // The point type follows the file type: MP files get lmMPPoint, KP files
                         // get lmKPPoint, and every other type gets lmTPPoint.
-                        int gObjType = ctrlObjectPoints.lmTPPoint;
+                        int gObjType = _ctrlObjectPoints.lmTPPoint;
                         if (curZUDFile.flType == ALLFileType.IsObjectMP)
-                            gObjType = ctrlObjectPoints.lmMPPoint;
+                            gObjType = _ctrlObjectPoints.lmMPPoint;
                         else
                         if (curZUDFile.flType == ALLFileType.IsObjectKP)
-                            gObjType = ctrlObjectPoints.lmKPPoint;
+                            gObjType = _ctrlObjectPoints.lmKPPoint;
 
                         // The document record is added only when the object import reports
                         // success. The page refresh and FillDocs still run when it returns false.
@@ -1272,7 +1272,7 @@ namespace velriTo
                                 if (XMLImport._GetXMLImport().
                                                 XMLImportObject(
                                                     openXML.FileName,
-                                                    ctrlObjectPoints.lmMPPoint,
+                                                    _ctrlObjectPoints.lmMPPoint,
                                                     curZUDFile.Id, 
                                                     curZUDFile))
                                     ALLDocInfoItem.Add(curZUDFile, 1,

@@ -9,6 +9,7 @@ using SourceGrid.Selection;
 using kiCommonType;
 using garveRo;
 using allCommonTypeObmen;
+using aldeLia;
 
 namespace velriTo
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using kiCommonType;
 using alvaVel;
+using aldeLia;
 
 namespace velriTo
 {

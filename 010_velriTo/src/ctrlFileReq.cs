@@ -27,7 +27,7 @@ namespace velriTo
         List<ALLLinkKartaSubject> listSubjectKartaDel;
         List<ALLLinkKartaSubject> listSubjectKartaAdd;
 
-        dictVidObject dictVid;
+        xmlType.dictVidObject dictVid;
         dictTargetZUCode dictTarget;
         #endregion
 
@@ -190,7 +190,7 @@ namespace velriTo
             // The work-type dictionary depends on the file type, so it is rebuilt on every
             // refresh.
             dictTarget = new dictTargetZUCode(curZUDFile.flType);
-            dictVid = new dictVidObject();
+            dictVid = new xmlType.dictVidObject();
             // ucActKN is reset before the branch because the Schet branch changes its data type,
             // nullability and label width. Without the reset, a file of another type loaded later
             // would keep those settings.

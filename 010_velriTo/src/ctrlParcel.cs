@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using alvaVel;
 using xmlControl;
 using kiCommonType;
+using aldeLia;
 namespace velriTo
 {
     public partial class ctrlParcel : UserControl, IALLPropPage<ALLObjectInfoItem>, IALLDataChange

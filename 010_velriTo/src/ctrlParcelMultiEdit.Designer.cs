@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using alvaVel;
 using xmlControl;
 using kiCommonType;
+using aldeLia;
 using Button = System.Windows.Forms.Button;
 
 #endregion

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using kiCommonType;
 using garveRo;
 using allCommonTypeObmen;
+using aldeLia;
 
 namespace velriTo
 {
@@ -211,7 +212,7 @@ namespace velriTo
                         bFirst = false;
                     }
                     else
-                        bFirst = ((kpoints[j].pntStatus & AllPointsStatus.Template) == AllPointsStatus.Template); //проверка на тему установки меток нового контура
+                        bFirst = ((kpoints[j].pntStatus & geomPointStatus.Template) == geomPointStatus.Template); //проверка на тему установки меток нового контура
 
                     geomPointItem KP = kpoints[j];
                     ListReg.objRegion[CounterObj].objContur[CounterPoints - 1].X.Add(KP.pntX);

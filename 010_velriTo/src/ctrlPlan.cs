@@ -4,6 +4,7 @@ using System.Drawing;
 using alvaVel;
 using kiCommonType;
 using xmlControl;
+using aldeLia;
 
 namespace velriTo
 {

@@ -533,7 +533,7 @@ namespace velriTo
                 _old_Crypto = ellaLix.clsVersion.strVersion;
                 _old_GeoMap = garveRo.clsVersion.strVersion;
                 _old_GeomControl = garveRo.clsVersion.strVersion;
-                _old_Order = clsVersion.strVersion;
+                _old_Order = exeZU.clsVersion.strVersion;
                 _old_Print = norviVo.clsVersion.strVersion;
                 _old_Register = xmlMP.clsVersion.strVersion;
 

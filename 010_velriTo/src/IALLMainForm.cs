@@ -1,0 +1,6 @@
+namespace velriTo
+{
+    public interface IALLMainForm
+    {
+    }
+}
