@@ -4,12 +4,10 @@ using System.Linq;
 using System.Drawing;
 using Novacode;
 using kiCommonType;
-using garveRo.Functions;
+using aldeLia;
 using System.Windows.Forms;
 using System.Data.OleDb;
 using System.Data.SqlClient;
-using kiCommonType.SystemFunctions;
-using norviVo.Helpers;
 
 namespace norviVo
 {

@@ -4,10 +4,11 @@ using System.Drawing;
 
 using Novacode;
 using kiCommonType;
+using aldeLia;
 
 namespace norviVo
 {
-    public class PrintDOCXParcel
+    public partial class PrintDOCXParcel
     {
         /// <summary>
         /// Writes one scheme page into document: the approval block, then for each parcel in

@@ -4,11 +4,10 @@ using System.Data;
 using System.Windows.Forms;
 using System.Drawing;
 using kiCommonType;
+using aldeLia;
 using allCommonTypeObmen;
-using allCommonTypeDataUtils;
 using garveRo;
 using Microsoft.Win32;
-using allCommonTypeStorage;
 
 
 namespace norviVo

@@ -7,15 +7,11 @@ using System.Drawing;
 using Novacode;
 using Microsoft.VisualBasic;
 
-using kiConstPrint;
-using kiCommonDalTable;
-using kiCommon;
-using kiShapeInfo;
 
 namespace norviVo
 {   //класс вывода документа на печать
     //DOCX8
-    public class PrintDOCXParcel8
+    public partial class PrintDOCXParcel8
     {   //Новый Протокол согласования ЗУ 
         /// <summary>
         /// Builds the approval protocol page from the HTML template at aFileName and returns it

@@ -4,8 +4,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using kiCommon.ADAP;
 using kiCommonType;
+using aldeLia;
 using garveRo;
 using allCommonTypeObmen;
 

@@ -3,8 +3,8 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
 using Novacode;
-using norviVo.ClassForPrint;
 using kiCommonType;
+using aldeLia;
 using garveRo;
 
 namespace norviVo

@@ -2,7 +2,6 @@ using Novacode;
 using System;
 using System.Linq;
 
-using norviVo.Text;
 
 using kiCommonType;
 using alvaVel;
@@ -57,7 +56,7 @@ namespace norviVo
                     zu_item.PointList9.AddRow(new string[] { "", "", "", "", "", "", "", "", "" });
 
                 zu_item.firstContour = false;
-                foreach (kiCommonType.geomPointItem pt in cntrZU.Points)
+                foreach (aldeLia.geomPointItem pt in cntrZU.Points)
                 {
                     String radius = pt.pntRadius.ToString("0.00");
                     // A radius is printed only for circle contours; every other contour kind shows
@@ -179,7 +178,7 @@ namespace norviVo
                 if (!zu_item.firstContour)
                     zu_item.PointList9.AddRow(new string[] { "", "", "", "", "", "", "", "", "" });
                 zu_item.firstContour = false;
-                foreach (kiCommonType.geomPointItem pt in cntrZU.Points)
+                foreach (aldeLia.geomPointItem pt in cntrZU.Points)
                 {
 
                     String type_zu = "Наземный";

@@ -1,8 +1,5 @@
 using System.Drawing;
 using System.Linq;
-using kiSurf;
-using kiSurfFunc;
-using kiCommonFunc;
 using System.Windows.Forms;
 using System.Data.OleDb;
 using kiCommonType;
@@ -14,7 +11,7 @@ namespace norviVo
     //===================================================================================================
     // Класс PrintObjOKS8 - объекты печати (для ОКС8)
     //===================================================================================================
-    public class PrintObjOKS8
+    public partial class PrintObjOKS8
     {
 
         /// <summary>
