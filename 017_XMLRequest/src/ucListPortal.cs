@@ -3,6 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using xmlControl;
 using xmlType;
+using kiCommonType;
 using alvaVel;
 using System.IO;
 using System.Diagnostics;
@@ -81,7 +82,7 @@ namespace XMLRequest
       {
         PortalRequest.clsPortalRequest mClass = new PortalRequest.clsPortalRequest();
         string msg = null;
-        bool resg = mClass.GetData(true, null, 10, ref msg);
+        bool resg = mClass.GetData(true, null, 10, out msg);
 
         // On failure the message is shown, and the list is still rebuilt from what is stored
         // locally.
@@ -103,7 +104,7 @@ namespace XMLRequest
       {
         PortalRequest.clsPortalRequest mClass = new PortalRequest.clsPortalRequest();
         string msg = null;
-        bool res = mClass.GetData(true, null, 1, ref msg);
+        bool res = mClass.GetData(true, null, 1, out msg);
 
 
           if (!res)
@@ -188,7 +189,7 @@ namespace XMLRequest
     {
       PortalRequest.clsPortalRequest mClass = new PortalRequest.clsPortalRequest();
       string msg = null;
-      bool res = mClass.GetData(curPortal, true, null, 1, ref msg);
+      bool res = mClass.GetData(curPortal, true, null, 1, out msg);
 
       if (!res)
         MessageBox.Show(msg);

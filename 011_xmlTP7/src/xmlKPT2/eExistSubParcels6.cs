@@ -1,7 +1,7 @@
 using System;
 using System.Xml;
 using kiCommonType;
-using xmlKPT;
+using aldeLia;
 
 namespace xmlKPT2
 {
@@ -73,7 +73,7 @@ namespace xmlKPT2
                     {
                         if (cntr.Length > 1)
                         {
-                            new eContours6(Doc, spnode, cntr, povContur, GUID, changeXY, true);
+                            new eContours6(Doc, spnode, cntr, povContur, GUID, changeXY, true, part.Object);
                         }
                         else
                         {

@@ -3,8 +3,8 @@ namespace xmlKPT2
   using System;
   using System.Xml;
   using kiCommonType;
+  using aldeLia;
 
-  using xmlKPT;
 
   /// <summary>
   /// Emits the SubParcels block for one plot, sorting its parts against the parts of the plot with
@@ -298,7 +298,7 @@ namespace xmlKPT2
         foreach (geomPointItem p in points)
         {
           // One point lacking the Changeable flag is enough to treat the part as changed.
-          if ((p.pntStatus & pntStatuses.Changeable) != pntStatuses.Changeable)
+          if ((p.pntStatus & geomPointStatus.mpsExist) != geomPointStatus.mpsExist)
             Unchangeable = false;
         }
         if (Unchangeable)
@@ -485,7 +485,7 @@ namespace xmlKPT2
         countPoints = geomPointItem.GetObjectPartPoints(part.Id, true).Length;
         foreach (geomPointItem p in points)
         {
-          if ((p.pntStatus & pntStatuses.Changeable) != pntStatuses.Changeable)
+          if ((p.pntStatus & geomPointStatus.mpsExist) != geomPointStatus.mpsExist)
             Unchangeable = false;
         }
         if (Unchangeable)

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using kiCommonType;
-using xmlKPT;
+using aldeLia;
 using System.Xml;
 
 namespace xmlKPT2

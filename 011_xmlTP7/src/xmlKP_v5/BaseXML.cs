@@ -7,6 +7,7 @@ using System.Security.Cryptography;
 using System.Xml;
 
 using kiCommonType;
+using aldeLia;
 
 namespace xmlKP_v5
 {
@@ -22,7 +23,7 @@ namespace xmlKP_v5
         private XmlNode _node;
         private XmlDocument _doc;
 
-        protected void AddAttribute(XmlDocument xmlFile, XmlNode xn, string name, string value, bool notnull)
+        protected void AddAttribute(XmlDocument xmlFile, XmlNode xn, string name, string value, bool notnull = false)
         {
             // The notnull parameter does not change the result; the attribute is always written,
             // even when value is empty.
@@ -775,7 +776,7 @@ namespace xmlKP_v5
                 // is cloned and appended so the ring ends where it began, then numbering restarts
                 // at 1 in a fresh SpatialElement. Example: points A,B,C with C flagged give units
                 // 1,2,3 and a copy of 1.
-                if ((pnt.pntStatus & ptStatusPoint.geomStart) == ptStatusPoint.geomStart)
+                if ((pnt.pntStatus & geomPointStatus.mpsEnd) == geomPointStatus.mpsEnd)
                 {
                     //Первая запись в таблице всегда относится к началу таблицы
                     XmlNode cln_first = vXSpatialElement.FirstChild.Clone();
@@ -805,7 +806,7 @@ namespace xmlKP_v5
                 // A segment whose start point carries geomStart is the closing edge of its
                 // contour, so Point2 wraps back to 1 instead of seg_num + 1. Example: a contour of
                 // 4 segments gives borders 1-2, 2-3, 3-4, 4-1.
-                if ((seg.BegStatus & ptStatusPoint.geomStart) == ptStatusPoint.geomStart)
+                if ((seg.BegStatus & geomPointStatus.mpsEnd) == geomPointStatus.mpsEnd)
                     AddAttribute(Doc, vXBorder, "Point2", 1.ToString(), false);
                 else
                     AddAttribute(Doc, vXBorder, "Point2", (seg_num + 1).ToString(), false);
@@ -814,7 +815,7 @@ namespace xmlKP_v5
                 // This check must run after Point2 is written: it moves the counters to the next
                 // contour, so the following segment gets Spatial one higher and starts again at
                 // Point1 = 1.
-                if ((seg.BegStatus & ptStatusPoint.geomStart) == ptStatusPoint.geomStart)
+                if ((seg.BegStatus & geomPointStatus.mpsEnd) == geomPointStatus.mpsEnd)
                 {
                     spat_num += 1;
                     seg_num = 1;

@@ -2,6 +2,8 @@ using System;
 using System.Linq;
 using System.Xml;
 using kiCommonType;
+using garveRo;
+using aldeLia;
 using System.Collections.Generic;
 
 namespace xmlMP

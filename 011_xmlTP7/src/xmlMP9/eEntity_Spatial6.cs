@@ -1,6 +1,8 @@
 using System;
 using System.Xml;
 using kiCommonType;
+using garveRo;
+using aldeLia;
 using System.Collections.Generic;
 
 namespace xmlMP9

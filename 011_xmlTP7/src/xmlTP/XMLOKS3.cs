@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.Text;
 using System.Xml;
@@ -995,11 +996,11 @@ namespace xmlTP
             // If the target dialog is cancelled, nothing is saved.
             if (et.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                dictMetod DM = new dictMetod();
+                xmlType.dictMetod DM = new xmlType.dictMetod();
                 MetodZU = DM.GetRecByValue(frm.MetodZU).Code;
 
-                GrafGeo = frm.SelectGrafGeo;
-                GrafSxm = frm.SelectGrafSxm;
+                GrafGeo = frm.SelectGrafGeo.FirstOrDefault() ?? string.Empty;
+                GrafSxm = frm.SelectGrafSxm.FirstOrDefault() ?? string.Empty;
                 GrafPlan = frm.SelectGrafPlans;
 
                 // Attachments are copied into the request folder and the XML is written before any

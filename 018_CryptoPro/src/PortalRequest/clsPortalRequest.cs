@@ -8,14 +8,17 @@ using System.IO.Compression;
 using System.Windows.Forms;
 using CryptoPro;
 using xmlType;
+using kiCommonType;
 using xmlControl;
 using alvaVel;
 using System.Xml;
-using PortalService;
+using ellaLix;
 using System.Threading;
 
 namespace PortalRequest
 {
+    using CryptoPro; // its clsSigner, clsCryptography and TypeCoder before ellaLix's
+
     /// <summary>
     /// Класс аутентификации пользователей
     /// </summary>
