@@ -113,7 +113,7 @@ namespace velriTo
 		{
 			Application.DoEvents();
 
-			string REG_NOMB = XMLImport.GetTextNode(xn, "b_object_zones_and_territories/b_object/reg_numb_border");
+			string REG_NOMB = GetTextNode(xn, "b_object_zones_and_territories/b_object/reg_numb_border");
 
 			allCommonTypeObmen.actListRegion LstRegion = null;
 
@@ -247,8 +247,8 @@ namespace velriTo
 		{
 			Application.DoEvents();
 
-			string REG_NOMB = XMLImport.GetTextNode(xn, "b_object_zones_and_territories/b_object/reg_numb_border");
-			string TER_CODE = XMLImport.GetTextNode(xn, "b_object_zones_and_territories/type_zone/code");
+			string REG_NOMB = GetTextNode(xn, "b_object_zones_and_territories/b_object/reg_numb_border");
+			string TER_CODE = GetTextNode(xn, "b_object_zones_and_territories/type_zone/code");
 
 			allCommonTypeObmen.actListRegion LstRegion = null;
 

@@ -462,7 +462,7 @@ namespace velriTo
                                             (sg.segStatus == geomSegmentStatus.sgsNone) ? c1 : Color.Black, c2, grLineType.ltNormal);
                         ctrlMapSmall.AddPoint((int)sg.segBegPointId, sg.segBegPointId.ToString() + "pnt", sg.BegX, sg.BegY,
                                                 LSetup.GetText((int)sg.segBegPointId, sg.BegNum),
-                                                ((sg.BegStatus & (Int32)geomPointStatus.psAgree) == (Int32)geomPointStatus.psAgree) ? Color.Black : c1, c2,
+                                                (((Int32)sg.BegStatus & (Int32)geomPointStatus.psAgree) == (Int32)geomPointStatus.psAgree) ? Color.Black : c1, c2,
                             LSetup.GetX((int)sg.segBegPointId), LSetup.GetY((int)sg.segBegPointId), double.MinValue, double.MinValue,
                             LSetup.GetTypePoint((int)sg.segBegPointId, grPointType.ptNormal),
                             LSetup.GetPointer((int)sg.segBegPointId),
@@ -470,7 +470,7 @@ namespace velriTo
 
                         ctrlMapSmall.AddPoint((int)sg.segEndPointId, sg.segEndPointId.ToString() + "pnt", sg.EndX, sg.EndY,
                                                 LSetup.GetText((int)sg.segEndPointId, sg.EndNum),
-                                                ((sg.EndStatus & (Int32)geomPointStatus.psAgree) == (Int32)geomPointStatus.psAgree) ? Color.Black : c1, c2,
+                                                (((Int32)sg.EndStatus & (Int32)geomPointStatus.psAgree) == (Int32)geomPointStatus.psAgree) ? Color.Black : c1, c2,
                             LSetup.GetX((int)sg.segEndPointId), LSetup.GetY((int)sg.segEndPointId), double.MinValue, double.MinValue,
                             LSetup.GetTypePoint((int)sg.segEndPointId, grPointType.ptNormal),
                             LSetup.GetPointer((int)sg.segEndPointId),
@@ -695,7 +695,7 @@ namespace velriTo
             pgSegments.CellView = vCellNorm;
             // The bEnd argument is replaced by the psEnd flag of the segment's start point, so
             // callers' values have no effect here.
-            bEnd = (sg.BegStatus & (Int32)geomPointStatus.psEnd) == (Int32)geomPointStatus.psEnd;
+            bEnd = ((Int32)sg.BegStatus & (Int32)geomPointStatus.psEnd) == (Int32)geomPointStatus.psEnd;
             // Style order: an end row that is not new gets bold red, an end row gets bold, a row
             // that is not new gets red, and any other row gets regular.
             if (bEnd && !isNew) pgSegments.CellView = vContEndCellNew;

@@ -68,7 +68,7 @@ namespace velriTo
         private void SetupPath()
         {
             pgPath.EnableFunctions(false, false);
-            pgPath.SetupHeader(new string[] { "Ход №" }, new int[] { -100 });
+            pgPath.SetupHeader(new string[] { "Ход №" }, new int[] { -100 }, -1, false);
 
             pgPath.MultiSelect = false;
             pgPath.LeaveSelection = true;
@@ -82,7 +82,7 @@ namespace velriTo
             pgMeasures.EnableFunctions(true, false);
             pgMeasures.EnableEditOnActivate(true);
             pgMeasures.SetupHeader(new string[] { "Название", "Тип точки", "Координата X", "Координата Y", "Угол дирекционный, град.", "Угол горизонтальный, град.", "Расстояние, м" }, 
-                new int[] { -10, -15, -15, -15, -15, -15, -15 });
+                new int[] { -10, -15, -15, -15, -15, -15, -15 }, -1, false);
             pgMeasures.MultiSelect = false;
 
             pgMeasures.AddActionText = "Добавление промера";

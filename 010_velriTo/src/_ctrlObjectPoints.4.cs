@@ -29,7 +29,7 @@ namespace velriTo
             if (impobj != null)
             {
                 impobj_id = impobj.Id;
-                segs = geomSegmentItem.GetObjectSegments(impobj_id);
+                segs = geomSegmentItem.GetObjectSegments(impobj_id, false);
             }
 
             ALLObjectInfoItem cur_obj = impobj;
@@ -48,18 +48,18 @@ namespace velriTo
             {
                 sourceMP = ALLFileInfoItem.GetSourcePoints(cur_obj.File.Id, false, cur_obj.zuVellenixlNumber);
                 nxt = num;
-                sourceSegs = ALLFileInfoItem.GetSourceSegments(cur_obj.File.Id);
+                sourceSegs = ALLFileInfoItem.GetSourceSegments(cur_obj.File.Id, false);
                 ignoreGR = geomPointStatus.Defined;
                 ignoreGRseg = geomSegmentStatus.No;
             }
             else
             {
                 newMP = ALLFileInfoItem.GetProjectAllNewPoints(cur_obj.Project);
-                newSegs = geomSegmentItem.GetProjectSegments(cur_obj.Project);
+                newSegs = geomSegmentItem.GetProjectSegments(cur_obj.Project, false);
                 // With cbOrder off, source points come from the whole source file and numbering
                 // restarts at 1; with it on, they are limited to the first previous number and
                 // numbering continues after the project's highest.
-                if (!GetParam(SetupParams.GetValue("cbOrder", true)))
+                if (!GetParam(SetupParams.GetValue("cbOrder", true), false))
                 {
                     sourceMP = ALLFileInfoItem.GetSourcePoints(cur_obj.Project.File.Id, false);
                     nxt = num;
@@ -68,9 +68,9 @@ namespace velriTo
                 {
                     // zuPrevNumbers must hold at least one entry on this path.
                     sourceMP = ALLFileInfoItem.GetSourcePoints(cur_obj.Project.File.Id, false, cur_obj.zuPrevNumbers[0]);
-                    nxt = geomPointItem.NextNum(newMP);
+                    nxt = geomPointItem.NextNum(newMP, 0);
                 }
-                sourceSegs = ALLFileInfoItem.GetSourceSegments(cur_obj.Project.File.Id);
+                sourceSegs = ALLFileInfoItem.GetSourceSegments(cur_obj.Project.File.Id, false);
                 ignoreGR = geomPointStatus.No;
                 ignoreGRseg = geomSegmentStatus.Ignore;
             }
@@ -258,7 +258,7 @@ namespace velriTo
             if (impobj != null)
             {
                 impobj_id = impobj.Id;
-                segs = geomSegmentItem.GetObjectSegments(impobj_id);
+                segs = geomSegmentItem.GetObjectSegments(impobj_id, false);
             }
 
             ALLObjectInfoItem cur_obj = impobj;
@@ -274,15 +274,15 @@ namespace velriTo
             {
                 sourceMP = ALLFileInfoItem.GetSourcePoints(cur_obj.File.Id, false, cur_obj.zuVellenixlNumber);
                 nxt = num;
-                sourceSegs = ALLFileInfoItem.GetSourceSegments(cur_obj.File.Id);
+                sourceSegs = ALLFileInfoItem.GetSourceSegments(cur_obj.File.Id, false);
                 ignoreGR = geomPointStatus.Defined;
                 ignoreGRseg = geomSegmentStatus.No;
             }
             else
             {
                 newMP = ALLFileInfoItem.GetProjectAllNewPoints(cur_obj.Project);
-                newSegs = geomSegmentItem.GetProjectSegments(cur_obj.Project);
-                if (!GetParam(SetupParams.GetValue("cbOrder", true)))
+                newSegs = geomSegmentItem.GetProjectSegments(cur_obj.Project, false);
+                if (!GetParam(SetupParams.GetValue("cbOrder", true), false))
                 {
                     sourceMP = ALLFileInfoItem.GetSourcePoints(cur_obj.Project.File.Id, false);
                     nxt = num;
@@ -290,9 +290,9 @@ namespace velriTo
                 else
                 {
                     sourceMP = ALLFileInfoItem.GetSourcePoints(cur_obj.Project.File.Id, false, cur_obj.zuPrevNumbers[0]);
-                    nxt = geomPointItem.NextNum(newMP);
+                    nxt = geomPointItem.NextNum(newMP, 0);
                 }
-                sourceSegs = ALLFileInfoItem.GetSourceSegments(cur_obj.Project.File.Id);
+                sourceSegs = ALLFileInfoItem.GetSourceSegments(cur_obj.Project.File.Id, false);
                 ignoreGR = geomPointStatus.No;
                 ignoreGRseg = geomSegmentStatus.Ignore;
             }
@@ -467,7 +467,7 @@ namespace velriTo
             if (curObject != null)
             {
                 objid = curObject.Id;
-                segs = geomSegmentItem.GetObjectSegments(objid);
+                segs = geomSegmentItem.GetObjectSegments(objid, false);
             }
 
             // When an object part is set, its segments replace the object's, and cur_obj then
@@ -475,7 +475,7 @@ namespace velriTo
             if (curObjPart != null)
             {
                 objpartid = curObjPart.Id;
-                segs = geomSegmentItem.GetObjectPartSegments(objpartid);
+                segs = geomSegmentItem.GetObjectPartSegments(objpartid, false);
             }
 
             ALLObjectInfoItem cur_obj = (curObject != null) ? curObject : curObjPart.Object;
@@ -487,25 +487,25 @@ namespace velriTo
             if (cur_obj.File != null)
             {
                 // для объектов исходной геометрии указывать находится ли объект в кадастровом квартале объекта мз
-                if (!GetParam(SetupParams.GetValue("cbOrder", true)))
+                if (!GetParam(SetupParams.GetValue("cbOrder", true), false))
                     sourceMP = ALLFileInfoItem.GetSourcePoints(cur_obj.File.Id, false, cur_obj.zuVellenixlNumber);
                 else
                     sourceMP = ALLFileInfoItem.GetSourcePoints(cur_obj.File.Id, false);
-                sourceSegs = ALLFileInfoItem.GetSourceSegments(cur_obj.File.Id);
-                nxt = geomPointItem.NextNum(sourceMP);
+                sourceSegs = ALLFileInfoItem.GetSourceSegments(cur_obj.File.Id, false);
+                nxt = geomPointItem.NextNum(sourceMP, 0);
                 ignoreGR = geomPointStatus.Defined;
                 ignoreGRseg = geomSegmentStatus.No;
             }
             else
             {
                 newMP = ALLFileInfoItem.GetProjectAllNewPoints(cur_obj.Project);
-                newSegs = geomSegmentItem.GetProjectSegments(cur_obj.Project);
-                if (!GetParam(SetupParams.GetValue("cbOrder", true)))
+                newSegs = geomSegmentItem.GetProjectSegments(cur_obj.Project, false);
+                if (!GetParam(SetupParams.GetValue("cbOrder", true), false))
                     sourceMP = ALLFileInfoItem.GetSourcePoints(cur_obj.Project.File.Id, false, cur_obj.zuPrevNumbers[0]);
                 else
                     sourceMP = ALLFileInfoItem.GetSourcePoints(cur_obj.Project.File.Id, false);
-                sourceSegs = ALLFileInfoItem.GetSourceSegments(cur_obj.Project.File.Id);
-                nxt = geomPointItem.NextNum(newMP);
+                sourceSegs = ALLFileInfoItem.GetSourceSegments(cur_obj.Project.File.Id, false);
+                nxt = geomPointItem.NextNum(newMP, 0);
                 ignoreGR = geomPointStatus.No;
                 ignoreGRseg = geomSegmentStatus.Ignore;
             }

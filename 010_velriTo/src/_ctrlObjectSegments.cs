@@ -460,7 +460,7 @@ namespace velriTo
                         // Points flagged ptExist are black; all other points take cl.
                         ctrlMapSmall.AddPoint((int)sg.segBegPointId, sg.segBegPointId.ToString() + "pnt", sg.BegX, sg.BegY,
                             LSetup.GetText((int)sg.segBegPointId, sg.BegNum),
-                            ((sg.BegStatus & (int)kiCommon.geomPointStatus.ptExist) == (int)kiCommon.geomPointStatus.ptExist) ? Color.Black : cl, cl1,
+                            (((int)sg.BegStatus & (int)kiCommon.geomPointStatus.ptExist) == (int)kiCommon.geomPointStatus.ptExist) ? Color.Black : cl, cl1,
                             LSetup.GetX((int)sg.segBegPointId),
                             LSetup.GetY((int)sg.segBegPointId),
                             double.MinValue,
@@ -470,7 +470,7 @@ namespace velriTo
                             LSetup.GetAngle((int)sg.segBegPointId));
                         ctrlMapSmall.AddPoint((int)sg.segEndPointId, sg.segEndPointId.ToString() + "pnt", sg.EndX, sg.EndY,
                             LSetup.GetText((int)sg.segEndPointId, sg.EndNum),
-                            ((sg.EndStatus & (int)kiCommon.geomPointStatus.ptExist) == (int)kiCommon.geomPointStatus.ptExist) ? Color.Black : cl, cl1,
+                            (((int)sg.EndStatus & (int)kiCommon.geomPointStatus.ptExist) == (int)kiCommon.geomPointStatus.ptExist) ? Color.Black : cl, cl1,
                             LSetup.GetX((int)sg.segEndPointId),
                             LSetup.GetY((int)sg.segEndPointId),
                             double.MinValue,

@@ -269,7 +269,7 @@ namespace velriTo
             }
 
             // The parent must be a ctrlTabPage, otherwise this cast throws.
-            ctrlTabPage c = (ctrlTabPage)((UserControl)Parent);
+            ctrlTabPage c = (ctrlTabPage)Parent;
 
             // An object type of -1 opens the "Object" page pair. Every other type opens "ObjectB".
             if ((int)oii.objType != -1)
@@ -321,7 +321,7 @@ namespace velriTo
 
         private void btnProject_Click(object sender, EventArgs e)
         {
-            ctrlTabPage c = (ctrlTabPage)((UserControl)Parent);
+            ctrlTabPage c = (ctrlTabPage)Parent;
             c.ChangeZUDControl(new string[] { "Default" });
             c.RefreshControl<ALLFileInfoItem>(curProject.File, null, false);
         }

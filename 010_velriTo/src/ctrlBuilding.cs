@@ -1080,7 +1080,7 @@ namespace velriTo
             frmSelectSKP frm = new frmSelectSKP();
             if (frm.ShowDialog() == DialogResult.OK)
             {
-                garveRo.CalcSKP pp = frm.GetParam();
+                CalcSKP pp = frm.GetParam();
                 double pSKP, pPlosh;
                 string s1, s2;
                 // Uses every CLS_RIGHTS contour of the object.

@@ -582,7 +582,7 @@ namespace velriTo
                               // the next point opens a new one. Statuses 0,0,1,0,0 give contours
                               // [p1,p2,p3] and [p4,p5]. The status of a contour's first point is
                               // not examined.
-                              newContour = (arPoints[i - 1].pntStatus & 1) == 1;
+                              newContour = ((int)arPoints[i - 1].pntStatus & 1) == 1;
                             }
                             // One entry per point goes into each of X, Y, Angle and Distance, so
                             // the four lists stay index-aligned. Angle and distance are 0 because
@@ -602,7 +602,7 @@ namespace velriTo
                             }
                             else
                             {
-                                newContour = (arPoints[i - 1].pntStatus & 1) == 1;
+                                newContour = ((int)arPoints[i - 1].pntStatus & 1) == 1;
                             }
                             zVydel2.objRegion[0].objContur[idx - 1].X.Add(arPoints[i-1].pntX);
                             zVydel2.objRegion[0].objContur[idx - 1].Y.Add(arPoints[i-1].pntY);

@@ -208,8 +208,8 @@ namespace velriTo {
 		/// <summary>
 		/// Reads the boxes as they stand, whether or not Save was pressed.
 		/// </summary>
-		public garveRo.CalcSKP GetParam() {
-			return new garveRo.CalcSKP() {
+		public kiCommonType.CalcSKP GetParam() {
+			return new kiCommonType.CalcSKP() {
 				prFix = rbFix.Checked,
 				Fix = ucFix.ucDoubleValue,
 				Len1 = ucLen1.ucDoubleValue, Val1 = ucVal1.ucDoubleValue,

@@ -63,7 +63,7 @@ namespace kiCommonType
         /// Hands the item to the shown pages that show items of its kind, or only to the page
         /// named by controlName; tag goes to RefreshPage as it is.
         /// </summary>
-        public void RefreshControl<T>(T item, string controlName, object tag = null)
+        public void RefreshControl<T>(T item, string controlName = null, object tag = null)
         {
             foreach (UserControl uc in GetCurrentControls())
             {
