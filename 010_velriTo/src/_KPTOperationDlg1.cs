@@ -4,8 +4,29 @@ using kiCommonType;
 
 namespace velriTo
 {
-    public partial class _KPTOperationDlg1 : Form
+    /// <summary>
+    /// "Образовать": the chosen objects of the cadastral plan of territory go into a project
+    /// variant as objects being formed.
+    /// </summary>
+    public class _KPTOperationDlg1 : ProjectOperationDlg
     {
-        public _KPTOperationDlg1() { }
+        public _KPTOperationDlg1()
+        {
+            Text = "Образование объектов";
+        }
+
+        public ALLObjectInfoItem[] ObjectSource { get; set; }
+
+        protected override void OnProject(ALLProjectInfoItem pii, bool exist)
+        {
+            if (ObjectSource == null) throw new ArgumentNullException("Исходные объекты должны быть заданы.");
+            foreach (ALLObjectInfoItem src in ObjectSource)
+            {
+                ALLObjectInfoItem oii = new ALLObjectInfoItem(pii, src, src.zuVellenixlNumber, src.oksNameCode, true, true, true, true,
+                    cbCopyGeometry.Checked, new string[0], Int32.MinValue);
+                if (oii.Id != Int32.MinValue) oii.AlterOperation(ALLZUOperation.ooNewObject, true);
+            }
+            MessageBox.Show("Операция выполнена.", "Информация", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
     }
 }

@@ -21,7 +21,7 @@ namespace velriTo
 	{
 
 		private kiCommonType.ALLObjectInfoItem curObject = null;
-		private _frmEditMeasureParking dlgEditMeasure;
+		private _frmEditMeasure dlgEditMeasure;
 		private aldeLia.ZUDPropGrid pgPath;
 		private bool bCanEdit;
 		private Panel panel1;
@@ -49,7 +49,7 @@ namespace velriTo
 			this.Dock = DockStyle.Fill;
 			this.AutoScroll = false;
 			curObject = null;
-			dlgEditMeasure = new _frmEditMeasureParking();
+			dlgEditMeasure = new _frmEditMeasure();
 			dictPoints = new Dictionary<string, aldeLia.geomMeasureItem>();
 			dictPath = null;
 			SetupPath();
