@@ -1,11 +1,15 @@
-using System;
-using System.Windows.Forms;
-using kiCommonType;
-
 namespace velriTo
 {
-    public partial class _frmEditSegmentsBuild : Form
+    /// <summary>
+    /// Contour part of a building: its description only.
+    /// </summary>
+    public class _frmEditSegmentsBuild : _frmEditSegments
     {
-        public _frmEditSegmentsBuild() { }
+        public _frmEditSegmentsBuild()
+        {
+            pgSmegZU.Visible = false;
+            panAgree.Visible = false;
+            ClientSize = new System.Drawing.Size(570, 130);
+        }
     }
 }

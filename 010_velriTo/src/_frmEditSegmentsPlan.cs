@@ -1,11 +1,14 @@
-using System;
-using System.Windows.Forms;
-using kiCommonType;
-
 namespace velriTo
 {
-    public partial class _frmEditSegmentsPlan : Form
+    /// <summary>
+    /// Boundary part of a map-plan: agreement and description, no adjacent parcels.
+    /// </summary>
+    public class _frmEditSegmentsPlan : _frmEditSegments
     {
-        public _frmEditSegmentsPlan() { }
+        public _frmEditSegmentsPlan()
+        {
+            pgSmegZU.Visible = false;
+            ClientSize = new System.Drawing.Size(570, 160);
+        }
     }
 }
