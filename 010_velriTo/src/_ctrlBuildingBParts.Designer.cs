@@ -10,7 +10,7 @@ namespace velriTo
     public class _ctrlBuildingBParts : System.Windows.Forms.UserControl, IALLPropPage<ALLObjectInfoItem>
     {
         private ALLObjectInfoItem curObject;
-        private _frmEditBuildPart dlgEditObjPart;
+        private _frmEditObjPart dlgEditObjPart;
         private SourceGrid.Cells.Button btnPoints;
         private SourceGrid.Cells.Controllers.Button cbtnPoints;        
         private dictKeyParametr dictKeyParam;
@@ -153,7 +153,7 @@ namespace velriTo
             this.Dock = DockStyle.Fill;
             this.AutoScroll = false;
                         
-            dlgEditObjPart = new _frmEditBuildPart();
+            dlgEditObjPart = new _frmEditObjPart();
 
             this.cbtnPoints = new SourceGrid.Cells.Controllers.Button();
             this.cbtnPoints.Executed += new EventHandler(this.cbtnPoints_Executed);

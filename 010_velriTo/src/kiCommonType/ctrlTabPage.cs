@@ -46,6 +46,11 @@ namespace kiCommonType
             ResumeLayout();
         }
 
+        public bool HasZUDControl(string name)
+        {
+            return zudControls.ContainsKey(name);
+        }
+
         public bool IsZUDControlCurrent(string name)
         {
             return current.Contains(name);
