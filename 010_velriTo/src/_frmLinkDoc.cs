@@ -20,7 +20,7 @@ namespace velriTo
             btnOk.Click += new EventHandler(btnOk_Click);
         }
 
-        public void Init(ALLObjectInfoItem obj, int idDoc)
+        public void Init(ALLObjectInfoItem obj, long idDoc)
         {
             this.obj = obj;
             this.idDoc = idDoc;

@@ -483,7 +483,7 @@ namespace velriTo
                     {
                         // The copy is made by the constructor call into the chosen file; the local
                         // is not used afterwards.
-                        ALLObjectInfoItem oii = new ALLObjectInfoItem(frm.File, (ALLObjectInfoItem)pgObjects.GetTag(idx));
+                        ALLObjectInfoItem oii = new ALLObjectInfoItem(frm.File, (ALLObjectInfoItem)pgObjects.GetTag(idx), -2147483648L);
                     }
                 }
                 MessageBox.Show("Операция завершена успешно.", "Информация", MessageBoxButtons.OK, MessageBoxIcon.Information);
