@@ -37,7 +37,7 @@ namespace norviVo
             _points.Clear();
             _segments.Clear();
 
-            bool MI = geomControl.MI.CheckMapInfo();
+            bool MI = garveRo.MI.CheckMapInfo();
 
             // The plug flag becomes false only when a new map form is created below. Segments and
             // points are added to the map only in that case. Labels from the plot loops are added
@@ -347,10 +347,10 @@ namespace norviVo
                     _contur = new ObjContur(col, 2, coll, _point);
                     _contur.X.Add(_point.pntX); _contur.Y.Add(_point.pntY);
                     _region.ID = -1;
-                    string _xl = GetNumIsxP((long)_point.pntNumView, (long)_point.pntUtPointId, _PointsSrc, _project.File.Id);
+                    string _xl = GetNumIsxP(_point.pntNumView, (long)_point.pntUtPointId, _PointsSrc, _project.File.Id);
                     // Only points that have bit 2 set and are flagged deleted get the
                     // deleted-point symbol in the legend and on the map.
-                    if (_point.pntIsDel && ((_point.pntStatus & 2) == 2))
+                    if (_point.pntIsDel && (((int)_point.pntStatus & 2) == 2))
                     {
                         _listObozMP9str.SetUseAndColor(UslObozType.uoPointIsxDel, col);
                         // Удалить пункт на обратном чертеже               
