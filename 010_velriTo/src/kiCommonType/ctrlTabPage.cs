@@ -70,9 +70,11 @@ namespace kiCommonType
         /// </summary>
         public void RefreshControl<T>(T item, string controlName = null, object tag = null)
         {
+            UserControl only = null;
+            if (controlName != null && !zudControls.TryGetValue(controlName, out only)) return;
             foreach (UserControl uc in GetCurrentControls())
             {
-                if (controlName != null && zudControls[controlName] != uc) continue;
+                if (only != null && only != uc) continue;
                 IALLPropPage<T> page = uc as IALLPropPage<T>;
                 if (page != null) page.RefreshPage(item, tag);
             }
