@@ -286,7 +286,7 @@ namespace velriTo
                 LSetup.AddNewSmall(ctrlMapSmall);
                 ctrlMapSmall.InitMapEnd();
                 if (LSetup.Scale(theObject.Id) != int.MinValue)
-                    ctrlMapSmall.SetUserScale((double)LSetup.Scale(theObject.Id));
+                    ctrlMapSmall.SetUserScale(LSetup.Scale(theObject.Id));
 
                 ctrlMapSmall.CurDX = LSetup.CurDx(theObject.Id);
                 ctrlMapSmall.CurDY = LSetup.CurDy(theObject.Id);
