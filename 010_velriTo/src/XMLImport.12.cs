@@ -6,13 +6,13 @@ using System.Xml.Schema;
 
 using System.Xml;
 
-using XMLTypeOkrug;
 using allCommonTypeObmen;
 using xmlType;
 
 using kiCommonType;
 using System.Collections.Generic;
 using System.Linq;
+using aldeLia;
 
 
 namespace velriTo

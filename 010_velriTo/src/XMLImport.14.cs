@@ -2,11 +2,11 @@ using System;
 using System.Xml;
 using System.Windows.Forms;
 using norviVo;
-using kiRegions;
 using alvaVel;
 using kiCommonType;
 using allCommonTypeObmen;
 using SourceGrid;
+using aldeLia;
 
 namespace velriTo
 {

@@ -2,9 +2,8 @@ using System;
 using System.Windows.Forms;
 using kiCommonType;
 using clsRegister;
-using kiXML;
 using System.Xml;
-using kiSetup;
+using aldeLia;
 
 namespace velriTo
 {

@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml;
-using alvaVel.ProgressBarForm;
-using alvaVel.PrintToPageForm;
-using alvaVel.PropertyForm;
-using alvaVel.RegionInfoForm;
 using kiCommonType;
 using garveRo;
+using aldeLia;
 using Object = System.Object;
 
 namespace velriTo

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using kiCommonType;
 using alvaVel;
+using aldeLia;
 
 namespace velriTo
 {
@@ -19,8 +20,8 @@ namespace velriTo
 		private dictAssignationCode dictAssignation;
 		private System.Windows.Forms.ToolStripButton rbCopy_Flat;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
-		private kiCommonType.ZUDPropGrid pgFlats;
-		private kiCommonType.ZUDPropGrid pgCarPlace;
+		private aldeLia.ZUDPropGrid pgFlats;
+		private aldeLia.ZUDPropGrid pgCarPlace;
 		private System.Windows.Forms.ToolStrip toolStrip1;
 		private System.ComponentModel.IContainer components = null;
 		private System.Windows.Forms.Splitter splitter1;

@@ -9,6 +9,7 @@ namespace velriTo
     using System.Drawing;
     using System.Windows.Forms;
     using xmlKPT2;
+    using aldeLia;
 
     /// <summary>
     /// Элемент управления "Информация о проекте схемы планировочной организации земельного участка"
@@ -268,7 +269,7 @@ namespace velriTo
             }
 
             // The parent must be a ctrlTabPage, otherwise this cast throws.
-            ctrlTabPage c = (ctrlTabPage)((UserControl)Parent);
+            ctrlTabPage c = (ctrlTabPage)Parent;
 
             // An object type of -1 opens the "Object" page pair. Every other type opens "ObjectB".
             if ((int)oii.objType != -1)
@@ -320,7 +321,7 @@ namespace velriTo
 
         private void btnProject_Click(object sender, EventArgs e)
         {
-            ctrlTabPage c = (ctrlTabPage)((UserControl)Parent);
+            ctrlTabPage c = (ctrlTabPage)Parent;
             c.ChangeZUDControl(new string[] { "Default" });
             c.RefreshControl<ALLFileInfoItem>(curProject.File, null, false);
         }
@@ -503,7 +504,7 @@ namespace velriTo
                 dlgExec.Executor.ParentSubject = dlgExec.Subject;
                 try
                 {
-                    XMLOut6 xmlOut6 = new XMLOut6(coiis);
+                    xmlMP.XMLOut6 xmlOut6 = new xmlMP.XMLOut6(coiis);
                     // The stored setting decides the X/Y swap. When the check option is set, the
                     // user is asked instead, with "No" as the default.
                     bool bNeedChangeXY = clsMainRegistry.GetChangeXYParam("rbOutputChangeXY");
@@ -576,7 +577,7 @@ namespace velriTo
             this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator8 = new System.Windows.Forms.ToolStripSeparator();
             this.btnOpenDir = new System.Windows.Forms.ToolStripButton();
-            this.pgObjects = new kiCommonType.ZUDPropGrid();
+            this.pgObjects = new aldeLia.ZUDPropGrid();
             this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
             this.gbMode.SuspendLayout();
             this.panel1.SuspendLayout();

@@ -16,9 +16,9 @@ using System.Security.Cryptography;
 
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using kiXML;
 using xmlType;
 using allCommonTypeObmen;
+using aldeLia;
 
 namespace velriTo
 {

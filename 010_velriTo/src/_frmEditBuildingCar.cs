@@ -5,10 +5,9 @@ using System.Windows.Forms;
 
 using kiCommonType;
 using alvaVel;
-using kiSetup;
 using xmlControl;
 using norviVo;
-using xmlTypeDGU;
+using aldeLia;
 
 namespace velriTo
 {

@@ -7,7 +7,7 @@ using System.Drawing.Drawing2D;
 using alvaVel;
 using xmlControl;
 using kiCommonType;
-using kiSetup;
+using aldeLia;
 
 namespace velriTo
 {

@@ -2,8 +2,8 @@ using System;
 using System.Windows.Forms;
 
 using kiCommonType;
+using aldeLia;
 
-using velriTo.ZUObject;
 
 namespace velriTo
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using kiCommonType;
 using alvaVel;
+using aldeLia;
 
 namespace velriTo
 {
@@ -482,7 +483,7 @@ namespace velriTo
                     {
                         // The copy is made by the constructor call into the chosen file; the local
                         // is not used afterwards.
-                        ALLObjectInfoItem oii = new ALLObjectInfoItem(frm.File, (ALLObjectInfoItem)pgObjects.GetTag(idx));
+                        ALLObjectInfoItem oii = new ALLObjectInfoItem(frm.File, (ALLObjectInfoItem)pgObjects.GetTag(idx), -2147483648L);
                     }
                 }
                 MessageBox.Show("Операция завершена успешно.", "Информация", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -681,7 +682,7 @@ namespace velriTo
             this.gbMode = new System.Windows.Forms.GroupBox();
             this.rbModeEdit = new System.Windows.Forms.RadioButton();
             this.rbModeView = new System.Windows.Forms.RadioButton();
-            this.pgObjects = new kiCommonType.ZUDPropGrid();
+            this.pgObjects = new aldeLia.ZUDPropGrid();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.tsKN = new System.Windows.Forms.ToolStripTextBox();
             this.toolStrip1.SuspendLayout();
@@ -1024,7 +1025,7 @@ namespace velriTo
 
         #endregion
 
-        private kiCommonType.ZUDPropGrid pgObjects;
+        private aldeLia.ZUDPropGrid pgObjects;
         private Label lbFileName;
         private OpenFileDialog openFileDialog;
         private OpenFileDialog openXML;
