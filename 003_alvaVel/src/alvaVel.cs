@@ -109,6 +109,16 @@ namespace alvaVel
             get { return _ucDocVisible; }
             set { _ucDocVisible = value; btnDoc.Visible = _ucDocVisible; }
         }
+        public bool ucSelectEnabled
+        {
+            get { return btnSelect.Enabled; }
+            set { btnSelect.Enabled = value; }
+        }
+        public bool ucDocEnabled
+        {
+            get { return btnDoc.Enabled; }
+            set { btnDoc.Enabled = value; }
+        }
         public System.Drawing.Font ucLabelFont
         {
             get { return lbText.Font; }

@@ -227,6 +227,15 @@ namespace alvaVel
             dataGrid.FirstDisplayedScrollingRowIndex = _selectrow.Index;
         }
 
+        /// <summary>
+        /// Repaints the rows and brings the selected row back into view.
+        /// </summary>
+        public void RefreshView()
+        {
+            dataGrid.Refresh();
+            SetSelection();
+        }
+
         private DataGridViewRow AddRow(recRecord record)
         {
             DataGridViewRow row = dataGrid.Rows[dataGrid.Rows.Add(record.Value)];

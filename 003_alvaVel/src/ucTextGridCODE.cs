@@ -541,6 +541,17 @@ namespace alvaVel
             this.dataGrid.Rows.Remove(this._selectrow);
         }
 
+        /// <summary>
+        /// The values of all rows, in grid order, joined by separator.
+        /// </summary>
+        public string GetAllData(string separator)
+        {
+            List<string> values = new List<string>();
+            foreach (DataGridViewRow row in this.dataGrid.Rows)
+                values.Add((row.Tag as recRecordCODE).Value);
+            return string.Join(separator, values.ToArray());
+        }
+
         private void tsView_Click(object sender, EventArgs e)
         {
             this.OnSprActionEvent(euActionType.atView);

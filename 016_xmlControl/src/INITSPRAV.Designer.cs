@@ -41,7 +41,12 @@ namespace xmlControl
         /// <summary>
         /// обновление данных
         /// </summary>
-        atRefresh = 6
+        atRefresh = 6,
+
+        /// <summary>
+        /// действие, которое задаёт вызывающий
+        /// </summary>
+        Custom1 = 7
     };
 
     /// <summary>
@@ -172,7 +177,12 @@ namespace xmlControl
         /// <summary>
         /// номер зоны
         /// </summary>
-        dtZone
+        dtZone,
+
+        /// <summary>
+        /// цвет
+        /// </summary>
+        TizerColor
     }
 
     public delegate void gkoTextAdrChangedEvent(object sender, long fo, long sb, string home, string korp);

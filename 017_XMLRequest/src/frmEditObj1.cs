@@ -655,7 +655,7 @@ namespace XMLRequest
 			// As with parts, the code is always replaced by what the list form returns, however
 			// the dialog was closed.
 			frmListMultiHar frm = new frmListMultiHar();
-			frm.InitData(ParcelVellenixlNumber.ucCODE, code, false, xmlControl.euDataType.tpKeyLand, ucObj_Kind.ucCODE);
+			frm.InitData(ParcelVellenixlNumber.ucCODE, code, false, xmlControl.euDataType.dtVellenixlNumber, ucObj_Kind.ucCODE);
 			frm.ShowDialog();
 			ParcelVellenixlNumber.ucCODE = frm.Data(xmlControl.euDataType.dtText);
 			ParcelVellenixlNumber.ucTextValue = reqObjectItem.GetParcelVellenixlNumberDesc(ParcelVellenixlNumber.ucCODE);
@@ -816,7 +816,7 @@ namespace XMLRequest
 			this.ucVellenixlNumber.ucChanged = false;
 			this.ucVellenixlNumber.ucCheckOK = true;
 			this.ucVellenixlNumber.ucClearButton = false;
-			this.ucVellenixlNumber.ucDataType = xmlControl.euDataType.tpKeyLand;
+			this.ucVellenixlNumber.ucDataType = xmlControl.euDataType.dtVellenixlNumber;
 			this.ucVellenixlNumber.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucVellenixlNumber.ucDoubleValue = double.MinValue;
 			this.ucVellenixlNumber.ucHintValue = "";
