@@ -125,6 +125,14 @@ namespace alvaVel
             FillData(dictionary, currentid, captions, names, false);
         }
 
+        /// <summary>
+        /// FillData with columns the user can sort by a click on the header.
+        /// </summary>
+        public void FillDataSort(recArray dictionary, long currentid, string[] captions, string[] names)
+        {
+            FillData(dictionary, currentid, captions, names, true);
+        }
+
         public void FillData(recArray dictionary, long currentid, string caption, string name)
         {
             FillData(dictionary, currentid, new string[] { caption }, new string[] { name }, false);
@@ -180,6 +188,12 @@ namespace alvaVel
         {
             dataGrid.Columns[index].Width = val;
             dataGrid.Columns[index].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+        }
+
+        public void SetSelectionText(int col, string text)
+        {
+            if (dataGrid.SelectedRows.Count > 0)
+                dataGrid.SelectedRows[0].Cells[col].Value = text;
         }
 
         public void SetAlingRight(int index)
@@ -362,13 +376,17 @@ namespace alvaVel
     }
 
     /// <summary>
-    /// ucTextGrid of the personal cabinets; FillDataSort builds columns the user can sort.
+    /// ucTextGrid of the personal cabinets; SetWidth can leave a column to the grid's fill.
     /// </summary>
     public class ucTextGridLK : ucTextGrid
     {
-        public void FillDataSort(recArray dictionary, long currentid, string[] captions, string[] names)
+        /// <summary>
+        /// fix keeps the column at val; otherwise it takes the grid's size mode.
+        /// </summary>
+        public void SetWidth(int val, int index, bool fix)
         {
-            FillData(dictionary, currentid, captions, names, true);
+            dataGrid.Columns[index].Width = val;
+            dataGrid.Columns[index].AutoSizeMode = fix ? DataGridViewAutoSizeColumnMode.None : DataGridViewAutoSizeColumnMode.NotSet;
         }
     }
 

@@ -74,7 +74,7 @@ partial class frmEditWorkSt
         this.ucDolg.ucChanged = false;
         this.ucDolg.ucCheckOK = true;
         this.ucDolg.ucClearButton = false;
-        this.ucDolg.ucDataType = xmlControl.euDataType.el;
+        this.ucDolg.ucDataType = xmlControl.euDataType.dtText;
         this.ucDolg.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
         this.ucDolg.ucDoubleValue = 0D;
         this.ucDolg.ucIntValue = 0;
@@ -138,7 +138,7 @@ partial class frmEditWorkSt
         this.ucDesc.ucChanged = false;
         this.ucDesc.ucCheckOK = true;
         this.ucDesc.ucClearButton = false;
-        this.ucDesc.ucDataType = xmlControl.euDataType.el;
+        this.ucDesc.ucDataType = xmlControl.euDataType.dtText;
         this.ucDesc.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
         this.ucDesc.ucDoubleValue = 0D;
         this.ucDesc.ucIntValue = 0;

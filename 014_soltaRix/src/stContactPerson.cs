@@ -169,7 +169,7 @@ namespace soltaRix
                 if (current.Id == 2) // Редактирование СНИЛС
                 {
                     frmEditAttribut frm = new frmEditAttribut();
-                    frm.InitData(euDataType.Insurance, current.Value[1], current.Value[0]);
+                    frm.InitData(euDataType.dtSNILS, current.Value[1], current.Value[0]);
                     if (frm.ShowDialog() == DialogResult.OK)
                     {
                         curContact.CONT_STR = frm.ucData.ucTextValue;

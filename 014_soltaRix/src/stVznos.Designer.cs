@@ -239,7 +239,7 @@ namespace soltaRix
             this.ucCompany.ucChanged = true;
             this.ucCompany.ucCheckOK = true;
             this.ucCompany.ucClearButton = false;
-            this.ucCompany.ucDataType = xmlControl.euDataType.State;
+            this.ucCompany.ucDataType = xmlControl.euDataType.dtText;
             this.ucCompany.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucCompany.ucDoubleValue = 0;
             this.ucCompany.ucIntValue = 0;
@@ -342,7 +342,7 @@ namespace soltaRix
             this.ucNumPP.ucChanged = true;
             this.ucNumPP.ucCheckOK = true;
             this.ucNumPP.ucClearButton = false;
-            this.ucNumPP.ucDataType = xmlControl.euDataType.State;
+            this.ucNumPP.ucDataType = xmlControl.euDataType.dtText;
             this.ucNumPP.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumPP.ucDoubleValue = 0;
             this.ucNumPP.ucIntValue = 0;

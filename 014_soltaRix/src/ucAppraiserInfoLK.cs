@@ -301,7 +301,7 @@ namespace soltaRix
         private void button6_Click(object sender, EventArgs e)
         {
             frmEditAttribut f = new frmEditAttribut();
-            f.InitData(euDataType.StrRequired, _current.SMS.SMS, "Номер телефона для СМС");
+            f.InitData(euDataType.dtText, _current.SMS.SMS, "Номер телефона для СМС");
             if (f.ShowDialog() == DialogResult.OK)
             {
                 objSUBJECT_SMS objSms = _current.SMS;

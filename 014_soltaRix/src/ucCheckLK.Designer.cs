@@ -91,7 +91,7 @@ namespace soltaRix
             this.ucDescription.TabIndex = 1;
             this.ucDescription.ucChanged = false;
             this.ucDescription.ucCheckOK = true;
-            this.ucDescription.ucDataType = xmlControl.euDataType.CharType;
+            this.ucDescription.ucDataType = xmlControl.euDataType.dtText;
             this.ucDescription.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucDescription.ucDoubleValue = ((double)(0));
             this.ucDescription.ucIntValue = 0;

@@ -56,7 +56,7 @@ namespace soltaRix {
             this.ucText1.ucChanged = false;
             this.ucText1.ucCheckOK = true;
             this.ucText1.ucClearButton = true;
-            this.ucText1.ucDataType = xmlControl.euDataType.ucText;
+            this.ucText1.ucDataType = xmlControl.euDataType.dtText;
             this.ucText1.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucText1.ucDoubleValue = 0D;
             this.ucText1.ucIntValue = 0;

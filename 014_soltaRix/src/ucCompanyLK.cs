@@ -66,7 +66,7 @@ namespace soltaRix
         /// </summary>
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.ViewEdit)
+            if (action == euActionType.atEdit)
             {
                 if (lstStrax.Current != null)
                 {

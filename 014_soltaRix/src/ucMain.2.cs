@@ -675,7 +675,7 @@ namespace soltaRix
 
         private void lstSUBJECT_SprActionEvent(xmlControl.euActionType action)
         {
-            if (action == xmlControl.euActionType.atOpen)
+            if (action == xmlControl.euActionType.atView)
             {
             }
 
@@ -735,7 +735,7 @@ namespace soltaRix
 
             }
 
-            if (action == xmlControl.euActionType.atSynhronize)
+            if (action == xmlControl.euActionType.atRefresh)
             {
                 // Reloads the current type from the database with no row to select.
                 InitDataFilter(ucTextFilter.ucTextValue, -1, true);

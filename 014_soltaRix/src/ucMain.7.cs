@@ -165,7 +165,7 @@ namespace soltaRix
         private void toolStripButton1_Click_1(object sender, EventArgs e)
         {
             frmEditAttribut3 frmEditA = new frmEditAttribut3();
-            frmEditA.InitData(euDataType._telno, CurrentSubject.SMS.SMS, "Телефон", euDataType._string, "СРО не может до вас дозвониться. Свяжитесь с нами, +7 800 000 00 00", "Сообщение");
+            frmEditA.InitData(euDataType.dtTelefon, CurrentSubject.SMS.SMS, "Телефон", euDataType.dtText, "СРО не может до вас дозвониться. Свяжитесь с нами, +7 800 000 00 00", "Сообщение");
             if (frmEditA.ShowDialog() == DialogResult.OK)
             {
                 // Only '+', '(' and ')' are removed; spaces and dashes are kept. For example, "+7

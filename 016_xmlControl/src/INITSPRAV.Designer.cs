@@ -46,7 +46,32 @@ namespace xmlControl
         /// <summary>
         /// действие, которое задаёт вызывающий
         /// </summary>
-        Custom1 = 7
+        Custom1 = 7,
+
+        /// <summary>
+        /// выбор
+        /// </summary>
+        Select,
+
+        /// <summary>
+        /// печать
+        /// </summary>
+        Print,
+
+        /// <summary>
+        /// удаление записи насовсем
+        /// </summary>
+        Struct,
+
+        /// <summary>
+        /// блокировка
+        /// </summary>
+        actLock,
+
+        /// <summary>
+        /// контекстное меню
+        /// </summary>
+        ToolMenu
     };
 
     /// <summary>
@@ -182,7 +207,12 @@ namespace xmlControl
         /// <summary>
         /// цвет
         /// </summary>
-        TizerColor
+        TizerColor,
+
+        /// <summary>
+        /// номер квалификационного аттестата
+        /// </summary>
+        Attestat
     }
 
     public delegate void gkoTextAdrChangedEvent(object sender, long fo, long sb, string home, string korp);

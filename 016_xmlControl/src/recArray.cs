@@ -11,6 +11,22 @@ namespace xmlControl
     public class recArray
     {
         public string NameDictionary;
+        /// <summary>
+        /// Number of the dictionary in the database table of dictionaries.
+        /// </summary>
+        public long IdDictionary;
+        /// <summary>
+        /// Key that a new item takes by default.
+        /// </summary>
+        public int Default;
+        /// <summary>
+        /// Number of values in each record.
+        /// </summary>
+        public int Countfield = 1;
+        /// <summary>
+        /// Captions of the values of a record.
+        /// </summary>
+        public string[] Captions;
         private List<recRecord> _records;
 
         public recArray()
@@ -18,6 +34,13 @@ namespace xmlControl
             this._records = new List<recRecord>();
             this._records.Clear();
             this.NameDictionary = "Справочник";
+        }
+
+        public recArray(string[] captions)
+            : this()
+        {
+            this.Captions = captions;
+            this.Countfield = captions.Length;
         }
 
         public void Add(long id, string[] value)
@@ -66,6 +89,29 @@ namespace xmlControl
                 }
             }
             return new recRecord(-1L, new string[] { string.Empty }, null);
+        }
+
+        /// <summary>
+        /// As GetRecByValue, but letter case does not matter.
+        /// </summary>
+        public recRecord GetRecByValueNoRegister(string value)
+        {
+            foreach (recRecord record in this._records)
+            {
+                if (string.Equals(record.Value[0], value, System.StringComparison.OrdinalIgnoreCase))
+                {
+                    return record;
+                }
+            }
+            return new recRecord(-1L, new string[] { string.Empty }, null);
+        }
+
+        /// <summary>
+        /// First value of the record with the id, or an empty string.
+        /// </summary>
+        public string GetNameById(long id)
+        {
+            return this.GetRecById(id).Value[0];
         }
 
         public recRecord GetRecByValue1(string value)
