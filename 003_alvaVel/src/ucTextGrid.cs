@@ -125,6 +125,14 @@ namespace alvaVel
             FillData(dictionary, currentid, captions, names, false);
         }
 
+        /// <summary>
+        /// FillData with columns the user can sort by a click on the header.
+        /// </summary>
+        public void FillDataSort(recArray dictionary, long currentid, string[] captions, string[] names)
+        {
+            FillData(dictionary, currentid, captions, names, true);
+        }
+
         public void FillData(recArray dictionary, long currentid, string caption, string name)
         {
             FillData(dictionary, currentid, new string[] { caption }, new string[] { name }, false);
@@ -182,6 +190,12 @@ namespace alvaVel
             dataGrid.Columns[index].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
         }
 
+        public void SetSelectionText(int col, string text)
+        {
+            if (dataGrid.SelectedRows.Count > 0)
+                dataGrid.SelectedRows[0].Cells[col].Value = text;
+        }
+
         public void SetAlingRight(int index)
         {
             dataGrid.Columns[index].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
@@ -225,6 +239,15 @@ namespace alvaVel
                 return;
             _selectrow.Selected = true;
             dataGrid.FirstDisplayedScrollingRowIndex = _selectrow.Index;
+        }
+
+        /// <summary>
+        /// Repaints the rows and brings the selected row back into view.
+        /// </summary>
+        public void RefreshView()
+        {
+            dataGrid.Refresh();
+            SetSelection();
         }
 
         private DataGridViewRow AddRow(recRecord record)
@@ -353,13 +376,17 @@ namespace alvaVel
     }
 
     /// <summary>
-    /// ucTextGrid of the personal cabinets; FillDataSort builds columns the user can sort.
+    /// ucTextGrid of the personal cabinets; SetWidth can leave a column to the grid's fill.
     /// </summary>
     public class ucTextGridLK : ucTextGrid
     {
-        public void FillDataSort(recArray dictionary, long currentid, string[] captions, string[] names)
+        /// <summary>
+        /// fix keeps the column at val; otherwise it takes the grid's size mode.
+        /// </summary>
+        public void SetWidth(int val, int index, bool fix)
         {
-            FillData(dictionary, currentid, captions, names, true);
+            dataGrid.Columns[index].Width = val;
+            dataGrid.Columns[index].AutoSizeMode = fix ? DataGridViewAutoSizeColumnMode.None : DataGridViewAutoSizeColumnMode.NotSet;
         }
     }
 

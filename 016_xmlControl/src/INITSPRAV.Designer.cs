@@ -41,7 +41,37 @@ namespace xmlControl
         /// <summary>
         /// обновление данных
         /// </summary>
-        atRefresh = 6
+        atRefresh = 6,
+
+        /// <summary>
+        /// действие, которое задаёт вызывающий
+        /// </summary>
+        Custom1 = 7,
+
+        /// <summary>
+        /// выбор
+        /// </summary>
+        Select,
+
+        /// <summary>
+        /// печать
+        /// </summary>
+        Print,
+
+        /// <summary>
+        /// удаление записи насовсем
+        /// </summary>
+        Struct,
+
+        /// <summary>
+        /// блокировка
+        /// </summary>
+        actLock,
+
+        /// <summary>
+        /// контекстное меню
+        /// </summary>
+        ToolMenu
     };
 
     /// <summary>
@@ -172,7 +202,17 @@ namespace xmlControl
         /// <summary>
         /// номер зоны
         /// </summary>
-        dtZone
+        dtZone,
+
+        /// <summary>
+        /// цвет
+        /// </summary>
+        TizerColor,
+
+        /// <summary>
+        /// номер квалификационного аттестата
+        /// </summary>
+        Attestat
     }
 
     public delegate void gkoTextAdrChangedEvent(object sender, long fo, long sb, string home, string korp);
