@@ -69,7 +69,7 @@ namespace norviVo
                         // A point flagged IsNew ends a contour. The contour's first point is
                         // repeated to close the ring, and cib is set so the next point starts a
                         // new contour.
-                        if ((bgi.pntStatus & kiCommonType.geomPointStatus.IsNew) == kiCommonType.geomPointStatus.IsNew)
+                        if ((bgi.pntStatus & kiCommonType.geomPointStatus.isNew) == kiCommonType.geomPointStatus.isNew)
                         {
                             item.PointList.AddRow(s1);
                             cib = true;
@@ -77,7 +77,7 @@ namespace norviVo
 
                         // A blank row separates contours, but none is added after the parcel's
                         // last point.
-                        if ((bgi.pntStatus & kiCommonType.geomPointStatus.IsNew) == kiCommonType.geomPointStatus.IsNew & cic != ch.Points.Length)
+                        if ((bgi.pntStatus & kiCommonType.geomPointStatus.isNew) == kiCommonType.geomPointStatus.isNew & cic != ch.Points.Length)
                             item.PointList.AddRow(new string[] { "", "", "", "", "" });
                     }
 
@@ -104,7 +104,7 @@ namespace norviVo
                         // A blank row follows each segment whose start point is flagged IsNew.
                         // This splits the boundary list by contour, but no blank row is added
                         // after the last segment.
-                        if ((bgi.BegStatus & kiCommonType.geomPointStatus.IsNew) == kiCommonType.geomPointStatus.IsNew & cic != ch.Segments.Length)
+                        if ((bgi.BegStatus & kiCommonType.geomPointStatus.isNew) == kiCommonType.geomPointStatus.isNew & cic != ch.Segments.Length)
                             item.GrList.AddRow(new string[] { "", "", "", "" });
                     }
                     
@@ -145,7 +145,7 @@ namespace norviVo
                                 CZU.GrPartList.AddRow(new string[] { GetNumIsx(bgi.pntNumView, bgi.pntUtPointId, _project.File.Id), bgi.pntY.ToString("0.00"), bgi.pntX.ToString("0.00"), DTN(bgi.pntError.ToString("0.00")), RT(GetNumPointIsxAndNew(arrObjSel, bgi.pntX, bgi.pntY)) });
                             b = true;
 
-                            if ((bgi.pntStatus & kiCommonType.geomPointStatus.IsNew) == kiCommonType.geomPointStatus.IsNew)
+                            if ((bgi.pntStatus & kiCommonType.geomPointStatus.isNew) == kiCommonType.geomPointStatus.isNew)
                             {
                                 CZU.GrPartList.AddRow(s1);
                                 cib = true;

@@ -80,7 +80,7 @@ namespace norviVo
                     {
                         // One point whose status lacks the Normal flag makes the part count as
                         // changed.
-                        if ((pnt.pntStatus & geomPointStatus.Normal) != geomPointStatus.Normal)
+                        if ((pnt.pntStatus & geomPointStatus.pntNormal) != geomPointStatus.pntNormal)
                             iscat = false;
                     }
 
@@ -120,7 +120,7 @@ namespace norviVo
                     countpartsnew = geomPointItem.GetObjectPartPoints(part.Id, true).Length;
                     foreach (geomPointItem pnt in arrDisort)
                     {
-                        if ((pnt.pntStatus & geomPointStatus.Normal) != geomPointStatus.Normal)
+                        if ((pnt.pntStatus & geomPointStatus.pntNormal) != geomPointStatus.pntNormal)
                             iscat = false;
                     }
 

@@ -377,7 +377,7 @@ namespace norviVo
                                     // A point flagged Начало ends the current ring. The saved
                                     // first point is appended, and the next point starts a new
                                     // ring.
-                                    if ((grpt.pntStatus & geomPointStatus.Начало) == geomPointStatus.Начало)
+                                    if ((grpt.pntStatus & geomPointStatus.pntStart) == geomPointStatus.pntStart)
                                     {
                                         item2.GrPartList.AddRow(arrSt);
                                         IsFst = true;
@@ -453,7 +453,7 @@ namespace norviVo
                                 });
                             }
                             IsZU = true;
-                            if ((grpt.pntStatus & geomPointStatus.Начало) == geomPointStatus.Начало)
+                            if ((grpt.pntStatus & geomPointStatus.pntStart) == geomPointStatus.pntStart)
                             {
                                 item2.GrPartList.AddRow(arrSt);
                                 IsFst = true;

@@ -385,7 +385,7 @@ namespace norviVo
 
                 // Each value passes through NullConvertor.DTChar before it is appended to the
                 // cell.
-                t2.Rows[k].Cells[8].Paragraphs.First().Append(kiCommonType.NullConvertor.DTChar(aInputData.GeoList.Row[n].Col[8]))
+                t2.Rows[k].Cells[8].Paragraphs.First().Append(kiCommonType.NullConvertorMS.DTChar(aInputData.GeoList.Row[n].Col[8]))
                 .Font(new FontFamily("Times New Roman"))
                 .FontSize(10)
                 .Italic()
@@ -397,7 +397,7 @@ namespace norviVo
                 t2.Rows[k].Cells[8].VerticalAlignment = VerticalAlignment.Center;
                 t2.Rows[k].Cells[8].SetBorder(TableCellBorderType.Top, new Border(BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black));
 
-                t2.Rows[k].Cells[7].Paragraphs.First().Append(kiCommonType.NullConvertor.DTChar(aInputData.GeoList.Row[n].Col[7]))
+                t2.Rows[k].Cells[7].Paragraphs.First().Append(kiCommonType.NullConvertorMS.DTChar(aInputData.GeoList.Row[n].Col[7]))
                 .Font(new FontFamily("Times New Roman"))
                 .FontSize(10)
                 .Italic()
@@ -408,7 +408,7 @@ namespace norviVo
                 t2.Rows[k].Cells[7].VerticalAlignment = VerticalAlignment.Center;
                 t2.Rows[k].Cells[7].SetBorder(TableCellBorderType.Top, new Border(BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black));
 
-                t2.Rows[k].Cells[6].Paragraphs.First().Append(kiCommonType.NullConvertor.DTChar(aInputData.GeoList.Row[n].Col[6]))
+                t2.Rows[k].Cells[6].Paragraphs.First().Append(kiCommonType.NullConvertorMS.DTChar(aInputData.GeoList.Row[n].Col[6]))
                 .Font(new FontFamily("Times New Roman"))
                 .FontSize(10)
                 .Italic()
@@ -419,7 +419,7 @@ namespace norviVo
                 t2.Rows[k].Cells[6].VerticalAlignment = VerticalAlignment.Center;
                 t2.Rows[k].Cells[6].SetBorder(TableCellBorderType.Top, new Border(BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black));
 
-                t2.Rows[k].Cells[5].Paragraphs.First().Append(kiCommonType.NullConvertor.DTChar(aInputData.GeoList.Row[n].Col[5]))
+                t2.Rows[k].Cells[5].Paragraphs.First().Append(kiCommonType.NullConvertorMS.DTChar(aInputData.GeoList.Row[n].Col[5]))
                 .Font(new FontFamily("Times New Roman"))
                 .FontSize(10)
                 .Italic()
@@ -430,7 +430,7 @@ namespace norviVo
                 t2.Rows[k].Cells[5].VerticalAlignment = VerticalAlignment.Center;
                 t2.Rows[k].Cells[5].SetBorder(TableCellBorderType.Top, new Border(BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black));
 
-                t2.Rows[k].Cells[4].Paragraphs.First().Append(kiCommonType.NullConvertor.DTChar(aInputData.GeoList.Row[n].Col[4]))
+                t2.Rows[k].Cells[4].Paragraphs.First().Append(kiCommonType.NullConvertorMS.DTChar(aInputData.GeoList.Row[n].Col[4]))
                 .Font(new FontFamily("Times New Roman"))
                 .FontSize(10)
                 .Italic()
@@ -441,7 +441,7 @@ namespace norviVo
                 t2.Rows[k].Cells[4].VerticalAlignment = VerticalAlignment.Center;
                 t2.Rows[k].Cells[4].SetBorder(TableCellBorderType.Top, new Border(BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black));
 
-                t2.Rows[k].Cells[3].Paragraphs.First().Append(kiCommonType.NullConvertor.DTChar(aInputData.GeoList.Row[n].Col[3]))
+                t2.Rows[k].Cells[3].Paragraphs.First().Append(kiCommonType.NullConvertorMS.DTChar(aInputData.GeoList.Row[n].Col[3]))
                 .Font(new FontFamily("Times New Roman"))
                 .FontSize(10)
                 .Italic()
@@ -452,7 +452,7 @@ namespace norviVo
                 t2.Rows[k].Cells[3].VerticalAlignment = VerticalAlignment.Center;
                 t2.Rows[k].Cells[3].SetBorder(TableCellBorderType.Top, new Border(BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black));
 
-                t2.Rows[k].Cells[2].Paragraphs.First().Append(kiCommonType.NullConvertor.DTChar(aInputData.GeoList.Row[n].Col[2]))
+                t2.Rows[k].Cells[2].Paragraphs.First().Append(kiCommonType.NullConvertorMS.DTChar(aInputData.GeoList.Row[n].Col[2]))
                 .Font(new FontFamily("Times New Roman"))
                 .FontSize(10)
                 .Italic()
@@ -463,7 +463,7 @@ namespace norviVo
                 t2.Rows[k].Cells[2].VerticalAlignment = VerticalAlignment.Center;
                 t2.Rows[k].Cells[2].SetBorder(TableCellBorderType.Top, new Border(BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black));
 
-                t2.Rows[k].Cells[1].Paragraphs.First().Append(kiCommonType.NullConvertor.DTChar(aInputData.GeoList.Row[n].Col[1]))
+                t2.Rows[k].Cells[1].Paragraphs.First().Append(kiCommonType.NullConvertorMS.DTChar(aInputData.GeoList.Row[n].Col[1]))
                 .Font(new FontFamily("Times New Roman"))
                 .FontSize(10)
                 .Italic()
@@ -474,7 +474,7 @@ namespace norviVo
                 t2.Rows[k].Cells[1].VerticalAlignment = VerticalAlignment.Center;
                 t2.Rows[k].Cells[1].SetBorder(TableCellBorderType.Top, new Border(BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black));
 
-                t2.Rows[k].Cells[0].Paragraphs.First().Append(kiCommonType.NullConvertor.DTChar(aInputData.GeoList.Row[n].Col[0]))
+                t2.Rows[k].Cells[0].Paragraphs.First().Append(kiCommonType.NullConvertorMS.DTChar(aInputData.GeoList.Row[n].Col[0]))
                 .Font(new FontFamily("Times New Roman"))
                 .FontSize(10)
                 .Italic()
@@ -610,7 +610,7 @@ namespace norviVo
             {
                 k++;
                 t2.Rows[k].MergeCellsEmpty(5, 8);
-                t2.Rows[k].Cells[5].Paragraphs.First().Append(kiCommonType.NullConvertor.DTChar(aInputData.IzmList.Row[n].Col[3]))
+                t2.Rows[k].Cells[5].Paragraphs.First().Append(kiCommonType.NullConvertorMS.DTChar(aInputData.IzmList.Row[n].Col[3]))
                 .Font(new FontFamily("Times New Roman"))
                 .FontSize(10)
                 .Italic()
@@ -622,7 +622,7 @@ namespace norviVo
                 t2.Rows[k].Cells[5].SetBorder(TableCellBorderType.Top, new Border(BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black));
 
                 t2.Rows[k].MergeCellsEmpty(3, 4);
-                t2.Rows[k].Cells[3].Paragraphs.First().Append(kiCommonType.NullConvertor.DTChar(aInputData.IzmList.Row[n].Col[2]))
+                t2.Rows[k].Cells[3].Paragraphs.First().Append(kiCommonType.NullConvertorMS.DTChar(aInputData.IzmList.Row[n].Col[2]))
                 .Font(new FontFamily("Times New Roman"))
                 .FontSize(10)
                 .Italic()
@@ -634,7 +634,7 @@ namespace norviVo
                 t2.Rows[k].Cells[3].SetBorder(TableCellBorderType.Top, new Border(BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black));
 
                 t2.Rows[k].MergeCellsEmpty(1, 2);
-                t2.Rows[k].Cells[1].Paragraphs.First().Append(kiCommonType.NullConvertor.DTChar(aInputData.IzmList.Row[n].Col[1]))
+                t2.Rows[k].Cells[1].Paragraphs.First().Append(kiCommonType.NullConvertorMS.DTChar(aInputData.IzmList.Row[n].Col[1]))
                 .Font(new FontFamily("Times New Roman"))
                 .FontSize(10)
                 .Italic()
@@ -645,7 +645,7 @@ namespace norviVo
                 t2.Rows[k].Cells[1].VerticalAlignment = VerticalAlignment.Center;
                 t2.Rows[k].Cells[1].SetBorder(TableCellBorderType.Top, new Border(BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black));
 
-                t2.Rows[k].Cells[0].Paragraphs.First().Append(kiCommonType.NullConvertor.DTChar(aInputData.IzmList.Row[n].Col[0]))
+                t2.Rows[k].Cells[0].Paragraphs.First().Append(kiCommonType.NullConvertorMS.DTChar(aInputData.IzmList.Row[n].Col[0]))
                 .Font(new FontFamily("Times New Roman"))
                 .FontSize(10)
                 .Italic()

@@ -75,7 +75,7 @@ namespace norviVo
                     intObjCount = geomPointItem.GetObjectPartPoints(itm.Id, true).Length;
                     foreach (geomPointItem pnt in itm2)
                     {
-                        if ((pnt.pntStatus & geomPointStatus.pntExist) != geomPointStatus.pntExist)
+                        if ((pnt.pntStatus & geomPointStatus.pntIsExist) != geomPointStatus.pntIsExist)
                             IsNew = false;
                     }
                     if (IsNew)
@@ -117,7 +117,7 @@ namespace norviVo
                     intObjCount = geomPointItem.GetObjectPartPoints(itm.Id, true).Length;
                     foreach (geomPointItem pnt in itm2)
                     {
-                        if ((pnt.pntStatus & geomPointStatus.pntExist) != geomPointStatus.pntExist)
+                        if ((pnt.pntStatus & geomPointStatus.pntIsExist) != geomPointStatus.pntIsExist)
                             IsNew = false;
                     }
                     if (IsNew)

@@ -63,7 +63,7 @@ namespace norviVo
                         // A closed point ends a contour, so the contour's first row is repeated to
                         // close the ring, and _isF is reset so the next point starts a new
                         // contour.
-                        if ((ob.pntStatus & geomPointStatus.Closed) == geomPointStatus.Closed)
+                        if ((ob.pntStatus & geomPointStatus.Close) == geomPointStatus.Close)
                         {
                             newZU.PartZuList6.AddRow(firstStr);
                             _isF = true;

@@ -149,7 +149,7 @@ namespace norviVo
                     // point opens a new ring. For a ring of points 1,2,3,4 with 4 flagged, the
                     // rows come out as 1,2,3,4,1. If no point in a contour is flagged, the ring is
                     // left open.
-                    if ((pt.pntStatus & geomPointStatus.First) == geomPointStatus.First)
+                    if ((pt.pntStatus & geomPointStatus.isFirst) == geomPointStatus.isFirst)
                     {
                         zu_item.PointList9.AddRow(firstPoint);
                         isfirstPoint = true;
@@ -255,7 +255,7 @@ namespace norviVo
 
                     hasdata = true;
 
-                    if ((pt.pntStatus & geomPointStatus.First) == geomPointStatus.First)
+                    if ((pt.pntStatus & geomPointStatus.isFirst) == geomPointStatus.isFirst)
                     {
                         zu_item.PointList9.AddRow(firstPoint);
                         isfirstPoint = true;

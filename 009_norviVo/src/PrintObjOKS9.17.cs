@@ -356,7 +356,7 @@ namespace norviVo
                     int TypeLine;
                     // The status is a flag set. Only the existing bit decides between the existing
                     // and the project styles, and any other bits are ignored.
-                    if ((geomSeg.segStatus & geomSegmentStatus.existing) == geomSegmentStatus.existing)
+                    if ((geomSeg.segStatus & geomSegmentStatus.Existing) == geomSegmentStatus.Existing)
                     {
                         // When no contour holds the segment's start point, it is treated as a plan
                         // contour and gets the ordinary boundary style.
@@ -527,7 +527,7 @@ namespace norviVo
                     if (Contour != null) cvid = Contour.cnVidContour;
                     geomContourType cTyp1 = geomContourType.plan;
                     if (Contour != null) cTyp1 = Contour.cnTypeContour;
-                    if ((geomPnt.pntStatus & geomPointStatus.existing) == geomPointStatus.existing)
+                    if ((geomPnt.pntStatus & geomPointStatus.Exist) == geomPointStatus.Exist)
                     {
                         if (!geomPnt.CZU)
                         {
@@ -721,7 +721,7 @@ namespace norviVo
                     // SetLabelMap call with the flag true. Its DocMapObj keeps an empty Name, so
                     // the map does not create a second, ordinary label for it. Other points get
                     // the label from Name below, and for those this block is skipped.
-                    if (geomPnt.pntIsDel & (geomPnt.pntStatus & geomPointStatus.existing) == geomPointStatus.existing)
+                    if (geomPnt.pntIsDel & (geomPnt.pntStatus & geomPointStatus.Exist) == geomPointStatus.Exist)
                     {
                         oboz.SetUseAndColor(UslObozType.uoPointIsxDel, ColorP);
                         label_point = OL.FT_TEXT_ZU_ISX_DEL;

@@ -341,7 +341,7 @@ namespace norviVo
                     // Point styling follows the same source/planned and CZU/Enough split as the
                     // segments. The collapsed-contour block after it overrides colour and type, so
                     // it must stay after the four-way choice.
-                    if ((objPt.pntStatus & geomPointStatus.Del) == geomPointStatus.Del)
+                    if ((objPt.pntStatus & geomPointStatus.Delete) == geomPointStatus.Delete)
                     {
                         if (!objPt.CZU)
                         {
@@ -504,7 +504,7 @@ namespace norviVo
                         string pntNum = objPt.pntNum;
                         // A deleted source point keeps ID -1. Any other point gets its own Id, so
                         // the map can tie the symbol back to the point.
-                        if (objPt.pntIsDel && (objPt.pntStatus & geomPointStatus.Del) == geomPointStatus.Del)
+                        if (objPt.pntIsDel && (objPt.pntStatus & geomPointStatus.Delete) == geomPointStatus.Delete)
                         {
                         }
                         else

@@ -170,7 +170,7 @@ namespace norviVo
 					strText = objStyle.FT_TEXT_ZU_ISX;
 					// Status is a flag set, so the test checks only the Исходный bit. Any segment
 					// without that bit is drawn in the project colours.
-					if ((_s.segStatus & geomSegmentStatus.Исходный) == geomSegmentStatus.Исходный)
+					if ((_s.segStatus & geomSegmentStatus.Isx) == geomSegmentStatus.Isx)
 					{
 						geomContourItem _c = geomContourItem.GetContourByPoint(_s.segBegPointId);
 						geomContourType _cType = geomContourType.Внутренний;
@@ -351,7 +351,7 @@ namespace norviVo
 					// Point styling mirrors the segment styling: the source or project status,
 					// then the CZU flag, then pntEnough pick the configured colour, label colour
 					// and symbol.
-					if ((_p.pntStatus & geomPointStatus.Исходный) == geomPointStatus.Исходный)
+					if ((_p.pntStatus & geomPointStatus.Isx) == geomPointStatus.Isx)
 					{
 						flISX = true;
 						if (!_p.CZU)

@@ -159,6 +159,23 @@ namespace xmlControl
             return str.TrimEnd(new char[] { ' ' }).TrimEnd(new char[] { ',' });
         }
 
+        /// <summary>
+        /// "code:quantity|code:quantity" as value -> quantity pairs.
+        /// </summary>
+        public Dictionary<string, string> GetDictionaryByCodeValues(string _code)
+        {
+            Dictionary<string, string> dict = new Dictionary<string, string>();
+            foreach (string str2 in _code.Split(new char[] { '|' }))
+            {
+                string[] strArray2 = str2.Split(new char[] { ':' });
+                if (strArray2.Length > 1)
+                {
+                    dict[this.GetValueByCode(strArray2[0])] = strArray2[1];
+                }
+            }
+            return dict;
+        }
+
         public List<recRecordCODE> Records
         {
             get

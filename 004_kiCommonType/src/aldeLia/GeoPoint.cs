@@ -104,7 +104,8 @@ namespace aldeLia
         otUncompleteOKS = 91,
         otUncompleted = 92,
         ot_Building = 93,
-        zutUnknown = 94
+        zutUnknown = 94,
+        ObjPart = 95   // часть объекта
     }
 
     /// <summary>
@@ -1056,7 +1057,7 @@ namespace aldeLia
         /// <param name="nId">№ объекта</param>
         /// <param name="closecon">Закрыть соединение</param>
         /// <returns></returns>
-        public static geomPointItem[] GetObjectPoints(long nId, bool closecon)
+        public static geomPointItem[] GetObjectPoints(long nId, bool closecon = true)
         {
             List<geomPointItem> points = new List<geomPointItem>();
             SqlConnection dcon = MSSQLConnections.GetConnectionDATA();
@@ -1103,7 +1104,7 @@ namespace aldeLia
         /// <param name="nId">№ объекта</param>
         /// <param name="closecon">Закрыть соединение</param>
         /// <returns></returns>
-        public static geomPointItem[] GetParcelPoints(long nId, bool closecon)
+        public static geomPointItem[] GetParcelPoints(long nId, bool closecon = true)
         {
             List<geomPointItem> points = new List<geomPointItem>();
             SqlConnection dcon = MSSQLConnections.GetConnectionDATA();
@@ -1148,7 +1149,7 @@ namespace aldeLia
         /// <param name="nId">№ объекта</param>
         /// <param name="closecon">Закрыть соединение</param>
         /// <returns></returns>
-        public static geomPointItem[] GetObjectPartPoints(long nId, bool closecon)
+        public static geomPointItem[] GetObjectPartPoints(long nId, bool closecon = true)
         {
             List<geomPointItem> points = new List<geomPointItem>();
             SqlConnection dcon = MSSQLConnections.GetConnectionDATA();

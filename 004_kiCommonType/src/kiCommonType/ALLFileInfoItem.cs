@@ -699,7 +699,7 @@ namespace kiCommonType
             fdir = fdir + "\\" + (cRegNum.Replace("*", "_").Replace("/", "_").Replace("\\", "_").Replace("#", "_").Replace("%", "_").Replace("$", "_").Replace("!", "_").Replace("?", "_") + lastnewdir);            
             return fdir;
         }
-        public string GetDocDir(bool closecon)
+        public string GetDocDir(bool closecon = true)
         {
             // Documents live in a fixed subfolder of the case folder.
             return GetFileDir(closecon) + "\\Документы дела";
@@ -1449,7 +1449,7 @@ namespace kiCommonType
             return list.ToArray();
         }
 
-        public static geomPointItem[] GetSourcePoints(long nFileId, bool closecon)
+        public static geomPointItem[] GetSourcePoints(long nFileId, bool closecon = true)
         {
             List<geomPointItem> list = new List<geomPointItem>();
             ALLFileInfoItem fi = GetFile(nFileId);

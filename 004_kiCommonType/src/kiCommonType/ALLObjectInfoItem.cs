@@ -3296,7 +3296,7 @@ namespace kiCommonType
         /// </summary>
         /// <param name="closecon"></param>
         /// <returns></returns>
-        public ALLObjectInfoItem[] GetChildList(bool closecon)
+        public ALLObjectInfoItem[] GetChildList(bool closecon = true)
         {
             // closecon is not passed on; the static overload always gets true.
             return GetChildList(this.Parent, Id, true);

@@ -341,7 +341,7 @@ namespace kiCommonType
         /// <summary>
         /// Возвращает массив вложенных объектов (типа oiLandMan) для заполнения дерева
         /// </summary>
-        public ALLObjectInfoItem[] GetObjectList(bool closecon)
+        public ALLObjectInfoItem[] GetObjectList(bool closecon = true)
         {
             // ArgumentNullException is used here as the marker for an unsaved project, even though
             // no argument is null.

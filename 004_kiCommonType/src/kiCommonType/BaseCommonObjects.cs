@@ -137,6 +137,7 @@ namespace kiCommonType {
     }
     
     public abstract class ALLBaseInfoItem {
+        public static readonly Int64 invalidId = Int32.MinValue;
         protected Int64 nId;
 		public Int64 Id { get { return nId; } }
 		public Boolean New { get { return nId == Int32.MinValue; } }

@@ -56,6 +56,11 @@ namespace kiCommonType
         {
             return o == null || o == DBNull.Value ? null : o.ToString();
         }
+        /// <summary>Текст ячейки таблицы: пустое значение - прочерк</summary>
+        public static string DTChar(string s)
+        {
+            return string.IsNullOrWhiteSpace(s) ? "-" : s;
+        }
 
         public static object DateTimeToDB(DateTime d)
         {

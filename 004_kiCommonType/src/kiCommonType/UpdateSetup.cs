@@ -269,7 +269,7 @@ namespace kiCommonType
             return list;
         }
 
-        public static string GetValue(string name, bool close)
+        public static string GetValue(string name, bool close = true)
         {
             string _result = string.Empty;
             System.Data.SqlClient.SqlConnection conn = MSSQLConnections.GetConnectionDATA();

@@ -226,7 +226,7 @@ namespace kiCommonType
             return c;
         }
 
-        public static geomContourItem GetContourByPoint(long nId, string _parent)
+        public static geomContourItem GetContourByPoint(long nId, string _parent = "")
         {
             // Создание вспомогательных объектов
             geomContourItem c = null;

@@ -61,6 +61,14 @@ namespace kiCommonType
         spfIsxBound = 53,
         stExist = 54,
         stNew = 55,
-        states = 56
+        states = 56,
+        Del = 57,
+        GeomStatusIsxProisx = 58,
+        OKSPoint = 59,
+        Planned = 60,
+        csExistContour = 61,
+        kptExist = 62,
+        opSource = 63,
+        seqSgDelta = 64
     }
 }
