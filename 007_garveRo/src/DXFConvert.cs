@@ -241,6 +241,9 @@ namespace garveRo
     /// </summary>
     public class ObjContur
     {
+        /// <summary>Стили линий и знаков точек чертежа (подземный и надземный контуры)</summary>
+        public enum LineTypeNames { Undefined = 0, PointTochkaRaspol = 17, UgSpatial0 = 86, UgSpatial1 = 87, PointPikets0 = 88 }
+
         public List<double> X;
         public List<double> Y;
         public List<double> Angle;

@@ -52,7 +52,7 @@ namespace garveRo
         /// Load runs before curdx and curdy are reset, so a new instance always starts with zero
         /// offsets whatever the file holds.
         /// </summary>
-        public LabelSetup(string filename, bool loadpoint)
+        public LabelSetup(string filename, bool loadpoint = true)
         {
          
             Load(filename, loadpoint);

@@ -206,7 +206,7 @@ namespace garveRo
         /// Adds one label as a new object holding a single contour with one point. Calls with a NaN
         /// coordinate are ignored.
         /// </summary>
-        public void SetLabelMap(long id, string aLabel, Color aColor, double px, double py, bool IsDel)
+        public void SetLabelMap(long id, string aLabel, Color aColor, double px, double py, bool IsDel = false)
         {
             if (!double.IsNaN(px) && !double.IsNaN(py))
             {
@@ -246,7 +246,7 @@ namespace garveRo
         /// <summary>
         /// Measurement labels get id -1.
         /// </summary>
-        public void SetLabelPromer(string aLabel, Color aColor, double px, double py, bool IsDel)
+        public void SetLabelPromer(string aLabel, Color aColor, double px, double py, bool IsDel = false)
         {
             this.objPromer.objRegion.Add(new DocMapObject(aLabel, -1L, 2));
             this.objPromer.objRegion[this.objPromer.objRegion.Count - 1].objContur.Add(new ObjContur(aColor, 1, aColor, IsDel, false));

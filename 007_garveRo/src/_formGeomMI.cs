@@ -65,7 +65,7 @@ namespace garveRo
             mapControl.SetLabelMap(int.MinValue, aLabel, aColor, px, py, IsDel);
         }
 
-        public void SetLabelPromer(string aLabel, Color aColor, double px, double py, bool IsDel)
+        public void SetLabelPromer(string aLabel, Color aColor, double px, double py, bool IsDel = false)
         {
             mapControl.SetLabelPromer(aLabel, aColor, px, py, IsDel);
         }

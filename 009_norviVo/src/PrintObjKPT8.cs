@@ -139,6 +139,10 @@ namespace norviVo
         /// <summary>
         /// The setting holds a packed ARGB integer as text.
         /// </summary>
+        private Color GetColorFromParam(string _color)
+        {
+            return GetColorFromParam(_color, Color.Black);
+        }
         private Color GetColorFromParam(string _color, Color _default)
         {
             if (_color != string.Empty && _color != null)
@@ -150,7 +154,7 @@ namespace norviVo
         /// <summary>
         /// Maps the stored setting to a line style: 0 gives 1, and any other number gives 2.
         /// </summary>
-        private int GetTypeLineFromParam(string _param, int _default)
+        private int GetTypeLineFromParam(string _param, int _default = 1)
         {
             if (_param != string.Empty && _param != null)
             {
@@ -166,7 +170,7 @@ namespace norviVo
         /// <summary>
         /// Maps the stored setting to a point style: 0 gives 6, and any other number gives 9.
         /// </summary>
-        private int GetTypePointFromParam(string _param, int _default)
+        private int GetTypePointFromParam(string _param, int _default = 6)
         {
             if (_param != string.Empty && _param != null)
             {

@@ -6,7 +6,7 @@ namespace Novacode
     public enum VerticalAlignment { Top, Center, Bottom }
     public enum TableCellBorderType { Top, Bottom, Left, Right }
     public enum BorderStyle { Tcbs_none, Tcbs_single, Tcbs_double, Tcbs_dashDotStroked }
-    public enum BorderSize { zero, Zero = zero, one }
+    public enum BorderSize { zero, Zero = zero, one, none }
     public enum UnderlineStyle { singleLine }
     public enum PageNumberFormat { normal }
     public enum Orientation { Portrait, Landscape }

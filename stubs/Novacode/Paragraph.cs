@@ -22,6 +22,11 @@ namespace Novacode
             Xml.AddBeforeSelf(copy);
             return new Table(Document, copy);
         }
+
+        public Table InsertTableBeforeSelf(int rowCount, int columnCount)
+        {
+            return InsertTableBeforeSelf(Document.AddTable(rowCount, columnCount));
+        }
     }
 
     public class Formatting
