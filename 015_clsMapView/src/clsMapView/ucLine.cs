@@ -114,7 +114,9 @@ namespace clsMapView
             this.gbLine.Controls.Add(this.nuWidth);
             this.gbLine.Controls.Add(this.label3);
             this.gbLine.Controls.Add(this.pColor);
-            this.gbLine.Dock = DockStyle.Fill;
+            this.gbLine.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            this.gbLine.Location = new Point(0, 0);
+            this.gbLine.Size = new Size(226, 73);
             this.gbLine.Name = "gbLine";
             this.gbLine.TabStop = false;
             this.gbLine.Text = "Новый объект";
