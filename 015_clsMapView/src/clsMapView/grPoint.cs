@@ -102,7 +102,7 @@ namespace clsMapView
             string length = Line.Length.ToString("0.00");
             if (Line.LineType == grLineType.ltTemp)
             {
-                Label.DrawText(g, length, 8, false);
+                if (Line.Length > 0) Label.DrawText(g, length, 8, false);
                 return;
             }
             if (Line.DrawLengthLeft || Line.LineType == grLineType.ltLabel)
