@@ -97,6 +97,15 @@ namespace alvaVel
             set { btnSelect.Enabled = btnClear.Enabled = value; }
         }
 
+        /// <summary>
+        /// true: the value is picked with the buttons; false: no buttons, the text is typed.
+        /// </summary>
+        public void SetButton(bool button)
+        {
+            ucSelectVisible = ucClearVisible = button;
+            ucEnableEdit = ucTextOnly = !button;
+        }
+
         public event gkoTextChangedEvent TextChangedEvent;
         public event gkoTextSprChangedEvent TextSprChangedEvent;
         public event gkoTextSprClearEvent TextSprClearEvent;

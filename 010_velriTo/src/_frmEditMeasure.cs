@@ -1196,7 +1196,7 @@ namespace velriTo
             this.ucSK.ucChanged = false;
             this.ucSK.ucCheckOK = true;
             this.ucSK.ucClearButton = false;
-            this.ucSK.ucDataType = xmlControl.euDataType.CharV;
+            this.ucSK.ucDataType = xmlControl.euDataType.dtText;
             this.ucSK.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucSK.ucDoubleValue = double.MinValue;
             this.ucSK.ucImageView = false;
@@ -1229,7 +1229,7 @@ namespace velriTo
             this.ucVid.ucChanged = false;
             this.ucVid.ucCheckOK = true;
             this.ucVid.ucClearButton = false;
-            this.ucVid.ucDataType = xmlControl.euDataType.CharV;
+            this.ucVid.ucDataType = xmlControl.euDataType.dtText;
             this.ucVid.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucVid.ucDoubleValue = double.MinValue;
             this.ucVid.ucImageView = false;

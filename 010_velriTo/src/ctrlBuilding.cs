@@ -948,7 +948,7 @@ namespace velriTo
         }
         private void ucCadBlocks_TextSprChangedEvent(object sender, long id, string text)
         {
-            EditParentNumber dlg = new EditParentNumber(euDataType.KVLeft, 0);
+            EditParentNumber dlg = new EditParentNumber(euDataType.dtVellenixlBlock, 0);
             dlg.Init(curObject.Id, ALLICFileType.ICOldVellenixlQuarter, this.curbEdit, curObject.objType == CadDataTypes.CadObjectType.COT_978 || curObject.objType == CadDataTypes.CadObjectType.COT_979);
             dlg.ShowDialog();
             this.ucCadBlocks.ucTextValue = AllPrevVellenixlNumber.GetNumberToString(AllPrevVellenixlNumber.GetPrevVellenixlNumber(curObject.Id, ALLICFileType.ICOldVellenixlQuarter));

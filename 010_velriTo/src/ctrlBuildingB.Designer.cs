@@ -203,7 +203,7 @@ namespace velriTo
 			this.ucUnFloors.ucChanged = false;
 			this.ucUnFloors.ucCheckOK = true;
 			this.ucUnFloors.ucClearButton = false;
-			this.ucUnFloors.ucDataType = xmlControl.euDataType.dtStandart;
+			this.ucUnFloors.ucDataType = xmlControl.euDataType.dtText;
 			this.ucUnFloors.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucUnFloors.ucDoubleValue = double.MinValue;
 			this.ucUnFloors.ucImageView = false;
@@ -237,7 +237,7 @@ namespace velriTo
 			this.ucFloors.ucChanged = false;
 			this.ucFloors.ucCheckOK = true;
 			this.ucFloors.ucClearButton = false;
-			this.ucFloors.ucDataType = xmlControl.euDataType.dtStandart;
+			this.ucFloors.ucDataType = xmlControl.euDataType.dtText;
 			this.ucFloors.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucFloors.ucDoubleValue = double.MinValue;
 			this.ucFloors.ucImageView = false;
@@ -360,7 +360,7 @@ namespace velriTo
 			this.ucOther.ucChanged = false;
 			this.ucOther.ucCheckOK = true;
 			this.ucOther.ucClearButton = false;
-			this.ucOther.ucDataType = xmlControl.euDataType.dtStandart;
+			this.ucOther.ucDataType = xmlControl.euDataType.dtText;
 			this.ucOther.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucOther.ucDoubleValue = double.MinValue;
 			this.ucOther.ucImageView = false;
@@ -998,7 +998,7 @@ namespace velriTo
 			this.ucVid.ucChanged = false;
 			this.ucVid.ucCheckOK = true;
 			this.ucVid.ucClearButton = false;
-			this.ucVid.ucDataType = xmlControl.euDataType.dtStandart;
+			this.ucVid.ucDataType = xmlControl.euDataType.dtText;
 			this.ucVid.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucVid.ucDoubleValue = double.MinValue;
 			this.ucVid.ucImageView = false;
@@ -1032,7 +1032,7 @@ namespace velriTo
 			this.ucName.ucChanged = false;
 			this.ucName.ucCheckOK = true;
 			this.ucName.ucClearButton = false;
-			this.ucName.ucDataType = xmlControl.euDataType.dtStandart;
+			this.ucName.ucDataType = xmlControl.euDataType.dtText;
 			this.ucName.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucName.ucDoubleValue = double.MinValue;
 			this.ucName.ucImageView = false;
@@ -1145,7 +1145,7 @@ namespace velriTo
 			this.ucZUNumber.ucChanged = false;
 			this.ucZUNumber.ucCheckOK = true;
 			this.ucZUNumber.ucClearButton = false;
-			this.ucZUNumber.ucDataType = xmlControl.euDataType.dtMask;
+			this.ucZUNumber.ucDataType = xmlControl.euDataType.dtVellenixlNumber;
 			this.ucZUNumber.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
 			this.ucZUNumber.ucDoubleValue = double.MinValue;
 			this.ucZUNumber.ucImageView = false;

@@ -104,11 +104,11 @@ namespace velriTo
 			// Records that belong to a File take a masked number. The others take free text.
 			if ((curObject.File == null))
 			{
-				ucZUNumber.ucDataType = euDataType.dtStandart;
+				ucZUNumber.ucDataType = euDataType.dtText;
 			}
 			else
 			{
-				ucZUNumber.ucDataType = euDataType.dtMask;
+				ucZUNumber.ucDataType = euDataType.dtVellenixlNumber;
 			}
 			// These blocks run in turn and each sets visibility. The two file-type blocks come
 			// last, so for CMCOKS and CMCOKSpom files they override what the object-type blocks
@@ -321,11 +321,11 @@ namespace velriTo
 			refPositionInObject1.refEnable = curbEdit & !curObject.New;
 			if (curObject.File == null)
 			{
-				ucZUNumber.ucDataType = euDataType.dtStandart;
+				ucZUNumber.ucDataType = euDataType.dtText;
 			}
 			else
 			{
-				ucZUNumber.ucDataType = euDataType.dtMask;
+				ucZUNumber.ucDataType = euDataType.dtVellenixlNumber;
 			}
 			// These lists are edited in dialogs keyed by curObject.Id, so they are read-only for
 			// an object that is not saved yet.
@@ -490,7 +490,7 @@ namespace velriTo
 		}
 		private void ucParentNum_TextSprChangedEvent(object sender, long id, string text)
 		{
-			EditParentNumber editParentNumber = new EditParentNumber(euDataType.dtMask, 0);
+			EditParentNumber editParentNumber = new EditParentNumber(euDataType.dtVellenixlNumber, 0);
 			editParentNumber.Init(curObject.Id, ALLICFileType.icfileOKS, curbEdit, false);
 			editParentNumber.ShowDialog();
 			ucParentNumber.ucTextValue = AllPrevVellenixlNumber.GetNumberToString(AllPrevVellenixlNumber.GetPrevVellenixlNumber(curObject.Id, ALLICFileType.icfileOKS));
@@ -501,7 +501,7 @@ namespace velriTo
 		}
 		private void ucCadBlocks_TextSprChangedEvent(object sender, long id, string text)
 		{
-			EditParentNumber editParentNumber = new EditParentNumber(euDataType.dtMaskKV, 0);
+			EditParentNumber editParentNumber = new EditParentNumber(euDataType.dtVellenixlBlock, 0);
 			editParentNumber.Init(curObject.Id, ALLICFileType.icfileVellenixlBlocks, curbEdit, false);
 			editParentNumber.ShowDialog();
 			ucCadBlocks.ucTextValue = AllPrevVellenixlNumber.GetNumberToString(AllPrevVellenixlNumber.GetPrevVellenixlNumber(curObject.Id, ALLICFileType.icfileVellenixlBlocks));
@@ -514,11 +514,11 @@ namespace velriTo
 			Boolean bFlag = true;
 			if (curObject.File != null)
 			{
-				ucZUNumber.ucDataType = euDataType.dtMask;
+				ucZUNumber.ucDataType = euDataType.dtVellenixlNumber;
 			}
 			else
 			{
-				ucZUNumber.ucDataType = euDataType.dtStandart;
+				ucZUNumber.ucDataType = euDataType.dtText;
 			}
 			// Plain & is used instead of &&, so GetOK is called on every control even after one
 			// fails.
@@ -598,7 +598,7 @@ namespace velriTo
 
 		private void ucVellenixlNumberOKS_TextSprChangedEvent(object sender, long id, string text)
 		{
-			EditParentNumber editParentNumber = new EditParentNumber(euDataType.dtMask, 0);
+			EditParentNumber editParentNumber = new EditParentNumber(euDataType.dtVellenixlNumber, 0);
 			editParentNumber.Init(curObject.Id, ALLICFileType.icfileOKSrealestate, curbEdit, false);
 			editParentNumber.ShowDialog();
 			ucVellenixlNumberOKS.ucTextValue = AllPrevVellenixlNumber.GetNumberToString(AllPrevVellenixlNumber.GetPrevVellenixlNumber(curObject.Id, ALLICFileType.icfileOKSrealestate));
@@ -606,7 +606,7 @@ namespace velriTo
 
 		private void ucVellenixlNumberFlat_TextSprChangedEvent(object sender, long id, string text)
 		{
-			EditParentNumber editParentNumber = new EditParentNumber(euDataType.dtMask, 0);
+			EditParentNumber editParentNumber = new EditParentNumber(euDataType.dtVellenixlNumber, 0);
 			editParentNumber.Init(curObject.Id, ALLICFileType.icfileOKSflat, curbEdit, false);
 			editParentNumber.ShowDialog();
 			ucVellenixlNumberFlat.ucTextValue = AllPrevVellenixlNumber.GetNumberToString(AllPrevVellenixlNumber.GetPrevVellenixlNumber(curObject.Id, ALLICFileType.icfileOKSflat));

@@ -527,7 +527,7 @@ namespace velriTo
             this.ucActKN.ucChanged = false;
             this.ucActKN.ucCheckOK = true;
             this.ucActKN.ucClearButton = false;
-            this.ucActKN.ucDataType = xmlControl.euDataType.none;
+            this.ucActKN.ucDataType = xmlControl.euDataType.dtText;
             this.ucActKN.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucActKN.ucDoubleValue = double.MinValue;
             this.ucActKN.ucImageView = false;

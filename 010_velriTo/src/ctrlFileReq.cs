@@ -194,7 +194,7 @@ namespace velriTo
             // ucActKN is reset before the branch because the Schet branch changes its data type,
             // nullability and label width. Without the reset, a file of another type loaded later
             // would keep those settings.
-            ucActKN.ucDataType = euDataType.none;
+            ucActKN.ucDataType = euDataType.dtText;
             ucActKN.ucNullable = false;
             ucActKN.ucWidthLabel = 110;
             // For each type exactly one of ucActZak, plKarta and panReq6 gets DockStyle.Fill; the

@@ -402,7 +402,7 @@ namespace soltaRix
             this.ucNumAttestat.ucChanged = false;
             this.ucNumAttestat.ucCheckOK = true;
             this.ucNumAttestat.ucClearButton = false;
-            this.ucNumAttestat.ucDataType = xmlControl.euDataType.Attestat;
+            this.ucNumAttestat.ucDataType = xmlControl.euDataType.dtAttestat;
             this.ucNumAttestat.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             this.ucNumAttestat.ucDoubleValue = 0D;
             this.ucNumAttestat.ucIntValue = 0;

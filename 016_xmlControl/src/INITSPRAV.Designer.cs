@@ -212,7 +212,42 @@ namespace xmlControl
         /// <summary>
         /// номер квалификационного аттестата
         /// </summary>
-        Attestat
+        dtAttestat,
+
+        /// <summary>
+        /// номер земельного участка
+        /// </summary>
+        ZUNumber,
+
+        /// <summary>
+        /// номер объекта
+        /// </summary>
+        ObjectItem,
+
+        /// <summary>
+        /// номер объекта, образуемого способом 07
+        /// </summary>
+        ObjectItemSpo,
+
+        /// <summary>
+        /// кадастровый район
+        /// </summary>
+        ControlCadasterRegion,
+
+        /// <summary>
+        /// номер из справочника
+        /// </summary>
+        ucTextSpr,
+
+        /// <summary>
+        /// текст прописными буквами
+        /// </summary>
+        DTUpperCase,
+
+        /// <summary>
+        /// текст из буфера обмена
+        /// </summary>
+        DTBuffText
     }
 
     public delegate void gkoTextAdrChangedEvent(object sender, long fo, long sb, string home, string korp);

@@ -159,6 +159,24 @@ namespace xmlControl
             return str.TrimEnd(new char[] { ' ' }).TrimEnd(new char[] { ',' });
         }
 
+        /// <summary>
+        /// As GetValuesByCodeValues, but as pairs value name -> quantity; a repeated code keeps the
+        /// last quantity.
+        /// </summary>
+        public Dictionary<string, string> GetDictionaryByCodeValues(string _code)
+        {
+            Dictionary<string, string> dict = new Dictionary<string, string>();
+            foreach (string str2 in _code.Split(new char[] { '|' }))
+            {
+                string[] strArray2 = str2.Split(new char[] { ':' });
+                if (strArray2.Length > 1)
+                {
+                    dict[this.GetValueByCode(strArray2[0])] = strArray2[1];
+                }
+            }
+            return dict;
+        }
+
         public List<recRecordCODE> Records
         {
             get
