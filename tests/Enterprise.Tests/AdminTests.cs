@@ -94,11 +94,11 @@ namespace Enterprise.Tests
         }
 
         /// <summary>Adds, renames and deletes through the list editor as the user does in place.</summary>
-        static itIdNameItem Save(ZUDRefEdit r, ZUDRefActions action, string text)
+        static object Save(ZUDRefEdit r, ZUDRefActions action, string text)
         {
             Ui.Call(r, "PreprocessRefEvent", action);
             Ui.Get<TextBox>(r, "tbEdit").Text = text;
-            return (bool)Ui.Call(r, "SaveEdit", true) ? (itIdNameItem)Ui.Get<ListViewItem>(r, "lviEdited").Tag : null;
+            return (bool)Ui.Call(r, "SaveEdit", true) ? Ui.Get<ListViewItem>(r, "lviEdited").Tag : null;
         }
 
         static ListViewItem Row(ZUDRefEdit r, string name)
@@ -133,6 +133,170 @@ namespace Enterprise.Tests
                     Ui.Dialogs(() => r.Del(), d => Ui.Press(d, DialogResult.Yes));
                     Assert.Null(Row(r, second));
                 }
+        }
+    
+        [Fact]
+        public void InstrumentsAndFormulasThroughTheirDialogs()
+        {
+            string name = Unique("Тахеометр"), formula = Unique("Площадь");
+            var said = new System.Collections.Generic.List<string>();
+            Action<Form> answer = d =>
+            {
+                if (Ui.IsMessageBox(d)) { said.Add(Ui.Text(d)); Ui.Press(d, DialogResult.Yes, DialogResult.OK); return; }
+                Ui.Call(d, "btnOk_Click", d, EventArgs.Empty);   // the name is still empty: refused
+                var e = d as EditSredIzm;
+                if (e != null) { Ui.Get<TextBox>(e, "tbName").Text = name; Ui.Get<TextBox>(e, "tbNumber").Text = "42"; }
+                else { Ui.Get<TextBox>(d, "tbName").Text = formula; Ui.Get<TextBox>(d, "tbFormula").Text = "S = a * b"; }
+                Ui.Call(d, "btnOk_Click", d, EventArgs.Empty);
+            };
+            var sred = new refSredIzm();
+            using (Ui.Host(sred))
+            {
+                Ui.Dialogs(() => Ui.Call(sred, "OnRefEvent", null, ZUDRefActions.Add), answer);
+                Assert.Contains(said, t => t.Contains("Укажите наименование средства измерения"));
+                long id = Convert.ToInt64(Scalar("SELECT nID FROM sprSredIzm WHERE cName = @p0 AND cNumber = '42'", name));
+                ListViewItem row = sred.RefView.Items.Cast<ListViewItem>().Single(i => i.Text == name);
+
+                // Used in a case: deleting offers the archive instead.
+                Scalar("INSERT INTO lnkFileSredIzm (nFileID, nSredIzmID) VALUES (-1, @p0)", id);
+                Ui.Dialogs(() => Ui.Call(sred, "OnRefEvent", row, ZUDRefActions.Del), answer);
+                Assert.Equal("Y", Scalar("SELECT prNotUse FROM sprSredIzm WHERE nID = @p0", id));
+                Scalar("DELETE FROM lnkFileSredIzm WHERE nFileID = -1");
+                Ui.Dialogs(() => Ui.Call(sred, "OnRefEvent", row, ZUDRefActions.Del), answer);
+                Assert.Null(Scalar("SELECT nID FROM sprSredIzm WHERE nID = @p0", id));
+                Assert.DoesNotContain(row, sred.RefView.Items.Cast<ListViewItem>());
+            }
+            var form = new refFormula();
+            using (Ui.Host(form))
+            {
+                Ui.Dialogs(() => Ui.Call(form, "OnRefEvent", null, ZUDRefActions.Add), answer);
+                Assert.Contains(said, t => t.Contains("Укажите наименование формулы"));
+                Assert.Equal("S = a * b", Scalar("SELECT cFormula FROM sprFormula WHERE cName = @p0", formula));
+                ListViewItem row = form.RefView.Items.Cast<ListViewItem>().Single(i => i.Text == formula);
+                Ui.Dialogs(() => Ui.Call(form, "OnRefEvent", row, ZUDRefActions.Del), answer);
+                Assert.Null(Scalar("SELECT nID FROM sprFormula WHERE cName = @p0", formula));
+            }
+        }
+
+        [Fact]
+        public void OmsPointsImportFromFileWithResultDialog()
+        {
+            string a = Unique("W2"), b = Unique("W2"), file = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(file, a + ";Пункт один;100.5;200.25;1;ГГС\r\n" + b + ";\"Пункт два\";300;400;2;ОМС\r\nстрока без полей\r\n",
+                System.Text.Encoding.GetEncoding(1251));
+            var oms = new refOMS();
+            string info = null;
+            using (Ui.Host(oms))
+                Ui.Dialogs(() => Ui.Call(oms, "OnRefEvent", null, ZUDRefActions.Import), d =>
+                {
+                    var dlg = d as allImportOMSDlg;
+                    if (dlg != null) { Ui.Get<TextBox>(dlg, "tbFile").Text = file; Ui.Call(dlg, "btnOk_Click", dlg, EventArgs.Empty); }
+                    else if (d is allImportResultDlg) { info = ((allImportResultDlg)d).Info; d.Close(); }
+                    else if (Ui.IsMessageBox(d)) Ui.Press(d, DialogResult.No);   // keep the points imported before
+                });
+            Assert.Contains("Считано из файла 2 пункта(ов) ОМС.", info);
+            Assert.Contains("Неверное число параметров в описании ОМС: строка без полей", info);
+            Assert.Equal("Пункт два||", Scalar("SELECT cDescr FROM sprOMC WHERE cNumber = @p0", b));
+            Assert.Equal(100.5, Convert.ToDouble(Scalar("SELECT dX FROM sprOMC WHERE cNumber = @p0", a)));
+            Assert.Contains(oms.RefView.Items.Cast<ListViewItem>(), i => i.Text == a);
+        }
+
+        [Fact]
+        public void MainOrganisationAddedWithItsChecksAndDeleted()
+        {
+            var r = new refMainOrganization();
+            string name = Unique("ООО Изыскатель");
+            using (Ui.Host(r))
+            {
+                TreeView tv = Ui.Get<TreeView>(r, "tvSubj");
+                Button save = Ui.Get<Button>(r, "btnSubjSave");
+                tv.SelectedNode = tv.Nodes[0];
+                Ui.Call(r, "AddNewSubj", tv.Nodes[0]);
+                Ui.Call(r, "CheckData", true);
+                Assert.False(save.Enabled);   // no name yet
+                Ui.Get<ucText>(r, "urFullName").ucTextValue = name;
+                Ui.Get<ucText>(r, "urShortName").ucTextValue = name;
+                Ui.Call(r, "CheckData", true);
+                Assert.True(save.Enabled);
+                Ui.Call(r, "btnSubjSave_Click", save, EventArgs.Empty);
+                Assert.Equal(8, Convert.ToInt32(Scalar("SELECT nTypeSubject FROM sprSubject WHERE urFullName = @p0", name)));
+                Assert.Equal(name, tv.SelectedNode.Text);
+
+                Ui.Dialogs(() => Ui.Call(r, "DelSubj", tv.SelectedNode), d => Ui.Press(d, DialogResult.Yes));
+                Assert.Null(Scalar("SELECT nSubjectID FROM sprSubject WHERE urFullName = @p0", name));
+            }
+        }
+
+        [Fact]
+        public void SubjectsListRenamesAPersonByParts()
+        {
+            itSubjectItem p = itSubjectItem.Add(itSubjectItem.cns_TYPESUBJECT_FIZPERSON, "Иванов", "Иван", "", "", "", "", DateTime.MinValue, Int32.MinValue,
+                "", "", "", "", "", "", "", "", "", "", "", "", DateTime.MinValue, "", DateTime.MinValue, "", "", "", "", "", "", "", "");
+            var r = new refSubjects();
+            using (Ui.Host(r))
+            {
+                ListViewItem row = Ui.Get<ListView>(r, "lvRef").Items.Cast<ListViewItem>().Single(i => i.Tag is itSubjectItem && ((itSubjectItem)i.Tag).nSubjectID == p.nSubjectID);
+                row.Selected = true;
+                Save(r, ZUDRefActions.Edit, "Петров  Пётр Петрович");
+                Assert.Equal("Петров", Scalar("SELECT fizLastName FROM sprSubject WHERE nSubjectID = @p0", p.nSubjectID));
+                Assert.Equal("Петрович", Scalar("SELECT fizPatronymic FROM sprSubject WHERE nSubjectID = @p0", p.nSubjectID));
+                Ui.Dialogs(() => r.Del(), d => Ui.Press(d, DialogResult.Yes));
+                Assert.Null(Scalar("SELECT nSubjectID FROM sprSubject WHERE nSubjectID = @p0", p.nSubjectID));
+            }
+        }
+
+        [Fact]
+        public void ConclusionListsEditAndSave()
+        {
+            foreach (string vid in new[] { "End_01", "End_02" })
+            {
+                var frm = new frmSprEnd();
+                if (vid == "End_01") frm.Init_End_01("", false); else frm.Init_End_02("", false);
+                string text = Unique("Возражений нет"), changed = Unique("Возражения сняты");
+                using (Ui.Host(frm))
+                {
+                    Ui.Dialogs(() => Ui.Call(frm, "ucSpr_SprActionEvent", xmlControl.euActionType.atAdd), d => { ((frmEditMemo)d).ucTextValue = text; Ui.Press(d, DialogResult.OK); });
+                    long id = Convert.ToInt64(frm.Current.Code);
+                    Assert.Equal(vid, ALLReference.GetReference(id).refVid);
+                    Ui.Dialogs(() => Ui.Call(frm, "ucSpr_SprActionEvent", xmlControl.euActionType.atEdit), d => { ((frmEditMemo)d).ucTextValue = changed; Ui.Press(d, DialogResult.OK); });
+                    Assert.Equal(changed, ALLReference.GetReference(id).refName);
+                    Assert.Contains(ALLReference.GetList(vid), x => x.Id == id);
+                    Ui.Dialogs(() => Ui.Call(frm, "ucSpr_SprActionEvent", xmlControl.euActionType.atDel), d => Ui.Press(d, DialogResult.Yes));
+                    Assert.Null(ALLReference.GetReference(id));
+                }
+            }
+        }
+
+        [Fact]
+        public void MapPathChangeRewritesTheFolderOfEveryMapFile()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            foreach (string t in new[] { "ZU", "KP" })
+                Scalar("INSERT INTO zudFile (nTypeZud, cNameZud, cDir) VALUES (@p0, @p1, @p2)", (int)Enum.Parse(typeof(ALLFileType), t), tag, @"D:\Maps\" + tag + @"\" + t);
+            var said = new System.Collections.Generic.List<string>();
+            using (var main = new MainForm())
+                Ui.Dialogs(() => Ui.Call(main, "toolStripMenuItem1_Click", main, EventArgs.Empty), d =>
+                {
+                    if (Ui.IsMessageBox(d)) { said.Add(Ui.Text(d)); Ui.Press(d, DialogResult.OK); return; }
+                    if (!(d is allChangeMapDir)) return;
+                    Ui.Call(d, "btnOk_Click", d, EventArgs.Empty);   // nothing to replace yet: refused
+                    Ui.Get<TextBox>(d, "tbOld").Text = @"d:\maps\" + tag;
+                    Ui.Get<TextBox>(d, "tbNew").Text = @"E:\Data";
+                    Ui.Call(d, "btnOk_Click", d, EventArgs.Empty);
+                });
+            Assert.Contains(said, t => t.Contains("Укажите заменяемую часть пути"));
+            Assert.Equal(@"E:\DATA\ZU\", Scalar("SELECT cDir FROM zudFile WHERE cNameZud = @p0 AND nTypeZud = 1", tag));
+            Assert.Equal(@"E:\DATA\KP\", Scalar("SELECT cDir FROM zudFile WHERE cNameZud = @p0 AND nTypeZud = 3", tag));
+        }
+
+        [Fact]
+        public void F1OpensTheAdministratorsHelpFile()
+        {
+            using (var main = new MainForm())
+            {
+                Exception e = Record.Exception(() => Ui.Call(main, "MainForm_KeyDown", main, new KeyEventArgs(Keys.F1)));
+                Assert.Null(e?.ToString());
+            }
         }
     }
 }

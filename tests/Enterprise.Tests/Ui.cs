@@ -51,18 +51,20 @@ namespace Enterprise.Tests
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-                    if (f.Visible && seen.Add(f)) answer(f);
+                    if (f.Visible && seen.Add(f)) f.BeginInvoke(new Action(() => answer(f)));
             };
             timer.Start();
             try { action(); }
             finally { timer.Stop(); timer.Dispose(); }
         }
 
-        /// <summary>Presses the button of a message box (or closes a form) with the given result.</summary>
-        public static void Press(Form f, DialogResult r)
+        public static bool IsMessageBox(Form f) { return f.GetType().Name == "MessageBoxForm"; }
+
+        /// <summary>Presses the first of the buttons that a message box has (or closes a form) with the given result.</summary>
+        public static void Press(Form f, params DialogResult[] rs)
         {
-            Button b = All(f).OfType<Button>().FirstOrDefault(x => x.DialogResult == r);
-            if (b != null) b.PerformClick(); else f.DialogResult = r;
+            Button b = rs.Select(r => All(f).OfType<Button>().FirstOrDefault(x => x.DialogResult == r)).FirstOrDefault(x => x != null);
+            if (b != null) b.PerformClick(); else f.DialogResult = rs[0];
         }
 
         /// <summary>The text of a message box or form, with its controls' texts.</summary>
