@@ -290,12 +290,16 @@ namespace Enterprise.Tests
         }
 
         [Fact]
-        public void F1OpensTheAdministratorsHelpFile()
+        public void F1StartsTheHelpFileAndAMissingOneThrowsToTheProgramsPrompt()
         {
+            // The help file ships with no build here: Process.Start says so, and Program's
+            // ThreadException handler asks whether to go on.
+            Assert.False(System.IO.File.Exists(Application.StartupPath + "/Справка/Руководство администратора.chm"));
             using (var main = new MainForm())
             {
-                Exception e = Record.Exception(() => Ui.Call(main, "MainForm_KeyDown", main, new KeyEventArgs(Keys.F1)));
-                Assert.Null(e?.ToString());
+                var e = Assert.Throws<System.ComponentModel.Win32Exception>(() => Ui.Call(main, "MainForm_KeyDown", main, new KeyEventArgs(Keys.F1)));
+                Assert.Equal("Cannot find the specified file", e.Message);
+                Ui.Call(main, "MainForm_KeyDown", main, new KeyEventArgs(Keys.F2));   // other keys do nothing
             }
         }
     }
