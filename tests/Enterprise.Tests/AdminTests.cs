@@ -15,7 +15,12 @@ namespace Enterprise.Tests
     [Collection("db")]
     public class AdminTests
     {
-        public AdminTests() { Db.Use(); }
+        public AdminTests()
+        {
+            Db.Use();
+            // The program is made for Russian settings: its date fields write and read dd.MM.yyyy.
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ru-RU");
+        }
 
         static string Unique(string s) { return s + " " + Guid.NewGuid().ToString("N").Substring(0, 8); }
 
@@ -138,14 +143,15 @@ namespace Enterprise.Tests
         [Fact]
         public void InstrumentsAndFormulasThroughTheirDialogs()
         {
-            string name = Unique("Тахеометр"), formula = Unique("Площадь");
+            string name = Unique("Тахеометр"), formula = Unique("Площадь"), number = "42";
             var said = new System.Collections.Generic.List<string>();
             Action<Form> answer = d =>
             {
                 if (Ui.IsMessageBox(d)) { said.Add(Ui.Text(d)); Ui.Press(d, DialogResult.Yes, DialogResult.OK); return; }
-                Ui.Call(d, "btnOk_Click", d, EventArgs.Empty);   // the name is still empty: refused
+                Ui.Get<TextBox>(d, "tbName").Text = " ";
+                Ui.Call(d, "btnOk_Click", d, EventArgs.Empty);   // no name: refused
                 var e = d as EditSredIzm;
-                if (e != null) { Ui.Get<TextBox>(e, "tbName").Text = name; Ui.Get<TextBox>(e, "tbNumber").Text = "42"; }
+                if (e != null) { Ui.Get<TextBox>(e, "tbName").Text = name; Ui.Get<TextBox>(e, "tbNumber").Text = number; }
                 else { Ui.Get<TextBox>(d, "tbName").Text = formula; Ui.Get<TextBox>(d, "tbFormula").Text = "S = a * b"; }
                 Ui.Call(d, "btnOk_Click", d, EventArgs.Empty);
             };
@@ -156,6 +162,10 @@ namespace Enterprise.Tests
                 Assert.Contains(said, t => t.Contains("Укажите наименование средства измерения"));
                 long id = Convert.ToInt64(Scalar("SELECT nID FROM sprSredIzm WHERE cName = @p0 AND cNumber = '42'", name));
                 ListViewItem row = sred.RefView.Items.Cast<ListViewItem>().Single(i => i.Text == name);
+                number = "43";
+                Ui.Dialogs(() => Ui.Call(sred, "OnRefEvent", row, ZUDRefActions.Edit), answer);
+                Assert.Equal("43", Scalar("SELECT cNumber FROM sprSredIzm WHERE nID = @p0", id));
+                Assert.Equal("43", row.SubItems[2].Text);
 
                 // Used in a case: deleting offers the archive instead.
                 Scalar("INSERT INTO lnkFileSredIzm (nFileID, nSredIzmID) VALUES (-1, @p0)", id);
@@ -186,8 +196,8 @@ namespace Enterprise.Tests
                 System.Text.Encoding.GetEncoding(1251));
             var oms = new refOMS();
             string info = null;
-            using (Ui.Host(oms))
-                Ui.Dialogs(() => Ui.Call(oms, "OnRefEvent", null, ZUDRefActions.Import), d =>
+            Ui.Host(oms);
+            Ui.Dialogs(() => Ui.Call(oms, "OnRefEvent", null, ZUDRefActions.Import), d =>
                 {
                     var dlg = d as allImportOMSDlg;
                     if (dlg != null) { Ui.Get<TextBox>(dlg, "tbFile").Text = file; Ui.Call(dlg, "btnOk_Click", dlg, EventArgs.Empty); }
@@ -198,7 +208,26 @@ namespace Enterprise.Tests
             Assert.Contains("Неверное число параметров в описании ОМС: строка без полей", info);
             Assert.Equal("Пункт два||", Scalar("SELECT cDescr FROM sprOMC WHERE cNumber = @p0", b));
             Assert.Equal(100.5, Convert.ToDouble(Scalar("SELECT dX FROM sprOMC WHERE cNumber = @p0", a)));
-            Assert.Contains(oms.RefView.Items.Cast<ListViewItem>(), i => i.Text == a);
+            ListViewItem row = oms.RefView.Items.Cast<ListViewItem>().Single(i => i.Text == a);
+
+            // Change a point: coordinates and the states of its sign, centre and mark.
+            using (oms.FindForm())
+            {
+                Ui.Dialogs(() => Ui.Call(oms, "OnRefEvent", row, ZUDRefActions.Edit), d =>
+                {
+                    Ui.Get<TextBox>(d, "tbX").Text = "111,5";
+                    Ui.Get<ucTextSprCODE>(d, "ucOuter").ucCODE = "2";
+                    Ui.Get<ucTextSprCODE>(d, "ucInner").ucCODE = "1";
+                    Ui.Get<ucTextSprCODE>(d, "ucMarka").ucCODE = "3";
+                    Ui.Get<ucText>(d, "ucDateOMS").ucDateValue = new DateTime(2021, 3, 5);
+                    Ui.Call(d, "btnOk_Click", d, EventArgs.Empty);
+                });
+                Assert.Equal(111.5, Convert.ToDouble(Scalar("SELECT dX FROM sprOMC WHERE cNumber = @p0", a)));
+                Assert.Equal(213050321, Convert.ToInt32(Scalar("SELECT nTypeOMC FROM sprOMC WHERE cNumber = @p0", a)));
+                Assert.Equal("05.03.2021", row.SubItems[11].Text);
+                Ui.Dialogs(() => Ui.Call(oms, "OnRefEvent", row, ZUDRefActions.Del), d => Ui.Press(d, DialogResult.Yes));
+                Assert.Null(Scalar("SELECT nId FROM sprOMC WHERE cNumber = @p0", a));
+            }
         }
 
         [Fact]
