@@ -227,6 +227,8 @@ namespace Enterprise.Tests
                 Assert.Equal("05.03.2021", row.SubItems[11].Text);
                 Ui.Dialogs(() => Ui.Call(oms, "OnRefEvent", row, ZUDRefActions.Del), d => Ui.Press(d, DialogResult.Yes));
                 Assert.Null(Scalar("SELECT nId FROM sprOMC WHERE cNumber = @p0", a));
+                ListViewItem other = oms.RefView.Items.Cast<ListViewItem>().Single(i => i.Text == b);
+                Ui.Dialogs(() => Ui.Call(oms, "OnRefEvent", other, ZUDRefActions.Del), d => Ui.Press(d, DialogResult.Yes));
             }
         }
 
