@@ -1917,7 +1917,7 @@ namespace velriTo
 					foreach (geomSegmentItem gsi in gsis)
 					{
 						ctrlMapSmall.AddSegment(gsi.BegX, gsi.BegY, gsi.EndX, gsi.EndY, "",
-													color, color, grLineType.Solid);
+													color, color, grLineType.ltSolid);
 						xmin = Math.Min(xmin, Math.Min(gsi.BegX, gsi.EndX));
 						ymin = Math.Min(ymin, Math.Min(gsi.BegY, gsi.EndY));
 						xmax = Math.Max(xmax, Math.Max(gsi.BegX, gsi.EndX));
@@ -2086,7 +2086,7 @@ namespace velriTo
 				{					
 					foreach (geomSegmentItem s in arrSegment)
 					{
-						ctrlMapSmall.AddSegment(s.BegX, s.BegY, s.EndX, s.EndY, "", color1, color2, grLineType.Solid);
+						ctrlMapSmall.AddSegment(s.BegX, s.BegY, s.EndX, s.EndY, "", color1, color2, grLineType.ltSolid);
 						
 						// Circle contours show no vertex points; the centre point is added after
 						// the loop.

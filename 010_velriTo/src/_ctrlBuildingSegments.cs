@@ -222,21 +222,21 @@ namespace velriTo
                 {
                     ctrlMapSmall.AddSegment(sg.BegX, sg.BegY,
                                         sg.EndX, sg.EndY, "",
-                                        Color.Silver, Color.Silver, grLineType.ltNormal);
+                                        Color.Silver, Color.Silver, grLineType.ltSolid);
                     // Background points show the raw point number, while the current contour's
                     // points show the LSetup text. Each point is keyed both by id and by id +
                     // "pnt".
                     ctrlMapSmall.AddPoint((int)sg.segBegPointId, sg.segBegPointId.ToString() + "pnt", sg.BegX, sg.BegY, sg.BegNum,
                                             Color.Silver, Color.Silver,
                         LSetup.GetX((int)sg.segBegPointId), LSetup.GetY((int)sg.segBegPointId), double.MinValue, double.MinValue,
-                        LSetup.GetTypePoint((int)sg.segBegPointId, grPointType.ptNormal),
+                        LSetup.GetTypePoint((int)sg.segBegPointId, grPointType.ptSolid),
                         LSetup.GetPointer((int)sg.segBegPointId),
                         LSetup.GetAngle((int)sg.segBegPointId));
 
                     ctrlMapSmall.AddPoint((int)sg.segEndPointId, sg.segEndPointId.ToString() + "pnt", sg.EndX, sg.EndY, sg.EndNum,
                                             Color.Silver, Color.Silver,
                         LSetup.GetX((int)sg.segEndPointId), LSetup.GetY((int)sg.segEndPointId), double.MinValue, double.MinValue, 
-                        LSetup.GetTypePoint((int)sg.segEndPointId, grPointType.ptNormal),
+                        LSetup.GetTypePoint((int)sg.segEndPointId, grPointType.ptSolid),
                         LSetup.GetPointer((int)sg.segEndPointId),
                         LSetup.GetAngle((int)sg.segEndPointId));
 
@@ -260,7 +260,7 @@ namespace velriTo
                                             Color.Silver,
                         LSetup.GetX((int)(-id)), LSetup.GetY((int)(-id)),
                         LSetup.GetBX((int)(-id)), LSetup.GetBY((int)(-id)),
-                        LSetup.GetTypePoint((int)(-id), grPointType.ptNote),
+                        LSetup.GetTypePoint((int)(-id), grPointType.ptInVisible),
                         LSetup.GetPointer((int)(-id)),
                         LSetup.GetAngle((int)(-id)));
                 }
@@ -459,12 +459,12 @@ namespace velriTo
                     {
                         ctrlMapSmall.AddSegment(sg.BegX, sg.BegY,
                                             sg.EndX, sg.EndY, "",
-                                            (sg.segStatus == geomSegmentStatus.sgsNone) ? c1 : Color.Black, c2, grLineType.ltNormal);
+                                            (sg.segStatus == geomSegmentStatus.sgsNone) ? c1 : Color.Black, c2, grLineType.ltSolid);
                         ctrlMapSmall.AddPoint((int)sg.segBegPointId, sg.segBegPointId.ToString() + "pnt", sg.BegX, sg.BegY,
                                                 LSetup.GetText((int)sg.segBegPointId, sg.BegNum),
                                                 (((Int32)sg.BegStatus & (Int32)geomPointStatus.psAgree) == (Int32)geomPointStatus.psAgree) ? Color.Black : c1, c2,
                             LSetup.GetX((int)sg.segBegPointId), LSetup.GetY((int)sg.segBegPointId), double.MinValue, double.MinValue,
-                            LSetup.GetTypePoint((int)sg.segBegPointId, grPointType.ptNormal),
+                            LSetup.GetTypePoint((int)sg.segBegPointId, grPointType.ptSolid),
                             LSetup.GetPointer((int)sg.segBegPointId),
                             LSetup.GetAngle((int)sg.segBegPointId));
 
@@ -472,7 +472,7 @@ namespace velriTo
                                                 LSetup.GetText((int)sg.segEndPointId, sg.EndNum),
                                                 (((Int32)sg.EndStatus & (Int32)geomPointStatus.psAgree) == (Int32)geomPointStatus.psAgree) ? Color.Black : c1, c2,
                             LSetup.GetX((int)sg.segEndPointId), LSetup.GetY((int)sg.segEndPointId), double.MinValue, double.MinValue,
-                            LSetup.GetTypePoint((int)sg.segEndPointId, grPointType.ptNormal),
+                            LSetup.GetTypePoint((int)sg.segEndPointId, grPointType.ptSolid),
                             LSetup.GetPointer((int)sg.segEndPointId),
                             LSetup.GetAngle((int)sg.segEndPointId));
 
@@ -492,7 +492,7 @@ namespace velriTo
                                                 Color.DimGray,
                             LSetup.GetX((int)(-id)), LSetup.GetY((int)(-id)), 
                             LSetup.GetBX((int)(-id)), LSetup.GetBY((int)(-id)),
-                            LSetup.GetTypePoint((int)(-id), grPointType.ptNote),
+                            LSetup.GetTypePoint((int)(-id), grPointType.ptInVisible),
                             LSetup.GetPointer((int)(-id)),
                             LSetup.GetAngle((int)(-id)));
                     }

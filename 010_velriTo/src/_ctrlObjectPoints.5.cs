@@ -38,10 +38,10 @@ namespace velriTo
             foreach (geomContourItem Cont in contours)
             {
                 bool fl = false;
-                grLineType linetype = grLineType.gltBorder;
+                grLineType linetype = grLineType.ltSolid;
                 // Border contours are drawn with the break line style, and all other contours with
                 // the border style.
-                if (Cont.cnTypeContour == geomContourType.gctBorder) linetype = grLineType.gltBreak;
+                if (Cont.cnTypeContour == geomContourType.gctBorder) linetype = grLineType.ltDot;
                 geomSegmentItem[] segments = geomSegmentItem.GetContourSegments(Cont.Id, Cont.cnVidContour);
                 foreach (geomSegmentItem Segment in segments)
                 {
@@ -60,13 +60,13 @@ namespace velriTo
                             Segment.BegX, Segment.BegY, Segment.BegNum,
                             GetColorObject(back, color, Segment.BegStatus, _file), colorApply,
                             LSetup.GetX((int)Segment.segBegPointId), LSetup.GetY((int)Segment.segBegPointId), Double.MinValue, Double.MinValue,
-                            LSetup.GetTypePoint((int)Segment.segBegPointId, grPointType.gptNumber), LSetup.GetPointer((int)Segment.segBegPointId), pr, LSetup.GetAngle((int)Segment.segBegPointId));
+                            LSetup.GetTypePoint((int)Segment.segBegPointId, grPointType.ptSolid), LSetup.GetPointer((int)Segment.segBegPointId), pr, LSetup.GetAngle((int)Segment.segBegPointId));
 
                             ctrlMapSmall.AddPointFind((int)Segment.segEndPointId, Segment.segEndPointId.ToString() + "pnt",
                             Segment.EndX, Segment.EndY, Segment.EndNum,
                             GetColorObject(back, color, Segment.EndStatus, _file), colorApply,
                             LSetup.GetX((int)Segment.segEndPointId), LSetup.GetY((int)Segment.segEndPointId), Double.MinValue, Double.MinValue,
-                            LSetup.GetTypePoint((int)Segment.segEndPointId, grPointType.gptNumber), LSetup.GetPointer((int)Segment.segEndPointId), pr, LSetup.GetAngle((int)Segment.segEndPointId));
+                            LSetup.GetTypePoint((int)Segment.segEndPointId, grPointType.ptSolid), LSetup.GetPointer((int)Segment.segEndPointId), pr, LSetup.GetAngle((int)Segment.segEndPointId));
                         }
                     }
                         

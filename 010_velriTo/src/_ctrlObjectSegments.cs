@@ -214,14 +214,14 @@ namespace velriTo
             {
                 foreach (kiCommon.geomSegmentItem sg in arrSG)
                 {
-                    ctrlMapSmall.AddSegment(sg.BegX, sg.BegY, sg.EndX, sg.EndY, "", Color.Silver, Color.Silver, kiGeom.grLineType.ltOMS);
+                    ctrlMapSmall.AddSegment(sg.BegX, sg.BegY, sg.EndX, sg.EndY, "", Color.Silver, Color.Silver, kiGeom.grLineType.ltSolid);
                     ctrlMapSmall.AddPoint((int)sg.segBegPointId, sg.segBegPointId.ToString() + "pnt", sg.BegX, sg.BegY, sg.BegNum,
                         Color.Silver, Color.Silver,
                         LSetup.GetX((int)sg.segBegPointId),
                         LSetup.GetY((int)sg.segBegPointId),
                         double.MinValue,
                         double.MinValue,
-                        LSetup.GetTypePoint((int)sg.segBegPointId, kiGeom.grPointType.ptGEO),
+                        LSetup.GetTypePoint((int)sg.segBegPointId, kiGeom.grPointType.ptSolid),
                         LSetup.GetPointer((int)sg.segBegPointId),
                         LSetup.GetAngle((int)sg.segBegPointId));
                     ctrlMapSmall.AddPoint((int)sg.segEndPointId, sg.segEndPointId.ToString() + "pnt", sg.EndX, sg.EndY, sg.EndNum,
@@ -230,7 +230,7 @@ namespace velriTo
                         LSetup.GetY((int)sg.segEndPointId),
                         double.MinValue,
                         double.MinValue,
-                        LSetup.GetTypePoint((int)sg.segEndPointId, kiGeom.grPointType.ptGEO),
+                        LSetup.GetTypePoint((int)sg.segEndPointId, kiGeom.grPointType.ptSolid),
                         LSetup.GetPointer((int)sg.segEndPointId),
                         LSetup.GetAngle((int)sg.segEndPointId));
 
@@ -254,7 +254,7 @@ namespace velriTo
                          LSetup.GetY((int)(-1 * id)),
                          LSetup.GetBX((int)(-1 * id)),
                          LSetup.GetBY((int)(-1 * id)),
-                         LSetup.GetTypePoint((int)(-1 * id), kiGeom.grPointType.ptTEXT),
+                         LSetup.GetTypePoint((int)(-1 * id), kiGeom.grPointType.ptInVisible),
                          LSetup.GetPointer((int)(-1 * id)),
                          LSetup.GetAngle((int)(-1 * id)));
                 }
@@ -456,7 +456,7 @@ namespace velriTo
                         // the object has a File, in which case it is black.
                         ctrlMapSmall.AddSegment(sg.BegX, sg.BegY, sg.EndX, sg.EndY, "",
                             ((sg.segStatus == kiCommon.geomSegmentStatus.stNew) ? cl : Color.Black), cl1, 
-                            kiGeom.grLineType.ltOMS);
+                            kiGeom.grLineType.ltSolid);
                         // Points flagged ptExist are black; all other points take cl.
                         ctrlMapSmall.AddPoint((int)sg.segBegPointId, sg.segBegPointId.ToString() + "pnt", sg.BegX, sg.BegY,
                             LSetup.GetText((int)sg.segBegPointId, sg.BegNum),
@@ -465,7 +465,7 @@ namespace velriTo
                             LSetup.GetY((int)sg.segBegPointId),
                             double.MinValue,
                             double.MinValue,
-                            LSetup.GetTypePoint((int)sg.segBegPointId, kiGeom.grPointType.ptGEO),
+                            LSetup.GetTypePoint((int)sg.segBegPointId, kiGeom.grPointType.ptSolid),
                             LSetup.GetPointer((int)sg.segBegPointId),
                             LSetup.GetAngle((int)sg.segBegPointId));
                         ctrlMapSmall.AddPoint((int)sg.segEndPointId, sg.segEndPointId.ToString() + "pnt", sg.EndX, sg.EndY,
@@ -475,7 +475,7 @@ namespace velriTo
                             LSetup.GetY((int)sg.segEndPointId),
                             double.MinValue,
                             double.MinValue,
-                            LSetup.GetTypePoint((int)sg.segEndPointId, kiGeom.grPointType.ptGEO),
+                            LSetup.GetTypePoint((int)sg.segEndPointId, kiGeom.grPointType.ptSolid),
                             LSetup.GetPointer((int)sg.segEndPointId),
                             LSetup.GetAngle((int)sg.segEndPointId));
 
@@ -493,7 +493,7 @@ namespace velriTo
                             LSetup.GetY((int)(-1 * id)),
                             LSetup.GetBX((int)(-1 * id)),
                             LSetup.GetBY((int)(-1 * id)),
-                            LSetup.GetTypePoint((int)(-1 * id), kiGeom.grPointType.ptTEXT),
+                            LSetup.GetTypePoint((int)(-1 * id), kiGeom.grPointType.ptInVisible),
                             LSetup.GetPointer((int)(-1 * id)),
                             LSetup.GetAngle((int)(-1 * id)));
                     }

@@ -245,19 +245,19 @@ namespace velriTo
                 foreach (geomSegmentItem sg in arrSG)
                 {
                     ctrlMapSmall.AddSegment(sg.BegX, sg.BegY, sg.EndX, sg.EndY,
-                                            string.Empty, Color.Silver, Color.Silver, grLineType.grSolid);
+                                            string.Empty, Color.Silver, Color.Silver, grLineType.ltSolid);
                     ctrlMapSmall.AddPoint((int)sg.segBegPointId, sg.segBegPointId.ToString() + "pnt", sg.BegX, sg.BegY, sg.BegNum,
                                           Color.Silver, Color.Silver,
                                           LSetup.GetX((int)sg.segBegPointId), LSetup.GetY((int)sg.segBegPointId),
                                           double.MinValue, double.MinValue,
-                                          LSetup.GetTypePoint((int)sg.segBegPointId, grPointType.grPoligon),
+                                          LSetup.GetTypePoint((int)sg.segBegPointId, grPointType.ptSolid),
                                           LSetup.GetPointer((int)sg.segBegPointId),
                                           LSetup.GetAngle((int)sg.segBegPointId));
                     ctrlMapSmall.AddPoint((int)sg.segEndPointId, sg.segEndPointId.ToString() + "pnt", sg.EndX, sg.EndY, sg.EndNum,
                                           Color.Silver, Color.Silver,
                                           LSetup.GetX((int)sg.segEndPointId), LSetup.GetY((int)sg.segEndPointId),
                                           double.MinValue, double.MinValue,
-                                          LSetup.GetTypePoint((int)sg.segEndPointId, grPointType.grPoligon),
+                                          LSetup.GetTypePoint((int)sg.segEndPointId, grPointType.ptSolid),
                                           LSetup.GetPointer((int)sg.segEndPointId),
                                           LSetup.GetAngle((int)sg.segEndPointId));
 
@@ -284,7 +284,7 @@ namespace velriTo
                                           LSetup.GetText((int)(-id), KN), Color.Silver,
                                           LSetup.GetX((int)(-id)), LSetup.GetY((int)(-id)),
                                           LSetup.GetBX((int)(-id)), LSetup.GetBY((int)(-id)),
-                                          LSetup.GetTypePoint((int)(-id), grPointType.grText),
+                                          LSetup.GetTypePoint((int)(-id), grPointType.ptInVisible),
                                           LSetup.GetPointer((int)(-id)),
                                           LSetup.GetAngle((int)(-id)));
                 }
@@ -477,14 +477,14 @@ namespace velriTo
                     foreach (geomSegmentItem sg in sgs)
                     {
                         this.ctrlMapSmall.AddSegment (sg.BegX, sg.BegY, sg.EndX, sg.EndY,
-                                            string.Empty, (sg.segStatus == geomSegmentStatus.geomNew) ? ccol:Color.Black, Labcol, grLineType.grSolid);
+                                            string.Empty, (sg.segStatus == geomSegmentStatus.geomNew) ? ccol:Color.Black, Labcol, grLineType.ltSolid);
                         this.ctrlMapSmall.AddPoint((int)sg.segBegPointId, sg.segBegPointId.ToString() + "pnt", sg.BegX, sg.BegY,
                                               LSetup.GetText((int)sg.segBegPointId, sg.BegNum),
                                               (((sg.BegStatus & geomPointStatus.geomStear) == geomPointStatus.geomStear) ? Color.Black : ccol),
                                               Labcol,
                                               LSetup.GetX((int)sg.segBegPointId), LSetup.GetY((int)sg.segBegPointId),
                                               double.MinValue, double.MinValue,
-                                              LSetup.GetTypePoint((int)sg.segBegPointId, grPointType.grPoligon),
+                                              LSetup.GetTypePoint((int)sg.segBegPointId, grPointType.ptSolid),
                                               LSetup.GetPointer((int)sg.segBegPointId),
                                               LSetup.GetAngle((int)sg.segBegPointId));
                         this.ctrlMapSmall.AddPoint((int)sg.segEndPointId, sg.segEndPointId.ToString() + "pnt", sg.EndX, sg.EndY,
@@ -493,7 +493,7 @@ namespace velriTo
                                               Labcol,
                                               LSetup.GetX((int)sg.segEndPointId), LSetup.GetY((int)sg.segEndPointId),
                                               double.MinValue, double.MinValue,
-                                              LSetup.GetTypePoint((int)sg.segEndPointId, grPointType.grPoligon),
+                                              LSetup.GetTypePoint((int)sg.segEndPointId, grPointType.ptSolid),
                                               LSetup.GetPointer((int)sg.segEndPointId),
                                               LSetup.GetAngle((int)sg.segEndPointId));
 
@@ -511,7 +511,7 @@ namespace velriTo
                                               LSetup.GetText((int)(-ChId), ChR), Color.DimGray,
                                               LSetup.GetX((int)(-ChId)), LSetup.GetY((int)(-ChId)),
                                               LSetup.GetBX((int)(-ChId)), LSetup.GetBY((int)(-ChId)),
-                                              LSetup.GetTypePoint((int)(-ChId), grPointType.grText),
+                                              LSetup.GetTypePoint((int)(-ChId), grPointType.ptInVisible),
                                               LSetup.GetPointer((int)(-ChId)),
                                               LSetup.GetAngle((int)(-ChId)));
 
