@@ -41,6 +41,7 @@ namespace exeZU
             this.Text = "ПК КИ";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing);
+            this.Load += delegate { ucMain1.ucInitMain(); };
             this.ResumeLayout(false);
         }
 
