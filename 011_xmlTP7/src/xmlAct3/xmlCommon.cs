@@ -9,6 +9,7 @@ using soltaRix;
 using System.IO;
 using Ionic.Zip;
 using ellaLix;
+using clsSigner = ellaLix.clsSigner;
 
 namespace xmlAct3
 {

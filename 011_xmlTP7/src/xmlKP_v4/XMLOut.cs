@@ -3,6 +3,7 @@ namespace xmlKP_v4
     using soltaRix;
     using kiCommonType;
     using ellaLix;
+    using clsSigner = ellaLix.clsSigner;
     using System;
     using System.Collections.Generic;
     using System.IO;

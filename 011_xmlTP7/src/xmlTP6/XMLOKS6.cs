@@ -6,6 +6,7 @@ using System.Xml;
 using System.Windows.Forms;
 using kiCommonType;
 using ellaLix;
+using clsSigner = ellaLix.clsSigner;
 using System.IO;
 using Ionic.Zip;
 using soltaRix;
