@@ -46,7 +46,32 @@ namespace xmlControl
         /// <summary>
         /// действие, которое задаёт вызывающий
         /// </summary>
-        Custom1 = 7
+        Custom1 = 7,
+
+        /// <summary>
+        /// выбор
+        /// </summary>
+        Select,
+
+        /// <summary>
+        /// печать
+        /// </summary>
+        Print,
+
+        /// <summary>
+        /// удаление записи насовсем
+        /// </summary>
+        Struct,
+
+        /// <summary>
+        /// блокировка
+        /// </summary>
+        actLock,
+
+        /// <summary>
+        /// контекстное меню
+        /// </summary>
+        ToolMenu
     };
 
     /// <summary>
@@ -182,7 +207,47 @@ namespace xmlControl
         /// <summary>
         /// цвет
         /// </summary>
-        TizerColor
+        TizerColor,
+
+        /// <summary>
+        /// номер квалификационного аттестата
+        /// </summary>
+        dtAttestat,
+
+        /// <summary>
+        /// номер земельного участка
+        /// </summary>
+        ZUNumber,
+
+        /// <summary>
+        /// номер объекта
+        /// </summary>
+        ObjectItem,
+
+        /// <summary>
+        /// номер объекта, образуемого способом 07
+        /// </summary>
+        ObjectItemSpo,
+
+        /// <summary>
+        /// кадастровый район
+        /// </summary>
+        ControlCadasterRegion,
+
+        /// <summary>
+        /// номер из справочника
+        /// </summary>
+        ucTextSpr,
+
+        /// <summary>
+        /// текст прописными буквами
+        /// </summary>
+        DTUpperCase,
+
+        /// <summary>
+        /// текст из буфера обмена
+        /// </summary>
+        DTBuffText
     }
 
     public delegate void gkoTextAdrChangedEvent(object sender, long fo, long sb, string home, string korp);
