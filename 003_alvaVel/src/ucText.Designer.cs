@@ -116,6 +116,8 @@ namespace alvaVel {
             }
         }
 
+        public void ToolTipActive(bool active) { toolTip1.Active = active; }
+
         public bool ucChanged {
             get { return _ucChanged; }
             set { _ucChanged = value; }
