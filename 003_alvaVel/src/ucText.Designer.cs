@@ -19,7 +19,7 @@ namespace alvaVel {
 
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.MaskedTextBox tbText;
-        private System.Windows.Forms.ToolTip toolTip1;
+        private ucToolTip toolTip1;
         private System.Windows.Forms.Panel panel2;
         private IDataParent _parentControl = null;
         bool _passmask = false;
@@ -1565,7 +1565,7 @@ namespace alvaVel {
             this.lbText = new System.Windows.Forms.Label();
             this.panel1 = new System.Windows.Forms.Panel();
             this.tbText = new System.Windows.Forms.MaskedTextBox();
-            this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
+            this.toolTip1 = new ucToolTip(this.components);
             this.panel2 = new System.Windows.Forms.Panel();
             this.plImage = new System.Windows.Forms.Panel();
             this.panel1.SuspendLayout();
