@@ -1,10 +1,13 @@
+using System;
+using System.Reflection;
+
 namespace alvaVel
 {
-    /// <summary>
-    /// Version of the controls library, as the update check reads it.
-    /// </summary>
     public class clsVersion
     {
-        public static string strVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
+        /// <summary>
+        /// Version of the assembly the controls are compiled into.
+        /// </summary>
+        public static string strVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
     }
 }

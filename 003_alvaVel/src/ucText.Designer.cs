@@ -116,8 +116,6 @@ namespace alvaVel {
             }
         }
 
-        public void ToolTipActive(bool active) { toolTip1.Active = active; }
-
         public bool ucChanged {
             get { return _ucChanged; }
             set { _ucChanged = value; }
@@ -1368,6 +1366,13 @@ namespace alvaVel {
 
         public bool GetOK() {
             return CheckData();
+        }
+
+        /// <summary>
+        /// Turns the hint and the format warnings of the field on or off.
+        /// </summary>
+        public void ToolTipActive(bool active) {
+            toolTip1.Active = active;
         }
 
         private void btnSelect_Click(object sender, EventArgs e) 
