@@ -160,8 +160,12 @@ namespace xmlControl
         }
 
         /// <summary>
+<<<<<<< HEAD
         /// As GetValuesByCodeValues, but as pairs value name -> quantity; a repeated code keeps the
         /// last quantity.
+=======
+        /// "code:quantity|code:quantity" as value -> quantity pairs.
+>>>>>>> main
         /// </summary>
         public Dictionary<string, string> GetDictionaryByCodeValues(string _code)
         {
