@@ -160,12 +160,7 @@ namespace xmlControl
         }
 
         /// <summary>
-<<<<<<< HEAD
-        /// As GetValuesByCodeValues, but as pairs value name -> quantity; a repeated code keeps the
-        /// last quantity.
-=======
         /// "code:quantity|code:quantity" as value -> quantity pairs.
->>>>>>> main
         /// </summary>
         public Dictionary<string, string> GetDictionaryByCodeValues(string _code)
         {
