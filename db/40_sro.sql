@@ -102,7 +102,8 @@ CREATE TABLE IF NOT EXISTS tbCOMPANY (
   EMAIL        VARCHAR(100)
 ) DEFAULT CHARSET=utf8mb4;
 
--- Places of work; a job is current while DATE_END is empty or not passed.
+-- Places of work; a job is current while DATE_END is empty or not passed. ADRES 'N' marks a job a
+-- member entered in the cabinet that the SRO has not yet confirmed (ucWorkLK).
 CREATE TABLE IF NOT EXISTS tbSUBJECT_WORK (
   ID_WORK      BIGINT AUTO_INCREMENT PRIMARY KEY,
   ID_SUBJECT   BIGINT NOT NULL,
@@ -111,6 +112,10 @@ CREATE TABLE IF NOT EXISTS tbSUBJECT_WORK (
   DOGOVOR      VARCHAR(500),
   DATE_START   DATE,
   DATE_END     DATE,
+  ADRES        VARCHAR(1000),
+  TELEFON      VARCHAR(100),
+  FAKS         VARCHAR(100),
+  EMAIL        VARCHAR(100),
   TYPE_WORK    INT NOT NULL DEFAULT 0,
   DESCRIPTION  VARCHAR(1000),
   DATE_STOP_KI DATE
@@ -324,16 +329,28 @@ BEGIN
   SELECT f.* FROM tbFILIAL f WHERE f.ID_FILIAL = ID_FILIAL;
 END$$
 
--- ARXIV 0: the jobs current on DATE_END; otherwise those ended before it.
+-- ARXIV 0: the jobs current on DATE_END; otherwise those ended before it. The confirmed jobs, and
+-- (Tmp) the ones awaiting confirmation.
 CREATE OR REPLACE PROCEDURE objSubWorkSelect(IN ID_SUBJECT BIGINT, IN DATE_END DATE, IN ARXIV INT)
+BEGIN
+  CALL objSubWorkList(ID_SUBJECT, DATE_END, ARXIV, 0);
+END$$
+
+CREATE OR REPLACE PROCEDURE objSubWorkSelectTmp(IN ID_SUBJECT BIGINT, IN DATE_END DATE, IN ARXIV INT)
+BEGIN
+  CALL objSubWorkList(ID_SUBJECT, DATE_END, ARXIV, 1);
+END$$
+
+CREATE OR REPLACE PROCEDURE objSubWorkList(IN ID_SUBJECT BIGINT, IN DATE_END DATE, IN ARXIV INT, IN PENDING INT)
 BEGIN
   SELECT w.ID_WORK AS id_work, w.ID_SUBJECT AS id_subject, w.ID_COMPANY AS id_company, c.NAME_COMPANY,
          w.DOLGNOST AS dolgnost, w.DOGOVOR AS dogovor, w.DATE_START AS date_start, w.DATE_END AS date_end,
-         c.ADRES AS adres, c.TELEFON AS telefon, c.FAKS AS faks, c.EMAIL AS email, w.TYPE_WORK AS type_work,
+         w.ADRES AS adres, w.TELEFON AS telefon, w.FAKS AS faks, w.EMAIL AS email, w.TYPE_WORK AS type_work,
          w.DESCRIPTION AS description, w.DATE_STOP_KI AS date_stop_ki
   FROM tbSUBJECT_WORK w LEFT JOIN tbCOMPANY c ON c.ID_COMPANY = w.ID_COMPANY
   WHERE w.ID_SUBJECT = ID_SUBJECT
     AND IF(ARXIV = 0, w.DATE_END IS NULL OR w.DATE_END >= DATE_END, w.DATE_END < DATE_END)
+    AND (IFNULL(w.ADRES, '') = 'N') = (PENDING = 1)
   ORDER BY w.DATE_START;
 END$$
 
