@@ -1368,6 +1368,13 @@ namespace alvaVel {
             return CheckData();
         }
 
+        /// <summary>
+        /// Turns the hint and the format warnings of the field on or off.
+        /// </summary>
+        public void ToolTipActive(bool active) {
+            toolTip1.Active = active;
+        }
+
         private void btnSelect_Click(object sender, EventArgs e) 
         {
         }
