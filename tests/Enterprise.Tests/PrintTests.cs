@@ -1,0 +1,49 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using DocumentFormat.OpenXml.Packaging;
+using W = DocumentFormat.OpenXml.Wordprocessing;
+using norviVo;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    /// <summary>ПК КИ's printed documents: the print classes write real .docx files through the DocX replacement.</summary>
+    [Collection("db")]
+    public class PrintTests
+    {
+        static string Temp(string name)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "print-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return Path.Combine(dir, name);
+        }
+
+        [Fact]
+        public void PlanSheetOfAPrintClassOpensAsDocxWithTextMergedBorderedTableAndPicture()
+        {
+            string png = Temp("plan.png"), docx = Path.ChangeExtension(png, ".docx");
+            using (var bmp = new Bitmap(40, 30)) { using (var g = Graphics.FromImage(bmp)) g.Clear(Color.Red); bmp.Save(png); }
+            Novacode.DocX doc = Novacode.DocX.Create(docx);
+            new PrintObjKP().DOCX_GeoBuildingPlan2(doc, "1", 0, png, "500", null, true, false, false, true, true);
+            doc.Save();
+
+            using (WordprocessingDocument w = WordprocessingDocument.Open(docx, false))
+            {
+                W.Body body = w.MainDocumentPart.Document.Body;
+                Assert.Contains("План границ объекта", body.InnerText);
+                Assert.Contains("Масштаб 1:500", body.InnerText);
+                W.Table t = body.Elements<W.Table>().First();
+                W.TableRow title = t.Elements<W.TableRow>().ElementAt(1);
+                W.TableCell cell = title.Elements<W.TableCell>().Single();
+                Assert.Equal(3, cell.TableCellProperties.GridSpan.Val.Value);
+                Assert.Equal(W.BorderValues.Single, cell.TableCellProperties.TableCellBorders.TopBorder.Val.Value);
+                W.Drawing pic = t.Descendants<W.Drawing>().Single();
+                string rid = pic.Descendants<DocumentFormat.OpenXml.Drawing.Blip>().Single().Embed;
+                var part = (ImagePart)w.MainDocumentPart.GetPartById(rid);
+                using (var img = new Bitmap(part.GetStream())) Assert.Equal(40, img.Width);
+            }
+        }
+    }
+}
