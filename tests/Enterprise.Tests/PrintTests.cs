@@ -2,8 +2,10 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using DocumentFormat.OpenXml.Packaging;
 using W = DocumentFormat.OpenXml.Wordprocessing;
+using kiCommonType;
 using norviVo;
 using Xunit;
 
@@ -18,6 +20,54 @@ namespace Enterprise.Tests
             string dir = Path.Combine(Path.GetTempPath(), "print-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             return Path.Combine(dir, name);
+        }
+
+        public PrintTests()
+        {
+            Db.Use();
+            MSSQLConnections.LoggedUser = itUserItem.GetUser("admin", "admin");
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ru-RU");
+        }
+
+        /// <summary>A case of the given type with a customer, saved through the program's own classes.</summary>
+        static ALLFileInfoItem Case(ALLFileType type)
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            itSubjectItem customer = itSubjectItem.Add(1, "Петров " + tag, "Пётр", "Петрович", "", "", "", DateTime.MinValue, Int32.MinValue, "", "", "", "", "", "",
+                "", "", "", "", "", "", DateTime.MinValue, "", DateTime.MinValue, "", "", "", "", "", "", "", "г. Тверь");
+            var file = new ALLFileInfoItem(type, "Печать " + tag);
+            Assert.True(file.Save("П-" + tag, "Печать " + tag, customer.nSubjectID, -1, -1, Temp("case"), Int32.MinValue, DateTime.Today,
+                "", "", "", "", DateTime.Today, "7/" + tag));
+            return file;
+        }
+
+        [Fact]
+        public void InspectionActOfACaseHasItsCustomerAndDate()
+        {
+            ALLFileInfoItem file = Case(ALLFileType.ftAct);
+            string docx = Temp("act.docx");
+            Novacode.DocX doc = Novacode.DocX.Create(docx);
+            new PrintOKSAct7().DOCX_ActPrintTitulMP(doc, file, MSSQLConnections.LoggedUser, new DateTime(2026, 3, 5));
+            doc.Save();
+            using (WordprocessingDocument w = WordprocessingDocument.Open(docx, false))
+            {
+                string text = w.MainDocumentPart.Document.Body.InnerText;
+                Assert.Contains("Петров", text);
+                Assert.Contains("5 марта 2026", text);
+            }
+        }
+
+        [Fact]
+        public void NotificationTemplatesOfTheMenuOpenAsDocx()
+        {
+            Type res = typeof(velriTo.ucMain).Assembly.GetType("velriTo.Properties.Resources");
+            var templates = res.GetProperties(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
+                .Where(p => p.PropertyType == typeof(byte[])).ToList();
+            Assert.Equal(5, templates.Count);
+            foreach (var p in templates)
+                using (var s = new MemoryStream((byte[])p.GetValue(null)))
+                using (WordprocessingDocument w = WordprocessingDocument.Open(s, false))
+                    Assert.Contains("Уведомлени", w.MainDocumentPart.Document.Body.InnerText, StringComparison.OrdinalIgnoreCase);
         }
 
         [Fact]
