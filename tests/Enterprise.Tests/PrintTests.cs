@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DocumentFormat.OpenXml.Packaging;
 using W = DocumentFormat.OpenXml.Wordprocessing;
+using aldeLia;
 using kiCommonType;
 using norviVo;
 using Xunit;
@@ -54,6 +55,27 @@ namespace Enterprise.Tests
                 string text = w.MainDocumentPart.Document.Body.InnerText;
                 Assert.Contains("Петров", text);
                 Assert.Contains("5 марта 2026", text);
+            }
+        }
+
+        [Fact]
+        public void TechnicalPlanTitlePageOfABuildingInACase()
+        {
+            ALLFileInfoItem file = Case(ALLFileType.FILE_CONSTRUCT);
+            AllFileTarget.Add(file.Id, "Технический план подготовлен в результате выполнения кадастровых работ в связи с созданием сооружения");
+            var building = new ALLObjectInfoItem(file, ALLObjectType.otBuilding);
+            var sections = new CheckedListBox();
+            var ss = new OKSSostavTP(sections, false, false, false, false, false, false, false, false);
+            string docx = Temp("tp.docx");
+            Novacode.DocX doc = Novacode.DocX.Create(docx);
+            new PrintObjOKS7().DOCX_PrintTitulBuilding<Novacode.Paragraph>(doc, new[] { building }, ss, 3, MSSQLConnections.LoggedUser, new DateTime(2026, 3, 5));
+            doc.Save();
+            using (WordprocessingDocument w = WordprocessingDocument.Open(docx, false))
+            {
+                string text = w.MainDocumentPart.Document.Body.InnerText;
+                Assert.Contains("СООРУЖЕНИЯ", text);
+                Assert.Contains("созданием сооружения", text);
+                Assert.Contains("Петров", text);
             }
         }
 
