@@ -37,6 +37,27 @@ namespace Enterprise.Tests
             Ui.Call(fo, "btnSave_Click", fo, EventArgs.Empty);
         }
 
+        /// <summary>A person as the declarant, with a document, through the declarant form: no kind, no save.</summary>
+        static void AddDeclarant(long id)
+        {
+            reqPersonItem p = reqPersonItem.PersonAdd(AllParamItem.UserId, "Иванов", "Иван", "Иванович", "112-233-445 95", "", "",
+                "", "008001001000", "Паспорт", "4500", "123456", new DateTime(2010, 1, 1), "ОВД", "");
+            reqDocumentItem d = reqDocumentItem.DocumentAdd(AllParamItem.UserId, id, "558101010000",
+                "Доверенность", "", "7", new DateTime(2020, 2, 2), "Нотариус", "");
+            var fd = new frmEditDeclarant();
+            fd.InitData(null, id);
+            Ui.Get<ucListPerson>(fd, "ucListPerson1").InitData(p.Id_Person, false);
+            fd.CheckData();
+            Assert.False(Ui.Get<Button>(fd, "btnSave").Enabled);
+            Ui.Get<ucTextSprCODE>(fd, "ucDeclarant_Kind").ucCODE = "357001000000";
+            Ui.Get<ucTextSprCODE>(fd, "ucDeclarant_Kind").ucTextValue = "Правообладатель или его представитель";
+            Ui.Get<ucTextSpr>(fd, "ucDocument").ucValue = d.Id_Document;
+            Ui.Get<ucTextSpr>(fd, "ucDocument").ucTextValue = d.ToString();
+            fd.CheckData();
+            Assert.True(Ui.Get<Button>(fd, "btnSave").Enabled);
+            Ui.Call(fd, "btnSave_Click", fd, EventArgs.Empty);
+        }
+
         [Fact]
         public void StatementCreateEditListDelete()
         {
@@ -77,23 +98,7 @@ namespace Enterprise.Tests
 
                 Assert.Equal("77:01:0001001:15", reqObjectItem.ObjectGetItems(req.Title.Id_Request).Single().KN);
 
-                // A person as the declarant, with a document: no kind, no save.
-                reqPersonItem p = reqPersonItem.PersonAdd(AllParamItem.UserId, "Иванов", "Иван", "Иванович", "112-233-445 95", "", "",
-                    "", "008001001000", "Паспорт", "4500", "123456", new DateTime(2010, 1, 1), "ОВД", "");
-                reqDocumentItem d = reqDocumentItem.DocumentAdd(AllParamItem.UserId, req.Title.Id_Request, "558101010000",
-                    "Доверенность", "", "7", new DateTime(2020, 2, 2), "Нотариус", "");
-                var fd = new frmEditDeclarant();
-                fd.InitData(null, req.Title.Id_Request);
-                Ui.Get<ucListPerson>(fd, "ucListPerson1").InitData(p.Id_Person, false);
-                fd.CheckData();
-                Assert.False(Ui.Get<Button>(fd, "btnSave").Enabled);
-                Ui.Get<ucTextSprCODE>(fd, "ucDeclarant_Kind").ucCODE = "357001000000";
-                Ui.Get<ucTextSprCODE>(fd, "ucDeclarant_Kind").ucTextValue = "Правообладатель или его представитель";
-                Ui.Get<ucTextSpr>(fd, "ucDocument").ucValue = d.Id_Document;
-                Ui.Get<ucTextSpr>(fd, "ucDocument").ucTextValue = d.ToString();
-                fd.CheckData();
-                Assert.True(Ui.Get<Button>(fd, "btnSave").Enabled);
-                Ui.Call(fd, "btnSave_Click", fd, EventArgs.Empty);
+                AddDeclarant(req.Title.Id_Request);
                 Assert.Contains("Иванов", reqDeclarantItem.DeclarantGetText(req.Title.Id_Request));
 
                 // The list shows the declarant after a reload; Удалить removes the request with its parts.
