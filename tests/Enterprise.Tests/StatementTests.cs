@@ -68,6 +68,10 @@ namespace Enterprise.Tests
                 var list = Ui.Get<ucTextGrid>(uc, "lstStrax");
                 Assert.Null(list.Current);
 
+                // Добавить, then Отмена: the request made for the dialog is removed again.
+                Ui.Dialogs(() => Ui.Call(uc, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd), f => f.DialogResult = DialogResult.Cancel);
+                Assert.Empty(reqRequest.GetRequests());
+
                 // Добавить: the statement dialog opens on the new request.
                 Exception error = null;
                 bool refused = false;
