@@ -1,0 +1,97 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography.Pkcs;
+using System.Security.Cryptography.X509Certificates;
+using ellaLix;
+using kiCommonType;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    /// <summary>ПК КИ: XML packages, their check against the XSD, signing and co-signing (issues 8, 12).</summary>
+    public class XmlPackageTests
+    {
+        /// <summary>A self-signed certificate with its key in CurrentUser\My (openssl makes it, Mono's certmgr stores it).</summary>
+        static X509Certificate2 MakeCertificate(string dir, string cn)
+        {
+            Run(dir, "openssl", "req -x509 -newkey rsa:2048 -nodes -keyout k.pem -out c.pem -days 2 -subj /CN=" + cn);
+            Run(dir, "openssl", "x509 -in c.pem -outform der -out c.cer");
+            Run(dir, "openssl", "pkcs12 -export -inkey k.pem -in c.pem -out c.pfx -passout pass:p -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1");
+            Run(dir, "certmgr", "-add -c My c.cer");
+            Run(dir, "certmgr", "-importKey -c -p p My c.pfx");
+            var cert = new X509Certificate2(Path.Combine(dir, "c.cer"));
+            var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
+            store.Open(OpenFlags.ReadOnly);
+            var found = store.Certificates.Find(X509FindType.FindByThumbprint, cert.Thumbprint, false);
+            store.Close();
+            Assert.True(found.Count == 1 && found[0].HasPrivateKey);
+            return found[0];
+        }
+
+        static void Run(string dir, string exe, string args)
+        {
+            using (var p = Process.Start(new ProcessStartInfo(exe, args) { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true }))
+            {
+                p.StandardOutput.ReadToEnd(); p.StandardError.ReadToEnd(); p.WaitForExit();
+                Assert.Equal(0, p.ExitCode);
+            }
+        }
+
+        static void Forget(X509Certificate2 cert)
+        {
+            var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
+            store.Open(OpenFlags.ReadWrite);
+            store.Remove(cert);
+            store.Close();
+        }
+
+        static itUserItem Engineer(string serial)
+        {
+            return new itUserItem(1, "ki", "", "Иван", "Иванов", "Иванович", "", false, true, false, false, "77-11-1", "+7 900 000-00-00", "Москва",
+                "ki@example.org", "770000000000", "", "", "123-456-789 01", DateTime.Today, "", serial, "СРО", "1", DateTime.Today, "", "1", DateTime.Today, "", "");
+        }
+
+        static string NewDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "xmlpkg-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        [Fact]
+        public void SignedFileVerifiesAndCoSignatureAddsSecondSigner()
+        {
+            string dir = NewDir();
+            X509Certificate2 first = MakeCertificate(dir, "Engineer-" + Guid.NewGuid().ToString("N"));
+            string dir2 = NewDir();
+            X509Certificate2 second = MakeCertificate(dir2, "Customer-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                string file = Path.Combine(dir, "plan.xml");
+                File.WriteAllText(file, "<TP GUID=\"1\"/>");
+                var signer = new clsSigner(Engineer(first.SerialNumber));
+                Assert.Equal(first.Thumbprint, signer.Signer.Thumbprint);
+                Assert.True(signer.SetSign(new[] { file }));
+
+                var cms = new SignedCms(new ContentInfo(File.ReadAllBytes(file)), true);
+                cms.Decode(File.ReadAllBytes(file + ".sig"));
+                cms.CheckSignature(true);
+                Assert.Single(cms.SignerInfos);
+
+                Assert.True(new SignedCmsMultipleSigners().AddSigned(file, file + ".sig", second));
+                Assert.True(File.Exists(file + ".sig.old"));
+                cms = new SignedCms(new ContentInfo(File.ReadAllBytes(file)), true);
+                cms.Decode(File.ReadAllBytes(file + ".sig"));
+                cms.CheckSignature(true);
+                Assert.Equal(2, cms.SignerInfos.Count);
+                Assert.Contains(cms.SignerInfos.Cast<SignerInfo>(), i => i.Certificate.Thumbprint == second.Thumbprint);
+
+                File.AppendAllText(file, " ");
+                Assert.False(SignedCmsMultipleSigners.VerifyMsg(File.ReadAllBytes(file + ".sig"), File.ReadAllBytes(file)));
+            }
+            finally { Forget(first); Forget(second); }
+        }
+    }
+}
