@@ -53,6 +53,17 @@ namespace Enterprise.Tests
                 "ki@example.org", "770000000000", "", "", "123-456-789 01", DateTime.Today, "", serial, "СРО", "1", DateTime.Today, "", "1", DateTime.Today, "", "");
         }
 
+        /// <summary>The writers point frmCheckXML at StartupPath\XMLShemas (the test host's folder here):
+        /// the schema is picked from the tests' own XMLShemas, as a user picks it with "...", and checked again.</summary>
+        static bool Recheck(frmCheckXML check)
+        {
+            var schema = Ui.Get<System.Windows.Forms.TextBox>(check, "tbSchema");
+            string rel = schema.Text.Substring(schema.Text.IndexOf("XMLShemas", StringComparison.Ordinal));
+            schema.Text = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, rel);
+            check.button1_Click(null, null);
+            return check.prCheckOK;
+        }
+
         static string NewDir()
         {
             string dir = Path.Combine(Path.GetTempPath(), "xmlpkg-" + Guid.NewGuid().ToString("N"));
@@ -92,6 +103,44 @@ namespace Enterprise.Tests
                 Assert.False(SignedCmsMultipleSigners.VerifyMsg(File.ReadAllBytes(file + ".sig"), File.ReadAllBytes(file)));
             }
             finally { Forget(first); Forget(second); }
+        }
+
+        /// <summary>ucMain's inspection act (xmlAct3.clsXMLACT.SavePackage): the XML, its .sig and the zip, checked by frmCheckXML against its XSD.</summary>
+        [Fact]
+        public void InspectionActPackageIsSignedZippedAndValid()
+        {
+            Db.Use();
+            string dir = NewDir();
+            X509Certificate2 cert = MakeCertificate(dir, "Act-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+                itSubjectItem org = itSubjectItem.Add(2, "", "", "", "", "", "", DateTime.MinValue, -1, "", "", "", "", "", "", "ООО Заказчик " + tag, "Заказчик " + tag,
+                    "7700000000", "", "", "1027700000000", DateTime.MinValue, "", DateTime.MinValue, "", "", "", "", "", "", "", "Москва");
+                itUserItem ki = Engineer(cert.SerialNumber);
+                ki.ParentSubject = org;
+                MSSQLConnections.LoggedUser = ki;
+                var act = new ALLFileInfoItem(ALLFileType.ftAct, "Акт " + tag);
+                Assert.True(act.Save("А-" + tag, "Акт " + tag, org.nSubjectID, -1, -1, "", -1, DateTime.Today.AddDays(30), "check",
+                    "Объект прекратил существование", "77:01:0001001:" + tag.Length, "01", DateTime.Today, "Д-" + tag));
+
+                bool checkOk = false; string report = null;
+                Ui.Dialogs(() => new xmlAct3.clsXMLACT(act).SavePackage(dir + "/", ki, false, DateTime.Today.AddDays(30), false), f =>
+                {
+                    var check = f as frmCheckXML;
+                    if (check != null) { checkOk = Recheck(check); report = Ui.Text(f); }
+                    if (f.Modal) Ui.Press(f, System.Windows.Forms.DialogResult.OK);
+                });
+
+                Assert.True(checkOk, report);
+                string zip = Directory.GetFiles(Path.Combine(dir, "XML_package"), "act_*.zip").Single();
+                using (var z = Ionic.Zip.ZipFile.Read(zip))
+                {
+                    string xml = z.EntryFileNames.Single(n => n.EndsWith(".xml"));
+                    Assert.Contains(xml + ".sig", z.EntryFileNames);
+                }
+            }
+            finally { Forget(cert); }
         }
     }
 }
