@@ -105,12 +105,12 @@ namespace Enterprise.Tests
             finally { Forget(first); Forget(second); }
         }
 
-        /// <summary>ucMain's inspection act (xmlAct3.clsXMLACT.SavePackage): the XML, its .sig and the zip, checked by frmCheckXML against its XSD.</summary>
-        [Fact]
-        public void InspectionActPackageIsSignedZippedAndValid()
+        /// <summary>ucMain's inspection act (xmlAct3.clsXMLACT.SavePackage) of a case with the given cadastral number:
+        /// whether frmCheckXML found it valid, its report, and the package folder.</summary>
+        static bool InspectionAct(string kn, out string report, out string dir)
         {
             Db.Use();
-            string dir = NewDir();
+            dir = NewDir();
             X509Certificate2 cert = MakeCertificate(dir, "Act-" + Guid.NewGuid().ToString("N"));
             try
             {
@@ -122,25 +122,42 @@ namespace Enterprise.Tests
                 MSSQLConnections.LoggedUser = ki;
                 var act = new ALLFileInfoItem(ALLFileType.ftAct, "Акт " + tag);
                 Assert.True(act.Save("А-" + tag, "Акт " + tag, org.nSubjectID, -1, -1, "", -1, DateTime.Today.AddDays(30), "check",
-                    "Объект прекратил существование", "77:01:0001001:" + tag.Length, "01", DateTime.Today, "Д-" + tag));
+                    "Объект прекратил существование", kn, "01", DateTime.Today, "Д-" + tag));
 
-                bool checkOk = false; string report = null;
-                Ui.Dialogs(() => new xmlAct3.clsXMLACT(act).SavePackage(dir + "/", ki, false, DateTime.Today.AddDays(30), false), f =>
+                bool ok = false; string text = null;
+                string pkg = dir + "/";
+                Ui.Dialogs(() => new xmlAct3.clsXMLACT(act).SavePackage(pkg, ki, false, DateTime.Today.AddDays(30), false), f =>
                 {
                     var check = f as frmCheckXML;
-                    if (check != null) { checkOk = Recheck(check); report = Ui.Text(f); }
+                    if (check != null) { ok = Recheck(check); text = Ui.Text(f); }
                     if (f.Modal) Ui.Press(f, System.Windows.Forms.DialogResult.OK);
                 });
-
-                Assert.True(checkOk, report);
-                string zip = Directory.GetFiles(Path.Combine(dir, "XML_package"), "act_*.zip").Single();
-                using (var z = Ionic.Zip.ZipFile.Read(zip))
-                {
-                    string xml = z.EntryFileNames.Single(n => n.EndsWith(".xml"));
-                    Assert.Contains(xml + ".sig", z.EntryFileNames);
-                }
+                report = text;
+                return ok;
             }
             finally { Forget(cert); }
+        }
+
+        [Fact]
+        public void InspectionActPackageIsSignedZippedAndValid()
+        {
+            string report, dir;
+            Assert.True(InspectionAct("77:01:0001001:15", out report, out dir), report);
+            string zip = Directory.GetFiles(Path.Combine(dir, "XML_package"), "act_*.zip").Single();
+            using (var z = Ionic.Zip.ZipFile.Read(zip))
+            {
+                string xml = z.EntryFileNames.Single(n => n.EndsWith(".xml"));
+                Assert.Contains(xml + ".sig", z.EntryFileNames);
+            }
+        }
+
+        [Fact]
+        public void InspectionActWithoutCadastralNumberIsReportedByCheck()
+        {
+            string report, dir;
+            Assert.False(InspectionAct("", out report, out dir));
+            Assert.Contains("VellenixlNumber", report);
+            Assert.Contains("не прошел проверку", report);
         }
     }
 }
