@@ -5,6 +5,8 @@ using System.Linq;
 using System.Security.Cryptography.Pkcs;
 using System.Security.Cryptography.X509Certificates;
 using ellaLix;
+using allCommonTypeObmen;
+using garveRo;
 using kiCommonType;
 using Xunit;
 
@@ -158,6 +160,58 @@ namespace Enterprise.Tests
             Assert.False(InspectionAct("", out report, out dir));
             Assert.Contains("VellenixlNumber", report);
             Assert.Contains("не прошел проверку", report);
+        }
+
+        /// <summary>Answers Mono's open/save dialog with the given file, as a user types it and presses Open/Save.</summary>
+        static void PickFile(System.Windows.Forms.Form f, string file)
+        {
+            var name = AllControls(f).OfType<System.Windows.Forms.ComboBox>()
+                .First(c => c.GetType() == typeof(System.Windows.Forms.ComboBox) && c.DropDownStyle == System.Windows.Forms.ComboBoxStyle.DropDown);
+            name.Text = file;
+            ((System.Windows.Forms.Button)f.AcceptButton).PerformClick();
+        }
+
+        static System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> AllControls(System.Windows.Forms.Control c)
+        {
+            foreach (System.Windows.Forms.Control x in c.Controls)
+            {
+                yield return x;
+                foreach (var y in AllControls(x)) yield return y;
+            }
+        }
+
+        /// <summary>The points pages' export and import (garveRo.RegConvert) of a contour: written to a file and read back.</summary>
+        [Theory]
+        [InlineData("csv"), InlineData("mif"), InlineData("shp"), InlineData("dxf")]
+        public void PointsExportAndImportBack(string format)
+        {
+            var reg = new actListRegion();
+            reg.objRegion.Add(new actObjRegion("", -1));
+            var c = new actObjContur();
+            double[,] pts = { { 1000.5, 2000.25 }, { 1010.5, 2000.25 }, { 1010.5, 2020.75 }, { 1000.5, 2020.75 } };
+            for (int i = 0; i < 4; i++) { c.X.Add(pts[i, 0]); c.Y.Add(pts[i, 1]); c.Num.Add("н" + (i + 1)); c.Angle.Add(0); c.Distance.Add(0); }
+            reg.objRegion[0].objContur.Add(c);
+            string file = Path.Combine(NewDir(), "points." + format);
+            Action export = format == "csv" ? () => RegConvert.ExportPointToCSV(reg) : format == "mif" ? () => RegConvert.ExportPointToMIF(reg)
+                : format == "shp" ? (Action)(() => RegConvert.ExportPointToSHP(reg)) : () => RegConvert.ExportPointToDXF(reg);
+            Ui.Dialogs(export, f => PickFile(f, file));
+            Assert.True(File.Exists(file));
+
+            bool onlyThis = true;
+            actListRegion back = null;
+            Ui.Dialogs(() =>
+            {
+                back = format == "csv" ? RegConvert.ImportPointFromCSV(true, false, out onlyThis) : format == "mif" ? RegConvert.ImportPointFromMIF(false, out onlyThis)
+                    : format == "shp" ? RegConvert.ImportPointFromSHP(false, out onlyThis) : RegConvert.ImportPointFromDXF(false, out onlyThis);
+            }, f => PickFile(f, file));
+            Assert.False(onlyThis);
+            actObjContur r = back.objRegion.SelectMany(x => x.objContur).First(x => x.CountPoint > 0);
+            Assert.Equal(4, r.CountPoint);
+            for (int i = 0; i < 4; i++)
+            {
+                Assert.Equal(pts[i, 0], r.X[i], 2);
+                Assert.Equal(pts[i, 1], r.Y[i], 2);
+            }
         }
     }
 }
