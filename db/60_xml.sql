@@ -1,5 +1,7 @@
 -- ПК КИ: what the XML package writers read (011_xmlTP7): the case's documents (ALLDocInfoItem,
 -- read by ALLFileInfoItem.GetDocList). Columns are named as ALLDocInfoItem's reader reads them.
+-- The cases' file (50_cases.sql, w3-cases) brings the same table and procedure: where it is loaded,
+-- its copies stand (IF NOT EXISTS) and these two may go.
 CREATE TABLE IF NOT EXISTS zudDocument (
   NZUDDOCID    BIGINT AUTO_INCREMENT PRIMARY KEY,
   NZUDFILEID   BIGINT NOT NULL,
@@ -26,5 +28,5 @@ CREATE TABLE IF NOT EXISTS zudDocument (
   KEY (NZUDFILEID)
 ) DEFAULT CHARSET=utf8mb4;
 
-CREATE OR REPLACE PROCEDURE zudDocumentSelectByFile(IN NZUDFILEID BIGINT)
+CREATE PROCEDURE IF NOT EXISTS zudDocumentSelectByFile(IN NZUDFILEID BIGINT)
   SELECT * FROM zudDocument d WHERE d.NZUDFILEID = NZUDFILEID ORDER BY d.NORDER, d.NZUDDOCID;
