@@ -109,7 +109,7 @@ namespace Enterprise.Tests
 
         /// <summary>ucMain's inspection act (xmlAct3.clsXMLACT.SavePackage) of a case with the given cadastral number:
         /// whether frmCheckXML found it valid, its report, and the package folder.</summary>
-        static bool InspectionAct(string kn, out string report, out string dir)
+        static bool InspectionAct(string kn, bool checkonly, out string report, out string dir)
         {
             Db.Use();
             dir = NewDir();
@@ -128,7 +128,7 @@ namespace Enterprise.Tests
 
                 bool ok = false; string text = null;
                 string pkg = dir + "/";
-                Ui.Dialogs(() => new xmlAct3.clsXMLACT(act).SavePackage(pkg, ki, false, DateTime.Today.AddDays(30), false), f =>
+                Ui.Dialogs(() => new xmlAct3.clsXMLACT(act).SavePackage(pkg, ki, false, DateTime.Today.AddDays(30), checkonly), f =>
                 {
                     var check = f as frmCheckXML;
                     if (check != null) { ok = Recheck(check); text = Ui.Text(f); }
@@ -144,7 +144,7 @@ namespace Enterprise.Tests
         public void InspectionActPackageIsSignedZippedAndValid()
         {
             string report, dir;
-            Assert.True(InspectionAct("77:01:0001001:15", out report, out dir), report);
+            Assert.True(InspectionAct("77:01:0001001:15", false, out report, out dir), report);
             string zip = Directory.GetFiles(Path.Combine(dir, "XML_package"), "act_*.zip").Single();
             using (var z = Ionic.Zip.ZipFile.Read(zip))
             {
@@ -153,11 +153,21 @@ namespace Enterprise.Tests
             }
         }
 
+        /// <summary>"Check only": the act is written to a temporary folder and checked; nothing is signed, zipped or kept.</summary>
+        [Fact]
+        public void InspectionActCheckOnlyKeepsNoPackage()
+        {
+            string report, dir;
+            Assert.True(InspectionAct("77:01:0001001:16", true, out report, out dir), report);
+            Assert.False(Directory.Exists(Path.Combine(dir, "XML_package")));
+            Assert.Empty(Directory.GetFiles(dir, "*.sig", SearchOption.AllDirectories));
+        }
+
         [Fact]
         public void InspectionActWithoutCadastralNumberIsReportedByCheck()
         {
             string report, dir;
-            Assert.False(InspectionAct("", out report, out dir));
+            Assert.False(InspectionAct("", false, out report, out dir));
             Assert.Contains("VellenixlNumber", report);
             Assert.Contains("не прошел проверку", report);
         }
