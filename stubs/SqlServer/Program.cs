@@ -2,7 +2,8 @@
 // System.Data.SqlClient and hands every statement on to MariaDB. A login opens a MariaDB
 // connection with the same user, password and database; a stored procedure call becomes
 // CALL name(...) with the parameters matched by name; OUT parameters come back through user
-// variables; an OUT parameter named RETURN_VALUE gives the procedure's return status.
+// variables; an OUT parameter named RETURN_VALUE gives the procedure's return status (a date one
+// is a scalar function's value, sent as the unnamed return value).
 // Usage: SqlServer [port=1433] [mariadb host=127.0.0.1] [mariadb port=3306]
 using System;
 using System.Collections.Generic;
@@ -318,6 +319,7 @@ namespace SqlServerStandIn
             cmd.CommandText = string.Join("; ", sets);
             long n = Run(w, cmd, true);
             int status = 0;
+            object fn = null;
             var values = new Dictionary<Param, object>();
             if (outs.Count > 0)
                 using (var rd = new MySqlCommand("SELECT " + string.Join(", ", outs.Select(o => o.Var)), db).ExecuteReader())
@@ -326,18 +328,28 @@ namespace SqlServerStandIn
                     for (int i = 0; i < outs.Count; i++)
                     {
                         object v = rd.IsDBNull(i) ? null : rd.GetValue(i);
-                        if (outs[i].Name.Equals("RETURN_VALUE", StringComparison.OrdinalIgnoreCase)) status = v == null ? 0 : Convert.ToInt32(v is byte[] b ? Encoding.UTF8.GetString(b) : v);
+                        if (outs[i].Name.Equals("RETURN_VALUE", StringComparison.OrdinalIgnoreCase) && AsDate(v, out DateTime d)) fn = d;
+                        else if (outs[i].Name.Equals("RETURN_VALUE", StringComparison.OrdinalIgnoreCase)) status = v == null ? 0 : Convert.ToInt32(v is byte[] b ? Encoding.UTF8.GetString(b) : v);
                         else if (outs[i].P != null) values[outs[i].P] = v;
                     }
                 }
             if (n >= 0) Tds.Done(w, 0xFF, Tds.MORE | Tds.COUNT, 0, n);
-            Finish(w, ps, status, values, more);
+            Finish(w, ps, status, values, more, fn);
+        }
+
+        // A user variable holding a DATE comes back as its text.
+        static bool AsDate(object v, out DateTime d)
+        {
+            d = v is DateTime t ? t : default;
+            string s = v is byte[] b ? Encoding.UTF8.GetString(b) : v as string;
+            return v is DateTime || s != null && DateTime.TryParseExact(s, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out d);
         }
 
         // RETURNSTATUS, a RETURNVALUE for each output parameter, DONEPROC.
-        static void Finish(BinaryWriter w, List<Param> ps, int status, Dictionary<Param, object> values, ushort more)
+        static void Finish(BinaryWriter w, List<Param> ps, int status, Dictionary<Param, object> values, ushort more, object fn = null)
         {
             w.Write((byte)0x79); w.Write(status);
+            if (fn != null) Tds.ReturnValue(w, 0, "", new TType(Tds.DATEN), fn);
             for (int i = 0; i < ps.Count; i++)
                 if (ps[i].Output)
                     Tds.ReturnValue(w, i, ps[i].Name, Tds.OutType(ps[i].Type), values.TryGetValue(ps[i], out var v) ? v : ps[i].Value);

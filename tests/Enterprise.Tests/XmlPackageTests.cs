@@ -13,6 +13,7 @@ using Xunit;
 namespace Enterprise.Tests
 {
     /// <summary>ПК КИ: XML packages, their check against the XSD, signing and co-signing (issues 8, 12).</summary>
+    [Collection("db")]
     public class XmlPackageTests
     {
         /// <summary>A self-signed certificate with its key in CurrentUser\My (openssl makes it, Mono's certmgr stores it).</summary>
@@ -51,7 +52,7 @@ namespace Enterprise.Tests
 
         static itUserItem Engineer(string serial)
         {
-            return new itUserItem(1, "ki", "", "Иван", "Иванов", "Иванович", "", false, true, false, false, "77-11-1", "+7 900 000-00-00", "Москва",
+            return new itUserItem(new Random().Next(1000000, int.MaxValue), "ki", "", "Иван", "Иванов", "Иванович", "", false, true, false, false, "77-11-1", "+7 900 000-00-00", "Москва",
                 "ki@example.org", "770000000000", "", "", "123-456-789 01", DateTime.Today, "", serial, "СРО", "1", DateTime.Today, "", "1", DateTime.Today, "", "");
         }
 
@@ -140,11 +141,15 @@ namespace Enterprise.Tests
             finally { Forget(cert); }
         }
 
+        /// <summary>Also the export count: the engineer's acts of this month in the SRO register (objSUBJECT_MELLETO.AddNowStatistic).</summary>
         [Fact]
         public void InspectionActPackageIsSignedZippedAndValid()
         {
             string report, dir;
             Assert.True(InspectionAct("77:01:0001001:15", false, out report, out dir), report);
+            long period = Convert.ToInt64(soltaRix.objSUBJECT.GetDateActual().ToString("MMyyyy"));
+            Assert.Equal(DateTime.Today.Month, (int)(period / 10000));
+            Assert.Equal(1, soltaRix.objSUBJECT_MELLETO.GetDoc(MSSQLConnections.LoggedUser.Id, period).AK);
             string zip = Directory.GetFiles(Path.Combine(dir, "XML_package"), "act_*.zip").Single();
             using (var z = Ionic.Zip.ZipFile.Read(zip))
             {
