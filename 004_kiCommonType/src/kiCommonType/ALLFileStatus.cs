@@ -10,14 +10,14 @@ namespace kiCommonType
         fsArchive = 3,   // Архивное
         fsRestored = 4,   // Восстановлено
         fsInHide = 5,   // В работе, скрыто
-        ALLStatusArchive = 6,
-        ALLStatusArchiveORG = 7,
-        ALLStatusNone = 8,
-        ALLStatusNormal = 9,
-        ALLStatusOnClose = 10,
+        ALLStatusArchive = 5,
+        ALLStatusArchiveORG = 4,
+        ALLStatusNone = 1,
+        ALLStatusNormal = 3,
+        ALLStatusOnClose = 2,
         FS_ARGUMENT = 11,
         Work = 12,
         fileDOING = 13,
-        uvStatusArchived = 14
+        uvStatusArchived = 3
     }
 }
