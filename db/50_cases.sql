@@ -259,3 +259,148 @@ BEGIN
 END$$
 
 DELIMITER ;
+
+-- Boundary geometry: contours of an object (poTypeObject 1) or of a part (2), their points in
+-- order, and the segments between points (zudContour, geomPointItem, geomSegmentItem).
+CREATE TABLE IF NOT EXISTS zudContour (
+  nId BIGINT AUTO_INCREMENT PRIMARY KEY, nObjectId BIGINT, poTypeObject INT, poNew INT, poNumberRecord VARCHAR(255),
+  poArea DECIMAL(20,4), poInaccuracy DECIMAL(20,4), poTypeContour INT, poVidContour INT, poNumZone VARCHAR(1000),
+  KEY (nObjectId)
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS geomPoint (
+  nPointId BIGINT AUTO_INCREMENT PRIMARY KEY, nContourId BIGINT, cNumPoint VARCHAR(100), nOrder DECIMAL(20,6),
+  nCorX DECIMAL(20,4), nCorY DECIMAL(20,4), nCorH1 DECIMAL(20,4), nCorH2 DECIMAL(20,4), nInaccuracy DECIMAL(20,4),
+  nStatus INT, cMethod VARCHAR(1000), cWay VARCHAR(1000), cKind VARCHAR(1000), cDescr VARCHAR(1000), nIsDel INT,
+  cFormula VARCHAR(1000), cUtPointNum VARCHAR(10), nUtPointId BIGINT, KEY (nContourId)
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS geomSegment (
+  nId BIGINT AUTO_INCREMENT PRIMARY KEY, nBegPointId BIGINT, nEndPointId BIGINT, dAngle DECIMAL(20,8),
+  dHzProlozh DECIMAL(20,4), cDescr VARCHAR(1000), nAgree INT, nStatus INT, cNear VARCHAR(1000), cNote TEXT,
+  dError DECIMAL(20,4), bIsDel INT, KEY (nBegPointId), KEY (nEndPointId)
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS zuObjectPart (
+  nId BIGINT AUTO_INCREMENT PRIMARY KEY, prObjectId BIGINT, prNumberRecord VARCHAR(255), prArea DECIMAL(20,4),
+  prEncName TEXT, prInaccuracy DECIMAL(20,4), prFormula VARCHAR(1000), prObjectRealtyName VARCHAR(1000),
+  prObjectRealtyNumber VARCHAR(255), prObjectRealty INT, prDocId BIGINT, prEncType VARCHAR(100),
+  prEncAccountNumber VARCHAR(255), prEncVellenixlNumberRestriction VARCHAR(255), prNew INT, prFull INT, KEY (prObjectId)
+) DEFAULT CHARSET=utf8mb4;
+
+DELIMITER $$
+
+CREATE OR REPLACE PROCEDURE zuObjectSelectByParentID(IN nID BIGINT)
+BEGIN
+  SELECT o.* FROM zuObject o WHERE o.poParentZUId = nID ORDER BY o.nId;
+END$$
+CREATE OR REPLACE PROCEDURE zuObjectPartSelectByObject(IN nObjectID BIGINT)
+BEGIN
+  SELECT p.* FROM zuObjectPart p WHERE p.prObjectId = nObjectID ORDER BY p.nId;
+END$$
+
+CREATE OR REPLACE PROCEDURE zudContourAdd(IN NOBJECTID BIGINT, IN poNew INT, IN poNumberRecord VARCHAR(255),
+  IN poArea DECIMAL(20,4), IN poInaccuracy DECIMAL(20,4), IN poTypeObject INT, IN poTypeContour INT, IN poVidContour INT,
+  IN poNumZone VARCHAR(1000), OUT NID BIGINT)
+BEGIN
+  INSERT INTO zudContour (nObjectId, poNew, poNumberRecord, poArea, poInaccuracy, poTypeObject, poTypeContour, poVidContour, poNumZone)
+  VALUES (NOBJECTID, poNew, poNumberRecord, poArea, poInaccuracy, poTypeObject, poTypeContour, poVidContour, poNumZone);
+  SET NID = LAST_INSERT_ID();
+END$$
+CREATE OR REPLACE PROCEDURE zudContourUpdate(IN NOBJECTID BIGINT, IN poNew INT, IN poNumberRecord VARCHAR(255),
+  IN poArea DECIMAL(20,4), IN poInaccuracy DECIMAL(20,4), IN poTypeObject INT, IN poTypeContour INT, IN poVidContour INT,
+  IN poNumZone VARCHAR(1000), IN NID BIGINT)
+BEGIN
+  UPDATE zudContour c SET c.nObjectId = NOBJECTID, c.poNew = poNew, c.poNumberRecord = poNumberRecord, c.poArea = poArea,
+    c.poInaccuracy = poInaccuracy, c.poTypeObject = poTypeObject, c.poTypeContour = poTypeContour,
+    c.poVidContour = poVidContour, c.poNumZone = poNumZone
+  WHERE c.nId = NID;
+END$$
+CREATE OR REPLACE PROCEDURE zudContourSelectByObject(IN nObjectID BIGINT, IN poTypeObject INT)
+BEGIN
+  SELECT c.* FROM zudContour c WHERE c.nObjectId = nObjectID AND c.poTypeObject = poTypeObject ORDER BY c.nId;
+END$$
+CREATE OR REPLACE PROCEDURE zudContourSelectById(IN nID BIGINT)
+BEGIN
+  SELECT c.* FROM zudContour c WHERE c.nId = nID;
+END$$
+CREATE OR REPLACE PROCEDURE zudContourSelectByPoint(IN nPointId BIGINT)
+BEGIN
+  SELECT c.* FROM zudContour c JOIN geomPoint p ON p.nContourId = c.nId WHERE p.nPointId = nPointId;
+END$$
+CREATE OR REPLACE PROCEDURE geomPointDeleteFromContour(IN nContourId BIGINT)
+BEGIN
+  DELETE s FROM geomSegment s JOIN geomPoint p ON p.nPointId IN (s.nBegPointId, s.nEndPointId) WHERE p.nContourId = nContourId;
+  DELETE FROM geomPoint WHERE geomPoint.nContourId = nContourId;
+END$$
+CREATE OR REPLACE PROCEDURE zudContourDelete(IN NID BIGINT)
+BEGIN
+  CALL geomPointDeleteFromContour(NID);
+  DELETE FROM zudContour WHERE zudContour.nId = NID;
+END$$
+
+-- A new point of a contour; with a neighbour before (Beg) and/or after (End) it the segments to
+-- them are made and the neighbours take their new statuses; p_cPDel = 'Y' drops the segment that
+-- joined the two neighbours directly.
+CREATE OR REPLACE PROCEDURE geomPointAdd(IN p_cPDel VARCHAR(10), IN p_cNumPointIn VARCHAR(100), IN p_nOrderIn DECIMAL(20,6),
+  IN p_nCorXIn DECIMAL(20,4), IN p_nCorYIn DECIMAL(20,4), IN p_nCorH1In DECIMAL(20,4), IN p_nCorH2In DECIMAL(20,4),
+  IN p_cMethodIn VARCHAR(1000), IN p_cWayIn VARCHAR(1000), IN p_cKindIn VARCHAR(1000), IN p_cDescrIn VARCHAR(1000),
+  IN p_cInaccuracyIn DECIMAL(20,4), IN p_nStatusIn INT, IN p_nIsDelIn INT, IN p_cFormula VARCHAR(1000),
+  IN p_nUtPointId BIGINT, IN p_cUtPointNum VARCHAR(10), IN p_nContourIdIn BIGINT,
+  IN p_nBegPointIdIn BIGINT, IN p_nBegStatusIn INT, IN p_nBegAngleIn DECIMAL(20,8), IN p_nBegHzProlozhIn DECIMAL(20,4),
+  IN p_nBegInaccuracyIn DECIMAL(20,4), IN p_nEndPointIdIn BIGINT, IN p_nEndStatusIn INT, IN p_nEndAngleIn DECIMAL(20,8),
+  IN p_nEndHzProlozhIn DECIMAL(20,4), IN p_nEndInaccuracyIn DECIMAL(20,4), IN p_nSegmentStatusIn INT, OUT p_nPointIdOut BIGINT)
+BEGIN
+  INSERT INTO geomPoint (nContourId, cNumPoint, nOrder, nCorX, nCorY, nCorH1, nCorH2, nInaccuracy, nStatus, cMethod, cWay,
+    cKind, cDescr, nIsDel, cFormula, cUtPointNum, nUtPointId)
+  VALUES (p_nContourIdIn, p_cNumPointIn, p_nOrderIn, p_nCorXIn, p_nCorYIn, p_nCorH1In, p_nCorH2In, p_cInaccuracyIn,
+    p_nStatusIn, p_cMethodIn, p_cWayIn, p_cKindIn, p_cDescrIn, p_nIsDelIn, p_cFormula, p_cUtPointNum, p_nUtPointId);
+  SET p_nPointIdOut = LAST_INSERT_ID();
+  IF p_cPDel = 'Y' AND p_nBegPointIdIn IS NOT NULL AND p_nEndPointIdIn IS NOT NULL THEN
+    DELETE FROM geomSegment WHERE nBegPointId = p_nBegPointIdIn AND nEndPointId = p_nEndPointIdIn;
+  END IF;
+  IF p_nBegPointIdIn IS NOT NULL THEN
+    UPDATE geomPoint SET nStatus = p_nBegStatusIn WHERE nPointId = p_nBegPointIdIn;
+    INSERT INTO geomSegment (nBegPointId, nEndPointId, dAngle, dHzProlozh, dError, nStatus, nAgree, bIsDel)
+    VALUES (p_nBegPointIdIn, p_nPointIdOut, p_nBegAngleIn, p_nBegHzProlozhIn, p_nBegInaccuracyIn, p_nSegmentStatusIn, 0, 0);
+  END IF;
+  IF p_nEndPointIdIn IS NOT NULL THEN
+    UPDATE geomPoint SET nStatus = p_nEndStatusIn WHERE nPointId = p_nEndPointIdIn;
+    INSERT INTO geomSegment (nBegPointId, nEndPointId, dAngle, dHzProlozh, dError, nStatus, nAgree, bIsDel)
+    VALUES (p_nPointIdOut, p_nEndPointIdIn, p_nEndAngleIn, p_nEndHzProlozhIn, p_nEndInaccuracyIn, p_nSegmentStatusIn, 0, 0);
+  END IF;
+END$$
+CREATE OR REPLACE PROCEDURE geomPointSelectByContour(IN nContourId BIGINT)
+BEGIN
+  SELECT p.* FROM geomPoint p WHERE p.nContourId = nContourId ORDER BY p.nOrder, p.nPointId;
+END$$
+CREATE OR REPLACE PROCEDURE geomPointSelectByObject(IN nObjectID BIGINT, IN poTypeObject INT)
+BEGIN
+  SELECT p.* FROM geomPoint p JOIN zudContour c ON c.nId = p.nContourId
+  WHERE c.nObjectId = nObjectID AND c.poTypeObject = poTypeObject ORDER BY c.nId, p.nOrder, p.nPointId;
+END$$
+CREATE OR REPLACE PROCEDURE geomPointDelete(IN p_nPointIdIn BIGINT)
+BEGIN
+  DELETE FROM geomSegment WHERE p_nPointIdIn IN (nBegPointId, nEndPointId);
+  DELETE FROM geomPoint WHERE nPointId = p_nPointIdIn;
+END$$
+
+CREATE OR REPLACE PROCEDURE geomSegmentAdd(IN nBeginPointId BIGINT, IN nEndPointId BIGINT, IN dAngle DECIMAL(20,8),
+  IN dHzProlozh DECIMAL(20,4), IN cDescr VARCHAR(1000), IN nAgree INT, IN nStatus INT, IN cNear VARCHAR(1000),
+  IN cNote TEXT, IN dError DECIMAL(20,4), IN bIsDel INT, OUT NID BIGINT)
+BEGIN
+  INSERT INTO geomSegment (nBegPointId, nEndPointId, dAngle, dHzProlozh, cDescr, nAgree, nStatus, cNear, cNote, dError, bIsDel)
+  VALUES (nBeginPointId, nEndPointId, dAngle, dHzProlozh, cDescr, nAgree, nStatus, cNear, cNote, dError, bIsDel);
+  SET NID = LAST_INSERT_ID();
+END$$
+-- Segments with their end points, of the contours of an object (1) or part (2).
+CREATE OR REPLACE PROCEDURE geomSegmentSelectByObject(IN nObjectID BIGINT, IN poTypeObject INT)
+BEGIN
+  SELECT s.nId, s.nBegPointId, s.nEndPointId, b.cNumPoint AS cBegNumPoint, b.nCorX AS nBegCorX, b.nCorY AS nBegCorY,
+         b.nInaccuracy AS nBegInaccuracy, b.nStatus AS nBegStatus, b.nIsDel AS nBegIsDel,
+         e.cNumPoint AS cEndNumPoint, e.nCorX AS nEndCorX, e.nCorY AS nEndCorY, e.nInaccuracy AS nEndInaccuracy,
+         e.nStatus AS nEndStatus, e.nIsDel AS nEndIsDel, s.dAngle, s.dHzProlozh, s.dError, s.nAgree, s.nStatus,
+         s.cDescr, s.cNear, s.cNote, s.bIsDel
+  FROM geomSegment s JOIN geomPoint b ON b.nPointId = s.nBegPointId JOIN geomPoint e ON e.nPointId = s.nEndPointId
+       JOIN zudContour c ON c.nId = b.nContourId
+  WHERE c.nObjectId = nObjectID AND c.poTypeObject = poTypeObject ORDER BY s.nId;
+END$$
+
+DELIMITER ;

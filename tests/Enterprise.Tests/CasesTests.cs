@@ -63,5 +63,37 @@ namespace Enterprise.Tests
             Assert.Null(ALLFileInfoItem.GetFile(file.Id));
             Assert.Empty(ListOf(parcels, num, -1));
         }
+            [Fact]
+        public void BoundaryFromMifKeepsTheDemoPointLimitAndGivesAreaAndAccuracy()
+        {
+            // The register sets the demo limits as it starts: a contour holds at most 3 points.
+            new velriTo.ucMain().Dispose();
+            var file = new ALLFileInfoItem(ALLFileType.ftParcel, "Граница");
+            file.Save(Unique("Г-"), "Граница", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            var obj = new ALLObjectInfoItem(file, aldeLia.ALLObjectType.otParcel);
+            obj.Save(ALLZUOperation.ooNewObject, ":ЗУ1", "", "", double.MinValue, double.MinValue, double.MinValue, false, "", "",
+                "", "", "", -1, "003002000000", -1, "", "", -1, double.MinValue, double.MinValue, "", -1,
+                aldeLia.ALLObjectType.otParcel, "", "", "");
+
+            // A 30 x 30 square: the demo keeps its first three corners, a triangle of 450 m².
+            string mif = Path.Combine(Path.GetTempPath(), Unique("zu") + ".mif");
+            File.WriteAllText(mif, "Version 300\nDelimiter \",\"\nColumns 1\n  KN Char(40)\nData\n\nRegion 1\n  5\n0 0\n0 30\n30 30\n30 0\n0 0\n");
+            velriTo._ctrlObjectPoints.ImportMIFAll(obj, mif);
+            File.Delete(mif);
+
+            Assert.Equal(3, aldeLia.geomPointItem.GetObjectPoints(obj.Id).Length);
+            Assert.Equal(2, geomSegmentItem.GetObjectSegments(obj.Id, true).Length);
+            ALLObjectInfoItem stored = file.GetObjectByID(obj.Id);
+            Assert.Equal(450, stored.zuAdjustSquare);
+
+            // Accuracy for a settlement parcel (mt = 0.1 m): 3.5 * 0.1 * √450.
+            using (var dlg = new velriTo._frmSelectFormulaErrorSquare())
+            {
+                dlg.Init(stored, null, stored.zuAdjustSquare, stored.zuDeclaredSquare, stored.mtError, false, false);
+                Assert.Equal(7.42, dlg.Error(dlg.Square, 2));
+            }
+            Assert.True(file.Del());
+            Assert.Empty(aldeLia.geomPointItem.GetObjectPoints(obj.Id));
+        }
     }
 }

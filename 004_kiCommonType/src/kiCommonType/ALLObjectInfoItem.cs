@@ -4363,13 +4363,13 @@ namespace kiCommonType
                 // With no own category, the parent's category is used. With neither, or with no
                 // positive parent Id, the limit is 0.
                 if (zuCategoryCode != string.Empty)
-                    return Convert.ToDouble(new dictCategoryError().GetRecByCode(this.zuCategoryCode, "0").Value);
+                    return Convert.ToDouble(new dictCategoryError().GetRecByCode(this.zuCategoryCode, "0").Value, System.Globalization.CultureInfo.InvariantCulture);
                 else
                 {
                     if (this.zuParentId > 0)
                     {
-                        if (Parent is ALLFileInfoItem) return Convert.ToDouble(new dictCategoryError().GetRecByCode((Parent as ALLFileInfoItem).GetObjectByID(this.zuParentId).zuCategoryCode, "0").Value);
-                        if (Parent is ALLProjectInfoItem) return Convert.ToDouble(new dictCategoryError().GetRecByCode((Parent as ALLProjectInfoItem).GetObjectByID(this.zuParentId).zuCategoryCode, "0").Value);
+                        if (Parent is ALLFileInfoItem) return Convert.ToDouble(new dictCategoryError().GetRecByCode((Parent as ALLFileInfoItem).GetObjectByID(this.zuParentId).zuCategoryCode, "0").Value, System.Globalization.CultureInfo.InvariantCulture);
+                        if (Parent is ALLProjectInfoItem) return Convert.ToDouble(new dictCategoryError().GetRecByCode((Parent as ALLProjectInfoItem).GetObjectByID(this.zuParentId).zuCategoryCode, "0").Value, System.Globalization.CultureInfo.InvariantCulture);
                     }
                     return 0;
                 }

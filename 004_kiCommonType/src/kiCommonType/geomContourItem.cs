@@ -260,14 +260,13 @@ namespace kiCommonType
 
         public void FillContours()
         {
-            // Replaces the cached rings. The first ring from GetContours is tagged ectInner and
-            // every later one ectOuter, which is what CalcSquareContur subtracts and adds by.
+            // The first ring from GetContours is the outer boundary (added), later ones holes (subtracted).
             poEasyContours = new List<geomEasyContour>();
             var lpg = geomPointItem.GetContours(cnVidContour, geomPointItem.GetContourPoints(this.Id));
             bool isFirst = true;
             foreach (var pnts in lpg)
             {
-                poEasyContours.Add(new geomEasyContour(isFirst ? geomEasyContourType.ectInner : geomEasyContourType.ectOuter, pnts));
+                poEasyContours.Add(new geomEasyContour(isFirst ? geomEasyContourType.ectOuter : geomEasyContourType.ectInner, pnts));
                 isFirst = false;
             }
         }
@@ -280,7 +279,7 @@ namespace kiCommonType
             bool isFirst = true;
             foreach (var pnts in lpg)
             {
-                poEasyContours.Add(new geomEasyContour(isFirst ? geomEasyContourType.ectInner : geomEasyContourType.ectOuter, pnts, true));
+                poEasyContours.Add(new geomEasyContour(isFirst ? geomEasyContourType.ectOuter : geomEasyContourType.ectInner, pnts, true));
                 isFirst = false;
             }
         }
