@@ -95,5 +95,17 @@ namespace Enterprise.Tests
             Assert.True(file.Del());
             Assert.Empty(aldeLia.geomPointItem.GetObjectPoints(obj.Id));
         }
+            [Fact]
+        public void ModulesMenuOpensTheAdministratorAsADialog()
+        {
+            Form shown = null;
+            using (var uc = new velriTo.ucMain())
+                Ui.Dialogs(() => Ui.Call(uc, "tsmiModAdmin_Click", uc, EventArgs.Empty), f =>
+                {
+                    if (f is kiSetupTools.MainForm && f.Modal) shown = f;
+                    f.Close();
+                });
+            Assert.NotNull(shown);
+        }
     }
 }
