@@ -279,10 +279,10 @@ CREATE TABLE IF NOT EXISTS geomSegment (
   dError DECIMAL(20,4), bIsDel INT, KEY (nBegPointId), KEY (nEndPointId)
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS zuObjectPart (
-  nId BIGINT AUTO_INCREMENT PRIMARY KEY, prObjectId BIGINT, prNumberRecord VARCHAR(255), prArea DECIMAL(20,4),
+  nId BIGINT AUTO_INCREMENT PRIMARY KEY, nObjectId BIGINT, prObjectId BIGINT, prNumberRecord VARCHAR(255), prArea DECIMAL(20,4),
   prEncName TEXT, prInaccuracy DECIMAL(20,4), prFormula VARCHAR(1000), prObjectRealtyName VARCHAR(1000),
   prObjectRealtyNumber VARCHAR(255), prObjectRealty INT, prDocId BIGINT, prEncType VARCHAR(100),
-  prEncAccountNumber VARCHAR(255), prEncVellenixlNumberRestriction VARCHAR(255), prNew INT, prFull INT, KEY (prObjectId)
+  prEncAccountNumber VARCHAR(255), prEncVellenixlNumberRestriction VARCHAR(255), prNew INT, prFull INT, KEY (nObjectId)
 ) DEFAULT CHARSET=utf8mb4;
 
 DELIMITER $$
@@ -293,7 +293,7 @@ BEGIN
 END$$
 CREATE OR REPLACE PROCEDURE zuObjectPartSelectByObject(IN nObjectID BIGINT)
 BEGIN
-  SELECT p.* FROM zuObjectPart p WHERE p.prObjectId = nObjectID ORDER BY p.nId;
+  SELECT p.* FROM zuObjectPart p WHERE p.nObjectId = nObjectID ORDER BY p.nId;
 END$$
 
 CREATE OR REPLACE PROCEDURE zudContourAdd(IN NOBJECTID BIGINT, IN poNew INT, IN poNumberRecord VARCHAR(255),
@@ -401,6 +401,82 @@ BEGIN
   FROM geomSegment s JOIN geomPoint b ON b.nPointId = s.nBegPointId JOIN geomPoint e ON e.nPointId = s.nEndPointId
        JOIN zudContour c ON c.nId = b.nContourId
   WHERE c.nObjectId = nObjectID AND c.poTypeObject = poTypeObject ORDER BY s.nId;
+END$$
+
+-- Parts of an object and their encumbrances (ALLObjPartInfoItem); prObjectId is the realty object
+-- that a part is under, the part's owner object is NOBJECTID.
+CREATE OR REPLACE PROCEDURE zuObjectPartAdd(IN NOBJECTID BIGINT, IN prNumberRecord VARCHAR(255), IN prArea DECIMAL(20,4),
+  IN prEncName TEXT, IN prObjectId BIGINT, IN prInaccuracy DECIMAL(20,4), IN prFormula VARCHAR(1000),
+  IN prObjectRealtyName VARCHAR(1000), IN prObjectRealtyNumber VARCHAR(255), IN prObjectRealty INT, IN prDocId BIGINT,
+  IN prEncType VARCHAR(100), IN prEncAccountNumber VARCHAR(255), IN prEncVellenixlNumberRestriction VARCHAR(255),
+  IN prNew INT, IN prFull INT, OUT NID BIGINT)
+BEGIN
+  INSERT INTO zuObjectPart (nObjectId, prNumberRecord, prArea, prEncName, prObjectId, prInaccuracy, prFormula,
+    prObjectRealtyName, prObjectRealtyNumber, prObjectRealty, prDocId, prEncType, prEncAccountNumber,
+    prEncVellenixlNumberRestriction, prNew, prFull)
+  VALUES (NOBJECTID, prNumberRecord, prArea, prEncName, prObjectId, prInaccuracy, prFormula, prObjectRealtyName,
+    prObjectRealtyNumber, prObjectRealty, prDocId, prEncType, prEncAccountNumber, prEncVellenixlNumberRestriction, prNew, prFull);
+  SET NID = LAST_INSERT_ID();
+END$$
+CREATE OR REPLACE PROCEDURE zuObjectPartUpdate(IN prNumberRecord VARCHAR(255), IN prArea DECIMAL(20,4),
+  IN prEncName TEXT, IN prObjectId BIGINT, IN prInaccuracy DECIMAL(20,4), IN prFormula VARCHAR(1000),
+  IN prObjectRealtyName VARCHAR(1000), IN prObjectRealtyNumber VARCHAR(255), IN prObjectRealty INT, IN prDocId BIGINT,
+  IN prEncType VARCHAR(100), IN prEncAccountNumber VARCHAR(255), IN prEncVellenixlNumberRestriction VARCHAR(255),
+  IN prNew INT, IN prFull INT, IN NID BIGINT)
+BEGIN
+  UPDATE zuObjectPart p SET p.prNumberRecord = prNumberRecord, p.prArea = prArea, p.prEncName = prEncName,
+    p.prObjectId = prObjectId, p.prInaccuracy = prInaccuracy, p.prFormula = prFormula,
+    p.prObjectRealtyName = prObjectRealtyName, p.prObjectRealtyNumber = prObjectRealtyNumber,
+    p.prObjectRealty = prObjectRealty, p.prDocId = prDocId, p.prEncType = prEncType,
+    p.prEncAccountNumber = prEncAccountNumber, p.prEncVellenixlNumberRestriction = prEncVellenixlNumberRestriction,
+    p.prNew = prNew, p.prFull = prFull
+  WHERE p.nId = NID;
+END$$
+CREATE OR REPLACE PROCEDURE zuObjectPartUpdateObjectId(IN prObjectId BIGINT, IN NID BIGINT)
+BEGIN
+  UPDATE zuObjectPart p SET p.prObjectId = prObjectId WHERE p.nId = NID;
+END$$
+CREATE OR REPLACE PROCEDURE zuObjectPartUpdateInaccuracy(IN prInaccuracy DECIMAL(20,4), IN NID BIGINT)
+BEGIN
+  UPDATE zuObjectPart p SET p.prInaccuracy = prInaccuracy WHERE p.nId = NID;
+END$$
+CREATE OR REPLACE PROCEDURE zuObjectPartUpdateArea(IN prArea DECIMAL(20,4), IN NID BIGINT)
+BEGIN
+  UPDATE zuObjectPart p SET p.prArea = prArea WHERE p.nId = NID;
+END$$
+CREATE OR REPLACE PROCEDURE zuObjectPartDelete(IN NID BIGINT)
+BEGIN
+  DELETE FROM zuObjectPart WHERE zuObjectPart.nId = NID;
+END$$
+
+-- Right holders of an object (ALLObjectSubject): the subject, its representative and power of
+-- attorney, the kind of right and the share.
+CREATE TABLE IF NOT EXISTS lnkObjectSubject (
+  nID BIGINT AUTO_INCREMENT PRIMARY KEY, nObjectId BIGINT, nSubjectId BIGINT, PredID BIGINT, DovID BIGINT,
+  rightTypeId BIGINT, rightDolChisl BIGINT, rightDolZnam BIGINT, KEY (nObjectId)
+) DEFAULT CHARSET=utf8mb4$$
+CREATE OR REPLACE PROCEDURE lnkObjectSubjectSelect(IN NOBJECTID BIGINT)
+BEGIN
+  SELECT l.nID, l.nSubjectId AS nSUBJECTID, l.PredID, l.DovID, l.rightTypeId, l.rightDolChisl, l.rightDolZnam
+  FROM lnkObjectSubject l WHERE l.nObjectId = NOBJECTID ORDER BY l.nID;
+END$$
+CREATE OR REPLACE PROCEDURE lnkObjectSubjectAdd(IN NOBJECTID BIGINT, IN NSUBJECTID BIGINT, IN PREDID BIGINT, IN DOVID BIGINT,
+  IN rightTypeId BIGINT, IN rightDolChisl BIGINT, IN rightDolZnam BIGINT, OUT nID BIGINT)
+BEGIN
+  INSERT INTO lnkObjectSubject (nObjectId, nSubjectId, PredID, DovID, rightTypeId, rightDolChisl, rightDolZnam)
+  VALUES (NOBJECTID, NSUBJECTID, PREDID, DOVID, rightTypeId, rightDolChisl, rightDolZnam);
+  SET nID = LAST_INSERT_ID();
+END$$
+CREATE OR REPLACE PROCEDURE lnkObjectSubjectUpdate(IN NOBJECTID BIGINT, IN NSUBJECTID BIGINT, IN PREDID BIGINT, IN DOVID BIGINT,
+  IN rightTypeId BIGINT, IN rightDolChisl BIGINT, IN rightDolZnam BIGINT, IN nID BIGINT)
+BEGIN
+  UPDATE lnkObjectSubject l SET l.nObjectId = NOBJECTID, l.nSubjectId = NSUBJECTID, l.PredID = PREDID, l.DovID = DOVID,
+    l.rightTypeId = rightTypeId, l.rightDolChisl = rightDolChisl, l.rightDolZnam = rightDolZnam
+  WHERE l.nID = nID;
+END$$
+CREATE OR REPLACE PROCEDURE lnkObjectSubjectDelete(IN nID BIGINT)
+BEGIN
+  DELETE FROM lnkObjectSubject WHERE lnkObjectSubject.nID = nID;
 END$$
 
 DELIMITER ;

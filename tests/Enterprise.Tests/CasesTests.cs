@@ -107,5 +107,40 @@ namespace Enterprise.Tests
                 });
             Assert.NotNull(shown);
         }
+            [Fact]
+        public void ParcelKeepsItsPartsWithEncumbrancesAndItsRightHolders()
+        {
+            var file = new ALLFileInfoItem(ALLFileType.ftParcel, "Части");
+            file.Save(Unique("Ч-"), "Части", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            var obj = new ALLObjectInfoItem(file, aldeLia.ALLObjectType.otParcel);
+            obj.Save(ALLZUOperation.ooNewObject, ":ЗУ1", "", "", double.MinValue, 1200, double.MinValue, false, "", "",
+                "", "", "ул. Садовая, 5", -1, "003002000000", -1, "", "", -1, double.MinValue, double.MinValue, "", -1,
+                aldeLia.ALLObjectType.otParcel, "", "", "");
+            ALLObjectInfoItem stored = file.GetObjectByID(obj.Id);
+            Assert.Equal("ул. Садовая, 5", stored.zuAddress);
+            Assert.Equal(0.1, stored.mtError);
+
+            // A part under an easement, then its area corrected.
+            var part = new ALLObjPartInfoItem(stored, "чзу1", 150, "Сервитут проезда", -1, 4.3, "", "", "", false, -1, "022001000000", "", "", true, false);
+            part.AlterSquare(160);
+            ALLObjPartInfoItem back = stored.GetPartList().Single();
+            Assert.Equal("чзу1", back.partNumberRecord);
+            Assert.Equal("Сервитут проезда", back.partEncumbranceName);
+            Assert.Equal(160, back.partSquare);
+
+            // A right holder with a half share, then the share changed.
+            itSubjectItem owner = itSubjectItem.Add(itSubjectItem.cns_TYPESUBJECT_FIZPERSON, "Петров", "Пётр", "", "", "", "", DateTime.MinValue, Int32.MinValue,
+                "", "", "", "", "", "", "", "", "", "", "", "", DateTime.MinValue, "", DateTime.MinValue, "", "", "", "", "", "", "", "");
+            var holder = new ALLObjectSubject(stored, owner.nSubjectID, -1, -1, 1, 1, 2);
+            holder.Update(owner.nSubjectID, -1, -1, 1, 1, 3);
+            ALLObjectSubject h = ALLObjectSubject.GetListFull(stored).Single();
+            Assert.Contains("Петров", h.SubjectName);
+            Assert.Equal(3, h.RightZnam);
+
+            Assert.True(h.Del());
+            Assert.True(back.Del());
+            Assert.Empty(stored.GetPartList());
+            Assert.True(file.Del());
+        }
     }
 }
