@@ -142,5 +142,31 @@ namespace Enterprise.Tests
             Assert.Empty(stored.GetPartList());
             Assert.True(file.Del());
         }
+            [Fact]
+        public void DocumentsPageListsTheCaseDocumentsAndMovesOneDown()
+        {
+            var file = new ALLFileInfoItem(ALLFileType.ftParcel, "Документы");
+            file.Save(Unique("Д-"), "Документы", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            foreach (string num in new[] { "1/А", "2/Б" })
+                new ALLDocInfoItem(file, -1, "Выписка", -1, "", num, "", DateTime.Today, DateTime.MinValue, 1, "",
+                    true, 7, "", DateTime.Today, DateTime.Today, false, false, false, false, false, false, false, false, false, false);
+
+            var page = new velriTo.ctrlFileDocuments();
+            // The page sits in ПК КИ's main window, which shows its tips.
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(page);
+                // Two documents of one type share an order: the page renumbers them 1, 2.
+                ((IALLPropPage<ALLFileInfoItem>)page).RefreshPage(file, null);
+                var grid = Ui.Get<aldeLia.ZUDPropGrid>(page, "pgObjects");
+                Assert.Equal(2, grid.DataRowsCount);
+                Assert.Equal(new[] { 1, 2 }, file.GetDocList().Select(d => d.doOrder));
+                grid.SelectRow(1);
+                Ui.Call(page, "tsbDown_Click", page, EventArgs.Empty);
+            }
+            Assert.Equal(new[] { "2/Б", "1/А" }, file.GetDocList().Select(d => d.doDocNum));
+            Assert.True(file.Del());
+            Assert.Empty(file.GetDocList());
+        }
     }
 }
