@@ -158,6 +158,7 @@ namespace alvaVel
             this.lbText.Text = "Подпись";
             this.lbText.TextAlign = ContentAlignment.MiddleLeft;
             this.tsPlan.Dock = DockStyle.Right;
+            this.tsPlan.LayoutStyle = ToolStripLayoutStyle.HorizontalStackWithOverflow;
             this.tsPlan.GripMargin = new Padding(0);
             this.tsPlan.GripStyle = ToolStripGripStyle.Hidden;
             this.tsPlan.Items.AddRange(new ToolStripItem[] { this.btnClear, this.btnSelect });

@@ -168,5 +168,38 @@ namespace Enterprise.Tests
             Assert.True(file.Del());
             Assert.Empty(file.GetDocList());
         }
+            [Fact]
+        public void CaseDetailsTakeTheCustomerAndKindOfWorkFromTheirPickers()
+        {
+            itSubjectItem customer = itSubjectItem.Add(itSubjectItem.cns_TYPESUBJECT_FIZPERSON, Unique("Сидоров"), "Сидор", "", "", "", "", DateTime.MinValue, Int32.MinValue,
+                "", "", "", "", "", "", "", "", "", "", "", "", DateTime.MinValue, "", DateTime.MinValue, "", "", "", "", "", "", "", "");
+            var file = new ALLFileInfoItem(ALLFileType.ftParcel, "Реквизиты");
+            file.Save(Unique("Р-"), "Реквизиты", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            alvaVel.recRecordCODE kind = new dictTargetZUCode(ALLFileType.ftParcel).Records[0];
+
+            var page = new velriTo.ctrlFileReq();
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(page);
+                ((IALLPropPage<ALLFileInfoItem>)page).RefreshPage(file, null);
+                Ui.Dialogs(() =>
+                {
+                    Ui.Call(page, "ucCustomer_TextSprChangedEvent", page, -1L, "");
+                    Ui.Call(page, "ucTarget_TextSprCODEChangedEvent", page, "", "");
+                }, f =>
+                {
+                    if (f is velriTo.SelSubjectDlg)
+                        Ui.Get<ListView>(f, "lvList").Items.Cast<ListViewItem>().Single(i => ((itSubjectItem)i.Tag).nSubjectID == customer.nSubjectID).Selected = true;
+                    if (f is alvaVel.frmSprCODE)
+                        Ui.Get<alvaVel.ucTextGridCODE>(f, "ucSpr").Current = kind;
+                    Ui.Press(f, DialogResult.OK);
+                });
+                Ui.Call(page, "btnFileSave_Click", page, EventArgs.Empty);
+            }
+            ALLFileInfoItem back = ALLFileInfoItem.GetFile(file.Id);
+            Assert.Equal(customer.nSubjectID, back.flCustomerId);
+            Assert.Equal(kind.Code, back.flTargetCode);
+            Assert.True(back.Del());
+        }
     }
 }
