@@ -255,6 +255,8 @@ BEGIN
 END$$
 CREATE OR REPLACE PROCEDURE zuObjectDelete(IN NID BIGINT)
 BEGIN
+  DELETE FROM zudObjectAdress WHERE zudObjectAdress.nObjectId = NID;
+  DELETE FROM lnkObjectSubject WHERE lnkObjectSubject.nObjectId = NID;
   DELETE FROM zuObject WHERE zuObject.nId = NID;
 END$$
 
@@ -477,6 +479,29 @@ END$$
 CREATE OR REPLACE PROCEDURE lnkObjectSubjectDelete(IN nID BIGINT)
 BEGIN
   DELETE FROM lnkObjectSubject WHERE lnkObjectSubject.nID = nID;
+END$$
+
+-- Further addresses of an object (ALLObjectAdressDop, _ctrlObjectAdress): pAdress 1 an address,
+-- 0 a location description.
+CREATE TABLE IF NOT EXISTS zudObjectAdress (
+  nID BIGINT AUTO_INCREMENT PRIMARY KEY, nObjectId BIGINT, cAdress TEXT, pAdress INT, KEY (nObjectId)
+) DEFAULT CHARSET=utf8mb4$$
+CREATE OR REPLACE PROCEDURE zudObjectAdressSelect(IN nObjectId BIGINT)
+BEGIN
+  SELECT a.nID, a.nObjectId, a.cAdress, a.pAdress FROM zudObjectAdress a WHERE a.nObjectId = nObjectId ORDER BY a.nID;
+END$$
+CREATE OR REPLACE PROCEDURE zudObjectAdressAdd(IN cAdress TEXT, IN pAdress INT, IN nObjectId BIGINT, OUT nID BIGINT)
+BEGIN
+  INSERT INTO zudObjectAdress (nObjectId, cAdress, pAdress) VALUES (nObjectId, cAdress, pAdress);
+  SET nID = LAST_INSERT_ID();
+END$$
+CREATE OR REPLACE PROCEDURE zudObjectAdressUpdate(IN cAdress TEXT, IN pAdress INT, IN nObjectId BIGINT, IN nID BIGINT)
+BEGIN
+  UPDATE zudObjectAdress a SET a.cAdress = cAdress, a.pAdress = pAdress, a.nObjectId = nObjectId WHERE a.nID = nID;
+END$$
+CREATE OR REPLACE PROCEDURE zudObjectAdressDelete(IN nID BIGINT)
+BEGIN
+  DELETE FROM zudObjectAdress WHERE zudObjectAdress.nID = nID;
 END$$
 
 DELIMITER ;

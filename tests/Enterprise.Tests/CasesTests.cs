@@ -201,5 +201,30 @@ namespace Enterprise.Tests
             Assert.Equal(kind.Code, back.flTargetCode);
             Assert.True(back.Del());
         }
+            [Fact]
+        public void AddressPageListsAnObjectsAddressesAndDeletesOneOnYes()
+        {
+            var file = new ALLFileInfoItem(ALLFileType.ftBuilding, "Адреса");
+            file.Save(Unique("А-"), "Адреса", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            var obj = new ALLObjectInfoItem(file, aldeLia.ALLObjectType.otBuilding);
+            obj.Save(ALLZUOperation.ooNewObject, ":ЗД1", "", "", double.MinValue, double.MinValue, double.MinValue, false, "", "",
+                "", "", "", -1, "", -1, "", "", -1, double.MinValue, double.MinValue, "", -1, aldeLia.ALLObjectType.otBuilding, "", "", "");
+            new ALLObjectAdressDop(obj.Id, "7700000000000", true);
+            new ALLObjectAdressDop(obj.Id, "7700000000001", false).Update("7700000000002", false);
+
+            var page = new velriTo._ctrlObjectAdress();
+            using (Ui.Host(page))
+            {
+                page.FillReqDB(obj);
+                Assert.Equal(2, page.pgDostupCad.DataRowsCount);
+                ALLObjectAdressDop second = ALLObjectAdressDop.GetList(obj.Id)[1];
+                Assert.Equal("7700000000002", second.refAdress);
+                Ui.Dialogs(() => Ui.Call(page, "pgDostupCad_PropEvent", page, new ZUDPropControlEventsArg(2, second, ZUDPropActions.Del)),
+                    f => Ui.Press(f, DialogResult.Yes));
+                Assert.Equal(1, page.pgDostupCad.DataRowsCount);
+            }
+            Assert.True(ALLObjectAdressDop.GetList(obj.Id).Single().prAdress);
+            Assert.True(file.Del());
+        }
     }
 }
