@@ -1,0 +1,230 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using kiCommonType;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    /// <summary>ПК КИ: the register of cases and their objects, through velriTo's and kiCommonType's classes.</summary>
+    [Collection("db")]
+    public class CasesTests
+    {
+        public CasesTests()
+        {
+            Db.Use();
+            // The engineer logged in, as frmLogin leaves it: new cases are locked by that user.
+            MSSQLConnections.LoggedUser = itUserItem.GetUser("admin", "admin");
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ru-RU");
+        }
+
+        static string Unique(string s) { return s + Guid.NewGuid().ToString("N").Substring(0, 8); }
+
+        static ALLFileInfoItem[] ListOf(ALLFileType type, string num, int view)
+        {
+            return ALLFileInfoItem.GetList("%" + num + "%", "%", view, DateTime.MinValue, DateTime.Now.AddDays(1), DateTime.MinValue, 0, type);
+        }
+
+        [Fact]
+        public void RegisterAddsListsArchivesCopiesThroughXmlAndDeletes()
+        {
+            // The Участки tab of the register lists the type its tag names.
+            ALLFileType parcels;
+            using (var uc = new velriTo.ucMain())
+                parcels = (ALLFileType)Ui.Get<TabPage>(uc, "tpmParsel").Tag;
+            string num = Unique("К-");
+            var file = new ALLFileInfoItem(parcels, "Участок у реки");
+            Assert.True(file.Save(num, "Участок у реки", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, ""));
+            new ALLDocInfoItem(file, -1, "Договор подряда", -1, "", "15/2", "", DateTime.Today, DateTime.MinValue, 3, "",
+                true, 1, "", DateTime.Today, DateTime.Today, false, false, false, false, false, false, false, false, false, false);
+
+            Assert.Equal(ALLFileType.ftParcel, ListOf(parcels, num, -1).Single().flType);
+            Assert.Empty(ListOf(ALLFileType.ftBuilding, num, -1));
+
+            // Archive: the filter that hides archived cases drops it; restore brings it back.
+            file.AlterStatusNoCheck(ALLFileStatus.ALLStatusNormal);
+            Assert.Empty(ListOf(parcels, num, (int)ALLFileStatus.fsArchive));
+            file.AlterStatusNoCheck(ALLFileStatus.ALLStatusNone);
+            Assert.Single(ListOf(parcels, num, (int)ALLFileStatus.fsArchive));
+
+            // Copy, as the register's Копировать does: to XML and back as a new case.
+            string xml = Path.Combine(Path.GetTempPath(), Unique("case") + ".xml");
+            Assert.True(file.CopyToXML(xml));
+            ALLFileInfoItem copy = Archiver.GetArchiver().RestoreXML(xml, 1000);
+            File.Delete(xml);
+            Assert.Equal(num + "(1)", copy.flNum);
+            Assert.Equal("Участок у реки", copy.flName);
+            Assert.Equal("15/2", copy.GetDocList().Single().doDocNum);
+            Assert.Equal(2, ListOf(parcels, num, -1).Length);
+
+            Assert.True(copy.Del());
+            Assert.True(file.Del());
+            Assert.Null(ALLFileInfoItem.GetFile(file.Id));
+            Assert.Empty(ListOf(parcels, num, -1));
+        }
+            [Fact]
+        public void BoundaryFromMifKeepsTheDemoPointLimitAndGivesAreaAndAccuracy()
+        {
+            // The register sets the demo limits as it starts: a contour holds at most 3 points.
+            new velriTo.ucMain().Dispose();
+            var file = new ALLFileInfoItem(ALLFileType.ftParcel, "Граница");
+            file.Save(Unique("Г-"), "Граница", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            var obj = new ALLObjectInfoItem(file, aldeLia.ALLObjectType.otParcel);
+            obj.Save(ALLZUOperation.ooNewObject, ":ЗУ1", "", "", double.MinValue, double.MinValue, double.MinValue, false, "", "",
+                "", "", "", -1, "003002000000", -1, "", "", -1, double.MinValue, double.MinValue, "", -1,
+                aldeLia.ALLObjectType.otParcel, "", "", "");
+
+            // A 30 x 30 square: the demo keeps its first three corners, a triangle of 450 m².
+            string mif = Path.Combine(Path.GetTempPath(), Unique("zu") + ".mif");
+            File.WriteAllText(mif, "Version 300\nDelimiter \",\"\nColumns 1\n  KN Char(40)\nData\n\nRegion 1\n  5\n0 0\n0 30\n30 30\n30 0\n0 0\n");
+            velriTo._ctrlObjectPoints.ImportMIFAll(obj, mif);
+            File.Delete(mif);
+
+            Assert.Equal(3, aldeLia.geomPointItem.GetObjectPoints(obj.Id).Length);
+            Assert.Equal(2, geomSegmentItem.GetObjectSegments(obj.Id, true).Length);
+            ALLObjectInfoItem stored = file.GetObjectByID(obj.Id);
+            Assert.Equal(450, stored.zuAdjustSquare);
+
+            // Accuracy for a settlement parcel (mt = 0.1 m): 3.5 * 0.1 * √450.
+            using (var dlg = new velriTo._frmSelectFormulaErrorSquare())
+            {
+                dlg.Init(stored, null, stored.zuAdjustSquare, stored.zuDeclaredSquare, stored.mtError, false, false);
+                Assert.Equal(7.42, dlg.Error(dlg.Square, 2));
+            }
+            Assert.True(file.Del());
+            Assert.Empty(aldeLia.geomPointItem.GetObjectPoints(obj.Id));
+        }
+            [Fact]
+        public void ModulesMenuOpensTheAdministratorAsADialog()
+        {
+            Form shown = null;
+            using (var uc = new velriTo.ucMain())
+                Ui.Dialogs(() => Ui.Call(uc, "tsmiModAdmin_Click", uc, EventArgs.Empty), f =>
+                {
+                    if (f is kiSetupTools.MainForm && f.Modal) shown = f;
+                    f.Close();
+                });
+            Assert.NotNull(shown);
+        }
+            [Fact]
+        public void ParcelKeepsItsPartsWithEncumbrancesAndItsRightHolders()
+        {
+            var file = new ALLFileInfoItem(ALLFileType.ftParcel, "Части");
+            file.Save(Unique("Ч-"), "Части", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            var obj = new ALLObjectInfoItem(file, aldeLia.ALLObjectType.otParcel);
+            obj.Save(ALLZUOperation.ooNewObject, ":ЗУ1", "", "", double.MinValue, 1200, double.MinValue, false, "", "",
+                "", "", "ул. Садовая, 5", -1, "003002000000", -1, "", "", -1, double.MinValue, double.MinValue, "", -1,
+                aldeLia.ALLObjectType.otParcel, "", "", "");
+            ALLObjectInfoItem stored = file.GetObjectByID(obj.Id);
+            Assert.Equal("ул. Садовая, 5", stored.zuAddress);
+            Assert.Equal(0.1, stored.mtError);
+
+            // A part under an easement, then its area corrected.
+            var part = new ALLObjPartInfoItem(stored, "чзу1", 150, "Сервитут проезда", -1, 4.3, "", "", "", false, -1, "022001000000", "", "", true, false);
+            part.AlterSquare(160);
+            ALLObjPartInfoItem back = stored.GetPartList().Single();
+            Assert.Equal("чзу1", back.partNumberRecord);
+            Assert.Equal("Сервитут проезда", back.partEncumbranceName);
+            Assert.Equal(160, back.partSquare);
+
+            // A right holder with a half share, then the share changed.
+            itSubjectItem owner = itSubjectItem.Add(itSubjectItem.cns_TYPESUBJECT_FIZPERSON, "Петров", "Пётр", "", "", "", "", DateTime.MinValue, Int32.MinValue,
+                "", "", "", "", "", "", "", "", "", "", "", "", DateTime.MinValue, "", DateTime.MinValue, "", "", "", "", "", "", "", "");
+            var holder = new ALLObjectSubject(stored, owner.nSubjectID, -1, -1, 1, 1, 2);
+            holder.Update(owner.nSubjectID, -1, -1, 1, 1, 3);
+            ALLObjectSubject h = ALLObjectSubject.GetListFull(stored).Single();
+            Assert.Contains("Петров", h.SubjectName);
+            Assert.Equal(3, h.RightZnam);
+
+            Assert.True(h.Del());
+            Assert.True(back.Del());
+            Assert.Empty(stored.GetPartList());
+            Assert.True(file.Del());
+        }
+            [Fact]
+        public void DocumentsPageListsTheCaseDocumentsAndMovesOneDown()
+        {
+            var file = new ALLFileInfoItem(ALLFileType.ftParcel, "Документы");
+            file.Save(Unique("Д-"), "Документы", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            foreach (string num in new[] { "1/А", "2/Б" })
+                new ALLDocInfoItem(file, -1, "Выписка", -1, "", num, "", DateTime.Today, DateTime.MinValue, 1, "",
+                    true, 7, "", DateTime.Today, DateTime.Today, false, false, false, false, false, false, false, false, false, false);
+
+            var page = new velriTo.ctrlFileDocuments();
+            // The page sits in ПК КИ's main window, which shows its tips.
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(page);
+                // Two documents of one type share an order: the page renumbers them 1, 2.
+                ((IALLPropPage<ALLFileInfoItem>)page).RefreshPage(file, null);
+                var grid = Ui.Get<aldeLia.ZUDPropGrid>(page, "pgObjects");
+                Assert.Equal(2, grid.DataRowsCount);
+                Assert.Equal(new[] { 1, 2 }, file.GetDocList().Select(d => d.doOrder));
+                grid.SelectRow(1);
+                Ui.Call(page, "tsbDown_Click", page, EventArgs.Empty);
+            }
+            Assert.Equal(new[] { "2/Б", "1/А" }, file.GetDocList().Select(d => d.doDocNum));
+            Assert.True(file.Del());
+            Assert.Empty(file.GetDocList());
+        }
+            [Fact]
+        public void CaseDetailsTakeTheCustomerAndKindOfWorkFromTheirPickers()
+        {
+            itSubjectItem customer = itSubjectItem.Add(itSubjectItem.cns_TYPESUBJECT_FIZPERSON, Unique("Сидоров"), "Сидор", "", "", "", "", DateTime.MinValue, Int32.MinValue,
+                "", "", "", "", "", "", "", "", "", "", "", "", DateTime.MinValue, "", DateTime.MinValue, "", "", "", "", "", "", "", "");
+            var file = new ALLFileInfoItem(ALLFileType.ftParcel, "Реквизиты");
+            file.Save(Unique("Р-"), "Реквизиты", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            alvaVel.recRecordCODE kind = new dictTargetZUCode(ALLFileType.ftParcel).Records[0];
+
+            var page = new velriTo.ctrlFileReq();
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(page);
+                ((IALLPropPage<ALLFileInfoItem>)page).RefreshPage(file, null);
+                Ui.Dialogs(() =>
+                {
+                    Ui.Call(page, "ucCustomer_TextSprChangedEvent", page, -1L, "");
+                    Ui.Call(page, "ucTarget_TextSprCODEChangedEvent", page, "", "");
+                }, f =>
+                {
+                    if (f is velriTo.SelSubjectDlg)
+                        Ui.Get<ListView>(f, "lvList").Items.Cast<ListViewItem>().Single(i => ((itSubjectItem)i.Tag).nSubjectID == customer.nSubjectID).Selected = true;
+                    if (f is alvaVel.frmSprCODE)
+                        Ui.Get<alvaVel.ucTextGridCODE>(f, "ucSpr").Current = kind;
+                    Ui.Press(f, DialogResult.OK);
+                });
+                Ui.Call(page, "btnFileSave_Click", page, EventArgs.Empty);
+            }
+            ALLFileInfoItem back = ALLFileInfoItem.GetFile(file.Id);
+            Assert.Equal(customer.nSubjectID, back.flCustomerId);
+            Assert.Equal(kind.Code, back.flTargetCode);
+            Assert.True(back.Del());
+        }
+            [Fact]
+        public void AddressPageListsAnObjectsAddressesAndDeletesOneOnYes()
+        {
+            var file = new ALLFileInfoItem(ALLFileType.ftBuilding, "Адреса");
+            file.Save(Unique("А-"), "Адреса", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            var obj = new ALLObjectInfoItem(file, aldeLia.ALLObjectType.otBuilding);
+            obj.Save(ALLZUOperation.ooNewObject, ":ЗД1", "", "", double.MinValue, double.MinValue, double.MinValue, false, "", "",
+                "", "", "", -1, "", -1, "", "", -1, double.MinValue, double.MinValue, "", -1, aldeLia.ALLObjectType.otBuilding, "", "", "");
+            new ALLObjectAdressDop(obj.Id, "7700000000000", true);
+            new ALLObjectAdressDop(obj.Id, "7700000000001", false).Update("7700000000002", false);
+
+            var page = new velriTo._ctrlObjectAdress();
+            using (Ui.Host(page))
+            {
+                page.FillReqDB(obj);
+                Assert.Equal(2, page.pgDostupCad.DataRowsCount);
+                ALLObjectAdressDop second = ALLObjectAdressDop.GetList(obj.Id)[1];
+                Assert.Equal("7700000000002", second.refAdress);
+                Ui.Dialogs(() => Ui.Call(page, "pgDostupCad_PropEvent", page, new ZUDPropControlEventsArg(2, second, ZUDPropActions.Del)),
+                    f => Ui.Press(f, DialogResult.Yes));
+                Assert.Equal(1, page.pgDostupCad.DataRowsCount);
+            }
+            Assert.True(ALLObjectAdressDop.GetList(obj.Id).Single().prAdress);
+            Assert.True(file.Del());
+        }
+    }
+}
