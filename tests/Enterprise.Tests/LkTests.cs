@@ -1,0 +1,86 @@
+using System;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Windows.Forms;
+using soltaRix;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    /// <summary>LK, the members' personal cabinets (012_LK, soltaRix.ucMainLK).</summary>
+    [Collection("db")]
+    public class LkTests
+    {
+        /// <summary>A member of the register with a cabinet login, as the SRO staff enters one.</summary>
+        static long Member(string login, string password, string snils = "")
+        {
+            using (SqlConnection c = new SqlConnection(Db.Connection))
+            {
+                c.Open();
+                SqlCommand cmd = new SqlCommand("INSERT INTO tbSUBJECT (TYPE_SUBJECT, F_SUBJECT, I_SUBJECT, O_SUBJECT, LOGIN_SUBJECT, PASSWORD_SUBJECT, NUM_REESTR, DATE_INPUT) " +
+                    "VALUES (1, 'Петров', 'Пётр', 'Петрович', @l, '00000000000', @l, '2021-03-01'); SELECT LAST_INSERT_ID()", c);
+                cmd.Parameters.AddWithValue("@l", login);
+                long id = Convert.ToInt64(cmd.ExecuteScalar());
+                foreach (string sql in new[] {
+                    "INSERT INTO tbSUBJECT_PASSWORD (ID_SUBJECT, TEXT_PASSWORD) VALUES (@id, @p)",
+                    "INSERT INTO tbSUBJECT_SMS (ID_SUBJECT, TEL_SMS, LOG_INS, UD_DESC) VALUES (@id, '-', '-', '')",
+                    "INSERT INTO tbSUBJECT_CONT (ID_SUBJECT, CONT_STR, CONT_EMAIL) VALUES (@id, @s, 'p@sro.example')",
+                    "INSERT INTO tbSUBJECT_PASSPORT (ID_SUBJECT, TYPE_PASS) VALUES (@id, 1)" })
+                {
+                    cmd = new SqlCommand(sql, c);
+                    cmd.Parameters.AddWithValue("@id", id);
+                    cmd.Parameters.AddWithValue("@p", password);
+                    cmd.Parameters.AddWithValue("@s", snils);
+                    cmd.ExecuteNonQuery();
+                }
+                return id;
+            }
+        }
+
+        static string Unique(string p) { return p + DateTime.Now.Ticks % 100000000; }
+
+        [Fact]
+        public void MemberLogsInWithPasswordAndAWrongOneIsRefused()
+        {
+            string login = Unique("lk");
+            long id = Member(login, "Secret1");
+            using (LK.frmLogin frm = new LK.frmLogin())
+            {
+                frm.Init(false, false);
+                Ui.Get<alvaVel.ucText>(frm, "ucLogin").ucTextValue = login;
+                Ui.Get<alvaVel.ucText>(frm, "ucPassword").ucTextValue = "secret1";
+                string said = null;
+                Ui.Dialogs(() => Ui.Call(frm, "btnOK_Click", frm, EventArgs.Empty), f => { said = Ui.Text(f); Ui.Press(f, DialogResult.OK); });
+                Assert.Contains("Неверный логин или пароль", said);
+                Assert.Null(frm.curUser);
+
+                Ui.Get<alvaVel.ucText>(frm, "ucPassword").ucTextValue = "Secret1";
+                Ui.Call(frm, "btnOK_Click", frm, EventArgs.Empty);
+                Assert.Equal(DialogResult.OK, frm.DialogResult);
+                Assert.Equal(id, frm.curUser.ID);
+                Assert.Equal("Петров", frm.curUser.F_Subject);
+            }
+        }
+
+        [Fact]
+        public void EmploymentSectionListsAddsChangesAndDeletesPendingRecords()
+        {
+            objSUBJECT m = objSUBJECT.GetSUBJECT(Member(Unique("lw"), "x"));
+            objSUBJECT_WORK w = objSUBJECT_WORK.Add(m.ID, -1, "", "инженер", "д-1", new DateTime(2022, 1, 10), DateTime.MinValue, "N",
+                "", "", "", 1, "", DateTime.MinValue);
+            using (Form f = Ui.Host(new ucWorkLK()))
+            {
+                ucWorkLK uc = (ucWorkLK)f.Controls[0];
+                uc.InitData(m, DateTime.Now, 0);
+                objSUBJECT_WORK[] tmp = Ui.Get<objSUBJECT_WORK[]>(uc, "curStraxArrTmp");
+                Assert.Equal("инженер", tmp.Single().DOLGNOST);
+                w.Update(m.ID, -1, "", "главный инженер", "д-1", w.DATE_START, DateTime.MinValue, "N", "", "", "", 1, "", DateTime.MinValue);
+                uc.InitData(m, DateTime.Now, 0);
+                Assert.Equal("главный инженер", Ui.Get<objSUBJECT_WORK[]>(uc, "curStraxArrTmp").Single().DOLGNOST);
+                w.Delete();
+                uc.InitData(m, DateTime.Now, 0);
+                Assert.Empty(Ui.Get<objSUBJECT_WORK[]>(uc, "curStraxArrTmp"));
+            }
+        }
+    }
+}
