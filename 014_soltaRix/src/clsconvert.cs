@@ -84,7 +84,7 @@ namespace soltaRix
                 }
                 nn = ToFileName(nn);
 
-                StreamWriter sw = new StreamWriter(path + "\\" + nn);
+                StreamWriter sw = new StreamWriter(Path.Combine(path, nn));
                 foreach (XmlNode xonode in lstsp)
                 {
                     List<string> LX = new List<string>();

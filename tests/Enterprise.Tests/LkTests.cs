@@ -1,7 +1,10 @@
 using System;
 using System.Data.SqlClient;
+using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml;
 using soltaRix;
 using Xunit;
 
@@ -80,6 +83,59 @@ namespace Enterprise.Tests
                 w.Delete();
                 uc.InitData(m, DateTime.Now, 0);
                 Assert.Empty(Ui.Get<objSUBJECT_WORK[]>(uc, "curStraxArrTmp"));
+            }
+        }
+        [Fact]
+        public void CoordinatesFileIsWrittenPerObjectWithXAndYSwappedOnRequest()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Unique("lkconv"));
+            Directory.CreateDirectory(dir);
+            XmlDocument x = new XmlDocument();
+            x.LoadXml("<Package><NewParcel Definition=\":ЗУ1\"><EntitySpatial CsCode=\"МСК-1\"><SpatialElement>" +
+                "<SpelementUnit><Ordinate X=\"100.1\" Y=\"200.2\"/></SpelementUnit><SpelementUnit><NewOrdinate X=\"101\" Y=\"202\"/></SpelementUnit>" +
+                "</SpatialElement></EntitySpatial><SubParcels><SpatialElement/></SubParcels></NewParcel></Package>");
+            int n = 0;
+            clsConvert.RunPackage(true, x, x.GetElementsByTagName("NewParcel"), dir, ref n);
+            Assert.Equal(new[] { "200.2 100.1", "202 101", "" }, File.ReadAllLines(Path.Combine(dir, "_ЗУ1_(МСК-1).csv")));
+            clsConvert.RunPackage(false, x, x.GetElementsByTagName("NewParcel"), dir, ref n);
+            Assert.Equal("100.1 200.2", File.ReadAllLines(Path.Combine(dir, "_ЗУ1_(МСК-1).csv"))[0]);
+            Assert.Equal(2, n);
+        }
+
+        /// <summary>Answers the file dialog that ShowDialog opens with the given file, as a user types it.</summary>
+        static void Answer(FileDialog d, Form f, string file)
+        {
+            if (Ui.IsMessageBox(f)) { Ui.Press(f, DialogResult.Yes); return; }
+            Ui.Get<ComboBox>(d, "fileNameComboBox").Text = file;
+            Ui.Call(d, "OnClickOpenSaveButton", f, EventArgs.Empty);
+        }
+
+        [Fact]
+        public void PlanEditorSavesAndLoadsThePlanAsXmlAndExportsJpg()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Unique("lkplan"));
+            Directory.CreateDirectory(dir);
+            string xml = Path.Combine(dir, "plan.xml"), jpg = Path.Combine(dir, "plan.jpg");
+            using (WindowsFormsApplication1.Form1 frm = new WindowsFormsApplication1.Form1())
+            {
+                Ui.Host(frm);
+                clsMapView.ctrlMap map = frm.ctrlMap1;
+                map.AddLine(new clsMapView.PointD(0, 0), new clsMapView.PointD(5, 0), clsMapView.grLineType.ltSolid, 2, Color.Red, "стена", true, false);
+                map.AddLine(new clsMapView.PointD(5, 0), new clsMapView.PointD(5, 4), clsMapView.grLineType.ltDot, 1, Color.Blue, "", false, false);
+                Ui.Dialogs(() => Ui.Call(map, "tsSave_Click_1", map, EventArgs.Empty), f => Answer(Ui.Get<SaveFileDialog>(map, "saveXML"), f, xml));
+                Ui.Call(map, "tsDelAll_Click", map, EventArgs.Empty);
+                Assert.Empty(map.arrLayer[3]._lstLine);
+
+                Ui.Dialogs(() => Ui.Call(map, "tsOpen_Click", map, EventArgs.Empty), f => Answer(Ui.Get<OpenFileDialog>(map, "openXML"), f, xml));
+                var lines = map.arrLayer[3]._lstLine;
+                Assert.Equal(2, lines.Count);
+                Assert.Equal(5, lines[0].bX2);
+                Assert.Equal(Color.Red.ToArgb(), lines[0].Color.ToArgb());
+                Assert.Equal(clsMapView.grLineType.ltDot, lines[1].LineType);
+
+                Ui.Dialogs(() => Ui.Call(map, "tsSaveCurrentImage_Click", map, EventArgs.Empty), f => Answer(Ui.Get<SaveFileDialog>(map, "saveFileDlg"), f, jpg));
+                byte[] b = File.ReadAllBytes(jpg);
+                Assert.Equal(new byte[] { 0xFF, 0xD8 }, b.Take(2).ToArray());
             }
         }
     }
