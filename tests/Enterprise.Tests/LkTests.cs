@@ -138,5 +138,81 @@ namespace Enterprise.Tests
                 Assert.Equal(new byte[] { 0xFF, 0xD8 }, b.Take(2).ToArray());
             }
         }
+        static void Sql(string sql, params object[] values)
+        {
+            using (SqlConnection c = new SqlConnection(Db.Connection))
+            {
+                c.Open();
+                SqlCommand cmd = new SqlCommand(sql, c);
+                for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>Answers the start's windows: password login as the member; prompts No; other windows closed; their texts kept.</summary>
+        static Action<Form> Start(string login, string password, System.Collections.Generic.List<string> seen)
+        {
+            return f =>
+            {
+                if (f is LK.frmMain) return;
+                seen.Add(f.GetType().Name + ": " + Ui.Text(f));
+                if (f is LK.frmSelectLogin) Ui.Press(f, DialogResult.No);
+                else if (f is LK.frmLogin)
+                {
+                    Ui.Get<alvaVel.ucText>(f, "ucLogin").ucTextValue = login;
+                    Ui.Get<alvaVel.ucText>(f, "ucPassword").ucTextValue = password;
+                    Ui.Call(f, "btnOK_Click", f, EventArgs.Empty);
+                }
+                else if (f is frmEditNewVersion) Ui.Press(f, DialogResult.OK);
+                else Ui.Press(f, DialogResult.No, DialogResult.Cancel, DialogResult.OK);
+            };
+        }
+
+        [Fact]
+        public void CabinetStartsAfterThePasswordLoginWithTheWindowSizeKeptInAppConfig()
+        {
+            string login = Unique("ls");
+            long id = Member(login, "pw");
+            LK.frmMain.SetConfigVal("lwnormal", "0");
+            LK.frmMain.SetConfigVal("lwnormalx", "910");
+            LK.frmMain.SetConfigVal("lwnormaly", "640");
+            var seen = new System.Collections.Generic.List<string>();
+            using (LK.frmMain frm = new LK.frmMain())
+            {
+                // Closing the last window would end the process (Kill): here it goes to the tray.
+                xmlType.AllParamItem.dbCloseLastWindow = false;
+                Ui.Dialogs(() => Ui.Host(frm), Start(login, "pw", seen));
+                Assert.StartsWith("frmSelectLogin", seen[0]);
+                Assert.StartsWith("frmLogin", seen[1]);
+                Assert.Equal(id, Ui.Get<ucMainLK>(frm, "ucMain1").CurrentSubject.ID);
+                Assert.Contains("Петров", frm.Text);
+                Assert.Equal(new Size(910, 640), frm.Size);
+                Assert.Equal(FormWindowState.Normal, frm.WindowState);
+                Assert.True(Ui.Get<Control>(frm, "plMELLETO").Visible);
+            }
+        }
+
+        [Fact]
+        public void ReleaseNotesAndNewsAreShownOnceWhenTheirVersionsChange()
+        {
+            objSUBJECT m = objSUBJECT.GetSUBJECT(Member(Unique("lv"), "x"));
+            string ver = "9." + Unique("");
+            Sql("INSERT INTO tbVersion (NUM_VERSION, TEXT_VERSION) VALUES (@p0, @p1)", ver, "Что нового " + ver);
+            Sql("INSERT INTO tbNews (START_NEWS, STOP_NEWS, TEXT_NEWS) VALUES (@p0, @p0, @p1)", DateTime.Today, "Новость " + ver);
+            clsBase.LKVersion = ver;
+            using (Form f = Ui.Host(new ucMainLK()))
+            {
+                ucMainLK uc = (ucMainLK)f.Controls[0];
+                var seen = new System.Collections.Generic.List<string>();
+                Ui.Dialogs(() => uc.SetUser(m, true, null), Start("", "", seen));
+                Assert.Contains(seen, t => t.StartsWith("frmEditNewVersion") && t.Contains("Что нового " + ver));
+                Assert.Contains(seen, t => t.StartsWith("frmEditNewNews") && t.Contains("Новость " + ver));
+                Assert.Equal(ver, clsBase.GetSetupValue("LKVersion", ""));
+
+                seen.Clear();
+                Ui.Dialogs(() => uc.SetUser(m, true, null), Start("", "", seen));
+                Assert.DoesNotContain(seen, t => t.StartsWith("frmEditNew"));
+            }
+        }
     }
 }
