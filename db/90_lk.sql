@@ -2,6 +2,48 @@
 -- parameters are named as the callers pass them.
 SET NAMES utf8mb4;
 
+-- Education (ucEducateLK) and its log of the member's changes.
+CREATE TABLE IF NOT EXISTS tbSUBJECT_EDUCATE (
+  id_educate     BIGINT AUTO_INCREMENT PRIMARY KEY,
+  id_subject     BIGINT NOT NULL,
+  NAME_UZ        VARCHAR(1000),
+  SPEC           VARCHAR(1000),
+  num_SPEC       VARCHAR(100),
+  num_new_SPEC   VARCHAR(100),
+  KVAL           VARCHAR(1000),
+  year_end       INT,
+  diplom         VARCHAR(100),
+  date_diplom    DATE,
+  type_education INT,
+  use_pp         INT NOT NULL DEFAULT 0,
+  reg            VARCHAR(100),
+  ser            VARCHAR(100),
+  volumehour     INT,
+  programm_pk    VARCHAR(1000),
+  version        VARCHAR(100)
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS tbSUBJECT_EDUCATE_LOG (
+  id_log         BIGINT AUTO_INCREMENT PRIMARY KEY,
+  USER_LOG       VARCHAR(200),
+  OPERATION_LOG  VARCHAR(200),
+  DATE_LOG       DATETIME,
+  id_educate     BIGINT,
+  id_subject     BIGINT,
+  NAME_UZ        VARCHAR(1000),
+  SPEC           VARCHAR(1000),
+  num_SPEC       VARCHAR(100),
+  num_new_SPEC   VARCHAR(100),
+  KVAL           VARCHAR(1000),
+  year_end       INT,
+  diplom         VARCHAR(100),
+  date_diplom    DATE,
+  type_education INT,
+  use_pp         INT,
+  reg            VARCHAR(100),
+  ser            VARCHAR(100)
+) DEFAULT CHARSET=utf8mb4;
+
 DELIMITER $$
 
 -- Employment (ucWorkLK): the member adds, changes and deletes pending ('N' in adres) records.
@@ -32,6 +74,52 @@ END$$
 CREATE OR REPLACE PROCEDURE objSubWorkDelete(IN ID_work BIGINT)
 BEGIN
   DELETE FROM tbSUBJECT_WORK WHERE tbSUBJECT_WORK.ID_WORK = ID_work;
+END$$
+
+CREATE OR REPLACE PROCEDURE objSubEducateSelect(IN ID_SUBJECT BIGINT)
+BEGIN
+  SELECT e.* FROM tbSUBJECT_EDUCATE e WHERE e.id_subject = ID_SUBJECT ORDER BY e.id_educate;
+END$$
+
+CREATE OR REPLACE PROCEDURE objSubEducateAdd(IN id_subject BIGINT, IN name_uz VARCHAR(1000), IN spec VARCHAR(1000),
+  IN num_spec VARCHAR(100), IN num_new_spec VARCHAR(100), IN kval VARCHAR(1000), IN year_end INT, IN diplom VARCHAR(100),
+  IN date_diplom DATE, IN type_education INT, IN volumehour INT, IN use_pp BIGINT, IN reg VARCHAR(100), IN ser VARCHAR(100),
+  IN version VARCHAR(100), IN programm_pk VARCHAR(1000), OUT id_educate BIGINT)
+BEGIN
+  INSERT INTO tbSUBJECT_EDUCATE (id_subject, NAME_UZ, SPEC, num_SPEC, num_new_SPEC, KVAL, year_end, diplom, date_diplom,
+    type_education, volumehour, use_pp, reg, ser, version, programm_pk)
+  VALUES (id_subject, name_uz, spec, num_spec, num_new_spec, kval, year_end, diplom, date_diplom, type_education,
+    volumehour, use_pp, reg, ser, version, programm_pk);
+  SET id_educate = LAST_INSERT_ID();
+END$$
+
+CREATE OR REPLACE PROCEDURE objSubEducateUpdate(IN id_educate BIGINT, IN id_subject BIGINT, IN name_uz VARCHAR(1000),
+  IN volumehour INT, IN spec VARCHAR(1000), IN num_spec VARCHAR(100), IN num_new_spec VARCHAR(100), IN kval VARCHAR(1000),
+  IN year_end INT, IN diplom VARCHAR(100), IN date_diplom DATE, IN type_education INT, IN use_pp BIGINT, IN reg VARCHAR(100),
+  IN ser VARCHAR(100), IN programm_pk VARCHAR(1000), IN version VARCHAR(100))
+BEGIN
+  UPDATE tbSUBJECT_EDUCATE e SET e.id_subject = id_subject, e.NAME_UZ = name_uz, e.volumehour = volumehour, e.SPEC = spec,
+    e.num_SPEC = num_spec, e.num_new_SPEC = num_new_spec, e.KVAL = kval, e.year_end = year_end, e.diplom = diplom,
+    e.date_diplom = date_diplom, e.type_education = type_education, e.use_pp = use_pp, e.reg = reg, e.ser = ser,
+    e.programm_pk = programm_pk, e.version = version
+  WHERE e.id_educate = id_educate;
+END$$
+
+CREATE OR REPLACE PROCEDURE objSubEducateDelete(IN ID_EDUCATE BIGINT)
+BEGIN
+  DELETE FROM tbSUBJECT_EDUCATE WHERE tbSUBJECT_EDUCATE.id_educate = ID_EDUCATE;
+END$$
+
+CREATE OR REPLACE PROCEDURE objSubEducateAddLog(IN USER_LOG VARCHAR(200), IN OPERATION_LOG VARCHAR(200), IN DATE_LOG DATETIME,
+  IN id_educate BIGINT, IN id_subject BIGINT, IN name_uz VARCHAR(1000), IN spec VARCHAR(1000), IN num_spec VARCHAR(100),
+  IN num_new_spec VARCHAR(100), IN kval VARCHAR(1000), IN year_end INT, IN diplom VARCHAR(100), IN date_diplom DATE,
+  IN type_education INT, IN use_pp BIGINT, IN reg VARCHAR(100), IN ser VARCHAR(100), OUT id_log BIGINT)
+BEGIN
+  INSERT INTO tbSUBJECT_EDUCATE_LOG (USER_LOG, OPERATION_LOG, DATE_LOG, id_educate, id_subject, NAME_UZ, SPEC, num_SPEC,
+    num_new_SPEC, KVAL, year_end, diplom, date_diplom, type_education, use_pp, reg, ser)
+  VALUES (USER_LOG, OPERATION_LOG, DATE_LOG, id_educate, id_subject, name_uz, spec, num_spec, num_new_spec, kval, year_end,
+    diplom, date_diplom, type_education, use_pp, reg, ser);
+  SET id_log = LAST_INSERT_ID();
 END$$
 
 DELIMITER ;

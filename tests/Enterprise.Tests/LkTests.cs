@@ -214,5 +214,35 @@ namespace Enterprise.Tests
                 Assert.DoesNotContain(seen, t => t.StartsWith("frmEditNew"));
             }
         }
+        [Fact]
+        public void EducationSectionAddsAndDeletesARecordThroughItsDialogAndLogsBoth()
+        {
+            objSUBJECT m = objSUBJECT.GetSUBJECT(Member(Unique("le"), "x"));
+            using (Form f = Ui.Host(new ucEducateLK()))
+            {
+                ucEducateLK uc = (ucEducateLK)f.Controls[0];
+                uc.SetEnable(true);
+                uc.InitData(m);
+                Ui.Dialogs(() => Ui.Call(uc, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd), d =>
+                {
+                    Ui.Get<alvaVel.ucText>(d, "ucNum").ucTextValue = "Горный университет";
+                    Ui.Get<alvaVel.ucText>(d, "ucSpec").ucTextValue = "Землеустройство";
+                    d.DialogResult = DialogResult.OK;
+                });
+                objSUBJECT_EDUCATE e = objSUBJECT_EDUCATE.GetList(m.ID).Single();
+                Assert.Equal("Горный университет", e.NAME_UZ);
+                Assert.Equal("Землеустройство", e.SPEC);
+
+                Ui.Dialogs(() => Ui.Call(uc, "lstStrax_SprActionEvent", xmlControl.euActionType.atDel), d => Ui.Press(d, DialogResult.Yes));
+                Assert.Empty(objSUBJECT_EDUCATE.GetList(m.ID));
+            }
+            using (SqlConnection c = new SqlConnection(Db.Connection))
+            {
+                c.Open();
+                SqlCommand cmd = new SqlCommand("SELECT COUNT(*) FROM tbSUBJECT_EDUCATE_LOG WHERE id_subject = @id AND USER_LOG = 'Личный кабинет'", c);
+                cmd.Parameters.AddWithValue("@id", m.ID);
+                Assert.Equal(2, Convert.ToInt32(cmd.ExecuteScalar()));
+            }
+        }
     }
 }
