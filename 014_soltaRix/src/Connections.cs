@@ -71,7 +71,10 @@ namespace soltaRix
 
         public static SqlConnection GetNewConnectionFILE()
         {
-            return Open("lkdbfile", "sro_file");
+            // Её открывают сами вызывающие (objFILE)
+            SqlConnection c = Open("lkdbfile", "sro_file");
+            c.Close();
+            return c;
         }
     }
 }

@@ -397,6 +397,8 @@ namespace soltaRix
         public static Icon GetIcon(string _FilePath)
         {
             SHFILEINFO _SHFILEINFO = new SHFILEINFO();
+            // Без shell32 (Mono) - общий значок
+            if (Environment.OSVersion.Platform == PlatformID.Unix) return SystemIcons.WinLogo;
             long _IconIndex = SHGetFileInfo(_FilePath, 0,
                                             out _SHFILEINFO, Marshal.SizeOf(typeof(SHFILEINFO)),
                                             FileInfoFlags.SHGFI_ICON |

@@ -244,5 +244,27 @@ namespace Enterprise.Tests
                 Assert.Equal(2, Convert.ToInt32(cmd.ExecuteScalar()));
             }
         }
+        [Fact]
+        public void DocumentFilesAreKeptListedReadAndDeletedThroughTheFileMenu()
+        {
+            long doc = 7000000 + DateTime.Now.Ticks % 1000000;
+            string file = Path.Combine(Path.GetTempPath(), Unique("lkdoc") + ".txt");
+            File.WriteAllText(file, "справка");
+            objFILE.AddFile(doc, file);
+            Assert.True(objFILE.GetCheckDOC(doc));
+            using (Form f = Ui.Host(new ucFileLKEdit()))
+            {
+                ucFileLKEdit uc = (ucFileLKEdit)f.Controls[0];
+                uc.SetFile(doc);
+                ToolStripDropDownItem del = Ui.Get<ToolStripDropDownItem>(uc, "btnDel");
+                ToolStripItem item = del.DropDownItems.Cast<ToolStripItem>().Single();
+                Assert.Equal(Path.GetFileName(file), item.Text);
+                Assert.Equal(File.ReadAllBytes(file), ((objFILE)item.Tag).GetFileByte());
+
+                Ui.Dialogs(() => uc.OnClickDelete(item, EventArgs.Empty), d => Ui.Press(d, DialogResult.Yes));
+                Assert.Empty(del.DropDownItems);
+                Assert.False(objFILE.GetCheckDOC(doc));
+            }
+        }
     }
 }
