@@ -63,6 +63,47 @@ CREATE TABLE IF NOT EXISTS tbFILEWEB (
   KEY (id_doc)
 ) DEFAULT CHARSET=utf8mb4;
 
+-- Online voting (ucOnlineVote): sessions, their questions and each member's answer (one row per
+-- member and question; res_type 0 - cast by the member in the cabinet).
+CREATE TABLE IF NOT EXISTS tbVote (
+  id_vote     BIGINT AUTO_INCREMENT PRIMARY KEY,
+  name_vote   VARCHAR(1000),
+  num_vote    VARCHAR(50),
+  date_vote   DATE,
+  status_vote INT NOT NULL DEFAULT 0,
+  video_vote  VARCHAR(1000),
+  wait_text   VARCHAR(2000),
+  reg_text    VARCHAR(2000),
+  video_wait  VARCHAR(1000)
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS tbQuest (
+  id_quest     BIGINT AUTO_INCREMENT PRIMARY KEY,
+  id_vote      BIGINT NOT NULL,
+  num_quest    INT,
+  name_quest   VARCHAR(2000),
+  status_quest INT NOT NULL DEFAULT 0,
+  res_quest    INT NOT NULL DEFAULT 0,
+  yes_full     VARCHAR(500),
+  no_full      VARCHAR(500),
+  v_full       VARCHAR(500),
+  yes_short    VARCHAR(100),
+  no_short     VARCHAR(100),
+  v_short      VARCHAR(100)
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS tbClientVote (
+  id_client  BIGINT AUTO_INCREMENT PRIMARY KEY,
+  id_subject BIGINT NOT NULL,
+  id_vote    BIGINT NOT NULL,
+  id_quest   BIGINT NOT NULL,
+  res_yes    INT NOT NULL DEFAULT 0,
+  res_no     INT NOT NULL DEFAULT 0,
+  res_v      INT NOT NULL DEFAULT 0,
+  res_type   INT NOT NULL DEFAULT 0,
+  UNIQUE KEY (id_subject, id_quest)
+) DEFAULT CHARSET=utf8mb4;
+
 DELIMITER $$
 
 -- Employment (ucWorkLK): the member adds, changes and deletes pending ('N' in adres) records.
@@ -189,6 +230,41 @@ END$$
 CREATE OR REPLACE PROCEDURE webFILEDelete(IN ID_FILE BIGINT, IN ID_DOC BIGINT)
 BEGIN
   DELETE FROM tbFILEWEB WHERE tbFILEWEB.id_FILE = ID_FILE AND tbFILEWEB.id_doc = ID_DOC;
+END$$
+
+CREATE OR REPLACE PROCEDURE dgVoteSelect()
+BEGIN
+  SELECT v.* FROM tbVote v ORDER BY v.id_vote;
+END$$
+
+CREATE OR REPLACE PROCEDURE dgVoteSelectStatus(IN status_vote INT)
+BEGIN
+  SELECT v.* FROM tbVote v WHERE v.status_vote = status_vote ORDER BY v.id_vote;
+END$$
+
+CREATE OR REPLACE PROCEDURE dgQuestSelect(IN id_vote BIGINT)
+BEGIN
+  SELECT q.* FROM tbQuest q WHERE q.id_vote = id_vote ORDER BY q.num_quest, q.id_quest;
+END$$
+
+CREATE OR REPLACE PROCEDURE dgQuestSelectStatus(IN status_quest INT, IN id_vote BIGINT)
+BEGIN
+  SELECT q.* FROM tbQuest q WHERE q.id_vote = id_vote AND q.status_quest = status_quest ORDER BY q.num_quest, q.id_quest;
+END$$
+
+-- A member's answer replaces his earlier one on the same question: each member counts once.
+CREATE OR REPLACE PROCEDURE dgClientVoteUpdate(IN id_subject BIGINT, IN id_quest BIGINT, IN id_vote BIGINT,
+  IN res_yes INT, IN res_no INT, IN res_v INT)
+BEGIN
+  INSERT INTO tbClientVote (id_subject, id_vote, id_quest, res_yes, res_no, res_v, res_type)
+  VALUES (id_subject, id_vote, id_quest, res_yes, res_no, res_v, 0)
+  ON DUPLICATE KEY UPDATE res_yes = VALUES(res_yes), res_no = VALUES(res_no), res_v = VALUES(res_v), res_type = 0;
+END$$
+
+CREATE OR REPLACE PROCEDURE dgClientVoteSelect(IN id_subject BIGINT, IN id_vote BIGINT, IN id_quest BIGINT)
+BEGIN
+  SELECT c.res_yes, c.res_no, c.res_v, c.res_type FROM tbClientVote c
+  WHERE c.id_subject = id_subject AND c.id_vote = id_vote AND c.id_quest = id_quest;
 END$$
 
 DELIMITER ;

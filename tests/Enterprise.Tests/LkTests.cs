@@ -266,5 +266,36 @@ namespace Enterprise.Tests
                 Assert.False(objFILE.GetCheckDOC(doc));
             }
         }
+        [Fact]
+        public void OnlineVoteIsCountedOncePerMemberAndQuestion()
+        {
+            objSUBJECT m = objSUBJECT.GetSUBJECT(Member(Unique("lo"), "x"));
+            string name = Unique("Собрание ");
+            Sql("INSERT INTO tbVote (name_vote, num_vote, date_vote, status_vote) VALUES (@p0, '1', @p1, 3)", name, DateTime.Today);
+            dgVote vote = dgVote.GetVotes(VoteStatus.Открыто).Last();
+            Assert.Equal(name, vote.NAME_VOTE);
+            Sql("INSERT INTO tbQuest (id_vote, num_quest, name_quest, status_quest, yes_short, no_short, v_short) VALUES (@p0, 1, 'Утвердить отчет', 1, 'За', 'Против', 'Возд.')", vote.ID_VOTE);
+            dgQuest q = dgQuest.GetQuests(vote.ID_VOTE, QuestStatus.Открыт).Single();
+            Assert.True(dgQuest.GetNewStatusQuest(m.ID, vote.ID_VOTE, q.ID_QUEST)._new);
+
+            using (Form f = Ui.Host(new ucOnlineVote()))
+            {
+                ucOnlineVote uc = (ucOnlineVote)f.Controls[0];
+                typeof(ucOnlineVote).GetField("curUser", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(uc, m);
+                Ui.Call(uc, "btnYes_Click", uc, EventArgs.Empty);
+                Assert.False(Ui.Get<Button>(uc, "btnYes").Enabled);
+                Ui.Call(uc, "btnNo_Click", uc, EventArgs.Empty);
+            }
+            questresult r = dgQuest.GetNewStatusQuest(m.ID, vote.ID_VOTE, q.ID_QUEST);
+            Assert.True(r._no && !r._yes && r._user);
+            using (SqlConnection c = new SqlConnection(Db.Connection))
+            {
+                c.Open();
+                SqlCommand cmd = new SqlCommand("SELECT COUNT(*) FROM tbClientVote WHERE id_quest = @q", c);
+                cmd.Parameters.AddWithValue("@q", q.ID_QUEST);
+                Assert.Equal(1, Convert.ToInt32(cmd.ExecuteScalar()));
+            }
+            Sql("UPDATE tbVote SET status_vote = 0 WHERE id_vote = @p0", vote.ID_VOTE);
+        }
     }
 }
