@@ -104,6 +104,16 @@ CREATE TABLE IF NOT EXISTS tbClientVote (
   UNIQUE KEY (id_subject, id_quest)
 ) DEFAULT CHARSET=utf8mb4;
 
+-- Certificates the member asks for (ucSpravLK); rez_str 'N' - not yet issued.
+CREATE TABLE IF NOT EXISTS tbSUBJECT_SPRAV (
+  id_sprav   BIGINT AUTO_INCREMENT PRIMARY KEY,
+  id_subject BIGINT NOT NULL,
+  sprav_type BIGINT NOT NULL DEFAULT 1,
+  date_start DATE,
+  date_end   DATE,
+  rez_str    VARCHAR(100)
+) DEFAULT CHARSET=utf8mb4;
+
 DELIMITER $$
 
 -- Employment (ucWorkLK): the member adds, changes and deletes pending ('N' in adres) records.
@@ -265,6 +275,32 @@ CREATE OR REPLACE PROCEDURE dgClientVoteSelect(IN id_subject BIGINT, IN id_vote 
 BEGIN
   SELECT c.res_yes, c.res_no, c.res_v, c.res_type FROM tbClientVote c
   WHERE c.id_subject = id_subject AND c.id_vote = id_vote AND c.id_quest = id_quest;
+END$$
+
+CREATE OR REPLACE PROCEDURE objSubSpravSelect(IN ID_SUBJECT BIGINT)
+BEGIN
+  SELECT p.* FROM tbSUBJECT_SPRAV p WHERE p.id_subject = ID_SUBJECT ORDER BY p.id_sprav;
+END$$
+
+CREATE OR REPLACE PROCEDURE objSubSpravAdd(IN id_subject BIGINT, IN date_start DATE, IN date_end DATE, IN rez_str VARCHAR(100),
+  IN sprav_type BIGINT, OUT id_sprav BIGINT)
+BEGIN
+  INSERT INTO tbSUBJECT_SPRAV (id_subject, sprav_type, date_start, date_end, rez_str)
+  VALUES (id_subject, sprav_type, date_start, date_end, rez_str);
+  SET id_sprav = LAST_INSERT_ID();
+END$$
+
+CREATE OR REPLACE PROCEDURE objSubSpravUpdate(IN id_sprav BIGINT, IN id_subject BIGINT, IN date_start DATE, IN date_end DATE,
+  IN rez_str VARCHAR(100), IN sprav_type BIGINT)
+BEGIN
+  UPDATE tbSUBJECT_SPRAV p SET p.id_subject = id_subject, p.date_start = date_start, p.date_end = date_end,
+    p.rez_str = rez_str, p.sprav_type = sprav_type
+  WHERE p.id_sprav = id_sprav;
+END$$
+
+CREATE OR REPLACE PROCEDURE objSubSpravDelete(IN ID_sprav BIGINT)
+BEGIN
+  DELETE FROM tbSUBJECT_SPRAV WHERE tbSUBJECT_SPRAV.id_sprav = ID_sprav;
 END$$
 
 DELIMITER ;

@@ -297,5 +297,22 @@ namespace Enterprise.Tests
             }
             Sql("UPDATE tbVote SET status_vote = 0 WHERE id_vote = @p0", vote.ID_VOTE);
         }
+        [Fact]
+        public void CertificateRequestIsAddedPendingAndDeletedInItsSection()
+        {
+            objSUBJECT m = objSUBJECT.GetSUBJECT(Member(Unique("lp"), "x"));
+            using (Form f = Ui.Host(new ucSpravLK()))
+            {
+                ucSpravLK uc = (ucSpravLK)f.Controls[0];
+                uc.SetEnable(true);
+                uc.InitData(m, null);
+                Ui.Dialogs(() => Ui.Call(uc, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd), d => d.DialogResult = DialogResult.OK);
+                objSUBJECT_SPRAV p = objSUBJECT_SPRAV.GetList(m.ID).Single();
+                Assert.Equal("N", p.REZ_STR);
+
+                Ui.Dialogs(() => Ui.Call(uc, "lstStrax_SprActionEvent", xmlControl.euActionType.atDel), d => Ui.Press(d, DialogResult.Yes));
+                Assert.Empty(objSUBJECT_SPRAV.GetList(m.ID));
+            }
+        }
     }
 }
