@@ -303,4 +303,26 @@ BEGIN
   DELETE FROM tbSUBJECT_SPRAV WHERE tbSUBJECT_SPRAV.id_sprav = ID_sprav;
 END$$
 
+-- Internship (ucStagLK), table tbSUBJECT_STAG of 40_sro.sql.
+CREATE OR REPLACE PROCEDURE objSubStagAdd(IN id_subject BIGINT, IN name_sro VARCHAR(1000), IN date_start DATE, IN date_end DATE,
+  IN date_zak DATE, OUT id_stag BIGINT)
+BEGIN
+  INSERT INTO tbSUBJECT_STAG (ID_SUBJECT, NAME_SRO, DATE_START, DATE_END, DATE_ZAK)
+  VALUES (id_subject, name_sro, date_start, date_end, date_zak);
+  SET id_stag = LAST_INSERT_ID();
+END$$
+
+CREATE OR REPLACE PROCEDURE objSubStagUpdate(IN id_stag BIGINT, IN id_subject BIGINT, IN name_sro VARCHAR(1000), IN date_start DATE,
+  IN date_end DATE, IN date_zak DATE)
+BEGIN
+  UPDATE tbSUBJECT_STAG t SET t.ID_SUBJECT = id_subject, t.NAME_SRO = name_sro, t.DATE_START = date_start,
+    t.DATE_END = date_end, t.DATE_ZAK = date_zak
+  WHERE t.ID_STAG = id_stag;
+END$$
+
+CREATE OR REPLACE PROCEDURE objSubStagDelete(IN ID_Stag BIGINT)
+BEGIN
+  DELETE FROM tbSUBJECT_STAG WHERE tbSUBJECT_STAG.ID_STAG = ID_Stag;
+END$$
+
 DELIMITER ;

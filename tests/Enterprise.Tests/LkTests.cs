@@ -314,5 +314,25 @@ namespace Enterprise.Tests
                 Assert.Empty(objSUBJECT_SPRAV.GetList(m.ID));
             }
         }
+        [Fact]
+        public void InternshipIsAddedThroughItsDialogAndDeleted()
+        {
+            objSUBJECT m = objSUBJECT.GetSUBJECT(Member(Unique("lt"), "x"));
+            using (Form f = Ui.Host(new ucStagLK()))
+            {
+                ucStagLK uc = (ucStagLK)f.Controls[0];
+                uc.SetEnable(true);
+                uc.InitData(m);
+                Ui.Dialogs(() => Ui.Call(uc, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd), d =>
+                {
+                    Ui.Get<alvaVel.ucText>(d, "ucName").ucTextValue = "СРО Кадастровые инженеры";
+                    d.DialogResult = DialogResult.OK;
+                });
+                Assert.Equal("СРО Кадастровые инженеры", objSUBJECT_STAG.GetList(m.ID).Single().NAME_SRO);
+
+                Ui.Dialogs(() => Ui.Call(uc, "lstStrax_SprActionEvent", xmlControl.euActionType.atDel), d => Ui.Press(d, DialogResult.Yes));
+                Assert.Empty(objSUBJECT_STAG.GetList(m.ID));
+            }
+        }
     }
 }
