@@ -1,0 +1,74 @@
+-- SRO register (014_soltaRix ucMain), wave 3: adding, editing and deleting a member and the
+-- card's contact and passport, as objSUBJECT, objSUBJECT_CONT and objSUBJECT_PASSPORT call them.
+SET NAMES utf8mb4;
+
+DELIMITER $$
+
+-- frmAddNew's member (objSUBJECT.Add); an unset date is DateTime.MinValue.
+CREATE OR REPLACE PROCEDURE objSubAdd(IN type_subject SMALLINT, IN F VARCHAR(100), IN I VARCHAR(100), IN O VARCHAR(100),
+  IN Login_subject VARCHAR(50), IN Password_subject VARCHAR(100), IN num_reestr VARCHAR(50), IN date_reestr DATE,
+  IN num_protokol VARCHAR(50), IN date_protokol DATE, IN date_input DATE, IN date_output DATE, IN num_spravka VARCHAR(50),
+  IN num_ros VARCHAR(50), IN date_spravka DATE, IN hour_sem INT, IN sex INT, IN id_filial BIGINT, OUT id_subject BIGINT)
+BEGIN
+  INSERT INTO tbSUBJECT (TYPE_SUBJECT, F_SUBJECT, I_SUBJECT, O_SUBJECT, LOGIN_SUBJECT, PASSWORD_SUBJECT, NUM_REESTR, DATE_REESTR,
+    NUM_PROTOKOL, DATE_PROTOKOL, DATE_INPUT, DATE_OUTPUT, NUM_SPRAVKA, DATE_SPRAVKA, ID_FILIAL, HOUR_SEM, NUM_ROS, SEX)
+  VALUES (type_subject, F, I, O, Login_subject, Password_subject, num_reestr, date_reestr, num_protokol, date_protokol,
+    date_input, date_output, num_spravka, date_spravka, id_filial, hour_sem, num_ros, sex);
+  SET id_subject = LAST_INSERT_ID();
+END$$
+
+CREATE OR REPLACE PROCEDURE objSubUpdate(IN id_subject BIGINT, IN type_subject SMALLINT, IN F VARCHAR(100), IN I VARCHAR(100),
+  IN O VARCHAR(100), IN Login_subject VARCHAR(50), IN Password_subject VARCHAR(100), IN num_reestr VARCHAR(50), IN date_reestr DATE,
+  IN num_protokol VARCHAR(50), IN date_protokol DATE, IN date_input DATE, IN date_output DATE, IN num_spravka VARCHAR(50),
+  IN num_ros VARCHAR(50), IN hour_sem INT, IN date_spravka DATE, IN sex INT, IN id_filial BIGINT)
+BEGIN
+  UPDATE tbSUBJECT s SET s.TYPE_SUBJECT = type_subject, s.F_SUBJECT = F, s.I_SUBJECT = I, s.O_SUBJECT = O,
+    s.LOGIN_SUBJECT = Login_subject, s.PASSWORD_SUBJECT = Password_subject, s.NUM_REESTR = num_reestr, s.DATE_REESTR = date_reestr,
+    s.NUM_PROTOKOL = num_protokol, s.DATE_PROTOKOL = date_protokol, s.DATE_INPUT = date_input, s.DATE_OUTPUT = date_output,
+    s.NUM_SPRAVKA = num_spravka, s.NUM_ROS = num_ros, s.HOUR_SEM = hour_sem, s.DATE_SPRAVKA = date_spravka, s.SEX = sex,
+    s.ID_FILIAL = id_filial
+  WHERE s.ID_SUBJECT = id_subject;
+END$$
+
+-- The register's delete: the member with its card's records.
+CREATE OR REPLACE PROCEDURE objSubDelete(IN ID_SUBJECT BIGINT)
+BEGIN
+  DELETE FROM tbSUBJECT_CONT WHERE tbSUBJECT_CONT.ID_SUBJECT = ID_SUBJECT;
+  DELETE FROM tbSUBJECT_PASSPORT WHERE tbSUBJECT_PASSPORT.ID_SUBJECT = ID_SUBJECT;
+  DELETE FROM tbSUBJECT_PASSWORD WHERE tbSUBJECT_PASSWORD.ID_SUBJECT = ID_SUBJECT;
+  DELETE FROM tbSUBJECT_SMS WHERE tbSUBJECT_SMS.ID_SUBJECT = ID_SUBJECT;
+  DELETE FROM tbSUBJECT_WORK WHERE tbSUBJECT_WORK.ID_SUBJECT = ID_SUBJECT;
+  DELETE FROM tbSUBJECT_DOC WHERE tbSUBJECT_DOC.ID_SUBJECT = ID_SUBJECT;
+  DELETE FROM tbSUBJECT WHERE tbSUBJECT.ID_SUBJECT = ID_SUBJECT;
+END$$
+
+CREATE OR REPLACE PROCEDURE objSubContAdd(IN id_subject BIGINT, IN cont_fo SMALLINT, IN cont_sb SMALLINT, IN cont_adrhome VARCHAR(1000),
+  IN cont_adrkorp VARCHAR(1000), IN cont_inn VARCHAR(20), IN cont_str VARCHAR(20), IN cont_email VARCHAR(500),
+  IN cont_tel VARCHAR(500), IN cont_open VARCHAR(100), OUT id_contact BIGINT)
+BEGIN
+  INSERT INTO tbSUBJECT_CONT (ID_SUBJECT, CONT_FO, CONT_SB, CONT_ADRHOME, CONT_ADRKORP, CONT_INN, CONT_STR, CONT_EMAIL, CONT_TEL, CONT_OPEN)
+  VALUES (id_subject, cont_fo, cont_sb, cont_adrhome, cont_adrkorp, cont_inn, cont_str, cont_email, cont_tel, cont_open);
+  SET id_contact = LAST_INSERT_ID();
+END$$
+
+CREATE OR REPLACE PROCEDURE objSubContUpdate(IN id_contact BIGINT, IN id_subject BIGINT, IN cont_fo SMALLINT, IN cont_sb SMALLINT,
+  IN cont_adrhome VARCHAR(1000), IN cont_adrkorp VARCHAR(1000), IN cont_inn VARCHAR(20), IN cont_str VARCHAR(20),
+  IN cont_email VARCHAR(500), IN cont_tel VARCHAR(500), IN cont_open VARCHAR(100))
+BEGIN
+  UPDATE tbSUBJECT_CONT c SET c.ID_SUBJECT = id_subject, c.CONT_FO = cont_fo, c.CONT_SB = cont_sb, c.CONT_ADRHOME = cont_adrhome,
+    c.CONT_ADRKORP = cont_adrkorp, c.CONT_INN = cont_inn, c.CONT_STR = cont_str, c.CONT_EMAIL = cont_email, c.CONT_TEL = cont_tel,
+    c.CONT_OPEN = cont_open
+  WHERE c.ID_CONTACT = id_contact;
+END$$
+
+CREATE OR REPLACE PROCEDURE objSubPassUpdate(IN id_pass BIGINT, IN id_subject BIGINT, IN type_pass INT, IN num_pass VARCHAR(50),
+  IN date_pass DATE, IN org_pass VARCHAR(1000), IN code_pass VARCHAR(20), IN bird_day DATE, IN adres_bird VARCHAR(1000),
+  IN adres VARCHAR(1000))
+BEGIN
+  UPDATE tbSUBJECT_PASSPORT p SET p.ID_SUBJECT = id_subject, p.TYPE_PASS = type_pass, p.NUM_PASS = num_pass,
+    p.DATE_PASS = IFNULL(date_pass, '0001-01-01'), p.ORG_PASS = org_pass, p.CODE_PASS = code_pass,
+    p.BIRD_DAY = IFNULL(bird_day, '0001-01-01'), p.ADRES_BIRD = adres_bird, p.ADRES = adres
+  WHERE p.ID_PASS = id_pass;
+END$$
+
+DELIMITER ;

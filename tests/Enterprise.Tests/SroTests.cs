@@ -1,0 +1,80 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using soltaRix;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    /// <summary>The SRO register (soltaRix.ucMain) after a staff login, against the database.</summary>
+    [Collection("db")]
+    public class SroTests
+    {
+        static ucMain Register(objUserItem user)
+        {
+            Db.Use();
+            var uc = new ucMain();
+            Ui.Host(uc);
+            uc.SetUser(user, true);
+            return uc;
+        }
+
+        static string Token() { return "Сро" + Guid.NewGuid().ToString("N").Substring(0, 8); }
+
+        static objSUBJECT[] Shown(ucMain uc)
+        {
+            var grid = Ui.Get<alvaVel.ucTextGrid>(uc, "lstSUBJECT").dataGrid;
+            return grid.Rows.Cast<DataGridViewRow>().Select(r => ((alvaVel.recRecord)r.Tag)?.Tag as objSUBJECT).Where(s => s != null).ToArray();
+        }
+
+        [Fact]
+        public void RegisterAddsFiltersSortsCountsAndDeletesAMember()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            string f = Token();
+            Ui.Dialogs(() => Ui.Call(uc, "lstSUBJECT_SprActionEvent", xmlControl.euActionType.atAdd), w =>
+            {
+                if (!(w is frmAddNew)) { Ui.Press(w, DialogResult.OK); return; }
+                Ui.Get<alvaVel.ucText>(w, "ucF").ucTextValue = f;
+                Ui.Get<alvaVel.ucText>(w, "ucI").ucTextValue = "Иван";
+                Ui.Get<alvaVel.ucText>(w, "ucO").ucTextValue = "Петрович";
+                Ui.Get<alvaVel.ucText>(w, "ucNumReestr").ucTextValue = "900001";
+                Ui.Get<alvaVel.ucText>(w, "ucEmail1").ucTextValue = "ki@sro.example";
+                w.DialogResult = DialogResult.OK;
+            });
+            objSUBJECT added = uc.CurrentSubject;
+            Assert.Equal(f, added.F_Subject);
+            Assert.Equal("ki@sro.example", objSUBJECT_CONT.GetContBySub(added.ID).CONT_EMAIL_O);
+
+            // The text filter keeps only the matching member.
+            Ui.Get<alvaVel.ucText>(uc, "ucTextFilter").ucTextValue = f.ToLower();
+            Ui.Call(uc, "ucTextFilter_TextEnterEvent", uc, true, true);
+            Assert.Equal(new[] { added.ID }, Shown(uc).Select(s => s.ID).ToArray());
+
+            // Filters by state; the counts are those of the database.
+            Ui.Get<alvaVel.ucText>(uc, "ucTextFilter").ucTextValue = "";
+            Ui.Call(uc, "tsFilterDel_Click", uc, EventArgs.Empty);
+            Assert.DoesNotContain(Shown(uc), s => s.TypeSubject != tpSubject.tsDel);
+            Ui.Call(uc, "tsFilterReal_Click", uc, EventArgs.Empty);
+            Assert.Contains(Shown(uc), s => s.ID == added.ID);
+            int real = objSUBJECT.GetSUBJECTListWithNum(tpSubject.tsReal, false).Length;
+            Assert.Contains("Действующих - " + real + " ", Ui.Get<ToolStripLabel>(uc, "tslblCount").Text);
+
+            // Sort by number, then by name.
+            Ui.Call(uc, "tsSortNum_Click", uc, EventArgs.Empty);
+            long[] nums = Shown(uc).Select(s => long.TryParse(s.Num_reestr, out long n) ? n : 0).ToArray();
+            Assert.Equal(nums.OrderBy(n => n).ToArray(), nums);
+            Ui.Call(uc, "tsSortFIO_Click", uc, EventArgs.Empty);
+            string[] names = Shown(uc).Select(s => s.F_Subject + " " + s.I_Subject + " " + s.O_Subject).ToArray();
+            Assert.Equal(names.OrderBy(n => n, StringComparer.OrdinalIgnoreCase).ToArray(), names);
+
+            // Delete the member, answering Yes.
+            Ui.Get<alvaVel.ucText>(uc, "ucTextFilter").ucTextValue = f;
+            Ui.Call(uc, "InitDataFilter", f, added.ID, false);
+            Assert.Equal(added.ID, uc.CurrentSubject.ID);
+            Ui.Dialogs(() => Ui.Call(uc, "lstSUBJECT_SprActionEvent", xmlControl.euActionType.atDel), w => Ui.Press(w, DialogResult.Yes));
+            Assert.DoesNotContain(objSUBJECT.GetSUBJECTList(tpSubject.tsAll, true), s => s.ID == added.ID);
+            uc.FindForm().Close();
+        }
+    }
+}
