@@ -76,5 +76,39 @@ namespace Enterprise.Tests
             Assert.DoesNotContain(objSUBJECT.GetSUBJECTList(tpSubject.tsAll, true), s => s.ID == added.ID);
             uc.FindForm().Close();
         }
+
+        [Fact]
+        public void AUserWithoutTheUsersRightDoesNotGetThatMenu()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            string login = Token();
+            // Пользователи: a new staff user with every right but "Пользователи".
+            Ui.Dialogs(() => Ui.Call(uc, "tsmiUsers_Click", uc, EventArgs.Empty), w =>
+            {
+                if (w is frmListUser)
+                {
+                    Ui.Call(w, "ucGrid_SprActionEvent", xmlControl.euActionType.atAdd);
+                    w.Close();
+                }
+                else if (w is frmEditUser)
+                {
+                    Ui.Get<alvaVel.ucText>(w, "ucF").ucTextValue = "Сотрудник";
+                    Ui.Get<alvaVel.ucText>(w, "ucLogin").ucTextValue = login;
+                    Ui.Get<alvaVel.ucText>(w, "ucPassword").ucTextValue = "pw";
+                    var rights = Ui.Get<CheckedListBox>(w, "clRight");
+                    for (int i = 0; i < rights.Items.Count; i++) rights.SetItemChecked(i, (string)rights.Items[i] != "Пользователи");
+                    Ui.Call(w, "btnOK_Click", w, EventArgs.Empty);
+                }
+            });
+            uc.FindForm().Close();
+
+            objUserItem user = objUserItem.GetUser(login);
+            Assert.False(user.prViewUsers);
+            var uc2 = Register(user);
+            Assert.False(Ui.Get<ToolStripMenuItem>(uc2, "tsmiUsers").Enabled);
+            Assert.True(Ui.Get<ToolStripMenuItem>(uc2, "tsmiSpr").Enabled);
+            uc2.FindForm().Close();
+            user.Del();
+        }
     }
 }
