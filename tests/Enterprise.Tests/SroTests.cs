@@ -110,5 +110,45 @@ namespace Enterprise.Tests
             uc2.FindForm().Close();
             user.Del();
         }
+
+        static objSUBJECT Member(string f)
+        {
+            return objSUBJECT.Add(tpSubject.tsReal, f, "Анна", "Сергеевна", "", "", "900002", DateTime.Today, "12", DateTime.Today,
+                DateTime.Today, DateTime.MinValue, "", DateTime.MinValue, -1, 0, "", tpSex.Нет_данных);
+        }
+
+        /// <summary>The card's row is picked in a grid and its edit dialog answered with the value.</summary>
+        static void Edit(Control card, string grid, long row, string value)
+        {
+            Ui.Dialogs(() => Ui.Call(card, grid + "_SprSelectEvent", new alvaVel.recRecord(row, new[] { "", "" })), w =>
+            {
+                Ui.Get<alvaVel.ucText>(w, "ucData").ucTextValue = value;
+                w.DialogResult = DialogResult.OK;
+            });
+        }
+
+        [Fact]
+        public void MemberCardEditsAndSavesContactsAndPassport()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = Member(Token());
+            Ui.Call(uc, "InitDataFilter", m.F_Subject, m.ID, true);
+            Ui.Get<TabControl>(uc, "tcDetails").SelectedTab = Ui.Get<TabPage>(uc, "tpContact");
+            Ui.Call(uc, "lstSUBJECT_SprChangedEvent", Ui.Get<alvaVel.ucTextGrid>(uc, "lstSUBJECT").Current);
+            var card = Ui.Get<ucContactPerson>(uc, "ucContactPerson1");
+
+            Edit(card, "lstOther", 1, "500100732259");
+            Edit(card, "lstOther", 3, "+7 900 100-20-30");
+            Edit(card, "lstOther", 7, "anna@sro.example");
+            Edit(card, "lstPass", 1, "4509 123456");
+
+            objSUBJECT_CONT c = objSUBJECT_CONT.GetContBySub(m.ID);
+            Assert.Equal("500100732259", c.CONT_INN);
+            Assert.Equal("+7 900 100-20-30", c.CONT_TEL_M_O);
+            Assert.Equal("anna@sro.example", c.CONT_EMAIL_O);
+            Assert.Equal("4509 123456", objSUBJECT_PASSPORT.GetPassportBySub(m.ID).NUM_PASS);
+            uc.FindForm().Close();
+            m.Delete();
+        }
     }
 }
