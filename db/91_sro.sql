@@ -2,6 +2,33 @@
 -- card's contact and passport, as objSUBJECT, objSUBJECT_CONT and objSUBJECT_PASSPORT call them.
 SET NAMES utf8mb4;
 
+-- Change history of a member (objSUBJECT_TMP): STATUS_PRAV 10 the data before a change, 11 the
+-- member's own, 12 the staff's; the records of one change share LOGIN_SUBJECT (ucHistory).
+CREATE TABLE IF NOT EXISTS tbSUBJECT_TMP (
+  ID_SUBJECT_TMP   BIGINT AUTO_INCREMENT PRIMARY KEY,
+  DATE_PRAV        DATE,
+  STATUS_PRAV      BIGINT NOT NULL DEFAULT 0,
+  ID_SUBJECT       BIGINT NOT NULL,
+  TYPE_SUBJECT     INT NOT NULL DEFAULT 1,
+  F_SUBJECT        VARCHAR(100),
+  I_SUBJECT        VARCHAR(100),
+  O_SUBJECT        VARCHAR(100),
+  LOGIN_SUBJECT    VARCHAR(50),
+  PASSWORD_SUBJECT VARCHAR(100),
+  NUM_REESTR       VARCHAR(50),
+  DATE_REESTR      DATE,
+  NUM_PROTOKOL     VARCHAR(50),
+  DATE_PROTOKOL    DATE,
+  DATE_INPUT       DATE,
+  DATE_OUTPUT      DATE,
+  NUM_SPRAVKA      VARCHAR(50),
+  DATE_SPRAVKA     DATE,
+  ID_FILIAL        BIGINT,
+  HOUR_SEM         INT NOT NULL DEFAULT 0,
+  NUM_ROS          VARCHAR(50),
+  KEY (ID_SUBJECT)
+) DEFAULT CHARSET=utf8mb4;
+
 DELIMITER $$
 
 -- frmAddNew's member (objSUBJECT.Add); an unset date is DateTime.MinValue.
@@ -39,6 +66,7 @@ BEGIN
   DELETE FROM tbSUBJECT_SMS WHERE tbSUBJECT_SMS.ID_SUBJECT = ID_SUBJECT;
   DELETE FROM tbSUBJECT_WORK WHERE tbSUBJECT_WORK.ID_SUBJECT = ID_SUBJECT;
   DELETE FROM tbSUBJECT_DOC WHERE tbSUBJECT_DOC.ID_SUBJECT = ID_SUBJECT;
+  DELETE FROM tbSUBJECT_TMP WHERE tbSUBJECT_TMP.ID_SUBJECT = ID_SUBJECT;
   DELETE FROM tbSUBJECT WHERE tbSUBJECT.ID_SUBJECT = ID_SUBJECT;
 END$$
 
@@ -69,6 +97,31 @@ BEGIN
     p.DATE_PASS = IFNULL(date_pass, '0001-01-01'), p.ORG_PASS = org_pass, p.CODE_PASS = code_pass,
     p.BIRD_DAY = IFNULL(bird_day, '0001-01-01'), p.ADRES_BIRD = adres_bird, p.ADRES = adres
   WHERE p.ID_PASS = id_pass;
+END$$
+
+CREATE OR REPLACE PROCEDURE objSubTmpAdd(IN type_subject SMALLINT, IN F VARCHAR(100), IN I VARCHAR(100), IN O VARCHAR(100),
+  IN Login_subject VARCHAR(50), IN Password_subject VARCHAR(100), IN num_reestr VARCHAR(50), IN date_reestr DATE,
+  IN num_protokol VARCHAR(50), IN date_protokol DATE, IN date_input DATE, IN date_output DATE, IN num_spravka VARCHAR(50),
+  IN num_ros VARCHAR(50), IN date_spravka DATE, IN id_filial BIGINT, IN id_subject BIGINT, IN date_prav DATE, IN hour_sem INT,
+  IN status_prav BIGINT, OUT id_subject_tmp BIGINT)
+BEGIN
+  INSERT INTO tbSUBJECT_TMP (DATE_PRAV, STATUS_PRAV, ID_SUBJECT, TYPE_SUBJECT, F_SUBJECT, I_SUBJECT, O_SUBJECT, LOGIN_SUBJECT,
+    PASSWORD_SUBJECT, NUM_REESTR, DATE_REESTR, NUM_PROTOKOL, DATE_PROTOKOL, DATE_INPUT, DATE_OUTPUT, NUM_SPRAVKA, DATE_SPRAVKA,
+    ID_FILIAL, HOUR_SEM, NUM_ROS)
+  VALUES (date_prav, status_prav, id_subject, type_subject, F, I, O, Login_subject, Password_subject, num_reestr, date_reestr,
+    num_protokol, date_protokol, date_input, date_output, num_spravka, date_spravka, id_filial, hour_sem, num_ros);
+  SET id_subject_tmp = LAST_INSERT_ID();
+END$$
+
+-- frmListHistory: a member's history, oldest first.
+CREATE OR REPLACE PROCEDURE objSubTmpSelectByID(IN ID_subject BIGINT)
+BEGIN
+  SELECT t.* FROM tbSUBJECT_TMP t WHERE t.ID_SUBJECT = ID_subject ORDER BY t.DATE_PRAV, t.ID_SUBJECT_TMP;
+END$$
+
+CREATE OR REPLACE PROCEDURE objSubTmpDelete(IN ID_SUBJECT_TMP BIGINT)
+BEGIN
+  DELETE FROM tbSUBJECT_TMP WHERE tbSUBJECT_TMP.ID_SUBJECT_TMP = ID_SUBJECT_TMP;
 END$$
 
 DELIMITER ;

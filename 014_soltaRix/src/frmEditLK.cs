@@ -62,9 +62,10 @@ namespace soltaRix
             btnOK.Enabled = false;
         }
 
-        private static void History(objSUBJECT s, long status)
+        // key (LOGIN_SUBJECT of the history) joins the records of one change, as ucHistory reads them
+        private static void History(objSUBJECT s, long status, string key)
         {
-            objSUBJECT_TMP.Add(DateTime.Now, status, s.ID, s.TypeSubject, s.F_Subject, s.I_Subject, s.O_Subject, s.Login_Subject,
+            objSUBJECT_TMP.Add(DateTime.Now, status, s.ID, s.TypeSubject, s.F_Subject, s.I_Subject, s.O_Subject, key,
                 s.Password_Subject, s.Num_reestr, s.Date_reestr, s.Num_protokol, s.Date_protokol, s.Date_input, s.Date_output,
                 s.Num_spravka, s.Date_spravka, s.ID_FILIAL, s.Hour_Seminar, s.Num_Ros);
         }
@@ -74,17 +75,19 @@ namespace soltaRix
         /// </summary>
         public static void SetUpdateLK(objSUBJECT subject)
         {
-            History(subject, 2);
+            History(subject, 2, subject.Login_Subject);
         }
 
         private void btnOK_Click(object sender, EventArgs e)
         {
             if (curSubject == null) return;
-            History(curSubject, status);
+            string key = DateTime.Now.ToString("MMddHHmmss");
+            History(curSubject, 10, key);
             objSUBJECT s = curSubject;
             s.Update(s.TypeSubject, ucF.ucTextValue, ucI.ucTextValue, ucO.ucTextValue, s.Login_Subject, s.Password_Subject,
                 s.Num_reestr, s.Date_reestr, s.Num_protokol, s.Date_protokol, s.Date_input, s.Date_output,
                 s.Num_spravka, s.Date_spravka, s.ID_FILIAL, s.Hour_Seminar, ucNumRos.ucTextValue, s.Sex);
+            History(s, status == 1 ? 12 : 11, key);
             exit = false;
             DialogResult = DialogResult.OK;
         }

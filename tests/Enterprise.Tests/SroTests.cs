@@ -150,5 +150,31 @@ namespace Enterprise.Tests
             uc.FindForm().Close();
             m.Delete();
         }
+
+        [Fact]
+        public void MemberDataEditIsKeptInTheChangeHistory()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = Member(Token());
+            string old = m.F_Subject, changed = m.F_Subject + "а";
+            Ui.Call(uc, "InitDataFilter", old, m.ID, true);
+            Ui.Dialogs(() => Ui.Call(uc, "tsCurrentHistory_Click", uc, EventArgs.Empty), w =>
+            {
+                Ui.Get<alvaVel.ucText>(w, "ucF").ucTextValue = changed;
+                Ui.Call(w, "btnOK_Click", w, EventArgs.Empty);
+            });
+            Assert.Equal(changed, objSUBJECT.GetSUBJECT(m.ID).F_Subject);
+
+            string[][] rows = null;
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripButton2_Click_1", uc, EventArgs.Empty), w =>
+            {
+                rows = ((frmListHistory)w).ucCompanyStrax1.lstStrax.dataGrid.Rows.Cast<DataGridViewRow>()
+                    .Select(r => new[] { (string)r.Cells[2].Value, ((objSUBJECT_TMP)((alvaVel.recRecord)r.Tag).Tag).F_Subject }).ToArray();
+                w.Close();
+            });
+            Assert.Equal(new[] { new[] { "Исходные сведения", old }, new[] { "Измененные сведения", changed } }, rows);
+            uc.FindForm().Close();
+            m.Delete();
+        }
     }
 }
