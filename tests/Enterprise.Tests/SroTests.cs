@@ -176,5 +176,35 @@ namespace Enterprise.Tests
             uc.FindForm().Close();
             m.Delete();
         }
+
+        /// <summary>The texts of a written workbook's first sheet, row by row.</summary>
+        static string[][] Sheet(string file)
+        {
+            using (var doc = DocumentFormat.OpenXml.Packaging.SpreadsheetDocument.Open(file, false))
+            {
+                var wb = doc.WorkbookPart;
+                var shared = wb.SharedStringTablePart?.SharedStringTable.Elements<DocumentFormat.OpenXml.Spreadsheet.SharedStringItem>().Select(x => x.InnerText).ToArray();
+                var sheet = wb.WorksheetParts.First().Worksheet;
+                return sheet.Descendants<DocumentFormat.OpenXml.Spreadsheet.Row>().Select(r => r.Elements<DocumentFormat.OpenXml.Spreadsheet.Cell>()
+                    .Select(c => c.DataType != null && c.DataType.Value == DocumentFormat.OpenXml.Spreadsheet.CellValues.SharedString
+                        ? shared[int.Parse(c.CellValue.Text)] : c.InnerText).ToArray()).ToArray();
+            }
+        }
+
+        [Fact]
+        public void WorkplaceReportIsWrittenToTmpAndReadable()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = Member(Token());
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Ui.Call(uc, "toolStripMenuItem18_Click_1", uc, EventArgs.Empty);
+            uc.FindForm().Close();
+            m.Delete();
+
+            string file = new System.IO.DirectoryInfo(System.IO.Path.Combine(Application.StartupPath, "TMP")).GetFiles("Место_работы_на_*")
+                .Where(x => x.LastWriteTime >= start).OrderBy(x => x.LastWriteTime).Last().FullName;
+            string[][] rows = Sheet(file);
+            Assert.Contains(rows, r => r.Contains(m.ToString(false)) && r.Contains("900002"));
+        }
     }
 }
