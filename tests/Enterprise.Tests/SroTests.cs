@@ -206,5 +206,33 @@ namespace Enterprise.Tests
             string[][] rows = Sheet(file);
             Assert.Contains(rows, r => r.Contains(m.ToString(false)) && r.Contains("900002"));
         }
+
+        [Fact]
+        public void CertificateIsFilledInTmpAndQrCodeCarriesTheMembersLink()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = Member(Token());
+            Ui.Call(uc, "InitDataFilter", m.F_Subject, m.ID, true);
+
+            Ui.Call(uc, "tsPrint_Click", uc, EventArgs.Empty);
+            string file = System.IO.Path.Combine(Application.StartupPath, "TMP", "Свидетельствво_900002.doc");
+            using (var doc = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Open(file, false))
+            {
+                string text = doc.MainDocumentPart.Document.Body.InnerText;
+                Assert.Contains(m.ToString(false), text);
+                Assert.Contains(DateTime.Today.ToString("yyyy"), text);
+            }
+
+            string link = null;
+            Ui.Dialogs(() => Ui.Call(uc, "tsQRcode_Click", uc, EventArgs.Empty), w =>
+            {
+                var image = (System.Drawing.Bitmap)Ui.Get<PictureBox>(w, "pbQR").Image;
+                link = new ZXing.BarcodeReader().Decode(image).Text;
+                w.Close();
+            });
+            Assert.EndsWith("GetData.aspx?userId=" + m.ID, link);
+            uc.FindForm().Close();
+            m.Delete();
+        }
     }
 }
