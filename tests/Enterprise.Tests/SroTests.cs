@@ -234,5 +234,31 @@ namespace Enterprise.Tests
             uc.FindForm().Close();
             m.Delete();
         }
+
+        [Fact]
+        public void DictionaryRecordIsAddedAndEdited()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            string name = Token(), renamed = Token();
+            Ui.Dialogs(() => Ui.Call(uc, "midictDocName_Click", uc, EventArgs.Empty), w =>
+            {
+                if (w is frmDictionary2)
+                {
+                    Ui.Call(w, "ucSpr_SprActionEvent", xmlControl.euActionType.atAdd);
+                    Ui.Call(w, "ucSpr_SprActionEvent", xmlControl.euActionType.atEdit);
+                    w.Close();
+                    return;
+                }
+                var text = Ui.Get<alvaVel.ucText>(w, "ucData");
+                text.ucTextValue = text.ucTextValue == name ? renamed : name;
+                w.DialogResult = DialogResult.OK;
+            });
+            uc.FindForm().Close();
+
+            xmlControl.recArray docs = AllDictionary.GetDictionary().dictDocName;
+            AllDictionary.Load(ref docs);
+            Assert.Contains(docs.Records, r => r.Value[0] == renamed);
+            Assert.DoesNotContain(docs.Records, r => r.Value[0] == name);
+        }
     }
 }
