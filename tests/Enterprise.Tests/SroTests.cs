@@ -260,5 +260,24 @@ namespace Enterprise.Tests
             Assert.Contains(docs.Records, r => r.Value[0] == renamed);
             Assert.DoesNotContain(docs.Records, r => r.Value[0] == name);
         }
+
+        [Fact]
+        public void SeminarHoursAreAddedToTheChosenMembers()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT chosen = Member(Token()), other = Member(Token());
+            Ui.Dialogs(() => Ui.Call(uc, "tsmiHourSem_Click", uc, EventArgs.Empty), w =>
+            {
+                var list = Ui.Get<CheckedListBox>(w, "clSubjects");
+                for (int i = 0; i < list.Items.Count; i++) list.SetItemChecked(i, ((objSUBJECT)list.Items[i]).ID == chosen.ID);
+                Ui.Get<alvaVel.ucText>(w, "ucHS").ucTextValue = "16";
+                w.DialogResult = DialogResult.OK;
+            });
+            uc.FindForm().Close();
+            Assert.Equal(16, objSUBJECT.GetSUBJECT(chosen.ID).Hour_Seminar);
+            Assert.Equal(0, objSUBJECT.GetSUBJECT(other.ID).Hour_Seminar);
+            chosen.Delete();
+            other.Delete();
+        }
     }
 }
