@@ -279,5 +279,28 @@ namespace Enterprise.Tests
             chosen.Delete();
             other.Delete();
         }
+
+        [Fact]
+        public void CertificateNumbersFollowTheLastOne()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT[] news = { Member(Token()), Member(Token()) };
+            foreach (objSUBJECT n in news)
+                n.Update(n.TypeSubject, n.F_Subject, n.I_Subject, n.O_Subject, "", "", "", DateTime.MinValue, "", DateTime.MinValue,
+                    n.Date_input, n.Date_output, "", DateTime.MinValue, -1, 0, "", n.Sex);
+            int last = 0;
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem12_Click", uc, EventArgs.Empty), w =>
+            {
+                var list = Ui.Get<CheckedListBox>(w, "clSubjects");
+                for (int i = 0; i < list.Items.Count; i++) list.SetItemChecked(i, news.Any(n => n.ID == ((objSUBJECT)list.Items[i]).ID));
+                last = Ui.Get<alvaVel.ucText>(w, "ucLastNum").ucIntValue;
+                Ui.Get<alvaVel.ucText>(w, "ucNumProt").ucTextValue = "77";
+                w.DialogResult = DialogResult.OK;
+            });
+            uc.FindForm().Close();
+            string[] nums = news.Select(n => objSUBJECT.GetSUBJECT(n.ID)).Select(n => n.Num_reestr + "/" + n.Num_protokol).OrderBy(x => x).ToArray();
+            Assert.Equal(new[] { "НП" + (last + 1).ToString("000000") + "/77", "НП" + (last + 2).ToString("000000") + "/77" }, nums);
+            foreach (objSUBJECT n in news) n.Delete();
+        }
     }
 }
