@@ -102,7 +102,8 @@ CREATE TABLE IF NOT EXISTS tbCOMPANY (
   EMAIL        VARCHAR(100)
 ) DEFAULT CHARSET=utf8mb4;
 
--- Places of work; a job is current while DATE_END is empty or not passed. ADRES 'N' marks a job a
+-- Places of work; a job is current while DATE_END is empty (the controls' empty date 01.01.1901,
+-- not after DATE_START, as the reports read it) or not passed. ADRES 'N' marks a job a
 -- member entered in the cabinet that the SRO has not yet confirmed (ucWorkLK).
 CREATE TABLE IF NOT EXISTS tbSUBJECT_WORK (
   ID_WORK      BIGINT AUTO_INCREMENT PRIMARY KEY,
@@ -349,7 +350,8 @@ BEGIN
          w.DESCRIPTION AS description, w.DATE_STOP_KI AS date_stop_ki
   FROM tbSUBJECT_WORK w LEFT JOIN tbCOMPANY c ON c.ID_COMPANY = w.ID_COMPANY
   WHERE w.ID_SUBJECT = ID_SUBJECT
-    AND IF(ARXIV = 0, w.DATE_END IS NULL OR w.DATE_END >= DATE_END, w.DATE_END < DATE_END)
+    AND IF(ARXIV = 0, w.DATE_END IS NULL OR w.DATE_END <= w.DATE_START OR w.DATE_END >= DATE_END,
+           w.DATE_END > w.DATE_START AND w.DATE_END < DATE_END)
     AND (IFNULL(w.ADRES, '') = 'N') = (PENDING = 1)
   ORDER BY w.DATE_START;
 END$$

@@ -155,4 +155,51 @@ BEGIN
   UPDATE tbDICTIONARY d SET d.VAL_RECORD = VAL_RECORD WHERE d.ID_DICTIONARY = ID_DICTIONARY AND d.KEY_RECORD = KEY_RECORD;
 END$$
 
+-- Employers (Справочники → frmListCompany, objCOMPANY).
+CREATE OR REPLACE PROCEDURE objCompanySelect()
+BEGIN
+  SELECT c.ID_COMPANY AS id_company, c.NAME_COMPANY AS name_company, c.SHORTNAME_COMPANY AS shortname_company,
+    c.ADRES AS adres_company, c.URADRES AS uradres_company, c.TELEFON AS telefon_company, c.FAKS AS faks_company,
+    c.INN AS inn_company, c.KPP AS kpp_company, c.OGRN AS ogrn_company, c.DATE_OGRN AS date_ogrn_company, c.KOL_VO_APP,
+    c.CHECK_COMPANY,
+    (SELECT COUNT(*) FROM tbSUBJECT_WORK w WHERE w.ID_COMPANY = c.ID_COMPANY) AS cntApp,
+    (SELECT COUNT(*) FROM tbSUBJECT_WORK w WHERE w.ID_COMPANY = c.ID_COMPANY AND w.DOGOVOR = 'pay') AS cntPay,
+    (SELECT COUNT(*) FROM tbSUBJECT_WORK w JOIN tbSUBJECT s ON s.ID_SUBJECT = w.ID_SUBJECT
+      WHERE w.ID_COMPANY = c.ID_COMPANY AND s.TYPE_SUBJECT = 2) AS cntDel
+  FROM tbCOMPANY c ORDER BY c.NAME_COMPANY;
+END$$
+
+CREATE OR REPLACE PROCEDURE objCompanyAdd(IN name_company VARCHAR(1000), IN shortname_company VARCHAR(500), IN adres_company VARCHAR(1000),
+  IN uradres_company VARCHAR(1000), IN telefon_company VARCHAR(100), IN faks_company VARCHAR(100), IN inn_company VARCHAR(20),
+  IN kpp_company VARCHAR(20), IN ogrn_company VARCHAR(20), IN date_ogrn_company DATE, IN kol_vo_app VARCHAR(50),
+  IN check_company INT, OUT id_company BIGINT)
+BEGIN
+  INSERT INTO tbCOMPANY (NAME_COMPANY, SHORTNAME_COMPANY, ADRES, URADRES, TELEFON, FAKS, INN, KPP, OGRN, DATE_OGRN, KOL_VO_APP, CHECK_COMPANY)
+  VALUES (name_company, shortname_company, adres_company, uradres_company, telefon_company, faks_company, inn_company, kpp_company,
+    ogrn_company, date_ogrn_company, kol_vo_app, check_company);
+  SET id_company = LAST_INSERT_ID();
+END$$
+
+CREATE OR REPLACE PROCEDURE objCompanyDelete(IN ID_COMPANY BIGINT)
+BEGIN
+  DELETE FROM tbCOMPANY WHERE tbCOMPANY.ID_COMPANY = ID_COMPANY;
+END$$
+
+-- How many jobs name the employer, as the return status (an employer with workers isn't deleted).
+CREATE OR REPLACE PROCEDURE GetCountCompanyWorker(IN ID_org BIGINT, OUT RETURN_VALUE INT)
+BEGIN
+  SET RETURN_VALUE = (SELECT COUNT(*) FROM tbSUBJECT_WORK w WHERE w.ID_COMPANY = ID_org);
+END$$
+
+-- A job of a member (card tab Место работы, ucWork); ADRES 'Y' a confirmed one.
+CREATE OR REPLACE PROCEDURE objSubWorkAdd(IN id_subject BIGINT, IN id_company BIGINT, IN dolgnost VARCHAR(500), IN dogovor VARCHAR(500),
+  IN date_start DATE, IN date_end DATE, IN date_stop_ki DATE, IN adres VARCHAR(1000), IN telefon VARCHAR(100), IN faks VARCHAR(100),
+  IN email VARCHAR(100), IN type_work INT, IN description VARCHAR(1000), OUT id_work BIGINT)
+BEGIN
+  INSERT INTO tbSUBJECT_WORK (ID_SUBJECT, ID_COMPANY, DOLGNOST, DOGOVOR, DATE_START, DATE_END, DATE_STOP_KI, ADRES, TELEFON, FAKS, EMAIL,
+    TYPE_WORK, DESCRIPTION)
+  VALUES (id_subject, id_company, dolgnost, dogovor, date_start, date_end, date_stop_ki, adres, telefon, faks, email, type_work, description);
+  SET id_work = LAST_INSERT_ID();
+END$$
+
 DELIMITER ;

@@ -302,5 +302,60 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { "НП" + (last + 1).ToString("000000") + "/77", "НП" + (last + 2).ToString("000000") + "/77" }, nums);
             foreach (objSUBJECT n in news) n.Delete();
         }
+
+        /// <summary>Fills the dialog's fields, re-checks it and presses its save button when the check lets it.</summary>
+        static void Save(Form w, params string[] fieldValues)
+        {
+            for (int i = 0; i < fieldValues.Length; i += 2) Ui.Get<alvaVel.ucText>(w, fieldValues[i]).ucTextValue = fieldValues[i + 1];
+            Ui.Call(w, "CheckData");
+            var ok = Ui.Get<Button>(w, "button1");
+            Assert.True(ok.Enabled, w.Text);
+            ok.PerformClick();
+        }
+
+        [Fact]
+        public void EmployerIsAddedAMemberWorksThereAndItIsKeptWhileHeDoes()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            string name = "ООО " + Token();
+            // Справочники → employers: add one.
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem4_Click", uc, EventArgs.Empty), w =>
+            {
+                if (w is frmListCompany) { Ui.Call(((frmListCompany)w).ucCompanyStrax1, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd); w.Close(); }
+                else Save(w, "ucName", name, "ucShort", name, "ucAdres", "г. Пермь, ул. Ленина, 1", "ucUrAdres", "г. Пермь, ул. Ленина, 1",
+                    "ucTelefon", "+7 342 200-00-00", "ucFaks", "-", "ucINN", "5902292470", "ucKPP", "590201001", "ucOGRN", "1025900508540");
+            });
+            objCOMPANY company = objCOMPANY.GetCOMPANY().Single(c => c.NAME == name);
+
+            // Card tab Контакты, places of work: the member's job there.
+            objSUBJECT m = Member(Token());
+            Ui.Call(uc, "InitDataFilter", m.F_Subject, m.ID, true);
+            Ui.Get<TabControl>(uc, "tcDetails").SelectedTab = Ui.Get<TabPage>(uc, "tpContact");
+            Ui.Call(uc, "lstSUBJECT_SprChangedEvent", Ui.Get<alvaVel.ucTextGrid>(uc, "lstSUBJECT").Current);
+            Ui.Dialogs(() => Ui.Call(Ui.Get<ucWork>(uc, "ucWorkActual"), "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd), w =>
+            {
+                var spr = Ui.Get<alvaVel.ucTextSpr>(w, "ucSprCompany");
+                spr.ucValue = company.ID;
+                spr.ucTextValue = name;
+                Save(w, "ucDolg", "Кадастровый инженер", "ucStartDate", DateTime.Today.AddYears(-1).ToString("dd.MM.yyyy"));
+            });
+            Assert.Contains(objSUBJECT_WORK.GetWorkListReal(m.ID), j => j.ID_COMPANY == company.ID && j.DOLGNOST == "Кадастровый инженер");
+
+            // The employer with a worker isn't deleted.
+            string said = null;
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem4_Click", uc, EventArgs.Empty), w =>
+            {
+                if (!(w is frmListCompany)) { said = Ui.Text(w); Ui.Press(w, DialogResult.OK); return; }
+                var list = ((frmListCompany)w).ucCompanyStrax1;
+                list.InitData(company.ID);
+                Ui.Call(list, "lstStrax_SprActionEvent", xmlControl.euActionType.atDel);
+                w.Close();
+            });
+            Assert.Contains("есть работники", said);
+            Assert.Contains(objCOMPANY.GetCOMPANY(), c => c.ID == company.ID);
+            uc.FindForm().Close();
+            m.Delete();
+            company.Delete();
+        }
     }
 }
