@@ -303,14 +303,17 @@ namespace Enterprise.Tests
             foreach (objSUBJECT n in news) n.Delete();
         }
 
-        /// <summary>Fills the dialog's fields, re-checks it and presses its save button when the check lets it.</summary>
-        static void Save(Form w, params string[] fieldValues)
+        /// <summary>Fills the dialog's fields, re-checks it and presses its save button, or cancels when the check refuses.</summary>
+        static bool Save(Form w, params string[] fieldValues) { return Save(w, null, fieldValues); }
+
+        static bool Save(Form w, string button, params string[] fieldValues)
         {
             for (int i = 0; i < fieldValues.Length; i += 2) Ui.Get<alvaVel.ucText>(w, fieldValues[i]).ucTextValue = fieldValues[i + 1];
+            if (button != null) Ui.Call(w, button + "_Click", w, EventArgs.Empty);
             Ui.Call(w, "CheckData");
             var ok = Ui.Get<Button>(w, "button1");
-            Assert.True(ok.Enabled, w.Text);
-            ok.PerformClick();
+            if (ok.Enabled) ok.PerformClick(); else w.DialogResult = DialogResult.Cancel;
+            return ok.Enabled;
         }
 
         [Fact]
@@ -318,11 +321,12 @@ namespace Enterprise.Tests
         {
             var uc = Register(objUserItem.GetUser("sro"));
             string name = "ООО " + Token();
+            bool saved = false, worked = false;
             // Справочники → employers: add one.
             Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem4_Click", uc, EventArgs.Empty), w =>
             {
                 if (w is frmListCompany) { Ui.Call(((frmListCompany)w).ucCompanyStrax1, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd); w.Close(); }
-                else Save(w, "ucName", name, "ucShort", name, "ucAdres", "г. Пермь, ул. Ленина, 1", "ucUrAdres", "г. Пермь, ул. Ленина, 1",
+                else saved = Save(w, "ucName", name, "ucShort", name, "ucAdres", "г. Пермь, ул. Ленина, 1", "ucUrAdres", "г. Пермь, ул. Ленина, 1",
                     "ucTelefon", "+7 342 200-00-00", "ucFaks", "-", "ucINN", "5902292470", "ucKPP", "590201001", "ucOGRN", "1025900508540");
             });
             objCOMPANY company = objCOMPANY.GetCOMPANY().Single(c => c.NAME == name);
@@ -337,8 +341,9 @@ namespace Enterprise.Tests
                 var spr = Ui.Get<alvaVel.ucTextSpr>(w, "ucSprCompany");
                 spr.ucValue = company.ID;
                 spr.ucTextValue = name;
-                Save(w, "ucDolg", "Кадастровый инженер", "ucStartDate", DateTime.Today.AddYears(-1).ToString("dd.MM.yyyy"));
+                worked = Save(w, "ucDolg", "Кадастровый инженер", "ucStartDate", DateTime.Today.AddYears(-1).ToString("dd.MM.yyyy"));
             });
+            Assert.True(saved && worked);
             Assert.Contains(objSUBJECT_WORK.GetWorkListReal(m.ID), j => j.ID_COMPANY == company.ID && j.DOLGNOST == "Кадастровый инженер");
 
             // The employer with a worker isn't deleted.
@@ -356,6 +361,29 @@ namespace Enterprise.Tests
             uc.FindForm().Close();
             m.Delete();
             company.Delete();
+        }
+
+        [Fact]
+        public void EducationIsAddedAndEditedOnTheCard()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = Member(Token());
+            Ui.Call(uc, "InitDataFilter", m.F_Subject, m.ID, true);
+            Ui.Get<TabControl>(uc, "tcDetails").SelectedTab = Ui.Get<TabPage>(uc, "tpEducate");
+            Ui.Call(uc, "lstSUBJECT_SprChangedEvent", Ui.Get<alvaVel.ucTextGrid>(uc, "lstSUBJECT").Current);
+            var card = Ui.Get<ucEducate>(uc, "ucEducate1");
+            bool added = false, edited = false;
+            Ui.Dialogs(() => Ui.Call(card, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd), w =>
+                added = Save(w, "button3", "ucNum", "Пермский государственный университет", "ucSpec", "Землеустройство", "ucKval", "Инженер",
+                    "ucDiplom", "123456", "ucDateDiplom", "30.06.2010"));
+            Ui.Dialogs(() => Ui.Call(card, "lstStrax_SprActionEvent", xmlControl.euActionType.atEdit), w => edited = Save(w, "button3", "ucSpec", "Кадастр"));
+            Assert.True(added && edited);
+            uc.FindForm().Close();
+
+            objSUBJECT_EDUCATE e = objSUBJECT_EDUCATE.GetList(m.ID).Single();
+            Assert.Equal(new[] { "Пермский государственный университет", "Кадастр", "123456", "30.06.2010" },
+                new[] { e.NAME_UZ, e.SPEC, e.DIPLOM, e.DATE_DIPLOM.ToString("dd.MM.yyyy") });
+            m.Delete();
         }
     }
 }
