@@ -1,0 +1,306 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using soltaRix;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    /// <summary>The SRO register (soltaRix.ucMain) after a staff login, against the database.</summary>
+    [Collection("db")]
+    public class SroTests
+    {
+        static ucMain Register(objUserItem user)
+        {
+            Db.Use();
+            var uc = new ucMain();
+            Ui.Host(uc);
+            uc.SetUser(user, true);
+            return uc;
+        }
+
+        static string Token() { return "Сро" + Guid.NewGuid().ToString("N").Substring(0, 8); }
+
+        static objSUBJECT[] Shown(ucMain uc)
+        {
+            var grid = Ui.Get<alvaVel.ucTextGrid>(uc, "lstSUBJECT").dataGrid;
+            return grid.Rows.Cast<DataGridViewRow>().Select(r => ((alvaVel.recRecord)r.Tag)?.Tag as objSUBJECT).Where(s => s != null).ToArray();
+        }
+
+        [Fact]
+        public void RegisterAddsFiltersSortsCountsAndDeletesAMember()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            string f = Token();
+            Ui.Dialogs(() => Ui.Call(uc, "lstSUBJECT_SprActionEvent", xmlControl.euActionType.atAdd), w =>
+            {
+                if (!(w is frmAddNew)) { Ui.Press(w, DialogResult.OK); return; }
+                Ui.Get<alvaVel.ucText>(w, "ucF").ucTextValue = f;
+                Ui.Get<alvaVel.ucText>(w, "ucI").ucTextValue = "Иван";
+                Ui.Get<alvaVel.ucText>(w, "ucO").ucTextValue = "Петрович";
+                Ui.Get<alvaVel.ucText>(w, "ucNumReestr").ucTextValue = "900001";
+                Ui.Get<alvaVel.ucText>(w, "ucEmail1").ucTextValue = "ki@sro.example";
+                w.DialogResult = DialogResult.OK;
+            });
+            objSUBJECT added = uc.CurrentSubject;
+            Assert.Equal(f, added.F_Subject);
+            Assert.Equal("ki@sro.example", objSUBJECT_CONT.GetContBySub(added.ID).CONT_EMAIL_O);
+
+            // The text filter keeps only the matching member.
+            Ui.Get<alvaVel.ucText>(uc, "ucTextFilter").ucTextValue = f.ToLower();
+            Ui.Call(uc, "ucTextFilter_TextEnterEvent", uc, true, true);
+            Assert.Equal(new[] { added.ID }, Shown(uc).Select(s => s.ID).ToArray());
+
+            // Filters by state; the counts are those of the database.
+            Ui.Get<alvaVel.ucText>(uc, "ucTextFilter").ucTextValue = "";
+            Ui.Call(uc, "tsFilterDel_Click", uc, EventArgs.Empty);
+            Assert.DoesNotContain(Shown(uc), s => s.TypeSubject != tpSubject.tsDel);
+            Ui.Call(uc, "tsFilterReal_Click", uc, EventArgs.Empty);
+            Assert.Contains(Shown(uc), s => s.ID == added.ID);
+            int real = objSUBJECT.GetSUBJECTListWithNum(tpSubject.tsReal, false).Length;
+            Assert.Contains("Действующих - " + real + " ", Ui.Get<ToolStripLabel>(uc, "tslblCount").Text);
+
+            // Sort by number, then by name.
+            Ui.Call(uc, "tsSortNum_Click", uc, EventArgs.Empty);
+            long[] nums = Shown(uc).Select(s => long.TryParse(s.Num_reestr, out long n) ? n : 0).ToArray();
+            Assert.Equal(nums.OrderBy(n => n).ToArray(), nums);
+            Ui.Call(uc, "tsSortFIO_Click", uc, EventArgs.Empty);
+            string[] names = Shown(uc).Select(s => s.F_Subject + " " + s.I_Subject + " " + s.O_Subject).ToArray();
+            Assert.Equal(names.OrderBy(n => n, StringComparer.OrdinalIgnoreCase).ToArray(), names);
+
+            // Delete the member, answering Yes.
+            Ui.Get<alvaVel.ucText>(uc, "ucTextFilter").ucTextValue = f;
+            Ui.Call(uc, "InitDataFilter", f, added.ID, false);
+            Assert.Equal(added.ID, uc.CurrentSubject.ID);
+            Ui.Dialogs(() => Ui.Call(uc, "lstSUBJECT_SprActionEvent", xmlControl.euActionType.atDel), w => Ui.Press(w, DialogResult.Yes));
+            Assert.DoesNotContain(objSUBJECT.GetSUBJECTList(tpSubject.tsAll, true), s => s.ID == added.ID);
+            uc.FindForm().Close();
+        }
+
+        [Fact]
+        public void AUserWithoutTheUsersRightDoesNotGetThatMenu()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            string login = Token();
+            // Пользователи: a new staff user with every right but "Пользователи".
+            Ui.Dialogs(() => Ui.Call(uc, "tsmiUsers_Click", uc, EventArgs.Empty), w =>
+            {
+                if (w is frmListUser)
+                {
+                    Ui.Call(w, "ucGrid_SprActionEvent", xmlControl.euActionType.atAdd);
+                    w.Close();
+                }
+                else if (w is frmEditUser)
+                {
+                    Ui.Get<alvaVel.ucText>(w, "ucF").ucTextValue = "Сотрудник";
+                    Ui.Get<alvaVel.ucText>(w, "ucLogin").ucTextValue = login;
+                    Ui.Get<alvaVel.ucText>(w, "ucPassword").ucTextValue = "pw";
+                    var rights = Ui.Get<CheckedListBox>(w, "clRight");
+                    for (int i = 0; i < rights.Items.Count; i++) rights.SetItemChecked(i, (string)rights.Items[i] != "Пользователи");
+                    Ui.Call(w, "btnOK_Click", w, EventArgs.Empty);
+                }
+            });
+            uc.FindForm().Close();
+
+            objUserItem user = objUserItem.GetUser(login);
+            Assert.False(user.prViewUsers);
+            var uc2 = Register(user);
+            Assert.False(Ui.Get<ToolStripMenuItem>(uc2, "tsmiUsers").Enabled);
+            Assert.True(Ui.Get<ToolStripMenuItem>(uc2, "tsmiSpr").Enabled);
+            uc2.FindForm().Close();
+            user.Del();
+        }
+
+        static objSUBJECT Member(string f)
+        {
+            return objSUBJECT.Add(tpSubject.tsReal, f, "Анна", "Сергеевна", "", "", "900002", DateTime.Today, "12", DateTime.Today,
+                DateTime.Today, DateTime.MinValue, "", DateTime.MinValue, -1, 0, "", tpSex.Нет_данных);
+        }
+
+        /// <summary>The card's row is picked in a grid and its edit dialog answered with the value.</summary>
+        static void Edit(Control card, string grid, long row, string value)
+        {
+            Ui.Dialogs(() => Ui.Call(card, grid + "_SprSelectEvent", new alvaVel.recRecord(row, new[] { "", "" })), w =>
+            {
+                Ui.Get<alvaVel.ucText>(w, "ucData").ucTextValue = value;
+                w.DialogResult = DialogResult.OK;
+            });
+        }
+
+        [Fact]
+        public void MemberCardEditsAndSavesContactsAndPassport()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = Member(Token());
+            Ui.Call(uc, "InitDataFilter", m.F_Subject, m.ID, true);
+            Ui.Get<TabControl>(uc, "tcDetails").SelectedTab = Ui.Get<TabPage>(uc, "tpContact");
+            Ui.Call(uc, "lstSUBJECT_SprChangedEvent", Ui.Get<alvaVel.ucTextGrid>(uc, "lstSUBJECT").Current);
+            var card = Ui.Get<ucContactPerson>(uc, "ucContactPerson1");
+
+            Edit(card, "lstOther", 1, "500100732259");
+            Edit(card, "lstOther", 3, "+7 900 100-20-30");
+            Edit(card, "lstOther", 7, "anna@sro.example");
+            Edit(card, "lstPass", 1, "4509 123456");
+
+            objSUBJECT_CONT c = objSUBJECT_CONT.GetContBySub(m.ID);
+            Assert.Equal("500100732259", c.CONT_INN);
+            Assert.Equal("+7 900 100-20-30", c.CONT_TEL_M_O);
+            Assert.Equal("anna@sro.example", c.CONT_EMAIL_O);
+            Assert.Equal("4509 123456", objSUBJECT_PASSPORT.GetPassportBySub(m.ID).NUM_PASS);
+            uc.FindForm().Close();
+            m.Delete();
+        }
+
+        [Fact]
+        public void MemberDataEditIsKeptInTheChangeHistory()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = Member(Token());
+            string old = m.F_Subject, changed = m.F_Subject + "а";
+            Ui.Call(uc, "InitDataFilter", old, m.ID, true);
+            Ui.Dialogs(() => Ui.Call(uc, "tsCurrentHistory_Click", uc, EventArgs.Empty), w =>
+            {
+                Ui.Get<alvaVel.ucText>(w, "ucF").ucTextValue = changed;
+                Ui.Call(w, "btnOK_Click", w, EventArgs.Empty);
+            });
+            Assert.Equal(changed, objSUBJECT.GetSUBJECT(m.ID).F_Subject);
+
+            string[][] rows = null;
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripButton2_Click_1", uc, EventArgs.Empty), w =>
+            {
+                rows = ((frmListHistory)w).ucCompanyStrax1.lstStrax.dataGrid.Rows.Cast<DataGridViewRow>()
+                    .Select(r => new[] { (string)r.Cells[2].Value, ((objSUBJECT_TMP)((alvaVel.recRecord)r.Tag).Tag).F_Subject }).ToArray();
+                w.Close();
+            });
+            Assert.Equal(new[] { new[] { "Исходные сведения", old }, new[] { "Измененные сведения", changed } }, rows);
+            uc.FindForm().Close();
+            m.Delete();
+        }
+
+        /// <summary>The texts of a written workbook's first sheet, row by row.</summary>
+        static string[][] Sheet(string file)
+        {
+            using (var doc = DocumentFormat.OpenXml.Packaging.SpreadsheetDocument.Open(file, false))
+            {
+                var wb = doc.WorkbookPart;
+                var shared = wb.SharedStringTablePart?.SharedStringTable.Elements<DocumentFormat.OpenXml.Spreadsheet.SharedStringItem>().Select(x => x.InnerText).ToArray();
+                var sheet = wb.WorksheetParts.First().Worksheet;
+                return sheet.Descendants<DocumentFormat.OpenXml.Spreadsheet.Row>().Select(r => r.Elements<DocumentFormat.OpenXml.Spreadsheet.Cell>()
+                    .Select(c => c.DataType != null && c.DataType.Value == DocumentFormat.OpenXml.Spreadsheet.CellValues.SharedString
+                        ? shared[int.Parse(c.CellValue.Text)] : c.InnerText).ToArray()).ToArray();
+            }
+        }
+
+        [Fact]
+        public void WorkplaceReportIsWrittenToTmpAndReadable()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = Member(Token());
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Ui.Call(uc, "toolStripMenuItem18_Click_1", uc, EventArgs.Empty);
+            uc.FindForm().Close();
+            m.Delete();
+
+            string file = new System.IO.DirectoryInfo(System.IO.Path.Combine(Application.StartupPath, "TMP")).GetFiles("Место_работы_на_*")
+                .Where(x => x.LastWriteTime >= start).OrderBy(x => x.LastWriteTime).Last().FullName;
+            string[][] rows = Sheet(file);
+            Assert.Contains(rows, r => r.Contains(m.ToString(false)) && r.Contains("900002"));
+        }
+
+        [Fact]
+        public void CertificateIsFilledInTmpAndQrCodeCarriesTheMembersLink()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = Member(Token());
+            Ui.Call(uc, "InitDataFilter", m.F_Subject, m.ID, true);
+
+            Ui.Call(uc, "tsPrint_Click", uc, EventArgs.Empty);
+            string file = System.IO.Path.Combine(Application.StartupPath, "TMP", "Свидетельствво_900002.doc");
+            using (var doc = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Open(file, false))
+            {
+                string text = doc.MainDocumentPart.Document.Body.InnerText;
+                Assert.Contains(m.ToString(false), text);
+                Assert.Contains(DateTime.Today.ToString("yyyy"), text);
+            }
+
+            string link = null;
+            Ui.Dialogs(() => Ui.Call(uc, "tsQRcode_Click", uc, EventArgs.Empty), w =>
+            {
+                var image = (System.Drawing.Bitmap)Ui.Get<PictureBox>(w, "pbQR").Image;
+                link = new ZXing.BarcodeReader().Decode(image).Text;
+                w.Close();
+            });
+            Assert.EndsWith("GetData.aspx?userId=" + m.ID, link);
+            uc.FindForm().Close();
+            m.Delete();
+        }
+
+        [Fact]
+        public void DictionaryRecordIsAddedAndEdited()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            string name = Token(), renamed = Token();
+            Ui.Dialogs(() => Ui.Call(uc, "midictDocName_Click", uc, EventArgs.Empty), w =>
+            {
+                if (w is frmDictionary2)
+                {
+                    Ui.Call(w, "ucSpr_SprActionEvent", xmlControl.euActionType.atAdd);
+                    Ui.Call(w, "ucSpr_SprActionEvent", xmlControl.euActionType.atEdit);
+                    w.Close();
+                    return;
+                }
+                var text = Ui.Get<alvaVel.ucText>(w, "ucData");
+                text.ucTextValue = text.ucTextValue == name ? renamed : name;
+                w.DialogResult = DialogResult.OK;
+            });
+            uc.FindForm().Close();
+
+            xmlControl.recArray docs = AllDictionary.GetDictionary().dictDocName;
+            AllDictionary.Load(ref docs);
+            Assert.Contains(docs.Records, r => r.Value[0] == renamed);
+            Assert.DoesNotContain(docs.Records, r => r.Value[0] == name);
+        }
+
+        [Fact]
+        public void SeminarHoursAreAddedToTheChosenMembers()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT chosen = Member(Token()), other = Member(Token());
+            Ui.Dialogs(() => Ui.Call(uc, "tsmiHourSem_Click", uc, EventArgs.Empty), w =>
+            {
+                var list = Ui.Get<CheckedListBox>(w, "clSubjects");
+                for (int i = 0; i < list.Items.Count; i++) list.SetItemChecked(i, ((objSUBJECT)list.Items[i]).ID == chosen.ID);
+                Ui.Get<alvaVel.ucText>(w, "ucHS").ucTextValue = "16";
+                w.DialogResult = DialogResult.OK;
+            });
+            uc.FindForm().Close();
+            Assert.Equal(16, objSUBJECT.GetSUBJECT(chosen.ID).Hour_Seminar);
+            Assert.Equal(0, objSUBJECT.GetSUBJECT(other.ID).Hour_Seminar);
+            chosen.Delete();
+            other.Delete();
+        }
+
+        [Fact]
+        public void CertificateNumbersFollowTheLastOne()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT[] news = { Member(Token()), Member(Token()) };
+            foreach (objSUBJECT n in news)
+                n.Update(n.TypeSubject, n.F_Subject, n.I_Subject, n.O_Subject, "", "", "", DateTime.MinValue, "", DateTime.MinValue,
+                    n.Date_input, n.Date_output, "", DateTime.MinValue, -1, 0, "", n.Sex);
+            int last = 0;
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem12_Click", uc, EventArgs.Empty), w =>
+            {
+                var list = Ui.Get<CheckedListBox>(w, "clSubjects");
+                for (int i = 0; i < list.Items.Count; i++) list.SetItemChecked(i, news.Any(n => n.ID == ((objSUBJECT)list.Items[i]).ID));
+                last = Ui.Get<alvaVel.ucText>(w, "ucLastNum").ucIntValue;
+                Ui.Get<alvaVel.ucText>(w, "ucNumProt").ucTextValue = "77";
+                w.DialogResult = DialogResult.OK;
+            });
+            uc.FindForm().Close();
+            string[] nums = news.Select(n => objSUBJECT.GetSUBJECT(n.ID)).Select(n => n.Num_reestr + "/" + n.Num_protokol).OrderBy(x => x).ToArray();
+            Assert.Equal(new[] { "НП" + (last + 1).ToString("000000") + "/77", "НП" + (last + 2).ToString("000000") + "/77" }, nums);
+            foreach (objSUBJECT n in news) n.Delete();
+        }
+    }
+}
