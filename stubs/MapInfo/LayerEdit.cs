@@ -2,6 +2,7 @@
 // (removing objects by a field value, appending the objects of another layer), through GDAL/OGR.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 
 namespace MapInfo
@@ -60,7 +61,11 @@ namespace MapInfo
                 {
                     dst = Ogr.OGR_Dr_CreateDataSource(Ogr.OGRGetDriverByName("MapInfo File"), fileName, IntPtr.Zero);
                     if (dst == IntPtr.Zero) throw new IOException("Cannot create MapInfo layer " + fileName);
-                    dstLayer = Ogr.OGR_DS_CreateLayer(dst, Path.GetFileNameWithoutExtension(fileName), IntPtr.Zero, 0, IntPtr.Zero);
+                    // bounds 1000 km around the objects keep coordinates to 0.5 mm (GDAL's default grid is ~1 cm)
+                    var e = new double[4];
+                    Ogr.OGR_L_GetExtent(srcLayer, e, 1);
+                    string bounds = string.Format(CultureInfo.InvariantCulture, "BOUNDS={0},{1},{2},{3}", e[0] - 1e6, e[2] - 1e6, e[1] + 1e6, e[3] + 1e6);
+                    dstLayer = Ogr.OGR_DS_CreateLayer(dst, Path.GetFileNameWithoutExtension(fileName), IntPtr.Zero, 0, new[] { bounds, null });
                     IntPtr srcDefn = Ogr.OGR_L_GetLayerDefn(srcLayer);
                     for (int i = 0; i < Ogr.OGR_FD_GetFieldCount(srcDefn); i++)
                         Ogr.OGR_L_CreateField(dstLayer, Ogr.OGR_FD_GetFieldDefn(srcDefn, i), 1);

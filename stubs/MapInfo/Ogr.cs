@@ -44,7 +44,8 @@ namespace MapInfo
         [DllImport(Gdal)] public static extern int OGR_L_CreateFeature(IntPtr hLayer, IntPtr hFeat);
         [DllImport(Gdal)] public static extern IntPtr OGRGetDriverByName(string pszName);
         [DllImport(Gdal)] public static extern IntPtr OGR_Dr_CreateDataSource(IntPtr hDriver, string pszName, IntPtr papszOptions);
-        [DllImport(Gdal)] public static extern IntPtr OGR_DS_CreateLayer(IntPtr hDS, string pszName, IntPtr hSRS, int eType, IntPtr papszOptions);
+        [DllImport(Gdal)] public static extern IntPtr OGR_DS_CreateLayer(IntPtr hDS, string pszName, IntPtr hSRS, int eType, string[] papszOptions);
+        [DllImport(Gdal)] public static extern int OGR_L_GetExtent(IntPtr hLayer, [Out] double[] psExtent, int bForce);
 
         /// <summary>OGR hands strings out as UTF-8.</summary>
         public static string Text(IntPtr p)
