@@ -119,5 +119,18 @@ namespace Enterprise.Tests
                 frm.Hide();
             }
         }
+
+        [Fact]
+        public void AboutBoxShowsTheVersionAndNoDongle()
+        {
+            using (var main = new exeZU.MainForm())
+            {
+                string said = null;
+                Ui.Dialogs(() => Ui.Call(Ui.Get<velriTo.ucMain>(main, "ucMain1"), "tsmiAbout_Click", main, EventArgs.Empty),
+                    d => { said = Ui.Text(d); d.Close(); });
+                Assert.Contains("Версия: " + exeZU.clsVersion.strVersion, said);
+                Assert.Contains("Ключ защиты: 0", said);
+            }
+        }
     }
 }
