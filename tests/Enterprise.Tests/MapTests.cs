@@ -38,8 +38,21 @@ namespace Enterprise.Tests
             Assert.Equal(e.Y, g.Y);
         }
 
+        /// <summary>Answers the program's open/save file dialog with the given file.</summary>
+        static void FileDialog(Action action, string file)
+        {
+            Ui.Dialogs(action, d =>
+            {
+                Func<Control, Control[]> below = null;
+                below = c => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(below(x))).ToArray();
+                Control[] all = below(d);
+                all.OfType<ComboBox>().First(c => !c.Text.Contains("(*")).Text = file;
+                all.OfType<Button>().First(x => x.Text == "Save" || x.Text == "Open").PerformClick();
+            });
+        }
+
         [Fact]
-        public void RegConvertWritesAndReadsBackPointsInMifAndTab()
+        public void RegConvertWritesAndReadsBackPointsInEveryFormat()
         {
             string dir = TempDir();
             actListRegion reg = Parcel("77:01:0001:15"), back;
@@ -63,6 +76,25 @@ namespace Enterprise.Tests
             Assert.Empty(tab.Features);
             tab.Close();
 
+            // CSV/TXT with point numbers, SHP and DXF through the program's file dialogs.
+            bool flag;
+            FileDialog(() => RegConvert.ExportPointToCSV(reg), dir + "p.csv");
+            FileDialog(() => back = RegConvert.ImportPointFromCSV(true, false, out flag), dir + "p.csv");
+            AssertSameContour(reg, back);
+            Assert.Equal(reg.objRegion[0].objContur[0].Num, back.objRegion[0].objContur[0].Num);
+
+            FileDialog(() => RegConvert.ExportPointToSHP(reg), dir + "p.shp");
+            FileDialog(() => back = RegConvert.ImportPointFromSHP(false, out flag), dir + "p.shp");
+            AssertSameContour(reg, back);
+            Assert.Equal("77:01:0001:15", back.objRegion[0].Name);
+            FileDialog(() => back = RegConvert.ImportPointFromSHP(false, out flag), dir + "p_point.shp");
+            Assert.Equal(reg.objRegion[0].objContur[0].Num, back.objRegion[0].objContur[0].Num);
+
+            FileDialog(() => RegConvert.ExportPointToDXF(reg), dir + "p.dxf");
+            FileDialog(() => back = RegConvert.ImportPointFromDXF(false, out flag), dir + "p.dxf");
+            AssertSameContour(reg, back);
+            Assert.False(back.objRegion[0].prLine);
+            Assert.Equal(reg.objRegion[0].objContur[0].Num, back.objRegion[0].objContur[0].Num);
         }
 
         /// <summary>Writes a MapInfo layer name.tab from WKT rows with a KN field.</summary>
