@@ -17,20 +17,27 @@ namespace Enterprise.Tests
     public class XmlPackageTests
     {
         /// <summary>A self-signed certificate with its key in CurrentUser\My (openssl makes it, Mono's certmgr stores it).</summary>
+        /// <summary>Mono's key store drops a freshly imported key now and then (a few keys in a hundred):
+        /// such a certificate is forgotten and another one made.</summary>
         static X509Certificate2 MakeCertificate(string dir, string cn)
         {
-            Run(dir, "openssl", "req -x509 -newkey rsa:2048 -nodes -keyout k.pem -out c.pem -days 2 -subj /CN=" + cn);
-            Run(dir, "openssl", "x509 -in c.pem -outform der -out c.cer");
-            Run(dir, "openssl", "pkcs12 -export -inkey k.pem -in c.pem -out c.pfx -passout pass:p -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1");
-            Run(dir, "certmgr", "-add -c My c.cer");
-            Run(dir, "certmgr", "-importKey -c -p p My c.pfx");
-            var cert = new X509Certificate2(Path.Combine(dir, "c.cer"));
-            var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
-            store.Open(OpenFlags.ReadOnly);
-            var found = store.Certificates.Find(X509FindType.FindByThumbprint, cert.Thumbprint, false);
-            store.Close();
-            Assert.True(found.Count == 1 && found[0].HasPrivateKey);
-            return found[0];
+            for (int attempt = 0; ; attempt++)
+            {
+                Run(dir, "openssl", "req -x509 -newkey rsa:2048 -nodes -keyout k.pem -out c.pem -days 2 -subj /CN=" + cn);
+                Run(dir, "openssl", "x509 -in c.pem -outform der -out c.cer");
+                Run(dir, "openssl", "pkcs12 -export -inkey k.pem -in c.pem -out c.pfx -passout pass:p -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1");
+                Run(dir, "certmgr", "-add -c My c.cer");
+                Run(dir, "certmgr", "-importKey -c -p p My c.pfx");
+                var cert = new X509Certificate2(Path.Combine(dir, "c.cer"));
+                var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
+                store.Open(OpenFlags.ReadOnly);
+                var found = store.Certificates.Find(X509FindType.FindByThumbprint, cert.Thumbprint, false);
+                store.Close();
+                Assert.Single(found);
+                if (found[0].HasPrivateKey) return found[0];
+                Forget(found[0]);
+                Assert.True(attempt < 4, "no private key after 5 certificates");
+            }
         }
 
         static void Run(string dir, string exe, string args)
