@@ -193,6 +193,30 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void ReleaseNotesAndNewsAreShownOnceWhenTheirVersionsChange()
+        {
+            objSUBJECT m = objSUBJECT.GetSUBJECT(Member(Unique("lv"), "x"));
+            string ver = "9." + Unique("");
+            Sql("INSERT INTO tbVersion (NUM_VERSION, TEXT_VERSION) VALUES (@p0, @p1)", ver, "Что нового " + ver);
+            Sql("INSERT INTO tbNews (START_NEWS, STOP_NEWS, TEXT_NEWS) VALUES (@p0, @p0, @p1)", DateTime.Today, "Новость " + ver);
+            clsBase.LKVersion = ver;
+            // The shown news is kept by its ID, which a fresh database numbers from 1 again: start as a first run.
+            clsBase.SetSetupValue("NewsVersion", "");
+            using (Form f = Ui.Host(new ucMainLK()))
+            {
+                ucMainLK uc = (ucMainLK)f.Controls[0];
+                var seen = new System.Collections.Generic.List<string>();
+                Ui.Dialogs(() => uc.SetUser(m, true, null), Start("", "", seen));
+                Assert.Contains(seen, t => t.StartsWith("frmEditNewVersion") && t.Contains("Что нового " + ver));
+                Assert.Contains(seen, t => t.StartsWith("frmEditNewNews") && t.Contains("Новость " + ver));
+                Assert.Equal(ver, clsBase.GetSetupValue("LKVersion", ""));
+
+                seen.Clear();
+                Ui.Dialogs(() => uc.SetUser(m, true, null), Start("", "", seen));
+                Assert.DoesNotContain(seen, t => t.StartsWith("frmEditNew"));
+            }
+        }
+        [Fact]
         public void EducationSectionAddsAndDeletesARecordThroughItsDialogAndLogsBoth()
         {
             objSUBJECT m = objSUBJECT.GetSUBJECT(Member(Unique("le"), "x"));
