@@ -138,14 +138,15 @@ namespace Enterprise.Tests
                 Assert.Equal(new byte[] { 0xFF, 0xD8 }, b.Take(2).ToArray());
             }
         }
-        static void Sql(string sql, params object[] values)
+        /// <summary>Runs a statement with values @p0.. and answers the ID it inserted.</summary>
+        static long Sql(string sql, params object[] values)
         {
             using (SqlConnection c = new SqlConnection(Db.Connection))
             {
                 c.Open();
-                SqlCommand cmd = new SqlCommand(sql, c);
+                SqlCommand cmd = new SqlCommand(sql + "; SELECT LAST_INSERT_ID()", c);
                 for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                cmd.ExecuteNonQuery();
+                return Convert.ToInt64(cmd.ExecuteScalar());
             }
         }
 
@@ -334,6 +335,233 @@ namespace Enterprise.Tests
 
                 Ui.Dialogs(() => Ui.Call(uc, "lstStrax_SprActionEvent", xmlControl.euActionType.atDel), d => Ui.Press(d, DialogResult.Yes));
                 Assert.Empty(objSUBJECT_STAG.GetList(m.ID));
+            }
+        }
+
+        /// <summary>Opens the cabinet section through its tab button, as the member clicks it, and answers the section.</summary>
+        static T Section<T>(Form host, objSUBJECT m, string click, string field) where T : Control
+        {
+            ucMainLK main = (ucMainLK)host.Controls[0];
+            main.CurrentSubject = m;
+            Ui.Call(main, click, main, EventArgs.Empty);
+            return Ui.Get<T>(main, field);
+        }
+
+        static DataGridView Grid(Control uc, string name = "lstStrax") { return Ui.Get<alvaVel.ucTextGrid>(uc, name).dataGrid; }
+
+        /// <summary>The texts of a grid's rows, cells joined with '|'.</summary>
+        static string[] Rows(Control uc, string name = "lstStrax")
+        {
+            return Grid(uc, name).Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)))).ToArray();
+        }
+
+        static void Choose(Control uc, int row, string name = "lstStrax")
+        {
+            DataGridView g = Grid(uc, name);
+            g.ClearSelection();
+            g.Rows[row].Selected = true;
+        }
+
+        /// <summary>What a detail field of the section shows.</summary>
+        static string Shown(Control uc, string field)
+        {
+            object c = Ui.Get<object>(uc, field);
+            return (string)c.GetType().GetProperty("ucTextValue", typeof(string)).GetValue(c);
+        }
+
+        [Fact]
+        public void ComplaintsSectionListsTheMembersComplaintsAndShowsOne()
+        {
+            objSUBJECT m = objSUBJECT.GetSUBJECT(Member(Unique("lj"), "x"));
+            Sql("INSERT INTO tbSUBJECT_JALOB (ID_SUBJECT, NUM_IN, DATE_IN, OWNER_IN, DESC_IN, REZ_STR) VALUES (@p0, 'Ж-7', '2024-02-01', 'Иванов И.И.', 'Ошибки в межевом плане', 'Назначена проверка')", m.ID);
+            using (Form f = Ui.Host(new ucMainLK()))
+            {
+                ucJalobaLK uc = Section<ucJalobaLK>(f, m, "tsJaloba_Click", "ucJalobaLK1");
+                Assert.Equal(new[] { "Ж-7|01.02.2024|Иванов И.И.|Назначена проверка" }, Rows(uc));
+                Choose(uc, 0);
+                Assert.Equal("Ошибки в межевом плане", Shown(uc, "ucDescIn"));
+                Assert.Equal("Иванов И.И.", Shown(uc, "ucOwnerIn"));
+            }
+        }
+
+        [Fact]
+        public void InspectionsSectionListsTheMembersInspectionsAndShowsOne()
+        {
+            objSUBJECT m = objSUBJECT.GetSUBJECT(Member(Unique("lc"), "x"));
+            Sql("INSERT INTO tbSUBJECT_CHECK (ID_SUBJECT, REK_IN, DATE_IN, DESCRIPTION) VALUES (@p0, 'Сидорова А.А.', '2024-03-05', 'Плановая проверка 2024 года')", m.ID);
+            using (Form f = Ui.Host(new ucMainLK()))
+            {
+                ucCheckLK uc = Section<ucCheckLK>(f, m, "tsCheck_Click", "ucCheckLK1");
+                Assert.Contains("|Сидорова А.А.|05.03.2024|", Rows(uc).Single());
+                Choose(uc, 0);
+                Assert.Equal("Плановая проверка 2024 года", Shown(uc, "ucDescription"));
+                Assert.Equal("05.03.2024", Shown(uc, "ucCheckDate"));
+            }
+        }
+
+        [Fact]
+        public void PenaltiesSectionListsTheMeasuresInForceWithTheViolationsFound()
+        {
+            objSUBJECT m = objSUBJECT.GetSUBJECT(Member(Unique("lz"), "x"));
+            long vz = Sql("INSERT INTO tbSUBJECT_VZ (ID_SUBJECT, NUM_VZ, DATA_VZ, DATA_END_VZ, MERA_VZ, DESC_VZ) VALUES (@p0, 'ДК-3', '2024-04-01', @p1, 28630, 'Предупреждение')", m.ID, DateTime.Today.AddMonths(1));
+            Sql("INSERT INTO tbSUBJECT_VZ (ID_SUBJECT, NUM_VZ, DATA_VZ, DATA_END_VZ, MERA_VZ, DESC_VZ) VALUES (@p0, 'ДК-1', '2020-04-01', '2020-10-01', 28630, 'Истекла')", m.ID);
+            Sql("INSERT INTO tbCHECK_MONITOR (ID_CHECK, ID_CLS) VALUES (@p0, 3), (@p0, 99), (@p0, 7)", vz);
+            using (Form f = Ui.Host(new ucMainLK()))
+            {
+                ucVZLK uc = Section<ucVZLK>(f, m, "tsVZ_Click", "ucVZLK1");
+                Assert.StartsWith("ДК-3|01.04.2024|", Rows(uc).Single());
+                Choose(uc, 0);
+                Assert.Equal("Предупреждение", Shown(uc, "ucDesccription"));
+                string[] errors = Shown(uc, "ucError").Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+                Assert.Equal(2, errors.Length);
+                Assert.StartsWith("1. Пересечение границ земельных участков", errors[0]);
+                Assert.StartsWith("2. Земельный участок не обеспечен доступом", errors[1]);
+            }
+        }
+
+        [Fact]
+        public void ReviewsSectionListsTheReviewsTheSroTookIntoAccountOrRejected()
+        {
+            objSUBJECT m = objSUBJECT.GetSUBJECT(Member(Unique("lr"), "x"));
+            Sql("INSERT INTO tbSUBJECT_RATING (ID_SUBJECT, NUM_DOG, DATE_DOG, KN_OBJ, VALUE_RATING, DATE_RATING, STATUS_RATING, SENDER, CHECK_NAME) VALUES (@p0, 'Д-15', '2024-01-10', '59:01:0000001:15', 5, '2024-02-01', 1, 'Заказчик Смирнов', 'отзыв.pdf')", m.ID);
+            Sql("INSERT INTO tbSUBJECT_RATING (ID_SUBJECT, NUM_DOG, VALUE_RATING, DATE_RATING, STATUS_RATING, SENDER) VALUES (@p0, 'Д-16', 1, '2024-02-02', 0, 'Не рассмотрен')", m.ID);
+            using (Form f = Ui.Host(new ucMainLK()))
+            {
+                ucRatingLK uc = Section<ucRatingLK>(f, m, "toolStripButton1_Click_2", "ucRatingLK1");
+                Assert.Equal(new[] { "01.02.2024|5|Учтен|Д-15|10.01.2024|59:01:0000001:15|" }, Rows(uc));
+                Choose(uc, 0);
+                Assert.Equal("Заказчик Смирнов", Shown(uc, "ucSender"));
+                ToolStripDropDownItem open = Ui.Get<ToolStripDropDownItem>(Ui.Get<ucFile>(uc, "ucFileRes"), "btnOpen");
+                Assert.Equal("отзыв.pdf", open.DropDownItems.Cast<ToolStripItem>().Single().Text);
+            }
+        }
+
+        [Fact]
+        public void FeesSectionListsThisYearsInvoicesWithThePayer()
+        {
+            objSUBJECT m = objSUBJECT.GetSUBJECT(Member(Unique("lf"), "x"));
+            long now = Sql("INSERT INTO tbPERIOD (PERIOD) VALUES (@p0)", DateTime.Today.Year.ToString());
+            long old = Sql("INSERT INTO tbPERIOD (PERIOD) VALUES (@p0)", (DateTime.Today.Year - 3).ToString());
+            long osn = Sql("INSERT INTO tbOSNOVANIE (NAME_OSNOVANIE) VALUES ('Членский взнос')");
+            long org = Sql("INSERT INTO tbCOMPANY (NAME_COMPANY) VALUES ('ООО Кадастр-Плюс')");
+            Sql("INSERT INTO tbSUBJECT_VZNOS (ID_SUBJECT, ID_PERIOD, ID_OSNOVANIE, ID_ORG, NUM_PP, DATE_PP, SUM_PP, REAL_PP, DATE_PAY) VALUES (@p0, @p1, @p2, @p3, 'С-101', '2024-01-15', 12000, 12000, '2024-01-20')", m.ID, now, osn, org);
+            Sql("INSERT INTO tbSUBJECT_VZNOS (ID_SUBJECT, ID_PERIOD, ID_OSNOVANIE, NUM_PP, DATE_PP, SUM_PP) VALUES (@p0, @p1, @p2, 'С-1', '2020-01-15', 10000)", m.ID, old, osn);
+            using (Form f = Ui.Host(new ucMainLK()))
+            {
+                ucVznosLK uc = Section<ucVznosLK>(f, m, "tsVznos_Click", "ucVznos1");
+                Assert.StartsWith("Членский взнос|" + DateTime.Today.Year + "|С-101|15.01.2024|", Rows(uc).Single());
+                Assert.EndsWith("|20.01.2024|Оплачено", Rows(uc).Single());
+                Choose(uc, 0);
+                Assert.Equal("ООО Кадастр-Плюс", Shown(uc, "ucPayment"));
+            }
+        }
+
+        [Fact]
+        public void MonitoringSectionListsRosreestrReportsAndKeepsThatTheMemberHasReadOne()
+        {
+            objSUBJECT m = objSUBJECT.GetSUBJECT(Member(Unique("lm"), "x"));
+            long mon = Sql("INSERT INTO tbSUBJECT_REGMONITOR (ID_SUBJECT, NUM, DATEIN, KN, ADDRESS, PROBLEMA, STATUS_END) VALUES (@p0, 'КУВД-001', '2024-05-06', '59:01:0000001:20', 'г. Пермь', 'Приостановление', 0)", m.ID);
+            Sql("INSERT INTO tbSUBJECT_REGMONITOR (ID_SUBJECT, ID_PARENT, NUM, DATEIN, PROBLEMA, STATUS_END) VALUES (0, @p0, 'КУВД-001', '2024-04-01', 'Первое уведомление', 0)", mon);
+            using (Form f = Ui.Host(new ucMainLK()))
+            {
+                ucMonitorLK uc = Section<ucMonitorLK>(f, m, "toolStripButton1_Click", "ucOtvetLK1");
+                Assert.StartsWith("06.05.2024|КУВД-001|", Rows(uc).Single());
+                Choose(uc, 0);
+                Assert.Equal("59:01:0000001:20", Shown(uc, "ucKn"));
+                string said = Shown(uc, "ucDescription");
+                Assert.True(said.IndexOf("Первое уведомление") < said.IndexOf("Приостановление") && said.StartsWith("01.04.2024"), said);
+                CheckBox read = Ui.Get<CheckBox>(uc, "cbKICheck");
+                Assert.True(read.Enabled);
+                read.Checked = true;
+                Ui.Call(uc, "cbKICheck_Click", read, EventArgs.Empty);
+                Assert.False(read.Enabled);
+            }
+            webSUBJECTRegMonitor r = webSUBJECTRegMonitor.GetMonitors(m.ID).Single();
+            Assert.Equal(mon, r.ID);
+            Assert.True(r.KI_CHECK_STATUS);
+        }
+
+        [Fact]
+        public void TagsSectionListsTheTagsAndTheMemberSwitchesOneOn()
+        {
+            objSUBJECT m = objSUBJECT.GetSUBJECT(Member(Unique("lg"), "x"));
+            string tag = Unique("Межевание ");
+            long id = Sql("INSERT INTO tbWORKKI (TAG_NAME, TAG_DESC) VALUES (@p0, 'Межевые планы')", tag);
+            using (Form f = Ui.Host(new ucMainLK()))
+            {
+                ucTagListLK uc = Section<ucTagListLK>(f, m, "toolStripButton1_Click_1", "ucTagListLK1");
+                int row = Array.IndexOf(Rows(uc), tag + "|Межевые планы|Неактивно");
+                Assert.True(row >= 0);
+                Choose(uc, row);
+                ToolStripItem on = Ui.Get<ContextMenuStrip>(uc, "contextMenuStrip1").Items.Cast<ToolStripItem>().Single(i => "1".Equals(i.Tag));
+                Ui.Call(uc, "tsNoactive_Click", on, EventArgs.Empty);
+                Assert.Equal(tag + "|Межевые планы|Активно", Rows(uc)[row]);
+            }
+            Assert.Equal(WorkKIStatus.Активно, objWorkKIsub.GetList(m.ID).Single(t => t.ID == id).STATUS_WORKKI);
+        }
+
+        [Fact]
+        public void TraineesSectionListsTheMembersTraineesAndSavesTheirDocuments()
+        {
+            objSUBJECT m = objSUBJECT.GetSUBJECT(Member(Unique("ls"), "x"));
+            long st = Sql("INSERT INTO tbSTSUBJECT (F_SUBJECT, I_SUBJECT, O_SUBJECT, NUM_REESTR, DATE_INPUT, HOUR_SEM) VALUES ('Стажёров', 'Иван', 'Иванович', 'С-12', '2024-01-09', 0)");
+            Sql("INSERT INTO tbSTSUBJECT_RUK (ID_SUBJECT, ID_SUBJECT_RUK) VALUES (@p0, @p1)", st, m.ID);
+            using (Form f = Ui.Host(new ucMainLK()))
+            {
+                ucStajerLK uc = Section<ucStajerLK>(f, m, "toolStripButton1_Click_3", "ucStajerLK1");
+                Assert.StartsWith("С-12|Стажёров Иван Иванович|09.01.2024|", Rows(uc).Single());
+                Choose(uc, 0);
+                Assert.Equal(8, Rows(uc, "lstDoc").Length);
+                Choose(uc, 0, "lstDoc");
+                Ui.Dialogs(() => Ui.Call(uc, "lstDoc_SprActionEvent", xmlControl.euActionType.atEdit), d =>
+                {
+                    Ui.Get<alvaVel.ucText>(d, "ucRekIn").ucTextValue = "АБ 123456";
+                    d.DialogResult = DialogResult.OK;
+                });
+                Assert.Contains("АБ 123456", Rows(uc, "lstDoc")[0]);
+            }
+            Assert.Equal(8, stSUBJECT_DOC.GetDoc(st).Length);
+            Assert.Contains(stSUBJECT_DOC.GetDoc(st), d => d.REK_IN == "АБ 123456");
+        }
+
+        [Fact]
+        public void RegisterDocumentsAreListedFilteredAndShowTheirFiles()
+        {
+            string name = Unique("Вебинар о межевании ");
+            long doc = Sql("INSERT INTO tbREESTR_DOC (TYPE_DOC, NAME_DOC, DATE_DOC, SPEEKER, DESCRIPTION) VALUES (3, @p0, '2024-06-01', 'Орлов О.О.', 'Запись вебинара')", name);
+            Sql("INSERT INTO tbREESTR_DOC (TYPE_DOC, NAME_DOC, DATE_DOC, SPEEKER) VALUES (1, 'Аудиолекция', '2024-06-02', 'Другой')");
+            Sql("INSERT INTO tbFILEWEB (id_doc, FILE_DOC, LINK_FILE) VALUES (@p0, 'запись.mp4', 'http://127.0.0.1/запись.mp4')", doc);
+            using (Form f = Ui.Host(new ucDocReestrLK()))
+            {
+                ucDocReestrLK uc = (ucDocReestrLK)f.Controls[0];
+                uc.InitData();
+                Assert.Contains("Вебинар|" + name + "|01.06.2024|Орлов О.О.", Rows(uc));
+                Ui.Get<alvaVel.ucText>(uc, "ucFilter").ucTextValue = name;
+                uc.FilterData();
+                Assert.Single(Rows(uc));
+                Choose(uc, 0);
+                Assert.Equal("Запись вебинара", Shown(uc, "ucDescription"));
+                ToolStripDropDownItem open = Ui.Get<ToolStripDropDownItem>(Ui.Get<ucFileWeb>(uc, "ucFile1"), "btnOpen");
+                Assert.Equal("запись.mp4", open.DropDownItems.Cast<ToolStripItem>().Single().Text);
+            }
+        }
+
+        [Fact]
+        public void NormativeDocumentsListTheSrosActsApartFromItsOwnDocuments()
+        {
+            string name = Unique("Положение о контроле ");
+            long npa = Sql("INSERT INTO tbSUBJECT_DOC (ID_SUBJECT, ID_USE, NAME_DOC, REK_IN, DATE_IN, DESCRIPTION) VALUES (0, 1, @p0, '№ 5', '2023-12-01', 'Утверждено собранием')", name);
+            long own = Sql("INSERT INTO tbSUBJECT_DOC (ID_SUBJECT, ID_USE, NAME_DOC) VALUES (0, 4246, @p0)", name + " (СРО)");
+            using (Form f = Ui.Host(new ucDocNPALK()))
+            {
+                ucDocNPALK uc = (ucDocNPALK)f.Controls[0];
+                uc.InitData(false);
+                DataGridView g = Grid(uc);
+                int row = g.Rows.Cast<DataGridViewRow>().Single(r => ((alvaVel.recRecord)r.Tag).Id == npa).Index;
+                Assert.DoesNotContain(g.Rows.Cast<DataGridViewRow>(), r => ((alvaVel.recRecord)r.Tag).Id == own);
+                Choose(uc, row);
+                Assert.Equal(name, Shown(uc, "ucTypeName"));
+                Assert.Equal("Утверждено собранием", Shown(uc, "ucDescription"));
             }
         }
     }
