@@ -66,6 +66,33 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void CertificateLoginFindsTheMemberByTheSnilsOfTheChosenCertificate()
+        {
+            // Under Mono the picker (X509Certificate2UI) is missing, so the test starts where the chosen
+            // certificate has given its SNILS and name (clsSigner.GetSertData).
+            string snils = (DateTime.Now.Ticks % 100000000000L).ToString("00000000000");
+            long id = Member(Unique("lx"), "x", snils.Substring(0, 3) + "-" + snils.Substring(3, 3) + "-" + snils.Substring(6, 3) + " " + snils.Substring(9));
+            using (LK.frmLogin frm = new LK.frmLogin())
+            {
+                frm.Init(false, true);
+                string said = null;
+                Action<Form> answer = f => { said = Ui.Text(f); Ui.Press(f, DialogResult.OK); };
+                Ui.Dialogs(() => Ui.Call(frm, "btnOK_Click", frm, EventArgs.Empty), answer);
+                Assert.Contains("Выберите сертификат", said);
+
+                var field = typeof(LK.frmLogin).GetField("snils", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                field.SetValue(frm, "99999999999");
+                Ui.Dialogs(() => Ui.Call(frm, "btnOK_Click", frm, EventArgs.Empty), answer);
+                Assert.Contains("СНИЛС 99999999999 не найден", said);
+                Assert.Null(frm.curUser);
+
+                field.SetValue(frm, snils);
+                Ui.Call(frm, "btnOK_Click", frm, EventArgs.Empty);
+                Assert.Equal(DialogResult.OK, frm.DialogResult);
+                Assert.Equal(id, frm.curUser.ID);
+            }
+        }
+        [Fact]
         public void EmploymentSectionListsAddsChangesAndDeletesPendingRecords()
         {
             objSUBJECT m = objSUBJECT.GetSUBJECT(Member(Unique("lw"), "x"));
