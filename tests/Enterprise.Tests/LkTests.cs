@@ -397,6 +397,29 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void CabinetOpensOnTheRosreestrTabWhileAReportIsInWorkAndHidesInternshipWithoutRecords()
+        {
+            objSUBJECT m = objSUBJECT.GetSUBJECT(Member(Unique("lq"), "x"));
+            using (Form f = Ui.Host(new ucMainLK()))
+            {
+                ucMainLK uc = (ucMainLK)f.Controls[0];
+                Ui.Dialogs(() => uc.SetUser(m, true, null), Start("", "", new System.Collections.Generic.List<string>()));
+                Assert.True(Ui.Get<ToolStripButton>(uc, "tsWork").Checked);
+                Assert.False(Ui.Get<ToolStripButton>(uc, "tsStag").Visible);
+            }
+            Sql("INSERT INTO tbSUBJECT_REGMONITOR (ID_SUBJECT, NUM, DATEIN, STATUS_END) VALUES (@p0, 'КУВД-9', '2024-05-06', 0)", m.ID);
+            Sql("INSERT INTO tbSUBJECT_STAG (ID_SUBJECT, NAME_SRO) VALUES (@p0, 'СРО')", m.ID);
+            using (Form f = Ui.Host(new ucMainLK()))
+            {
+                ucMainLK uc = (ucMainLK)f.Controls[0];
+                Ui.Dialogs(() => uc.SetUser(m, true, null), Start("", "", new System.Collections.Generic.List<string>()));
+                Assert.True(Ui.Get<ToolStripButton>(uc, "tsGolos").Checked);
+                Assert.False(Ui.Get<ToolStripButton>(uc, "tsWork").Checked);
+                Assert.Equal("КУВД-9", Rows(Ui.Get<ucMonitorLK>(uc, "ucOtvetLK1")).Single().Split('|')[1]);
+                Assert.True(Ui.Get<ToolStripButton>(uc, "tsStag").Visible);
+            }
+        }
+        [Fact]
         public void ComplaintsSectionListsTheMembersComplaintsAndShowsOne()
         {
             objSUBJECT m = objSUBJECT.GetSUBJECT(Member(Unique("lj"), "x"));
@@ -432,11 +455,14 @@ namespace Enterprise.Tests
             objSUBJECT m = objSUBJECT.GetSUBJECT(Member(Unique("lz"), "x"));
             long vz = Sql("INSERT INTO tbSUBJECT_VZ (ID_SUBJECT, NUM_VZ, DATA_VZ, DATA_END_VZ, MERA_VZ, DESC_VZ) VALUES (@p0, 'ДК-3', '2024-04-01', @p1, 28630, 'Предупреждение')", m.ID, DateTime.Today.AddMonths(1));
             Sql("INSERT INTO tbSUBJECT_VZ (ID_SUBJECT, NUM_VZ, DATA_VZ, DATA_END_VZ, MERA_VZ, DESC_VZ) VALUES (@p0, 'ДК-1', '2020-04-01', '2020-10-01', 28630, 'Истекла')", m.ID);
+            // Suspension (9591) is in force until it is lifted.
+            Sql("INSERT INTO tbSUBJECT_VZ (ID_SUBJECT, NUM_VZ, DATA_VZ, MERA_VZ) VALUES (@p0, 'ДК-4', '2024-05-01', 9591)", m.ID);
+            Sql("INSERT INTO tbSUBJECT_VZ (ID_SUBJECT, NUM_VZ, DATA_VZ, MERA_VZ, DATA_UST_VZ) VALUES (@p0, 'ДК-2', '2023-05-01', 9591, '2023-08-01')", m.ID);
             Sql("INSERT INTO tbCHECK_MONITOR (ID_CHECK, ID_CLS) VALUES (@p0, 3), (@p0, 99), (@p0, 7)", vz);
             using (Form f = Ui.Host(new ucMainLK()))
             {
                 ucVZLK uc = Section<ucVZLK>(f, m, "tsVZ_Click", "ucVZLK1");
-                Assert.StartsWith("ДК-3|01.04.2024|", Rows(uc).Single());
+                Assert.Equal(new[] { "ДК-3", "ДК-4" }, Rows(uc).Select(r => r.Split('|')[0]));
                 Choose(uc, 0);
                 Assert.Equal("Предупреждение", Shown(uc, "ucDesccription"));
                 string[] errors = Shown(uc, "ucError").Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
