@@ -209,7 +209,7 @@ namespace XMLRequest
       this.ucOrg_INN.ucChanged = false;
       this.ucOrg_INN.ucCheckOK = true;
       this.ucOrg_INN.ucClearButton = false;
-      this.ucOrg_INN.ucDataType = xmlControl.euDataType.dtINN;
+      this.ucOrg_INN.ucDataType = xmlControl.euDataType.dtINNUr;
       this.ucOrg_INN.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
       this.ucOrg_INN.ucDoubleValue = -1.7976931348623157E+308;
       this.ucOrg_INN.ucHintValue = "";

@@ -1,5 +1,8 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Security.Cryptography.Pkcs;
+using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
 using alvaVel;
 using XMLRequest;
@@ -113,6 +116,167 @@ namespace Enterprise.Tests
                 Assert.Empty(reqObjectItem.ObjectGetItems(req.Title.Id_Request));
                 Assert.Empty(reqDeclarantItem.DeclarantGetItems(req.Title.Id_Request));
             }
+        }
+
+        [Fact]
+        public void StatementPartsThroughTheirForms()
+        {
+            reqRequest req = reqRequest.AddNew();
+            long id = req.Title.Id_Request;
+            try
+            {
+                // An organization: its INN is checked (ten digits for a legal entity).
+                var fo = new frmEditOrganization();
+                fo.InitData(null);
+                Ui.Get<ucText>(fo, "ucOrg_Name").ucTextValue = "ООО Ромашка";
+                Ui.Get<ucText>(fo, "ucOrg_RegDate").ucDateValue = new DateTime(2002, 8, 16);
+                Ui.Get<ucText>(fo, "ucOrg_CodeOGRN").ucTextValue = "1027700132195";
+                Ui.Get<ucText>(fo, "ucOrg_INN").ucTextValue = "770708389";
+                fo.CheckData();
+                Assert.False(Ui.Get<Button>(fo, "btnSave").Enabled);
+                Ui.Get<ucText>(fo, "ucOrg_INN").ucTextValue = "7707083893";
+                fo.CheckData();
+                Assert.True(Ui.Get<Button>(fo, "btnSave").Enabled);
+                Ui.Call(fo, "btnSave_Click", fo, EventArgs.Empty);
+                Assert.Equal("7707083893", reqOrganizationItem.OrganizationGetItems(AllParamItem.UserId).Single().Org_INN);
+
+                // A governance body: refused without its kind.
+                var fg = new frmEditGovernance();
+                fg.InitData(null);
+                Ui.Get<ucText>(fg, "ucGov_Name").ucTextValue = "Администрация района";
+                fg.CheckData();
+                Assert.False(Ui.Get<Button>(fg, "btnSave").Enabled);
+                Ui.Get<ucTextSprCODE>(fg, "ucGov_GovernanceCode").ucCODE = "007001001003";
+                Ui.Get<ucTextSprCODE>(fg, "ucGov_GovernanceCode").ucTextValue = "Муниципальное образование";
+                fg.CheckData();
+                Assert.True(Ui.Get<Button>(fg, "btnSave").Enabled);
+                Ui.Call(fg, "btnSave_Click", fg, EventArgs.Empty);
+                Assert.Equal("007001001003", reqGovernanceItem.GovernanceGetItems(AllParamItem.UserId).Single().Gov_GovernanceCode);
+
+                // A foreign organization: only its name is required.
+                var ff = new frmEditForeignOrganization();
+                ff.InitData(null);
+                Ui.Get<ucText>(ff, "ucFor_Country").ucTextValue = "Казахстан";
+                ff.CheckData();
+                Assert.False(Ui.Get<Button>(ff, "btnSave").Enabled);
+                Ui.Get<ucText>(ff, "ucFor_Name").ucTextValue = "ТОО Степь";
+                ff.CheckData();
+                Assert.True(Ui.Get<Button>(ff, "btnSave").Enabled);
+                Ui.Call(ff, "btnSave_Click", ff, EventArgs.Empty);
+                Assert.Equal("Казахстан", reqForeignOrganizationItem.ForeignOrganizationGetItems(AllParamItem.UserId).Single().For_Country);
+
+                // An applied document of the request: refused without its file.
+                reqDocumentItem d = reqDocumentItem.DocumentAdd(AllParamItem.UserId, id, "558203000000", "Межевой план", "", "1", DateTime.Today, "Кадастровый инженер", "");
+                var fa = new frmEditAppliedDocument();
+                fa.InitData(null, id);
+                Ui.Get<ucTextSpr>(fa, "ucDocument").ucValue = d.Id_Document;
+                Ui.Get<ucTextSpr>(fa, "ucDocument").ucTextValue = d.ToString();
+                Ui.Get<ucTextSprCODE>(fa, "ucFile_Type").ucCODE = "01";
+                Ui.Get<ucTextSprCODE>(fa, "ucFile_Type").ucTextValue = "Образ документа";
+                Ui.Get<ucText>(fa, "ucQuantity_Original").ucIntValue = 1;
+                Ui.Get<ucText>(fa, "ucQuantity_Original_Sheet").ucIntValue = 12;
+                fa.CheckData();
+                Assert.False(Ui.Get<Button>(fa, "btnSave").Enabled);
+                Ui.Get<ucTextSprCODE>(fa, "ucFile_Name").ucCODE = "plan.zip";
+                Ui.Get<ucTextSprCODE>(fa, "ucFile_Name").ucTextValue = "plan.zip";
+                fa.CheckData();
+                Assert.True(Ui.Get<Button>(fa, "btnSave").Enabled);
+                Ui.Call(fa, "btnSave_Click", fa, EventArgs.Empty);
+                reqAppliedDocumentItem a = reqAppliedDocumentItem.AppliedDocumentGetItems(id).Single();
+                Assert.Equal("plan.zip", a.AppliedFileName);
+                Assert.Equal(d.Id_Document, a.Id_Document);
+                Assert.Equal(reqAppliedDocumentType.eDocOriginal, a.DocType);
+            }
+            finally { req.Title.TitleDelete(); }
+        }
+
+        /// <summary>A statement with its object, a person as declarant and a boundary plan (a file in the request's
+        /// folder) applied, made as the statement dialog makes them.</summary>
+        static reqRequest NewStatement()
+        {
+            reqRequest req = reqRequest.AddNew();
+            long id = req.Title.Id_Request;
+            req.Title.TitleUpdate("Орган регистрации", "77|||||||||||");
+            req.Statement = reqStatementItem.StatementGet(id);
+            req.Statement.StatementUpdate(reqStatementType.StatementGKU, reqStatementGKUType.GKUIS, "",
+                new reqDeliveryItem(id, reqDeliveryTypeIn.InPerson, "", true, "", "", "", "", false, reqDeliveryTypeOut.ToEMail, "", "", "", "", ""));
+            req.Statement = reqStatementItem.StatementGet(id);
+            reqObjectItem.ObjectAddSmall(id, reqObjectType.EZ_ZU, "002001001000", "77|||||||||||", "77:01:0001001:15");
+            reqPersonItem p = reqPersonItem.PersonAdd(AllParamItem.UserId, "Иванов", "Иван", "Иванович", "112-233-445 95", "", "",
+                "", "008001001000", "Паспорт", "4500", "123456", new DateTime(2010, 1, 1), "ОВД", "");
+            reqDeclarantItem.DeclarantAdd(id, "357001000000", p.Id_Person, -1, -1, -1, -1, "", "", -1);
+            reqDocumentItem d = reqDocumentItem.DocumentAdd(AllParamItem.UserId, id, "558203000000", "Межевой план", "", "1", DateTime.Today, "Кадастровый инженер", "");
+            Directory.CreateDirectory(RequestDir(id));
+            File.WriteAllText(RequestDir(id) + "\\plan.zip", "план");
+            reqAppliedDocumentItem.AppliedDocumentAdd(id, d.Id_Document, 1, 12, 0, 0, reqAppliedDocumentType.eDocOriginal, "01", "plan.zip");
+            return req;
+        }
+
+        /// <summary>The request's folder, as the statement dialog computes it (beside the running program).</summary>
+        static string RequestDir(long id)
+        {
+            return Application.StartupPath + "\\AppliedDocuments\\" + id.ToString().PadLeft(10, '0');
+        }
+
+        /// <summary>Сформировать пакет as the statement dialog does it (the StatementGKN XML, checked against the
+        /// schema beside the program); then the package is signed with the certificate whose serial number the
+        /// signer is given (past the certificate picker) and zipped as the dialog zips it. Returns the zip.</summary>
+        static string BuildPackage(reqRequest req, X509Certificate2 cert, out string report)
+        {
+            string xsd = "\\XMLShemas\\StatementGKN_v01\\StatementGKN\\StatementGKN_v01.xsd";
+            Directory.CreateDirectory(Path.GetDirectoryName((Application.StartupPath + xsd).Replace('\\', '/')));
+            File.Copy(AppDomain.CurrentDomain.BaseDirectory + xsd, Application.StartupPath + xsd, true);
+
+            var frm = new frmEditStatement();
+            frm.InitData(req);
+            string text = null;
+            Ui.Dialogs(() => Ui.Call(frm, "CheckRequest", false, false, false), f => { text = Ui.Text(f); Ui.Press(f, DialogResult.OK); });
+            report = text;
+            string dir = RequestDir(req.Title.Id_Request) + "\\req_" + req.Title.GUID;
+            string[] files = Directory.GetFiles(dir);
+            Assert.True(new CryptoPro.clsSigner(cert.SerialNumber).SetSign(files));
+            var zip = new XMLRequest.ZipFile.clsZIPfile();
+            zip.AddFiles(Directory.GetFiles(dir));
+            string name = dir + "\\req_" + req.Title.REQGUID + ".zip";
+            zip.Save(name);
+            return name;
+        }
+
+        static string NewDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "req-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        [Fact]
+        public void StatementPackageBuiltCheckedSignedZipped()
+        {
+            reqRequest req = NewStatement();
+            X509Certificate2 cert = Certificates.Make(NewDir(), "Declarant-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                string report;
+                string zip = BuildPackage(req, cert, out report);
+                Assert.Contains("завершена успешно", report);
+                string xmlname = "req_" + req.Title.REQGUID + ".xml";
+                using (var z = Ionic.Zip.ZipFile.Read(zip))
+                {
+                    Assert.Equal(new[] { "plan.zip", "plan.zip.sig", xmlname, xmlname + ".sig" }.OrderBy(x => x), z.EntryFileNames.OrderBy(x => x));
+                    byte[] xml = Read(z[xmlname]);
+                    Assert.Contains("77:01:0001001:15", System.Text.Encoding.UTF8.GetString(xml));
+                    var cms = new SignedCms(new ContentInfo(xml), true);
+                    cms.Decode(Read(z[xmlname + ".sig"]));
+                    cms.CheckSignature(true);
+                    Assert.Equal(cert.Thumbprint, cms.SignerInfos[0].Certificate.Thumbprint);
+                }
+            }
+            finally { Certificates.Forget(cert); req.Title.TitleDelete(); Directory.Delete(RequestDir(req.Title.Id_Request), true); }
+        }
+
+        static byte[] Read(Ionic.Zip.ZipEntry e)
+        {
+            using (var s = new MemoryStream()) { e.Extract(s); return s.ToArray(); }
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography.Pkcs;
@@ -16,47 +15,6 @@ namespace Enterprise.Tests
     [Collection("db")]
     public class XmlPackageTests
     {
-        /// <summary>A self-signed certificate with its key in CurrentUser\My (openssl makes it, Mono's certmgr stores it).</summary>
-        /// <summary>Mono's key store drops a freshly imported key now and then (a few keys in a hundred):
-        /// such a certificate is forgotten and another one made.</summary>
-        static X509Certificate2 MakeCertificate(string dir, string cn)
-        {
-            for (int attempt = 0; ; attempt++)
-            {
-                Run(dir, "openssl", "req -x509 -newkey rsa:2048 -nodes -keyout k.pem -out c.pem -days 2 -subj /CN=" + cn);
-                Run(dir, "openssl", "x509 -in c.pem -outform der -out c.cer");
-                Run(dir, "openssl", "pkcs12 -export -inkey k.pem -in c.pem -out c.pfx -passout pass:p -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1");
-                Run(dir, "certmgr", "-add -c My c.cer");
-                Run(dir, "certmgr", "-importKey -c -p p My c.pfx");
-                var cert = new X509Certificate2(Path.Combine(dir, "c.cer"));
-                var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
-                store.Open(OpenFlags.ReadOnly);
-                var found = store.Certificates.Find(X509FindType.FindByThumbprint, cert.Thumbprint, false);
-                store.Close();
-                Assert.Single(found);
-                if (found[0].HasPrivateKey) return found[0];
-                Forget(found[0]);
-                Assert.True(attempt < 4, "no private key after 5 certificates");
-            }
-        }
-
-        static void Run(string dir, string exe, string args)
-        {
-            using (var p = Process.Start(new ProcessStartInfo(exe, args) { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true }))
-            {
-                p.StandardOutput.ReadToEnd(); p.StandardError.ReadToEnd(); p.WaitForExit();
-                Assert.Equal(0, p.ExitCode);
-            }
-        }
-
-        static void Forget(X509Certificate2 cert)
-        {
-            var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
-            store.Open(OpenFlags.ReadWrite);
-            store.Remove(cert);
-            store.Close();
-        }
-
         static itUserItem Engineer(string serial)
         {
             return new itUserItem(new Random().Next(1000000, int.MaxValue), "ki", "", "Иван", "Иванов", "Иванович", "", false, true, false, false, "77-11-1", "+7 900 000-00-00", "Москва",
@@ -85,9 +43,9 @@ namespace Enterprise.Tests
         public void SignedFileVerifiesAndCoSignatureAddsSecondSigner()
         {
             string dir = NewDir();
-            X509Certificate2 first = MakeCertificate(dir, "Engineer-" + Guid.NewGuid().ToString("N"));
+            X509Certificate2 first = Certificates.Make(dir, "Engineer-" + Guid.NewGuid().ToString("N"));
             string dir2 = NewDir();
-            X509Certificate2 second = MakeCertificate(dir2, "Customer-" + Guid.NewGuid().ToString("N"));
+            X509Certificate2 second = Certificates.Make(dir2, "Customer-" + Guid.NewGuid().ToString("N"));
             try
             {
                 string file = Path.Combine(dir, "plan.xml");
@@ -112,7 +70,7 @@ namespace Enterprise.Tests
                 File.AppendAllText(file, " ");
                 Assert.False(SignedCmsMultipleSigners.VerifyMsg(File.ReadAllBytes(file + ".sig"), File.ReadAllBytes(file)));
             }
-            finally { Forget(first); Forget(second); }
+            finally { Certificates.Forget(first); Certificates.Forget(second); }
         }
 
         /// <summary>ucMain's inspection act (xmlAct3.clsXMLACT.SavePackage) of a case with the given cadastral number:
@@ -121,7 +79,7 @@ namespace Enterprise.Tests
         {
             Db.Use();
             dir = NewDir();
-            X509Certificate2 cert = MakeCertificate(dir, "Act-" + Guid.NewGuid().ToString("N"));
+            X509Certificate2 cert = Certificates.Make(dir, "Act-" + Guid.NewGuid().ToString("N"));
             try
             {
                 string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -145,7 +103,7 @@ namespace Enterprise.Tests
                 report = text;
                 return ok;
             }
-            finally { Forget(cert); }
+            finally { Certificates.Forget(cert); }
         }
 
         /// <summary>Also the export count: the engineer's acts of this month in the SRO register (objSUBJECT_MELLETO.AddNowStatistic).</summary>
