@@ -22,9 +22,14 @@ namespace ellaLix
         private SendOrPostCallback deleteEventsOperationCompleted;
         private SendOrPostCallback loadEventDetailsOperationCompleted;
 
+        // Read before the first SOAP client starts: under Mono, System.Web's configuration then takes over
+        // ConfigurationManager and the program's App.config settings are no longer found.
+        static readonly string portalurl = System.Configuration.ConfigurationManager.AppSettings["portalurl"] ?? "https://portal.rosreestr.ru:4433/cxf/External";
+        static ExternalWS() { }
+
         public ExternalWS()
         {
-            this.Url = System.Configuration.ConfigurationManager.AppSettings["portalurl"] ?? "https://portal.rosreestr.ru:4433/cxf/External";
+            this.Url = portalurl;
         }
 
         public event createRequestCompletedEventHandler createRequestCompleted;

@@ -274,6 +274,59 @@ namespace Enterprise.Tests
             finally { Certificates.Forget(cert); req.Title.TitleDelete(); Directory.Delete(RequestDir(req.Title.Id_Request), true); }
         }
 
+        [Fact]
+        public void StatementSentToPortalAndAnswersListed()
+        {
+            reqRequest req = NewStatement();
+            long id = req.Title.Id_Request;
+            X509Certificate2 cert = Certificates.Make(NewDir(), "Sender-" + Guid.NewGuid().ToString("N"));
+            string serial = AllParamItem.SertifacateNum;
+            try
+            {
+                string report;
+                string zip = BuildPackage(req, cert, out report);
+                // Отправить: the portal's client certificate is the one the settings name.
+                AllParamItem.SertifacateNum = cert.GetSerialNumberString();
+                string error;
+                bool accepted;
+                Assert.True(new PortalRequest.clsPortalRequest().SendData(req, zip, new CryptoPro.clsSigner(cert.SerialNumber), new frmWait(), 1, out error, out accepted), error);
+                Assert.True(accepted);
+                string number = reqPortalRequest.GetItems(id).Single().Num_Request;
+                string dir = RequestDir(id) + "\\req_" + req.Title.GUID;
+                Assert.True(File.Exists(dir + "\\" + number.Replace("/", "_") + "\\req_" + req.Title.REQGUID + ".zip"));
+
+                // The portal's list (Ответы портала) fetches the events (GetData) and lists them; the issued
+                // document is decrypted with the certificate into Полученные_документы.
+                var lp = new ucListPortal();
+                string shown = null;
+                string[] rows;
+                using (Form host = Ui.Host(lp))
+                {
+                    Ui.Dialogs(() => lp.InitData(req, -1, false), f => { if (Ui.IsMessageBox(f)) { shown = Ui.Text(f); Ui.Press(f, DialogResult.OK); } });
+                    rows = lp.lstStrax.dataGrid.Rows.Cast<DataGridViewRow>().Select(r => "" + r.Cells[1].Value).ToArray();
+                }
+                Assert.Null(shown);
+                Assert.Equal(4, reqPortalRequest.GetItems(id).Length);
+                Assert.Equal(4, rows.Length);
+                Assert.Contains(rows, r => r.StartsWith("Заявка:") && r.Contains(number));
+                Assert.Contains(rows, r => r.StartsWith("Заявление:"));
+                Assert.Contains(rows, r => r.StartsWith("Документы:"));
+                // The document is kept as the portal sent it (enveloped for the sender's certificate).
+                var env = new EnvelopedCms();
+                env.Decode(File.ReadAllBytes(Directory.GetFiles(dir + "\\Полученные_документы", "*.zip").Single()));
+                env.Decrypt(new X509Certificate2Collection(cert));
+                using (var z = Ionic.Zip.ZipFile.Read(new MemoryStream(env.ContentInfo.Content)))
+                    Assert.NotEmpty(z.EntryFileNames);
+            }
+            finally
+            {
+                AllParamItem.SertifacateNum = serial;
+                Certificates.Forget(cert);
+                req.Title.TitleDelete();
+                Directory.Delete(RequestDir(id), true);
+            }
+        }
+
         static byte[] Read(Ionic.Zip.ZipEntry e)
         {
             using (var s = new MemoryStream()) { e.Extract(s); return s.ToArray(); }
