@@ -5,6 +5,7 @@ using System.Security.Cryptography.Pkcs;
 using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
 using alvaVel;
+using kiCommonType;
 using XMLRequest;
 using xmlType;
 using Xunit;
@@ -324,6 +325,52 @@ namespace Enterprise.Tests
                 Certificates.Forget(cert);
                 req.Title.TitleDelete();
                 Directory.Delete(RequestDir(id), true);
+            }
+        }
+
+        [Fact]
+        public void ProjectOfCaseImportedIntoStatement()
+        {
+            // A ПК КИ boundary-plan case (PIRZU, purpose 10: objects by cadastral number) of a customer, with a
+            // project and its parcel.
+            MSSQLConnections.LoggedUser = itUserItem.GetUser("admin", "admin");
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            string adres = "7700000000000#Москва" + new string('#', 14);
+            itSubjectItem customer = itSubjectItem.Add(itSubjectItem.cns_TYPESUBJECT_FIZPERSON, "Петров" + tag, "Пётр", "Петрович", "008001001000", "4500", "654321",
+                new DateTime(2011, 1, 1), Int32.MinValue, "ОВД", "123-456-789 64", "", "", "", "", "", "", "", "", "", "", DateTime.MinValue, "", DateTime.MinValue, "", "", "", "", "", "", "", adres);
+            var file = new ALLFileInfoItem(ALLFileType.PIRZU, "Межевание " + tag);
+            Assert.True(file.Save("М-" + tag, "Межевание " + tag, customer.nSubjectID, -1, -1, "", -1, DateTime.MinValue, "10", "", "", "", DateTime.MinValue, ""));
+            var project = new ALLProjectInfoItem(file, ALLProjectType.ptLandMan, "Уточнение " + tag, "1", "", "");
+            Assert.True(project.Save("Уточнение " + tag, "1", "", "", "", "", ""));
+            var obj = new ALLObjectInfoItem(project, aldeLia.ALLObjectType.otParcel);
+            obj.Save(ALLZUOperation.UpdateObjectSt, "77:01:0001001:20", "", "", double.MinValue, double.MinValue, double.MinValue, false, "", "",
+                "", "", adres, -1, "003002000000", -1, "", "", -1, double.MinValue, double.MinValue, "", -1, aldeLia.ALLObjectType.otParcel, "", "", "");
+
+            // Импорт → Межевой план: the project is picked from the list of cases' projects.
+            var uc = new ucRequest();
+            using (Form host = Ui.Host(uc))
+            {
+                uc.InitData(-1, false);
+                Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem1_Click", uc, EventArgs.Empty), f =>
+                {
+                    var grid = Ui.Get<ucTextGrid>(f, "ucSpr");
+                    grid.Current = Ui.Get<xmlControl.recArray>(grid, "_dictionary").Records.Cast<recRecord>()
+                        .Single(r => r.Tag is ALLProjectInfoItem && ((ALLProjectInfoItem)r.Tag).Id == project.Id);
+                    f.DialogResult = DialogResult.OK;
+                });
+                reqRequest req = (reqRequest)Ui.Get<ucTextGrid>(uc, "lstStrax").Current.Tag;
+                long id = req.Title.Id_Request;
+                try
+                {
+                    Assert.Equal(reqStatementGKUType.KN, reqStatementItem.StatementGet(id).StatementGKUType);
+                    reqObjectItem o = reqObjectItem.ObjectGetItems(id).Single();
+                    Assert.Equal("77:01:0001001:20", o.KN);
+                    Assert.Equal("002001001000", o.Obj_Kind);
+                    Assert.Contains("Петров" + tag, reqDeclarantItem.DeclarantGetText(id));
+                    reqAppliedDocumentItem a = reqAppliedDocumentItem.AppliedDocumentGetItems(id).Single();
+                    Assert.Equal("558203000000", reqDocumentItem.DocumentGetItem(a.Id_Document).Code_Document);
+                }
+                finally { req.Title.TitleDelete(); }
             }
         }
 
