@@ -228,11 +228,7 @@ namespace Enterprise.Tests
             Directory.CreateDirectory(Path.GetDirectoryName((Application.StartupPath + xsd).Replace('\\', '/')));
             File.Copy(AppDomain.CurrentDomain.BaseDirectory + xsd, Application.StartupPath + xsd, true);
 
-            var frm = new frmEditStatement();
-            frm.InitData(req);
-            string text = null;
-            Ui.Dialogs(() => Ui.Call(frm, "CheckRequest", false, false, false), f => { text = Ui.Text(f); Ui.Press(f, DialogResult.OK); });
-            report = text;
+            report = Build(req, false);
             string dir = RequestDir(req.Title.Id_Request) + "\\req_" + req.Title.GUID;
             string[] files = Directory.GetFiles(dir);
             Assert.True(new CryptoPro.clsSigner(cert.SerialNumber).SetSign(files));
@@ -241,6 +237,37 @@ namespace Enterprise.Tests
             string name = dir + "\\req_" + req.Title.REQGUID + ".zip";
             zip.Save(name);
             return name;
+        }
+
+        /// <summary>Сформировать пакет in the statement dialog, unsigned: the message it shows.</summary>
+        static string Build(reqRequest req, bool zip)
+        {
+            var frm = new frmEditStatement();
+            frm.InitData(req);
+            string text = null;
+            Ui.Dialogs(() => Ui.Call(frm, "CheckRequest", false, zip, false), f => { text = Ui.Text(f); Ui.Press(f, DialogResult.OK); });
+            return text;
+        }
+
+        [Fact]
+        public void PackageRefusedWithoutDeclarantOrAppliedDocument()
+        {
+            reqRequest req = reqRequest.AddNew();
+            long id = req.Title.Id_Request;
+            req.Statement = reqStatementItem.StatementGet(id);
+            try
+            {
+                Assert.Contains("отсутствует заявитель", Build(req, true));
+                reqPersonItem p = reqPersonItem.PersonAdd(AllParamItem.UserId, "Иванов", "Иван", "Иванович", "112-233-445 95", "", "",
+                    "", "008001001000", "Паспорт", "4500", "123456", new DateTime(2010, 1, 1), "ОВД", "");
+                reqDeclarantItem.DeclarantAdd(id, "357001000000", p.Id_Person, -1, -1, -1, -1, "", "", -1);
+                // A statement of the KP type needs an applied document.
+                req.Statement.StatementUpdate(reqStatementType.KP, reqStatementGKUType.GKU, "", req.Statement.DeliveryItem);
+                req.Statement = reqStatementItem.StatementGet(id);
+                Assert.Contains("отсутствуют дополнительные документы", Build(req, true));
+                Assert.Empty(Directory.GetFiles(RequestDir(id) + "\\req_" + req.Title.GUID));
+            }
+            finally { req.Title.TitleDelete(); Directory.Delete(RequestDir(id), true); }
         }
 
         static string NewDir()
@@ -369,6 +396,26 @@ namespace Enterprise.Tests
                     Assert.Contains("Петров" + tag, reqDeclarantItem.DeclarantGetText(id));
                     reqAppliedDocumentItem a = reqAppliedDocumentItem.AppliedDocumentGetItems(id).Single();
                     Assert.Equal("558203000000", reqDocumentItem.DocumentGetItem(a.Id_Document).Code_Document);
+                }
+                finally { req.Title.TitleDelete(); }
+
+                // Импорт → Акт обследования: the act's case itself is picked; the object is the act's (kind from its
+                // type: 02 a building) and the statement has no object type of its own.
+                var act = new ALLFileInfoItem(ALLFileType.ACT, "Акт " + tag);
+                Assert.True(act.Save("А-" + tag, "Акт " + tag, customer.nSubjectID, -1, -1, "", -1, DateTime.MinValue, "", "", "77:01:0001001:30", "02", DateTime.MinValue, ""));
+                Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem6_Click", uc, EventArgs.Empty), f =>
+                {
+                    var grid = Ui.Get<ucTextGrid>(f, "ucSpr");
+                    grid.Current = Ui.Get<xmlControl.recArray>(grid, "_dictionary").Records.Cast<recRecord>().Single(r => r.Id == act.Id);
+                    f.DialogResult = DialogResult.OK;
+                });
+                req = (reqRequest)Ui.Get<ucTextGrid>(uc, "lstStrax").Current.Tag;
+                try
+                {
+                    Assert.Equal(reqStatementGKUType.NoObject, reqStatementItem.StatementGet(req.Title.Id_Request).StatementGKUType);
+                    reqObjectItem o = reqObjectItem.ObjectGetItems(req.Title.Id_Request).Single();
+                    Assert.Equal("77:01:0001001:30", o.KN);
+                    Assert.Equal("002001003000", o.Obj_Kind);
                 }
                 finally { req.Title.TitleDelete(); }
             }
