@@ -33,6 +33,16 @@ namespace Enterprise.Tests
             throw new MissingFieldException(o.GetType().Name, name);
         }
 
+        public static void Set(object o, string name, object value)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, Any);
+                if (f != null) { f.SetValue(o, value); return; }
+            }
+            throw new MissingFieldException(o.GetType().Name, name);
+        }
+
         /// <summary>Shows the control on a form, so that its Load runs.</summary>
         public static Form Host(Control c)
         {

@@ -184,6 +184,102 @@ namespace Enterprise.Tests
             Assert.Contains("не прошел проверку", report);
         }
 
+        /// <summary>A case of the given tab type, as the register's "add" leaves it (the engineer logged in, the register's demo point limits set).</summary>
+        static ALLFileInfoItem NewCase(ALLFileType type, string name)
+        {
+            Db.Use();
+            MSSQLConnections.LoggedUser = itUserItem.GetUser("admin", "admin");
+            new velriTo.ucMain().Dispose();
+            var file = new ALLFileInfoItem(type, name);
+            Assert.True(file.Save(name + "-" + Guid.NewGuid().ToString("N").Substring(0, 8), name, -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, ""));
+            return file;
+        }
+
+        /// <summary>The import button's path (ctrlFile*.btnImport_Click): XMLImport.XMLImportObject on the file, every listed number ticked
+        /// in clsRegister._frmImportKPT, a new project variant added in the KPT import dialog, the summary confirmed;
+        /// then the page's list filled again, as the button does.</summary>
+        static ALLObjectInfoItem[] Import(ALLFileInfoItem file, string xml, System.Windows.Forms.Control page, int maxpoint)
+        {
+            string path = Path.Combine(NewDir(), "import.xml");
+            File.WriteAllText(path, xml);
+            bool ok = false;
+            var shown = new System.Collections.Generic.List<string>();
+            Ui.Dialogs(() => ok = velriTo.XMLImport._GetXMLImport().XMLImportObject(path, maxpoint, file.Id, file), f =>
+            {
+                if (f is clsRegister._frmImportKPT)
+                {
+                    foreach (var list in AllControls(f).OfType<System.Windows.Forms.ListView>())
+                        foreach (System.Windows.Forms.ListViewItem i in list.Items) i.Checked = true;
+                    Ui.Press(f, System.Windows.Forms.DialogResult.OK);
+                }
+                else if (f is velriTo._KPTOperationImport)
+                {
+                    var sel = Ui.Get<velriTo._ctrlObjectProjectSelect>(f, "selObjProj");
+                    Ui.Get<System.Windows.Forms.TextBox>(sel, "tbProjName").Text = "Проект КПТ";
+                    Ui.Get<System.Windows.Forms.TextBox>(sel, "tbProjVarNum").Text = "1";
+                    Ui.Call(sel, "btnNewProj_Click", null, EventArgs.Empty);
+                }
+                else if (f.Modal) { shown.Add(Ui.Text(f)); Ui.Press(f, System.Windows.Forms.DialogResult.No, System.Windows.Forms.DialogResult.OK); }
+            });
+            Assert.True(ok, string.Join("\n", shown));
+            Ui.Set(page, "curZUDFile", file);
+            Ui.Call(page, "FillObjectsDB");
+            return Ui.Get<aldeLia.ZUDPropGrid>(page, "pgObjects").GetTags().Cast<ALLObjectInfoItem>().ToArray();
+        }
+
+        const string Square = "<SpatialElement>{0}</SpatialElement>";
+
+        static string Ordinates(string fmt)
+        {
+            double[,] p = { { 100, 200 }, { 100, 230 }, { 120, 230 }, { 120, 200 }, { 100, 200 } };
+            return string.Concat(Enumerable.Range(0, 5).Select(i => string.Format(fmt, p[i, 0], p[i, 1], i % 4 + 1)));
+        }
+
+        /// <summary>A cadastral plan of territory (KPT v10) with a parcel and a building goes into the KPT case and a new project variant of it.</summary>
+        [Fact]
+        public void KptImportFillsCaseAndProject()
+        {
+            ALLFileInfoItem file = NewCase(ALLFileType.ftKPT, "КПТ");
+            string xml = "<KPT><VellenixlBlocks><VellenixlBlock VellenixlNumber=\"77:01:0001001\"><Parcels>"
+                + "<Parcel VellenixlNumber=\"77:01:0001001:5\"><Name>01</Name><Area><Area>600</Area><Inaccuracy>9</Inaccuracy></Area>"
+                + "<EntitySpatial EntSys=\"ID1\">" + string.Format(Square, Ordinates("<SpelementUnit TypeUnit=\"Точка\"><Ordinate X=\"{0}\" Y=\"{1}\" OrdNmb=\"{2}\"/></SpelementUnit>"))
+                + "</EntitySpatial></Parcel></Parcels>"
+                + "<ObjectsRealty><ObjectRealty><Building VellenixlNumber=\"77:01:0001001:40\"><Area>120</Area></Building></ObjectRealty></ObjectsRealty>"
+                + "<CoordSystems><CoordSystem Name=\"МСК-77\" CsId=\"ID1\"/></CoordSystems></VellenixlBlock></VellenixlBlocks></KPT>";
+            ALLObjectInfoItem[] listed;
+            using (var page = new velriTo.ctrlFileKPT())
+                listed = Import(file, xml, page, velriTo._ctrlObjectPoints.lmTPPoint);
+            Assert.Equal(new[] { "77:01:0001001:40", "77:01:0001001:5" }, listed.Select(o => o.zuVellenixlNumber).OrderBy(n => n));
+            ALLObjectInfoItem parcel = listed.Single(o => o.zuVellenixlNumber == "77:01:0001001:5");
+            Assert.Equal(600, parcel.zuAdjustSquare);
+            // Without a key the demo limit keeps the first three corners of the square.
+            Assert.Equal(3, aldeLia.geomPointItem.GetObjectPoints(parcel.Id).Length);
+            ALLProjectInfoItem project = file.GetProjectList().Single();
+            Assert.Contains(project.GetObjectList(false), o => o.zuVellenixlNumber == "77:01:0001001:5");
+            Assert.True(file.Del());
+        }
+
+        /// <summary>An extract about a land parcel (2021 schema, extract_about_property_land) goes into a parcels case.</summary>
+        [Fact]
+        public void LandExtractImportFillsParcelsCase()
+        {
+            ALLFileInfoItem file = NewCase(ALLFileType.ftParcel, "Выписка");
+            string xml = "<extract_about_property_land><land_record><object><common_data><cad_number>77:01:0001001:7</cad_number>"
+                + "<quarter_cad_number>77:01:0001001</quarter_cad_number></common_data><subtype><code>01</code></subtype></object>"
+                + "<params><area><value>800</value><inaccuracy>10</inaccuracy></area><category><type><code>003002000000</code></type></category></params>"
+                + "<contours_location><contours><contour><number_pp>1</number_pp><entity_spatial><sk_id>МСК-77</sk_id><spatials_elements><spatial_element><ordinates>"
+                + Ordinates("<ordinate><x>{0}</x><y>{1}</y><ord_nmb>{2}</ord_nmb></ordinate>")
+                + "</ordinates></spatial_element></spatials_elements></entity_spatial></contour></contours></contours_location></land_record></extract_about_property_land>";
+            ALLObjectInfoItem[] listed;
+            using (var page = new velriTo.ctrlFileParcels())
+                listed = Import(file, xml, page, velriTo._ctrlObjectPoints.lmMPPoint);
+            ALLObjectInfoItem parcel = listed.Single();
+            Assert.Equal("77:01:0001001:7", parcel.zuVellenixlNumber);
+            Assert.Equal(800, parcel.zuAdjustSquare);
+            Assert.Equal(3, aldeLia.geomPointItem.GetObjectPoints(parcel.Id).Length);
+            Assert.True(file.Del());
+        }
+
         /// <summary>Answers Mono's open/save dialog with the given file, as a user types it and presses Open/Save.</summary>
         static void PickFile(System.Windows.Forms.Form f, string file)
         {

@@ -104,7 +104,7 @@ namespace kiCommonType
         cnParcel = 97,
         cnPolygon = 98,
         cnTypeObjParcel = 99,
-        cnTypeUO_ОКС = 100,
+        cnTypeUO_ОКС = 1,
         cnType_Land = 101,
         cnZU = 102,
         cntEZ = 103,
