@@ -115,6 +115,22 @@ namespace Enterprise.Tests
             finally { Forget(first); Forget(second); }
         }
 
+        /// <summary>A writer's SavePackage as its menu item runs it: the rubric and other forms answered OK, each frmCheckXML
+        /// checked again against the tests' schema. Whether every check passed, and the checks' texts.</summary>
+        static bool Package(Action save, out string report)
+        {
+            bool? ok = null; string text = "";
+            Ui.Dialogs(save, f =>
+            {
+                var check = f as frmCheckXML;
+                if (check != null) { ok = Recheck(check) && (ok ?? true); text += Ui.Text(f) + "\n"; }
+                else if (Ui.IsMessageBox(f)) text += Ui.Text(f) + "\n";
+                if (f.Modal) Ui.Press(f, System.Windows.Forms.DialogResult.OK);
+            });
+            report = text;
+            return ok == true;
+        }
+
         /// <summary>ucMain's inspection act (xmlAct3.clsXMLACT.SavePackage) of a case with the given cadastral number:
         /// whether frmCheckXML found it valid, its report, and the package folder.</summary>
         static bool InspectionAct(string kn, bool checkonly, out string report, out string dir)
@@ -134,16 +150,8 @@ namespace Enterprise.Tests
                 Assert.True(act.Save("А-" + tag, "Акт " + tag, org.nSubjectID, -1, -1, "", -1, DateTime.Today.AddDays(30), "check",
                     "Объект прекратил существование", kn, "01", DateTime.Today, "Д-" + tag));
 
-                bool ok = false; string text = null;
                 string pkg = dir + "/";
-                Ui.Dialogs(() => new xmlAct3.clsXMLACT(act).SavePackage(pkg, ki, false, DateTime.Today.AddDays(30), checkonly), f =>
-                {
-                    var check = f as frmCheckXML;
-                    if (check != null) { ok = Recheck(check); text = Ui.Text(f); }
-                    if (f.Modal) Ui.Press(f, System.Windows.Forms.DialogResult.OK);
-                });
-                report = text;
-                return ok;
+                return Package(() => new xmlAct3.clsXMLACT(act).SavePackage(pkg, ki, false, DateTime.Today.AddDays(30), checkonly), out report);
             }
             finally { Forget(cert); }
         }
@@ -182,6 +190,65 @@ namespace Enterprise.Tests
             Assert.False(InspectionAct("", false, out report, out dir));
             Assert.Contains("VellenixlNumber", report);
             Assert.Contains("не прошел проверку", report);
+        }
+
+        /// <summary>A case of a customer with the reason of the works, with the engineer (holding the certificate) logged in, and a project variant.</summary>
+        static ALLProjectInfoItem BuildingProject(X509Certificate2 cert, ALLFileType type, string target, out itUserItem ki)
+        {
+            Db.Use();
+            new velriTo.ucMain().Dispose();
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            itSubjectItem org = itSubjectItem.Add(2, "", "", "", "", "", "", DateTime.MinValue, -1, "", "", "", "", "", "", "ООО Заказчик " + tag, "Заказчик " + tag,
+                "7700000000", "", "", "1027700000000", DateTime.MinValue, "", DateTime.MinValue, "", "", "", "", "", "", "", "Москва");
+            ki = Engineer(cert.SerialNumber);
+            ki.ParentSubject = org;
+            MSSQLConnections.LoggedUser = ki;
+            var file = new ALLFileInfoItem(type, "Объект " + tag);
+            Assert.True(file.Save("П-" + tag, "Объект " + tag, org.nSubjectID, -1, -1, "", -1, DateTime.Today.AddDays(30), target, "", "", "", DateTime.MinValue, ""));
+            AllFileTarget.Add(file.Id, "Кадастровые работы в связи с созданием объекта");
+            var project = new ALLProjectInfoItem(file, ALLProjectType.NEW, "Проект", "1", "", "");
+            Assert.True(project.Save("Проект", "1", "", "", "", "", ""));
+            return project;
+        }
+
+        /// <summary>An object of the project with a 30 x 20 outline read from MIF, as the points page's import does.</summary>
+        static ALLObjectInfoItem OutlinedObject(ALLProjectInfoItem project, aldeLia.ALLObjectType type, string num)
+        {
+            var obj = new ALLObjectInfoItem(project, type);
+            Assert.True(obj.Save(ALLZUOperation.ooNewObject, num, "", "", double.MinValue, double.MinValue, double.MinValue, false, "", "",
+                "", "", "", -1, "", -1, "", "", -1, double.MinValue, double.MinValue, "", -1, type, "", "", ""));
+            string mif = Path.Combine(NewDir(), "obj.mif");
+            File.WriteAllText(mif, "Version 300\nDelimiter \",\"\nColumns 1\n  KN Char(40)\nData\n\nRegion 1\n  4\n100 200\n100 230\n120 230\n100 200\n");
+            velriTo._ctrlObjectPoints.ImportMIFAll(obj, mif);
+            return obj;
+        }
+
+        /// <summary>Technical plan v07 of a new building (_ctrlProjectBuildings → Формирование XML v07: xmlTP7.XMLOKS7.SavePackage).</summary>
+        [Fact]
+        public void TechnicalPlanPackageIsSignedZippedAndValid()
+        {
+            string dir = NewDir();
+            X509Certificate2 cert = MakeCertificate(dir, "TP-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                itUserItem ki;
+                ALLProjectInfoItem project = BuildingProject(cert, ALLFileType.ftBuilding, "1", out ki);
+                ALLObjectInfoItem building = OutlinedObject(project, aldeLia.ALLObjectType.otBuilding, ":ЗД1");
+                string report;
+                Assert.True(Package(() => new xmlTP7.XMLOKS7(new[] { building }).SavePackage(dir + "/", ki, false, DateTime.Today.AddDays(30), false), out report), report);
+                string zip = Directory.GetFiles(Path.Combine(dir, "XML_package"), "*.zip", SearchOption.AllDirectories).Single();
+                using (var z = Ionic.Zip.ZipFile.Read(zip))
+                {
+                    string xml = z.EntryFileNames.Single(n => n.EndsWith(".xml"));
+                    Assert.Contains(xml + ".sig", z.EntryFileNames);
+                    var text = new MemoryStream();
+                    z[xml].Extract(text);
+                    text.Position = 0;
+                    Assert.Equal("Building", System.Xml.Linq.XDocument.Load(text).Root.Elements().First().Name.LocalName);
+                }
+                Assert.Equal(1, soltaRix.objSUBJECT_MELLETO.GetDoc(ki.Id, Convert.ToInt64(soltaRix.objSUBJECT.GetDateActual().ToString("MMyyyy"))).TP);
+            }
+            finally { Forget(cert); }
         }
 
         /// <summary>A case of the given tab type, as the register's "add" leaves it (the engineer logged in, the register's demo point limits set).</summary>
