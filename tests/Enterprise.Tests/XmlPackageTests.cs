@@ -236,17 +236,41 @@ namespace Enterprise.Tests
                 ALLObjectInfoItem building = OutlinedObject(project, aldeLia.ALLObjectType.otBuilding, ":ЗД1");
                 string report;
                 Assert.True(Package(() => new xmlTP7.XMLOKS7(new[] { building }).SavePackage(dir + "/", ki, false, DateTime.Today.AddDays(30), false), out report), report);
-                string zip = Directory.GetFiles(Path.Combine(dir, "XML_package"), "*.zip", SearchOption.AllDirectories).Single();
-                using (var z = Ionic.Zip.ZipFile.Read(zip))
-                {
-                    string xml = z.EntryFileNames.Single(n => n.EndsWith(".xml"));
-                    Assert.Contains(xml + ".sig", z.EntryFileNames);
-                    var text = new MemoryStream();
-                    z[xml].Extract(text);
-                    text.Position = 0;
-                    Assert.Equal("Building", System.Xml.Linq.XDocument.Load(text).Root.Elements().First().Name.LocalName);
-                }
+                Assert.Equal("Building", PackageObject(Directory.GetFiles(Path.Combine(dir, "XML_package"), "*.zip", SearchOption.AllDirectories).Single()));
                 Assert.Equal(1, soltaRix.objSUBJECT_MELLETO.GetDoc(ki.Id, Convert.ToInt64(soltaRix.objSUBJECT.GetDateActual().ToString("MMyyyy"))).TP);
+            }
+            finally { Forget(cert); }
+        }
+
+        /// <summary>The root's first element of the package's XML (beside which its .sig lies in the zip).</summary>
+        static string PackageObject(string zip)
+        {
+            using (var z = Ionic.Zip.ZipFile.Read(zip))
+            {
+                string xml = z.EntryFileNames.Single(n => n.EndsWith(".xml") && !n.Contains("/"));
+                Assert.Contains(xml + ".sig", z.EntryFileNames);
+                var text = new MemoryStream();
+                z[xml].Extract(text);
+                text.Position = 0;
+                return System.Xml.Linq.XDocument.Load(text).Root.Elements().First().Name.LocalName;
+            }
+        }
+
+        /// <summary>Boundary plan v06 of a new parcel (_ctrlProjectKPT → Формирование XML: xmlMP.XMLOut6.SavePackage).</summary>
+        [Fact]
+        public void BoundaryPlanPackageIsSignedZippedAndValid()
+        {
+            string dir = NewDir();
+            X509Certificate2 cert = MakeCertificate(dir, "MP-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                itUserItem ki;
+                ALLProjectInfoItem project = BuildingProject(cert, ALLFileType.ftKPT, "1", out ki);
+                ALLObjectInfoItem parcel = OutlinedObject(project, aldeLia.ALLObjectType.otParcel, ":ЗУ1");
+                string report;
+                Assert.True(Package(() => new xmlMP.XMLOut6(new[] { parcel }).SavePackage(dir + "/", ki, false, DateTime.Today.AddDays(30), false), out report), report);
+                Assert.Equal("Package", PackageObject(Directory.GetFiles(Path.Combine(dir, "XML_package"), "*.zip", SearchOption.AllDirectories).Single()));
+                Assert.Equal(1, soltaRix.objSUBJECT_MELLETO.GetDoc(ki.Id, Convert.ToInt64(soltaRix.objSUBJECT.GetDateActual().ToString("MMyyyy"))).MP);
             }
             finally { Forget(cert); }
         }
