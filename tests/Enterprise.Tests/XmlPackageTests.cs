@@ -192,19 +192,21 @@ namespace Enterprise.Tests
             Assert.Contains("не прошел проверку", report);
         }
 
-        /// <summary>A case of a customer with the reason of the works, with the engineer (holding the certificate) logged in, and a project variant.</summary>
-        static ALLProjectInfoItem BuildingProject(X509Certificate2 cert, ALLFileType type, string target, out itUserItem ki)
+        /// <summary>A case of a customer (a person or an organisation) with the reason of the works, with the engineer (holding the certificate) logged in, and a project variant.</summary>
+        static ALLProjectInfoItem CaseProject(X509Certificate2 cert, ALLFileType type, string target, bool personal, out itUserItem ki)
         {
             Db.Use();
             new velriTo.ucMain().Dispose();
             string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
             itSubjectItem org = itSubjectItem.Add(2, "", "", "", "", "", "", DateTime.MinValue, -1, "", "", "", "", "", "", "ООО Заказчик " + tag, "Заказчик " + tag,
                 "7700000000", "", "", "1027700000000", DateTime.MinValue, "", DateTime.MinValue, "", "", "", "", "", "", "", "Москва");
+            itSubjectItem person = itSubjectItem.Add(itSubjectItem.cns_TYPESUBJECT_FIZPERSON, "Петров", "Пётр", "Петрович", "", "", "", DateTime.MinValue, Int32.MinValue,
+                "", "", "", "", "", "", "", "", "", "", "", "", DateTime.MinValue, "", DateTime.MinValue, "", "", "", "", "", "", "", "");
             ki = Engineer(cert.SerialNumber);
             ki.ParentSubject = org;
             MSSQLConnections.LoggedUser = ki;
             var file = new ALLFileInfoItem(type, "Объект " + tag);
-            Assert.True(file.Save("П-" + tag, "Объект " + tag, org.nSubjectID, -1, -1, "", -1, DateTime.Today.AddDays(30), target, "", "", "", DateTime.MinValue, ""));
+            Assert.True(file.Save("П-" + tag, "Объект " + tag, personal ? person.nSubjectID : org.nSubjectID, -1, -1, "", -1, DateTime.Today.AddDays(30), target, "", "", "", DateTime.MinValue, ""));
             AllFileTarget.Add(file.Id, "Кадастровые работы в связи с созданием объекта");
             var project = new ALLProjectInfoItem(file, ALLProjectType.NEW, "Проект", "1", "", "");
             Assert.True(project.Save("Проект", "1", "", "", "", "", ""));
@@ -232,7 +234,7 @@ namespace Enterprise.Tests
             try
             {
                 itUserItem ki;
-                ALLProjectInfoItem project = BuildingProject(cert, ALLFileType.ftBuilding, "1", out ki);
+                ALLProjectInfoItem project = CaseProject(cert, ALLFileType.ftBuilding, "1", false, out ki);
                 ALLObjectInfoItem building = OutlinedObject(project, aldeLia.ALLObjectType.otBuilding, ":ЗД1");
                 string report;
                 Assert.True(Package(() => new xmlTP7.XMLOKS7(new[] { building }).SavePackage(dir + "/", ki, false, DateTime.Today.AddDays(30), false), out report), report);
@@ -265,12 +267,35 @@ namespace Enterprise.Tests
             try
             {
                 itUserItem ki;
-                ALLProjectInfoItem project = BuildingProject(cert, ALLFileType.ftKPT, "1", out ki);
+                ALLProjectInfoItem project = CaseProject(cert, ALLFileType.ftKPT, "1", false, out ki);
                 ALLObjectInfoItem parcel = OutlinedObject(project, aldeLia.ALLObjectType.otParcel, ":ЗУ1");
                 string report;
                 Assert.True(Package(() => new xmlMP.XMLOut6(new[] { parcel }).SavePackage(dir + "/", ki, false, DateTime.Today.AddDays(30), false), out report), report);
                 Assert.Equal("Package", PackageObject(Directory.GetFiles(Path.Combine(dir, "XML_package"), "*.zip", SearchOption.AllDirectories).Single()));
                 Assert.Equal(1, soltaRix.objSUBJECT_MELLETO.GetDoc(ki.Id, Convert.ToInt64(soltaRix.objSUBJECT.GetDateActual().ToString("MMyyyy"))).MP);
+            }
+            finally { Forget(cert); }
+        }
+
+        /// <summary>Map-plan v4 of a boundary (_ctrlProjectPlans → Формирование XML: xmlKP_v4.XMLOut.SavePackage): the map-plan and
+        /// the statement on boundaries, both checked; the map-plan and the files beside it signed.</summary>
+        [Fact]
+        public void MapPlanPackageIsSignedAndValid()
+        {
+            string dir = NewDir();
+            X509Certificate2 cert = MakeCertificate(dir, "KP-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                itUserItem ki;
+                ALLProjectInfoItem project = CaseProject(cert, ALLFileType.ftKartaPlan, "203", true, out ki);
+                ALLObjectInfoItem bound = OutlinedObject(project, aldeLia.ALLObjectType.otParcel, "Граница 1");
+                string report;
+                Assert.True(Package(() => new xmlKP_v4.XMLOut(new[] { bound }).SavePackage(dir + "/", ki, false, DateTime.Today.AddDays(30), false), out report), report);
+                string pkg = Directory.GetDirectories(dir, "BoundToGKN_*").Single();
+                string plan = Directory.GetFiles(pkg, "MapPlan_*.xml").Single();
+                Assert.True(File.Exists(plan + ".sig"));
+                Assert.Single(Directory.GetFiles(pkg, "BoundToGKN_*.xml"));
+                Assert.Equal(1, soltaRix.objSUBJECT_MELLETO.GetDoc(ki.Id, Convert.ToInt64(soltaRix.objSUBJECT.GetDateActual().ToString("MMyyyy"))).KP);
             }
             finally { Forget(cert); }
         }
