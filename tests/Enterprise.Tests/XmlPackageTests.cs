@@ -312,7 +312,7 @@ namespace Enterprise.Tests
         }
 
         /// <summary>The import button's path (ctrlFile*.btnImport_Click): XMLImport.XMLImportObject on the file, every listed number ticked
-        /// in clsRegister._frmImportKPT, a new project variant added in the KPT import dialog, the summary confirmed;
+        /// in clsRegister._frmImportKPT, a new project variant added in the KPT import dialog, an object already in the case replaced, the summary confirmed;
         /// then the page's list filled again, as the button does.</summary>
         static ALLObjectInfoItem[] Import(ALLFileInfoItem file, string xml, System.Windows.Forms.Control page, int maxpoint)
         {
@@ -335,6 +335,7 @@ namespace Enterprise.Tests
                     Ui.Get<System.Windows.Forms.TextBox>(sel, "tbProjVarNum").Text = "1";
                     Ui.Call(sel, "btnNewProj_Click", null, EventArgs.Empty);
                 }
+                else if (f is velriTo._frmReplaceObjImport) Ui.Press(f, System.Windows.Forms.DialogResult.Yes);
                 else if (f.Modal) { shown.Add(Ui.Text(f)); Ui.Press(f, System.Windows.Forms.DialogResult.No, System.Windows.Forms.DialogResult.OK); }
             });
             Assert.True(ok, string.Join("\n", shown));
@@ -352,16 +353,22 @@ namespace Enterprise.Tests
         }
 
         /// <summary>A cadastral plan of territory (KPT v10) with a parcel and a building goes into the KPT case and a new project variant of it.</summary>
+        const string Kpt = "<KPT><VellenixlBlocks><VellenixlBlock VellenixlNumber=\"77:01:0001001\"><Parcels>"
+                + "<Parcel VellenixlNumber=\"77:01:0001001:5\"><Name>01</Name><Area><Area>600</Area><Inaccuracy>9</Inaccuracy></Area>"
+                + "<EntitySpatial EntSys=\"ID1\">{0}</EntitySpatial></Parcel></Parcels>"
+                + "<ObjectsRealty><ObjectRealty><Building VellenixlNumber=\"77:01:0001001:40\"><Area>120</Area></Building></ObjectRealty></ObjectsRealty>"
+                + "<CoordSystems><CoordSystem Name=\"МСК-77\" CsId=\"ID1\"/></CoordSystems></VellenixlBlock></VellenixlBlocks></KPT>";
+
+        static string KptXml()
+        {
+            return string.Format(Kpt, string.Format(Square, Ordinates("<SpelementUnit TypeUnit=\"Точка\"><Ordinate X=\"{0}\" Y=\"{1}\" OrdNmb=\"{2}\"/></SpelementUnit>")));
+        }
+
         [Fact]
         public void KptImportFillsCaseAndProject()
         {
             ALLFileInfoItem file = NewCase(ALLFileType.ftKPT, "КПТ");
-            string xml = "<KPT><VellenixlBlocks><VellenixlBlock VellenixlNumber=\"77:01:0001001\"><Parcels>"
-                + "<Parcel VellenixlNumber=\"77:01:0001001:5\"><Name>01</Name><Area><Area>600</Area><Inaccuracy>9</Inaccuracy></Area>"
-                + "<EntitySpatial EntSys=\"ID1\">" + string.Format(Square, Ordinates("<SpelementUnit TypeUnit=\"Точка\"><Ordinate X=\"{0}\" Y=\"{1}\" OrdNmb=\"{2}\"/></SpelementUnit>"))
-                + "</EntitySpatial></Parcel></Parcels>"
-                + "<ObjectsRealty><ObjectRealty><Building VellenixlNumber=\"77:01:0001001:40\"><Area>120</Area></Building></ObjectRealty></ObjectsRealty>"
-                + "<CoordSystems><CoordSystem Name=\"МСК-77\" CsId=\"ID1\"/></CoordSystems></VellenixlBlock></VellenixlBlocks></KPT>";
+            string xml = KptXml();
             ALLObjectInfoItem[] listed;
             using (var page = new velriTo.ctrlFileKPT())
                 listed = Import(file, xml, page, velriTo._ctrlObjectPoints.lmTPPoint);
@@ -372,6 +379,22 @@ namespace Enterprise.Tests
             Assert.Equal(3, aldeLia.geomPointItem.GetObjectPoints(parcel.Id).Length);
             ALLProjectInfoItem project = file.GetProjectList().Single();
             Assert.Contains(project.GetObjectList(false), o => o.zuVellenixlNumber == "77:01:0001001:5");
+            Assert.True(file.Del());
+        }
+
+        /// <summary>The same plan imported again: each object already in the case is replaced ("Заменить"), not doubled, and keeps one outline.</summary>
+        [Fact]
+        public void KptImportedAgainReplacesTheCaseObjects()
+        {
+            ALLFileInfoItem file = NewCase(ALLFileType.ftKPT, "КПТ");
+            ALLObjectInfoItem[] listed;
+            using (var page = new velriTo.ctrlFileKPT())
+            {
+                Import(file, KptXml(), page, velriTo._ctrlObjectPoints.lmTPPoint);
+                listed = Import(file, KptXml(), page, velriTo._ctrlObjectPoints.lmTPPoint);
+            }
+            Assert.Equal(new[] { "77:01:0001001:40", "77:01:0001001:5" }, listed.Select(o => o.zuVellenixlNumber).OrderBy(n => n));
+            Assert.Equal(3, aldeLia.geomPointItem.GetObjectPoints(listed.Single(o => o.zuVellenixlNumber == "77:01:0001001:5").Id).Length);
             Assert.True(file.Del());
         }
 
@@ -393,6 +416,26 @@ namespace Enterprise.Tests
             Assert.Equal("77:01:0001001:7", parcel.zuVellenixlNumber);
             Assert.Equal(800, parcel.zuAdjustSquare);
             Assert.Equal(3, aldeLia.geomPointItem.GetObjectPoints(parcel.Id).Length);
+            Assert.True(file.Del());
+        }
+
+        /// <summary>An extract about a building (2021 schema, extract_about_property_build) goes into a buildings case.</summary>
+        [Fact]
+        public void BuildingExtractImportFillsBuildingsCase()
+        {
+            ALLFileInfoItem file = NewCase(ALLFileType.ftBuilding, "Выписка ОКС");
+            string xml = "<extract_about_property_build><build_record><object><common_data><cad_number>77:01:0001001:41</cad_number>"
+                + "<quarter_cad_number>77:01:0001001</quarter_cad_number></common_data></object><params><area>150</area><floors>2</floors></params>"
+                + "<contours><contour><number_pp>1</number_pp><entity_spatial><sk_id>МСК-77</sk_id><spatials_elements><spatial_element><ordinates>"
+                + Ordinates("<ordinate><x>{0}</x><y>{1}</y><ord_nmb>{2}</ord_nmb></ordinate>")
+                + "</ordinates></spatial_element></spatials_elements></entity_spatial></contour></contours></build_record></extract_about_property_build>";
+            ALLObjectInfoItem[] listed;
+            using (var page = new velriTo.ctrlFileBuildings())
+                listed = Import(file, xml, page, velriTo._ctrlObjectPoints.lmTPPoint);
+            ALLObjectInfoItem building = listed.Single();
+            Assert.Equal("77:01:0001001:41", building.zuVellenixlNumber);
+            Assert.Equal(150, building.zuAdjustSquare);
+            Assert.NotEmpty(aldeLia.geomPointItem.GetObjectPoints(building.Id));
             Assert.True(file.Del());
         }
 
