@@ -439,6 +439,25 @@ namespace Enterprise.Tests
             Assert.True(file.Del());
         }
 
+        /// <summary>An extract about a zone (2022 schema, extract_about_zone) goes into a map-plan case as a zone object of the plans page.</summary>
+        [Fact]
+        public void ZoneExtractImportFillsMapPlanCase()
+        {
+            ALLFileInfoItem file = NewCase(ALLFileType.ftKartaPlan, "Зона");
+            string xml = "<extract_about_zone><zones_and_territories><reg_numb_border>77:01-6.15</reg_numb_border>"
+                + "<object><type_zone><code>1</code></type_zone></object><contours_location><contours><contour><number_pp>1</number_pp>"
+                + "<entity_spatial><sk_id>МСК-77</sk_id><spatials_elements><spatial_element><ordinates>"
+                + Ordinates("<ordinate><x>{0}</x><y>{1}</y><ord_nmb>{2}</ord_nmb></ordinate>")
+                + "</ordinates></spatial_element></spatials_elements></entity_spatial></contour></contours></contours_location>"
+                + "</zones_and_territories></extract_about_zone>";
+            ALLObjectInfoItem[] listed;
+            using (var page = new velriTo.ctrlFilePlans())
+                listed = Import(file, xml, page, velriTo._ctrlObjectPoints.lmKPPoint);
+            ALLObjectInfoItem zone = listed.Single();
+            Assert.Equal("77:01-6.15 (зона)", zone.zuVellenixlNumber);
+            Assert.Equal(3, aldeLia.geomPointItem.GetObjectPoints(zone.Id).Length);
+        }
+
         /// <summary>Answers Mono's open/save dialog with the given file, as a user types it and presses Open/Save.</summary>
         static void PickFile(System.Windows.Forms.Form f, string file)
         {
