@@ -225,7 +225,7 @@ namespace Enterprise.Tests
             return obj;
         }
 
-        /// <summary>Technical plan v07 of a new building (_ctrlProjectBuildings → Формирование XML v07: xmlTP7.XMLOKS7.SavePackage).</summary>
+        /// <summary>Technical plan v07 of a new building (_ctrlProjectBuildings → XML пакет → XML 7 версии: xmlTP7.XMLOKS7.SavePackage).</summary>
         [Fact]
         public void TechnicalPlanPackageIsSignedZippedAndValid()
         {
@@ -258,7 +258,7 @@ namespace Enterprise.Tests
             }
         }
 
-        /// <summary>Boundary plan v06 of a new parcel (_ctrlProjectKPT → Формирование XML: xmlMP.XMLOut6.SavePackage).</summary>
+        /// <summary>Boundary plan v06 of a new parcel (_ctrlProjectKPT → XML пакет: xmlMP.XMLOut6.SavePackage).</summary>
         [Fact]
         public void BoundaryPlanPackageIsSignedZippedAndValid()
         {
@@ -277,7 +277,7 @@ namespace Enterprise.Tests
             finally { Forget(cert); }
         }
 
-        /// <summary>Map-plan v4 of a boundary (_ctrlProjectPlans → Формирование XML: xmlKP_v4.XMLOut.SavePackage): the map-plan and
+        /// <summary>Map-plan v4 of a boundary (_ctrlProjectPlans → XML пакет (версия 5.0): xmlKP_v4.XMLOut.SavePackage): the map-plan and
         /// the statement on boundaries, both checked; the map-plan and the files beside it signed.</summary>
         [Fact]
         public void MapPlanPackageIsSignedAndValid()
@@ -344,34 +344,31 @@ namespace Enterprise.Tests
             return Ui.Get<aldeLia.ZUDPropGrid>(page, "pgObjects").GetTags().Cast<ALLObjectInfoItem>().ToArray();
         }
 
-        const string Square = "<SpatialElement>{0}</SpatialElement>";
-
         static string Ordinates(string fmt)
         {
             double[,] p = { { 100, 200 }, { 100, 230 }, { 120, 230 }, { 120, 200 }, { 100, 200 } };
             return string.Concat(Enumerable.Range(0, 5).Select(i => string.Format(fmt, p[i, 0], p[i, 1], i % 4 + 1)));
         }
 
-        /// <summary>A cadastral plan of territory (KPT v10) with a parcel and a building goes into the KPT case and a new project variant of it.</summary>
         const string Kpt = "<KPT><VellenixlBlocks><VellenixlBlock VellenixlNumber=\"77:01:0001001\"><Parcels>"
                 + "<Parcel VellenixlNumber=\"77:01:0001001:5\"><Name>01</Name><Area><Area>600</Area><Inaccuracy>9</Inaccuracy></Area>"
-                + "<EntitySpatial EntSys=\"ID1\">{0}</EntitySpatial></Parcel></Parcels>"
+                + "<EntitySpatial EntSys=\"ID1\"><SpatialElement>{0}</SpatialElement></EntitySpatial></Parcel></Parcels>"
                 + "<ObjectsRealty><ObjectRealty><Building VellenixlNumber=\"77:01:0001001:40\"><Area>120</Area></Building></ObjectRealty></ObjectsRealty>"
                 + "<CoordSystems><CoordSystem Name=\"МСК-77\" CsId=\"ID1\"/></CoordSystems></VellenixlBlock></VellenixlBlocks></KPT>";
 
         static string KptXml()
         {
-            return string.Format(Kpt, string.Format(Square, Ordinates("<SpelementUnit TypeUnit=\"Точка\"><Ordinate X=\"{0}\" Y=\"{1}\" OrdNmb=\"{2}\"/></SpelementUnit>")));
+            return string.Format(Kpt, Ordinates("<SpelementUnit TypeUnit=\"Точка\"><Ordinate X=\"{0}\" Y=\"{1}\" OrdNmb=\"{2}\"/></SpelementUnit>"));
         }
 
+        /// <summary>A cadastral plan of territory (KPT v10) with a parcel and a building goes into the KPT case and a new project variant of it.</summary>
         [Fact]
         public void KptImportFillsCaseAndProject()
         {
             ALLFileInfoItem file = NewCase(ALLFileType.ftKPT, "КПТ");
-            string xml = KptXml();
             ALLObjectInfoItem[] listed;
             using (var page = new velriTo.ctrlFileKPT())
-                listed = Import(file, xml, page, velriTo._ctrlObjectPoints.lmTPPoint);
+                listed = Import(file, KptXml(), page, velriTo._ctrlObjectPoints.lmTPPoint);
             Assert.Equal(new[] { "77:01:0001001:40", "77:01:0001001:5" }, listed.Select(o => o.zuVellenixlNumber).OrderBy(n => n));
             ALLObjectInfoItem parcel = listed.Single(o => o.zuVellenixlNumber == "77:01:0001001:5");
             Assert.Equal(600, parcel.zuAdjustSquare);
