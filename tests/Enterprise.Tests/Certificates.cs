@@ -8,8 +8,8 @@ namespace Enterprise.Tests
     /// <summary>Certificates the signing tests make and forget.</summary>
     static class Certificates
     {
-        /// <summary>A self-signed certificate with its key in CurrentUser\My (openssl makes it, Mono's certmgr stores it).</summary>
-        /// <summary>Mono's key store drops a freshly imported key now and then (a few keys in a hundred):
+        /// <summary>A self-signed certificate with its key in CurrentUser\My (openssl makes it, Mono's certmgr stores it).
+        /// Mono's key store drops a freshly imported key now and then (a few keys in a hundred):
         /// such a certificate is forgotten and another one made.</summary>
         public static X509Certificate2 Make(string dir, string cn)
         {

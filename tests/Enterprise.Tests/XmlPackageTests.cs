@@ -188,7 +188,7 @@ namespace Enterprise.Tests
         public void TechnicalPlanPackageIsSignedZippedAndValid()
         {
             string dir = NewDir();
-            X509Certificate2 cert = MakeCertificate(dir, "TP-" + Guid.NewGuid().ToString("N"));
+            X509Certificate2 cert = Certificates.Make(dir, "TP-" + Guid.NewGuid().ToString("N"));
             try
             {
                 itUserItem ki;
@@ -199,7 +199,7 @@ namespace Enterprise.Tests
                 Assert.Equal("Building", PackageObject(Directory.GetFiles(Path.Combine(dir, "XML_package"), "*.zip", SearchOption.AllDirectories).Single()));
                 Assert.Equal(1, soltaRix.objSUBJECT_MELLETO.GetDoc(ki.Id, Convert.ToInt64(soltaRix.objSUBJECT.GetDateActual().ToString("MMyyyy"))).TP);
             }
-            finally { Forget(cert); }
+            finally { Certificates.Forget(cert); }
         }
 
         /// <summary>The root's first element of the package's XML (beside which its .sig lies in the zip).</summary>
@@ -221,7 +221,7 @@ namespace Enterprise.Tests
         public void BoundaryPlanPackageIsSignedZippedAndValid()
         {
             string dir = NewDir();
-            X509Certificate2 cert = MakeCertificate(dir, "MP-" + Guid.NewGuid().ToString("N"));
+            X509Certificate2 cert = Certificates.Make(dir, "MP-" + Guid.NewGuid().ToString("N"));
             try
             {
                 itUserItem ki;
@@ -232,7 +232,7 @@ namespace Enterprise.Tests
                 Assert.Equal("Package", PackageObject(Directory.GetFiles(Path.Combine(dir, "XML_package"), "*.zip", SearchOption.AllDirectories).Single()));
                 Assert.Equal(1, soltaRix.objSUBJECT_MELLETO.GetDoc(ki.Id, Convert.ToInt64(soltaRix.objSUBJECT.GetDateActual().ToString("MMyyyy"))).MP);
             }
-            finally { Forget(cert); }
+            finally { Certificates.Forget(cert); }
         }
 
         /// <summary>Map-plan v4 of a boundary (_ctrlProjectPlans → XML пакет (версия 5.0): xmlKP_v4.XMLOut.SavePackage): the map-plan and
@@ -241,7 +241,7 @@ namespace Enterprise.Tests
         public void MapPlanPackageIsSignedAndValid()
         {
             string dir = NewDir();
-            X509Certificate2 cert = MakeCertificate(dir, "KP-" + Guid.NewGuid().ToString("N"));
+            X509Certificate2 cert = Certificates.Make(dir, "KP-" + Guid.NewGuid().ToString("N"));
             try
             {
                 itUserItem ki;
@@ -255,7 +255,7 @@ namespace Enterprise.Tests
                 Assert.Single(Directory.GetFiles(pkg, "BoundToGKN_*.xml"));
                 Assert.Equal(1, soltaRix.objSUBJECT_MELLETO.GetDoc(ki.Id, Convert.ToInt64(soltaRix.objSUBJECT.GetDateActual().ToString("MMyyyy"))).KP);
             }
-            finally { Forget(cert); }
+            finally { Certificates.Forget(cert); }
         }
 
         /// <summary>A case of the given tab type, as the register's "add" leaves it (the engineer logged in, the register's demo point limits set).</summary>
