@@ -24,7 +24,7 @@ namespace soltaRix
 
         public void InitData(objUserItem user, bool menuview)
         {
-            stMain1.InitData(tpSubject.tsAll, -1, menuview, user);
+            stMain1.SetUser(user, menuview);
         }
     }
 

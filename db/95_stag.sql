@@ -1,0 +1,467 @@
+-- The trainee register (soltaRix.stMain in frmStag): trainees (tbSTSUBJECT, tbSTSUBJECT_RUK and
+-- tbSTSUBJECT_DOC of 92_lk.sql), their contacts, passports, education, internship (suspensions,
+-- resumptions, supervisors, jobs, programme changes), stages and fees. Parameters as the callers pass them.
+SET NAMES utf8mb4;
+
+CREATE TABLE IF NOT EXISTS tbSTSUBJECT_CONT (
+  ID_CONTACT   BIGINT AUTO_INCREMENT PRIMARY KEY,
+  ID_SUBJECT   BIGINT NOT NULL,
+  CONT_FO      BIGINT NOT NULL DEFAULT -1,
+  CONT_SB      BIGINT NOT NULL DEFAULT -1,
+  CONT_ADRHOME VARCHAR(1000),
+  CONT_ADRKORP VARCHAR(1000),
+  CONT_INN     VARCHAR(20),
+  CONT_STR     VARCHAR(20),
+  CONT_EMAIL   VARCHAR(500),
+  CONT_TEL     VARCHAR(500),
+  CONT_OPEN    VARCHAR(100),
+  KEY (ID_SUBJECT)
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS tbSTSUBJECT_PASSPORT (
+  ID_PASS    BIGINT AUTO_INCREMENT PRIMARY KEY,
+  ID_SUBJECT BIGINT NOT NULL,
+  TYPE_PASS  INT NOT NULL DEFAULT 1,
+  NUM_PASS   VARCHAR(50),
+  DATE_PASS  DATE,
+  ORG_PASS   VARCHAR(1000),
+  CODE_PASS  VARCHAR(20),
+  BIRD_DAY   DATE,
+  ADRES_BIRD VARCHAR(1000),
+  ADRES      VARCHAR(1000),
+  KEY (ID_SUBJECT)
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS tbSTSUBJECT_EDUCATE (
+  ID_EDUCATE     BIGINT AUTO_INCREMENT PRIMARY KEY,
+  ID_SUBJECT     BIGINT NOT NULL,
+  NAME_UZ        VARCHAR(1000),
+  SPEC           VARCHAR(1000),
+  NUM_SPEC       VARCHAR(100),
+  NUM_NEW_SPEC   VARCHAR(100),
+  KVAL           VARCHAR(1000),
+  YEAR_END       INT,
+  DIPLOM         VARCHAR(100),
+  DATE_DIPLOM    DATE,
+  TYPE_EDUCATION INT,
+  USE_PP         INT NOT NULL DEFAULT 0,
+  KEY (ID_SUBJECT)
+) DEFAULT CHARSET=utf8mb4;
+
+-- Suspensions (WAIT) and resumptions (RUN) of the internship share one layout.
+CREATE TABLE IF NOT EXISTS tbSTSUBJECT_WAIT (
+  ID_WAIT    BIGINT AUTO_INCREMENT PRIMARY KEY,
+  ID_SUBJECT BIGINT NOT NULL,
+  DATE_WAIT  DATE,
+  SROK_WAIT  VARCHAR(500),
+  NUM_PROT   VARCHAR(100),
+  DATE_PROT  DATE,
+  WAIT_OSN   VARCHAR(1000),
+  KEY (ID_SUBJECT)
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS tbSTSUBJECT_RUN LIKE tbSTSUBJECT_WAIT;
+
+CREATE TABLE IF NOT EXISTS tbSTSUBJECT_CHANGE (
+  ID_CHANGE     BIGINT AUTO_INCREMENT PRIMARY KEY,
+  ID_SUBJECT    BIGINT NOT NULL,
+  NUM_PROTOKOL  VARCHAR(100),
+  DATE_PROTOKOL DATE,
+  KEY (ID_SUBJECT)
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS tbSTSUBJECT_JOB (
+  ID_JOB     BIGINT AUTO_INCREMENT PRIMARY KEY,
+  ID_SUBJECT BIGINT NOT NULL,
+  NUM_TD     VARCHAR(100),
+  DATE_TD    DATE,
+  DATE_STOP  DATE,
+  TEXT_STOP  VARCHAR(1000),
+  ADRES_JOB  VARCHAR(1000),
+  NAME_JOB   VARCHAR(1000),
+  NUM_PROT   VARCHAR(100),
+  DATE_PROT  DATE,
+  KEY (ID_SUBJECT)
+) DEFAULT CHARSET=utf8mb4;
+
+-- The five stages (0..4: dates, mark, report) and the end of the internship.
+CREATE TABLE IF NOT EXISTS tbSTSUBJECT_ETAP (
+  ID_ETAP BIGINT AUTO_INCREMENT PRIMARY KEY,
+  ID_SUBJECT BIGINT NOT NULL,
+  E0_DATE_IN DATE, E0_DATE_OUT DATE, E0_OTMETKA INT NOT NULL DEFAULT 0, E0_OTCHET INT NOT NULL DEFAULT 0,
+  E1_DATE_IN DATE, E1_DATE_OUT DATE, E1_OTMETKA INT NOT NULL DEFAULT 0, E1_OTCHET INT NOT NULL DEFAULT 0,
+  E2_DATE_IN DATE, E2_DATE_OUT DATE, E2_OTMETKA INT NOT NULL DEFAULT 0, E2_OTCHET INT NOT NULL DEFAULT 0,
+  E3_DATE_IN DATE, E3_DATE_OUT DATE, E3_OTMETKA INT NOT NULL DEFAULT 0, E3_OTCHET INT NOT NULL DEFAULT 0,
+  E4_DATE_IN DATE, E4_DATE_OUT DATE, E4_OTMETKA INT NOT NULL DEFAULT 0, E4_OTCHET INT NOT NULL DEFAULT 0,
+  END_OTCHET VARCHAR(1000), END_ZAK VARCHAR(1000), END_OTMETKA INT NOT NULL DEFAULT 0,
+  UNIQUE KEY (ID_SUBJECT)
+) DEFAULT CHARSET=utf8mb4;
+
+-- The trainee's fee invoice (frmEditVznosSt): number, date, sum, payer company, payment.
+CREATE TABLE IF NOT EXISTS tbSTSUBJECT_VZNOS (
+  ID_VZNOS   BIGINT AUTO_INCREMENT PRIMARY KEY,
+  ID_SUBJECT BIGINT NOT NULL,
+  NUM_PP     VARCHAR(50),
+  DATE_PP    DATE,
+  SUM_PP     DECIMAL(18,2),
+  ID_ORG     BIGINT,
+  DATE_PAY   DATE,
+  PR_PAY     INT NOT NULL DEFAULT 0,
+  REAL_PP    DECIMAL(18,2),
+  KEY (ID_SUBJECT)
+) DEFAULT CHARSET=utf8mb4;
+
+DELIMITER $$
+
+-- The trainees with the register status of their last supervisor (ruk_status, -1 without one);
+-- by name, or by register number.
+CREATE OR REPLACE PROCEDURE stSubSelect(IN SORT_FIO INT)
+BEGIN
+  SELECT s.*, IFNULL((SELECT m.TYPE_SUBJECT FROM tbSTSUBJECT_RUK r JOIN tbSUBJECT m ON m.ID_SUBJECT = r.ID_SUBJECT_RUK
+    WHERE r.ID_SUBJECT = s.ID_SUBJECT ORDER BY r.ID_RUK DESC LIMIT 1), -1) AS ruk_status
+  FROM tbSTSUBJECT s
+  ORDER BY CASE WHEN SORT_FIO = 1 THEN CONCAT_WS(' ', s.F_SUBJECT, s.I_SUBJECT, s.O_SUBJECT) END,
+    CASE WHEN SORT_FIO = 1 THEN 0 ELSE CAST(s.NUM_REESTR AS UNSIGNED) END, s.NUM_REESTR, s.ID_SUBJECT;
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubSelectByRegion(IN ID_REGION BIGINT, IN SORT_FIO INT)
+BEGIN
+  SELECT s.*, IFNULL((SELECT m.TYPE_SUBJECT FROM tbSTSUBJECT_RUK r JOIN tbSUBJECT m ON m.ID_SUBJECT = r.ID_SUBJECT_RUK
+    WHERE r.ID_SUBJECT = s.ID_SUBJECT ORDER BY r.ID_RUK DESC LIMIT 1), -1) AS ruk_status
+  FROM tbSTSUBJECT s JOIN tbSTSUBJECT_CONT c ON c.ID_SUBJECT = s.ID_SUBJECT
+  WHERE c.CONT_SB = ID_REGION
+  ORDER BY CASE WHEN SORT_FIO = 1 THEN CONCAT_WS(' ', s.F_SUBJECT, s.I_SUBJECT, s.O_SUBJECT) END,
+    CASE WHEN SORT_FIO = 1 THEN 0 ELSE CAST(s.NUM_REESTR AS UNSIGNED) END, s.NUM_REESTR, s.ID_SUBJECT;
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubSelectByID(IN ID_SUBJECT BIGINT)
+BEGIN
+  SELECT s.*, IFNULL((SELECT m.TYPE_SUBJECT FROM tbSTSUBJECT_RUK r JOIN tbSUBJECT m ON m.ID_SUBJECT = r.ID_SUBJECT_RUK
+    WHERE r.ID_SUBJECT = s.ID_SUBJECT ORDER BY r.ID_RUK DESC LIMIT 1), -1) AS ruk_status
+  FROM tbSTSUBJECT s WHERE s.ID_SUBJECT = ID_SUBJECT;
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubAdd(IN type_subject SMALLINT, IN F VARCHAR(100), IN I VARCHAR(100), IN O VARCHAR(100),
+  IN Login_subject VARCHAR(50), IN Password_subject VARCHAR(100), IN num_reestr VARCHAR(50), IN date_reestr DATE,
+  IN num_protokol VARCHAR(50), IN date_protokol DATE, IN date_input DATE, IN date_output DATE, IN num_spravka VARCHAR(50),
+  IN num_ros VARCHAR(50), IN date_spravka DATE, IN hour_sem INT, IN id_filial BIGINT, OUT id_subject BIGINT)
+BEGIN
+  INSERT INTO tbSTSUBJECT (TYPE_SUBJECT, F_SUBJECT, I_SUBJECT, O_SUBJECT, LOGIN_SUBJECT, PASSWORD_SUBJECT, NUM_REESTR, DATE_REESTR,
+    NUM_PROTOKOL, DATE_PROTOKOL, DATE_INPUT, DATE_OUTPUT, NUM_SPRAVKA, DATE_SPRAVKA, ID_FILIAL, HOUR_SEM, NUM_ROS)
+  VALUES (type_subject, F, I, O, Login_subject, Password_subject, num_reestr, date_reestr, num_protokol, date_protokol,
+    date_input, date_output, num_spravka, date_spravka, id_filial, IFNULL(hour_sem, 0), num_ros);
+  SET id_subject = LAST_INSERT_ID();
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubUpdate(IN id_subject BIGINT, IN type_subject SMALLINT, IN F VARCHAR(100), IN I VARCHAR(100),
+  IN O VARCHAR(100), IN Login_subject VARCHAR(50), IN Password_subject VARCHAR(100), IN num_reestr VARCHAR(50), IN date_reestr DATE,
+  IN num_protokol VARCHAR(50), IN date_protokol DATE, IN date_input DATE, IN date_output DATE, IN num_spravka VARCHAR(50),
+  IN num_ros VARCHAR(50), IN hour_sem INT, IN date_spravka DATE, IN id_filial BIGINT)
+BEGIN
+  UPDATE tbSTSUBJECT s SET s.TYPE_SUBJECT = type_subject, s.F_SUBJECT = F, s.I_SUBJECT = I, s.O_SUBJECT = O,
+    s.LOGIN_SUBJECT = Login_subject, s.PASSWORD_SUBJECT = Password_subject, s.NUM_REESTR = num_reestr, s.DATE_REESTR = date_reestr,
+    s.NUM_PROTOKOL = num_protokol, s.DATE_PROTOKOL = date_protokol, s.DATE_INPUT = date_input, s.DATE_OUTPUT = date_output,
+    s.NUM_SPRAVKA = num_spravka, s.NUM_ROS = num_ros, s.HOUR_SEM = IFNULL(hour_sem, 0), s.DATE_SPRAVKA = date_spravka,
+    s.ID_FILIAL = id_filial
+  WHERE s.ID_SUBJECT = id_subject;
+END$$
+
+-- A trainee goes with everything kept about him.
+CREATE OR REPLACE PROCEDURE stSubDelete(IN ID_SUBJECT BIGINT)
+BEGIN
+  DELETE FROM tbSTSUBJECT_CONT WHERE tbSTSUBJECT_CONT.ID_SUBJECT = ID_SUBJECT;
+  DELETE FROM tbSTSUBJECT_PASSPORT WHERE tbSTSUBJECT_PASSPORT.ID_SUBJECT = ID_SUBJECT;
+  DELETE FROM tbSTSUBJECT_EDUCATE WHERE tbSTSUBJECT_EDUCATE.ID_SUBJECT = ID_SUBJECT;
+  DELETE FROM tbSTSUBJECT_WAIT WHERE tbSTSUBJECT_WAIT.ID_SUBJECT = ID_SUBJECT;
+  DELETE FROM tbSTSUBJECT_RUN WHERE tbSTSUBJECT_RUN.ID_SUBJECT = ID_SUBJECT;
+  DELETE FROM tbSTSUBJECT_CHANGE WHERE tbSTSUBJECT_CHANGE.ID_SUBJECT = ID_SUBJECT;
+  DELETE FROM tbSTSUBJECT_JOB WHERE tbSTSUBJECT_JOB.ID_SUBJECT = ID_SUBJECT;
+  DELETE FROM tbSTSUBJECT_ETAP WHERE tbSTSUBJECT_ETAP.ID_SUBJECT = ID_SUBJECT;
+  DELETE FROM tbSTSUBJECT_VZNOS WHERE tbSTSUBJECT_VZNOS.ID_SUBJECT = ID_SUBJECT;
+  DELETE FROM tbSTSUBJECT_RUK WHERE tbSTSUBJECT_RUK.ID_SUBJECT = ID_SUBJECT;
+  DELETE FROM tbSTSUBJECT_DOC WHERE tbSTSUBJECT_DOC.ID_SUBJECT = ID_SUBJECT;
+  DELETE FROM tbSTSUBJECT WHERE tbSTSUBJECT.ID_SUBJECT = ID_SUBJECT;
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubContSelectByID(IN ID_CONTACT BIGINT)
+BEGIN
+  SELECT c.* FROM tbSTSUBJECT_CONT c WHERE c.ID_CONTACT = ID_CONTACT;
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubContSelectBySub(IN ID_SUBJECT BIGINT)
+BEGIN
+  SELECT c.* FROM tbSTSUBJECT_CONT c WHERE c.ID_SUBJECT = ID_SUBJECT;
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubContAdd(IN id_subject BIGINT, IN cont_fo SMALLINT, IN cont_sb SMALLINT, IN cont_adrhome VARCHAR(1000),
+  IN cont_adrkorp VARCHAR(1000), IN cont_inn VARCHAR(20), IN cont_str VARCHAR(20), IN cont_email VARCHAR(500),
+  IN cont_tel VARCHAR(500), IN cont_open VARCHAR(100), OUT id_contact BIGINT)
+BEGIN
+  INSERT INTO tbSTSUBJECT_CONT (ID_SUBJECT, CONT_FO, CONT_SB, CONT_ADRHOME, CONT_ADRKORP, CONT_INN, CONT_STR, CONT_EMAIL, CONT_TEL, CONT_OPEN)
+  VALUES (id_subject, cont_fo, cont_sb, cont_adrhome, cont_adrkorp, cont_inn, cont_str, cont_email, cont_tel, cont_open);
+  SET id_contact = LAST_INSERT_ID();
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubContUpdate(IN id_contact BIGINT, IN id_subject BIGINT, IN cont_fo SMALLINT, IN cont_sb SMALLINT,
+  IN cont_adrhome VARCHAR(1000), IN cont_adrkorp VARCHAR(1000), IN cont_inn VARCHAR(20), IN cont_str VARCHAR(20),
+  IN cont_email VARCHAR(500), IN cont_tel VARCHAR(500), IN cont_open VARCHAR(100))
+BEGIN
+  UPDATE tbSTSUBJECT_CONT c SET c.ID_SUBJECT = id_subject, c.CONT_FO = cont_fo, c.CONT_SB = cont_sb, c.CONT_ADRHOME = cont_adrhome,
+    c.CONT_ADRKORP = cont_adrkorp, c.CONT_INN = cont_inn, c.CONT_STR = cont_str, c.CONT_EMAIL = cont_email, c.CONT_TEL = cont_tel,
+    c.CONT_OPEN = cont_open
+  WHERE c.ID_CONTACT = id_contact;
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubPassSelect(IN ID_SUBJECT BIGINT, IN type_pass INT)
+BEGIN
+  SELECT p.* FROM tbSTSUBJECT_PASSPORT p WHERE p.ID_SUBJECT = ID_SUBJECT AND p.TYPE_PASS = type_pass;
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubPassAdd(IN id_subject BIGINT, IN type_pass INT, IN num_pass VARCHAR(50), IN date_pass DATE,
+  IN org_pass VARCHAR(1000), IN code_pass VARCHAR(20), IN bird_day DATE, IN adres_bird VARCHAR(1000), IN adres VARCHAR(1000),
+  OUT id_pass BIGINT)
+BEGIN
+  INSERT INTO tbSTSUBJECT_PASSPORT (ID_SUBJECT, TYPE_PASS, NUM_PASS, DATE_PASS, ORG_PASS, CODE_PASS, BIRD_DAY, ADRES_BIRD, ADRES)
+  VALUES (id_subject, type_pass, num_pass, date_pass, org_pass, code_pass, bird_day, adres_bird, adres);
+  SET id_pass = LAST_INSERT_ID();
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubPassUpdate(IN id_pass BIGINT, IN id_subject BIGINT, IN type_pass INT, IN num_pass VARCHAR(50),
+  IN date_pass DATE, IN org_pass VARCHAR(1000), IN code_pass VARCHAR(20), IN bird_day DATE, IN adres_bird VARCHAR(1000),
+  IN adres VARCHAR(1000))
+BEGIN
+  UPDATE tbSTSUBJECT_PASSPORT p SET p.ID_SUBJECT = id_subject, p.TYPE_PASS = type_pass, p.NUM_PASS = num_pass, p.DATE_PASS = date_pass,
+    p.ORG_PASS = org_pass, p.CODE_PASS = code_pass, p.BIRD_DAY = bird_day, p.ADRES_BIRD = adres_bird, p.ADRES = adres
+  WHERE p.ID_PASS = id_pass;
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubEducateSelect(IN ID_SUBJECT BIGINT)
+BEGIN
+  SELECT e.* FROM tbSTSUBJECT_EDUCATE e WHERE e.ID_SUBJECT = ID_SUBJECT ORDER BY e.ID_EDUCATE;
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubEducateAdd(IN id_subject BIGINT, IN name_uz VARCHAR(1000), IN spec VARCHAR(1000), IN num_spec VARCHAR(100),
+  IN num_new_spec VARCHAR(100), IN kval VARCHAR(1000), IN year_end INT, IN diplom VARCHAR(100), IN date_diplom DATE,
+  IN type_education INT, IN use_pp BIGINT, OUT id_educate BIGINT)
+BEGIN
+  INSERT INTO tbSTSUBJECT_EDUCATE (ID_SUBJECT, NAME_UZ, SPEC, NUM_SPEC, NUM_NEW_SPEC, KVAL, YEAR_END, DIPLOM, DATE_DIPLOM, TYPE_EDUCATION, USE_PP)
+  VALUES (id_subject, name_uz, spec, num_spec, num_new_spec, kval, year_end, diplom, date_diplom, type_education, use_pp);
+  SET id_educate = LAST_INSERT_ID();
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubEducateUpdate(IN id_educate BIGINT, IN id_subject BIGINT, IN name_uz VARCHAR(1000), IN spec VARCHAR(1000),
+  IN num_spec VARCHAR(100), IN num_new_spec VARCHAR(100), IN kval VARCHAR(1000), IN year_end INT, IN diplom VARCHAR(100),
+  IN date_diplom DATE, IN type_education INT, IN use_pp BIGINT)
+BEGIN
+  UPDATE tbSTSUBJECT_EDUCATE e SET e.ID_SUBJECT = id_subject, e.NAME_UZ = name_uz, e.SPEC = spec, e.NUM_SPEC = num_spec,
+    e.NUM_NEW_SPEC = num_new_spec, e.KVAL = kval, e.YEAR_END = year_end, e.DIPLOM = diplom, e.DATE_DIPLOM = date_diplom,
+    e.TYPE_EDUCATION = type_education, e.USE_PP = use_pp
+  WHERE e.ID_EDUCATE = id_educate;
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubEducateDelete(IN ID_EDUCATE BIGINT)
+BEGIN
+  DELETE FROM tbSTSUBJECT_EDUCATE WHERE tbSTSUBJECT_EDUCATE.ID_EDUCATE = ID_EDUCATE;
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubWaitSelect(IN ID_SUBJECT BIGINT)
+BEGIN
+  SELECT w.* FROM tbSTSUBJECT_WAIT w WHERE w.ID_SUBJECT = ID_SUBJECT ORDER BY w.DATE_WAIT, w.ID_WAIT;
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubWaitAdd(IN id_subject BIGINT, IN srok_wait VARCHAR(500), IN num_prot VARCHAR(100), IN wait_osn VARCHAR(1000),
+  IN date_wait DATE, IN date_prot DATE, OUT id_wait BIGINT)
+BEGIN
+  INSERT INTO tbSTSUBJECT_WAIT (ID_SUBJECT, DATE_WAIT, SROK_WAIT, NUM_PROT, DATE_PROT, WAIT_OSN)
+  VALUES (id_subject, date_wait, srok_wait, num_prot, date_prot, wait_osn);
+  SET id_wait = LAST_INSERT_ID();
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubWaitUpdate(IN id_wait BIGINT, IN id_subject BIGINT, IN srok_wait VARCHAR(500), IN num_prot VARCHAR(100),
+  IN wait_osn VARCHAR(1000), IN date_wait DATE, IN date_prot DATE)
+BEGIN
+  UPDATE tbSTSUBJECT_WAIT w SET w.ID_SUBJECT = id_subject, w.SROK_WAIT = srok_wait, w.NUM_PROT = num_prot, w.WAIT_OSN = wait_osn,
+    w.DATE_WAIT = date_wait, w.DATE_PROT = date_prot
+  WHERE w.ID_WAIT = id_wait;
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubWaitDelete(IN ID_WAIT BIGINT)
+BEGIN
+  DELETE FROM tbSTSUBJECT_WAIT WHERE tbSTSUBJECT_WAIT.ID_WAIT = ID_WAIT;
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubRunSelect(IN ID_SUBJECT BIGINT)
+BEGIN
+  SELECT w.* FROM tbSTSUBJECT_RUN w WHERE w.ID_SUBJECT = ID_SUBJECT ORDER BY w.DATE_WAIT, w.ID_WAIT;
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubRunAdd(IN id_subject BIGINT, IN srok_wait VARCHAR(500), IN num_prot VARCHAR(100), IN wait_osn VARCHAR(1000),
+  IN date_wait DATE, IN date_prot DATE, OUT id_wait BIGINT)
+BEGIN
+  INSERT INTO tbSTSUBJECT_RUN (ID_SUBJECT, DATE_WAIT, SROK_WAIT, NUM_PROT, DATE_PROT, WAIT_OSN)
+  VALUES (id_subject, date_wait, srok_wait, num_prot, date_prot, wait_osn);
+  SET id_wait = LAST_INSERT_ID();
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubRunUpdate(IN id_wait BIGINT, IN id_subject BIGINT, IN srok_wait VARCHAR(500), IN num_prot VARCHAR(100),
+  IN wait_osn VARCHAR(1000), IN date_wait DATE, IN date_prot DATE)
+BEGIN
+  UPDATE tbSTSUBJECT_RUN w SET w.ID_SUBJECT = id_subject, w.SROK_WAIT = srok_wait, w.NUM_PROT = num_prot, w.WAIT_OSN = wait_osn,
+    w.DATE_WAIT = date_wait, w.DATE_PROT = date_prot
+  WHERE w.ID_WAIT = id_wait;
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubRunDelete(IN ID_WAIT BIGINT)
+BEGIN
+  DELETE FROM tbSTSUBJECT_RUN WHERE tbSTSUBJECT_RUN.ID_WAIT = ID_WAIT;
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubRukSelect(IN ID_SUBJECT BIGINT)
+BEGIN
+  SELECT r.* FROM tbSTSUBJECT_RUK r WHERE r.ID_SUBJECT = ID_SUBJECT ORDER BY r.ID_RUK;
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubRukAdd(IN id_subject BIGINT, IN id_subject_ruk BIGINT, IN id_work BIGINT, IN num_protokol VARCHAR(100),
+  IN date_protokol DATE, OUT id_ruk BIGINT)
+BEGIN
+  INSERT INTO tbSTSUBJECT_RUK (ID_SUBJECT, ID_SUBJECT_RUK, ID_WORK, NUM_PROTOKOL, DATE_PROTOKOL)
+  VALUES (id_subject, id_subject_ruk, id_work, num_protokol, date_protokol);
+  SET id_ruk = LAST_INSERT_ID();
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubRukUpdate(IN id_ruk BIGINT, IN id_work BIGINT, IN id_subject BIGINT, IN id_subject_ruk BIGINT,
+  IN num_protokol VARCHAR(100), IN date_protokol DATE)
+BEGIN
+  UPDATE tbSTSUBJECT_RUK r SET r.ID_WORK = id_work, r.ID_SUBJECT = id_subject, r.ID_SUBJECT_RUK = id_subject_ruk,
+    r.NUM_PROTOKOL = num_protokol, r.DATE_PROTOKOL = date_protokol
+  WHERE r.ID_RUK = id_ruk;
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubRukDelete(IN ID_ruk BIGINT)
+BEGIN
+  DELETE FROM tbSTSUBJECT_RUK WHERE tbSTSUBJECT_RUK.ID_RUK = ID_ruk;
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubChangeSelect(IN ID_SUBJECT BIGINT)
+BEGIN
+  SELECT c.* FROM tbSTSUBJECT_CHANGE c WHERE c.ID_SUBJECT = ID_SUBJECT ORDER BY c.DATE_PROTOKOL, c.ID_CHANGE;
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubChangeAdd(IN id_subject BIGINT, IN num_protokol VARCHAR(100), IN date_protokol DATE, OUT id_change BIGINT)
+BEGIN
+  INSERT INTO tbSTSUBJECT_CHANGE (ID_SUBJECT, NUM_PROTOKOL, DATE_PROTOKOL) VALUES (id_subject, num_protokol, date_protokol);
+  SET id_change = LAST_INSERT_ID();
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubChangeUpdate(IN id_change BIGINT, IN id_subject BIGINT, IN num_protokol VARCHAR(100), IN date_protokol DATE)
+BEGIN
+  UPDATE tbSTSUBJECT_CHANGE c SET c.ID_SUBJECT = id_subject, c.NUM_PROTOKOL = num_protokol, c.DATE_PROTOKOL = date_protokol
+  WHERE c.ID_CHANGE = id_change;
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubChangeDelete(IN ID_change BIGINT)
+BEGIN
+  DELETE FROM tbSTSUBJECT_CHANGE WHERE tbSTSUBJECT_CHANGE.ID_CHANGE = ID_change;
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubJobSelect(IN ID_SUBJECT BIGINT)
+BEGIN
+  SELECT j.* FROM tbSTSUBJECT_JOB j WHERE j.ID_SUBJECT = ID_SUBJECT ORDER BY j.DATE_TD, j.ID_JOB;
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubJobAdd(IN id_subject BIGINT, IN num_td VARCHAR(100), IN date_td DATE, IN date_stop DATE,
+  IN text_stop VARCHAR(1000), IN adres_job VARCHAR(1000), IN name_job VARCHAR(1000), IN num_prot VARCHAR(100), IN date_prot DATE,
+  OUT id_job BIGINT)
+BEGIN
+  INSERT INTO tbSTSUBJECT_JOB (ID_SUBJECT, NUM_TD, DATE_TD, DATE_STOP, TEXT_STOP, ADRES_JOB, NAME_JOB, NUM_PROT, DATE_PROT)
+  VALUES (id_subject, num_td, date_td, date_stop, text_stop, adres_job, name_job, num_prot, date_prot);
+  SET id_job = LAST_INSERT_ID();
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubJobUpdate(IN id_job BIGINT, IN id_subject BIGINT, IN num_td VARCHAR(100), IN date_td DATE, IN date_stop DATE,
+  IN text_stop VARCHAR(1000), IN adres_job VARCHAR(1000), IN name_job VARCHAR(1000), IN num_prot VARCHAR(100), IN date_prot DATE)
+BEGIN
+  UPDATE tbSTSUBJECT_JOB j SET j.ID_SUBJECT = id_subject, j.NUM_TD = num_td, j.DATE_TD = date_td, j.DATE_STOP = date_stop,
+    j.TEXT_STOP = text_stop, j.ADRES_JOB = adres_job, j.NAME_JOB = name_job, j.NUM_PROT = num_prot, j.DATE_PROT = date_prot
+  WHERE j.ID_JOB = id_job;
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubJobDelete(IN ID_JOB BIGINT)
+BEGIN
+  DELETE FROM tbSTSUBJECT_JOB WHERE tbSTSUBJECT_JOB.ID_JOB = ID_JOB;
+END$$
+
+-- The stages have no Add in the code: a trainee's stage row is made the first time it is asked for.
+CREATE OR REPLACE PROCEDURE stSubEtapSelect(IN ID_SUBJECT BIGINT)
+BEGIN
+  INSERT IGNORE INTO tbSTSUBJECT_ETAP (ID_SUBJECT) SELECT s.ID_SUBJECT FROM tbSTSUBJECT s WHERE s.ID_SUBJECT = ID_SUBJECT;
+  SELECT e.* FROM tbSTSUBJECT_ETAP e WHERE e.ID_SUBJECT = ID_SUBJECT;
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubEtapUpdate(IN id_etap BIGINT, IN id_subject BIGINT,
+  IN e0_date_in DATE, IN e0_date_out DATE, IN e0_otmetka INT, IN e0_otchet INT,
+  IN e1_date_in DATE, IN e1_date_out DATE, IN e1_otmetka INT, IN e1_otchet INT,
+  IN e2_date_in DATE, IN e2_date_out DATE, IN e2_otmetka INT, IN e2_otchet INT,
+  IN e3_date_in DATE, IN e3_date_out DATE, IN e3_otmetka INT, IN e3_otchet INT,
+  IN e4_date_in DATE, IN e4_date_out DATE, IN e4_otmetka INT, IN e4_otchet INT,
+  IN end_otchet VARCHAR(1000), IN end_zak VARCHAR(1000), IN end_otmetka INT)
+BEGIN
+  UPDATE tbSTSUBJECT_ETAP e SET e.ID_SUBJECT = id_subject,
+    e.E0_DATE_IN = e0_date_in, e.E0_DATE_OUT = e0_date_out, e.E0_OTMETKA = e0_otmetka, e.E0_OTCHET = e0_otchet,
+    e.E1_DATE_IN = e1_date_in, e.E1_DATE_OUT = e1_date_out, e.E1_OTMETKA = e1_otmetka, e.E1_OTCHET = e1_otchet,
+    e.E2_DATE_IN = e2_date_in, e.E2_DATE_OUT = e2_date_out, e.E2_OTMETKA = e2_otmetka, e.E2_OTCHET = e2_otchet,
+    e.E3_DATE_IN = e3_date_in, e.E3_DATE_OUT = e3_date_out, e.E3_OTMETKA = e3_otmetka, e.E3_OTCHET = e3_otchet,
+    e.E4_DATE_IN = e4_date_in, e.E4_DATE_OUT = e4_date_out, e.E4_OTMETKA = e4_otmetka, e.E4_OTCHET = e4_otchet,
+    e.END_OTCHET = end_otchet, e.END_ZAK = end_zak, e.END_OTMETKA = end_otmetka
+  WHERE e.ID_ETAP = id_etap;
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubEtapDelete(IN ID_ETAP BIGINT)
+BEGIN
+  DELETE FROM tbSTSUBJECT_ETAP WHERE tbSTSUBJECT_ETAP.ID_ETAP = ID_ETAP;
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubVznosSelect(IN ID_SUBJECT BIGINT)
+BEGIN
+  SELECT v.* FROM tbSTSUBJECT_VZNOS v WHERE v.ID_SUBJECT = ID_SUBJECT ORDER BY v.ID_VZNOS;
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubVznosSelectAll()
+BEGIN
+  SELECT v.* FROM tbSTSUBJECT_VZNOS v ORDER BY v.ID_VZNOS;
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubVznosAdd(IN id_subject BIGINT, IN id_org BIGINT, IN num_pp VARCHAR(50), IN date_pp DATE, IN date_pay DATE,
+  IN sum_pp DECIMAL(18,2), IN real_pp DECIMAL(18,2), IN pr_pay INT, OUT id_vznos BIGINT)
+BEGIN
+  INSERT INTO tbSTSUBJECT_VZNOS (ID_SUBJECT, NUM_PP, DATE_PP, SUM_PP, ID_ORG, DATE_PAY, PR_PAY, REAL_PP)
+  VALUES (id_subject, num_pp, date_pp, sum_pp, id_org, date_pay, pr_pay, real_pp);
+  SET id_vznos = LAST_INSERT_ID();
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubVznosUpdate(IN id_vznos BIGINT, IN id_subject BIGINT, IN id_org BIGINT, IN num_pp VARCHAR(50), IN date_pp DATE,
+  IN date_pay DATE, IN sum_pp DECIMAL(18,2), IN real_pp DECIMAL(18,2), IN pr_pay INT)
+BEGIN
+  UPDATE tbSTSUBJECT_VZNOS v SET v.ID_SUBJECT = id_subject, v.ID_ORG = id_org, v.NUM_PP = num_pp, v.DATE_PP = date_pp,
+    v.DATE_PAY = date_pay, v.SUM_PP = sum_pp, v.REAL_PP = real_pp, v.PR_PAY = pr_pay
+  WHERE v.ID_VZNOS = id_vznos;
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubVznosDelete(IN ID_vznos BIGINT)
+BEGIN
+  DELETE FROM tbSTSUBJECT_VZNOS WHERE tbSTSUBJECT_VZNOS.ID_VZNOS = ID_vznos;
+END$$
+
+CREATE OR REPLACE PROCEDURE stSubDocDelete(IN ID_doc BIGINT)
+BEGIN
+  DELETE FROM tbSTSUBJECT_DOC WHERE tbSTSUBJECT_DOC.ID_DOC = ID_doc;
+END$$
+
+-- The trainees' documents of one name, with the trainee's register number.
+CREATE OR REPLACE PROCEDURE stSubDocSelectByName(IN ID_NAME BIGINT)
+BEGIN
+  SELECT d.*, s.NUM_REESTR AS num_reestr FROM tbSTSUBJECT_DOC d JOIN tbSTSUBJECT s ON s.ID_SUBJECT = d.ID_SUBJECT
+  WHERE d.ID_NAME = ID_NAME ORDER BY s.NUM_REESTR, d.ID_DOC;
+END$$
+
+DELIMITER ;
