@@ -10,12 +10,18 @@ namespace Enterprise.Tests
     [Collection("db")]
     public class SroTraineesTests
     {
+        public SroTraineesTests()
+        {
+            Db.Use();
+            // The program is made for Russian settings: its date fields write and read dd.MM.yyyy.
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ru-RU");
+        }
+
         static string Token() { return "Стаж" + Guid.NewGuid().ToString("N").Substring(0, 8); }
 
         /// <summary>frmStag as the register's menu opens it.</summary>
         static stMain Open()
         {
-            Db.Use();
             var f = new frmStag();
             f.InitData(objUserItem.GetUser("sro"), true);
             f.Show();
@@ -52,7 +58,6 @@ namespace Enterprise.Tests
         [Fact]
         public void TraineeIsAddedFromTheMenuEditedFilteredByStageAndDeleted()
         {
-            Db.Use();
             var uc = new ucMain();
             Ui.Host(uc);
             uc.SetUser(objUserItem.GetUser("sro"), true);
@@ -105,6 +110,87 @@ namespace Enterprise.Tests
             Assert.Null(stSUBJECT.GetSUBJECT(added.ID));
             form.Close();
             uc.FindForm().Close();
+        }
+
+        static objSUBJECT Supervisor(string f)
+        {
+            return objSUBJECT.Add(tpSubject.tsReal, f, "Анна", "Сергеевна", "", "", "900077", DateTime.Today, "12", DateTime.Today,
+                DateTime.Today, DateTime.MinValue, "", DateTime.MinValue, -1, 0, "", tpSex.Нет_данных);
+        }
+
+        [Fact]
+        public void InternshipKeepsSuspensionResumptionSupervisorJobAndProgrammeChange()
+        {
+            var st = Open();
+            stSUBJECT s = Trainee(Token());
+            objSUBJECT m = Supervisor(Token());
+            Show(st, s, "tpEducate");
+            DateTime day = new DateTime(2026, 3, 2);
+
+            Ui.Dialogs(() => Ui.Call(Ui.Get<stWait>(st, "stWait1"), "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd), w =>
+            {
+                Ui.Get<alvaVel.ucText>(w, "ucDate").ucDateValue = day;
+                Ui.Get<alvaVel.ucText>(w, "ucSrok").ucTextValue = "3 месяца";
+                Ui.Get<alvaVel.ucText>(w, "ucNum_Prot").ucTextValue = "П-8";
+                Ui.Get<alvaVel.ucText>(w, "ucDate_Prot").ucDateValue = day;
+                Ui.Get<alvaVel.ucText>(w, "ucOsn").ucTextValue = "заявление стажера";
+                w.DialogResult = DialogResult.OK;
+            });
+            Ui.Dialogs(() => Ui.Call(Ui.Get<stRun>(st, "stRun1"), "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd), w =>
+            {
+                Ui.Get<alvaVel.ucText>(w, "ucDate").ucDateValue = day.AddMonths(3);
+                Ui.Get<alvaVel.ucText>(w, "ucNum").ucTextValue = "П-9";
+                Ui.Get<alvaVel.ucText>(w, "ucDateProt").ucDateValue = day.AddMonths(3);
+                w.DialogResult = DialogResult.OK;
+            });
+            Ui.Dialogs(() => Ui.Call(Ui.Get<stRuk>(st, "stRuk1"), "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd), w =>
+            {
+                var ruk = Ui.Get<alvaVel.ucTextSpr>(w, "ucRuk");
+                ruk.ucValue = m.ID;
+                ruk.ucTextValue = m.ToString(true);
+                Ui.Get<alvaVel.ucText>(w, "ucNum_Prot").ucTextValue = "П-5";
+                Ui.Get<alvaVel.ucText>(w, "ucDate_Prot").ucDateValue = day;
+                w.DialogResult = DialogResult.OK;
+            });
+            Ui.Dialogs(() => Ui.Call(Ui.Get<stJob>(st, "stJob1"), "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd), w =>
+            {
+                Ui.Get<alvaVel.ucText>(w, "ucNumTD").ucTextValue = "ТД-41";
+                Ui.Get<alvaVel.ucText>(w, "ucDateTD").ucDateValue = day;
+                Ui.Get<alvaVel.ucText>(w, "ucNameJob").ucTextValue = "ООО Межевик";
+                Ui.Get<alvaVel.ucText>(w, "ucAdresJob").ucTextValue = "Ростов-на-Дону";
+                w.DialogResult = DialogResult.OK;
+            });
+            Ui.Dialogs(() => Ui.Call(Ui.Get<stChange>(st, "stChange1"), "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd), w =>
+            {
+                Ui.Get<alvaVel.ucText>(w, "ucNum_Prot").ucTextValue = "П-11";
+                Ui.Get<alvaVel.ucText>(w, "ucDate_Prot").ucDateValue = day;
+                w.DialogResult = DialogResult.OK;
+            });
+
+            var wait = stSUBJECT_WAIT.GetList(s.ID).Single();
+            Assert.Equal(new object[] { day, "3 месяца", "П-8", "заявление стажера" }, new object[] { wait.DATE_WAIT, wait.SROK_WAIT, wait.NUM_PROT, wait.WAIT_OSN });
+            Assert.Equal("П-9", stSUBJECT_RUN.GetList(s.ID).Single().NUM_PROT);
+            Assert.Equal(m.ID, stSUBJECT_RUK.GetList(s.ID).Single().ID_SUBJECT_RUK);
+            Assert.Equal("ООО Межевик", stSUBJECT_JOB.GetList(s.ID).Single().NAME_JOB);
+            Assert.Equal("П-11", stSUBJECT_CHANGE.GetList(s.ID).Single().NUM_PROT);
+            // The supervisor's register status comes with the trainee (an excluded supervisor's trainees are marked).
+            Assert.Equal(tpSubject.tsReal, stSUBJECT.GetSUBJECT(s.ID).Type_Ruk);
+            Assert.Contains(s, stSUBJECT.GetSUBJECTListByRuk(m.ID), new IdIs());
+
+            // Reopened, the tab shows what was kept.
+            Show(st, s, "tpContact");
+            Show(st, s, "tpEducate");
+            foreach (string c in new[] { "stWait1", "stRun1", "stRuk1", "stJob1", "stChange1" })
+                Assert.Equal(1, Rows(Ui.Get<Control>(st, c), "lstStrax"));
+            st.FindForm().Close();
+            s.Delete();
+            m.Delete();
+        }
+
+        class IdIs : System.Collections.Generic.IEqualityComparer<stSUBJECT>
+        {
+            public bool Equals(stSUBJECT a, stSUBJECT b) { return a.ID == b.ID; }
+            public int GetHashCode(stSUBJECT a) { return a.ID.GetHashCode(); }
         }
     }
 }
