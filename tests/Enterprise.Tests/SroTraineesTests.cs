@@ -187,6 +187,94 @@ namespace Enterprise.Tests
             m.Delete();
         }
 
+        [Fact]
+        public void StagesAreEditedInTheirDialogAndShownOnTheTab()
+        {
+            var st = Open();
+            stSUBJECT s = Trainee(Token());
+            Show(st, s, "tpEtap");
+            var tab = Ui.Get<stEtap>(st, "stEtap1");
+            DateTime day = new DateTime(2026, 1, 12);
+            Ui.Dialogs(() => Ui.Call(tab, "tsmiEditInfo_Click", tab, EventArgs.Empty), w =>
+            {
+                var et = Ui.Get<stEtap>(w, "stEtap1");
+                Ui.Get<alvaVel.ucText>(et, "ucE0_date_in").ucDateValue = day;
+                Ui.Get<alvaVel.ucText>(et, "ucE0_date_out").ucDateValue = day.AddMonths(2);
+                Ui.Get<CheckBox>(et, "cbE0_otmetka").Checked = true;
+                Ui.Get<CheckBox>(et, "cbE0_otchet").Checked = true;
+                Ui.Get<alvaVel.ucText>(et, "ucE1_date_in").ucDateValue = day.AddMonths(2);
+                Ui.Get<alvaVel.ucTextMemo>(et, "ucEnd_zak").ucTextValue = "заключение руководителя";
+                Ui.Call(et, "button1_Click", et, EventArgs.Empty);
+                w.DialogResult = DialogResult.OK;
+            });
+
+            stSUBJECT_ETAP e = stSUBJECT_ETAP.GetFirst(s.ID);
+            Assert.Equal(new object[] { day, day.AddMonths(2), 1, 1, day.AddMonths(2), "заключение руководителя" },
+                new object[] { e.E0_date_in, e.E0_date_out, e.E0_otmetka, e.E0_otchet, e.E1_date_in, e.End_zak });
+            Assert.Equal(day.ToString("dd.MM.yyyy"), Ui.Get<alvaVel.ucText>(tab, "ucE0_date_in").ucTextValue);
+            Assert.True(Ui.Get<CheckBox>(tab, "cbE0_otmetka").Checked);
+            st.FindForm().Close();
+            s.Delete();
+        }
+
+        [Fact]
+        public void FeeInvoiceTakesTheNumberAfterTheLargestAndIsShownOnTheTab()
+        {
+            var st = Open();
+            stSUBJECT other = Trainee(Token()), s = Trainee(Token());
+            long max = stSUBJECT_VZNOS.GetVznos().Select(v => long.TryParse(v.NUM_PP, out long n) ? n : 0).DefaultIfEmpty(0).Max();
+            stSUBJECT_VZNOS.Add(other.ID, (max + 5).ToString(), DateTime.Today, 6000, -1, DateTime.MinValue, false, 0);
+            stSUBJECT_VZNOS.Add(other.ID, "б/н", DateTime.Today, 6000, -1, DateTime.MinValue, false, 0);
+            objCOMPANY c = objCOMPANY.Add(Token(), "", "", "", "", "", "", "", "", DateTime.MinValue, "", false);
+
+            Show(st, s, "tpVznos");
+            var tab = Ui.Get<stVznos>(st, "stVznos1");
+            Ui.Dialogs(() => Ui.Call(tab, "tsmiEditInfo_Click", tab, EventArgs.Empty), w =>
+            {
+                var company = Ui.Get<alvaVel.ucTextSpr>(w, "ucCompany");
+                company.ucValue = c.ID;
+                company.ucTextValue = c.NAME;
+                Ui.Get<alvaVel.ucText>(w, "ucSumPay").ucDoubleValue = 6000;
+                Ui.Get<alvaVel.ucText>(w, "ucDatePay").ucDateValue = DateTime.Today;
+                Ui.Call(w, "button1_Click", w, EventArgs.Empty);
+                w.DialogResult = DialogResult.OK;
+            });
+
+            stSUBJECT_VZNOS fee = stSUBJECT_VZNOS.GetVznos(s.ID);
+            Assert.Equal((max + 6).ToString().PadLeft(5, '0'), fee.NUM_PP);
+            Assert.Equal(new object[] { 6000.0, 6000.0, c.ID }, new object[] { fee.SUM_PP, fee.REAL_PP, fee.ID_COMPANY });
+            Assert.Equal(fee.NUM_PP, Ui.Get<alvaVel.ucText>(tab, "ucNumPP").ucTextValue);
+            Assert.Equal(c.NAME, Ui.Get<alvaVel.ucText>(tab, "ucCompany").ucTextValue);
+            st.FindForm().Close();
+            s.Delete();
+            other.Delete();
+            c.Delete();
+        }
+
+        [Fact]
+        public void PersonalFileKeepsTheTraineesDocuments()
+        {
+            var st = Open();
+            stSUBJECT s = Trainee(Token());
+            Show(st, s, "tpDoc");
+            var tab = Ui.Get<stDoc>(st, "stDoc1");
+            Ui.Dialogs(() => Ui.Call(tab, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd), w =>
+            {
+                Ui.Get<alvaVel.ucText>(w, "ucNameDoc").ucTextValue = "Диплом инженера";
+                Ui.Get<alvaVel.ucText>(w, "ucRekIn").ucTextValue = "ДВС 0123456";
+                Ui.Get<alvaVel.ucText>(w, "ucDateIn").ucDateValue = new DateTime(2015, 6, 30);
+                w.DialogResult = DialogResult.OK;
+            });
+
+            stSUBJECT_DOC d = stSUBJECT_DOC.GetDoc(s.ID).Single();
+            Assert.Equal(new object[] { "Диплом инженера", "ДВС 0123456", new DateTime(2015, 6, 30), 0 }, new object[] { d.NAME_DOC, d.REK_IN, d.DATE_IN, d.TYPE_USE });
+            Show(st, s, "tpContact");
+            Show(st, s, "tpDoc");
+            Assert.Equal(1, Rows(tab, "lstStrax"));
+            st.FindForm().Close();
+            s.Delete();
+        }
+
         class IdIs : System.Collections.Generic.IEqualityComparer<stSUBJECT>
         {
             public bool Equals(stSUBJECT a, stSUBJECT b) { return a.ID == b.ID; }
