@@ -12,7 +12,10 @@ namespace Microsoft.Office.Interop.Excel
     public class Application
     {
         public Workbooks Workbooks { get; }
-        public bool Visible { get; set; }
+        bool visible;
+
+        /// <summary>Shown to the user: the workbooks opened from files are written there, as the user would see them.</summary>
+        public bool Visible { get { return visible; } set { visible = value; if (value) Workbooks.SaveAll(); } }
 
         public Application()
         {
@@ -50,6 +53,11 @@ namespace Microsoft.Office.Interop.Excel
         public void Close()
         {
             books.Clear();
+        }
+
+        internal void SaveAll()
+        {
+            foreach (Workbook wb in books) wb.Save();
         }
     }
 

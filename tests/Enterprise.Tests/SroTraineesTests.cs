@@ -275,6 +275,72 @@ namespace Enterprise.Tests
             s.Delete();
         }
 
+        static string Newest(string pattern, DateTime since)
+        {
+            return new System.IO.DirectoryInfo(System.IO.Path.Combine(Application.StartupPath, "TMP")).GetFiles(pattern)
+                .Where(x => x.LastWriteTime >= since).OrderBy(x => x.LastWriteTime).Last().FullName;
+        }
+
+        static string[] Row(string file, stSUBJECT s)
+        {
+            var rows = (string[][])Ui.Call(typeof(SroTests), "Sheet", file);
+            return rows.SingleOrDefault(r => r.Contains(s.ToString(false)));
+        }
+
+        [Fact]
+        public void ReportsAndExtractListTheTraineeWithSupervisorAndOverdueStage()
+        {
+            var st = Open();
+            stSUBJECT s = Trainee(Token()), changed = Trainee(Token());
+            objSUBJECT m = Supervisor(Token());
+            stSUBJECT_PASSPORT p = s.PassportReal;
+            p.NUM_PASS = "6010 123456";
+            p.Update();
+            stSUBJECT_RUK.Add(s.ID, m.ID, "П-5", DateTime.Today, -1);
+            DateTime d = DateTime.Today.AddMonths(-3), n = DateTime.MinValue;
+            // Stage 0 ended a month ago without a mark: the running internship is overdue.
+            stSUBJECT_ETAP.GetFirst(s.ID).Update(s.ID, d, d.AddMonths(2), 0, 0, n, n, 0, 0, n, n, 0, 0, n, n, 0, 0, n, n, 0, 0, "", "", 0);
+            changed.Update(true);
+            DateTime start = DateTime.Now.AddSeconds(-1);
+
+            // Отчеты → Полный реестр: every trainee, with passport, supervisor and the overdue mark.
+            Ui.Call(st, "toolStripMenuItem2_Click_1", st, EventArgs.Empty);
+            string[] row = Row(Newest("СРО_Кадастровые_инженеры_юга_Реестр_лиц__принятых_на_стажировку_*.xls", start), s);
+            Assert.Contains(m.ToString(false), row);
+            Assert.Contains(row, c => c.Contains("6010 123456"));
+            Assert.Equal("Да", row.Last());
+
+            // Отчеты → Выгрузка на сайт: the same trainee and supervisor, without the passport.
+            Ui.Call(st, "toolStripMenuItem7_Click_1", st, EventArgs.Empty);
+            row = Row(Newest("Кадастровые_инженеры_юга_Реестр_лиц__принятых_на_стажировку_на_сайт_*.xls", start), s);
+            Assert.Contains(m.ToString(false), row);
+            Assert.DoesNotContain(row, c => c.Contains("6010 123456"));
+
+            // Справка: the trainee's extract in Word.
+            Show(st, s, "tpContact");
+            Ui.Call(st, "toolStripButton1_Click_1", st, EventArgs.Empty);
+            using (var doc = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Open(Newest("Выписка_*.docx", start), false))
+            {
+                string text = doc.MainDocumentPart.Document.Body.InnerText;
+                Assert.Contains(s.ToString(false), text);
+                Assert.Contains(m.ToString(false), text);
+            }
+
+            // Реестр измененных стажеров lists only the marked trainee; Операции clears the marks.
+            DateTime again = DateTime.Now.AddSeconds(-1);
+            Ui.Call(st, "toolStripMenuItem4_Click_1", st, EventArgs.Empty);
+            string file = Newest("СРО_Кадастровые_инженеры_юга_Реестр_лиц__принятых_на_стажировку_*.xls", again);
+            Assert.NotNull(Row(file, changed));
+            Assert.Null(Row(file, s));
+            Ui.Call(st, "toolStripMenuItem6_Click_1", st, EventArgs.Empty);
+            Assert.False(stSUBJECT.GetSUBJECT(changed.ID).prChange);
+
+            st.FindForm().Close();
+            s.Delete();
+            changed.Delete();
+            m.Delete();
+        }
+
         class IdIs : System.Collections.Generic.IEqualityComparer<stSUBJECT>
         {
             public bool Equals(stSUBJECT a, stSUBJECT b) { return a.ID == b.ID; }
