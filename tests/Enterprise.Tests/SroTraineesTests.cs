@@ -61,6 +61,7 @@ namespace Enterprise.Tests
             var uc = new ucMain();
             Ui.Host(uc);
             uc.SetUser(objUserItem.GetUser("sro"), true);
+            Assert.True(Ui.Get<ToolStripMenuItem>(uc, "tsmiStajer").Enabled);
             Ui.Call(uc, "toolStripMenuItem58_Click_1", uc, EventArgs.Empty);
             var form = Application.OpenForms.OfType<frmStag>().Last();
             var st = Ui.Get<stMain>(form, "stMain1");
@@ -110,6 +111,35 @@ namespace Enterprise.Tests
             Assert.Null(stSUBJECT.GetSUBJECT(added.ID));
             form.Close();
             uc.FindForm().Close();
+        }
+
+        [Fact]
+        public void GeneralInfoTabSavesContactsPassportAndEducation()
+        {
+            var st = Open();
+            stSUBJECT s = Trainee(Token());
+            Show(st, s, "tpContact");
+            var person = Ui.Get<stContactPerson>(st, "ucContactPerson1");
+            Ui.Dialogs(() => Ui.Call(person, "lstOther_SprSelectEvent", new alvaVel.recRecord(1, new[] { "ИНН", "" })),
+                w => { Ui.Get<alvaVel.ucText>(w, "ucData").ucTextValue = "616100112233"; w.DialogResult = DialogResult.OK; });
+            Ui.Dialogs(() => Ui.Call(person, "lstPass_SprSelectEvent", new alvaVel.recRecord(3, new[] { "Кем выдан", "" })),
+                w => { Ui.Get<alvaVel.ucText>(w, "ucData").ucTextValue = "ОВД Кировского района"; w.DialogResult = DialogResult.OK; });
+            Ui.Dialogs(() => Ui.Call(Ui.Get<stEducate>(st, "ucEducate1"), "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd), w =>
+            {
+                Ui.Get<alvaVel.ucText>(w, "ucNum").ucTextValue = "ДГТУ";
+                Ui.Get<alvaVel.ucText>(w, "ucSpec").ucTextValue = "Землеустройство";
+                Ui.Get<alvaVel.ucText>(w, "ucDiplom").ucTextValue = "ВСГ 5555";
+                w.DialogResult = DialogResult.OK;
+            });
+
+            Assert.Equal("616100112233", stSUBJECT_CONT.GetContBySub(s.ID).CONT_INN);
+            Assert.Equal("ОВД Кировского района", stSUBJECT_PASSPORT.GetPassportBySub(s.ID).ORG_PASS);
+            stSUBJECT_EDUCATE e = stSUBJECT_EDUCATE.GetList(s.ID).Single();
+            Assert.Equal(new[] { "ДГТУ", "Землеустройство", "ВСГ 5555" }, new[] { e.NAME_UZ, e.SPEC, e.DIPLOM });
+            st.FindForm().Close();
+            s.Delete();
+            // The trainee goes with what was kept about him.
+            Assert.Empty(stSUBJECT_EDUCATE.GetList(s.ID));
         }
 
         static objSUBJECT Supervisor(string f)
