@@ -142,6 +142,33 @@ namespace Enterprise.Tests
             Assert.Empty(stSUBJECT_EDUCATE.GetList(s.ID));
         }
 
+        [Fact]
+        public void ListSortsByNumberAsNumbersAndMarksTraineesOfAnExcludedSupervisor()
+        {
+            var st = Open();
+            string f = Token();
+            stSUBJECT ten = stSUBJECT.Add(tpSubject.tsReal, f, "Б", "Б", "", "", "10", DateTime.Today, "", DateTime.Today,
+                DateTime.Today, DateTime.MinValue, "", DateTime.MinValue, -1, 0, "");
+            stSUBJECT nine = stSUBJECT.Add(tpSubject.tsReal, f, "А", "А", "", "", "9", DateTime.Today, "", DateTime.Today,
+                DateTime.Today, DateTime.MinValue, "", DateTime.MinValue, -1, 1, "");
+            objSUBJECT m = Supervisor(Token());
+            stSUBJECT_RUK.Add(ten.ID, m.ID, "П-1", DateTime.Today, -1);
+            m.Update(tpSubject.tsDel);
+
+            Ui.Call(st, "tsSortNum_Click", st, EventArgs.Empty);
+            Ui.Get<alvaVel.ucText>(st, "ucTextFilter").ucTextValue = f;
+            Ui.Call(st, "ucTextFilter_TextEnterEvent", st, true, true);
+            Assert.Equal(new[] { nine.ID, ten.ID }, Shown(st));
+
+            // The excluded supervisor's trainee is blue; a suspended trainee is grey.
+            var rows = Ui.Get<alvaVel.ucTextGrid>(st, "lstSUBJECT").dataGrid.Rows.Cast<DataGridViewRow>().ToArray();
+            Assert.Equal(new[] { System.Drawing.Color.LightGray, System.Drawing.Color.LightBlue }, rows.Select(r => r.DefaultCellStyle.BackColor).ToArray());
+            st.FindForm().Close();
+            ten.Delete();
+            nine.Delete();
+            m.Delete();
+        }
+
         static objSUBJECT Supervisor(string f)
         {
             return objSUBJECT.Add(tpSubject.tsReal, f, "Анна", "Сергеевна", "", "", "900077", DateTime.Today, "12", DateTime.Today,
