@@ -164,5 +164,21 @@ namespace Enterprise.Tests
                 Assert.Contains("Ключ защиты: 0", said);
             }
         }
+
+        [Fact]
+        public void BackupFromTheMenuWritesTheDumpIntoTheChosenFolder()
+        {
+            Db.Use();
+            string dir = TempDir().TrimEnd(Path.DirectorySeparatorChar);
+            velriTo.ucMain.SetConfigVal("arxpath", dir);
+            using (var main = new exeZU.MainForm())
+            {
+                var uc = Ui.Get<velriTo.ucMain>(main, "ucMain1");
+                Ui.Dialogs(() => Ui.Call(uc, "tsBackUp_Click", main, EventArgs.Empty), d => Ui.Press(d, DialogResult.OK));
+                string bak = Directory.GetFiles(dir, "MELLETO_LOCAL_2014_*.bak").Single();
+                Assert.Contains("CREATE TABLE `tlsParam`", File.ReadAllText(bak));
+                Assert.Equal("Архив БД - " + DateTime.Now.ToString("dd.MM.yyyy"), Ui.Get<ToolStripItem>(uc, "tsBackUpRun").Text);
+            }
+        }
     }
 }
