@@ -180,5 +180,23 @@ namespace Enterprise.Tests
                 Assert.Equal("Архив БД - " + DateTime.Now.ToString("dd.MM.yyyy"), Ui.Get<ToolStripItem>(uc, "tsBackUpRun").Text);
             }
         }
+    
+        [Fact]
+        public void UpdateCheckDownloadsTheNewReleaseFromTheUpdateServer()
+        {
+            Db.Use();
+            string container = Application.StartupPath + @"\dllContainer.exe";
+            File.Delete(container);
+            using (var main = new exeZU.MainForm())
+            {
+                string asked = null;
+                Ui.Dialogs(() => Ui.Get<velriTo.ucMain>(main, "ucMain1").UpdateSearch(),
+                    d => { if (Ui.IsMessageBox(d)) { asked = Ui.Text(d); Ui.Press(d, DialogResult.Yes); } });
+                Assert.Contains("Доступно обновление", asked);
+                Assert.Equal("dllInformation", System.Reflection.AssemblyName.GetAssemblyName(container).Name);
+            }
+            File.Delete(container);   // the program keeps the release files beside the test host
+            File.Delete(Application.StartupPath + @"\dllInformation.dll");
+        }
     }
 }
