@@ -46,7 +46,7 @@ namespace Enterprise.Tests
                 Func<Control, Control[]> below = null;
                 below = c => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(below(x))).ToArray();
                 Control[] all = below(d);
-                all.OfType<ComboBox>().First(c => !c.Text.Contains("(*")).Text = file;
+                all.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
                 all.OfType<Button>().First(x => x.Text == "Save" || x.Text == "Open").PerformClick();
             });
         }
@@ -180,7 +180,7 @@ namespace Enterprise.Tests
                 Assert.Equal("Архив БД - " + DateTime.Now.ToString("dd.MM.yyyy"), Ui.Get<ToolStripItem>(uc, "tsBackUpRun").Text);
             }
         }
-    
+
         [Fact]
         public void UpdateCheckDownloadsTheNewReleaseFromTheUpdateServer()
         {
@@ -197,6 +197,39 @@ namespace Enterprise.Tests
             }
             File.Delete(container);   // the program keeps the release files beside the test host
             File.Delete(Application.StartupPath + @"\dllInformation.dll");
+        }
+
+        [Fact]
+        public void IntersectionCheckWritesTheOverlapsList()
+        {
+            Db.Use();
+            string dir = TempDir();
+            Ogr2ogr(dir + "KK", "\"POLYGON ((0 0,0 1000,1000 1000,1000 0,0 0))\",50:01\n");
+            using (var frm = new _formGeom((kiCommonType.ALLObjectInfoItem[])null))
+            {
+                actListRegion reg = Parcel("50:01:2"), other = Parcel("50:01:3");
+                for (int i = 0; i < 4; i++) other.objRegion[0].objContur[0].X[i] += 10;   // 40 x 60 m of it on the first
+                reg.objRegion.Add(other.objRegion[0]);
+                reg.Visible = true;
+                frm.mapControl.SetRegionObjecttoLayer(reg, "ЗУ_формируемые");
+                frm.PathServer = dir;
+                frm.Show();
+                Application.DoEvents();
+                Ui.Dialogs(() => Ui.Call(frm.mapControl, "toolStripButton1_Click", null, EventArgs.Empty), d =>
+                {
+                    if (Ui.IsMessageBox(d)) { Ui.Press(d, DialogResult.OK); return; }
+                    var list = Ui.Get<ListBox>(d, "listLayer");
+                    list.SelectedItem = list.Items.Cast<grLayer>().First(l => l.Name == "ЗУ_формируемые");
+                    Ui.Get<Button>(d, "btnOk").PerformClick();
+                });
+                using (var check = Application.OpenForms.OfType<_formCheckDlg>().Single())
+                {
+                    FileDialog(() => Ui.Call(Ui.Get<_ctrlMapCheck>(check, "ctrlMapCheck"), "tsSaveFile_Click", null, EventArgs.Empty), dir + "Список пересечений.txt");
+                    string said = File.ReadAllText(dir + "Список пересечений.txt", System.Text.Encoding.GetEncoding(1251)).Trim();
+                    Assert.Equal("Пересечение объекта 50:01:2 с объектом 50:01:3 (площадь " + 2400.0.ToString("0.00") + " кв.м)", said);
+                }
+                frm.Hide();
+            }
         }
     }
 }
