@@ -231,5 +231,39 @@ namespace Enterprise.Tests
                 frm.Hide();
             }
         }
+    
+        [Fact]
+        public void MeasuresDrawingShowsTheParcelsPointsAndHandsBackTheChosenOnes()
+        {
+            Db.Use();
+            kiCommonType.MSSQLConnections.LoggedUser = kiCommonType.itUserItem.GetUser("admin", "admin");
+            new velriTo.ucMain().Dispose();   // the register sets the demo point limit as it starts
+            var file = new kiCommonType.ALLFileInfoItem(kiCommonType.ALLFileType.ftParcel, "Промеры");
+            file.Save("П-" + Guid.NewGuid().ToString("N").Substring(0, 8), "Промеры", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            var obj = new kiCommonType.ALLObjectInfoItem(file, aldeLia.ALLObjectType.otParcel);
+            obj.Save(kiCommonType.ALLZUOperation.ooNewObject, ":ЗУ1", "", "", double.MinValue, double.MinValue, double.MinValue, false, "", "",
+                "", "", "", -1, "003002000000", -1, "", "", -1, double.MinValue, double.MinValue, "", -1,
+                aldeLia.ALLObjectType.otParcel, "", "", "");
+            string mif = TempDir() + "zu.mif";
+            File.WriteAllText(mif, "Version 300\nDelimiter \",\"\nColumns 1\n  KN Char(40)\nData\n\nRegion 1\n  4\n0 0\n0 30\n30 30\n0 0\n");
+            velriTo._ctrlObjectPoints.ImportMIFAll(obj, mif);
+            try
+            {
+                using (var dlg = new _formGeomMeasures { Object = file.GetObjectByID(obj.Id) })
+                {
+                    _ctrlMapSmallNoMenu map = null;
+                    Ui.Dialogs(() => Assert.Equal(DialogResult.OK, dlg.ShowDialog()), d =>
+                    {
+                        map = Ui.Get<_ctrlMapSmallNoMenu>(d, "ctrlMapSmall");
+                        Ui.Call(d, "btnAll_Click", null, EventArgs.Empty);
+                        Ui.Get<Button>(d, "btnBuild").PerformClick();
+                    });
+                    Assert.Equal(2, map.objDataSmall._lstLine.Count);
+                    Assert.All(map.objDataSmall._lstLine, l => Assert.Equal(30, Math.Sqrt(Math.Pow(l.X2 - l.X1, 2) + Math.Pow(l.Y2 - l.Y1, 2)), 6));
+                    Assert.Equal(3, dlg.GetSelectPoint().Length);
+                }
+            }
+            finally { file.Del(); }
+        }
     }
 }
