@@ -232,21 +232,28 @@ namespace Enterprise.Tests
             }
         }
     
-        [Fact]
-        public void MeasuresDrawingShowsTheParcelsPointsAndHandsBackTheChosenOnes()
+        /// <summary>A case of the logged engineer holding one parcel, the triangle (0 0, 0 30, 30 30) imported from MIF.</summary>
+        static kiCommonType.ALLFileInfoItem ParcelCase(string dir, out kiCommonType.ALLObjectInfoItem obj)
         {
-            Db.Use();
             kiCommonType.MSSQLConnections.LoggedUser = kiCommonType.itUserItem.GetUser("admin", "admin");
             new velriTo.ucMain().Dispose();   // the register sets the demo point limit as it starts
-            var file = new kiCommonType.ALLFileInfoItem(kiCommonType.ALLFileType.ftParcel, "Промеры");
-            file.Save("П-" + Guid.NewGuid().ToString("N").Substring(0, 8), "Промеры", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
-            var obj = new kiCommonType.ALLObjectInfoItem(file, aldeLia.ALLObjectType.otParcel);
+            var file = new kiCommonType.ALLFileInfoItem(kiCommonType.ALLFileType.ftParcel, "Карта");
+            file.Save("К-" + Guid.NewGuid().ToString("N").Substring(0, 8), "Карта", -1, -1, -1, dir, -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            obj = new kiCommonType.ALLObjectInfoItem(file, aldeLia.ALLObjectType.otParcel);
             obj.Save(kiCommonType.ALLZUOperation.ooNewObject, ":ЗУ1", "", "", double.MinValue, double.MinValue, double.MinValue, false, "", "",
                 "", "", "", -1, "003002000000", -1, "", "", -1, double.MinValue, double.MinValue, "", -1,
                 aldeLia.ALLObjectType.otParcel, "", "", "");
             string mif = TempDir() + "zu.mif";
             File.WriteAllText(mif, "Version 300\nDelimiter \",\"\nColumns 1\n  KN Char(40)\nData\n\nRegion 1\n  4\n0 0\n0 30\n30 30\n0 0\n");
             velriTo._ctrlObjectPoints.ImportMIFAll(obj, mif);
+            return file;
+        }
+
+        [Fact]
+        public void MeasuresDrawingShowsTheParcelsPointsAndHandsBackTheChosenOnes()
+        {
+            Db.Use();
+            var file = ParcelCase("", out kiCommonType.ALLObjectInfoItem obj);
             try
             {
                 using (var dlg = new _formGeomMeasures { Object = file.GetObjectByID(obj.Id) })
@@ -264,6 +271,42 @@ namespace Enterprise.Tests
                 }
             }
             finally { file.Del(); }
+        }
+    
+        [Fact]
+        public void MapModuleOpensOnMapInfoWithTheCasesParcels()
+        {
+            Db.Use();
+            string dir = TempDir(), local = TempDir();
+            foreach (string layer in new[] { "KK", "ЗУ_учтенные", "Топоснова", "Схема_размещения_ЗУ", "ЧЗУ_учтенные", "ОМС", "Территориальные_зоны", "ЗОУИТ" })
+                Ogr2ogr(dir + layer, "\"POLYGON ((0 0,0 1000,1000 1000,1000 0,0 0))\",50:01\n");
+            kiCommonType.kiParamItem.param_PathMapLocal = local;
+            var file = ParcelCase(dir, out kiCommonType.ALLObjectInfoItem obj);
+            // the module is installed beside the program (here the test host)
+            string module = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "quadeFen.dll");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "quadeFen.dll"), module, true);
+            velriTo.ucMain.SetConfigVal("GraphicUseMod", "MI");
+            try
+            {
+                var page = new velriTo.ctrlFileParcels();
+                using (var main = new exeZU.MainForm())
+                {
+                    main.Controls.Add(page);
+                    ((kiCommonType.IALLPropPage<kiCommonType.ALLFileInfoItem>)page).RefreshPage(file, null);
+                    Ui.Call(page, "btnShowAllOnMap_Click", page, EventArgs.Empty);
+                    Form map = Application.OpenForms.Cast<Form>().Single(f => f.GetType().FullName == "renvoBex.FormMap");
+                    var zu = (actListRegion)map.GetType().GetField("objZU_ISX").GetValue(map);
+                    Assert.Equal(new[] { 0.0, 30, 30 }, zu.objRegion.Single().objContur.Single().Y);
+                    Assert.True(Ui.Get<MenuStrip>(map, "MainMenu").Enabled);   // every layer opened
+                    map.Close();
+                }
+            }
+            finally
+            {
+                velriTo.ucMain.SetConfigVal("GraphicUseMod", "");
+                File.Delete(module);
+                file.Del();
+            }
         }
     }
 }

@@ -36,7 +36,7 @@ namespace kiCommonType
                 try
                 {
                     FileInfo fi = new FileInfo(Application.ExecutablePath);
-                    Assembly asm = Assembly.LoadFile(fi.Directory?.ToString() + "\\quadeFen.dll");
+                    Assembly asm = Assembly.LoadFile(Path.Combine(fi.Directory?.ToString(), "quadeFen.dll"));
                     
                     // The type name is matched ignoring case.
                     wrapp = new GeoMapWrapper((System.Windows.Forms.Form)asm.CreateInstance("renvoBex.FormMap", true));
