@@ -55,7 +55,9 @@ namespace garveRo
                 return;
             // This insert must run first: the lines below read SelectedIndex after the insert has
             // pushed the old copy down to s + 1.
-            this.listLayer.Items.Insert(this.listLayer.SelectedIndex - 1, this.listLayer.SelectedItem);
+            int s = this.listLayer.SelectedIndex;
+            this.listLayer.Items.Insert(s - 1, this.listLayer.SelectedItem);
+            this.listLayer.SelectedIndex = s + 1;   // Mono keeps the selection at s after an insert above it
             this._arrLayer.Insert(this.listLayer.SelectedIndex - 2, (grLayer)this.listLayer.SelectedItem);
             // The menu item is never removed here, so the move relies on Insert relocating an item
             // already in the collection.

@@ -308,5 +308,40 @@ namespace Enterprise.Tests
                 file.Del();
             }
         }
+    
+        [Fact]
+        public void LayerOrderAndSheetSizeDialogsRearrangeTheMap()
+        {
+            Db.Use();
+            string dir = TempDir();
+            Ogr2ogr(dir + "KK", "\"POLYGON ((0 0,0 1000,1000 1000,1000 0,0 0))\",50:01\n");
+            using (var frm = new _formGeom((kiCommonType.ALLObjectInfoItem[])null))
+            {
+                frm.PathServer = dir;
+                frm.mapControl._preview = true;   // a sheet of a printed plan, as the print paths open it
+                frm.Show();
+                Application.DoEvents();
+                _ctrlMap map = frm.mapControl;
+                var names = map.arrLayer.Select(l => l.Name).ToList();
+                Ui.Dialogs(() => Ui.Call(map, "tsSort_Click", null, EventArgs.Empty), d =>
+                {
+                    Ui.Get<ListBox>(d, "listLayer").SelectedIndex = 2;
+                    Ui.Call(d, "btnUp_Click", null, EventArgs.Empty);
+                    Ui.Get<Button>(d, "btnOk").PerformClick();
+                });
+                names.Reverse(1, 2);
+                Assert.Equal(names, map.arrLayer.Select(l => l.Name));
+
+                Ui.Dialogs(() => Ui.Get<ToolStripComboBox>(map, "tsFormat").SelectedIndex = 4, d =>
+                {
+                    Ui.Get<NumericUpDown>(d, "numWidth").Value = 20;
+                    Ui.Get<NumericUpDown>(d, "numHeight").Value = 15;
+                    Ui.Get<Button>(d, "btnOk").PerformClick();
+                });
+                Control pan = Ui.Get<Control>(map, "panMap");
+                Assert.Equal(new Size(740, 555), pan.Size);   // 37 px a centimetre
+                frm.Hide();
+            }
+        }
     }
 }
