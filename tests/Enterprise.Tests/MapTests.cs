@@ -12,7 +12,7 @@ namespace Enterprise.Tests
 {
     public class MapTests
     {
-        static string TempDir()
+        internal static string TempDir()
         {
             string d = Path.Combine(Path.GetTempPath(), "map-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(d);
@@ -98,7 +98,7 @@ namespace Enterprise.Tests
         }
 
         /// <summary>Writes a MapInfo layer name.tab from WKT rows with a KN field.</summary>
-        static void Ogr2ogr(string name, string rows)
+        internal static void Ogr2ogr(string name, string rows)
         {
             File.WriteAllText(name + ".csv", "WKT,KN\n" + rows);
             Process p = Process.Start(new ProcessStartInfo("ogr2ogr", "-f \"MapInfo File\" -lco BOUNDS=-1000,-1000,1000,1000 \"" + name + ".tab\" \"" + name + ".csv\"") { UseShellExecute = false });
@@ -233,7 +233,7 @@ namespace Enterprise.Tests
         }
     
         /// <summary>A case of the logged engineer holding one parcel, the triangle (0 0, 0 30, 30 30) imported from MIF.</summary>
-        static kiCommonType.ALLFileInfoItem ParcelCase(string dir, out kiCommonType.ALLObjectInfoItem obj)
+        internal static kiCommonType.ALLFileInfoItem ParcelCase(string dir, out kiCommonType.ALLObjectInfoItem obj)
         {
             kiCommonType.MSSQLConnections.LoggedUser = kiCommonType.itUserItem.GetUser("admin", "admin");
             new velriTo.ucMain().Dispose();   // the register sets the demo point limit as it starts
@@ -274,42 +274,6 @@ namespace Enterprise.Tests
         }
     
         [Fact]
-        public void MapModuleOpensOnMapInfoWithTheCasesParcels()
-        {
-            Db.Use();
-            string dir = TempDir(), local = TempDir();
-            foreach (string layer in new[] { "KK", "ЗУ_учтенные", "Топоснова", "Схема_размещения_ЗУ", "ЧЗУ_учтенные", "ОМС", "Территориальные_зоны", "ЗОУИТ" })
-                Ogr2ogr(dir + layer, "\"POLYGON ((0 0,0 1000,1000 1000,1000 0,0 0))\",50:01\n");
-            kiCommonType.kiParamItem.param_PathMapLocal = local;
-            var file = ParcelCase(dir, out kiCommonType.ALLObjectInfoItem obj);
-            // the module is installed beside the program (here the test host)
-            string module = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "quadeFen.dll");
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "quadeFen.dll"), module, true);
-            velriTo.ucMain.SetConfigVal("GraphicUseMod", "MI");
-            try
-            {
-                var page = new velriTo.ctrlFileParcels();
-                using (var main = new exeZU.MainForm())
-                {
-                    main.Controls.Add(page);
-                    ((kiCommonType.IALLPropPage<kiCommonType.ALLFileInfoItem>)page).RefreshPage(file, null);
-                    Ui.Call(page, "btnShowAllOnMap_Click", page, EventArgs.Empty);
-                    Form map = Application.OpenForms.Cast<Form>().Single(f => f.GetType().FullName == "renvoBex.FormMap");
-                    var zu = (actListRegion)map.GetType().GetField("objZU_ISX").GetValue(map);
-                    Assert.Equal(new[] { 0.0, 30, 30 }, zu.objRegion.Single().objContur.Single().Y);
-                    Assert.True(Ui.Get<MenuStrip>(map, "MainMenu").Enabled);   // every layer opened
-                    map.Close();
-                }
-            }
-            finally
-            {
-                velriTo.ucMain.SetConfigVal("GraphicUseMod", "");
-                File.Delete(module);
-                file.Del();
-            }
-        }
-    
-        [Fact]
         public void LayerOrderAndSheetSizeDialogsRearrangeTheMap()
         {
             Db.Use();
@@ -341,6 +305,53 @@ namespace Enterprise.Tests
                 Control pan = Ui.Get<Control>(map, "panMap");
                 Assert.Equal(new Size(740, 555), pan.Size);   // 37 px a centimetre
                 frm.Hide();
+            }
+        }
+    }
+
+    /// <summary>
+    /// The MapInfo map module in a process of its own: under Mono the user32 MoveWindow it calls as it resizes is
+    /// missing, and after it the next file and folder dialogs of the same process no longer open.
+    /// </summary>
+    public class MapModuleTests
+    {
+        [Fact]
+        public void MapModuleOpensOnMapInfoWithTheCasesParcels()
+        {
+            Db.Use();
+            string dir = MapTests.TempDir(), local = MapTests.TempDir();
+            foreach (string layer in new[] { "KK", "ЗУ_учтенные", "Топоснова", "Схема_размещения_ЗУ", "ЧЗУ_учтенные", "ОМС", "Территориальные_зоны", "ЗОУИТ" })
+                MapTests.Ogr2ogr(dir + layer, "\"POLYGON ((0 0,0 1000,1000 1000,1000 0,0 0))\",50:01\n");
+            string before = kiCommonType.kiParamItem.param_PathMapLocal;
+            kiCommonType.kiParamItem.param_PathMapLocal = local;
+            var file = MapTests.ParcelCase(dir, out kiCommonType.ALLObjectInfoItem obj);
+            // the module is installed beside the program (here the test host)
+            string module = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "quadeFen.dll");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "quadeFen.dll"), module, true);
+            velriTo.ucMain.SetConfigVal("GraphicUseMod", "MI");
+            try
+            {
+                var page = new velriTo.ctrlFileParcels();
+                using (var main = new exeZU.MainForm())
+                {
+                    main.Controls.Add(page);
+                    ((kiCommonType.IALLPropPage<kiCommonType.ALLFileInfoItem>)page).RefreshPage(file, null);
+                    Ui.Call(page, "btnShowAllOnMap_Click", page, EventArgs.Empty);
+                    Form map = Application.OpenForms.Cast<Form>().Single(f => f.GetType().FullName == "renvoBex.FormMap");
+                    var zu = (actListRegion)map.GetType().GetField("objZU_ISX").GetValue(map);
+                    Assert.Equal(new[] { 0.0, 30, 30 }, zu.objRegion.Single().objContur.Single().Y);
+                    Assert.True(Ui.Get<MenuStrip>(map, "MainMenu").Enabled);   // every layer opened
+                    map.Close();
+                    map.Dispose();
+                    Application.DoEvents();
+                }
+            }
+            finally
+            {
+                velriTo.ucMain.SetConfigVal("GraphicUseMod", "");
+                kiCommonType.kiParamItem.param_PathMapLocal = before;
+                File.Delete(module);
+                file.Del();
             }
         }
     }
