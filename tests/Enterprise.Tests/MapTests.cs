@@ -12,7 +12,7 @@ namespace Enterprise.Tests
 {
     public class MapTests
     {
-        static string TempDir()
+        internal static string TempDir()
         {
             string d = Path.Combine(Path.GetTempPath(), "map-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(d);
@@ -46,7 +46,7 @@ namespace Enterprise.Tests
                 Func<Control, Control[]> below = null;
                 below = c => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(below(x))).ToArray();
                 Control[] all = below(d);
-                all.OfType<ComboBox>().First(c => !c.Text.Contains("(*")).Text = file;
+                all.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
                 all.OfType<Button>().First(x => x.Text == "Save" || x.Text == "Open").PerformClick();
             });
         }
@@ -98,7 +98,7 @@ namespace Enterprise.Tests
         }
 
         /// <summary>Writes a MapInfo layer name.tab from WKT rows with a KN field.</summary>
-        static void Ogr2ogr(string name, string rows)
+        internal static void Ogr2ogr(string name, string rows)
         {
             File.WriteAllText(name + ".csv", "WKT,KN\n" + rows);
             Process p = Process.Start(new ProcessStartInfo("ogr2ogr", "-f \"MapInfo File\" -lco BOUNDS=-1000,-1000,1000,1000 \"" + name + ".tab\" \"" + name + ".csv\"") { UseShellExecute = false });
@@ -162,6 +162,196 @@ namespace Enterprise.Tests
                     d => { said = Ui.Text(d); d.Close(); });
                 Assert.Contains("Версия: " + exeZU.clsVersion.strVersion, said);
                 Assert.Contains("Ключ защиты: 0", said);
+            }
+        }
+
+        [Fact]
+        public void BackupFromTheMenuWritesTheDumpIntoTheChosenFolder()
+        {
+            Db.Use();
+            string dir = TempDir().TrimEnd(Path.DirectorySeparatorChar);
+            velriTo.ucMain.SetConfigVal("arxpath", dir);
+            using (var main = new exeZU.MainForm())
+            {
+                var uc = Ui.Get<velriTo.ucMain>(main, "ucMain1");
+                Ui.Dialogs(() => Ui.Call(uc, "tsBackUp_Click", main, EventArgs.Empty), d => Ui.Press(d, DialogResult.OK));
+                string bak = Directory.GetFiles(dir, "MELLETO_LOCAL_2014_*.bak").Single();
+                Assert.Contains("CREATE TABLE `tlsParam`", File.ReadAllText(bak));
+                Assert.Equal("Архив БД - " + DateTime.Now.ToString("dd.MM.yyyy"), Ui.Get<ToolStripItem>(uc, "tsBackUpRun").Text);
+            }
+        }
+
+        [Fact]
+        public void UpdateCheckDownloadsTheNewReleaseFromTheUpdateServer()
+        {
+            Db.Use();
+            string container = Application.StartupPath + @"\dllContainer.exe";
+            File.Delete(container);
+            using (var main = new exeZU.MainForm())
+            {
+                string asked = null;
+                Ui.Dialogs(() => Ui.Get<velriTo.ucMain>(main, "ucMain1").UpdateSearch(),
+                    d => { if (Ui.IsMessageBox(d)) { asked = Ui.Text(d); Ui.Press(d, DialogResult.Yes); } });
+                Assert.Contains("Доступно обновление", asked);
+                Assert.Equal("dllInformation", System.Reflection.AssemblyName.GetAssemblyName(container).Name);
+            }
+            File.Delete(container);   // the program keeps the release files beside the test host
+            File.Delete(Application.StartupPath + @"\dllInformation.dll");
+        }
+
+        [Fact]
+        public void IntersectionCheckWritesTheOverlapsList()
+        {
+            Db.Use();
+            string dir = TempDir();
+            Ogr2ogr(dir + "KK", "\"POLYGON ((0 0,0 1000,1000 1000,1000 0,0 0))\",50:01\n");
+            using (var frm = new _formGeom((kiCommonType.ALLObjectInfoItem[])null))
+            {
+                actListRegion reg = Parcel("50:01:2"), other = Parcel("50:01:3");
+                for (int i = 0; i < 4; i++) other.objRegion[0].objContur[0].X[i] += 10;   // 40 x 60 m of it on the first
+                reg.objRegion.Add(other.objRegion[0]);
+                reg.Visible = true;
+                frm.mapControl.SetRegionObjecttoLayer(reg, "ЗУ_формируемые");
+                frm.PathServer = dir;
+                frm.Show();
+                Application.DoEvents();
+                Ui.Dialogs(() => Ui.Call(frm.mapControl, "toolStripButton1_Click", null, EventArgs.Empty), d =>
+                {
+                    if (Ui.IsMessageBox(d)) { Ui.Press(d, DialogResult.OK); return; }
+                    var list = Ui.Get<ListBox>(d, "listLayer");
+                    list.SelectedItem = list.Items.Cast<grLayer>().First(l => l.Name == "ЗУ_формируемые");
+                    Ui.Get<Button>(d, "btnOk").PerformClick();
+                });
+                using (var check = Application.OpenForms.OfType<_formCheckDlg>().Single())
+                {
+                    FileDialog(() => Ui.Call(Ui.Get<_ctrlMapCheck>(check, "ctrlMapCheck"), "tsSaveFile_Click", null, EventArgs.Empty), dir + "Список пересечений.txt");
+                    string said = File.ReadAllText(dir + "Список пересечений.txt", System.Text.Encoding.GetEncoding(1251)).Trim();
+                    Assert.Equal("Пересечение объекта 50:01:2 с объектом 50:01:3 (площадь " + 2400.0.ToString("0.00") + " кв.м)", said);
+                }
+                frm.Hide();
+            }
+        }
+    
+        /// <summary>A case of the logged engineer holding one parcel, the triangle (0 0, 0 30, 30 30) imported from MIF.</summary>
+        internal static kiCommonType.ALLFileInfoItem ParcelCase(string dir, out kiCommonType.ALLObjectInfoItem obj)
+        {
+            kiCommonType.MSSQLConnections.LoggedUser = kiCommonType.itUserItem.GetUser("admin", "admin");
+            new velriTo.ucMain().Dispose();   // the register sets the demo point limit as it starts
+            var file = new kiCommonType.ALLFileInfoItem(kiCommonType.ALLFileType.ftParcel, "Карта");
+            file.Save("К-" + Guid.NewGuid().ToString("N").Substring(0, 8), "Карта", -1, -1, -1, dir, -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            obj = new kiCommonType.ALLObjectInfoItem(file, aldeLia.ALLObjectType.otParcel);
+            obj.Save(kiCommonType.ALLZUOperation.ooNewObject, ":ЗУ1", "", "", double.MinValue, double.MinValue, double.MinValue, false, "", "",
+                "", "", "", -1, "003002000000", -1, "", "", -1, double.MinValue, double.MinValue, "", -1,
+                aldeLia.ALLObjectType.otParcel, "", "", "");
+            string mif = TempDir() + "zu.mif";
+            File.WriteAllText(mif, "Version 300\nDelimiter \",\"\nColumns 1\n  KN Char(40)\nData\n\nRegion 1\n  4\n0 0\n0 30\n30 30\n0 0\n");
+            velriTo._ctrlObjectPoints.ImportMIFAll(obj, mif);
+            return file;
+        }
+
+        [Fact]
+        public void MeasuresDrawingShowsTheParcelsPointsAndHandsBackTheChosenOnes()
+        {
+            Db.Use();
+            var file = ParcelCase("", out kiCommonType.ALLObjectInfoItem obj);
+            try
+            {
+                using (var dlg = new _formGeomMeasures { Object = file.GetObjectByID(obj.Id) })
+                {
+                    _ctrlMapSmallNoMenu map = null;
+                    Ui.Dialogs(() => Assert.Equal(DialogResult.OK, dlg.ShowDialog()), d =>
+                    {
+                        map = Ui.Get<_ctrlMapSmallNoMenu>(d, "ctrlMapSmall");
+                        Ui.Call(d, "btnAll_Click", null, EventArgs.Empty);
+                        Ui.Get<Button>(d, "btnBuild").PerformClick();
+                    });
+                    Assert.Equal(2, map.objDataSmall._lstLine.Count);
+                    Assert.All(map.objDataSmall._lstLine, l => Assert.Equal(30, Math.Sqrt(Math.Pow(l.X2 - l.X1, 2) + Math.Pow(l.Y2 - l.Y1, 2)), 6));
+                    Assert.Equal(3, dlg.GetSelectPoint().Length);
+                }
+            }
+            finally { file.Del(); }
+        }
+    
+        [Fact]
+        public void LayerOrderAndSheetSizeDialogsRearrangeTheMap()
+        {
+            Db.Use();
+            string dir = TempDir();
+            Ogr2ogr(dir + "KK", "\"POLYGON ((0 0,0 1000,1000 1000,1000 0,0 0))\",50:01\n");
+            using (var frm = new _formGeom((kiCommonType.ALLObjectInfoItem[])null))
+            {
+                frm.PathServer = dir;
+                frm.mapControl._preview = true;   // a sheet of a printed plan, as the print paths open it
+                frm.Show();
+                Application.DoEvents();
+                _ctrlMap map = frm.mapControl;
+                var names = map.arrLayer.Select(l => l.Name).ToList();
+                Ui.Dialogs(() => Ui.Call(map, "tsSort_Click", null, EventArgs.Empty), d =>
+                {
+                    Ui.Get<ListBox>(d, "listLayer").SelectedIndex = 2;
+                    Ui.Call(d, "btnUp_Click", null, EventArgs.Empty);
+                    Ui.Get<Button>(d, "btnOk").PerformClick();
+                });
+                names.Reverse(1, 2);
+                Assert.Equal(names, map.arrLayer.Select(l => l.Name));
+
+                Ui.Dialogs(() => Ui.Get<ToolStripComboBox>(map, "tsFormat").SelectedIndex = 4, d =>
+                {
+                    Ui.Get<NumericUpDown>(d, "numWidth").Value = 20;
+                    Ui.Get<NumericUpDown>(d, "numHeight").Value = 15;
+                    Ui.Get<Button>(d, "btnOk").PerformClick();
+                });
+                Control pan = Ui.Get<Control>(map, "panMap");
+                Assert.Equal(new Size(740, 555), pan.Size);   // 37 px a centimetre
+                frm.Hide();
+            }
+        }
+    }
+
+    /// <summary>
+    /// The MapInfo map module in a process of its own: under Mono the user32 MoveWindow it calls as it resizes is
+    /// missing, and after it the next file and folder dialogs of the same process no longer open.
+    /// </summary>
+    public class MapModuleTests
+    {
+        [Fact]
+        public void MapModuleOpensOnMapInfoWithTheCasesParcels()
+        {
+            Db.Use();
+            string dir = MapTests.TempDir(), local = MapTests.TempDir();
+            foreach (string layer in new[] { "KK", "ЗУ_учтенные", "Топоснова", "Схема_размещения_ЗУ", "ЧЗУ_учтенные", "ОМС", "Территориальные_зоны", "ЗОУИТ" })
+                MapTests.Ogr2ogr(dir + layer, "\"POLYGON ((0 0,0 1000,1000 1000,1000 0,0 0))\",50:01\n");
+            string before = kiCommonType.kiParamItem.param_PathMapLocal;
+            kiCommonType.kiParamItem.param_PathMapLocal = local;
+            var file = MapTests.ParcelCase(dir, out kiCommonType.ALLObjectInfoItem obj);
+            // the module is installed beside the program (here the test host)
+            string module = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "quadeFen.dll");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "quadeFen.dll"), module, true);
+            velriTo.ucMain.SetConfigVal("GraphicUseMod", "MI");
+            try
+            {
+                var page = new velriTo.ctrlFileParcels();
+                using (var main = new exeZU.MainForm())
+                {
+                    main.Controls.Add(page);
+                    ((kiCommonType.IALLPropPage<kiCommonType.ALLFileInfoItem>)page).RefreshPage(file, null);
+                    Ui.Call(page, "btnShowAllOnMap_Click", page, EventArgs.Empty);
+                    Form map = Application.OpenForms.Cast<Form>().Single(f => f.GetType().FullName == "renvoBex.FormMap");
+                    var zu = (actListRegion)map.GetType().GetField("objZU_ISX").GetValue(map);
+                    Assert.Equal(new[] { 0.0, 30, 30 }, zu.objRegion.Single().objContur.Single().Y);
+                    Assert.True(Ui.Get<MenuStrip>(map, "MainMenu").Enabled);   // every layer opened
+                    map.Close();
+                    map.Dispose();
+                    Application.DoEvents();
+                }
+            }
+            finally
+            {
+                velriTo.ucMain.SetConfigVal("GraphicUseMod", "");
+                kiCommonType.kiParamItem.param_PathMapLocal = before;
+                File.Delete(module);
+                file.Del();
             }
         }
     }
