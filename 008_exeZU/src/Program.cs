@@ -21,7 +21,10 @@ namespace exeZU
             }
             if (kiCommonType.MSSQLConnections.LoggedUser == null) return;
 
-            Application.Run(new MainForm());
+            MainForm main = new MainForm();
+            // The register looks for a newer release once its window is up (settings rbUpdate*, ucHTTP).
+            main.Shown += delegate { ((velriTo.ucMain)main.Controls["ucMain1"]).UpdateSearch(); };
+            Application.Run(main);
         }
     }
 }
