@@ -61,5 +61,68 @@ namespace Enterprise.Tests
             Assert.DoesNotContain(free, left);
             m.Delete();
         }
+
+        /// <summary>A list dictionary of the Справочники menu: adds a record, renames it, deletes it; the names the database held after each step.</summary>
+        static void AddEditDelete(ucMain uc, string menu, Func<string[]> names, Action<Form> more)
+        {
+            string name = Token(), renamed = Token();
+            var seen = new System.Collections.Generic.List<string[]>();
+            Ui.Dialogs(() => Ui.Call(uc, menu, uc, EventArgs.Empty), w =>
+            {
+                if (w is frmListFilial || w is frmListOsnovanie)
+                {
+                    Control list = Ui.Get<Control>(w, "ucCompanyStrax1");
+                    foreach (var a in new[] { xmlControl.euActionType.atAdd, xmlControl.euActionType.atEdit, xmlControl.euActionType.atDel })
+                    {
+                        var rows = Ui.Get<alvaVel.ucTextGrid>(list, "lstStrax").dataGrid.Rows.Cast<DataGridViewRow>();
+                        long id = rows.Select(r => (alvaVel.recRecord)r.Tag).Where(r => r.Value[0] == name || r.Value[0] == renamed).Select(r => r.Id).FirstOrDefault();
+                        if (id > 0) Ui.Call(w, "InitData", id);
+                        Ui.Call(list, "lstStrax_SprActionEvent", a);
+                        seen.Add(names().Where(n => n == name || n == renamed).ToArray());
+                    }
+                    w.Close();
+                }
+                else if (Ui.IsMessageBox(w)) Ui.Press(w, DialogResult.Yes);
+                else
+                {
+                    var text = Ui.Get<alvaVel.ucText>(w, "ucName");
+                    text.ucTextValue = text.ucTextValue == name ? renamed : name;
+                    more(w);
+                    w.DialogResult = DialogResult.OK;
+                }
+            });
+            Assert.Equal(new[] { new[] { name }, new[] { renamed }, new string[0] }, seen.ToArray());
+        }
+
+        [Fact]
+        public void BranchAndFeeBasisAreAddedEditedAndDeleted()
+        {
+            var uc = Register();
+            AddEditDelete(uc, "toolStripMenuItem21_Click", () => objFILIAL.GetFilials().Select(f => f.Name_filial).ToArray(), w => { });
+            // A fee basis is listed only with the sum it was given.
+            AddEditDelete(uc, "toolStripMenuItem1_Click", () => objOSNOVANIE.GetList().Select(o => o.SUM == 1500.5 ? o.OSNOVANIE : "").ToArray(),
+                w => Ui.Get<alvaVel.ucText>(w, "ucSumm").ucDoubleValue = 1500.5);
+            uc.FindForm().Close();
+        }
+
+        [Fact]
+        public void NoticeTextIsKeptForTheNextEdit()
+        {
+            var uc = Register();
+            string text = Token() + "\r\nПриняты в члены СРО", shown = null;
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem46_Click", uc, EventArgs.Empty), w =>
+            {
+                Ui.Get<TextBox>(w, "tbMemo").Text = text;
+                w.DialogResult = DialogResult.OK;
+            });
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem46_Click", uc, EventArgs.Empty), w =>
+            {
+                shown = Ui.Get<TextBox>(w, "tbMemo").Text;
+                w.DialogResult = DialogResult.Cancel;
+            });
+            uc.FindForm().Close();
+            Assert.Equal(text, shown);
+            Assert.NotEqual(text, objParam.GetParam(2).TXT);
+        }
     }
 }
