@@ -39,14 +39,14 @@ namespace Enterprise.Tests
         }
 
         /// <summary>Answers the program's open/save file dialog with the given file.</summary>
-        static void FileDialog(Action action, string file)
+        internal static void FileDialog(Action action, string file)
         {
             Ui.Dialogs(action, d =>
             {
                 Func<Control, Control[]> below = null;
                 below = c => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(below(x))).ToArray();
                 Control[] all = below(d);
-                all.OfType<ComboBox>().First(c => !c.Text.Contains("(*")).Text = file;
+                all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
                 all.OfType<Button>().First(x => x.Text == "Save" || x.Text == "Open").PerformClick();
             });
         }

@@ -124,5 +124,52 @@ namespace Enterprise.Tests
             Assert.Equal(text, shown);
             Assert.NotEqual(text, objParam.GetParam(2).TXT);
         }
+
+
+        /// <summary>A member with the contacts, cabinet password and SMS phone the export reads.</summary>
+        static objSUBJECT WebMember(string num)
+        {
+            objSUBJECT m = Member(Token(), num);
+            objSUBJECT_CONT.GetContBySub(m.ID).Update(m.ID, -1, -1, "", "", "", "123-456-789 01", "ki@sro.example##", "", "");
+            new objSUBJECT_PASSWORD(0, m.ID, "").Update("pw" + num);
+            objSUBJECT_SMS.Add(m.ID, "79001112233", "", DateTime.MinValue, "");
+            return m;
+        }
+
+        [Fact]
+        public void MembersAreExportedToWebXmlAndImportedByIdOrNumber()
+        {
+            var uc = Register();
+            int n = new Random().Next(9000000, 9999990);
+            objSUBJECT byId = WebMember(n.ToString()), byNum = WebMember((n + 1).ToString());
+            Ui.Call(uc, "toolStripMenuItem110_Click", uc, EventArgs.Empty);
+            string file = System.IO.Path.Combine(Application.StartupPath, "Web", "UserListForWeb.xml");
+            var xml = System.Xml.Linq.XDocument.Load(file);
+            var mine = xml.Root.Elements("User").Where(u => (string)u.Element("Id") == byId.ID.ToString() || (string)u.Element("Id") == byNum.ID.ToString()).ToArray();
+            Assert.Equal(new[] { byId.Num_reestr, byNum.Num_reestr }, mine.Select(u => (string)u.Element("Num_Reestr")));
+            Assert.Equal("ki@sro.example", (string)mine[0].Element("Email"));
+            Assert.Equal("79001112233", (string)mine[0].Element("Tel"));
+            Assert.Equal("pw" + byId.Num_reestr, (string)mine[0].Element("Pass_subject"));
+
+            // The file, now with only these two: one renamed and suspended, the other without its id, found by number.
+            System.Xml.Linq.Extensions.Remove(xml.Root.Elements("User").Except(mine));
+            mine[0].Element("F_Subject").Value = byId.F_Subject + "а";
+            mine[0].Element("Type_Subject").Value = "0";
+            mine[0].Element("Email").Value = "a@sro.example,b@sro.example";
+            mine[1].Element("Id").Value = "0";
+            mine[1].Element("Tel").Value = "79005556677";
+            string import = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Token() + ".xml");
+            xml.Save(import);
+            MapTests.FileDialog(() => Ui.Call(uc, "toolStripMenuItem111_Click", uc, EventArgs.Empty), import);
+            uc.FindForm().Close();
+
+            objSUBJECT a = objSUBJECT.GetSUBJECT(byId.ID);
+            Assert.Equal(byId.F_Subject + "а", a.F_Subject);
+            Assert.Equal(tpSubject.tsWait, a.TypeSubject);
+            Assert.Equal("b@sro.example", objSUBJECT_CONT.GetContBySub(a.ID).CONT_EMAIL_D1);
+            Assert.Equal("79005556677", objSUBJECT_SMS.GetSMS(byNum.ID).SMS);
+            byId.Delete();
+            byNum.Delete();
+        }
     }
 }
