@@ -171,5 +171,58 @@ namespace Enterprise.Tests
             byId.Delete();
             byNum.Delete();
         }
+
+        [Fact]
+        public void CopiedMemberGetsPassportContactsAndWorkButNoRegisterNumber()
+        {
+            var uc = Register();
+            objSUBJECT m = WebMember("910002");
+            m.PassportReal.Update(m.ID, "4510 654321", new DateTime(2010, 5, 1), "ОВД", "770-001", new DateTime(1980, 1, 2), "Москва", "Москва");
+            objCOMPANY firm = objCOMPANY.Add(Token(), "", "", "", "", "", "", "", "", DateTime.MinValue, "", false);
+            objSUBJECT_WORK.Add(m.ID, firm.ID, firm.NAME, "инженер", "", new DateTime(2020, 1, 1), DateTime.MinValue, "Y", "", "", "", 0, "", DateTime.MinValue);
+            Ui.Call(uc, "InitDataFilter", m.F_Subject, m.ID, true);
+            Ui.Call(uc, "toolStripMenuItem20_Click", uc, EventArgs.Empty);
+            objSUBJECT copy = uc.CurrentSubject;
+            uc.FindForm().Close();
+
+            Assert.NotEqual(m.ID, copy.ID);
+            Assert.Equal(m.ToString(false), copy.ToString(false));
+            Assert.Equal("", copy.Num_reestr);
+            Assert.Equal("4510 654321", objSUBJECT_PASSPORT.GetPassportBySub(copy.ID).NUM_PASS);
+            Assert.Equal("ki@sro.example", objSUBJECT_CONT.GetContBySub(copy.ID).CONT_EMAIL_O);
+            Assert.Equal(new[] { firm.ID }, objSUBJECT_WORK.GetWorkList(copy.ID, DateTime.Now, 0).Select(w => w.ID_COMPANY));
+            copy.Delete();
+            m.Delete();
+            firm.Delete();
+        }
+
+        [Fact]
+        public void ProtocolEditChangesOnlyTheMembersOfTheChosenProtocol()
+        {
+            var uc = Register();
+            string prot = Token(), other = Token();
+            objSUBJECT[] ms = { Member(Token()), Member(Token()), Member(Token()) };
+            for (int i = 0; i < ms.Length; i++)
+                ms[i].Update(ms[i].TypeSubject, ms[i].F_Subject, ms[i].I_Subject, ms[i].O_Subject, "", "", ms[i].Num_reestr, ms[i].Date_reestr,
+                    i < 2 ? prot : other, new DateTime(2021, 3, 4), ms[i].Date_input, ms[i].Date_output, "", DateTime.MinValue, -1, 0, "", ms[i].Sex);
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem16_Click", uc, EventArgs.Empty), w =>
+            {
+                if (w is frmSelectUpdateSubject)
+                {
+                    Ui.Get<alvaVel.ucText>(w, "ucNumProt").ucTextValue = prot + "-1";
+                    Ui.Get<alvaVel.ucText>(w, "ucDateProt").ucDateValue = new DateTime(2021, 5, 5);
+                }
+                else
+                {
+                    var list = Ui.Get<CheckedListBox>(w, "clProtokol");
+                    for (int i = 0; i < list.Items.Count; i++) list.SetItemChecked(i, ((objProtokol)list.Items[i]).NUM == prot);
+                }
+                w.DialogResult = DialogResult.OK;
+            });
+            uc.FindForm().Close();
+            string[] now = ms.Select(m => objSUBJECT.GetSUBJECT(m.ID)).Select(m => m.Num_protokol + " " + m.DT_protokol.ToString("dd.MM.yyyy")).ToArray();
+            Assert.Equal(new[] { prot + "-1 05.05.2021", prot + "-1 05.05.2021", other + " 04.03.2021" }, now);
+            foreach (objSUBJECT m in ms) m.Delete();
+        }
     }
 }
