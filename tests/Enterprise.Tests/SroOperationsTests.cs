@@ -224,5 +224,28 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { prot + "-1 05.05.2021", prot + "-1 05.05.2021", other + " 04.03.2021" }, now);
             foreach (objSUBJECT m in ms) m.Delete();
         }
+
+        [Fact]
+        public void WorkChangesListOnlyMembersWithUnconfirmedJobs()
+        {
+            var uc = Register();
+            objSUBJECT pending = Member(Token()), confirmed = Member(Token());
+            objCOMPANY firm = objCOMPANY.Add(Token(), "", "", "", "", "", "", "", "", DateTime.MinValue, "", false);
+            objSUBJECT_WORK.Add(pending.ID, firm.ID, firm.NAME, "инженер", "", new DateTime(2020, 1, 1), DateTime.MinValue, "N", "", "", "", 0, "", DateTime.MinValue);
+            objSUBJECT_WORK.Add(confirmed.ID, firm.ID, firm.NAME, "инженер", "", new DateTime(2020, 1, 1), DateTime.MinValue, "Y", "", "", "", 0, "", DateTime.MinValue);
+            long[] listed = null;
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem49_Click", uc, EventArgs.Empty), w =>
+            {
+                if (!(w is frmEditUpdateWork)) return;
+                listed = Ui.Get<ListBox>(w, "lbSubjects").Items.Cast<objSUBJECT>().Select(x => x.ID).ToArray();
+                w.Close();
+            });
+            uc.FindForm().Close();
+            Assert.Contains(pending.ID, listed);
+            Assert.DoesNotContain(confirmed.ID, listed);
+            pending.Delete();
+            confirmed.Delete();
+            firm.Delete();
+        }
     }
 }
