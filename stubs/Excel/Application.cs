@@ -12,7 +12,14 @@ namespace Microsoft.Office.Interop.Excel
     public class Application
     {
         public Workbooks Workbooks { get; }
-        public bool Visible { get; set; }
+        bool visible;
+
+        /// <summary>Shown to the user: the workbooks are written to their files, where the user opens them.</summary>
+        public bool Visible
+        {
+            get { return visible; }
+            set { visible = value; if (value) foreach (Workbook wb in Workbooks.All()) wb.Save(); }
+        }
 
         public Application()
         {
@@ -46,6 +53,8 @@ namespace Microsoft.Office.Interop.Excel
             books.Add(wb);
             return wb;
         }
+
+        internal Workbook[] All() { return books.ToArray(); }
 
         public void Close()
         {

@@ -247,5 +247,35 @@ namespace Enterprise.Tests
             confirmed.Delete();
             firm.Delete();
         }
+
+        /// <summary>The rows of the newest workbook in TMP\ whose name starts so, written since start.</summary>
+        static string[][] Report(string name, DateTime start)
+        {
+            string file = new System.IO.DirectoryInfo(System.IO.Path.Combine(Application.StartupPath, "TMP")).GetFiles(name + "*")
+                .Where(x => x.LastWriteTime >= start).OrderBy(x => x.LastWriteTime).Last().FullName;
+            return SroTests.Sheet(file);
+        }
+
+        static void Educate(objSUBJECT m, int type)
+        {
+            objSUBJECT_EDUCATE.Add(m.ID, "Университет", "Кадастр", "", "", "инженер", 2005, "ДВС 1", new DateTime(2005, 6, 30), type, false, "", "", 0, "");
+        }
+
+        [Fact]
+        public void MissingEducationReportNamesTheKindOfEducation()
+        {
+            var uc = Register();
+            objSUBJECT both = Member(Token()), high = Member(Token()), none = Member(Token());
+            Educate(both, 0);
+            Educate(both, 3);
+            Educate(high, 0);
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Ui.Call(uc, "toolStripMenuItem26_Click", uc, EventArgs.Empty);
+            uc.FindForm().Close();
+            string[][] rows = Report("Отчет_об_отсутствии_образования_", start);
+            Func<objSUBJECT, string> edu = m => rows.Single(r => r.Contains(m.ToString(false)))[5];
+            Assert.Equal(new[] { "Высшее и среднее", "Высшее", "Отсутствует" }, new[] { both, high, none }.Select(edu));
+            foreach (objSUBJECT m in new[] { both, high, none }) m.Delete();
+        }
     }
 }

@@ -178,7 +178,7 @@ namespace Enterprise.Tests
         }
 
         /// <summary>The texts of a written workbook's first sheet, row by row.</summary>
-        static string[][] Sheet(string file)
+        internal static string[][] Sheet(string file)
         {
             using (var doc = DocumentFormat.OpenXml.Packaging.SpreadsheetDocument.Open(file, false))
             {
