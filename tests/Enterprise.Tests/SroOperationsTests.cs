@@ -277,5 +277,25 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { "Высшее и среднее", "Высшее", "Отсутствует" }, new[] { both, high, none }.Select(edu));
             foreach (objSUBJECT m in new[] { both, high, none }) m.Delete();
         }
+
+        [Fact]
+        public void PersonalAccountReportMarksPendingChanges()
+        {
+            var uc = Register();
+            objSUBJECT changed = Member(Token()), plain = Member(Token());
+            objCOMPANY firm = objCOMPANY.Add(Token(), "", "", "", "", "", "", "", "", DateTime.MinValue, "", false);
+            objSUBJECT_WORK.Add(changed.ID, firm.ID, firm.NAME, "инженер", "", new DateTime(2020, 1, 1), DateTime.MinValue, "N", "", "", "", 0, "", DateTime.MinValue);
+            frmEditLK.SetUpdateLK(changed);
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Ui.Call(uc, "toolStripMenuItem94_Click", uc, EventArgs.Empty);
+            uc.FindForm().Close();
+            string[][] rows = Report("Отчет_по_личным_кабинетам_", start);
+            Func<objSUBJECT, int> marks = m => rows.Single(r => r.Any(c => c.Contains(m.F_Subject))).Count(c => c == "Да");
+            Assert.Equal(2, marks(changed));
+            Assert.Equal(0, marks(plain));
+            changed.Delete();
+            plain.Delete();
+            firm.Delete();
+        }
     }
 }
