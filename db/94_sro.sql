@@ -118,4 +118,47 @@ BEGIN
   END IF;
 END$$
 
+-- Personal cabinets' release notes (ucVersion) and news (ucNews)
+CREATE OR REPLACE PROCEDURE tbVersionSelectId(IN id_version BIGINT)
+BEGIN
+  SELECT v.ID_VERSION AS id_version, v.NUM_VERSION AS num_version, v.TEXT_VERSION AS text_version FROM tbVersion v WHERE v.ID_VERSION = id_version;
+END$$
+
+CREATE OR REPLACE PROCEDURE objVersionAdd(IN num_version VARCHAR(50), IN text_version TEXT, OUT id_version BIGINT)
+BEGIN
+  INSERT INTO tbVersion (NUM_VERSION, TEXT_VERSION) VALUES (num_version, text_version);
+  SET id_version = LAST_INSERT_ID();
+END$$
+
+CREATE OR REPLACE PROCEDURE objVersionUpdate(IN id_version BIGINT, IN num_version VARCHAR(50), IN text_version TEXT)
+BEGIN
+  UPDATE tbVersion v SET v.NUM_VERSION = num_version, v.TEXT_VERSION = text_version WHERE v.ID_VERSION = id_version;
+END$$
+
+CREATE OR REPLACE PROCEDURE objVersionDelete(IN id_version BIGINT)
+BEGIN
+  DELETE FROM tbVersion WHERE tbVersion.ID_VERSION = id_version;
+END$$
+
+CREATE OR REPLACE PROCEDURE tbNewsSelectId(IN id_news BIGINT)
+BEGIN
+  SELECT n.ID_NEWS AS id_news, n.START_NEWS AS start_news, n.STOP_NEWS AS stop_news, n.TEXT_NEWS AS text_news FROM tbNews n WHERE n.ID_NEWS = id_news;
+END$$
+
+CREATE OR REPLACE PROCEDURE objNewsAdd(IN start_news DATE, IN stop_news DATE, IN text_news TEXT, OUT id_news BIGINT)
+BEGIN
+  INSERT INTO tbNews (START_NEWS, STOP_NEWS, TEXT_NEWS) VALUES (start_news, stop_news, text_news);
+  SET id_news = LAST_INSERT_ID();
+END$$
+
+CREATE OR REPLACE PROCEDURE objNewsUpdate(IN id_news BIGINT, IN start_news DATE, IN stop_news DATE, IN text_news TEXT)
+BEGIN
+  UPDATE tbNews n SET n.START_NEWS = start_news, n.STOP_NEWS = stop_news, n.TEXT_NEWS = text_news WHERE n.ID_NEWS = id_news;
+END$$
+
+CREATE OR REPLACE PROCEDURE objNewsDelete(IN id_news BIGINT)
+BEGIN
+  DELETE FROM tbNews WHERE tbNews.ID_NEWS = id_news;
+END$$
+
 DELIMITER ;

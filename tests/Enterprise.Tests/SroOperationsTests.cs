@@ -297,5 +297,44 @@ namespace Enterprise.Tests
             plain.Delete();
             firm.Delete();
         }
+
+        [Fact]
+        public void CabinetReleaseNoteAndNewsAreAddedAndEdited()
+        {
+            var uc = Register();
+            string num = Token(), text = Token();
+            Action<Form> list = w =>
+            {
+                Control l = w is frmListNews ? (Control)((frmListNews)w).ucCompanyStrax1 : w.Controls.OfType<ucVersion>().Single();
+                Ui.Call(l, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd);
+                Ui.Call(l, "lstStrax_SprActionEvent", xmlControl.euActionType.atEdit);
+                w.Close();
+            };
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem90_Click", uc, EventArgs.Empty), w =>
+            {
+                if (w is frmListVersion) { list(w); return; }
+                var n = Ui.Get<alvaVel.ucText>(w, "ucNum");
+                n.ucTextValue = n.ucTextValue == "" ? num : num + ".1";
+                Ui.Get<TextBox>(w, "tbText").Text = text;
+                w.DialogResult = DialogResult.OK;
+            });
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem48_Click", uc, EventArgs.Empty), w =>
+            {
+                if (w is frmListNews) { list(w); return; }
+                var t = Ui.Get<TextBox>(w, "tbText");
+                t.Text = t.Text == "" ? text : text + " (исправлено)";
+                Ui.Get<alvaVel.ucText>(w, "ucStart").ucDateValue = new DateTime(2026, 1, 1);
+                Ui.Get<alvaVel.ucText>(w, "ucStop").ucDateValue = new DateTime(2026, 12, 12);
+                w.DialogResult = DialogResult.OK;
+            });
+            uc.FindForm().Close();
+            objVersion v = objVersion.GetVersions().Single(x => x.TEXT_VERSION == text);
+            Assert.Equal(num + ".1", v.NUM_VERSION);
+            objNews news = objNews.GetNews().Single(x => x.TEXT_NEWS.StartsWith(text));
+            Assert.Equal(text + " (исправлено)", news.TEXT_NEWS);
+            Assert.Equal(new[] { new DateTime(2026, 1, 1), new DateTime(2026, 12, 12) }, new[] { news.START_NEWS, news.STOP_NEWS });
+            v.Delete();
+            news.Delete();
+        }
     }
 }
