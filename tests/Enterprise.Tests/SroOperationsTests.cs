@@ -336,5 +336,27 @@ namespace Enterprise.Tests
             v.Delete();
             news.Delete();
         }
+
+        [Fact]
+        public void EnteredInspectionGoesToEachChosenMember()
+        {
+            var uc = Register();
+            objSUBJECT[] ms = { Member(Token()), Member(Token()), Member(Token()) };
+            string name = Token();
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem3_Click_2", uc, EventArgs.Empty), w =>
+            {
+                if (w is frmEditCheckNew) Ui.Get<alvaVel.ucText>(w, "ucName").ucTextValue = name;
+                else
+                {
+                    var list = Ui.Get<CheckedListBox>(w, "clSubjects");
+                    for (int i = 0; i < list.Items.Count; i++) list.SetItemChecked(i, ms.Take(2).Any(m => m.ID == ((objSUBJECT)list.Items[i]).ID));
+                }
+                w.DialogResult = DialogResult.OK;
+            });
+            uc.FindForm().Close();
+            string[][] checks = ms.Select(m => objSUBJECT_CHECK.GetDoc(m.ID).Select(c => c.NAME_DOC + " " + c.TYPE_CHECK).ToArray()).ToArray();
+            Assert.Equal(new[] { new[] { name + " 2" }, new[] { name + " 2" }, new string[0] }, checks);
+            foreach (objSUBJECT m in ms) m.Delete();
+        }
     }
 }
