@@ -358,5 +358,24 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { new[] { name + " 2" }, new[] { name + " 2" }, new string[0] }, checks);
             foreach (objSUBJECT m in ms) m.Delete();
         }
+
+        [Fact]
+        public void AcceptAllChangesCopiesActingMembersDataForTheCabinets()
+        {
+            var uc = Register();
+            objSUBJECT acting = Member(Token()), excluded = Member(Token());
+            excluded.Update(tpSubject.tsDel);
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem44_Click", uc, EventArgs.Empty), w =>
+            {
+                if (!(w is frmSelectUpdate)) return;
+                ((frmSelectUpdate)w).cbLK.Checked = true;
+                w.DialogResult = DialogResult.OK;
+            });
+            uc.FindForm().Close();
+            Assert.Equal(new[] { acting.F_Subject }, objSUBJECT_TMP.GetSUBJECTList(acting.ID).Where(t => t.STATUS_PRAV == 2).Select(t => t.F_Subject));
+            Assert.Empty(objSUBJECT_TMP.GetSUBJECTList(excluded.ID));
+            acting.Delete();
+            excluded.Delete();
+        }
     }
 }
