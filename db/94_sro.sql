@@ -161,4 +161,73 @@ BEGIN
   DELETE FROM tbNews WHERE tbNews.ID_NEWS = id_news;
 END$$
 
+-- Online votes (ucGolosOnline) and their questions (ucQuest)
+CREATE OR REPLACE PROCEDURE dgVoteSelectId(IN id_vote BIGINT)
+BEGIN
+  SELECT v.* FROM tbVote v WHERE v.id_vote = id_vote;
+END$$
+
+CREATE OR REPLACE PROCEDURE dgVoteAdd(IN wait_text VARCHAR(2000), IN reg_text VARCHAR(2000), IN num_vote VARCHAR(50), IN name_vote VARCHAR(1000),
+  IN video_vote VARCHAR(1000), IN video_wait VARCHAR(1000), IN date_vote DATETIME, IN status_vote INT, OUT id_vote BIGINT)
+BEGIN
+  INSERT INTO tbVote (name_vote, num_vote, date_vote, status_vote, video_vote, wait_text, reg_text, video_wait)
+  VALUES (name_vote, num_vote, date_vote, status_vote, video_vote, wait_text, reg_text, video_wait);
+  SET id_vote = LAST_INSERT_ID();
+END$$
+
+CREATE OR REPLACE PROCEDURE dgVoteUpdate(IN id_vote BIGINT, IN num_vote VARCHAR(50), IN video_wait VARCHAR(1000), IN video_vote VARCHAR(1000),
+  IN name_vote VARCHAR(1000), IN date_vote DATETIME, IN status_vote INT, IN wait_text VARCHAR(2000), IN reg_text VARCHAR(2000))
+BEGIN
+  UPDATE tbVote v SET v.num_vote = num_vote, v.video_wait = video_wait, v.video_vote = video_vote, v.name_vote = name_vote,
+    v.date_vote = date_vote, v.status_vote = status_vote, v.wait_text = wait_text, v.reg_text = reg_text
+  WHERE v.id_vote = id_vote;
+END$$
+
+CREATE OR REPLACE PROCEDURE dgVoteUpdateStatus(IN id_vote BIGINT, IN status_vote INT)
+BEGIN
+  UPDATE tbVote v SET v.status_vote = status_vote WHERE v.id_vote = id_vote;
+END$$
+
+-- A vote goes with its questions and the members' answers.
+CREATE OR REPLACE PROCEDURE dgVoteDelete(IN id_vote BIGINT)
+BEGIN
+  DELETE FROM tbClientVote WHERE tbClientVote.id_vote = id_vote;
+  DELETE FROM tbQuest WHERE tbQuest.id_vote = id_vote;
+  DELETE FROM tbVote WHERE tbVote.id_vote = id_vote;
+END$$
+
+CREATE OR REPLACE PROCEDURE dgQuestSelectId(IN id_quest BIGINT)
+BEGIN
+  SELECT q.* FROM tbQuest q WHERE q.id_quest = id_quest;
+END$$
+
+CREATE OR REPLACE PROCEDURE dgQuestAdd(IN id_vote BIGINT, IN num_quest INT, IN name_quest VARCHAR(2000), IN yes_full VARCHAR(500),
+  IN no_full VARCHAR(500), IN v_full VARCHAR(500), IN yes_short VARCHAR(100), IN no_short VARCHAR(100), IN v_short VARCHAR(100),
+  IN res_quest INT, IN status_quest INT, OUT id_quest BIGINT)
+BEGIN
+  INSERT INTO tbQuest (id_vote, num_quest, name_quest, status_quest, res_quest, yes_full, no_full, v_full, yes_short, no_short, v_short)
+  VALUES (id_vote, num_quest, name_quest, status_quest, res_quest, yes_full, no_full, v_full, yes_short, no_short, v_short);
+  SET id_quest = LAST_INSERT_ID();
+END$$
+
+CREATE OR REPLACE PROCEDURE dgQuestUpdate(IN id_quest BIGINT, IN id_vote BIGINT, IN num_quest INT, IN name_quest VARCHAR(2000),
+  IN yes_full VARCHAR(500), IN no_full VARCHAR(500), IN v_full VARCHAR(500), IN yes_short VARCHAR(100), IN no_short VARCHAR(100),
+  IN v_short VARCHAR(100), IN res_quest INT, IN status_quest INT)
+BEGIN
+  UPDATE tbQuest q SET q.id_vote = id_vote, q.num_quest = num_quest, q.name_quest = name_quest, q.yes_full = yes_full, q.no_full = no_full,
+    q.v_full = v_full, q.yes_short = yes_short, q.no_short = no_short, q.v_short = v_short, q.res_quest = res_quest, q.status_quest = status_quest
+  WHERE q.id_quest = id_quest;
+END$$
+
+CREATE OR REPLACE PROCEDURE dgQuestUpdateStatus(IN id_quest BIGINT, IN status_quest INT)
+BEGIN
+  UPDATE tbQuest q SET q.status_quest = status_quest WHERE q.id_quest = id_quest;
+END$$
+
+CREATE OR REPLACE PROCEDURE dgQuestDelete(IN id_quest BIGINT)
+BEGIN
+  DELETE FROM tbClientVote WHERE tbClientVote.id_quest = id_quest;
+  DELETE FROM tbQuest WHERE tbQuest.id_quest = id_quest;
+END$$
+
 DELIMITER ;

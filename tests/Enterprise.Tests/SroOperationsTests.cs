@@ -377,5 +377,49 @@ namespace Enterprise.Tests
             acting.Delete();
             excluded.Delete();
         }
+
+        [Fact]
+        public void OnlineVoteIsAddedWithItsQuestionAsNew()
+        {
+            var uc = Register();
+            string name = Token(), quest = Token();
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem76_Click", uc, EventArgs.Empty), w =>
+            {
+                if (w is frmListGolosOnline)
+                {
+                    Control list = Ui.Get<Control>(w, "ucCompanyStrax1");
+                    Ui.Call(list, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd);
+                    Ui.Call(list, "lstStrax_SprActionEvent", xmlControl.euActionType.atEdit);
+                    w.Close();
+                }
+                else if (w is frmEditGolosOnline vote && vote.vote == null)
+                {
+                    Ui.Get<alvaVel.ucText>(w, "ucName").ucTextValue = name;
+                    Ui.Get<alvaVel.ucText>(w, "ucNum").ucTextValue = "1";
+                    Ui.Get<alvaVel.ucText>(w, "ucDate").ucDateValue = new DateTime(2026, 12, 12);
+                    Ui.Get<alvaVel.ucTextMemo>(w, "ucWaitText").ucTextValue = "Ожидание";
+                    Ui.Get<alvaVel.ucTextMemo>(w, "ucRegText").ucTextValue = "Регистрация";
+                    Ui.Call(w, "button1_Click", w, EventArgs.Empty);
+                    w.DialogResult = DialogResult.OK;
+                }
+                else if (w is frmEditGolosOnline)
+                {
+                    Ui.Call(Ui.Get<ucQuest>(w, "ucVopros1"), "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd);
+                    w.DialogResult = DialogResult.Cancel;
+                }
+                else if (w is frmEditQuest)
+                {
+                    Ui.Get<alvaVel.ucTextMemo>(w, "ucName").ucTextValue = quest;
+                    Ui.Get<alvaVel.ucText>(w, "ucNum").ucIntValue = 1;
+                    w.DialogResult = DialogResult.OK;
+                }
+            });
+            uc.FindForm().Close();
+            dgVote v = dgVote.GetVotes().Single(x => x.NAME_VOTE == name);
+            Assert.Equal(VoteStatus.Новое, v.STATUS);
+            Assert.Equal(new DateTime(2026, 12, 12), v.DATE_VOTE);
+            Assert.Equal(new[] { quest + " " + QuestStatus.Новый }, dgQuest.GetQuests(v.ID_VOTE).Select(q => q.NAME_QUEST + " " + q.STATUS));
+            v.Delete();
+        }
     }
 }
