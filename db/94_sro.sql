@@ -230,4 +230,23 @@ BEGIN
   DELETE FROM tbQuest WHERE tbQuest.id_quest = id_quest;
 END$$
 
+-- Tags (ucTagList): tag_count is how many members marked the tag active in their cabinets.
+CREATE OR REPLACE PROCEDURE objWorkKISelect()
+BEGIN
+  SELECT w.ID_WORKKI AS id_workki, w.TAG_NAME AS tag_name, w.TAG_DESC AS tag_desc,
+    (SELECT COUNT(*) FROM tbWORKKI_SUBJECT s WHERE s.ID_WORKKI = w.ID_WORKKI AND s.STATUS_WORKKI = 1) AS tag_count
+  FROM tbWORKKI w ORDER BY w.TAG_NAME, w.ID_WORKKI;
+END$$
+
+CREATE OR REPLACE PROCEDURE objWorkKIAdd(IN tag_name VARCHAR(200), IN tag_desc VARCHAR(1000), OUT id_workki BIGINT)
+BEGIN
+  INSERT INTO tbWORKKI (TAG_NAME, TAG_DESC) VALUES (tag_name, tag_desc);
+  SET id_workki = LAST_INSERT_ID();
+END$$
+
+CREATE OR REPLACE PROCEDURE objWorkKIUpdate(IN id_workki BIGINT, IN tag_name VARCHAR(200), IN tag_desc VARCHAR(1000))
+BEGIN
+  UPDATE tbWORKKI w SET w.TAG_NAME = tag_name, w.TAG_DESC = tag_desc WHERE w.ID_WORKKI = id_workki;
+END$$
+
 DELIMITER ;

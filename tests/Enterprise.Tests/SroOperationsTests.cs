@@ -421,5 +421,44 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { quest + " " + QuestStatus.Новый }, dgQuest.GetQuests(v.ID_VOTE).Select(q => q.NAME_QUEST + " " + q.STATUS));
             v.Delete();
         }
+
+        [Fact]
+        public void TagCountsTheMembersWhoMarkedItActive()
+        {
+            var uc = Register();
+            string tag = Token(), renamed = Token();
+            Func<string[][]> open = () =>
+            {
+                string[][] rows = null;
+                Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem107_Click", uc, EventArgs.Empty), w =>
+                {
+                    if (w is frmListTag)
+                    {
+                        Control list = Ui.Get<Control>(w, "ucCompanyStrax1");
+                        if (!objWorkKI.GetList().Any(k => k.TAG_NAME == renamed))
+                        {
+                            Ui.Call(list, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd);
+                            Ui.Call(list, "lstStrax_SprActionEvent", xmlControl.euActionType.atEdit);
+                        }
+                        rows = Ui.Get<alvaVel.ucTextGrid>(list, "lstStrax").dataGrid.Rows.Cast<DataGridViewRow>()
+                            .Select(r => ((alvaVel.recRecord)r.Tag).Value).Where(v => v[0] == tag || v[0] == renamed).ToArray();
+                        w.Close();
+                        return;
+                    }
+                    var name = Ui.Get<alvaVel.ucText>(w, "ucName");
+                    name.ucTextValue = name.ucTextValue == "" ? tag : renamed;
+                    w.DialogResult = DialogResult.OK;
+                });
+                return rows;
+            };
+            Assert.Equal(new[] { new[] { renamed, "", "0" } }, open());
+            objSUBJECT on = Member(Token()), off = Member(Token());
+            objWorkKIsub.GetList(on.ID).Single(k => k.TAG_NAME == renamed).Update(WorkKIStatus.Активно);
+            objWorkKIsub.GetList(off.ID).Single(k => k.TAG_NAME == renamed).Update(WorkKIStatus.Неактивно);
+            Assert.Equal(new[] { new[] { renamed, "", "1" } }, open());
+            uc.FindForm().Close();
+            on.Delete();
+            off.Delete();
+        }
     }
 }
