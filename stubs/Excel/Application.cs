@@ -50,6 +50,7 @@ namespace Microsoft.Office.Interop.Excel
             return wb;
         }
 
+
         public void Close()
         {
             books.Clear();

@@ -39,7 +39,7 @@ namespace Enterprise.Tests
         }
 
         /// <summary>Answers the program's open/save file dialog with the given file.</summary>
-        static void FileDialog(Action action, string file)
+        internal static void FileDialog(Action action, string file)
         {
             Ui.Dialogs(action, d =>
             {
