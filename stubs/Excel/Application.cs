@@ -50,7 +50,6 @@ namespace Microsoft.Office.Interop.Excel
             return wb;
         }
 
-
         public void Close()
         {
             books.Clear();
