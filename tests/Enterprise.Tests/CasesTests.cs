@@ -226,5 +226,52 @@ namespace Enterprise.Tests
             Assert.True(ALLObjectAdressDop.GetList(obj.Id).Single().prAdress);
             Assert.True(file.Del());
         }
+
+        static ALLObjectInfoItem NewObject(ALLBaseInfoItem parent, aldeLia.ALLObjectType type, string num)
+        {
+            var obj = new ALLObjectInfoItem(parent, type);
+            obj.Save(ALLZUOperation.ooNewObject, num, "", "", double.MinValue, double.MinValue, double.MinValue, false, "", "",
+                "", "", "", -1, "", -1, "", "", -1, double.MinValue, double.MinValue, "", -1, type, "", "", "");
+            return obj;
+        }
+
+        [Fact]
+        public void BuildingPageSavesItsAttributesAndAddsAPremise()
+        {
+            var file = new ALLFileInfoItem(ALLFileType.ftBuilding, "Здание");
+            file.Save(Unique("З-"), "Здание", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            ALLObjectInfoItem building = file.GetObjectByID(NewObject(file, aldeLia.ALLObjectType.otBuilding, ":ЗД1").Id);
+
+            var page = new velriTo.ctrlBuilding();
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(page);
+                ((IALLPropPage<ALLObjectInfoItem>)page).RefreshPage(building, null);
+                Ui.Get<alvaVel.ucText>(page, "ucName").ucTextValue = "Склад";
+                Ui.Get<alvaVel.ucText>(page, "ucFloors").ucTextValue = "3";
+                Ui.Get<alvaVel.ucText>(page, "ucYearBuilt").ucTextValue = "1990";
+                Assert.True(((IALLDataChange)page).SaveData());
+            }
+            building = file.GetObjectByID(building.Id);
+            Assert.Equal(new[] { "Склад", "3", "1990" }, new[] { building.oksName, building.oksFloors, building.oksYearBuilt });
+
+            // The premises page adds a premise: it is stored under the building, then the dialog fills it.
+            var flats = new velriTo._ctrlBuildingFlats();
+            using (Ui.Host(flats))
+            {
+                ((IALLPropPage<ALLObjectInfoItem>)flats).RefreshPage(building, null);
+                Ui.Dialogs(() => Ui.Call(flats, "pgFlats_PropEvent", flats, new ZUDPropControlEventsArg(-1, null, ZUDPropActions.pcaAdd)), f =>
+                {
+                    Ui.Get<alvaVel.ucText>(f, "ucName").ucTextValue = "Кладовая";
+                    Ui.Get<alvaVel.ucText>(f, "ucSquare").ucDoubleValue = 12.5;
+                    Ui.Call(f, "btnSave_Click", f, EventArgs.Empty);
+                });
+                Assert.Equal(1, Ui.Get<aldeLia.ZUDPropGrid>(flats, "pgFlats").DataRowsCount);
+            }
+            ALLObjectInfoItem flat = building.GetChildFlatList(true).Single();
+            Assert.Equal("Кладовая", flat.oksName);
+            Assert.Equal(12.5, flat.oksSquare);
+            Assert.True(file.Del());
+        }
     }
 }
