@@ -273,5 +273,57 @@ namespace Enterprise.Tests
             Assert.Equal(12.5, flat.oksSquare);
             Assert.True(file.Del());
         }
+
+        [Fact]
+        public void PartOperationMakesAProjectVariantThatItsPagesListAndDelete()
+        {
+            var file = new ALLFileInfoItem(ALLFileType.ftBuilding, "Проект");
+            file.Save(Unique("П-"), "Проект", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            NewObject(file, aldeLia.ALLObjectType.otBuilding, ":ЗД1");
+
+            // The building list's "form a part" operation: a new project variant takes a copy of the building with one part.
+            var list = new velriTo.ctrlFileBuildings();
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(list);
+                ((IALLPropPage<ALLFileInfoItem>)list).RefreshPage(file, null);
+                Ui.Get<aldeLia.ZUDPropGrid>(list, "pgObjects").SelectRow(1);
+                Ui.Dialogs(() => Ui.Call(list, "btnPartite_Click", list, EventArgs.Empty), f =>
+                {
+                    if (Ui.IsMessageBox(f)) { Ui.Press(f, DialogResult.OK); return; }
+                    var sel = Ui.Get<velriTo._ctrlObjectProjectSelect>(f, "selObjProj");
+                    Ui.Get<TextBox>(sel, "tbProjName").Text = "Вариант 1";
+                    Ui.Call(sel, "btnNewProj_Click", sel, EventArgs.Empty);
+                    Ui.Press(f, DialogResult.OK);
+                });
+            }
+            ALLProjectInfoItem project = file.GetProjectList().Single();
+            Assert.Equal("Вариант 1", project.prjName);
+            ALLObjectInfoItem copy = project.GetObjectList(true).Single();
+            Assert.Equal(":ЗД1", copy.zuVellenixlNumber);
+            Assert.Equal("чз1", copy.GetPartList().Single().partNumberRecord);
+
+            // The variants page lists it, the project's buildings page lists its building, and deleting the variant asks first.
+            var variants = new velriTo._ctrlProjectVariants();
+            var buildings = new velriTo._ctrlProjectBuildings();
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(variants);
+                main.Controls.Add(buildings);
+                Ui.Host(main);
+                ((IALLPropPage<ALLProjectInfoItem>)buildings).RefreshPage(project, null);
+                Assert.Equal(1, Ui.Get<aldeLia.ZUDPropGrid>(buildings, "pgObjects").DataRowsCount);
+                ((IALLPropPage<ALLFileInfoItem>)variants).RefreshPage(file, null);
+                var grid = Ui.Get<aldeLia.ZUDPropGrid>(variants, "pgProjVar");
+                Assert.Equal(1, grid.DataRowsCount);
+                Ui.Dialogs(() => Ui.Call(variants, "pgProjVar_PropEvent", variants, new ZUDPropControlEventsArg(1, grid.GetTag(1), ZUDPropActions.Del)),
+                    f => Ui.Press(f, DialogResult.Yes));
+                ((IALLPropPage<ALLFileInfoItem>)variants).RefreshPage(file, null);
+                Assert.Equal(0, grid.DataRowsCount);
+            }
+            Assert.Empty(file.GetProjectList());
+            Assert.Null(file.GetObjectByID(copy.Id));
+            Assert.True(file.Del());
+        }
     }
 }
