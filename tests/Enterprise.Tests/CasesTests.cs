@@ -325,5 +325,52 @@ namespace Enterprise.Tests
             Assert.Null(file.GetObjectByID(copy.Id));
             Assert.True(file.Del());
         }
+
+        [Fact]
+        public void PlanPageSavesAZoneWithItsRestrictionsAndAnExplanationIsAdded()
+        {
+            ALLFileType plans;
+            using (var uc = new velriTo.ucMain())
+                plans = (ALLFileType)Ui.Get<TabPage>(uc, "tpmKartaPlan").Tag;
+            var file = new ALLFileInfoItem(plans, "Зона");
+            file.Save(Unique("Z-"), "Зона", -1, -1, -1, "", -1, DateTime.MinValue, "201", "", "", "", DateTime.MinValue, "");
+            ALLObjectInfoItem zone = file.GetObjectByID(NewObject(file, aldeLia.ALLObjectType.okPlanRaion, "").Id);
+
+            var page = new velriTo.ctrlPlan();
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(page);
+                ((IALLPropPage<ALLObjectInfoItem>)page).RefreshPage(zone, null);
+                Ui.Get<alvaVel.ucText>(page, "ucAllNumber").ucTextValue = "77.01.2.15";
+                Ui.Get<alvaVel.ucTextCalc>(page, "ucZoneSquare").ucDoubleValue = 2500;
+                Ui.Get<alvaVel.ucMemoSpr>(page, "ucZoneNote").ucTextValue = "Охранная зона ЛЭП";
+                Ui.Get<alvaVel.ucMemoSpr>(page, "ucZoneRestrict").ucTextValue = "Запрет строительства";
+                Assert.True(((IALLDataChange)page).SaveData());
+                Assert.True(((IALLDataChange)page).SaveData());
+
+                // Loaded again, the page shows what was saved; the restriction is kept once however often it is saved.
+                zone = file.GetObjectByID(zone.Id);
+                ((IALLPropPage<ALLObjectInfoItem>)page).RefreshPage(zone, null);
+                Assert.Equal("77.01.2.15", zone.kpNumber);
+                Assert.Equal(2500, zone.kpSquare);
+                Assert.Equal("Охранная зона ЛЭП", zone.kpZoneNote);
+                Assert.Equal("Запрет строительства", Ui.Get<alvaVel.ucMemoSpr>(page, "ucZoneRestrict").ucTextValue);
+                Assert.Single(AllOldNumber.GetOldNumber(zone.Id, ALLICFileType.Protected));
+            }
+
+            // Complex cadastral works: an object's explanations page adds one through the memo dialog.
+            var notes = new velriTo._ctrlExplanation();
+            using (Ui.Host(notes))
+            {
+                ((IALLPropPage<ALLObjectInfoItem>)notes).RefreshPage(zone, null);
+                Ui.Dialogs(() => Ui.Call(notes, "pgEZP_PropEvent", notes, new ZUDPropControlEventsArg(-1, null, ZUDPropActions.ADD)), f =>
+                {
+                    ((alvaVel.frmEditMemo)f).ucTextValue = "Границы уточнены";
+                    Ui.Press(f, DialogResult.OK);
+                });
+            }
+            Assert.Equal("Границы уточнены", ALLExplanation.GetList(zone).Single().TXT);
+            Assert.True(file.Del());
+        }
     }
 }

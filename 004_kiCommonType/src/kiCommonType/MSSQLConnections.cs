@@ -14,7 +14,7 @@ namespace kiCommonType
         public static SqlConnection MSSQL_DATA = null;
         public static SqlConnection MSSQL_REG = null;
         //Соединение с кладром данных
-        public static KLADRServiceMS KLADR = null;
+        public static KLADRServiceMS KLADR = new KLADRServiceMS();
 
         /// <summary>
         /// Returns the one shared data connection and reopens it if it is not open. If the first
