@@ -372,5 +372,74 @@ namespace Enterprise.Tests
             Assert.Equal("Границы уточнены", ALLExplanation.GetList(zone).Single().TXT);
             Assert.True(file.Del());
         }
+
+        static ALLObjectInfoItem NewParcel(ALLFileInfoItem file, string num, string category)
+        {
+            var obj = new ALLObjectInfoItem(file, aldeLia.ALLObjectType.otParcel);
+            obj.Save(ALLZUOperation.ooNewObject, num, "", "", double.MinValue, 1000, double.MinValue, false, "", "",
+                "", "", "", -1, category, -1, "", "", -1, double.MinValue, double.MinValue, "", -1,
+                aldeLia.ALLObjectType.otParcel, "", "", "");
+            return file.GetObjectByID(obj.Id);
+        }
+
+        [Fact]
+        public void DivisionOfAParcelPutsTheNewParcelsIntoAProjectVariant()
+        {
+            var file = new ALLFileInfoItem(ALLFileType.ftParcel, "Раздел");
+            file.Save(Unique("Р-"), "Раздел", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            NewParcel(file, "77:01:0001001:15", "003002000000");
+
+            // The parcel list's Раздел: two parcels are formed from the selected one in a new variant.
+            var list = new velriTo.ctrlFileParcels();
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(list);
+                ((IALLPropPage<ALLFileInfoItem>)list).RefreshPage(file, null);
+                Ui.Get<aldeLia.ZUDPropGrid>(list, "pgObjects").SelectRow(1);
+                Ui.Dialogs(() => Ui.Call(list, "btnDivide_Click", list, EventArgs.Empty), f =>
+                {
+                    if (Ui.IsMessageBox(f)) { Ui.Press(f, DialogResult.OK); return; }
+                    var dlg = (velriTo._ParcelOperationDlg1)f;
+                    dlg.nudCount.Value = 2;
+                    dlg.btnSetInheritance_Click(null, null);
+                    var sel = Ui.Get<velriTo._ctrlObjectProjectSelect>(f, "selObjProj");
+                    Ui.Get<TextBox>(sel, "tbProjName").Text = "Раздел на два";
+                    Ui.Call(sel, "btnNewProj_Click", sel, EventArgs.Empty);
+                    Ui.Press(f, DialogResult.OK);
+                });
+            }
+            ALLObjectInfoItem[] formed = file.GetProjectList().Single().GetObjectList(true);
+            Assert.Equal(new[] { "77:01:0001001:15:ЗУ1", "77:01:0001001:15:ЗУ2" }, formed.Select(o => o.zuVellenixlNumber).OrderBy(n => n));
+            Assert.All(formed, o => Assert.Equal(ALLZUOperation.Division, o.zuOperation));
+            Assert.True(file.Del());
+        }
+
+        [Fact]
+        public void ParcelsOfDifferentLandCategoriesAreNotUnited()
+        {
+            var file = new ALLFileInfoItem(ALLFileType.ftParcel, "Объединение");
+            file.Save(Unique("О-"), "Объединение", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            NewParcel(file, "77:01:0001001:1", "003002000000");
+            NewParcel(file, "77:01:0001001:2", "003001000000");
+
+            var list = new velriTo.ctrlFileParcels();
+            string said = null;
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(list);
+                ((IALLPropPage<ALLFileInfoItem>)list).RefreshPage(file, null);
+                var grid = Ui.Get<aldeLia.ZUDPropGrid>(list, "pgObjects");
+                grid.SelectRow(1);
+                grid.SelectRow(2);
+                Ui.Dialogs(() => Ui.Call(list, "btnUnite_Click", list, EventArgs.Empty), f =>
+                {
+                    said = Ui.Text(f);
+                    Ui.Press(f, DialogResult.OK, DialogResult.Cancel);
+                });
+            }
+            Assert.Contains("различными категориями", said);
+            Assert.Empty(file.GetProjectList());
+            Assert.True(file.Del());
+        }
     }
 }
