@@ -166,13 +166,16 @@ namespace velriTo
             this.SetupParts();
         }
 
+        /// <summary>The tab's name for the part header that a part's points open with.</summary>
+        protected virtual string PartTopButtons { get { return "ObjectBPartTopButtons"; } }
+
         private void cbtnPoints_Executed(object sender, EventArgs e)
         {
             SourceGrid.CellContext context = (SourceGrid.CellContext)sender;
             ALLObjPartInfoItem opi = (ALLObjPartInfoItem)this.pgParts.GetTag(context.Position.Row);
 
             ctrlTabPage ctrlCTP = (ctrlTabPage)this.Parent;
-            ctrlCTP.ChangeZUDControl(new string[2] { "ObjectPoints", "ObjectBPartTopButtons" }); ;
+            ctrlCTP.ChangeZUDControl(new string[2] { "ObjectPoints", PartTopButtons }); ;
             ctrlCTP.RefreshControl<ALLObjPartInfoItem>(opi, null, "points");
         }
 
