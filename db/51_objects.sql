@@ -391,3 +391,153 @@ BEGIN
 END$$
 
 DELIMITER ;
+
+-- Points and segments edited in place (geomPointItem, geomSegmentItem): a point's coordinates and status, the
+-- segments at a point with their ends' coordinates, a segment's length, angle, status.
+DELIMITER $$
+
+CREATE OR REPLACE PROCEDURE geomPointUpdate(IN p_cNumPointIn VARCHAR(100), IN p_nOrderIn DECIMAL(20,6), IN p_nCorXIn DECIMAL(20,4),
+  IN p_nCorYIn DECIMAL(20,4), IN p_nCorH1In DECIMAL(20,4), IN p_nCorH2In DECIMAL(20,4), IN p_cMethodIn VARCHAR(1000),
+  IN p_cWayIn VARCHAR(1000), IN p_cKindIn VARCHAR(1000), IN p_cDescrIn VARCHAR(1000), IN p_cInaccuracyIn DECIMAL(20,4),
+  IN p_nStatusIn INT, IN p_nIsDelIn INT, IN p_cFormula VARCHAR(1000), IN p_nUtPointId BIGINT, IN p_cUtPointNum VARCHAR(10),
+  IN p_nPointIdIn BIGINT)
+BEGIN
+  UPDATE geomPoint SET cNumPoint = p_cNumPointIn, nOrder = p_nOrderIn, nCorX = p_nCorXIn, nCorY = p_nCorYIn,
+    nCorH1 = p_nCorH1In, nCorH2 = p_nCorH2In, cMethod = p_cMethodIn, cWay = p_cWayIn, cKind = p_cKindIn,
+    cDescr = p_cDescrIn, nInaccuracy = p_cInaccuracyIn, nStatus = p_nStatusIn, nIsDel = p_nIsDelIn,
+    cFormula = p_cFormula, nUtPointId = p_nUtPointId, cUtPointNum = p_cUtPointNum
+  WHERE nPointId = p_nPointIdIn;
+END$$
+CREATE OR REPLACE PROCEDURE geomPointUpdateStatus(IN p_nStatusIn INT, IN p_nPointIdIn BIGINT)
+BEGIN
+  UPDATE geomPoint SET nStatus = p_nStatusIn WHERE nPointId = p_nPointIdIn;
+END$$
+CREATE OR REPLACE PROCEDURE geomPointSelectEasy(IN p_nPointIdIn BIGINT)
+BEGIN
+  SELECT p.nCorX AS nBegCorX, p.nCorY AS nBegCorY, p.cNumPoint AS cNum, COALESCE(p.nInaccuracy, 0) AS nBegInaccuracy, p.cKind
+  FROM geomPoint p WHERE p.nPointId = p_nPointIdIn;
+END$$
+CREATE OR REPLACE PROCEDURE geomPointSegmentSelect(IN p_nPointIdIn BIGINT)
+BEGIN
+  SELECT s.nId AS nSegmentId, b.nCorX AS nBegCorX, b.nCorY AS nBegCorY, COALESCE(b.nInaccuracy, 0) AS nBegInaccuracy,
+         e.nCorX AS nEndCorX, e.nCorY AS nEndCorY, COALESCE(e.nInaccuracy, 0) AS nEndInaccuracy
+  FROM geomSegment s JOIN geomPoint b ON b.nPointId = s.nBegPointId JOIN geomPoint e ON e.nPointId = s.nEndPointId
+  WHERE p_nPointIdIn IN (s.nBegPointId, s.nEndPointId);
+END$$
+-- A point taken out of its contour: its segments go, and its neighbours before and after it are joined.
+CREATE OR REPLACE PROCEDURE geomPointDelete(IN p_nPointIdIn BIGINT, IN p_nBegPointIdIn BIGINT, IN p_nEndPointIdIn BIGINT,
+  IN p_nBegStatusIn INT, IN p_nEndStatusIn INT, IN p_nAngleIn DECIMAL(20,8), IN p_nHzProlozhIn DECIMAL(20,4),
+  IN p_nInaccuracyIn DECIMAL(20,4))
+BEGIN
+  DELETE FROM geomSegment WHERE p_nPointIdIn IN (nBegPointId, nEndPointId);
+  DELETE FROM geomPoint WHERE nPointId = p_nPointIdIn;
+  IF p_nBegPointIdIn > 0 AND p_nEndPointIdIn > 0 THEN
+    UPDATE geomPoint SET nStatus = p_nBegStatusIn WHERE nPointId = p_nBegPointIdIn;
+    UPDATE geomPoint SET nStatus = p_nEndStatusIn WHERE nPointId = p_nEndPointIdIn;
+    INSERT INTO geomSegment (nBegPointId, nEndPointId, dAngle, dHzProlozh, dError, nStatus, nAgree, bIsDel)
+    VALUES (p_nBegPointIdIn, p_nEndPointIdIn, p_nAngleIn, p_nHzProlozhIn, p_nInaccuracyIn, 0, 0, 0);
+  END IF;
+END$$
+
+CREATE OR REPLACE PROCEDURE geomSegmentUpdate(IN nBeginPointId BIGINT, IN nEndPointId BIGINT, IN dAngle DECIMAL(20,8),
+  IN dHzProlozh DECIMAL(20,4), IN cDescr VARCHAR(1000), IN nAgree INT, IN nStatus INT, IN cNear VARCHAR(1000),
+  IN cNote TEXT, IN dError DECIMAL(20,4), IN bIsDel INT, IN NID BIGINT)
+BEGIN
+  UPDATE geomSegment s SET s.nBegPointId = nBeginPointId, s.nEndPointId = nEndPointId, s.dAngle = dAngle,
+    s.dHzProlozh = dHzProlozh, s.cDescr = cDescr, s.nAgree = nAgree, s.nStatus = nStatus, s.cNear = cNear, s.cNote = cNote,
+    s.dError = dError, s.bIsDel = bIsDel
+  WHERE s.nId = NID;
+END$$
+CREATE OR REPLACE PROCEDURE geomSegmentUpdateDist(IN p_nSegmentIdIn BIGINT, IN p_nAngleIn DECIMAL(20,8), IN p_nHzProlozhIn DECIMAL(20,4),
+  IN p_nInaccuracyIn DECIMAL(20,4))
+BEGIN
+  UPDATE geomSegment SET dAngle = p_nAngleIn, dHzProlozh = p_nHzProlozhIn, dError = p_nInaccuracyIn WHERE nId = p_nSegmentIdIn;
+END$$
+CREATE OR REPLACE PROCEDURE geomSegmentUpdateStatus(IN nStatus INT, IN NID BIGINT)
+BEGIN
+  UPDATE geomSegment s SET s.nStatus = nStatus WHERE s.nId = NID;
+END$$
+CREATE OR REPLACE PROCEDURE geomSegmentDelete(IN NID BIGINT)
+BEGIN
+  DELETE FROM geomSegment WHERE geomSegment.nId = NID;
+END$$
+CREATE OR REPLACE PROCEDURE geomSegmentDeleteByPoints(IN nPoint1Id BIGINT, IN nPoint2Id BIGINT)
+BEGIN
+  DELETE FROM geomSegment WHERE (nBegPointId = nPoint1Id AND nEndPointId = nPoint2Id)
+    OR (nBegPointId = nPoint2Id AND nEndPointId = nPoint1Id);
+END$$
+-- Segments with their end points (as geomSegmentSelectByObject reads them) of one contour, or at one point.
+CREATE OR REPLACE PROCEDURE geomSegmentSelectByContour(IN nContourID BIGINT)
+BEGIN
+  SELECT s.nId, s.nBegPointId, s.nEndPointId, b.cNumPoint AS cBegNumPoint, b.nCorX AS nBegCorX, b.nCorY AS nBegCorY,
+         b.nInaccuracy AS nBegInaccuracy, b.nStatus AS nBegStatus, b.nIsDel AS nBegIsDel,
+         e.cNumPoint AS cEndNumPoint, e.nCorX AS nEndCorX, e.nCorY AS nEndCorY, e.nInaccuracy AS nEndInaccuracy,
+         e.nStatus AS nEndStatus, e.nIsDel AS nEndIsDel, s.dAngle, s.dHzProlozh, s.dError, s.nAgree, s.nStatus,
+         s.cDescr, s.cNear, s.cNote, s.bIsDel
+  FROM geomSegment s JOIN geomPoint b ON b.nPointId = s.nBegPointId JOIN geomPoint e ON e.nPointId = s.nEndPointId
+  WHERE b.nContourId = nContourID ORDER BY s.nId;
+END$$
+CREATE OR REPLACE PROCEDURE geomSegmentSelectPoint(IN nPointId BIGINT)
+BEGIN
+  SELECT s.nId, s.nBegPointId, s.nEndPointId, b.cNumPoint AS cBegNumPoint, b.nCorX AS nBegCorX, b.nCorY AS nBegCorY,
+         b.nInaccuracy AS nBegInaccuracy, b.nStatus AS nBegStatus, b.nIsDel AS nBegIsDel,
+         e.cNumPoint AS cEndNumPoint, e.nCorX AS nEndCorX, e.nCorY AS nEndCorY, e.nInaccuracy AS nEndInaccuracy,
+         e.nStatus AS nEndStatus, e.nIsDel AS nEndIsDel, s.dAngle, s.dHzProlozh, s.dError, s.nAgree, s.nStatus,
+         s.cDescr, s.cNear, s.cNote, s.bIsDel
+  FROM geomSegment s JOIN geomPoint b ON b.nPointId = s.nBegPointId JOIN geomPoint e ON e.nPointId = s.nEndPointId
+  WHERE nPointId IN (s.nBegPointId, s.nEndPointId) ORDER BY s.nId;
+END$$
+
+DELIMITER ;
+
+-- Measurements of an object or a project (geomMeasureItem) and an object's coordinate prefix (prefZU).
+CREATE TABLE IF NOT EXISTS zudProlozh (
+  nProlozhId BIGINT AUTO_INCREMENT PRIMARY KEY, nObjectId BIGINT, nProjectId BIGINT, cPath VARCHAR(300), cPointName VARCHAR(400),
+  nTypePoint INT, nOrder DECIMAL(20,6), nCorX DECIMAL(20,4), nCorY DECIMAL(20,4), nDirAngle DECIMAL(20,8),
+  nHorAngle DECIMAL(20,8), nDistance DECIMAL(20,4), nStatus INT, KEY (nObjectId), KEY (nProjectId)
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS prefZU (
+  nObjectId BIGINT PRIMARY KEY, pX DECIMAL(20,4), pY DECIMAL(20,4)
+) DEFAULT CHARSET=utf8mb4;
+
+DELIMITER $$
+
+CREATE OR REPLACE PROCEDURE zudProlozhSelect(IN NOBJECTID BIGINT, IN NPROJECTID BIGINT)
+BEGIN
+  SELECT p.* FROM zudProlozh p
+  WHERE IF(NOBJECTID > 0, p.nObjectId = NOBJECTID, p.nProjectId = NPROJECTID) ORDER BY p.cPath, p.nOrder, p.nProlozhId;
+END$$
+CREATE OR REPLACE PROCEDURE zudProlozhAdd(IN NOBJECTID BIGINT, IN NPROJECTID BIGINT, IN CPATH VARCHAR(300), IN CPOINTNAME VARCHAR(400),
+  IN NTYPEPOINT INT, IN NORDER DECIMAL(20,6), IN NCORX DECIMAL(20,4), IN NCORY DECIMAL(20,4), IN NDIRANGLE DECIMAL(20,8),
+  IN NHORANGLE DECIMAL(20,8), IN NDISTANCE DECIMAL(20,4), IN NSTATUS INT, OUT NPROLOZHID BIGINT)
+BEGIN
+  INSERT INTO zudProlozh (nObjectId, nProjectId, cPath, cPointName, nTypePoint, nOrder, nCorX, nCorY, nDirAngle, nHorAngle,
+    nDistance, nStatus)
+  VALUES (IF(NOBJECTID > 0, NOBJECTID, NULL), IF(NPROJECTID > 0, NPROJECTID, NULL), CPATH, CPOINTNAME, NTYPEPOINT, NORDER,
+    NCORX, NCORY, NDIRANGLE, NHORANGLE, NDISTANCE, NSTATUS);
+  SET NPROLOZHID = LAST_INSERT_ID();
+END$$
+CREATE OR REPLACE PROCEDURE zudProlozhUpdate(IN CPATH VARCHAR(300), IN CPOINTNAME VARCHAR(400), IN NTYPEPOINT INT, IN NORDER DECIMAL(20,6),
+  IN NCORX DECIMAL(20,4), IN NCORY DECIMAL(20,4), IN NDIRANGLE DECIMAL(20,8), IN NHORANGLE DECIMAL(20,8),
+  IN NDISTANCE DECIMAL(20,4), IN NSTATUS INT, IN NPROLOZHID BIGINT)
+BEGIN
+  UPDATE zudProlozh p SET p.cPath = CPATH, p.cPointName = CPOINTNAME, p.nTypePoint = NTYPEPOINT, p.nOrder = NORDER,
+    p.nCorX = NCORX, p.nCorY = NCORY, p.nDirAngle = NDIRANGLE, p.nHorAngle = NHORANGLE, p.nDistance = NDISTANCE,
+    p.nStatus = NSTATUS
+  WHERE p.nProlozhId = NPROLOZHID;
+END$$
+CREATE OR REPLACE PROCEDURE zudProlozhDelete(IN NPROLOZHID BIGINT)
+BEGIN
+  DELETE FROM zudProlozh WHERE zudProlozh.nProlozhId = NPROLOZHID;
+END$$
+
+CREATE OR REPLACE PROCEDURE prefZUAdd(IN NOBJECTID BIGINT, IN pX DECIMAL(20,4), IN pY DECIMAL(20,4))
+BEGIN
+  REPLACE INTO prefZU (nObjectId, pX, pY) VALUES (NOBJECTID, pX, pY);
+END$$
+CREATE OR REPLACE PROCEDURE prefZUSelect(IN NOBJECTID BIGINT)
+BEGIN
+  SELECT z.pX, z.pY FROM prefZU z WHERE z.nObjectId = NOBJECTID;
+END$$
+
+DELIMITER ;
