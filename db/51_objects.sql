@@ -541,3 +541,70 @@ BEGIN
 END$$
 
 DELIMITER ;
+
+-- Finding an object of a case by its number, and the import of a whole case with its ids kept
+-- (ALLFileInfoItem, ALLObjectInfoItem, ALLObjPartInfoItem, ALLDocInfoItem restoring a database copy).
+DELIMITER $$
+
+CREATE OR REPLACE PROCEDURE zuObjectFind(IN poVellenixlNumber VARCHAR(100), IN NFILEID BIGINT, OUT RETURN_VALUE INT)
+BEGIN
+  SELECT COUNT(*) INTO RETURN_VALUE FROM zuObject o WHERE o.nFileId = NFILEID AND o.poVellenixlNumber = poVellenixlNumber;
+END$$
+CREATE OR REPLACE PROCEDURE zuObjectSelectByFileByNum(IN nFileID BIGINT, IN poVellenixlNumber VARCHAR(100))
+BEGIN
+  SELECT o.* FROM zuObject o WHERE o.nFileId = nFileID AND o.poVellenixlNumber = poVellenixlNumber ORDER BY o.nId;
+END$$
+CREATE OR REPLACE PROCEDURE zuObjectImport(IN NFILEID BIGINT, IN NPROJECTID BIGINT, IN poOperation INT,
+  IN poVellenixlNumber VARCHAR(100), IN poVellenixlBlock VARCHAR(100), IN poNameCode VARCHAR(255),
+  IN poAdjustSquare DECIMAL(20,4), IN poSquare DECIMAL(20,4), IN poError DECIMAL(20,4), IN poInBounds INT,
+  IN poPlacedDKK VARCHAR(1000), IN poFormula VARCHAR(1000), IN poSystemCoord VARCHAR(500), IN poDopName VARCHAR(1000),
+  IN poAddress TEXT, IN poAddressDocId BIGINT, IN poCategoryCode VARCHAR(100), IN poCategoryDocId BIGINT,
+  IN poUtilizationCode VARCHAR(100), IN poUtilizationByDoc TEXT, IN poUtilizationDocId BIGINT,
+  IN poMinSize DECIMAL(20,4), IN poMaxSize DECIMAL(20,4), IN poNote TEXT, IN poForest_Kind VARCHAR(255),
+  IN poForest_Protective VARCHAR(255), IN poForest_Use VARCHAR(255), IN poParentZUId BIGINT, IN poVellenixlCost DECIMAL(20,4),
+  IN NID BIGINT)
+BEGIN
+  INSERT INTO zuObject (nId, nFileId, nProjectId, poOperation, poVellenixlNumber, poVellenixlBlock, poNameCode, poAdjustSquare,
+    poSquare, poError, poInBounds, poPlacedDKK, poFormula, poSystemCoord, poDopName, poAddress, poAddressDocId,
+    poCategoryCode, poCategoryDocId, poUtilizationCode, poUtilizationByDoc, poUtilizationDocId, poMinSize, poMaxSize,
+    poNote, poForest_Kind, poForest_Protective, poForest_Use, poParentZUId, poVellenixlCost)
+  VALUES (NID, NFILEID, IF(NPROJECTID > 0, NPROJECTID, NULL), poOperation, poVellenixlNumber, poVellenixlBlock, poNameCode,
+    poAdjustSquare, poSquare, poError, poInBounds, poPlacedDKK, poFormula, poSystemCoord, poDopName, poAddress,
+    poAddressDocId, poCategoryCode, poCategoryDocId, poUtilizationCode, poUtilizationByDoc, poUtilizationDocId,
+    poMinSize, poMaxSize, poNote, poForest_Kind, poForest_Protective, poForest_Use, poParentZUId, poVellenixlCost);
+END$$
+CREATE OR REPLACE PROCEDURE zuObjectPartImport(IN NOBJECTID BIGINT, IN prNumberRecord VARCHAR(255), IN prArea DECIMAL(20,4),
+  IN prEncName TEXT, IN prObjectId BIGINT, IN prInaccuracy DECIMAL(20,4), IN prFormula VARCHAR(1000),
+  IN prObjectRealtyName VARCHAR(1000), IN prObjectRealtyNumber VARCHAR(255), IN prObjectRealty INT, IN prDocId BIGINT,
+  IN prEncType VARCHAR(100), IN prEncAccountNumber VARCHAR(255), IN prEncVellenixlNumberRestriction VARCHAR(255),
+  IN prNew INT, IN prFull INT, IN NID BIGINT)
+BEGIN
+  INSERT INTO zuObjectPart (nId, nObjectId, prNumberRecord, prArea, prEncName, prObjectId, prInaccuracy, prFormula,
+    prObjectRealtyName, prObjectRealtyNumber, prObjectRealty, prDocId, prEncType, prEncAccountNumber,
+    prEncVellenixlNumberRestriction, prNew, prFull)
+  VALUES (NID, NOBJECTID, prNumberRecord, prArea, prEncName, prObjectId, prInaccuracy, prFormula, prObjectRealtyName,
+    prObjectRealtyNumber, prObjectRealty, prDocId, prEncType, prEncAccountNumber, prEncVellenixlNumberRestriction, prNew, prFull);
+END$$
+CREATE OR REPLACE PROCEDURE _import_zudDocumentAdd(IN NZUDFILEID BIGINT, IN NDOCID BIGINT, IN CNAMEDOC VARCHAR(1000),
+  IN CSERIECDOC VARCHAR(100), IN CNUMDOC VARCHAR(255), IN NISSUEORGID BIGINT, IN CISSUEORG VARCHAR(1000), IN DDATEDOC DATE,
+  IN DSTARTDOC DATE, IN NPAGE INT, IN CSCANNERLINK VARCHAR(1000), IN NTYPEDOC BIGINT, IN CSCALE VARCHAR(1000),
+  IN DDATECREATE DATE, IN DDATEUPDATE DATE, IN NINCLUDE INT, IN NINMPLAN INT, IN NINTEMP1 INT, IN NINTEMP2 INT,
+  IN NECP INT, IN NORDER DECIMAL(18,4), IN NZUDDOCID BIGINT)
+BEGIN
+  INSERT INTO zudDocument (nZudDocId, nZudFileId, nDocId, cNameDoc, cSeriecDoc, cNumDoc, nIssueOrgId, cIssueOrg, dDateDoc,
+    dStartDoc, nPage, cScannerLink, nTypeDoc, cScale, dDateCreate, dDateUpdate, nInclude, nInMPlan, nInTemp1, nInTemp2, nECP, nOrder)
+  VALUES (NZUDDOCID, NZUDFILEID, NDOCID, CNAMEDOC, CSERIECDOC, CNUMDOC, NISSUEORGID, CISSUEORG, DDATEDOC, DSTARTDOC, NPAGE,
+    CSCANNERLINK, NTYPEDOC, CSCALE, DDATECREATE, DDATEUPDATE, NINCLUDE, NINMPLAN, NINTEMP1, NINTEMP2, NECP, NORDER);
+END$$
+CREATE OR REPLACE PROCEDURE _import_zudFileAdd(IN CNUMZUD VARCHAR(100), IN nTypeZUD INT, IN NDOVZUDID BIGINT,
+  IN CNAMEZUD VARCHAR(1000), IN NCUSTOMERID BIGINT, IN NAGENTCUSTOMERID BIGINT, IN CDIR VARCHAR(1000), IN NSTATUS INT,
+  IN NCHECKUSERID BIGINT, IN NCONTRACTORID BIGINT, IN NTARGETCODE VARCHAR(50), IN NENDDATE DATE, IN CZAK TEXT,
+  IN CKN VARCHAR(100), IN CVID VARCHAR(255), IN NZUDID BIGINT)
+BEGIN
+  INSERT INTO zudFile (nZudId, cNumZud, nTypeZud, nDovzudId, cNameZud, NCUSTOMERID, NAGENTCUSTOMERID, cDir, nStatus,
+    NCHECKUSERID, NCONTRACTORID, nTargetCode, NENDDATE, cZak, cKN, cVid)
+  VALUES (NZUDID, CNUMZUD, nTypeZUD, NDOVZUDID, CNAMEZUD, NCUSTOMERID, NAGENTCUSTOMERID, CDIR, NSTATUS, NCHECKUSERID,
+    NCONTRACTORID, NTARGETCODE, NENDDATE, CZAK, CKN, CVID);
+END$$
+
+DELIMITER ;
