@@ -267,10 +267,19 @@ namespace Enterprise.Tests
                     Ui.Call(f, "btnSave_Click", f, EventArgs.Empty);
                 });
                 Assert.Equal(1, Ui.Get<aldeLia.ZUDPropGrid>(flats, "pgFlats").DataRowsCount);
+
+                // A parking space is stored under the building too, but listed apart from the premises.
+                Ui.Dialogs(() => Ui.Call(flats, "pgCarPlaces_PropEvent", flats, new ZUDPropControlEventsArg(-1, null, ZUDPropActions.pcaAdd)), f =>
+                {
+                    Ui.Get<alvaVel.ucText>(f, "ucSquare").ucDoubleValue = 13.2;
+                    Ui.Call(f, "btnSave_Click", f, EventArgs.Empty);
+                });
+                Assert.Equal(1, Ui.Get<aldeLia.ZUDPropGrid>(flats, "pgCarPlace").DataRowsCount);
             }
             ALLObjectInfoItem flat = building.GetChildFlatList(true).Single();
             Assert.Equal("Кладовая", flat.oksName);
             Assert.Equal(12.5, flat.oksSquare);
+            Assert.Equal(13.2, building.GetChildParkList(true).Single().oksSquare);
             Assert.True(file.Del());
         }
 
