@@ -552,7 +552,7 @@ BEGIN
 END$$
 CREATE OR REPLACE PROCEDURE zuObjectSelectByFileByNum(IN nFileID BIGINT, IN poVellenixlNumber VARCHAR(100))
 BEGIN
-  SELECT o.* FROM zuObject o WHERE o.nFileId = nFileID AND o.poVellenixlNumber = poVellenixlNumber ORDER BY o.nId;
+  SELECT o.* FROM zuObject o WHERE o.nFileId = nFileID AND o.nProjectId IS NULL AND o.poVellenixlNumber = poVellenixlNumber ORDER BY o.nId;
 END$$
 CREATE OR REPLACE PROCEDURE zuObjectImport(IN NFILEID BIGINT, IN NPROJECTID BIGINT, IN poOperation INT,
   IN poVellenixlNumber VARCHAR(100), IN poVellenixlBlock VARCHAR(100), IN poNameCode VARCHAR(255),
