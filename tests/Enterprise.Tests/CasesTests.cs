@@ -319,7 +319,8 @@ namespace Enterprise.Tests
             {
                 main.Controls.Add(variants);
                 main.Controls.Add(buildings);
-                Ui.Host(main);
+                // As it starts, the main window tells of a missing monthly database backup.
+                Ui.Dialogs(() => Ui.Host(main), f => Ui.Press(f, DialogResult.OK));
                 ((IALLPropPage<ALLProjectInfoItem>)buildings).RefreshPage(project, null);
                 Assert.Equal(1, Ui.Get<aldeLia.ZUDPropGrid>(buildings, "pgObjects").DataRowsCount);
                 ((IALLPropPage<ALLFileInfoItem>)variants).RefreshPage(file, null);
