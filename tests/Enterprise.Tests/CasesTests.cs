@@ -451,5 +451,39 @@ namespace Enterprise.Tests
             Assert.Empty(file.GetProjectList());
             Assert.True(file.Del());
         }
+
+        [Fact]
+        public void BuildingsFormANewBuildingThatKeepsTheirNumbersAsItsSources()
+        {
+            var file = new ALLFileInfoItem(ALLFileType.ftBuilding, "Образование");
+            file.Save(Unique("О-"), "Образование", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            NewObject(file, aldeLia.ALLObjectType.otBuilding, "77:01:0001001:101");
+            NewObject(file, aldeLia.ALLObjectType.otBuilding, "77:01:0001001:102");
+
+            // The building list's Образовать with both buildings selected: a new building :ОКС1 in a new variant.
+            var list = new velriTo.ctrlFileBuildings();
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(list);
+                ((IALLPropPage<ALLFileInfoItem>)list).RefreshPage(file, null);
+                var grid = Ui.Get<aldeLia.ZUDPropGrid>(list, "pgObjects");
+                grid.SelectRow(1);
+                grid.SelectRow(2);
+                Ui.Dialogs(() => Ui.Call(list, "btnUnite_Click", list, EventArgs.Empty), f =>
+                {
+                    if (Ui.IsMessageBox(f)) { Ui.Press(f, DialogResult.OK); return; }
+                    var sel = Ui.Get<velriTo._ctrlObjectProjectSelect>(f, "selObjProj");
+                    Ui.Get<TextBox>(sel, "tbProjName").Text = "Образование";
+                    Ui.Call(sel, "btnNewProj_Click", sel, EventArgs.Empty);
+                    Ui.Press(f, DialogResult.OK);
+                });
+            }
+            ALLObjectInfoItem[] objects = file.GetProjectList().Single().GetObjectList(true);
+            Assert.Equal(3, objects.Length);
+            ALLObjectInfoItem formed = objects.Single(o => o.oksVellenixlNumber == ":ОКС1");
+            Assert.Equal(new[] { "77:01:0001001:101", "77:01:0001001:102" },
+                AllPrevVellenixlNumber.GetPrevVellenixlNumber(formed.Id, ALLICFileType.ifDef).Select(n => n.VellenixlNumber).OrderBy(n => n));
+            Assert.True(file.Del());
+        }
     }
 }
