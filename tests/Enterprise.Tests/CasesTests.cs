@@ -485,5 +485,33 @@ namespace Enterprise.Tests
                 AllPrevVellenixlNumber.GetPrevVellenixlNumber(formed.Id, ALLICFileType.ifDef).Select(n => n.VellenixlNumber).OrderBy(n => n));
             Assert.True(file.Del());
         }
+
+        [Fact]
+        public void ComplexWorksBuildingPartIsKeptOnSaveAndDroppedOnCancel()
+        {
+            var file = new ALLFileInfoItem(ALLFileType.ftKPT, "ККР");
+            file.Save(Unique("К-"), "ККР", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            ALLObjectInfoItem building = file.GetObjectByID(NewObject(file, aldeLia.ALLObjectType.otBuilding, "77:01:0001001:101").Id);
+
+            // The complex-works building's parts page: a new part is stored before its dialog opens.
+            var parts = new velriTo._ctrlBuildingBParts();
+            using (Ui.Host(parts))
+            {
+                ((IALLPropPage<ALLObjectInfoItem>)parts).RefreshPage(building, null);
+                var add = new ZUDPropControlEventsArg(-1, null, ZUDPropActions.Add);
+                Ui.Dialogs(() => Ui.Call(parts, "pgParts_PropEvent", parts, add), f => Ui.Press(f, DialogResult.Cancel));
+                Assert.Empty(building.GetPartList());
+                Ui.Dialogs(() => Ui.Call(parts, "pgParts_PropEvent", parts, add), f =>
+                {
+                    Ui.Get<alvaVel.ucText>(f, "ucNum").ucTextValue = "1";
+                    Ui.Get<alvaVel.ucText>(f, "ucDesc").ucTextValue = "Аренда";
+                    Ui.Call(f, "btnSave_Click", f, EventArgs.Empty);
+                });
+                Assert.Equal(1, Ui.Get<aldeLia.ZUDPropGrid>(parts, "pgParts").DataRowsCount);
+            }
+            ALLObjPartInfoItem part = building.GetPartList().Single();
+            Assert.Equal(new[] { "1", "Аренда" }, new[] { part.oksNumberRecord, part.oksEncumbrance });
+            Assert.True(file.Del());
+        }
     }
 }
