@@ -226,5 +226,292 @@ namespace Enterprise.Tests
             Assert.True(ALLObjectAdressDop.GetList(obj.Id).Single().prAdress);
             Assert.True(file.Del());
         }
+
+        static ALLObjectInfoItem NewObject(ALLBaseInfoItem parent, aldeLia.ALLObjectType type, string num)
+        {
+            var obj = new ALLObjectInfoItem(parent, type);
+            obj.Save(ALLZUOperation.ooNewObject, num, "", "", double.MinValue, double.MinValue, double.MinValue, false, "", "",
+                "", "", "", -1, "", -1, "", "", -1, double.MinValue, double.MinValue, "", -1, type, "", "", "");
+            return obj;
+        }
+
+        [Fact]
+        public void BuildingPageSavesItsAttributesAndAddsAPremise()
+        {
+            var file = new ALLFileInfoItem(ALLFileType.ftBuilding, "Здание");
+            file.Save(Unique("З-"), "Здание", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            ALLObjectInfoItem building = file.GetObjectByID(NewObject(file, aldeLia.ALLObjectType.otBuilding, ":ЗД1").Id);
+
+            var page = new velriTo.ctrlBuilding();
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(page);
+                ((IALLPropPage<ALLObjectInfoItem>)page).RefreshPage(building, null);
+                Ui.Get<alvaVel.ucText>(page, "ucName").ucTextValue = "Склад";
+                Ui.Get<alvaVel.ucText>(page, "ucFloors").ucTextValue = "3";
+                Ui.Get<alvaVel.ucText>(page, "ucYearBuilt").ucTextValue = "1990";
+                Assert.True(((IALLDataChange)page).SaveData());
+            }
+            building = file.GetObjectByID(building.Id);
+            Assert.Equal(new[] { "Склад", "3", "1990" }, new[] { building.oksName, building.oksFloors, building.oksYearBuilt });
+
+            // The premises page adds a premise: it is stored under the building, then the dialog fills it.
+            var flats = new velriTo._ctrlBuildingFlats();
+            using (Ui.Host(flats))
+            {
+                ((IALLPropPage<ALLObjectInfoItem>)flats).RefreshPage(building, null);
+                Ui.Dialogs(() => Ui.Call(flats, "pgFlats_PropEvent", flats, new ZUDPropControlEventsArg(-1, null, ZUDPropActions.pcaAdd)), f =>
+                {
+                    Ui.Get<alvaVel.ucText>(f, "ucName").ucTextValue = "Кладовая";
+                    Ui.Get<alvaVel.ucText>(f, "ucSquare").ucDoubleValue = 12.5;
+                    Ui.Call(f, "btnSave_Click", f, EventArgs.Empty);
+                });
+                Assert.Equal(1, Ui.Get<aldeLia.ZUDPropGrid>(flats, "pgFlats").DataRowsCount);
+
+                // A parking space is stored under the building too, but listed apart from the premises.
+                Ui.Dialogs(() => Ui.Call(flats, "pgCarPlaces_PropEvent", flats, new ZUDPropControlEventsArg(-1, null, ZUDPropActions.pcaAdd)), f =>
+                {
+                    Ui.Get<alvaVel.ucText>(f, "ucSquare").ucDoubleValue = 13.2;
+                    Ui.Call(f, "btnSave_Click", f, EventArgs.Empty);
+                });
+                Assert.Equal(1, Ui.Get<aldeLia.ZUDPropGrid>(flats, "pgCarPlace").DataRowsCount);
+            }
+            ALLObjectInfoItem flat = building.GetChildFlatList(true).Single();
+            Assert.Equal("Кладовая", flat.oksName);
+            Assert.Equal(12.5, flat.oksSquare);
+            Assert.Equal(13.2, building.GetChildParkList(true).Single().oksSquare);
+            Assert.True(file.Del());
+        }
+
+        [Fact]
+        public void PartOperationMakesAProjectVariantThatItsPagesListAndDelete()
+        {
+            var file = new ALLFileInfoItem(ALLFileType.ftBuilding, "Проект");
+            file.Save(Unique("П-"), "Проект", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            NewObject(file, aldeLia.ALLObjectType.otBuilding, ":ЗД1");
+
+            // The building list's "form a part" operation: a new project variant takes a copy of the building with one part.
+            var list = new velriTo.ctrlFileBuildings();
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(list);
+                ((IALLPropPage<ALLFileInfoItem>)list).RefreshPage(file, null);
+                Ui.Get<aldeLia.ZUDPropGrid>(list, "pgObjects").SelectRow(1);
+                Ui.Dialogs(() => Ui.Call(list, "btnPartite_Click", list, EventArgs.Empty), f =>
+                {
+                    if (Ui.IsMessageBox(f)) { Ui.Press(f, DialogResult.OK); return; }
+                    var sel = Ui.Get<velriTo._ctrlObjectProjectSelect>(f, "selObjProj");
+                    Ui.Get<TextBox>(sel, "tbProjName").Text = "Вариант 1";
+                    Ui.Call(sel, "btnNewProj_Click", sel, EventArgs.Empty);
+                    Ui.Press(f, DialogResult.OK);
+                });
+            }
+            ALLProjectInfoItem project = file.GetProjectList().Single();
+            Assert.Equal("Вариант 1", project.prjName);
+            ALLObjectInfoItem copy = project.GetObjectList(true).Single();
+            Assert.Equal(":ЗД1", copy.zuVellenixlNumber);
+            Assert.Equal("чз1", copy.GetPartList().Single().partNumberRecord);
+
+            // The variants page lists it, the project's buildings page lists its building, and deleting the variant asks first.
+            var variants = new velriTo._ctrlProjectVariants();
+            var buildings = new velriTo._ctrlProjectBuildings();
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(variants);
+                main.Controls.Add(buildings);
+                // As it starts, the main window tells of a missing monthly database backup.
+                Ui.Dialogs(() => Ui.Host(main), f => Ui.Press(f, DialogResult.OK));
+                ((IALLPropPage<ALLProjectInfoItem>)buildings).RefreshPage(project, null);
+                Assert.Equal(1, Ui.Get<aldeLia.ZUDPropGrid>(buildings, "pgObjects").DataRowsCount);
+                ((IALLPropPage<ALLFileInfoItem>)variants).RefreshPage(file, null);
+                var grid = Ui.Get<aldeLia.ZUDPropGrid>(variants, "pgProjVar");
+                Assert.Equal(1, grid.DataRowsCount);
+                Ui.Dialogs(() => Ui.Call(variants, "pgProjVar_PropEvent", variants, new ZUDPropControlEventsArg(1, grid.GetTag(1), ZUDPropActions.Del)),
+                    f => Ui.Press(f, DialogResult.Yes));
+                ((IALLPropPage<ALLFileInfoItem>)variants).RefreshPage(file, null);
+                Assert.Equal(0, grid.DataRowsCount);
+            }
+            Assert.Empty(file.GetProjectList());
+            Assert.Null(file.GetObjectByID(copy.Id));
+            Assert.True(file.Del());
+        }
+
+        [Fact]
+        public void PlanPageSavesAZoneWithItsRestrictionsAndAnExplanationIsAdded()
+        {
+            ALLFileType plans;
+            using (var uc = new velriTo.ucMain())
+                plans = (ALLFileType)Ui.Get<TabPage>(uc, "tpmKartaPlan").Tag;
+            var file = new ALLFileInfoItem(plans, "Зона");
+            file.Save(Unique("Z-"), "Зона", -1, -1, -1, "", -1, DateTime.MinValue, "201", "", "", "", DateTime.MinValue, "");
+            ALLObjectInfoItem zone = file.GetObjectByID(NewObject(file, aldeLia.ALLObjectType.okPlanRaion, "").Id);
+
+            var page = new velriTo.ctrlPlan();
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(page);
+                ((IALLPropPage<ALLObjectInfoItem>)page).RefreshPage(zone, null);
+                Ui.Get<alvaVel.ucText>(page, "ucAllNumber").ucTextValue = "77.01.2.15";
+                Ui.Get<alvaVel.ucTextCalc>(page, "ucZoneSquare").ucDoubleValue = 2500;
+                Ui.Get<alvaVel.ucMemoSpr>(page, "ucZoneNote").ucTextValue = "Охранная зона ЛЭП";
+                Ui.Get<alvaVel.ucMemoSpr>(page, "ucZoneRestrict").ucTextValue = "Запрет строительства";
+                Assert.True(((IALLDataChange)page).SaveData());
+                Assert.True(((IALLDataChange)page).SaveData());
+
+                // Loaded again, the page shows what was saved; the restriction is kept once however often it is saved.
+                zone = file.GetObjectByID(zone.Id);
+                ((IALLPropPage<ALLObjectInfoItem>)page).RefreshPage(zone, null);
+                Assert.Equal("77.01.2.15", zone.kpNumber);
+                Assert.Equal(2500, zone.kpSquare);
+                Assert.Equal("Охранная зона ЛЭП", zone.kpZoneNote);
+                Assert.Equal("Запрет строительства", Ui.Get<alvaVel.ucMemoSpr>(page, "ucZoneRestrict").ucTextValue);
+                Assert.Single(AllOldNumber.GetOldNumber(zone.Id, ALLICFileType.Protected));
+            }
+
+            // Complex cadastral works: an object's explanations page adds one through the memo dialog.
+            var notes = new velriTo._ctrlExplanation();
+            using (Ui.Host(notes))
+            {
+                ((IALLPropPage<ALLObjectInfoItem>)notes).RefreshPage(zone, null);
+                Ui.Dialogs(() => Ui.Call(notes, "pgEZP_PropEvent", notes, new ZUDPropControlEventsArg(-1, null, ZUDPropActions.ADD)), f =>
+                {
+                    ((alvaVel.frmEditMemo)f).ucTextValue = "Границы уточнены";
+                    Ui.Press(f, DialogResult.OK);
+                });
+            }
+            Assert.Equal("Границы уточнены", ALLExplanation.GetList(zone).Single().TXT);
+            Assert.True(file.Del());
+        }
+
+        static ALLObjectInfoItem NewParcel(ALLFileInfoItem file, string num, string category)
+        {
+            var obj = new ALLObjectInfoItem(file, aldeLia.ALLObjectType.otParcel);
+            obj.Save(ALLZUOperation.ooNewObject, num, "", "", double.MinValue, 1000, double.MinValue, false, "", "",
+                "", "", "", -1, category, -1, "", "", -1, double.MinValue, double.MinValue, "", -1,
+                aldeLia.ALLObjectType.otParcel, "", "", "");
+            return file.GetObjectByID(obj.Id);
+        }
+
+        [Fact]
+        public void DivisionOfAParcelPutsTheNewParcelsIntoAProjectVariant()
+        {
+            var file = new ALLFileInfoItem(ALLFileType.ftParcel, "Раздел");
+            file.Save(Unique("Р-"), "Раздел", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            NewParcel(file, "77:01:0001001:15", "003002000000");
+
+            // The parcel list's Раздел: two parcels are formed from the selected one in a new variant.
+            var list = new velriTo.ctrlFileParcels();
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(list);
+                ((IALLPropPage<ALLFileInfoItem>)list).RefreshPage(file, null);
+                Ui.Get<aldeLia.ZUDPropGrid>(list, "pgObjects").SelectRow(1);
+                Ui.Dialogs(() => Ui.Call(list, "btnDivide_Click", list, EventArgs.Empty), f =>
+                {
+                    if (Ui.IsMessageBox(f)) { Ui.Press(f, DialogResult.OK); return; }
+                    var dlg = (velriTo._ParcelOperationDlg1)f;
+                    dlg.nudCount.Value = 2;
+                    dlg.btnSetInheritance_Click(null, null);
+                    var sel = Ui.Get<velriTo._ctrlObjectProjectSelect>(f, "selObjProj");
+                    Ui.Get<TextBox>(sel, "tbProjName").Text = "Раздел на два";
+                    Ui.Call(sel, "btnNewProj_Click", sel, EventArgs.Empty);
+                    Ui.Press(f, DialogResult.OK);
+                });
+            }
+            ALLObjectInfoItem[] formed = file.GetProjectList().Single().GetObjectList(true);
+            Assert.Equal(new[] { "77:01:0001001:15:ЗУ1", "77:01:0001001:15:ЗУ2" }, formed.Select(o => o.zuVellenixlNumber).OrderBy(n => n));
+            Assert.All(formed, o => Assert.Equal(ALLZUOperation.Division, o.zuOperation));
+            Assert.True(file.Del());
+        }
+
+        [Fact]
+        public void ParcelsOfDifferentLandCategoriesAreNotUnited()
+        {
+            var file = new ALLFileInfoItem(ALLFileType.ftParcel, "Объединение");
+            file.Save(Unique("О-"), "Объединение", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            NewParcel(file, "77:01:0001001:1", "003002000000");
+            NewParcel(file, "77:01:0001001:2", "003001000000");
+
+            var list = new velriTo.ctrlFileParcels();
+            string said = null;
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(list);
+                ((IALLPropPage<ALLFileInfoItem>)list).RefreshPage(file, null);
+                var grid = Ui.Get<aldeLia.ZUDPropGrid>(list, "pgObjects");
+                grid.SelectRow(1);
+                grid.SelectRow(2);
+                Ui.Dialogs(() => Ui.Call(list, "btnUnite_Click", list, EventArgs.Empty), f =>
+                {
+                    said = Ui.Text(f);
+                    Ui.Press(f, DialogResult.OK, DialogResult.Cancel);
+                });
+            }
+            Assert.Contains("различными категориями", said);
+            Assert.Empty(file.GetProjectList());
+            Assert.True(file.Del());
+        }
+
+        [Fact]
+        public void BuildingsFormANewBuildingThatKeepsTheirNumbersAsItsSources()
+        {
+            var file = new ALLFileInfoItem(ALLFileType.ftBuilding, "Образование");
+            file.Save(Unique("О-"), "Образование", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            NewObject(file, aldeLia.ALLObjectType.otBuilding, "77:01:0001001:101");
+            NewObject(file, aldeLia.ALLObjectType.otBuilding, "77:01:0001001:102");
+
+            // The building list's Образовать with both buildings selected: a new building :ОКС1 in a new variant.
+            var list = new velriTo.ctrlFileBuildings();
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(list);
+                ((IALLPropPage<ALLFileInfoItem>)list).RefreshPage(file, null);
+                var grid = Ui.Get<aldeLia.ZUDPropGrid>(list, "pgObjects");
+                grid.SelectRow(1);
+                grid.SelectRow(2);
+                Ui.Dialogs(() => Ui.Call(list, "btnUnite_Click", list, EventArgs.Empty), f =>
+                {
+                    if (Ui.IsMessageBox(f)) { Ui.Press(f, DialogResult.OK); return; }
+                    var sel = Ui.Get<velriTo._ctrlObjectProjectSelect>(f, "selObjProj");
+                    Ui.Get<TextBox>(sel, "tbProjName").Text = "Образование";
+                    Ui.Call(sel, "btnNewProj_Click", sel, EventArgs.Empty);
+                    Ui.Press(f, DialogResult.OK);
+                });
+            }
+            ALLObjectInfoItem[] objects = file.GetProjectList().Single().GetObjectList(true);
+            Assert.Equal(3, objects.Length);
+            ALLObjectInfoItem formed = objects.Single(o => o.oksVellenixlNumber == ":ОКС1");
+            Assert.Equal(new[] { "77:01:0001001:101", "77:01:0001001:102" },
+                AllPrevVellenixlNumber.GetPrevVellenixlNumber(formed.Id, ALLICFileType.ifDef).Select(n => n.VellenixlNumber).OrderBy(n => n));
+            Assert.True(file.Del());
+        }
+
+        [Fact]
+        public void ComplexWorksBuildingPartIsKeptOnSaveAndDroppedOnCancel()
+        {
+            var file = new ALLFileInfoItem(ALLFileType.ftKPT, "ККР");
+            file.Save(Unique("К-"), "ККР", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            ALLObjectInfoItem building = file.GetObjectByID(NewObject(file, aldeLia.ALLObjectType.otBuilding, "77:01:0001001:101").Id);
+
+            // The complex-works building's parts page: a new part is stored before its dialog opens.
+            var parts = new velriTo._ctrlBuildingBParts();
+            using (Ui.Host(parts))
+            {
+                ((IALLPropPage<ALLObjectInfoItem>)parts).RefreshPage(building, null);
+                var add = new ZUDPropControlEventsArg(-1, null, ZUDPropActions.Add);
+                Ui.Dialogs(() => Ui.Call(parts, "pgParts_PropEvent", parts, add), f => Ui.Press(f, DialogResult.Cancel));
+                Assert.Empty(building.GetPartList());
+                Ui.Dialogs(() => Ui.Call(parts, "pgParts_PropEvent", parts, add), f =>
+                {
+                    Ui.Get<alvaVel.ucText>(f, "ucNum").ucTextValue = "1";
+                    Ui.Get<alvaVel.ucText>(f, "ucDesc").ucTextValue = "Аренда";
+                    Ui.Call(f, "btnSave_Click", f, EventArgs.Empty);
+                });
+                Assert.Equal(1, Ui.Get<aldeLia.ZUDPropGrid>(parts, "pgParts").DataRowsCount);
+            }
+            ALLObjPartInfoItem part = building.GetPartList().Single();
+            Assert.Equal(new[] { "1", "Аренда" }, new[] { part.oksNumberRecord, part.oksEncumbrance });
+            Assert.True(file.Del());
+        }
     }
 }
