@@ -12,6 +12,8 @@ namespace Enterprise.Tests
     {
         static ucMain Register(objUserItem user)
         {
+            // The program runs with LANG=ru_RU: its date fields read dd.MM.yyyy.
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ru-RU");
             Db.Use();
             var uc = new ucMain();
             Ui.Host(uc);
@@ -301,6 +303,89 @@ namespace Enterprise.Tests
             string[] nums = news.Select(n => objSUBJECT.GetSUBJECT(n.ID)).Select(n => n.Num_reestr + "/" + n.Num_protokol).OrderBy(x => x).ToArray();
             Assert.Equal(new[] { "НП" + (last + 1).ToString("000000") + "/77", "НП" + (last + 2).ToString("000000") + "/77" }, nums);
             foreach (objSUBJECT n in news) n.Delete();
+        }
+
+        /// <summary>Fills the dialog's fields, re-checks it and presses its save button, or cancels when the check refuses.</summary>
+        static bool Save(Form w, params string[] fieldValues) { return Save(w, null, fieldValues); }
+
+        static bool Save(Form w, string button, params string[] fieldValues)
+        {
+            for (int i = 0; i < fieldValues.Length; i += 2) Ui.Get<alvaVel.ucText>(w, fieldValues[i]).ucTextValue = fieldValues[i + 1];
+            if (button != null) Ui.Call(w, button + "_Click", w, EventArgs.Empty);
+            Ui.Call(w, "CheckData");
+            var ok = Ui.Get<Button>(w, "button1");
+            if (ok.Enabled) ok.PerformClick(); else w.DialogResult = DialogResult.Cancel;
+            return ok.Enabled;
+        }
+
+        [Fact]
+        public void EmployerIsAddedAMemberWorksThereAndItIsKeptWhileHeDoes()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            string name = "ООО " + Token();
+            bool saved = false, worked = false;
+            // Справочники → employers: add one.
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem4_Click", uc, EventArgs.Empty), w =>
+            {
+                if (w is frmListCompany) { Ui.Call(((frmListCompany)w).ucCompanyStrax1, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd); w.Close(); }
+                else saved = Save(w, null, "ucName", name, "ucShort", name, "ucAdres", "г. Пермь, ул. Ленина, 1", "ucUrAdres", "г. Пермь, ул. Ленина, 1",
+                    "ucTelefon", "+7 342 200-00-00", "ucFaks", "-", "ucINN", "5902292470", "ucKPP", "590201001", "ucOGRN", "1025900508540");
+            });
+            objCOMPANY company = objCOMPANY.GetCOMPANY().Single(c => c.NAME == name);
+
+            // Card tab Контакты, places of work: the member's job there.
+            objSUBJECT m = Member(Token());
+            Ui.Call(uc, "InitDataFilter", m.F_Subject, m.ID, true);
+            Ui.Get<TabControl>(uc, "tcDetails").SelectedTab = Ui.Get<TabPage>(uc, "tpContact");
+            Ui.Call(uc, "lstSUBJECT_SprChangedEvent", Ui.Get<alvaVel.ucTextGrid>(uc, "lstSUBJECT").Current);
+            Ui.Dialogs(() => Ui.Call(Ui.Get<ucWork>(uc, "ucWorkActual"), "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd), w =>
+            {
+                var spr = Ui.Get<alvaVel.ucTextSpr>(w, "ucSprCompany");
+                spr.ucValue = company.ID;
+                spr.ucTextValue = name;
+                worked = Save(w, null, "ucDolg", "Кадастровый инженер", "ucStartDate", DateTime.Today.AddYears(-1).ToString("dd.MM.yyyy"));
+            });
+            Assert.True(saved && worked);
+            Assert.Contains(objSUBJECT_WORK.GetWorkListReal(m.ID), j => j.ID_COMPANY == company.ID && j.DOLGNOST == "Кадастровый инженер");
+
+            // The employer with a worker isn't deleted.
+            string said = null;
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem4_Click", uc, EventArgs.Empty), w =>
+            {
+                if (!(w is frmListCompany)) { said = Ui.Text(w); Ui.Press(w, DialogResult.OK); return; }
+                var list = ((frmListCompany)w).ucCompanyStrax1;
+                list.InitData(company.ID);
+                Ui.Call(list, "lstStrax_SprActionEvent", xmlControl.euActionType.atDel);
+                w.Close();
+            });
+            Assert.Contains("есть работники", said);
+            Assert.Contains(objCOMPANY.GetCOMPANY(), c => c.ID == company.ID);
+            uc.FindForm().Close();
+            m.Delete();
+            company.Delete();
+        }
+
+        [Fact]
+        public void EducationIsAddedAndEditedOnTheCard()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = Member(Token());
+            Ui.Call(uc, "InitDataFilter", m.F_Subject, m.ID, true);
+            Ui.Get<TabControl>(uc, "tcDetails").SelectedTab = Ui.Get<TabPage>(uc, "tpEducate");
+            Ui.Call(uc, "lstSUBJECT_SprChangedEvent", Ui.Get<alvaVel.ucTextGrid>(uc, "lstSUBJECT").Current);
+            var card = Ui.Get<ucEducate>(uc, "ucEducate1");
+            bool added = false, edited = false;
+            Ui.Dialogs(() => Ui.Call(card, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd), w =>
+                added = Save(w, "button3", "ucNum", "Пермский государственный университет", "ucSpec", "Землеустройство", "ucKval", "Инженер",
+                    "ucDiplom", "123456", "ucDateDiplom", "30.06.2010"));
+            Ui.Dialogs(() => Ui.Call(card, "lstStrax_SprActionEvent", xmlControl.euActionType.atEdit), w => edited = Save(w, "button3", "ucSpec", "Кадастр"));
+            Assert.True(added && edited);
+            uc.FindForm().Close();
+
+            objSUBJECT_EDUCATE e = objSUBJECT_EDUCATE.GetList(m.ID).Single();
+            Assert.Equal(new[] { "Пермский государственный университет", "Кадастр", "123456", "30.06.2010" },
+                new[] { e.NAME_UZ, e.SPEC, e.DIPLOM, e.DATE_DIPLOM.ToString("dd.MM.yyyy") });
+            m.Delete();
         }
     }
 }
