@@ -104,7 +104,7 @@ namespace soltaRix
             clMonitor = new CheckedListBox { Dock = DockStyle.Top, Height = 120, CheckOnClick = true };
             plFields.Controls.Add(clMonitor);
             clMonitor.BringToFront();
-            foreach (alvaVel.recRecord r in new dictMonitorError().Records)
+            foreach (alvaVel.recRecord r in new dictMonitorError(3).Records)
                 clMonitor.Items.Add(new DictItem(r.Id, r.Value[0]));
             ClientSize = new System.Drawing.Size(ClientSize.Width, ClientSize.Height + 120);
             Text = "Мера воздействия";

@@ -305,14 +305,22 @@ namespace Enterprise.Tests
             foreach (objSUBJECT n in news) n.Delete();
         }
 
-        /// <summary>Fills the dialog's fields, re-checks it and presses its save button, or cancels when the check refuses.</summary>
-        static bool Save(Form w, params string[] fieldValues) { return Save(w, null, fieldValues); }
-
+        /// <summary>Fills the dialog's fields, re-checks it and presses its save button, or cancels when the check refuses
+        /// (or a field is missing: a dialog left open would hang the test).</summary>
         static bool Save(Form w, string button, params string[] fieldValues)
         {
-            for (int i = 0; i < fieldValues.Length; i += 2) Ui.Get<alvaVel.ucText>(w, fieldValues[i]).ucTextValue = fieldValues[i + 1];
-            if (button != null) Ui.Call(w, button + "_Click", w, EventArgs.Empty);
-            Ui.Call(w, "CheckData");
+            try
+            {
+                for (int i = 0; i < fieldValues.Length; i += 2)
+                {
+                    object field = Ui.Get<object>(w, fieldValues[i]);
+                    if (field is alvaVel.ucTextMemo memo) memo.ucTextValue = fieldValues[i + 1];
+                    else ((alvaVel.ucText)field).ucTextValue = fieldValues[i + 1];
+                }
+                if (button != null) Ui.Call(w, button + "_Click", w, EventArgs.Empty);
+                Ui.Call(w, "CheckData");
+            }
+            catch (Exception e) { Console.WriteLine(e); w.DialogResult = DialogResult.Cancel; return false; }
             var ok = Ui.Get<Button>(w, "button1");
             if (ok.Enabled) ok.PerformClick(); else w.DialogResult = DialogResult.Cancel;
             return ok.Enabled;
@@ -385,6 +393,103 @@ namespace Enterprise.Tests
             objSUBJECT_EDUCATE e = objSUBJECT_EDUCATE.GetList(m.ID).Single();
             Assert.Equal(new[] { "Пермский государственный университет", "Кадастр", "123456", "30.06.2010" },
                 new[] { e.NAME_UZ, e.SPEC, e.DIPLOM, e.DATE_DIPLOM.ToString("dd.MM.yyyy") });
+            m.Delete();
+        }
+            /// <summary>The member chosen in the register with the card's tab open, as a click on the tab leaves it.</summary>
+        static T Tab<T>(ucMain uc, objSUBJECT m, string page, string control)
+        {
+            Ui.Call(uc, "InitDataFilter", m.F_Subject, m.ID, true);
+            Ui.Get<TabControl>(uc, "tcDetails").SelectedTab = Ui.Get<TabPage>(uc, page);
+            Ui.Call(uc, "lstSUBJECT_SprChangedEvent", Ui.Get<alvaVel.ucTextGrid>(uc, "lstSUBJECT").Current);
+            return Ui.Get<T>(uc, control);
+        }
+
+        /// <summary>The tab's list with its first row clicked.</summary>
+        static Control Pick(Control tab)
+        {
+            var grid = Ui.Get<alvaVel.ucTextGrid>(tab, "lstStrax");
+            grid.dataGrid.ClearSelection();
+            grid.dataGrid.Rows[0].Selected = true;
+            return tab;
+        }
+
+        static string Day(int days) { return DateTime.Today.AddDays(days).ToString("dd.MM.yyyy"); }
+
+        [Fact]
+        public void ComplaintIsAddedEditedAndDeletedOnTheCard()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = Member(Token());
+            var tab = Tab<ucJaloba>(uc, m, "tpJaloba", "ucJaloba1");
+            bool added = false, edited = false;
+            Ui.Dialogs(() => Ui.Call(tab, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd), w =>
+                added = Save(w, null, "ucNumIn", "15-ж", "ucDateIn", Day(-3), "ucOwnerIn", "Петров П. П.", "ucDescIn", "Межевой план не сдан в срок"));
+            Ui.Dialogs(() => Ui.Call(Pick(tab), "lstStrax_SprActionEvent", xmlControl.euActionType.atEdit), w =>
+                edited = Save(w, null, "ucRez", "Назначена проверка"));
+            Assert.True(added && edited);
+            objSUBJECT_JALOB j = objSUBJECT_JALOB.GetList(m.ID).Single();
+            Assert.Equal(new[] { "15-ж", Day(-3), "Петров П. П.", "Назначена проверка", "б/н" },
+                new[] { j.NUM_IN, j.DATE_IN.ToString("dd.MM.yyyy"), j.OWNER_IN, j.REZ_STR, j.NUM_OUT });
+
+            Ui.Dialogs(() => Ui.Call(Pick(tab), "lstStrax_SprActionEvent", xmlControl.euActionType.atDel), w => Ui.Press(w, DialogResult.Yes));
+            Assert.Empty(objSUBJECT_JALOB.GetList(m.ID));
+            uc.FindForm().Close();
+            m.Delete();
+        }
+
+        [Fact]
+        public void ASuspensionCoveringTodaySuspendsTheMemberUntilItIsDeleted()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = Member(Token());
+            var tab = Tab<ucExclude>(uc, m, "tpExclude", "ucExclude1");
+            Ui.Dialogs(() => Ui.Call(tab, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd), w =>
+            {
+                var type = Ui.Get<ComboBox>(w, "cbType");
+                type.SelectedIndex = type.Items.Cast<object>().ToList().FindIndex(i => i.ToString() == "Приостановление");
+                Ui.Get<ComboBox>(w, "cbVid").SelectedIndex = 0;
+                Ui.Get<alvaVel.ucText>(w, "ucProtokol").ucTextValue = "5";
+                Ui.Get<alvaVel.ucText>(w, "ucDateEx").ucTextValue = Day(-1);
+                Ui.Get<alvaVel.ucText>(w, "ucDateIn").ucTextValue = Day(30);
+                w.DialogResult = DialogResult.OK;
+            });
+            Assert.Equal(tpSubject.tsWait, objSUBJECT.GetSUBJECT(m.ID).TypeSubject);
+            Assert.Equal(m.ID, uc.CurrentSubject.ID);
+
+            Ui.Dialogs(() => Ui.Call(Pick(tab), "lstStrax_SprActionEvent", xmlControl.euActionType.atDel), w => Ui.Press(w, DialogResult.Yes));
+            Assert.Empty(objSUBJECT_EXCLUDE.GetList(m.ID));
+            Assert.Equal(tpSubject.tsReal, objSUBJECT.GetSUBJECT(m.ID).TypeSubject);
+            uc.FindForm().Close();
+            m.Delete();
+        }
+
+        [Fact]
+        public void PenaltyIsKeptWithTheViolationsMarked()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = Member(Token());
+            var tab = Tab<ucVZ>(uc, m, "tpVZ", "ucVZ1");
+            long[] marked = null;
+            Ui.Dialogs(() => Ui.Call(tab, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd), w =>
+            {
+                var mera = Ui.Get<ComboBox>(w, "cbMera");
+                mera.SelectedIndex = mera.Items.Count - 1;
+                Ui.Get<alvaVel.ucText>(w, "ucNum").ucTextValue = "3-в";
+                Ui.Get<alvaVel.ucText>(w, "ucDate").ucTextValue = Day(0);
+                Ui.Get<alvaVel.ucText>(w, "ucEnd").ucTextValue = Day(30);
+                var list = Ui.Get<CheckedListBox>(w, "clMonitor");
+                list.SetItemChecked(0, true);
+                list.SetItemChecked(2, true);
+                marked = ((frmEditVZ)w).GetMonitors().ToArray();
+                w.DialogResult = DialogResult.OK;
+            });
+            objSUBJECT_VZ vz = objSUBJECT_VZ.GetVznos(m.ID).Single();
+            Assert.Equal("3-в", vz.NUM_VZ);
+            Assert.Equal(DateTime.Today.AddDays(30), vz.DATE_END_VZ);
+            Assert.Equal(AllDictionary.GetDictionary().dictTypeMera.Records.Last().Value[0], vz.GetStatus());
+            Assert.Equal(2, marked.Length);
+            Assert.Equal(marked, objSUBJECT_Monitor.Get(vz.ID).Select(x => x.ID_CLS).OrderBy(x => x).ToArray());
+            uc.FindForm().Close();
             m.Delete();
         }
     }
