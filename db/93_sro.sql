@@ -73,6 +73,12 @@ BEGIN
   DELETE FROM tbSUBJECT_CHECK WHERE tbSUBJECT_CHECK.ID_DOC = ID_doc;
 END$$
 
+-- The inspection held because of a complaint.
+CREATE OR REPLACE PROCEDURE objSubCheckSelectJalob(IN ID_jalob BIGINT, IN ID_subject BIGINT)
+BEGIN
+  SELECT c.* FROM tbSUBJECT_CHECK c WHERE c.ID_JALOB = ID_jalob AND c.ID_SUBJECT = ID_subject ORDER BY c.ID_DOC;
+END$$
+
 -- Penalties (ucVZ) and the violations marked on one (objSUBJECT_Monitor, ID_CHECK is the penalty).
 CREATE OR REPLACE PROCEDURE objSubVZAdd(IN id_subject BIGINT, IN id_check BIGINT, IN mera_vz BIGINT, IN num_vz VARCHAR(100),
   IN date_vz DATE, IN date_end_vz DATE, IN date_ust_vz DATE, IN desc_vz TEXT, OUT id_vz BIGINT)

@@ -492,5 +492,67 @@ namespace Enterprise.Tests
             uc.FindForm().Close();
             m.Delete();
         }
+            [Fact]
+        public void UnscheduledInspectionIsAddedForAComplaint()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = Member(Token());
+            objSUBJECT_JALOB j = objSUBJECT_JALOB.Add(m.ID, "16-ж", DateTime.Today, "б/н", DateTime.MinValue, "Сидоров", "", DateTime.MinValue, "", 0, 1, 1);
+            var tab = Tab<ucCheck>(uc, m, "tpCheck", "ucCheck1");
+            bool saved = false;
+            Ui.Dialogs(() => Ui.Call(tab, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd), w =>
+            {
+                if (w is alvaVel.frmSprGrid)
+                {
+                    Ui.Get<alvaVel.ucTextGrid>(w, "ucSpr").dataGrid.Rows[0].Selected = true;
+                    w.DialogResult = DialogResult.OK;
+                    return;
+                }
+                Ui.Get<RadioButton>(w, "rbNoPlan").Checked = true;
+                Ui.Call(w, "ucJalob_TextSprChangedEvent", w, (long)int.MinValue, "");
+                saved = Save(w, null, "ucName", "Внеплановая проверка", "ucRekIn", "Приказ 7", "ucDateIn", Day(0), "ucDateBegin", Day(1),
+                    "ucDateDoc", Day(0), "ucDesc", "По жалобе", "ucMera", "Нет");
+            });
+            Assert.True(saved);
+            objSUBJECT_CHECK c = objSUBJECT_CHECK.GetDoc(m.ID).Single();
+            Assert.Equal(new object[] { j.ID, 2, "Приказ 7", DateTime.Today.AddDays(1) }, new object[] { c.ID_JALOB, c.TYPE_CHECK, c.REK_IN, c.DATE_BEGIN });
+            Assert.Equal(c.ID, objSUBJECT_CHECK.GetDoc(m.ID, j.ID).ID);
+            uc.FindForm().Close();
+            m.Delete();
+        }
+
+        static void Review(long member, int value)
+        {
+            var cmd = Db.Use().CreateCommand();
+            cmd.CommandText = "INSERT INTO tbSUBJECT_RATING (ID_SUBJECT, NUM_DOG, VALUE_RATING, DATE_RATING, STATUS_RATING, SENDER) VALUES (@s, '1', @v, @d, 0, 'Клиент')";
+            cmd.Parameters.AddWithValue("@s", member);
+            cmd.Parameters.AddWithValue("@v", value);
+            cmd.Parameters.AddWithValue("@d", DateTime.Now);
+            cmd.ExecuteNonQuery();
+        }
+
+        [Fact]
+        public void CountedReviewsMakeTheMembersRating()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = Member(Token());
+            Review(m.ID, 4);
+            Review(m.ID, 5);
+            Review(m.ID, 1);
+            var tab = Tab<ucRating>(uc, m, "tabPage4", "ucRating1");
+            var grid = Ui.Get<alvaVel.ucTextGrid>(tab, "lstStrax").dataGrid;
+            foreach (int value in new[] { 4, 5, 1 })
+            {
+                grid.ClearSelection();
+                grid.Rows.Cast<DataGridViewRow>().First(r => ((objSUBJECT_RATING)((alvaVel.recRecord)r.Tag).Tag).Value_Rating == value).Selected = true;
+                Ui.Call(tab, "toolStripMenuItem1_Click", Ui.Get<ToolStripMenuItem>(tab, value == 1 ? "toolStripMenuItem3" : "toolStripMenuItem2"), EventArgs.Empty);
+            }
+            Assert.Equal(new[] { Status_Rating.Учтен, Status_Rating.Учтен, Status_Rating.Отклонен },
+                objSUBJECT_RATING.GetDoc(m.ID).OrderByDescending(r => r.Value_Rating).Select(r => r.Status_Rating).ToArray());
+            Assert.Equal(4.5, objSUBJECT.GetSUBJECT(m.ID).Rating, 2);
+            Assert.Equal("4.5", Ui.Get<Label>(tab, "lbRating").Text.Replace(',', '.'));
+            uc.FindForm().Close();
+            m.Delete();
+        }
     }
 }
