@@ -1,6 +1,7 @@
 -- SRO register (soltaRix.ucMain), the member card's tabs: complaints, inspections, penalties,
 -- exclusion, fees, reviews. Tables of complaints, inspections, penalties, reviews and fees are
--- those of db/92_lk.sql (the LK shows them); parameters are named as the callers pass them.
+-- those of db/92_lk.sql (the LK shows them), the fee bases' procedures those of db/94_sro.sql;
+-- parameters are named as the callers pass them.
 SET NAMES utf8mb4;
 
 -- Exclusions and suspensions (ucExclude): TYPE_EXCLUDE from dictionary 4, VID_EXCLUDE from 3.
@@ -23,6 +24,68 @@ INSERT IGNORE INTO tbDICTIONARY (ID_DICTIONARY, KEY_RECORD, VAL_RECORD) VALUES
   (10, 1, 'Предупреждение'), (10, 2, 'Штраф');
 
 DELIMITER $$
+
+CREATE OR REPLACE PROCEDURE objPeriodSelect()
+BEGIN
+  SELECT p.ID_PERIOD AS id_period, p.PERIOD AS period, p.BEGIN_DATE AS begin_date, p.END_DATE AS end_date
+  FROM tbPERIOD p ORDER BY p.BEGIN_DATE, p.ID_PERIOD;
+END$$
+
+CREATE OR REPLACE PROCEDURE objPeriodSelectByID(IN ID_PERIOD BIGINT)
+BEGIN
+  SELECT p.ID_PERIOD AS id_period, p.PERIOD AS period, p.BEGIN_DATE AS begin_date, p.END_DATE AS end_date
+  FROM tbPERIOD p WHERE p.ID_PERIOD = ID_PERIOD;
+END$$
+
+CREATE OR REPLACE PROCEDURE objPeriodAdd(IN period VARCHAR(50), IN begin_date DATE, IN end_date DATE, OUT id_period BIGINT)
+BEGIN
+  INSERT INTO tbPERIOD (PERIOD, BEGIN_DATE, END_DATE) VALUES (period, begin_date, end_date);
+  SET id_period = LAST_INSERT_ID();
+END$$
+
+CREATE OR REPLACE PROCEDURE objPeriodUpdate(IN id_period BIGINT, IN period VARCHAR(50), IN begin_date DATE, IN end_date DATE)
+BEGIN
+  UPDATE tbPERIOD p SET p.PERIOD = period, p.BEGIN_DATE = begin_date, p.END_DATE = end_date WHERE p.ID_PERIOD = id_period;
+END$$
+
+CREATE OR REPLACE PROCEDURE objPeriodDelete(IN ID_period BIGINT)
+BEGIN
+  DELETE FROM tbPERIOD WHERE tbPERIOD.ID_PERIOD = ID_period;
+END$$
+
+-- A member's invoice of a fee; PR_PAY marks it paid once it has a payment date (as objSUBJECT_VZNOS.PR_PAY reads it).
+CREATE OR REPLACE PROCEDURE objSubVznosAdd(IN id_subject BIGINT, IN id_period BIGINT, IN id_osnovanie BIGINT, IN id_org BIGINT,
+  IN id_orgdisc BIGINT, IN type_vznos INT, IN num_pp VARCHAR(100), IN date_pp DATE, IN date_pay DATE, IN sum_pp DECIMAL(18,2),
+  IN real_pp DECIMAL(18,2), OUT id_vznos BIGINT)
+BEGIN
+  INSERT INTO tbSUBJECT_VZNOS (ID_SUBJECT, ID_PERIOD, ID_OSNOVANIE, ID_ORG, ID_ORGDISC, TYPE_VZNOS, NUM_PP, DATE_PP, DATE_PAY, SUM_PP, REAL_PP, PR_PAY)
+  VALUES (id_subject, id_period, id_osnovanie, id_org, id_orgdisc, COALESCE(type_vznos, 0), num_pp, date_pp, date_pay, sum_pp,
+    COALESCE(real_pp, 0), IF(date_pay > '2001-01-01', 1, 0));
+  SET id_vznos = LAST_INSERT_ID();
+END$$
+
+CREATE OR REPLACE PROCEDURE objSubVznosUpdate(IN id_vznos BIGINT, IN id_subject BIGINT, IN id_period BIGINT, IN id_osnovanie BIGINT,
+  IN id_org BIGINT, IN id_orgdisc BIGINT, IN type_vznos INT, IN num_pp VARCHAR(100), IN date_pp DATE, IN date_pay DATE,
+  IN sum_pp DECIMAL(18,2), IN real_pp DECIMAL(18,2))
+BEGIN
+  UPDATE tbSUBJECT_VZNOS v SET v.ID_SUBJECT = id_subject, v.ID_PERIOD = id_period, v.ID_OSNOVANIE = id_osnovanie, v.ID_ORG = id_org,
+    v.ID_ORGDISC = id_orgdisc, v.TYPE_VZNOS = COALESCE(type_vznos, 0), v.NUM_PP = num_pp, v.DATE_PP = date_pp, v.DATE_PAY = date_pay,
+    v.SUM_PP = sum_pp, v.REAL_PP = COALESCE(real_pp, 0), v.PR_PAY = IF(date_pay > '2001-01-01', 1, 0)
+  WHERE v.ID_VZNOS = id_vznos;
+END$$
+
+CREATE OR REPLACE PROCEDURE objSubVznosDelete(IN ID_vznos BIGINT)
+BEGIN
+  DELETE FROM tbSUBJECT_VZNOS WHERE tbSUBJECT_VZNOS.ID_VZNOS = ID_vznos;
+END$$
+
+CREATE OR REPLACE PROCEDURE objSubVznosSelectAll(IN ID_period BIGINT, IN ID_OSNOVANIE BIGINT)
+BEGIN
+  SELECT v.ID_VZNOS AS id_vznos, v.ID_SUBJECT AS id_subject, v.ID_PERIOD AS id_period, v.NUM_PP AS num_pp, v.DATE_PP AS date_pp,
+    v.SUM_PP AS sum_pp, v.ID_OSNOVANIE AS id_osnovanie, v.ID_ORG AS id_org, v.ID_ORGDISC AS id_orgdisc, v.DATE_PAY AS date_pay,
+    v.PR_PAY AS pr_pay, v.REAL_PP AS real_pp
+  FROM tbSUBJECT_VZNOS v WHERE v.ID_PERIOD = ID_period AND v.ID_OSNOVANIE = ID_OSNOVANIE ORDER BY v.NUM_PP, v.ID_VZNOS;
+END$$
 
 CREATE OR REPLACE PROCEDURE objSubJalobAdd(IN id_subject BIGINT, IN num_in VARCHAR(100), IN date_in DATE, IN date_end DATE,
   IN num_out VARCHAR(100), IN date_out DATE, IN owner_in VARCHAR(1000), IN desc_in TEXT, IN rez_str VARCHAR(1000),

@@ -38,6 +38,8 @@ namespace soltaRix
         static clsPDF()
         {
             if (GlobalFontSettings.FontResolver == null) GlobalFontSettings.FontResolver = new FontResolver();
+            fText = new XFont("Arial", 10);
+            fBold = new XFont("Arial", 12, XFontStyleEx.Bold);
         }
         #endregion
 
@@ -45,8 +47,8 @@ namespace soltaRix
         private string _file = null;
         private XGraphics _gfx = null;
         private double _y;
-        static readonly XFont fText = new XFont("Arial", 10);
-        static readonly XFont fBold = new XFont("Arial", 12, XFontStyleEx.Bold);
+        static readonly XFont fText;
+        static readonly XFont fBold;
 
         #region Страница
         private void NewPage()

@@ -554,5 +554,40 @@ namespace Enterprise.Tests
             uc.FindForm().Close();
             m.Delete();
         }
+            /// <summary>Answers a list dialog (frmDictionary2, frmSprGrid) by choosing the row of the id.</summary>
+        static void Choose(Form w, long id)
+        {
+            var grid = Ui.Get<alvaVel.ucTextGrid>(w, "ucSpr").dataGrid;
+            grid.ClearSelection();
+            grid.Rows.Cast<DataGridViewRow>().First(r => ((alvaVel.recRecord)r.Tag).Id == id).Selected = true;
+            w.DialogResult = DialogResult.OK;
+        }
+
+        [Fact]
+        public void FeeInvoiceIsMadeForTheChosenBasisAndKeptAsPdf()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = Member(Token());
+            objPERIOD year = objPERIOD.Add(Token(), new DateTime(DateTime.Today.Year, 1, 1), new DateTime(DateTime.Today.Year, 12, 31));
+            objOSNOVANIE basis = objOSNOVANIE.Add("Членский взнос " + Token(), "ЧВ", 12000, false, 0, "");
+            var tab = Tab<ucVznos>(uc, m, "tpVznos", "ucVznos1");
+            bool saved = false, periodChosen = false;
+            Ui.Dialogs(() => Ui.Call(tab, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd), w =>
+            {
+                if (w is frmDictionary2) { Choose(w, periodChosen ? basis.ID : year.ID_PERIOD); return; }
+                if (!(w is frmEditVznos)) return;
+                Ui.Call(w, "ucPeriodSpr_TextSprChangedEvent", w, -1L, "");
+                periodChosen = true;
+                Ui.Call(w, "ucOsnovanie_TextSprChangedEvent", w, -1L, "");
+                saved = Save(w, null, "ucDatePay", Day(0));
+            });
+            Assert.True(saved);
+            objSUBJECT_VZNOS fee = objSUBJECT_VZNOS.GetVznos(m.ID).Single();
+            Assert.Equal(new object[] { year.ID_PERIOD, basis.ID, 12000.0, DateTime.Today, true }, new object[] { fee.ID_PERIOD, fee.ID_OSNOVANIE, fee.SUM_PP, fee.DATE_PAY, fee.PR_PAY });
+            objFILE pdf = objFILE.GetFileDOC(fee.ID + 14000000).Single();
+            Assert.StartsWith("%PDF", System.Text.Encoding.ASCII.GetString(pdf.GetFileByte(), 0, 4));
+            uc.FindForm().Close();
+            m.Delete();
+        }
     }
 }
