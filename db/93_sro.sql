@@ -17,6 +17,17 @@ CREATE TABLE IF NOT EXISTS tbSUBJECT_EXCLUDE (
   KEY (ID_SUBJECT)
 ) DEFAULT CHARSET=utf8mb4;
 
+-- The registrars named in Росреестр's reports (webSUBJECTReg, base lkdbweb).
+CREATE TABLE IF NOT EXISTS tbSUBJECTREG (
+  ID_SUBJECT     BIGINT AUTO_INCREMENT PRIMARY KEY,
+  F_SUBJECT      VARCHAR(100),
+  I_SUBJECT      VARCHAR(100),
+  O_SUBJECT      VARCHAR(100),
+  SNILS_SUBJECT  VARCHAR(50),
+  REGION_SUBJECT INT NOT NULL DEFAULT 0,
+  PASS_SUBJECT   VARCHAR(100)
+) DEFAULT CHARSET=utf8mb4;
+
 -- The decisions (ucExclude reads 1 as exclusion, 2 as suspension), the reasons ("text$print") and the penalties.
 INSERT IGNORE INTO tbDICTIONARY (ID_DICTIONARY, KEY_RECORD, VAL_RECORD) VALUES
   (4, 1, 'Исключение'), (4, 2, 'Приостановление'),
@@ -51,6 +62,41 @@ END$$
 CREATE OR REPLACE PROCEDURE objPeriodDelete(IN ID_period BIGINT)
 BEGIN
   DELETE FROM tbPERIOD WHERE tbPERIOD.ID_PERIOD = ID_period;
+END$$
+
+CREATE OR REPLACE PROCEDURE objSubRegSelect()
+BEGIN
+  SELECT r.ID_SUBJECT AS Id_subject, r.F_SUBJECT AS f_subject, r.I_SUBJECT AS i_subject, r.O_SUBJECT AS o_subject,
+    r.SNILS_SUBJECT AS snils_subject, r.REGION_SUBJECT AS region_subject, r.PASS_SUBJECT AS pass_subject
+  FROM tbSUBJECTREG r ORDER BY r.F_SUBJECT, r.I_SUBJECT, r.ID_SUBJECT;
+END$$
+
+CREATE OR REPLACE PROCEDURE objSubRegAdd(IN F VARCHAR(100), IN I VARCHAR(100), IN O VARCHAR(100), IN snils VARCHAR(50),
+  IN pass_subject VARCHAR(100), IN region_subject INT, OUT id_subject BIGINT)
+BEGIN
+  INSERT INTO tbSUBJECTREG (F_SUBJECT, I_SUBJECT, O_SUBJECT, SNILS_SUBJECT, PASS_SUBJECT, REGION_SUBJECT)
+  VALUES (F, I, O, snils, pass_subject, COALESCE(region_subject, 0));
+  SET id_subject = LAST_INSERT_ID();
+END$$
+
+-- A Росреестр report on a member's case (objSUBJECTRegMonitor), received today.
+CREATE OR REPLACE PROCEDURE objSubRegMonAdd(IN id_subject BIGINT, IN id_reg BIGINT, IN kn VARCHAR(100), IN num VARCHAR(100),
+  IN address VARCHAR(1000), IN problema TEXT, OUT id_mon BIGINT)
+BEGIN
+  INSERT INTO tbSUBJECT_REGMONITOR (ID_SUBJECT, ID_REG, KN, NUM, ADDRESS, PROBLEMA, DATEIN)
+  VALUES (id_subject, COALESCE(id_reg, 0), kn, num, address, problema, CURDATE());
+  SET id_mon = LAST_INSERT_ID();
+END$$
+
+-- The SRO's objection to a report (ucMonitor) and the date the SRO was notified of it.
+CREATE OR REPLACE PROCEDURE objSubRegMonUpdateSroVozr(IN id_mon BIGINT, IN sro_vozr_text TEXT, IN sro_vozr_date DATETIME)
+BEGIN
+  UPDATE tbSUBJECT_REGMONITOR m SET m.SRO_VOZR_TEXT = sro_vozr_text, m.SRO_VOZR_DATE = sro_vozr_date WHERE m.ID_MON = id_mon;
+END$$
+
+CREATE OR REPLACE PROCEDURE objSubRegMonUpdateSroUved(IN id_mon BIGINT, IN sro_uved DATETIME)
+BEGIN
+  UPDATE tbSUBJECT_REGMONITOR m SET m.SRO_UVED = sro_uved WHERE m.ID_MON = id_mon;
 END$$
 
 -- A member's invoice of a fee; PR_PAY marks it paid once it has a payment date (as objSUBJECT_VZNOS.PR_PAY reads it).

@@ -589,5 +589,24 @@ namespace Enterprise.Tests
             uc.FindForm().Close();
             m.Delete();
         }
+            [Fact]
+        public void SroObjectionIsWrittenToARosreestrReport()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = Member(Token());
+            webSUBJECTReg registrar = webSUBJECTReg.Add("Регистратор", "Ольга", "Ивановна", "", 59, "Пермский край", "");
+            objSUBJECTRegMonitor.Add(m.ID, registrar.ID, "КУВД-001/2026-1", "59:01:0000000:1", "г. Пермь", "Не приложен акт согласования");
+            var tab = Tab<ucMonitor>(uc, m, "tabPage3", "ucMonitor1");
+            Ui.Dialogs(() => Ui.Call(Pick(tab), "lstStrax_SprActionEvent", xmlControl.euActionType.atEdit), w =>
+            {
+                Ui.Get<TextBox>(w, "tbMemo").Text = "Акт согласования приложен к плану";
+                w.DialogResult = DialogResult.OK;
+            });
+            webSUBJECTRegMonitor report = webSUBJECTRegMonitor.GetMonitors(m.ID).Single();
+            Assert.Equal(new[] { "КУВД-001/2026-1", "Акт согласования приложен к плану" }, new[] { report.NUM, report.SRO_VOZR_TEXT });
+            Assert.Equal(DateTime.Today, report.SRO_VOZR_DATE.Date);
+            uc.FindForm().Close();
+            m.Delete();
+        }
     }
 }
