@@ -188,6 +188,12 @@ BEGIN
   SELECT c.* FROM tbSUBJECT_CHECK c WHERE c.ID_JALOB = ID_jalob AND c.ID_SUBJECT = ID_subject ORDER BY c.ID_DOC;
 END$$
 
+-- The inspections held on a day (DATE_IN), as MailSendControl.SendMailCheck reminds of them.
+CREATE OR REPLACE PROCEDURE objSubCheckSelectDate(IN date_start DATETIME)
+BEGIN
+  SELECT c.* FROM tbSUBJECT_CHECK c WHERE c.DATE_IN = DATE(date_start) ORDER BY c.ID_SUBJECT, c.ID_DOC;
+END$$
+
 -- Penalties (ucVZ) and the violations marked on one (objSUBJECT_Monitor, ID_CHECK is the penalty).
 CREATE OR REPLACE PROCEDURE objSubVZAdd(IN id_subject BIGINT, IN id_check BIGINT, IN mera_vz BIGINT, IN num_vz VARCHAR(100),
   IN date_vz DATE, IN date_end_vz DATE, IN date_ust_vz DATE, IN desc_vz TEXT, OUT id_vz BIGINT)

@@ -608,5 +608,38 @@ namespace Enterprise.Tests
             uc.FindForm().Close();
             m.Delete();
         }
+            /// <summary>The letters the local SMTP server keeps (its Maildir), quoted-printable parts decoded.</summary>
+        static string[] Letters()
+        {
+            string box = System.Configuration.ConfigurationManager.AppSettings["mailbox"];
+            return System.IO.Directory.GetFiles(System.IO.Path.Combine(box, "new")).Select(f =>
+            {
+                string t = System.IO.File.ReadAllText(f).Replace("=\r\n", "").Replace("=\n", "");
+                var bytes = new System.Collections.Generic.List<byte>();
+                for (int i = 0; i < t.Length; i++)
+                    if (t[i] == '=' && i + 2 < t.Length && Uri.IsHexDigit(t[i + 1]) && Uri.IsHexDigit(t[i + 2])) { bytes.Add(Convert.ToByte(t.Substring(i + 1, 2), 16)); i += 2; }
+                    else bytes.AddRange(System.Text.Encoding.UTF8.GetBytes(t[i].ToString()));
+                return System.Text.Encoding.UTF8.GetString(bytes.ToArray());
+            }).ToArray();
+        }
+
+        [Fact]
+        public void ScheduledInspectionReminderIsMailedToTheMember()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = Member(Token());
+            string mail = m.F_Subject.Substring(3) + "@sro.example";
+            objSUBJECT_CONT c = objSUBJECT_CONT.GetContBySub(m.ID);
+            c.Update(m.ID, c.CONT_FO, c.CONT_SB, c.CONT_ADRHOME, c.CONT_ADRKORP, c.CONT_INN, c.CONT_STR, mail, c.CONT_TEL, c.CONT_OPEN);
+            objSUBJECT_CHECK.Add(m.ID, -1, 1, 1, 0, "Плановая проверка", "План 2026", DateTime.Today.AddDays(7), DateTime.MinValue, DateTime.MinValue, "", "");
+            string said = null;
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem92_Click", uc, EventArgs.Empty), w => { if (Ui.IsMessageBox(w)) { said = Ui.Text(w); Ui.Press(w, DialogResult.OK); } });
+            Assert.Contains("Отправлено писем:", said);
+            string letter = Letters().Single(l => l.Contains("To: " + mail));
+            Assert.Contains("Subject: =?utf-8?Q?Плановая проверка?", letter);
+            Assert.Contains("на " + Day(7) + " назначена плановая проверка", letter);
+            uc.FindForm().Close();
+            m.Delete();
+        }
     }
 }
