@@ -295,7 +295,7 @@ namespace soltaRix
             try
             {
                 // сетевой запрос
-                HttpWebRequest request = WebRequest.Create("http://api.atompark.com/members/sms/xml.php") as HttpWebRequest;
+                HttpWebRequest request = WebRequest.Create(GetSetupValue("smsurl", "http://api.atompark.com/members/sms/xml.php")) as HttpWebRequest;
                 request.Method = "Post";
                 request.ContentType = "application/x-www-form-urlencoded";
                 // кодировка
@@ -338,7 +338,7 @@ namespace soltaRix
             try
             {
                 // сетевой запрос
-                HttpWebRequest request = WebRequest.Create("http://api.atompark.com/members/sms/xml.php") as HttpWebRequest;
+                HttpWebRequest request = WebRequest.Create(GetSetupValue("smsurl", "http://api.atompark.com/members/sms/xml.php")) as HttpWebRequest;
                 request.Method = "Post";
                 request.ContentType = "application/x-www-form-urlencoded";
                 // кодировка

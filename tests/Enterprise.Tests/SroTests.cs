@@ -641,5 +641,25 @@ namespace Enterprise.Tests
             uc.FindForm().Close();
             m.Delete();
         }
+            [Fact]
+        public void SmsFromTheCardGoesToTheGateway()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = Member(Token());
+            Ui.Call(uc, "InitDataFilter", m.F_Subject, m.ID, true);
+            string phone = "+7 (900) " + new Random().Next(100, 999) + "-20-30", reply = null;
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripButton1_Click_1", uc, EventArgs.Empty), w =>
+            {
+                if (Ui.IsMessageBox(w)) { reply = Ui.Text(w); Ui.Press(w, DialogResult.OK); return; }
+                ((frmEditAttribut3)w).ucData1.ucTextValue = phone;
+                w.DialogResult = DialogResult.OK;
+            });
+            Assert.Contains("<status>1</status>", reply);
+            string log = System.Configuration.ConfigurationManager.AppSettings["smslog"];
+            Assert.Contains(phone.Replace("+", "").Replace("(", "").Replace(")", "") + "\tSRO\tСРО не может до вас дозвониться. Свяжитесь с нами, +7 800 000 00 00",
+                System.IO.File.ReadAllLines(log));
+            uc.FindForm().Close();
+            m.Delete();
+        }
     }
 }
