@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography.Pkcs;
@@ -16,47 +15,6 @@ namespace Enterprise.Tests
     [Collection("db")]
     public class XmlPackageTests
     {
-        /// <summary>A self-signed certificate with its key in CurrentUser\My (openssl makes it, Mono's certmgr stores it).</summary>
-        /// <summary>Mono's key store drops a freshly imported key now and then (a few keys in a hundred):
-        /// such a certificate is forgotten and another one made.</summary>
-        static X509Certificate2 MakeCertificate(string dir, string cn)
-        {
-            for (int attempt = 0; ; attempt++)
-            {
-                Run(dir, "openssl", "req -x509 -newkey rsa:2048 -nodes -keyout k.pem -out c.pem -days 2 -subj /CN=" + cn);
-                Run(dir, "openssl", "x509 -in c.pem -outform der -out c.cer");
-                Run(dir, "openssl", "pkcs12 -export -inkey k.pem -in c.pem -out c.pfx -passout pass:p -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1");
-                Run(dir, "certmgr", "-add -c My c.cer");
-                Run(dir, "certmgr", "-importKey -c -p p My c.pfx");
-                var cert = new X509Certificate2(Path.Combine(dir, "c.cer"));
-                var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
-                store.Open(OpenFlags.ReadOnly);
-                var found = store.Certificates.Find(X509FindType.FindByThumbprint, cert.Thumbprint, false);
-                store.Close();
-                Assert.Single(found);
-                if (found[0].HasPrivateKey) return found[0];
-                Forget(found[0]);
-                Assert.True(attempt < 4, "no private key after 5 certificates");
-            }
-        }
-
-        static void Run(string dir, string exe, string args)
-        {
-            using (var p = Process.Start(new ProcessStartInfo(exe, args) { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true }))
-            {
-                p.StandardOutput.ReadToEnd(); p.StandardError.ReadToEnd(); p.WaitForExit();
-                Assert.Equal(0, p.ExitCode);
-            }
-        }
-
-        static void Forget(X509Certificate2 cert)
-        {
-            var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
-            store.Open(OpenFlags.ReadWrite);
-            store.Remove(cert);
-            store.Close();
-        }
-
         static itUserItem Engineer(string serial)
         {
             return new itUserItem(new Random().Next(1000000, int.MaxValue), "ki", "", "Иван", "Иванов", "Иванович", "", false, true, false, false, "77-11-1", "+7 900 000-00-00", "Москва",
@@ -85,9 +43,9 @@ namespace Enterprise.Tests
         public void SignedFileVerifiesAndCoSignatureAddsSecondSigner()
         {
             string dir = NewDir();
-            X509Certificate2 first = MakeCertificate(dir, "Engineer-" + Guid.NewGuid().ToString("N"));
+            X509Certificate2 first = Certificates.Make(dir, "Engineer-" + Guid.NewGuid().ToString("N"));
             string dir2 = NewDir();
-            X509Certificate2 second = MakeCertificate(dir2, "Customer-" + Guid.NewGuid().ToString("N"));
+            X509Certificate2 second = Certificates.Make(dir2, "Customer-" + Guid.NewGuid().ToString("N"));
             try
             {
                 string file = Path.Combine(dir, "plan.xml");
@@ -112,7 +70,23 @@ namespace Enterprise.Tests
                 File.AppendAllText(file, " ");
                 Assert.False(SignedCmsMultipleSigners.VerifyMsg(File.ReadAllBytes(file + ".sig"), File.ReadAllBytes(file)));
             }
-            finally { Forget(first); Forget(second); }
+            finally { Certificates.Forget(first); Certificates.Forget(second); }
+        }
+
+        /// <summary>A writer's SavePackage as its menu item runs it: the rubric and other forms answered OK, each frmCheckXML
+        /// checked again against the tests' schema. Whether every check passed, and the checks' texts.</summary>
+        static bool Package(Action save, out string report)
+        {
+            bool? ok = null; string text = "";
+            Ui.Dialogs(save, f =>
+            {
+                var check = f as frmCheckXML;
+                if (check != null) { ok = Recheck(check) && (ok ?? true); text += Ui.Text(f) + "\n"; }
+                else if (Ui.IsMessageBox(f)) text += Ui.Text(f) + "\n";
+                if (f.Modal) Ui.Press(f, System.Windows.Forms.DialogResult.OK);
+            });
+            report = text;
+            return ok == true;
         }
 
         /// <summary>ucMain's inspection act (xmlAct3.clsXMLACT.SavePackage) of a case with the given cadastral number:
@@ -121,7 +95,7 @@ namespace Enterprise.Tests
         {
             Db.Use();
             dir = NewDir();
-            X509Certificate2 cert = MakeCertificate(dir, "Act-" + Guid.NewGuid().ToString("N"));
+            X509Certificate2 cert = Certificates.Make(dir, "Act-" + Guid.NewGuid().ToString("N"));
             try
             {
                 string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -134,18 +108,10 @@ namespace Enterprise.Tests
                 Assert.True(act.Save("А-" + tag, "Акт " + tag, org.nSubjectID, -1, -1, "", -1, DateTime.Today.AddDays(30), "check",
                     "Объект прекратил существование", kn, "01", DateTime.Today, "Д-" + tag));
 
-                bool ok = false; string text = null;
                 string pkg = dir + "/";
-                Ui.Dialogs(() => new xmlAct3.clsXMLACT(act).SavePackage(pkg, ki, false, DateTime.Today.AddDays(30), checkonly), f =>
-                {
-                    var check = f as frmCheckXML;
-                    if (check != null) { ok = Recheck(check); text = Ui.Text(f); }
-                    if (f.Modal) Ui.Press(f, System.Windows.Forms.DialogResult.OK);
-                });
-                report = text;
-                return ok;
+                return Package(() => new xmlAct3.clsXMLACT(act).SavePackage(pkg, ki, false, DateTime.Today.AddDays(30), checkonly), out report);
             }
-            finally { Forget(cert); }
+            finally { Certificates.Forget(cert); }
         }
 
         /// <summary>Also the export count: the engineer's acts of this month in the SRO register (objSUBJECT_MELLETO.AddNowStatistic).</summary>
@@ -182,6 +148,269 @@ namespace Enterprise.Tests
             Assert.False(InspectionAct("", false, out report, out dir));
             Assert.Contains("VellenixlNumber", report);
             Assert.Contains("не прошел проверку", report);
+        }
+
+        /// <summary>A case of a customer (a person or an organisation) with the reason of the works, with the engineer (holding the certificate) logged in, and a project variant.</summary>
+        static ALLProjectInfoItem CaseProject(X509Certificate2 cert, ALLFileType type, string target, bool personal, out itUserItem ki)
+        {
+            Db.Use();
+            new velriTo.ucMain().Dispose();
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            itSubjectItem org = itSubjectItem.Add(2, "", "", "", "", "", "", DateTime.MinValue, -1, "", "", "", "", "", "", "ООО Заказчик " + tag, "Заказчик " + tag,
+                "7700000000", "", "", "1027700000000", DateTime.MinValue, "", DateTime.MinValue, "", "", "", "", "", "", "", "Москва");
+            itSubjectItem person = itSubjectItem.Add(itSubjectItem.cns_TYPESUBJECT_FIZPERSON, "Петров", "Пётр", "Петрович", "", "", "", DateTime.MinValue, Int32.MinValue,
+                "", "", "", "", "", "", "", "", "", "", "", "", DateTime.MinValue, "", DateTime.MinValue, "", "", "", "", "", "", "", "");
+            ki = Engineer(cert.SerialNumber);
+            ki.ParentSubject = org;
+            MSSQLConnections.LoggedUser = ki;
+            var file = new ALLFileInfoItem(type, "Объект " + tag);
+            Assert.True(file.Save("П-" + tag, "Объект " + tag, personal ? person.nSubjectID : org.nSubjectID, -1, -1, "", -1, DateTime.Today.AddDays(30), target, "", "", "", DateTime.MinValue, ""));
+            AllFileTarget.Add(file.Id, "Кадастровые работы в связи с созданием объекта");
+            var project = new ALLProjectInfoItem(file, ALLProjectType.NEW, "Проект", "1", "", "");
+            Assert.True(project.Save("Проект", "1", "", "", "", "", ""));
+            return project;
+        }
+
+        /// <summary>An object of the project with a 30 x 20 outline read from MIF, as the points page's import does.</summary>
+        static ALLObjectInfoItem OutlinedObject(ALLProjectInfoItem project, aldeLia.ALLObjectType type, string num)
+        {
+            var obj = new ALLObjectInfoItem(project, type);
+            Assert.True(obj.Save(ALLZUOperation.ooNewObject, num, "", "", double.MinValue, double.MinValue, double.MinValue, false, "", "",
+                "", "", "", -1, "", -1, "", "", -1, double.MinValue, double.MinValue, "", -1, type, "", "", ""));
+            string mif = Path.Combine(NewDir(), "obj.mif");
+            File.WriteAllText(mif, "Version 300\nDelimiter \",\"\nColumns 1\n  KN Char(40)\nData\n\nRegion 1\n  4\n100 200\n100 230\n120 230\n100 200\n");
+            velriTo._ctrlObjectPoints.ImportMIFAll(obj, mif);
+            return obj;
+        }
+
+        /// <summary>Technical plan v07 of a new building (_ctrlProjectBuildings → XML пакет → XML 7 версии: xmlTP7.XMLOKS7.SavePackage).</summary>
+        [Fact]
+        public void TechnicalPlanPackageIsSignedZippedAndValid()
+        {
+            string dir = NewDir();
+            X509Certificate2 cert = Certificates.Make(dir, "TP-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                itUserItem ki;
+                ALLProjectInfoItem project = CaseProject(cert, ALLFileType.ftBuilding, "1", false, out ki);
+                ALLObjectInfoItem building = OutlinedObject(project, aldeLia.ALLObjectType.otBuilding, ":ЗД1");
+                string report;
+                Assert.True(Package(() => new xmlTP7.XMLOKS7(new[] { building }).SavePackage(dir + "/", ki, false, DateTime.Today.AddDays(30), false), out report), report);
+                Assert.Equal("Building", PackageObject(Directory.GetFiles(Path.Combine(dir, "XML_package"), "*.zip", SearchOption.AllDirectories).Single()));
+                Assert.Equal(1, soltaRix.objSUBJECT_MELLETO.GetDoc(ki.Id, Convert.ToInt64(soltaRix.objSUBJECT.GetDateActual().ToString("MMyyyy"))).TP);
+            }
+            finally { Certificates.Forget(cert); }
+        }
+
+        /// <summary>The root's first element of the package's XML (beside which its .sig lies in the zip).</summary>
+        static string PackageObject(string zip)
+        {
+            using (var z = Ionic.Zip.ZipFile.Read(zip))
+            {
+                string xml = z.EntryFileNames.Single(n => n.EndsWith(".xml") && !n.Contains("/"));
+                Assert.Contains(xml + ".sig", z.EntryFileNames);
+                var text = new MemoryStream();
+                z[xml].Extract(text);
+                text.Position = 0;
+                return System.Xml.Linq.XDocument.Load(text).Root.Elements().First().Name.LocalName;
+            }
+        }
+
+        /// <summary>Boundary plan v06 of a new parcel (_ctrlProjectKPT → XML пакет: xmlMP.XMLOut6.SavePackage).</summary>
+        [Fact]
+        public void BoundaryPlanPackageIsSignedZippedAndValid()
+        {
+            string dir = NewDir();
+            X509Certificate2 cert = Certificates.Make(dir, "MP-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                itUserItem ki;
+                ALLProjectInfoItem project = CaseProject(cert, ALLFileType.ftKPT, "1", false, out ki);
+                ALLObjectInfoItem parcel = OutlinedObject(project, aldeLia.ALLObjectType.otParcel, ":ЗУ1");
+                string report;
+                Assert.True(Package(() => new xmlMP.XMLOut6(new[] { parcel }).SavePackage(dir + "/", ki, false, DateTime.Today.AddDays(30), false), out report), report);
+                Assert.Equal("Package", PackageObject(Directory.GetFiles(Path.Combine(dir, "XML_package"), "*.zip", SearchOption.AllDirectories).Single()));
+                Assert.Equal(1, soltaRix.objSUBJECT_MELLETO.GetDoc(ki.Id, Convert.ToInt64(soltaRix.objSUBJECT.GetDateActual().ToString("MMyyyy"))).MP);
+            }
+            finally { Certificates.Forget(cert); }
+        }
+
+        /// <summary>Map-plan v4 of a boundary (_ctrlProjectPlans → XML пакет (версия 5.0): xmlKP_v4.XMLOut.SavePackage): the map-plan and
+        /// the statement on boundaries, both checked; the map-plan and the files beside it signed.</summary>
+        [Fact]
+        public void MapPlanPackageIsSignedAndValid()
+        {
+            string dir = NewDir();
+            X509Certificate2 cert = Certificates.Make(dir, "KP-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                itUserItem ki;
+                ALLProjectInfoItem project = CaseProject(cert, ALLFileType.ftKartaPlan, "203", true, out ki);
+                ALLObjectInfoItem bound = OutlinedObject(project, aldeLia.ALLObjectType.otParcel, "Граница 1");
+                string report;
+                Assert.True(Package(() => new xmlKP_v4.XMLOut(new[] { bound }).SavePackage(dir + "/", ki, false, DateTime.Today.AddDays(30), false), out report), report);
+                string pkg = Directory.GetDirectories(dir, "BoundToGKN_*").Single();
+                string plan = Directory.GetFiles(pkg, "MapPlan_*.xml").Single();
+                Assert.True(File.Exists(plan + ".sig"));
+                Assert.Single(Directory.GetFiles(pkg, "BoundToGKN_*.xml"));
+                Assert.Equal(1, soltaRix.objSUBJECT_MELLETO.GetDoc(ki.Id, Convert.ToInt64(soltaRix.objSUBJECT.GetDateActual().ToString("MMyyyy"))).KP);
+            }
+            finally { Certificates.Forget(cert); }
+        }
+
+        /// <summary>A case of the given tab type, as the register's "add" leaves it (the engineer logged in, the register's demo point limits set).</summary>
+        static ALLFileInfoItem NewCase(ALLFileType type, string name)
+        {
+            Db.Use();
+            MSSQLConnections.LoggedUser = itUserItem.GetUser("admin", "admin");
+            new velriTo.ucMain().Dispose();
+            var file = new ALLFileInfoItem(type, name);
+            Assert.True(file.Save(name + "-" + Guid.NewGuid().ToString("N").Substring(0, 8), name, -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, ""));
+            return file;
+        }
+
+        /// <summary>The import button's path (ctrlFile*.btnImport_Click): XMLImport.XMLImportObject on the file, every listed number ticked
+        /// in clsRegister._frmImportKPT, a new project variant added in the KPT import dialog, an object already in the case replaced, the summary confirmed;
+        /// then the page's list filled again, as the button does.</summary>
+        static ALLObjectInfoItem[] Import(ALLFileInfoItem file, string xml, System.Windows.Forms.Control page, int maxpoint)
+        {
+            string path = Path.Combine(NewDir(), "import.xml");
+            File.WriteAllText(path, xml);
+            bool ok = false;
+            var shown = new System.Collections.Generic.List<string>();
+            Ui.Dialogs(() => ok = velriTo.XMLImport._GetXMLImport().XMLImportObject(path, maxpoint, file.Id, file), f =>
+            {
+                if (f is clsRegister._frmImportKPT)
+                {
+                    foreach (var list in AllControls(f).OfType<System.Windows.Forms.ListView>())
+                        foreach (System.Windows.Forms.ListViewItem i in list.Items) i.Checked = true;
+                    Ui.Press(f, System.Windows.Forms.DialogResult.OK);
+                }
+                else if (f is velriTo._KPTOperationImport)
+                {
+                    var sel = Ui.Get<velriTo._ctrlObjectProjectSelect>(f, "selObjProj");
+                    Ui.Get<System.Windows.Forms.TextBox>(sel, "tbProjName").Text = "Проект КПТ";
+                    Ui.Get<System.Windows.Forms.TextBox>(sel, "tbProjVarNum").Text = "1";
+                    Ui.Call(sel, "btnNewProj_Click", null, EventArgs.Empty);
+                }
+                else if (f is velriTo._frmReplaceObjImport) Ui.Press(f, System.Windows.Forms.DialogResult.Yes);
+                else if (f.Modal) { shown.Add(Ui.Text(f)); Ui.Press(f, System.Windows.Forms.DialogResult.No, System.Windows.Forms.DialogResult.OK); }
+            });
+            Assert.True(ok, string.Join("\n", shown));
+            Ui.Set(page, "curZUDFile", file);
+            Ui.Call(page, "FillObjectsDB");
+            return Ui.Get<aldeLia.ZUDPropGrid>(page, "pgObjects").GetTags().Cast<ALLObjectInfoItem>().ToArray();
+        }
+
+        static string Ordinates(string fmt)
+        {
+            double[,] p = { { 100, 200 }, { 100, 230 }, { 120, 230 }, { 120, 200 }, { 100, 200 } };
+            return string.Concat(Enumerable.Range(0, 5).Select(i => string.Format(fmt, p[i, 0], p[i, 1], i % 4 + 1)));
+        }
+
+        const string Kpt = "<KPT><VellenixlBlocks><VellenixlBlock VellenixlNumber=\"77:01:0001001\"><Parcels>"
+                + "<Parcel VellenixlNumber=\"77:01:0001001:5\"><Name>01</Name><Area><Area>600</Area><Inaccuracy>9</Inaccuracy></Area>"
+                + "<EntitySpatial EntSys=\"ID1\"><SpatialElement>{0}</SpatialElement></EntitySpatial></Parcel></Parcels>"
+                + "<ObjectsRealty><ObjectRealty><Building VellenixlNumber=\"77:01:0001001:40\"><Area>120</Area></Building></ObjectRealty></ObjectsRealty>"
+                + "<CoordSystems><CoordSystem Name=\"МСК-77\" CsId=\"ID1\"/></CoordSystems></VellenixlBlock></VellenixlBlocks></KPT>";
+
+        static string KptXml()
+        {
+            return string.Format(Kpt, Ordinates("<SpelementUnit TypeUnit=\"Точка\"><Ordinate X=\"{0}\" Y=\"{1}\" OrdNmb=\"{2}\"/></SpelementUnit>"));
+        }
+
+        /// <summary>A cadastral plan of territory (KPT v10) with a parcel and a building goes into the KPT case and a new project variant of it.</summary>
+        [Fact]
+        public void KptImportFillsCaseAndProject()
+        {
+            ALLFileInfoItem file = NewCase(ALLFileType.ftKPT, "КПТ");
+            ALLObjectInfoItem[] listed;
+            using (var page = new velriTo.ctrlFileKPT())
+                listed = Import(file, KptXml(), page, velriTo._ctrlObjectPoints.lmTPPoint);
+            Assert.Equal(new[] { "77:01:0001001:40", "77:01:0001001:5" }, listed.Select(o => o.zuVellenixlNumber).OrderBy(n => n));
+            ALLObjectInfoItem parcel = listed.Single(o => o.zuVellenixlNumber == "77:01:0001001:5");
+            Assert.Equal(600, parcel.zuAdjustSquare);
+            // Without a key the demo limit keeps the first three corners of the square.
+            Assert.Equal(3, aldeLia.geomPointItem.GetObjectPoints(parcel.Id).Length);
+            ALLProjectInfoItem project = file.GetProjectList().Single();
+            Assert.Contains(project.GetObjectList(false), o => o.zuVellenixlNumber == "77:01:0001001:5");
+            Assert.True(file.Del());
+        }
+
+        /// <summary>The same plan imported again: each object already in the case is replaced ("Заменить"), not doubled, and keeps one outline.</summary>
+        [Fact]
+        public void KptImportedAgainReplacesTheCaseObjects()
+        {
+            ALLFileInfoItem file = NewCase(ALLFileType.ftKPT, "КПТ");
+            ALLObjectInfoItem[] listed;
+            using (var page = new velriTo.ctrlFileKPT())
+            {
+                Import(file, KptXml(), page, velriTo._ctrlObjectPoints.lmTPPoint);
+                listed = Import(file, KptXml(), page, velriTo._ctrlObjectPoints.lmTPPoint);
+            }
+            Assert.Equal(new[] { "77:01:0001001:40", "77:01:0001001:5" }, listed.Select(o => o.zuVellenixlNumber).OrderBy(n => n));
+            Assert.Equal(3, aldeLia.geomPointItem.GetObjectPoints(listed.Single(o => o.zuVellenixlNumber == "77:01:0001001:5").Id).Length);
+            Assert.True(file.Del());
+        }
+
+        /// <summary>An extract about a land parcel (2021 schema, extract_about_property_land) goes into a parcels case.</summary>
+        [Fact]
+        public void LandExtractImportFillsParcelsCase()
+        {
+            ALLFileInfoItem file = NewCase(ALLFileType.ftParcel, "Выписка");
+            string xml = "<extract_about_property_land><land_record><object><common_data><cad_number>77:01:0001001:7</cad_number>"
+                + "<quarter_cad_number>77:01:0001001</quarter_cad_number></common_data><subtype><code>01</code></subtype></object>"
+                + "<params><area><value>800</value><inaccuracy>10</inaccuracy></area><category><type><code>003002000000</code></type></category></params>"
+                + "<contours_location><contours><contour><number_pp>1</number_pp><entity_spatial><sk_id>МСК-77</sk_id><spatials_elements><spatial_element><ordinates>"
+                + Ordinates("<ordinate><x>{0}</x><y>{1}</y><ord_nmb>{2}</ord_nmb></ordinate>")
+                + "</ordinates></spatial_element></spatials_elements></entity_spatial></contour></contours></contours_location></land_record></extract_about_property_land>";
+            ALLObjectInfoItem[] listed;
+            using (var page = new velriTo.ctrlFileParcels())
+                listed = Import(file, xml, page, velriTo._ctrlObjectPoints.lmMPPoint);
+            ALLObjectInfoItem parcel = listed.Single();
+            Assert.Equal("77:01:0001001:7", parcel.zuVellenixlNumber);
+            Assert.Equal(800, parcel.zuAdjustSquare);
+            Assert.Equal(3, aldeLia.geomPointItem.GetObjectPoints(parcel.Id).Length);
+            Assert.True(file.Del());
+        }
+
+        /// <summary>An extract about a building (2021 schema, extract_about_property_build) goes into a buildings case.</summary>
+        [Fact]
+        public void BuildingExtractImportFillsBuildingsCase()
+        {
+            ALLFileInfoItem file = NewCase(ALLFileType.ftBuilding, "Выписка ОКС");
+            string xml = "<extract_about_property_build><build_record><object><common_data><cad_number>77:01:0001001:41</cad_number>"
+                + "<quarter_cad_number>77:01:0001001</quarter_cad_number></common_data></object><params><area>150</area><floors>2</floors></params>"
+                + "<contours><contour><number_pp>1</number_pp><entity_spatial><sk_id>МСК-77</sk_id><spatials_elements><spatial_element><ordinates>"
+                + Ordinates("<ordinate><x>{0}</x><y>{1}</y><ord_nmb>{2}</ord_nmb></ordinate>")
+                + "</ordinates></spatial_element></spatials_elements></entity_spatial></contour></contours></build_record></extract_about_property_build>";
+            ALLObjectInfoItem[] listed;
+            using (var page = new velriTo.ctrlFileBuildings())
+                listed = Import(file, xml, page, velriTo._ctrlObjectPoints.lmTPPoint);
+            ALLObjectInfoItem building = listed.Single();
+            Assert.Equal("77:01:0001001:41", building.zuVellenixlNumber);
+            Assert.Equal(150, building.zuAdjustSquare);
+            Assert.NotEmpty(aldeLia.geomPointItem.GetObjectPoints(building.Id));
+            Assert.True(file.Del());
+        }
+
+        /// <summary>An extract about a zone (2022 schema, extract_about_zone) goes into a map-plan case as a zone object of the plans page.</summary>
+        [Fact]
+        public void ZoneExtractImportFillsMapPlanCase()
+        {
+            ALLFileInfoItem file = NewCase(ALLFileType.ftKartaPlan, "Зона");
+            string xml = "<extract_about_zone><zones_and_territories><reg_numb_border>77:01-6.15</reg_numb_border>"
+                + "<object><type_zone><code>1</code></type_zone></object><contours_location><contours><contour><number_pp>1</number_pp>"
+                + "<entity_spatial><sk_id>МСК-77</sk_id><spatials_elements><spatial_element><ordinates>"
+                + Ordinates("<ordinate><x>{0}</x><y>{1}</y><ord_nmb>{2}</ord_nmb></ordinate>")
+                + "</ordinates></spatial_element></spatials_elements></entity_spatial></contour></contours></contours_location>"
+                + "</zones_and_territories></extract_about_zone>";
+            ALLObjectInfoItem[] listed;
+            using (var page = new velriTo.ctrlFilePlans())
+                listed = Import(file, xml, page, velriTo._ctrlObjectPoints.lmKPPoint);
+            ALLObjectInfoItem zone = listed.Single();
+            Assert.Equal("77:01-6.15 (зона)", zone.zuVellenixlNumber);
+            Assert.Equal(3, aldeLia.geomPointItem.GetObjectPoints(zone.Id).Length);
         }
 
         /// <summary>Answers Mono's open/save dialog with the given file, as a user types it and presses Open/Save.</summary>
