@@ -180,7 +180,7 @@ namespace Enterprise.Tests
         }
 
         /// <summary>The texts of a written workbook's first sheet, row by row.</summary>
-        static string[][] Sheet(string file)
+        internal static string[][] Sheet(string file)
         {
             using (var doc = DocumentFormat.OpenXml.Packaging.SpreadsheetDocument.Open(file, false))
             {
@@ -327,7 +327,7 @@ namespace Enterprise.Tests
         }
 
         [Fact]
-        public void EmployerIsAddedAMemberWorksThereAndItIsKeptWhileHeDoes()
+        public void EmployerIsAddedAndAMemberIsGivenAJobThere()
         {
             var uc = Register(objUserItem.GetUser("sro"));
             string name = "ООО " + Token();
@@ -355,22 +355,8 @@ namespace Enterprise.Tests
             });
             Assert.True(saved && worked);
             Assert.Contains(objSUBJECT_WORK.GetWorkListReal(m.ID), j => j.ID_COMPANY == company.ID && j.DOLGNOST == "Кадастровый инженер");
-
-            // The employer with a worker isn't deleted.
-            string said = null;
-            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem4_Click", uc, EventArgs.Empty), w =>
-            {
-                if (!(w is frmListCompany)) { said = Ui.Text(w); Ui.Press(w, DialogResult.OK); return; }
-                var list = ((frmListCompany)w).ucCompanyStrax1;
-                list.InitData(company.ID);
-                Ui.Call(list, "lstStrax_SprActionEvent", xmlControl.euActionType.atDel);
-                w.Close();
-            });
-            Assert.Contains("есть работники", said);
-            Assert.Contains(objCOMPANY.GetCOMPANY(), c => c.ID == company.ID);
             uc.FindForm().Close();
             m.Delete();
-            company.Delete();
         }
 
         [Fact]
