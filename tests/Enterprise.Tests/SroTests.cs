@@ -12,6 +12,8 @@ namespace Enterprise.Tests
     {
         static ucMain Register(objUserItem user)
         {
+            // The program runs with LANG=ru_RU: its date fields read dd.MM.yyyy.
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ru-RU");
             Db.Use();
             var uc = new ucMain();
             Ui.Host(uc);
@@ -301,6 +303,349 @@ namespace Enterprise.Tests
             string[] nums = news.Select(n => objSUBJECT.GetSUBJECT(n.ID)).Select(n => n.Num_reestr + "/" + n.Num_protokol).OrderBy(x => x).ToArray();
             Assert.Equal(new[] { "НП" + (last + 1).ToString("000000") + "/77", "НП" + (last + 2).ToString("000000") + "/77" }, nums);
             foreach (objSUBJECT n in news) n.Delete();
+        }
+
+        /// <summary>Fills the dialog's fields, re-checks it and presses its save button, or cancels when the check refuses
+        /// (or a field is missing: a dialog left open would hang the test).</summary>
+        static bool Save(Form w, string button, params string[] fieldValues)
+        {
+            try
+            {
+                for (int i = 0; i < fieldValues.Length; i += 2)
+                {
+                    object field = Ui.Get<object>(w, fieldValues[i]);
+                    if (field is alvaVel.ucTextMemo memo) memo.ucTextValue = fieldValues[i + 1];
+                    else ((alvaVel.ucText)field).ucTextValue = fieldValues[i + 1];
+                }
+                if (button != null) Ui.Call(w, button + "_Click", w, EventArgs.Empty);
+                Ui.Call(w, "CheckData");
+            }
+            catch (Exception e) { Console.WriteLine(e); w.DialogResult = DialogResult.Cancel; return false; }
+            var ok = Ui.Get<Button>(w, "button1");
+            if (ok.Enabled) ok.PerformClick(); else w.DialogResult = DialogResult.Cancel;
+            return ok.Enabled;
+        }
+
+        [Fact]
+        public void EmployerIsAddedAndAMemberIsGivenAJobThere()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            string name = "ООО " + Token();
+            bool saved = false, worked = false;
+            // Справочники → employers: add one.
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem4_Click", uc, EventArgs.Empty), w =>
+            {
+                if (w is frmListCompany) { Ui.Call(((frmListCompany)w).ucCompanyStrax1, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd); w.Close(); }
+                else saved = Save(w, null, "ucName", name, "ucShort", name, "ucAdres", "г. Пермь, ул. Ленина, 1", "ucUrAdres", "г. Пермь, ул. Ленина, 1",
+                    "ucTelefon", "+7 342 200-00-00", "ucFaks", "-", "ucINN", "5902292470", "ucKPP", "590201001", "ucOGRN", "1025900508540");
+            });
+            objCOMPANY company = objCOMPANY.GetCOMPANY().Single(c => c.NAME == name);
+
+            // Card tab Контакты, places of work: the member's job there.
+            objSUBJECT m = Member(Token());
+            Ui.Call(uc, "InitDataFilter", m.F_Subject, m.ID, true);
+            Ui.Get<TabControl>(uc, "tcDetails").SelectedTab = Ui.Get<TabPage>(uc, "tpContact");
+            Ui.Call(uc, "lstSUBJECT_SprChangedEvent", Ui.Get<alvaVel.ucTextGrid>(uc, "lstSUBJECT").Current);
+            Ui.Dialogs(() => Ui.Call(Ui.Get<ucWork>(uc, "ucWorkActual"), "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd), w =>
+            {
+                var spr = Ui.Get<alvaVel.ucTextSpr>(w, "ucSprCompany");
+                spr.ucValue = company.ID;
+                spr.ucTextValue = name;
+                worked = Save(w, null, "ucDolg", "Кадастровый инженер", "ucStartDate", DateTime.Today.AddYears(-1).ToString("dd.MM.yyyy"));
+            });
+            Assert.True(saved && worked);
+            Assert.Contains(objSUBJECT_WORK.GetWorkListReal(m.ID), j => j.ID_COMPANY == company.ID && j.DOLGNOST == "Кадастровый инженер");
+            uc.FindForm().Close();
+            m.Delete();
+        }
+
+        [Fact]
+        public void EducationIsAddedAndEditedOnTheCard()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = Member(Token());
+            Ui.Call(uc, "InitDataFilter", m.F_Subject, m.ID, true);
+            Ui.Get<TabControl>(uc, "tcDetails").SelectedTab = Ui.Get<TabPage>(uc, "tpEducate");
+            Ui.Call(uc, "lstSUBJECT_SprChangedEvent", Ui.Get<alvaVel.ucTextGrid>(uc, "lstSUBJECT").Current);
+            var card = Ui.Get<ucEducate>(uc, "ucEducate1");
+            bool added = false, edited = false;
+            Ui.Dialogs(() => Ui.Call(card, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd), w =>
+                added = Save(w, "button3", "ucNum", "Пермский государственный университет", "ucSpec", "Землеустройство", "ucKval", "Инженер",
+                    "ucDiplom", "123456", "ucDateDiplom", "30.06.2010"));
+            Ui.Dialogs(() => Ui.Call(card, "lstStrax_SprActionEvent", xmlControl.euActionType.atEdit), w => edited = Save(w, "button3", "ucSpec", "Кадастр"));
+            Assert.True(added && edited);
+            uc.FindForm().Close();
+
+            objSUBJECT_EDUCATE e = objSUBJECT_EDUCATE.GetList(m.ID).Single();
+            Assert.Equal(new[] { "Пермский государственный университет", "Кадастр", "123456", "30.06.2010" },
+                new[] { e.NAME_UZ, e.SPEC, e.DIPLOM, e.DATE_DIPLOM.ToString("dd.MM.yyyy") });
+            m.Delete();
+        }
+            /// <summary>The member chosen in the register with the card's tab open, as a click on the tab leaves it.</summary>
+        static T Tab<T>(ucMain uc, objSUBJECT m, string page, string control)
+        {
+            Ui.Call(uc, "InitDataFilter", m.F_Subject, m.ID, true);
+            Ui.Get<TabControl>(uc, "tcDetails").SelectedTab = Ui.Get<TabPage>(uc, page);
+            Ui.Call(uc, "lstSUBJECT_SprChangedEvent", Ui.Get<alvaVel.ucTextGrid>(uc, "lstSUBJECT").Current);
+            return Ui.Get<T>(uc, control);
+        }
+
+        /// <summary>The tab's list with its first row clicked.</summary>
+        static Control Pick(Control tab)
+        {
+            var grid = Ui.Get<alvaVel.ucTextGrid>(tab, "lstStrax");
+            grid.dataGrid.ClearSelection();
+            grid.dataGrid.Rows[0].Selected = true;
+            return tab;
+        }
+
+        static string Day(int days) { return DateTime.Today.AddDays(days).ToString("dd.MM.yyyy"); }
+
+        [Fact]
+        public void ComplaintIsAddedEditedAndDeletedOnTheCard()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = Member(Token());
+            var tab = Tab<ucJaloba>(uc, m, "tpJaloba", "ucJaloba1");
+            bool added = false, edited = false;
+            Ui.Dialogs(() => Ui.Call(tab, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd), w =>
+                added = Save(w, null, "ucNumIn", "15-ж", "ucDateIn", Day(-3), "ucOwnerIn", "Петров П. П.", "ucDescIn", "Межевой план не сдан в срок"));
+            Ui.Dialogs(() => Ui.Call(Pick(tab), "lstStrax_SprActionEvent", xmlControl.euActionType.atEdit), w =>
+                edited = Save(w, null, "ucRez", "Назначена проверка"));
+            Assert.True(added && edited);
+            objSUBJECT_JALOB j = objSUBJECT_JALOB.GetList(m.ID).Single();
+            Assert.Equal(new[] { "15-ж", Day(-3), "Петров П. П.", "Назначена проверка", "б/н" },
+                new[] { j.NUM_IN, j.DATE_IN.ToString("dd.MM.yyyy"), j.OWNER_IN, j.REZ_STR, j.NUM_OUT });
+
+            Ui.Dialogs(() => Ui.Call(Pick(tab), "lstStrax_SprActionEvent", xmlControl.euActionType.atDel), w => Ui.Press(w, DialogResult.Yes));
+            Assert.Empty(objSUBJECT_JALOB.GetList(m.ID));
+            uc.FindForm().Close();
+            m.Delete();
+        }
+
+        [Fact]
+        public void ASuspensionCoveringTodaySuspendsTheMemberUntilItIsDeleted()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = Member(Token());
+            var tab = Tab<ucExclude>(uc, m, "tpExclude", "ucExclude1");
+            Ui.Dialogs(() => Ui.Call(tab, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd), w =>
+            {
+                var type = Ui.Get<ComboBox>(w, "cbType");
+                type.SelectedIndex = type.Items.Cast<object>().ToList().FindIndex(i => i.ToString() == "Приостановление");
+                Ui.Get<ComboBox>(w, "cbVid").SelectedIndex = 0;
+                Ui.Get<alvaVel.ucText>(w, "ucProtokol").ucTextValue = "5";
+                Ui.Get<alvaVel.ucText>(w, "ucDateEx").ucTextValue = Day(-1);
+                Ui.Get<alvaVel.ucText>(w, "ucDateIn").ucTextValue = Day(30);
+                w.DialogResult = DialogResult.OK;
+            });
+            Assert.Equal(tpSubject.tsWait, objSUBJECT.GetSUBJECT(m.ID).TypeSubject);
+            Assert.Equal(m.ID, uc.CurrentSubject.ID);
+
+            Ui.Dialogs(() => Ui.Call(Pick(tab), "lstStrax_SprActionEvent", xmlControl.euActionType.atDel), w => Ui.Press(w, DialogResult.Yes));
+            Assert.Empty(objSUBJECT_EXCLUDE.GetList(m.ID));
+            Assert.Equal(tpSubject.tsReal, objSUBJECT.GetSUBJECT(m.ID).TypeSubject);
+            uc.FindForm().Close();
+            m.Delete();
+        }
+
+        [Fact]
+        public void PenaltyIsKeptWithTheViolationsMarked()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = Member(Token());
+            var tab = Tab<ucVZ>(uc, m, "tpVZ", "ucVZ1");
+            long[] marked = null;
+            Ui.Dialogs(() => Ui.Call(tab, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd), w =>
+            {
+                var mera = Ui.Get<ComboBox>(w, "cbMera");
+                mera.SelectedIndex = mera.Items.Count - 1;
+                Ui.Get<alvaVel.ucText>(w, "ucNum").ucTextValue = "3-в";
+                Ui.Get<alvaVel.ucText>(w, "ucDate").ucTextValue = Day(0);
+                Ui.Get<alvaVel.ucText>(w, "ucEnd").ucTextValue = Day(30);
+                var list = Ui.Get<CheckedListBox>(w, "clMonitor");
+                list.SetItemChecked(0, true);
+                list.SetItemChecked(2, true);
+                marked = ((frmEditVZ)w).GetMonitors().ToArray();
+                w.DialogResult = DialogResult.OK;
+            });
+            objSUBJECT_VZ vz = objSUBJECT_VZ.GetVznos(m.ID).Single();
+            Assert.Equal("3-в", vz.NUM_VZ);
+            Assert.Equal(DateTime.Today.AddDays(30), vz.DATE_END_VZ);
+            Assert.Equal(AllDictionary.GetDictionary().dictTypeMera.Records.Last().Value[0], vz.GetStatus());
+            Assert.Equal(2, marked.Length);
+            Assert.Equal(marked, objSUBJECT_Monitor.Get(vz.ID).Select(x => x.ID_CLS).OrderBy(x => x).ToArray());
+            uc.FindForm().Close();
+            m.Delete();
+        }
+            [Fact]
+        public void UnscheduledInspectionIsAddedForAComplaint()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = Member(Token());
+            objSUBJECT_JALOB j = objSUBJECT_JALOB.Add(m.ID, "16-ж", DateTime.Today, "б/н", DateTime.MinValue, "Сидоров", "", DateTime.MinValue, "", 0, 1, 1);
+            var tab = Tab<ucCheck>(uc, m, "tpCheck", "ucCheck1");
+            bool saved = false;
+            Ui.Dialogs(() => Ui.Call(tab, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd), w =>
+            {
+                if (w is alvaVel.frmSprGrid)
+                {
+                    Ui.Get<alvaVel.ucTextGrid>(w, "ucSpr").dataGrid.Rows[0].Selected = true;
+                    w.DialogResult = DialogResult.OK;
+                    return;
+                }
+                Ui.Get<RadioButton>(w, "rbNoPlan").Checked = true;
+                Ui.Call(w, "ucJalob_TextSprChangedEvent", w, (long)int.MinValue, "");
+                saved = Save(w, null, "ucName", "Внеплановая проверка", "ucRekIn", "Приказ 7", "ucDateIn", Day(0), "ucDateBegin", Day(1),
+                    "ucDateDoc", Day(0), "ucDesc", "По жалобе", "ucMera", "Нет");
+            });
+            Assert.True(saved);
+            objSUBJECT_CHECK c = objSUBJECT_CHECK.GetDoc(m.ID).Single();
+            Assert.Equal(new object[] { j.ID, 2, "Приказ 7", DateTime.Today.AddDays(1) }, new object[] { c.ID_JALOB, c.TYPE_CHECK, c.REK_IN, c.DATE_BEGIN });
+            Assert.Equal(c.ID, objSUBJECT_CHECK.GetDoc(m.ID, j.ID).ID);
+            uc.FindForm().Close();
+            m.Delete();
+        }
+
+        static void Review(long member, int value)
+        {
+            var cmd = Db.Use().CreateCommand();
+            cmd.CommandText = "INSERT INTO tbSUBJECT_RATING (ID_SUBJECT, NUM_DOG, VALUE_RATING, DATE_RATING, STATUS_RATING, SENDER) VALUES (@s, '1', @v, @d, 0, 'Клиент')";
+            cmd.Parameters.AddWithValue("@s", member);
+            cmd.Parameters.AddWithValue("@v", value);
+            cmd.Parameters.AddWithValue("@d", DateTime.Now);
+            cmd.ExecuteNonQuery();
+        }
+
+        [Fact]
+        public void CountedReviewsMakeTheMembersRating()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = Member(Token());
+            Review(m.ID, 4);
+            Review(m.ID, 5);
+            Review(m.ID, 1);
+            var tab = Tab<ucRating>(uc, m, "tabPage4", "ucRating1");
+            var grid = Ui.Get<alvaVel.ucTextGrid>(tab, "lstStrax").dataGrid;
+            foreach (int value in new[] { 4, 5, 1 })
+            {
+                grid.ClearSelection();
+                grid.Rows.Cast<DataGridViewRow>().First(r => ((objSUBJECT_RATING)((alvaVel.recRecord)r.Tag).Tag).Value_Rating == value).Selected = true;
+                Ui.Call(tab, "toolStripMenuItem1_Click", Ui.Get<ToolStripMenuItem>(tab, value == 1 ? "toolStripMenuItem3" : "toolStripMenuItem2"), EventArgs.Empty);
+            }
+            Assert.Equal(new[] { Status_Rating.Учтен, Status_Rating.Учтен, Status_Rating.Отклонен },
+                objSUBJECT_RATING.GetDoc(m.ID).OrderByDescending(r => r.Value_Rating).Select(r => r.Status_Rating).ToArray());
+            Assert.Equal(4.5, objSUBJECT.GetSUBJECT(m.ID).Rating, 2);
+            Assert.Equal("4.5", Ui.Get<Label>(tab, "lbRating").Text.Replace(',', '.'));
+            uc.FindForm().Close();
+            m.Delete();
+        }
+            /// <summary>Answers a list dialog (frmDictionary2, frmSprGrid) by choosing the row of the id.</summary>
+        static void Choose(Form w, long id)
+        {
+            var grid = Ui.Get<alvaVel.ucTextGrid>(w, "ucSpr").dataGrid;
+            grid.ClearSelection();
+            grid.Rows.Cast<DataGridViewRow>().First(r => ((alvaVel.recRecord)r.Tag).Id == id).Selected = true;
+            w.DialogResult = DialogResult.OK;
+        }
+
+        [Fact]
+        public void FeeInvoiceIsMadeForTheChosenBasisAndKeptAsPdf()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = Member(Token());
+            objPERIOD year = objPERIOD.Add(Token(), new DateTime(DateTime.Today.Year, 1, 1), new DateTime(DateTime.Today.Year, 12, 31));
+            objOSNOVANIE basis = objOSNOVANIE.Add("Членский взнос " + Token(), "ЧВ", 12000, false, 0, "");
+            var tab = Tab<ucVznos>(uc, m, "tpVznos", "ucVznos1");
+            bool saved = false, periodChosen = false;
+            Ui.Dialogs(() => Ui.Call(tab, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd), w =>
+            {
+                if (w is frmDictionary2) { Choose(w, periodChosen ? basis.ID : year.ID_PERIOD); return; }
+                if (!(w is frmEditVznos)) return;
+                Ui.Call(w, "ucPeriodSpr_TextSprChangedEvent", w, -1L, "");
+                periodChosen = true;
+                Ui.Call(w, "ucOsnovanie_TextSprChangedEvent", w, -1L, "");
+                saved = Save(w, null, "ucDatePay", Day(0));
+            });
+            Assert.True(saved);
+            objSUBJECT_VZNOS fee = objSUBJECT_VZNOS.GetVznos(m.ID).Single();
+            Assert.Equal(new object[] { year.ID_PERIOD, basis.ID, 12000.0, DateTime.Today, true }, new object[] { fee.ID_PERIOD, fee.ID_OSNOVANIE, fee.SUM_PP, fee.DATE_PAY, fee.PR_PAY });
+            objFILE pdf = objFILE.GetFileDOC(fee.ID + 14000000).Single();
+            Assert.StartsWith("%PDF", System.Text.Encoding.ASCII.GetString(pdf.GetFileByte(), 0, 4));
+            uc.FindForm().Close();
+            m.Delete();
+        }
+            [Fact]
+        public void SroObjectionIsWrittenToARosreestrReport()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = Member(Token());
+            webSUBJECTReg registrar = webSUBJECTReg.Add("Регистратор", "Ольга", "Ивановна", "", 59, "Пермский край", "");
+            objSUBJECTRegMonitor.Add(m.ID, registrar.ID, "КУВД-001/2026-1", "59:01:0000000:1", "г. Пермь", "Не приложен акт согласования");
+            var tab = Tab<ucMonitor>(uc, m, "tabPage3", "ucMonitor1");
+            Ui.Dialogs(() => Ui.Call(Pick(tab), "lstStrax_SprActionEvent", xmlControl.euActionType.atEdit), w =>
+            {
+                Ui.Get<TextBox>(w, "tbMemo").Text = "Акт согласования приложен к плану";
+                w.DialogResult = DialogResult.OK;
+            });
+            webSUBJECTRegMonitor report = webSUBJECTRegMonitor.GetMonitors(m.ID).Single();
+            Assert.Equal(new[] { "КУВД-001/2026-1", "Акт согласования приложен к плану" }, new[] { report.NUM, report.SRO_VOZR_TEXT });
+            Assert.Equal(DateTime.Today, report.SRO_VOZR_DATE.Date);
+            uc.FindForm().Close();
+            m.Delete();
+        }
+            /// <summary>The letters the local SMTP server keeps (its Maildir), quoted-printable parts decoded.</summary>
+        static string[] Letters()
+        {
+            string box = System.Configuration.ConfigurationManager.AppSettings["mailbox"];
+            return System.IO.Directory.GetFiles(System.IO.Path.Combine(box, "new")).Select(f =>
+            {
+                string t = System.IO.File.ReadAllText(f).Replace("=\r\n", "").Replace("=\n", "");
+                var bytes = new System.Collections.Generic.List<byte>();
+                for (int i = 0; i < t.Length; i++)
+                    if (t[i] == '=' && i + 2 < t.Length && Uri.IsHexDigit(t[i + 1]) && Uri.IsHexDigit(t[i + 2])) { bytes.Add(Convert.ToByte(t.Substring(i + 1, 2), 16)); i += 2; }
+                    else bytes.AddRange(System.Text.Encoding.UTF8.GetBytes(t[i].ToString()));
+                return System.Text.Encoding.UTF8.GetString(bytes.ToArray());
+            }).ToArray();
+        }
+
+        [Fact]
+        public void ScheduledInspectionReminderIsMailedToTheMember()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = Member(Token());
+            string mail = m.F_Subject.Substring(3) + "@sro.example";
+            objSUBJECT_CONT c = objSUBJECT_CONT.GetContBySub(m.ID);
+            c.Update(m.ID, c.CONT_FO, c.CONT_SB, c.CONT_ADRHOME, c.CONT_ADRKORP, c.CONT_INN, c.CONT_STR, mail, c.CONT_TEL, c.CONT_OPEN);
+            objSUBJECT_CHECK.Add(m.ID, -1, 1, 1, 0, "Плановая проверка", "План 2026", DateTime.Today.AddDays(7), DateTime.MinValue, DateTime.MinValue, "", "");
+            string said = null;
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem92_Click", uc, EventArgs.Empty), w => { if (Ui.IsMessageBox(w)) { said = Ui.Text(w); Ui.Press(w, DialogResult.OK); } });
+            Assert.Contains("Отправлено писем:", said);
+            string letter = Letters().Single(l => l.Contains("To: " + mail));
+            Assert.Contains("Subject: =?utf-8?Q?Плановая проверка?", letter);
+            Assert.Contains("на " + Day(7) + " назначена плановая проверка", letter);
+            uc.FindForm().Close();
+            m.Delete();
+        }
+            [Fact]
+        public void SmsFromTheCardGoesToTheGateway()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = Member(Token());
+            Ui.Call(uc, "InitDataFilter", m.F_Subject, m.ID, true);
+            string phone = "+7 (900) " + new Random().Next(100, 999) + "-20-30", reply = null;
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripButton1_Click_1", uc, EventArgs.Empty), w =>
+            {
+                if (Ui.IsMessageBox(w)) { reply = Ui.Text(w); Ui.Press(w, DialogResult.OK); return; }
+                ((frmEditAttribut3)w).ucData1.ucTextValue = phone;
+                w.DialogResult = DialogResult.OK;
+            });
+            Assert.Contains("<status>1</status>", reply);
+            string log = System.Configuration.ConfigurationManager.AppSettings["smslog"];
+            Assert.Contains(phone.Replace("+", "").Replace("(", "").Replace(")", "") + "\tSRO\tСРО не может до вас дозвониться. Свяжитесь с нами, +7 800 000 00 00",
+                System.IO.File.ReadAllLines(log));
+            uc.FindForm().Close();
+            m.Delete();
         }
     }
 }
