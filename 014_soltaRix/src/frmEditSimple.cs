@@ -195,7 +195,6 @@ namespace soltaRix
             cbActual.Checked = actual;
             ucName.ucTextValue = name;
             ucNum.ucTextValue = num;
-            btnOK.Enabled = edit;
         }
 
         public bool OSN_ACTUAL { get { return cbActual.Checked; } }

@@ -1,0 +1,168 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using soltaRix;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    /// <summary>The SRO register's Справочники (votes, НПА, SRO documents) and Отчеты (debts, voting) after a staff login.</summary>
+    [Collection("db")]
+    public class SroDictionaryTests
+    {
+        static ucMain Register()
+        {
+            Db.Use();
+            var uc = new ucMain();
+            Ui.Host(uc);
+            uc.SetUser(objUserItem.GetUser("sro"), true);
+            return uc;
+        }
+
+        static string Token() { return "Сп" + Guid.NewGuid().ToString("N").Substring(0, 8); }
+
+        /// <summary>An acting member with a register number and region code -1 (none).</summary>
+        static objSUBJECT Member(string num)
+        {
+            objSUBJECT m = objSUBJECT.Add(tpSubject.tsReal, Token(), "Лев", "Ильич", "", "", num, DateTime.Today, "12", DateTime.Today,
+                DateTime.Today, DateTime.MinValue, "", DateTime.MinValue, -1, 0, "", tpSex.Нет_данных);
+            objSUBJECT_CONT.GetContBySub(m.ID).Update(m.ID, -1, -1, "", "", "", "", "lev@sro.example##", "", "");
+            return m;
+        }
+
+        static string[] Rows(Control list)
+        {
+            return Ui.Get<alvaVel.ucTextGrid>(list, "lstStrax").dataGrid.Rows.Cast<DataGridViewRow>()
+                .Select(r => (alvaVel.recRecord)r.Tag).Where(r => r != null).Select(r => string.Join("|", r.Value)).ToArray();
+        }
+
+        [Fact]
+        public void VoteIsAddedEditedAndDeleted()
+        {
+            var uc = Register();
+            string name = Token(), renamed = Token();
+            var seen = new System.Collections.Generic.List<string>();
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem50_Click", uc, EventArgs.Empty), w =>
+            {
+                if (w is frmListGolos list)
+                {
+                    Control golos = list.ucCompanyStrax1;
+                    foreach (var a in new[] { xmlControl.euActionType.atAdd, xmlControl.euActionType.atEdit, xmlControl.euActionType.atDel })
+                    {
+                        objGOLOS g = objGOLOS.GetGolos().FirstOrDefault(x => x.NAME_GOLOS == name || x.NAME_GOLOS == renamed);
+                        if (g != null) list.InitData(g.ID_GOLOS, false, true);
+                        Ui.Call(golos, "lstStrax_SprActionEvent", a);
+                        seen.Add(string.Join(";", objGOLOS.GetGolos().Where(x => x.NAME_GOLOS == name || x.NAME_GOLOS == renamed)
+                            .Select(x => x.NUM_GOLOS + " " + x.NAME_GOLOS + " " + x.ACTUAL_GOLOS)));
+                    }
+                    list.Close();
+                }
+                else if (Ui.IsMessageBox(w)) Ui.Press(w, DialogResult.Yes);
+                else
+                {
+                    var text = Ui.Get<alvaVel.ucText>(w, "ucName");
+                    bool add = text.ucTextValue == "";
+                    text.ucTextValue = add ? name : renamed;
+                    Ui.Get<alvaVel.ucText>(w, "ucNum").ucTextValue = "7";
+                    Ui.Get<CheckBox>(w, "cbActual").Checked = add;
+                    Assert.True(Ui.Get<Button>(w, "btnOK").Enabled);
+                    w.DialogResult = DialogResult.OK;
+                }
+            });
+            uc.FindForm().Close();
+            Assert.Equal(new[] { "7 " + name + " True", "7 " + renamed + " False", "" }, seen.ToArray());
+        }
+
+        /// <summary>НПА and документы СРО share one list control: an SRO document (type 4246) shows only in the second.</summary>
+        [Fact]
+        public void NormativeAndSroDocumentsKeepToTheirOwnLists()
+        {
+            var uc = Register();
+            string npa = Token(), sro = Token();
+            string[] npaRows = null, sroRows = null;
+            foreach (string menu in new[] { "toolStripMenuItem28_Click", "toolStripMenuItem54_Click" })
+                Ui.Dialogs(() => Ui.Call(uc, menu, uc, EventArgs.Empty), w =>
+                {
+                    if (w is frmListNPA list)
+                    {
+                        Ui.Call(list.ucCompanyStrax1, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd);
+                        if (menu == "toolStripMenuItem28_Click") npaRows = Rows(list.ucCompanyStrax1); else sroRows = Rows(list.ucCompanyStrax1);
+                        list.Close();
+                    }
+                    else
+                    {
+                        bool isSro = menu == "toolStripMenuItem54_Click";
+                        Ui.Get<alvaVel.ucText>(w, "ucDocName").ucTextValue = isSro ? sro : npa;
+                        Ui.Get<alvaVel.ucText>(w, "ucRekIn").ucTextValue = "№ 5";
+                        if (!isSro) Ui.Get<alvaVel.ucTextSpr>(w, "ucDocUse").ucValue = 1;
+                        w.DialogResult = DialogResult.OK;
+                    }
+                });
+            uc.FindForm().Close();
+
+            objSUBJECT_DOC[] docs = objSUBJECT_DOC.GetDoc(0).Where(d => d.NAME_DOC == npa || d.NAME_DOC == sro).ToArray();
+            Assert.Equal(new[] { npa + ":1", sro + ":4246" }, docs.Select(d => d.NAME_DOC + ":" + d.TYPE_USE).OrderBy(x => x == npa + ":1" ? 0 : 1).ToArray());
+            Assert.Contains(npaRows, r => r.Contains(npa + "|№ 5"));
+            Assert.DoesNotContain(npaRows, r => r.Contains(sro));
+            Assert.Contains(sroRows, r => r.Contains(sro + "|№ 5"));
+            Assert.DoesNotContain(sroRows, r => r.Contains(npa));
+            foreach (objSUBJECT_DOC d in docs) d.Delete();
+        }
+
+        static string Newest(string prefix, DateTime start)
+        {
+            return new System.IO.DirectoryInfo(System.IO.Path.Combine(Application.StartupPath, "TMP")).GetFiles(prefix + "*")
+                .Where(x => x.LastWriteTime >= start).OrderBy(x => x.LastWriteTime).Last().FullName;
+        }
+
+        /// <summary>Only underpaid fees of the chosen bases count; a member without a region is listed with a blank one.</summary>
+        [Fact]
+        public void DebtReportSumsTheUnderpaidFeesOfTheChosenBases()
+        {
+            var uc = Register();
+            objSUBJECT m = Member("920001");
+            objOSNOVANIE chosen = objOSNOVANIE.Add(Token(), "Ч", 1000, false, 0, ""), other = objOSNOVANIE.Add(Token(), "Д", 500, false, 0, "");
+            objPERIOD period = objPERIOD.Add("2031", new DateTime(2031, 1, 1), new DateTime(2031, 12, 31));
+            objSUBJECT_VZNOS.Add(m.ID, period.ID_PERIOD, "", "", "1", DateTime.Today, 1000, chosen.ID, 0, 0, DateTime.MinValue, false, 400);
+            objSUBJECT_VZNOS.Add(m.ID, period.ID_PERIOD, "", "", "2", DateTime.Today, 300, chosen.ID, 0, 0, DateTime.Today, true, 300);
+            objSUBJECT_VZNOS.Add(m.ID, period.ID_PERIOD, "", "", "3", DateTime.Today, 500, other.ID, 0, 0, DateTime.MinValue, false, 0);
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem8_Click", uc, EventArgs.Empty), w =>
+            {
+                var list = Ui.Get<CheckedListBox>(w, "clOsn");
+                for (int i = 0; i < list.Items.Count; i++) list.SetItemChecked(i, ((objOSNOVANIE)list.Items[i]).ID == chosen.ID);
+                w.DialogResult = DialogResult.OK;
+            });
+            uc.FindForm().Close();
+
+            string[][] rows = SroTests.Sheet(Newest("Отчет_о_задолженностях_на_", start));
+            string[] row = rows.Single(r => r.Contains(m.ToString(false)));
+            Assert.Equal(new[] { m.ToString(false), "", "1000", "400", "600", chosen.OSNOVANIE + " 2031" }, row.Where((c, i) => i != 1 && i != 2 && i != 4).ToArray());
+            m.Delete();
+        }
+
+        [Fact]
+        public void VotingReportShowsEachMembersAnswersAndTheTotals()
+        {
+            var uc = Register();
+            objSUBJECT voter = Member("920002"), silent = Member("920003");
+            objGOLOS g = objGOLOS.Add(true, "9", Token());
+            objOTVET.Add(g.ID_GOLOS, voter.ID, DateTime.Now, "1#2#3#1#1#1");
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem51_Click", uc, EventArgs.Empty), w =>
+            {
+                ((frmListGolos)w).InitData(g.ID_GOLOS, true, false);
+                w.DialogResult = DialogResult.OK;
+            });
+            uc.FindForm().Close();
+
+            string[][] rows = SroTests.Sheet(Newest("Отчет_по_голосованию_", start));
+            Assert.Equal(g.ToString(), rows[0][0]);
+            Assert.Equal(new[] { "Да", "За", "Против", "Воздержался", "За", "За", "За" }, rows.Single(r => r.Contains("920002")).Skip(6).Take(7).ToArray());
+            Assert.Equal(new[] { "Нет", "", "", "", "", "", "" }, rows.Single(r => r.Contains("920003")).Skip(6).Take(7).ToArray());
+            g.Delete();
+            voter.Delete();
+            silent.Delete();
+        }
+    }
+}
