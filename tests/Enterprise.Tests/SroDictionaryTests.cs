@@ -164,5 +164,75 @@ namespace Enterprise.Tests
             voter.Delete();
             silent.Delete();
         }
+
+        [Fact]
+        public void SroIsAddedEditedAndDeletedWithItsStatus()
+        {
+            var uc = Register();
+            string name = Token(), renamed = Token();
+            var seen = new System.Collections.Generic.List<string>();
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem108_Click", uc, EventArgs.Empty), w =>
+            {
+                if (w is frmListSro list)
+                {
+                    foreach (var a in new[] { xmlControl.euActionType.atAdd, xmlControl.euActionType.atEdit, xmlControl.euActionType.atDel })
+                    {
+                        Ui.Call(list.ucCompanyStrax1, "lstStrax_SprActionEvent", a);
+                        seen.Add(string.Join(";", Rows(list.ucCompanyStrax1).Where(r => r.StartsWith(name) || r.StartsWith(renamed))));
+                    }
+                    Assert.DoesNotContain(webSRO.GetFilials(), f => f.Name_filial == name || f.Name_filial == renamed);
+                    list.Close();
+                }
+                else if (Ui.IsMessageBox(w)) Ui.Press(w, DialogResult.Yes);
+                else
+                {
+                    var text = Ui.Get<alvaVel.ucText>(w, "ucName");
+                    bool add = text.ucTextValue == "";
+                    text.ucTextValue = add ? name : renamed;
+                    Ui.Get<alvaVel.ucText>(w, "ucContact").ucTextValue = "Иванов";
+                    Ui.Get<RadioButton>(w, add ? "rbMine" : "rbNoActive").Checked = true;
+                    w.DialogResult = DialogResult.OK;
+                }
+            });
+            uc.FindForm().Close();
+            Assert.Equal(new[] { name + "||Иванов|||Свои", renamed + "||Иванов|||Неактивное", "" }, seen.ToArray());
+        }
+
+        /// <summary>A registrator's login (SNILS) is not registered twice; an edit keeps the record.</summary>
+        [Fact]
+        public void RegistratorLoginIsNotTakenTwice()
+        {
+            var uc = Register();
+            string f = Token(), snils = Guid.NewGuid().ToString("N").Substring(0, 11);
+            int form = 0;
+            string message = null;
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem69_Click_1", uc, EventArgs.Empty), w =>
+            {
+                if (w is frmListSubjectReg)
+                {
+                    Control list = Ui.Get<Control>(w, "ucList");
+                    foreach (var a in new[] { xmlControl.euActionType.atAdd, xmlControl.euActionType.atAdd, xmlControl.euActionType.atEdit })
+                        Ui.Call(list, "lstStrax_SprActionEvent", a);
+                    w.Close();
+                }
+                else if (Ui.IsMessageBox(w)) { message = Ui.Text(w); Ui.Press(w, DialogResult.OK); }
+                else
+                {
+                    form++;
+                    Ui.Get<alvaVel.ucText>(w, "ucF").ucTextValue = form == 3 ? f + "а" : f;
+                    Ui.Get<alvaVel.ucText>(w, "ucI").ucTextValue = "Ян";
+                    Ui.Get<alvaVel.ucText>(w, "ucO").ucTextValue = "Ильич";
+                    Ui.Get<alvaVel.ucText>(w, "ucSNILS").ucTextValue = snils;
+                    Ui.Get<alvaVel.ucText>(w, "ucPass").ucTextValue = "pw";
+                    Ui.Get<alvaVel.ucTextSpr>(w, "ucRegion").ucValue = 77;
+                    Ui.Call(w, "button1_Click", w, EventArgs.Empty);
+                    if (w.DialogResult != DialogResult.OK) w.DialogResult = DialogResult.Cancel;
+                }
+            });
+            uc.FindForm().Close();
+            Assert.Contains("Такой логин уже зарегистрирован", message);
+            webSUBJECTReg[] regs = webSUBJECTReg.GetSUBJECTSmalls().Where(r => r.SNILS == snils).ToArray();
+            Assert.Equal(new[] { f + "а Ян Ильич 77" }, regs.Select(r => r.ToString(false) + " " + r.ID_REG).ToArray());
+        }
     }
 }
