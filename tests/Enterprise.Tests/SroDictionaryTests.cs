@@ -123,9 +123,10 @@ namespace Enterprise.Tests
             objSUBJECT m = Member("920001");
             objOSNOVANIE chosen = objOSNOVANIE.Add(Token(), "Ч", 1000, false, 0, ""), other = objOSNOVANIE.Add(Token(), "Д", 500, false, 0, "");
             objPERIOD period = objPERIOD.Add("2031", new DateTime(2031, 1, 1), new DateTime(2031, 12, 31));
-            objSUBJECT_VZNOS.Add(m.ID, period.ID_PERIOD, "", "", "1", DateTime.Today, 1000, chosen.ID, 0, 0, DateTime.MinValue, false, 400);
-            objSUBJECT_VZNOS.Add(m.ID, period.ID_PERIOD, "", "", "2", DateTime.Today, 300, chosen.ID, 0, 0, DateTime.Today, true, 300);
-            objSUBJECT_VZNOS.Add(m.ID, period.ID_PERIOD, "", "", "3", DateTime.Today, 500, other.ID, 0, 0, DateTime.MinValue, false, 0);
+            objSUBJECT_VZNOS[] fees = {
+                objSUBJECT_VZNOS.Add(m.ID, period.ID_PERIOD, "", "", "1", DateTime.Today, 1000, chosen.ID, 0, 0, DateTime.MinValue, false, 400),
+                objSUBJECT_VZNOS.Add(m.ID, period.ID_PERIOD, "", "", "2", DateTime.Today, 300, chosen.ID, 0, 0, DateTime.Today, true, 300),
+                objSUBJECT_VZNOS.Add(m.ID, period.ID_PERIOD, "", "", "3", DateTime.Today, 500, other.ID, 0, 0, DateTime.MinValue, false, 0) };
             DateTime start = DateTime.Now.AddSeconds(-1);
             Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem8_Click", uc, EventArgs.Empty), w =>
             {
@@ -138,6 +139,10 @@ namespace Enterprise.Tests
             string[][] rows = SroTests.Sheet(Newest("Отчет_о_задолженностях_на_", start));
             string[] row = rows.Single(r => r.Contains(m.ToString(false)));
             Assert.Equal(new[] { m.ToString(false), "", "1000", "400", "600", chosen.OSNOVANIE + " 2031" }, row.Where((c, i) => i != 1 && i != 2 && i != 4).ToArray());
+            foreach (objSUBJECT_VZNOS v in fees) v.Delete();
+            chosen.Delete();
+            other.Delete();
+            period.Delete();
             m.Delete();
         }
 
