@@ -1825,6 +1825,7 @@ namespace garveRo
                         this.panMap_PaintBtm(null, eventArgs1);
                         g.Dispose();
                         mf.Dispose();
+                        m_Graphics.ReleaseHdc(ipHdc);
                     }
                     else
                     {

@@ -195,12 +195,19 @@ namespace Novacode
         {
             byte[] data = File.ReadAllBytes(filename);
             string ext = Path.GetExtension(filename).ToLowerInvariant().TrimStart('.');
-            string type = ext == "jpg" || ext == "jpeg" ? "image/jpeg" : ext == "emf" ? "image/x-emf" : ext == "wmf" ? "image/x-wmf" : ext == "tif" ? "image/tiff" : "image/" + ext;
-            ImagePart part = MainPart.AddImagePart(type);
-            using (Stream s = part.GetStream(FileMode.Create, FileAccess.Write)) s.Write(data, 0, data.Length);
             using (System.Drawing.Image img = System.Drawing.Image.FromStream(new MemoryStream(data)))
+            {
+                // The part type follows the picture's content: a map sheet saved as BMP keeps the name temp.wmf.
+                System.Drawing.Imaging.ImageFormat f = img.RawFormat;
+                string type = f.Equals(System.Drawing.Imaging.ImageFormat.Bmp) ? "image/bmp" : f.Equals(System.Drawing.Imaging.ImageFormat.Png) ? "image/png"
+                    : ext == "jpg" || ext == "jpeg" ? "image/jpeg" : ext == "emf" ? "image/x-emf" : ext == "wmf" ? "image/x-wmf" : ext == "tif" ? "image/tiff" : "image/" + ext;
+                ImagePart part = MainPart.AddImagePart(type);
+                using (Stream s = part.GetStream(FileMode.Create, FileAccess.Write)) s.Write(data, 0, data.Length);
+                // libgdiplus gives a BMP no resolution (0): it is then taken as 96 dpi.
+                float dx = img.HorizontalResolution > 0 ? img.HorizontalResolution : 96, dy = img.VerticalResolution > 0 ? img.VerticalResolution : 96;
                 return new Image(this, MainPart.GetIdOfPart(part), Path.GetFileName(filename),
-                    (int)Math.Round(img.Width * 96 / img.HorizontalResolution), (int)Math.Round(img.Height * 96 / img.VerticalResolution));
+                    (int)Math.Round(img.Width * 96 / dx), (int)Math.Round(img.Height * 96 / dy));
+            }
         }
 
         public Hyperlink AddHyperlink(string text, Uri uri) => new Hyperlink(text, MainPart.AddHyperlinkRelationship(uri, true).Id);

@@ -28,6 +28,10 @@ namespace Enterprise.Tests
             Db.Use();
             MSSQLConnections.LoggedUser = itUserItem.GetUser("admin", "admin");
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ru-RU");
+            // Case folders are made under the setting PathToImage, as ПК КИ's settings give it.
+            if (SetupParams.GetValue("PathToImage") == "")
+                SetupParams.AlterParam("PathToImage", Path.Combine(Path.GetTempPath(), "ki-cases"));
+            kiParamItem.param_PathMapLocal = Path.GetDirectoryName(Temp("map")) + Path.DirectorySeparatorChar;
         }
 
         /// <summary>A case of the given type with a customer, saved through the program's own classes.</summary>
@@ -40,6 +44,117 @@ namespace Enterprise.Tests
             Assert.True(file.Save("П-" + tag, "Печать " + tag, customer.nSubjectID, -1, -1, Temp("case"), Int32.MinValue, DateTime.Today,
                 "", "", "", "", DateTime.Today, "7/" + tag));
             return file;
+        }
+
+        /// <summary>A project of the case with a building whose contour comes from a MIF file.</summary>
+        static ALLObjectInfoItem Building(ALLFileInfoItem file, ALLProjectType ptype, ALLObjectType otype, string name)
+        {
+            new velriTo.ucMain().Dispose();   // ПК КИ sets its (demo) point limits as it starts
+            var project = new ALLProjectInfoItem(file, ptype, "Проект", "1", "", "");
+            Assert.True(project.Save("Проект", "1", "", "", "", "", ""));
+            var obj = new ALLObjectInfoItem(project, otype);
+            obj.Save(ALLZUOperation.ooNewObject, name, "", "", double.MinValue, double.MinValue, double.MinValue, false, "", "",
+                "", "", "", -1, "", -1, "", "", -1, double.MinValue, double.MinValue, "", -1, otype, "", "", "");
+            string mif = Temp("c.mif");
+            File.WriteAllText(mif, "Version 300\nDelimiter \",\"\nColumns 1\n  KN Char(40)\nData\n\nRegion 1\n  4\n100 200\n100 230\n130 230\n100 200\n");
+            velriTo._ctrlObjectPoints.ImportMIFAll(obj, mif);
+            return obj;
+        }
+
+        /// <summary>Runs a print job answering its dialogs as a user would: OK, Yes, and the save dialog with the given file.</summary>
+        static string Print(Action job, string file)
+        {
+            var said = new System.Text.StringBuilder();
+            Ui.Dialogs(job, d =>
+            {
+                Control[] all = Below(d);
+                Button save = all.OfType<Button>().FirstOrDefault(x => x.Text == "Save" || x.Text == "Open");
+                if (save != null)
+                {
+                    all.OfType<ComboBox>().First(c => !c.Text.Contains("*.")).Text = file;
+                    save.PerformClick();
+                }
+                else if (d is garveRo._formGeom)
+                {
+                    // The drawing is kept as a picture of the sheet (libgdiplus records no metafile for "Экспорт").
+                    var map = ((garveRo._formGeom)d).mapControl;
+                    Ui.Call(map, "tsZoomAll_Click", d, EventArgs.Empty);
+                    Ui.Call(map, "tsSaveCurrentImage_Click", d, EventArgs.Empty);
+                    Ui.Press(d, DialogResult.OK);
+                }
+                else if (d.GetType().Name != "allWaitNoBorder")
+                {
+                    foreach (CheckedListBox sections in all.OfType<CheckedListBox>())
+                        for (int i = 0; i < sections.Items.Count; i++) sections.SetItemChecked(i, true);
+                    said.AppendLine(Ui.Text(d));
+                    if (Ui.IsMessageBox(d)) Ui.Press(d, DialogResult.Yes, DialogResult.OK); else Ui.Press(d, DialogResult.OK);
+                }
+            });
+            return said.ToString();
+        }
+
+        static Control[] Below(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Below(x))).ToArray();
+        }
+
+        static string Text(string docx)
+        {
+            using (WordprocessingDocument w = WordprocessingDocument.Open(docx, false))
+                return w.MainDocumentPart.Document.Body.InnerText;
+        }
+
+        [Fact]
+        public void TechnicalPlanOfABuildingFromTheProjectsBuildingsPage()
+        {
+            ALLFileInfoItem file = Case(ALLFileType.ftBuilding);
+            AllFileTarget.Add(file.Id, "Технический план подготовлен в результате выполнения кадастровых работ в связи с созданием здания");
+            ALLObjectInfoItem building = Building(file, ALLProjectType.ptBuilding, ALLObjectType.otBuilding, ":ЗД1");
+            var page = new velriTo._ctrlProjectBuildings();
+            using (Ui.Host(page))
+            {
+                ((IALLPropPage<ALLProjectInfoItem>)page).RefreshPage(building.Project, building);
+                string docx = Temp("tp.docx");
+                string said = Print(() => Ui.Call(page, "tsPrintMP7_Click", page, EventArgs.Empty), docx);
+                Assert.True(File.Exists(docx), said);
+                using (WordprocessingDocument w = WordprocessingDocument.Open(docx, false))
+                {
+                    string text = w.MainDocumentPart.Document.Body.InnerText;
+                    Assert.Contains("ТЕХНИЧЕСКИЙ ПЛАН", text);
+                    Assert.Contains("Сведения о выполненных измерениях и расчетах", text);
+                    Assert.Contains("Схема расположения", text);
+                    // the location scheme is the building's contour drawn by garveRo's map form
+                    using (var img = new Bitmap(w.MainDocumentPart.ImageParts.First().GetStream()))
+                        Assert.Contains(Color.FromArgb(255, 0, 0).ToArgb(), Enumerable.Range(0, img.Width * img.Height).Select(i => img.GetPixel(i % img.Width, i / img.Width).ToArgb()));
+                }
+            }
+        }
+
+        /// <summary>The file a job wrote into the case's folder (the program names it with backslashes).</summary>
+        static string InCase(string path)
+        {
+            return path.Replace('\\', Path.DirectorySeparatorChar);
+        }
+
+        [Fact]
+        public void DeclarationAndConsentOfABuildingGoIntoTheCasesFolder()
+        {
+            ALLFileInfoItem file = Case(ALLFileType.ftBuilding);
+            ALLObjectInfoItem building = Building(file, ALLProjectType.ptBuilding, ALLObjectType.otBuilding, ":ЗД1");
+            var page = new velriTo._ctrlProjectBuildings();
+            using (Ui.Host(page))
+            {
+                ((IALLPropPage<ALLProjectInfoItem>)page).RefreshPage(building.Project, building);
+                // the file is written, then opening it fails under Mono (no shell association)
+                Print(() => Assert.ThrowsAny<System.ComponentModel.Win32Exception>(() => Ui.Call(page, "tsmiDeclaration_Click", page, EventArgs.Empty)), null);
+                Print(() => Assert.ThrowsAny<System.ComponentModel.Win32Exception>(() => Ui.Call(page, "toolStripMenuItem5_Click", page, EventArgs.Empty)), null);
+            }
+            string dir = InCase(file.GetDocDir());
+            string dek = Text(Path.Combine(dir, "Декларация " + building.Id + ".docx"));
+            Assert.Contains("ДЕКЛАРАЦИЯ ОБ ОБЪЕКТЕ НЕДВИЖИМОСТИ", dek);
+            Assert.Contains("П/0072", dek);
+            Assert.Contains(":ЗД1", dek);
+            Assert.Contains("Петров", Text(Path.Combine(dir, "Согласие на обработку ПД.docx")));
         }
 
         [Fact]
