@@ -87,11 +87,12 @@ namespace Novacode
             }
         }
 
-        // Adds an empty row shaped like the last one at the end of the table.
+        // Adds an empty row at the end of the table with all its columns, shaped like the last row that has them all.
         public Row InsertRow()
         {
             XElement last = Xml.Elements(X.W + "tr").Last();
-            XElement row = new XElement(last);
+            int columns = Xml.Elements(X.W + "tr").Max(r => r.Elements(X.W + "tc").Count());
+            XElement row = new XElement(Xml.Elements(X.W + "tr").Last(r => r.Elements(X.W + "tc").Count() == columns));
             foreach (XElement tc in row.Elements(X.W + "tc"))
             {
                 tc.Elements().Where(e => e.Name != X.W + "tcPr").Remove();

@@ -62,7 +62,7 @@ namespace Enterprise.Tests
         }
 
         /// <summary>Runs a print job answering its dialogs as a user would: OK, Yes, and the save dialog with the given file.</summary>
-        static string Print(Action job, string file)
+        static string Print(Action job, string file, Action<Form> choose = null)
         {
             var said = new System.Text.StringBuilder();
             Ui.Dialogs(job, d =>
@@ -86,6 +86,7 @@ namespace Enterprise.Tests
                 {
                     foreach (CheckedListBox sections in all.OfType<CheckedListBox>())
                         for (int i = 0; i < sections.Items.Count; i++) sections.SetItemChecked(i, true);
+                    if (choose != null) choose(d);
                     said.AppendLine(Ui.Text(d));
                     if (Ui.IsMessageBox(d)) Ui.Press(d, DialogResult.Yes, DialogResult.OK); else Ui.Press(d, DialogResult.OK);
                 }
@@ -155,6 +156,33 @@ namespace Enterprise.Tests
             Assert.Contains("П/0072", dek);
             Assert.Contains(":ЗД1", dek);
             Assert.Contains("Петров", Text(Path.Combine(dir, "Согласие на обработку ПД.docx")));
+        }
+
+        [Fact]
+        public void MapPlanOfTerritoryWithItsDrawingsAndTheAgreementActFromTheKptPage()
+        {
+            ALLFileInfoItem file = Case(ALLFileType.ftKPT);
+            AllFileTarget.Add(file.Id, "Карта-план территории подготовлен в результате выполнения комплексных кадастровых работ");
+            ALLObjectInfoItem parcel = Building(file, ALLProjectType.uvProjectPNPz, ALLObjectType.otParcel, ":ЗУ1");
+            var page = new velriTo._ctrlProjectKPT();
+            using (Ui.Host(page))
+            {
+                ((IALLPropPage<ALLProjectInfoItem>)page).RefreshPage(parcel.Project, parcel);
+                string plan = Temp("kpt.docx"), act = Temp("act.docx");
+                string said = Print(() => Ui.Call(page, "tsPrintMP7_Click", page, EventArgs.Empty), plan,
+                    d => { if (d is _PrintKPTDlg) ((_PrintKPTDlg)d).cbAddGraph.Checked = true; });
+                Assert.True(File.Exists(plan), said);
+                using (WordprocessingDocument w = WordprocessingDocument.Open(plan, false))
+                {
+                    string text = w.MainDocumentPart.Document.Body.InnerText;
+                    Assert.Contains("Схема границ земельных участков", text);
+                    Assert.Contains("Схема геодезических построений", text);
+                    Assert.Equal(2, w.MainDocumentPart.ImageParts.Count());
+                }
+                said = Print(() => Ui.Call(page, "tsPrintAct_Click", page, EventArgs.Empty), act);
+                Assert.True(File.Exists(act), said);
+                Assert.Contains("СОГЛАСОВАНИЯ МЕСТОПОЛОЖЕНИЯ ГРАНИЦ ЗЕМЕЛЬНЫХ УЧАСТКОВ", Text(act));
+            }
         }
 
         [Fact]

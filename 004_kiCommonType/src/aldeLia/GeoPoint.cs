@@ -74,7 +74,7 @@ namespace aldeLia
         Unit = 61,
         ZU = 62,
         Zone = 63,
-        Zu = 64,
+        Zu = 3,   // земельный участок (as otParcel: the print jobs pick a map-plan's parcels by it)
         ctBOUNDSEG = 65,
         ctConstruction = 66,
         ctOBJECTBOUND = 67,
