@@ -186,6 +186,28 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void MapPlanOfABoundaryWithItsPlanFromThePlansPage()
+        {
+            ALLFileInfoItem file = Case(ALLFileType.ftKartaPlan);
+            ALLObjectInfoItem zone = Building(file, ALLProjectType.uvProjectPNPz, ALLObjectType.otKartaPlan, "Зона 1");
+            var page = new velriTo._ctrlProjectPlans();
+            using (Ui.Host(page))
+            {
+                ((IALLPropPage<ALLProjectInfoItem>)page).RefreshPage(zone.Project, zone);
+                string said = Print(() => Ui.Call(page, "tsPrintMP_Click", page, EventArgs.Empty), null);
+                string plan = Path.Combine(InCase(file.GetDocDir()), "Карта-план.docx");
+                Assert.True(File.Exists(plan), said);
+                using (WordprocessingDocument w = WordprocessingDocument.Open(plan, false))
+                {
+                    string text = w.MainDocumentPart.Document.Body.InnerText;
+                    Assert.Contains("КАРТА (ПЛАН)", text);
+                    Assert.Contains("План границ объекта землеустройства", text);
+                    Assert.NotEmpty(w.MainDocumentPart.ImageParts);
+                }
+            }
+        }
+
+        [Fact]
         public void InspectionActOfACaseHasItsCustomerAndDate()
         {
             ALLFileInfoItem file = Case(ALLFileType.ftAct);
