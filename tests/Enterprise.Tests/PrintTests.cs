@@ -208,6 +208,28 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void LandSurveyingProjectAndItsStatementFromTheMainMenu()
+        {
+            ALLFileInfoItem file = Case(ALLFileType.ftParcel);
+            ALLObjectInfoItem parcel = Building(file, ALLProjectType.ptLandMan, ALLObjectType.otParcel, ":ЗУ1");
+            using (var main = new velriTo.ucMain())
+            {
+                // the menu item carries the objects selected on the project's page
+                Ui.Get<ToolStripMenuItem>(main, "tsmiPM").Tag = new[] { parcel };
+                string docx = Temp("pm.docx");
+                string said = Print(() => Ui.Call(main, "tsmiPM_Click", main, EventArgs.Empty), docx);
+                Assert.True(File.Exists(docx), said);
+                using (WordprocessingDocument w = WordprocessingDocument.Open(docx, false))
+                {
+                    string text = w.MainDocumentPart.Document.Body.InnerText;
+                    Assert.Contains("ПРОЕКТ МЕЖЕВАНИЯ ЗЕМЕЛЬНЫХ УЧАСТКОВ", text);
+                    Assert.NotEmpty(w.MainDocumentPart.ImageParts);
+                }
+                Assert.Contains("возражений", Text(docx.Substring(0, docx.Length - 4) + "_Заключение об отсутствии возражений.docx"));
+            }
+        }
+
+        [Fact]
         public void InspectionActOfACaseHasItsCustomerAndDate()
         {
             ALLFileInfoItem file = Case(ALLFileType.ftAct);
