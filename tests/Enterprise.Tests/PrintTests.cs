@@ -230,6 +230,27 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void InspectionActInBothLayoutsFromTheMainMenuOfTheSelectedCase()
+        {
+            ALLFileInfoItem file = Case(ALLFileType.ftAct);
+            string act = Path.Combine(InCase(file.GetDocDir()), "Акт обследования.docx");
+            using (var main = new velriTo.ucMain())
+            {
+                var tree = Ui.Get<TreeView>(main, "tvFile");
+                tree.SelectedNode = tree.Nodes.Add(file.flName);
+                tree.SelectedNode.Tag = file;
+                // the file is written, then opening it fails under Mono (no shell association) and is reported
+                string said = Print(() => Ui.Call(main, "tsActObsNew_Click", main, EventArgs.Empty), null);
+                Assert.Contains("о снятии с учета", Text(act));
+                Assert.Contains("Ошибка при формировании Акта обследования", said);
+                Print(() => Ui.Call(main, "tsActObsNewNew_Click", main, EventArgs.Empty), null);
+                string text = Text(act);
+                Assert.Contains("подтверждаю прекращение существования", text);
+                Assert.Contains("Петров", text);
+            }
+        }
+
+        [Fact]
         public void InspectionActOfACaseHasItsCustomerAndDate()
         {
             ALLFileInfoItem file = Case(ALLFileType.ftAct);
