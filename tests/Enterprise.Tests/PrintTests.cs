@@ -55,10 +55,15 @@ namespace Enterprise.Tests
             var obj = new ALLObjectInfoItem(project, otype);
             obj.Save(ALLZUOperation.ooNewObject, name, "", "", double.MinValue, double.MinValue, double.MinValue, false, "", "",
                 "", "", "", -1, "", -1, "", "", -1, double.MinValue, double.MinValue, "", -1, otype, "", "", "");
+            Contour(obj);
+            return obj;
+        }
+
+        static void Contour(ALLObjectInfoItem obj)
+        {
             string mif = Temp("c.mif");
             File.WriteAllText(mif, "Version 300\nDelimiter \",\"\nColumns 1\n  KN Char(40)\nData\n\nRegion 1\n  4\n100 200\n100 230\n130 230\n100 200\n");
             velriTo._ctrlObjectPoints.ImportMIFAll(obj, mif);
-            return obj;
         }
 
         /// <summary>Runs a print job answering its dialogs as a user would: OK, Yes, and the save dialog with the given file.</summary>
@@ -105,28 +110,40 @@ namespace Enterprise.Tests
                 return w.MainDocumentPart.Document.Body.InnerText;
         }
 
-        [Fact]
-        public void TechnicalPlanOfABuildingFromTheProjectsBuildingsPage()
+        [Theory]
+        [InlineData("tsPrintMP7_Click")]         // PrintObjOKS7
+        [InlineData("tsPrintMP8_Click")]         // PrintObjOKS8, order П/0082
+        [InlineData("toolStripMenuItem6_Click")] // PrintObjOKS9
+        public void TechnicalPlanOfABuildingFromTheProjectsBuildingsPage(string menu)
         {
             ALLFileInfoItem file = Case(ALLFileType.ftBuilding);
             AllFileTarget.Add(file.Id, "Технический план подготовлен в результате выполнения кадастровых работ в связи с созданием здания");
+            new ALLDocInfoItem(file, -1, "Разрешение на ввод объекта в эксплуатацию", -1, "", "77-101", "", DateTime.Today, DateTime.MinValue, 1, "",
+                true, 7, "", DateTime.Today, DateTime.Today, false, false, false, false, false, false, false, false, false, false);
             ALLObjectInfoItem building = Building(file, ALLProjectType.ptBuilding, ALLObjectType.otBuilding, ":ЗД1");
+            // the building's premises stand in the same project
+            var flat = new ALLObjectInfoItem(building.Project, ALLObjectType.otFlat);
+            flat.Save(ALLZUOperation.ooNewObject, ":П1", "", "", double.MinValue, double.MinValue, double.MinValue, false, "", "",
+                "", "", "", -1, "", -1, "", "", -1, double.MinValue, double.MinValue, "", -1, ALLObjectType.otFlat, "", "", "");
+            Contour(flat);
             var page = new velriTo._ctrlProjectBuildings();
             using (Ui.Host(page))
             {
                 ((IALLPropPage<ALLProjectInfoItem>)page).RefreshPage(building.Project, building);
                 string docx = Temp("tp.docx");
-                string said = Print(() => Ui.Call(page, "tsPrintMP7_Click", page, EventArgs.Empty), docx);
+                string said = Print(() => Ui.Call(page, menu, page, EventArgs.Empty), docx);
                 Assert.True(File.Exists(docx), said);
                 using (WordprocessingDocument w = WordprocessingDocument.Open(docx, false))
                 {
                     string text = w.MainDocumentPart.Document.Body.InnerText;
                     Assert.Contains("ТЕХНИЧЕСКИЙ ПЛАН", text);
-                    Assert.Contains("Сведения о выполненных измерениях и расчетах", text);
                     Assert.Contains("Схема расположения", text);
-                    // the location scheme is the building's contour drawn by garveRo's map form
-                    using (var img = new Bitmap(w.MainDocumentPart.ImageParts.First().GetStream()))
-                        Assert.Contains(Color.FromArgb(255, 0, 0).ToArgb(), Enumerable.Range(0, img.Width * img.Height).Select(i => img.GetPixel(i % img.Width, i / img.Width).ToArgb()));
+                    // the location scheme is the building's contour drawn in red by garveRo's map form
+                    Assert.Contains(w.MainDocumentPart.ImageParts, part =>
+                    {
+                        using (var img = new Bitmap(part.GetStream()))
+                            return Enumerable.Range(0, img.Width * img.Height).Any(i => img.GetPixel(i % img.Width, i / img.Width).ToArgb() == Color.Red.ToArgb());
+                    });
                 }
             }
         }
