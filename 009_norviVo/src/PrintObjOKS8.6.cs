@@ -94,7 +94,7 @@ namespace norviVo
                 }
             }
             if (aReport.DocList8.Row.Count == 0)
-                aReport.DocList.AddRow("-", "-", "-", "-", "-", "-");
+                aReport.DocList8.AddRow("-", "-", "-", "-", "-", "-");
             //Составим список координат
             bool res = false;
             itOMSItem[] arrOMSItem = itOMSItem.GetList(false);

@@ -148,6 +148,24 @@ namespace Enterprise.Tests
             }
         }
 
+        [Fact]
+        public void SourceDataOfATechnicalPlanWithoutCaseDocumentsHasADashRow()
+        {
+            ALLFileInfoItem file = Case(ALLFileType.ftBuilding);
+            ALLObjectInfoItem building = Building(file, ALLProjectType.ptBuilding, ALLObjectType.otBuilding, ":ЗД1");
+            var sections = new CheckedListBox();
+            string docx = Temp("src.docx");
+            Novacode.DocX doc = Novacode.DocX.Create(docx);
+            new PrintObjOKS8().DOCX_PrintInputDataBuilding<bool>(doc, new[] { building }, new ALLObjectInfoItem[0], sections,
+                new OKSSostavTP(sections, false, false, false, false, false, false, false, false), 1, DateTime.Today, "");
+            doc.Save();
+            using (WordprocessingDocument w = WordprocessingDocument.Open(docx, false))
+            {
+                W.Table list = w.MainDocumentPart.Document.Body.Descendants<W.Table>().First(t => t.InnerText.Contains("Перечень документов"));
+                Assert.Contains(list.Elements<W.TableRow>(), r => r.Elements<W.TableCell>().Count() == 6 && r.Elements<W.TableCell>().All(c => c.InnerText == "-"));
+            }
+        }
+
         /// <summary>The file a job wrote into the case's folder (the program names it with backslashes).</summary>
         static string InCase(string path)
         {
