@@ -91,7 +91,7 @@ namespace Enterprise.Tests
 
         /// <summary>ucMain's inspection act (xmlAct3.clsXMLACT.SavePackage) of a case with the given cadastral number:
         /// whether frmCheckXML found it valid, its report, and the package folder.</summary>
-        static bool InspectionAct(string kn, bool checkonly, out string report, out string dir)
+        static bool InspectionAct(string kn, bool checkonly, out string report, out string dir, bool v1 = false)
         {
             Db.Use();
             dir = NewDir();
@@ -109,6 +109,7 @@ namespace Enterprise.Tests
                     "Объект прекратил существование", kn, "01", DateTime.Today, "Д-" + tag));
 
                 string pkg = dir + "/";
+                if (v1) return Package(() => new xmlAct.clsXMLACT(act).SavePackage(pkg, ki, false, DateTime.Today.AddDays(30), checkonly), out report);
                 return Package(() => new xmlAct3.clsXMLACT(act).SavePackage(pkg, ki, false, DateTime.Today.AddDays(30), checkonly), out report);
             }
             finally { Certificates.Forget(cert); }
@@ -129,6 +130,16 @@ namespace Enterprise.Tests
                 string xml = z.EntryFileNames.Single(n => n.EndsWith(".xml"));
                 Assert.Contains(xml + ".sig", z.EntryFileNames);
             }
+        }
+
+        /// <summary>ucMain's Формирование акта обследования (XML) → v 1.0 (xmlAct.clsXMLACT.SavePackage): act XML and .sig zipped, valid against InspectionAct_v01.xsd.</summary>
+        [Fact]
+        public void InspectionActV1PackageIsSignedZippedAndValid()
+        {
+            string report, dir;
+            Assert.True(InspectionAct("77:01:0001001:17", false, out report, out dir, true), report);
+            using (var z = Ionic.Zip.ZipFile.Read(Directory.GetFiles(dir, "act_*.zip", SearchOption.AllDirectories).Single()))
+                Assert.Contains(z.EntryFileNames.Single(n => n.EndsWith(".xml")) + ".sig", z.EntryFileNames);
         }
 
         /// <summary>"Check only": the act is written to a temporary folder and checked; nothing is signed, zipped or kept.</summary>
@@ -172,10 +183,10 @@ namespace Enterprise.Tests
         }
 
         /// <summary>An object of the project with a 30 x 20 outline read from MIF, as the points page's import does.</summary>
-        static ALLObjectInfoItem OutlinedObject(ALLProjectInfoItem project, aldeLia.ALLObjectType type, string num)
+        static ALLObjectInfoItem OutlinedObject(ALLProjectInfoItem project, aldeLia.ALLObjectType type, string num, string code = "")
         {
             var obj = new ALLObjectInfoItem(project, type);
-            Assert.True(obj.Save(ALLZUOperation.ooNewObject, num, "", "", double.MinValue, double.MinValue, double.MinValue, false, "", "",
+            Assert.True(obj.Save(ALLZUOperation.ooNewObject, num, "", code, double.MinValue, double.MinValue, double.MinValue, false, "", "",
                 "", "", "", -1, "", -1, "", "", -1, double.MinValue, double.MinValue, "", -1, type, "", "", ""));
             string mif = Path.Combine(NewDir(), "obj.mif");
             File.WriteAllText(mif, "Version 300\nDelimiter \",\"\nColumns 1\n  KN Char(40)\nData\n\nRegion 1\n  4\n100 200\n100 230\n120 230\n100 200\n");
@@ -254,6 +265,45 @@ namespace Enterprise.Tests
                 Assert.True(File.Exists(plan + ".sig"));
                 Assert.Single(Directory.GetFiles(pkg, "BoundToGKN_*.xml"));
                 Assert.Equal(1, soltaRix.objSUBJECT_MELLETO.GetDoc(ki.Id, Convert.ToInt64(soltaRix.objSUBJECT.GetDateActual().ToString("MMyyyy"))).KP);
+            }
+            finally { Certificates.Forget(cert); }
+        }
+
+        /// <summary>Map-plan case, Проекты → XML пакет → interact_entry_boundaries_v02 (сформировать) (_ctrlProjectPlans.SaveXML: xmlKP_v7.XMLOut.SavePackage)
+        /// of a boundary section (type 01): the statement XML, checked against its schema.</summary>
+        [Fact]
+        public void EntryBoundariesV2IsValid()
+        {
+            string dir = NewDir();
+            X509Certificate2 cert = Certificates.Make(dir, "KB-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                itUserItem ki;
+                ALLProjectInfoItem project = CaseProject(cert, ALLFileType.ftKartaPlan, "", true, out ki);
+                ALLObjectInfoItem bound = OutlinedObject(project, aldeLia.ALLObjectType.otParcel, "Граница 1", "01");
+                string report;
+                Assert.True(Package(() => new xmlKP_v7.XMLOut(new[] { bound }).SavePackage(dir + "/", ki, false, DateTime.Today.AddDays(30), false), out report), report);
+                Assert.Single(Directory.GetFiles(dir, "interact_entry_boundaries_*.xml", SearchOption.AllDirectories));
+            }
+            finally { Certificates.Forget(cert); }
+        }
+
+        /// <summary>Map-plan case, Проекты → XML пакет → interact_map_plan_v02 (сформировать) (_ctrlProjectPlans.SaveXML: xmlKP_v7.XMLOut.SavePackageV2)
+        /// of a boundary (type 02): the map-plan XML, signed and zipped, checked against its schema.</summary>
+        [Fact]
+        public void MapPlanV2PackageIsSignedZippedAndValid()
+        {
+            string dir = NewDir();
+            X509Certificate2 cert = Certificates.Make(dir, "KM-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                itUserItem ki;
+                ALLProjectInfoItem project = CaseProject(cert, ALLFileType.ftKartaPlan, "", true, out ki);
+                ALLObjectInfoItem bound = OutlinedObject(project, aldeLia.ALLObjectType.otParcel, "Граница 1", "02");
+                string report;
+                Assert.True(Package(() => new xmlKP_v7.XMLOut(new[] { bound }).SavePackageV2(dir + "/", ki, false, DateTime.Today.AddDays(30), false), out report), report);
+                using (var z = Ionic.Zip.ZipFile.Read(Directory.GetFiles(dir, "interact_map_plan_*.zip").Single()))
+                    Assert.Contains(z.EntryFileNames.Single(n => n.EndsWith(".xml") && !n.Contains("/")) + ".sig", z.EntryFileNames);
             }
             finally { Certificates.Forget(cert); }
         }
