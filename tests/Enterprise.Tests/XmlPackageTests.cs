@@ -213,6 +213,51 @@ namespace Enterprise.Tests
             finally { Certificates.Forget(cert); }
         }
 
+        /// <summary>A building case's project with one outlined building (case target as given), its package made by the writer:
+        /// the zip it leaves (each XML's .sig beside it) and the engineer's TP count of the month.</summary>
+        static void TechnicalPlan(string target, Func<ALLObjectInfoItem, string, itUserItem, Action> writer)
+        {
+            string dir = NewDir();
+            X509Certificate2 cert = Certificates.Make(dir, "TP-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                itUserItem ki;
+                ALLProjectInfoItem project = CaseProject(cert, ALLFileType.ftBuilding, target, false, out ki);
+                ALLObjectInfoItem building = OutlinedObject(project, aldeLia.ALLObjectType.otBuilding, ":ЗД1");
+                string report;
+                Assert.True(Package(writer(building, dir + "/", ki), out report), report);
+                using (var z = Ionic.Zip.ZipFile.Read(Directory.GetFiles(dir, "*.zip", SearchOption.AllDirectories).Single()))
+                {
+                    var xmls = z.EntryFileNames.Where(n => n.EndsWith(".xml") && !n.Contains("/")).ToList();
+                    Assert.NotEmpty(xmls);
+                    Assert.All(xmls, x => Assert.Contains(x + ".sig", z.EntryFileNames));
+                }
+                Assert.Equal(1, soltaRix.objSUBJECT_MELLETO.GetDoc(ki.Id, Convert.ToInt64(soltaRix.objSUBJECT.GetDateActual().ToString("MMyyyy"))).TP);
+            }
+            finally { Certificates.Forget(cert); }
+        }
+
+        /// <summary>_ctrlProjectBuildings → XML пакет → XML 3 версии (xmlTP.XMLOKS3.SavePackage), checked against TP_v03.xsd.</summary>
+        [Fact]
+        public void TechnicalPlanV03PackageIsSignedZippedAndValid()
+        {
+            TechnicalPlan("1", (b, dir, ki) => () => new xmlTP.XMLOKS3(new[] { b }).SavePackage(dir, ki, false, DateTime.Today.AddDays(30), false));
+        }
+
+        /// <summary>_ctrlProjectBuildings → XML пакет → XML 6 версии (xmlTP6.XMLOKS6.SavePackage), checked against TP_v06.xsd.</summary>
+        [Fact]
+        public void TechnicalPlanV06PackageIsSignedZippedAndValid()
+        {
+            TechnicalPlan("1", (b, dir, ki) => () => new xmlTP6.XMLOKS6(new[] { b }).SavePackage(dir, ki, false, DateTime.Today.AddDays(30), false));
+        }
+
+        /// <summary>A linear object's case (target 101): XML 3 версии writes the linear technical plan (xmlTP_line.XMLOKS3L.SavePackage), checked against TPLinear_v03.xsd.</summary>
+        [Fact]
+        public void LinearTechnicalPlanPackageIsSignedZippedAndValid()
+        {
+            TechnicalPlan("101", (b, dir, ki) => () => new xmlTP_line.XMLOKS3L(new[] { b }).SavePackage(dir, ki, false, DateTime.Today.AddDays(30), false));
+        }
+
         /// <summary>The root's first element of the package's XML (beside which its .sig lies in the zip).</summary>
         static string PackageObject(string zip)
         {
