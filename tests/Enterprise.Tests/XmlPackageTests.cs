@@ -314,6 +314,27 @@ namespace Enterprise.Tests
             finally { Certificates.Forget(cert); }
         }
 
+        /// <summary>Map-plan v5 of a zone (target 201: _ctrlProjectPlans → XML пакет (версия 5.0): xmlKP_v5.XMLOut.SavePackage): the map-plan and
+        /// the statement on the zone (ZoneToGKN_v05), both checked, the map-plan signed.</summary>
+        [Fact]
+        public void ZoneMapPlanV5PackageIsSignedAndValid()
+        {
+            string dir = NewDir();
+            X509Certificate2 cert = Certificates.Make(dir, "KZ-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                itUserItem ki;
+                ALLProjectInfoItem project = CaseProject(cert, ALLFileType.ftKartaPlan, "201", true, out ki);
+                ALLObjectInfoItem zone = OutlinedObject(project, aldeLia.ALLObjectType.otParcel, "Зона 1");
+                string report;
+                Assert.True(Package(() => new xmlKP_v5.XMLOut(new[] { zone }).SavePackage(dir + "/", ki, false, DateTime.Today.AddDays(30), false), out report), report);
+                string pkg = Directory.GetDirectories(dir, "ZoneToGKN_*").Single();
+                Assert.True(File.Exists(Directory.GetFiles(pkg, "MapPlan_*.xml").Single() + ".sig"));
+                Assert.Single(Directory.GetFiles(pkg, "ZoneToGKN_*.xml"));
+            }
+            finally { Certificates.Forget(cert); }
+        }
+
         /// <summary>Map-plan case, Проекты → XML пакет → interact_entry_boundaries_v02 (сформировать) (_ctrlProjectPlans.SaveXML: xmlKP_v7.XMLOut.SavePackage)
         /// of a boundary section (type 01): the statement XML, checked against its schema.</summary>
         [Fact]
