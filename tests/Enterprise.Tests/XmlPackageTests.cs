@@ -91,7 +91,7 @@ namespace Enterprise.Tests
 
         /// <summary>ucMain's inspection act (xmlAct3.clsXMLACT.SavePackage) of a case with the given cadastral number:
         /// whether frmCheckXML found it valid, its report, and the package folder.</summary>
-        static bool InspectionAct(string kn, bool checkonly, out string report, out string dir)
+        static bool InspectionAct(string kn, bool checkonly, out string report, out string dir, bool v1 = false)
         {
             Db.Use();
             dir = NewDir();
@@ -109,6 +109,7 @@ namespace Enterprise.Tests
                     "Объект прекратил существование", kn, "01", DateTime.Today, "Д-" + tag));
 
                 string pkg = dir + "/";
+                if (v1) return Package(() => new xmlAct.clsXMLACT(act).SavePackage(pkg, ki, false, DateTime.Today.AddDays(30), checkonly), out report);
                 return Package(() => new xmlAct3.clsXMLACT(act).SavePackage(pkg, ki, false, DateTime.Today.AddDays(30), checkonly), out report);
             }
             finally { Certificates.Forget(cert); }
@@ -129,6 +130,16 @@ namespace Enterprise.Tests
                 string xml = z.EntryFileNames.Single(n => n.EndsWith(".xml"));
                 Assert.Contains(xml + ".sig", z.EntryFileNames);
             }
+        }
+
+        /// <summary>ucMain's Формирование акта обследования (XML) → v 1.0 (xmlAct.clsXMLACT.SavePackage): act XML and .sig zipped, valid against InspectionAct_v01.xsd.</summary>
+        [Fact]
+        public void InspectionActV1PackageIsSignedZippedAndValid()
+        {
+            string report, dir;
+            Assert.True(InspectionAct("77:01:0001001:17", false, out report, out dir, true), report);
+            using (var z = Ionic.Zip.ZipFile.Read(Directory.GetFiles(dir, "act_*.zip", SearchOption.AllDirectories).Single()))
+                Assert.Contains(z.EntryFileNames.Single(n => n.EndsWith(".xml")) + ".sig", z.EntryFileNames);
         }
 
         /// <summary>"Check only": the act is written to a temporary folder and checked; nothing is signed, zipped or kept.</summary>
@@ -172,10 +183,10 @@ namespace Enterprise.Tests
         }
 
         /// <summary>An object of the project with a 30 x 20 outline read from MIF, as the points page's import does.</summary>
-        static ALLObjectInfoItem OutlinedObject(ALLProjectInfoItem project, aldeLia.ALLObjectType type, string num)
+        static ALLObjectInfoItem OutlinedObject(ALLProjectInfoItem project, aldeLia.ALLObjectType type, string num, string code = "")
         {
             var obj = new ALLObjectInfoItem(project, type);
-            Assert.True(obj.Save(ALLZUOperation.ooNewObject, num, "", "", double.MinValue, double.MinValue, double.MinValue, false, "", "",
+            Assert.True(obj.Save(ALLZUOperation.ooNewObject, num, "", code, double.MinValue, double.MinValue, double.MinValue, false, "", "",
                 "", "", "", -1, "", -1, "", "", -1, double.MinValue, double.MinValue, "", -1, type, "", "", ""));
             string mif = Path.Combine(NewDir(), "obj.mif");
             File.WriteAllText(mif, "Version 300\nDelimiter \",\"\nColumns 1\n  KN Char(40)\nData\n\nRegion 1\n  4\n100 200\n100 230\n120 230\n100 200\n");
@@ -200,6 +211,51 @@ namespace Enterprise.Tests
                 Assert.Equal(1, soltaRix.objSUBJECT_MELLETO.GetDoc(ki.Id, Convert.ToInt64(soltaRix.objSUBJECT.GetDateActual().ToString("MMyyyy"))).TP);
             }
             finally { Certificates.Forget(cert); }
+        }
+
+        /// <summary>A building case's project with one outlined building (case target as given), its package made by the writer:
+        /// the zip it leaves (each XML's .sig beside it) and the engineer's TP count of the month.</summary>
+        static void TechnicalPlan(string target, Func<ALLObjectInfoItem, string, itUserItem, Action> writer)
+        {
+            string dir = NewDir();
+            X509Certificate2 cert = Certificates.Make(dir, "TP-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                itUserItem ki;
+                ALLProjectInfoItem project = CaseProject(cert, ALLFileType.ftBuilding, target, false, out ki);
+                ALLObjectInfoItem building = OutlinedObject(project, aldeLia.ALLObjectType.otBuilding, ":ЗД1");
+                string report;
+                Assert.True(Package(writer(building, dir + "/", ki), out report), report);
+                using (var z = Ionic.Zip.ZipFile.Read(Directory.GetFiles(dir, "*.zip", SearchOption.AllDirectories).Single()))
+                {
+                    var xmls = z.EntryFileNames.Where(n => n.EndsWith(".xml") && !n.Contains("/")).ToList();
+                    Assert.NotEmpty(xmls);
+                    Assert.All(xmls, x => Assert.Contains(x + ".sig", z.EntryFileNames));
+                }
+                Assert.Equal(1, soltaRix.objSUBJECT_MELLETO.GetDoc(ki.Id, Convert.ToInt64(soltaRix.objSUBJECT.GetDateActual().ToString("MMyyyy"))).TP);
+            }
+            finally { Certificates.Forget(cert); }
+        }
+
+        /// <summary>_ctrlProjectBuildings → XML пакет → XML 3 версии (xmlTP.XMLOKS3.SavePackage), checked against TP_v03.xsd.</summary>
+        [Fact]
+        public void TechnicalPlanV03PackageIsSignedZippedAndValid()
+        {
+            TechnicalPlan("1", (b, dir, ki) => () => new xmlTP.XMLOKS3(new[] { b }).SavePackage(dir, ki, false, DateTime.Today.AddDays(30), false));
+        }
+
+        /// <summary>_ctrlProjectBuildings → XML пакет → XML 6 версии (xmlTP6.XMLOKS6.SavePackage), checked against TP_v06.xsd.</summary>
+        [Fact]
+        public void TechnicalPlanV06PackageIsSignedZippedAndValid()
+        {
+            TechnicalPlan("1", (b, dir, ki) => () => new xmlTP6.XMLOKS6(new[] { b }).SavePackage(dir, ki, false, DateTime.Today.AddDays(30), false));
+        }
+
+        /// <summary>A linear object's case (target 101): XML 3 версии writes the linear technical plan (xmlTP_line.XMLOKS3L.SavePackage), checked against TPLinear_v03.xsd.</summary>
+        [Fact]
+        public void LinearTechnicalPlanPackageIsSignedZippedAndValid()
+        {
+            TechnicalPlan("101", (b, dir, ki) => () => new xmlTP_line.XMLOKS3L(new[] { b }).SavePackage(dir, ki, false, DateTime.Today.AddDays(30), false));
         }
 
         /// <summary>The root's first element of the package's XML (beside which its .sig lies in the zip).</summary>
@@ -254,6 +310,66 @@ namespace Enterprise.Tests
                 Assert.True(File.Exists(plan + ".sig"));
                 Assert.Single(Directory.GetFiles(pkg, "BoundToGKN_*.xml"));
                 Assert.Equal(1, soltaRix.objSUBJECT_MELLETO.GetDoc(ki.Id, Convert.ToInt64(soltaRix.objSUBJECT.GetDateActual().ToString("MMyyyy"))).KP);
+            }
+            finally { Certificates.Forget(cert); }
+        }
+
+        /// <summary>Map-plan v5 of a zone (target 201: _ctrlProjectPlans → XML пакет (версия 5.0): xmlKP_v5.XMLOut.SavePackage): the map-plan and
+        /// the statement on the zone (ZoneToGKN_v05), both checked, the map-plan signed.</summary>
+        [Fact]
+        public void ZoneMapPlanV5PackageIsSignedAndValid()
+        {
+            string dir = NewDir();
+            X509Certificate2 cert = Certificates.Make(dir, "KZ-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                itUserItem ki;
+                ALLProjectInfoItem project = CaseProject(cert, ALLFileType.ftKartaPlan, "201", true, out ki);
+                ALLObjectInfoItem zone = OutlinedObject(project, aldeLia.ALLObjectType.otParcel, "Зона 1");
+                string report;
+                Assert.True(Package(() => new xmlKP_v5.XMLOut(new[] { zone }).SavePackage(dir + "/", ki, false, DateTime.Today.AddDays(30), false), out report), report);
+                string pkg = Directory.GetDirectories(dir, "ZoneToGKN_*").Single();
+                Assert.True(File.Exists(Directory.GetFiles(pkg, "MapPlan_*.xml").Single() + ".sig"));
+                Assert.Single(Directory.GetFiles(pkg, "ZoneToGKN_*.xml"));
+            }
+            finally { Certificates.Forget(cert); }
+        }
+
+        /// <summary>Map-plan case, Проекты → XML пакет → interact_entry_boundaries_v02 (сформировать) (_ctrlProjectPlans.SaveXML: xmlKP_v7.XMLOut.SavePackage)
+        /// of a boundary section (type 01): the statement XML, checked against its schema.</summary>
+        [Fact]
+        public void EntryBoundariesV2IsValid()
+        {
+            string dir = NewDir();
+            X509Certificate2 cert = Certificates.Make(dir, "KB-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                itUserItem ki;
+                ALLProjectInfoItem project = CaseProject(cert, ALLFileType.ftKartaPlan, "", true, out ki);
+                ALLObjectInfoItem bound = OutlinedObject(project, aldeLia.ALLObjectType.otParcel, "Граница 1", "01");
+                string report;
+                Assert.True(Package(() => new xmlKP_v7.XMLOut(new[] { bound }).SavePackage(dir + "/", ki, false, DateTime.Today.AddDays(30), false), out report), report);
+                Assert.Single(Directory.GetFiles(dir, "interact_entry_boundaries_*.xml", SearchOption.AllDirectories));
+            }
+            finally { Certificates.Forget(cert); }
+        }
+
+        /// <summary>Map-plan case, Проекты → XML пакет → interact_map_plan_v02 (сформировать) (_ctrlProjectPlans.SaveXML: xmlKP_v7.XMLOut.SavePackageV2)
+        /// of a boundary (type 02): the map-plan XML, signed and zipped, checked against its schema.</summary>
+        [Fact]
+        public void MapPlanV2PackageIsSignedZippedAndValid()
+        {
+            string dir = NewDir();
+            X509Certificate2 cert = Certificates.Make(dir, "KM-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                itUserItem ki;
+                ALLProjectInfoItem project = CaseProject(cert, ALLFileType.ftKartaPlan, "", true, out ki);
+                ALLObjectInfoItem bound = OutlinedObject(project, aldeLia.ALLObjectType.otParcel, "Граница 1", "02");
+                string report;
+                Assert.True(Package(() => new xmlKP_v7.XMLOut(new[] { bound }).SavePackageV2(dir + "/", ki, false, DateTime.Today.AddDays(30), false), out report), report);
+                using (var z = Ionic.Zip.ZipFile.Read(Directory.GetFiles(dir, "interact_map_plan_*.zip").Single()))
+                    Assert.Contains(z.EntryFileNames.Single(n => n.EndsWith(".xml") && !n.Contains("/")) + ".sig", z.EntryFileNames);
             }
             finally { Certificates.Forget(cert); }
         }
