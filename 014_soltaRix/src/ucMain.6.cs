@@ -304,6 +304,7 @@ namespace soltaRix
             e.SetWidth(6, 1, 52);
             e.SetWidth(7, 1, 52);
             ff.HideText(); 
+            e.Save(s);
             e.Visible = true;
         }
 
