@@ -56,5 +56,57 @@ namespace Enterprise.Tests
             Assert.Single(mine);
             Assert.Equal(new[] { DateTime.Today.ToString("dd.MM.yyyy"), "Фамилия", old, changed }, mine[0].Skip(3).ToArray());
         }
+
+        static string Mail(objSUBJECT m)
+        {
+            string mail = m.F_Subject.Substring(2) + "@sro.example";
+            objSUBJECT_CONT c = objSUBJECT_CONT.GetContBySub(m.ID);
+            c.Update(m.ID, c.CONT_FO, c.CONT_SB, c.CONT_ADRHOME, c.CONT_ADRKORP, c.CONT_INN, c.CONT_STR, mail, c.CONT_TEL, c.CONT_OPEN);
+            return mail;
+        }
+
+        [Fact]
+        public void AdmissionNoticeIsMailedToTheMembersOfTheChosenProtocol()
+        {
+            var uc = Register();
+            string prot = Token();
+            objSUBJECT m = Member(Token(), "971000");
+            m.Update(m.TypeSubject, m.F_Subject, m.I_Subject, m.O_Subject, "", "", m.Num_reestr, m.Date_reestr,
+                prot, new DateTime(2026, 3, 4), m.Date_input, m.Date_output, "", DateTime.MinValue, -1, 0, "", m.Sex);
+            string mail = Mail(m);
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem13_Click", uc, EventArgs.Empty), w =>
+            {
+                var list = Ui.Get<CheckedListBox>(w, "clProtokol");
+                for (int i = 0; i < list.Items.Count; i++) list.SetItemChecked(i, ((objProtokol)list.Items[i]).NUM == prot);
+                w.DialogResult = DialogResult.OK;
+            });
+            uc.FindForm().Close();
+            m.Delete();
+            string letter = SroTests.Letters().Single(l => l.Contains("To: " + mail));
+            Assert.Contains("Протоколом №" + prot + " от 04.03.2026г.", letter);
+        }
+
+        [Fact]
+        public void MissingDocumentsNoticeListsOnlyTheDocumentsNotMarked()
+        {
+            var uc = Register();
+            objSUBJECT m = Member(Token(), "971001");
+            // Flags of the eight documents: the second (СНИЛС) and the eighth (education) are missing.
+            m.Update(m.TypeSubject, m.F_Subject, m.I_Subject, m.O_Subject, "", "1011111", m.Num_reestr, m.Date_reestr,
+                m.Num_protokol, m.Date_protokol, m.Date_input, m.Date_output, "", DateTime.MinValue, -1, 0, "", m.Sex);
+            string mail = Mail(m);
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem22_Click", uc, EventArgs.Empty), w =>
+            {
+                var list = Ui.Get<CheckedListBox>(w, "clSubjects");
+                for (int i = 0; i < list.Items.Count; i++) list.SetItemChecked(i, ((objSUBJECT)list.Items[i]).ID == m.ID);
+                w.DialogResult = DialogResult.OK;
+            });
+            uc.FindForm().Close();
+            m.Delete();
+            string letter = SroTests.Letters().Single(l => l.Contains("To: " + mail));
+            Assert.Contains("- Копии СНИЛС гражданина РФ", letter);
+            Assert.Contains("- Документа об образовании (высшем или среднем профессиональном)", letter);
+            Assert.DoesNotContain("- Копии паспорта", letter);
+        }
     }
 }

@@ -595,7 +595,7 @@ namespace Enterprise.Tests
             m.Delete();
         }
             /// <summary>The letters the local SMTP server keeps (its Maildir), quoted-printable parts decoded.</summary>
-        static string[] Letters()
+        internal static string[] Letters()
         {
             string box = System.Configuration.ConfigurationManager.AppSettings["mailbox"];
             return System.IO.Directory.GetFiles(System.IO.Path.Combine(box, "new")).Select(f =>
