@@ -40,7 +40,7 @@ namespace soltaRix
     }
 
     /// <summary>
-    /// Члены СРО для выставления счетов: без взноса по основанию и периоду
+    /// Члены СРО для счетов по основанию и периоду: без взноса (новые счета), со взносом (сформированные) или с неоплаченным (должники)
     /// </summary>
     public class frmSelectVznosSubject : frmSelectSubjectBase
     {
@@ -49,34 +49,35 @@ namespace soltaRix
         {
         }
 
-        /// <param name="check">Отметить всех</param>
+        /// <param name="check">Отметить всех; true - члены без взноса (новые счета), false - со сформированным</param>
         public frmSelectVznosSubject(long id_osnovanie, long id_period, bool check)
         {
-            Fill(Select(id_osnovanie, id_period, true, true), check);
+            Fill(Select(id_osnovanie, id_period, true, true, check ? 0 : 1), check);
         }
 
-        /// <param name="check">Отметить всех</param>
+        /// <param name="check">Отметить всех должников (неоплаченный взнос)</param>
         public frmSelectVznosSubject(bool check, long id_osnovanie, long id_period)
-            : this(id_osnovanie, id_period, check)
         {
+            Fill(Select(id_osnovanie, id_period, true, true, 2), check);
         }
 
         /// <param name="paper">Члены, получающие счет на бумаге (символ 10 строки признаков)</param>
         /// <param name="digital">Члены, получающие счет электронно</param>
         public frmSelectVznosSubject(long id_osnovanie, long id_period, bool paper, bool digital)
         {
-            Fill(Select(id_osnovanie, id_period, paper, digital), false);
+            Fill(Select(id_osnovanie, id_period, paper, digital, 1), false);
         }
 
-        static List<objSUBJECT> Select(long id_osnovanie, long id_period, bool paper, bool digital)
+        /// <param name="fee">0 - без взноса, 1 - со взносом, 2 - с неоплаченным</param>
+        static List<objSUBJECT> Select(long id_osnovanie, long id_period, bool paper, bool digital, int fee)
         {
             List<objSUBJECT> ret = new List<objSUBJECT>();
             foreach (objSUBJECT s in objSUBJECT.GetSUBJECTList(tpSubject.tsReal, true))
             {
-                bool exist = false;
+                bool exist = false, unpaid = false;
                 foreach (objSUBJECT_VZNOS vz in objSUBJECT_VZNOS.GetVznos(s.ID))
-                    if (vz.ID_OSNOVANIE == id_osnovanie && vz.ID_PERIOD == id_period) exist = true;
-                if (exist) continue;
+                    if (vz.ID_OSNOVANIE == id_osnovanie && vz.ID_PERIOD == id_period) { exist = true; unpaid |= !vz.PR_PAY; }
+                if (fee == 0 ? exist : fee == 1 ? !exist : !unpaid) continue;
                 string p = s.Password_Subject ?? string.Empty;
                 bool onPaper = p.Length > 10 && p[10] == '1';
                 if ((onPaper && paper) || (!onPaper && digital)) ret.Add(s);

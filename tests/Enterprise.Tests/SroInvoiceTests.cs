@@ -108,5 +108,40 @@ namespace Enterprise.Tests
             Assert.Contains("- Документа об образовании (высшем или среднем профессиональном)", letter);
             Assert.DoesNotContain("- Копии паспорта", letter);
         }
+
+        /// <summary>The period dialog answered with the basis and period, the members' dialog with only the given member checked.</summary>
+        static void Answer(Form w, objPERIOD period, objOSNOVANIE basis, objSUBJECT m)
+        {
+            if (w is frmSelectVznosPeriod)
+            {
+                Ui.Get<alvaVel.ucTextSpr>(w, "ucPeriodSpr").ucValue = period.ID_PERIOD;
+                Ui.Get<alvaVel.ucTextSpr>(w, "ucOsnovanie").ucValue = basis.ID;
+            }
+            else
+            {
+                var list = Ui.Get<CheckedListBox>(w, "clSubjects");
+                for (int i = 0; i < list.Items.Count; i++) list.SetItemChecked(i, ((objSUBJECT)list.Items[i]).ID == m.ID);
+                Assert.Single(list.CheckedItems);
+            }
+            w.DialogResult = DialogResult.OK;
+        }
+
+        [Fact]
+        public void DebtorsGetTheirFormedInvoiceByMailWithThePdf()
+        {
+            var uc = Register();
+            objSUBJECT m = Member(Token(), "971002");
+            string mail = Mail(m);
+            objPERIOD year = objPERIOD.Add(Token(), new DateTime(DateTime.Today.Year, 1, 1), new DateTime(DateTime.Today.Year, 12, 31));
+            objOSNOVANIE basis = objOSNOVANIE.Add("Членский взнос " + Token(), "ЧВ", 12000, false, 0, "");
+            ucMain.AddNewVznos(m, basis.ID, year.ID_PERIOD, out string company);
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem31_Click_1", uc, EventArgs.Empty), w => Answer(w, year, basis, m));
+            uc.FindForm().Close();
+            objSUBJECT_VZNOS fee = objSUBJECT_VZNOS.GetVznos(m.ID).Single();
+            m.Delete();
+            string letter = SroTests.Letters().Single(l => l.Contains("To: " + mail));
+            Assert.Contains("Направляем Вам на оплату счет " + fee.NUM_PP, letter);
+            Assert.Contains("content-type: application/pdf", letter);
+        }
     }
 }
