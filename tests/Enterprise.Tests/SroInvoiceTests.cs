@@ -138,10 +138,38 @@ namespace Enterprise.Tests
             Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem31_Click_1", uc, EventArgs.Empty), w => Answer(w, year, basis, m));
             uc.FindForm().Close();
             objSUBJECT_VZNOS fee = objSUBJECT_VZNOS.GetVznos(m.ID).Single();
-            m.Delete();
+            fee.Delete(); basis.Delete(); year.Delete(); m.Delete();
             string letter = SroTests.Letters().Single(l => l.Contains("To: " + mail));
             Assert.Contains("Направляем Вам на оплату счет " + fee.NUM_PP, letter);
             Assert.Contains("content-type: application/pdf", letter);
+        }
+
+        [Fact]
+        public void PaperInvoiceIsWrittenOnlyForAMemberWhoWantsPaper()
+        {
+            var uc = Register();
+            objSUBJECT paper = Member(Token(), "971003"), digital = Member(Token(), "971004");
+            // The eleventh flag: the invoice on paper.
+            paper.Update(paper.TypeSubject, paper.F_Subject, paper.I_Subject, paper.O_Subject, "", "00000000001", paper.Num_reestr, paper.Date_reestr,
+                paper.Num_protokol, paper.Date_protokol, paper.Date_input, paper.Date_output, "", DateTime.MinValue, -1, 0, "", paper.Sex);
+            objPERIOD year = objPERIOD.Add(Token(), new DateTime(DateTime.Today.Year, 1, 1), new DateTime(DateTime.Today.Year, 12, 31));
+            objOSNOVANIE basis = objOSNOVANIE.Add("Членский взнос " + Token(), "ЧВ", 12000, false, 0, "");
+            foreach (objSUBJECT m in new[] { paper, digital }) ucMain.AddNewVznos(m, basis.ID, year.ID_PERIOD, out string company);
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Ui.Dialogs(() => Ui.Call(uc, "PrintSchet_Click", uc, EventArgs.Empty), w =>
+            {
+                if (w is frmSelectVznosSubject)
+                    Assert.DoesNotContain(Ui.Get<CheckedListBox>(w, "clSubjects").Items.Cast<objSUBJECT>(), s => s.ID == digital.ID);
+                Answer(w, year, basis, paper);
+            });
+            uc.FindForm().Close();
+            objSUBJECT_VZNOS fee = objSUBJECT_VZNOS.GetVznos(paper.ID).Single();
+            string file = System.IO.Path.Combine(Application.StartupPath, "Счета для печати " + DateTime.Today.ToString("dd_MM_yyyy"),
+                "Счет_" + fee.NUM_PP + " от " + fee.DATE_PP.ToString("dd_MM_yyyy") + ".pdf");
+            foreach (objSUBJECT m in new[] { paper, digital }) { foreach (objSUBJECT_VZNOS v in objSUBJECT_VZNOS.GetVznos(m.ID)) v.Delete(); m.Delete(); }
+            basis.Delete(); year.Delete();
+            Assert.True(System.IO.File.GetLastWriteTime(file) >= start);
+            Assert.StartsWith("%PDF", System.IO.File.ReadAllText(file));
         }
     }
 }
