@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace soltaRix
 {
     /// <summary>
-    /// Рассылки членам СРО. Почтовый сервер, порт и ящики - настройки smtpserver, smtpport,
+    /// Рассылки членам СРО. Почтовый сервер, порт и ящики - настройки mailserver, mailport,
     /// mailplan, mailproverka, mailvznos и пароли к ним (…pass).
     /// </summary>
     public static class MailSendControl
@@ -16,8 +16,8 @@ namespace soltaRix
             if (to == string.Empty) to = objSUBJECT_CONT.GetContBySub(subj.ID).GetEmail(SubjectEnums.EmailPERSONAL);
             if (to == string.Empty) return false;
             string error;
-            return clsBase.SendMailBase(clsBase.GetSetupValue("smtpserver", "127.0.0.1"), from, from,
-                clsBase.GetSetupValue(box + "pass", string.Empty), Convert.ToInt32(clsBase.GetSetupValue("smtpport", "25")),
+            return clsBase.SendMailBase(clsBase.GetSetupValue("mailserver", "127.0.0.1"), from, from,
+                clsBase.GetSetupValue(box + "pass", string.Empty), Convert.ToInt32(clsBase.GetSetupValue("mailport", "25")),
                 to, caption, plain, html, notification, out error, files);
         }
 

@@ -203,7 +203,7 @@ namespace soltaRix
                     "<br><br>Данное письмо сформировано автоматически, по всем вопросам обращаться по адресу: it@assoc.example ." +
                     "<br><br>--<br>С уважением,<br>Центр информационных технологий<br>Ассоциация «Примерные геодезисты»<br><br>Контакты:<br>http://assoc.example<br>+7 000 000 00 00 (доб. 000)";
                 string textMessage = html.Replace("<br>", Environment.NewLine).Replace("<br>", "");
-                bool bSend = clsBase.SendMailBaseHtml(clsBase.GetSetupValue("smtpserver", "127.0.0.1"), "noreply@assoc.example", "noreply@assoc.example", clsBase.GetSetupValue("mailpass", string.Empty), Convert.ToInt32(clsBase.GetSetupValue("smtpport", "25")),
+                bool bSend = clsBase.SendMailBaseHtml(clsBase.GetSetupValue("mailserver", "127.0.0.1"), "noreply@assoc.example", "noreply@assoc.example", clsBase.GetSetupValue("mailpass", string.Empty), Convert.ToInt32(clsBase.GetSetupValue("mailport", "25")),
                     lstEmailObj, new List<string>(), "Отзыв по КИ " + curSUBJECT.ToString2(true), textMessage, html, false, out string txtError, null);
 
             }
