@@ -23,7 +23,7 @@ namespace garveRo
 		private clsOL olView = null;
 		public ObjectStyle objStyle;//Настройки графики
 		public allCommonTypeObmen.actListRegion objObmen = null;
-		public ImageMapFile ReturnMap;
+		public ImageMapFile ReturnMap = new ImageMapFile();
 		public string MapScale; //Текущий масштаб выбранной части карты
 		private bool preview = false;
 

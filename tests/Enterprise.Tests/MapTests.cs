@@ -307,6 +307,43 @@ namespace Enterprise.Tests
                 frm.Hide();
             }
         }
+        [Fact]
+        public void ObjectLandViewOfAPrintHandsBackTheSheetOfTheCasesParcel()
+        {
+            Db.Use();
+            string local = TempDir(), before = kiCommonType.kiParamItem.param_PathMapLocal;
+            kiCommonType.kiParamItem.param_PathMapLocal = local;
+            var file = ParcelCase("", out kiCommonType.ALLObjectInfoItem obj);
+            velriTo.ucMain.SetConfigVal("GraphicUseMod", "OL");
+            try
+            {
+                Assert.True(MI.GetUseObjectLand());
+                var style = new ObjectStyle();
+                // as the print paths open it: on the case's folder, as a sheet of the print
+                using (var frm = new _formGeomOL(file.flDir, style) { Preview = true, PrintUO = true })
+                {
+                    int n = 0;
+                    foreach (var c in kiCommonType.geomContourItem.GetContourList(obj.Id, kiCommonType.geomContourTypeObject.ctZU, obj.zuVellenixlNumber))
+                        foreach (var p in aldeLia.geomPointItem.GetContourPoints(c.Id))
+                            frm.ObjectLand.AddPointObject(style.FT_ZU_PRO_POINT_DEC, style.FT_TEXT_ZU_PRO, "н" + ++n, p.pntX, p.pntY);
+                    Assert.Equal(3, n);
+                    Ui.Dialogs(() => Assert.Equal(DialogResult.OK, frm.ShowDialog()), d =>
+                    {
+                        if (Ui.IsMessageBox(d)) { Ui.Press(d, DialogResult.OK); return; }
+                        Ui.Get<ToolStripComboBox>(d, "tsFormat").SelectedIndex = 3;
+                        Ui.Call(d, "tsExportImage_Click", null, EventArgs.Empty);
+                    });
+                    Assert.Equal(8, frm.ReturnMap.Format);   // A3 landscape of a plan with the legend
+                    Assert.Equal(new[] { local + "temp.wmf" }, frm.ReturnMap.File);
+                }
+            }
+            finally
+            {
+                velriTo.ucMain.SetConfigVal("GraphicUseMod", "");
+                kiCommonType.kiParamItem.param_PathMapLocal = before;
+                file.Del();
+            }
+        }
     }
 
     /// <summary>
