@@ -375,7 +375,7 @@ namespace garveRo
 				{
 					panMap.Width = 962;
 					panMap.Height = 518;
-					this.ParentForm.Height = 400;
+					(this.ParentForm ?? this).Height = 400;
 				}
 
 				if (tsFormat.SelectedIndex == 2)

@@ -330,7 +330,11 @@ namespace Enterprise.Tests
                     Ui.Dialogs(() => Assert.Equal(DialogResult.OK, frm.ShowDialog()), d =>
                     {
                         if (Ui.IsMessageBox(d)) { Ui.Press(d, DialogResult.OK); return; }
-                        Ui.Get<ToolStripComboBox>(d, "tsFormat").SelectedIndex = 3;
+                        var format = Ui.Get<ToolStripComboBox>(d, "tsFormat");
+                        format.SelectedIndex = 1;   // A4 landscape of a plan with the legend also lowers the window
+                        Assert.Equal(new Size(962, 518), Ui.Get<Control>(d, "panMap").Size);
+                        Assert.Equal(400, d.Height);
+                        format.SelectedIndex = 3;
                         Ui.Call(d, "tsExportImage_Click", null, EventArgs.Empty);
                     });
                     Assert.Equal(8, frm.ReturnMap.Format);   // A3 landscape of a plan with the legend
