@@ -23,7 +23,7 @@ namespace garveRo
 		private clsOL olView = null;
 		public ObjectStyle objStyle;//Настройки графики
 		public allCommonTypeObmen.actListRegion objObmen = null;
-		public ImageMapFile ReturnMap;
+		public ImageMapFile ReturnMap = new ImageMapFile();
 		public string MapScale; //Текущий масштаб выбранной части карты
 		private bool preview = false;
 
@@ -375,7 +375,7 @@ namespace garveRo
 				{
 					panMap.Width = 962;
 					panMap.Height = 518;
-					this.ParentForm.Height = 400;
+					(this.ParentForm ?? this).Height = 400;
 				}
 
 				if (tsFormat.SelectedIndex == 2)
