@@ -513,5 +513,92 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { "1", "Аренда" }, new[] { part.oksNumberRecord, part.oksEncumbrance });
             Assert.True(file.Del());
         }
+
+        [Fact]
+        public void VariantsPageOfATabListsAProjectThatAnOperationDialogMakes()
+        {
+            var file = new ALLFileInfoItem(ALLFileType.ftParcel, "Варианты");
+            file.Save(Unique("В-"), "Варианты", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            // The Проекты tab's variants page takes the type ucMain gives it; a parcel operation's project picker names its own.
+            var variants = new velriTo._ctrlProjectVariants();
+            variants.SetProjectType(ALLProjectType.uvProjectPNPz);
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(variants);
+                ((IALLPropPage<ALLFileInfoItem>)variants).RefreshPage(file, null);
+                var sel = new velriTo._ctrlObjectProjectSelect { File = file, ProjectType = ALLProjectType.Parcel };
+                Ui.Get<TextBox>(sel, "tbProjName").Text = "Вариант раздела";
+                Ui.Call(sel, "btnNewProj_Click", sel, EventArgs.Empty);
+                Assert.Equal(1, Ui.Get<aldeLia.ZUDPropGrid>(variants, "pgProjVar").DataRowsCount);
+            }
+            Assert.True(file.Del());
+        }
+
+        [Fact]
+        public void BuildingPageKeepsTheHeritageThatItsDialogFills()
+        {
+            var file = new ALLFileInfoItem(ALLFileType.ftBuilding, "Наследие");
+            file.Save(Unique("Н-"), "Наследие", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            ALLObjectInfoItem building = file.GetObjectByID(NewObject(file, aldeLia.ALLObjectType.otBuilding, ":ЗД1").Id);
+            var doc = new ALLDocInfoItem(file, -1, "Охранное обязательство", -1, "", "12-ОКН", "", DateTime.Today, DateTime.MinValue, 1, "",
+                true, 7, "", DateTime.Today, DateTime.Today, false, false, false, false, false, false, false, false, false, false);
+
+            var page = new velriTo.ctrlBuilding();
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(page);
+                ((IALLPropPage<ALLObjectInfoItem>)page).RefreshPage(building, null);
+                Ui.Dialogs(() => Ui.Call(page, "ucMetod_TextSprChangedEvent", page, -1L, ""), f =>
+                {
+                    Ui.Get<RadioButton>(f, "rbEGROKN").Checked = true;
+                    Ui.Get<alvaVel.ucText>(f, "ucRegNum").ucTextValue = "771410295540005";
+                    Ui.Get<alvaVel.ucText>(f, "ucNameCultural").ucTextValue = "Дом купца Иванова";
+                    var kind = Ui.Get<alvaVel.ucTextSprCODE>(f, "ucObjCultural");
+                    kind.ucCODE = "207001000000";
+                    kind.ucTextValue = "Памятник";
+                    var details = Ui.Get<alvaVel.ucTextSpr>(f, "ucDetailsDocument");
+                    details.ucValue = doc.Id;
+                    details.ucTextValue = "Охранное обязательство";
+                    Ui.Call(f, "btnSave_Click", f, EventArgs.Empty);
+                });
+                Assert.True(((IALLDataChange)page).SaveData());
+            }
+            var heritage = new AllCulturalHeritage(file.GetObjectByID(building.Id).oksHeritage);
+            Assert.False(heritage.isEmpty);
+            Assert.True(heritage.isEGROKN);
+            Assert.Equal(new[] { "771410295540005", "207001000000", "Дом купца Иванова" }, new[] { heritage.RegNum, heritage.ObjCultural, heritage.NameCultural });
+            Assert.Equal(doc.Id, heritage.DetailsDocument);
+            Assert.True(file.Del());
+        }
+
+        [Fact]
+        public void EnkFilePageOpensAndDeletesOnlyAStoredScheme()
+        {
+            var file = new ALLFileInfoItem(ALLFileType.ftBuilding, "ЕНК");
+            file.Save(Unique("Е-"), "ЕНК", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            ALLObjectInfoItem building = file.GetObjectByID(NewObject(file, aldeLia.ALLObjectType.otBuilding, ":ЗД1").Id);
+            var enk = new velriTo._ctrlENKFile();
+            enk.InitData(file, building, true);
+            var open = Ui.Get<ToolStripMenuItem>(enk, "miGeodesicOpen");
+            var del = Ui.Get<ToolStripMenuItem>(enk, "miGeodesicDel");
+            Ui.Call(enk, "miSchemeGeodesicPlotting_DropDownOpening", enk, EventArgs.Empty);
+            Assert.Equal(new[] { true, false, false }, new[] { Ui.Get<ToolStripMenuItem>(enk, "miGeodesicAdd").Enabled, open.Enabled, del.Enabled });
+
+            // Добавить copies the chosen PDF into the case's documents under the scheme's own name.
+            string pdf = Path.Combine(Path.GetTempPath(), Unique("scheme") + ".pdf");
+            File.WriteAllText(pdf, "%PDF-1.4");
+            string stored = null;
+            // It asks first to make the documents folder.
+            Ui.Dialogs(() => stored = ALLDocInfoItem.CopyImageToNewFile(file, pdf, "GeodesicObject" + building.Id + ".pdf"), f => Ui.Press(f, DialogResult.Yes));
+            File.Delete(pdf);
+            Ui.Call(enk, "miSchemeGeodesicPlotting_DropDownOpening", enk, EventArgs.Empty);
+            Assert.True(open.Enabled && del.Enabled);
+            Ui.Call(enk, "miSchemeDisposition_DropDownOpening", enk, EventArgs.Empty);
+            Assert.False(Ui.Get<ToolStripMenuItem>(enk, "miDispositionOpen").Enabled);
+
+            Ui.Call(enk, "toolStripMenuItem6_Click", enk, EventArgs.Empty);
+            Assert.False(File.Exists(stored));
+            Assert.True(file.Del());
+        }
     }
 }

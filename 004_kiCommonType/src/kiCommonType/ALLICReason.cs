@@ -10,9 +10,9 @@ namespace kiCommonType
         crAlter = 2,
         crDel = 3,
         crQuery = 4,
-        Added = 5,
-        Altered = 6,
-        Deleted = 7,
+        Added = crAdd,
+        Altered = crAlter,
+        Deleted = crDel,
         fiDelete = 8,
         fiFISave = 9,
         fiName = 10

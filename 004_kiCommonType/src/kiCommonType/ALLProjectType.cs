@@ -5,18 +5,18 @@ namespace kiCommonType
     /// </summary>
     public enum ALLProjectType
     {
-        ptLandMan = 1,   // межевание
-        NEW = 2,
-        OP_UNKNOWN = 3,
-        Object = 4,
-        Parcel = 5,
-        Plans = 6,
-        ZU = 7,
+        ptLandMan = 1,   // межевание: the one type that every page and dialog names its own way
+        NEW = ptLandMan,
+        OP_UNKNOWN = ptLandMan,
+        Object = ptLandMan,
+        Parcel = ptLandMan,
+        Plans = ptLandMan,
+        ZU = ptLandMan,
         _NULL = 8,
-        prjUpdate = 9,
-        proOKS = 10,
-        ptBuilding = 11,
-        ptObject = 12,
-        uvProjectPNPz = 13
+        prjUpdate = ptLandMan,
+        proOKS = ptLandMan,
+        ptBuilding = ptLandMan,
+        ptObject = ptLandMan,
+        uvProjectPNPz = ptLandMan
     }
 }
