@@ -569,9 +569,9 @@ namespace velriTo
 
             kiCommon.geomContourItem[] coi = null;
             if (curObject != null)
-                coi = kiCommon.geomContourItem.GetContourList(curObject.Id, kiCommon.geomContourTypeObject.gcObject, curObject.zuVellenixlNumber);
+                coi = kiCommon.geomContourItem.GetContourList(curObject.Id, kiCommon.geomContourTypeObject.Object, curObject.zuVellenixlNumber);
             if (curObjPart != null)
-                coi = kiCommon.geomContourItem.GetContourList(curObjPart.Id, kiCommon.geomContourTypeObject.gcObjectPart, curObjPart.partNumberRecord);
+                coi = kiCommon.geomContourItem.GetContourList(curObjPart.Id, kiCommon.geomContourTypeObject.ObjPart, curObjPart.partNumberRecord);
             // coi stays null, and this loop throws, unless curObject or curObjPart is set.
             foreach (kiCommon.geomContourItem ii in coi)
                 pgContours.AddRow(-1, GetContourRowValue(ii), ii);  
@@ -632,13 +632,13 @@ namespace velriTo
                     break;
                 case kiCommon.ZUDPropActions.aNewEntity:
                     break;
-                case kiCommon.ZUDPropActions.aEditEntity:
+                case kiCommon.ZUDPropActions.Edit:
                     break;
                 case kiCommon.ZUDPropActions.aDeQueueEntity:
                     break;
                 case kiCommon.ZUDPropActions.aReCalcEntity:
                     break;
-                case kiCommon.ZUDPropActions.aSelectEntity:
+                case kiCommon.ZUDPropActions.SelectChanged:
                     bool prCont = false;
                     // Segments reload only when the selected contour's Id differs from the current
                     // one. Selecting the same contour again only refreshes the edit mode.
@@ -774,14 +774,14 @@ namespace velriTo
             {
                 case kiCommon.ZUDPropActions.aNewEntity:
                     break;
-                case kiCommon.ZUDPropActions.aEditEntity:
+                case kiCommon.ZUDPropActions.Edit:
                     EditSegments();
                     break;
                 case kiCommon.ZUDPropActions.aDeQueueEntity:
                     break;
                 case kiCommon.ZUDPropActions.aReCalcEntity:
                     break;
-                case kiCommon.ZUDPropActions.aSelectEntity:
+                case kiCommon.ZUDPropActions.SelectChanged:
                     // Map selection follows the table only while the map's ViewSelectPoint is on.
                     if (ctrlMapSmall.ViewSelectPoint) SelectSegment();
                     break;

@@ -593,7 +593,7 @@ namespace velriTo
             pgSegments.ClearProp();
             geomContourItem[] coni = null;
             if (curObject != null) coni = geomContourItem.GetContourList(this.curObject.Id, geomContourTypeObject.Object, this.curObject.zuVellenixlNumber);
-            if (curObjPart != null) coni = geomContourItem.GetContourList(this.curObjPart.Id, geomContourTypeObject.ObjectPart, this.curObjPart.partNumberRecord);
+            if (curObjPart != null) coni = geomContourItem.GetContourList(this.curObjPart.Id, geomContourTypeObject.ObjPart, this.curObjPart.partNumberRecord);
             foreach (geomContourItem coi in coni)
                 pgContours.AddRow(-1, GetContourRowValue(coi), coi);
             // When contours exist the first one is selected. Otherwise the map is drawn right
@@ -663,7 +663,7 @@ namespace velriTo
                     break;
                 case (ZUDPropActions.MultiEdit):
                     break;
-                case (ZUDPropActions.ValueChange):
+                case (ZUDPropActions.SelectChanged):
                     {
                         // Segments are reloaded only when the selected contour's Id changes, so
                         // reselecting the same contour keeps the current rows.
@@ -684,7 +684,7 @@ namespace velriTo
                         }
 
                     }
-                    // Runs only for ValueChange. Every other contour action does nothing here.
+                    // Runs only for SelectChanged. Every other contour action does nothing here.
                     this.RefreshControlMode();
                     break;
             }
@@ -805,7 +805,7 @@ namespace velriTo
                     break;
                 case ZUDPropActions.MultiEdit:
                     break;
-                case ZUDPropActions.ValueChange:
+                case ZUDPropActions.SelectChanged:
                     // Map highlighting follows the row selection only while the map's
                     // ViewSelectPoint is on.
                     if (this.ctrlMapSmall.ViewSelectPoint) SelectSegment();

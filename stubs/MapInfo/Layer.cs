@@ -40,7 +40,8 @@ namespace MapInfo
         public static Layer GetByName(string fileName)
         {
             if (!registered) { Ogr.OGRRegisterAll(); registered = true; }
-            IntPtr ds = Ogr.OGROpen(fileName, 0, IntPtr.Zero);
+            // The map controls join Windows paths ("dir\KK.tab"); GDAL takes them with this system's separator.
+            IntPtr ds = Ogr.OGROpen(fileName.Replace('\\', Path.DirectorySeparatorChar), 0, IntPtr.Zero);
             if (ds == IntPtr.Zero) throw new IOException("Cannot open MapInfo layer " + fileName);
             return new Layer(ds);
         }

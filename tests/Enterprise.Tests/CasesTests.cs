@@ -82,7 +82,7 @@ namespace Enterprise.Tests
             File.Delete(mif);
 
             Assert.Equal(3, aldeLia.geomPointItem.GetObjectPoints(obj.Id).Length);
-            Assert.Equal(2, geomSegmentItem.GetObjectSegments(obj.Id, true).Length);
+            Assert.Equal(3, geomSegmentItem.GetObjectSegments(obj.Id, true).Length);
             ALLObjectInfoItem stored = file.GetObjectByID(obj.Id);
             Assert.Equal(450, stored.zuAdjustSquare);
 

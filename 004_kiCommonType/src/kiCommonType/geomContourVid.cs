@@ -9,7 +9,7 @@ namespace kiCommonType
         ctNoClose = 2,   // незамкнутый
         ctCircle = 3,   // окружность
         Band = 4,
-        Before = 5,
+        Before = 1,
         CLSV_BUILDING = 6,
         CLSV_ENCL = 7,
         CLSV_PART = 8,
@@ -21,7 +21,7 @@ namespace kiCommonType
         Contour = 1,
         DEFINED = 15,
         Exterior = 16,
-        External = 17,
+        External = 1,
         GeomConturL = 18,
         GeomConturX = 19,
         Hole = 20,

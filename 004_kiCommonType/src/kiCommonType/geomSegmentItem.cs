@@ -391,9 +391,9 @@ namespace kiCommonType
                 angle = Math.Asin(Math.Abs(a) / dist);
 
                 // Asin only yields the first quadrant, so the signs of dx and dy pick the
-                // quadrant: dx > 0 and dy < 0 gives π - θ, dx ≤ 0 and dy < 0 gives π + θ, and dx ≤
-                // 0 and dy ≥ 0 gives 2π - θ.
-                if (a > 0)
+                // quadrant: dx ≥ 0 and dy < 0 gives π - θ, dx < 0 and dy < 0 gives π + θ, and dx <
+                // 0 and dy ≥ 0 gives 2π - θ (so dx = 0, dy > 0 gives 0, not 2π).
+                if (a >= 0)
                 {
                     if (b < 0)
                         angle = Math.PI - angle;

@@ -1,0 +1,125 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using kiCommonType;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    /// <summary>ПК КИ: the segments and measurements pages of a case's objects, and the complex-works pages.</summary>
+    [Collection("db")]
+    public class SegmentsTests
+    {
+        public SegmentsTests()
+        {
+            Db.Use();
+            MSSQLConnections.LoggedUser = itUserItem.GetUser("admin", "admin");
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ru-RU");
+        }
+
+        static string Unique(string s) { return s + Guid.NewGuid().ToString("N").Substring(0, 8); }
+
+        static ALLObjectInfoItem NewObject(ALLFileInfoItem file, aldeLia.ALLObjectType type, string num)
+        {
+            var obj = new ALLObjectInfoItem(file, type);
+            obj.Save(ALLZUOperation.ooNewObject, num, "", "", double.MinValue, double.MinValue, double.MinValue, false, "", "",
+                "", "", "", -1, "003002000000", -1, "", "", -1, double.MinValue, double.MinValue, "", -1, type, "", "", "");
+            return file.GetObjectByID(obj.Id);
+        }
+
+        /// <summary>A contour imported from MIF as the points page's import does (a 30 x 40 triangle, demo limit of 3 points kept).</summary>
+        static void ImportTriangle(ALLObjectInfoItem obj)
+        {
+            new velriTo.ucMain().Dispose();
+            string mif = Path.Combine(Path.GetTempPath(), Unique("c") + ".mif");
+            File.WriteAllText(mif, "Version 300\nDelimiter \",\"\nColumns 1\n  KN Char(40)\nData\n\nRegion 1\n  4\n0 0\n30 0\n30 40\n0 0\n");
+            velriTo._ctrlObjectPoints.ImportMIFAll(obj, mif);
+            File.Delete(mif);
+        }
+
+        /// <summary>A case of the type whose map folder holds the cadastral quarter layer KK.tab, as the segments pages open it.</summary>
+        static ALLFileInfoItem NewCase(ALLFileType type)
+        {
+            string dir = MapTests.TempDir();
+            MapTests.Ogr2ogr(dir + "KK", "\"POLYGON ((-100 -100,-100 100,100 100,100 -100,-100 -100))\",77:01:0001001\n");
+            var file = new ALLFileInfoItem(type, "Границы");
+            file.Save(Unique("С-"), "Границы", -1, -1, -1, dir, -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            return file;
+        }
+
+        /// <summary>Shows the page on a form and refreshes it with the object as its tab does; the message boxes it shows are kept.</summary>
+        static List<string> Show(Control page, object obj)
+        {
+            var said = new List<string>();
+            Ui.Host(page);
+            Ui.Dialogs(() =>
+            {
+                if (obj is ALLObjectInfoItem) ((IALLPropPage<ALLObjectInfoItem>)page).RefreshPage((ALLObjectInfoItem)obj, null);
+                Application.DoEvents();
+            }, f => { if (Ui.IsMessageBox(f)) { said.Add(Ui.Text(f)); Ui.Press(f, DialogResult.OK); } });
+            return said;
+        }
+
+        class Near : IEqualityComparer<double>
+        {
+            public bool Equals(double a, double b) { return Math.Abs(a - b) < 1e-6; }
+            public int GetHashCode(double a) { return 0; }
+        }
+
+        static geomSegmentItem[] Segments(Control page)
+        {
+            var grid = Ui.Get<aldeLia.ZUDPropGrid>(page, "pgSegments");
+            return Enumerable.Range(grid.HeadRowsCount, grid.DataRowsCount).Select(r => (geomSegmentItem)grid.GetTag(r)).ToArray();
+        }
+
+        [Fact]
+        public void PlanSegmentsPageListsTheSegmentsOfAnImportedZoneContour()
+        {
+            ALLFileInfoItem file = NewCase(ALLFileType.KartaPlan);
+            ALLObjectInfoItem zone = NewObject(file, aldeLia.ALLObjectType.okPlanRaion, "");
+            ImportTriangle(zone);
+
+            var page = new velriTo._ctrlPlanSegments();
+            List<string> said = Show(page, zone);
+            Assert.Empty(said);
+            // The triangle's three sides, the closing one included, with lengths from their points.
+            geomSegmentItem[] sides = Segments(page);
+            Assert.Equal(new[] { 30.0, 40, 50 }, sides.Select(s => s.segHzProlozh));
+            // Their bearings, from +Y towards +X in [0, 2π): the side along +Y has 0, not 2π.
+            Assert.Equal(new[] { Math.PI / 2, 0, Math.PI + Math.Asin(0.6) }, sides.Select(s => Math.Round(s.segAngle, 8)), new Near());
+            page.FindForm().Close();
+            Assert.True(file.Del());
+        }
+    
+        [Fact]
+        public void ParcelSegmentsPageListsTheBoundaryAndKeepsWhatItsDialogGivesASegment()
+        {
+            ALLFileInfoItem file = NewCase(ALLFileType.Parcel);
+            ALLObjectInfoItem parcel = NewObject(file, aldeLia.ALLObjectType.otParcel, ":ЗУ1");
+            ImportTriangle(parcel);
+
+            var page = new velriTo._ctrlObjectSegments();
+            Assert.Empty(Show(page, parcel));
+            Assert.Equal(new[] { 30.0, 40, 50 }, Segments(page).Select(s => s.segHzProlozh));
+
+            // The closing side selected, the grid's Свойства opens the segment dialog; its description and agreement are kept.
+            var grid = Ui.Get<aldeLia.ZUDPropGrid>(page, "pgSegments");
+            grid.SelectRow(grid.HeadRowsCount + 2);
+            Ui.Dialogs(() => grid.DoPropEvent(ZUDPropActions.Edit), f =>
+            {
+                var dlg = (velriTo._frmEditSegments)f;
+                dlg.Descr = "По забору";
+                dlg.Agree = (int)geomSegmentAgreeInfo.saAgreed;
+                Ui.Press(f, DialogResult.OK);
+            });
+            Assert.Equal("По забору", Segments(page)[2].segDescr);
+            page.FindForm().Close();
+            geomSegmentItem kept = geomSegmentItem.GetObjectSegments(parcel.Id, true).Single(s => s.segHzProlozh == 50);
+            Assert.Equal("По забору", kept.segDescr);
+            Assert.Equal(geomSegmentAgreeInfo.saAgreed, kept.segAgree);
+            Assert.True(file.Del());
+        }
+    }
+}
