@@ -571,11 +571,11 @@ namespace velriTo
             geomContourItem[] arrCI = null;
             if (curObject != null)
             {
-                arrCI = geomContourItem.GetContourList(curObject.Id, geomContourTypeObject.ctoParcels, curObject.zuVellenixlNumber);
+                arrCI = geomContourItem.GetContourList(curObject.Id, geomContourTypeObject.Object, curObject.zuVellenixlNumber);
             }
             if (curObjPart != null)
             {
-                arrCI = geomContourItem.GetContourList(curObjPart.Id, geomContourTypeObject.ctoPart, curObjPart.partNumberRecord);
+                arrCI = geomContourItem.GetContourList(curObjPart.Id, geomContourTypeObject.ObjPart, curObjPart.partNumberRecord);
             }
 
             // GetContourList must return an array, empty when there are no contours, because it is
@@ -653,7 +653,7 @@ namespace velriTo
                 case ZUDPropActions.ActionEditOne:
                     break;
 
-                case ZUDPropActions.ActionClickRow:
+                case ZUDPropActions.SelectChanged:
                     bool bChange = false;
                     // bChange is true when the clicked contour is the one already shown, and then
                     // the segment list is not reloaded. Both operands are plain null checks, so
@@ -780,10 +780,10 @@ namespace velriTo
             {
                 case ZUDPropActions.ActionMultiEditOne:
                     break;
-                case ZUDPropActions.ActionMultiEdit:
+                case ZUDPropActions.Edit:
                     EditSegments();
                     break;
-                case ZUDPropActions.ActionClickRow:
+                case ZUDPropActions.SelectChanged:
                     {
                         if (ctrlMapSmall.ViewSelectPoint) SelectSegment();
                     }

@@ -121,5 +121,31 @@ namespace Enterprise.Tests
             Assert.Equal(geomSegmentAgreeInfo.saAgreed, kept.segAgree);
             Assert.True(file.Del());
         }
+    
+        [Fact]
+        public void BuildingSegmentsPageListsTheContourAndKeepsADescriptionForTwoSides()
+        {
+            ALLFileInfoItem file = NewCase(ALLFileType.Building);
+            ALLObjectInfoItem building = NewObject(file, aldeLia.ALLObjectType.otBuilding, ":ЗД1");
+            ImportTriangle(building);
+
+            var page = new velriTo._ctrlBuildingSegments();
+            Assert.Empty(Show(page, building));
+            Assert.Equal(new[] { 30.0, 40, 50 }, Segments(page).Select(s => s.segHzProlozh));
+
+            // Two sides selected: the dialog's description goes to both.
+            var grid = Ui.Get<aldeLia.ZUDPropGrid>(page, "pgSegments");
+            grid.SelectRow(grid.HeadRowsCount);
+            grid.SelectRow(grid.HeadRowsCount + 1);
+            Ui.Dialogs(() => grid.DoPropEvent(ZUDPropActions.Edit), f =>
+            {
+                ((velriTo._frmEditSegmentsBuild)f).Descr = "По стене";
+                Ui.Press(f, DialogResult.OK);
+            });
+            page.FindForm().Close();
+            Assert.Equal(new[] { "По стене", "По стене", "" },
+                geomSegmentItem.GetObjectSegments(building.Id, true).OrderBy(s => s.segHzProlozh).Select(s => s.segDescr ?? ""));
+            Assert.True(file.Del());
+        }
     }
 }
