@@ -413,7 +413,7 @@ namespace velriTo
 
                     if (double.TryParse(tbHorizAngleMin.Text, out min))
                     {
-                        hang = 0.0;
+                        hang = GetRadDegMin(deg, min);
 
                         CalcXYByHorAngleDist();
                         CheckData();

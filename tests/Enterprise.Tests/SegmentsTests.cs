@@ -147,5 +147,56 @@ namespace Enterprise.Tests
                 geomSegmentItem.GetObjectSegments(building.Id, true).OrderBy(s => s.segHzProlozh).Select(s => s.segDescr ?? ""));
             Assert.True(file.Del());
         }
+    
+        /// <summary>Fills the measurement dialog as a user types: a parcel point by coordinates, or by the angle at the previous point and the distance.</summary>
+        static void Measure(Form f, string name, string x, string y, string angle = null, string dist = null)
+        {
+            Ui.Get<ComboBox>(f, "cbPointType").SelectedIndex = 2;
+            Type(f, "tbPointName", name);
+            if (x != null) { Type(f, "tbX", x); Type(f, "tbY", y); }
+            if (angle != null) { Type(f, "tbHorizAngleGrad", angle); Type(f, "tbHorizAngleMin", "0"); Type(f, "tbDistance", dist); }
+            Ui.Press(f, DialogResult.OK);
+        }
+
+        static void Type(Form f, string box, string text)
+        {
+            var tb = Ui.Get<TextBox>(f, box);
+            tb.Text = text;
+            tb.Modified = true;
+        }
+
+        [Fact]
+        public void MeasurementsPageKeepsAPathWhosePointsGetDistancesAndAPointTakenByAngleAndDistance()
+        {
+            var file = new ALLFileInfoItem(ALLFileType.Parcel, "Промеры");
+            file.Save(Unique("П-"), "Промеры", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            var project = new ALLProjectInfoItem(file, ALLProjectType.uvProjectPNPz, "Вариант", "1", "", "");
+            project.Save("Вариант", "1", "", "", "", "", "");
+            var parcel = new ALLObjectInfoItem(project, aldeLia.ALLObjectType.otParcel);
+            parcel.Save(ALLZUOperation.ooNewObject, ":ЗУ1", "", "", double.MinValue, double.MinValue, double.MinValue, false, "", "",
+                "", "", "", -1, "003002000000", -1, "", "", -1, double.MinValue, double.MinValue, "", -1, aldeLia.ALLObjectType.otParcel, "", "", "");
+
+            var page = new velriTo._ctrlObjectMeasures();
+            Assert.Empty(Show(page, parcel));
+            // A new path (Ход) is added and selected; its measurement grid then takes points through the dialog.
+            var paths = Ui.Get<aldeLia.ZUDPropGrid>(page, "pgPath");
+            var measures = Ui.Get<aldeLia.ZUDPropGrid>(page, "pgMeasures");
+            paths.DoPropEvent(ZUDPropActions.Add);
+            paths.SelectRow(paths.HeadRowsCount);
+            Ui.Dialogs(() => measures.DoPropEvent(ZUDPropActions.Add), f => Measure(f, "1", "0", "0"));
+            Ui.Dialogs(() => measures.DoPropEvent(ZUDPropActions.Add), f => Measure(f, "2", "30", "0"));
+            // The third point by a right angle at point 2 and 40 m from it.
+            Ui.Dialogs(() => measures.DoPropEvent(ZUDPropActions.Add), f => Measure(f, "3", null, null, "90", "40"));
+            page.FindForm().Close();
+
+            aldeLia.geomMeasureItem[] kept = aldeLia.geomMeasureItem.GetMeasures(project.Id, parcel.Id);
+            Assert.Equal(new[] { "00001" }, kept.Select(m => m.measPath).Distinct());
+            Assert.Equal(new[] { "1", "2", "3" }, kept.Select(m => m.measPointName));
+            Assert.Equal(30, kept[2].measX, 2);
+            Assert.Equal(40, Math.Abs(kept[2].measY), 2);
+            // Each point keeps the distance to the next one, the last none.
+            Assert.Equal(new[] { 30.0, 40, 0 }, kept.Select(m => Math.Round(m.measDistance, 2)));
+            Assert.True(file.Del());
+        }
     }
 }
