@@ -152,15 +152,15 @@ namespace velriTo
             ALLObjectInfoItem oii = (ALLObjectInfoItem)e.Tag;
             switch (e.Action)
             {
-                case ZUDPropActions.pcaAdd:
+                case ZUDPropActions.Add:
                     // Для сведений о дополнительно сформированном объекте операции добавления нет
                     break;
 
-                case ZUDPropActions.pcaEdit:
+                case ZUDPropActions.Edit:
                     EditObject(oii);
                     break;
 
-                case ZUDPropActions.pcaDel:
+                case ZUDPropActions.Del:
                     bool bUsed = false;
                     List<int> rows = new List<int>(pgObjects.SelectedRows); rows.Sort();
                     for (int i = rows.Count - 1; i >= 0; i--)
@@ -207,11 +207,11 @@ namespace velriTo
                     }
                     break;
 
-                case ZUDPropActions.pcaChecked:
+                case ZUDPropActions.SelectChanged:
                     CheckSelection();
                     break;
 
-                case ZUDPropActions.pcaDblClick:
+                case ZUDPropActions.Activated:
                     {
                         EditObject(oii);
                     } break;

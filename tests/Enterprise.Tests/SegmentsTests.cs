@@ -198,5 +198,72 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { 30.0, 40, 0 }, kept.Select(m => Math.Round(m.measDistance, 2)));
             Assert.True(file.Del());
         }
+    
+        [Fact]
+        public void ComplexWorksCaseFormsAVariantFromASelectedObjectAndDeletesAnother()
+        {
+            var file = new ALLFileInfoItem(ALLFileType.KPT, "ККР");
+            file.Save(Unique("К-"), "ККР", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            NewObject(file, aldeLia.ALLObjectType.otParcel, "77:01:0001001:5");
+            NewObject(file, aldeLia.ALLObjectType.otBuilding, "77:01:0001001:40");
+
+            var page = new velriTo.ctrlFileKPT();
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(page);
+                ((IALLPropPage<ALLFileInfoItem>)page).RefreshPage(file, null);
+                var grid = Ui.Get<aldeLia.ZUDPropGrid>(page, "pgObjects");
+                Assert.Equal(2, grid.DataRowsCount);
+
+                // Образовать with the parcel selected: a new variant takes a copy of it.
+                grid.SelectRow(grid.HeadRowsCount);
+                Assert.True(Ui.Get<ToolStripButton>(page, "btnCopy").Enabled);
+                Ui.Dialogs(() => Ui.Call(page, "btnUnite_Click", page, EventArgs.Empty), f =>
+                {
+                    if (Ui.IsMessageBox(f)) { Ui.Press(f, DialogResult.OK); return; }
+                    var sel = Ui.Get<velriTo._ctrlObjectProjectSelect>(f, "selObjProj");
+                    Ui.Get<TextBox>(sel, "tbProjName").Text = "Образование";
+                    Ui.Call(sel, "btnNewProj_Click", sel, EventArgs.Empty);
+                    Ui.Press(f, DialogResult.OK);
+                });
+
+                // The building selected, the grid's Удалить asks and deletes it.
+                grid.UnSelectAll();
+                grid.SelectRow(grid.HeadRowsCount + 1);
+                Ui.Dialogs(() => grid.DoPropEvent(ZUDPropActions.Del), f => Ui.Press(f, DialogResult.Yes));
+                Assert.Equal(1, grid.DataRowsCount);
+            }
+            Assert.Equal("77:01:0001001:5", file.GetObjectList(false).Single().zuVellenixlNumber);
+            Assert.Equal("77:01:0001001:5", file.GetProjectList().Single().GetObjectList(true).Single().zuVellenixlNumber);
+            Assert.True(file.Del());
+        }
+
+        [Fact]
+        public void ComplexWorksVariantPageOffersTheMapPlanMenuForASelectedObjectAndDeletesIt()
+        {
+            var file = new ALLFileInfoItem(ALLFileType.KPT, "ККР");
+            file.Save(Unique("К-"), "ККР", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            var project = new ALLProjectInfoItem(file, ALLProjectType.uvProjectPNPz, "Вариант", "1", "", "");
+            project.Save("Вариант", "1", "", "", "", "", "");
+            var parcel = new ALLObjectInfoItem(project, aldeLia.ALLObjectType.otParcel);
+            parcel.Save(ALLZUOperation.ooNewObject, ":ЗУ1", "", "", double.MinValue, double.MinValue, double.MinValue, false, "", "",
+                "", "", "", -1, "003002000000", -1, "", "", -1, double.MinValue, double.MinValue, "", -1, aldeLia.ALLObjectType.otParcel, "", "", "");
+
+            var page = new velriTo._ctrlProjectKPT();
+            using (Ui.Host(page))
+            {
+                ((IALLPropPage<ALLProjectInfoItem>)page).RefreshPage(project, null);
+                var grid = Ui.Get<aldeLia.ZUDPropGrid>(page, "pgObjects");
+                var menu = Ui.Get<ToolStripDropDownButton>(page, "btnMP");
+                Assert.False(menu.Enabled);
+                // Selecting the object opens the map-plan menu (XML, plan, agreement act) of the complex-works case.
+                grid.SelectRow(grid.HeadRowsCount);
+                Assert.True(menu.Enabled);
+                Ui.Dialogs(() => grid.DoPropEvent(ZUDPropActions.Del), f => Ui.Press(f, DialogResult.Yes));
+                Assert.Equal(0, grid.DataRowsCount);
+            }
+            Assert.Empty(project.GetObjectList(true));
+            Assert.True(file.Del());
+        }
     }
 }

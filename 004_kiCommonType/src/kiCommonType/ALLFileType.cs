@@ -86,7 +86,7 @@ namespace kiCommonType
         KPT = 2,
         KPTBld2 = 75,
         KPTCons = 76,
-        KPTFile = 77,
+        KPTFile = 2,
         KPTFileMP = 78,
         KPTFileMPNpd = 79,
         KPTFileMPOtherNpd = 80,
