@@ -265,8 +265,8 @@ namespace Enterprise.Tests
                         Ui.Call(d, "btnAll_Click", null, EventArgs.Empty);
                         Ui.Get<Button>(d, "btnBuild").PerformClick();
                     });
-                    Assert.Equal(2, map.objDataSmall._lstLine.Count);
-                    Assert.All(map.objDataSmall._lstLine, l => Assert.Equal(30, Math.Sqrt(Math.Pow(l.X2 - l.X1, 2) + Math.Pow(l.Y2 - l.Y1, 2)), 6));
+                    // The kept triangle's sides, the closing one included.
+                    Assert.Equal(new[] { 30, 30, 42.43 }, map.objDataSmall._lstLine.Select(l => Math.Round(Math.Sqrt(Math.Pow(l.X2 - l.X1, 2) + Math.Pow(l.Y2 - l.Y1, 2)), 2)).OrderBy(d => d));
                     Assert.Equal(3, dlg.GetSelectPoint().Length);
                 }
             }
