@@ -42,6 +42,8 @@ namespace exeZU
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing);
             this.Load += delegate { ucMain1.ucInitMain(); };
+            this.KeyPreview = true;
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.MainForm_KeyDown);
             this.ResumeLayout(false);
         }
 
@@ -49,6 +51,14 @@ namespace exeZU
         {
             // ucMain keeps the window open while the open page has unsaved changes.
             if (!ucMain1.Close()) e.Cancel = true;
+        }
+
+        /// <summary>
+        /// F1: the user's guide of the open register (ucMain.ShowHelp).
+        /// </summary>
+        private void MainForm_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.F1) ucMain1.ShowHelp();
         }
 
         public string GetVersion()

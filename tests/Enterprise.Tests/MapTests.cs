@@ -166,6 +166,19 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void F1OpensTheRegistersGuideAndSaysWhenNoneShips()
+        {
+            Db.Use();
+            using (var main = new exeZU.MainForm())
+            {
+                string said = null;
+                Ui.Dialogs(() => Ui.Call(main, "MainForm_KeyDown", main, new KeyEventArgs(Keys.F1)),
+                    d => { said = Ui.Text(d); d.Close(); });
+                Assert.Contains("Файл помощи не найден.", said);
+            }
+        }
+
+        [Fact]
         public void BackupFromTheMenuWritesTheDumpIntoTheChosenFolder()
         {
             Db.Use();
