@@ -145,6 +145,28 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void OverpaymentLetterGoesOnlyToAMemberWhoPaidMoreThanCharged()
+        {
+            var uc = Register();
+            objSUBJECT over = Member(Token(), "971005"), exact = Member(Token(), "971006");
+            string mailOver = Mail(over), mailExact = Mail(exact);
+            string name = Token();
+            objPERIOD year = objPERIOD.Add(name, new DateTime(DateTime.Today.Year, 1, 1), new DateTime(DateTime.Today.Year, 12, 31));
+            objOSNOVANIE basis = objOSNOVANIE.Add("Членский взнос " + Token(), "ЧВ", 1000, false, 0, "");
+            objSUBJECT_VZNOS[] fees = {
+                objSUBJECT_VZNOS.Add(over.ID, year.ID_PERIOD, "", "", "1", DateTime.Today, 1000, basis.ID, 0, 0, DateTime.Today, true, 1250),
+                objSUBJECT_VZNOS.Add(exact.ID, year.ID_PERIOD, "", "", "2", DateTime.Today, 1000, basis.ID, 0, 0, DateTime.Today, true, 1000) };
+            // Операции → Отправка Email
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem58_Click", uc, EventArgs.Empty), w => w.Close());
+            uc.FindForm().Close();
+            foreach (objSUBJECT_VZNOS v in fees) v.Delete();
+            basis.Delete(); year.Delete(); over.Delete(); exact.Delete();
+            string letter = SroTests.Letters().Single(l => l.Contains("To: " + mailOver));
+            Assert.Contains(basis.OSNOVANIE + " " + name + ": переплата 250,00 руб.", letter);
+            Assert.DoesNotContain(SroTests.Letters(), l => l.Contains("To: " + mailExact));
+        }
+
+        [Fact]
         public void PaperInvoiceIsWrittenOnlyForAMemberWhoWantsPaper()
         {
             var uc = Register();
