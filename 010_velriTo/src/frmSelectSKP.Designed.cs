@@ -133,23 +133,23 @@ namespace velriTo {
 		/// 1, 6, 12, 24 and 100 rise strictly, so they pass CheckData.
 		/// </summary>
 		public void LoadData() {
-			this.ucFix.ucTextValue = SetupParams.GetValueEmpty("ucFix", "0.01");
+			this.ucFix.ucTextValue = SetupParams.GetValueEmpty("ucFix", (0.01).ToString());
 			this.ucLen1.ucTextValue = SetupParams.GetValueEmpty("ucLen1", "1");
-			this.ucVal1.ucTextValue = SetupParams.GetValueEmpty("ucVal1", "0.01");
+			this.ucVal1.ucTextValue = SetupParams.GetValueEmpty("ucVal1", (0.01).ToString());
 
 			this.ucLen2.ucTextValue = SetupParams.GetValueEmpty("ucLen2", "6");
-			this.ucVal2.ucTextValue = SetupParams.GetValueEmpty("ucVal2", "0.03");
+			this.ucVal2.ucTextValue = SetupParams.GetValueEmpty("ucVal2", (0.03).ToString());
 
 			this.ucLen3.ucTextValue = SetupParams.GetValueEmpty("ucLen3", "12");
-			this.ucVal3.ucTextValue = SetupParams.GetValueEmpty("ucVal3", "0.05");
+			this.ucVal3.ucTextValue = SetupParams.GetValueEmpty("ucVal3", (0.05).ToString());
 
 			this.ucLen4.ucTextValue = SetupParams.GetValueEmpty("ucLen4", "24");
-			this.ucVal4.ucTextValue = SetupParams.GetValueEmpty("ucVal4", "0.08");
+			this.ucVal4.ucTextValue = SetupParams.GetValueEmpty("ucVal4", (0.08).ToString());
 
 			this.ucLen5.ucTextValue = SetupParams.GetValueEmpty("ucLen5", "100");
-			this.ucVal5.ucTextValue = SetupParams.GetValueEmpty("ucVal5", "0.3");
+			this.ucVal5.ucTextValue = SetupParams.GetValueEmpty("ucVal5", (0.3).ToString());
 
-			this.ucVal6.ucTextValue = SetupParams.GetValueEmpty("ucVal6", "0.3");
+			this.ucVal6.ucTextValue = SetupParams.GetValueEmpty("ucVal6", (0.3).ToString());
 
 			CheckData();
 		}

@@ -21,7 +21,7 @@ namespace kiCommonType
         BoundParcel = 14,
         Boundary_points = 15,
         Building = 16,
-        CLS_RIGHTS = 17,
+        CLS_RIGHTS = 1,
         CNPart = 18,
         CNTBuilding = 19,
         CNTUnderConstruction = 20,

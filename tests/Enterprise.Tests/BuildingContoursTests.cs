@@ -1,0 +1,100 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using kiCommonType;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    /// <summary>ПК КИ: a building's contour from its points page, read by the building page for its area and its area error.</summary>
+    [Collection("db")]
+    public class BuildingContoursTests
+    {
+        public BuildingContoursTests()
+        {
+            Db.Use();
+            MSSQLConnections.LoggedUser = itUserItem.GetUser("admin", "admin");
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ru-RU");
+        }
+
+        /// <summary>A building case whose building has the contour of a 30 x 30 square imported from MIF (the demo keeps 3 corners: 450 m²).</summary>
+        static ALLObjectInfoItem BuildingWithContour(out ALLFileInfoItem file)
+        {
+            new velriTo.ucMain().Dispose();
+            file = new ALLFileInfoItem(ALLFileType.ftBuilding, "Контур");
+            file.Save("К-" + Guid.NewGuid().ToString("N").Substring(0, 8), "Контур", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            var obj = new ALLObjectInfoItem(file, aldeLia.ALLObjectType.otBuilding);
+            obj.Save(ALLZUOperation.ooNewObject, ":ЗД1", "", "", double.MinValue, double.MinValue, double.MinValue, false, "", "",
+                "", "", "", -1, "", -1, "", "", -1, double.MinValue, double.MinValue, "", -1, aldeLia.ALLObjectType.otBuilding, "", "", "");
+            string mif = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".mif");
+            File.WriteAllText(mif, "Version 300\nDelimiter \",\"\nColumns 1\n  KN Char(40)\nData\n\nRegion 1\n  5\n0 0\n0 30\n30 30\n30 0\n0 0\n");
+            velriTo._ctrlObjectPoints.ImportMIFAll(obj, mif);
+            File.Delete(mif);
+            return file.GetObjectByID(obj.Id);
+        }
+
+        [Fact]
+        public void BuildingPageRecountsItsAreaFromTheContourOfItsPointsPage()
+        {
+            ALLFileInfoItem file;
+            ALLObjectInfoItem building = BuildingWithContour(out file);
+            Assert.Equal(3, aldeLia.geomPointItem.GetObjectPoints(building.Id).Length);
+            Assert.Equal(450, building.oksSquare);
+
+            var page = new velriTo.ctrlBuilding();
+            string said = "";
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(page);
+                ((IALLPropPage<ALLObjectInfoItem>)page).RefreshPage(building, null);
+                var square = Ui.Get<alvaVel.ucTextCalc>(page, "ucSquareCorrected");
+                square.ucTextValue = "";
+                // The area is stored already: it asks to replace it, then sums the contours.
+                Ui.Dialogs(() => Ui.Call(page, "ucSquareCorrected_TextSprChangedEvent", page, -1L, ""), f =>
+                {
+                    said += Ui.Text(f);
+                    Ui.Press(f, DialogResult.Yes, DialogResult.OK);
+                });
+                Assert.Contains("Заменить", said);
+                Assert.DoesNotContain("межевых точках", said);
+                Assert.Equal("450", square.ucTextValue);
+                Assert.True(((IALLDataChange)page).SaveData());
+            }
+            Assert.Equal(450, file.GetObjectByID(building.Id).oksSquare);
+            Assert.True(file.Del());
+        }
+
+        [Fact]
+        public void AreaErrorDialogGivesTheBuildingsErrorFromItsContour()
+        {
+            ALLFileInfoItem file;
+            ALLObjectInfoItem building = BuildingWithContour(out file);
+
+            var page = new velriTo.ctrlBuilding();
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(page);
+                ((IALLPropPage<ALLObjectInfoItem>)page).RefreshPage(building, null);
+                // The dialog opens with its defaults accepted; a fixed ms of 0.1 m for every side.
+                bool accepted = false;
+                Ui.Dialogs(() => Ui.Call(page, "ucSquareError_TextSprChangedEvent", page, -1L, ""), f =>
+                {
+                    accepted = Ui.Get<Button>(f, "btnSave").Enabled;
+                    Ui.Get<alvaVel.ucText>(f, "ucFix").ucDoubleValue = 0.1;
+                    Ui.Press(f, accepted ? DialogResult.OK : DialogResult.Cancel);
+                });
+                Assert.True(accepted);
+                // One triangle, base 42.43 (the hypotenuse) and height 21.21: 0.1 * √(a² + h²) / 2.
+                Assert.Equal(2.37, Math.Round(Ui.Get<alvaVel.ucTextCalc>(page, "ucSquareError").ucDoubleValue, 2));
+                // "Сохранить расчетное значение площади" puts in the area of the rounded sides: 42.43 * 21.21 / 2.
+                Assert.Equal(449.97, Math.Round(Ui.Get<alvaVel.ucTextCalc>(page, "ucSquareCorrected").ucDoubleValue, 2));
+                Assert.True(((IALLDataChange)page).SaveData());
+            }
+            ALLObjectInfoItem stored = file.GetObjectByID(building.Id);
+            Assert.Equal(2.37, Math.Round(stored.zuErrorSquare, 2));
+            Assert.Equal(449.97, Math.Round(stored.oksSquare, 2));
+            Assert.StartsWith("mₚ=√∑", stored.oksFormulaEr);
+            Assert.True(file.Del());
+        }
+    }
+}
