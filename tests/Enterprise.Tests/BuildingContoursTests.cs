@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using kiCommonType;
 using Xunit;
@@ -94,6 +95,36 @@ namespace Enterprise.Tests
             Assert.Equal(2.37, Math.Round(stored.zuErrorSquare, 2));
             Assert.Equal(449.97, Math.Round(stored.oksSquare, 2));
             Assert.StartsWith("mₚ=√∑", stored.oksFormulaEr);
+            Assert.True(file.Del());
+        }
+
+        [Fact]
+        public void ProjectionPageImportsItsOwnContourApartFromTheBuildingsOne()
+        {
+            ALLFileInfoItem file;
+            ALLObjectInfoItem building = BuildingWithContour(out file);
+            string mif = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".mif");
+            File.WriteAllText(mif, "Version 300\nDelimiter \",\"\nColumns 1\n  KN Char(40)\nData\n\nRegion 1\n  4\n5 5\n5 25\n25 5\n5 5\n");
+
+            var page = new velriTo._ctrlBuildingProjectionPoints(false);
+            // The page's map says it cannot open the case's KK.tab layer (no KPT in the case): OK.
+            Action<Form> ok = f => Ui.Press(f, DialogResult.OK);
+            using (Ui.Host(page))
+            {
+                Ui.Dialogs(() => ((IALLPropPage<ALLObjectInfoItem>)page).RefreshPage(building, null), ok);
+                // Контуры: Импорт → MID/MIF, the file chosen; the points are not all taken as new.
+                MapTests.FileDialog(() => Ui.Get<ToolStripMenuItem>(page, "toolStripMenuItem3").PerformClick(), mif);
+                Assert.Equal(1, Ui.Get<aldeLia.ZUDPropGrid>(page, "pgContours").DataRowsCount);
+                Ui.Dialogs(() => ((IALLPropPage<ALLObjectInfoItem>)page).RefreshPage(building, null), ok);
+                Assert.Equal(3, Ui.Get<aldeLia.ZUDPropGrid>(page, "pgPoints").DataRowsCount);
+            }
+            File.Delete(mif);
+            geomContourItem projection = geomContourItem.GetContourList(building.Id, geomContourTypeObject.NewZU, "").Single();
+            Assert.Equal("-", projection.cnNumberRecord);
+            Assert.Equal(3, projection.Points.Length);
+            // The building's own contour and area stay as they were.
+            Assert.Equal(3, geomContourItem.GetContourList(building.Id, geomContourTypeObject.CLS_RIGHTS, "").Single().Points.Length);
+            Assert.Equal(450, file.GetObjectByID(building.Id).oksSquare);
             Assert.True(file.Del());
         }
     }

@@ -38,11 +38,12 @@ namespace Enterprise.Tests
             Assert.Equal(e.Y, g.Y);
         }
 
-        /// <summary>Answers the program's open/save file dialog with the given file.</summary>
+        /// <summary>Answers the program's open/save file dialog with the given file (and No to a question).</summary>
         internal static void FileDialog(Action action, string file)
         {
             Ui.Dialogs(action, d =>
             {
+                if (Ui.IsMessageBox(d)) { Ui.Press(d, DialogResult.No); return; }
                 Func<Control, Control[]> below = null;
                 below = c => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(below(x))).ToArray();
                 Control[] all = below(d);
