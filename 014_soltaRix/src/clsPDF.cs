@@ -274,13 +274,13 @@ namespace soltaRix
         #endregion
 
         #region Списки реестра
-        private string List(string name, string caption, DateTime date, recArray lis)
+        private string List(string name, string caption, DateTime date, recArray lis, bool basis = false)
         {
             Begin("Отчеты", name + "_" + date.ToString("dd_MM_yyyy"));
             Line(caption + " на " + NullConvertor.DTtoSTR(date), fBold);
             _y += 10;
-            double[] w = { 165, 70, 80, 70, 110 };
-            Row(new[] { "ФИО", "Дата", "Номер в реестре", "Дата включения", "Аттестат" }, w, fText);
+            double[] w = basis ? new double[] { 105, 62, 50, 62, 55, 161 } : new double[] { 165, 70, 80, 70, 110 };
+            Row(new[] { "ФИО", "Дата", "Номер в реестре", "Дата включения", "Аттестат", "Основание" }, w, fText);
             foreach (alvaVel.recRecord r in lis.Records) Row(r.Value, w, fText);
             return End(true);
         }
@@ -298,7 +298,7 @@ namespace soltaRix
         /// </summary>
         public string OPENPDFDel(DateTime date, recArray lis)
         {
-            return List("Реестр_исключенных", "Список лиц, исключенных из СРО,", date, lis);
+            return List("Реестр_исключенных", "Список лиц, исключенных из СРО,", date, lis, true);
         }
         #endregion
     }

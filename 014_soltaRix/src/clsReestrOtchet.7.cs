@@ -371,6 +371,7 @@ namespace soltaRix
             }
 
             wait.HideText();
+            x.Save(fn);
             x.Visible = true;
         }
         /// <summary>
@@ -497,6 +498,7 @@ namespace soltaRix
 
 
             wait.HideText();
+            x.Save(fn);
             x.Visible = true;
         }
         /// <summary>
@@ -576,6 +578,7 @@ namespace soltaRix
             }
 
             wait.HideText();
+            x.Save(fn);
             x.Visible = true;
         }
         /// <summary>
@@ -689,6 +692,7 @@ namespace soltaRix
             }
 
             wait.HideText();
+            x.Save(fn);
             x.Visible = true;
         }
         #endregion

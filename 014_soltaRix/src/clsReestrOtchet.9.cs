@@ -315,6 +315,7 @@ namespace soltaRix
                 wait.ShowText("Обработка данных", subs.Length, disc);
             }
             wait.HideText();
+            excel.Save(fileName);
             excel.Visible = true;
         }
 

@@ -166,7 +166,7 @@ namespace Enterprise.Tests
             }
         }
         /// <summary>Runs a statement with values @p0.. and answers the ID it inserted.</summary>
-        static long Sql(string sql, params object[] values)
+        internal static long Sql(string sql, params object[] values)
         {
             using (SqlConnection c = new SqlConnection(Db.Connection))
             {

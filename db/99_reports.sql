@@ -1,0 +1,36 @@
+-- SRO register (014_soltaRix ucMain), Отчеты: the complaints and inspections of one member within a
+-- period (Жалобы, проверки, взыскания; clsReestrOtchet.InformationJalobPeriod), written from their
+-- callers objSUBJECT_JALOB.GetList and objSUBJECT_CHECK.GetDoc with a period: both days included.
+-- Регистраторы (clsReestrOtchet.SendMonitoringData): the status history of a registrator's remark
+-- (webSUBJECTRegMonitorStatus), kept by the registrators' side; the report reads it oldest first.
+SET NAMES utf8mb4;
+
+CREATE TABLE IF NOT EXISTS tbSUBJECT_REGMONITOR_STATUS (
+  ID_ST      BIGINT AUTO_INCREMENT PRIMARY KEY,
+  ID_MON     BIGINT NOT NULL,
+  DATE_END   DATETIME,
+  STATUS_END INT NOT NULL DEFAULT 0,
+  KEY (ID_MON)
+) DEFAULT CHARSET=utf8mb4;
+
+DELIMITER $$
+
+CREATE OR REPLACE PROCEDURE objSubRegMonStatusSelect(IN id_mon BIGINT)
+BEGIN
+  SELECT s.ID_ST, s.ID_MON, s.DATE_END, s.STATUS_END FROM tbSUBJECT_REGMONITOR_STATUS s
+  WHERE s.ID_MON = id_mon ORDER BY s.DATE_END, s.ID_ST;
+END$$
+
+CREATE OR REPLACE PROCEDURE objSubJalobSelectPeriod(IN ID_SUBJECT BIGINT, IN date_start DATETIME, IN date_stop DATETIME)
+BEGIN
+  SELECT j.* FROM tbSUBJECT_JALOB j WHERE j.ID_SUBJECT = ID_SUBJECT
+    AND DATE(j.DATE_IN) BETWEEN DATE(date_start) AND DATE(date_stop) ORDER BY j.DATE_IN, j.ID_JALOB;
+END$$
+
+CREATE OR REPLACE PROCEDURE objSubCheckSelectPeriod(IN ID_SUBJECT BIGINT, IN date_start DATETIME, IN date_stop DATETIME)
+BEGIN
+  SELECT c.* FROM tbSUBJECT_CHECK c WHERE c.ID_SUBJECT = ID_SUBJECT
+    AND DATE(c.DATE_IN) BETWEEN DATE(date_start) AND DATE(date_stop) ORDER BY c.DATE_IN, c.ID_DOC;
+END$$
+
+DELIMITER ;

@@ -1,0 +1,291 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using soltaRix;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    /// <summary>The SRO register's Отчеты: complaints/inspections/penalties summaries, registrators' remarks, the register forms.</summary>
+    [Collection("db")]
+    public class SroReportsTests
+    {
+        const int Region = 67; // Тамбовская область: no other test puts a member there
+
+        static ucMain Register()
+        {
+            Db.Use();
+            foreach (objSUBJECT left in objSUBJECT.GetSUBJECTList(tpSubject.tsAll, true).Where(x => x.Num_reestr.StartsWith("9300"))) left.Delete();
+            var uc = new ucMain();
+            Ui.Host(uc);
+            uc.SetUser(objUserItem.GetUser("sro"), true);
+            return uc;
+        }
+
+        static string Token() { return "От" + Guid.NewGuid().ToString("N").Substring(0, 8); }
+
+        /// <summary>A member of the region with a register number, registered on the given day.</summary>
+        static objSUBJECT Member(tpSubject type, string num, DateTime registered)
+        {
+            objSUBJECT m = objSUBJECT.Add(type, Token(), "Лев", "Ильич", "", "", num, registered, "12", registered,
+                registered, DateTime.MinValue, "А-" + num, DateTime.MinValue, -1, 0, "", tpSex.Нет_данных);
+            objSUBJECT_CONT.GetContBySub(m.ID).Update(m.ID, -1, Region, "", "", "", "", "", "", "");
+            return m;
+        }
+
+        static long Mera(string name)
+        {
+            return AllDictionary.GetDictionary().dictTypeMera.Records.Single(r => r.Value[0] == name).Id;
+        }
+
+        /// <summary>Runs a menu item whose report asks for a period first.</summary>
+        static void Period(ucMain uc, string handler, DateTime start, DateTime stop)
+        {
+            Ui.Dialogs(() => Ui.Call(uc, handler, uc, EventArgs.Empty), w =>
+            {
+                Ui.Get<alvaVel.ucTextDate>(w, "ucDateStart").ucDateValue = start;
+                Ui.Get<alvaVel.ucTextDate>(w, "ucDateEnd").ucDateValue = stop;
+                w.DialogResult = DialogResult.OK;
+            });
+        }
+
+        static string Newest(string prefix, DateTime start)
+        {
+            return new System.IO.DirectoryInfo(System.IO.Path.Combine(Application.StartupPath, "TMP")).GetFiles(prefix + "*")
+                .Where(x => x.LastWriteTime >= start).OrderBy(x => x.LastWriteTime).Last().FullName;
+        }
+
+        static string[] Row(string[][] rows, string text) { return rows.Single(r => r.Contains(text)); }
+
+        [Fact]
+        public void PenaltyListHasARowForEachPenaltyOfActingMembersOnly()
+        {
+            var uc = Register();
+            objSUBJECT m = Member(tpSubject.tsReal, "930001", DateTime.Today), gone = Member(tpSubject.tsDel, "930002", DateTime.Today);
+            objSUBJECT_VZ.Add(m.ID, -1, "1", new DateTime(2041, 3, 1), DateTime.MinValue, Mera("Предупреждение"), DateTime.MinValue, "");
+            objSUBJECT_VZ.Add(m.ID, -1, "2", new DateTime(2041, 4, 1), DateTime.MinValue, Mera("Штраф"), DateTime.MinValue, "");
+            objSUBJECT_VZ.Add(gone.ID, -1, "3", new DateTime(2041, 4, 1), DateTime.MinValue, Mera("Штраф"), DateTime.MinValue, "");
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Ui.Call(uc, "tsInfoVz_Click", uc, EventArgs.Empty);
+            uc.FindForm().Close();
+
+            string[][] rows = SroTests.Sheet(Newest("Статистика_по_взысканиям_на_", start));
+            Assert.Equal(new[] { "Тамбовская область|930001|Предупреждение|01.03.2041", "Тамбовская область|930001|Штраф|01.04.2041" },
+                rows.Where(r => r.Contains(m.ToString(false))).Select(r => string.Join("|", r[2], r[4], r[5], r[6])).ToArray());
+            Assert.DoesNotContain(rows, r => r.Contains(gone.ToString(false)));
+            m.Delete();
+            gone.Delete();
+        }
+
+        [Fact]
+        public void PenaltySummaryCountsTheWarningsOfThePeriodUnderTheRegion()
+        {
+            var uc = Register();
+            objSUBJECT m = Member(tpSubject.tsDel, "930003", DateTime.Today);
+            objSUBJECT_VZ.Add(m.ID, -1, "1", new DateTime(2042, 3, 1), DateTime.MinValue, Mera("Предупреждение"), DateTime.MinValue, "");
+            objSUBJECT_VZ.Add(m.ID, -1, "2", new DateTime(2042, 3, 31), DateTime.MinValue, Mera("Предупреждение"), DateTime.MinValue, "");
+            objSUBJECT_VZ.Add(m.ID, -1, "3", new DateTime(2042, 3, 5), DateTime.MinValue, Mera("Штраф"), DateTime.MinValue, "");
+            objSUBJECT_VZ.Add(m.ID, -1, "4", new DateTime(2042, 4, 1), DateTime.MinValue, Mera("Предупреждение"), DateTime.MinValue, "");
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Period(uc, "toolStripMenuItem3_Click", new DateTime(2042, 3, 1), new DateTime(2042, 3, 31));
+            uc.FindForm().Close();
+
+            string[][] rows = SroTests.Sheet(Newest("Сводная_статистика_по_взысканиям_на_", start));
+            Assert.Equal("Период с 01.03.2042 по 31.03.2042", rows[0][0]);
+            Assert.Equal(new[] { "", "Тамбовская область" }, rows[rows.ToList().FindIndex(r => r.Contains(m.ToString(false))) - 1].Take(2).ToArray());
+            Assert.Equal(new[] { "1", m.ToString(false), "0", "2", "0" }, Row(rows, m.ToString(false)));
+            m.Delete();
+        }
+
+        [Fact]
+        public void InspectionSummaryCountsPlannedAndUnscheduledOfThePeriodByRegion()
+        {
+            var uc = Register();
+            objSUBJECT m = Member(tpSubject.tsReal, "930004", DateTime.Today), gone = Member(tpSubject.tsDel, "930005", DateTime.Today);
+            foreach (var c in new[] { Tuple.Create(m, 1, 2043), Tuple.Create(m, 2, 2043), Tuple.Create(gone, 1, 2043), Tuple.Create(m, 1, 2044) })
+                objSUBJECT_CHECK.Add(c.Item1.ID, -1, 1, c.Item2, 0, "Проверка", "", new DateTime(c.Item3, 6, 1), DateTime.MinValue, DateTime.MinValue, "", "");
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Period(uc, "toolStripMenuItem11_Click", new DateTime(2043, 1, 1), new DateTime(2043, 12, 31));
+            uc.FindForm().Close();
+
+            string[][] rows = SroTests.Sheet(Newest("Сводная_статистика_по_проверкам_на_", start));
+            Assert.Equal(new[] { "Тамбовская область", "2", "1" }, Row(rows, "Тамбовская область").Skip(1).ToArray());
+            m.Delete();
+            gone.Delete();
+        }
+
+        [Fact]
+        public void ComplaintSummaryCountsMembersInScopeAndComplaintsOfThePeriod()
+        {
+            var uc = Register();
+            objSUBJECT acting = Member(tpSubject.tsReal, "930006", DateTime.Today), later = Member(tpSubject.tsReal, "930007", new DateTime(2046, 1, 1)),
+                gone = Member(tpSubject.tsDel, "930008", DateTime.Today), goneBefore = Member(tpSubject.tsDel, "930009", DateTime.Today);
+            objSUBJECT_EXCLUDE.Add(gone.ID, 1, 1, "", "5", new DateTime(2045, 2, 1), DateTime.Today);
+            objSUBJECT_EXCLUDE.Add(goneBefore.ID, 1, 1, "", "6", new DateTime(2044, 12, 31), DateTime.Today);
+            foreach (var j in new[] { Tuple.Create(acting, 2045), Tuple.Create(acting, 2044), Tuple.Create(gone, 2045), Tuple.Create(goneBefore, 2045), Tuple.Create(later, 2045) })
+                objSUBJECT_JALOB.Add(j.Item1.ID, "ж", new DateTime(j.Item2, 3, 1), "", DateTime.MinValue, "Иванов", "", DateTime.MinValue, "", 0, 1, 1);
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Period(uc, "toolStripMenuItem69_Click", new DateTime(2045, 1, 1), new DateTime(2045, 12, 31));
+            uc.FindForm().Close();
+
+            string[][] rows = SroTests.Sheet(Newest("Сводная_статистика_по_жалобам_на_", start));
+            Assert.Equal(new[] { "Тамбовская область", "2", "2" }, Row(rows, "Тамбовская область").Skip(1).ToArray());
+            foreach (objSUBJECT s in new[] { acting, later, gone, goneBefore }) s.Delete();
+        }
+        /// <summary>A complaint with its unscheduled check and the check's penalty share a row; a penalty of no check has its own.</summary>
+        [Fact]
+        public void ComplaintsChecksAndPenaltiesOfThePeriodShareTheirRows()
+        {
+            var uc = Register();
+            objSUBJECT m = Member(tpSubject.tsReal, "930010", DateTime.Today);
+            objSUBJECT_JALOB j = objSUBJECT_JALOB.Add(m.ID, "7-ж", new DateTime(2047, 2, 1), "", DateTime.MinValue, "Управление Росреестра", "Граница", DateTime.MinValue, "Обоснована", 0, 1, 1);
+            objSUBJECT_JALOB.Add(m.ID, "8-ж", new DateTime(2048, 2, 1), "", DateTime.MinValue, "Иванов", "", DateTime.MinValue, "", 0, 1, 1);
+            objSUBJECT_CHECK c = objSUBJECT_CHECK.Add(m.ID, j.ID, 1, 2, 0, "Проверка", "", new DateTime(2047, 3, 1), new DateTime(2047, 2, 20), DateTime.MinValue, "", "");
+            objSUBJECT_VZ.Add(m.ID, c.ID, "9", new DateTime(2047, 3, 2), DateTime.MinValue, Mera("Штраф"), DateTime.MinValue, "по проверке");
+            objSUBJECT_VZ.Add(m.ID, -1, "10", new DateTime(2047, 5, 1), DateTime.MinValue, Mera("Предупреждение"), DateTime.MinValue, "без проверки");
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Period(uc, "toolStripMenuItem74_Click", new DateTime(2047, 1, 1), new DateTime(2047, 12, 31));
+            uc.FindForm().Close();
+
+            string[][] rows = SroTests.Sheet(Newest("Отчет_о_жалобах_на_", start)).Where(r => r.Contains(m.ToString(false))).ToArray();
+            Assert.Equal(2, rows.Length);
+            Assert.Equal(new[] { "7-ж от 01.02.2047", "Граница", "Управление Росреестра", "", "Обоснована", "Нет", "Да", "20.02.2047", "01.03.2047" }, rows[0].Skip(1).Take(9).ToArray());
+            Assert.Equal(new[] { "Штраф", "по проверке" }, new[] { rows[0][11], rows[0][13] });
+            Assert.Equal(new[] { "Предупреждение", "без проверки" }, new[] { rows[1][11], rows[1][13] });
+            m.Delete();
+        }
+
+        /// <summary>Each error type marked in a remark is a row; the date is that of its closing status, which goes before a return.</summary>
+        [Fact]
+        public void RegistratorsReportHasARowForEachMarkedErrorOfARemark()
+        {
+            var uc = Register();
+            objSUBJECT m = Member(tpSubject.tsReal, "930011", DateTime.Today);
+            webSUBJECTReg registrar = webSUBJECTReg.Add("Регистратор", "Ольга", "Ивановна", "", 59, "Пермский край", "");
+            objSUBJECTRegMonitor mon = objSUBJECTRegMonitor.Add(m.ID, registrar.ID, "КУВД-930011", "59:01:0000000:1", "г. Пермь", "ошибки");
+            LkTests.Sql("UPDATE tbSUBJECT_REGMONITOR SET CHECKIN = '101', STATUS_END = 2 WHERE ID_MON = @p0", mon.ID);
+            LkTests.Sql("INSERT INTO tbSUBJECT_REGMONITOR_STATUS (ID_MON, DATE_END, STATUS_END) VALUES (@p0, '2026-01-10', 7), (@p0, '2026-02-10', 2)", mon.ID);
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Ui.Call(uc, "toolStripMenuItem106_Click", uc, EventArgs.Empty);
+            uc.FindForm().Close();
+
+            string[][] rows = SroTests.Sheet(Newest("Мониторинг_на_", start)).Where(r => r.Contains("КУВД-930011")).ToArray();
+            var errors = webMonitoringError.GetListError();
+            Assert.Equal(new[] { errors[0], errors[2] }, rows.Select(r => r[2]).ToArray());
+            Assert.All(rows, r => Assert.Equal(new[] { m.ToString(false), registrar.ToString(false), DateTime.Today.ToString("dd.MM.yyyy"), "10.02.2026" },
+                new[] { r[0], r[3], r[4], r[5] }));
+            m.Delete();
+        }
+
+        static string Pdf(ucMain uc, string handler)
+        {
+            string file = System.IO.Path.Combine(Application.StartupPath, "Отчеты", "Реестр" + (handler == "toolStripMenuItem30_Click" ? "_исключенных_" : "_") + DateTime.Now.ToString("dd_MM_yyyy") + ".pdf");
+            System.IO.File.Delete(file);
+            Ui.Call(uc, handler, uc, EventArgs.Empty);
+            var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "-layout \"" + file + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+            string text = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return text;
+        }
+
+        /// <summary>The register of all, acting or excluded members; an excluded one carries the date of his last exclusion.</summary>
+        [Fact]
+        public void RegisterFormsListAllActingOrExcludedMembers()
+        {
+            var uc = Register();
+            objSUBJECT acting = Member(tpSubject.tsReal, "930012", new DateTime(2020, 5, 6)), gone = Member(tpSubject.tsDel, "930013", new DateTime(2019, 1, 2));
+            objSUBJECT_EXCLUDE.Add(gone.ID, 1, 1, "", "3", new DateTime(2020, 1, 1), DateTime.Today);
+            objSUBJECT_EXCLUDE.Add(gone.ID, 1, 1, "", "4", new DateTime(2021, 3, 4), DateTime.Today);
+            string all = Pdf(uc, "tsReestrPDF_Click"), real = Pdf(uc, "tsReestrPDFReal_Click"), del = Pdf(uc, "tsReestrPDFDel_Click");
+            uc.FindForm().Close();
+
+            Func<string, objSUBJECT, string> line = (text, s) => string.Join(" ", text.Split('\n').SingleOrDefault(l => l.Contains(s.F_Subject))?.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries) ?? new string[0]);
+            Assert.Equal(acting.ToString(false) + " - 930012 06.05.2020 А-930012", line(all, acting));
+            Assert.Equal(gone.ToString(false) + " 04.03.2021 930013 02.01.2019 А-930013", line(all, gone));
+            Assert.Equal(line(all, acting), line(real, acting));
+            Assert.Equal("", line(real, gone));
+            Assert.Equal(line(all, gone), line(del, gone));
+            Assert.Equal("", line(del, acting));
+            acting.Delete();
+            gone.Delete();
+        }
+
+        /// <summary>Excluded since 01.07.2016: the last exclusion decides, with its basis.</summary>
+        [Fact]
+        public void ExcludedSince2016ListsOnlyMembersWhoseLastExclusionIsLater()
+        {
+            var uc = Register();
+            objSUBJECT late = Member(tpSubject.tsDel, "930014", new DateTime(2012, 1, 2)), early = Member(tpSubject.tsDel, "930015", new DateTime(2012, 1, 2));
+            objSUBJECT_EXCLUDE.Add(late.ID, 1, 1, "", "3", new DateTime(2015, 1, 1), DateTime.Today);
+            objSUBJECT_EXCLUDE.Add(late.ID, 1, 2, "", "4", new DateTime(2016, 7, 1), DateTime.Today);
+            objSUBJECT_EXCLUDE.Add(early.ID, 1, 2, "", "5", new DateTime(2016, 6, 30), DateTime.Today);
+            string text = Pdf(uc, "toolStripMenuItem30_Click");
+            uc.FindForm().Close();
+
+            string row = text.Split('\n').Single(l => l.Contains(late.F_Subject));
+            Assert.Contains("01.07.2016", row);
+            Assert.Contains("На основании по решению", row);
+            Assert.DoesNotContain(early.F_Subject, text);
+            late.Delete();
+            early.Delete();
+        }
+
+        /// <summary>Отчет для Росреестра: acting members and those excluded since 01.07.2016 with the protocol and basis of the exclusion.</summary>
+        [Fact]
+        public void RosreestrFormHasActingMembersAndThoseExcludedSince2016()
+        {
+            var uc = Register();
+            objSUBJECT acting = Member(tpSubject.tsReal, "930016", new DateTime(2020, 5, 6)), late = Member(tpSubject.tsDel, "930017", new DateTime(2012, 1, 2)),
+                early = Member(tpSubject.tsDel, "930018", new DateTime(2012, 1, 2));
+            objSUBJECT_EXCLUDE.Add(late.ID, 1, 2, "", "4", new DateTime(2017, 2, 3), DateTime.Today);
+            objSUBJECT_EXCLUDE.Add(early.ID, 1, 2, "", "5", new DateTime(2016, 6, 30), DateTime.Today);
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Ui.Call(uc, "toolStripMenuItem67_Click", uc, EventArgs.Empty);
+            uc.FindForm().Close();
+
+            string[][] rows = SroTests.Sheet(Newest("Членство_в_СРО_КИ_на_", start));
+            Assert.Equal(new[] { acting.F_Subject, "930016", "Протокол №12 от 06.05.2020г.", "", "", "" }, Row(rows, acting.F_Subject).Where((c, i) => i == 1 || i == 6 || i >= 8 && i <= 11).ToArray());
+            Assert.Equal(new[] { late.F_Subject, "930017", "Протокол №4 от 03.02.2017г.", "На основании по решению Совета" }, Row(rows, late.F_Subject).Where((c, i) => i == 1 || i == 6 || i == 10 || i == 11).ToArray());
+            Assert.DoesNotContain(rows, r => r.Contains(early.F_Subject));
+            acting.Delete();
+            late.Delete();
+            early.Delete();
+        }
+
+        [Fact]
+        public void InspectionFormListsOnlyActingMembers()
+        {
+            var uc = Register();
+            objSUBJECT acting = Member(tpSubject.tsReal, "930019", new DateTime(2020, 5, 6)), gone = Member(tpSubject.tsDel, "930020", new DateTime(2012, 1, 2));
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Ui.Call(uc, "toolStripMenuItem77_Click", uc, EventArgs.Empty);
+            uc.FindForm().Close();
+
+            string[][] rows = SroTests.Sheet(Newest("Членство_в_СРО_КИ_на_", start));
+            Assert.Equal(new[] { "930019", acting.F_Subject, "Лев", "Ильич", "А-930019", new DateTime(2020, 5, 6).ToOADate().ToString() }, Row(rows, acting.F_Subject).Skip(1).ToArray());
+            Assert.DoesNotContain(rows, r => r.Contains(gone.F_Subject));
+            acting.Delete();
+            gone.Delete();
+        }
+
+        /// <summary>Дополнительная форма реестра: an acting member's passport and СНИЛС.</summary>
+        [Fact]
+        public void AdditionalRegisterFormHasTheActingMembersPassport()
+        {
+            var uc = Register();
+            objSUBJECT acting = Member(tpSubject.tsReal, "930021", DateTime.Today), gone = Member(tpSubject.tsDel, "930022", DateTime.Today);
+            acting.PassportReal.Update(acting.ID, "4510 654321", new DateTime(2010, 5, 1), "ОВД", "770-001", new DateTime(1980, 1, 2), "Тамбов", "Тамбов");
+            objSUBJECT_CONT.GetContBySub(acting.ID).Update(acting.ID, -1, Region, "", "", "", "123-456-789 01", "", "", "");
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Ui.Call(uc, "toolStripMenuItem6_Click", uc, EventArgs.Empty);
+            uc.FindForm().Close();
+
+            string[][] rows = SroTests.Sheet(Newest("Дополнительная_форма_реестра_членов_СРО_на_", start));
+            Assert.Equal(new[] { acting.F_Subject, "Лев", "Ильич", "02.01.1980", "Тамбов", "4510", "654321", "01.05.2010", "ОВД", "123-456-789 01", "А-930021" },
+                Row(rows, acting.F_Subject).Skip(1).ToArray());
+            Assert.DoesNotContain(rows, r => r.Contains(gone.F_Subject));
+            acting.Delete();
+            gone.Delete();
+        }
+    }
+}
