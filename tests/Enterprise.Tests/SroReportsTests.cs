@@ -25,10 +25,10 @@ namespace Enterprise.Tests
         static string Token() { return "От" + Guid.NewGuid().ToString("N").Substring(0, 8); }
 
         /// <summary>A member of the region with a register number, registered on the given day.</summary>
-        static objSUBJECT Member(tpSubject type, string num, DateTime registered)
+        static objSUBJECT Member(tpSubject type, string num, DateTime registered, string docs = "", string ros = "")
         {
-            objSUBJECT m = objSUBJECT.Add(type, Token(), "Лев", "Ильич", "", "", num, registered, "12", registered,
-                registered, DateTime.MinValue, "А-" + num, DateTime.MinValue, -1, 0, "", tpSex.Нет_данных);
+            objSUBJECT m = objSUBJECT.Add(type, Token(), "Лев", "Ильич", "", docs, num, registered, "12", registered,
+                registered, DateTime.MinValue, "А-" + num, DateTime.MinValue, -1, 0, ros, tpSex.Нет_данных);
             objSUBJECT_CONT.GetContBySub(m.ID).Update(m.ID, -1, Region, "", "", "", "", "", "", "");
             return m;
         }
@@ -56,6 +56,23 @@ namespace Enterprise.Tests
         }
 
         static string[] Row(string[][] rows, string text) { return rows.Single(r => r.Contains(text)); }
+
+        /// <summary>The first sheet's texts by the cells' columns (empty where nothing is written).</summary>
+        static string[][] Grid(string file)
+        {
+            using (var doc = DocumentFormat.OpenXml.Packaging.SpreadsheetDocument.Open(file, false))
+            {
+                var shared = doc.WorkbookPart.SharedStringTablePart?.SharedStringTable.Elements<DocumentFormat.OpenXml.Spreadsheet.SharedStringItem>().Select(x => x.InnerText).ToArray();
+                return doc.WorkbookPart.WorksheetParts.First().Worksheet.Descendants<DocumentFormat.OpenXml.Spreadsheet.Row>().Select(r =>
+                {
+                    var row = new string[30];
+                    foreach (var c in r.Elements<DocumentFormat.OpenXml.Spreadsheet.Cell>())
+                        row[c.CellReference.Value.TakeWhile(char.IsLetter).Aggregate(0, (n, ch) => n * 26 + ch - 'A' + 1) - 1] =
+                            c.DataType != null && c.DataType.Value == DocumentFormat.OpenXml.Spreadsheet.CellValues.SharedString ? shared[int.Parse(c.CellValue.Text)] : c.InnerText;
+                    return row.Select(x => x ?? "").ToArray();
+                }).ToArray();
+            }
+        }
 
         [Fact]
         public void PenaltyListHasARowForEachPenaltyOfActingMembersOnly()
@@ -286,6 +303,104 @@ namespace Enterprise.Tests
             Assert.DoesNotContain(rows, r => r.Contains(gone.F_Subject));
             acting.Delete();
             gone.Delete();
+        }
+        /// <summary>Only overpaid fees of the chosen bases count.</summary>
+        [Fact]
+        public void OverpaymentReportSumsTheOverpaidFeesOfTheChosenBases()
+        {
+            var uc = Register();
+            objSUBJECT m = Member(tpSubject.tsReal, "930023", DateTime.Today);
+            objOSNOVANIE chosen = objOSNOVANIE.Add(Token(), "Ч", 1000, false, 0, ""), other = objOSNOVANIE.Add(Token(), "Д", 500, false, 0, "");
+            objPERIOD period = objPERIOD.Add("2049", new DateTime(2049, 1, 1), new DateTime(2049, 12, 31));
+            objSUBJECT_VZNOS[] fees = {
+                objSUBJECT_VZNOS.Add(m.ID, period.ID_PERIOD, "", "", "1", DateTime.Today, 1000, chosen.ID, 0, 0, DateTime.Today, true, 1300),
+                objSUBJECT_VZNOS.Add(m.ID, period.ID_PERIOD, "", "", "2", DateTime.Today, 300, chosen.ID, 0, 0, DateTime.Today, true, 200),
+                objSUBJECT_VZNOS.Add(m.ID, period.ID_PERIOD, "", "", "3", DateTime.Today, 500, other.ID, 0, 0, DateTime.Today, true, 900) };
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem58_Click_2", uc, EventArgs.Empty), w =>
+            {
+                var list = Ui.Get<CheckedListBox>(w, "clOsn");
+                for (int i = 0; i < list.Items.Count; i++) list.SetItemChecked(i, ((objOSNOVANIE)list.Items[i]).ID == chosen.ID);
+                w.DialogResult = DialogResult.OK;
+            });
+            uc.FindForm().Close();
+
+            string[] row = Row(Grid(Newest("Отчет_о_переплата_на_", start)), m.ToString(false));
+            Assert.Equal(new[] { "Тамбовская область", "1000", "1300", "300", chosen.OSNOVANIE + " 2049" }, row.Skip(3).Take(1).Concat(row.Skip(5).Take(4)).ToArray());
+            foreach (objSUBJECT_VZNOS v in fees) v.Delete();
+            chosen.Delete();
+            other.Delete();
+            period.Delete();
+            m.Delete();
+        }
+
+        /// <summary>Отчет о наличии документов (все субъекты): a document is "Есть" where its flag is 1.</summary>
+        [Fact]
+        public void DocumentReportMarksTheDocumentsFlaggedPresent()
+        {
+            var uc = Register();
+            objSUBJECT m = Member(tpSubject.tsReal, "930024", DateTime.Today, "10100001");
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Ui.Call(uc, "toolStripMenuItem25_Click", uc, EventArgs.Empty);
+            uc.FindForm().Close();
+
+            string[] row = Row(Grid(Newest("Отчет_о_наличии_документов_", start)), m.ToString(false));
+            Assert.Equal(new[] { "930024", "", "Есть", "", "Есть", "", "", "", "", "Есть" }, row.Skip(2).Take(10).ToArray());
+            m.Delete();
+        }
+
+        [Fact]
+        public void RegisterNumbersReportListsActingMembersWithTheirRosreestrNumber()
+        {
+            var uc = Register();
+            objSUBJECT acting = Member(tpSubject.tsReal, "930025", DateTime.Today, "", "Р-25"), gone = Member(tpSubject.tsDel, "930026", DateTime.Today, "", "Р-26");
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Ui.Call(uc, "toolStripMenuItem55_Click", uc, EventArgs.Empty);
+            uc.FindForm().Close();
+
+            string[][] rows = Grid(Newest("Реестровые_номера_членов_СРО_на_", start));
+            Assert.Equal(new[] { acting.F_Subject, "Лев", "Ильич", "Р-25" }, Row(rows, acting.F_Subject).Skip(1).Take(4).ToArray());
+            Assert.DoesNotContain(rows, r => r.Contains(gone.F_Subject));
+            acting.Delete();
+            gone.Delete();
+        }
+
+        /// <summary>Отчет по вступлению: members registered within the period, both days included.</summary>
+        [Fact]
+        public void AdmissionReportListsMembersRegisteredWithinThePeriod()
+        {
+            var uc = Register();
+            objSUBJECT first = Member(tpSubject.tsReal, "930027", new DateTime(2050, 3, 1)), last = Member(tpSubject.tsReal, "930028", new DateTime(2050, 3, 31)),
+                after = Member(tpSubject.tsReal, "930029", new DateTime(2050, 4, 1));
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Period(uc, "toolStripMenuItem17_Click", new DateTime(2050, 3, 1), new DateTime(2050, 3, 31));
+            uc.FindForm().Close();
+
+            string[][] rows = Grid(Newest("Отчет_по_вступлению_", start));
+            Assert.Equal(new[] { "930027", "930028" }, rows.Select(r => r[2]).Where(n => n.StartsWith("9300")).ToArray());
+            Assert.Equal(new[] { last.ToString(false), "930028", new DateTime(2050, 3, 31).ToOADate().ToString(), "31.03.2050" }, Row(rows, last.ToString(false)).Skip(1).Take(4).ToArray());
+            foreach (objSUBJECT s in new[] { first, last, after }) s.Delete();
+        }
+
+        /// <summary>Индивидуальные предприниматели: a member with a current job of type 2 (ИП), one row each.</summary>
+        [Fact]
+        public void SoleProprietorReportListsMembersWorkingAsSoleProprietors()
+        {
+            var uc = Register();
+            objSUBJECT ip = Member(tpSubject.tsReal, "930030", DateTime.Today), hired = Member(tpSubject.tsReal, "930031", DateTime.Today);
+            objCOMPANY firm = objCOMPANY.Add(Token(), "", "", "", "", "", "", "", "", DateTime.MinValue, "", false);
+            objSUBJECT_WORK.Add(ip.ID, firm.ID, firm.NAME, "", "", new DateTime(2020, 1, 1), DateTime.MinValue, "", "", "", "", 2, "", DateTime.MinValue);
+            objSUBJECT_WORK.Add(hired.ID, firm.ID, firm.NAME, "инженер", "", new DateTime(2020, 1, 1), DateTime.MinValue, "", "", "", "", 0, "", DateTime.MinValue);
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Ui.Call(uc, "toolStripMenuItem37_Click", uc, EventArgs.Empty);
+            uc.FindForm().Close();
+
+            string[][] rows = Grid(Newest("Отчет_об_ИП_", start));
+            string[] row = Row(rows, ip.ToString(false));
+            Assert.Equal(new[] { "930030", firm.NAME, "Тамбовская область" }, new[] { row[1], row[6], row[7] });
+            Assert.DoesNotContain(rows, r => r.Contains(hired.ToString(false)));
+            ip.Delete();
+            hired.Delete();
         }
     }
 }
