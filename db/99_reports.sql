@@ -33,4 +33,15 @@ BEGIN
     AND DATE(c.DATE_IN) BETWEEN DATE(date_start) AND DATE(date_stop) ORDER BY c.DATE_IN, c.ID_DOC;
 END$$
 
+-- Отчет по отсутствию повышения квалификации (clsReestrOtchet.InformationNotPK): acting members without
+-- a completed further training (education type 2, year_end 1 as the reader's STATUS_EDUCATION)
+-- whose diploma is dated within the last three years; the report counts their days from it.
+CREATE OR REPLACE PROCEDURE objSubSelectNotPK()
+BEGIN
+  SELECT s.* FROM tbSUBJECT s
+  WHERE s.TYPE_SUBJECT = 1 AND NOT EXISTS (SELECT 1 FROM tbSUBJECT_EDUCATE e WHERE e.id_subject = s.ID_SUBJECT
+    AND e.type_education = 2 AND e.year_end = 1 AND e.date_diplom >= DATE_SUB(CURDATE(), INTERVAL 3 YEAR))
+  ORDER BY s.F_SUBJECT, s.I_SUBJECT, s.O_SUBJECT;
+END$$
+
 DELIMITER ;

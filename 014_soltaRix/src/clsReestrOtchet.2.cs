@@ -467,6 +467,7 @@ namespace soltaRix
                 wait2.ShowText("Обработка данных", sbjs.Length, c);
             }
             wait2.HideText();
+            ex.Save(filetoopen3);
             ex.Visible = true;
         }
 

@@ -402,5 +402,44 @@ namespace Enterprise.Tests
             ip.Delete();
             hired.Delete();
         }
+        /// <summary>Без повышения квалификации: acting members whose last completed training is over three years old, with the days past.</summary>
+        [Fact]
+        public void NoFurtherTrainingReportListsMembersWhoseTrainingIsOverThreeYearsOld()
+        {
+            var uc = Register();
+            objSUBJECT trained = Member(tpSubject.tsReal, "930032", DateTime.Today), overdue = Member(tpSubject.tsReal, "930033", DateTime.Today),
+                gone = Member(tpSubject.tsDel, "930034", DateTime.Today);
+            DateTime old = DateTime.Today.AddYears(-4);
+            objSUBJECT_EDUCATE.Add(trained.ID, "Институт", "ПК", "", "", "", 1, "1", DateTime.Today.AddYears(-1), 2, false, "", "", 72, "");
+            objSUBJECT_EDUCATE.Add(overdue.ID, "Институт", "ПК", "", "", "", 1, "2", old, 2, false, "", "", 72, "");
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Ui.Call(uc, "toolStripMenuItem79_Click", uc, EventArgs.Empty);
+            uc.FindForm().Close();
+
+            string[][] rows = Grid(Newest("Без_повышения_квалификации_на_", start));
+            string[] row = Row(rows, overdue.ToString(false));
+            Assert.Equal(new[] { "930033", "Тамбовская область", old.ToOADate().ToString(), (old.AddYears(3) - DateTime.Now).Days.ToString() }, new[] { row[1], row[4], row[7], row[9] });
+            Assert.DoesNotContain(rows, r => r.Contains(trained.ToString(false)) || r.Contains(gone.ToString(false)));
+            foreach (objSUBJECT s in new[] { trained, overdue, gone }) s.Delete();
+        }
+
+        /// <summary>Льготники: members whose benefit lasts until today or later.</summary>
+        [Fact]
+        public void BenefitReportListsMembersWhoseBenefitHasNotEnded()
+        {
+            var uc = Register();
+            objSUBJECT still = Member(tpSubject.tsReal, "930035", DateTime.Today), ended = Member(tpSubject.tsReal, "930036", DateTime.Today);
+            objSUBJECT_SMS.Add(still.ID, "", "", DateTime.Today, "");
+            objSUBJECT_SMS.Add(ended.ID, "", "", DateTime.Today.AddDays(-1), "");
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Ui.Call(uc, "toolStripMenuItem11_Click_1", uc, EventArgs.Empty);
+            uc.FindForm().Close();
+
+            string[][] rows = Grid(Newest("Льготники_на_", start));
+            Assert.Equal(new[] { "930035", still.ToString(false), DateTime.Today.ToString("dd.MM.yyyy") }, Row(rows, still.ToString(false)).Skip(1).Take(3).ToArray());
+            Assert.DoesNotContain(rows, r => r.Contains(ended.ToString(false)));
+            still.Delete();
+            ended.Delete();
+        }
     }
 }
