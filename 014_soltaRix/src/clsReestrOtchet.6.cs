@@ -51,6 +51,7 @@ namespace soltaRix
             }
             winw.HideText();
             // The workbook is handed over by making Excel visible.
+            xls.Save(NameFile);
             xls.Visible = true; 
         }
 

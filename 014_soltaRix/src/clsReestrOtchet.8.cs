@@ -101,6 +101,7 @@ namespace soltaRix
             }
             frm1.HideText();
             // Excel is shown only after every row has been written.
+            Excel.Save(mailReport);
             Excel.Visible = true;
         }
         /// <summary>

@@ -404,6 +404,7 @@ namespace soltaRix
         fw.ShowText("Обработка данных", subjects.Length, TK - 1);
       }
       fw.HideText();
+      excel.Save(outfile);
       excel.Visible = true;
     }
 
@@ -468,6 +469,7 @@ namespace soltaRix
         fw.ShowText("Обработка данных", subjects.Length, TK - 1);
       }
       fw.HideText();
+      excel.Save(outfile);
       excel.Visible = true;
     }
 
@@ -525,6 +527,7 @@ namespace soltaRix
         fw.ShowText("Обработка данных", subjects.Length, TK - 1);
       }
       fw.HideText();
+      excel.Save(outfile);
       excel.Visible = true;
     }
 
@@ -586,6 +589,7 @@ namespace soltaRix
         fw.ShowText("Обработка данных", subjects.Length, TK - 1);
       }
       fw.HideText();
+      excel.Save(outfile);
       excel.Visible = true;
     }
     
@@ -642,6 +646,7 @@ namespace soltaRix
         fw.ShowText("Обработка данных", subjects.Length, q-1);
       }
       fw.HideText();
+      excel.Save(outfile);
       excel.Visible = true;
     }
 
@@ -723,6 +728,7 @@ namespace soltaRix
         fw.ShowText("Обработка данных", subjects.Length, q - 1);
       }
       fw.HideText();
+      excel.Save(outfile);
       excel.Visible = true;
     }
 
@@ -800,6 +806,7 @@ namespace soltaRix
         fw.ShowText("Обработка данных", subjects.Length, TK - 1);
       }
       fw.HideText();
+      excel.Save(outfile);
       excel.Visible = true;
     }
 
@@ -879,6 +886,7 @@ namespace soltaRix
         fw.ShowText("Обработка данных", subjects.Length, TK - 1);
       }
       fw.HideText();
+      excel.Save(outfile);
       excel.Visible = true;
     }
   }

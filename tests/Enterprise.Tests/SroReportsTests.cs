@@ -65,7 +65,7 @@ namespace Enterprise.Tests
                 var shared = doc.WorkbookPart.SharedStringTablePart?.SharedStringTable.Elements<DocumentFormat.OpenXml.Spreadsheet.SharedStringItem>().Select(x => x.InnerText).ToArray();
                 return doc.WorkbookPart.WorksheetParts.First().Worksheet.Descendants<DocumentFormat.OpenXml.Spreadsheet.Row>().Select(r =>
                 {
-                    var row = new string[30];
+                    var row = new string[60];
                     foreach (var c in r.Elements<DocumentFormat.OpenXml.Spreadsheet.Cell>())
                         row[c.CellReference.Value.TakeWhile(char.IsLetter).Aggregate(0, (n, ch) => n * 26 + ch - 'A' + 1) - 1] =
                             c.DataType != null && c.DataType.Value == DocumentFormat.OpenXml.Spreadsheet.CellValues.SharedString ? shared[int.Parse(c.CellValue.Text)] : c.InnerText;
@@ -440,6 +440,27 @@ namespace Enterprise.Tests
             Assert.DoesNotContain(rows, r => r.Contains(ended.ToString(false)));
             still.Delete();
             ended.Delete();
+        }
+        /// <summary>Для Google: a contacts table of acting members (name parts, register number as nickname, birthday, mobile without brackets, e-mail).</summary>
+        [Fact]
+        public void GoogleContactsHaveTheActingMembersNamesNumbersAndPhones()
+        {
+            var uc = Register();
+            objSUBJECT acting = Member(tpSubject.tsReal, "930037", DateTime.Today), gone = Member(tpSubject.tsDel, "930038", DateTime.Today);
+            acting.PassportReal.Update(acting.ID, "4510 654321", new DateTime(2010, 5, 1), "ОВД", "770-001", new DateTime(1980, 1, 2), "Тамбов", "Тамбов");
+            objSUBJECT_CONT.GetContBySub(acting.ID).Update(acting.ID, -1, Region, "", "г. Тамбов", "", "", "lev@sro.example##", "", "");
+            objSUBJECT_SMS.Add(acting.ID, "+7(912)3456789", "", DateTime.MinValue, "");
+            Ui.Call(uc, "toolStripMenuItem74_Click_1", uc, EventArgs.Empty);
+            uc.FindForm().Close();
+
+            string[][] rows = Grid(System.IO.Path.Combine(Application.StartupPath, "TMP", "Google по субъекту_.xls"));
+            string[] row = Row(rows, acting.ToString(false));
+            Assert.Equal(new[] { "Лев", "Ильич", acting.F_Subject, "930037", "02.01.1980", "+79123456789", "lev@sro.example", "+79123456789", "г. Тамбов" },
+                new[] { row[1], row[2], row[3], row[11], row[14], row[17], row[30], row[32], row[36] });
+            Assert.Equal(row[25], row[38]);
+            Assert.DoesNotContain(rows, r => r.Contains(gone.ToString(false)));
+            acting.Delete();
+            gone.Delete();
         }
     }
 }
