@@ -462,5 +462,95 @@ namespace Enterprise.Tests
             acting.Delete();
             gone.Delete();
         }
+        /// <summary>Статистика по субъектам: acting members with a register number, counted by region.</summary>
+        [Fact]
+        public void RegionStatisticsCountsActingRegisteredMembersOfTheRegion()
+        {
+            var uc = Register();
+            objSUBJECT[] ms = { Member(tpSubject.tsReal, "930039", DateTime.Today), Member(tpSubject.tsReal, "930040", DateTime.Today),
+                Member(tpSubject.tsDel, "930041", DateTime.Today), Member(tpSubject.tsReal, "", DateTime.Today) };
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Ui.Call(uc, "tsSubjectRF_Click", uc, EventArgs.Empty);
+            uc.FindForm().Close();
+
+            Assert.Equal(new[] { "Тамбовская область", "2" }, Row(Grid(Newest("Статистика_по_субъектам_на_", start)), "Тамбовская область").Take(2).ToArray());
+            foreach (objSUBJECT m in ms) m.Delete();
+        }
+
+        /// <summary>Список получателей бумажных счетов: members whose 11th flag asks for paper.</summary>
+        [Fact]
+        public void PaperInvoiceRecipientsAreTheMembersFlaggedForPaper()
+        {
+            var uc = Register();
+            objSUBJECT paper = Member(tpSubject.tsReal, "930042", DateTime.Today, "00000000001"), mail = Member(tpSubject.tsReal, "930043", DateTime.Today, "0000000000");
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Ui.Call(uc, "toolStripMenuItem66_Click", uc, EventArgs.Empty);
+            uc.FindForm().Close();
+
+            string[][] rows = Grid(Newest("Бумажные_счета_на_", start));
+            Assert.Equal(new[] { paper.F_Subject, "Лев", "Ильич", "", "Тамбовская область" }, Row(rows, paper.F_Subject).Skip(1).Take(5).ToArray());
+            Assert.DoesNotContain(rows, r => r.Contains(mail.F_Subject));
+            paper.Delete();
+            mail.Delete();
+        }
+
+        /// <summary>Отчет по удостоверениям (все субъекты): the 13th flag says the certificate is ready; no photo file is kept.</summary>
+        [Fact]
+        public void CertificateReportTellsReadyFromTheFlagAndLinksTheMember()
+        {
+            var uc = Register();
+            objSUBJECT ready = Member(tpSubject.tsReal, "930044", DateTime.Today, "0000000000001", "Р-44"), not = Member(tpSubject.tsReal, "930045", DateTime.Today);
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Ui.Call(uc, "toolStripMenuItem84_Click", uc, EventArgs.Empty);
+            uc.FindForm().Close();
+
+            string[][] rows = Grid(Newest("Удостоверения_на_", start));
+            Assert.Equal(new[] { "930044", "", "Р-44", "Тамбовская область", "", "", "Готово", "Нет", "http://reestr.registry.example/GetData.aspx?userId=" + ready.ID },
+                Row(rows, ready.F_Subject).Skip(4).Take(9).ToArray());
+            Assert.Equal("Не готово", Row(rows, not.F_Subject)[10]);
+            ready.Delete();
+            not.Delete();
+        }
+
+        /// <summary>Отчет по доверенностям: a member with a document of type 3736 (the power of attorney) gets Да, its date and to whom.</summary>
+        [Fact]
+        public void PowerOfAttorneyReportShowsTheMembersDocument()
+        {
+            var uc = Register();
+            objSUBJECT with = Member(tpSubject.tsReal, "930046", DateTime.Today), without = Member(tpSubject.tsReal, "930047", DateTime.Today);
+            objSUBJECT_DOC.Add(with.ID, 0, 0, 3736, "Доверенность", "", new DateTime(2026, 2, 3), DateTime.MinValue, "Петрову П.П.", "", "");
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Ui.Call(uc, "toolStripMenuItem57_Click", uc, EventArgs.Empty);
+            uc.FindForm().Close();
+
+            string[][] rows = Grid(Newest("Доверенность_информация_на_", start));
+            Assert.Equal(new[] { "Да", new DateTime(2026, 2, 3).ToOADate().ToString(), "Петрову П.П." }, Row(rows, with.F_Subject).Skip(10).Take(3).ToArray());
+            Assert.Equal(new[] { "Нет", "-", "-" }, Row(rows, without.F_Subject).Skip(10).Take(3).ToArray());
+            with.Delete();
+            without.Delete();
+        }
+
+        /// <summary>Общая информация and Паспортные данные → Все: acting registered members with their data and passport text.</summary>
+        [Fact]
+        public void GeneralInformationAndPassportReportsListActingMembers()
+        {
+            var uc = Register();
+            objSUBJECT acting = Member(tpSubject.tsReal, "930048", new DateTime(2020, 5, 6)), gone = Member(tpSubject.tsDel, "930049", DateTime.Today);
+            acting.PassportReal.Update(acting.ID, "4510 654321", new DateTime(2010, 5, 1), "ОВД", "770-001", new DateTime(1980, 1, 2), "Тамбов", "Тамбов");
+            objSUBJECT_CONT.GetContBySub(acting.ID).Update(acting.ID, -1, Region, "", "г. Тамбов", "6801", "123-456-789 01", "", "", "");
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Ui.Call(uc, "tsInformation_Click", uc, EventArgs.Empty);
+            Ui.Call(uc, "toolStripMenuItem14_Click", uc, EventArgs.Empty);
+            uc.FindForm().Close();
+
+            const string text = "номер: 4510 654321 дата выдачи: 01.05.2010 код подразделения: 770-001 кем выдан: ОВД";
+            string[][] info = Grid(Newest("Общая_информация_на_", start)), pass = Grid(Newest("Отчет_", start));
+            Assert.Equal(new[] { "930048", "06.05.2020", "06.05.2020", "№А-930048", "", "", "Тамбовская область", "г. Тамбов", "", "", "6801", "123-456-789 01", text },
+                Row(info, acting.F_Subject).Skip(4).Take(13).ToArray());
+            Assert.Equal(new[] { acting.ToString(false), text }, Row(pass, acting.ToString(false)).Take(2).ToArray());
+            Assert.DoesNotContain(info.Concat(pass), r => r.Any(c => c.Contains(gone.F_Subject)));
+            acting.Delete();
+            gone.Delete();
+        }
     }
 }
