@@ -552,5 +552,40 @@ namespace Enterprise.Tests
             acting.Delete();
             gone.Delete();
         }
+        /// <summary>Соответствие образования: Да when an education has a new specialty code, the 600-hour retraining recognised, specialties of higher education joined.</summary>
+        [Fact]
+        public void EducationConformityReportJudgesEachMembersEducation()
+        {
+            var uc = Register();
+            objSUBJECT fit = Member(tpSubject.tsReal, "930050", DateTime.Today, "", "Р-50"), unfit = Member(tpSubject.tsReal, "930051", DateTime.Today), none = Member(tpSubject.tsReal, "930052", DateTime.Today);
+            objSUBJECT_EDUCATE.Add(fit.ID, "Университет", "Землеустройство", "", "21.03.02", "", 0, "1", new DateTime(2010, 6, 1), 0, false, "", "", 0, "");
+            objSUBJECT_EDUCATE.Add(fit.ID, "Институт", "Кадастровая деятельность (600 часов)", "", "", "", 1, "2", new DateTime(2012, 6, 1), 1, false, "", "", 600, "");
+            objSUBJECT_EDUCATE.Add(unfit.ID, "Институт", "Экономика", "", "", "", 0, "3", new DateTime(2010, 6, 1), 0, false, "", "", 0, "");
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Ui.Call(uc, "toolStripMenuItem75_Click", uc, EventArgs.Empty);
+            uc.FindForm().Close();
+
+            string[][] rows = Grid(Newest("Соответствие_образования_", start));
+            Assert.Equal(new[] { fit.ToString(true), "Тамбовская область", "Да", "Землеустройство;", "Да" }, Row(rows, fit.ToString(true)).Skip(1).Take(5).ToArray());
+            Assert.Equal(new[] { "Нет", "Экономика;", "Нет" }, Row(rows, unfit.ToString(true)).Skip(3).Take(3).ToArray());
+            Assert.Equal(new[] { "-", "", "Нет" }, Row(rows, none.ToString(true)).Skip(3).Take(3).ToArray());
+            foreach (objSUBJECT m in new[] { fit, unfit, none }) m.Delete();
+        }
+
+        /// <summary>Отчет по использованию ПК КИ: each month's counts of documents an engineer made, the period written as MM.yyyy.</summary>
+        [Fact]
+        public void ProgramUseReportShowsTheMonthlyDocumentCounts()
+        {
+            var uc = Register();
+            objSUBJECT m = Member(tpSubject.tsReal, "930053", DateTime.Today);
+            objSUBJECT_MELLETO.Add(m.ID, 32017, 1, 2, 3, 4, 5, 0);
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Ui.Call(uc, "toolStripMenuItem95_Click", uc, EventArgs.Empty);
+            uc.FindForm().Close();
+
+            Assert.Equal(new[] { m.ToString(false), "930053", "Тамбовская область", "03.2017", "1", "2", "3", "4", "5" },
+                Row(Grid(Newest("Отчет_по_личным_кабинетам_", start)), "930053").Skip(1).Where((c, i) => i != 2).Take(9).ToArray());
+            m.Delete();
+        }
     }
 }
