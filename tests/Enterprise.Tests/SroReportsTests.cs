@@ -587,5 +587,31 @@ namespace Enterprise.Tests
                 Row(Grid(Newest("Отчет_по_личным_кабинетам_", start)), "930053").Skip(1).Where((c, i) => i != 2).Take(9).ToArray());
             m.Delete();
         }
+        /// <summary>Выбранный субъект of Отчет о наличии документов, Общий отчет (education) and Отчет по удостоверениям: the chosen region's members only; a member's further educations go on rows of their own.</summary>
+        [Fact]
+        public void ReportsForAChosenRegionLeaveOtherRegionsOut()
+        {
+            var uc = Register();
+            objSUBJECT here = Member(tpSubject.tsReal, "930054", DateTime.Today, "00000001"), there = Member(tpSubject.tsReal, "930055", DateTime.Today);
+            objSUBJECT_CONT.GetContBySub(there.ID).Update(there.ID, -1, Region + 1, "", "", "", "", "", "", "");
+            objSUBJECT_EDUCATE.Add(here.ID, "Университет", "Землеустройство", "", "21.03.02", "", 0, "1", new DateTime(2010, 6, 1), 0, false, "", "", 0, "");
+            objSUBJECT_EDUCATE.Add(here.ID, "Институт", "Кадастр", "", "", "", 0, "2", new DateTime(2012, 6, 1), 1, false, "", "", 0, "");
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            foreach (string h in new[] { "toolStripMenuItem24_Click", "toolStripMenuItem52_Click", "toolStripMenuItem83_Click" })
+                Ui.Dialogs(() => Ui.Call(uc, h, uc, EventArgs.Empty), w => SroTests.Choose(w, Region));
+            uc.FindForm().Close();
+
+            string[][] docs = Grid(Newest("Отчет_о_наличии_документов_", start)), edu = Grid(Newest("Отчет_о_наличии_образования_", start)), udo = Grid(Newest("Удостоверения_на_", start));
+            foreach (string[][] rows in new[] { docs, edu, udo })
+            {
+                Assert.Contains(rows, r => r.Contains(here.ToString(false)) || r.Contains(here.F_Subject));
+                Assert.DoesNotContain(rows, r => r.Contains(there.ToString(false)) || r.Contains(there.F_Subject));
+            }
+            int at = edu.ToList().FindIndex(r => r.Contains(here.ToString(false)));
+            Assert.Equal(new[] { "930054", here.ToString(false), "", "Да", "Землеустройство", "01.06.2010", "Да" }, edu[at].Skip(1).Where((c, i) => i != 4).Take(7).ToArray());
+            Assert.Equal(new[] { "Кадастр", "01.06.2012" }, edu[at + 1].Skip(6).Take(2).ToArray());
+            here.Delete();
+            there.Delete();
+        }
     }
 }

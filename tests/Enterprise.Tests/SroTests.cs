@@ -541,7 +541,7 @@ namespace Enterprise.Tests
             m.Delete();
         }
             /// <summary>Answers a list dialog (frmDictionary2, frmSprGrid) by choosing the row of the id.</summary>
-        static void Choose(Form w, long id)
+        internal static void Choose(Form w, long id)
         {
             var grid = Ui.Get<alvaVel.ucTextGrid>(w, "ucSpr").dataGrid;
             grid.ClearSelection();
