@@ -25,9 +25,9 @@ namespace Enterprise.Tests
         static string Token() { return "От" + Guid.NewGuid().ToString("N").Substring(0, 8); }
 
         /// <summary>A member of the region with a register number, registered on the given day.</summary>
-        static objSUBJECT Member(tpSubject type, string num, DateTime registered, string docs = "", string ros = "")
+        static objSUBJECT Member(tpSubject type, string num, DateTime registered, string docs = "", string ros = "", string protocol = "12")
         {
-            objSUBJECT m = objSUBJECT.Add(type, Token(), "Лев", "Ильич", "", docs, num, registered, "12", registered,
+            objSUBJECT m = objSUBJECT.Add(type, Token(), "Лев", "Ильич", "", docs, num, registered, protocol, registered,
                 registered, DateTime.MinValue, "А-" + num, DateTime.MinValue, -1, 0, ros, tpSex.Нет_данных);
             objSUBJECT_CONT.GetContBySub(m.ID).Update(m.ID, -1, Region, "", "", "", "", "", "", "");
             return m;
@@ -612,6 +612,40 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { "Кадастр", "01.06.2012" }, edu[at + 1].Skip(6).Take(2).ToArray());
             here.Delete();
             there.Delete();
+        }
+        /// <summary>Паспортные данные → По протоколам and Формирование протоколов: the members admitted or excluded by the chosen protocol (its number and date).</summary>
+        [Fact]
+        public void ProtocolReportsTakeTheMembersOfTheChosenProtocol()
+        {
+            var uc = Register();
+            DateTime day = new DateTime(2051, 1, 2);
+            objSUBJECT admitted = Member(tpSubject.tsReal, "930056", day, "", "", "П930056"), other = Member(tpSubject.tsReal, "930057", day.AddDays(1), "", "", "П930056"),
+                excluded = Member(tpSubject.tsDel, "930058", new DateTime(2020, 1, 1));
+            objSUBJECT_EXCLUDE.Add(excluded.ID, 1, 2, "", "П930056", day, DateTime.Today);
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Action<string> run = h => Ui.Dialogs(() => Ui.Call(uc, h, uc, EventArgs.Empty), w =>
+            {
+                var list = Ui.Get<CheckedListBox>(w, "clProtokol");
+                for (int i = 0; i < list.Items.Count; i++) list.SetItemChecked(i, ((objProtokol)list.Items[i]).NUM == "П930056" && ((objProtokol)list.Items[i]).DATE == day);
+                w.DialogResult = DialogResult.OK;
+            });
+            run("toolStripMenuItem15_Click");
+            // The protocol is opened with Process.Start once written: under Mono "Access denied" (no shell association).
+            Assert.Throws<System.ComponentModel.Win32Exception>(() => run("toolStripMenuItem10_Click"));
+            uc.FindForm().Close();
+
+            string[][] pass = Grid(Newest("Отчет_", start));
+            Assert.Contains(pass, r => r[0] == admitted.ToString(false));
+            Assert.DoesNotContain(pass, r => r[0] == other.ToString(false));
+            string file = System.IO.Path.Combine(Application.StartupPath, "TMP", "Протокол_П930056 от 02_01_2051.docx");
+            using (var doc = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Open(file, false))
+            {
+                string text = doc.MainDocumentPart.Document.Body.InnerText;
+                Assert.Contains("Принять " + admitted.ToString(false) + " в члены", text);
+                Assert.Contains("Исключить " + excluded.ToString(false) + " из членов", text);
+                Assert.DoesNotContain(other.ToString(false), text);
+            }
+            foreach (objSUBJECT m in new[] { admitted, other, excluded }) m.Delete();
         }
     }
 }
