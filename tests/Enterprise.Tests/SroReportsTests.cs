@@ -647,5 +647,37 @@ namespace Enterprise.Tests
             }
             foreach (objSUBJECT m in new[] { admitted, other, excluded }) m.Delete();
         }
+        /// <summary>Список по субъекту: members of the region registered within the period; Все writes one file a region that has any, under a folder of the day.</summary>
+        [Fact]
+        public void RegionListsHoldTheRegionsMembersRegisteredWithinThePeriod()
+        {
+            var uc = Register();
+            objSUBJECT inside = Member(tpSubject.tsReal, "930059", new DateTime(2052, 6, 1)), later = Member(tpSubject.tsReal, "930060", new DateTime(2053, 1, 1));
+            objSUBJECT_CONT.GetContBySub(inside.ID).Update(inside.ID, -1, Region, "", "", "", "", "lev@sro.example##", "+79123456789##", "");
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem2_Click", uc, EventArgs.Empty), w =>
+            {
+                if (w is alvaVel.frmSprGrid) SroTests.Choose(w, Region);
+                else
+                {
+                    Ui.Get<alvaVel.ucTextDate>(w, "ucDateStart").ucDateValue = new DateTime(2052, 1, 1);
+                    Ui.Get<alvaVel.ucTextDate>(w, "ucDateEnd").ucDateValue = new DateTime(2052, 12, 31);
+                    w.DialogResult = DialogResult.OK;
+                }
+            });
+            string all = System.IO.Path.Combine(Application.StartupPath, "Список по субъектам", DateTime.Now.ToString("dd_MM_yyyy"), "Список по субъекту_ с 01_01_2052 по 31_12_2052_Тамбовская область.xlsx");
+            Period(uc, "toolStripMenuItem5_Click", new DateTime(2052, 1, 1), new DateTime(2052, 12, 31));
+            uc.FindForm().Close();
+
+            foreach (string file in new[] { System.IO.Path.Combine(Application.StartupPath, "TMP", "Список по субъекту_ с 01_01_2052 по 31_12_2052_Тамбовская область.xls"), all })
+            {
+                string[][] rows = Grid(file);
+                Assert.Equal("Список по субъекту - Тамбовская область", rows[0][0]);
+                Assert.Equal(new[] { inside.ToString(false), "930059", "+79123456789", "", "", "lev@sro.example" }, Row(rows, inside.ToString(false)).Skip(1).Take(6).ToArray());
+                Assert.DoesNotContain(rows, r => r.Contains(later.ToString(false)));
+            }
+            Assert.False(System.IO.File.Exists(all.Replace("Тамбовская область", "Тверская область")));
+            inside.Delete();
+            later.Delete();
+        }
     }
 }
