@@ -44,4 +44,12 @@ BEGIN
   ORDER BY s.F_SUBJECT, s.I_SUBJECT, s.O_SUBJECT;
 END$$
 
+-- Паспортные данные → Изменения (clsReestrOtchet.PassportDataChange, objSUBJECT_TMP_PASSPORT.GetPassportBySub):
+-- the member's passport versions of the kind; the caller sorts them and takes the first accepted one of the period.
+CREATE OR REPLACE PROCEDURE objSubTmpPassSelect(IN ID_SUBJECT BIGINT, IN type_pass INT)
+BEGIN
+  SELECT p.* FROM tbSUBJECT_TMP_PASSPORT p WHERE p.ID_SUBJECT = ID_SUBJECT AND p.TYPE_PASS = type_pass
+  ORDER BY p.DATE_PRAV, p.ID_PASS;
+END$$
+
 DELIMITER ;

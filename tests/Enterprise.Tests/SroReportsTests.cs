@@ -679,5 +679,30 @@ namespace Enterprise.Tests
             inside.Delete();
             later.Delete();
         }
+        /// <summary>Паспортные данные → Изменения: an accepted (status 10) passport version of the period that differs from the current one.</summary>
+        [Fact]
+        public void PassportChangesListAcceptedNewPassportsOfThePeriod()
+        {
+            var uc = Register();
+            objSUBJECT changed = Member(tpSubject.tsReal, "930061", DateTime.Today), same = Member(tpSubject.tsReal, "930062", DateTime.Today), pending = Member(tpSubject.tsReal, "930063", DateTime.Today);
+            foreach (objSUBJECT m in new[] { changed, same, pending })
+                m.PassportReal.Update(m.ID, "4510 654321", new DateTime(2010, 5, 1), "ОВД", "770-001", new DateTime(1980, 1, 2), "Тамбов", "Тамбов");
+            foreach (var v in new[] { Tuple.Create(changed, 10, "4520 111111"), Tuple.Create(same, 10, "4510 654321"), Tuple.Create(pending, 0, "4520 222222") })
+                LkTests.Sql("INSERT INTO tbSUBJECT_TMP_PASSPORT (DATE_PRAV, STATUS_PRAV, ID_SUBJECT, NUM_PASS, DATE_PASS, ORG_PASS, CODE_PASS) VALUES (CURDATE(), @p0, @p1, @p2, @p3, 'ОВД', '770-001')",
+                    v.Item2, v.Item1.ID, v.Item3, v.Item3 == "4510 654321" ? new DateTime(2010, 5, 1) : new DateTime(2025, 5, 1));
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem45_Click", uc, EventArgs.Empty), w =>
+            {
+                Ui.Get<alvaVel.ucTextDate>(w, "ucDateStart").ucDateValue = DateTime.Today.AddDays(-1);
+                w.DialogResult = DialogResult.OK;
+            });
+            uc.FindForm().Close();
+
+            string[][] rows = Grid(Newest("Отчет_", start));
+            Assert.Equal(new[] { changed.ToString(false), "номер: 4510 654321 дата выдачи: 01.05.2010 код подразделения: 770-001 кем выдан: ОВД",
+                "номер: 4520 111111 дата выдачи: 01.05.2025 код подразделения: 770-001 кем выдан: ОВД" }, Row(rows, changed.ToString(false)).Take(3).ToArray());
+            Assert.DoesNotContain(rows, r => r[0] == same.ToString(false) || r[0] == pending.ToString(false));
+            foreach (objSUBJECT m in new[] { changed, same, pending }) m.Delete();
+        }
     }
 }
