@@ -377,7 +377,7 @@ namespace Enterprise.Tests
             uc.FindForm().Close();
 
             string[][] rows = Grid(Newest("Отчет_по_вступлению_", start));
-            Assert.Equal(new[] { "930027", "930028" }, rows.Select(r => r[2]).Where(n => n.StartsWith("9300")).ToArray());
+            Assert.Equal(new[] { "930027", "930028" }, rows.Select(r => r[2]).Where(n => n.StartsWith("9300")).OrderBy(n => n).ToArray());
             Assert.Equal(new[] { last.ToString(false), "930028", new DateTime(2050, 3, 31).ToOADate().ToString(), "31.03.2050" }, Row(rows, last.ToString(false)).Skip(1).Take(4).ToArray());
             foreach (objSUBJECT s in new[] { first, last, after }) s.Delete();
         }
@@ -703,6 +703,23 @@ namespace Enterprise.Tests
                 "номер: 4520 111111 дата выдачи: 01.05.2025 код подразделения: 770-001 кем выдан: ОВД" }, Row(rows, changed.ToString(false)).Take(3).ToArray());
             Assert.DoesNotContain(rows, r => r[0] == same.ToString(false) || r[0] == pending.ToString(false));
             foreach (objSUBJECT m in new[] { changed, same, pending }) m.Delete();
+        }
+        /// <summary>Отчет по взносам в 2016 году: members registered within the period; one without fees is marked "-" in every sum.</summary>
+        [Fact]
+        public void FeeReportOf2016ListsMembersRegisteredWithinThePeriod()
+        {
+            var uc = Register();
+            objSUBJECT inside = Member(tpSubject.tsReal, "930064", new DateTime(2054, 2, 1)), later = Member(tpSubject.tsReal, "930065", new DateTime(2055, 1, 1));
+            objSUBJECT_CONT.GetContBySub(inside.ID).Update(inside.ID, -1, Region, "", "", "", "123-456-789 01", "", "", "");
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Period(uc, "toolStripMenuItem9_Click", new DateTime(2054, 1, 1), new DateTime(2054, 12, 31));
+            uc.FindForm().Close();
+
+            string[][] rows = Grid(Newest("Отчет_по_взносам_ с 01_01_2054 по 31_12_2054_на_", start));
+            Assert.Equal(new[] { inside.ToString(false), "123-456-789 01", "-", "-", "-", "", "-", "", "-", "", "-", "" }, Row(rows, inside.ToString(false)).Skip(1).Take(12).ToArray());
+            Assert.DoesNotContain(rows, r => r.Contains(later.ToString(false)));
+            inside.Delete();
+            later.Delete();
         }
     }
 }
