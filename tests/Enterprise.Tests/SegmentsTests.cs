@@ -265,5 +265,35 @@ namespace Enterprise.Tests
             Assert.Empty(project.GetObjectList(true));
             Assert.True(file.Del());
         }
+    
+        [Fact]
+        public void CaseDetailsKeepTheContractDateAndNumberTypedIntoThem()
+        {
+            itSubjectItem customer = itSubjectItem.Add(itSubjectItem.cns_TYPESUBJECT_FIZPERSON, Unique("Заказчиков"), "Иван", "", "", "", "", DateTime.MinValue, Int32.MinValue,
+                "", "", "", "", "", "", "", "", "", "", "", "", DateTime.MinValue, "", DateTime.MinValue, "", "", "", "", "", "", "", "");
+            var file = new ALLFileInfoItem(ALLFileType.Parcel, "Договор");
+            file.Save(Unique("Д-"), "Договор", customer.nSubjectID, -1, -1, "", -1, DateTime.MinValue,
+                new dictTargetZUCode(ALLFileType.ftParcel).Records[0].Code, "", "", "", DateTime.MinValue, "");
+
+            var page = new velriTo.ctrlFileReq();
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(page);
+                ((IALLPropPage<ALLFileInfoItem>)page).RefreshPage(file, null);
+                // Typed as a user does (the date is read with the culture, ru-RU here).
+                foreach (var field in new[] { Tuple.Create("ucDateDog", "15.03.2024"), Tuple.Create("ucNumDog", "15/2-Д") })
+                {
+                    var box = Ui.Get<MaskedTextBox>(Ui.Get<alvaVel.ucText>(page, field.Item1), "tbText");
+                    box.Text = field.Item2;
+                    box.Modified = true;
+                }
+                Assert.True(Ui.Get<alvaVel.ucText>(page, "ucDateDog").ucOK);
+                Ui.Call(page, "btnFileSave_Click", page, EventArgs.Empty);
+            }
+            ALLFileInfoItem back = ALLFileInfoItem.GetFile(file.Id);
+            Assert.Equal(new DateTime(2024, 3, 15), back.flDateDog);
+            Assert.Equal("15/2-Д", back.flNumDog);
+            Assert.True(back.Del());
+        }
     }
 }
