@@ -61,6 +61,18 @@ namespace MapInfo
             }
         }
 
+        /// <summary>The layer's columns declared as MapBasic does: "ID Integer", "KN Char(50)".</summary>
+        internal IEnumerable<string> ColumnDeclarations()
+        {
+            IntPtr defn = Ogr.OGR_L_GetLayerDefn(layer);
+            for (int i = 0; i < Ogr.OGR_FD_GetFieldCount(defn); i++)
+            {
+                IntPtr f = Ogr.OGR_FD_GetFieldDefn(defn, i);
+                int type = Ogr.OGR_Fld_GetType(f), width = Ogr.OGR_Fld_GetWidth(f);
+                yield return Ogr.Text(Ogr.OGR_Fld_GetNameRef(f)) + (type == 0 ? " Integer" : type == 2 ? " Float" : " Char(" + (width > 0 ? width : 254) + ")");
+            }
+        }
+
         public void Close()
         {
             if (ds != IntPtr.Zero) Ogr.OGR_DS_Destroy(ds);
@@ -75,6 +87,7 @@ namespace MapInfo
 
         public FeatureType Type { get; private set; }
         public List<Part> Parts { get; private set; }
+        internal IDictionary<string, string> Fields { get { return fields; } }
         /// <summary>The text of a text object.</summary>
         public string Text { get; private set; }
 

@@ -22,6 +22,8 @@ namespace MapInfo
         [DllImport(Gdal)] public static extern int OGR_F_GetFieldCount(IntPtr hFeat);
         [DllImport(Gdal)] public static extern IntPtr OGR_F_GetFieldDefnRef(IntPtr hFeat, int i);
         [DllImport(Gdal)] public static extern IntPtr OGR_Fld_GetNameRef(IntPtr hDefn);
+        [DllImport(Gdal)] public static extern int OGR_Fld_GetType(IntPtr hDefn);
+        [DllImport(Gdal)] public static extern int OGR_Fld_GetWidth(IntPtr hDefn);
         [DllImport(Gdal)] public static extern IntPtr OGR_F_GetFieldAsString(IntPtr hFeat, int i);
         [DllImport(Gdal)] public static extern int OGR_G_GetGeometryType(IntPtr hGeom);
         [DllImport(Gdal)] public static extern int OGR_GT_Flatten(int eType);

@@ -352,48 +352,149 @@ namespace Enterprise.Tests
 
     /// <summary>
     /// The MapInfo map module in a process of its own: under Mono the user32 MoveWindow it calls as it resizes is
-    /// missing, and after it the next file and folder dialogs of the same process no longer open.
+    /// missing, and after it the next file and folder dialogs of the same process no longer open; shown modally, the map
+    /// ends at that error, so these tests let it pass (Application.ThreadException) as Windows, which has MoveWindow, would.
+    /// Each test has the server layers in a folder of its own, the module installed beside the program (here the
+    /// test host) and GraphicUseMod=MI, as ПК КИ has them.
     /// </summary>
-    public class MapModuleTests
+    public class MapModuleTests : IDisposable
     {
+        readonly string dir = MapTests.TempDir(), local = MapTests.TempDir(), module, beforeLocal, beforeServer;
+        readonly kiCommonType.ALLFileInfoItem file;
+        readonly kiCommonType.ALLObjectInfoItem obj;
+
+        public MapModuleTests()
+        {
+            Db.Use();
+            foreach (string layer in new[] { "KK", "ЗУ_учтенные", "Топоснова", "Схема_размещения_ЗУ", "ЧЗУ_учтенные", "ОМС", "Территориальные_зоны", "ЗОУИТ" })
+                MapTests.Ogr2ogr(dir + layer, "\"POLYGON ((0 0,0 1000,1000 1000,1000 0,0 0))\",50:01\n");
+            beforeLocal = kiCommonType.kiParamItem.param_PathMapLocal;
+            beforeServer = kiCommonType.kiParamItem.param_PathMapServer;
+            kiCommonType.kiParamItem.param_PathMapLocal = local;
+            kiCommonType.kiParamItem.param_PathMapServer = dir;
+            file = MapTests.ParcelCase(dir, out obj);
+            module = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "quadeFen.dll");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "quadeFen.dll"), module, true);
+            velriTo.ucMain.SetConfigVal("GraphicUseMod", "MI");
+            Application.ThreadException += MissingMoveWindow;
+        }
+
+        static void MissingMoveWindow(object sender, System.Threading.ThreadExceptionEventArgs e)
+        {
+            if (!(e.Exception is EntryPointNotFoundException)) throw e.Exception;
+        }
+
+        public void Dispose()
+        {
+            Application.ThreadException -= MissingMoveWindow;
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().FullName == "renvoBex.FormMap").ToArray()) { f.Close(); f.Dispose(); }
+            Application.DoEvents();
+            velriTo.ucMain.SetConfigVal("GraphicUseMod", "");
+            kiCommonType.kiParamItem.param_PathMapLocal = beforeLocal;
+            kiCommonType.kiParamItem.param_PathMapServer = beforeServer;
+            File.Delete(module);
+            file.Del();
+        }
+
+        /// <summary>The case's parcels as ПК КИ hands them to the map.</summary>
+        actListRegion Parcels()
+        {
+            velriTo.RegCommon.GetRegions(file.GetObjectList(true), out actListRegion regs, out actListRegion parts, true);
+            regs.Visible = true;
+            return regs;
+        }
+
+        static MapInfo.Feature[] Features(string tab)
+        {
+            MapInfo.Layer layer = MapInfo.Layer.GetByName(tab);
+            try { return layer.Features.ToArray(); }
+            finally { layer.Close(); }
+        }
+
         [Fact]
         public void MapModuleOpensOnMapInfoWithTheCasesParcels()
         {
-            Db.Use();
-            string dir = MapTests.TempDir(), local = MapTests.TempDir();
-            foreach (string layer in new[] { "KK", "ЗУ_учтенные", "Топоснова", "Схема_размещения_ЗУ", "ЧЗУ_учтенные", "ОМС", "Территориальные_зоны", "ЗОУИТ" })
-                MapTests.Ogr2ogr(dir + layer, "\"POLYGON ((0 0,0 1000,1000 1000,1000 0,0 0))\",50:01\n");
-            string before = kiCommonType.kiParamItem.param_PathMapLocal;
-            kiCommonType.kiParamItem.param_PathMapLocal = local;
-            var file = MapTests.ParcelCase(dir, out kiCommonType.ALLObjectInfoItem obj);
-            // the module is installed beside the program (here the test host)
-            string module = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "quadeFen.dll");
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "quadeFen.dll"), module, true);
-            velriTo.ucMain.SetConfigVal("GraphicUseMod", "MI");
+            var page = new velriTo.ctrlFileParcels();
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(page);
+                ((kiCommonType.IALLPropPage<kiCommonType.ALLFileInfoItem>)page).RefreshPage(file, null);
+                Ui.Call(page, "btnShowAllOnMap_Click", page, EventArgs.Empty);
+                Form map = Application.OpenForms.Cast<Form>().Single(f => f.GetType().FullName == "renvoBex.FormMap");
+                var zu = (actListRegion)map.GetType().GetField("objZU_ISX").GetValue(map);
+                Assert.Equal(new[] { 0.0, 30, 30 }, zu.objRegion.Single().objContur.Single().Y);
+                Assert.True(Ui.Get<MenuStrip>(map, "MainMenu").Enabled);   // every layer opened
+            }
+        }
+
+        [Fact]
+        public void ParcelsGoOnTheirLayerZoomedToAndTheSelectedOneComesBack()
+        {
+            kiCommonType.GeoMapWrapper w = kiCommonType.GeoMapWrapper.Wrapper;
+            w.SetObjectToLayer(Parcels(), "ЗУ_исходные");   // as the points page hands them (btnMap_Click)
+            w.SetZoomLayer("ЗУ_исходные");
+            string[] zoom = null;
+            Ui.Dialogs(() => Assert.Equal(DialogResult.OK, w.ShowModal(dir, true)), d =>
+            {
+                if (Ui.IsMessageBox(d)) { Ui.Press(d, DialogResult.OK); return; }
+                object mi = Ui.Get<object>(d, "KDMapInfo");
+                zoom = new[] { 1, 3, 4 }.Select(i => (string)Ui.Call(mi, "EvalMapInfoCommand", "MapperInfo(FrontWindow(), " + i + ")")).ToArray();
+                Ui.Call(mi, "DoMapInfoCommand", "Select * From ЗУ_исходные");   // the user's click on it with the select tool
+                Ui.Call(d, "miGetObject_Click", null, EventArgs.Empty);
+            });
+            Assert.Equal(new[] { "30", "15", "15" }, zoom);   // width and centre of the parcel
+            Assert.Equal(new[] { 0.0, 30, 30, 0 }, Features(local + "ЗУ_исходные.tab").Single().Parts[0].Vertices.Select(v => v.Y));
+            actObjRegion back = w.GetObject().objRegion.Single();
+            Assert.Equal(obj.Id, back.ID);
+            Assert.Equal(450, back.Square);
+            Assert.Equal(new[] { 0.0, 0, 30 }, back.objContur.Single().X);
+            Assert.Equal(new[] { 0.0, 30, 30 }, back.objContur.Single().Y);
+        }
+
+        [Fact]
+        public void AreaOfTheParcelIsMeasuredOnTheMap()
+        {
+            Assert.Equal(450, kiCommonType.GeoMapWrapper.Wrapper.GetSquare(Parcels()));
+        }
+
+        [Fact]
+        public void BlocksReplaceTheKKLayerAndAreReadBack()
+        {
+            var block = new actListRegion();
+            block.objRegion.Add(new actObjRegion("50:01:0001", 3));
+            block.objRegion[0].objContur.Add(new actObjContur());
+            foreach (double[] p in new[] { new[] { -10.0, -10 }, new[] { -10.0, 50 }, new[] { 50.0, 50 }, new[] { 50.0, -10 } })
+            {
+                block.objRegion[0].objContur[0].X.Add(p[0]);
+                block.objRegion[0].objContur[0].Y.Add(p[1]);
+            }
+            Assert.True(kiCommonType.GeoMapWrapper.Wrapper.SetKK(block, "KK"));
+            MapInfo.Feature kk = Features(dir + "KK.tab").Single();   // the old block is gone
+            Assert.Equal("50:01:0001", kk.GetValueField("KN"));
+            Assert.Equal(new[] { -10.0, -10, 50, 50, -10 }, kk.Parts.Single().Vertices.Select(v => v.X));
+
+            actObjRegion read = kiCommonType.GeoMapWrapper.Wrapper.GetKK().objRegion.Single();
+            Assert.Equal("50:01:0001", read.Name);
+            Assert.Equal(3, read.ID);
+            Assert.Equal(new[] { -10.0, 50, 50, -10 }, read.objContur.Single().Y);
+        }
+
+        [Fact]
+        public void OmsPointsExportedReplaceTheOmsLayer()
+        {
+            string num = "М" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var point = new kiCommonType.itOMSItem(num, "Пункт", "", "", 120.5, 340.25, "1", "ГГС", 0, false);
             try
             {
-                var page = new velriTo.ctrlFileParcels();
-                using (var main = new exeZU.MainForm())
-                {
-                    main.Controls.Add(page);
-                    ((kiCommonType.IALLPropPage<kiCommonType.ALLFileInfoItem>)page).RefreshPage(file, null);
-                    Ui.Call(page, "btnShowAllOnMap_Click", page, EventArgs.Empty);
-                    Form map = Application.OpenForms.Cast<Form>().Single(f => f.GetType().FullName == "renvoBex.FormMap");
-                    var zu = (actListRegion)map.GetType().GetField("objZU_ISX").GetValue(map);
-                    Assert.Equal(new[] { 0.0, 30, 30 }, zu.objRegion.Single().objContur.Single().Y);
-                    Assert.True(Ui.Get<MenuStrip>(map, "MainMenu").Enabled);   // every layer opened
-                    map.Close();
-                    map.Dispose();
-                    Application.DoEvents();
-                }
+                var oms = new kiCommonType.refOMS();
+                using (Ui.Host(oms))
+                    Ui.Dialogs(() => Ui.Call(oms, "OnRefEvent", null, aldeLia.ZUDRefActions.Export), d => { if (Ui.IsMessageBox(d)) Ui.Press(d, DialogResult.Yes); });
+                MapInfo.Feature[] layer = Features(dir + "ОМС.tab");
+                Assert.Equal(oms.RefView.Items.Count, layer.Length);   // the old square is gone
+                MapInfo.Vertex v = layer.Single(f => f.GetValueField("KN") == num).Parts[0].Vertices.Single();
+                Assert.Equal(new[] { 120.5, 340.25 }, new[] { v.X, v.Y });
             }
-            finally
-            {
-                velriTo.ucMain.SetConfigVal("GraphicUseMod", "");
-                kiCommonType.kiParamItem.param_PathMapLocal = before;
-                File.Delete(module);
-                file.Del();
-            }
+            finally { point.Del(); }
         }
     }
 }
