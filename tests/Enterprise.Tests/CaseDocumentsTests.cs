@@ -24,6 +24,13 @@ namespace Enterprise.Tests
             return file;
         }
 
+        /// <summary>Presses a button of a page's grid toolbar.</summary>
+        static void Press(aldeLia.ZUDPropGrid grid, string button)
+        {
+            var b = Ui.Get<ToolStripButton>(grid, button);
+            Ui.Call(grid, "tsProp_ItemClicked", grid, new ToolStripItemClickedEventArgs(b));
+        }
+
         [Fact]
         public void DocumentsPageAddsEditsAndDeletesADocumentThroughItsDialog()
         {
@@ -35,8 +42,8 @@ namespace Enterprise.Tests
                 ((IALLPropPage<ALLFileInfoItem>)page).RefreshPage(file, null);
                 var grid = Ui.Get<aldeLia.ZUDPropGrid>(page, "pgObjects");
 
-                // Добавить: the user types the name, number and date and presses Сохранить.
-                Ui.Dialogs(() => Ui.Call(page, "pgFileDocs_PropEvent", page, new ZUDPropControlEventsArg(-1, null, ZUDPropActions.propAdd)), f =>
+                // The grid's Добавить: the user types the name, number and date and presses Сохранить.
+                Ui.Dialogs(() => Press(grid, "tsbPropAdd"), f =>
                 {
                     Assert.Equal("Добавление документа", f.Text);
                     Ui.Get<alvaVel.ucMemoSpr>(f, "ucDocName").ucTextValue = "Межевой план";
@@ -51,8 +58,9 @@ namespace Enterprise.Tests
                 Assert.Equal("ПРОЧИЕ", doc.dpDocTypeName);
                 Assert.Equal(1, grid.DataRowsCount);
 
+                grid.SelectRow(1);
                 // Изменить: the dialog shows the stored document; a new number is kept and shown.
-                Ui.Dialogs(() => Ui.Call(page, "pgFileDocs_PropEvent", page, new ZUDPropControlEventsArg(1, doc, ZUDPropActions.propEdit)), f =>
+                Ui.Dialogs(() => Press(grid, "tsbPropEdit"), f =>
                 {
                     Assert.Equal("Изменение документа", f.Text);
                     Assert.Equal("77/1", Ui.Get<alvaVel.ucText>(f, "ucDocNum").ucTextValue);
@@ -62,13 +70,75 @@ namespace Enterprise.Tests
                 Assert.Equal("77/2", file.GetDocList().Single().doDocNum);
 
                 // Удалить asks first; Yes deletes it.
-                grid.SelectRow(1);
-                Ui.Dialogs(() => Ui.Call(page, "pgFileDocs_PropEvent", page, new ZUDPropControlEventsArg(1, doc, ZUDPropActions.propDel)),
+                Ui.Dialogs(() => Press(grid, "tsbPropDel"),
                     f => Ui.Press(f, DialogResult.Yes));
                 Assert.Equal(0, grid.DataRowsCount);
             }
             Assert.Empty(file.GetDocList());
             Assert.True(file.Del());
+        }
+
+        [Fact]
+        public void CaseDetailsKeepTheInstrumentsAndApprovalsAddedThroughTheirDialogs()
+        {
+            string name = "Тахеометр " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var instrument = new itSredIzmItem(name, "№ 12345-06", "С-ГСХ/01-2025", "12345-06", "01.01.2030", false);
+            itSubjectItem approver = itSubjectItem.Add(itSubjectItem.cns_TYPESUBJECT_FIZPERSON, "Согласов" + Guid.NewGuid().ToString("N").Substring(0, 6), "Петр", "", "", "", "", DateTime.MinValue, Int32.MinValue,
+                "", "", "", "", "", "", "", "", "", "", "", "", DateTime.MinValue, "", DateTime.MinValue, "", "", "", "", "", "", "", "");
+            // A case whose required details (customer, kind of work, contract) are filled.
+            var file = new ALLFileInfoItem(ALLFileType.ftParcel, "Реквизиты дела");
+            file.Save("Р" + Guid.NewGuid().ToString("N").Substring(0, 8), "Реквизиты дела", approver.nSubjectID, -1, -1, "", -1, DateTime.MinValue,
+                new dictTargetZUCode(ALLFileType.ftParcel).Records[0].Code, "", "", "", new DateTime(2025, 1, 10), "Д-1");
+
+            var page = new velriTo.ctrlFileReq();
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(page);
+                ((IALLPropPage<ALLFileInfoItem>)page).RefreshPage(file, null);
+                var instruments = Ui.Get<aldeLia.ZUDPropGrid>(page, "pgFileSredIzm");
+                var approvals = Ui.Get<aldeLia.ZUDPropGrid>(page, "pgSoglasovanie");
+                Ui.Dialogs(() =>
+                {
+                    // Средства измерений, Добавить: the instrument is picked from the reference.
+                    Press(instruments, "tsbPropAdd");
+                    // Согласования, Добавить: the approving party from its picker, and the date.
+                    Press(approvals, "tsbPropAdd");
+                }, f =>
+                {
+                    if (f is velriTo._dlgSredIzmSelect)
+                    {
+                        Ui.Get<ListView>(f, "lvSredIzm").Items.Cast<ListViewItem>().Single(i => ((itSredIzmItem)i.Tag).Id == instrument.Id).Selected = true;
+                        Ui.Call(f, "btnOk_Click", f, EventArgs.Empty);
+                    }
+                    if (f is velriTo._frmEditSubjectSoglas)
+                    {
+                        Ui.Call(f, "ucSubject_TextSprChangedEvent", f, -1L, "");
+                        // The date box starts unticked for a new approval: the user ticks it and sets the date.
+                        Ui.Get<DateTimePicker>(f, "dtpDate").Checked = true;
+                        Ui.Get<DateTimePicker>(f, "dtpDate").Value = new DateTime(2025, 2, 3);
+                        Ui.Press(f, DialogResult.OK);
+                    }
+                    if (f is velriTo.SelSubjectDlg)
+                    {
+                        Ui.Get<ListView>(f, "lvList").Items.Cast<ListViewItem>().Single(i => ((itSubjectItem)i.Tag).nSubjectID == approver.nSubjectID).Selected = true;
+                        Ui.Press(f, DialogResult.OK);
+                    }
+                });
+                Assert.Equal(1, instruments.DataRowsCount);
+                Assert.Equal(1, approvals.DataRowsCount);
+                // Nothing is stored before Сохранить.
+                Assert.Empty(ALLSredIzmInfoItem.GetList(file) ?? new ALLSredIzmInfoItem[0]);
+                Assert.True(Ui.Get<Button>(page, "btnFileSave").Enabled);
+                Ui.Call(page, "btnFileSave_Click", page, EventArgs.Empty);
+            }
+            ALLSredIzmInfoItem kept = ALLSredIzmInfoItem.GetList(file).Single();
+            Assert.Equal(name, kept.SredIzmName);
+            Assert.Equal("С-ГСХ/01-2025", kept.SredIzmSvidetelstvo);
+            ALLLinkKartaSubject approval = ALLLinkKartaSubject.GetList(file).Single();
+            Assert.Equal(approver.nSubjectID, approval.SubjectId);
+            Assert.Equal(new DateTime(2025, 2, 3), approval.DateCoord);
+            Assert.True(file.Del());
+            instrument.DelNotMessage();
         }
     }
 }

@@ -140,7 +140,6 @@ namespace kiCommonType
         AddElement,
         AddEmpty,
         AddRecord,
-        AddRow,
         BUTTON_CLICK,
         CHANGE,
         Cell,
@@ -157,7 +156,6 @@ namespace kiCommonType
         DelElement,
         DelObj,
         DelRecord,
-        DelRow,
         Delete,
         DoubleClick,
         EDIT,
@@ -168,7 +166,6 @@ namespace kiCommonType
         EditElement,
         EditObj,
         EditRecord,
-        EditRow,
         Focus,
         HotRow,
         INSERT,
@@ -191,7 +188,6 @@ namespace kiCommonType
         SelectClick,
         SelectCritery,
         SelectObject,
-        SelectRow,
         SelectionChanged,
         Tag,
         ValueChange,
@@ -215,8 +211,7 @@ namespace kiCommonType
         pcaDel,
         pcaDoubleClick,
         pcaEdit,
-        propAdd,
-        propDel,
-        propEdit,
-        propView }
+        propView,
+        // The pages name the grid's Add, Edit, Del and SelectChanged thus.
+        propAdd = Add, AddRow = Add, propEdit = Edit, EditRow = Edit, propDel = Del, DelRow = Del, SelectRow = SelectChanged }
 }
