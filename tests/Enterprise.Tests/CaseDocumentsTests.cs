@@ -140,5 +140,45 @@ namespace Enterprise.Tests
             Assert.True(file.Del());
             instrument.DelNotMessage();
         }
+
+        [Fact]
+        public void ParcelCategoryTakesItsDocumentFromTheCaseThroughTheLinkDialog()
+        {
+            ALLFileInfoItem file = NewFile("Основание категории");
+            ALLDocInfoItem[] docs = new[] { "Выписка", "Решение" }.Select(n => new ALLDocInfoItem(file, -1, n, -1, "", "12", "", new DateTime(2024, 3, 5),
+                DateTime.MinValue, 1, "", true, 10296, "", DateTime.MinValue, DateTime.MinValue, false, false, false, false, false, false, false, false, false, false)).ToArray();
+            var obj = new ALLObjectInfoItem(file, aldeLia.ALLObjectType.otParcel);
+            obj.Save(ALLZUOperation.ooNewObject, ":ЗУ1", "", "", double.MinValue, 1000, double.MinValue, false, "", "",
+                "", "", "", -1, "003002000000", -1, "", "", -1, double.MinValue, double.MinValue, "", -1, aldeLia.ALLObjectType.otParcel, "", "", "");
+
+            var page = new velriTo.ctrlParcel();
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(page);
+                ((IALLPropPage<ALLObjectInfoItem>)page).RefreshPage(obj, null);
+                var category = Ui.Get<alvaVel.ucTextSprCODE>(page, "ucCategory");
+                // The category's document button lists the case's documents; the user picks the decision.
+                Ui.Dialogs(() => Ui.Call(page, "ucCategory_TextSprSelectDocEvent", page, (long)category.ucDOCId), f =>
+                {
+                    Assert.IsType<velriTo._frmLinkDoc>(f);
+                    ListView list = Ui.Get<ListView>(f, "lvList");
+                    Assert.Equal(new[] { "<без документа>", "Выписка", "Решение" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+                    list.SelectedItems.Clear();
+                    list.Items[2].Selected = true;
+                    Ui.Press(f, DialogResult.OK);
+                });
+                Assert.Equal("Решение, № 12 от 05.03.2024", category.ucDOC);
+                Assert.True(((IALLDataChange)page).SaveData());
+
+                // Opened again, the dialog marks the linked document.
+                Ui.Dialogs(() => Ui.Call(page, "ucCategory_TextSprSelectDocEvent", page, (long)category.ucDOCId), f =>
+                {
+                    Assert.Equal("Решение", Ui.Get<ListView>(f, "lvList").SelectedItems.Cast<ListViewItem>().Single().Text);
+                    Ui.Press(f, DialogResult.Cancel);
+                });
+            }
+            Assert.Equal(docs[1].Id, file.GetObjectByID(obj.Id).zuCategoryDocId);
+            Assert.True(file.Del());
+        }
     }
 }
