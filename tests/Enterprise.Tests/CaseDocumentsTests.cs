@@ -180,5 +180,63 @@ namespace Enterprise.Tests
             Assert.Equal(docs[1].Id, file.GetObjectByID(obj.Id).zuCategoryDocId);
             Assert.True(file.Del());
         }
+
+        /// <summary>Answers the dialog once it shows again (the pickers are shared instances, shown more than once).</summary>
+        static void WhenShown(Form dlg, Action<Form> answer)
+        {
+            var t = new Timer { Interval = 150 };
+            t.Tick += (s, e) => { if (dlg.Visible) { t.Stop(); t.Dispose(); answer(dlg); } };
+            t.Start();
+        }
+
+        static void Pick(Form list, Func<object, bool> which)
+        {
+            ListView lv = Ui.Get<ListView>(list, "lvList");
+            lv.SelectedItems.Clear();
+            lv.Items.Cast<ListViewItem>().Single(i => which(i.Tag)).Selected = true;
+            Ui.Press(list, DialogResult.OK);
+        }
+
+        [Fact]
+        public void MapPlanContractorIsAnOrganizationWithItsRepresentativeAndPowerOfAttorney()
+        {
+            string u = Guid.NewGuid().ToString("N").Substring(0, 6);
+            itSubjectItem org = itSubjectItem.Add(itSubjectItem.cns_TYPESUBJECT_INORGANIZATION, "", "", "", "", "", "", DateTime.MinValue, Int32.MinValue,
+                "", "", "", "", "", "", "ООО Геоплан " + u, "", "", "", "", "", DateTime.MinValue, "", DateTime.MinValue, "", "", "", "", "", "", "", "");
+            itSubjectItem agent = itSubjectItem.Add(itSubjectItem.cns_TYPESUBJECT_FIZPERSON, "Представитель" + u, "Иван", "", "", "", "", DateTime.MinValue, Int32.MinValue,
+                "", "", "", "", "", "", "", "", "", "", "", "", DateTime.MinValue, "", DateTime.MinValue, "", "", "", "", "", "", "", "");
+            var file = new ALLFileInfoItem(ALLFileType.Karta, "Карта-план");
+            file.Save("КП" + u, "Карта-план", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            var dov = new ALLDocInfoItem(file, -1, "Доверенность", -1, "", "7", "", new DateTime(2025, 1, 20), DateTime.MinValue, 1, "",
+                true, 10296, "", DateTime.MinValue, DateTime.MinValue, false, false, false, false, false, false, false, false, false, false);
+
+            var page = new velriTo.ctrlFileReq();
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(page);
+                ((IALLPropPage<ALLFileInfoItem>)page).RefreshPage(file, null);
+                // Исполнитель of a map-plan: the organization, its representative and the power of attorney.
+                Ui.Dialogs(() => Ui.Call(page, "ucContractor_TextSprChangedEvent", page, -1L, ""), f =>
+                {
+                    if (!(f is velriTo._frmEditPlanSubject)) return;
+                    Ui.Get<RadioButton>(f, "rbOrg").Checked = true;
+                    WhenShown(velriTo.RegDialogs.SelSubj, d => Pick(d, t => ((itSubjectItem)t).nSubjectID == org.nSubjectID));
+                    Ui.Call(f, "ucSubject_TextSprChangedEvent", f, -1L, "");
+                    WhenShown(velriTo.RegDialogs.SelSubj, d => Pick(d, t => ((itSubjectItem)t).nSubjectID == agent.nSubjectID));
+                    Ui.Call(f, "ucPred_TextSprChangedEvent", f, -1L, "");
+                    WhenShown(velriTo.RegDialogs.SelDocument, d => Pick(d, t => ((ALLDocInfoItem)t).Id == dov.Id));
+                    Ui.Call(f, "ucDovSubject_TextSprChangedEvent", f, -1L, "");
+                    Assert.Equal("Доверенность, № 7 от 20.01.2025", Ui.Get<alvaVel.ucTextSpr>(f, "ucDovSubject").ucTextValue);
+                    Assert.True(Ui.Get<Button>(f, "btnOk").Enabled);
+                    Ui.Press(f, DialogResult.OK);
+                });
+                Assert.Equal("ООО Геоплан " + u, Ui.Get<alvaVel.ucTextSpr>(page, "ucContractor").ucTextValue);
+            }
+            ALLLinkKartaIsp isp = ALLLinkKartaIsp.GetList(file).Single();
+            Assert.Equal(org.nSubjectID, isp.SubjectId);
+            Assert.Equal(agent.nSubjectID, isp.AgentId);
+            Assert.Equal(dov.Id, isp.DovId);
+            Assert.True(file.Del());
+        }
     }
 }
