@@ -1,0 +1,242 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using kiCommonType;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    /// <summary>ПК КИ: a case's documents and details, through velriTo's pages and their dialogs.</summary>
+    [Collection("db")]
+    public class CaseDocumentsTests
+    {
+        public CaseDocumentsTests()
+        {
+            Db.Use();
+            MSSQLConnections.LoggedUser = itUserItem.GetUser("admin", "admin");
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ru-RU");
+        }
+
+        static ALLFileInfoItem NewFile(string name)
+        {
+            var file = new ALLFileInfoItem(ALLFileType.ftParcel, name);
+            file.Save(name + Guid.NewGuid().ToString("N").Substring(0, 8), name, -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            return file;
+        }
+
+        /// <summary>Presses a button of a page's grid toolbar.</summary>
+        static void Press(aldeLia.ZUDPropGrid grid, string button)
+        {
+            var b = Ui.Get<ToolStripButton>(grid, button);
+            Ui.Call(grid, "tsProp_ItemClicked", grid, new ToolStripItemClickedEventArgs(b));
+        }
+
+        [Fact]
+        public void DocumentsPageAddsEditsAndDeletesADocumentThroughItsDialog()
+        {
+            ALLFileInfoItem file = NewFile("Документы дела");
+            var page = new velriTo.ctrlFileDocuments();
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(page);
+                ((IALLPropPage<ALLFileInfoItem>)page).RefreshPage(file, null);
+                var grid = Ui.Get<aldeLia.ZUDPropGrid>(page, "pgObjects");
+
+                // The grid's Добавить: the user types the name, number and date and presses Сохранить.
+                Ui.Dialogs(() => Press(grid, "tsbPropAdd"), f =>
+                {
+                    Assert.Equal("Добавление документа", f.Text);
+                    Ui.Get<alvaVel.ucMemoSpr>(f, "ucDocName").ucTextValue = "Межевой план";
+                    Ui.Get<alvaVel.ucText>(f, "ucDocNum").ucTextValue = "77/1";
+                    Ui.Get<alvaVel.ucText>(f, "ucDocDate").ucDateValue = new DateTime(2024, 3, 5);
+                    Ui.Call(f, "btnSave_Click", f, EventArgs.Empty);
+                });
+                ALLDocInfoItem doc = file.GetDocList().Single();
+                Assert.Equal("Межевой план", doc.doDocName);
+                Assert.Equal("77/1", doc.doDocNum);
+                Assert.Equal(new DateTime(2024, 3, 5), doc.doDocDate);
+                Assert.Equal("ПРОЧИЕ", doc.dpDocTypeName);
+                Assert.Equal(1, grid.DataRowsCount);
+
+                grid.SelectRow(1);
+                // Изменить: the dialog shows the stored document; a new number is kept and shown.
+                Ui.Dialogs(() => Press(grid, "tsbPropEdit"), f =>
+                {
+                    Assert.Equal("Изменение документа", f.Text);
+                    Assert.Equal("77/1", Ui.Get<alvaVel.ucText>(f, "ucDocNum").ucTextValue);
+                    Ui.Get<alvaVel.ucText>(f, "ucDocNum").ucTextValue = "77/2";
+                    Ui.Call(f, "btnSave_Click", f, EventArgs.Empty);
+                });
+                Assert.Equal("77/2", file.GetDocList().Single().doDocNum);
+
+                // Удалить asks first; Yes deletes it.
+                Ui.Dialogs(() => Press(grid, "tsbPropDel"),
+                    f => Ui.Press(f, DialogResult.Yes));
+                Assert.Equal(0, grid.DataRowsCount);
+            }
+            Assert.Empty(file.GetDocList());
+            Assert.True(file.Del());
+        }
+
+        [Fact]
+        public void CaseDetailsKeepTheInstrumentsAndApprovalsAddedThroughTheirDialogs()
+        {
+            string name = "Тахеометр " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var instrument = new itSredIzmItem(name, "№ 12345-06", "С-ГСХ/01-2025", "12345-06", "01.01.2030", false);
+            itSubjectItem approver = itSubjectItem.Add(itSubjectItem.cns_TYPESUBJECT_FIZPERSON, "Согласов" + Guid.NewGuid().ToString("N").Substring(0, 6), "Петр", "", "", "", "", DateTime.MinValue, Int32.MinValue,
+                "", "", "", "", "", "", "", "", "", "", "", "", DateTime.MinValue, "", DateTime.MinValue, "", "", "", "", "", "", "", "");
+            // A case whose required details (customer, kind of work, contract) are filled.
+            var file = new ALLFileInfoItem(ALLFileType.ftParcel, "Реквизиты дела");
+            file.Save("Р" + Guid.NewGuid().ToString("N").Substring(0, 8), "Реквизиты дела", approver.nSubjectID, -1, -1, "", -1, DateTime.MinValue,
+                new dictTargetZUCode(ALLFileType.ftParcel).Records[0].Code, "", "", "", new DateTime(2025, 1, 10), "Д-1");
+
+            var page = new velriTo.ctrlFileReq();
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(page);
+                ((IALLPropPage<ALLFileInfoItem>)page).RefreshPage(file, null);
+                var instruments = Ui.Get<aldeLia.ZUDPropGrid>(page, "pgFileSredIzm");
+                var approvals = Ui.Get<aldeLia.ZUDPropGrid>(page, "pgSoglasovanie");
+                Ui.Dialogs(() =>
+                {
+                    // Средства измерений, Добавить: the instrument is picked from the reference.
+                    Press(instruments, "tsbPropAdd");
+                    // Согласования, Добавить: the approving party from its picker, and the date.
+                    Press(approvals, "tsbPropAdd");
+                }, f =>
+                {
+                    if (f is velriTo._dlgSredIzmSelect)
+                    {
+                        Ui.Get<ListView>(f, "lvSredIzm").Items.Cast<ListViewItem>().Single(i => ((itSredIzmItem)i.Tag).Id == instrument.Id).Selected = true;
+                        Ui.Call(f, "btnOk_Click", f, EventArgs.Empty);
+                    }
+                    if (f is velriTo._frmEditSubjectSoglas)
+                    {
+                        Ui.Call(f, "ucSubject_TextSprChangedEvent", f, -1L, "");
+                        // The date box starts unticked for a new approval: the user ticks it and sets the date.
+                        Ui.Get<DateTimePicker>(f, "dtpDate").Checked = true;
+                        Ui.Get<DateTimePicker>(f, "dtpDate").Value = new DateTime(2025, 2, 3);
+                        Ui.Press(f, DialogResult.OK);
+                    }
+                    if (f is velriTo.SelSubjectDlg)
+                    {
+                        Ui.Get<ListView>(f, "lvList").Items.Cast<ListViewItem>().Single(i => ((itSubjectItem)i.Tag).nSubjectID == approver.nSubjectID).Selected = true;
+                        Ui.Press(f, DialogResult.OK);
+                    }
+                });
+                Assert.Equal(1, instruments.DataRowsCount);
+                Assert.Equal(1, approvals.DataRowsCount);
+                // Nothing is stored before Сохранить.
+                Assert.Empty(ALLSredIzmInfoItem.GetList(file) ?? new ALLSredIzmInfoItem[0]);
+                Assert.True(Ui.Get<Button>(page, "btnFileSave").Enabled);
+                Ui.Call(page, "btnFileSave_Click", page, EventArgs.Empty);
+            }
+            ALLSredIzmInfoItem kept = ALLSredIzmInfoItem.GetList(file).Single();
+            Assert.Equal(name, kept.SredIzmName);
+            Assert.Equal("С-ГСХ/01-2025", kept.SredIzmSvidetelstvo);
+            ALLLinkKartaSubject approval = ALLLinkKartaSubject.GetList(file).Single();
+            Assert.Equal(approver.nSubjectID, approval.SubjectId);
+            Assert.Equal(new DateTime(2025, 2, 3), approval.DateCoord);
+            Assert.True(file.Del());
+            instrument.DelNotMessage();
+        }
+
+        [Fact]
+        public void ParcelCategoryTakesItsDocumentFromTheCaseThroughTheLinkDialog()
+        {
+            ALLFileInfoItem file = NewFile("Основание категории");
+            ALLDocInfoItem[] docs = new[] { "Выписка", "Решение" }.Select(n => new ALLDocInfoItem(file, -1, n, -1, "", "12", "", new DateTime(2024, 3, 5),
+                DateTime.MinValue, 1, "", true, 10296, "", DateTime.MinValue, DateTime.MinValue, false, false, false, false, false, false, false, false, false, false)).ToArray();
+            var obj = new ALLObjectInfoItem(file, aldeLia.ALLObjectType.otParcel);
+            obj.Save(ALLZUOperation.ooNewObject, ":ЗУ1", "", "", double.MinValue, 1000, double.MinValue, false, "", "",
+                "", "", "", -1, "003002000000", -1, "", "", -1, double.MinValue, double.MinValue, "", -1, aldeLia.ALLObjectType.otParcel, "", "", "");
+
+            var page = new velriTo.ctrlParcel();
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(page);
+                ((IALLPropPage<ALLObjectInfoItem>)page).RefreshPage(obj, null);
+                var category = Ui.Get<alvaVel.ucTextSprCODE>(page, "ucCategory");
+                // The category's document button lists the case's documents; the user picks the decision.
+                Ui.Dialogs(() => Ui.Call(page, "ucCategory_TextSprSelectDocEvent", page, (long)category.ucDOCId), f =>
+                {
+                    Assert.IsType<velriTo._frmLinkDoc>(f);
+                    ListView list = Ui.Get<ListView>(f, "lvList");
+                    Assert.Equal(new[] { "<без документа>", "Выписка", "Решение" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+                    list.SelectedItems.Clear();
+                    list.Items[2].Selected = true;
+                    Ui.Press(f, DialogResult.OK);
+                });
+                Assert.Equal("Решение, № 12 от 05.03.2024", category.ucDOC);
+                Assert.True(((IALLDataChange)page).SaveData());
+
+                // Opened again, the dialog marks the linked document.
+                Ui.Dialogs(() => Ui.Call(page, "ucCategory_TextSprSelectDocEvent", page, (long)category.ucDOCId), f =>
+                {
+                    Assert.Equal("Решение", Ui.Get<ListView>(f, "lvList").SelectedItems.Cast<ListViewItem>().Single().Text);
+                    Ui.Press(f, DialogResult.Cancel);
+                });
+            }
+            Assert.Equal(docs[1].Id, file.GetObjectByID(obj.Id).zuCategoryDocId);
+            Assert.True(file.Del());
+        }
+
+        /// <summary>Answers the dialog once it shows again (the pickers are shared instances, shown more than once).</summary>
+        static void WhenShown(Form dlg, Action<Form> answer)
+        {
+            var t = new Timer { Interval = 150 };
+            t.Tick += (s, e) => { if (dlg.Visible) { t.Stop(); t.Dispose(); answer(dlg); } };
+            t.Start();
+        }
+
+        static void Pick(Form list, Func<object, bool> which)
+        {
+            ListView lv = Ui.Get<ListView>(list, "lvList");
+            lv.SelectedItems.Clear();
+            lv.Items.Cast<ListViewItem>().Single(i => which(i.Tag)).Selected = true;
+            Ui.Press(list, DialogResult.OK);
+        }
+
+        [Fact]
+        public void MapPlanContractorIsAnOrganizationWithItsRepresentativeAndPowerOfAttorney()
+        {
+            string u = Guid.NewGuid().ToString("N").Substring(0, 6);
+            itSubjectItem org = itSubjectItem.Add(itSubjectItem.cns_TYPESUBJECT_INORGANIZATION, "", "", "", "", "", "", DateTime.MinValue, Int32.MinValue,
+                "", "", "", "", "", "", "ООО Геоплан " + u, "", "", "", "", "", DateTime.MinValue, "", DateTime.MinValue, "", "", "", "", "", "", "", "");
+            itSubjectItem agent = itSubjectItem.Add(itSubjectItem.cns_TYPESUBJECT_FIZPERSON, "Представитель" + u, "Иван", "", "", "", "", DateTime.MinValue, Int32.MinValue,
+                "", "", "", "", "", "", "", "", "", "", "", "", DateTime.MinValue, "", DateTime.MinValue, "", "", "", "", "", "", "", "");
+            var file = new ALLFileInfoItem(ALLFileType.Karta, "Карта-план");
+            file.Save("КП" + u, "Карта-план", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            var dov = new ALLDocInfoItem(file, -1, "Доверенность", -1, "", "7", "", new DateTime(2025, 1, 20), DateTime.MinValue, 1, "",
+                true, 10296, "", DateTime.MinValue, DateTime.MinValue, false, false, false, false, false, false, false, false, false, false);
+
+            var page = new velriTo.ctrlFileReq();
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(page);
+                ((IALLPropPage<ALLFileInfoItem>)page).RefreshPage(file, null);
+                // Исполнитель of a map-plan: the organization, its representative and the power of attorney.
+                Ui.Dialogs(() => Ui.Call(page, "ucContractor_TextSprChangedEvent", page, -1L, ""), f =>
+                {
+                    if (!(f is velriTo._frmEditPlanSubject)) return;
+                    Ui.Get<RadioButton>(f, "rbOrg").Checked = true;
+                    WhenShown(velriTo.RegDialogs.SelSubj, d => Pick(d, t => ((itSubjectItem)t).nSubjectID == org.nSubjectID));
+                    Ui.Call(f, "ucSubject_TextSprChangedEvent", f, -1L, "");
+                    WhenShown(velriTo.RegDialogs.SelSubj, d => Pick(d, t => ((itSubjectItem)t).nSubjectID == agent.nSubjectID));
+                    Ui.Call(f, "ucPred_TextSprChangedEvent", f, -1L, "");
+                    WhenShown(velriTo.RegDialogs.SelDocument, d => Pick(d, t => ((ALLDocInfoItem)t).Id == dov.Id));
+                    Ui.Call(f, "ucDovSubject_TextSprChangedEvent", f, -1L, "");
+                    Assert.Equal("Доверенность, № 7 от 20.01.2025", Ui.Get<alvaVel.ucTextSpr>(f, "ucDovSubject").ucTextValue);
+                    Assert.True(Ui.Get<Button>(f, "btnOk").Enabled);
+                    Ui.Press(f, DialogResult.OK);
+                });
+                Assert.Equal("ООО Геоплан " + u, Ui.Get<alvaVel.ucTextSpr>(page, "ucContractor").ucTextValue);
+            }
+            ALLLinkKartaIsp isp = ALLLinkKartaIsp.GetList(file).Single();
+            Assert.Equal(org.nSubjectID, isp.SubjectId);
+            Assert.Equal(agent.nSubjectID, isp.AgentId);
+            Assert.Equal(dov.Id, isp.DovId);
+            Assert.True(file.Del());
+        }
+    }
+}
