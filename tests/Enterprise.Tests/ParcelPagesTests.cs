@@ -1,0 +1,76 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using kiCommonType;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    /// <summary>ПК КИ: a parcel's pages (composition, parts, points) driven through their dialogs.</summary>
+    [Collection("db")]
+    public class ParcelPagesTests
+    {
+        public ParcelPagesTests()
+        {
+            Db.Use();
+            MSSQLConnections.LoggedUser = itUserItem.GetUser("admin", "admin");
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ru-RU");
+        }
+
+        static string Unique(string s) { return s + Guid.NewGuid().ToString("N").Substring(0, 8); }
+
+        static ALLObjectInfoItem NewParcel(ALLFileInfoItem file, string num)
+        {
+            var obj = new ALLObjectInfoItem(file, aldeLia.ALLObjectType.otParcel);
+            obj.Save(ALLZUOperation.ooNewObject, num, "", "02", double.MinValue, 1200, double.MinValue, false, "", "",
+                "", "", "", -1, "003002000000", -1, "", "", -1, double.MinValue, double.MinValue, "", -1,
+                aldeLia.ALLObjectType.otParcel, "", "", "");
+            return file.GetObjectByID(obj.Id);
+        }
+
+        static ALLFileInfoItem NewCase(string name)
+        {
+            var file = new ALLFileInfoItem(ALLFileType.ftParcel, name);
+            file.Save(Unique("П-"), name, -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            return file;
+        }
+
+        static aldeLia.ZUDPropGrid Grid(Control page, string name) { return Ui.Get<aldeLia.ZUDPropGrid>(page, name); }
+
+        static void Refresh(Control page, ALLObjectInfoItem obj)
+        {
+            Ui.Host(page);
+            ((IALLPropPage<ALLObjectInfoItem>)page).RefreshPage(obj, null);
+        }
+
+        [Fact]
+        public void CompositionPageAddsAParcelOfTheSingleHoldingThroughItsDialog()
+        {
+            ALLFileInfoItem file = NewCase("ЕЗП");
+            ALLObjectInfoItem ezp = NewParcel(file, "77:01:0001001:10");
+            var page = new velriTo._ctrlParcelChilds();
+            Refresh(page, ezp);
+            var grid = Grid(page, "pgEZP");
+            Assert.Equal(0, grid.DataRowsCount);
+
+            Ui.Dialogs(() => grid.DoPropEvent(ZUDPropActions.Add), f =>
+            {
+                Ui.Get<alvaVel.ucText>(f, "ucZUNumber").ucTextValue = "77:01:0001001:11";
+                Ui.Get<alvaVel.ucText>(f, "ucKvartal").ucTextValue = "77:01:0001001";
+                var name = Ui.Get<alvaVel.ucTextSprCODE>(f, "ucName");
+                name.ucCODE = "03";
+                name.ucTextValue = "Обособленный участок";
+                Ui.Get<alvaVel.ucText>(f, "ucSquareAvowed").ucDoubleValue = 500;
+                Ui.Get<Button>(f, "btnSave").PerformClick();
+            });
+            Assert.Equal(1, grid.DataRowsCount);
+            page.FindForm().Close();
+
+            ALLObjectInfoItem child = ezp.GetChildList(true).Single();
+            Assert.Equal("77:01:0001001:11", child.zuVellenixlNumber);
+            Assert.Equal("03", child.zuNameCode);
+            Assert.Equal(500, child.zuDeclaredSquare);
+            Assert.True(file.Del());
+        }
+    }
+}
