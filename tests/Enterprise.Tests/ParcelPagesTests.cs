@@ -72,5 +72,48 @@ namespace Enterprise.Tests
             Assert.Equal(500, child.zuDeclaredSquare);
             Assert.True(file.Del());
         }
+            [Fact]
+        public void PartsPageAddsAnEncumberedPartAndChangesItsAreaThroughItsDialog()
+        {
+            ALLFileInfoItem file = NewCase("Части");
+            ALLObjectInfoItem parcel = NewParcel(file, ":ЗУ1");
+            var page = new velriTo._ctrlParcelParts();
+            Refresh(page, parcel);
+            var grid = Grid(page, "pgParts");
+
+            Ui.Dialogs(() => grid.DoPropEvent(ZUDPropActions.Add), f =>
+            {
+                Ui.Get<alvaVel.ucText>(f, "ucNum").ucTextValue = "чзу1";
+                Ui.Get<alvaVel.ucTextCalc>(f, "ucSquare").ucDoubleValue = 150;
+                Ui.Get<alvaVel.ucTextCalc>(f, "ucDelta").ucDoubleValue = 4.3;
+                Ui.Get<alvaVel.ucText>(f, "ucDesc").ucTextValue = "Сервитут проезда";
+                var code = Ui.Get<alvaVel.ucTextSprCODE>(f, "ucDescCode");
+                code.ucCODE = "022001000000";
+                code.ucTextValue = "Сервитут";
+                Ui.Get<Button>(f, "btnSave").PerformClick();
+            });
+            Assert.Equal(1, grid.DataRowsCount);
+            ALLObjPartInfoItem part = parcel.GetPartList().Single();
+            Assert.Equal("чзу1", part.partNumberRecord);
+            Assert.Equal(150, part.partSquare);
+            Assert.Equal(4.3, part.partInaccuracy);
+            Assert.Equal("Сервитут проезда", part.partEncumbranceName);
+            Assert.Equal("022001000000", part.partEncumbranceType);
+
+            // Свойства: the same dialog shows the part; a new area is kept and shown in its row.
+            grid.SelectRow(grid.HeadRowsCount);
+            string shown = null;
+            Ui.Dialogs(() => grid.DoPropEvent(ZUDPropActions.Edit), f =>
+            {
+                shown = Ui.Get<alvaVel.ucText>(f, "ucDesc").ucTextValue;
+                Ui.Get<alvaVel.ucTextCalc>(f, "ucSquare").ucDoubleValue = 160;
+                Ui.Get<Button>(f, "btnSave").PerformClick();
+            });
+            Assert.Equal("Сервитут проезда", shown);
+            Assert.Equal(160, parcel.GetPartList().Single().partSquare);
+            Assert.Equal(4.3, parcel.GetPartList().Single().partInaccuracy);
+            page.FindForm().Close();
+            Assert.True(file.Del());
+        }
     }
 }
