@@ -115,5 +115,55 @@ namespace Enterprise.Tests
             page.FindForm().Close();
             Assert.True(file.Del());
         }
+            [Fact]
+        public void PointDialogOfThePointsPageKeepsAnAdjacentParcelThatItsOwnDialogGives()
+        {
+            // The register sets the demo limits as it starts; a triangle stays within them.
+            new velriTo.ucMain().Dispose();
+            ALLFileInfoItem file = NewCase("Смежные");
+            ALLObjectInfoItem parcel = NewParcel(file, ":ЗУ1");
+            string mif = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Unique("p") + ".mif");
+            System.IO.File.WriteAllText(mif, "Version 300\nDelimiter \",\"\nColumns 1\n  KN Char(40)\nData\n\nRegion 1\n  4\n0 0\n30 0\n30 40\n0 0\n");
+            velriTo._ctrlObjectPoints.ImportMIFAll(parcel, mif);
+            System.IO.File.Delete(mif);
+            itSubjectItem owner = itSubjectItem.Add(itSubjectItem.cns_TYPESUBJECT_FIZPERSON, "Сидоров", "Иван", "", "", "", "", DateTime.MinValue, Int32.MinValue,
+                "", "", "", "", "", "", "", "", "", "", "", "", DateTime.MinValue, "", DateTime.MinValue, "", "", "", "", "", "", "", "");
+
+            var page = new velriTo._ctrlObjectPoints(true);
+            Action<Form> ok = f => Ui.Press(f, DialogResult.OK);
+            Ui.Host(page);
+            Ui.Dialogs(() => ((IALLPropPage<ALLObjectInfoItem>)page).RefreshPage(parcel, null), ok);
+            var grid = Grid(page, "pgPoints");
+            grid.SelectRow(grid.HeadRowsCount);
+            var point = (aldeLia.geomPointItem)grid.GetTag(grid.HeadRowsCount);
+
+            // Свойства of the first point; in its dialog Смежные участки → Добавить, then Сохранить in both.
+            Ui.Dialogs(() => grid.DoPropEvent(ZUDPropActions.Edit), f =>
+            {
+                if (f is velriTo._frmEditSmegZu)
+                {
+                    Ui.Get<alvaVel.ucText>(f, "ucKN").ucTextValue = "77:01:0001001:7";
+                    var who = Ui.Get<alvaVel.ucTextSpr>(f, "ucOwner");
+                    who.ucValue = owner.nSubjectID;
+                    who.ucTextValue = "Сидоров Иван";
+                    Ui.Get<alvaVel.ucTextSprCODE>(f, "ucRigth").ucTextValue = "Собственность";
+                    Ui.Get<Button>(f, "btnOk").PerformClick();
+                }
+                else if (f is velriTo._frmEditPoints)
+                {
+                    Ui.Get<aldeLia.ZUDPropGrid>(f, "pgSmegZU").DoPropEvent(ZUDPropActions.Add);
+                    Assert.Equal(1, Ui.Get<aldeLia.ZUDPropGrid>(f, "pgSmegZU").DataRowsCount);
+                    Ui.Press(f, DialogResult.OK);
+                }
+                else ok(f);
+            });
+            page.FindForm().Close();
+
+            ALLSmegZUInfoItem adjacent = ALLSmegZUInfoItem.GetList(file, point.Id, ALLSmegZUParentType.ObjectPoint).Single();
+            Assert.Equal("77:01:0001001:7", adjacent.smegKn);
+            Assert.Equal(owner.nSubjectID, adjacent.smegIdOwner);
+            Assert.Equal("Собственность", adjacent.smegRigth);
+            Assert.True(file.Del());
+        }
     }
 }
