@@ -43,6 +43,23 @@ namespace Enterprise.Tests
             ((IALLPropPage<ALLObjectInfoItem>)page).RefreshPage(obj, null);
         }
 
+        /// <summary>A parcel whose 30 x 40 triangle is imported from MIF (demo limits set as the register starts), on its Точки page.</summary>
+        static Control PointsPageOfATriangle(out ALLFileInfoItem file, out ALLObjectInfoItem parcel)
+        {
+            new velriTo.ucMain().Dispose();
+            file = NewCase("Точки");
+            parcel = NewParcel(file, ":ЗУ1");
+            string mif = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Unique("p") + ".mif");
+            System.IO.File.WriteAllText(mif, "Version 300\nDelimiter \",\"\nColumns 1\n  KN Char(40)\nData\n\nRegion 1\n  4\n0 0\n30 0\n30 40\n0 0\n");
+            velriTo._ctrlObjectPoints.ImportMIFAll(parcel, mif);
+            System.IO.File.Delete(mif);
+            var page = new velriTo._ctrlObjectPoints(true);
+            Ui.Host(page);
+            ALLObjectInfoItem p = parcel;
+            Ui.Dialogs(() => ((IALLPropPage<ALLObjectInfoItem>)page).RefreshPage(p, null), f => Ui.Press(f, DialogResult.OK));
+            return page;
+        }
+
         [Fact]
         public void CompositionPageAddsAParcelOfTheSingleHoldingThroughItsDialog()
         {
@@ -72,7 +89,8 @@ namespace Enterprise.Tests
             Assert.Equal(500, child.zuDeclaredSquare);
             Assert.True(file.Del());
         }
-            [Fact]
+
+        [Fact]
         public void PartsPageAddsAnEncumberedPartAndChangesItsAreaThroughItsDialog()
         {
             ALLFileInfoItem file = NewCase("Части");
@@ -115,24 +133,16 @@ namespace Enterprise.Tests
             page.FindForm().Close();
             Assert.True(file.Del());
         }
-            [Fact]
+
+        [Fact]
         public void PointDialogOfThePointsPageKeepsAnAdjacentParcelThatItsOwnDialogGives()
         {
-            // The register sets the demo limits as it starts; a triangle stays within them.
-            new velriTo.ucMain().Dispose();
-            ALLFileInfoItem file = NewCase("Смежные");
-            ALLObjectInfoItem parcel = NewParcel(file, ":ЗУ1");
-            string mif = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Unique("p") + ".mif");
-            System.IO.File.WriteAllText(mif, "Version 300\nDelimiter \",\"\nColumns 1\n  KN Char(40)\nData\n\nRegion 1\n  4\n0 0\n30 0\n30 40\n0 0\n");
-            velriTo._ctrlObjectPoints.ImportMIFAll(parcel, mif);
-            System.IO.File.Delete(mif);
+            ALLFileInfoItem file;
+            ALLObjectInfoItem parcel;
+            Action<Form> ok = f => Ui.Press(f, DialogResult.OK);
+            Control page = PointsPageOfATriangle(out file, out parcel);
             itSubjectItem owner = itSubjectItem.Add(itSubjectItem.cns_TYPESUBJECT_FIZPERSON, "Сидоров", "Иван", "", "", "", "", DateTime.MinValue, Int32.MinValue,
                 "", "", "", "", "", "", "", "", "", "", "", "", DateTime.MinValue, "", DateTime.MinValue, "", "", "", "", "", "", "", "");
-
-            var page = new velriTo._ctrlObjectPoints(true);
-            Action<Form> ok = f => Ui.Press(f, DialogResult.OK);
-            Ui.Host(page);
-            Ui.Dialogs(() => ((IALLPropPage<ALLObjectInfoItem>)page).RefreshPage(parcel, null), ok);
             var grid = Grid(page, "pgPoints");
             grid.SelectRow(grid.HeadRowsCount);
             var point = (aldeLia.geomPointItem)grid.GetTag(grid.HeadRowsCount);
@@ -163,6 +173,39 @@ namespace Enterprise.Tests
             Assert.Equal("77:01:0001001:7", adjacent.smegKn);
             Assert.Equal(owner.nSubjectID, adjacent.smegIdOwner);
             Assert.Equal("Собственность", adjacent.smegRigth);
+            Assert.True(file.Del());
+        }
+
+        [Fact]
+        public void ContourDialogOfThePointsPageKeepsTheAreaAndAccuracyItsCalculatorsGive()
+        {
+            ALLFileInfoItem file;
+            ALLObjectInfoItem parcel;
+            Control page = PointsPageOfATriangle(out file, out parcel);
+            var contours = Grid(page, "pgContours");
+            var contour = (geomContourItem)contours.GetTag(contours.HeadRowsCount);
+            Assert.Equal(3, Grid(page, "pgPoints").DataRowsCount);
+
+            // Свойства of the contour: the area's and the error's calculator buttons, the error dialog's OK, Сохранить.
+            Ui.Dialogs(() => contours.DoPropEvent(ZUDPropActions.Edit), f =>
+            {
+                if (f is velriTo._frmEditContur)
+                {
+                    Ui.Get<alvaVel.ucText>(f, "ucNum").ucTextValue = "1";
+                    Ui.Get<ToolStripButton>(Ui.Get<alvaVel.ucTextCalc>(f, "ucSquare"), "btnSelect").PerformClick();
+                    Ui.Get<ToolStripButton>(Ui.Get<alvaVel.ucTextCalc>(f, "ucError"), "btnSelect").PerformClick();
+                    Ui.Get<Button>(f, "button1").PerformClick();
+                }
+                else Ui.Press(f, DialogResult.Yes, DialogResult.OK);
+            });
+            page.FindForm().Close();
+
+            // 600 m² of the triangle; for a settlement parcel (mt = 0.1 m) 3.5 * 0.1 * √600.
+            geomContourItem kept = geomContourItem.GetContourList(parcel.Id, geomContourTypeObject.Object, parcel.zuVellenixlNumber)
+                .Single(c => c.Id == contour.Id);
+            Assert.Equal(600, kept.cnArea);
+            Assert.Equal(8.57, kept.cnInaccuracy);
+            Assert.Equal("1", kept.cnNumberRecord);
             Assert.True(file.Del());
         }
     }
