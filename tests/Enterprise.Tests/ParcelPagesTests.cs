@@ -208,5 +208,49 @@ namespace Enterprise.Tests
             Assert.Equal("1", kept.cnNumberRecord);
             Assert.True(file.Del());
         }
+            [Fact]
+        public void PointsPageKeepsThePrefixOfItsDialogAndTheDemoLimitRefusesAFourthPoint()
+        {
+            ALLFileInfoItem file;
+            ALLObjectInfoItem parcel;
+            Control page = PointsPageOfATriangle(out file, out parcel);
+            var prefix = Ui.Get<ToolStripButton>(page, "btnPrefix");
+
+            // Префикс: the coordinates' leading digits typed and saved, shown again when it opens next.
+            Ui.Dialogs(() => prefix.PerformClick(), f =>
+            {
+                var x = Ui.Get<TextBox>(f, "tbPrefX");
+                x.Text = "5400";
+                x.Modified = true;
+                Ui.Get<TextBox>(f, "tbPrefY").Text = "2100";
+                Ui.Get<Button>(f, "btnSave").PerformClick();
+            });
+            string[] shown = null;
+            Ui.Dialogs(() => prefix.PerformClick(), f =>
+            {
+                shown = new[] { Ui.Get<TextBox>(f, "tbPrefX").Text, Ui.Get<TextBox>(f, "tbPrefY").Text };
+                Ui.Press(f, DialogResult.Cancel);
+            });
+            Assert.Equal(new[] { "5400", "2100" }, shown);
+
+            // Добавить: a fourth point given in the point dialog is not stored under the demo login.
+            var grid = Grid(page, "pgPoints");
+            Ui.Dialogs(() => grid.DoPropEvent(ZUDPropActions.Add), f =>
+            {
+                if (!(f is velriTo._frmEditPoints)) { Ui.Press(f, DialogResult.OK); return; }
+                // Сохранить is for an existing point; a new one goes in with Добавить, then Отменить.
+                var dlg = (velriTo._frmEditPoints)f;
+                dlg.Num = "4";
+                dlg.X = 5400010;
+                dlg.Y = 2100020;
+                Ui.Get<TextBox>(f, "tbY").Modified = true;
+                Ui.Get<Button>(f, "btnAdd").PerformClick();
+                Ui.Press(f, DialogResult.Cancel);
+            });
+            Assert.Equal(3, grid.DataRowsCount);
+            page.FindForm().Close();
+            Assert.Equal(3, aldeLia.geomPointItem.GetObjectPoints(parcel.Id).Length);
+            Assert.True(file.Del());
+        }
     }
 }
