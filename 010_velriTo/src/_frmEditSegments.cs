@@ -144,7 +144,7 @@ namespace velriTo
             ALLSmegZUInfoItem smeg = (ALLSmegZUInfoItem)e.Tag;
             switch (e.Action)
             {
-                case ZUDPropActions.AddElement:
+                case ZUDPropActions.Add:
                     dlgEditSmegZu.typeObject = ALLSmegZUParentType.ctSegment;
                     dlgEditSmegZu.Object = curObject;
                     dlgEditSmegZu.CurrentID = curSegment != null ? (int)curSegment.segId : int.MinValue;
@@ -155,7 +155,7 @@ namespace velriTo
                         AddSmegRow(dlgEditSmegZu.smeg);
                     }
                     break;
-                case ZUDPropActions.EditElement:
+                case ZUDPropActions.Edit:
                     dlgEditSmegZu.typeObject = ALLSmegZUParentType.ctSegment;
                     dlgEditSmegZu.Object = curObject;
                     dlgEditSmegZu.smeg = smeg;
@@ -165,7 +165,7 @@ namespace velriTo
                         pgSmegZU.UpdateRow(e.Row, GetSmegZUVisProp(dlgEditSmegZu.smeg));
                     }
                     break;
-                case ZUDPropActions.DelElement:
+                case ZUDPropActions.Del:
                     if (MessageBox.Show("Вы действительно хотите удалить смежный участок " + smeg.smegKn + "?", "Выбор",
                         MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
