@@ -1,0 +1,256 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using kiCommonType;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    /// <summary>ПК КИ: a parcel's pages (composition, parts, points) driven through their dialogs.</summary>
+    [Collection("db")]
+    public class ParcelPagesTests
+    {
+        public ParcelPagesTests()
+        {
+            Db.Use();
+            MSSQLConnections.LoggedUser = itUserItem.GetUser("admin", "admin");
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ru-RU");
+        }
+
+        static string Unique(string s) { return s + Guid.NewGuid().ToString("N").Substring(0, 8); }
+
+        static ALLObjectInfoItem NewParcel(ALLFileInfoItem file, string num)
+        {
+            var obj = new ALLObjectInfoItem(file, aldeLia.ALLObjectType.otParcel);
+            obj.Save(ALLZUOperation.ooNewObject, num, "", "02", double.MinValue, 1200, double.MinValue, false, "", "",
+                "", "", "", -1, "003002000000", -1, "", "", -1, double.MinValue, double.MinValue, "", -1,
+                aldeLia.ALLObjectType.otParcel, "", "", "");
+            return file.GetObjectByID(obj.Id);
+        }
+
+        static ALLFileInfoItem NewCase(string name)
+        {
+            var file = new ALLFileInfoItem(ALLFileType.ftParcel, name);
+            file.Save(Unique("П-"), name, -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            return file;
+        }
+
+        static aldeLia.ZUDPropGrid Grid(Control page, string name) { return Ui.Get<aldeLia.ZUDPropGrid>(page, name); }
+
+        static void Refresh(Control page, ALLObjectInfoItem obj)
+        {
+            Ui.Host(page);
+            ((IALLPropPage<ALLObjectInfoItem>)page).RefreshPage(obj, null);
+        }
+
+        /// <summary>A parcel whose 30 x 40 triangle is imported from MIF (demo limits set as the register starts), on its Точки page.</summary>
+        static Control PointsPageOfATriangle(out ALLFileInfoItem file, out ALLObjectInfoItem parcel)
+        {
+            new velriTo.ucMain().Dispose();
+            file = NewCase("Точки");
+            parcel = NewParcel(file, ":ЗУ1");
+            string mif = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Unique("p") + ".mif");
+            System.IO.File.WriteAllText(mif, "Version 300\nDelimiter \",\"\nColumns 1\n  KN Char(40)\nData\n\nRegion 1\n  4\n0 0\n30 0\n30 40\n0 0\n");
+            velriTo._ctrlObjectPoints.ImportMIFAll(parcel, mif);
+            System.IO.File.Delete(mif);
+            var page = new velriTo._ctrlObjectPoints(true);
+            Ui.Host(page);
+            ALLObjectInfoItem p = parcel;
+            Ui.Dialogs(() => ((IALLPropPage<ALLObjectInfoItem>)page).RefreshPage(p, null), f => Ui.Press(f, DialogResult.OK));
+            return page;
+        }
+
+        [Fact]
+        public void CompositionPageAddsAParcelOfTheSingleHoldingThroughItsDialog()
+        {
+            ALLFileInfoItem file = NewCase("ЕЗП");
+            ALLObjectInfoItem ezp = NewParcel(file, "77:01:0001001:10");
+            var page = new velriTo._ctrlParcelChilds();
+            Refresh(page, ezp);
+            var grid = Grid(page, "pgEZP");
+            Assert.Equal(0, grid.DataRowsCount);
+
+            Ui.Dialogs(() => grid.DoPropEvent(ZUDPropActions.Add), f =>
+            {
+                Ui.Get<alvaVel.ucText>(f, "ucZUNumber").ucTextValue = "77:01:0001001:11";
+                Ui.Get<alvaVel.ucText>(f, "ucKvartal").ucTextValue = "77:01:0001001";
+                var name = Ui.Get<alvaVel.ucTextSprCODE>(f, "ucName");
+                name.ucCODE = "03";
+                name.ucTextValue = "Обособленный участок";
+                Ui.Get<alvaVel.ucText>(f, "ucSquareAvowed").ucDoubleValue = 500;
+                Ui.Get<Button>(f, "btnSave").PerformClick();
+            });
+            Assert.Equal(1, grid.DataRowsCount);
+            page.FindForm().Close();
+
+            ALLObjectInfoItem child = ezp.GetChildList(true).Single();
+            Assert.Equal("77:01:0001001:11", child.zuVellenixlNumber);
+            Assert.Equal("03", child.zuNameCode);
+            Assert.Equal(500, child.zuDeclaredSquare);
+            Assert.True(file.Del());
+        }
+
+        [Fact]
+        public void PartsPageAddsAnEncumberedPartAndChangesItsAreaThroughItsDialog()
+        {
+            ALLFileInfoItem file = NewCase("Части");
+            ALLObjectInfoItem parcel = NewParcel(file, ":ЗУ1");
+            var page = new velriTo._ctrlParcelParts();
+            Refresh(page, parcel);
+            var grid = Grid(page, "pgParts");
+
+            Ui.Dialogs(() => grid.DoPropEvent(ZUDPropActions.Add), f =>
+            {
+                Ui.Get<alvaVel.ucText>(f, "ucNum").ucTextValue = "чзу1";
+                Ui.Get<alvaVel.ucTextCalc>(f, "ucSquare").ucDoubleValue = 150;
+                Ui.Get<alvaVel.ucTextCalc>(f, "ucDelta").ucDoubleValue = 4.3;
+                Ui.Get<alvaVel.ucText>(f, "ucDesc").ucTextValue = "Сервитут проезда";
+                var code = Ui.Get<alvaVel.ucTextSprCODE>(f, "ucDescCode");
+                code.ucCODE = "022001000000";
+                code.ucTextValue = "Сервитут";
+                Ui.Get<Button>(f, "btnSave").PerformClick();
+            });
+            Assert.Equal(1, grid.DataRowsCount);
+            ALLObjPartInfoItem part = parcel.GetPartList().Single();
+            Assert.Equal("чзу1", part.partNumberRecord);
+            Assert.Equal(150, part.partSquare);
+            Assert.Equal(4.3, part.partInaccuracy);
+            Assert.Equal("Сервитут проезда", part.partEncumbranceName);
+            Assert.Equal("022001000000", part.partEncumbranceType);
+
+            // Свойства: the same dialog shows the part; a new area is kept and shown in its row.
+            grid.SelectRow(grid.HeadRowsCount);
+            string shown = null;
+            Ui.Dialogs(() => grid.DoPropEvent(ZUDPropActions.Edit), f =>
+            {
+                shown = Ui.Get<alvaVel.ucText>(f, "ucDesc").ucTextValue;
+                Ui.Get<alvaVel.ucTextCalc>(f, "ucSquare").ucDoubleValue = 160;
+                Ui.Get<Button>(f, "btnSave").PerformClick();
+            });
+            Assert.Equal("Сервитут проезда", shown);
+            Assert.Equal(160, parcel.GetPartList().Single().partSquare);
+            Assert.Equal(4.3, parcel.GetPartList().Single().partInaccuracy);
+            page.FindForm().Close();
+            Assert.True(file.Del());
+        }
+
+        [Fact]
+        public void PointDialogOfThePointsPageKeepsAnAdjacentParcelThatItsOwnDialogGives()
+        {
+            ALLFileInfoItem file;
+            ALLObjectInfoItem parcel;
+            Action<Form> ok = f => Ui.Press(f, DialogResult.OK);
+            Control page = PointsPageOfATriangle(out file, out parcel);
+            itSubjectItem owner = itSubjectItem.Add(itSubjectItem.cns_TYPESUBJECT_FIZPERSON, "Сидоров", "Иван", "", "", "", "", DateTime.MinValue, Int32.MinValue,
+                "", "", "", "", "", "", "", "", "", "", "", "", DateTime.MinValue, "", DateTime.MinValue, "", "", "", "", "", "", "", "");
+            var grid = Grid(page, "pgPoints");
+            grid.SelectRow(grid.HeadRowsCount);
+            var point = (aldeLia.geomPointItem)grid.GetTag(grid.HeadRowsCount);
+
+            // Свойства of the first point; in its dialog Смежные участки → Добавить, then Сохранить in both.
+            Ui.Dialogs(() => grid.DoPropEvent(ZUDPropActions.Edit), f =>
+            {
+                if (f is velriTo._frmEditSmegZu)
+                {
+                    Ui.Get<alvaVel.ucText>(f, "ucKN").ucTextValue = "77:01:0001001:7";
+                    var who = Ui.Get<alvaVel.ucTextSpr>(f, "ucOwner");
+                    who.ucValue = owner.nSubjectID;
+                    who.ucTextValue = "Сидоров Иван";
+                    Ui.Get<alvaVel.ucTextSprCODE>(f, "ucRigth").ucTextValue = "Собственность";
+                    Ui.Get<Button>(f, "btnOk").PerformClick();
+                }
+                else if (f is velriTo._frmEditPoints)
+                {
+                    Ui.Get<aldeLia.ZUDPropGrid>(f, "pgSmegZU").DoPropEvent(ZUDPropActions.Add);
+                    Assert.Equal(1, Ui.Get<aldeLia.ZUDPropGrid>(f, "pgSmegZU").DataRowsCount);
+                    Ui.Press(f, DialogResult.OK);
+                }
+                else ok(f);
+            });
+            page.FindForm().Close();
+
+            ALLSmegZUInfoItem adjacent = ALLSmegZUInfoItem.GetList(file, point.Id, ALLSmegZUParentType.ObjectPoint).Single();
+            Assert.Equal("77:01:0001001:7", adjacent.smegKn);
+            Assert.Equal(owner.nSubjectID, adjacent.smegIdOwner);
+            Assert.Equal("Собственность", adjacent.smegRigth);
+            Assert.True(file.Del());
+        }
+
+        [Fact]
+        public void ContourDialogOfThePointsPageKeepsTheAreaAndAccuracyItsCalculatorsGive()
+        {
+            ALLFileInfoItem file;
+            ALLObjectInfoItem parcel;
+            Control page = PointsPageOfATriangle(out file, out parcel);
+            var contours = Grid(page, "pgContours");
+            var contour = (geomContourItem)contours.GetTag(contours.HeadRowsCount);
+            Assert.Equal(3, Grid(page, "pgPoints").DataRowsCount);
+
+            // Свойства of the contour: the area's and the error's calculator buttons, the error dialog's OK, Сохранить.
+            Ui.Dialogs(() => contours.DoPropEvent(ZUDPropActions.Edit), f =>
+            {
+                if (f is velriTo._frmEditContur)
+                {
+                    Ui.Get<alvaVel.ucText>(f, "ucNum").ucTextValue = "1";
+                    Ui.Get<ToolStripButton>(Ui.Get<alvaVel.ucTextCalc>(f, "ucSquare"), "btnSelect").PerformClick();
+                    Ui.Get<ToolStripButton>(Ui.Get<alvaVel.ucTextCalc>(f, "ucError"), "btnSelect").PerformClick();
+                    Ui.Get<Button>(f, "button1").PerformClick();
+                }
+                else Ui.Press(f, DialogResult.Yes, DialogResult.OK);
+            });
+            page.FindForm().Close();
+
+            // 600 m² of the triangle; for a settlement parcel (mt = 0.1 m) 3.5 * 0.1 * √600.
+            geomContourItem kept = geomContourItem.GetContourList(parcel.Id, geomContourTypeObject.Object, parcel.zuVellenixlNumber)
+                .Single(c => c.Id == contour.Id);
+            Assert.Equal(600, kept.cnArea);
+            Assert.Equal(8.57, kept.cnInaccuracy);
+            Assert.Equal("1", kept.cnNumberRecord);
+            Assert.True(file.Del());
+        }
+            [Fact]
+        public void PointsPageKeepsThePrefixOfItsDialogAndTheDemoLimitRefusesAFourthPoint()
+        {
+            ALLFileInfoItem file;
+            ALLObjectInfoItem parcel;
+            Control page = PointsPageOfATriangle(out file, out parcel);
+            var prefix = Ui.Get<ToolStripButton>(page, "btnPrefix");
+
+            // Префикс: the coordinates' leading digits typed and saved, shown again when it opens next.
+            Ui.Dialogs(() => prefix.PerformClick(), f =>
+            {
+                var x = Ui.Get<TextBox>(f, "tbPrefX");
+                x.Text = "5400";
+                x.Modified = true;
+                Ui.Get<TextBox>(f, "tbPrefY").Text = "2100";
+                Ui.Get<Button>(f, "btnSave").PerformClick();
+            });
+            string[] shown = null;
+            Ui.Dialogs(() => prefix.PerformClick(), f =>
+            {
+                shown = new[] { Ui.Get<TextBox>(f, "tbPrefX").Text, Ui.Get<TextBox>(f, "tbPrefY").Text };
+                Ui.Press(f, DialogResult.Cancel);
+            });
+            Assert.Equal(new[] { "5400", "2100" }, shown);
+
+            // Добавить: a fourth point given in the point dialog is not stored under the demo login.
+            var grid = Grid(page, "pgPoints");
+            Ui.Dialogs(() => grid.DoPropEvent(ZUDPropActions.Add), f =>
+            {
+                if (!(f is velriTo._frmEditPoints)) { Ui.Press(f, DialogResult.OK); return; }
+                // Сохранить is for an existing point; a new one goes in with Добавить, then Отменить.
+                var dlg = (velriTo._frmEditPoints)f;
+                dlg.Num = "4";
+                dlg.X = 5400010;
+                dlg.Y = 2100020;
+                Ui.Get<TextBox>(f, "tbY").Modified = true;
+                Ui.Get<Button>(f, "btnAdd").PerformClick();
+                Ui.Press(f, DialogResult.Cancel);
+            });
+            Assert.Equal(3, grid.DataRowsCount);
+            page.FindForm().Close();
+            Assert.Equal(3, aldeLia.geomPointItem.GetObjectPoints(parcel.Id).Length);
+            Assert.True(file.Del());
+        }
+    }
+}
