@@ -1,0 +1,97 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using kiCommonType;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    /// <summary>ПК КИ: parcel and building operations of a case's object lists, as a user starts them.</summary>
+    [Collection("db")]
+    public class OperationsTests
+    {
+        public OperationsTests()
+        {
+            Db.Use();
+            MSSQLConnections.LoggedUser = itUserItem.GetUser("admin", "admin");
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ru-RU");
+        }
+
+        static ALLFileInfoItem NewFile(ALLFileType type, string name)
+        {
+            var file = new ALLFileInfoItem(type, name);
+            file.Save(name + Guid.NewGuid().ToString("N").Substring(0, 8), name, -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            return file;
+        }
+
+        static void NewParcel(ALLFileInfoItem file, string num, double square)
+        {
+            var obj = new ALLObjectInfoItem(file, aldeLia.ALLObjectType.otParcel);
+            obj.Save(ALLZUOperation.ooNewObject, num, "", "", double.MinValue, square, double.MinValue, false, "", "",
+                "", "", "", -1, "003002000000", -1, "", "", -1, double.MinValue, double.MinValue, "", -1,
+                aldeLia.ALLObjectType.otParcel, "", "", "");
+        }
+
+        /// <summary>Shows the list of the file on the main window, selects the rows and presses the button; each window is answered.</summary>
+        static void Press(UserControl list, ALLFileInfoItem file, string button, int[] rows, Action<Form> answer)
+        {
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(list);
+                ((IALLPropPage<ALLFileInfoItem>)list).RefreshPage(file, null);
+                var grid = Ui.Get<aldeLia.ZUDPropGrid>(list, "pgObjects");
+                foreach (int r in rows) grid.SelectRow(r);
+                Ui.Dialogs(() => Ui.Call(list, button, list, EventArgs.Empty), f =>
+                {
+                    if (Ui.IsMessageBox(f)) Ui.Press(f, DialogResult.OK);
+                    else answer(f);
+                });
+            }
+        }
+
+        static void NewVariant(Form f, string name)
+        {
+            var sel = Ui.Get<velriTo._ctrlObjectProjectSelect>(f, "selObjProj");
+            Ui.Get<TextBox>(sel, "tbProjName").Text = name;
+            Ui.Call(sel, "btnNewProj_Click", sel, EventArgs.Empty);
+            Ui.Press(f, DialogResult.OK);
+        }
+
+        /// <summary>Clicks a cell of an operation dialog's grid, as the mouse does.</summary>
+        static void ClickCell(Control grid, int row, int col)
+        {
+            var asm = grid.GetType().Assembly;
+            object at = Activator.CreateInstance(asm.GetType("SourceGrid.Position"), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { row, col }, null);
+            Ui.Call(grid, "RaiseCell", at, Enum.Parse(asm.GetType("SourceGrid.Cells.Controllers.CellEvent"), "Click"), EventArgs.Empty);
+        }
+
+        [Fact]
+        public void UnionOfParcelsOfOneCategoryFormsOneParcelWithTheirSummedArea()
+        {
+            ALLFileInfoItem file = NewFile(ALLFileType.ftParcel, "Объединение");
+            NewParcel(file, "77:01:0001001:1", 600);
+            NewParcel(file, "77:01:0001001:2", 400);
+
+            // Объединить with both parcels selected: the characteristics are taken from the first one.
+            Press(new velriTo.ctrlFileParcels(), file, "btnUnite_Click", new[] { 1, 2 }, f =>
+            {
+                if (f is velriTo.SelObjectDlg)
+                {
+                    Ui.Get<ListView>(f, "lvList").Items[0].Selected = true;
+                    Ui.Get<Button>(f, "btnOk").PerformClick();
+                    return;
+                }
+                ClickCell(Ui.Get<Control>(f, "gridLand"), 2, 2);
+                NewVariant(f, "Объединение");
+            });
+
+            ALLObjectInfoItem united = file.GetProjectList().Single().GetObjectList(true).Single();
+            Assert.Equal(ALLZUOperation.Union, united.zuOperation);
+            Assert.Equal(1000, united.zuDeclaredSquare);
+            Assert.Equal(new[] { "77:01:0001001:1", "77:01:0001001:2" },
+                AllPrevVellenixlNumber.GetPrevVellenixlNumber(united.Id, ALLICFileType.ftZU).Select(n => n.VellenixlNumber).OrderBy(n => n));
+            Assert.True(file.Del());
+        }
+    }
+}
