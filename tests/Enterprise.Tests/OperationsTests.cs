@@ -93,5 +93,26 @@ namespace Enterprise.Tests
                 AllPrevVellenixlNumber.GetPrevVellenixlNumber(united.Id, ALLICFileType.ftZU).Select(n => n.VellenixlNumber).OrderBy(n => n));
             Assert.True(file.Del());
         }
+
+        [Fact]
+        public void RefiningAParcelCarriesItIntoANewVariantWithTheRefinedArea()
+        {
+            ALLFileInfoItem file = NewFile(ALLFileType.ftParcel, "Уточнение");
+            NewParcel(file, "77:01:0001001:3", 500);
+
+            // Уточнить: the parcel, its number kept, goes into a new variant with the area the dialog gives.
+            Press(new velriTo.ctrlFileParcels(), file, "btnDefinite_Click", new[] { 1 }, f =>
+            {
+                Ui.Get<TextBox>(f, "tbSquareCorrected").Text = "512";
+                Ui.Get<TextBox>(f, "tbSquareError").Text = "8";
+                NewVariant(f, "Уточнение");
+            });
+
+            ALLObjectInfoItem refined = file.GetProjectList().Single().GetObjectList(true).Single();
+            Assert.Equal(ALLZUOperation.zuoUpdate, refined.zuOperation);
+            Assert.Equal("77:01:0001001:3", refined.zuVellenixlNumber);
+            Assert.Equal(new[] { 512.0, 500, 8 }, new[] { refined.zuAdjustSquare, refined.zuDeclaredSquare, refined.zuErrorSquare });
+            Assert.True(file.Del());
+        }
     }
 }
