@@ -114,5 +114,29 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { 512.0, 500, 8 }, new[] { refined.zuAdjustSquare, refined.zuDeclaredSquare, refined.zuErrorSquare });
             Assert.True(file.Del());
         }
+
+        [Fact]
+        public void FormingAPartPutsTheParcelWithItsNewPartIntoANewVariant()
+        {
+            ALLFileInfoItem file = NewFile(ALLFileType.ftParcel, "ЧЗУ");
+            NewParcel(file, "77:01:0001001:4", 900);
+
+            // Сформировать ЧЗУ: the parcel goes into a new variant with the part the dialog describes.
+            Press(new velriTo.ctrlFileParcels(), file, "btnPartite_Click", new[] { 1 }, f =>
+            {
+                Ui.Get<alvaVel.ucText>(f, "ucNum").ucTextValue = "1";
+                Ui.Get<alvaVel.ucText>(f, "ucSquare").ucDoubleValue = 45;
+                Ui.Get<alvaVel.ucText>(f, "ucDesc").ucTextValue = "Сервитут";
+                NewVariant(f, "ЧЗУ");
+            });
+
+            ALLObjectInfoItem parcel = file.GetProjectList().Single().GetObjectList(true).Single();
+            Assert.Equal(ALLZUOperation.AddRaz, parcel.zuOperation);
+            ALLObjPartInfoItem part = parcel.GetPartList().Single();
+            Assert.Equal(new[] { "1", "Сервитут" }, new[] { part.partNumberRecord, part.partEncumbranceName });
+            Assert.Equal(45, part.partSquare);
+            Assert.True(part.partIsNew);
+            Assert.True(file.Del());
+        }
     }
 }
