@@ -33,6 +33,12 @@ namespace Enterprise.Tests
                 aldeLia.ALLObjectType.otParcel, "", "", "");
         }
 
+        static void NewBuilding(ALLFileInfoItem file, string num)
+        {
+            new ALLObjectInfoItem(file, aldeLia.ALLObjectType.otBuilding).Save(ALLZUOperation.ooNewObject, num, "", "", double.MinValue, double.MinValue, double.MinValue, false, "", "",
+                "", "", "", -1, "", -1, "", "", -1, double.MinValue, double.MinValue, "", -1, aldeLia.ALLObjectType.otBuilding, "", "", "");
+        }
+
         /// <summary>Shows the list of the file on the main window, selects the rows and presses the button; each window is answered.</summary>
         static void Press(UserControl list, ALLFileInfoItem file, string button, int[] rows, Action<Form> answer)
         {
@@ -136,6 +142,27 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { "1", "Сервитут" }, new[] { part.partNumberRecord, part.partEncumbranceName });
             Assert.Equal(45, part.partSquare);
             Assert.True(part.partIsNew);
+            Assert.True(file.Del());
+        }
+
+        [Fact]
+        public void RefiningABuildingWithAllObjectsCarriesTheFileIntoANewVariant()
+        {
+            ALLFileInfoItem file = NewFile(ALLFileType.ftBuilding, "Уточнение ОКС");
+            NewBuilding(file, "77:01:0001001:101");
+            NewBuilding(file, "77:01:0001001:102");
+
+            // The building list's Уточнить with "all objects" checked: both go into the variant, only the selected one refined.
+            Press(new velriTo.ctrlFileBuildings(), file, "btnDefinite_Click", new[] { 1 }, f =>
+            {
+                Ui.Get<CheckBox>(f, "cbAll").Checked = true;
+                NewVariant(f, "Уточнение ОКС");
+            });
+
+            ALLObjectInfoItem[] objects = file.GetProjectList().Single().GetObjectList(true);
+            Assert.Equal(new[] { "77:01:0001001:101", "77:01:0001001:102" }, objects.Select(o => o.oksVellenixlNumber).OrderBy(n => n));
+            Assert.Equal(ALLZUOperation.OC_ZU_ADD, objects.Single(o => o.oksVellenixlNumber == "77:01:0001001:101").zuOperation);
+            Assert.NotEqual(ALLZUOperation.OC_ZU_ADD, objects.Single(o => o.oksVellenixlNumber == "77:01:0001001:102").zuOperation);
             Assert.True(file.Del());
         }
     }
