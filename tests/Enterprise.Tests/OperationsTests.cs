@@ -165,5 +165,24 @@ namespace Enterprise.Tests
             Assert.NotEqual(ALLZUOperation.OC_ZU_ADD, objects.Single(o => o.oksVellenixlNumber == "77:01:0001001:102").zuOperation);
             Assert.True(file.Del());
         }
+
+        [Fact]
+        public void FormingPartsOfABuildingNumbersThemInTheNewVariant()
+        {
+            ALLFileInfoItem file = NewFile(ALLFileType.ftBuilding, "Часть ОКС");
+            NewBuilding(file, "77:01:0001001:103");
+
+            // The building list's Сформировать часть, two parts: the building goes into a new variant with parts чз1, чз2.
+            Press(new velriTo.ctrlFileBuildings(), file, "btnPartite_Click", new[] { 1 }, f =>
+            {
+                Ui.Get<NumericUpDown>(f, "nuCountPart").Value = 2;
+                NewVariant(f, "Часть ОКС");
+            });
+
+            ALLObjectInfoItem building = file.GetProjectList().Single().GetObjectList(true).Single();
+            Assert.Equal(ALLZUOperation.ObjectPartMake, building.zuOperation);
+            Assert.Equal(new[] { "чз1", "чз2" }, building.GetPartList().Select(p => p.partNumberRecord).OrderBy(n => n));
+            Assert.True(file.Del());
+        }
     }
 }
