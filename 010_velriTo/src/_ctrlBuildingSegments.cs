@@ -653,7 +653,7 @@ namespace velriTo
                 case ZUDPropActions.ActionEditOne:
                     break;
 
-                case ZUDPropActions.SelectChanged:
+                case ZUDPropActions.ActionClickRow:
                     bool bChange = false;
                     // bChange is true when the clicked contour is the one already shown, and then
                     // the segment list is not reloaded. Both operands are plain null checks, so
@@ -780,10 +780,10 @@ namespace velriTo
             {
                 case ZUDPropActions.ActionMultiEditOne:
                     break;
-                case ZUDPropActions.Edit:
+                case ZUDPropActions.ActionMultiEdit:
                     EditSegments();
                     break;
-                case ZUDPropActions.SelectChanged:
+                case ZUDPropActions.ActionClickRow:
                     {
                         if (ctrlMapSmall.ViewSelectPoint) SelectSegment();
                     }

@@ -178,10 +178,10 @@ namespace velriTo
 
             switch (e.Action)
             {
-                case ZUDPropActions.Add:
+                case ZUDPropActions.AddClick:
                     AddPath(GetNextName(false));
                     break;
-                case ZUDPropActions.Del:
+                case ZUDPropActions.DelClick:
                     // A path with no measures is deleted without asking.
                     if (li.Count > 0)
                         if (MessageBox.Show("Вы действительно хотите удалить ход со всеми промерами?", "Выбор",
@@ -193,7 +193,7 @@ namespace velriTo
 
                 // Copy and build need edit rights. Export of all paths stays available with or
                 // without a selection.
-                case ZUDPropActions.SelectChanged:
+                case ZUDPropActions.SelectClick:
                     if (pgPath.SelectedRows.Length > 0)
                     {
                         FillPathMeasures(li);
@@ -286,13 +286,13 @@ namespace velriTo
 
             switch (e.Action)
             {
-                case ZUDPropActions.Add:
+                case ZUDPropActions.AddClick:
                     AddMeasure(e.Row, path, pathName);
                     break;
-                case ZUDPropActions.Edit:
+                case ZUDPropActions.EditClick:
                     EditMeasure(e.Row, mii);
                     break;
-                case ZUDPropActions.Del:
+                case ZUDPropActions.DelClick:
                     if (MessageBox.Show("Вы действительно хотите удалить промер?", "Выбор",
                             MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                         DelMeasure(e.Row, path);

@@ -359,7 +359,7 @@ namespace velriTo
 			switch (e.Action)
 			{
 				case ZUDPropActions.MOUSE_DOWN: break;
-				case ZUDPropActions.Add:
+				case ZUDPropActions.INSERT:
 					geomContourItem cn1 = new geomContourItem(true,
 						curObject != null ? curObject.Id : curObjPart.Id,
 						pgContours.RowsCount.ToString(),
@@ -392,7 +392,7 @@ namespace velriTo
                     #endregion формирование номера, части
 
                     break;
-				case ZUDPropActions.Edit:
+				case ZUDPropActions.BUTTON_CLICK:
 					var frm = new _frmEditContur();
 					frm.curContour = contourRow;
 					frm.curObject = curObject != null ? curObject : curObjPart.Object; ;
@@ -407,7 +407,7 @@ namespace velriTo
 					}
 					break;
 				case ZUDPropActions.MOVE: break;
-				case ZUDPropActions.Del:
+				case ZUDPropActions.REMOVE:
 					// The guard on RowsCount keeps the header row from being removed.
 					if (pgContours.RowsCount > 1)
 					{
@@ -429,7 +429,7 @@ namespace velriTo
                         }
 					}
 					break;
-				case ZUDPropActions.SelectChanged:
+				case ZUDPropActions.SELECT_ROW:
 					bool isIdentical = false;
 					// Points are reloaded only when a different contour is selected, which avoids
 					// refilling the grid when the same row is clicked again.

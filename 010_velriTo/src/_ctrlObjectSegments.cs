@@ -632,13 +632,13 @@ namespace velriTo
                     break;
                 case kiCommon.ZUDPropActions.aNewEntity:
                     break;
-                case kiCommon.ZUDPropActions.Edit:
+                case kiCommon.ZUDPropActions.aEditEntity:
                     break;
                 case kiCommon.ZUDPropActions.aDeQueueEntity:
                     break;
                 case kiCommon.ZUDPropActions.aReCalcEntity:
                     break;
-                case kiCommon.ZUDPropActions.SelectChanged:
+                case kiCommon.ZUDPropActions.aSelectEntity:
                     bool prCont = false;
                     // Segments reload only when the selected contour's Id differs from the current
                     // one. Selecting the same contour again only refreshes the edit mode.
@@ -774,14 +774,14 @@ namespace velriTo
             {
                 case kiCommon.ZUDPropActions.aNewEntity:
                     break;
-                case kiCommon.ZUDPropActions.Edit:
+                case kiCommon.ZUDPropActions.aEditEntity:
                     EditSegments();
                     break;
                 case kiCommon.ZUDPropActions.aDeQueueEntity:
                     break;
                 case kiCommon.ZUDPropActions.aReCalcEntity:
                     break;
-                case kiCommon.ZUDPropActions.SelectChanged:
+                case kiCommon.ZUDPropActions.aSelectEntity:
                     // Map selection follows the table only while the map's ViewSelectPoint is on.
                     if (ctrlMapSmall.ViewSelectPoint) SelectSegment();
                     break;

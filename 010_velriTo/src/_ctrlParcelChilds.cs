@@ -106,7 +106,7 @@ namespace velriTo
 
             switch (e.Action)
             {
-                case kiCommonType.ZUDPropActions.Add:
+                case kiCommonType.ZUDPropActions.acAdd:
                     // Добавление наследника ЕЗП
                     dlgEditEZP.Object = new kiCommonType.ALLObjectInfoItem(curObject.Parent, curObject.Id, aldeLia.ALLObjectType.UNKNOWN);
                     if (dlgEditEZP.ShowDialog() == DialogResult.OK)
@@ -114,7 +114,7 @@ namespace velriTo
                                      dlgEditEZP.Object);
                     break;
 
-                case kiCommonType.ZUDPropActions.Edit:
+                case kiCommonType.ZUDPropActions.acEdit:
                 // View shares the edit path; the row is refreshed only on OK.
                 case kiCommonType.ZUDPropActions.acView:
                     dlgEditEZP.Object = o;
@@ -122,7 +122,7 @@ namespace velriTo
                         pgEZP.UpdateRow(e.Row, GetEZPRowValue(dlgEditEZP.Object));
                     break;
 
-                case kiCommonType.ZUDPropActions.Del:
+                case kiCommonType.ZUDPropActions.acDelete:
                     // The row is removed only after a Yes answer and a successful Del(), so a
                     // failed delete keeps it listed.
                     if (MessageBox.Show("Вы действительно хотите удалить объект из ЕЗП?", "Выбор",

@@ -663,7 +663,7 @@ namespace velriTo
                     break;
                 case (ZUDPropActions.MultiEdit):
                     break;
-                case (ZUDPropActions.SelectChanged):
+                case (ZUDPropActions.ValueChange):
                     {
                         // Segments are reloaded only when the selected contour's Id changes, so
                         // reselecting the same contour keeps the current rows.
@@ -805,7 +805,7 @@ namespace velriTo
                     break;
                 case ZUDPropActions.MultiEdit:
                     break;
-                case ZUDPropActions.SelectChanged:
+                case ZUDPropActions.ValueChange:
                     // Map highlighting follows the row selection only while the map's
                     // ViewSelectPoint is on.
                     if (this.ctrlMapSmall.ViewSelectPoint) SelectSegment();

@@ -978,7 +978,7 @@ namespace velriTo
             ALLSmegZUInfoItem smeg = (ALLSmegZUInfoItem)e.Tag;
             switch (e.Action)
             {
-                case ZUDPropActions.Add:
+                case ZUDPropActions.AddElement:
                     this.dlgEditSmegZu.typeObject= ALLSmegZUParentType.ObjectPoint;
                     this.dlgEditSmegZu.Object = this._curObject;
                     // int.MinValue is passed when the point has no record yet.
@@ -992,7 +992,7 @@ namespace velriTo
                         this.CheckData();
                     }
                     break;
-                case ZUDPropActions.Edit:
+                case ZUDPropActions.EditElement:
                     this.dlgEditSmegZu.typeObject = ALLSmegZUParentType.ObjectPoint;
                     this.dlgEditSmegZu.Object = this._curObject;
                     this.dlgEditSmegZu.smeg = smeg;
@@ -1007,7 +1007,7 @@ namespace velriTo
                         this.CheckData();
                     }
                     break;
-                case ZUDPropActions.Del:
+                case ZUDPropActions.DelElement:
                     if (MessageBox.Show("Вы действительно хотите смежный участок" + smeg.smegKn + "?",
                                       "Выбор",
                                       MessageBoxButtons.YesNo,
