@@ -19,16 +19,16 @@ namespace Enterprise.Tests
         }
 
         /// <summary>A building case whose building has the contour of a 30 x 30 square imported from MIF (the demo keeps 3 corners: 450 m²).</summary>
-        static ALLObjectInfoItem BuildingWithContour(out ALLFileInfoItem file)
+        static ALLObjectInfoItem BuildingWithContour(out ALLFileInfoItem file, aldeLia.ALLObjectType type = aldeLia.ALLObjectType.otBuilding, string more = "")
         {
             new velriTo.ucMain().Dispose();
             file = new ALLFileInfoItem(ALLFileType.ftBuilding, "Контур");
             file.Save("К-" + Guid.NewGuid().ToString("N").Substring(0, 8), "Контур", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
-            var obj = new ALLObjectInfoItem(file, aldeLia.ALLObjectType.otBuilding);
+            var obj = new ALLObjectInfoItem(file, type);
             obj.Save(ALLZUOperation.ooNewObject, ":ЗД1", "", "", double.MinValue, double.MinValue, double.MinValue, false, "", "",
-                "", "", "", -1, "", -1, "", "", -1, double.MinValue, double.MinValue, "", -1, aldeLia.ALLObjectType.otBuilding, "", "", "");
+                "", "", "", -1, "", -1, "", "", -1, double.MinValue, double.MinValue, "", -1, type, "", "", "");
             string mif = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".mif");
-            File.WriteAllText(mif, "Version 300\nDelimiter \",\"\nColumns 1\n  KN Char(40)\nData\n\nRegion 1\n  5\n0 0\n0 30\n30 30\n30 0\n0 0\n");
+            File.WriteAllText(mif, "Version 300\nDelimiter \",\"\nColumns 1\n  KN Char(40)\nData\n\nRegion 1\n  5\n0 0\n0 30\n30 30\n30 0\n0 0\n" + more);
             velriTo._ctrlObjectPoints.ImportMIFAll(obj, mif);
             File.Delete(mif);
             return file.GetObjectByID(obj.Id);
@@ -62,6 +62,28 @@ namespace Enterprise.Tests
                 Assert.True(((IALLDataChange)page).SaveData());
             }
             Assert.Equal(450, file.GetObjectByID(building.Id).oksSquare);
+            Assert.True(file.Del());
+        }
+
+        [Fact]
+        public void StructureKeyParametersSumTheAreaAndLengthOfItsContours()
+        {
+            ALLFileInfoItem file;
+            // A structure with the square and a 30 m line (Pline) imported on its points page.
+            ALLObjectInfoItem structure = BuildingWithContour(out file, aldeLia.ALLObjectType.otConstruction, "Pline 2\n0 40\n30 40\n");
+            var page = new velriTo.ctrlBuilding();
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(page);
+                ((IALLPropPage<ALLObjectInfoItem>)page).RefreshPage(structure, null);
+                var key = Ui.Get<alvaVel.ucTextSprCODE>(page, "ucKeyParam");
+                // Характеристики' calculator button: the line is the length (01), the closed contour the area (05).
+                Ui.Call(page, "ucKeyParam_TextSprSelectDocEvent", page, -1L);
+                Assert.Equal("01:30|05:450", key.ucCODE);
+                Assert.Equal("Протяженность:30, Площадь:450", key.ucTextValue);
+                Assert.True(((IALLDataChange)page).SaveData());
+            }
+            Assert.Equal("01:30|05:450", file.GetObjectByID(structure.Id).oksKeyCodeTXT);
             Assert.True(file.Del());
         }
 

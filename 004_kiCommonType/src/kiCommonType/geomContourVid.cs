@@ -10,9 +10,9 @@ namespace kiCommonType
         ctCircle = 3,   // окружность
         Band = 4,
         Before = 1,
-        CLSV_BUILDING = 6,
-        CLSV_ENCL = 7,
-        CLSV_PART = 8,
+        CLSV_BUILDING = 1,
+        CLSV_ENCL = 2,
+        CLSV_PART = 3,
         Childern = 9,
         Circle = 3,
         Closed = 11,
