@@ -176,6 +176,108 @@ namespace Enterprise.Tests
             Assert.True(file.Del());
         }
 
+        /// <summary>The Границы page of the triangle imported on its Точки page.</summary>
+        static Control SegmentsPageOfATriangle(out ALLFileInfoItem file, out ALLObjectInfoItem parcel)
+        {
+            PointsPageOfATriangle(out file, out parcel).FindForm().Close();
+            var page = new velriTo._ctrlObjectSegments();
+            Ui.Host(page);
+            ALLObjectInfoItem p = parcel;
+            Ui.Dialogs(() => ((IALLPropPage<ALLObjectInfoItem>)page).RefreshPage(p, null), f => Ui.Press(f, DialogResult.OK));
+            return page;
+        }
+
+        /// <summary>Свойства of the selected sides; in the segment dialog the adjacent parcels' grid does one action
+        /// (its dialog filled by adjacent), then Сохранить; message boxes are answered Да.</summary>
+        static void SideDialog(aldeLia.ZUDPropGrid sides, ZUDPropActions action, Action<Form> adjacent)
+        {
+            Ui.Dialogs(() => sides.DoPropEvent(ZUDPropActions.Edit), f =>
+            {
+                if (f is velriTo._frmEditSmegZu) { adjacent(f); Ui.Get<Button>(f, "btnOk").PerformClick(); }
+                else if (f is velriTo._frmEditSegments)
+                {
+                    var smeg = Grid(f, "pgSmegZU");
+                    if (smeg.DataRowsCount > 0) smeg.SelectRow(smeg.HeadRowsCount);
+                    smeg.DoPropEvent(action);
+                    Ui.Press(f, DialogResult.OK);
+                }
+                else Ui.Press(f, DialogResult.Yes, DialogResult.OK);
+            });
+        }
+
+        static Action<Form> Adjacent(string kn, itSubjectItem owner)
+        {
+            return f =>
+            {
+                Ui.Get<alvaVel.ucText>(f, "ucKN").ucTextValue = kn;
+                var who = Ui.Get<alvaVel.ucTextSpr>(f, "ucOwner");
+                who.ucValue = owner.nSubjectID;
+                who.ucTextValue = itSubjectItem.GetSubjectName(owner.nSubjectID);
+                Ui.Get<alvaVel.ucTextSprCODE>(f, "ucRigth").ucTextValue = "Собственность";
+            };
+        }
+
+        static itSubjectItem Owner()
+        {
+            return itSubjectItem.Add(itSubjectItem.cns_TYPESUBJECT_FIZPERSON, "Петров", "Пётр", "", "", "", "", DateTime.MinValue, Int32.MinValue,
+                "", "", "", "", "", "", "", "", "", "", "", "", DateTime.MinValue, "", DateTime.MinValue, "", "", "", "", "", "", "", "");
+        }
+
+        static ALLSmegZUInfoItem[] AdjacentOf(ALLFileInfoItem file, geomSegmentItem side)
+        {
+            return ALLSmegZUInfoItem.GetList(file, side.segId, ALLSmegZUParentType.ctSegment);
+        }
+
+        [Fact]
+        public void SegmentDialogOfTheBoundaryPageAddsEditsAndDeletesAnAdjacentParcel()
+        {
+            ALLFileInfoItem file;
+            ALLObjectInfoItem parcel;
+            Control page = SegmentsPageOfATriangle(out file, out parcel);
+            itSubjectItem owner = Owner();
+            var grid = Grid(page, "pgSegments");
+            int row = grid.HeadRowsCount;
+            grid.SelectRow(row);
+            var side = (geomSegmentItem)grid.GetTag(row);
+
+            SideDialog(grid, ZUDPropActions.Add, Adjacent("77:01:0001001:8", owner));
+            ALLSmegZUInfoItem kept = AdjacentOf(file, side).Single();
+            Assert.Equal("77:01:0001001:8", kept.smegKn);
+            Assert.Equal(owner.nSubjectID, kept.smegIdOwner);
+            Assert.Equal("77:01:0001001:8 - " + itSubjectItem.GetSubjectName(owner.nSubjectID), grid.GetValue(row, 4));
+
+            SideDialog(grid, ZUDPropActions.Edit, f => Ui.Get<alvaVel.ucTextSprCODE>(f, "ucRigth").ucTextValue = "Аренда");
+            Assert.Equal("Аренда", AdjacentOf(file, side).Single().smegRigth);
+            Assert.Equal(kept.Id, AdjacentOf(file, side).Single().Id);
+
+            SideDialog(grid, ZUDPropActions.Del, null);
+            Assert.Empty(AdjacentOf(file, side));
+            Assert.Equal("", grid.GetValue(row, 4));
+            page.FindForm().Close();
+            Assert.True(file.Del());
+        }
+
+        [Fact]
+        public void SegmentDialogOfTwoSidesGivesBothTheNewAdjacentParcelAndDropsTheOldOneWhenAnsweredYes()
+        {
+            ALLFileInfoItem file;
+            ALLObjectInfoItem parcel;
+            Control page = SegmentsPageOfATriangle(out file, out parcel);
+            itSubjectItem owner = Owner();
+            var grid = Grid(page, "pgSegments");
+            var sides = new[] { (geomSegmentItem)grid.GetTag(grid.HeadRowsCount), (geomSegmentItem)grid.GetTag(grid.HeadRowsCount + 1) };
+            grid.SelectRow(grid.HeadRowsCount);
+            SideDialog(grid, ZUDPropActions.Add, Adjacent("77:01:0001001:5", owner));
+
+            // Both sides selected: the parcel added goes to both; asked, Да drops the first's old one.
+            grid.SelectRow(grid.HeadRowsCount + 1);
+            SideDialog(grid, ZUDPropActions.Add, Adjacent("77:01:0001001:9", owner));
+            Assert.Equal(new[] { "77:01:0001001:9" }, AdjacentOf(file, sides[0]).Select(x => x.smegKn));
+            Assert.Equal(new[] { "77:01:0001001:9" }, AdjacentOf(file, sides[1]).Select(x => x.smegKn));
+            page.FindForm().Close();
+            Assert.True(file.Del());
+        }
+
         [Fact]
         public void ContourDialogOfThePointsPageKeepsTheAreaAndAccuracyItsCalculatorsGive()
         {
