@@ -185,6 +185,7 @@ namespace velriTo
             pgFileSredIzm.ClearProp();
             pgDostupZu.ClearProp();
             pgSoglasovanie.ClearProp();
+            listSubjectAdd.Clear(); listSubjectDel.Clear(); listSubjectKartaAdd.Clear(); listSubjectKartaDel.Clear(); listSredIzmAddEdit.Clear(); listSredIzmDel.Clear();
 
             ucName.ucTextValue = curZUDFile.flName;
             // The work-type dictionary depends on the file type, so it is rebuilt on every

@@ -142,6 +142,111 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void CaseDetailsKeepAndDropAFurtherCustomerOfTheCustomersGrid()
+        {
+            itSubjectItem customer = itSubjectItem.Add(itSubjectItem.cns_TYPESUBJECT_FIZPERSON, "Заказчик" + Guid.NewGuid().ToString("N").Substring(0, 6), "Олег", "", "", "", "", DateTime.MinValue, Int32.MinValue,
+                "", "", "", "", "", "", "", "", "", "", "", "", DateTime.MinValue, "", DateTime.MinValue, "", "", "", "", "", "", "", "");
+            ALLFileInfoItem file = NewFile("Заказчики дела");
+            var page = new velriTo.ctrlFileReq();
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(page);
+                ((IALLPropPage<ALLFileInfoItem>)page).RefreshPage(file, null);
+                var grid = Ui.Get<aldeLia.ZUDPropGrid>(page, "pgDostupZu");
+                // Дополнительный список заказчиков has no Изменить: only Добавить and Удалить.
+                Assert.False(Ui.Get<ToolStripButton>(grid, "tsbPropEdit").Visible);
+                // Добавить: the customer is picked in the subject picker; Сохранить keeps it.
+                Ui.Dialogs(() => Press(grid, "tsbPropAdd"), f =>
+                {
+                    Ui.Get<ListView>(f, "lvList").Items.Cast<ListViewItem>().Single(i => ((itSubjectItem)i.Tag).nSubjectID == customer.nSubjectID).Selected = true;
+                    Ui.Press(f, DialogResult.OK);
+                });
+                Assert.Equal(customer.ToString(), grid.GetValue(1, 0));
+                Assert.Empty(ALLLinkFileSubject.GetList(file));
+                Ui.Call(page, "btnFileSave_Click", page, EventArgs.Empty);
+                Assert.Equal(customer.nSubjectID, ALLLinkFileSubject.GetList(file).Single().SubjectId);
+
+                // Shown again from the database, Удалить asks; Yes and Сохранить drop the link.
+                ((IALLPropPage<ALLFileInfoItem>)page).RefreshPage(file, null);
+                Assert.Equal(1, grid.DataRowsCount);
+                grid.SelectRow(1);
+                Ui.Dialogs(() => Press(grid, "tsbPropDel"), f => Ui.Press(f, DialogResult.Yes));
+                Assert.Equal(0, grid.DataRowsCount);
+                Ui.Call(page, "btnFileSave_Click", page, EventArgs.Empty);
+            }
+            Assert.Empty(ALLLinkFileSubject.GetList(file));
+            Assert.True(file.Del());
+        }
+
+        [Fact]
+        public void CaseDetailsCancelDropsTheCustomerAddedToTheGrid()
+        {
+            itSubjectItem customer = itSubjectItem.Add(itSubjectItem.cns_TYPESUBJECT_FIZPERSON, "Отменен" + Guid.NewGuid().ToString("N").Substring(0, 6), "Олег", "", "", "", "", DateTime.MinValue, Int32.MinValue,
+                "", "", "", "", "", "", "", "", "", "", "", "", DateTime.MinValue, "", DateTime.MinValue, "", "", "", "", "", "", "", "");
+            ALLFileInfoItem file = NewFile("Отмена заказчика");
+            var page = new velriTo.ctrlFileReq();
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(page);
+                ((IALLPropPage<ALLFileInfoItem>)page).RefreshPage(file, null);
+                var grid = Ui.Get<aldeLia.ZUDPropGrid>(page, "pgDostupZu");
+                Ui.Dialogs(() => Press(grid, "tsbPropAdd"), f =>
+                {
+                    Ui.Get<ListView>(f, "lvList").Items.Cast<ListViewItem>().Single(i => ((itSubjectItem)i.Tag).nSubjectID == customer.nSubjectID).Selected = true;
+                    Ui.Press(f, DialogResult.OK);
+                });
+                // Отмена shows the stored list again; a later Сохранить keeps no cancelled customer.
+                Ui.Call(page, "btnFileCancel_Click", page, EventArgs.Empty);
+                Assert.Equal(0, grid.DataRowsCount);
+                Ui.Call(page, "btnFileSave_Click", page, EventArgs.Empty);
+            }
+            Assert.Empty(ALLLinkFileSubject.GetList(file));
+            Assert.True(file.Del());
+        }
+
+        [Fact]
+        public void DocumentsPageCopiesTheSelectedDocumentIntoAnotherCase()
+        {
+            ALLFileInfoItem source = NewFile("Откуда копировать"), target = NewFile("Куда копировать");
+            new ALLDocInfoItem(source, -1, "Выписка ЕГРН", -1, "", "15", "", new DateTime(2024, 4, 1),
+                DateTime.MinValue, 1, "", true, 10296, "", DateTime.MinValue, DateTime.MinValue, false, false, false, false, false, false, false, false, false, false);
+            var page = new velriTo.ctrlFileDocuments();
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(page);
+                ((IALLPropPage<ALLFileInfoItem>)page).RefreshPage(source, null);
+                var grid = Ui.Get<aldeLia.ZUDPropGrid>(page, "pgObjects");
+                grid.SelectRow(1);
+                Assert.True(Ui.Get<ToolStripButton>(page, "tsCopyDoc").Enabled);
+                // Копировать: the user picks the case to copy into.
+                Ui.Dialogs(() => Ui.Call(page, "tsCopyDoc_Click", page, EventArgs.Empty), f =>
+                {
+                    Assert.IsType<velriTo.SelFileDlg>(f);
+                    ListView list = Ui.Get<ListView>(f, "lvList");
+                    list.SelectedItems.Clear();
+                    list.Items.Cast<ListViewItem>().Single(i => ((ALLFileInfoItem)i.Tag).Id == target.Id).Selected = true;
+                    Ui.Press(f, DialogResult.OK);
+                });
+                // Copied again, the same document in the target is asked about; No copies nothing.
+                Ui.Dialogs(() => Ui.Call(page, "tsCopyDoc_Click", page, EventArgs.Empty), f =>
+                {
+                    if (Ui.IsMessageBox(f)) { Assert.Contains("уже существует", Ui.Text(f)); Ui.Press(f, DialogResult.No); return; }
+                    ListView list = Ui.Get<ListView>(f, "lvList");
+                    list.SelectedItems.Clear();
+                    list.Items.Cast<ListViewItem>().Single(i => ((ALLFileInfoItem)i.Tag).Id == target.Id).Selected = true;
+                    Ui.Press(f, DialogResult.OK);
+                });
+            }
+            ALLDocInfoItem copy = target.GetDocList().Single();
+            Assert.Equal("Выписка ЕГРН", copy.doDocName);
+            Assert.Equal("15", copy.doDocNum);
+            Assert.Equal(new DateTime(2024, 4, 1), copy.doDocDate);
+            Assert.Single(source.GetDocList());
+            Assert.True(source.Del());
+            Assert.True(target.Del());
+        }
+
+        [Fact]
         public void ParcelCategoryTakesItsDocumentFromTheCaseThroughTheLinkDialog()
         {
             ALLFileInfoItem file = NewFile("Основание категории");
