@@ -156,9 +156,9 @@ namespace velriTo
             else
                 rbModeView.Checked = true;
 
-            // bZU marks a parcel; bCH marks an object that has a parent object. Unsaved (New)
+            // bZU marks a single holding (ЕЗП); bCH marks an object that has a parent object. Unsaved (New)
             // objects have most sections disabled.
-            var bZU = curObject.zuName == ALLZUName.Parcel;
+            var bZU = curObject.zuName == ALLZUName.onUnitedLandUse;
             var bCH = curObject.Object != null;
 
             rbStructure.Enabled = bZU && !curObject.New;
@@ -178,7 +178,7 @@ namespace velriTo
             rbMeazure.Enabled = rbMeazure.Enabled && curObject.File == null;
 
             rbParts.Enabled = !curObject.New && !bCH;
-            // Points and segments are offered only for non-parcels.
+            // Points and segments are offered only for parcels that are no single holding.
             rbPoints.Enabled = rbSegments.Enabled = !bZU && !curObject.New;
 
             tsExplanation.Enabled = curObject.File == null && curObject.FileParent.flType == ALLFileType.Scheme;
@@ -298,8 +298,16 @@ namespace velriTo
                         ln = curObject.zuVellenixlNumber + ":ЗУ" + (i + 1).ToString();
 
                     var desc = resultRegion.objRegion[i].DopName;
-
-
+                    // Each region becomes a parcel of the single holding with its contour and points.
+                    var ezp = new ALLObjectInfoItem(curObject.Parent, curObject.Id, ALLObjectType.UNKNOWN);
+                    ezp.Save(ezp.zuOperation, ln, "", "", double.MinValue, double.MinValue, double.MinValue, false, "", desc, "", "", "", -1, "", -1, "", "", -1,
+                        double.MinValue, double.MinValue, "", curObject.Id, ALLObjectType.otNone, "", "", "");
+                    var cn = new geomContourItem(true, ezp.Id, "-", 0, 0, geomContourTypeObject.Object, geomContourType.New,
+                        resultRegion.objRegion[i].prLine ? geomContourVid.Line : geomContourVid.Contour, "", "", "");
+                    _ctrlObjectPoints.RegionToListImportStatic(ezp, resultRegion.objRegion[i], null, false, cn, Kind, Formula, Method);
+                    double sq = resultRegion.objRegion[i].Square;
+                    if (Adjust) ezp.AlterAdjustSquare(RoundIf(RoundSquare, sq), true);
+                    if (CalcSquare) ezp.AlterDelta(RoundIf(RoundDelta, GetDeltaSquare(ezp, sq)));
                 }
         }
 
@@ -376,9 +384,18 @@ namespace velriTo
             if (resultRegion.CountRegion > 0)
                 for (int i = 0; i < resultRegion.CountRegion; i++)
                 {
-                    string regionName = string.Empty;
+                    string regionName = resultRegion.objRegion[i].Name;
                     if (regionName == string.Empty)
                         regionName = (i + 1).ToString();
+                    // Each region becomes a part of the parcel with its contour and points.
+                    var part = new ALLObjPartInfoItem(curObject, regionName, double.MinValue, DescCZU, Int32.MinValue, double.MinValue, FormulaCZU,
+                        "", "", false, Int32.MinValue, "", "", "", true, false);
+                    var cn = new geomContourItem(true, part.Id, "-", 0, 0, geomContourTypeObject.ObjPart, geomContourType.New,
+                        resultRegion.objRegion[i].prLine ? geomContourVid.Line : geomContourVid.Contour, "", "", "");
+                    _ctrlObjectPoints.RegionToListImportStatic(curObject, resultRegion.objRegion[i], null, false, cn, Kind, Formula, Method);
+                    double sq = resultRegion.objRegion[i].Square;
+                    if (Adjust) part.AlterSquare(RoundIf(RoundSquare, sq));
+                    if (CalcSquare) part.AlterDelta(RoundIf(RoundDelta, GetDeltaSquare(curObject, sq)));
                 }
         }
 

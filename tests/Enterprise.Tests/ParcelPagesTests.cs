@@ -354,5 +354,99 @@ namespace Enterprise.Tests
             Assert.Equal(3, aldeLia.geomPointItem.GetObjectPoints(parcel.Id).Length);
             Assert.True(file.Del());
         }
+
+        /// <summary>The parcel's tab page as the register builds it: its toolbar over the named page, in edit mode.</summary>
+        static velriTo.ctrlParcelTopButtons Toolbar(ALLObjectInfoItem parcel, string name, UserControl page)
+        {
+            var tab = new ctrlTabPage("ЗУ");
+            var top = new velriTo.ctrlParcelTopButtons();
+            tab.AddZUDControl("ObjectTopButtons", top);
+            tab.AddZUDControl(name, page);
+            var tabs = new TabControl { Dock = DockStyle.Fill };
+            tabs.TabPages.Add(tab);
+            Ui.Host(tabs);
+            tab.ChangeZUDControl(name, "ObjectTopButtons");
+            tab.RefreshControl(parcel, null, null);
+            Ui.Get<RadioButton>(top, "rbModeEdit").PerformClick();
+            return top;
+        }
+
+        static string Mif(string regions, string mid)
+        {
+            string mif = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Unique("r") + ".mif");
+            System.IO.File.WriteAllText(mif, "Version 300\nDelimiter \",\"\nColumns 1\n  KN Char(40)\nData\n\n" + regions);
+            if (mid != null) System.IO.File.WriteAllText(System.IO.Path.ChangeExtension(mif, ".mid"), mid, System.Text.Encoding.GetEncoding(1251));
+            return mif;
+        }
+
+        [Fact]
+        public void ToolbarImportMakesEachMifRegionAParcelOfTheSingleHoldingWithItsPointsAndAreas()
+        {
+            new velriTo.ucMain().Dispose();
+            ALLFileInfoItem file = NewCase("Импорт ЕЗП");
+            ALLObjectInfoItem parcel = NewParcel(file, "77:01:0001001:20");
+            string mif = Mif("Region 1\n  4\n0 0\n30 0\n30 40\n0 0\nRegion 1\n  4\n100 0\n120 0\n120 30\n100 0\n", null);
+            var page = new velriTo._ctrlParcelChilds();
+            var top = Toolbar(parcel, "ObjectEZP", page);
+
+            // Импорт ЕЗП: the file, the points' kind and method, the area's error; Импорт.
+            Ui.Dialogs(() => Ui.Get<ToolStripMenuItem>(top, "tsmiImport").PerformClick(), f =>
+            {
+                if (!(f is velriTo.EditEZPPointsDlg)) { Ui.Press(f, DialogResult.OK); return; }
+                Ui.Get<TextBox>(f, "tbOMSDesc").Text = mif;
+                Ui.Get<ComboBox>(f, "cbKind").Text = "Долговременный межевой знак";
+                Ui.Get<ComboBox>(f, "cbMethod").Text = "Триангуляция";
+                Ui.Get<CheckBox>(f, "cbSquare").Checked = true;
+                Ui.Get<Button>(f, "btnOk").PerformClick();
+            });
+            System.IO.File.Delete(mif);
+            Assert.Equal(2, Grid(page, "pgEZP").DataRowsCount);
+            page.FindForm().Close();
+
+            // Unnamed regions are named after the parcel; 600 and 300 m², errors 3.5 * 0.1 * √S.
+            ALLObjectInfoItem[] kids = parcel.GetChildList(true).OrderBy(c => c.zuVellenixlNumber).ToArray();
+            Assert.Equal(new[] { "77:01:0001001:20:ЗУ1", "77:01:0001001:20:ЗУ2" }, kids.Select(c => c.zuVellenixlNumber));
+            Assert.Equal(new[] { 600.0, 300.0 }, kids.Select(c => c.zuAdjustSquare));
+            Assert.Equal(new[] { 8.57, 6.06 }, kids.Select(c => c.zuErrorSquare));
+            aldeLia.geomPointItem[] points = aldeLia.geomPointItem.GetObjectPoints(kids[1].Id);
+            Assert.Equal(new[] { 100.0, 120.0, 120.0 }, points.Select(x => x.pntX));
+            Assert.All(points, x => Assert.Equal("Долговременный межевой знак", x.pntKind));
+            Assert.All(points, x => Assert.Equal("Триангуляция", x.pntMethod));
+            Assert.True(file.Del());
+        }
+
+        [Fact]
+        public void ToolbarPartImportMakesANamedMifRegionAPartWithItsPointsAreaAndEncumbrance()
+        {
+            new velriTo.ucMain().Dispose();
+            ALLFileInfoItem file = NewCase("Импорт ЧЗУ");
+            ALLObjectInfoItem parcel = NewParcel(file, ":ЗУ1");
+            string mif = Mif("Region 1\n  4\n0 0\n30 0\n30 40\n0 0\n", "\"чзу1\"\n");
+            var page = new velriTo._ctrlParcelParts();
+            var top = Toolbar(parcel, "ObjectParts", page);
+
+            // Импорт ЧЗУ: the file, the part's encumbrance, its area and error counted; Импорт.
+            Ui.Dialogs(() => Ui.Get<ToolStripMenuItem>(top, "btnImportPart").PerformClick(), f =>
+            {
+                if (!(f is velriTo.EditPartPointsDlg)) { Ui.Press(f, DialogResult.OK); return; }
+                Ui.Get<TextBox>(f, "tbOMSDesc").Text = mif;
+                Ui.Get<TextBox>(f, "tbDesc").Text = "Охранная зона ЛЭП";
+                Ui.Get<CheckBox>(f, "cbAdjust").Checked = true;
+                Ui.Get<CheckBox>(f, "cbSquare").Checked = true;
+                Ui.Get<Button>(f, "btnOk").PerformClick();
+            });
+            System.IO.File.Delete(mif);
+            System.IO.File.Delete(System.IO.Path.ChangeExtension(mif, ".mid"));
+            Assert.Equal(1, Grid(page, "pgParts").DataRowsCount);
+            page.FindForm().Close();
+
+            ALLObjPartInfoItem part = parcel.GetPartList().Single();
+            Assert.Equal("чзу1", part.partNumberRecord);
+            Assert.Equal("Охранная зона ЛЭП", part.partEncumbranceName);
+            Assert.Equal(600, part.partSquare);
+            Assert.Equal(8.57, part.partInaccuracy);
+            Assert.Equal(3, aldeLia.geomPointItem.GetObjectPartPoints(part.Id).Length);
+            Assert.True(file.Del());
+        }
     }
 }
