@@ -158,7 +158,7 @@ namespace velriTo
 
             // bZU marks a single holding (ЕЗП); bCH marks an object that has a parent object. Unsaved (New)
             // objects have most sections disabled.
-            var bZU = curObject.zuName == ALLZUName.onUnitedLandUse;
+            var bZU = curObject.zuName == ALLZUName.Parcel;
             var bCH = curObject.Object != null;
 
             rbStructure.Enabled = bZU && !curObject.New;

@@ -77,7 +77,7 @@ namespace kiCommonType
         OZUTransformNew = 70,
         ObjectRealty = 71,
         Omit = 72,
-        Parcel = 73,
+        Parcel = onUnitedLandUse, // the parcel toolbar names the single holding thus
         ParcelPart = 74,
         Part_Of_Communal_Property = 75,
         PlannedTemporaryFreeSpacePlanMaterial = 76,
