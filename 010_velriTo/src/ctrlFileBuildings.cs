@@ -227,7 +227,7 @@ namespace velriTo
 
                     break;
 
-                case ZUDPropActions.SelChange:
+                case ZUDPropActions.SelectChanged:
                     CheckSelection();
                     break;
 

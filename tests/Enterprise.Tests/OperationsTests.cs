@@ -39,7 +39,7 @@ namespace Enterprise.Tests
                 "", "", "", -1, "", -1, "", "", -1, double.MinValue, double.MinValue, "", -1, aldeLia.ALLObjectType.otBuilding, "", "", "");
         }
 
-        /// <summary>Shows the list of the file on the main window, selects the rows and presses the button; each window is answered.</summary>
+        /// <summary>Shows the list of the file on the main window, selects the rows and presses the button (a handler, or a menu item as the user can); each window is answered.</summary>
         static void Press(UserControl list, ALLFileInfoItem file, string button, int[] rows, Action<Form> answer)
         {
             using (var main = new exeZU.MainForm())
@@ -48,7 +48,13 @@ namespace Enterprise.Tests
                 ((IALLPropPage<ALLFileInfoItem>)list).RefreshPage(file, null);
                 var grid = Ui.Get<aldeLia.ZUDPropGrid>(list, "pgObjects");
                 foreach (int r in rows) grid.SelectRow(r);
-                Ui.Dialogs(() => Ui.Call(list, button, list, EventArgs.Empty), f =>
+                var item = list.GetType().GetField(button, BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(list) as ToolStripItem;
+                Ui.Dialogs(() =>
+                {
+                    if (item == null) Ui.Call(list, button, list, EventArgs.Empty);
+                    else if (item.Available && item.Enabled) item.PerformClick();
+                    else throw new InvalidOperationException(item.Text + " is not offered");
+                }, f =>
                 {
                     if (Ui.IsMessageBox(f)) Ui.Press(f, DialogResult.OK);
                     else answer(f);
@@ -182,6 +188,68 @@ namespace Enterprise.Tests
             ALLObjectInfoItem building = file.GetProjectList().Single().GetObjectList(true).Single();
             Assert.Equal(ALLZUOperation.ObjectPartMake, building.zuOperation);
             Assert.Equal(new[] { "чз1", "чз2" }, building.GetPartList().Select(p => p.partNumberRecord).OrderBy(n => n));
+            Assert.True(file.Del());
+        }
+    
+
+        [Fact]
+        public void RedistributionOfParcelsPutsTheNewParcelsWithTheirSourcesIntoANewVariant()
+        {
+            ALLFileInfoItem file = NewFile(ALLFileType.ftParcel, "Перераспределение");
+            NewParcel(file, "77:01:0001001:5", 600);
+            NewParcel(file, "77:01:0001001:6", 400);
+
+            // Перераспределить both: each of the two new parcels has both as its sources and one as its characteristics.
+            Press(new velriTo.ctrlFileParcels(), file, "btnReallocate_Click", new[] { 1, 2 }, f =>
+            {
+                if (f is velriTo.SelObjectDlg) return;
+                var pick = Ui.Get<velriTo.SelObjectDlg>(f, "dlgSelSource");
+                int chosen = 0;
+                pick.VisibleChanged += (s, e) =>
+                {
+                    if (!pick.Visible) return;
+                    pick.BeginInvoke(new Action(() =>
+                    {
+                        ListView lv = Ui.Get<ListView>(pick, "lvList");
+                        foreach (ListViewItem i in lv.Items) i.Selected = pick.MultiSelect || i.Index == chosen;
+                        Ui.Get<Button>(pick, "btnOk").PerformClick();
+                    }));
+                };
+                ((velriTo._ParcelOperationDlg1)f).btnSetInheritance_Click(null, null);
+                for (chosen = 0; chosen < 2; chosen++)
+                {
+                    ClickCell(Ui.Get<Control>(f, "gridLand"), 2 + chosen, 3);
+                    ClickCell(Ui.Get<Control>(f, "gridLand"), 2 + chosen, 5);
+                }
+                NewVariant(f, "Перераспределение");
+            });
+
+            ALLObjectInfoItem[] formed = file.GetProjectList().Single().GetObjectList(true);
+            Assert.Equal(new[] { ":ЗУ1", ":ЗУ2" }, formed.Select(o => o.zuVellenixlNumber).OrderBy(n => n));
+            Assert.All(formed, o =>
+            {
+                Assert.Equal(ALLZUOperation.Reallocation, o.zuOperation);
+                Assert.Equal(new[] { "77:01:0001001:5", "77:01:0001001:6" }, ALLReallocation.GetList(o).Select(r => r.Number).OrderBy(n => n));
+            });
+            Assert.True(file.Del());
+        }
+    
+
+        [Fact]
+        public void FormingABuildingFromExistingOnesCopiesThemWithTheNewBuildingIntoANewVariant()
+        {
+            ALLFileInfoItem file = NewFile(ALLFileType.ftBuilding, "Из существующих");
+            NewBuilding(file, "77:01:0001001:104");
+            NewBuilding(file, "77:01:0001001:105");
+
+            // Образовать из существующих (_BuildingOperationDlg3): :ОКС1 with their numbers as sources, and copies of both.
+            Press(new velriTo.ctrlFileBuildings(), file, "btnUnitExist", new[] { 1, 2 }, f => NewVariant(f, "Из существующих"));
+
+            ALLObjectInfoItem[] objects = file.GetProjectList().Single().GetObjectList(true);
+            Assert.Equal(new[] { ":ОКС1", "77:01:0001001:104", "77:01:0001001:105" }, objects.Select(o => o.oksVellenixlNumber).OrderBy(n => n));
+            ALLObjectInfoItem formed = objects.Single(o => o.oksVellenixlNumber == ":ОКС1");
+            Assert.Equal(new[] { "77:01:0001001:104", "77:01:0001001:105" },
+                AllPrevVellenixlNumber.GetPrevVellenixlNumber(formed.Id, ALLICFileType.ftCutting).Select(n => n.VellenixlNumber).OrderBy(n => n));
             Assert.True(file.Del());
         }
     }

@@ -68,7 +68,7 @@ namespace kiCommonType
         FileTP = 56,
         File_Alloc = 57,
         File_Building = 58,
-        File_Buildings = 59,
+        File_Buildings = 7,
         File_Construction = 60,
         File_Enter = 61,
         File_Partition = 62,
