@@ -227,7 +227,7 @@ namespace velriTo
 
                     break;
 
-                case ZUDPropActions.SelectChanged:
+                case ZUDPropActions.SelChange:
                     CheckSelection();
                     break;
 

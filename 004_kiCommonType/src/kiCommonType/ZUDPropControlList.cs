@@ -171,7 +171,6 @@ namespace kiCommonType
         RemRow,
         Remove,
         RowChanged,
-        SelChange,
         Select,
         SelectCritery,
         SelectObject,
@@ -198,5 +197,5 @@ namespace kiCommonType
         AddClick = Add, AddElement = Add, INSERT = Add, acAdd = Add,
         EditClick = Edit, EditElement = Edit, BUTTON_CLICK = Edit, acEdit = Edit, aEditEntity = Edit, ActionMultiEdit = Edit,
         DelClick = Del, DelElement = Del, REMOVE = Del, acDelete = Del,
-        SelectClick = SelectChanged, SELECT_ROW = SelectChanged, aSelectEntity = SelectChanged, ActionClickRow = SelectChanged, ValueChange = SelectChanged }
+        SelectClick = SelectChanged, SELECT_ROW = SelectChanged, aSelectEntity = SelectChanged, ActionClickRow = SelectChanged, ValueChange = SelectChanged, SelChange = SelectChanged }
 }
