@@ -684,7 +684,7 @@ namespace velriTo
                         }
 
                     }
-                    // Runs only for SelectChanged. Every other contour action does nothing here.
+                    // Runs only for ValueChange. Every other contour action does nothing here.
                     this.RefreshControlMode();
                     break;
             }

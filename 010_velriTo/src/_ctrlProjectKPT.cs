@@ -140,7 +140,7 @@ namespace velriTo
         //заполнение грида элементами проектов обработки
         private void FillObjects()
         {
-            // Every refill disables the row-dependent commands. Only a SelectChanged event turns them
+            // Every refill disables the row-dependent commands. Only a RowChanged event turns them
             // back on.
             btnMP.Enabled = btnRestore.Enabled = btnErase.Enabled = btnRefreshMI.Enabled = tsmiChangeOperation.Enabled = false;
 
@@ -230,7 +230,7 @@ namespace velriTo
                         FillObjects();
                     }
                     break;
-                case ZUDPropActions.SelectChanged:
+                case ZUDPropActions.RowChanged:
                     // The plan menu is enabled only for the listed KPT file types or PMT, only in
                     // a NEW project, and only for a row index above zero. The layer commands below
                     // also accept row 0. The single & evaluates every operand.
@@ -242,7 +242,7 @@ namespace velriTo
                     btnErase.Enabled = e.Row >= 0;
                     btnRefreshMI.Enabled = e.Row >= 0;
                     break;
-                case ZUDPropActions.Activated:
+                case ZUDPropActions.ItemDbClicked:
                     EditObject(obj);
                     break;
             }

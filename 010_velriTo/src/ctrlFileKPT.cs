@@ -152,15 +152,15 @@ namespace velriTo
             ALLObjectInfoItem oii = (ALLObjectInfoItem)e.Tag;
             switch (e.Action)
             {
-                case ZUDPropActions.Add:
+                case ZUDPropActions.pcaAdd:
                     // Для сведений о дополнительно сформированном объекте операции добавления нет
                     break;
 
-                case ZUDPropActions.Edit:
+                case ZUDPropActions.pcaEdit:
                     EditObject(oii);
                     break;
 
-                case ZUDPropActions.Del:
+                case ZUDPropActions.pcaDel:
                     bool bUsed = false;
                     List<int> rows = new List<int>(pgObjects.SelectedRows); rows.Sort();
                     for (int i = rows.Count - 1; i >= 0; i--)
@@ -207,11 +207,11 @@ namespace velriTo
                     }
                     break;
 
-                case ZUDPropActions.SelectChanged:
+                case ZUDPropActions.pcaChecked:
                     CheckSelection();
                     break;
 
-                case ZUDPropActions.Activated:
+                case ZUDPropActions.pcaDblClick:
                     {
                         EditObject(oii);
                     } break;

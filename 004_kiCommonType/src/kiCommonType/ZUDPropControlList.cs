@@ -160,7 +160,6 @@ namespace kiCommonType
         Focus,
         HotRow,
         Insert,
-        ItemDbClicked,
         MOUSE_DOWN,
         MOVE,
         MultiDel,
@@ -170,7 +169,6 @@ namespace kiCommonType
         OtherAction,
         RemRow,
         Remove,
-        RowChanged,
         Select,
         SelectCritery,
         SelectObject,
@@ -185,17 +183,12 @@ namespace kiCommonType
         btnDeleteValueClick,
         btnSearchClick,
         btnValueChanged,
-        pcaAdd,
-        pcaChecked,
-        pcaDblClick,
-        pcaDel,
-        pcaDoubleClick,
-        pcaEdit,
         propView,
         // The pages name the grid's Add, Edit, Del and SelectChanged thus.
         propAdd = Add, AddRow = Add, propEdit = Edit, EditRow = Edit, propDel = Del, DelRow = Del, SelectRow = SelectChanged,
         AddClick = Add, AddElement = Add, INSERT = Add, acAdd = Add,
         EditClick = Edit, EditElement = Edit, BUTTON_CLICK = Edit, acEdit = Edit, aEditEntity = Edit, ActionMultiEdit = Edit,
         DelClick = Del, DelElement = Del, REMOVE = Del, acDelete = Del,
-        SelectClick = SelectChanged, SELECT_ROW = SelectChanged, aSelectEntity = SelectChanged, ActionClickRow = SelectChanged, ValueChange = SelectChanged, SelChange = SelectChanged }
+        SelectClick = SelectChanged, SELECT_ROW = SelectChanged, aSelectEntity = SelectChanged, ActionClickRow = SelectChanged, ValueChange = SelectChanged, SelChange = SelectChanged, RowChanged = SelectChanged,
+        pcaAdd = Add, pcaEdit = Edit, pcaDel = Del, pcaChecked = SelectChanged, pcaDblClick = Activated, pcaDoubleClick = Activated, ItemDbClicked = Activated }
 }
