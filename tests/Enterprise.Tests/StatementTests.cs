@@ -421,6 +421,91 @@ namespace Enterprise.Tests
             }
         }
 
+        /// <summary>The ids of the requests the list shows.</summary>
+        static long[] Shown(ucRequest uc)
+        {
+            return Ui.Get<ucTextGrid>(uc, "lstStrax").dataGrid.Rows.Cast<DataGridViewRow>().Select(r => ((recRecord)r.Tag).Id).ToArray();
+        }
+
+        /// <summary>The user clicks the request's row.</summary>
+        static void Pick(ucRequest uc, long id)
+        {
+            Ui.Get<ucTextGrid>(uc, "lstStrax").dataGrid.Rows[Array.IndexOf(Shown(uc), id)].Selected = true;
+        }
+
+        [Fact]
+        public void StatementArchivedFilteredRestored()
+        {
+            reqRequest req = NewStatement();
+            long id = req.Title.Id_Request;
+            var uc = new ucRequest();
+            try
+            {
+                using (Form host = Ui.Host(uc))
+                {
+                    uc.InitData(-1, false);
+                    Ui.Call(uc, "tsFilterActual_Click", uc, EventArgs.Empty);
+                    Assert.Equal(new[] { id }, Shown(uc));
+                    Pick(uc, id);
+                    // Архив: the statement leaves the actual list and shows under Архив.
+                    Ui.Call(uc, "tsArxive_Click", uc, EventArgs.Empty);
+                    Assert.Empty(Shown(uc));
+                    Assert.Equal(reqStatusReq.Arxive, reqTitleItem.TitleGet(id).StatusReq);
+                    Ui.Call(uc, "tsFilterArxive_Click", uc, EventArgs.Empty);
+                    Assert.Equal(new[] { id }, Shown(uc));
+                    Pick(uc, id);
+                    // Восстановить: it is back among the actual ones; Все shows it too.
+                    Ui.Call(uc, "tsRestore_Click", uc, EventArgs.Empty);
+                    Assert.Empty(Shown(uc));
+                    Ui.Call(uc, "tsFilterActual_Click", uc, EventArgs.Empty);
+                    Assert.Equal(new[] { id }, Shown(uc));
+                    Ui.Call(uc, "tsFilterAll_Click", uc, EventArgs.Empty);
+                    Assert.Equal(new[] { id }, Shown(uc));
+                }
+            }
+            finally { req.Title.TitleDelete(); Directory.Delete(RequestDir(id), true); }
+        }
+
+        [Fact]
+        public void StatementCopied()
+        {
+            reqRequest req = NewStatement();
+            long id = req.Title.Id_Request;
+            long copy = -1;
+            var uc = new ucRequest();
+            try
+            {
+                using (Form host = Ui.Host(uc))
+                {
+                    uc.InitData(-1, false);
+                    Pick(uc, id);
+                    Ui.Call(uc, "tsCopy_Click", uc, EventArgs.Empty);
+                    copy = uc.CurrentRequestId;
+                    Assert.NotEqual(id, copy);
+                    Assert.Contains(copy, Shown(uc));
+                }
+                Assert.Equal("Орган регистрации", reqTitleItem.TitleGet(copy).RecipientName);
+                reqStatementItem st = reqStatementItem.StatementGet(copy);
+                Assert.Equal(reqStatementType.StatementGKU, st.StatementType);
+                Assert.Equal(reqStatementGKUType.GKUIS, st.StatementGKUType);
+                Assert.Equal(reqDeliveryTypeOut.ToEMail, st.DeliveryItem.DeliveryOut);
+                Assert.Equal("77:01:0001001:15", reqObjectItem.ObjectGetItems(copy).Single().KN);
+                Assert.Contains("Иванов", reqDeclarantItem.DeclarantGetText(copy));
+                // The applied document points at the copy's own document, and its file is copied.
+                reqAppliedDocumentItem a = reqAppliedDocumentItem.AppliedDocumentGetItems(copy).Single();
+                reqDocumentItem d = reqDocumentItem.DocumentGetItems(AllParamItem.UserId, copy).Single();
+                Assert.Equal(d.Id_Document, a.Id_Document);
+                Assert.Equal("Межевой план", d.Name);
+                Assert.Equal("план", File.ReadAllText(RequestDir(copy) + "\\" + a.AppliedFileName));
+            }
+            finally
+            {
+                req.Title.TitleDelete();
+                Directory.Delete(RequestDir(id), true);
+                if (copy > 0) { reqTitleItem.TitleGet(copy).TitleDelete(); Directory.Delete(RequestDir(copy), true); }
+            }
+        }
+
         static byte[] Read(Ionic.Zip.ZipEntry e)
         {
             using (var s = new MemoryStream()) { e.Extract(s); return s.ToArray(); }
