@@ -647,5 +647,111 @@ namespace Enterprise.Tests
             uc.FindForm().Close();
             m.Delete();
         }
+            /// <summary>The card's statement, written from its template into Заявления and read back.</summary>
+        static string Statement(string handler, string prefix)
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = Member(Token());
+            objSUBJECT_PASSPORT.GetPassportBySub(m.ID).Update(m.ID, "4509 123456", DateTime.Today, "ОВД", "500-100", DateTime.MinValue, "", "");
+            Ui.Call(uc, "InitDataFilter", m.F_Subject, m.ID, true);
+            Ui.Call(uc, handler, uc, EventArgs.Empty);
+            uc.FindForm().Close();
+            m.Delete();
+            string file = System.IO.Path.Combine(Application.StartupPath, "Заявления", prefix + m.ToString(false) + ".doc");
+            using (var doc = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Open(file, false))
+                return doc.MainDocumentPart.Document.Body.InnerText.Replace(m.ToString(false), "<ФИО>");
+        }
+
+        [Fact]
+        public void MembershipStatementCarriesTheMembersNameAndPassport()
+        {
+            string text = Statement("toolStripButton2_Click", "Заявление_");
+            Assert.Contains("FIO: <ФИО>", text);
+            Assert.Contains("PASSPORT: 4509 123456", text);
+            Assert.Contains("YYYY: " + DateTime.Today.Year, text);
+        }
+
+        [Fact]
+        public void NoRestrictionsStatementCarriesTheMembersNameTwice()
+        {
+            string text = Statement("toolStripButton3_Click", "Заявление_об_отсутствии_ограничений_");
+            Assert.Contains("FIO: <ФИО>FIO2: <ФИО>", text);
+            Assert.Contains("PASSPORT: 4509 123456", text);
+        }
+
+        /// <summary>The member's PDF the card's handler saves in Отчеты, as text.</summary>
+        static string MemberPdf(objSUBJECT m, string handler, string name)
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            Ui.Call(uc, "InitDataFilter", m.F_Subject, m.ID, true);
+            string file = System.IO.Path.Combine(Application.StartupPath, "Отчеты", name + ".pdf");
+            System.IO.File.Delete(file);
+            Ui.Call(uc, handler, uc, EventArgs.Empty);
+            uc.FindForm().Close();
+            var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + file + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+            string text = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return text;
+        }
+
+        [Fact]
+        public void CertificatePdfNamesTheMemberAndNumber()
+        {
+            objSUBJECT m = Member(Token());
+            string text = MemberPdf(m, "toolStripButton4_Click", "Свидетельство_900002");
+            m.Delete();
+            Assert.Contains("СВИДЕТЕЛЬСТВО", text);
+            Assert.Contains("кадастровому инженеру " + m.ToString(false), text);
+            Assert.Contains("Регистрационный номер в реестре: 900002", text);
+        }
+
+        [Fact]
+        public void ExtractPdfCarriesTheStampOnlyWhenAskedFor()
+        {
+            objSUBJECT m = Member(Token());
+            string name = "Выписка_900002_" + DateTime.Now.ToString("dd_MM_yyyy");
+            string stamp = MemberPdf(m, "toolStripButton5_Click", name), none = MemberPdf(m, "toolStripMenuItem65_Click", name);
+            m.Delete();
+            Assert.Contains(m.ToString(false), stamp);
+            Assert.Contains(m.ToString(false), none);
+            Assert.Contains("М.П.", stamp);
+            Assert.DoesNotContain("М.П.", none);
+        }
+
+        [Fact]
+        public void ExtendedExtractPdfAddsTheCertificateRowAndTheStampOnlyWhenAskedFor()
+        {
+            objSUBJECT m = Member(Token());
+            string name = "Расширенная_выписка_900002_" + DateTime.Now.ToString("dd_MM_yyyy");
+            string stamp = MemberPdf(m, "toolStripMenuItem91_Click", name), none = MemberPdf(m, "toolStripMenuItem73_Click", name);
+            m.Delete();
+            Assert.Contains(m.ToString(false), stamp);
+            Assert.Contains("Квалификационный аттестат", stamp);
+            Assert.Contains("М.П.", stamp);
+            Assert.Contains(m.ToString(false), none);
+            Assert.DoesNotContain("М.П.", none);
+        }
+
+        [Fact]
+        public void SpecialtyCheckGivesTheCodeOfAKnownSpecialtyAndADashOtherwise()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = Member(Token());
+            var card = Tab<ucEducate>(uc, m, "tpEducate", "ucEducate1");
+            var codes = new System.Collections.Generic.List<string>();
+            Ui.Dialogs(() => Ui.Call(card, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd), w =>
+            {
+                foreach (string spec in new[] { "землеустройство", "Кадастр" })
+                {
+                    Ui.Get<alvaVel.ucText>(w, "ucSpec").ucTextValue = spec;
+                    Ui.Get<Button>(w, "button3").PerformClick();
+                    codes.Add(Ui.Get<alvaVel.ucText>(w, "ucNumNewSpec").ucTextValue);
+                }
+                w.DialogResult = DialogResult.Cancel;
+            });
+            uc.FindForm().Close();
+            m.Delete();
+            Assert.Equal(new[] { "21.03.02", "-" }, codes);
+        }
     }
 }
