@@ -647,7 +647,7 @@ namespace Enterprise.Tests
             uc.FindForm().Close();
             m.Delete();
         }
-            /// <summary>The card's statement, written from its template into Заявления and read back.</summary>
+        /// <summary>The card's statement, written from its template into Заявления and read back.</summary>
         static string Statement(string handler, string prefix)
         {
             var uc = Register(objUserItem.GetUser("sro"));
