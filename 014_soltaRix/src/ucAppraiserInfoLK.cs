@@ -317,7 +317,7 @@ namespace soltaRix
                     string E;
                     // The mail gives the registry number and name as the subject, with the same
                     // change as plain text and as HTML.
-                    clsBase.SendMailBase("smtp.timeweb.ru", "notify@mail.example", "notify@mail.example", "SMTP_PASSWORD", 2525, "notify@mail.example", _current.Num_reestr + " - " + _current.ToString(false), "Изменены следующие поля:" + Environment.NewLine + "СМС рассылка/Telegram: " + OLD + " -> " + _current.SMS.SMS, "Изменены следующие поля:<br/>СМС рассылка/Telegram: " + OLD + " -> " + _current.SMS.SMS, false, out E, null);
+                    clsBase.SendMailBase(clsBase.GetSetupValue("mailserver", "smtp.timeweb.ru"), "notify@mail.example", "notify@mail.example", "SMTP_PASSWORD", 2525, "notify@mail.example", _current.Num_reestr + " - " + _current.ToString(false), "Изменены следующие поля:" + Environment.NewLine + "СМС рассылка/Telegram: " + OLD + " -> " + _current.SMS.SMS, "Изменены следующие поля:<br/>СМС рассылка/Telegram: " + OLD + " -> " + _current.SMS.SMS, false, out E, null);
                 }
             }
         }
@@ -377,7 +377,7 @@ namespace soltaRix
                 if (flag)
                 {
                     string E;
-                    clsBase.SendMailBase("smtp.timeweb.ru", "notify@mail.example", "notify@mail.example", "SMTP_PASSWORD", 2525, "notify@mail.example", _current.Num_reestr + " - " + _current.ToString(false), "Изменены следующие поля:" + Environment.NewLine + "Instagram: " + OLD + " -> " + _current.SMS.INSTAGRAM, "Изменены следующие поля:<br/>Instagram: " + OLD + " -> " + _current.SMS.INSTAGRAM, false, out E, null);
+                    clsBase.SendMailBase(clsBase.GetSetupValue("mailserver", "smtp.timeweb.ru"), "notify@mail.example", "notify@mail.example", "SMTP_PASSWORD", 2525, "notify@mail.example", _current.Num_reestr + " - " + _current.ToString(false), "Изменены следующие поля:" + Environment.NewLine + "Instagram: " + OLD + " -> " + _current.SMS.INSTAGRAM, "Изменены следующие поля:<br/>Instagram: " + OLD + " -> " + _current.SMS.INSTAGRAM, false, out E, null);
                 }
             }
         }

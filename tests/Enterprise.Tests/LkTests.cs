@@ -396,6 +396,152 @@ namespace Enterprise.Tests
             return (string)c.GetType().GetProperty("ucTextValue", typeof(string)).GetValue(c);
         }
 
+        /// <summary>The member page (ucAppraiserInfoLK) of the cabinet opened for the member.</summary>
+        static ucAppraiserInfoLK MemberPage(Form host, objSUBJECT m)
+        {
+            ucMainLK main = (ucMainLK)host.Controls[0];
+            Ui.Dialogs(() => main.SetUser(m, true, null), Start("", "", new System.Collections.Generic.List<string>()));
+            return Ui.Get<ucAppraiserInfoLK>(main, "ucAppraiserInfo1");
+        }
+
+        /// <summary>The text of a PDF the program wrote into its Отчеты folder.</summary>
+        static string Pdf(string name)
+        {
+            var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "-layout \"" + Path.Combine(Application.StartupPath, "Отчеты", name) + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+            string text = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return text;
+        }
+
+        [Fact]
+        public void CertificateOfMembershipIsWrittenAsPdfForTheMember()
+        {
+            objSUBJECT m = objSUBJECT.GetSUBJECT(Member(Unique("lb"), "x"));
+            using (Form f = Ui.Host(new ucMainLK()))
+                Ui.Call(MemberPage(f, m), "toolStripButton2_Click", f, EventArgs.Empty);
+            string text = Pdf("Свидетельство_" + m.Num_reestr + ".pdf");
+            Assert.Contains("СВИДЕТЕЛЬСТВО", text);
+            Assert.Contains("Петров Пётр Петрович", text);
+            Assert.Contains("в реестре: " + m.Num_reestr, text);
+        }
+
+        [Fact]
+        public void RegisterExtractIsWrittenAsPdfPlainOrExtendedFromItsMenu()
+        {
+            objSUBJECT m = objSUBJECT.GetSUBJECT(Member(Unique("ly"), "x"));
+            using (Form f = Ui.Host(new ucMainLK()))
+            {
+                ucAppraiserInfoLK page = MemberPage(f, m);
+                Ui.Call(page, "toolStripButton4_Click", f, EventArgs.Empty);
+                ContextMenuStrip menu = Ui.Get<ContextMenuStrip>(page, "contextMenuStrip2");
+                Assert.True(menu.Visible);
+                menu.Items.Cast<ToolStripItem>().Single(i => i.Text == "Обычная выписка").PerformClick();
+                menu.Items.Cast<ToolStripItem>().Single(i => i.Text == "Расширенная выписка").PerformClick();
+            }
+            string day = "_" + DateTime.Now.ToString("dd_MM_yyyy") + ".pdf", plain = Pdf("Выписка_" + m.Num_reestr + day), wide = Pdf("Расширенная_выписка_" + m.Num_reestr + day);
+            Assert.Contains("Петров Пётр Петрович", plain);
+            Assert.DoesNotContain("Квалификационный аттестат", plain);
+            Assert.Contains("p@sro.example", wide);
+            Assert.Contains("Квалификационный аттестат", wide);
+        }
+
+        [Fact]
+        public void InvoiceForTheChosenPeriodIsAddedAsAFeeAndWrittenOnceAsPdf()
+        {
+            objSUBJECT m = objSUBJECT.GetSUBJECT(Member(Unique("lh"), "x"));
+            objPERIOD year = objPERIOD.Add(Unique("П"), new DateTime(DateTime.Today.Year, 1, 1), new DateTime(DateTime.Today.Year, 12, 31));
+            objOSNOVANIE basis = objOSNOVANIE.Add(Unique("Взнос "), "ЧВ", 9000, false, 0, "");
+            string said = null;
+            Action<Form> answer = w =>
+            {
+                if (Ui.IsMessageBox(w)) { said = Ui.Text(w); Ui.Press(w, DialogResult.OK); return; }
+                Ui.Get<alvaVel.ucTextSpr>(w, "ucPeriodSpr").ucValue = year.ID_PERIOD;
+                Ui.Get<alvaVel.ucTextSpr>(w, "ucOsnovanie").ucValue = basis.ID;
+                w.DialogResult = DialogResult.OK;
+            };
+            using (Form f = Ui.Host(new ucMainLK()))
+            {
+                ucAppraiserInfoLK page = MemberPage(f, m);
+                // The written invoice is then opened with Process.Start: under Mono "Access denied" (no shell association).
+                Assert.Throws<System.ComponentModel.Win32Exception>(() => Ui.Dialogs(() => Ui.Call(page, "toolStripButton3_Click", f, EventArgs.Empty), answer));
+                objSUBJECT_VZNOS fee = objSUBJECT_VZNOS.GetVznos(m.ID).Single();
+                Assert.Equal(9000, fee.SUM_PP);
+                string text = Pdf("Счет_" + fee.NUM_PP + " от " + fee.DATE_PP.ToString("dd_MM_yyyy") + " " + fee.OSNOVANIE + " " + fee.YEAR + ".pdf");
+                Assert.Contains("Итого к оплате: " + 9000.ToString("0.00") + " руб. (Девять тысяч рублей", text);
+                Assert.Contains(basis.OSNOVANIE + " за " + year.PERIOD + " год", text);
+                Ui.Dialogs(() => Ui.Call(page, "toolStripButton3_Click", f, EventArgs.Empty), answer);
+                Assert.Contains("Счет за указанный период уже выставлен!", said);
+                Assert.Single(objSUBJECT_VZNOS.GetVznos(m.ID));
+                fee.Delete(); basis.Delete(); year.Delete();
+            }
+        }
+
+        [Fact]
+        public void MemberChangesHisPasswordAndLogsInWithTheNewOne()
+        {
+            string login = Unique("lk");
+            objSUBJECT m = objSUBJECT.GetSUBJECT(Member(login, "old"));
+            var said = new System.Collections.Generic.List<string>();
+            using (Form f = Ui.Host(new ucMainLK()))
+            {
+                ucAppraiserInfoLK page = MemberPage(f, m);
+                foreach (string again in new[] { "Новый-2", "Новый-1" })
+                    Ui.Dialogs(() => Ui.Call(page, "button7_Click", f, EventArgs.Empty), w =>
+                    {
+                        if (Ui.IsMessageBox(w)) { said.Add(Ui.Text(w)); Ui.Press(w, DialogResult.OK); return; }
+                        ((frmEditPassword)w).ucData1.ucTextValue = "Новый-1";
+                        ((frmEditPassword)w).ucData2.ucTextValue = again;
+                        w.DialogResult = DialogResult.OK;
+                    });
+            }
+            Assert.Contains("Пароли не совпадают", said[0]);
+            Assert.Contains("Пароль успешно изменен", said[1]);
+            using (LK.frmLogin frm = new LK.frmLogin())
+            {
+                frm.Init(false, false);
+                Ui.Get<alvaVel.ucText>(frm, "ucLogin").ucTextValue = login;
+                Ui.Get<alvaVel.ucText>(frm, "ucPassword").ucTextValue = "Новый-1";
+                Ui.Call(frm, "btnOK_Click", frm, EventArgs.Empty);
+                Assert.Equal(m.ID, frm.curUser.ID);
+            }
+        }
+
+        /// <summary>Enters a value in the page's one-value dialog (frmEditAttribut) opened by the button.</summary>
+        static void Enter(objSUBJECT m, string button, string value)
+        {
+            using (Form f = Ui.Host(new ucMainLK()))
+            {
+                ucAppraiserInfoLK page = MemberPage(f, m);
+                Ui.Dialogs(() => Ui.Call(page, button, f, EventArgs.Empty), w =>
+                {
+                    ((frmEditAttribut)w).ucData.ucTextValue = value;
+                    w.DialogResult = DialogResult.OK;
+                });
+            }
+        }
+
+        [Fact]
+        public void SmsNumberIsKeptAndTheSroIsToldOfTheChangeByMail()
+        {
+            objSUBJECT m = objSUBJECT.GetSUBJECT(Member(Unique("la"), "x"));
+            string phone = "+7900" + Unique("");
+            Enter(m, "button6_Click", phone);
+            Assert.Equal(phone, objSUBJECT.GetSUBJECT(m.ID).SMS.SMS);
+            string letter = SroTests.Letters().Single(l => l.Contains(m.Num_reestr));
+            Assert.Contains("To: notify@mail.example", letter);
+            Assert.Contains("СМС рассылка/Telegram: - -> " + phone, letter);
+        }
+
+        [Fact]
+        public void InstagramNameIsKeptAndTheSroIsToldOfTheChangeByMail()
+        {
+            objSUBJECT m = objSUBJECT.GetSUBJECT(Member(Unique("li"), "x"));
+            string name = Unique("kadastr_");
+            Enter(m, "button8_Click", name);
+            Assert.Equal(name, objSUBJECT.GetSUBJECT(m.ID).SMS.INSTAGRAM);
+            Assert.Contains("Instagram: - -> " + name, SroTests.Letters().Single(l => l.Contains(m.Num_reestr)));
+        }
+
         [Fact]
         public void CabinetOpensOnTheRosreestrTabWhileAReportIsInWorkAndHidesInternshipWithoutRecords()
         {
