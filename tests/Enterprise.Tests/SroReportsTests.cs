@@ -721,5 +721,54 @@ namespace Enterprise.Tests
             inside.Delete();
             later.Delete();
         }
+
+        /// <summary>Сверка по Email: each address of the chosen workbook gets the acting member that has it, whatever its case.</summary>
+        [Fact]
+        public void EmailCheckWritesTheActingMemberOfEachAddressIntoTheWorkbook()
+        {
+            var uc = Register();
+            objSUBJECT m = Member(tpSubject.tsReal, "930071", DateTime.Today), gone = Member(tpSubject.tsDel, "930072", DateTime.Today);
+            string mail = Token().ToLower() + "@sro.example", goneMail = Token().ToLower() + "@sro.example";
+            objSUBJECT_CONT.GetContBySub(m.ID).Update(m.ID, -1, Region, "", "", "", "", "main@sro.example#" + mail + "#", "", "");
+            objSUBJECT_CONT.GetContBySub(gone.ID).Update(gone.ID, -1, Region, "", "", "", "", goneMail + "##", "", "");
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Token() + ".xlsx");
+            var input = new welsaNia.MSExcel(file, true, false);
+            input.SetValue(1, 1, "Email");
+            input.SetValue(1, 2, mail.ToUpper());
+            input.SetValue(1, 3, goneMail);
+            input.SetValue(6, 3, "прежний");
+            input.Save(file);
+            MapTests.FileDialog(() => Ui.Call(uc, "toolStripMenuItem89_Click", uc, EventArgs.Empty), file);
+            uc.FindForm().Close();
+
+            string[][] rows = Grid(file);
+            Assert.Equal(new[] { "Член СРО", m.ToString(true), "" }, rows.Select(r => r[5]).ToArray());
+            m.Delete();
+            gone.Delete();
+        }
+
+        /// <summary>НО ДО: each sheet of the chosen workbook becomes a questions file beside it; a sheet of fewer than 7 columns is skipped.</summary>
+        [Fact]
+        public void QuestionSheetsAreWrittenAsTextFilesAndAShortSheetIsSkipped()
+        {
+            var uc = Register();
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Token() + ".xlsx");
+            var input = new welsaNia.MSExcel(file, true, false);
+            input.SetNameWorksheet(1, "4.1");
+            input.SetValue(1, 1, 1, 3, new object[] { "№", "Название", "Вопрос" }, false, false);
+            input.SetValue(1, 1, 2, 3, new object[] { "В0", "Короткий", "?" }, false, false);
+            input.SetNameWorksheet(2, "3.1");
+            input.SetValue(2, 1, 1, 7, new object[] { "№", "Название", "Вопрос", "О1", "О2", "О3", "Пояснение" }, false, false);
+            input.SetValue(2, 1, 2, 7, new object[] { "В1", "Вопрос один", "Сколько?", "#Да", "Нет", "", "Так" }, false, false);
+            input.Save(file);
+            MapTests.FileDialog(() => Ui.Call(uc, "toolStripMenuItem93_Click", uc, EventArgs.Empty), file);
+            uc.FindForm().Close();
+
+            Assert.False(System.IO.File.Exists(file + "_4.1.txt"));
+            Assert.Equal(new[] { "// question: 0  name: Switch category to $module$/По умолчанию для Тестирования — Часть 3/3.1",
+                "$CATEGORY: $module$/По умолчанию для Тестирования — Часть 3/3.1", "", "", "// question: В1  name: Вопрос один",
+                "::Вопрос один::[html]<p>Сколько?</p><p></p>{", "\t=<p>Да<br></p>", "\t~<p>Нет<br></p>", "\t####<p>Так<br></p>", "}", "", "" },
+                System.IO.File.ReadAllLines(file + "_3.1.txt"));
+        }
     }
 }
