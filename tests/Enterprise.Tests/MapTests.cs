@@ -44,6 +44,7 @@ namespace Enterprise.Tests
             Ui.Dialogs(action, d =>
             {
                 if (Ui.IsMessageBox(d)) { Ui.Press(d, DialogResult.No); return; }
+                if (d is alvaVel.frmWait) return; // the job's progress window
                 Func<Control, Control[]> below = null;
                 below = c => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(below(x))).ToArray();
                 Control[] all = below(d);
