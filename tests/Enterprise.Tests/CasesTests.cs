@@ -26,6 +26,193 @@ namespace Enterprise.Tests
             return ALLFileInfoItem.GetList("%" + num + "%", "%", view, DateTime.MinValue, DateTime.Now.AddDays(1), DateTime.MinValue, 0, type);
         }
 
+        static ALLFileInfoItem NewCase(string num, string name, DateTime end)
+        {
+            var file = new ALLFileInfoItem(ALLFileType.ftParcel, name);
+            Assert.True(file.Save(num, name, -1, -1, -1, "", -1, end, "", "", "", "", DateTime.MinValue, ""));
+            return file;
+        }
+
+        /// <summary>ПК КИ's window (not shown) with its register on the Участки tab, the text filter applied by Применить фильтр.</summary>
+        static exeZU.MainForm Register(string text, out velriTo.ucMain uc)
+        {
+            var main = new exeZU.MainForm();
+            uc = Ui.Get<velriTo.ucMain>(main, "ucMain1");
+            Ui.Get<ToolStripTextBox>(uc, "tsTextFilter").Text = text;
+            Ui.Call(uc, "tsSetFilter_Click", uc, EventArgs.Empty);
+            return main;
+        }
+
+        static string[] Listed(velriTo.ucMain uc)
+        {
+            return Ui.Get<TreeView>(uc, "tvFile").Nodes.Cast<TreeNode>().Select(n => ((ALLFileInfoItem)n.Tag).flName).ToArray();
+        }
+
+        static void Click(velriTo.ucMain uc, string handler) { Ui.Call(uc, handler, uc, EventArgs.Empty); }
+
+        /// <summary>Runs a Период item and answers its period dialog with the given days.</summary>
+        static void Period(velriTo.ucMain uc, string handler, DateTime begin, DateTime end)
+        {
+            Ui.Dialogs(() => Click(uc, handler), f =>
+            {
+                if (!(f is velriTo.frmSelectTimePeriod)) return;
+                Ui.Get<DateTimePicker>(f, "dtpBegin").Value = begin;
+                Ui.Get<DateTimePicker>(f, "dtpEnd").Value = end;
+                Ui.Call(f, "btnOk_Click", f, EventArgs.Empty);
+            });
+        }
+
+        [Fact]
+        public void RegisterDateFiltersListTheCasesMadeOrEndingInTheirWindow()
+        {
+            string tag = Unique("Срок");
+            DateTime today = DateTime.Today;
+            ALLFileInfoItem now = NewCase(Unique("С-"), tag + " сегодня", today), past = NewCase(Unique("С-"), tag + " прошлое", today.AddDays(-20)),
+                other = NewCase(Unique("С-"), Unique("Чужое "), today);
+            velriTo.ucMain uc;
+            using (Register(tag, out uc))
+            {
+                // By the day made: both today.
+                Click(uc, "tsNow_Click");
+                Assert.Equal(2, Listed(uc).Length);
+                Click(uc, "tsToDay_Click");
+                Assert.Empty(Listed(uc));
+                Click(uc, "tsWeek_Click");
+                Assert.Equal(2, Listed(uc).Length);
+                Click(uc, "tsMount_Click");
+                Assert.Equal(2, Listed(uc).Length);
+                Period(uc, "tsTimeCreatePeriod_Click", today.AddDays(-9), today.AddDays(-1));
+                Assert.Empty(Listed(uc));
+                Click(uc, "tsTimeAll_Click");
+                Assert.Equal(2, Listed(uc).Length);
+
+                // By the end date: today's or 20 days ago.
+                Click(uc, "tsNowEnd_Click");
+                Assert.Equal(new[] { now.flName }, Listed(uc));
+                Click(uc, "tsToDayEnd_Click");
+                Assert.Empty(Listed(uc));
+                Click(uc, "tsWeekEnd_Click");
+                Assert.Equal(new[] { now.flName }, Listed(uc));
+                Click(uc, "tsMountEnd_Click");
+                Assert.Equal(2, Listed(uc).Length);
+                Period(uc, "tsTimeEndPeriod_Click", today.AddDays(-25), today.AddDays(-15));
+                Assert.Equal(new[] { past.flName }, Listed(uc));
+                Click(uc, "tsTimeAllEnd_Click");
+                Assert.Equal(2, Listed(uc).Length);
+
+                // Очистить фильтр drops the text filter: another case comes back with ours.
+                Click(uc, "tsDelTextFilter_Click");
+                Assert.Equal("", Ui.Get<ToolStripTextBox>(uc, "tsTextFilter").Text);
+                Assert.Equal(new[] { past.flName, now.flName, other.flName }, Listed(uc).Intersect(new[] { now.flName, other.flName, past.flName }));
+            }
+            Assert.True(now.Del() && past.Del() && other.Del());
+        }
+
+        [Fact]
+        public void RegisterSortsByNameNumberOrEndDateEitherWay()
+        {
+            string tag = Unique("Сорт"), b = new Random().Next(100000, 999999).ToString();
+            // Numbers b2 < b3 < b10 as numbers (the reverse of text order), names and end dates in other orders.
+            ALLFileInfoItem[] files = { NewCase(b + "2", tag + " Бета", DateTime.Today.AddDays(-1)),
+                NewCase(b + "10", tag + " Альфа", DateTime.Today.AddDays(-3)), NewCase(b + "3", tag + " Гамма", DateTime.Today.AddDays(-2)) };
+            string[] byName = { tag + " Альфа", tag + " Бета", tag + " Гамма" }, byNum = { byName[1], byName[2], byName[0] }, byEnd = { byName[0], byName[2], byName[1] };
+            velriTo.ucMain uc;
+            using (Register(tag, out uc))
+            {
+                foreach (var sort in new[] { Tuple.Create("tsmiSortNA_Click", "tsmiSortND_Click", byNum), Tuple.Create("tsmiSortDA_Click", "tsmiSortDD_Click", byEnd),
+                    Tuple.Create("tsmiSortD_Click", "tsmiSortA_Click", Enumerable.Reverse(byName).ToArray()) })
+                {
+                    Click(uc, sort.Item1);
+                    Assert.Equal(sort.Item3, Listed(uc));
+                    Click(uc, sort.Item2);
+                    Assert.Equal(Enumerable.Reverse(sort.Item3), Listed(uc));
+                }
+                Click(uc, "tsDelTextFilter_Click");
+            }
+            foreach (var f in files) Assert.True(f.Del());
+        }
+
+        [Fact]
+        public void RegisterHidesTheHiddenCasesUntilShowAll()
+        {
+            string tag = Unique("Вид");
+            ALLFileInfoItem shown = NewCase(Unique("В-"), tag + " в работе", DateTime.MinValue), hidden = NewCase(Unique("В-"), tag + " скрытое", DateTime.MinValue);
+            hidden.AlterStatusNoCheck(ALLFileStatus.fsInHide);
+            ALLFileInfoItem other = NewCase(Unique("В-"), Unique("Чужое "), DateTime.MinValue);
+            velriTo.ucMain uc;
+            using (Register(tag, out uc))
+            {
+                // Применить фильтр listed only the cases whose name holds the text.
+                Assert.Equal(new[] { shown.flName, hidden.flName }, Listed(uc));
+                var hide = Ui.Get<ToolStripMenuItem>(uc, "tsHideHiden");
+                hide.Checked = true;
+                Click(uc, "tsHideHiden_Click");
+                Assert.Equal(new[] { shown.flName }, Listed(uc));
+                Assert.Equal("True", velriTo.ucMain.GetConfigVal("tsmiHideArch"));
+                Click(uc, "tsmiShowAll_Click");
+                Assert.False(hide.Checked);
+                Assert.Equal(2, Listed(uc).Length);
+                Click(uc, "tsDelTextFilter_Click");
+            }
+            Assert.True(shown.Del() && hidden.Del() && other.Del());
+        }
+
+        [Fact]
+        public void RegisterContextMenuAddsANewCaseAndDeletesTheChosenOneOnYes()
+        {
+            string tag = Unique("Меню");
+            ALLFileInfoItem file = NewCase(Unique("М-"), tag + " дело", DateTime.MinValue);
+            velriTo.ucMain uc;
+            using (var main = Register(tag, out uc))
+            {
+                // Shown, as the list's selection runs only on a window: it opens with its backup reminder.
+                Ui.Dialogs(() => Ui.Host(main), f => { if (Ui.IsMessageBox(f)) Ui.Press(f, DialogResult.OK); });
+                var tree = Ui.Get<TreeView>(uc, "tvFile");
+                // Добавить дело puts an unsaved case in the list and selects it.
+                Click(uc, "tsmiAddFile_Click");
+                Assert.Equal(2, tree.Nodes.Count);
+                Assert.True(((ALLFileInfoItem)tree.SelectedNode.Tag).New);
+                Assert.Equal("Новое дело", ((ALLFileInfoItem)tree.SelectedNode.Tag).flName);
+
+                // Choosing another case drops the unsaved one; Удалить дело asks: No keeps it, Yes deletes it and its node.
+                tree.SelectedNode = tree.Nodes[0];
+                Assert.Equal(new[] { file.flName }, Listed(uc));
+                Ui.Dialogs(() => Click(uc, "tsmiDelFile_Click"), f => { if (Ui.IsMessageBox(f)) Ui.Press(f, DialogResult.No); });
+                Assert.Single(tree.Nodes);
+                Ui.Dialogs(() => Click(uc, "tsmiDelFile_Click"), f => { if (Ui.IsMessageBox(f)) Ui.Press(f, DialogResult.Yes); });
+                Assert.Empty(tree.Nodes);
+                Click(uc, "tsDelTextFilter_Click");
+            }
+            Assert.Null(ALLFileInfoItem.GetFile(file.Id));
+        }
+
+        [Fact]
+        public void RegisterDeletesTheCasesTickedInItsChoiceOfCases()
+        {
+            string tag = Unique("Выбор");
+            ALLFileInfoItem gone = NewCase(Unique("У-"), tag + " удалить", DateTime.MinValue), kept = NewCase(Unique("У-"), tag + " оставить", DateTime.MinValue);
+            velriTo.ucMain uc;
+            using (Register(tag, out uc))
+            {
+                // Выборочное удаление дел lists the shown cases; the ticked one goes after Yes.
+                int offered = 0;
+                Ui.Dialogs(() => Click(uc, "tsmiDelFiles_Click"), f =>
+                {
+                    if (Ui.IsMessageBox(f)) Ui.Press(f, DialogResult.Yes);
+                    if (!(f is velriTo._frmDelFile)) return;
+                    var items = Ui.Get<ListView>(f, "lvFiles").Items.Cast<ListViewItem>().ToArray();
+                    offered = items.Length;
+                    items.First(i => ((ALLFileInfoItem)i.Tag).Id == gone.Id).Checked = true;
+                    Ui.Call(f, "btnOk_Click", f, EventArgs.Empty);
+                });
+                Assert.Equal(2, offered);
+                Assert.Equal(new[] { kept.flName }, Listed(uc));
+                Click(uc, "tsDelTextFilter_Click");
+            }
+            Assert.Null(ALLFileInfoItem.GetFile(gone.Id));
+            Assert.True(kept.Del());
+        }
+
         [Fact]
         public void RegisterAddsListsArchivesCopiesThroughXmlAndDeletes()
         {

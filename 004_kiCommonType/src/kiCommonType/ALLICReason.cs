@@ -13,7 +13,7 @@ namespace kiCommonType
         Added = crAdd,
         Altered = crAlter,
         Deleted = crDel,
-        fiDelete = 8,
+        fiDelete = crDel,
         fiFISave = 9,
         fiName = 10
     }
