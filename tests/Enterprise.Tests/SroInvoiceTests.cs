@@ -110,7 +110,7 @@ namespace Enterprise.Tests
         }
 
         /// <summary>The period dialog answered with the basis and period, the members' dialog with only the given member checked.</summary>
-        static void Answer(Form w, objPERIOD period, objOSNOVANIE basis, objSUBJECT m)
+        internal static void Answer(Form w, objPERIOD period, objOSNOVANIE basis, objSUBJECT m)
         {
             if (w is frmSelectVznosPeriod)
             {

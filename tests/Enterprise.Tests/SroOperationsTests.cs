@@ -460,5 +460,68 @@ namespace Enterprise.Tests
             on.Delete();
             off.Delete();
         }
+
+        [Fact]
+        public void CabinetPasswordEditedInTheRegisterLetsTheMemberIntoTheCabinet()
+        {
+            var uc = Register();
+            string login = Token(), shown = null;
+            objSUBJECT m = objSUBJECT.Add(tpSubject.tsReal, Token(), "Олег", "Ильич", login, "", "910003", DateTime.Today, "12", DateTime.Today,
+                DateTime.Today, DateTime.MinValue, "", DateTime.MinValue, -1, 0, "", tpSex.Нет_данных);
+            new objSUBJECT_PASSWORD(0, m.ID, "").Update("Old1");
+            Ui.Call(uc, "InitDataFilter", m.F_Subject, m.ID, true);
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem81_Click", uc, EventArgs.Empty), w =>
+            {
+                alvaVel.ucText data = ((frmEditAttribut)w).ucData;
+                shown = data.ucTextValue;
+                data.ucTextValue = "New2";
+                w.DialogResult = DialogResult.OK;
+            });
+            uc.FindForm().Close();
+            Assert.Equal("Old1", shown);
+            Assert.Equal("New2", objSUBJECT_PASSWORD.GetPasswordBySub(m.ID).PASSWORD);
+            using (LK.frmLogin frm = new LK.frmLogin())
+            {
+                frm.Init(false, false);
+                Ui.Get<alvaVel.ucText>(frm, "ucLogin").ucTextValue = login;
+                Ui.Get<alvaVel.ucText>(frm, "ucPassword").ucTextValue = "New2";
+                Ui.Call(frm, "btnOK_Click", frm, EventArgs.Empty);
+                Assert.Equal(m.ID, frm.curUser.ID);
+            }
+            Db.Use();
+            m.Delete();
+        }
+
+        [Fact]
+        public void MultiInvoicePdfHasAPageForEachChosenMembersFormedInvoice()
+        {
+            var uc = Register();
+            objSUBJECT[] ms = { Member(Token(), "910004"), Member(Token(), "910005") };
+            objPERIOD year = objPERIOD.Add(Token(), new DateTime(DateTime.Today.Year, 1, 1), new DateTime(DateTime.Today.Year, 12, 31));
+            objOSNOVANIE basis = objOSNOVANIE.Add("Членский взнос " + Token(), "ЧВ", 12000, false, 0, "");
+            foreach (objSUBJECT m in ms)
+            {
+                // The eleventh flag: the invoice on paper.
+                m.Update(m.TypeSubject, m.F_Subject, m.I_Subject, m.O_Subject, "", "00000000001", m.Num_reestr, m.Date_reestr,
+                    m.Num_protokol, m.Date_protokol, m.Date_input, m.Date_output, "", DateTime.MinValue, -1, 0, "", m.Sex);
+                ucMain.AddNewVznos(m, basis.ID, year.ID_PERIOD, out string company);
+            }
+            string name = "Счета для печати " + DateTime.Now.ToString("dd_MM_yyyy");
+            string file = System.IO.Path.Combine(Application.StartupPath, name, name + "_1.pdf");
+            System.IO.File.Delete(file);
+            // Операции → Счета → Формирование бумажных счетов (множ): its menu item is not on the menu; the handler runs.
+            // The file is opened with Process.Start once written: under Mono "Access denied" (no shell association).
+            Ui.Dialogs(() => Assert.Throws<System.ComponentModel.Win32Exception>(() => Ui.Call(uc, "toolStripMenuItem3_Click_1", uc, EventArgs.Empty)),
+                w => SroInvoiceTests.Answer(w, year, basis, ms[0]));
+            uc.FindForm().Close();
+            var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + file + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+            string text = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            string[] nums = ms.Select(m => objSUBJECT_VZNOS.GetVznos(m.ID).Single().NUM_PP).ToArray();
+            foreach (objSUBJECT m in ms) { foreach (objSUBJECT_VZNOS v in objSUBJECT_VZNOS.GetVznos(m.ID)) v.Delete(); m.Delete(); }
+            basis.Delete(); year.Delete();
+            Assert.Contains("Счет на оплату № " + nums[0], text);
+            Assert.DoesNotContain("Счет на оплату № " + nums[1], text);
+        }
     }
 }
