@@ -523,5 +523,47 @@ namespace Enterprise.Tests
             Assert.Contains("Счет на оплату № " + nums[0], text);
             Assert.DoesNotContain("Счет на оплату № " + nums[1], text);
         }
+
+        [Fact]
+        public void ResourceIsAddedEditedAndDeleted()
+        {
+            // The program runs with LANG=ru_RU: its date fields read dd.MM.yyyy.
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ru-RU");
+            var uc = Register();
+            string name = Token(), renamed = Token();
+            var seen = new System.Collections.Generic.List<string>();
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem105_Click", uc, EventArgs.Empty), w =>
+            {
+                if (w is frmListReestrDoc)
+                {
+                    Control list = Ui.Get<Control>(w, "ucCompanyStrax1");
+                    foreach (var a in new[] { xmlControl.euActionType.atAdd, xmlControl.euActionType.atEdit, xmlControl.euActionType.atDel })
+                    {
+                        Ui.Call(list, "lstStrax_SprActionEvent", a);
+                        seen.Add(string.Join(";", objReestr_DOC.GetList().Where(d => d.NAME_DOC == name || d.NAME_DOC == renamed)
+                            .Select(d => d.TYPE_DOC + " " + d.NAME_DOC + " " + d.DATE_DOC.ToString("dd.MM.yyyy") + " " + d.SPEEKER)));
+                    }
+                    w.Close();
+                }
+                else if (Ui.IsMessageBox(w)) Ui.Press(w, DialogResult.Yes);
+                else
+                {
+                    var n = Ui.Get<alvaVel.ucText>(w, "ucName");
+                    if (n.ucTextValue == "")
+                    {
+                        n.ucTextValue = name;
+                        Ui.Get<alvaVel.ucText>(w, "ucSpeek").ucTextValue = "Иванов И.И.";
+                        Ui.Get<alvaVel.ucText>(w, "ucDate").ucDateValue = new DateTime(2026, 3, 4);
+                        Ui.Get<alvaVel.ucTextSpr>(w, "ucType").ucValue = (long)objReestrTypeDoc.Вебинар;
+                    }
+                    else n.ucTextValue = renamed;
+                    w.DialogResult = DialogResult.OK;
+                }
+            });
+            uc.FindForm().Close();
+            System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            Assert.Equal(new[] { "Вебинар " + name + " 04.03.2026 Иванов И.И.", "Вебинар " + renamed + " 04.03.2026 Иванов И.И.", "" }, seen);
+        }
     }
 }
