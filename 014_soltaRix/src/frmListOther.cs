@@ -59,8 +59,10 @@ namespace soltaRix
         private void ucList_ObjSelectEvent(object sender)
         {
             objLogItem lg = ucList.lstStrax.Current == null ? null : ucList.lstStrax.Current.Tag as objLogItem;
-            // столбец 0 основного списка - номер в реестре
-            if (lg != null && mainList != null) mainList.SetSelectionText(0, lg.NUM_REESTR);
+            // столбец 0 основного списка - номер в реестре: выделяется строка с этим номером
+            if (lg != null && mainList != null)
+                foreach (DataGridViewRow r in mainList.dataGrid.Rows)
+                    if (r.Cells[0].Value as string == lg.NUM_REESTR) mainList.dataGrid.CurrentCell = r.Cells[0];
         }
     }
 

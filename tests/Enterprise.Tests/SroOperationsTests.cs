@@ -513,6 +513,7 @@ namespace Enterprise.Tests
             // The file is opened with Process.Start once written: under Mono "Access denied" (no shell association).
             Ui.Dialogs(() => Assert.Throws<System.ComponentModel.Win32Exception>(() => Ui.Call(uc, "toolStripMenuItem3_Click_1", uc, EventArgs.Empty)),
                 w => SroInvoiceTests.Answer(w, year, basis, ms[0]));
+            foreach (Form f in Application.OpenForms.OfType<alvaVel.frmWait>().ToArray()) f.Close();
             uc.FindForm().Close();
             var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + file + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
             string text = p.StandardOutput.ReadToEnd();
@@ -564,6 +565,41 @@ namespace Enterprise.Tests
             uc.FindForm().Close();
             System.Threading.Thread.CurrentThread.CurrentCulture = culture;
             Assert.Equal(new[] { "Вебинар " + name + " 04.03.2026 Иванов И.И.", "Вебинар " + renamed + " 04.03.2026 Иванов И.И.", "" }, seen);
+        }
+
+        [Fact]
+        public void PhotoLogListsTheLoggedMembersWhoAllowedTheirStoredPhoto()
+        {
+            var uc = Register();
+            int n = new Random().Next(9100000, 9199990);
+            // Flags: 11th the invoice on paper (2: no), 12th the photo allowed for the certificate, 13th the certificate ready.
+            var flags = new[] { "0000000000211", "0000000000210", "0000000000201" };
+            objSUBJECT[] ms = flags.Select((f, i) => Member(Token(), (n + i).ToString())).ToArray();
+            string photo = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Token() + ".jpg");
+            System.IO.File.WriteAllText(photo, "фото");
+            for (int i = 0; i < ms.Length; i++)
+            {
+                objSUBJECT m = ms[i];
+                m.Update(m.TypeSubject, m.F_Subject, m.I_Subject, m.O_Subject, "", flags[i], m.Num_reestr, m.Date_reestr,
+                    m.Num_protokol, m.Date_protokol, m.Date_input, m.Date_output, "", DateTime.MinValue, -1, 0, "", m.Sex);
+                objFILE.AddFile(m.ID + 8000000, photo);
+                objSUBJECT.GetSUBJECT(m.ID).LogCheck();
+            }
+            Ui.Call(uc, "InitDataFilter", "", -1L, true);
+            Ui.Call(uc, "toolStripMenuItem85_Click", uc, EventArgs.Empty);
+            Form w = Application.OpenForms.OfType<frmListLogPhoto>().Single();
+            alvaVel.ucTextGrid list = Ui.Get<ucLogPhoto>(w, "ucList").lstStrax;
+            alvaVel.recRecord[] rows = list.dataGrid.Rows.Cast<DataGridViewRow>().Select(r => (alvaVel.recRecord)r.Tag)
+                .Where(r => ms.Any(m => m.Num_reestr == r.Value[3])).ToArray();
+            Assert.Equal(new[] { ms[1].F_Subject + " Не готово", ms[0].F_Subject + " Готово" }, rows.Select(r => r.Value[0] + " " + r.Value[5]));
+            // Choosing a row selects the member in the register's list.
+            list.Current = rows[1];
+            Ui.Call(Ui.Get<ucLogPhoto>(w, "ucList"), "lstStrax_SprSelectEvent", rows[1]);
+            long chosen = uc.CurrentSubject.ID;
+            w.Close();
+            uc.FindForm().Close();
+            foreach (objSUBJECT m in ms) { objFILE.DeleteDoc(m.ID + 8000000); m.Delete(); }
+            Assert.Equal(ms[0].ID, chosen);
         }
     }
 }
