@@ -601,5 +601,61 @@ namespace Enterprise.Tests
             foreach (objSUBJECT m in ms) { objFILE.DeleteDoc(m.ID + 8000000); m.Delete(); }
             Assert.Equal(ms[0].ID, chosen);
         }
+
+        [Fact]
+        public void PowerOfAttorneyOfAnAddedPersonIsGivenToTheChosenMember()
+        {
+            var uc = Register();
+            objSUBJECT m = Member(Token(), "910007");
+            string f = Token();
+            long[] holders = null;
+            Func<string[][]> open = () =>
+            {
+                string[][] rows = null;
+                Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem78_Click", uc, EventArgs.Empty), w =>
+                {
+                    if (w is frmListSubjectSmallDov)
+                    {
+                        Control list = Ui.Get<Control>(w, "ucCompanyStrax1");
+                        if (holders == null)
+                        {
+                            Ui.Call(list, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd);
+                            Ui.Call(list, "lstStrax_SprActionEvent", xmlControl.euActionType.atView);
+                        }
+                        rows = Ui.Get<alvaVel.ucTextGrid>(list, "lstStrax").dataGrid.Rows.Cast<DataGridViewRow>()
+                            .Select(r => ((alvaVel.recRecord)r.Tag).Value).Where(v => v[0] == f || v[0] == m.F_Subject).ToArray();
+                        w.Close();
+                    }
+                    else if (w is frmEditSubjectSmall)
+                    {
+                        Ui.Get<alvaVel.ucText>(w, "ucF").ucTextValue = f;
+                        Ui.Get<alvaVel.ucText>(w, "ucI").ucTextValue = "Анна";
+                        Ui.Get<alvaVel.ucText>(w, "ucO").ucTextValue = "Петровна";
+                        w.DialogResult = DialogResult.OK;
+                    }
+                    else if (w is frmListSubjectSmallList)
+                    {
+                        Control list = Ui.Get<Control>(w, "ucCompanyStrax1");
+                        Ui.Call(list, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd);
+                        holders = Ui.Get<alvaVel.ucTextGrid>(list, "lstStrax").dataGrid.Rows.Cast<DataGridViewRow>().Select(r => ((alvaVel.recRecord)r.Tag).Id).ToArray();
+                        w.Close();
+                    }
+                    else if (w is frmListSubjectSmall)
+                    {
+                        var grid = Ui.Get<alvaVel.ucTextGrid>(Ui.Get<Control>(w, "ucCompanyStrax1"), "lstStrax");
+                        grid.Current = grid.dataGrid.Rows.Cast<DataGridViewRow>().Select(r => (alvaVel.recRecord)r.Tag).Single(r => r.Id == m.ID);
+                        w.DialogResult = DialogResult.OK;
+                    }
+                });
+                return rows;
+            };
+            open();
+            string[][] listed = open();
+            uc.FindForm().Close();
+            m.Delete();
+            Assert.Equal(new[] { m.ID }, holders);
+            Assert.Equal(new[] { new[] { m.F_Subject, "Олег", "Ильич", "", "Да", "0" }, new[] { f, "Анна", "Петровна", "", "Нет", "1" } },
+                listed.OrderBy(r => r[4]).ToArray());
+        }
     }
 }
