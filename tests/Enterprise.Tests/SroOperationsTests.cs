@@ -460,5 +460,202 @@ namespace Enterprise.Tests
             on.Delete();
             off.Delete();
         }
+
+        [Fact]
+        public void CabinetPasswordEditedInTheRegisterLetsTheMemberIntoTheCabinet()
+        {
+            var uc = Register();
+            string login = Token(), shown = null;
+            objSUBJECT m = objSUBJECT.Add(tpSubject.tsReal, Token(), "Олег", "Ильич", login, "", "910003", DateTime.Today, "12", DateTime.Today,
+                DateTime.Today, DateTime.MinValue, "", DateTime.MinValue, -1, 0, "", tpSex.Нет_данных);
+            new objSUBJECT_PASSWORD(0, m.ID, "").Update("Old1");
+            Ui.Call(uc, "InitDataFilter", m.F_Subject, m.ID, true);
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem81_Click", uc, EventArgs.Empty), w =>
+            {
+                alvaVel.ucText data = ((frmEditAttribut)w).ucData;
+                shown = data.ucTextValue;
+                data.ucTextValue = "New2";
+                w.DialogResult = DialogResult.OK;
+            });
+            uc.FindForm().Close();
+            Assert.Equal("Old1", shown);
+            Assert.Equal("New2", objSUBJECT_PASSWORD.GetPasswordBySub(m.ID).PASSWORD);
+            using (LK.frmLogin frm = new LK.frmLogin())
+            {
+                frm.Init(false, false);
+                Ui.Get<alvaVel.ucText>(frm, "ucLogin").ucTextValue = login;
+                Ui.Get<alvaVel.ucText>(frm, "ucPassword").ucTextValue = "New2";
+                Ui.Call(frm, "btnOK_Click", frm, EventArgs.Empty);
+                Assert.Equal(m.ID, frm.curUser.ID);
+            }
+            Db.Use();
+            m.Delete();
+        }
+
+        [Fact]
+        public void MultiInvoicePdfHasAPageForEachChosenMembersFormedInvoice()
+        {
+            var uc = Register();
+            objSUBJECT[] ms = { Member(Token(), "910004"), Member(Token(), "910005") };
+            objPERIOD year = objPERIOD.Add(Token(), new DateTime(DateTime.Today.Year, 1, 1), new DateTime(DateTime.Today.Year, 12, 31));
+            objOSNOVANIE basis = objOSNOVANIE.Add("Членский взнос " + Token(), "ЧВ", 12000, false, 0, "");
+            foreach (objSUBJECT m in ms)
+            {
+                // The eleventh flag: the invoice on paper.
+                m.Update(m.TypeSubject, m.F_Subject, m.I_Subject, m.O_Subject, "", "00000000001", m.Num_reestr, m.Date_reestr,
+                    m.Num_protokol, m.Date_protokol, m.Date_input, m.Date_output, "", DateTime.MinValue, -1, 0, "", m.Sex);
+                ucMain.AddNewVznos(m, basis.ID, year.ID_PERIOD, out string company);
+            }
+            string name = "Счета для печати " + DateTime.Now.ToString("dd_MM_yyyy");
+            string file = System.IO.Path.Combine(Application.StartupPath, name, name + "_1.pdf");
+            System.IO.File.Delete(file);
+            // Операции → Счета → Формирование бумажных счетов (множ): its menu item is not on the menu; the handler runs.
+            // The file is opened with Process.Start once written: under Mono "Access denied" (no shell association).
+            Ui.Dialogs(() => Assert.Throws<System.ComponentModel.Win32Exception>(() => Ui.Call(uc, "toolStripMenuItem3_Click_1", uc, EventArgs.Empty)),
+                w => SroInvoiceTests.Answer(w, year, basis, ms[0]));
+            foreach (Form f in Application.OpenForms.OfType<alvaVel.frmWait>().ToArray()) f.Close();
+            uc.FindForm().Close();
+            var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + file + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+            string text = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            string[] nums = ms.Select(m => objSUBJECT_VZNOS.GetVznos(m.ID).Single().NUM_PP).ToArray();
+            foreach (objSUBJECT m in ms) { foreach (objSUBJECT_VZNOS v in objSUBJECT_VZNOS.GetVznos(m.ID)) v.Delete(); m.Delete(); }
+            basis.Delete(); year.Delete();
+            Assert.Contains("Счет на оплату № " + nums[0], text);
+            Assert.DoesNotContain("Счет на оплату № " + nums[1], text);
+        }
+
+        [Fact]
+        public void ResourceIsAddedEditedAndDeleted()
+        {
+            // The program runs with LANG=ru_RU: its date fields read dd.MM.yyyy.
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ru-RU");
+            var uc = Register();
+            string name = Token(), renamed = Token();
+            var seen = new System.Collections.Generic.List<string>();
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem105_Click", uc, EventArgs.Empty), w =>
+            {
+                if (w is frmListReestrDoc)
+                {
+                    Control list = Ui.Get<Control>(w, "ucCompanyStrax1");
+                    foreach (var a in new[] { xmlControl.euActionType.atAdd, xmlControl.euActionType.atEdit, xmlControl.euActionType.atDel })
+                    {
+                        Ui.Call(list, "lstStrax_SprActionEvent", a);
+                        seen.Add(string.Join(";", objReestr_DOC.GetList().Where(d => d.NAME_DOC == name || d.NAME_DOC == renamed)
+                            .Select(d => d.TYPE_DOC + " " + d.NAME_DOC + " " + d.DATE_DOC.ToString("dd.MM.yyyy") + " " + d.SPEEKER)));
+                    }
+                    w.Close();
+                }
+                else if (Ui.IsMessageBox(w)) Ui.Press(w, DialogResult.Yes);
+                else
+                {
+                    var n = Ui.Get<alvaVel.ucText>(w, "ucName");
+                    if (n.ucTextValue == "")
+                    {
+                        n.ucTextValue = name;
+                        Ui.Get<alvaVel.ucText>(w, "ucSpeek").ucTextValue = "Иванов И.И.";
+                        Ui.Get<alvaVel.ucText>(w, "ucDate").ucDateValue = new DateTime(2026, 3, 4);
+                        Ui.Get<alvaVel.ucTextSpr>(w, "ucType").ucValue = (long)objReestrTypeDoc.Вебинар;
+                    }
+                    else n.ucTextValue = renamed;
+                    w.DialogResult = DialogResult.OK;
+                }
+            });
+            uc.FindForm().Close();
+            System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            Assert.Equal(new[] { "Вебинар " + name + " 04.03.2026 Иванов И.И.", "Вебинар " + renamed + " 04.03.2026 Иванов И.И.", "" }, seen);
+        }
+
+        [Fact]
+        public void PhotoLogListsTheLoggedMembersWhoAllowedTheirStoredPhoto()
+        {
+            var uc = Register();
+            int n = new Random().Next(9100000, 9199990);
+            // Flags: 11th the invoice on paper (2: no), 12th the photo allowed for the certificate, 13th the certificate ready.
+            var flags = new[] { "0000000000211", "0000000000210", "0000000000201" };
+            objSUBJECT[] ms = flags.Select((f, i) => Member(Token(), (n + i).ToString())).ToArray();
+            string photo = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Token() + ".jpg");
+            System.IO.File.WriteAllText(photo, "фото");
+            for (int i = 0; i < ms.Length; i++)
+            {
+                objSUBJECT m = ms[i];
+                m.Update(m.TypeSubject, m.F_Subject, m.I_Subject, m.O_Subject, "", flags[i], m.Num_reestr, m.Date_reestr,
+                    m.Num_protokol, m.Date_protokol, m.Date_input, m.Date_output, "", DateTime.MinValue, -1, 0, "", m.Sex);
+                objFILE.AddFile(m.ID + 8000000, photo);
+                objSUBJECT.GetSUBJECT(m.ID).LogCheck();
+            }
+            Ui.Call(uc, "InitDataFilter", "", -1L, true);
+            Ui.Call(uc, "toolStripMenuItem85_Click", uc, EventArgs.Empty);
+            Form w = Application.OpenForms.OfType<frmListLogPhoto>().Single();
+            alvaVel.ucTextGrid list = Ui.Get<ucLogPhoto>(w, "ucList").lstStrax;
+            alvaVel.recRecord[] rows = list.dataGrid.Rows.Cast<DataGridViewRow>().Select(r => (alvaVel.recRecord)r.Tag)
+                .Where(r => ms.Any(m => m.Num_reestr == r.Value[3])).ToArray();
+            Assert.Equal(new[] { ms[1].F_Subject + " Не готово", ms[0].F_Subject + " Готово" }, rows.Select(r => r.Value[0] + " " + r.Value[5]));
+            // Choosing a row selects the member in the register's list.
+            list.Current = rows[1];
+            Ui.Call(Ui.Get<ucLogPhoto>(w, "ucList"), "lstStrax_SprSelectEvent", rows[1]);
+            long chosen = uc.CurrentSubject.ID;
+            w.Close();
+            uc.FindForm().Close();
+            foreach (objSUBJECT m in ms) { objFILE.DeleteDoc(m.ID + 8000000); m.Delete(); }
+            Assert.Equal(ms[0].ID, chosen);
+        }
+
+        [Fact]
+        public void PowerOfAttorneyOfAnAddedPersonIsGivenToTheChosenMember()
+        {
+            var uc = Register();
+            objSUBJECT m = Member(Token(), "910007");
+            string f = Token();
+            long[] holders = null;
+            Func<string[][]> open = () =>
+            {
+                string[][] rows = null;
+                Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem78_Click", uc, EventArgs.Empty), w =>
+                {
+                    if (w is frmListSubjectSmallDov)
+                    {
+                        Control list = Ui.Get<Control>(w, "ucCompanyStrax1");
+                        if (holders == null)
+                        {
+                            Ui.Call(list, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd);
+                            Ui.Call(list, "lstStrax_SprActionEvent", xmlControl.euActionType.atView);
+                        }
+                        rows = Ui.Get<alvaVel.ucTextGrid>(list, "lstStrax").dataGrid.Rows.Cast<DataGridViewRow>()
+                            .Select(r => ((alvaVel.recRecord)r.Tag).Value).Where(v => v[0] == f || v[0] == m.F_Subject).ToArray();
+                        w.Close();
+                    }
+                    else if (w is frmEditSubjectSmall)
+                    {
+                        Ui.Get<alvaVel.ucText>(w, "ucF").ucTextValue = f;
+                        Ui.Get<alvaVel.ucText>(w, "ucI").ucTextValue = "Анна";
+                        Ui.Get<alvaVel.ucText>(w, "ucO").ucTextValue = "Петровна";
+                        w.DialogResult = DialogResult.OK;
+                    }
+                    else if (w is frmListSubjectSmallList)
+                    {
+                        Control list = Ui.Get<Control>(w, "ucCompanyStrax1");
+                        Ui.Call(list, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd);
+                        holders = Ui.Get<alvaVel.ucTextGrid>(list, "lstStrax").dataGrid.Rows.Cast<DataGridViewRow>().Select(r => ((alvaVel.recRecord)r.Tag).Id).ToArray();
+                        w.Close();
+                    }
+                    else if (w is frmListSubjectSmall)
+                    {
+                        var grid = Ui.Get<alvaVel.ucTextGrid>(Ui.Get<Control>(w, "ucCompanyStrax1"), "lstStrax");
+                        grid.Current = grid.dataGrid.Rows.Cast<DataGridViewRow>().Select(r => (alvaVel.recRecord)r.Tag).Single(r => r.Id == m.ID);
+                        w.DialogResult = DialogResult.OK;
+                    }
+                });
+                return rows;
+            };
+            open();
+            string[][] listed = open();
+            uc.FindForm().Close();
+            m.Delete();
+            Assert.Equal(new[] { m.ID }, holders);
+            Assert.Equal(new[] { new[] { m.F_Subject, "Олег", "Ильич", "", "Да", "0" }, new[] { f, "Анна", "Петровна", "", "Нет", "1" } },
+                listed.OrderBy(r => r[4]).ToArray());
+        }
     }
 }
