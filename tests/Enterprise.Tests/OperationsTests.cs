@@ -39,8 +39,8 @@ namespace Enterprise.Tests
                 "", "", "", -1, "", -1, "", "", -1, double.MinValue, double.MinValue, "", -1, aldeLia.ALLObjectType.otBuilding, "", "", "");
         }
 
-        /// <summary>Shows the list of the file on the main window, selects the rows and presses the button (a handler, or a menu item as the user can); each window is answered.</summary>
-        static void Press(UserControl list, ALLFileInfoItem file, string button, int[] rows, Action<Form> answer)
+        /// <summary>Shows the list of the file on the main window, selects the rows and presses the button (a handler, or a menu item as the user can); each window is answered (a message box with the given result).</summary>
+        static void Press(UserControl list, ALLFileInfoItem file, string button, int[] rows, Action<Form> answer, DialogResult box = DialogResult.OK)
         {
             using (var main = new exeZU.MainForm())
             {
@@ -56,7 +56,7 @@ namespace Enterprise.Tests
                     else throw new InvalidOperationException(item.Text + " is not offered");
                 }, f =>
                 {
-                    if (Ui.IsMessageBox(f)) Ui.Press(f, DialogResult.OK);
+                    if (Ui.IsMessageBox(f)) Ui.Press(f, box);
                     else answer(f);
                 });
             }
@@ -250,6 +250,81 @@ namespace Enterprise.Tests
             ALLObjectInfoItem formed = objects.Single(o => o.oksVellenixlNumber == ":ОКС1");
             Assert.Equal(new[] { "77:01:0001001:104", "77:01:0001001:105" },
                 AllPrevVellenixlNumber.GetPrevVellenixlNumber(formed.Id, ALLICFileType.ftCutting).Select(n => n.VellenixlNumber).OrderBy(n => n));
+            Assert.True(file.Del());
+        }
+
+        [Fact]
+        public void IsolationPutsTheParcelWithTheIsolatedOneIntoANewVariant()
+        {
+            ALLFileInfoItem file = NewFile(ALLFileType.ftParcel, "Выдел");
+            NewParcel(file, "77:01:0001001:7", 700);
+
+            // Выделить, one row: the parcel (operation Выдел) and the isolated parcel with it as its source.
+            Press(new velriTo.ctrlFileParcels(), file, "btnIsolate_Click", new[] { 1 }, f =>
+            {
+                ((velriTo._ParcelOperationDlg1)f).btnSetInheritance_Click(null, null);
+                NewVariant(f, "Выдел");
+            });
+
+            ALLObjectInfoItem[] objects = file.GetProjectList().Single().GetObjectList(true);
+            Assert.Equal(2, objects.Length);
+            Assert.All(objects, o => Assert.Equal(ALLZUOperation.Isolation, o.zuOperation));
+            ALLObjectInfoItem isolated = objects.Single(o => o.zuVellenixlNumber != "77:01:0001001:7");
+            Assert.Equal(new[] { "77:01:0001001:7" },
+                AllPrevVellenixlNumber.GetPrevVellenixlNumber(isolated.Id, ALLICFileType.ftZU).Select(n => n.VellenixlNumber));
+            Assert.True(file.Del());
+        }
+
+        [Fact]
+        public void FormingFromStateLandPutsTheFormedParcelIntoANewVariant()
+        {
+            ALLFileInfoItem file = NewFile(ALLFileType.ftParcel, "Госсобственность");
+            NewParcel(file, "77:01:0001001:8", 3000);
+
+            // Сформировать из гос. собственности, one row: a parcel formed from the selected one in a new variant.
+            Press(new velriTo.ctrlFileParcels(), file, "btnGS_Click", new[] { 1 }, f =>
+            {
+                ((velriTo._ParcelOperationDlg1)f).btnSetInheritance_Click(null, null);
+                NewVariant(f, "Госсобственность");
+            });
+
+            ALLObjectInfoItem formed = file.GetProjectList().Single().GetObjectList(true).Single();
+            Assert.Equal(ALLZUOperation.GpFormingZU, formed.zuOperation);
+            Assert.NotEqual("77:01:0001001:8", formed.zuVellenixlNumber);
+            Assert.Equal(new[] { "77:01:0001001:8" },
+                AllPrevVellenixlNumber.GetPrevVellenixlNumber(formed.Id, ALLICFileType.ftZU).Select(n => n.VellenixlNumber));
+            Assert.True(file.Del());
+        }
+
+        /// <summary>Удаление: ticks the object in the deletion dialog, confirms, and returns the numbers left in the file.</summary>
+        static string[] Delete(UserControl list, ALLFileInfoItem file, string number)
+        {
+            Press(list, file, "btnDelZU_Click", new int[0], f =>
+            {
+                if (!(f is clsRegister._frmDelKPT)) return;
+                foreach (ListViewItem i in Ui.Get<ListView>(f, "lvObjects").Items) i.Checked = i.Text == number;
+                Ui.Get<Button>(f, "btnOk").PerformClick();
+            }, DialogResult.Yes);
+            return file.GetObjectList(false).Select(o => o.zuVellenixlNumber).ToArray();
+        }
+
+        [Fact]
+        public void DeletingFromTheParcelListRemovesOnlyTheTickedParcel()
+        {
+            ALLFileInfoItem file = NewFile(ALLFileType.ftParcel, "Удаление");
+            NewParcel(file, "77:01:0001001:9", 100);
+            NewParcel(file, "77:01:0001001:10", 200);
+            Assert.Equal(new[] { "77:01:0001001:10" }, Delete(new velriTo.ctrlFileParcels(), file, "77:01:0001001:9"));
+            Assert.True(file.Del());
+        }
+
+        [Fact]
+        public void DeletingFromTheBuildingListRemovesOnlyTheTickedBuilding()
+        {
+            ALLFileInfoItem file = NewFile(ALLFileType.ftBuilding, "Удаление ОКС");
+            NewBuilding(file, "77:01:0001001:106");
+            NewBuilding(file, "77:01:0001001:107");
+            Assert.Equal(new[] { "77:01:0001001:107" }, Delete(new velriTo.ctrlFileBuildings(), file, "77:01:0001001:106"));
             Assert.True(file.Del());
         }
     }

@@ -55,7 +55,7 @@ namespace kiCommonType
         FF_FUNC_INC = 47,
         FF_GROUP_DIV = 48,
         Formed = 49,
-        GSObj = 50,
+        GSObj = GpFormingZU,
         GpFormingZU = 51,
         IN2 = 52,
         Inaccuracy = 53,
