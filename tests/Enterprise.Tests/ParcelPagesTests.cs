@@ -19,10 +19,10 @@ namespace Enterprise.Tests
 
         static string Unique(string s) { return s + Guid.NewGuid().ToString("N").Substring(0, 8); }
 
-        static ALLObjectInfoItem NewParcel(ALLFileInfoItem file, string num)
+        static ALLObjectInfoItem NewParcel(ALLFileInfoItem file, string num, string block = "")
         {
             var obj = new ALLObjectInfoItem(file, aldeLia.ALLObjectType.otParcel);
-            obj.Save(ALLZUOperation.ooNewObject, num, "", "02", double.MinValue, 1200, double.MinValue, false, "", "",
+            obj.Save(ALLZUOperation.ooNewObject, num, block, "02", double.MinValue, 1200, double.MinValue, false, "", "",
                 "", "", "", -1, "003002000000", -1, "", "", -1, double.MinValue, double.MinValue, "", -1,
                 aldeLia.ALLObjectType.otParcel, "", "", "");
             return file.GetObjectByID(obj.Id);
@@ -446,6 +446,162 @@ namespace Enterprise.Tests
             Assert.Equal(600, part.partSquare);
             Assert.Equal(8.57, part.partInaccuracy);
             Assert.Equal(3, aldeLia.geomPointItem.GetObjectPartPoints(part.Id).Length);
+            Assert.True(file.Del());
+        }
+        /// <summary>The parcel's Реквизиты page on its tab in ПК КИ's main window, as the register shows it.</summary>
+        static velriTo.ctrlParcel ParcelPage(exeZU.MainForm main, ALLObjectInfoItem parcel)
+        {
+            var tab = new ctrlTabPage("ЗУ");
+            var page = new velriTo.ctrlParcel();
+            tab.AddZUDControl("Object", page);
+            var tabs = new TabControl { Dock = DockStyle.Fill };
+            tabs.TabPages.Add(tab);
+            main.Controls.Add(tabs);
+            tab.ChangeZUDControl("Object");
+            tab.RefreshControl(parcel);
+            return page;
+        }
+
+        /// <summary>Presses one of the buttons (btnSelect, btnClear, btnDoc) of the page's picker field.</summary>
+        static void Press(Control page, string field, string button)
+        {
+            Ui.Get<ToolStripButton>(Ui.Get<alvaVel.ucTextSprCODE>(page, field), button).PerformClick();
+        }
+
+        /// <summary>Сохранить, which the page's checks have enabled (the window is not shown, so its handler is called).</summary>
+        static void Save(Control page)
+        {
+            Assert.True(Ui.Get<Button>(page, "btSave").Enabled);
+            Ui.Call(page, "btSave_Click", page, EventArgs.Empty);
+        }
+
+        static ALLDocInfoItem NewDoc(ALLFileInfoItem file, string name)
+        {
+            return new ALLDocInfoItem(file, -1, name, -1, "", "3", "", new DateTime(2024, 6, 7), DateTime.MinValue, 1, "",
+                true, 10296, "", DateTime.MinValue, DateTime.MinValue, false, false, false, false, false, false, false, false, false, false);
+        }
+
+        static void LinkDoc(Form f, string name)
+        {
+            ListView list = Ui.Get<ListView>(f, "lvList");
+            list.SelectedItems.Clear();
+            list.Items.Cast<ListViewItem>().Single(i => i.Text == name).Selected = true;
+            Ui.Press(f, DialogResult.OK);
+        }
+
+        [Fact]
+        public void ParcelAddressIsPickedWithItsDocumentKeptOnSaveAndClearedWithIt()
+        {
+            ALLFileInfoItem file = NewCase("Адрес ЗУ");
+            ALLObjectInfoItem parcel = NewParcel(file, ":ЗУ1", "69:40:0100001");
+            ALLDocInfoItem doc = NewDoc(file, "Постановление об адресе");
+            using (var main = new exeZU.MainForm())
+            {
+                var page = ParcelPage(main, parcel);
+                // The address field's picker: region, city, street and house in the address dialog.
+                Ui.Dialogs(() => Press(page, "ucAddr", "btnSelect"), f =>
+                {
+                    var kladr = ((velriTo._EditObjectPlaceDlg)f).refKLADR1;
+                    foreach (var v in new[] { "tbRegion:Тверская:обл", "tbCity:Тверь:г", "tbStreet:Ленина:ул", "tbLevel1:5:д" }.Select(x => x.Split(':')))
+                    {
+                        var level = Ui.Get<alvaVel.ucTextDouble>(kladr, v[0]);
+                        level.ucTextName = v[1];
+                        level.ucTextShort = v[2];
+                    }
+                    Ui.Press(f, DialogResult.OK);
+                });
+                Assert.Equal("Тверская обл, г.Тверь, ул.Ленина, д.5", Ui.Get<alvaVel.ucTextSprCODE>(page, "ucAddr").ucTextValue);
+                Ui.Dialogs(() => Press(page, "ucAddr", "btnDoc"), f => LinkDoc(f, "Постановление об адресе"));
+                Assert.Equal("Постановление об адресе, № 3 от 07.06.2024", Ui.Get<alvaVel.ucTextSprCODE>(page, "ucAddr").ucDOC);
+                Save(page);
+                ALLObjectInfoItem kept = file.GetObjectByID(parcel.Id);
+                Assert.Equal("Тверская%обл", kept.zuAddress.Split('#')[2]);
+                Assert.Equal("Тверская обл, г.Тверь, ул.Ленина, д.5", refKLADR.GetAdressView(kept.zuAddress));
+                Assert.Equal(doc.Id, kept.zuAddressDocId);
+
+                // Очистить empties the field with its document; saved, both go.
+                Press(page, "ucAddr", "btnClear");
+                Save(page);
+            }
+            Assert.Equal("", file.GetObjectByID(parcel.Id).zuAddress);
+            Assert.Equal(int.MinValue, file.GetObjectByID(parcel.Id).zuAddressDocId);
+            Assert.True(file.Del());
+        }
+
+        [Fact]
+        public void PermittedUseIsPickedFromTheOldAndTheNewClassifierAndKeptOnSave()
+        {
+            ALLFileInfoItem file = NewCase("ВРИ");
+            ALLObjectInfoItem parcel = NewParcel(file, ":ЗУ1", "69:40:0100001");
+            using (var main = new exeZU.MainForm())
+            {
+                var page = ParcelPage(main, parcel);
+                foreach (var pick in new[] { new { Menu = "tsOldUse", Code = "141001000000" }, new { Menu = "tsNewUse", Code = "214001001004" } })
+                {
+                    Ui.Dialogs(() => Ui.Get<ToolStripMenuItem>(page, pick.Menu).PerformClick(), f =>
+                    {
+                        var spr = Ui.Get<alvaVel.ucTextGridCODE>(f, "ucSpr");
+                        spr.Current = new kiCommonType.dictUtilizationCode(pick.Code).Records.Single(r => r.Code == pick.Code);
+                        Ui.Press(f, DialogResult.OK);
+                    });
+                    Save(page);
+                    Assert.Equal(pick.Code, file.GetObjectByID(parcel.Id).zuUtilizationCode);
+                }
+                // The page shows the new classifier's name for the code it keeps.
+                Assert.Equal("Садоводство", Ui.Get<alvaVel.ucTextSprCODE>(page, "ucCodePermis").ucTextValue);
+            }
+            Assert.True(file.Del());
+        }
+
+        /// <summary>The formula picker: the list refreshed, the named formula selected, Выбрать.</summary>
+        static void PickFormula(Form f, string name)
+        {
+            var list = Ui.Get<kiCommonType.refFormula>(f, "refFormula");
+            Ui.Call(list, "OnRefEvent", null, aldeLia.ZUDRefActions.Refresh);
+            list.RefView.Items.Cast<ListViewItem>().Single(i => i.Text == name).Selected = true;
+            list.btnOk.PerformClick();
+        }
+
+        [Fact]
+        public void PermittedUseWithItsDocumentAndFormulaAreKeptOnSaveAndCancelDropsAnUnsavedFormula()
+        {
+            ALLFileInfoItem file = NewCase("ВРИ документ");
+            ALLObjectInfoItem parcel = NewParcel(file, ":ЗУ1", "69:40:0100001");
+            ALLDocInfoItem doc = NewDoc(file, "Градостроительный план");
+            string use = Unique("Для ИЖС ");
+            var formulas = new[] { new itFormulaItem(Unique("Ф1-"), "S = Sд ± Δ"), new itFormulaItem(Unique("Ф2-"), "ΔP = 3.5·Mt·√S") };
+            using (var main = new exeZU.MainForm())
+            {
+                var page = ParcelPage(main, parcel);
+                // Разрешенное использование: in its list a new one is added in place and taken with OK.
+                Ui.Dialogs(() => Press(page, "ucPermisUse", "btnSelect"), f =>
+                {
+                    var list = Ui.Get<aldeLia.ZUDRefEdit>(f, "refRIClass");
+                    Ui.Call(list, "PreprocessRefEvent", aldeLia.ZUDRefActions.Add);
+                    var edit = Ui.Get<TextBox>(list, "tbEdit");
+                    edit.Text = use;
+                    Ui.Call(list, "tbEdit_KeyPress", edit, new KeyPressEventArgs('\r'));
+                    Application.DoEvents();
+                    Ui.Get<Button>(list, "btnOk").PerformClick();
+                });
+                Ui.Dialogs(() => Press(page, "ucPermisUse", "btnDoc"), f => LinkDoc(f, "Градостроительный план"));
+                Ui.Dialogs(() => Press(page, "ucFormula", "btnSelect"), f => PickFormula(f, formulas[0].Name));
+                Save(page);
+                ALLObjectInfoItem kept = file.GetObjectByID(parcel.Id);
+                Assert.Equal(use, kept.zuDKK);
+                Assert.Equal(doc.Id, kept.zuUtilizationDocId);
+                Assert.Equal("S = Sд ± Δ", kept.zuFormula);
+
+                // Another formula picked, then Отменить: the page shows the kept one again, nothing is stored.
+                Ui.Dialogs(() => Press(page, "ucFormula", "btnSelect"), f => PickFormula(f, formulas[1].Name));
+                Assert.Equal("ΔP = 3.5·Mt·√S", Ui.Get<alvaVel.ucTextSprCODE>(page, "ucFormula").ucTextValue);
+                Assert.True(((IALLDataChange)page).IsDataChanged());
+                Ui.Call(page, "btCancel_Click", page, EventArgs.Empty);
+                Assert.Equal("S = Sд ± Δ", Ui.Get<alvaVel.ucTextSprCODE>(page, "ucFormula").ucTextValue);
+                Assert.False(((IALLDataChange)page).IsDataChanged());
+            }
+            Assert.Equal("S = Sд ± Δ", file.GetObjectByID(parcel.Id).zuFormula);
+            Ui.Dialogs(() => Assert.All(formulas, x => Assert.True(x.Del())), f => Ui.Press(f, DialogResult.Yes));
             Assert.True(file.Del());
         }
     }
