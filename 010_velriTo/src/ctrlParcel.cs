@@ -1321,7 +1321,7 @@ namespace velriTo
                 double dPercent = 5;
                 // The default percentage comes from the error table for the chosen category. For
                 // garden and vegetable communities the object's own mtError replaces it.
-                dPercent = Convert.ToDouble(new dictCategoryError().GetRecByCode(ucCategory.ucCODE, "0").Value);
+                dPercent = Convert.ToDouble(new dictCategoryError().GetRecByCode(ucCategory.ucCODE, "0").Value, System.Globalization.CultureInfo.InvariantCulture);
                 if (curObject.zuName == ALLZUName.GardenCommunity || curObject.zuName == ALLZUName.VegetableCommunity)
                 {
                     dPercent = curObject.mtError;

@@ -465,7 +465,7 @@ namespace Enterprise.Tests
         /// <summary>Presses one of the buttons (btnSelect, btnClear, btnDoc) of the page's picker field.</summary>
         static void Press(Control page, string field, string button)
         {
-            Ui.Get<ToolStripButton>(Ui.Get<alvaVel.ucTextSprCODE>(page, field), button).PerformClick();
+            Ui.Get<ToolStripButton>(Ui.Get<Control>(page, field), button).PerformClick();
         }
 
         /// <summary>Сохранить, which the page's checks have enabled (the window is not shown, so its handler is called).</summary>
@@ -602,6 +602,30 @@ namespace Enterprise.Tests
             }
             Assert.Equal("S = Sд ± Δ", file.GetObjectByID(parcel.Id).zuFormula);
             Ui.Dialogs(() => Assert.All(formulas, x => Assert.True(x.Del())), f => Ui.Press(f, DialogResult.Yes));
+            Assert.True(file.Del());
+        }
+
+        [Fact]
+        public void AreaErrorIsCountedFromTheDeclaredAreaWithItsFormulaAndKeptOnSave()
+        {
+            ALLFileInfoItem file = NewCase("Погрешность");
+            ALLObjectInfoItem parcel = NewParcel(file, ":ЗУ1", "69:40:0100001");
+            using (var main = new exeZU.MainForm())
+            {
+                var page = ParcelPage(main, parcel);
+                // The error field's button: in its dialog the declared 1200 m² (settlement land, mt = 0.1 m), formula on, OK.
+                Ui.Dialogs(() => Press(page, "ucSquareError", "btnSelect"), f =>
+                {
+                    Ui.Get<RadioButton>(f, "rbSquareDecl").Checked = true;
+                    Assert.True(Ui.Get<CheckBox>(f, "cbFormula").Checked);
+                    Ui.Press(f, DialogResult.OK);
+                });
+                Save(page);
+            }
+            // 3.5 * 0.1 * √1200 = 12.12, kept rounded, the formula with it.
+            ALLObjectInfoItem kept = file.GetObjectByID(parcel.Id);
+            Assert.Equal(12, kept.zuErrorSquare);
+            Assert.Equal("3.5*0.1*√1200=12", kept.zuFormula);
             Assert.True(file.Del());
         }
     }
