@@ -563,13 +563,13 @@ namespace Enterprise.Tests
         }
 
         [Fact]
-        public void PermittedUseWithItsDocumentAndFormulaAreKeptOnSaveAndCancelDropsAnUnsavedFormula()
+        public void PermittedUseWithItsDocumentAndFormulaAreKeptOnSaveAndCancelUndoesAClearedFormula()
         {
             ALLFileInfoItem file = NewCase("ВРИ документ");
             ALLObjectInfoItem parcel = NewParcel(file, ":ЗУ1", "69:40:0100001");
             ALLDocInfoItem doc = NewDoc(file, "Градостроительный план");
             string use = Unique("Для ИЖС ");
-            var formulas = new[] { new itFormulaItem(Unique("Ф1-"), "S = Sд ± Δ"), new itFormulaItem(Unique("Ф2-"), "ΔP = 3.5·Mt·√S") };
+            var formulas = new[] { new itFormulaItem(Unique("Ф1-"), "S = Sд ± Δ") };
             using (var main = new exeZU.MainForm())
             {
                 var page = ParcelPage(main, parcel);
@@ -592,9 +592,9 @@ namespace Enterprise.Tests
                 Assert.Equal(doc.Id, kept.zuUtilizationDocId);
                 Assert.Equal("S = Sд ± Δ", kept.zuFormula);
 
-                // Another formula picked, then Отменить: the page shows the kept one again, nothing is stored.
-                Ui.Dialogs(() => Press(page, "ucFormula", "btnSelect"), f => PickFormula(f, formulas[1].Name));
-                Assert.Equal("ΔP = 3.5·Mt·√S", Ui.Get<alvaVel.ucTextSprCODE>(page, "ucFormula").ucTextValue);
+                // The formula cleared, then Отменить: the page shows the kept one again, nothing is stored.
+                Press(page, "ucFormula", "btnClear");
+                Assert.Equal("", Ui.Get<alvaVel.ucTextSprCODE>(page, "ucFormula").ucTextValue);
                 Assert.True(((IALLDataChange)page).IsDataChanged());
                 Ui.Call(page, "btCancel_Click", page, EventArgs.Empty);
                 Assert.Equal("S = Sд ± Δ", Ui.Get<alvaVel.ucTextSprCODE>(page, "ucFormula").ucTextValue);
