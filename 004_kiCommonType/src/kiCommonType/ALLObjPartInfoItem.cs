@@ -643,7 +643,7 @@ namespace kiCommonType
             {
                 // The error limit comes from the dictionary entry for the object's own category
                 // code. When that code is empty, the parent plot's category is used.
-                if (Object.zuCategoryCode != string.Empty) return Convert.ToDouble(new dictCategoryError().GetRecByCode(Object.zuCategoryCode, "0").Value);
+                if (Object.zuCategoryCode != string.Empty) return Convert.ToDouble(new dictCategoryError().GetRecByCode(Object.zuCategoryCode, "0").Value, System.Globalization.CultureInfo.InvariantCulture);
                 else
                 {
                     // The parent is used only when zuParentId is positive and Parent is a file or
@@ -652,8 +652,8 @@ namespace kiCommonType
                     {
                         // GetObjectByID's result is used without a null check, so an id not found
                         // in the parent would throw here.
-                        if (Object.Parent is ALLFileInfoItem) return Convert.ToDouble(new dictCategoryError().GetRecByCode((Object.Parent as ALLFileInfoItem).GetObjectByID(Object.zuParentId).zuCategoryCode, "0").Value);
-                        else if (Object.Parent is ALLProjectInfoItem) return Convert.ToDouble(new dictCategoryError().GetRecByCode((Object.Parent as ALLProjectInfoItem).GetObjectByID(Object.zuParentId).zuCategoryCode, "0").Value);
+                        if (Object.Parent is ALLFileInfoItem) return Convert.ToDouble(new dictCategoryError().GetRecByCode((Object.Parent as ALLFileInfoItem).GetObjectByID(Object.zuParentId).zuCategoryCode, "0").Value, System.Globalization.CultureInfo.InvariantCulture);
+                        else if (Object.Parent is ALLProjectInfoItem) return Convert.ToDouble(new dictCategoryError().GetRecByCode((Object.Parent as ALLProjectInfoItem).GetObjectByID(Object.zuParentId).zuCategoryCode, "0").Value, System.Globalization.CultureInfo.InvariantCulture);
                     }
                     return 0;
                 }
