@@ -407,10 +407,7 @@ namespace Enterprise.Tests
         /// <summary>The text of a PDF the program wrote into its Отчеты folder.</summary>
         static string Pdf(string name)
         {
-            var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "-layout \"" + Path.Combine(Application.StartupPath, "Отчеты", name) + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
-            string text = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
-            return text;
+            return Ui.PdfText(Path.Combine(Application.StartupPath, "Отчеты", name), "-layout ");
         }
 
         [Fact]
@@ -496,13 +493,19 @@ namespace Enterprise.Tests
             }
             Assert.Contains("Пароли не совпадают", said[0]);
             Assert.Contains("Пароль успешно изменен", said[1]);
+            Assert.Equal(m.ID, LogIn(login, "Новый-1").ID);
+        }
+
+        /// <summary>The member the cabinet's login window lets in with the login and password.</summary>
+        internal static objSUBJECT LogIn(string login, string password)
+        {
             using (LK.frmLogin frm = new LK.frmLogin())
             {
                 frm.Init(false, false);
                 Ui.Get<alvaVel.ucText>(frm, "ucLogin").ucTextValue = login;
-                Ui.Get<alvaVel.ucText>(frm, "ucPassword").ucTextValue = "Новый-1";
+                Ui.Get<alvaVel.ucText>(frm, "ucPassword").ucTextValue = password;
                 Ui.Call(frm, "btnOK_Click", frm, EventArgs.Empty);
-                Assert.Equal(m.ID, frm.curUser.ID);
+                return frm.curUser;
             }
         }
 

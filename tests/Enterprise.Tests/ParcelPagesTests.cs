@@ -569,7 +569,7 @@ namespace Enterprise.Tests
             ALLObjectInfoItem parcel = NewParcel(file, ":ЗУ1", "69:40:0100001");
             ALLDocInfoItem doc = NewDoc(file, "Градостроительный план");
             string use = Unique("Для ИЖС ");
-            var formulas = new[] { new itFormulaItem(Unique("Ф1-"), "S = Sд ± Δ") };
+            var formula = new itFormulaItem(Unique("Ф1-"), "S = Sд ± Δ");
             using (var main = new exeZU.MainForm())
             {
                 var page = ParcelPage(main, parcel);
@@ -585,7 +585,7 @@ namespace Enterprise.Tests
                     Ui.Get<Button>(list, "btnOk").PerformClick();
                 });
                 Ui.Dialogs(() => Press(page, "ucPermisUse", "btnDoc"), f => LinkDoc(f, "Градостроительный план"));
-                Ui.Dialogs(() => Press(page, "ucFormula", "btnSelect"), f => PickFormula(f, formulas[0].Name));
+                Ui.Dialogs(() => Press(page, "ucFormula", "btnSelect"), f => PickFormula(f, formula.Name));
                 Save(page);
                 ALLObjectInfoItem kept = file.GetObjectByID(parcel.Id);
                 Assert.Equal(use, kept.zuDKK);
@@ -601,7 +601,7 @@ namespace Enterprise.Tests
                 Assert.False(((IALLDataChange)page).IsDataChanged());
             }
             Assert.Equal("S = Sд ± Δ", file.GetObjectByID(parcel.Id).zuFormula);
-            Ui.Dialogs(() => Assert.All(formulas, x => Assert.True(x.Del())), f => Ui.Press(f, DialogResult.Yes));
+            Ui.Dialogs(() => Assert.True(formula.Del()), f => Ui.Press(f, DialogResult.Yes));
             Assert.True(file.Del());
         }
 

@@ -480,14 +480,7 @@ namespace Enterprise.Tests
             uc.FindForm().Close();
             Assert.Equal("Old1", shown);
             Assert.Equal("New2", objSUBJECT_PASSWORD.GetPasswordBySub(m.ID).PASSWORD);
-            using (LK.frmLogin frm = new LK.frmLogin())
-            {
-                frm.Init(false, false);
-                Ui.Get<alvaVel.ucText>(frm, "ucLogin").ucTextValue = login;
-                Ui.Get<alvaVel.ucText>(frm, "ucPassword").ucTextValue = "New2";
-                Ui.Call(frm, "btnOK_Click", frm, EventArgs.Empty);
-                Assert.Equal(m.ID, frm.curUser.ID);
-            }
+            Assert.Equal(m.ID, LkTests.LogIn(login, "New2").ID);
             Db.Use();
             m.Delete();
         }
@@ -515,9 +508,7 @@ namespace Enterprise.Tests
                 w => SroInvoiceTests.Answer(w, year, basis, ms[0]));
             foreach (Form f in Application.OpenForms.OfType<alvaVel.frmWait>().ToArray()) f.Close();
             uc.FindForm().Close();
-            var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + file + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
-            string text = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
+            string text = Ui.PdfText(file);
             string[] nums = ms.Select(m => objSUBJECT_VZNOS.GetVznos(m.ID).Single().NUM_PP).ToArray();
             foreach (objSUBJECT m in ms) { foreach (objSUBJECT_VZNOS v in objSUBJECT_VZNOS.GetVznos(m.ID)) v.Delete(); m.Delete(); }
             basis.Delete(); year.Delete();

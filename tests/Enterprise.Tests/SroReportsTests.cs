@@ -199,10 +199,7 @@ namespace Enterprise.Tests
             string file = System.IO.Path.Combine(Application.StartupPath, "Отчеты", "Реестр" + (handler == "toolStripMenuItem30_Click" ? "_исключенных_" : "_") + DateTime.Now.ToString("dd_MM_yyyy") + ".pdf");
             System.IO.File.Delete(file);
             Ui.Call(uc, handler, uc, EventArgs.Empty);
-            var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "-layout \"" + file + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
-            string text = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
-            return text;
+            return Ui.PdfText(file, "-layout ");
         }
 
         /// <summary>The register of all, acting or excluded members; an excluded one carries the date of his last exclusion.</summary>

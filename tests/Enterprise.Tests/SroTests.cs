@@ -688,10 +688,7 @@ namespace Enterprise.Tests
             System.IO.File.Delete(file);
             Ui.Call(uc, handler, uc, EventArgs.Empty);
             uc.FindForm().Close();
-            var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + file + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
-            string text = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
-            return text;
+            return Ui.PdfText(file);
         }
 
         [Fact]

@@ -77,6 +77,15 @@ namespace Enterprise.Tests
             if (b != null) b.PerformClick(); else f.DialogResult = rs[0];
         }
 
+        /// <summary>The text of a PDF file through poppler's pdftotext ("-layout " keeps the columns of the page).</summary>
+        public static string PdfText(string file, string options = "")
+        {
+            var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", options + "\"" + file + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+            string text = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return text;
+        }
+
         /// <summary>The text of a message box or form, with its controls' texts.</summary>
         public static string Text(Form f)
         {
