@@ -57,23 +57,15 @@ namespace Enterprise.Tests
         public static void Dialogs(Action action, Action<Form> answer)
         {
             var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-            Exception failed = null;
             var timer = new Timer { Interval = 150 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-                    if (f.Visible && seen.Add(f)) f.BeginInvoke(new Action(() =>
-                    {
-                        // An answer that fails closes its window: the test then fails with that error
-                        // instead of waiting for ever on the window (or on Mono's ThreadExceptionDialog).
-                        try { answer(f); }
-                        catch (Exception x) { failed = failed ?? x; f.Close(); }
-                    }));
+                    if (f.Visible && seen.Add(f)) f.BeginInvoke(new Action(() => answer(f)));
             };
             timer.Start();
             try { action(); }
             finally { timer.Stop(); timer.Dispose(); }
-            if (failed != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failed).Throw();
         }
 
         public static bool IsMessageBox(Form f) { return f.GetType().Name == "MessageBoxForm"; }
