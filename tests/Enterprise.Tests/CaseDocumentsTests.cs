@@ -286,6 +286,76 @@ namespace Enterprise.Tests
             Assert.True(file.Del());
         }
 
+        /// <summary>The Документы page of a case opened in ПК КИ's register: Импорт reads the file picked in its dialog and
+        /// imports its objects (every listed number ticked, a new project variant), then lists the registry document.</summary>
+        static ALLDocInfoItem Imported(ALLFileInfoItem file, string xml)
+        {
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "docimp-" + Guid.NewGuid().ToString("N") + ".xml");
+            System.IO.File.WriteAllText(path, xml);
+            using (var main = new exeZU.MainForm())
+            {
+                var uc = Ui.Get<velriTo.ucMain>(main, "ucMain1");
+                uc.ShowPropPages(file);
+                Ui.Get<ctrlTabPage>(uc, "tpFileDocs").RefreshControl(file);
+                var page = Ui.Get<velriTo.ctrlFileDocuments>(uc, "fd");
+                var shown = new System.Collections.Generic.List<string>();
+                Ui.Dialogs(() => Ui.Call(page, "tsImport_Click", page, EventArgs.Empty), f =>
+                {
+                    if (f is clsRegister._frmImportKPT)
+                    {
+                        foreach (ListView list in Controls(f).OfType<ListView>())
+                            foreach (ListViewItem i in list.Items) i.Checked = true;
+                        Ui.Press(f, DialogResult.OK);
+                    }
+                    else if (f is velriTo._KPTOperationImport)
+                    {
+                        var sel = Ui.Get<velriTo._ctrlObjectProjectSelect>(f, "selObjProj");
+                        Ui.Get<TextBox>(sel, "tbProjName").Text = "Проект КПТ";
+                        Ui.Get<TextBox>(sel, "tbProjVarNum").Text = "1";
+                        Ui.Call(sel, "btnNewProj_Click", null, EventArgs.Empty);
+                    }
+                    else if (Ui.IsMessageBox(f)) { shown.Add(Ui.Text(f)); Ui.Press(f, DialogResult.No, DialogResult.OK); }
+                    else if (f.GetType().Name == "DialogForm")
+                    {
+                        var d = Ui.Get<OpenFileDialog>(page, "openXML");
+                        Ui.Get<ComboBox>(d, "fileNameComboBox").Text = path;
+                        Ui.Call(d, "OnClickOpenSaveButton", f, EventArgs.Empty);
+                    }
+                    else if (f.Modal) { shown.Add(f.GetType().Name + ": " + Ui.Text(f)); Ui.Press(f, DialogResult.OK); }
+                });
+                var grid = Ui.Get<aldeLia.ZUDPropGrid>(page, "pgObjects");
+                Assert.True(grid.DataRowsCount == 1, string.Join("\n", shown));
+                ALLDocInfoItem doc = file.GetDocList().Single();
+                Assert.Equal(new object[] { doc.doDocName, doc.doDocNum, doc.dpDocDateStr }, new[] { grid.GetValue(1, 1), grid.GetValue(1, 2), grid.GetValue(1, 3) });
+                return doc;
+            }
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> Controls(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Controls(x)));
+        }
+
+        [Fact]
+        public void DocumentsPageImportsAPlanOfTerritoryWithItsCertificationDoc()
+        {
+            var file = new ALLFileInfoItem(ALLFileType.ftKPT, "Импорт КПТ");
+            Assert.True(file.Save("КПТ" + Guid.NewGuid().ToString("N").Substring(0, 8), "Импорт КПТ", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, ""));
+            ALLDocInfoItem doc = Imported(file, "<KPT><VellenixlBlocks><VellenixlBlock VellenixlNumber=\"77:01:0001001\"><Parcels>"
+                + "<Parcel VellenixlNumber=\"77:01:0001001:5\"><Name>01</Name><Area><Area>600</Area><Inaccuracy>9</Inaccuracy></Area>"
+                + "<EntitySpatial EntSys=\"ID1\"><SpatialElement><SpelementUnit TypeUnit=\"Точка\"><Ordinate X=\"100\" Y=\"200\" OrdNmb=\"1\"/></SpelementUnit>"
+                + "<SpelementUnit TypeUnit=\"Точка\"><Ordinate X=\"100\" Y=\"230\" OrdNmb=\"2\"/></SpelementUnit><SpelementUnit TypeUnit=\"Точка\"><Ordinate X=\"120\" Y=\"200\" OrdNmb=\"3\"/></SpelementUnit>"
+                + "</SpatialElement></EntitySpatial></Parcel></Parcels><CoordSystems><CoordSystem Name=\"МСК-77\" CsId=\"ID1\"/></CoordSystems></VellenixlBlock></VellenixlBlocks>"
+                + "<CertificationDoc><Organization>Филиал по г. Москве</Organization><Date>2016-05-12</Date><Number>77/16-1234</Number>"
+                + "<Official><Appointment>Инженер</Appointment><FamilyName>Иванов</FamilyName></Official></CertificationDoc></KPT>");
+            Assert.Equal("Кадастровый план территории", doc.doDocName);
+            Assert.Equal("77/16-1234", doc.doDocNum);
+            Assert.Equal(new DateTime(2016, 5, 12), doc.doDocDate);
+            Assert.Equal("Филиал по г. Москве", doc.doIssueOrgName);
+            Assert.Contains(file.GetObjectList(true), o => o.zuVellenixlNumber == "77:01:0001001:5");
+            Assert.True(file.Del());
+        }
+
         /// <summary>Answers the dialog once it shows again (the pickers are shared instances, shown more than once).</summary>
         static void WhenShown(Form dlg, Action<Form> answer)
         {
