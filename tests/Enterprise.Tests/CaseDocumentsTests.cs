@@ -356,6 +356,27 @@ namespace Enterprise.Tests
             Assert.True(file.Del());
         }
 
+        [Fact]
+        public void DocumentsPageImportsALandExtractWithItsTopRequisites()
+        {
+            ALLFileInfoItem file = NewFile("Импорт выписки");
+            ALLDocInfoItem doc = Imported(file, "<extract_about_property_land><details_statement><group_top_requisites>"
+                + "<organ_registr_rights>Управление Росреестра по Москве</organ_registr_rights><date_formation>2024-03-05</date_formation>"
+                + "<registration_number>КУВИ-001/2024-555</registration_number></group_top_requisites></details_statement>"
+                + "<land_record><object><common_data><cad_number>77:01:0001001:7</cad_number><quarter_cad_number>77:01:0001001</quarter_cad_number></common_data>"
+                + "<subtype><code>01</code></subtype></object><params><area><value>800</value><inaccuracy>10</inaccuracy></area></params>"
+                + "<contours_location><contours><contour><number_pp>1</number_pp><entity_spatial><sk_id>МСК-77</sk_id><spatials_elements><spatial_element><ordinates>"
+                + "<ordinate><x>100</x><y>200</y><ord_nmb>1</ord_nmb></ordinate><ordinate><x>100</x><y>230</y><ord_nmb>2</ord_nmb></ordinate>"
+                + "<ordinate><x>120</x><y>200</y><ord_nmb>3</ord_nmb></ordinate></ordinates></spatial_element></spatials_elements></entity_spatial></contour></contours></contours_location>"
+                + "</land_record></extract_about_property_land>");
+            Assert.Equal("Выписка из Единого государственного реестра недвижимости об объекте недвижимости", doc.doDocName);
+            Assert.Equal("КУВИ-001/2024-555", doc.doDocNum);
+            Assert.Equal(new DateTime(2024, 3, 5), doc.doDocDate);
+            Assert.Equal("Управление Росреестра по Москве", doc.doIssueOrgName);
+            Assert.Contains(file.GetObjectList(true), o => o.zuVellenixlNumber == "77:01:0001001:7");
+            Assert.True(file.Del());
+        }
+
         /// <summary>Answers the dialog once it shows again (the pickers are shared instances, shown more than once).</summary>
         static void WhenShown(Form dlg, Action<Form> answer)
         {
