@@ -628,5 +628,78 @@ namespace Enterprise.Tests
             Assert.Equal("3.5*0.1*√1200=12", kept.zuFormula);
             Assert.True(file.Del());
         }
+
+        /// <summary>The points as the grid lists them, "number:X:Y", the closing row included.</summary>
+        static string Rows(aldeLia.ZUDPropGrid grid)
+        {
+            return string.Join(" ", Enumerable.Range(grid.HeadRowsCount, grid.RowsCount - grid.HeadRowsCount)
+                .Select(r => (aldeLia.geomPointItem)grid.GetTag(r)).Select(x => x.pntNum + ":" + x.pntX + ":" + x.pntY));
+        }
+
+        /// <summary>Answers the renumbering dialog with the first number and, if its options show, the rule; any other window OK.</summary>
+        static Action<Form> Renumber(int num, bool first = true, bool clockwise = true)
+        {
+            return f =>
+            {
+                if (!(f is velriTo._frmRenamePointDlg)) { Ui.Press(f, DialogResult.OK); return; }
+                Ui.Get<NumericUpDown>(f, "nudNum").Value = num;
+                Ui.Get<RadioButton>(f, first ? "rbFirst" : "rbToEnd").Checked = true;
+                Ui.Get<CheckBox>(f, "cbRoundClock").Checked = clockwise;
+                Ui.Press(f, DialogResult.OK);
+            };
+        }
+
+        [Theory]
+        [InlineData(true, true, "5:30:0 6:30:40 7:0:0 5:30:0")]
+        [InlineData(true, false, "5:30:0 6:0:0 7:30:40 5:30:0")]
+        [InlineData(false, true, "1:0:0 5:30:0 6:30:40 1:0:0")]
+        public void RenumberingFromTheSelectedPointGoesRoundTheContourOrToItsEnd(bool first, bool clockwise, string rows)
+        {
+            ALLFileInfoItem file;
+            ALLObjectInfoItem parcel;
+            Control page = PointsPageOfATriangle(out file, out parcel);
+            var grid = Grid(page, "pgPoints");
+            // The imported contour is listed open; Замкнуть adds its closing row, which renumbering needs.
+            Ui.Dialogs(() => Ui.Get<ToolStripButton>(page, "btnCloseCont").PerformClick(), f => Ui.Press(f, DialogResult.OK));
+            Assert.Equal("1:0:0 2:30:0 3:30:40 1:0:0", Rows(grid));
+
+            // Операции → Перенумеровать with the second point (30, 0) selected, from 5.
+            grid.SelectRow(grid.HeadRowsCount + 1);
+            Ui.Dialogs(() => Ui.Get<ToolStripMenuItem>(page, "btnRename").PerformClick(), Renumber(5, first, clockwise));
+            Assert.Equal(rows, Rows(grid));
+            page.FindForm().Close();
+            Assert.Equal(rows.Split(' ').Take(3).OrderBy(x => x), aldeLia.geomPointItem.GetObjectPoints(parcel.Id)
+                .Select(x => x.pntNum + ":" + x.pntX + ":" + x.pntY).OrderBy(x => x));
+            Assert.True(file.Del());
+        }
+
+        [Fact]
+        public void RenumberingTheObjectNumbersAllItsPointsOnFromTheGivenNumber()
+        {
+            ALLFileInfoItem file;
+            ALLObjectInfoItem parcel;
+            Control page = PointsPageOfATriangle(out file, out parcel);
+            // Перенумеровать → Объект: its dialog asks only for the first number.
+            Ui.Dialogs(() => Ui.Get<ToolStripMenuItem>(page, "toolStripMenuItem7").PerformClick(), Renumber(7));
+            Assert.Equal("7:0:0 8:30:0 9:30:40", Rows(Grid(page, "pgPoints")));
+            page.FindForm().Close();
+            Assert.Equal(new[] { "7", "8", "9" }, aldeLia.geomPointItem.GetObjectPoints(parcel.Id).Select(x => x.pntNum).OrderBy(x => x));
+            Assert.True(file.Del());
+        }
+
+        [Fact]
+        public void SwappingXYGivesEveryPointOfTheParcelTheOtherCoordinates()
+        {
+            ALLFileInfoItem file;
+            ALLObjectInfoItem parcel;
+            Control page = PointsPageOfATriangle(out file, out parcel);
+            // Операции → Поменять XY.
+            Ui.Dialogs(() => Ui.Get<ToolStripMenuItem>(page, "btnXY").PerformClick(), f => Ui.Press(f, DialogResult.OK));
+            Assert.Equal("1:0:0 2:0:30 3:40:30", Rows(Grid(page, "pgPoints")));
+            page.FindForm().Close();
+            Assert.Equal(new[] { "1:0:0", "2:0:30", "3:40:30" }, aldeLia.geomPointItem.GetObjectPoints(parcel.Id)
+                .Select(x => x.pntNum + ":" + x.pntX + ":" + x.pntY).OrderBy(x => x));
+            Assert.True(file.Del());
+        }
     }
 }
