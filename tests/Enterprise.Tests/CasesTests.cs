@@ -158,6 +158,59 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void RegisterHidesArchivedReadyOrRestoredCasesWhileTheirItemIsChecked()
+        {
+            string tag = Unique("Статус");
+            ALLFileStatus[] statuses = { ALLFileStatus.fsArchive, ALLFileStatus.fsReady, ALLFileStatus.fsRestored };
+            string[] items = { "tsmiHideArch", "tsmiHideReady", "tsmiHideRest" };
+            ALLFileInfoItem inUse = NewCase(Unique("Ст-"), tag + " в работе", DateTime.MinValue);
+            ALLFileInfoItem[] files = statuses.Select(s => NewCase(Unique("Ст-"), tag + " " + s, DateTime.MinValue)).ToArray();
+            for (int i = 0; i < files.Length; i++) files[i].AlterStatusNoCheck(statuses[i]);
+            string[] all = files.Select(f => f.flName).Concat(new[] { inUse.flName }).OrderBy(n => n).ToArray();
+            velriTo.ucMain uc;
+            using (Register(tag, out uc))
+            {
+                Assert.Equal(all, Listed(uc).OrderBy(n => n));
+                for (int i = 0; i < items.Length; i++)
+                {
+                    // Checked, the item hides the cases of its status only; unchecked (the second by Показать все) they come back.
+                    var item = Ui.Get<ToolStripMenuItem>(uc, items[i]);
+                    item.Checked = true;
+                    Click(uc, items[i] + "_Click");
+                    Assert.Equal(all.Where(n => n != files[i].flName), Listed(uc).OrderBy(n => n));
+                    item.Checked = i == 1;
+                    Click(uc, i == 1 ? "tsmiShowAll_Click" : items[i] + "_Click");
+                    Assert.False(item.Checked);
+                    Assert.Equal(all, Listed(uc).OrderBy(n => n));
+                }
+                Click(uc, "tsDelTextFilter_Click");
+            }
+            Assert.True(inUse.Del() && files.All(f => f.Del()));
+        }
+
+        [Fact]
+        public void CasePageDeletesTheCasesMapLabelFileAndDisablesItsButton()
+        {
+            ALLFileInfoItem file = NewCase(Unique("К-"), "Конфигурация", DateTime.MinValue);
+            string dir = file.GetDocDir(true), name = dir + "\\" + file.Id + ".xml";
+            // The object points' map keeps its labels there (_ctrlMapSmall.SaveXML through LabelSetup).
+            Assert.True(ALLDocInfoItem.CheckDirectoryAuto(dir));
+            new garveRo.LabelSetup(name).Save(new garveRo.grLayer(false, true, "$Data$"), 500, name, 1, 500, 0, 0, double.MinValue, double.MaxValue, double.MinValue, double.MaxValue);
+            var page = new velriTo.ctrlFileReq();
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(page);
+                ((IALLPropPage<ALLFileInfoItem>)page).RefreshPage(file, null);
+                var button = Ui.Get<Button>(page, "btnDelConfig");
+                Assert.True(button.Enabled);
+                Ui.Call(page, "btnDelConfig_Click", page, EventArgs.Empty);
+                Assert.False(File.Exists(name));
+                Assert.False(button.Enabled);
+            }
+            Assert.True(file.Del());
+        }
+
+        [Fact]
         public void RegisterContextMenuAddsANewCaseAndDeletesTheChosenOneOnYes()
         {
             string tag = Unique("Меню");
