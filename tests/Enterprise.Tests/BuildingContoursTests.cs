@@ -149,5 +149,111 @@ namespace Enterprise.Tests
             Assert.Equal(450, file.GetObjectByID(building.Id).oksSquare);
             Assert.True(file.Del());
         }
+    
+
+        /// <summary>The building's Точки page (its map's "cannot open KK.tab" answered OK).</summary>
+        static velriTo._ctrlObjectPoints PointsPage(ALLObjectInfoItem obj)
+        {
+            var page = new velriTo._ctrlObjectPoints(true);
+            Ui.Host(page);
+            Ui.Dialogs(() => ((IALLPropPage<ALLObjectInfoItem>)page).RefreshPage(obj, null), f => Ui.Press(f, DialogResult.OK));
+            return page;
+        }
+
+        /// <summary>Answers a file dialog with the file and «Удалить существующие контура?» with Yes or No (other questions No, a notice closed).</summary>
+        static void Answer(Form f, string file, bool delete)
+        {
+            if (Ui.IsMessageBox(f)) Ui.Press(f, delete && Ui.Text(f).Contains("Удалить существующие") ? DialogResult.Yes : DialogResult.No);
+            else if (!(f is alvaVel.frmWait)) XmlPackageTests.PickFile(f, file);
+        }
+
+        static geomContourItem[] Contours(ALLObjectInfoItem obj) { return geomContourItem.GetContourList(obj.Id, geomContourTypeObject.Object, ""); }
+
+        [Fact]
+        public void ContoursExportAllWritesThePointsOfTheTickedContoursToCsv()
+        {
+            ALLFileInfoItem file;
+            ALLObjectInfoItem building = BuildingWithContour(out file);
+            string csv = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
+            var page = PointsPage(building);
+            // Контуры → Экспорт: the list of contours, all ticked; Экспорт asks for the file.
+            Ui.Dialogs(() => Ui.Call(page, "tsmiExportAll_Click", page, EventArgs.Empty), f =>
+            {
+                if (f is velriTo.frmListContourEdit) Ui.Get<Button>(f, "btnOk").PerformClick();
+                else Answer(f, csv, false);
+            });
+            page.FindForm().Close();
+            Assert.Equal(new[] { "-;1;0.00;0.00", "-;2;0.00;30.00", "-;3;30.00;30.00" }, File.ReadAllLines(csv));
+            File.Delete(csv);
+            Assert.True(file.Del());
+        }
+    
+        [Fact]
+        public void ContoursEditAllKeepsTheNumberAreaAndErrorTypedInItsList()
+        {
+            ALLFileInfoItem file;
+            ALLObjectInfoItem building = BuildingWithContour(out file);
+            var page = PointsPage(building);
+            // Контуры → Редактировать: the list's cells typed, Сохранить; the page lists the contours again.
+            Ui.Dialogs(() => Ui.Call(page, "toolStripMenuItem5_Click", page, EventArgs.Empty), f =>
+            {
+                if (!(f is velriTo.frmListContourEdit)) { Ui.Press(f, DialogResult.OK); return; }
+                DataGridViewRow row = Ui.Get<DataGridView>(f, "dgvContours").Rows[0];
+                row.Cells[1].Value = "1";
+                row.Cells[2].Value = "449,5";
+                row.Cells[3].Value = "7.4";
+                Ui.Get<Button>(f, "btnOk").PerformClick();
+            });
+            Assert.Equal(1, Ui.Get<aldeLia.ZUDPropGrid>(page, "pgContours").DataRowsCount);
+            page.FindForm().Close();
+            geomContourItem c = Contours(building).Single();
+            Assert.Equal("1", c.cnNumberRecord);
+            Assert.Equal(449.5, c.cnArea);
+            Assert.Equal(7.4, c.cnInaccuracy);
+            Assert.True(file.Del());
+        }
+
+        [Fact]
+        public void ContoursImportAllFromShpWithDeleteReplacesTheExistingContour()
+        {
+            ALLFileInfoItem file;
+            ALLObjectInfoItem building = BuildingWithContour(out file);
+            string shp = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".shp");
+            var reg = new allCommonTypeObmen.actListRegion();
+            reg.objRegion.Add(new allCommonTypeObmen.actObjRegion("", -1));
+            var t = new allCommonTypeObmen.actObjContur();
+            foreach (double[] p in new[] { new[] { 100.0, 100 }, new[] { 100.0, 120 }, new[] { 120.0, 100 } }) { t.X.Add(p[0]); t.Y.Add(p[1]); t.Num.Add(""); t.Angle.Add(0); t.Distance.Add(0); }
+            reg.objRegion[0].objContur.Add(t);
+            Ui.Dialogs(() => garveRo.RegConvert.ExportPointToSHP(reg), f => Answer(f, shp, false));
+
+            var page = PointsPage(building);
+            // Контуры → Импорт всех → SHP, «Удалить существующие контура?» Yes.
+            Ui.Dialogs(() => Ui.Call(page, "toolStripMenuItem3_Click", page, EventArgs.Empty), f => Answer(f, shp, true));
+            Assert.Equal(1, Ui.Get<aldeLia.ZUDPropGrid>(page, "pgContours").DataRowsCount);
+            page.FindForm().Close();
+            geomContourItem c = Contours(building).Single();
+            Assert.Equal("-", c.cnNumberRecord);
+            Assert.Equal(new[] { 100.0, 100, 120 }, aldeLia.geomPointItem.GetContourPoints(c.Id).Select(p => p.pntX));
+            Assert.True(file.Del());
+        }
+
+        [Fact]
+        public void ContoursImportAllFromDxfWithoutDeleteKeepsTheExistingContour()
+        {
+            ALLFileInfoItem file;
+            ALLObjectInfoItem building = BuildingWithContour(out file);
+            string dxf = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".dxf");
+            File.WriteAllText(dxf, "0\nSECTION\n2\nENTITIES\n0\nLWPOLYLINE\n8\n0\n70\n1\n10\n100\n20\n100\n10\n100\n20\n120\n10\n120\n20\n100\n0\nENDSEC\n0\nEOF\n");
+            var page = PointsPage(building);
+            // Контуры → Импорт всех → DXF, «Удалить существующие контура?» No.
+            Ui.Dialogs(() => Ui.Call(page, "toolStripMenuItem4_Click", page, EventArgs.Empty), f => Answer(f, dxf, false));
+            Assert.Equal(2, Ui.Get<aldeLia.ZUDPropGrid>(page, "pgContours").DataRowsCount);
+            page.FindForm().Close();
+            File.Delete(dxf);
+            geomContourItem[] cs = Contours(building);
+            Assert.Equal(2, cs.Length);
+            Assert.Equal(new[] { 0.0, 0, 30, 100, 100, 120 }, cs.SelectMany(c => aldeLia.geomPointItem.GetContourPoints(c.Id)).Select(p => p.pntX).OrderBy(x => x));
+            Assert.True(file.Del());
+        }
     }
 }

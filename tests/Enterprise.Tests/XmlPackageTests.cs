@@ -530,7 +530,7 @@ namespace Enterprise.Tests
         }
 
         /// <summary>Answers Mono's open/save dialog with the given file, as a user types it and presses Open/Save.</summary>
-        static void PickFile(System.Windows.Forms.Form f, string file)
+        internal static void PickFile(System.Windows.Forms.Form f, string file)
         {
             var name = AllControls(f).OfType<System.Windows.Forms.ComboBox>()
                 .First(c => c.GetType() == typeof(System.Windows.Forms.ComboBox) && c.DropDownStyle == System.Windows.Forms.ComboBoxStyle.DropDown);
