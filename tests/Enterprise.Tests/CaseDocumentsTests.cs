@@ -303,7 +303,7 @@ namespace Enterprise.Tests
                 {
                     if (f is clsRegister._frmImportKPT)
                     {
-                        foreach (ListView list in Controls(f).OfType<ListView>())
+                        foreach (ListView list in Ui.All(f).OfType<ListView>())
                             foreach (ListViewItem i in list.Items) i.Checked = true;
                         Ui.Press(f, DialogResult.OK);
                     }
@@ -315,12 +315,7 @@ namespace Enterprise.Tests
                         Ui.Call(sel, "btnNewProj_Click", null, EventArgs.Empty);
                     }
                     else if (Ui.IsMessageBox(f)) { shown.Add(Ui.Text(f)); Ui.Press(f, DialogResult.No, DialogResult.OK); }
-                    else if (f.GetType().Name == "DialogForm")
-                    {
-                        var d = Ui.Get<OpenFileDialog>(page, "openXML");
-                        Ui.Get<ComboBox>(d, "fileNameComboBox").Text = path;
-                        Ui.Call(d, "OnClickOpenSaveButton", f, EventArgs.Empty);
-                    }
+                    else if (f.GetType().Name == "DialogForm") XmlPackageTests.PickFile(f, path);
                     else if (f.Modal) { shown.Add(f.GetType().Name + ": " + Ui.Text(f)); Ui.Press(f, DialogResult.OK); }
                 });
                 var grid = Ui.Get<aldeLia.ZUDPropGrid>(page, "pgObjects");
@@ -329,11 +324,6 @@ namespace Enterprise.Tests
                 Assert.Equal(new object[] { doc.doDocName, doc.doDocNum, doc.dpDocDateStr }, new[] { grid.GetValue(1, 1), grid.GetValue(1, 2), grid.GetValue(1, 3) });
                 return doc;
             }
-        }
-
-        static System.Collections.Generic.IEnumerable<Control> Controls(Control c)
-        {
-            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Controls(x)));
         }
 
         [Fact]

@@ -45,11 +45,7 @@ namespace Enterprise.Tests
             {
                 if (Ui.IsMessageBox(d)) { Ui.Press(d, DialogResult.No); return; }
                 if (d is alvaVel.frmWait) return; // the job's progress window
-                Func<Control, Control[]> below = null;
-                below = c => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(below(x))).ToArray();
-                Control[] all = below(d);
-                all.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-                all.OfType<Button>().First(x => x.Text == "Save" || x.Text == "Open").PerformClick();
+                XmlPackageTests.PickFile(d, file);
             });
         }
 

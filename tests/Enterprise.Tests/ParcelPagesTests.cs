@@ -448,6 +448,7 @@ namespace Enterprise.Tests
             Assert.Equal(3, aldeLia.geomPointItem.GetObjectPartPoints(part.Id).Length);
             Assert.True(file.Del());
         }
+
         /// <summary>The parcel's Реквизиты page on its tab in ПК КИ's main window, as the register shows it.</summary>
         static velriTo.ctrlParcel ParcelPage(exeZU.MainForm main, ALLObjectInfoItem parcel)
         {
@@ -629,11 +630,14 @@ namespace Enterprise.Tests
             Assert.True(file.Del());
         }
 
-        /// <summary>The points as the grid lists them, "number:X:Y", the closing row included.</summary>
+        /// <summary>A point as "number:X:Y".</summary>
+        static string Point(aldeLia.geomPointItem x) { return x.pntNum + ":" + x.pntX + ":" + x.pntY; }
+
+        /// <summary>The points as the grid lists them, the closing row included.</summary>
         static string Rows(aldeLia.ZUDPropGrid grid)
         {
             return string.Join(" ", Enumerable.Range(grid.HeadRowsCount, grid.RowsCount - grid.HeadRowsCount)
-                .Select(r => (aldeLia.geomPointItem)grid.GetTag(r)).Select(x => x.pntNum + ":" + x.pntX + ":" + x.pntY));
+                .Select(r => Point((aldeLia.geomPointItem)grid.GetTag(r))));
         }
 
         /// <summary>Answers the renumbering dialog with the first number and, if its options show, the rule; any other window OK.</summary>
@@ -669,7 +673,7 @@ namespace Enterprise.Tests
             Assert.Equal(rows, Rows(grid));
             page.FindForm().Close();
             Assert.Equal(rows.Split(' ').Take(3).OrderBy(x => x), aldeLia.geomPointItem.GetObjectPoints(parcel.Id)
-                .Select(x => x.pntNum + ":" + x.pntX + ":" + x.pntY).OrderBy(x => x));
+                .Select(Point).OrderBy(x => x));
             Assert.True(file.Del());
         }
 
@@ -698,7 +702,7 @@ namespace Enterprise.Tests
             Assert.Equal("1:0:0 2:0:30 3:40:30", Rows(Grid(page, "pgPoints")));
             page.FindForm().Close();
             Assert.Equal(new[] { "1:0:0", "2:0:30", "3:40:30" }, aldeLia.geomPointItem.GetObjectPoints(parcel.Id)
-                .Select(x => x.pntNum + ":" + x.pntX + ":" + x.pntY).OrderBy(x => x));
+                .Select(Point).OrderBy(x => x));
             Assert.True(file.Del());
         }
     }

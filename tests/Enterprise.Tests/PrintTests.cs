@@ -72,7 +72,7 @@ namespace Enterprise.Tests
             var said = new System.Text.StringBuilder();
             Ui.Dialogs(job, d =>
             {
-                Control[] all = Below(d);
+                Control[] all = Ui.All(d).ToArray();
                 Button save = all.OfType<Button>().FirstOrDefault(x => x.Text == "Save" || x.Text == "Open");
                 if (save != null)
                 {
@@ -97,11 +97,6 @@ namespace Enterprise.Tests
                 }
             });
             return said.ToString();
-        }
-
-        static Control[] Below(Control c)
-        {
-            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Below(x))).ToArray();
         }
 
         static string Text(string docx)

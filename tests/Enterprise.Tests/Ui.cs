@@ -97,7 +97,8 @@ namespace Enterprise.Tests
             try { return Get<T>(o, name); } catch (MissingFieldException) { return dflt; }
         }
 
-        static IEnumerable<Control> All(Control c)
+        /// <summary>Every control of a form or control, nested ones included.</summary>
+        public static IEnumerable<Control> All(Control c)
         {
             foreach (Control x in c.Controls)
             {

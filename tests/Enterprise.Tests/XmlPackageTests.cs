@@ -398,7 +398,7 @@ namespace Enterprise.Tests
             {
                 if (f is clsRegister._frmImportKPT)
                 {
-                    foreach (var list in AllControls(f).OfType<System.Windows.Forms.ListView>())
+                    foreach (var list in Ui.All(f).OfType<System.Windows.Forms.ListView>())
                         foreach (System.Windows.Forms.ListViewItem i in list.Items) i.Checked = true;
                     Ui.Press(f, System.Windows.Forms.DialogResult.OK);
                 }
@@ -532,19 +532,10 @@ namespace Enterprise.Tests
         /// <summary>Answers Mono's open/save dialog with the given file, as a user types it and presses Open/Save.</summary>
         internal static void PickFile(System.Windows.Forms.Form f, string file)
         {
-            var name = AllControls(f).OfType<System.Windows.Forms.ComboBox>()
+            var name = Ui.All(f).OfType<System.Windows.Forms.ComboBox>()
                 .First(c => c.GetType() == typeof(System.Windows.Forms.ComboBox) && c.DropDownStyle == System.Windows.Forms.ComboBoxStyle.DropDown);
             name.Text = file;
             ((System.Windows.Forms.Button)f.AcceptButton).PerformClick();
-        }
-
-        static System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> AllControls(System.Windows.Forms.Control c)
-        {
-            foreach (System.Windows.Forms.Control x in c.Controls)
-            {
-                yield return x;
-                foreach (var y in AllControls(x)) yield return y;
-            }
         }
 
         /// <summary>The points pages' export and import (garveRo.RegConvert) of a contour: written to a file and read back.</summary>
