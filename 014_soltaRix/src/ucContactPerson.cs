@@ -163,14 +163,34 @@ namespace soltaRix
                 // saved without a refresh.
                 bool bSaveView = (curContact.CONT_SB != sb);
 
-                curContact.Update(curContact.ID_SUBJECT, fo, sb, home, korp, curContact.CONT_INN,
-                    curContact.CONT_STR, curContact.CONT_EMAIL, curContact.CONT_TEL, curContact.CONT_OPEN);
+                History(() => curContact.Update(curContact.ID_SUBJECT, fo, sb, home, korp, curContact.CONT_INN,
+                    curContact.CONT_STR, curContact.CONT_EMAIL, curContact.CONT_TEL, curContact.CONT_OPEN));
 
                 // Both operands are plain bools, so & gives the same result as && here. With no
                 // curMain the address is still saved, but nothing refreshes.
                 if (curMain != null & bSaveView)
                     curMain.RefreshNotBD();
             }
+        }
+
+        // Сохранение контактов или паспорта с историей (objSUBJECT_TMP_CONT, objSUBJECT_TMP_PASSPORT): сведения до
+        // изменения (10) и после него (12, сотрудник СРО) под одним ключом, как frmEditLK для ФИО
+        private void History(Action save)
+        {
+            long key = long.Parse(DateTime.Now.ToString("MMddHHmmss"));
+            History(10, key);
+            save();
+            History(12, key);
+        }
+
+        private void History(long status, long key)
+        {
+            objSUBJECT_CONT c = objSUBJECT_CONT.GetContBySub(curSUBJECT.ID);
+            objSUBJECT_TMP_CONT.Add(DateTime.Now, status, key, c.ID_SUBJECT, c.CONT_FO, c.CONT_SB, c.CONT_ADRHOME, c.CONT_ADRKORP,
+                c.CONT_INN, c.CONT_STR, c.CONT_EMAIL, c.CONT_TEL, c.CONT_OPEN);
+            objSUBJECT_PASSPORT p = objSUBJECT_PASSPORT.GetPassportBySub(curSUBJECT.ID);
+            objSUBJECT_TMP_PASSPORT.Add(DateTime.Now, status, key, p.ID_SUBJECT, p.NUM_PASS, p.DATE_PASS, p.ORG_PASS, p.CODE_PASS,
+                p.BIRD_DAY, p.ADRES_BIRD, p.ADRES);
         }
 
         // Редактирование базы из таблицы
@@ -200,8 +220,8 @@ namespace soltaRix
                         // already shows the new value.
                         lstOther.EditData(new recRecord(current.Id, new string[] { current.Value[0], frm.ucData.ucTextValue }));
 
-                        curContact.Update(curContact.ID_SUBJECT, curContact.CONT_FO, curContact.CONT_SB, curContact.CONT_ADRHOME, curContact.CONT_ADRKORP, curContact.CONT_INN,
-                            curContact.CONT_STR, curContact.CONT_EMAIL, curContact.CONT_TEL, curContact.CONT_OPEN);
+                        History(() => curContact.Update(curContact.ID_SUBJECT, curContact.CONT_FO, curContact.CONT_SB, curContact.CONT_ADRHOME, curContact.CONT_ADRKORP, curContact.CONT_INN,
+                            curContact.CONT_STR, curContact.CONT_EMAIL, curContact.CONT_TEL, curContact.CONT_OPEN));
                     }
                 }
 
@@ -215,8 +235,8 @@ namespace soltaRix
                         curContact.CONT_STR = frm.ucData.ucTextValue;
                         lstOther.EditData(new recRecord(current.Id, new string[] { current.Value[0], frm.ucData.ucTextValue }));
 
-                        curContact.Update(curContact.ID_SUBJECT, curContact.CONT_FO, curContact.CONT_SB, curContact.CONT_ADRHOME, curContact.CONT_ADRKORP, curContact.CONT_INN,
-                            curContact.CONT_STR, curContact.CONT_EMAIL, curContact.CONT_TEL, curContact.CONT_OPEN);
+                        History(() => curContact.Update(curContact.ID_SUBJECT, curContact.CONT_FO, curContact.CONT_SB, curContact.CONT_ADRHOME, curContact.CONT_ADRKORP, curContact.CONT_INN,
+                            curContact.CONT_STR, curContact.CONT_EMAIL, curContact.CONT_TEL, curContact.CONT_OPEN));
                     }
                 }
 
@@ -233,8 +253,8 @@ namespace soltaRix
 
                         lstOther.EditData(new recRecord(current.Id, new string[] { current.Value[0], frm.ucData.ucTextValue }));
 
-                        curContact.Update(curContact.ID_SUBJECT, curContact.CONT_FO, curContact.CONT_SB, curContact.CONT_ADRHOME, curContact.CONT_ADRKORP, curContact.CONT_INN,
-                            curContact.CONT_STR, curContact.CONT_EMAIL, curContact.CONT_TEL, curContact.CONT_OPEN);
+                        History(() => curContact.Update(curContact.ID_SUBJECT, curContact.CONT_FO, curContact.CONT_SB, curContact.CONT_ADRHOME, curContact.CONT_ADRKORP, curContact.CONT_INN,
+                            curContact.CONT_STR, curContact.CONT_EMAIL, curContact.CONT_TEL, curContact.CONT_OPEN));
                     }
                 }
 
@@ -270,8 +290,8 @@ namespace soltaRix
 
                         lstOther.EditData(new recRecord(current.Id, new string[] { current.Value[0], frm.ucData.ucTextValue }));
 
-                        curContact.Update(curContact.ID_SUBJECT, curContact.CONT_FO, curContact.CONT_SB, curContact.CONT_ADRHOME, curContact.CONT_ADRKORP, curContact.CONT_INN,
-                            curContact.CONT_STR, curContact.CONT_EMAIL, curContact.CONT_TEL, curContact.CONT_OPEN);
+                        History(() => curContact.Update(curContact.ID_SUBJECT, curContact.CONT_FO, curContact.CONT_SB, curContact.CONT_ADRHOME, curContact.CONT_ADRKORP, curContact.CONT_INN,
+                            curContact.CONT_STR, curContact.CONT_EMAIL, curContact.CONT_TEL, curContact.CONT_OPEN));
                     }
                 }
             }
@@ -299,7 +319,7 @@ namespace soltaRix
                         curSUBJECT.PassportReal.NUM_PASS = frm.ucData.ucTextValue;
                         lstPass.EditData(new recRecord(current.Id, new string[] { current.Value[0], frm.ucData.ucTextValue }));
 
-                        curSUBJECT.PassportReal.Update();
+                        History(curSUBJECT.PassportReal.Update);
                     }
                 }
 
@@ -315,7 +335,7 @@ namespace soltaRix
                         curSUBJECT.PassportReal.DATE_PASS = frm.ucData.ucDateValue;
 
                         lstPass.EditData(new recRecord(current.Id, new string[] { current.Value[0], frm.ucData.ucTextValue }));
-                        curSUBJECT.PassportReal.Update();
+                        History(curSUBJECT.PassportReal.Update);
                     }
                 }
 
@@ -329,7 +349,7 @@ namespace soltaRix
                         curSUBJECT.PassportReal.ORG_PASS = frm.ucData.ucTextValue;
                         lstPass.EditData(new recRecord(current.Id, new string[] { current.Value[0], frm.ucData.ucTextValue }));
 
-                        curSUBJECT.PassportReal.Update();
+                        History(curSUBJECT.PassportReal.Update);
                     }
                 }
 
@@ -343,7 +363,7 @@ namespace soltaRix
                         curSUBJECT.PassportReal.CODE_PASS = frm.ucData.ucTextValue;
                         lstPass.EditData(new recRecord(current.Id, new string[] { current.Value[0], frm.ucData.ucTextValue }));
 
-                        curSUBJECT.PassportReal.Update();
+                        History(curSUBJECT.PassportReal.Update);
                     }
                 }
 
@@ -357,7 +377,7 @@ namespace soltaRix
                         curSUBJECT.PassportReal.BIRD_DAY = frm.ucData.ucDateValue;
                         lstPass.EditData(new recRecord(current.Id, new string[] { current.Value[0], frm.ucData.ucTextValue }));
 
-                        curSUBJECT.PassportReal.Update();
+                        History(curSUBJECT.PassportReal.Update);
                     }
                 }
 
@@ -371,7 +391,7 @@ namespace soltaRix
                         curSUBJECT.PassportReal.ADRES_BIRD = frm.ucData.ucTextValue;
                         lstPass.EditData(new recRecord(current.Id, new string[] { current.Value[0], frm.ucData.ucTextValue }));
 
-                        curSUBJECT.PassportReal.Update();
+                        History(curSUBJECT.PassportReal.Update);
                     }
                 }
                
@@ -386,7 +406,7 @@ namespace soltaRix
                         curSUBJECT.PassportReal.ADRES = frm.ucData.ucTextValue;
                         lstPass.EditData(new recRecord(current.Id, new string[] { current.Value[0], frm.ucData.ucTextValue }));
 
-                        curSUBJECT.PassportReal.Update();
+                        History(curSUBJECT.PassportReal.Update);
                     }
                 }
 

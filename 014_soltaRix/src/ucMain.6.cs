@@ -376,10 +376,10 @@ namespace soltaRix
                     objSUBJECT_TMP[] dd = objSUBJECT_TMP.GetSUBJECTListOutMain(sss.ID, d);
                     if (dd.Length != 0)
                     {
-                        // Position 0 is always the subject's current record, built from sss, and
-                        // position 1 is the last row returned. Earlier rows are ignored, so
-                        // intermediate states within the history are never compared, only these
-                        // two.
+                        // Position 0 is the subject's record as the day's first change found it,
+                        // built from sss, and position 1 is the last row returned. Earlier rows are
+                        // ignored, so intermediate states within the history are never compared,
+                        // only these two.
                         ds.Add(new objSUBJECT_TMP(sss));
                         ds.Add(dd[dd.Length - 1]);
                     }
@@ -441,7 +441,9 @@ namespace soltaRix
                     objSUBJECT_TMP_CONT[] dd = objSUBJECT_TMP_CONT.GetContBySubOutMain(sss.ID, d);
                     if (dd.Length != 0)
                     {
-                        ds.Add(new objSUBJECT_TMP_CONT(sss.Contact));
+                        // The first row is the data before the day's first change (the member's
+                        // record holds the newest already); the passport below is read the same way.
+                        ds.Add(dd[0]);
                         ds.Add(dd[dd.Length - 1]);
                     }
                     else
@@ -449,7 +451,7 @@ namespace soltaRix
                         dd = objSUBJECT_TMP_CONT.GetContBySubOutUser(sss.ID, d);
                         if (dd.Length != 0)
                         {
-                            ds.Add(new objSUBJECT_TMP_CONT(sss.Contact));
+                            ds.Add(dd[0]);
                             ds.Add(dd[dd.Length - 1]);
                         }
                     }
@@ -531,7 +533,7 @@ namespace soltaRix
                     objSUBJECT_TMP_PASSPORT[] dd = objSUBJECT_TMP_PASSPORT.GetPassportBySubOutMain(sss.ID, d);
                     if (dd.Length != 0)
                     {
-                        ds.Add(new objSUBJECT_TMP_PASSPORT(sss.PassportReal));
+                        ds.Add(dd[0]);
                         ds.Add(dd[dd.Length - 1]);
                     }
                     else
@@ -539,7 +541,7 @@ namespace soltaRix
                         dd = objSUBJECT_TMP_PASSPORT.GetPassportBySubOutUser(sss.ID, d);
                         if (dd.Length != 0)
                         {
-                            ds.Add(new objSUBJECT_TMP_PASSPORT(sss.PassportReal));
+                            ds.Add(dd[0]);
                             ds.Add(dd[dd.Length - 1]);
                         }
                     }

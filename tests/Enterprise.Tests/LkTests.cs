@@ -397,7 +397,7 @@ namespace Enterprise.Tests
         }
 
         /// <summary>The member page (ucAppraiserInfoLK) of the cabinet opened for the member.</summary>
-        static ucAppraiserInfoLK MemberPage(Form host, objSUBJECT m)
+        internal static ucAppraiserInfoLK MemberPage(Form host, objSUBJECT m)
         {
             ucMainLK main = (ucMainLK)host.Controls[0];
             Ui.Dialogs(() => main.SetUser(m, true, null), Start("", "", new System.Collections.Generic.List<string>()));

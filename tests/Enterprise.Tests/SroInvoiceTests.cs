@@ -57,6 +57,63 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { DateTime.Today.ToString("dd.MM.yyyy"), "Фамилия", old, changed }, mine[0].Skip(3).ToArray());
         }
 
+        [Fact]
+        public void RosreestrNoticeHoldsTheOldAndNewDataOfEachMemberChangedThatDay()
+        {
+            var uc = Register();
+            int n = new Random().Next(970000, 979990);
+            objSUBJECT renamed = Member(Token(), n.ToString()), moved = Member(Token(), (n + 1).ToString()), kept = Member(Token(), (n + 2).ToString());
+            Ui.Call(uc, "InitDataFilter", renamed.F_Subject, renamed.ID, true);
+            Ui.Dialogs(() => Ui.Call(uc, "tsCurrentHistory_Click", uc, EventArgs.Empty), w =>
+            {
+                Ui.Get<alvaVel.ucText>(w, "ucF").ucTextValue = renamed.F_Subject + "ова";
+                Ui.Call(w, "btnOK_Click", w, EventArgs.Empty);
+            });
+            // moved: the patronymic in the cabinet, phone and e-mail on the card
+            using (Form f = Ui.Host(new ucMainLK()))
+            {
+                ucAppraiserInfoLK page = LkTests.MemberPage(f, moved);
+                Ui.Dialogs(() => Ui.Call(page, "toolStripButton1_Click", f, EventArgs.Empty), w =>
+                {
+                    Ui.Get<alvaVel.ucText>(w, "ucO").ucTextValue = "Петровна";
+                    Ui.Call(w, "btnOK_Click", w, EventArgs.Empty);
+                });
+            }
+            objSUBJECT_CONT c = objSUBJECT_CONT.GetContBySub(moved.ID);
+            c.Update(moved.ID, c.CONT_FO, c.CONT_SB, "", "", "", "", "old@sro.example", "+7 900 000-00-01", "");
+            Ui.Call(uc, "InitDataFilter", moved.F_Subject, moved.ID, true);
+            Ui.Get<TabControl>(uc, "tcDetails").SelectedTab = Ui.Get<TabPage>(uc, "tpContact");
+            Ui.Call(uc, "lstSUBJECT_SprChangedEvent", Ui.Get<alvaVel.ucTextGrid>(uc, "lstSUBJECT").Current);
+            var card = Ui.Get<ucContactPerson>(uc, "ucContactPerson1");
+            SroTests.Edit(card, "lstOther", 3, "+7 900 000-00-02");
+            SroTests.Edit(card, "lstOther", 7, "new@sro.example");
+
+            // The day folder is opened with Process.Start once written: under Mono it fails (no shell association).
+            Assert.Throws<System.ComponentModel.Win32Exception>(() => Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem88_Click", uc, EventArgs.Empty), w =>
+            {
+                if (!(w is frmViewDate)) return;
+                Ui.Get<alvaVel.ucText>(w, "ucDate").ucDateValue = DateTime.Today;
+                w.DialogResult = DialogResult.OK;
+            }));
+            uc.FindForm().Close();
+            foreach (objSUBJECT m in new[] { renamed, moved, kept }) m.Delete();
+
+            string day = System.IO.Path.Combine(Application.StartupPath, "MailToRosreestr", DateTime.Today.ToString("dd_MM_yyyy"));
+            Func<objSUBJECT, System.Collections.Generic.Dictionary<string, string>> notice = m =>
+            {
+                using (var doc = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Open(System.IO.Path.Combine(day, m.Num_reestr, "Уведомление.doc"), false))
+                    return doc.MainDocumentPart.Document.Body.Elements<DocumentFormat.OpenXml.Wordprocessing.Paragraph>()
+                        .Select(p => p.InnerText.Split(new[] { ": " }, 2, StringSplitOptions.None)).Where(p => p.Length == 2).ToDictionary(p => p[0], p => p[1]);
+            };
+            var r = notice(renamed);
+            Assert.Equal(new[] { renamed.F_Subject, renamed.F_Subject + "ова", "", "", renamed.F_Subject + "ова Инна Павловна" },
+                new[] { r["ki_f_old"], r["ki_f_new"], r["ki_tel_old"], r["ki_tel_new"], r["ki_full"] });
+            var v = notice(moved);
+            Assert.Equal(new[] { "Павловна", "Петровна", "+7 900 000-00-01", "+7 900 000-00-02", "old@sro.example", "new@sro.example", "", moved.F_Subject + " И.П." },
+                new[] { v["ki_o_old"], v["ki_o_new"], v["ki_tel_old"], v["ki_tel_new"], v["ki_email_old"], v["ki_email_new"], v["ki_f_new"], v["ki_small"] });
+            Assert.False(System.IO.Directory.Exists(System.IO.Path.Combine(day, kept.Num_reestr)));
+        }
+
         static string Mail(objSUBJECT m)
         {
             string mail = m.F_Subject.Substring(2) + "@sro.example";

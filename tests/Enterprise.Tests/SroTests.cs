@@ -120,7 +120,7 @@ namespace Enterprise.Tests
         }
 
         /// <summary>The card's row is picked in a grid and its edit dialog answered with the value.</summary>
-        static void Edit(Control card, string grid, long row, string value)
+        internal static void Edit(Control card, string grid, long row, string value)
         {
             Ui.Dialogs(() => Ui.Call(card, grid + "_SprSelectEvent", new alvaVel.recRecord(row, new[] { "", "" })), w =>
             {
