@@ -175,22 +175,26 @@ namespace soltaRix
 
         // Сохранение контактов или паспорта с историей (objSUBJECT_TMP_CONT, objSUBJECT_TMP_PASSPORT): сведения до
         // изменения (10) и после него (12, сотрудник СРО) под одним ключом, как frmEditLK для ФИО
-        private void History(Action save)
+        private void History(Action save, bool passport = false)
         {
             long key = long.Parse(DateTime.Now.ToString("MMddHHmmss"));
-            History(10, key);
+            History(10, key, passport);
             save();
-            History(12, key);
+            History(12, key, passport);
         }
 
-        private void History(long status, long key)
+        private void History(long status, long key, bool passport)
         {
+            if (passport)
+            {
+                objSUBJECT_PASSPORT p = objSUBJECT_PASSPORT.GetPassportBySub(curSUBJECT.ID);
+                objSUBJECT_TMP_PASSPORT.Add(DateTime.Now, status, key, p.ID_SUBJECT, p.NUM_PASS, p.DATE_PASS, p.ORG_PASS, p.CODE_PASS,
+                    p.BIRD_DAY, p.ADRES_BIRD, p.ADRES);
+                return;
+            }
             objSUBJECT_CONT c = objSUBJECT_CONT.GetContBySub(curSUBJECT.ID);
             objSUBJECT_TMP_CONT.Add(DateTime.Now, status, key, c.ID_SUBJECT, c.CONT_FO, c.CONT_SB, c.CONT_ADRHOME, c.CONT_ADRKORP,
                 c.CONT_INN, c.CONT_STR, c.CONT_EMAIL, c.CONT_TEL, c.CONT_OPEN);
-            objSUBJECT_PASSPORT p = objSUBJECT_PASSPORT.GetPassportBySub(curSUBJECT.ID);
-            objSUBJECT_TMP_PASSPORT.Add(DateTime.Now, status, key, p.ID_SUBJECT, p.NUM_PASS, p.DATE_PASS, p.ORG_PASS, p.CODE_PASS,
-                p.BIRD_DAY, p.ADRES_BIRD, p.ADRES);
         }
 
         // Редактирование базы из таблицы
@@ -319,7 +323,7 @@ namespace soltaRix
                         curSUBJECT.PassportReal.NUM_PASS = frm.ucData.ucTextValue;
                         lstPass.EditData(new recRecord(current.Id, new string[] { current.Value[0], frm.ucData.ucTextValue }));
 
-                        History(curSUBJECT.PassportReal.Update);
+                        History(curSUBJECT.PassportReal.Update, true);
                     }
                 }
 
@@ -335,7 +339,7 @@ namespace soltaRix
                         curSUBJECT.PassportReal.DATE_PASS = frm.ucData.ucDateValue;
 
                         lstPass.EditData(new recRecord(current.Id, new string[] { current.Value[0], frm.ucData.ucTextValue }));
-                        History(curSUBJECT.PassportReal.Update);
+                        History(curSUBJECT.PassportReal.Update, true);
                     }
                 }
 
@@ -349,7 +353,7 @@ namespace soltaRix
                         curSUBJECT.PassportReal.ORG_PASS = frm.ucData.ucTextValue;
                         lstPass.EditData(new recRecord(current.Id, new string[] { current.Value[0], frm.ucData.ucTextValue }));
 
-                        History(curSUBJECT.PassportReal.Update);
+                        History(curSUBJECT.PassportReal.Update, true);
                     }
                 }
 
@@ -363,7 +367,7 @@ namespace soltaRix
                         curSUBJECT.PassportReal.CODE_PASS = frm.ucData.ucTextValue;
                         lstPass.EditData(new recRecord(current.Id, new string[] { current.Value[0], frm.ucData.ucTextValue }));
 
-                        History(curSUBJECT.PassportReal.Update);
+                        History(curSUBJECT.PassportReal.Update, true);
                     }
                 }
 
@@ -377,7 +381,7 @@ namespace soltaRix
                         curSUBJECT.PassportReal.BIRD_DAY = frm.ucData.ucDateValue;
                         lstPass.EditData(new recRecord(current.Id, new string[] { current.Value[0], frm.ucData.ucTextValue }));
 
-                        History(curSUBJECT.PassportReal.Update);
+                        History(curSUBJECT.PassportReal.Update, true);
                     }
                 }
 
@@ -391,7 +395,7 @@ namespace soltaRix
                         curSUBJECT.PassportReal.ADRES_BIRD = frm.ucData.ucTextValue;
                         lstPass.EditData(new recRecord(current.Id, new string[] { current.Value[0], frm.ucData.ucTextValue }));
 
-                        History(curSUBJECT.PassportReal.Update);
+                        History(curSUBJECT.PassportReal.Update, true);
                     }
                 }
                
@@ -406,7 +410,7 @@ namespace soltaRix
                         curSUBJECT.PassportReal.ADRES = frm.ucData.ucTextValue;
                         lstPass.EditData(new recRecord(current.Id, new string[] { current.Value[0], frm.ucData.ucTextValue }));
 
-                        History(curSUBJECT.PassportReal.Update);
+                        History(curSUBJECT.PassportReal.Update, true);
                     }
                 }
 
