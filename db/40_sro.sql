@@ -104,7 +104,7 @@ CREATE TABLE IF NOT EXISTS tbCOMPANY (
 
 -- Places of work; a job is current while DATE_END is empty (the controls' empty date 01.01.1901,
 -- not after DATE_START, as the reports read it) or not passed. ADRES 'N' marks a job a
--- member entered in the cabinet that the SRO has not yet confirmed (ucWorkLK).
+-- member entered in the cabinet that the SRO has not yet confirmed (ucWorkLK); its ID_COMPANY is one of tbCOMPANY_TMP.
 CREATE TABLE IF NOT EXISTS tbSUBJECT_WORK (
   ID_WORK      BIGINT AUTO_INCREMENT PRIMARY KEY,
   ID_SUBJECT   BIGINT NOT NULL,
@@ -344,11 +344,12 @@ END$$
 
 CREATE OR REPLACE PROCEDURE objSubWorkList(IN ID_SUBJECT BIGINT, IN DATE_END DATE, IN ARXIV INT, IN PENDING INT)
 BEGIN
-  SELECT w.ID_WORK AS id_work, w.ID_SUBJECT AS id_subject, w.ID_COMPANY AS id_company, c.NAME_COMPANY,
+  SELECT w.ID_WORK AS id_work, w.ID_SUBJECT AS id_subject, w.ID_COMPANY AS id_company,
+         IF(PENDING = 1, t.NAME_COMPANY, c.NAME_COMPANY) AS NAME_COMPANY,
          w.DOLGNOST AS dolgnost, w.DOGOVOR AS dogovor, w.DATE_START AS date_start, w.DATE_END AS date_end,
          w.ADRES AS adres, w.TELEFON AS telefon, w.FAKS AS faks, w.EMAIL AS email, w.TYPE_WORK AS type_work,
          w.DESCRIPTION AS description, w.DATE_STOP_KI AS date_stop_ki
-  FROM tbSUBJECT_WORK w LEFT JOIN tbCOMPANY c ON c.ID_COMPANY = w.ID_COMPANY
+  FROM tbSUBJECT_WORK w LEFT JOIN tbCOMPANY c ON c.ID_COMPANY = w.ID_COMPANY LEFT JOIN tbCOMPANY_TMP t ON t.ID_COMPANY = w.ID_COMPANY
   WHERE w.ID_SUBJECT = ID_SUBJECT
     AND IF(ARXIV = 0, w.DATE_END IS NULL OR w.DATE_END <= w.DATE_START OR w.DATE_END >= DATE_END,
            w.DATE_END > w.DATE_START AND w.DATE_END < DATE_END)

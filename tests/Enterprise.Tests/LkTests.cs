@@ -113,6 +113,54 @@ namespace Enterprise.Tests
             }
         }
         [Fact]
+        public void EmployerOfAPendingJobIsAddedChangedAndDeletedInTheMembersOwnListAndShownWithTheJob()
+        {
+            objSUBJECT m = objSUBJECT.GetSUBJECT(Member(Unique("lc"), "x"));
+            string firm = Unique("ООО Геодезист ");
+            int added = 0;
+            using (Form f = Ui.Host(new ucWorkLK()))
+            {
+                ucWorkLK uc = (ucWorkLK)f.Controls[0];
+                uc.SetEnable(true);
+                uc.InitData(m, DateTime.Now, 0);
+                Ui.Dialogs(() => Ui.Call(uc, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd), w =>
+                {
+                    if (w is frmEditWork)
+                    {
+                        Ui.Call(w, "ucSprCompany_TextSprChangedEvent", w, -1L, "");
+                        Ui.Get<alvaVel.ucText>(w, "ucDolg").ucTextValue = "инженер";
+                        w.DialogResult = DialogResult.OK;
+                    }
+                    else if (w is frmListCompanyLK)
+                    {
+                        ucCompanyLK list = ((frmListCompanyLK)w).ucCompanyStrax1;
+                        Ui.Call(list, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd);
+                        Ui.Call(list, "lstStrax_SprActionEvent", xmlControl.euActionType.atEdit);
+                        Ui.Call(list, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd);
+                        Ui.Call(list, "lstStrax_SprActionEvent", xmlControl.euActionType.atDel);
+                        Assert.Equal(new[] { firm + "1|г. Пермь, ул. Ленина, 1|0|0|0" }, Rows(list));
+                        Choose(list, 0);
+                        Ui.Press(w, DialogResult.OK);
+                    }
+                    else if (w is frmEditCompany)
+                    {
+                        // Добавить opens it empty: a new employer; Изменить with the employer's name: a new address.
+                        alvaVel.ucText name = Ui.Get<alvaVel.ucText>(w, "ucName");
+                        bool isNew = name.ucTextValue == "";
+                        if (isNew) name.ucTextValue = firm + ++added;
+                        Ui.Get<alvaVel.ucText>(w, "ucAdres").ucTextValue = isNew ? "г. Пермь" : "г. Пермь, ул. Ленина, 1";
+                        w.DialogResult = DialogResult.OK;
+                    }
+                    else Ui.Press(w, DialogResult.Yes);
+                });
+                uc.InitData(m, DateTime.Now, 0);
+                Assert.EndsWith("|" + firm + "1|инженер", Rows(uc).Single());
+                Choose(uc, 0);
+                Assert.Equal("г. Пермь, ул. Ленина, 1", Shown(uc, "ucAdres"));
+            }
+            Assert.Equal(m.ID.ToString(), objCOMPANYTEMP.GetCOMPANY().Single(c => c.NAME.StartsWith(firm)).KOL_VO_APPR);
+        }
+        [Fact]
         public void CoordinatesFileIsWrittenPerObjectWithXAndYSwappedOnRequest()
         {
             string dir = Path.Combine(Path.GetTempPath(), Unique("lkconv"));
@@ -724,6 +772,68 @@ namespace Enterprise.Tests
             }
             Assert.Equal(8, stSUBJECT_DOC.GetDoc(st).Length);
             Assert.Contains(stSUBJECT_DOC.GetDoc(st), d => d.REK_IN == "АБ 123456");
+        }
+
+        [Fact]
+        public void TraineesPowerOfAttorneyNamesAPersonAddedInItsPickerOrAMemberAndShowsThemWhenOpenedAgain()
+        {
+            objSUBJECT m = objSUBJECT.GetSUBJECT(Member(Unique("ld"), "x"));
+            long st = Sql("INSERT INTO tbSTSUBJECT (F_SUBJECT, I_SUBJECT, O_SUBJECT, NUM_REESTR, DATE_INPUT, HOUR_SEM) VALUES ('Стажёров', 'Иван', 'Иванович', 'С-13', '2024-01-09', 0)");
+            Sql("INSERT INTO tbSTSUBJECT_RUK (ID_SUBJECT, ID_SUBJECT_RUK) VALUES (@p0, @p1)", st, m.ID);
+            string person = Unique("Поверенная"), snils = (DateTime.Now.Ticks % 100000000000L).ToString("00000000000");
+            string refused = null, shown = null;
+            using (Form f = Ui.Host(new ucMainLK()))
+            {
+                ucStajerLK uc = Section<ucStajerLK>(f, m, "toolStripButton1_Click_3", "ucStajerLK1");
+                Choose(uc, 0);
+                Choose(uc, 0, "lstDoc");
+                // Изменить: the document is named Доверенность and its subject chosen in the picker («…»), which first
+                // adds the person; a second person of the same SNILS is refused. Opened again, the dialog shows the subject.
+                Action<string> edit = pick => Ui.Dialogs(() => Ui.Call(uc, "lstDoc_SprActionEvent", xmlControl.euActionType.atEdit), w =>
+                {
+                    if (w is frmEditDocLK)
+                    {
+                        shown = Ui.Get<alvaVel.ucTextSpr>(w, "ucSubject").ucTextValue;
+                        if (pick == null) { w.Close(); return; }
+                        Ui.Call(w, "ucDocName_TextSprChangedEvent", w, 0L, "");
+                        Ui.Call(w, "ucSubject_TextSprChangedEvent", w, 0L, "");
+                        w.DialogResult = DialogResult.OK;
+                    }
+                    else if (w is frmDictionary2) SroTests.Choose(w, 3736);
+                    else if (w is frmListSubjectSmall)
+                    {
+                        ucSubjectSmall list = Ui.Get<ucSubjectSmall>(w, "ucCompanyStrax1");
+                        if (pick == person)
+                        {
+                            Ui.Call(list, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd);
+                            Ui.Call(list, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd);
+                        }
+                        Choose(list, Grid(list).Rows.Cast<DataGridViewRow>().Select(r => (alvaVel.recRecord)r.Tag)
+                            .ToList().FindIndex(r => r.Value[0] == pick && (pick == person || r.Id == m.ID)));
+                        Ui.Press(w, DialogResult.OK);
+                    }
+                    else if (w is frmEditSubjectSmall)
+                    {
+                        Ui.Get<alvaVel.ucText>(w, "ucF").ucTextValue = person;
+                        Ui.Get<alvaVel.ucText>(w, "ucI").ucTextValue = "Анна";
+                        Ui.Get<alvaVel.ucText>(w, "ucO").ucTextValue = "Петровна";
+                        Ui.Get<alvaVel.ucText>(w, "ucSNILS").ucTextValue = snils;
+                        Ui.Call(w, "button1_Click", w, EventArgs.Empty);
+                        if (w.DialogResult != DialogResult.OK) w.Close();
+                    }
+                    else { refused = Ui.Text(w); Ui.Press(w, DialogResult.OK); }
+                });
+                edit(person);
+                Assert.Contains("Такой СНИЛС уже зарегистрирован", refused);
+                stSUBJECT_DOC doc = stSUBJECT_DOC.GetDoc(st).Single(d => d.TYPE_NAME == 3736);
+                Assert.Equal("Доверенность на " + person + " Анна Петровна (СНИЛС " + snils + ")", doc.DESCRIPTION);
+                edit(null);
+                Assert.StartsWith(person + " Анна Петровна", shown);
+                edit(m.F_Subject);
+                edit(null);
+                Assert.Equal(m.ID.ToString(), stSUBJECT_DOC.GetDoc(st).Single(d => d.TYPE_NAME == 3736).NAME_DOC);
+                Assert.StartsWith("Петров Пётр Петрович", shown);
+            }
         }
 
         [Fact]
