@@ -125,6 +125,9 @@ CREATE TABLE IF NOT EXISTS tbSUBJECT_WORK (
 CREATE TABLE IF NOT EXISTS tbMobilization (
   Id         BIGINT AUTO_INCREMENT PRIMARY KEY,
   Id_subject BIGINT NOT NULL,
+  f_subject  VARCHAR(100),
+  i_subject  VARCHAR(100),
+  o_subject  VARCHAR(100),
   telephone  VARCHAR(100),
   email      VARCHAR(100),
   address    VARCHAR(1000),
@@ -358,9 +361,8 @@ END$$
 
 CREATE OR REPLACE PROCEDURE tbMobilizationSelect(IN id_subject BIGINT)
 BEGIN
-  SELECT m.Id, m.Id_subject, s.F_SUBJECT AS f_subject, s.I_SUBJECT AS i_subject, s.O_SUBJECT AS o_subject,
-         m.telephone, m.email, m.address, m.date_begin, m.date_end
-  FROM tbMobilization m JOIN tbSUBJECT s ON s.ID_SUBJECT = m.Id_subject
+  SELECT m.Id, m.Id_subject, m.f_subject, m.i_subject, m.o_subject, m.telephone, m.email, m.address, m.date_begin, m.date_end
+  FROM tbMobilization m
   WHERE m.Id_subject = id_subject ORDER BY m.date_begin;
 END$$
 

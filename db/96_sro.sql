@@ -37,9 +37,10 @@ BEGIN
   WHERE g.ID_GOLOS = id_golos;
 END$$
 
--- A vote goes with its members' answers.
+-- A vote goes with its questions (tbVopros of 99e_sro.sql) and its members' answers.
 CREATE OR REPLACE PROCEDURE tbGolosDelete(IN ID_golos BIGINT)
 BEGIN
+  DELETE FROM tbVopros WHERE tbVopros.ID_GOLOS = ID_golos;
   DELETE FROM tbOtvet WHERE tbOtvet.ID_GOLOS = ID_golos;
   DELETE FROM tbGolos WHERE tbGolos.ID_GOLOS = ID_golos;
 END$$

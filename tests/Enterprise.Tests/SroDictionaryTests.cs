@@ -73,6 +73,55 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { "7 " + name + " True", "7 " + renamed + " False", "" }, seen.ToArray());
         }
 
+        [Fact]
+        public void VoteOpensWithItsQuestionsInOrderAndTheirDecisions()
+        {
+            var uc = Register();
+            objGOLOS g = objGOLOS.Add(false, "9", Token());
+            foreach (var q in new[] { new object[] { 2, "Утвердить смету", "" }, new object[] { 1, "Избрать председателя", "Избран Иванов И.И." } })
+                LkTests.Sql("INSERT INTO tbVopros (ID_GOLOS, NUM_VOPROS, NAME_VOPROS, RES_VOPROS, VARIANT1, VARIANT2, VARIANT3) " +
+                    "VALUES (@p0, @p1, @p2, @p3, 'За', 'Против', 'Воздержался')", g.ID_GOLOS, q[0], q[1], q[2]);
+            string shown = null;
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem50_Click", uc, EventArgs.Empty), w =>
+            {
+                if (w is frmListGolos list)
+                {
+                    list.InitData(g.ID_GOLOS, false, true);
+                    Ui.Call(list.ucCompanyStrax1, "lstStrax_SprActionEvent", xmlControl.euActionType.atView);
+                    list.Close();
+                }
+                else { shown = Ui.Get<TextBox>(w, "tbText").Text; w.Close(); }
+            });
+            uc.FindForm().Close();
+            g.Delete();
+            Assert.Equal(string.Join(Environment.NewLine, "1. Избрать председателя", "   Решение: Избран Иванов И.И.", "2. Утвердить смету"), shown);
+            Assert.Empty(objVOPROS.GetVOPROSS(g.ID_GOLOS));
+        }
+
+        [Fact]
+        public void EmployerIsEdited()
+        {
+            var uc = Register();
+            objCOMPANY firm = objCOMPANY.Add("ООО " + Token(), "", "г. Пермь", "", "", "", "", "", "", DateTime.MinValue, "", false);
+            string renamed = "ООО " + Token();
+            bool saved = false;
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem4_Click", uc, EventArgs.Empty), w =>
+            {
+                if (w is frmListCompany list)
+                {
+                    list.InitData(firm.ID);
+                    Ui.Call(list.ucCompanyStrax1, "lstStrax_SprActionEvent", xmlControl.euActionType.atEdit);
+                    list.Close();
+                }
+                else saved = SroTests.Save(w, null, "ucName", renamed, "ucINN", "5902292470", "ucTelefon", "+7 342 200-00-00");
+            });
+            uc.FindForm().Close();
+            objCOMPANY kept = objCOMPANY.GetCOMPANYByID(firm.ID);
+            firm.Delete();
+            Assert.True(saved);
+            Assert.Equal(new[] { renamed, "г. Пермь", "5902292470", "+7 342 200-00-00" }, new[] { kept.NAME, kept.ADRES, kept.INN, kept.TELEFON });
+        }
+
         /// <summary>НПА and документы СРО share one list control: an SRO document (type 4246) shows only in the second.</summary>
         [Fact]
         public void NormativeAndSroDocumentsKeepToTheirOwnLists()

@@ -144,6 +144,28 @@ namespace Enterprise.Tests
             Assert.Contains("content-type: application/pdf", letter);
         }
 
+        /// <summary>Формирование счетов adds each fee through AddNewVznos (its certificate picker is missing under Mono).</summary>
+        [Fact]
+        public void FeeIsDiscountedByTheMembersWorkingAtTheMainEmployerNow()
+        {
+            Db.Use();
+            objCOMPANY firm = objCOMPANY.Add("ООО " + Token(), "", "", "", "", "", "", "", "", DateTime.MinValue, "", false);
+            // Five members work there now; the sixth's job there ended yesterday.
+            objSUBJECT[] ms = Enumerable.Range(0, 6).Select(i => Member(Token(), "97201" + i)).ToArray();
+            for (int i = 0; i < 6; i++)
+                objSUBJECT_WORK.Add(ms[i].ID, firm.ID, firm.NAME, "инженер", "", DateTime.Today.AddYears(-1), i < 5 ? DateTime.MinValue : DateTime.Today.AddDays(-1),
+                    "Y", "", "", "", 0, "", DateTime.MinValue);
+            objPERIOD year = objPERIOD.Add(Token(), new DateTime(DateTime.Today.Year, 1, 1), new DateTime(DateTime.Today.Year, 12, 31));
+            objOSNOVANIE basis = objOSNOVANIE.Add("Членский взнос " + Token(), "ЧВ", 10000, true, 6000, "");
+            ucMain.AddNewVznos(ms[0], basis.ID, year.ID_PERIOD, out string company);
+            objSUBJECT_VZNOS fee = objSUBJECT_VZNOS.GetVznos(ms[0].ID).Single();
+            fee.Delete(); basis.Delete(); year.Delete(); firm.Delete();
+            foreach (objSUBJECT m in ms) m.Delete();
+            Assert.Equal(firm.NAME, company);
+            // 3 to 5 workers take a tenth off the discounted part: 6000 × 0.9 + 4000 (six would take a quarter).
+            Assert.Equal(9400.0, fee.SUM_PP);
+        }
+
         [Fact]
         public void OverpaymentLetterGoesOnlyToAMemberWhoPaidMoreThanCharged()
         {

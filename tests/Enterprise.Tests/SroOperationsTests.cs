@@ -594,6 +594,39 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void PersonWhoseSnilsIsRegisteredIsNotAddedAgain()
+        {
+            var uc = Register();
+            string taken = new Random().Next(100000000, 999999999) + "01", free = new Random().Next(100000000, 999999999) + "02", f = Token();
+            objSUBJECTSmall.Add(Token(), "Анна", "Петровна", taken);
+            string said = null;
+            DialogResult afterTaken = DialogResult.OK;
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem78_Click", uc, EventArgs.Empty), w =>
+            {
+                if (w is frmListSubjectSmallDov) { Ui.Call(Ui.Get<Control>(w, "ucCompanyStrax1"), "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd); w.Close(); }
+                else if (Ui.IsMessageBox(w)) { said = Ui.Text(w); Ui.Press(w, DialogResult.OK); }
+                else
+                {
+                    Ui.Get<alvaVel.ucText>(w, "ucF").ucTextValue = f;
+                    Ui.Get<alvaVel.ucText>(w, "ucI").ucTextValue = "Ян";
+                    Ui.Get<alvaVel.ucText>(w, "ucO").ucTextValue = "Ильич";
+                    foreach (string snils in new[] { taken, free })
+                    {
+                        Ui.Get<alvaVel.ucText>(w, "ucSNILS").ucTextValue = snils;
+                        Ui.Call(w, "button1_Click", w, EventArgs.Empty);
+                        if (snils == taken) afterTaken = w.DialogResult;
+                    }
+                }
+            });
+            uc.FindForm().Close();
+            objSUBJECTSmall added = objSUBJECTSmall.GetSUBJECTSmallSnils(free);
+            LkTests.Sql("DELETE FROM tbSUBJECT_SMALL WHERE SNILS_SUBJECT IN (@p0, @p1)", taken, free);
+            Assert.Contains("Такой СНИЛС уже зарегистрирован", said);
+            Assert.Equal(DialogResult.None, afterTaken);
+            Assert.Equal(f + " Ян Ильич", added.ToString(false));
+        }
+
+        [Fact]
         public void PowerOfAttorneyOfAnAddedPersonIsGivenToTheChosenMember()
         {
             var uc = Register();

@@ -80,6 +80,31 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void EmployerAndBranchFiltersListTheirActingAndSuspendedMembers()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objCOMPANY firm = objCOMPANY.Add("ООО " + Token(), "", "", "", "", "", "", "", "", DateTime.MinValue, "", false);
+            objFILIAL branch = objFILIAL.Add("Филиал " + Token(), "", "", "", "", "");
+            // Acting and suspended members of the branch working there; one outside it whose job there ended yesterday.
+            objSUBJECT[] ms = new[] { tpSubject.tsReal, tpSubject.tsWait, tpSubject.tsReal }.Select((t, i) => objSUBJECT.Add(t, Token(), "Анна", "Сергеевна",
+                "", "", "900003", DateTime.Today, "12", DateTime.Today, DateTime.Today, DateTime.MinValue, "", DateTime.MinValue,
+                i < 2 ? branch.ID_FILIAL : -1, 0, "", tpSex.Нет_данных)).ToArray();
+            for (int i = 0; i < 3; i++)
+                objSUBJECT_WORK.Add(ms[i].ID, firm.ID, firm.NAME, "инженер", "", DateTime.Today.AddYears(-1), i < 2 ? DateTime.MinValue : DateTime.Today.AddDays(-1),
+                    "Y", "", "", "", 0, "", DateTime.MinValue);
+            Ui.Dialogs(() => Ui.Call(uc, "tsFilterWork_Click", uc, EventArgs.Empty), w => { ((frmListCompany)w).InitData(firm.ID); w.DialogResult = DialogResult.OK; });
+            long[] byFirm = Shown(uc).Select(s => s.ID).OrderBy(x => x).ToArray();
+            Ui.Dialogs(() => Ui.Call(uc, "tsFilterFilial_Click", uc, EventArgs.Empty), w => { ((frmListFilial)w).InitData(branch.ID_FILIAL); w.DialogResult = DialogResult.OK; });
+            long[] byBranch = Shown(uc).Select(s => s.ID).OrderBy(x => x).ToArray();
+            uc.FindForm().Close();
+            foreach (objSUBJECT m in ms) m.Delete();
+            firm.Delete();
+            branch.Delete();
+            Assert.Equal(new[] { ms[0].ID, ms[1].ID }, byFirm);
+            Assert.Equal(new[] { ms[0].ID, ms[1].ID }, byBranch);
+        }
+
+        [Fact]
         public void AUserWithoutTheUsersRightDoesNotGetThatMenu()
         {
             var uc = Register(objUserItem.GetUser("sro"));
@@ -307,7 +332,7 @@ namespace Enterprise.Tests
 
         /// <summary>Fills the dialog's fields, re-checks it and presses its save button, or cancels when the check refuses
         /// (or a field is missing: a dialog left open would hang the test).</summary>
-        static bool Save(Form w, string button, params string[] fieldValues)
+        internal static bool Save(Form w, string button, params string[] fieldValues)
         {
             try
             {
@@ -360,6 +385,30 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void MobilizationIsAddedEditedAndDeletedOnTheCard()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = Member(Token());
+            var tab = Tab<ucMobilization>(uc, m, "tpContact", "ucMobilization1");
+            bool added = false, edited = false;
+            Ui.Dialogs(() => Ui.Call(tab, "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd), w =>
+                added = Save(w, null, "ucF", "Смирнов", "ucI", "Олег", "ucO", "Ильич", "ucTelephone", "+7(342)2000001",
+                    "ucEmail", "smirnov@sro.example", "ucAddress", "г. Пермь, ул. Мира, 5", "ucStartDate", Day(-10), "ucEndDate", Day(20)));
+            Assert.True(added);
+            Ui.Dialogs(() => Ui.Call(Pick(tab), "lstStrax_SprActionEvent", xmlControl.euActionType.atEdit), w => edited = Save(w, null, "ucEndDate", Day(40)));
+            Assert.True(edited);
+            objMobilization mob = objMobilization.GetSUBJECT(m.ID).Single();
+            Assert.Equal(new[] { "Смирнов Олег Ильич", "+7(342)2000001", "smirnov@sro.example", "г. Пермь, ул. Мира, 5", Day(-10), Day(40) },
+                new[] { mob.F_Subject + " " + mob.I_Subject + " " + mob.O_Subject, mob.Telephone, mob.Email, mob.Address,
+                    mob.Date_Begin.ToString("dd.MM.yyyy"), mob.Date_End.ToString("dd.MM.yyyy") });
+
+            Ui.Dialogs(() => Ui.Call(Pick(tab), "lstStrax_SprActionEvent", xmlControl.euActionType.atDel), w => Ui.Press(w, DialogResult.Yes));
+            Assert.Empty(objMobilization.GetSUBJECT(m.ID));
+            uc.FindForm().Close();
+            m.Delete();
+        }
+
+        [Fact]
         public void EducationIsAddedAndEditedOnTheCard()
         {
             var uc = Register(objUserItem.GetUser("sro"));
@@ -379,6 +428,22 @@ namespace Enterprise.Tests
             objSUBJECT_EDUCATE e = objSUBJECT_EDUCATE.GetList(m.ID).Single();
             Assert.Equal(new[] { "Пермский государственный университет", "Кадастр", "123456", "30.06.2010" },
                 new[] { e.NAME_UZ, e.SPEC, e.DIPLOM, e.DATE_DIPLOM.ToString("dd.MM.yyyy") });
+            m.Delete();
+        }
+
+        [Fact]
+        public void NoteIsSavedOnTheCardAndShownAgain()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = Member(Token());
+            var tab = Tab<ucDesc>(uc, m, "tpDesc", "ucDesc1");
+            Ui.Get<TextBox>(tab, "tbDesc").Text = "Просит звонить после 18:00";
+            Assert.True(Ui.Get<Button>(tab, "btnSave").Enabled);
+            Ui.Call(tab, "btnSave_Click", tab, EventArgs.Empty);
+            // The next visit of the tab reads the note back.
+            Ui.Get<TextBox>(tab, "tbDesc").Text = "";
+            Assert.Equal("Просит звонить после 18:00", Ui.Get<TextBox>(Tab<ucDesc>(uc, m, "tpDesc", "ucDesc1"), "tbDesc").Text);
+            uc.FindForm().Close();
             m.Delete();
         }
             /// <summary>The member chosen in the register with the card's tab open, as a click on the tab leaves it.</summary>
@@ -421,6 +486,32 @@ namespace Enterprise.Tests
             Assert.Empty(objSUBJECT_JALOB.GetList(m.ID));
             uc.FindForm().Close();
             m.Delete();
+        }
+
+        [Fact]
+        public void ScanOfAMailedComplaintGoesToTheMemberWithADeadlineFiveWorkingDaysOn()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = Member(Token());
+            string mail = m.F_Subject.Substring(3) + "@sro.example";
+            objSUBJECT_CONT c = objSUBJECT_CONT.GetContBySub(m.ID);
+            c.Update(m.ID, c.CONT_FO, c.CONT_SB, c.CONT_ADRHOME, c.CONT_ADRKORP, c.CONT_INN, c.CONT_STR, mail, c.CONT_TEL, c.CONT_OPEN);
+            // A complaint by mail (PR_TYPE 1, PR_MAIL 1) with its inspection, which has no date; the next three days are off.
+            objSUBJECT_JALOB j = objSUBJECT_JALOB.Add(m.ID, "17-ж", DateTime.Today, "б/н", DateTime.MinValue, "Сидоров", "", DateTime.MinValue, "", 0, 1, 1);
+            objSUBJECT_CHECK.Add(m.ID, j.ID, 0, 2, 0, "Внеплановая проверка", "Приказ 8", DateTime.Today, DateTime.Today.AddDays(1), DateTime.MinValue, "", "");
+            long[] off = new[] { 1, 2, 3 }.Select(d => LkTests.Sql("INSERT INTO tbHoliday (holyday, comment) VALUES (@p0, 'Праздник')", DateTime.Today.AddDays(d))).ToArray();
+            string scan = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Token() + ".pdf");
+            System.IO.File.WriteAllText(scan, "%PDF-1.4");
+            var tab = Tab<ucJaloba>(uc, m, "tpJaloba", "ucJaloba1");
+            Ui.Call(Pick(tab), "lstStrax_SprChangedEvent", Ui.Get<alvaVel.ucTextGrid>(tab, "lstStrax").Current);
+            Ui.Dialogs(() => Ui.Call(Ui.Get<ucFile>(tab, "ucFile1"), "toolStripMenuItem1_Click", tab, EventArgs.Empty), w => XmlPackageTests.PickFile(w, scan));
+            LkTests.Sql("DELETE FROM tbHoliday WHERE id IN (" + string.Join(",", off) + ")");
+            Assert.Single(objFILE.GetFileDOC(j.ID + 5000000));
+            uc.FindForm().Close();
+            objFILE.DeleteDoc(j.ID + 5000000);
+            m.Delete();
+            string letter = Letters().Single(l => l.Contains("To: " + mail));
+            Assert.Contains("в срок до 12-00 " + Day(7) + "г.", letter);
         }
 
         [Fact]

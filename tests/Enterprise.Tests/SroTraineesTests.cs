@@ -245,6 +245,44 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void SupervisorIsPickedFromTheMembersWithTheirSnilsTraineesAndPenalties()
+        {
+            var st = Open();
+            stSUBJECT s = Trainee(Token()), earlier = Trainee(Token());
+            objSUBJECT m = Supervisor(Token());
+            objSUBJECT_CONT c = objSUBJECT_CONT.GetContBySub(m.ID);
+            c.Update(m.ID, c.CONT_FO, c.CONT_SB, c.CONT_ADRHOME, c.CONT_ADRKORP, c.CONT_INN, "123-456-789 01", c.CONT_EMAIL, c.CONT_TEL, c.CONT_OPEN);
+            stSUBJECT_RUK.Add(earlier.ID, m.ID, "П-1", DateTime.Today, -1);
+            objSUBJECT_VZ.Add(m.ID, -1, "3-в", DateTime.Today, DateTime.Today.AddDays(30), 0, DateTime.MinValue, "");
+            Show(st, s, "tpEducate");
+            string[] row = null;
+            Ui.Dialogs(() => Ui.Call(Ui.Get<stRuk>(st, "stRuk1"), "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd), w =>
+            {
+                if (w is frmListSubjectSmallSt list)
+                {
+                    var grid = Ui.Get<ucSubjectSmallSt>(list, "ucList").lstStrax;
+                    grid.Current = grid.dataGrid.Rows.Cast<DataGridViewRow>().Select(r => (alvaVel.recRecord)r.Tag).Single(r => r.Id == m.ID);
+                    row = grid.Current.Value;
+                    w.DialogResult = DialogResult.OK;
+                    return;
+                }
+                // «…» of Руководитель opens the list of acting members.
+                Ui.Call(w, "ucRuk_TextSprChangedEvent", w, -1L, "");
+                Ui.Get<alvaVel.ucText>(w, "ucNum_Prot").ucTextValue = "П-6";
+                Ui.Get<alvaVel.ucText>(w, "ucDate_Prot").ucDateValue = DateTime.Today;
+                w.DialogResult = DialogResult.OK;
+            });
+            st.FindForm().Close();
+            long chosen = stSUBJECT_RUK.GetList(s.ID).Single().ID_SUBJECT_RUK;
+            foreach (objSUBJECT_VZ v in objSUBJECT_VZ.GetVznos(m.ID)) v.Delete();
+            s.Delete();
+            earlier.Delete();
+            m.Delete();
+            Assert.Equal(new[] { m.F_Subject, "Анна", "Сергеевна", "123-456-789 01", "1", "Есть" }, row);
+            Assert.Equal(m.ID, chosen);
+        }
+
+        [Fact]
         public void StagesAreEditedInTheirDialogAndShownOnTheTab()
         {
             var st = Open();
