@@ -2,7 +2,7 @@
 -- a member proposes (objCOMPANYTEMP) until the SRO confirms them. KOL_VO_APP holds the proposing member's id, by which
 -- ucCompanyLK lists his own; a pending job (tbSUBJECT_WORK, ADRES 'N') names one of them (objSubWorkList, COMPANYTmp).
 -- Стажеры → a trainee's document Доверенность (3736, frmEditDocLK): its subject is a person of tbSUBJECT_SMALL
--- (objSubSmallSelect, objSubSmallSelectSnils when one is added) or a member (objSubSelectByTypeSmallP).
+-- (objSubSmallSelect; objSubSmallSelectSnils of db/99e_sro.sql when one is added) or a member (objSubSelectByTypeSmallP).
 -- Parameters are named as the callers pass them.
 SET NAMES utf8mb4;
 
@@ -74,15 +74,6 @@ BEGIN
   SELECT m.ID_SUBJECT AS Id_subject, m.F_SUBJECT AS f_subject, m.I_SUBJECT AS i_subject, m.O_SUBJECT AS o_subject,
     COALESCE(m.SNILS_SUBJECT, '') AS snils_subject
   FROM tbSUBJECT_SMALL m ORDER BY m.F_SUBJECT, m.I_SUBJECT, m.O_SUBJECT;
-END$$
-
--- A person of the SNILS, written with or without its dashes and space (frmEditSubjectSmall refuses a second one).
-CREATE OR REPLACE PROCEDURE objSubSmallSelectSnils(IN snils VARCHAR(50))
-BEGIN
-  SELECT m.ID_SUBJECT AS Id_subject, m.F_SUBJECT AS f_subject, m.I_SUBJECT AS i_subject, m.O_SUBJECT AS o_subject,
-    COALESCE(m.SNILS_SUBJECT, '') AS snils_subject
-  FROM tbSUBJECT_SMALL m
-  WHERE REPLACE(REPLACE(m.SNILS_SUBJECT, '-', ''), ' ', '') = REPLACE(REPLACE(snils, '-', ''), ' ', '');
 END$$
 
 -- The member a power of attorney names, when no person of tbSUBJECT_SMALL has the id.
