@@ -1,7 +1,7 @@
 -- SRO (014_soltaRix, 012_LK): the staff login of the register (objUserItem), the member login of the
 -- cabinets (objSUBJECT, objSUBJECT_PASSWORD) and what their first screens read. The SRO bases
--- (settings lkdbdata, lkdbweb, lkdbfile) are this database. Columns are named as the readers read
--- them, parameters as the callers pass them.
+-- (settings lkdbdata, lkdbfile) are this database; the web base (lkdbweb) is enterprise_web (db/web).
+-- Columns are named as the readers read them, parameters as the callers pass them.
 SET NAMES utf8mb4;
 
 -- Staff of the register; right_user is a string of '0'/'1', one place per right (objUserItem.pr*).

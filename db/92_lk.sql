@@ -253,18 +253,6 @@ BEGIN
   SELECT m.* FROM tbSUBJECT_REGMONITOR m WHERE m.ID_SUBJECT = id_subject ORDER BY m.DATEIN, m.ID_MON;
 END$$
 
--- The earlier reports of the same case (ID_PARENT names the latest one).
-CREATE OR REPLACE PROCEDURE objSubRegMonSelectParent(IN id_parent BIGINT)
-BEGIN
-  SELECT m.* FROM tbSUBJECT_REGMONITOR m WHERE m.ID_PARENT = id_parent ORDER BY m.DATEIN, m.ID_MON;
-END$$
-
-CREATE OR REPLACE PROCEDURE objSubRegMonUpdateKICheck(IN id_mon BIGINT, IN ki_check_status INT, IN ki_check_date DATETIME)
-BEGIN
-  UPDATE tbSUBJECT_REGMONITOR m SET m.KI_CHECK_STATUS = ki_check_status, m.KI_CHECK_DATE = ki_check_date
-  WHERE m.ID_MON = id_mon;
-END$$
-
 -- Every tag with the member's status for it (0, inactive, where he has none yet).
 CREATE OR REPLACE PROCEDURE objWorkKIsubSelect(IN id_subject BIGINT)
 BEGIN

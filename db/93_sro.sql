@@ -88,17 +88,6 @@ BEGIN
   SET id_mon = LAST_INSERT_ID();
 END$$
 
--- The SRO's objection to a report (ucMonitor) and the date the SRO was notified of it.
-CREATE OR REPLACE PROCEDURE objSubRegMonUpdateSroVozr(IN id_mon BIGINT, IN sro_vozr_text TEXT, IN sro_vozr_date DATETIME)
-BEGIN
-  UPDATE tbSUBJECT_REGMONITOR m SET m.SRO_VOZR_TEXT = sro_vozr_text, m.SRO_VOZR_DATE = sro_vozr_date WHERE m.ID_MON = id_mon;
-END$$
-
-CREATE OR REPLACE PROCEDURE objSubRegMonUpdateSroUved(IN id_mon BIGINT, IN sro_uved DATETIME)
-BEGIN
-  UPDATE tbSUBJECT_REGMONITOR m SET m.SRO_UVED = sro_uved WHERE m.ID_MON = id_mon;
-END$$
-
 -- A member's invoice of a fee; PR_PAY marks it paid once it has a payment date (as objSUBJECT_VZNOS.PR_PAY reads it).
 CREATE OR REPLACE PROCEDURE objSubVznosAdd(IN id_subject BIGINT, IN id_period BIGINT, IN id_osnovanie BIGINT, IN id_org BIGINT,
   IN id_orgdisc BIGINT, IN type_vznos INT, IN num_pp VARCHAR(100), IN date_pp DATE, IN date_pay DATE, IN sum_pp DECIMAL(18,2),

@@ -85,39 +85,6 @@ BEGIN
   DELETE FROM tbOSNOVANIE WHERE tbOSNOVANIE.ID_OSNOVANIE = ID_OSNOVANIE;
 END$$
 
--- Загрузка Членов СРО из XML (webSUBJECT.UpdateWeb): the member of the web base (here this base) by its id, or by
--- its register number when the file has no id; e-mails come as a list with ',' and are kept with '#'.
-CREATE OR REPLACE PROCEDURE objSubUpdateWeb(IN id_subject BIGINT, IN type_subject SMALLINT, IN F VARCHAR(100), IN I VARCHAR(100),
-  IN O VARCHAR(100), IN Login_subject VARCHAR(50), IN Password_subject VARCHAR(100), IN num_reestr VARCHAR(50),
-  IN num_rosreestr VARCHAR(50), IN email_subject VARCHAR(500), IN tel_subject VARCHAR(100))
-BEGIN
-  UPDATE tbSUBJECT s SET s.TYPE_SUBJECT = type_subject, s.F_SUBJECT = F, s.I_SUBJECT = I, s.O_SUBJECT = O,
-    s.NUM_REESTR = num_reestr, s.NUM_ROS = num_rosreestr
-  WHERE s.ID_SUBJECT = id_subject;
-  UPDATE tbSUBJECT_CONT c SET c.CONT_STR = Login_subject, c.CONT_EMAIL = REPLACE(email_subject, ',', '#') WHERE c.ID_SUBJECT = id_subject;
-  UPDATE tbSUBJECT_SMS m SET m.TEL_SMS = tel_subject WHERE m.ID_SUBJECT = id_subject;
-  CALL objSubPasswordUpdate(id_subject, Password_subject);
-END$$
-
-CREATE OR REPLACE PROCEDURE objSubUpdateById(IN id_subject BIGINT, IN type_subject SMALLINT, IN F VARCHAR(100), IN I VARCHAR(100),
-  IN O VARCHAR(100), IN Login_subject VARCHAR(50), IN Password_subject VARCHAR(100), IN num_reestr VARCHAR(50),
-  IN num_rosreestr VARCHAR(50), IN email_subject VARCHAR(500), IN tel_subject VARCHAR(100), IN id_filial BIGINT)
-BEGIN
-  IF EXISTS (SELECT 1 FROM tbSUBJECT s WHERE s.ID_SUBJECT = id_subject) THEN
-    CALL objSubUpdateWeb(id_subject, type_subject, F, I, O, Login_subject, Password_subject, num_reestr, num_rosreestr, email_subject, tel_subject);
-  END IF;
-END$$
-
-CREATE OR REPLACE PROCEDURE objSubUpdateByNum(IN type_subject SMALLINT, IN F VARCHAR(100), IN I VARCHAR(100),
-  IN O VARCHAR(100), IN Login_subject VARCHAR(50), IN Password_subject VARCHAR(100), IN num_reestr VARCHAR(50),
-  IN num_rosreestr VARCHAR(50), IN email_subject VARCHAR(500), IN tel_subject VARCHAR(100), IN id_filial BIGINT)
-BEGIN
-  DECLARE id BIGINT DEFAULT (SELECT MIN(s.ID_SUBJECT) FROM tbSUBJECT s WHERE s.NUM_REESTR = num_reestr);
-  IF id IS NOT NULL THEN
-    CALL objSubUpdateWeb(id, type_subject, F, I, O, Login_subject, Password_subject, num_reestr, num_rosreestr, email_subject, tel_subject);
-  END IF;
-END$$
-
 -- Personal cabinets' release notes (ucVersion) and news (ucNews)
 CREATE OR REPLACE PROCEDURE tbVersionSelectId(IN id_version BIGINT)
 BEGIN

@@ -1,21 +1,7 @@
--- SRO register (014_soltaRix): Справочники Голосование, НПА, документы СРО, СРО, Регистраторы and the
--- voting report, written from their callers (objGOLOS, objOTVET, objSUBJECT_DOC, webSRO, webSUBJECTReg).
--- The registrators' table tbSUBJECTREG is that of db/93_sro.sql.
+-- SRO register (014_soltaRix): Справочники Голосование, НПА, документы СРО, Регистраторы and the
+-- voting report, written from their callers (objGOLOS, objOTVET, objSUBJECT_DOC, webSUBJECTReg).
+-- The registrators' table tbSUBJECTREG is that of db/93_sro.sql; СРО is the web base's (db/web).
 SET NAMES utf8mb4;
-
--- The SROs of the web base (webSRO; STATUS_SRO as StatusSro: 0 active, 1 not active, 2 off, 3 own).
-CREATE TABLE IF NOT EXISTS tbSRO (
-  ID_FILIAL      BIGINT AUTO_INCREMENT PRIMARY KEY,
-  NAME_FILIAL    VARCHAR(500),
-  OWNER_FILIAL   VARCHAR(300),
-  CONTACT_FILIAL VARCHAR(300),
-  ADRES_FILIAL   VARCHAR(1000),
-  TEL_FILIAL     VARCHAR(100),
-  MAIL_FILIAL    VARCHAR(200),
-  MAIL_SRO       VARCHAR(200),
-  PASSWORD       VARCHAR(200),
-  STATUS_SRO     INT NOT NULL DEFAULT 2
-) DEFAULT CHARSET=utf8mb4;
 
 DELIMITER $$
 
@@ -80,40 +66,6 @@ END$$
 CREATE OR REPLACE PROCEDURE objSubDocDelete(IN ID_doc BIGINT)
 BEGIN
   DELETE FROM tbSUBJECT_DOC WHERE tbSUBJECT_DOC.ID_DOC = ID_doc;
-END$$
-
-CREATE OR REPLACE PROCEDURE webSROSelect()
-BEGIN
-  SELECT s.* FROM tbSRO s ORDER BY s.NAME_FILIAL, s.ID_FILIAL;
-END$$
-
-CREATE OR REPLACE PROCEDURE webSROSelectByID(IN id_filial BIGINT)
-BEGIN
-  SELECT s.* FROM tbSRO s WHERE s.ID_FILIAL = id_filial;
-END$$
-
-CREATE OR REPLACE PROCEDURE webSROAdd(IN name_filial VARCHAR(500), IN owner_filial VARCHAR(300), IN contact_filial VARCHAR(300),
-  IN adres_filial VARCHAR(1000), IN tel_filial VARCHAR(100), IN mail_filial VARCHAR(200), IN mail_sro VARCHAR(200),
-  IN password VARCHAR(200), IN status_sro INT, OUT id_filial BIGINT)
-BEGIN
-  INSERT INTO tbSRO (NAME_FILIAL, OWNER_FILIAL, CONTACT_FILIAL, ADRES_FILIAL, TEL_FILIAL, MAIL_FILIAL, MAIL_SRO, PASSWORD, STATUS_SRO)
-  VALUES (name_filial, owner_filial, contact_filial, adres_filial, tel_filial, mail_filial, mail_sro, password, COALESCE(status_sro, 2));
-  SET id_filial = LAST_INSERT_ID();
-END$$
-
-CREATE OR REPLACE PROCEDURE webSROUpdate(IN id_filial BIGINT, IN name_filial VARCHAR(500), IN owner_filial VARCHAR(300),
-  IN contact_filial VARCHAR(300), IN adres_filial VARCHAR(1000), IN tel_filial VARCHAR(100), IN mail_filial VARCHAR(200),
-  IN mail_sro VARCHAR(200), IN password VARCHAR(200), IN status_sro INT)
-BEGIN
-  UPDATE tbSRO s SET s.NAME_FILIAL = name_filial, s.OWNER_FILIAL = owner_filial, s.CONTACT_FILIAL = contact_filial,
-    s.ADRES_FILIAL = adres_filial, s.TEL_FILIAL = tel_filial, s.MAIL_FILIAL = mail_filial, s.MAIL_SRO = mail_sro,
-    s.PASSWORD = password, s.STATUS_SRO = COALESCE(status_sro, 2)
-  WHERE s.ID_FILIAL = id_filial;
-END$$
-
-CREATE OR REPLACE PROCEDURE webSRODelete(IN id_filial BIGINT)
-BEGIN
-  DELETE FROM tbSRO WHERE tbSRO.ID_FILIAL = id_filial;
 END$$
 
 -- Registrators (ucSubjectRegList): the login is the SNILS; a new one must not repeat it.

@@ -1,25 +1,9 @@
 -- SRO register (014_soltaRix ucMain), Отчеты: the complaints and inspections of one member within a
 -- period (Жалобы, проверки, взыскания; clsReestrOtchet.InformationJalobPeriod), written from their
 -- callers objSUBJECT_JALOB.GetList and objSUBJECT_CHECK.GetDoc with a period: both days included.
--- Регистраторы (clsReestrOtchet.SendMonitoringData): the status history of a registrator's remark
--- (webSUBJECTRegMonitorStatus), kept by the registrators' side; the report reads it oldest first.
 SET NAMES utf8mb4;
 
-CREATE TABLE IF NOT EXISTS tbSUBJECT_REGMONITOR_STATUS (
-  ID_ST      BIGINT AUTO_INCREMENT PRIMARY KEY,
-  ID_MON     BIGINT NOT NULL,
-  DATE_END   DATETIME,
-  STATUS_END INT NOT NULL DEFAULT 0,
-  KEY (ID_MON)
-) DEFAULT CHARSET=utf8mb4;
-
 DELIMITER $$
-
-CREATE OR REPLACE PROCEDURE objSubRegMonStatusSelect(IN id_mon BIGINT)
-BEGIN
-  SELECT s.ID_ST, s.ID_MON, s.DATE_END, s.STATUS_END FROM tbSUBJECT_REGMONITOR_STATUS s
-  WHERE s.ID_MON = id_mon ORDER BY s.DATE_END, s.ID_ST;
-END$$
 
 CREATE OR REPLACE PROCEDURE objSubJalobSelectPeriod(IN ID_SUBJECT BIGINT, IN date_start DATETIME, IN date_stop DATETIME)
 BEGIN

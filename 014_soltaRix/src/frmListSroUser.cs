@@ -85,7 +85,7 @@ namespace soltaRix
             this.ucListSro.ucChanged = false;
             this.ucListSro.ucNullable = true;
             this.ucListSro.ucOK = false;
-            this.ucListSro.ucReadOnly = true;
+            this.ucListSro.ucReadOnly = false;
             this.ucListSro.ucTextLabel = "СРО";
             this.ucListSro.ucTextOnly = false;
             this.ucListSro.ucTextValue = "";

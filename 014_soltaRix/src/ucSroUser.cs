@@ -67,7 +67,7 @@ namespace soltaRix
 
         private void lstStrax_SprActionEvent(euActionType action)
         {
-            if (action == euActionType.atView)
+            if (action == euActionType.atEdit)
             {
                 if (lstStrax.Current != null)
                 {

@@ -1,8 +1,9 @@
 #!/bin/bash
 # Stand-in for SQL Server: starts the database side for a run (as root on Debian). Installs
-# mariadb-server if missing, starts mysqld without systemd, makes database `enterprise` anew with
-# user ki/ki, loads db/*.sql in name order, builds and starts the stand-in (127.0.0.1:$TDS_PORT,
-# default 1433) in the background and waits until it accepts connections.
+# mariadb-server if missing, starts mysqld without systemd, makes databases `enterprise` and
+# `enterprise_web` (the SRO's web base) anew with user ki/ki, loads db/*.sql and db/web/*.sql into them
+# in name order, builds and starts the stand-in (127.0.0.1:$TDS_PORT, default 1433) in the background
+# and waits until it accepts connections.
 set -euo pipefail
 root=$(cd "$(dirname "$0")/../.." && pwd)
 port=${TDS_PORT:-1433}
@@ -23,14 +24,20 @@ fi
 mysql -uroot <<'SQL'
 DROP DATABASE IF EXISTS enterprise;
 CREATE DATABASE enterprise CHARACTER SET utf8mb4 COLLATE utf8mb4_general_ci;
+DROP DATABASE IF EXISTS enterprise_web;
+CREATE DATABASE enterprise_web CHARACTER SET utf8mb4 COLLATE utf8mb4_general_ci;
 CREATE USER IF NOT EXISTS 'ki'@'localhost' IDENTIFIED BY 'ki';
 CREATE USER IF NOT EXISTS 'ki'@'127.0.0.1' IDENTIFIED BY 'ki';
 GRANT ALL ON enterprise.* TO 'ki'@'localhost', 'ki'@'127.0.0.1';
+GRANT ALL ON enterprise_web.* TO 'ki'@'localhost', 'ki'@'127.0.0.1';
 GRANT SELECT ON mysql.proc TO 'ki'@'localhost', 'ki'@'127.0.0.1';
 SQL
 for f in "$root"/db/*.sql; do
   [ -e "$f" ] || continue
   mysql -uroot --default-character-set=utf8mb4 enterprise < "$f"
+done
+for f in "$root"/db/web/*.sql; do
+  mysql -uroot --default-character-set=utf8mb4 enterprise_web < "$f"
 done
 
 dotnet build "$root/stubs/SqlServer/SqlServer.csproj" -c Release -o "$out" -nologo -v q >/dev/null

@@ -203,6 +203,55 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { name + "||Иванов|||Свои", renamed + "||Иванов|||Неактивное", "" }, seen.ToArray());
         }
 
+        /// <summary>Члены других СРО: the web base's members of the SRO chosen above the list; one is added, changed (do-not-disturb too) and deleted.</summary>
+        [Fact]
+        public void MemberOfAnotherSroIsAddedChangedAndDeleted()
+        {
+            var uc = Register();
+            webSRO sro = webSRO.Add(Token(), "", "Иванов", "", "", "", "", "", StatusSro.Active);
+            string name = Token(), renamed = Token();
+            var seen = new System.Collections.Generic.List<string>();
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem109_Click", uc, EventArgs.Empty), w =>
+            {
+                if (w is frmListSroUser list)
+                {
+                    ToolStripButton pick = Ui.Get<ToolStripButton>(Ui.Get<Control>(list, "ucListSro"), "btnSelect");
+                    if (pick.Enabled) pick.PerformClick();
+                    foreach (var a in new[] { xmlControl.euActionType.atAdd, xmlControl.euActionType.atEdit, xmlControl.euActionType.atDel })
+                    {
+                        Ui.Call(list.ucCompanyStrax1, "lstStrax_SprActionEvent", a);
+                        seen.Add(string.Join(";", Rows(list.ucCompanyStrax1)) + " / " + string.Join(";",
+                            webSUBJECT.GetSUBJECTListFilial(sro.ID_FILIAL).Select(m => m + " " + m.Login_Subject + " " + m.Tel_Subject + " " + m.DontDisturb)));
+                    }
+                    list.Close();
+                }
+                else if (w is frmListSro sros)
+                {
+                    DataGridView grid = sros.ucCompanyStrax1.lstStrax.dataGrid;
+                    grid.ClearSelection();
+                    grid.Rows.Cast<DataGridViewRow>().Single(r => ((alvaVel.recRecord)r.Tag).Id == sro.ID_FILIAL).Selected = true;
+                    sros.DialogResult = DialogResult.OK;
+                }
+                else if (Ui.IsMessageBox(w)) Ui.Press(w, DialogResult.Yes);
+                else
+                {
+                    var f = Ui.Get<alvaVel.ucText>(w, "ucF");
+                    bool add = f.ucTextValue == "";
+                    if (add)
+                        foreach (var field in new[] { "ucI", "ucO", "ucLogin", "ucPass", "ucNum", "ucNumRos", "ucMail", "ucTel" })
+                            Ui.Get<alvaVel.ucText>(w, field).ucTextValue = field == "ucMail" ? "web@sro.example" : field.Substring(2);
+                    else Ui.Get<CheckBox>(w, "cbDontDisturb").Checked = true;
+                    f.ucTextValue = add ? name : renamed;
+                    Button save = Ui.Get<Button>(w, "button1");
+                    if (save.Enabled) save.PerformClick(); else w.DialogResult = DialogResult.Cancel;
+                }
+            });
+            uc.FindForm().Close();
+            sro.Delete();
+            Assert.Equal(new[] { "Num|" + name + "|I|O|web@sro.example / " + name + " I O (№Num) Login Tel False",
+                "Num|" + renamed + "|I|O|web@sro.example / " + renamed + " I O (№Num) Login Tel True", " / " }, seen.ToArray());
+        }
+
         /// <summary>A registrator's login (SNILS) is not registered twice; an edit keeps the record.</summary>
         [Fact]
         public void RegistratorLoginIsNotTakenTwice()

@@ -151,7 +151,10 @@ namespace Enterprise.Tests
             Assert.Equal("79001112233", (string)mine[0].Element("Tel"));
             Assert.Equal("pw" + byId.Num_reestr, (string)mine[0].Element("Pass_subject"));
 
-            // The file, now with only these two: one renamed and suspended, the other without its id, found by number.
+            // The web base has the two, one under the register's id, the other by his number in SRO 1; the file, now
+            // with only these two: one renamed and suspended, the other without its id, found by number.
+            LkTests.Sql("INSERT INTO enterprise_web.tbSUBJECT (ID_SUBJECT, ID_FILIAL, NUM_REESTR) VALUES (@p0, 1, @p1)", byId.ID, byId.Num_reestr);
+            long web = LkTests.Sql("INSERT INTO enterprise_web.tbSUBJECT (ID_FILIAL, NUM_REESTR) VALUES (1, @p0)", byNum.Num_reestr);
             System.Xml.Linq.Extensions.Remove(xml.Root.Elements("User").Except(mine));
             mine[0].Element("F_Subject").Value = byId.F_Subject + "а";
             mine[0].Element("Type_Subject").Value = "0";
@@ -163,11 +166,13 @@ namespace Enterprise.Tests
             MapTests.FileDialog(() => Ui.Call(uc, "toolStripMenuItem111_Click", uc, EventArgs.Empty), import);
             uc.FindForm().Close();
 
-            objSUBJECT a = objSUBJECT.GetSUBJECT(byId.ID);
-            Assert.Equal(byId.F_Subject + "а", a.F_Subject);
+            webSUBJECT a = webSUBJECT.GetSUBJECT(byId.ID), b = webSUBJECT.GetSUBJECT(web);
+            Assert.Equal(new[] { byId.F_Subject + "а", "a@sro.example,b@sro.example", "pw" + byId.Num_reestr }, new[] { a.F_Subject, a.Email_Subject, a.Password_Subject });
             Assert.Equal(tpSubject.tsWait, a.TypeSubject);
-            Assert.Equal("b@sro.example", objSUBJECT_CONT.GetContBySub(a.ID).CONT_EMAIL_D1);
-            Assert.Equal("79005556677", objSUBJECT_SMS.GetSMS(byNum.ID).SMS);
+            Assert.Equal(new[] { byNum.F_Subject, "79005556677" }, new[] { b.F_Subject, b.Tel_Subject });
+            Assert.Equal(byId.F_Subject, objSUBJECT.GetSUBJECT(byId.ID).F_Subject);
+            a.Delete();
+            b.Delete();
             byId.Delete();
             byNum.Delete();
         }

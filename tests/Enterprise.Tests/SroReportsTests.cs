@@ -181,7 +181,7 @@ namespace Enterprise.Tests
             webSUBJECTReg registrar = webSUBJECTReg.Add("Регистратор", "Ольга", "Ивановна", "", 59, "Пермский край", "");
             objSUBJECTRegMonitor mon = objSUBJECTRegMonitor.Add(m.ID, registrar.ID, "КУВД-930011", "59:01:0000000:1", "г. Пермь", "ошибки");
             LkTests.Sql("UPDATE tbSUBJECT_REGMONITOR SET CHECKIN = '101', STATUS_END = 2 WHERE ID_MON = @p0", mon.ID);
-            LkTests.Sql("INSERT INTO tbSUBJECT_REGMONITOR_STATUS (ID_MON, DATE_END, STATUS_END) VALUES (@p0, '2026-01-10', 7), (@p0, '2026-02-10', 2)", mon.ID);
+            LkTests.Sql("INSERT INTO enterprise_web.tbSUBJECT_REGMONITOR_STATUS (ID_MON, DATE_END, STATUS_END) VALUES (@p0, '2026-01-10', 7), (@p0, '2026-02-10', 2)", mon.ID);
             DateTime start = DateTime.Now.AddSeconds(-1);
             Ui.Call(uc, "toolStripMenuItem106_Click", uc, EventArgs.Empty);
             uc.FindForm().Close();
