@@ -286,7 +286,7 @@ namespace Enterprise.Tests
             Control page = PointsPageOfATriangle(out file, out parcel);
             var contours = Grid(page, "pgContours");
             var contour = (geomContourItem)contours.GetTag(contours.HeadRowsCount);
-            Assert.Equal(3, Grid(page, "pgPoints").DataRowsCount);
+            Assert.Equal(4, Grid(page, "pgPoints").DataRowsCount);
 
             // Свойства of the contour: the area's and the error's calculator buttons, the error dialog's OK, Сохранить.
             Ui.Dialogs(() => contours.DoPropEvent(ZUDPropActions.Edit), f =>
@@ -349,7 +349,7 @@ namespace Enterprise.Tests
                 Ui.Get<Button>(f, "btnAdd").PerformClick();
                 Ui.Press(f, DialogResult.Cancel);
             });
-            Assert.Equal(3, grid.DataRowsCount);
+            Assert.Equal(4, grid.DataRowsCount);
             page.FindForm().Close();
             Assert.Equal(3, aldeLia.geomPointItem.GetObjectPoints(parcel.Id).Length);
             Assert.True(file.Del());
@@ -663,8 +663,7 @@ namespace Enterprise.Tests
             ALLObjectInfoItem parcel;
             Control page = PointsPageOfATriangle(out file, out parcel);
             var grid = Grid(page, "pgPoints");
-            // The imported contour is listed open; Замкнуть adds its closing row, which renumbering needs.
-            Ui.Dialogs(() => Ui.Get<ToolStripButton>(page, "btnCloseCont").PerformClick(), f => Ui.Press(f, DialogResult.OK));
+            // The imported contour is listed with its closing row (its last point is marked Close, the list looks for IsEnd).
             Assert.Equal("1:0:0 2:30:0 3:30:40 1:0:0", Rows(grid));
 
             // Операции → Перенумеровать with the second point (30, 0) selected, from 5.
@@ -685,7 +684,7 @@ namespace Enterprise.Tests
             Control page = PointsPageOfATriangle(out file, out parcel);
             // Перенумеровать → Объект: its dialog asks only for the first number.
             Ui.Dialogs(() => Ui.Get<ToolStripMenuItem>(page, "toolStripMenuItem7").PerformClick(), Renumber(7));
-            Assert.Equal("7:0:0 8:30:0 9:30:40", Rows(Grid(page, "pgPoints")));
+            Assert.Equal("7:0:0 8:30:0 9:30:40 7:0:0", Rows(Grid(page, "pgPoints")));
             page.FindForm().Close();
             Assert.Equal(new[] { "7", "8", "9" }, aldeLia.geomPointItem.GetObjectPoints(parcel.Id).Select(x => x.pntNum).OrderBy(x => x));
             Assert.True(file.Del());
@@ -699,7 +698,7 @@ namespace Enterprise.Tests
             Control page = PointsPageOfATriangle(out file, out parcel);
             // Операции → Поменять XY.
             Ui.Dialogs(() => Ui.Get<ToolStripMenuItem>(page, "btnXY").PerformClick(), f => Ui.Press(f, DialogResult.OK));
-            Assert.Equal("1:0:0 2:0:30 3:40:30", Rows(Grid(page, "pgPoints")));
+            Assert.Equal("1:0:0 2:0:30 3:40:30 1:0:0", Rows(Grid(page, "pgPoints")));
             page.FindForm().Close();
             Assert.Equal(new[] { "1:0:0", "2:0:30", "3:40:30" }, aldeLia.geomPointItem.GetObjectPoints(parcel.Id)
                 .Select(Point).OrderBy(x => x));

@@ -308,6 +308,9 @@ namespace Enterprise.Tests
                 string pkg = Directory.GetDirectories(dir, "BoundToGKN_*").Single();
                 string plan = Directory.GetFiles(pkg, "MapPlan_*.xml").Single();
                 Assert.True(File.Exists(plan + ".sig"));
+                // The contour's last point closes it: the first point is written again after it.
+                Assert.Equal(new[] { "100 200", "100 230", "120 230", "100 200" }, System.Xml.Linq.XDocument.Load(plan).Descendants()
+                    .Where(e => e.Name.LocalName == "Ordinate").Select(e => e.Attribute("X").Value + " " + e.Attribute("Y").Value));
                 Assert.Single(Directory.GetFiles(pkg, "BoundToGKN_*.xml"));
                 Assert.Equal(1, soltaRix.objSUBJECT_MELLETO.GetDoc(ki.Id, Convert.ToInt64(soltaRix.objSUBJECT.GetDateActual().ToString("MMyyyy"))).KP);
             }
