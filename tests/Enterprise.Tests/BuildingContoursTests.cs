@@ -69,8 +69,8 @@ namespace Enterprise.Tests
         public void StructureKeyParametersSumTheAreaAndLengthOfItsContours()
         {
             ALLFileInfoItem file;
-            // A structure with the square and a 60 m line (Pline of three points) imported on its points page.
-            ALLObjectInfoItem structure = BuildingWithContour(out file, aldeLia.ALLObjectType.otConstruction, "Pline 3\n0 40\n30 40\n60 40\n");
+            // A structure with the square and a 30 m line (Pline) imported on its points page.
+            ALLObjectInfoItem structure = BuildingWithContour(out file, aldeLia.ALLObjectType.otConstruction, "Pline 2\n0 40\n30 40\n");
             var page = new velriTo.ctrlBuilding();
             using (var main = new exeZU.MainForm())
             {
@@ -79,11 +79,11 @@ namespace Enterprise.Tests
                 var key = Ui.Get<alvaVel.ucTextSprCODE>(page, "ucKeyParam");
                 // Характеристики' calculator button: the line is the length (01), the closed contour the area (05).
                 Ui.Call(page, "ucKeyParam_TextSprSelectDocEvent", page, -1L);
-                Assert.Equal("01:60|05:450", key.ucCODE);
-                Assert.Equal("Протяженность:60, Площадь:450", key.ucTextValue);
+                Assert.Equal("01:30|05:450", key.ucCODE);
+                Assert.Equal("Протяженность:30, Площадь:450", key.ucTextValue);
                 Assert.True(((IALLDataChange)page).SaveData());
             }
-            Assert.Equal("01:60|05:450", file.GetObjectByID(structure.Id).oksKeyCodeTXT);
+            Assert.Equal("01:30|05:450", file.GetObjectByID(structure.Id).oksKeyCodeTXT);
             Assert.True(file.Del());
         }
 

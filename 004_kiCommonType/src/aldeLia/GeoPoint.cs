@@ -443,7 +443,8 @@ namespace aldeLia
                 {
                     if ((arrPoint[i].pntStatus & geomPointStatus.mpsEnd) == geomPointStatus.mpsEnd)
                     {
-                        if (i - begindex >= 2)
+                        // a line (ctNoClose) takes two points, a ring three
+                        if (i - begindex >= (vid == geomContourVid.ctNoClose ? 1 : 2))
                         {
                             geomPointItem[] r = new geomPointItem[i - begindex + 1];
                             Array.Copy(arrPoint, begindex, r, 0, r.Length);
