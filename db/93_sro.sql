@@ -28,11 +28,14 @@ CREATE TABLE IF NOT EXISTS tbSUBJECTREG (
   PASS_SUBJECT   VARCHAR(100)
 ) DEFAULT CHARSET=utf8mb4;
 
--- The decisions (ucExclude reads 1 as exclusion, 2 as suspension), the reasons ("text$print") and the penalties.
+-- The decisions (ucExclude reads 1 as exclusion, 2 as suspension), the reasons ("text$print"), the penalties and
+-- the kinds of work (objSUBJECT_WORK: 0 and 2 are a main job, 1 is not; the reports print 2 as ИП, the others as
+-- an employee of a legal entity).
 INSERT IGNORE INTO tbDICTIONARY (ID_DICTIONARY, KEY_RECORD, VAL_RECORD) VALUES
   (4, 1, 'Исключение'), (4, 2, 'Приостановление'),
   (3, 1, 'Заявление члена$по заявлению'), (3, 2, 'Решение Совета$по решению Совета'),
-  (10, 1, 'Предупреждение'), (10, 2, 'Штраф');
+  (10, 1, 'Предупреждение'), (10, 2, 'Штраф'),
+  (6, 0, 'Работник ЮЛ (основное место работы)'), (6, 1, 'Работник ЮЛ (по совместительству)'), (6, 2, 'Индивидуальный предприниматель');
 
 DELIMITER $$
 

@@ -63,7 +63,7 @@ namespace alvaVel
             get { return _ucTextOnly; }
             set { _ucTextOnly = value; }
         }
-        public bool ucReadOnly
+        public virtual bool ucReadOnly
         {
             get { return _ucReadOnly; }
             set { _ucReadOnly = value; tsPlan.Enabled = !_ucReadOnly; }
@@ -122,7 +122,7 @@ namespace alvaVel
             if (TextSprClearEvent != null) TextSprClearEvent(sender);
         }
 
-        private TextBox tbText;
+        protected TextBox tbText;
         private Label lbText;
         private ToolStrip tsPlan;
         private ToolStripButton btnClear;

@@ -273,9 +273,9 @@ namespace velriTo
             this.panel1 = new System.Windows.Forms.Panel();
             this.rbKI = new System.Windows.Forms.RadioButton();
             this.rbOrg = new System.Windows.Forms.RadioButton();
-            this.ucDovSubject = new alvaVel.ucTextSpr();
-            this.ucPred = new alvaVel.ucTextSpr();
-            this.ucSubject = new alvaVel.ucTextSpr();
+            this.ucDovSubject = new euControl.ucTextSpr();
+            this.ucPred = new euControl.ucTextSpr();
+            this.ucSubject = new euControl.ucTextSpr();
             this.panel3.SuspendLayout();
             this.panel1.SuspendLayout();
             this.SuspendLayout();

@@ -21,7 +21,7 @@ namespace soltaRix
             this.button1 = new System.Windows.Forms.Button();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.ucNumRos = new alvaVel.ucText();
-            this.ucFilial = new alvaVel.ucTextSpr();
+            this.ucFilial = new euControl.ucTextSpr();
             this.ucExz = new alvaVel.ucText();
             this.panel4 = new System.Windows.Forms.Panel();
             this.ucNumProtokol = new alvaVel.ucText();
@@ -58,8 +58,8 @@ namespace soltaRix
             this.cbPay = new System.Windows.Forms.CheckBox();
             this.ucDesc = new alvaVel.ucText();
             this.ucDolg = new alvaVel.ucText();
-            this.ucSprCompany = new alvaVel.ucTextSpr();
-            this.ucWorkType = new alvaVel.ucTextSpr();
+            this.ucSprCompany = new euControl.ucTextSpr();
+            this.ucWorkType = new euControl.ucTextSpr();
             this.panel1.SuspendLayout();
             this.groupBox1.SuspendLayout();
             this.panel4.SuspendLayout();
@@ -1208,12 +1208,12 @@ namespace soltaRix
         private alvaVel.ucText ucDATE_PASS;
         private alvaVel.ucText ucNUM_PASS;
         private System.Windows.Forms.GroupBox groupBox3;
-        private alvaVel.ucTextSpr ucWorkType;
-        private alvaVel.ucTextSpr ucSprCompany;
+        private euControl.ucTextSpr ucWorkType;
+        private euControl.ucTextSpr ucSprCompany;
         private alvaVel.ucText ucDolg;
         private alvaVel.ucText ucDesc;
         private System.Windows.Forms.CheckBox cbPay;
-        private alvaVel.ucTextSpr ucFilial;
+        private euControl.ucTextSpr ucFilial;
         private alvaVel.ucText ucExz;
         private alvaVel.ucText ucNumRos;
     }

@@ -34,7 +34,7 @@ namespace soltaRix
             this.ucDateDoc = new alvaVel.ucText();
             this.ucRekIn = new alvaVel.ucText();
             this.ucName = new alvaVel.ucText();
-            this.ucJalob = new alvaVel.ucTextSpr();
+            this.ucJalob = new euControl.ucTextSpr();
             this.panel3.SuspendLayout();
             this.panel1.SuspendLayout();
             this.panel2.SuspendLayout();
@@ -452,7 +452,7 @@ namespace soltaRix
         private System.Windows.Forms.RadioButton rbNoCheck;
         private System.Windows.Forms.RadioButton rbCheck;
         private System.Windows.Forms.RadioButton rbWait;
-        private alvaVel.ucTextSpr ucJalob;
+        private euControl.ucTextSpr ucJalob;
         private alvaVel.ucText ucDateBegin;
         private System.Windows.Forms.Panel panel4;
         private System.Windows.Forms.Panel panel5;

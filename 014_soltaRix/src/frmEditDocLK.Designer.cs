@@ -37,11 +37,11 @@ namespace soltaRix
         this.ucDateIn = new alvaVel.ucText();
         this.ucNull = new alvaVel.ucText();
         this.ucDesc = new alvaVel.ucText();
-        this.ucSubject = new alvaVel.ucTextSpr();
+        this.ucSubject = new euControl.ucTextSpr();
         this.ucReg = new alvaVel.ucText();
         this.ucRekIn = new alvaVel.ucText();
         this.ucSer = new alvaVel.ucText();
-        this.ucDocName = new alvaVel.ucTextSpr();
+        this.ucDocName = new euControl.ucTextSpr();
         this.ucFile1 = new ucFile();
         this.panel3.SuspendLayout();
         this.panel1.SuspendLayout();
@@ -364,8 +364,8 @@ namespace soltaRix
         private System.Windows.Forms.Button button1;
         private System.Windows.Forms.Panel panel1;
         private alvaVel.ucText ucDateIn;
-        private alvaVel.ucTextSpr ucDocName;
-        private alvaVel.ucTextSpr ucSubject;
+        private euControl.ucTextSpr ucDocName;
+        private euControl.ucTextSpr ucSubject;
         private alvaVel.ucText ucNull;
         private alvaVel.ucText ucSer;
         private alvaVel.ucText ucReg;

@@ -37,9 +37,9 @@ namespace soltaRix
             ucDateIn = new alvaVel.ucText();
             ucDesc = new alvaVel.ucTextMemo();
             ucDocName = new alvaVel.ucText();
-            ucDocUse = new alvaVel.ucTextSpr();
+            ucDocUse = new euControl.ucTextSpr();
             panel2 = new System.Windows.Forms.Panel();
-            ucCheckStatus = new alvaVel.ucTextSpr();
+            ucCheckStatus = new euControl.ucTextSpr();
             ucDateUse = new alvaVel.ucText();
             panel3.SuspendLayout();
             panel1.SuspendLayout();
@@ -323,10 +323,10 @@ namespace soltaRix
         private System.Windows.Forms.Button button1;
         private System.Windows.Forms.Panel panel1;
         private alvaVel.ucText ucDateIn;
-        private alvaVel.ucTextSpr ucDocUse;
+        private euControl.ucTextSpr ucDocUse;
         private alvaVel.ucText ucDocName;
         private System.Windows.Forms.Panel panel2;
-        private alvaVel.ucTextSpr ucCheckStatus;
+        private euControl.ucTextSpr ucCheckStatus;
         private alvaVel.ucText ucDateUse;
     }
 }

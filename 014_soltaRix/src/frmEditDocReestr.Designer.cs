@@ -36,7 +36,7 @@ namespace soltaRix
             this.ucDate = new alvaVel.ucText();
             this.ucDesc = new alvaVel.ucTextMemo();
             this.ucName = new alvaVel.ucText();
-            this.ucType = new alvaVel.ucTextSpr();
+            this.ucType = new euControl.ucTextSpr();
             this.panel2 = new System.Windows.Forms.Panel();
             this.panel3.SuspendLayout();
             this.panel1.SuspendLayout();
@@ -267,7 +267,7 @@ namespace soltaRix
         private System.Windows.Forms.Button button1;
         private System.Windows.Forms.Panel panel1;
         private alvaVel.ucText ucDate;
-        private alvaVel.ucTextSpr ucType;
+        private euControl.ucTextSpr ucType;
         private alvaVel.ucText ucName;
         private System.Windows.Forms.Panel panel2;
     }

@@ -27,11 +27,11 @@ namespace soltaRix
             this.ucSpec = new alvaVel.ucText();
             this.ucNumSpec = new alvaVel.ucText();
             this.ucNum = new alvaVel.ucText();
-            this.ucVidEdu = new alvaVel.ucTextSpr();
+            this.ucVidEdu = new euControl.ucTextSpr();
             this.ucSer = new alvaVel.ucText();
             this.ucReg = new alvaVel.ucText();
             this.ucVolume = new alvaVel.ucText();
-            this.ucProgrammPK = new alvaVel.ucTextSpr();
+            this.ucProgrammPK = new euControl.ucTextSpr();
             this.panel3.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -471,7 +471,7 @@ namespace soltaRix
         private System.Windows.Forms.Panel panel3;
         private System.Windows.Forms.Button button2;
         private System.Windows.Forms.Button button1;
-        private alvaVel.ucTextSpr ucVidEdu;
+        private euControl.ucTextSpr ucVidEdu;
         private alvaVel.ucText ucKval;
         private alvaVel.ucText ucNumSpec;
         private alvaVel.ucText ucNumNewSpec;
@@ -480,6 +480,6 @@ namespace soltaRix
         private alvaVel.ucText ucSer;
         private alvaVel.ucText ucReg;
         private alvaVel.ucText ucVolume;
-        private alvaVel.ucTextSpr ucProgrammPK;
+        private euControl.ucTextSpr ucProgrammPK;
     }
 }

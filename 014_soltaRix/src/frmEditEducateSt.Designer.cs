@@ -37,7 +37,7 @@ namespace soltaRix
             this.ucSpec = new alvaVel.ucText();
             this.ucNumSpec = new alvaVel.ucText();
             this.ucNum = new alvaVel.ucText();
-            this.ucVidEdu = new alvaVel.ucTextSpr();
+            this.ucVidEdu = new euControl.ucTextSpr();
             this.panel3.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -302,7 +302,7 @@ namespace soltaRix
         private System.Windows.Forms.Panel panel3;
         private System.Windows.Forms.Button button2;
         private System.Windows.Forms.Button button1;
-        private alvaVel.ucTextSpr ucVidEdu;
+        private euControl.ucTextSpr ucVidEdu;
         private alvaVel.ucText ucKval;
         private alvaVel.ucText ucNumSpec;
     }

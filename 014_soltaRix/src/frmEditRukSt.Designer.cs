@@ -33,8 +33,8 @@ namespace soltaRix
             this.button1 = new System.Windows.Forms.Button();
             this.ucDate_Prot = new alvaVel.ucText();
             this.ucNum_Prot = new alvaVel.ucText();
-            this.ucWork = new alvaVel.ucTextSpr();
-            this.ucRuk = new alvaVel.ucTextSpr();
+            this.ucWork = new euControl.ucTextSpr();
+            this.ucRuk = new euControl.ucTextSpr();
             this.panel3.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -199,7 +199,7 @@ namespace soltaRix
         private System.Windows.Forms.Button button2;
         private System.Windows.Forms.Button button1;
         private alvaVel.ucText ucDate_Prot;
-        private alvaVel.ucTextSpr ucRuk;
-        private alvaVel.ucTextSpr ucWork;
+        private euControl.ucTextSpr ucRuk;
+        private euControl.ucTextSpr ucWork;
     }
 }

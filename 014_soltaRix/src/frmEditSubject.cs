@@ -215,7 +215,7 @@ namespace soltaRix
             this.rbWoman = new System.Windows.Forms.RadioButton();
             this.rbMan = new System.Windows.Forms.RadioButton();
             this.ucNumRos = new alvaVel.ucText();
-            this.ucFilial = new alvaVel.ucTextSpr();
+            this.ucFilial = new euControl.ucTextSpr();
             this.ucExz = new alvaVel.ucTextDate();
             this.ucDateAttestat = new alvaVel.ucTextDate();
             this.ucNumAttestat = new alvaVel.ucText();

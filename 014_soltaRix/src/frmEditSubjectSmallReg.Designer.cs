@@ -18,7 +18,7 @@ namespace soltaRix
       this.panel3 = new System.Windows.Forms.Panel();
       this.button2 = new System.Windows.Forms.Button();
       this.button1 = new System.Windows.Forms.Button();
-      this.ucRegion = new alvaVel.ucTextSpr();
+      this.ucRegion = new euControl.ucTextSpr();
       this.ucPass = new alvaVel.ucText();
       this.ucSNILS = new alvaVel.ucText();
       this.ucO = new alvaVel.ucText();
@@ -265,6 +265,6 @@ namespace soltaRix
     private alvaVel.ucText ucF;
     private alvaVel.ucText ucSNILS;
     private alvaVel.ucText ucPass;
-    private alvaVel.ucTextSpr ucRegion;
+    private euControl.ucTextSpr ucRegion;
   }
 }

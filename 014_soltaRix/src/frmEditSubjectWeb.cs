@@ -173,7 +173,7 @@ namespace soltaRix
             button3 = new System.Windows.Forms.Button();
             button2 = new System.Windows.Forms.Button();
             button1 = new System.Windows.Forms.Button();
-            ucRegion = new alvaVel.ucTextSpr();
+            ucRegion = new euControl.ucTextSpr();
             ucPass = new alvaVel.ucText();
             ucLogin = new alvaVel.ucText();
             ucO = new alvaVel.ucText();

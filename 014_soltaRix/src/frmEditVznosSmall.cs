@@ -17,8 +17,8 @@ namespace soltaRix
         private System.Windows.Forms.Button button1;
         private alvaVel.ucText ucDatePay;
         private alvaVel.ucText ucSumPP;
-        private alvaVel.ucTextSpr ucPeriodSpr;
-        private alvaVel.ucTextSpr ucOsnovanie;
+        private euControl.ucTextSpr ucPeriodSpr;
+        private euControl.ucTextSpr ucOsnovanie;
         private System.ComponentModel.IContainer components = null;
 
         /// <summary>
@@ -270,8 +270,8 @@ namespace soltaRix
             this.panel4 = new System.Windows.Forms.Panel();
             this.ucDatePay = new alvaVel.ucText();
             this.ucSumPP = new alvaVel.ucText();
-            this.ucPeriodSpr = new alvaVel.ucTextSpr();
-            this.ucOsnovanie = new alvaVel.ucTextSpr();
+            this.ucPeriodSpr = new euControl.ucTextSpr();
+            this.ucOsnovanie = new euControl.ucTextSpr();
             this.panel3.SuspendLayout();
             this.panel1.SuspendLayout();
             this.panel4.SuspendLayout();

@@ -16,7 +16,7 @@ namespace soltaRix
         private Panel panel4;
         private alvaVel.ucText ucSumPay;
         private alvaVel.ucText ucDatePay;
-        private alvaVel.ucTextSpr ucCompany;
+        private euControl.ucTextSpr ucCompany;
         private Panel panel3;
         private alvaVel.ucText ucSumPP;
         private alvaVel.ucText ucDatePP;
@@ -162,7 +162,7 @@ namespace soltaRix
             this.panel4 = new System.Windows.Forms.Panel();
             this.ucSumPay = new alvaVel.ucText();
             this.ucDatePay = new alvaVel.ucText();
-            this.ucCompany = new alvaVel.ucTextSpr();
+            this.ucCompany = new euControl.ucTextSpr();
             this.panel3 = new System.Windows.Forms.Panel();
             this.ucSumPP = new alvaVel.ucText();
             this.ucDatePP = new alvaVel.ucText();

@@ -34,8 +34,8 @@ namespace soltaRix
             this.cbPay = new System.Windows.Forms.CheckBox();
             this.ucDesc = new alvaVel.ucText();
             this.ucDolg = new alvaVel.ucText();
-            this.ucSprCompany = new alvaVel.ucTextSpr();
-            this.ucWorkType = new alvaVel.ucTextSpr();
+            this.ucSprCompany = new euControl.ucTextSpr();
+            this.ucWorkType = new euControl.ucTextSpr();
             this.ucStartDate = new alvaVel.ucText();
             this.ucEndDate = new alvaVel.ucText();
             this.ucStopDate = new alvaVel.ucText();
@@ -311,14 +311,14 @@ namespace soltaRix
 
         #endregion
 
-        private alvaVel.ucTextSpr ucSprCompany;
+        private euControl.ucTextSpr ucSprCompany;
         private alvaVel.ucText ucDolg;
         private System.Windows.Forms.Panel panel3;
         private System.Windows.Forms.Button button2;
         private System.Windows.Forms.Button button1;
         private alvaVel.ucText ucDesc;
         private System.Windows.Forms.CheckBox cbPay;
-        private alvaVel.ucTextSpr ucWorkType;
+        private euControl.ucTextSpr ucWorkType;
         private alvaVel.ucText ucStartDate;
         private alvaVel.ucText ucEndDate;
         private alvaVel.ucText ucStopDate;

@@ -28,13 +28,13 @@ partial class frmEditWorkSt
     /// </summary>
     private void InitializeComponent()
     {
-        this.ucSprCompany = new alvaVel.ucTextSpr();
+        this.ucSprCompany = new euControl.ucTextSpr();
         this.ucDolg = new alvaVel.ucText();
         this.panel3 = new System.Windows.Forms.Panel();
         this.button2 = new System.Windows.Forms.Button();
         this.button1 = new System.Windows.Forms.Button();
         this.ucDesc = new alvaVel.ucText();
-        this.ucWorkType = new alvaVel.ucTextSpr();
+        this.ucWorkType = new euControl.ucTextSpr();
         this.ucStartDate = new alvaVel.ucText();
         this.ucEndDate = new alvaVel.ucText();
         this.panel3.SuspendLayout();
@@ -258,13 +258,13 @@ partial class frmEditWorkSt
 
     #endregion
 
-    private alvaVel.ucTextSpr ucSprCompany;
+    private euControl.ucTextSpr ucSprCompany;
     private alvaVel.ucText ucDolg;
     private System.Windows.Forms.Panel panel3;
     private System.Windows.Forms.Button button2;
     private System.Windows.Forms.Button button1;
     private alvaVel.ucText ucDesc;
-    private alvaVel.ucTextSpr ucWorkType;
+    private euControl.ucTextSpr ucWorkType;
     private alvaVel.ucText ucStartDate;
     private alvaVel.ucText ucEndDate;
 }

@@ -19,8 +19,8 @@ namespace soltaRix
       this.button2 = new System.Windows.Forms.Button();
       this.button1 = new System.Windows.Forms.Button();
       this.panel1 = new System.Windows.Forms.Panel();
-      this.ucPeriodSpr = new alvaVel.ucTextSpr();
-      this.ucOsnovanie = new alvaVel.ucTextSpr();
+      this.ucPeriodSpr = new euControl.ucTextSpr();
+      this.ucOsnovanie = new euControl.ucTextSpr();
       this.panelDop = new System.Windows.Forms.Panel();
       this.cbPiter = new System.Windows.Forms.CheckBox();
       this.cbChechen = new System.Windows.Forms.CheckBox();
@@ -230,8 +230,8 @@ namespace soltaRix
     private System.Windows.Forms.Button button2;
     private System.Windows.Forms.Button button1;
     private System.Windows.Forms.Panel panel1;
-    private alvaVel.ucTextSpr ucPeriodSpr;
-    private alvaVel.ucTextSpr ucOsnovanie;
+    private euControl.ucTextSpr ucPeriodSpr;
+    private euControl.ucTextSpr ucOsnovanie;
     private System.Windows.Forms.Panel panelDop;
     private alvaVel.ucTextDate ucDateStart;
     private System.Windows.Forms.CheckBox cbPiter;

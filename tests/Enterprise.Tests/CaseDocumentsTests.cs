@@ -402,20 +402,25 @@ namespace Enterprise.Tests
                 main.Controls.Add(page);
                 ((IALLPropPage<ALLFileInfoItem>)page).RefreshPage(file, null);
                 // Исполнитель of a map-plan: the organization, its representative and the power of attorney.
+                string dovShown = null;
+                bool okEnabled = false;
                 Ui.Dialogs(() => Ui.Call(page, "ucContractor_TextSprChangedEvent", page, -1L, ""), f =>
                 {
                     if (!(f is velriTo._frmEditPlanSubject)) return;
                     Ui.Get<RadioButton>(f, "rbOrg").Checked = true;
                     WhenShown(velriTo.RegDialogs.SelSubj, d => Pick(d, t => ((itSubjectItem)t).nSubjectID == org.nSubjectID));
-                    Ui.Call(f, "ucSubject_TextSprChangedEvent", f, -1L, "");
+                    Ui.PressSelect(f, "ucSubject");
                     WhenShown(velriTo.RegDialogs.SelSubj, d => Pick(d, t => ((itSubjectItem)t).nSubjectID == agent.nSubjectID));
-                    Ui.Call(f, "ucPred_TextSprChangedEvent", f, -1L, "");
+                    Ui.PressSelect(f, "ucPred");
                     WhenShown(velriTo.RegDialogs.SelDocument, d => Pick(d, t => ((ALLDocInfoItem)t).Id == dov.Id));
-                    Ui.Call(f, "ucDovSubject_TextSprChangedEvent", f, -1L, "");
-                    Assert.Equal("Доверенность, № 7 от 20.01.2025", Ui.Get<alvaVel.ucTextSpr>(f, "ucDovSubject").ucTextValue);
-                    Assert.True(Ui.Get<Button>(f, "btnOk").Enabled);
+                    Ui.PressSelect(f, "ucDovSubject");
+                    dovShown = Ui.Get<alvaVel.ucTextSpr>(f, "ucDovSubject").ucTextValue;
+                    okEnabled = Ui.Get<Button>(f, "btnOk").Enabled;
                     Ui.Press(f, DialogResult.OK);
+                    if (f.Visible) f.Close();
                 });
+                Assert.Equal("Доверенность, № 7 от 20.01.2025", dovShown);
+                Assert.True(okEnabled);
                 Assert.Equal("ООО Геоплан " + u, Ui.Get<alvaVel.ucTextSpr>(page, "ucContractor").ucTextValue);
             }
             ALLLinkKartaIsp isp = ALLLinkKartaIsp.GetList(file).Single();

@@ -424,7 +424,7 @@ namespace Enterprise.Tests
                 ((IALLPropPage<ALLFileInfoItem>)page).RefreshPage(file, null);
                 Ui.Dialogs(() =>
                 {
-                    Ui.Call(page, "ucCustomer_TextSprChangedEvent", page, -1L, "");
+                    Ui.PressSelect(page, "ucCustomer");
                     Ui.Call(page, "ucTarget_TextSprCODEChangedEvent", page, "", "");
                 }, f =>
                 {
@@ -435,6 +435,9 @@ namespace Enterprise.Tests
                     Ui.Press(f, DialogResult.OK);
                 });
                 Ui.Call(page, "btnFileSave_Click", page, EventArgs.Empty);
+                // Просмотр: out of edit mode the case's pickers are locked.
+                Ui.Get<RadioButton>(page, "rbModeView").PerformClick();
+                Assert.False(Ui.Get<ToolStripButton>(Ui.Get<Control>(page, "ucCustomer"), "btnSelect").Enabled);
             }
             ALLFileInfoItem back = ALLFileInfoItem.GetFile(file.Id);
             Assert.Equal(customer.nSubjectID, back.flCustomerId);

@@ -127,7 +127,7 @@ namespace Enterprise.Tests
                 {
                     if (w is frmEditWork)
                     {
-                        Ui.Call(w, "ucSprCompany_TextSprChangedEvent", w, -1L, "");
+                        Ui.PressSelect(w, "ucSprCompany");
                         Ui.Get<alvaVel.ucText>(w, "ucDolg").ucTextValue = "инженер";
                         w.DialogResult = DialogResult.OK;
                     }
@@ -795,8 +795,8 @@ namespace Enterprise.Tests
                     {
                         shown = Ui.Get<alvaVel.ucTextSpr>(w, "ucSubject").ucTextValue;
                         if (pick == null) { w.Close(); return; }
-                        Ui.Call(w, "ucDocName_TextSprChangedEvent", w, 0L, "");
-                        Ui.Call(w, "ucSubject_TextSprChangedEvent", w, 0L, "");
+                        Ui.PressSelect(w, "ucDocName");
+                        Ui.PressSelect(w, "ucSubject");
                         w.DialogResult = DialogResult.OK;
                     }
                     else if (w is frmDictionary2) SroTests.Choose(w, 3736);

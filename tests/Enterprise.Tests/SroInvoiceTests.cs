@@ -166,13 +166,23 @@ namespace Enterprise.Tests
             Assert.DoesNotContain("- Копии паспорта", letter);
         }
 
-        /// <summary>The period dialog answered with the basis and period, the members' dialog with only the given member checked.</summary>
+        /// <summary>The period dialog answered with the basis and period, each picked with its «…» (the basis first: the
+        /// cabinet's dialog lists the bases of this year, then the periods that the basis names), the members' dialog with
+        /// only the given member checked.</summary>
         internal static void Answer(Form w, objPERIOD period, objOSNOVANIE basis, objSUBJECT m)
         {
+            if (w is frmDictionary2)
+            {
+                var grid = Ui.Get<alvaVel.ucTextGrid>(w, "ucSpr").dataGrid;
+                grid.ClearSelection();
+                grid.Rows.Cast<DataGridViewRow>().First(r => new[] { period.PERIOD, basis.OSNOVANIE }.Contains(((alvaVel.recRecord)r.Tag).Value[0])).Selected = true;
+                w.DialogResult = DialogResult.OK;
+                return;
+            }
             if (w is frmSelectVznosPeriod)
             {
-                Ui.Get<alvaVel.ucTextSpr>(w, "ucPeriodSpr").ucValue = period.ID_PERIOD;
-                Ui.Get<alvaVel.ucTextSpr>(w, "ucOsnovanie").ucValue = basis.ID;
+                Ui.PressSelect(w, "ucOsnovanie");
+                Ui.PressSelect(w, "ucPeriodSpr");
             }
             else
             {
@@ -190,7 +200,7 @@ namespace Enterprise.Tests
             objSUBJECT m = Member(Token(), "971002");
             string mail = Mail(m);
             objPERIOD year = objPERIOD.Add(Token(), new DateTime(DateTime.Today.Year, 1, 1), new DateTime(DateTime.Today.Year, 12, 31));
-            objOSNOVANIE basis = objOSNOVANIE.Add("Членский взнос " + Token(), "ЧВ", 12000, false, 0, "");
+            objOSNOVANIE basis = objOSNOVANIE.Add("Членский взнос " + year.PERIOD + " за " + DateTime.Today.Year, "ЧВ", 12000, false, 0, "");
             ucMain.AddNewVznos(m, basis.ID, year.ID_PERIOD, out string company);
             Ui.Dialogs(() => Ui.Call(uc, "toolStripMenuItem31_Click_1", uc, EventArgs.Empty), w => Answer(w, year, basis, m));
             uc.FindForm().Close();

@@ -371,15 +371,24 @@ namespace Enterprise.Tests
             Ui.Call(uc, "InitDataFilter", m.F_Subject, m.ID, true);
             Ui.Get<TabControl>(uc, "tcDetails").SelectedTab = Ui.Get<TabPage>(uc, "tpContact");
             Ui.Call(uc, "lstSUBJECT_SprChangedEvent", Ui.Get<alvaVel.ucTextGrid>(uc, "lstSUBJECT").Current);
+            long type = -1;
             Ui.Dialogs(() => Ui.Call(Ui.Get<ucWork>(uc, "ucWorkActual"), "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd), w =>
             {
-                var spr = Ui.Get<alvaVel.ucTextSpr>(w, "ucSprCompany");
-                spr.ucValue = company.ID;
-                spr.ucTextValue = name;
+                // Компания «…» opens the employers, Тип работы «…» the kinds of work.
+                if (w is frmListCompany) { ((frmListCompany)w).InitData(company.ID); w.DialogResult = DialogResult.OK; return; }
+                if (w is frmDictionary2)
+                {
+                    var kinds = Ui.Get<alvaVel.ucTextGrid>(w, "ucSpr").dataGrid;
+                    type = ((alvaVel.recRecord)kinds.Rows[kinds.Rows.Count - 1].Tag).Id;
+                    Choose(w, type);
+                    return;
+                }
+                Ui.PressSelect(w, "ucSprCompany");
+                Ui.PressSelect(w, "ucWorkType");
                 worked = Save(w, null, "ucDolg", "Кадастровый инженер", "ucStartDate", DateTime.Today.AddYears(-1).ToString("dd.MM.yyyy"));
             });
             Assert.True(saved && worked);
-            Assert.Contains(objSUBJECT_WORK.GetWorkListReal(m.ID), j => j.ID_COMPANY == company.ID && j.DOLGNOST == "Кадастровый инженер");
+            Assert.Contains(objSUBJECT_WORK.GetWorkListReal(m.ID), j => j.ID_COMPANY == company.ID && j.NAME_COMPANY == name && j.TYPE_WORK == type && j.DOLGNOST == "Кадастровый инженер");
             uc.FindForm().Close();
             m.Delete();
         }
@@ -586,7 +595,7 @@ namespace Enterprise.Tests
                     return;
                 }
                 Ui.Get<RadioButton>(w, "rbNoPlan").Checked = true;
-                Ui.Call(w, "ucJalob_TextSprChangedEvent", w, (long)int.MinValue, "");
+                Ui.PressSelect(w, "ucJalob");
                 saved = Save(w, null, "ucName", "Внеплановая проверка", "ucRekIn", "Приказ 7", "ucDateIn", Day(0), "ucDateBegin", Day(1),
                     "ucDateDoc", Day(0), "ucDesc", "По жалобе", "ucMera", "Нет");
             });

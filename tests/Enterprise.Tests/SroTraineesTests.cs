@@ -254,6 +254,9 @@ namespace Enterprise.Tests
             c.Update(m.ID, c.CONT_FO, c.CONT_SB, c.CONT_ADRHOME, c.CONT_ADRKORP, c.CONT_INN, "123-456-789 01", c.CONT_EMAIL, c.CONT_TEL, c.CONT_OPEN);
             stSUBJECT_RUK.Add(earlier.ID, m.ID, "П-1", DateTime.Today, -1);
             objSUBJECT_VZ.Add(m.ID, -1, "3-в", DateTime.Today, DateTime.Today.AddDays(30), 0, DateTime.MinValue, "");
+            objCOMPANY firm = objCOMPANY.Add("ООО " + Token(), "", "", "", "", "", "", "", "", DateTime.MinValue, "", false);
+            objSUBJECT_WORK job = objSUBJECT_WORK.Add(m.ID, firm.ID, firm.NAME, "инженер", "", DateTime.Today.AddYears(-1), DateTime.MinValue,
+                "Y", "", "", "", 0, "", DateTime.MinValue);
             Show(st, s, "tpEducate");
             string[] row = null;
             Ui.Dialogs(() => Ui.Call(Ui.Get<stRuk>(st, "stRuk1"), "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd), w =>
@@ -266,20 +269,25 @@ namespace Enterprise.Tests
                     w.DialogResult = DialogResult.OK;
                     return;
                 }
-                // «…» of Руководитель opens the list of acting members.
-                Ui.Call(w, "ucRuk_TextSprChangedEvent", w, -1L, "");
+                if (w is alvaVel.frmSprGrid) { SroTests.Choose(w, job.ID); return; }
+                // «…» of Руководитель opens the list of acting members, «…» of Место работы the chosen one's jobs.
+                Ui.PressSelect(w, "ucRuk");
+                Ui.PressSelect(w, "ucWork");
                 Ui.Get<alvaVel.ucText>(w, "ucNum_Prot").ucTextValue = "П-6";
                 Ui.Get<alvaVel.ucText>(w, "ucDate_Prot").ucDateValue = DateTime.Today;
-                w.DialogResult = DialogResult.OK;
+                Ui.Press(w, DialogResult.OK);
+                if (w.Visible) w.Close();
             });
             st.FindForm().Close();
-            long chosen = stSUBJECT_RUK.GetList(s.ID).Single().ID_SUBJECT_RUK;
+            stSUBJECT_RUK kept = stSUBJECT_RUK.GetList(s.ID).SingleOrDefault();
+            long chosen = kept?.ID_SUBJECT_RUK ?? -1, place = kept?.ID_WORK ?? -1;
+            job.Delete();
             foreach (objSUBJECT_VZ v in objSUBJECT_VZ.GetVznos(m.ID)) v.Delete();
             s.Delete();
             earlier.Delete();
             m.Delete();
             Assert.Equal(new[] { m.F_Subject, "Анна", "Сергеевна", "123-456-789 01", "1", "Есть" }, row);
-            Assert.Equal(m.ID, chosen);
+            Assert.Equal(new[] { m.ID, job.ID }, new[] { chosen, place });
         }
 
         [Fact]

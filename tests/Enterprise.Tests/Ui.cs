@@ -68,6 +68,14 @@ namespace Enterprise.Tests
             finally { timer.Stop(); timer.Dispose(); }
         }
 
+        /// <summary>Presses a picker's «…» (its btnSelect) as a user can: only while it is enabled, as Windows
+        /// does (Mono's PerformClick clicks a disabled button too).</summary>
+        public static void PressSelect(Control form, string picker)
+        {
+            var b = Get<ToolStripButton>(Get<Control>(form, picker), "btnSelect");
+            if (b.Enabled && b.Available) b.PerformClick();
+        }
+
         public static bool IsMessageBox(Form f) { return f.GetType().Name == "MessageBoxForm"; }
 
         /// <summary>Presses the first of the buttons that a message box has (or closes a form) with the given result.</summary>
