@@ -282,6 +282,7 @@ namespace Enterprise.Tests
             stSUBJECT_RUK kept = stSUBJECT_RUK.GetList(s.ID).SingleOrDefault();
             long chosen = kept?.ID_SUBJECT_RUK ?? -1, place = kept?.ID_WORK ?? -1;
             job.Delete();
+            firm.Delete();
             foreach (objSUBJECT_VZ v in objSUBJECT_VZ.GetVznos(m.ID)) v.Delete();
             s.Delete();
             earlier.Delete();

@@ -93,7 +93,7 @@ namespace kiCommonType
         KPTFileNpd = 81,
         KPTflat2 = 82,
         KPTuncom = 83,
-        Karta = 84,
+        Karta = 3,
         KartaPlan = 3,
         Kpt = 86,
         Kvartal_original = 87,
