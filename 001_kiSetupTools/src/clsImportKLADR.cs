@@ -111,6 +111,7 @@
           }
           catch (Exception ex)
           {
+            Conn.Close();
             MessageBox.Show(ex.Message);
           }
 
@@ -179,6 +180,7 @@
           }
           catch (Exception ex)
           {
+            Conn.Close();
             MessageBox.Show(ex.Message);
           }
 
