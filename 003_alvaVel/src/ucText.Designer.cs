@@ -149,8 +149,9 @@ namespace alvaVel {
 
         public int ucIntValue {
             get { 
-                if ((_dataType == euDataType.dtInt) && (tbText.Text != string.Empty))
-                    return Convert.ToInt32(ucTextValue);
+                int v;
+                if ((_dataType == euDataType.dtInt) && (tbText.Text != string.Empty) && int.TryParse(ucTextValue, out v))
+                    return v;
                 else
                     return int.MinValue;
             }

@@ -173,10 +173,10 @@ namespace xmlControl
         {
             get 
             {
-                // Empty text returns int.MinValue as "no value". Non-numeric text is not guarded
-                // here, so Convert.ToInt32 can throw FormatException as well as OverflowException.
-                if ((_dataType == euDataType.dtInt || _dataType == euDataType.dtPlusInt) & tbText.Text != String.Empty)
-                    return Convert.ToInt32(ucTextValue);
+                // Empty, non-numeric or out-of-range text returns int.MinValue as "no value".
+                int v;
+                if ((_dataType == euDataType.dtInt || _dataType == euDataType.dtPlusInt) & tbText.Text != String.Empty && int.TryParse(ucTextValue, out v))
+                    return v;
                 else return int.MinValue;
             }
             set
