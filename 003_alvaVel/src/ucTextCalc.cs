@@ -153,7 +153,7 @@ namespace alvaVel
         public int ucIntValue
         {
             // Convert.ToInt32 throws for text that is not a whole number or lies outside the Int32
-            // range, such as 3000000000, while CheckData accepts any Int64.
+            // range, such as 3000000000; CheckData marks such text invalid as well.
             get { if (_dataType == euDataType.dtInt && tbText.Text != string.Empty) return Convert.ToInt32(ucTextValue); else return 0; }
             // The value is ignored unless the type is dtInt, but the current text is re-checked
             // either way.
@@ -533,9 +533,8 @@ namespace alvaVel
                     {
                         try
                         {
-                            // Any Int64 passes here, so numbers beyond the Int32 range are marked
-                            // valid.
-                            Int64 i = System.Int64.Parse(tbText.Text);
+                            // Only numbers within the Int32 range pass here, matching ucIntValue.
+                            Int64 i = System.Int32.Parse(tbText.Text);
                             lbText.ForeColor = tbText.ForeColor = SystemColors.ControlText;
                         }
                         catch
@@ -747,7 +746,7 @@ namespace alvaVel
                     {
                         try
                         {
-                            Int64 i = System.Int64.Parse(tbText.Text);
+                            Int64 i = System.Int32.Parse(tbText.Text);
                             lbText.ForeColor = tbText.ForeColor = SystemColors.ControlText;
                         }
                         catch
