@@ -861,7 +861,7 @@ namespace alvaVel
                 frmEditText frmEditText = new frmEditText();
                 frmEditText.ucTextValue = string.Empty;
                 if (frmEditText.ShowDialog() == DialogResult.OK)
-                    this.ucSpr.AddData(new recRecordCODE("", ""));
+                    this.ucSpr.AddData(new recRecordCODE("", frmEditText.ucTextValue));
             }
         }
 
