@@ -122,10 +122,11 @@ namespace alvaVel
 
         public euDataType ucDataType { get { return _dataType; } set { _dataType = value; } }
         /// <summary>
-        /// int.MinValue stands for "no value" and is returned when the field is empty or the type
-        /// is not dtInt. The setter writes text only for dtInt but validates in every case.
+        /// int.MinValue stands for "no value" and is returned when the field is empty, holds no
+        /// Int32 number or the type is not dtInt. The setter writes text only for dtInt but
+        /// validates in every case.
         /// </summary>
-        public int ucIntValue { get { if ((_dataType == euDataType.dtInt) && (tbText.Text != string.Empty)) return Convert.ToInt32(ucTextValue); else return int.MinValue; } set { if (_dataType == euDataType.dtInt) tbText.Text = value.ToString(); CheckData(); } }
+        public int ucIntValue { get { int v; if ((_dataType == euDataType.dtInt) && (tbText.Text != string.Empty) && int.TryParse(ucTextValue, out v)) return v; else return int.MinValue; } set { if (_dataType == euDataType.dtInt) tbText.Text = value.ToString(); CheckData(); } }
         public double ucDoubleValue
         {
             get
@@ -845,6 +846,12 @@ namespace alvaVel
             return CheckData();
         }
 
+        private void lbText_CheckedChanged(object sender, EventArgs e)
+        {
+            if (lbText.Checked != _ucRadioChecked)
+                ucRadioChecked = lbText.Checked;
+        }
+
         private void btnSelect_Click(object sender, EventArgs e)
         {
 
@@ -968,6 +975,7 @@ namespace alvaVel
             this.lbText.TabStop = true;
             this.lbText.Text = "Подпись";
             this.lbText.UseVisualStyleBackColor = true;
+            this.lbText.CheckedChanged += new EventHandler(this.lbText_CheckedChanged);
             // 
             // ucTextRadio
             // 
