@@ -347,6 +347,7 @@ namespace aldeLia
             this.ucMax.ucTextLabel = "Предельный размер участка (максимум)";
             this.ucMax.ucTextValue = "";
             this.ucMax.ucWidthLabel = 220;
+            this.ucMax.TextChangedEvent += new gkoTextChangedEvent(this.uc_TextChangedEvent);
             // 
             // ucMin
             // 
