@@ -116,10 +116,10 @@ namespace aldeLia
             comm.Parameters.Add("@NORDER", SqlDbType.Decimal).Value = order; // номер (для сортировки)
             comm.Parameters.Add("@NCORX", SqlDbType.Decimal).Value = x;
             comm.Parameters.Add("@NCORY", SqlDbType.Decimal).Value = y;
-            // Unlike the insert, these values are passed without the NaN-to-0 mapping.
-            comm.Parameters.Add("@NDIRANGLE", SqlDbType.Decimal).Value = dirangle; // направление 
-            comm.Parameters.Add("@NHORANGLE", SqlDbType.Decimal).Value = horangle; // угол
-            comm.Parameters.Add("@NDISTANCE", SqlDbType.Decimal).Value = dist; // расстояние
+            // As in the insert, NaN is written as 0.
+            comm.Parameters.Add("@NDIRANGLE", SqlDbType.Decimal).Value = (double.IsNaN(dirangle)) ? 0 : dirangle; // направление 
+            comm.Parameters.Add("@NHORANGLE", SqlDbType.Decimal).Value = (double.IsNaN(horangle)) ? 0 : horangle; // угол
+            comm.Parameters.Add("@NDISTANCE", SqlDbType.Decimal).Value = (double.IsNaN(dist)) ? 0 : dist; // расстояние
             comm.Parameters.Add("@NSTATUS", SqlDbType.Int).Value = status; // статус для разных таблиц - по умолчанию 0: NULL - таблица (Результаты)
             // The row is located by the id obtained on insert or read.
             comm.Parameters.Add("@NPROLOZHID", SqlDbType.BigInt).Value = nId;
