@@ -668,14 +668,14 @@ namespace aldeLia
         {
             bool bCheck = true;
             for (int i = nRowHeader; i < gridProp.Rows.Count; i++)
-                bCheck &= (bool)gridProp[i, nColCheckBox].Value;
+                bCheck &= (gridProp[i, nColCheckBox].Value as bool?) ?? true;
             return bCheck;
         }
         public bool IsAllUnChecked()
         {
             bool bCheck = true;
             for (int i = nRowHeader; i < gridProp.Rows.Count; i++)
-                bCheck &= !(bool)gridProp[i, nColCheckBox].Value;
+                bCheck &= !((gridProp[i, nColCheckBox].Value as bool?) ?? false);
             return bCheck;
         }
 
