@@ -178,6 +178,7 @@ namespace aldeLia
                 gridProp.Columns[i].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
             }
             nRowHeader = 1;
+            nColCheckBox = checkboxcol;
             FitWidth();
         }
         public void SetupColumns(int[] widths, int checkboxcol)
@@ -186,6 +187,7 @@ namespace aldeLia
             for (int i = 0; i < widths.Length; i++)
                 gridProp.Columns[i].Tag = widths[i];
             nRowHeader = 0;
+            nColCheckBox = checkboxcol;
             FitWidth();
         }
 
@@ -338,7 +340,9 @@ namespace aldeLia
                     pa = ZUDPropActions.Edit;
                 else
                     pa = ZUDPropActions.Activated;
-                PropEvent(this, new ZUDPropControlEventsArg(1, null, pa));
+                int row = gridProp.CurrentRow != null ? gridProp.CurrentRow.Index : -1;
+                object tag = row >= 0 ? gridProp.Rows[row].Cells[0].Tag : null;
+                PropEvent(this, new ZUDPropControlEventsArg(row, tag, pa));
             }
         }
         private void cCustom_KeyUp(object sender, KeyEventArgs e)
@@ -375,8 +379,8 @@ namespace aldeLia
 
         protected virtual void OnPropEvent(ZUDPropActions action)
         {
-            int row = -1;
-            object tag = null;
+            int row = gridProp.SelectedRows.Count > 0 ? gridProp.SelectedRows[0].Index : -1;
+            object tag = row >= 0 ? gridProp.Rows[row].Cells[0].Tag : null;
             // With nothing selected, only actions declared up to Add in the enum, plus
             // SelectChanged, get through. This relies on the enum's member order.
             if (gridProp.SelectedRows.Count == 0)
