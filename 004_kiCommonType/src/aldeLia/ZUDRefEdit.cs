@@ -183,7 +183,7 @@ namespace aldeLia
 						tsbRefEdit.Enabled = bEnableEdit & bSelected;
 						tsbRefDel.Enabled = bEnableDel & bSelected;
 						btnOk.Enabled = bEnableButtons & bSelected;
-						tsbFilterClear.Enabled = true;
+						tsbFilterClear.Enabled = tsbRefImport.Enabled = tsbRefExport.Enabled = true;
 				}
 
 				/// <summary>
@@ -233,10 +233,10 @@ namespace aldeLia
 						switch (e.KeyCode)
 						{
 								case Keys.Insert:  // Добавление элемента
-										PreprocessRefEvent(ZUDRefActions.Add);
+										if (bEnableAdd) PreprocessRefEvent(ZUDRefActions.Add);
 										break;
 								case Keys.End:	// Редактирование элемента
-										if (bEnableEdit) PreprocessRefEvent(ZUDRefActions.Edit);
+										if (bEnableEdit && lvRef.SelectedIndices.Count > 0 && lvRef.SelectedIndices[0] != 0) PreprocessRefEvent(ZUDRefActions.Edit);
 										break;
 								case Keys.Delete:				// Удаление элемента
 										if (bEnableDel && lvRef.SelectedIndices.Count > 0)
@@ -352,7 +352,7 @@ namespace aldeLia
 								// Activating the placeholder starts an add. Other rows are renamed
 								// in place, or act as OK when EditDblClick is false.
 								if (lvRef.SelectedIndices[0] == 0)
-										ActivateEdit(ZUDRefActions.Add);
+								{ if (bEnableAdd) ActivateEdit(ZUDRefActions.Add); }
 								else if (EnableEdit)
 								{
 										ActivateEdit(ZUDRefActions.Edit);
@@ -524,7 +524,7 @@ namespace aldeLia
 						// Precondition: when no edit is open, a row must be selected, or
 						// SelectedIndices[0] throws. The callers also make sure it is not the
 						// placeholder.
-						if (tbEdit.Visible) CancelEdit();
+						if (tbEdit.Tag != null) CancelEdit();
 						else
 						{
 								int i = lvRef.SelectedIndices[0];
