@@ -299,7 +299,7 @@ namespace aldeLia
 				// FilterIndex must be a valid cell index for every row, or this indexing throws.
 				string strSubItemText = lvi.SubItems[this.FilterIndex].Text;
 				strSubItemText = strSubItemText.Substring(0, Math.Min(strFilter.Length, strSubItemText.Length)).ToLower();
-				bool bOldB = true;
+				bool bOldB = false;
 				if (lvi.SubItems.Count > 1)
 				{
 					bOldB = lvi.SubItems[1].Text.ToUpper().Contains(strFilter.ToUpper());
@@ -323,7 +323,7 @@ namespace aldeLia
 				ListViewItem lvi = listHidden[i];
 				string strSubItemText = lvi.SubItems[this.FilterIndex].Text;
 				strSubItemText = strSubItemText.Substring(0, Math.Min(strFilter.Length, strSubItemText.Length)).ToLower();
-				bool bOldB = true;
+				bool bOldB = false;
 				if (lvi.SubItems.Count > 1)
 				{
 					bOldB = lvi.SubItems[1].Text.ToUpper().Contains(strFilter.ToUpper());
