@@ -143,6 +143,8 @@ namespace aldeLia
 
         public void RefreshSubj()
             {
+            if (bDataChanged && MessageBox.Show("Введенные данные о субъекте будут потеряны. Продолжить?", "Выбор!", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No) return;
+            bDataChanged = false;
             // Bit 8 of the filter decides whether the organizations node is shown. With the
             // default of 8 it always is.
             EnableNode(tnPubPer, (nTypeFilter & 8) == 8, 0);
@@ -609,6 +611,7 @@ namespace aldeLia
                 {
                 if (SelectedType == itSubjectItem.cns_TYPESUBJECT_INORGANIZATION) return urFullName.ucTextValue;
                 if (SelectedType == 4) return urFullName.ucTextValue;
+                if (SelectedType == 8) return urFullName.ucTextValue;
                 // Built from the form fields, so it reflects unsaved edits. With an empty first
                 // name, "A" + " " + "" + " " + "C" gives "A  C", and the replace turns it into "A
                 // C". Trailing spaces from an empty patronymic are trimmed.
