@@ -114,9 +114,9 @@ namespace allCommonTypeObmen
 
     public string Num
     {
-      // The block is padded to 8 digits here but to 7 in actCadNumPlot.Num, so the two strings
-      // differ for the same block.
-      get { return _region.ToString("00") + ":" + _area.ToString("00") + ":" + _block.ToString("00000000"); }
+      // The block is padded to 7 digits here, as in actCadNumPlot.Num, so the two strings
+      // match for the same block.
+      get { return _region.ToString("00") + ":" + _area.ToString("00") + ":" + _block.ToString("0000000"); }
       set { ParseNum(value); }
     }
 
