@@ -181,9 +181,10 @@ namespace allCommonTypeObmen
       if (cnp == null)
         return false;
 
-      // StrPlot takes part in equality. Two zeroed numbers built from different invalid texts are
-      // therefore not equal.
-      return _region.Equals(cnp._region) && _area.Equals(cnp._area) && _block.Equals(cnp._block) && _plot.Equals(cnp._plot) && string.Equals(_strPlot, cnp._strPlot);
+      // StrPlot takes part in equality only for zeroed numbers. Two zeroed numbers built from
+      // different invalid texts are therefore not equal.
+      return _region.Equals(cnp._region) && _area.Equals(cnp._area) && _block.Equals(cnp._block) && _plot.Equals(cnp._plot)
+        && (_region != 0 || _area != 0 || _block != 0 || _plot != 0 || string.Equals(_strPlot, cnp._strPlot));
     }
 
     /// <summary>
