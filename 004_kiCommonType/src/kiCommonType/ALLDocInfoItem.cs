@@ -306,13 +306,15 @@ namespace kiCommonType
             List<ALLDocInfoItem> docs = new List<ALLDocInfoItem>();
             docs.AddRange(((ALLFileInfoItem)parent).GetDocList());
             // A duplicate is the same name, number and series, ignoring case, with the same date.
-            // The stored number goes through doDocNum, which turns null or empty into "б/н". An
-            // existing document with no number therefore matches only when docNum is passed as
-            // "б/н".
+            // The stored number goes through doDocNum, which turns null or empty into "б/н". The
+            // given number and series are treated the same way, so a null or empty number matches
+            // an existing document with no number.
+            string num = string.IsNullOrEmpty(docNum) ? "б/н" : docNum;
+            string series = NullConvertorMS.ToString(docSeries);
             ALLDocInfoItem d1Cfgdata = docs.Find(x =>
                                                     x.doDocName.ToUpper() == docName.ToUpper() &&
-                                                    x.doDocNum.ToUpper() == docNum.ToUpper() &&
-                                                    x.doDocSeries.ToUpper() == docSeries.ToUpper() &&
+                                                    x.doDocNum.ToUpper() == num.ToUpper() &&
+                                                    x.doDocSeries.ToUpper() == series.ToUpper() &&
                                                     x.doDocDate == docDate
                                                 );
 
@@ -1024,7 +1026,7 @@ namespace kiCommonType
 
             OpenFileDialog dlg = new OpenFileDialog();
             // Parcel cases may attach any file type. All other case types are limited to PDF.
-            if (((ALLFileInfoItem)(bii)).flType == ALLFileType.ftParcel)
+            if (bii is ALLFileInfoItem && ((ALLFileInfoItem)(bii)).flType == ALLFileType.ftParcel)
                 dlg.Filter = "Файлы PDF | *.pdf| Все файлы| *.*";
             else
                 dlg.Filter = "Файлы PDF | *.pdf";
