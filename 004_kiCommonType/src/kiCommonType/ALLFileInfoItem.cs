@@ -1432,7 +1432,7 @@ namespace kiCommonType
                         ALLObjPartInfoItem[] parts = obj.GetPartList();
                         foreach (ALLObjPartInfoItem part in parts)
                         {
-                            list.AddRange(geomPointItem.GetObjectPartPoints(obj.Id, true));
+                            list.AddRange(geomPointItem.GetObjectPartPoints(part.Id, true));
                         }
                     }
                     //дочерние объекты
@@ -1462,7 +1462,7 @@ namespace kiCommonType
                     ALLObjPartInfoItem[] parts = obj.GetPartList();
                     foreach (ALLObjPartInfoItem part in parts)
                     {
-                        list.AddRange(geomPointItem.GetObjectPartPoints(obj.Id, true));
+                        list.AddRange(geomPointItem.GetObjectPartPoints(part.Id, true));
                     }
                 };
 
@@ -1599,11 +1599,12 @@ namespace kiCommonType
                     {
                         list.AddRange(geomPointItem.GetObjectPartPoints(part.Id, true, obj.zuVellenixlNumber));
                     }
-                    // GetChildList is called a second time, so child points are added twice for
-                    // each object.
+                    // GetChildList is called a second time; children already added above are
+                    // skipped.
                     ALLObjectInfoItem[] cobj2s = obj.GetChildList(true);
                     foreach (ALLObjectInfoItem cobj2 in cobj2s)
                     {
+                        if (!Array.Exists(cobjs, c => c.Id == cobj2.Id))
                         list.AddRange(geomPointItem.GetObjectPoints(cobj2.Id, true, cobj2.zuVellenixlNumber));
                     }
                 }
@@ -1635,6 +1636,7 @@ namespace kiCommonType
                     ALLObjectInfoItem[] cobj2s = obj.GetChildList(true);
                     foreach (ALLObjectInfoItem cobj2 in cobj2s)
                     {
+                        if (!Array.Exists(cobjs, c => c.Id == cobj2.Id))
                         list.AddRange(geomPointItem.GetObjectPoints(cobj2.Id, true, cobj2.zuVellenixlNumber));
                     }
                 }
