@@ -3711,7 +3711,7 @@ namespace kiCommonType
             ALLObjectInfoItem[] oiiarr = this.GetChildList(true);
             foreach (ALLObjectInfoItem oii in oiiarr)
             {
-                zsq += oii.zuSquare;
+                if (oii.zuSquare != Double.MinValue) zsq += oii.zuSquare;
             }
             return zsq;
         }
@@ -3871,7 +3871,7 @@ namespace kiCommonType
             this.zuVellenixlBlock,
             this.zuNameCode,
             this.zuAdjustSquare,
-            this.zuSquare,
+            this.zuDeclaredSquare,
             this.zuErrorSquare,
             this.zuOrient,
             this.zuDKK,
