@@ -172,6 +172,10 @@ CREATE OR REPLACE PROCEDURE zudObjectPMUpdate(IN cDop TEXT, IN pDop INT, IN pSqu
 BEGIN
   UPDATE zudObjectPM p SET p.cDop = cDop, p.pDop = pDop, p.pSquare = pSquare, p.nObjectId = nObjectId WHERE p.nID = nID;
 END$$
+CREATE OR REPLACE PROCEDURE zudObjectPMDelete(IN nID BIGINT)
+BEGIN
+  DELETE FROM zudObjectPM WHERE zudObjectPM.nID = nID;
+END$$
 
 DELIMITER ;
 

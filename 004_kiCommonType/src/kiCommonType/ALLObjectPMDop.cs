@@ -80,7 +80,7 @@ namespace kiCommonType
             SqlConnection conn = MSSQLConnections.GetConnectionDATA();
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
-            cmd.CommandText = "zudObjectAdressDelete";
+            cmd.CommandText = "zudObjectPMDelete";
             cmd.Parameters.Add("@nID", SqlDbType.BigInt).Value = nId;
             cmd.ExecuteNonQuery();
             return true;
