@@ -113,9 +113,8 @@ namespace kiCommonType
                 command.Parameters.Add("@NZUDID", SqlDbType.BigInt).Value = fii.Id;
                 command.Parameters.Add("@CNAMEPROJECT", SqlDbType.NVarChar).Value = name;
                 command.Parameters.Add("@NPROJECTTYPE", SqlDbType.Int).Value = (int)nType;
-                // Only the variant and conclusion number are packed on insert; soglas is not
-                // written here, so cSoglas keeps its earlier value until the next update.
-                command.Parameters.Add("@NNUMPROJECT", SqlDbType.NVarChar).Value = num + "$" + endpm;
+                // The insert packs all three parts in the same order as the update.
+                command.Parameters.Add("@NNUMPROJECT", SqlDbType.NVarChar).Value = num + "$" + endpm + "$" + soglas;
                 command.Parameters.Add("@NSTATUS", SqlDbType.Int).Value = (int)nStatus;
                 command.Parameters.Add("@CNOTE", SqlDbType.NVarChar).Value = note;
                 command.Parameters.Add("@CEND", SqlDbType.NVarChar).Value = end;
@@ -131,6 +130,7 @@ namespace kiCommonType
                 cNote = note;
                 cEnd = end;
                 cEndPM = endpm;
+                cSoglas = soglas;
                 cChange = change;
                 tempbool = true;
             }
@@ -255,8 +255,8 @@ namespace kiCommonType
             string[] arrRes = new string[3];
             int iStep = 2;
             ALLProjectStatus oldstat = nStatus;
-            // psAgreed is shown as psInUse. This assigns the field itself and oldstat is never put
-            // back, so calling this method changes the project's status in memory.
+            // psAgreed is shown as psInUse. This assigns the field itself, and oldstat is put
+            // back before the method returns.
             if (oldstat == ALLProjectStatus.psAgreed) nStatus = ALLProjectStatus.psInUse;
 
 
@@ -274,6 +274,7 @@ namespace kiCommonType
             else
                 arrRes[2] = String.Empty;
 
+            nStatus = oldstat;
             return arrRes;
         }
 
