@@ -63,8 +63,8 @@ namespace kiCommonType
             cmd.Parameters.Add("@CSERTIFICATE", System.Data.SqlDbType.NVarChar).Value = sertificate;
             cmd.Parameters.Add("@CNUMBER", System.Data.SqlDbType.NVarChar).Value = number;
             cmd.Parameters.Add("@CID", System.Data.SqlDbType.NVarChar).Value = id;
-            cmd.Parameters.Add("@DDATE", System.Data.SqlDbType.NVarChar).Value = status;
-            cmd.Parameters.Add("@CSTATUS", System.Data.SqlDbType.NVarChar).Value = date;
+            cmd.Parameters.Add("@DDATE", System.Data.SqlDbType.NVarChar).Value = date;
+            cmd.Parameters.Add("@CSTATUS", System.Data.SqlDbType.NVarChar).Value = status;
             // The payloads go to the database as NVarChar text produced by String64ToDB. The read
             // methods turn them back with DBToByteArr, so the two conversions must stay paired.
             cmd.Parameters.Add("@CDATAIN", System.Data.SqlDbType.NVarChar).Value = NullConvertorMS.String64ToDB(datain);
@@ -87,8 +87,8 @@ namespace kiCommonType
             cmd.Parameters.Add("@NPROJECTID", System.Data.SqlDbType.BigInt).Value = _projectId;
             cmd.Parameters.Add("@CNUMBER", System.Data.SqlDbType.NVarChar).Value = number;
             cmd.Parameters.Add("@CID", System.Data.SqlDbType.NVarChar).Value = id;
-            cmd.Parameters.Add("@DDATE", System.Data.SqlDbType.NVarChar).Value = status;
-            cmd.Parameters.Add("@CSTATUS", System.Data.SqlDbType.NVarChar).Value = date;
+            cmd.Parameters.Add("@DDATE", System.Data.SqlDbType.NVarChar).Value = date;
+            cmd.Parameters.Add("@CSTATUS", System.Data.SqlDbType.NVarChar).Value = status;
             cmd.Parameters.Add("@CDATAIN", System.Data.SqlDbType.NVarChar).Value = NullConvertorMS.String64ToDB(datain);
             cmd.Parameters.Add("@CDATAOUT", System.Data.SqlDbType.NVarChar).Value = NullConvertorMS.String64ToDB(dataout);           
             cmd.ExecuteNonQuery();            
