@@ -2417,9 +2417,9 @@ namespace kiCommonType
           string[] parm1i = dodDoc.Split(new char[] { '|' });
           foreach (string s in parm1i)
           {
-            // These document ids are passed as written in the old file, not through GetDocID. A
-            // non-numeric entry throws and fails the whole restore.
-            AllProvidingPassVellenixlNumber.Add(allObjectInfoItem.Id, -2147483648L, Convert.ToInt32(s), string.Empty, ALLICNumberType.ntDoc);
+            // These document ids are mapped through GetDocID. A non-numeric entry throws and
+            // fails the whole restore.
+            AllProvidingPassVellenixlNumber.Add(allObjectInfoItem.Id, -2147483648L, GetDocID(Convert.ToInt64(s)), string.Empty, ALLICNumberType.ntDoc);
           }
         }
 
@@ -2570,7 +2570,7 @@ namespace kiCommonType
           string[] parm1i = dodDoc.Split(new char[] { '|' });
           foreach (string s in parm1i)
           {
-            AllProvidingPassVellenixlNumber.Add(allObjectInfoItem.Id, -2147483648L, Convert.ToInt32(s), string.Empty, ALLICNumberType.ntDoc);
+            AllProvidingPassVellenixlNumber.Add(allObjectInfoItem.Id, -2147483648L, GetDocID(Convert.ToInt64(s)), string.Empty, ALLICNumberType.ntDoc);
           }
         }
 
@@ -3617,7 +3617,7 @@ namespace kiCommonType
         double dd = double.MinValue;
         if (st2 != null & st2 != string.Empty & st2 != "-" & st2 != "весь")
         {
-          dd = Convert.ToDouble(st2.Replace(",", "."));
+          dd = Convert.ToDouble(st2.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
         }
         string st3 = GetValue<string>(part, "cCharacter");
         string st4 = GetValue<string>(part, "cNameOn");
@@ -3642,7 +3642,7 @@ namespace kiCommonType
     }
     /// <summary>
     /// Old parcel parts. A part number of "-" marks a full part, and bON &gt; 0 marks a realty
-    /// part. nPlotZuId is passed as the object id without mapping.
+    /// part. nPlotZuId is mapped to the new object id through GetObjectID.
     /// </summary>
     private void GetParcelParts(XmlNode xnChild, ALLObjectInfoItem obj, long projectId)
     {
@@ -3651,9 +3651,9 @@ namespace kiCommonType
         string st1 = GetValue<string>(part, "cNumCh");
         string st2 = GetValue<string>(part, "cSquare");
         double dd = double.MinValue;
-        // Unlike the OKS variant, "-" is parsed here and would throw.
-        if (st2 != string.Empty & st2 != "весь")
-          dd = Convert.ToDouble(st2.Replace(",", "."));
+        // As in the OKS variant, "-" and "весь" mean no area.
+        if (st2 != string.Empty & st2 != "-" & st2 != "весь")
+          dd = Convert.ToDouble(st2.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
         string st3 = GetValue<string>(part, "cCharacter");
         string st4 = GetValue<string>(part, "cFormula");
         string st5 = GetValue<string>(part, "cDoc");
@@ -3662,9 +3662,9 @@ namespace kiCommonType
         string st8 = GetValue<string>(part, "nDelta");
         double dd4 = double.MinValue;
         if (st8 != string.Empty)
-          dd4 = Convert.ToDouble(st8.Replace(",", "."));
+          dd4 = Convert.ToDouble(st8.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
         int st9 = GetValue<int>(part, "bON");
-        int id = GetValue<int>(part, "nPlotZuId");
+        long id = GetObjectID(GetValue<long>(part, "nPlotZuId"));
         ALLObjPartInfoItem partItem = new ALLObjPartInfoItem(obj,
                                                       st1,
                                                       dd,
@@ -3805,10 +3805,10 @@ namespace kiCommonType
       if (typeof(T).Name == "Double")
         if (xav != null)
         {
-          // A comma is turned into a dot before parsing. The result then depends on the current
-          // culture accepting a dot.
+          // A comma is turned into a dot before parsing. The value is then parsed with the
+          // invariant culture.
           if (xav.Value != string.Empty)
-            cv = Convert.ToDouble(xav.Value.Replace(",", "."));
+            cv = Convert.ToDouble(xav.Value.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
           else
             cv = Convert.ToDouble(double.MinValue);
         }
@@ -3936,7 +3936,7 @@ namespace kiCommonType
         if (xav != null)
         {
           if (xav.Value != string.Empty)
-            cv = Convert.ToDouble(xav.Value.Replace(",", "."));
+            cv = Convert.ToDouble(xav.Value.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
           else
             cv = Convert.ToDouble(double.MinValue);
         }
