@@ -114,6 +114,8 @@ namespace kiCommonType
                 foreach (string str in filenames)
                 {
                     System.IO.FileInfo fi = new System.IO.FileInfo(str);
+                    string rest = fi.Name.Substring(("PlanPosition" + position.Id.ToString()).Length);
+                    if (rest.Length == 0 || (rest[0] != '#' && rest[0] != '.')) continue;
                     // обработать масштаб
                     string[] ss = fi.Name.Split('#');
                     // The scale is the text between the first and second '#'. For example,
