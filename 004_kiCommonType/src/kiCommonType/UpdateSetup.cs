@@ -32,7 +32,7 @@ namespace kiCommonType
             {
                 // Only the current version is filled in. The new version stays empty until
                 // CheckUpdate sets it.
-                if (File.Exists(Path + "\\" + s)) setup.AddDll(s, domain.Load(AssemblyName.GetAssemblyName(Path + "\\" + s)).GetName().Version.ToString(),"");
+                if (File.Exists(Path + "\\" + s)) setup.AddDll(s, AssemblyName.GetAssemblyName(Path + "\\" + s).Version.ToString(),"");
                
             }
            UnloadDomain(domain);
