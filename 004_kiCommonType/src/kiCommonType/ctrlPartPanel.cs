@@ -49,10 +49,10 @@ namespace kiCommonType
         [System.ComponentModel.Description("Положение скроллера в точках")]
         public int ScrollY
         {
-            get { return lbScroll.Top; }
+            get { return lbScroll.Top - this.AutoScrollPosition.Y; }
             // Moving the label changes the extent AutoScroll computes from child bounds, so it is
             // skipped when the value is unchanged.
-            set { if(lbScroll.Top != value) lbScroll.Top = value; }
+            set { if(lbScroll.Top - this.AutoScrollPosition.Y != value) lbScroll.Top = value + this.AutoScrollPosition.Y; }
         }
 
         [System.Diagnostics.DebuggerNonUserCode]
