@@ -37,13 +37,13 @@ namespace kiCommonType
       newRec=new recRecordCODE("200","Водотоки");
       Records.Add(newRec);
 
-      newRec=new recRecordCODE("102","Реки");
+      newRec=new recRecordCODE("201","Реки");
       Records.Add(newRec);
 
-      newRec=new recRecordCODE("102","Ручьи");
+      newRec=new recRecordCODE("202","Ручьи");
       Records.Add(newRec);
 
-      newRec=new recRecordCODE("102","Каналы");
+      newRec=new recRecordCODE("203","Каналы");
       Records.Add(newRec);
 
       newRec=new recRecordCODE("300","Водоемы");
@@ -114,13 +114,13 @@ namespace kiCommonType
       newRec = new recRecordCODE("200", "Водотоки");
       Records.Add(newRec);
 
-      newRec = new recRecordCODE("102", "Реки");
+      newRec = new recRecordCODE("201", "Реки");
       Records.Add(newRec);
 
-      newRec = new recRecordCODE("102", "Ручьи");
+      newRec = new recRecordCODE("202", "Ручьи");
       Records.Add(newRec);
 
-      newRec = new recRecordCODE("102", "Каналы");
+      newRec = new recRecordCODE("203", "Каналы");
       Records.Add(newRec);
 
       newRec = new recRecordCODE("300", "Водоемы");
