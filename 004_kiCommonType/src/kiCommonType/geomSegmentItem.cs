@@ -89,7 +89,7 @@ namespace kiCommonType
 
             dAngle = a;
             dHzProlozh = prolozh;
-            dError = err;
+            dError = error == double.MinValue ? err : error;
             nAgree = agree;
             nStatus = status;
             cDescr = descr;
@@ -242,7 +242,7 @@ namespace kiCommonType
             command.CommandType = CommandType.StoredProcedure;
             command.CommandText = "geomSegmentUpdateDist";
             command.Parameters.Add("@p_nSegmentIdIn", SqlDbType.BigInt).Value = id;
-            command.Parameters.Add("@p_nAngleIn", SqlDbType.BigInt).Value = a;
+            command.Parameters.Add("@p_nAngleIn", SqlDbType.Decimal).Value = a;
             command.Parameters.Add("@p_nHzProlozhIn", SqlDbType.Decimal).Value = d;
             command.Parameters.Add("@p_nInaccuracyIn", SqlDbType.Decimal).Value = e;
             command.ExecuteNonQuery();
@@ -426,7 +426,7 @@ namespace kiCommonType
             double degr2 = Math.Truncate(degr1);
             double degr3 = (degr1 - degr2) * 60;
             double degr4 = Math.Truncate(degr3);
-            double degr5 = (degr3 - degr4)*3.6;
+            double degr5 = (degr3 - degr4)*60;
             double degr6 = Math.Truncate(degr5);
             return degr2.ToString("0") + "°" + degr4.ToString("0") + "," + degr5.ToString("0") + "'";
         }
@@ -538,8 +538,8 @@ namespace kiCommonType
         {
             double X, Y;
             // X receives the angle that GetDHAXY measures at (x2, y2) between (x1, y1) and the
-            // fixed point (1, 0). The distance written into Y is not used after this call.
-            GetDHAXY(x1, y1, x2, y2, 1, 0, out X, out Y);
+            // point one unit along +X from the vertex. The distance written into Y is not used after this call.
+            GetDHAXY(x1, y1, x2, y2, x2 + 1, y2, out X, out Y);
             double deltaX1 = dist * Math.Cos(hangle);
             double deltaY1 = dist * Math.Sin(hangle);
             // The offset (dist·cos hangle, dist·sin hangle) is rotated by the negated angle and
