@@ -253,7 +253,7 @@ namespace kiCommonType
       {
         Application.DoEvents();
       }
-      if (task.IsFaulted)
+      if (task.IsFaulted || task.IsCanceled)
       {
       System.Windows.Forms.MessageBox.Show("Сервис получения ФИАС недоступен."+System.Environment.NewLine+
         "Проверьте соединение с Интернет или введите данные вручную.");
