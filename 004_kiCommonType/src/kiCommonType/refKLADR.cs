@@ -217,19 +217,20 @@ namespace kiCommonType
         public void SetAddress(String Address)
         {
             // ClearAll runs first so a 16-field string leaves ucFIAS empty instead of holding the
-            // previous address's value. ClearAll also sets bDataChangedByUser back to true before
-            // it returns, so the assignments below are not suppressed.
+            // previous address's value. ClearAll sets bDataChangedByUser back to true before it
+            // returns, so it is set to false again here and restored after the assignments below.
             ClearAll();
+            bDataChangedByUser = false;
             // The template has 16 fields and no FIAS field. Its names are empty, and the Level1-3
             // and apartment shorts default to д, корп, строен and кв. The lone "%" in every pair
             // field keeps it splittable into two parts.
             if (Address == String.Empty)
                 Address = @"##%#%#%###%#%#%д#%корп#%строен#%кв###";
             String[] rec = Address.Split(new Char[] { '#' });
-            // Only a string of fewer than 6 fields is swapped for the template. Fields 6 to 15 are
-            // read unconditionally below, so any other input must carry at least 16 fields, and
-            // each pair field must contain '%', or the index lookups throw.
-            if (rec.Length < 6)
+            // A string of fewer than 16 fields is swapped for the template, since fields 0 to 15
+            // are read unconditionally below. Each pair field must contain '%', or the index
+            // lookups throw.
+            if (rec.Length < 16)
             {
                 Address = @"##%#%#%###%#%#%д#%корп#%строен#%кв###";
                 rec = Address.Split(new Char[] { '#' });
@@ -273,6 +274,7 @@ namespace kiCommonType
             // FIAS is optional. Strings of 16 fields, the template included, leave ucFIAS as
             // ClearAll left it, empty.
             if (rec.Length > 16) ucFIAS.ucTextValue = rec[16];
+            bDataChangedByUser = true;
         }
         /// <summary>
         /// Корректное представление в ячейках таблиц
@@ -1521,7 +1523,7 @@ namespace kiCommonType
             // name "Street" gives <Street Name="Ленина" Type="ул"/>.
             if (!element.isEmptyName)
             {
-                result="<"+name+" Name=\""+element.NameLevel+"\" Type=\""+element.TypeLevel+"\"/>";
+                result="<"+name+" Name=\""+System.Security.SecurityElement.Escape(element.NameLevel)+"\" Type=\""+System.Security.SecurityElement.Escape(element.TypeLevel)+"\"/>";
             }
             return result;
         }
@@ -1535,7 +1537,7 @@ namespace kiCommonType
             // Type="д" Value="5"/>, with Type written before Value.
             if (!element.isEmptyName)
             {
-                result = "<" + name + " Type=\"" + element.TypeLevel + "\" Value=\"" + element.NameLevel + "\"/>";
+                result = "<" + name + " Type=\"" + System.Security.SecurityElement.Escape(element.TypeLevel) + "\" Value=\"" + System.Security.SecurityElement.Escape(element.NameLevel) + "\"/>";
             }
             return result;
         }
@@ -1610,8 +1612,8 @@ namespace kiCommonType
             result += GetElementXMLValue(XMLLevel2(Address), "Level2");
             result += GetElementXMLValue(XMLLevel3(Address), "Level3");
             result += GetElementXMLValue(XMLApartment(Address), "Apartment");
-            if (Other != string.Empty) result += "<Other>" + Other + "</Other>";
-            if (Note != string.Empty) result += "<Note>" + Note + "</Note>";
+            if (Other != string.Empty) result += "<Other>" + System.Security.SecurityElement.Escape(Other) + "</Other>";
+            if (Note != string.Empty) result += "<Note>" + System.Security.SecurityElement.Escape(Note) + "</Note>";
 
             return result;
         }
@@ -1639,8 +1641,8 @@ namespace kiCommonType
             result += GetElementXMLValue(XMLLevel2(Address), "Level2");
             result += GetElementXMLValue(XMLLevel3(Address), "Level3");
             result += GetElementXMLValue(XMLApartment(Address), "Apartment");
-            if (Other != string.Empty) result += "<Other>" + Other + "</Other>";
-            if (Note != string.Empty) result += "<Note>" + Note + "</Note>";
+            if (Other != string.Empty) result += "<Other>" + System.Security.SecurityElement.Escape(Other) + "</Other>";
+            if (Note != string.Empty) result += "<Note>" + System.Security.SecurityElement.Escape(Note) + "</Note>";
 
             return result;
         }
@@ -1670,7 +1672,7 @@ namespace kiCommonType
             result += GetElementXMLValue(XMLLevel2(Address), "Level2");
             result += GetElementXMLValue(XMLLevel3(Address), "Level3");
             result += GetElementXMLValue(XMLApartment(Address), "Apartment");
-            if (Other != string.Empty) result += "<Other>" + Other + "</Other>";
+            if (Other != string.Empty) result += "<Other>" + System.Security.SecurityElement.Escape(Other) + "</Other>";
 
             return result;
         }
