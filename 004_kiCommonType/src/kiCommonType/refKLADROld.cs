@@ -205,7 +205,7 @@ namespace kiCommonType
         }
 
         /// <summary>
-        /// Fills every field from an internal string. An empty string, or one with fewer than 6
+        /// Fills every field from an internal string. An empty string, or one with fewer than 16
         /// '#'-separated fields, is replaced by the default template. The template has 16 fields
         /// and no FIAS field. Fields 2–4 and 7–12 must each contain '%', otherwise indexing [1]
         /// throws IndexOutOfRangeException.
@@ -222,7 +222,7 @@ namespace kiCommonType
             // Split keeps empty entries, so every field keeps its fixed position: field n is
             // always the n-th '#'-separated part.
             string[] vAddress = Address.Split('#');
-            if (vAddress.Length < 6)
+            if (vAddress.Length < 16)
             {
                 Address = "##%#%#%###%#%#%д#%корп#%строен#%кв###";
                 vAddress = Address.Split('#');
@@ -1526,14 +1526,14 @@ namespace kiCommonType
 
         /// <summary>
         /// Returns a self-closing element "&lt;name Name=.. Type=../&gt;", or an empty string when
-        /// the level has no name. The name and type are inserted exactly as stored.
+        /// the level has no name. The name and type are inserted with XML special characters escaped.
         /// </summary>
         public static string GetElementXMLName(KLADRLevel element, string name)
         {
             string st = string.Empty;
             if (!element.isEmptyName)
             {
-                st = "<" + name + " Name=\"" + element.NameLevel + "\" Type=\"" + element.TypeLevel + "\"/>";
+                st = "<" + name + " Name=\"" + System.Security.SecurityElement.Escape(element.NameLevel) + "\" Type=\"" + System.Security.SecurityElement.Escape(element.TypeLevel) + "\"/>";
             }
             return st;
         }
@@ -1546,7 +1546,7 @@ namespace kiCommonType
             string st = string.Empty;
             if (!element.isEmptyName)
             {
-                st = "<" + name + " Type=\"" + element.TypeLevel + "\" Value=\"" + element.NameLevel + "\"/>";
+                st = "<" + name + " Type=\"" + System.Security.SecurityElement.Escape(element.TypeLevel) + "\" Value=\"" + System.Security.SecurityElement.Escape(element.NameLevel) + "\"/>";
             }
             return st;
         }
@@ -1639,9 +1639,9 @@ namespace kiCommonType
             st += GetElementXMLValue(XMLLevel3(Address), "Level3");
             st += GetElementXMLValue(XMLApartment(Address), "Apartment");
             if (Other!=string.Empty)
-                st +="<Other>" + Other + "</Other>";
+                st +="<Other>" + System.Security.SecurityElement.Escape(Other) + "</Other>";
             if(Note!=string.Empty)
-                st +="<Note>" + Note + "</Note>";
+                st +="<Note>" + System.Security.SecurityElement.Escape(Note) + "</Note>";
 
             return st;
         }
@@ -1675,9 +1675,9 @@ namespace kiCommonType
             st += GetElementXMLValue(XMLLevel3(Address), "Level3");
             st += GetElementXMLValue(XMLApartment(Address), "Apartment");
             if (Other != string.Empty)
-                st += "<Other>" + Other + "</Other>";
+                st += "<Other>" + System.Security.SecurityElement.Escape(Other) + "</Other>";
             if (Note != string.Empty)
-                st += "<Note>" + Note + "</Note>";
+                st += "<Note>" + System.Security.SecurityElement.Escape(Note) + "</Note>";
 
             return st;
         }
@@ -1715,7 +1715,7 @@ namespace kiCommonType
             st += GetElementXMLValue(XMLLevel3(Address), "Level3");
             st += GetElementXMLValue(XMLApartment(Address), "Apartment");
             if (Other != string.Empty)
-                st += "<Other>" + Other + "</Other>";
+                st += "<Other>" + System.Security.SecurityElement.Escape(Other) + "</Other>";
             return st;
         }
 
