@@ -722,7 +722,7 @@ namespace kiCommonType
                             {
                                 tmpConturObject gObj = conturs[i];
                                 conturs.Insert(j + 1, gObj);
-                                conturs.RemoveAt(i + 1);
+                                conturs.RemoveAt(j < i ? i + 1 : i);
                             }
                         }
                     }
@@ -829,7 +829,7 @@ namespace kiCommonType
                                 {
                                     conturs[i - 1].ParentId = conturs[j - 1].ObjectId;
                                 }
-                                if (conturs[j - 1].inside & !conturs[j - 1].outside)
+                                if (conturs[j - 1].inside & (conturs[j - 1].ParentId == int.MinValue))
                                 {
                                     conturs[j - 1].ParentId = conturs[i - 1].ObjectId;
                                 }
@@ -937,7 +937,7 @@ namespace kiCommonType
                             {
                                 tmpConturObject gObj = conturs[i];
                                 conturs.Insert(j + 1, gObj);
-                                conturs.RemoveAt(i + 1);
+                                conturs.RemoveAt(j < i ? i + 1 : i);
                             }
                         }
                     }
