@@ -53,7 +53,7 @@ namespace ellaLix
                 Console.WriteLine("\nMessage failed to verify");
             }
 
-            System.IO.File.Move(sigfile, sigfile + ".old");
+            System.IO.File.Copy(sigfile, sigfile + ".old", true);
 
             using (BinaryWriter bw = new BinaryWriter(new FileStream(sigfile, FileMode.Create, FileAccess.Write, FileShare.None)))
             {
