@@ -1642,7 +1642,8 @@ namespace renvoBex
             }
             else
             {
-                KDFormSetLayer.Dispose();
+                if (KDFormSetLayer != null) KDFormSetLayer.Dispose();
+                KDFormSetLayer = null;
             }
         }
 
@@ -1663,6 +1664,7 @@ namespace renvoBex
                 if (KDFormSetLayer != null)
                 {
                     KDFormSetLayer.Dispose();
+                    KDFormSetLayer = null;
                 }
                 prMinimized = true;
             }
