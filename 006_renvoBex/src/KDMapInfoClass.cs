@@ -139,9 +139,9 @@ namespace renvoBex
                 s222 = s1;
                 s1 = s1.Substring(s2.Length + 1, s1.Length - s2.Length - 2);
                 s1 = s1.Replace("\t", "");
-                // This drops the first 11 characters of what remains. Shorter text makes Substring
-                // throw before item 2 is updated.
-                s1 = s1.Substring(11, s1.Length - 11);
+                // This drops the first 11 characters of what remains. Shorter text is left as it
+                // is.
+                if (s1.Length >= 11) s1 = s1.Substring(11, s1.Length - 11);
                 if (tssMapInfo.Items.Count > 2)
                 {
                     tssMapInfo.Items[2].Text = s222.Replace("\t", " ");
@@ -841,22 +841,22 @@ namespace renvoBex
         /// </summary>
         public void CreateEmptyRegion()
         {
-            DoMapInfoCommand("Set CoordSys NonEarth Units \"m\" Bounds (" + System.Convert.ToString(LeftX) + ", " + System.Convert.ToString(LeftY) + ") (" + System.Convert.ToString(RightX) + ", " + System.Convert.ToString(RightY) + ")");
+            DoMapInfoCommand("Set CoordSys NonEarth Units \"m\" Bounds (" + System.Convert.ToString(LeftX, System.Globalization.CultureInfo.InvariantCulture) + ", " + System.Convert.ToString(LeftY, System.Globalization.CultureInfo.InvariantCulture) + ") (" + System.Convert.ToString(RightX, System.Globalization.CultureInfo.InvariantCulture) + ", " + System.Convert.ToString(RightY, System.Globalization.CultureInfo.InvariantCulture) + ")");
             DoMapInfoCommand("Create Region Into Variable tempObject 0");
         }
         public void CreateEmptyPLine()
         {
-            DoMapInfoCommand("Set CoordSys NonEarth Units \"m\" Bounds (" + System.Convert.ToString(LeftX) + ", " + System.Convert.ToString(LeftY) + ") (" + System.Convert.ToString(RightX) + ", " + System.Convert.ToString(RightY) + ")");
+            DoMapInfoCommand("Set CoordSys NonEarth Units \"m\" Bounds (" + System.Convert.ToString(LeftX, System.Globalization.CultureInfo.InvariantCulture) + ", " + System.Convert.ToString(LeftY, System.Globalization.CultureInfo.InvariantCulture) + ") (" + System.Convert.ToString(RightX, System.Globalization.CultureInfo.InvariantCulture) + ", " + System.Convert.ToString(RightY, System.Globalization.CultureInfo.InvariantCulture) + ")");
             DoMapInfoCommand("Create Pline Into Variable tempObject 0");
         }
         public void CreatePoint(double x, double y)
         {
-            DoMapInfoCommand("Set CoordSys NonEarth Units \"m\" Bounds (" + System.Convert.ToString(LeftX) + ", " + System.Convert.ToString(LeftY) + ") (" + System.Convert.ToString(RightX) + ", " + System.Convert.ToString(RightY) + ")");
-            DoMapInfoCommand("Create Point Into Variable tempObject (" + System.Convert.ToString(x) + ", " + System.Convert.ToString(y) + " )");
+            DoMapInfoCommand("Set CoordSys NonEarth Units \"m\" Bounds (" + System.Convert.ToString(LeftX, System.Globalization.CultureInfo.InvariantCulture) + ", " + System.Convert.ToString(LeftY, System.Globalization.CultureInfo.InvariantCulture) + ") (" + System.Convert.ToString(RightX, System.Globalization.CultureInfo.InvariantCulture) + ", " + System.Convert.ToString(RightY, System.Globalization.CultureInfo.InvariantCulture) + ")");
+            DoMapInfoCommand("Create Point Into Variable tempObject (" + System.Convert.ToString(x, System.Globalization.CultureInfo.InvariantCulture) + ", " + System.Convert.ToString(y, System.Globalization.CultureInfo.InvariantCulture) + " )");
         }
         public void AddNodeEmptyRegion(double x, double y)
         {
-            DoMapInfoCommand("Alter Object tempObject Node Add ( " + System.Convert.ToString(x) + ", " + System.Convert.ToString(y) + " )");
+            DoMapInfoCommand("Alter Object tempObject Node Add ( " + System.Convert.ToString(x, System.Globalization.CultureInfo.InvariantCulture) + ", " + System.Convert.ToString(y, System.Globalization.CultureInfo.InvariantCulture) + " )");
         }
         /// <summary>
         /// Node positions refer only to polygon 1 of tempObject. anode is 1-based.
