@@ -48,7 +48,7 @@ namespace garveRo
     public class TypeMapSize
     {
         public const int Size_18_14 = 1;
-        public const int Size_25_17 = 3;
+        public const int Size_25_17 = 2;
         public const int Size_25_12 = 3;
         public const int Size_18_18 = 4;
     }
