@@ -86,12 +86,12 @@ namespace garveRo
                 if (line.Trim() == "10")
                 {
                     readX = sr.ReadLine();
-                    x = Convert.ToDouble(readX.Trim());
+                    x = Convert.ToDouble(readX.Trim(), System.Globalization.CultureInfo.InvariantCulture);
                 }
                 if(line.Trim()=="20")
                 {
                     readY = sr.ReadLine();
-                    y = Convert.ToDouble (readY.Trim());
+                    y = Convert.ToDouble (readY.Trim(), System.Globalization.CultureInfo.InvariantCulture);
                 }
                 // The method returns as soon as both the 10 and 20 values have been read, which
                 // leaves the stream just after the Y value.
@@ -125,7 +125,7 @@ namespace garveRo
                     if (checkY.Trim() == "20")
                     {
                         readY = sr.ReadLine();
-                        PointD polt = new PointD(Convert.ToDouble(readX), Convert.ToDouble(readY));
+                        PointD polt = new PointD(Convert.ToDouble(readX, System.Globalization.CultureInfo.InvariantCulture), Convert.ToDouble(readY, System.Globalization.CultureInfo.InvariantCulture));
 
                         if (region.objRegion[0].objContur[region.objRegion[0].objContur.Count - 1].X.Count == 0)
                         {
@@ -144,10 +144,17 @@ namespace garveRo
                 }
 
 
-                // Hitting the next LWPOLYLINE marker ends this outline, and true tells the caller
-                // to start a new contour at once. The marker line is already consumed here, so
-                // ReadEntities would never see it.
-                if (line.Trim() == "LWPOLYLINE") return true;
+                // Hitting the next entity marker (group code 0) ends this outline. For LWPOLYLINE,
+                // true tells the caller to start a new contour at once. The marker line is already
+                // consumed here, so ReadEntities would never see it; a POLYLINE is read here.
+                else if (line.Trim() == "0")
+                {
+                    line = sr.ReadLine() ?? string.Empty;
+                    if (line.Trim() == "LWPOLYLINE") return true;
+                    if (line.Trim() == "POLYLINE") ReadPolyline(sr);
+                    return false;
+                }
+                else sr.ReadLine();
             }
             return false;
         }
