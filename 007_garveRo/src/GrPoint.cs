@@ -149,6 +149,7 @@ namespace garveRo
             get { return _color; }
             set
             {
+                _color = value;
                 Pen = new Pen(Brushes.White, 1);
                 Pen.Color = _color;
 
