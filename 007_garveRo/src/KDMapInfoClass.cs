@@ -172,7 +172,9 @@ namespace garveRo
                 st = st.Replace("m", "");
                 // The number is parsed in the current culture, so the engine's decimal separator
                 // must match it.
-                tssMapInfo.Text = "Масштаб 1:" + Convert.ToInt32(Convert.ToDouble(st) * multi);
+                double scaleValue;
+                if (double.TryParse(st, out scaleValue))
+                    tssMapInfo.Text = "Масштаб 1:" + Convert.ToInt32(scaleValue * multi);
             }
         }
         //___________________________________________________________________________
@@ -753,14 +755,14 @@ namespace garveRo
         public void CreatePoint(double x, double y)
         {
             DoMapInfoCommand("Set CoordSys NonEarth Units \"m\" Bounds (" + Convert.ToString(LeftX) + ", " + Convert.ToString(LeftY) + ") (" + Convert.ToString(RightX) + ", " + Convert.ToString(RightY) + ")");
-            // Coordinates are formatted with the current culture, unlike SetCenterMap, which
-            // replaces commas.
-            DoMapInfoCommand("Create Point Into Variable tempObject (" + Convert.ToString(x) + ", " + Convert.ToString(y) + " )");
+            // Coordinates are formatted with the invariant culture, so the decimal separator is
+            // always a point.
+            DoMapInfoCommand("Create Point Into Variable tempObject (" + Convert.ToString(x, System.Globalization.CultureInfo.InvariantCulture) + ", " + Convert.ToString(y, System.Globalization.CultureInfo.InvariantCulture) + " )");
         }
         //___________________Добавление ноды в регион___________________
         public void AddNodeEmptyRegion(double x, double y)
         {
-            DoMapInfoCommand("Alter Object tempObject Node Add ( " + Convert.ToString(x) + ", " + Convert.ToString(y) + " )");
+            DoMapInfoCommand("Alter Object tempObject Node Add ( " + Convert.ToString(x, System.Globalization.CultureInfo.InvariantCulture) + ", " + Convert.ToString(y, System.Globalization.CultureInfo.InvariantCulture) + " )");
         }
         //___________________Редактирование ноды в регионе___________________
         public void EditNodeEmptyRegion(int anode, double x, double y)
