@@ -843,9 +843,8 @@ namespace garveRo
             { 
                 foreach (XmlNode xn in ObjectScaleList[0].ChildNodes)
                 {
-                    // Object IDs are parsed as Int32, although they are stored as long, so an ID
-                    // above the Int32 range throws.
-                    lstObjectId.Add(Convert.ToInt32(xn.Attributes["ID"].Value));
+                    // Object IDs are parsed as Int64, matching how they are stored.
+                    lstObjectId.Add(Convert.ToInt64(xn.Attributes["ID"].Value));
                     lstScale.Add(Convert.ToInt32(xn.Attributes["Scale"].Value));
 
                     lstXmax.Add(double.MinValue);
@@ -869,7 +868,7 @@ namespace garveRo
                         // writes only the current layer's labels.
                         if (loadpoint)
                         {
-                            lstId.Add(Convert.ToInt32(xn.Attributes["ID"].Value));
+                            lstId.Add(Convert.ToInt64(xn.Attributes["ID"].Value));
                             lstX.Add(Convert.ToInt32(xn.Attributes["X"].Value));
                             lstY.Add(Convert.ToInt32(xn.Attributes["Y"].Value));
 
