@@ -126,6 +126,7 @@ namespace garveRo
                 }
                 catch
                 {
+                    result = false;
                 }
             }
             return result;
@@ -222,6 +223,7 @@ namespace garveRo
                     }
                     catch
                     {
+                        result = false;
                     }
                 }
             }

@@ -179,7 +179,7 @@ namespace clsMapView
 						nomerfile++;
 					}
 				}
-				catch { }
+				catch { res = false; }
 			}
 			return res;
 		}
@@ -296,7 +296,7 @@ namespace clsMapView
 							nomerfile++;
 						}
 					}
-					catch { }
+					catch { res = false; }
 				}
 			}
 			return res;
