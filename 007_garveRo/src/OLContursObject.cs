@@ -147,13 +147,12 @@ namespace garveRo
 			int ctr=0;
 			for(int i=1;i<=conturs.Count;i++)
 			{
-				for(int j=i;j<=conturs.Count;j++)
+				for(int j=1;j<=conturs.Count;j++)
 				{
 					if(i!=j)
 					{
-						// Each unordered pair is visited once (j > i). Only mp = contour i is
-						// tested, so a contour is found nested only when the earlier one in the
-						// list contains the later one.
+						// Each ordered pair is visited, with mp = contour i, so a contour is
+						// found nested whichever of the two comes first in the list.
 						if(InPolygon(conturs[i-1].Point.ToArray(), conturs[j-1].Point.ToArray()))
 						{
 							if(!conturs[i-1].inside)
