@@ -885,7 +885,7 @@ namespace garveRo
 
         public double ST(string _val)
         {
-            return Convert.ToDouble(_val);
+            return Convert.ToDouble(_val, System.Globalization.CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -2151,8 +2151,12 @@ namespace garveRo
                 string _ScaleText;
                 _ScaleText = this.tscbScale.Text;
                 _ScaleText = _ScaleText.Replace("1:", string.Empty);
-                this.SetUserScale(Convert.ToInt32(_ScaleText));
-                RefreshMap();
+                int _userScale;
+                if (int.TryParse(_ScaleText, out _userScale))
+                {
+                    this.SetUserScale(_userScale);
+                    RefreshMap();
+                }
             }
         }
 
@@ -2411,7 +2415,7 @@ namespace garveRo
             {
                 if (!this._preview)
                 {
-                    if ((_name == "KK") || (_name == "ОКС") || (_name == "Территориальные_зоны") || (_name == "ЗУ_учтенные") || (_name == "Схема_размещения_ЗУ") || (_name == "ЗОУИТ") || (_name == "ОMС") || (_name == "ЧЗУ_учтенные"))
+                    if ((_name == "KK") || (_name == "ОКС") || (_name == "Территориальные_зоны") || (_name == "ЗУ_учтенные") || (_name == "Схема_размещения_ЗУ") || (_name == "ЗОУИТ") || (_name == "ОМС") || (_name == "ЧЗУ_учтенные"))
                     {
                         if (((grLayer)(sender as ToolStripMenuItem).Tag)._lstPolygon.Count == 0)
                         {

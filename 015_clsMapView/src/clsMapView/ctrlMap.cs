@@ -867,8 +867,12 @@ namespace clsMapView
 			{
 				string _scalemap = tscbScale.Text;
 				_scalemap = _scalemap.Replace("1:", string.Empty);
-				SetUserScale(Convert.ToInt32(_scalemap));
-				RefreshMap();
+				int userScale;
+				if (int.TryParse(_scalemap, out userScale))
+				{
+					SetUserScale(userScale);
+					RefreshMap();
+				}
 			}
 		}
 
