@@ -871,7 +871,8 @@ namespace garveRo
         {
             // Relies on the order set by InitMapEnd: indexes 0 and 1 are the source layers and 2
             // holds the overlaps, so checking the button leaves only the overlaps visible. Before
-            // InitMapEnd there are fewer than two layers and this indexing fails.
+            // InitMapEnd there are fewer than two layers and nothing is changed.
+            if (arrLayer.Count < 2) return;
             arrLayer[0].LayerVisible = !tsbState.Checked;
             arrLayer[1].LayerVisible = !tsbState.Checked;
             RefreshMap();
@@ -918,6 +919,7 @@ namespace garveRo
         public void InitMapBegin(grLayer Layer1, grLayer Layer2)
         {
             arrLayer.Clear();
+            lstIntersecInfo.Clear();
             objData1 = Layer1;
             objData2 = Layer2;
 
@@ -1028,9 +1030,9 @@ namespace garveRo
         /// </summary>
         public void InitMapEnd(int _curdx, int _curdy, double xmin, double xmax, double ymin, double ymax)
         {
-            objData1.LayerVisible = true;
+            objData1.LayerVisible = !tsbState.Checked;
             objData1.Preview = true;
-            objData2.LayerVisible = true;
+            objData2.LayerVisible = !tsbState.Checked;
             objData2.Preview = true;
             objError.LayerVisible = true;
             objError.Preview = true;
