@@ -1407,8 +1407,11 @@ namespace garveRo {
 			if (e.KeyCode == Keys.Return) {
 				string dxdxdx = tscbScale.Text;
 				dxdxdx = dxdxdx.Replace("1:", string.Empty);
-				SetUserScale(Convert.ToInt32(dxdxdx));
-				RefreshMap();
+				int userScale;
+				if (int.TryParse(dxdxdx, out userScale)) {
+					SetUserScale(userScale);
+					RefreshMap();
+				}
 			}
 		}
 		private string GetLayerName(string _filename) {
@@ -1775,6 +1778,8 @@ namespace garveRo {
 			tsZoomOut.Checked = false;
 			tsZoomIn.Checked = false;
 			tsMove.Checked = true;
+			tsDraw.Checked = false;
+			tsCalc.Checked = false;
 		}
 		private void panMap_MouseLeave(object sender, EventArgs e) {
 			lbX.Text = "0";
