@@ -990,20 +990,20 @@ namespace garveRo
             double h = panMap.ClientSize.Height - 40;
             double _dx_ = xmax - xmin;
             double _dy_ = ymax - ymin;
-            // The same aspect test as RenderPoints decides which panel side limits the fit, so the
-            // new extent is sized along that side.
-            if (_dx_ / _dy_ > w / h)
+            // The same aspect test as RenderPoints, applied to the square extent set below, decides
+            // which panel side limits the fit, so the new extent is sized along that side.
+            if (1.0 > w / h)
             {
-                _dx = (panMap.Width - 40) / 37;
+                _dx = w / 37;
             }
             else
             {
-                _dx = (panMap.Height - 40) / 37;
+                _dx = h / 37;
             }
 
-            // Both operands of the divisions above are int, so _dx is truncated before it is used.
-            // Example: Width 664 gives (664 - 40) / 37 = 16, and a scale of 1000 gives an extent
-            // 160 units wide and 160 tall around the current centre.
+            // _dx uses the same client size minus margins as RenderPoints, without truncation.
+            // Example: a limiting side of 370 px gives 10, and a scale of 1000 gives an extent
+            // 100 units wide and 100 tall around the current centre.
             Scale = _scale * _dx / 100;
 
             double X_ = (xmax + xmin) / 2;
@@ -1029,7 +1029,9 @@ namespace garveRo
             {
                 string xc = this.tscbScale.Text;
                 xc = xc.Replace("1:", string.Empty);
-                this.SetUserScale(Convert.ToInt32(xc));
+                int userScale;
+                if (!int.TryParse(xc, out userScale)) return;
+                this.SetUserScale(userScale);
                 this.RefreshMap();
             }
         }
@@ -1150,13 +1152,15 @@ namespace garveRo
         {
             // The last four characters are removed, so filename must end with a four-character
             // extension such as ".tab".
-            this.GetLayerMapInfoTab(filename.Substring(0, filename.Length - 4), true, true);
+            arrLayer.Insert(0, this.GetLayerMapInfoTab(filename.Substring(0, filename.Length - 4), true, true));
+            this.RefreshMap();
         }
         private void tsOpenTab_Click(object sender, EventArgs e)
         {
             if (openFileDlg.ShowDialog() == DialogResult.OK)
             {
-                this.GetLayerMapInfoTab(openFileDlg.FileName.Substring(0, openFileDlg.FileName.Length - 4), true, true);
+                arrLayer.Insert(0, this.GetLayerMapInfoTab(openFileDlg.FileName.Substring(0, openFileDlg.FileName.Length - 4), true, true));
+                this.RefreshMap();
             }
         }
         #endregion
