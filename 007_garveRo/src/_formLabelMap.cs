@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.Drawing;
 using System.Windows;
 using System.Windows.Forms;
@@ -143,26 +144,26 @@ namespace garveRo
 										}
 										else if(ObmenRegionObject.objRegion[k-1].TypeObject==0)
 										{
-											s = s + "(" + System.Convert.ToString(ObmenRegionObject.objRegion[k-1].objContur[kk-1].X[i-1]) + "," + System.Convert.ToString(ObmenRegionObject.objRegion[k-1].objContur[kk-1].Y[i-1]) + ") ";
+											s = s + "(" + System.Convert.ToString(ObmenRegionObject.objRegion[k-1].objContur[kk-1].X[i-1], CultureInfo.InvariantCulture) + "," + System.Convert.ToString(ObmenRegionObject.objRegion[k-1].objContur[kk-1].Y[i-1], CultureInfo.InvariantCulture) + ") ";
 										}
 										else if(ObmenRegionObject.objRegion[k-1].TypeObject==2)
 										{
-											KDMapInfo.DoMapInfoCommand("Create Point Into Variable tempObject ("+System.Convert.ToString(ObmenRegionObject.objRegion[k-1].objContur[kk-1].X[i-1])+ ", " + System.Convert.ToString(ObmenRegionObject.objRegion[k-1].objContur[kk-1].Y[i-1])+") Symbol(31,"+ObjColor.ToString()+",1)");
+											KDMapInfo.DoMapInfoCommand("Create Point Into Variable tempObject ("+System.Convert.ToString(ObmenRegionObject.objRegion[k-1].objContur[kk-1].X[i-1], CultureInfo.InvariantCulture)+ ", " + System.Convert.ToString(ObmenRegionObject.objRegion[k-1].objContur[kk-1].Y[i-1], CultureInfo.InvariantCulture)+") Symbol(31,"+ObjColor.ToString()+",1)");
 										}
 										else if(ObmenRegionObject.objRegion[k-1].TypeObject==3)
 										{
-											KDMapInfo.DoMapInfoCommand("Create Point Into Variable tempObject ("+System.Convert.ToString(ObmenRegionObject.objRegion[k-1].objContur[kk-1].X[i-1])+ ", " + System.Convert.ToString(ObmenRegionObject.objRegion[k-1].objContur[kk-1].Y[i-1])+") Symbol(34,"+ObjColor.ToString()+",6)");
+											KDMapInfo.DoMapInfoCommand("Create Point Into Variable tempObject ("+System.Convert.ToString(ObmenRegionObject.objRegion[k-1].objContur[kk-1].X[i-1], CultureInfo.InvariantCulture)+ ", " + System.Convert.ToString(ObmenRegionObject.objRegion[k-1].objContur[kk-1].Y[i-1], CultureInfo.InvariantCulture)+") Symbol(34,"+ObjColor.ToString()+",6)");
 										}
 										else if(ObmenRegionObject.objRegion[k-1].TypeObject==4)
 										{
-											KDMapInfo.DoMapInfoCommand("Create Point Into Variable tempObject (" + System.Convert.ToString(ObmenRegionObject.objRegion[k-1].objContur[kk-1].X[i-1])
-												+ ", " + System.Convert.ToString(ObmenRegionObject.objRegion[k-1].objContur[kk-1].Y[i-1]) + ") Symbol(38, " + ObjColor.ToString() 
+											KDMapInfo.DoMapInfoCommand("Create Point Into Variable tempObject (" + System.Convert.ToString(ObmenRegionObject.objRegion[k-1].objContur[kk-1].X[i-1], CultureInfo.InvariantCulture)
+												+ ", " + System.Convert.ToString(ObmenRegionObject.objRegion[k-1].objContur[kk-1].Y[i-1], CultureInfo.InvariantCulture) + ") Symbol(38, " + ObjColor.ToString() 
 												+ ", 10, \"MapInfo Oil&Gas\", 0, 0 )");
 										}
 										else if(ObmenRegionObject.objRegion[k-1].TypeObject==5)
 										{
-											KDMapInfo.DoMapInfoCommand("Create Point Into Variable tempObject ("+System.Convert.ToString(ObmenRegionObject.objRegion[k-1].objContur[kk-1].X[i-1])
-												+ ", " + System.Convert.ToString(ObmenRegionObject.objRegion[k-1].objContur[kk-1].Y[i-1]) + ") Symbol(32,"+ObjColor.ToString()+",14)");
+											KDMapInfo.DoMapInfoCommand("Create Point Into Variable tempObject ("+System.Convert.ToString(ObmenRegionObject.objRegion[k-1].objContur[kk-1].X[i-1], CultureInfo.InvariantCulture)
+												+ ", " + System.Convert.ToString(ObmenRegionObject.objRegion[k-1].objContur[kk-1].Y[i-1], CultureInfo.InvariantCulture) + ") Symbol(32,"+ObjColor.ToString()+",14)");
 										}
 									}
 									if(ObmenRegionObject.objRegion[k-1].TypeObject!=0)
@@ -176,7 +177,7 @@ namespace garveRo
 								// The coordinate system is set just before Create Region, so the
 								// "(x,y)" pairs in s are read within the map's current bounds in
 								// metres.
-								KDMapInfo.DoMapInfoCommand("Set CoordSys NonEarth Units \"m\" Bounds (" + System.Convert.ToString(KDMapInfo.LeftX) + ", " + System.Convert.ToString(KDMapInfo.LeftY) + ") (" + System.Convert.ToString(KDMapInfo.RightX) + ", " + System.Convert.ToString(KDMapInfo.RightY) + ")");
+								KDMapInfo.DoMapInfoCommand("Set CoordSys NonEarth Units \"m\" Bounds (" + System.Convert.ToString(KDMapInfo.LeftX, CultureInfo.InvariantCulture) + ", " + System.Convert.ToString(KDMapInfo.LeftY, CultureInfo.InvariantCulture) + ") (" + System.Convert.ToString(KDMapInfo.RightX, CultureInfo.InvariantCulture) + ", " + System.Convert.ToString(KDMapInfo.RightY, CultureInfo.InvariantCulture) + ")");
 								KDMapInfo.DoMapInfoCommand("Create Region Into Variable tempObject "+s);
 								KDMapInfo.InsertEmptyRegiontoLayer("myTempCreateObject");
 							}
