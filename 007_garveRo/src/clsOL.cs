@@ -1081,8 +1081,8 @@ namespace garveRo
         {
             GDBEngineLib.GDBFeatureType gdbFeatureType = Layer.FeatureTypes.Item(FTYPE);
             GDBEngineLib.GDBFeatureset gdbFeatureset = gdbFeatureType.OpenFeatureset(false);
-            // Deletes records of this type until the featureset reports its start.
-            while (!gdbFeatureset.BOF)
+            // Deletes records of this type until the featureset reports its end.
+            while (!gdbFeatureset.EOF)
                 gdbFeatureset.Delete();
         }
         // Удаление всех временных объектов
