@@ -226,6 +226,8 @@ namespace garveRo
                     _pen.Color = _color;
 
                     if (_lineType == grLineType.ltDot) { _pen.DashPattern = new float[] { 8, 4 }; };
+                    if (_lineType == grLineType.ltDotPoint) { _pen.DashPattern = new float[] { 8, 4, 2, 4 }; };
+                    if (_lineType == grLineType.ltDotPointPoint) { _pen.DashPattern = new float[] { 8, 4, 2, 4, 2, 4 }; };
                     if (_lineType == grLineType.ltDouble) { _pen.Width = 2; };
                     ColorUnSelect = _color;
                     _name = formEditLine.Lname;
@@ -332,6 +334,8 @@ namespace garveRo
                 _pen.Color = _color;
 
                 if (_lineType == grLineType.ltDot) { _pen.DashPattern = new float[] { 8, 4 }; };
+                if (_lineType == grLineType.ltDotPoint) { _pen.DashPattern = new float[] { 8, 4, 2, 4 }; };
+                if (_lineType == grLineType.ltDotPointPoint) { _pen.DashPattern = new float[] { 8, 4, 2, 4, 2, 4 }; };
                 if (_lineType == grLineType.ltDouble) { _pen.Width = 2; };
             }
             get { return _color; }
@@ -346,12 +350,14 @@ namespace garveRo
             _pen.Color = _color;
             _lineType = lnType;
             if (_lineType == grLineType.ltDot) { _pen.DashPattern = new float[] { 8, 4 }; };
+            if (_lineType == grLineType.ltDotPoint) { _pen.DashPattern = new float[] { 8, 4, 2, 4 }; };
+            if (_lineType == grLineType.ltDotPointPoint) { _pen.DashPattern = new float[] { 8, 4, 2, 4, 2, 4 }; };
             if (_lineType == grLineType.ltDouble) { _pen.Width = 2; };
         }
         public void SetLineType(grLineType lnType, Color color)
         {
-            bool prcol = (_color == color);
-            bool prtype = (_lineType == lnType);
+            bool prcol = (_color != color) | (_lineType != lnType);
+            bool prtype = prcol;
             if (prcol)
             {
                 _color = color;
@@ -362,6 +368,8 @@ namespace garveRo
             {
                 _lineType = lnType;
                 if (_lineType == grLineType.ltDot) { _pen.DashPattern = new float[] { 8, 4 }; };
+                if (_lineType == grLineType.ltDotPoint) { _pen.DashPattern = new float[] { 8, 4, 2, 4 }; };
+                if (_lineType == grLineType.ltDotPointPoint) { _pen.DashPattern = new float[] { 8, 4, 2, 4, 2, 4 }; };
                 if (_lineType == grLineType.ltDouble) { _pen.Width = 2; };
             }
         }
