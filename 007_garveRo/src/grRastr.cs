@@ -139,6 +139,10 @@ namespace garveRo
             _path = string.Empty;
             this._name = _name;
            
+            _bx1 = 0;
+            _by1 = 0;
+            _bx2 = _rastr.Width;
+            _by2 = _rastr.Height;
 
             this._dx = _dx;
             this._dy = _dy;
@@ -152,6 +156,7 @@ namespace garveRo
         public grRastr(double _dx, double _dy, double _angle,  Bitmap btm)
         {
             _matrix = new System.Drawing.Drawing2D.Matrix();
+            _prEasy = true;
 
            
 
@@ -215,6 +220,11 @@ namespace garveRo
             _rastr = Image.FromFile(_name);
             this._name = _name;
             _path = string.Empty;
+
+            _bx1 = 0;
+            _by1 = 0;
+            _bx2 = _rastr.Width;
+            _by2 = _rastr.Height;
 
             this._dx = _dx;
             this._dy = _dy;
