@@ -422,8 +422,8 @@ namespace norviVo
 		{
 			get
 			{
-				// A null nInclude converts to 0 and the document is left out.
-				return (Convert.ToInt32(Req["nInclude"]) > 0);
+				// A null nInclude is treated as 0 and the document is left out.
+				return (Req["nInclude"] != DBNull.Value && Convert.ToInt32(Req["nInclude"]) > 0);
 			}
 		}
 	}
