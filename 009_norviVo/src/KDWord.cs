@@ -454,7 +454,7 @@ namespace norviVo
                 {
                     aTable.Cell(iCount, 1).Range.Text = "○1";
                     aTable.Cell(iCount, 1).Range.Font.Color = UslOboz.GetColor(aUO.cPointPro);
-                    aTable.Cell(iCount, 2).Range.Text = aUO.tPointIsx;
+                    aTable.Cell(iCount, 2).Range.Text = aUO.tPointPro;
                     iCount++;
                     if (iCount > 12) return;
                 }
@@ -463,7 +463,7 @@ namespace norviVo
                 {
                     aTable.Cell(iCount, 1).Range.Text = "●1";
                     aTable.Cell(iCount, 1).Range.Font.Color = UslOboz.GetColor(aUO.cPointProT);
-                    aTable.Cell(iCount, 2).Range.Text = aUO.tPointIsxT;
+                    aTable.Cell(iCount, 2).Range.Text = aUO.tPointProT;
                     iCount++;
                     if (iCount > 12) return;
                 }
@@ -729,7 +729,7 @@ namespace norviVo
                 {
                     aTable.Cell(iCount, 1).Range.Text = "○1";
                     aTable.Cell(iCount, 1).Range.Font.Color = UslOboz.GetColor(aUO.cPointPro);
-                    aTable.Cell(iCount, 2).Range.Text = aUO.ptPointIsx;
+                    aTable.Cell(iCount, 2).Range.Text = aUO.ptPointPro;
                     iCount++;
                     if (iCount > 12) return;
                 }
@@ -738,7 +738,7 @@ namespace norviVo
                 {
                     aTable.Cell(iCount, 1).Range.Text = "●1";
                     aTable.Cell(iCount, 1).Range.Font.Color = UslOboz.GetColor(aUO.cPointProT);
-                    aTable.Cell(iCount, 2).Range.Text = aUO.ptPointIsxT;
+                    aTable.Cell(iCount, 2).Range.Text = aUO.ptPointProT;
                     iCount++;
                     if (iCount > 12) return;
                 }
