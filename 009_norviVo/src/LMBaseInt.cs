@@ -17,12 +17,12 @@ namespace norviVo
             _id = id;
         }
         /// <summary>
-        /// Hashing uses object identity while Equals compares by Id, so two equal instances can
-        /// hash differently in dictionaries.
+        /// Hashing uses Id, the same value Equals compares, so equal instances hash alike in
+        /// dictionaries.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return _id.GetHashCode();
         }
         public override bool Equals(object obj)
         {
