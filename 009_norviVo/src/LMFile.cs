@@ -88,9 +88,9 @@ namespace norviVo
                         // For the title page, a three-word name is shortened to "Surname I. O.";
                         // any other word count is printed unchanged.
                         res = Agent.FillScalarResult("Суб:", field, ref vsr);
-                        string[] t = vsr.Split(' ');
-                        // The shortening reads the first character of parts 1 and 2, so a double
-                        // space produces an empty part and makes that index fail.
+                        string[] t = vsr.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                        // The shortening reads the first character of parts 1 and 2; empty parts
+                        // from repeated spaces are dropped before counting words.
                         if (t.Length == 3)
                         {
                             vsr = t[0] + " " + t[1][0].ToString() + ". " + t[2][0].ToString() + ".";
@@ -108,7 +108,7 @@ namespace norviVo
                     else
                     {
                         res = Customer.FillScalarResult("Суб:", field, ref vsr);
-                        string[] t = vsr.Split(' ');
+                        string[] t = vsr.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                         if (t.Length == 3)
                         {
                             vsr = t[0] + " " + t[1][0].ToString() + ". " + t[2][0].ToString() + ".";
@@ -711,7 +711,7 @@ namespace norviVo
                     dict["OrgKIReg"] = "номер в реестре ки";
                     dict["GRN"] = "грн";
                     dict["UrName"] = "наименование юридического лица";
-                    _dictKI = new Dictionary<string, string>();
+                    _dictKI = dict;
                 }
                 return _dictKI;
             }
