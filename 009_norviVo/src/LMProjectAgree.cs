@@ -35,8 +35,11 @@ namespace norviVo
 					break;
 				
 				default:
-					// Subject is built without a DBNull check, so a null nSubjectId throws here.
-					bOK = Subject.FillScalarResult("суб", field, ref vsr);
+					// A row with no nSubjectId has no subject, so the field is not filled.
+					if (Convert.IsDBNull(Req["nSubjectId"]))
+						bOK = false;
+					else
+						bOK = Subject.FillScalarResult("суб", field, ref vsr);
 					break;
 			}
 			
