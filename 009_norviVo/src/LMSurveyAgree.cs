@@ -37,8 +37,8 @@ namespace norviVo
 					break;
 				
 				case "согл":
-					// This reads nAgree, while Agreed below reads nAgreed.
-					vsr = Convert.ToInt32(Req["nAgree"]) <= 0 ? "Не согласованы" : "Согласованы";
+					// This reads nAgreed, as Agreed below does.
+					vsr = Convert.ToInt32(Req["nAgreed"]) <= 0 ? "Не согласованы" : "Согласованы";
 					break;
 
 				case "зу":
