@@ -496,7 +496,7 @@ namespace norviVo
                                 // file is incremented before this call, so Scale[file - 1] reads
                                 // the scale of the same map as fn, starting at index 0. Each image
                                 // gets a distinct name, CHERTEJ_1, CHERTEJ_2 and so on.
-                                DOCX_GeoBuildingPlan_NMP3(document, _ft, KDFormDocMapVG.PathMapLocal, fn, _strTempTitlePlan, "88899",KDFormDocMapVG.mapControl.ReturnMap.Scale[file-1], dir, "CHERTEJ_" + file.ToString(), UPMZU1, (KDFormDocMapVG.mapControl.ReturnMap.File.Count > 1), file, _mp.UO, PS, true, false, KDFormDocMapVG.mapControl.ReturnMap.File.Count == count);
+                                DOCX_GeoBuildingPlan_NMP3(document, _ft, KDFormDocMapVG.PathMapLocal, fn, _strTempTitlePlan, "88899",KDFormDocMapVG.mapControl.ReturnMap.Scale[file-1], dir, "CHERTEJ_" + file.ToString(), UPMZU1, (KDFormDocMapVG.mapControl.ReturnMap.File.Count > 1), file, _mp.UO, PS, true, false, KDFormDocMapVG.mapControl.ReturnMap.File.Count == file);
                                 // A section break goes only between maps. With three files there
                                 // are two breaks, and none follows the last image.
                                 if (file < KDFormDocMapVG.mapControl.ReturnMap.File.Count) document.InsertSectionBreak(true, true);
