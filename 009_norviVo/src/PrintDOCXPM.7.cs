@@ -262,7 +262,7 @@ namespace norviVo
                         _ZU.KN = tobj.zuVellenixlNumber;
                         int k5 = 0;
                         ALLObjPartInfoItem[] _PartList = tobj.GetPartList();
-                        ALLObjPartInfoItem[] _PartListOld = cobj.GetPartList();
+                        ALLObjPartInfoItem[] _PartListOld = cobj != null ? cobj.GetPartList() : new ALLObjPartInfoItem[0];
 
                         // A part is new when no part on the map version has the same
                         // partNumberRecord. Parts that already exist are not listed.
