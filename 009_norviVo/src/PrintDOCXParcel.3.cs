@@ -290,6 +290,7 @@ namespace norviVo
 					_tableList[8] = _tableList[8] + g3count;
 				}
 
+				docx.Save();
 				f.Close();
 			}
 			catch (Exception ex)
@@ -800,9 +801,9 @@ namespace norviVo
 						zu.KN = info2.zuVellenixlNumber;
 						int m1 = 0;
 						ALLObjPartInfoItem[] part = info2.GetPartList();
-						// info3 is used without a null check, so the previous parcel must exist in
-						// the file whenever it exists in the project.
-						ALLObjPartInfoItem[] parti = info3.GetPartList();
+						// When the previous parcel is missing from the file, every project part is
+						// listed as new.
+						ALLObjPartInfoItem[] parti = info3 != null ? info3.GetPartList() : new ALLObjPartInfoItem[0];
 						foreach (ALLObjPartInfoItem part1 in part)
 						{
 							bool isM = false;
