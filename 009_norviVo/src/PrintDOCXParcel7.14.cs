@@ -1141,9 +1141,9 @@ namespace norviVo
                     {
                         t.Rows[n1].Cells[8].SetBorder(TableCellBorderType.Bottom, new Border(BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black));
                         // With markend set, the bookmark is appended after the text of cell 8 in
-                        // this last row. If a plot's SmegZuList is empty the loop body never runs,
-                        // and that plot gets no bookmark.
-                        if(markend) t.Rows[n1].Cells[8].Paragraphs.First().AppendBookmark("_TOREF$END$00008");
+                        // this last row, but only for the last plot that has neighbour rows, so
+                        // the table holds it once.
+                        if(markend && aNewZuData.lstZU.Skip(i + 1).All(z => z.SmegZuList.Row.Count == 0)) t.Rows[n1].Cells[8].Paragraphs.First().AppendBookmark("_TOREF$END$00008");
                     }
                     else
                         t.Rows[n1].Cells[8].SetBorder(TableCellBorderType.Bottom, new Border(BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black));
