@@ -44,8 +44,7 @@ namespace norviVo
             foreach (ALLObjectInfoItem obj in newlstObj)
             {
                 // ps ends up as the last parent-file plot with the same vellenixl number. If none
-                // matches it stays null, and the part loops below call ps.GetPartList(), so every
-                // plot that has parts must also exist in the parent file.
+                // matches it stays null, and the part loops below then treat every part as new.
                 ALLObjectInfoItem ps = null;
                 foreach (ALLObjectInfoItem itm in ParentObjectList)
                 {
@@ -168,7 +167,7 @@ namespace norviVo
                 foreach (ALLObjPartInfoItem inpart in partList)
                 {
                     bool isNew = false;
-                    ALLObjPartInfoItem[] prevpartsArr = ps.GetPartList();
+                    ALLObjPartInfoItem[] prevpartsArr = ps != null ? ps.GetPartList() : new ALLObjPartInfoItem[0];
                     foreach (ALLObjPartInfoItem outpart in prevpartsArr)
                     {
                         // isNew is set when the part already existed in the parent plot. The rows
@@ -222,7 +221,7 @@ namespace norviVo
                     foreach (ALLObjPartInfoItem czupart in partList)
                     {
                         //Определяем новые
-                        ALLObjPartInfoItem[] prevpartsArr = ps.GetPartList();
+                        ALLObjPartInfoItem[] prevpartsArr = ps != null ? ps.GetPartList() : new ALLObjPartInfoItem[0];
                         // isIsx is reset for each part so that the dash row below reflects only
                         // this part's points.
                         isIsx = false;
