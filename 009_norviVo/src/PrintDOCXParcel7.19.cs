@@ -503,8 +503,8 @@ namespace norviVo
                     nomnom = pnt.pntNumView;
                     if (pnt.pntUtPointId <= 0)
                     {
-                        pointsP = string.Empty;
-                        pointsP2 = string.Empty;
+                        pointsP = pnt.pntX.ToString("0.00");
+                        pointsP2 = pnt.pntY.ToString("0.00");
                         pointsN = pnt.pntX.ToString("0.00");
                         pointsN2 = pnt.pntY.ToString("0.00");
                     }
