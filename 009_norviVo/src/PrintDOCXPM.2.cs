@@ -148,7 +148,7 @@ namespace norviVo
             objStyle.LINESIMPLE_GR_CZU_ISX_T = (GetIndexFromParam(SetupParams.GetValue("cbIsxCZuT", true), 0) == 0);   // Сплошная линия или Нет
 
             objStyle.LINECOLOR_GR_CZU_ISX_N = GetColorFromParam(SetupParams.GetValue("pIsxCZu", true), Color.Black); // Цвет линии выноски
-            objStyle.LINESIMPLE_GR_CZU_ISX_N = (GetIndexFromParam(SetupParams.GetValue("cbIsxZu", true), 1) == 0);   // Сплошная линия или Нет для ИСХОДНЫХ
+            objStyle.LINESIMPLE_GR_CZU_ISX_N = (GetIndexFromParam(SetupParams.GetValue("cbIsxCZu", true), 1) == 0);   // Сплошная линия или Нет для ИСХОДНЫХ
 
             // Настройки символа кружочка
             objStyle.POINTCOLOR_CZU_ISX_N = GetColorFromParam(SetupParams.GetValue("pIsxCZuP", true), Color.Black); // Цвет кружка у контура части ЗУ (Надпись)

@@ -149,9 +149,7 @@ namespace norviVo
             objStyle.LINECOLOR_GR_CZU_ISX_T = GetColorFromParam((string)SetupParams.GetValue("pIsxCZuT", true), Color.Black);
             objStyle.LINESIMPLE_GR_CZU_ISX_T = GetIndexFromParam((string)SetupParams.GetValue("cbIsxCZuT", true), 0) == 0;
             objStyle.LINECOLOR_GR_CZU_ISX_N = GetColorFromParam((string)SetupParams.GetValue("pIsxCZu", true), Color.Black);
-            // This reads the cbIsxZu setting, the same key as LINESIMPLE_GR_ZU_ISX_N above, not a
-            // CZU key.
-            objStyle.LINESIMPLE_GR_CZU_ISX_N = GetIndexFromParam((string)SetupParams.GetValue("cbIsxZu", true), 1) == 0;
+            objStyle.LINESIMPLE_GR_CZU_ISX_N = GetIndexFromParam((string)SetupParams.GetValue("cbIsxCZu", true), 1) == 0;
 
             objStyle.POINTCOLOR_CZU_ISX_N = GetColorFromParam((string)SetupParams.GetValue("pIsxCZuP", true), Color.Black);
             // The fill flag is true only for index 0. By default N points are unfilled and T

@@ -62,7 +62,7 @@ namespace norviVo
             objStyle.LINECOLOR_GR_CZU_ISX_T = this.GetColorFromParam(SetupParams.GetValue("pIsxCZuT", true), Color.Black);
             objStyle.LINESIMPLE_GR_CZU_ISX_T = this.GetIndexFromParam(SetupParams.GetValue("cbIsxCZuT", true), 0) == 0;
             objStyle.LINECOLOR_GR_CZU_ISX_N = this.GetColorFromParam(SetupParams.GetValue("pIsxCZu", true), Color.Black);
-            objStyle.LINESIMPLE_GR_CZU_ISX_N = this.GetIndexFromParam(SetupParams.GetValue("cbIsxZu", true), 1) == 0;
+            objStyle.LINESIMPLE_GR_CZU_ISX_N = this.GetIndexFromParam(SetupParams.GetValue("cbIsxCZu", true), 1) == 0;
 
             objStyle.POINTCOLOR_CZU_ISX_N = this.GetColorFromParam(SetupParams.GetValue("pIsxCZuP", true), Color.Black);
             // Points are filled only when the combo index is 0. As with the lines, the default
