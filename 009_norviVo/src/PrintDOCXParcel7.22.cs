@@ -254,6 +254,7 @@ namespace norviVo
                 }
                 if (resint) dt.lstAZU.Add(azu);
                 #endregion
+            }
 
 
 
@@ -262,8 +263,8 @@ namespace norviVo
 
 
 
-                // These checks run after each object. A placeholder is added only if no earlier
-                // object filled the list, and once a list is non-empty it is never padded again.
+                // These checks run once, after all objects. A placeholder is added only if no
+                // object filled the list.
                 if (dt.lstZU.Count == 0)
                 {
                     ZU_NMP zu1 = new ZU_NMP();
@@ -296,7 +297,6 @@ namespace norviVo
                     zu1.PartZuList.AddRow(new string[] { "-", "-", "-", "-", "-" });
                     dt.lstAZU.Add(zu1);
                 }
-            }
             dt.N_Page = FistPageNum.ToString();
 
             // The result type selects the output. HTMLFile returns the filled page, which is null
@@ -615,8 +615,10 @@ namespace norviVo
                 _ht.ReplaceBookMark("[1]", c1);
                 #endregion
                 #region  Заполнение 2 таблицы
-                // The second table is built only from lstZU and reads each entry's PartZuList.
-                i = aNewZuData.lstZU.Count;
+                // The second table reads each entry's PartZuList from lstAZU when it has entries,
+                // otherwise from lstZU.
+                var lstP = aNewZuData.lstAZU.Count > 0 ? aNewZuData.lstAZU : aNewZuData.lstZU;
+                i = lstP.Count;
                 c1 = string.Empty;
                 c1 += "<tr><td colspan=\"7\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:solid windowtext 1pt; text-align: center;'>" +
                     "<b>2. Общие сведения о частях земельного участка</b>" +
@@ -645,27 +647,27 @@ namespace norviVo
                         "<b>4</b></td>" +
                         "<td colspan=\"2\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:solid windowtext 1pt; text-align: center'>" +
                         "<b>5</b></td></tr>";
-                    for (int k = 0; k < aNewZuData.lstZU[j - 1].PartZuList.Row.Count; k++)
+                    for (int k = 0; k < lstP[j - 1].PartZuList.Row.Count; k++)
                     {
                         // Only the last row of each entry gets a bottom border. The other rows
                         // leave it as "none" so the rows read as one block.
                         string l = "none";
-                        if (k == aNewZuData.lstZU[j - 1].PartZuList.Row.Count - 1) l = "solid windowtext 1pt";
+                        if (k == lstP[j - 1].PartZuList.Row.Count - 1) l = "solid windowtext 1pt";
                         c1 += "<tr><td style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:" + l +
                             ";border-right:solid windowtext 1pt; text-align: center'>" +
-                            aNewZuData.lstZU[j - 1].PartZuList.Row[k].Col[0] + "</td>";
+                            lstP[j - 1].PartZuList.Row[k].Col[0] + "</td>";
                         c1 += "<td colspan=\"2\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:" + l +
                             ";border-right:solid windowtext 1pt; text-align: center'>" +
-                            aNewZuData.lstZU[j - 1].PartZuList.Row[k].Col[1] + "</td>";
+                            lstP[j - 1].PartZuList.Row[k].Col[1] + "</td>";
                         c1 += "<td style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:" + l +
                             ";border-right:solid windowtext 1pt; text-align: center'>" +
-                            aNewZuData.lstZU[j - 1].PartZuList.Row[k].Col[2] + "</td>";
+                            lstP[j - 1].PartZuList.Row[k].Col[2] + "</td>";
                         c1 += "<td style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:" + l +
                             ";border-right:solid windowtext 1pt; text-align: center'>" +
-                            aNewZuData.lstZU[j - 1].PartZuList.Row[k].Col[3] + "</td>";
+                            lstP[j - 1].PartZuList.Row[k].Col[3] + "</td>";
                         c1 += "<td colspan=\"2\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:" + l +
                             ";border-right:solid windowtext 1pt; text-align: center'>" +
-                            aNewZuData.lstZU[j - 1].PartZuList.Row[k].Col[4] + "</td></tr>";
+                            lstP[j - 1].PartZuList.Row[k].Col[4] + "</td></tr>";
                     }
                     j = j + 1;
                 }
