@@ -349,13 +349,14 @@ namespace norviVo
                         }
                     }
 
-                    // markSource is never reset to true inside this loop. Once any source parcel
-                    // matches a selected parcel or a project object by vellenixl number, that
-                    // source parcel and every later one are drawn unmarked.
+                    // markSource is restored for each source parcel. A source parcel that matches
+                    // a selected parcel or a project object by vellenixl number is drawn unmarked.
+                    bool markSourceBase = markSource;
                     foreach (ALLObjectInfoItem zu in _dictSrcParcel.Values)
                     {
                         double X = zu.CenterX;
                         double Y = zu.CenterY;
+                        markSource = markSourceBase;
                         foreach (ALLObjectInfoItem zi in arrObjSel)
                         {
                             if (zu.zuVellenixlNumber == zi.zuVellenixlNumber)

@@ -27,9 +27,9 @@ namespace norviVo
             bool visMapInfo = MI.CheckMapInfo();
 
             // noneOpr starts true only when the first selected object's operation is one of these
-            // three. It is cleared further down as soon as any source parcel shares a vellenixl
-            // number with a selected object or a project object. It is never set back to true, so
-            // once one match clears it, every later source label also gets false.
+            // three. It is cleared further down for a source parcel that shares a vellenixl
+            // number with a selected object or a project object. It is restored before each
+            // source parcel, so one match affects only that parcel's labels.
             bool noneOpr = (arrObjSel[0].zuOperation == ALLZUOperation.ztiObrazovanNovogo || arrObjSel[0].zuOperation == ALLZUOperation.ztiPereraspredBezLC) ||
                 arrObjSel[0].zuOperation == ALLZUOperation.ztiOkonPereraspredBezLC;
 
@@ -607,10 +607,12 @@ namespace norviVo
 
                     // Every source parcel is labelled in the source colour. noneOpr, as it stands
                     // at that moment, is passed as the last label flag.
+                    bool noneOprBase = noneOpr;
                     foreach (ALLObjectInfoItem objSrc in _dictSrcParcel.Values)
                     {
                         double ptX = objSrc.CenterX;
                         double ptY = objSrc.CenterY;
+                        noneOpr = noneOprBase;
 
                         foreach (ALLObjectInfoItem ob in arrObjSel)
                         {

@@ -356,16 +356,17 @@ namespace norviVo
                             }
                         }
                     }
+                    Boolean rasBase = ras;
                     foreach (ALLObjectInfoItem sourceParcel in _dictSrcParcel.Values)
                     {
 
                         double sx1 = sourceParcel.CenterX;
                         double sy1 = sourceParcel.CenterY;
+                        ras = rasBase;
                         foreach (ALLObjectInfoItem item in arrObjSel)
                         {
-                            // ras is never set back to true, so once any source parcel matches a
-                            // selected or project object, every later source label is also drawn
-                            // with false.
+                            // ras is restored for each source parcel, so a match clears it only
+                            // for that parcel's labels.
                             if (sourceParcel.zuVellenixlNumber == item.zuVellenixlNumber) ras = false;
                         }
                         ALLObjectInfoItem[] allSourceItems = arrObjSel[0].Project.GetObjectList(true);

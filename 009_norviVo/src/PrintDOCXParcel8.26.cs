@@ -34,9 +34,8 @@ namespace norviVo
             bool MapInfoExists = garveRo.MI.CheckMapInfo();
 
             // Starts true for new or transformed parcels; in the detailed branch it is cleared for
-            // good once any source parcel's vellenixl number matches a selected object or any
-            // object in the project. After that it stays false for every later source parcel as
-            // well, so the order of _dictSrcParcel.Values affects which labels get the last flag.
+            // a source parcel whose vellenixl number matches a selected object or any object in
+            // the project, and restored for the next source parcel.
             bool OffLinkNewObj = (arrObjSel[0].zuOperation == kiCommonType.ALLZUOperation.OZUNew ||
                 arrObjSel[0].zuOperation == kiCommonType.ALLZUOperation.OZUTransform) || arrObjSel[0].zuOperation == kiCommonType.ALLZUOperation.OZUTransformNew;
 
@@ -585,15 +584,16 @@ namespace norviVo
                     // Labels every linked source parcel in source colours. The last SetLabelMap
                     // argument comes from OffLinkNewObj, worked out across the selected objects
                     // and the whole project's object list.
+                    bool offLinkBase = OffLinkNewObj;
                     foreach (kiCommonType.ALLObjectInfoItem src in _dictSrcParcel.Values)
                     {
                         double x = src.CenterX; double y = src.CenterY;
+                        OffLinkNewObj = offLinkBase;
 
                         foreach (kiCommonType.ALLObjectInfoItem ai in arrObjSel)
                         {
-                            // This flag is never set back to true inside the loop. One match
-                            // therefore switches off the last SetLabelMap argument for this source
-                            // parcel and for all the ones that follow.
+                            // One match switches off the last SetLabelMap argument for this
+                            // source parcel only.
                             if (src.zuVellenixlNumber == ai.zuVellenixlNumber) OffLinkNewObj = false;
                         }
                         kiCommonType.ALLObjectInfoItem[] checkObj = arrObjSel[0].Project.GetObjectList(true);

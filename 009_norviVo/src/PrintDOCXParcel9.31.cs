@@ -531,13 +531,14 @@ namespace norviVo
 
                 // ИСХОДНАЯ ГРАНИЦА ЗУ
                 // Отрисовка уже имеющихся границ
+                bool markerBase = marker;
                 foreach (ALLObjectInfoItem _parcel in _dictSrcParcel.Values)
                 {
+                    marker = markerBase;
                     foreach (ALLObjectInfoItem _parcel1 in arrObjSel)
                     {
                         // Marker is cleared when this source plot shares a vellenixl number with a
-                        // selected plot or a project object. Nothing sets it back to true in this
-                        // loop, so once cleared it stays false for the remaining source plots.
+                        // selected plot or a project object. It is restored for each source plot.
                         if (_parcel.zuVellenixlNumber == _parcel1.zuVellenixlNumber) marker = false;
                     }
 

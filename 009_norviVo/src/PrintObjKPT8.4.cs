@@ -538,16 +538,17 @@ namespace norviVo
                         }
                     }
                     // Собственно участки
+                    bool enterBase = Enter;
                     foreach (ALLObjectInfoItem zuSrc in _dictSrcParcel.Values)
                     {
                         double zuMapCenterX = zuSrc.CenterX;
                         double zuMapCenterY = zuSrc.CenterY;
+                        Enter = enterBase;
 
                         foreach (ALLObjectInfoItem item in arrObjSel)
                         {
-                            // Enter is never set back to true. Once a source parcel matches a
-                            // selected or project object, every later source parcel is labelled
-                            // with false as well.
+                            // Enter is restored for each source parcel, so a match sets it to
+                            // false only for that parcel's labels.
                             if (zuSrc.zuVellenixlNumber == item.zuVellenixlNumber) Enter = false;
                         }
                         // The project object list is fetched again on each pass of the outer loop.
