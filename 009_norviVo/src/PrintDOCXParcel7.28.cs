@@ -567,13 +567,14 @@ namespace norviVo
                     }
 
                     // Nul starts from useInfo and becomes the last argument of the source-parcel
-                    // label calls. It is never reset inside the loop. Once any source parcel
-                    // shares a vellenixl number with a selected or project object, it stays false
-                    // for every later source parcel too.
+                    // label calls. It is reset to useInfo for each source parcel, and becomes
+                    // false only for a source parcel that shares a vellenixl number with a
+                    // selected or project object.
                     Boolean Nul = useInfo;
 
                     foreach (ALLObjectInfoItem item in _dictSrcParcel.Values)
                     {
+                        Nul = useInfo;
                         foreach (ALLObjectInfoItem item1 in arrObjSel)
                         {
                             if (item.zuVellenixlNumber == item1.zuVellenixlNumber)
