@@ -145,10 +145,10 @@ namespace norviVo
 
 			// These vertical merges run only after the row 2 labels are written, so the index each
 			// label uses still names the intended column.
-			t2.MergeCellsInColumn(0, 0, 1);
-			t2.MergeCellsInColumn(1, 0, 1);
 			// The surname caption spans rows 1 and 2, under the shared person caption.
 			t2.MergeCellsInColumn(4, 1, 2);
+			t2.Rows[1].MergeCellsEmpty(0, 1);
+			t2.MergeCellsInColumn(0, 0, 1);
 
 			// Row 3 numbers the columns 1 to 9 in their original order, as a reference for the
 			// data rows.
