@@ -240,10 +240,10 @@ namespace norviVo
 
 
                 // сведения о реорганизуемых ЗУ
-                ALLReallocation[] real = ALLReallocation.GetList(arrObjSel[0]);
-                // Only target codes "12" and "60" fill KNREAL, and it is taken from the first
-                // selected object.
-                if (arrObjSel[0].FileParent.flTargetCode == "12" || arrObjSel[0].FileParent.flTargetCode == "60") z.KNREAL = arrObjSel[0].zuVellenixlNumber;
+                ALLReallocation[] real = ALLReallocation.GetList(_Obj);
+                // Only target codes "12" and "60" fill KNREAL, and it is taken from the current
+                // object.
+                if (_Obj.FileParent.flTargetCode == "12" || _Obj.FileParent.flTargetCode == "60") z.KNREAL = _Obj.zuVellenixlNumber;
 
 
 

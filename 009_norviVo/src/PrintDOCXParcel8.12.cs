@@ -175,12 +175,12 @@ namespace norviVo
                     ZU.lstCZU.Add(cz);
                 }
 
-                // Redistribution and the KNREAL number are always taken from the first selected
-                // object, not from obj. Every parcel therefore gets the same redistribution rows.
-                ALLReallocation[] arrRealiz = ALLReallocation.GetList(arrObjSel[0]);
+                // Redistribution and the KNREAL number are taken from the current object obj.
+                // Every parcel therefore gets its own redistribution rows.
+                ALLReallocation[] arrRealiz = ALLReallocation.GetList(obj);
                 // The non-short-circuit | evaluates both comparisons. KNREAL is set only for
                 // target codes "12" and "60".
-                if (arrObjSel[0].FileParent.flTargetCode == "12" | arrObjSel[0].FileParent.flTargetCode == "60") ZU.KNREAL = arrObjSel[0].zuVellenixlNumber;
+                if (obj.FileParent.flTargetCode == "12" | obj.FileParent.flTargetCode == "60") ZU.KNREAL = obj.zuVellenixlNumber;
                 int iDetRealiz = 0;
                 if (arrRealiz != null)
                 {

@@ -234,11 +234,10 @@ ZuNew.lstCZU.Add(CZU_NMP2K);
 
 
 
-// Reallocations and the reallocation number are always taken from the first selected object, not
-// from the parcel of this pass.
+// Reallocations and the reallocation number are taken from the parcel of this pass.
 kiCommonType.ALLReallocation[] WR =
-kiCommonType.ALLReallocation.GetList(arrObjSel[0]);
-if ((arrObjSel[0].FileParent.flTargetCode == "12") || (arrObjSel[0].FileParent.flTargetCode == "60")) ZuNew.KNREAL = arrObjSel[0].zuVellenixlNumber;
+kiCommonType.ALLReallocation.GetList(wk_1);
+if ((wk_1.FileParent.flTargetCode == "12") || (wk_1.FileParent.flTargetCode == "60")) ZuNew.KNREAL = wk_1.zuVellenixlNumber;
 if (WR != null)
 {
 var WKCounter = 0;
