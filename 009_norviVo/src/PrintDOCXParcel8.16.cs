@@ -51,7 +51,7 @@ namespace norviVo
             {
                 // Finds the file copy of the same parcel. If several share the vellenixl number,
                 // the last match wins. If none matches, Obj stays null, and the part comparisons
-                // below call Obj.GetPartList() on it.
+                // below treat it as having no parts.
                 ALLObjectInfoItem Obj2 = null;
                 foreach (ALLObjectInfoItem Obj3 in arr2)
                 {
@@ -229,7 +229,7 @@ namespace norviVo
                 foreach (ALLObjPartInfoItem itemDel in partList)
                 {
                     bool IsSelect = false;
-                    ALLObjPartInfoItem[] PartObj = Obj.GetPartList();
+                    ALLObjPartInfoItem[] PartObj = Obj != null ? Obj.GetPartList() : new ALLObjPartInfoItem[0];
                     foreach (ALLObjPartInfoItem Prt2 in PartObj)
                     {
                         // A part counts as changed when its record number is not among the file
@@ -300,7 +300,7 @@ namespace norviVo
                     foreach (ALLObjPartInfoItem partObj in partList)
                     {
                         // провер. есть ли часть в выбранном участке
-                        ALLObjPartInfoItem[] PartObj = Obj.GetPartList();
+                        ALLObjPartInfoItem[] PartObj = Obj != null ? Obj.GetPartList() : new ALLObjPartInfoItem[0];
                         IsZU = false;
                         bool IsSelect = false;
                         foreach (ALLObjPartInfoItem Prt2 in PartObj)
