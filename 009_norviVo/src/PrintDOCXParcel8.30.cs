@@ -393,9 +393,7 @@ namespace norviVo
                         for (int j = 0; j < TableSogl1.Row.Count; j++)
                         {
                             // Consent rows are keyed on the end point and the vellenixl number.
-                            // Start points of matching rows are joined with ", ". Only the first
-                            // three columns are copied, so the name and text columns of grouped
-                            // consent rows come out empty.
+                            // Start points of matching rows are joined with ", ".
                             if (TableSogl1.Row[j].Col[1] == TableSogl.Row[i].Col[1] && TableSogl1.Row[j].Col[2] == TableSogl.Row[i].Col[2])
                             {
                                 List<string> l1;
@@ -409,13 +407,13 @@ namespace norviVo
                         }
                         if (!vv)
                         {
-                            TableSogl1.AddRow(new string[] { TableSogl.Row[i].Col[0], TableSogl.Row[i].Col[1], TableSogl.Row[i].Col[2] });
+                            TableSogl1.AddRow(new string[] { TableSogl.Row[i].Col[0], TableSogl.Row[i].Col[1], TableSogl.Row[i].Col[2], TableSogl.Row[i].Col[3], TableSogl.Row[i].Col[4] });
                         }
                     }
                     TableSogl.Row.Clear();
                     for (int i = 0; i < TableSogl1.Row.Count; i++)
                     {
-                        TableSogl.AddRow(new string[] { TableSogl1.Row[i].Col[0], TableSogl1.Row[i].Col[1], TableSogl1.Row[i].Col[2] });
+                        TableSogl.AddRow(new string[] { TableSogl1.Row[i].Col[0], TableSogl1.Row[i].Col[1], TableSogl1.Row[i].Col[2], TableSogl1.Row[i].Col[3], TableSogl1.Row[i].Col[4] });
                     }
 
                 }
@@ -428,8 +426,7 @@ namespace norviVo
                         for (int j = 0; j < TableVozr1.Row.Count; j++)
                         {
                             // Objection rows are keyed on the end point, vellenixl number and
-                            // name. Only four columns survive grouping, so the document, attorney
-                            // and method columns are dropped.
+                            // name.
                             if (TableVozr1.Row[j].Col[1] == TableVozr.Row[i].Col[1] && TableVozr1.Row[j].Col[3] == TableVozr.Row[i].Col[3] && TableVozr1.Row[j].Col[2] == TableVozr.Row[i].Col[2])
                             {
                                 List<string> l1;
@@ -440,13 +437,13 @@ namespace norviVo
                         }
                         if (!vv)
                         {
-                            TableVozr1.AddRow(new string[] { TableVozr.Row[i].Col[0], TableVozr.Row[i].Col[1], TableVozr.Row[i].Col[2], TableVozr.Row[i].Col[3] });
+                            TableVozr1.AddRow(new string[] { TableVozr.Row[i].Col[0], TableVozr.Row[i].Col[1], TableVozr.Row[i].Col[2], TableVozr.Row[i].Col[3], TableVozr.Row[i].Col[4], TableVozr.Row[i].Col[5], TableVozr.Row[i].Col[6], TableVozr.Row[i].Col[7] });
                         }
                     }
                     TableVozr.Row.Clear();
                     for (int i = 0; i < TableVozr1.Row.Count; i++)
                     {
-                        TableVozr.AddRow(new string[] { TableVozr1.Row[i].Col[0], TableVozr1.Row[i].Col[1], TableVozr1.Row[i].Col[2], TableVozr1.Row[i].Col[3] });
+                        TableVozr.AddRow(new string[] { TableVozr1.Row[i].Col[0], TableVozr1.Row[i].Col[1], TableVozr1.Row[i].Col[2], TableVozr1.Row[i].Col[3], TableVozr1.Row[i].Col[4], TableVozr1.Row[i].Col[5], TableVozr1.Row[i].Col[6], TableVozr1.Row[i].Col[7] });
                     }
 
                 }
@@ -484,8 +481,8 @@ namespace norviVo
             ListTable TableVozr1 = new ListTable(8);
 
 
-            // Rows come from the child objects of the first selected object, but point numbers are
-            // still looked up in arrObjSel[Index].Points.
+            // Rows come from the child objects of the first selected object, and point numbers are
+            // looked up in each child's own points.
             ALLObjectInfoItem[] arrObjSel1 = arrObjSel[0].GetChildList(true);
 
             ktn = arrObjSel[0].zuVellenixlNumber;
@@ -508,31 +505,28 @@ namespace norviVo
                             {
                                 // The signing rows here leave the last column empty, while the
                                 // method above fills it with the consent result.
-                                TableVozr.AddRow(new string[] { RT(GetNumSIsx(segItem.BegNum, arrObjSel[Index].Points, segItem.segBegPointId, _project.File.Id)), RT(GetNumSIsx(segItem.EndNum, arrObjSel[Index].Points, segItem.segEndPointId, _project.File.Id)), RT(t_Sm.smegKn), RT(t_Sm.fdopAgentActSubShort(_mp.SmallName)), RT(t_Sm.dopAgentActDocEx()), RT(t_Sm.dopDoverennostEx()), RT(t_Sm.smegVozrSposob), "" });
+                                TableVozr.AddRow(new string[] { RT(GetNumSIsx(segItem.BegNum, t_Obj.Points, segItem.segBegPointId, _project.File.Id)), RT(GetNumSIsx(segItem.EndNum, t_Obj.Points, segItem.segEndPointId, _project.File.Id)), RT(t_Sm.smegKn), RT(t_Sm.fdopAgentActSubShort(_mp.SmallName)), RT(t_Sm.dopAgentActDocEx()), RT(t_Sm.dopDoverennostEx()), RT(t_Sm.smegVozrSposob), "" });
                             }
                             else
                             {
-                                // In this branch the objection text goes into the method column,
-                                // where the agent branch and the method above put the objection
-                                // method.
-                                TableVozr.AddRow(new string[] { RT(GetNumSIsx(segItem.BegNum, arrObjSel[Index].Points, segItem.segBegPointId, _project.File.Id)), RT(GetNumSIsx(segItem.EndNum, arrObjSel[Index].Points, segItem.segEndPointId, _project.File.Id)), RT(t_Sm.smegKn), RT(t_Sm.fdopOwnerActSubShort(_mp.SmallName)), RT(t_Sm.dopOwnerActDoc), RT("-"), RT(t_Sm.smegVozrText), "" });
+                                TableVozr.AddRow(new string[] { RT(GetNumSIsx(segItem.BegNum, t_Obj.Points, segItem.segBegPointId, _project.File.Id)), RT(GetNumSIsx(segItem.EndNum, t_Obj.Points, segItem.segEndPointId, _project.File.Id)), RT(t_Sm.smegKn), RT(t_Sm.fdopOwnerActSubShort(_mp.SmallName)), RT(t_Sm.dopOwnerActDoc), RT("-"), RT(t_Sm.smegVozrSposob), "" });
                             }
                             prvozr = true;
                         }
                         else if ((t_Sm.smegKn != string.Empty || t_Sm.dopOwner != string.Empty) && segItem.segAgree != geomSegmentAgreeInfo.sagSTRAIGHT && t_Sm.smegVozrText != null && t_Sm.smegVozrText != "" && t_Sm.smegVozrDateEnd == DateTime.MinValue)
                         {
-                            TableSogl.AddRow(new string[] { RT(GetNumSIsx(segItem.BegNum, arrObjSel[Index].Points, segItem.segBegPointId, _project.File.Id)), RT(GetNumSIsx(segItem.EndNum, arrObjSel[Index].Points, segItem.segEndPointId, _project.File.Id)), RT(t_Sm.smegKn), RT(t_Sm.smegIdAgent > 0 ? t_Sm.fdopAgentActSubShort(_mp.SmallName) : t_Sm.fdopOwnerActSubShort(_mp.SmallName)), RT(t_Sm.smegVozrText) });
+                            TableSogl.AddRow(new string[] { RT(GetNumSIsx(segItem.BegNum, t_Obj.Points, segItem.segBegPointId, _project.File.Id)), RT(GetNumSIsx(segItem.EndNum, t_Obj.Points, segItem.segEndPointId, _project.File.Id)), RT(t_Sm.smegKn), RT(t_Sm.smegIdAgent > 0 ? t_Sm.fdopAgentActSubShort(_mp.SmallName) : t_Sm.fdopOwnerActSubShort(_mp.SmallName)), RT(t_Sm.smegVozrText) });
                             prsogl = true;
                         }
                         else if ((t_Sm.smegKn != string.Empty || t_Sm.dopOwner != string.Empty) && segItem.segAgree != geomSegmentAgreeInfo.sagSTRAIGHT)
                         {
                             if (t_Sm.smegIdAgent > 0)
                             {
-                                TableOst.AddRow(new string[] { RT(GetNumSIsx(segItem.BegNum, arrObjSel[Index].Points, segItem.segBegPointId, _project.File.Id)), RT(GetNumSIsx(segItem.EndNum, arrObjSel[Index].Points, segItem.segEndPointId, _project.File.Id)), RT(segItem.segHzProlozh.ToString()), RT(t_Sm.smegKn), RT(t_Sm.fdopAgentActSubShort(_mp.SmallName)), RT(t_Sm.dopAgentActDocEx()), RT(t_Sm.dopDoverennostEx()), RT((t_Sm.smegIzvType + NullConvertorMS.DivString(", ", t_Sm.smegIzvSource) + ", " + NullConvertorMS.DTtoSTR(t_Sm.smegIzvDate)).Trim().TrimStart(',').TrimEnd(',').Trim().TrimEnd(',').TrimStart(',')), "" });
+                                TableOst.AddRow(new string[] { RT(GetNumSIsx(segItem.BegNum, t_Obj.Points, segItem.segBegPointId, _project.File.Id)), RT(GetNumSIsx(segItem.EndNum, t_Obj.Points, segItem.segEndPointId, _project.File.Id)), RT(segItem.segHzProlozh.ToString()), RT(t_Sm.smegKn), RT(t_Sm.fdopAgentActSubShort(_mp.SmallName)), RT(t_Sm.dopAgentActDocEx()), RT(t_Sm.dopDoverennostEx()), RT((t_Sm.smegIzvType + NullConvertorMS.DivString(", ", t_Sm.smegIzvSource) + ", " + NullConvertorMS.DTtoSTR(t_Sm.smegIzvDate)).Trim().TrimStart(',').TrimEnd(',').Trim().TrimEnd(',').TrimStart(',')), "" });
                             }
                             else
                             {
-                                TableOst.AddRow(new string[] { RT(GetNumSIsx(segItem.BegNum, arrObjSel[Index].Points, segItem.segBegPointId, _project.File.Id)), RT(GetNumSIsx(segItem.EndNum, arrObjSel[Index].Points, segItem.segEndPointId, _project.File.Id)), RT(segItem.segHzProlozh.ToString()), RT(t_Sm.smegKn), RT(t_Sm.fdopOwnerActSubShort(_mp.SmallName)), RT(t_Sm.dopOwnerActDoc), RT("-"), RT((t_Sm.smegIzvType + NullConvertorMS.DivString(", ", t_Sm.smegIzvSource) + ", " + NullConvertorMS.DTtoSTR(t_Sm.smegIzvDate)).Trim().TrimStart(',').TrimEnd(',').Trim().TrimEnd(',').TrimStart(',')), "" });
+                                TableOst.AddRow(new string[] { RT(GetNumSIsx(segItem.BegNum, t_Obj.Points, segItem.segBegPointId, _project.File.Id)), RT(GetNumSIsx(segItem.EndNum, t_Obj.Points, segItem.segEndPointId, _project.File.Id)), RT(segItem.segHzProlozh.ToString()), RT(t_Sm.smegKn), RT(t_Sm.fdopOwnerActSubShort(_mp.SmallName)), RT(t_Sm.dopOwnerActDoc), RT("-"), RT((t_Sm.smegIzvType + NullConvertorMS.DivString(", ", t_Sm.smegIzvSource) + ", " + NullConvertorMS.DTtoSTR(t_Sm.smegIzvDate)).Trim().TrimStart(',').TrimEnd(',').Trim().TrimEnd(',').TrimStart(',')), "" });
                             }
                             prsos = true;
                         }
@@ -560,13 +554,13 @@ namespace norviVo
                         }
                         if (!vv)
                         {
-                            TableSogl1.AddRow(new string[] { TableSogl.Row[i].Col[0], TableSogl.Row[i].Col[1], TableSogl.Row[i].Col[2] });
+                            TableSogl1.AddRow(new string[] { TableSogl.Row[i].Col[0], TableSogl.Row[i].Col[1], TableSogl.Row[i].Col[2], TableSogl.Row[i].Col[3], TableSogl.Row[i].Col[4] });
                         }
                     }
                     TableSogl.Row.Clear();
                     for (int i = 0; i < TableSogl1.Row.Count; i++)
                     {
-                        TableSogl.AddRow(new string[] { TableSogl1.Row[i].Col[0], TableSogl1.Row[i].Col[1], TableSogl1.Row[i].Col[2] });
+                        TableSogl.AddRow(new string[] { TableSogl1.Row[i].Col[0], TableSogl1.Row[i].Col[1], TableSogl1.Row[i].Col[2], TableSogl1.Row[i].Col[3], TableSogl1.Row[i].Col[4] });
                     }
 
                 }
@@ -588,13 +582,13 @@ namespace norviVo
                         }
                         if (!vv)
                         {
-                            TableVozr1.AddRow(new string[] { TableVozr.Row[i].Col[0], TableVozr.Row[i].Col[1], TableVozr.Row[i].Col[2], TableVozr.Row[i].Col[3] });
+                            TableVozr1.AddRow(new string[] { TableVozr.Row[i].Col[0], TableVozr.Row[i].Col[1], TableVozr.Row[i].Col[2], TableVozr.Row[i].Col[3], TableVozr.Row[i].Col[4], TableVozr.Row[i].Col[5], TableVozr.Row[i].Col[6], TableVozr.Row[i].Col[7] });
                         }
                     }
                     TableVozr.Row.Clear();
                     for (int i = 0; i < TableVozr1.Row.Count; i++)
                     {
-                        TableVozr.AddRow(new string[] { TableVozr1.Row[i].Col[0], TableVozr1.Row[i].Col[1], TableVozr1.Row[i].Col[2], TableVozr1.Row[i].Col[3] });
+                        TableVozr.AddRow(new string[] { TableVozr1.Row[i].Col[0], TableVozr1.Row[i].Col[1], TableVozr1.Row[i].Col[2], TableVozr1.Row[i].Col[3], TableVozr1.Row[i].Col[4], TableVozr1.Row[i].Col[5], TableVozr1.Row[i].Col[6], TableVozr1.Row[i].Col[7] });
                     }
 
                 }
