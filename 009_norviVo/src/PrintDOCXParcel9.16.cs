@@ -207,7 +207,7 @@ namespace norviVo
                     // Only parts whose record number does not exist in the file copy count as
                     // changed and get a row.
                     var eq = false;
-                    var op = objf.GetPartList();
+                    var op = objf != null ? objf.GetPartList() : new ALLObjPartInfoItem[0];
                     foreach (var i in op)
                     {
                         if (i.partNumberRecord == p.partNumberRecord) eq = true;
@@ -256,7 +256,7 @@ namespace norviVo
                 {
                     foreach (var p in objParts)
                     {
-                        var opar = objf.GetPartList();
+                        var opar = objf != null ? objf.GetPartList() : new ALLObjPartInfoItem[0];
                         first = false;
                         var fih = false;
                         foreach (var opr in opar)
