@@ -136,7 +136,7 @@ namespace norviVo
             objStyle.LINECOLOR_GR_CZU_ISX_T = GetColorFromParam(SetupParams.GetValue("pIsxCZuT", true), Color.Black);
             objStyle.LINESIMPLE_GR_CZU_ISX_T = GetIndexFromParam(SetupParams.GetValue("cbIsxCZuT", true), 0) == 0;
             objStyle.LINECOLOR_GR_CZU_ISX_N = GetColorFromParam(SetupParams.GetValue("pIsxCZu", true), Color.Black);
-            objStyle.LINESIMPLE_GR_CZU_ISX_N = GetIndexFromParam(SetupParams.GetValue("cbIsxZu", true), 1) == 0;
+            objStyle.LINESIMPLE_GR_CZU_ISX_N = GetIndexFromParam(SetupParams.GetValue("cbIsxCZu", true), 1) == 0;
 
             objStyle.POINTCOLOR_CZU_ISX_N = GetColorFromParam(SetupParams.GetValue("pIsxCZuP", true), Color.Black);
             objStyle.POINTFILL_CZU_ISX_N = GetIndexFromParam(SetupParams.GetValue("cbIsxCZuP", true), 1) == 0;
