@@ -817,42 +817,42 @@ namespace norviVo
                         TableNewCZU += "</td>";
                         TableNewCZU += "</tr>";
 
-                        // Point rows are read from GrPartList. Columns 0–4 fill five cells, and
+                        // Point rows are read from GrPartList6. Columns 0–4 fill five cells, and
                         // the last two of them span two columns each, making up the seven-column
                         // layout.
-                        for (int l = 0; l < aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList.Row.Count; l++)
+                        for (int l = 0; l < aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList6.Row.Count; l++)
                         {
                             // A row whose second column is "$" and whose first column is not empty
                             // is a contour header added by the collecting code. It is written as
                             // one merged row spanning all seven columns. A "$" row with an empty
                             // first column is drawn as an ordinary row, and its "$" is replaced by
                             // a non-breaking space so the marker never reaches the output.
-                            if ((aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList.Row[l].Col[1] == "$" & aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList.Row[l].Col[0] != string.Empty) == false)
+                            if ((aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList6.Row[l].Col[1] == "$" & aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList6.Row[l].Col[0] != string.Empty) == false)
                             {
                                 // This changes the row data in place, so the "$" marker is gone
                                 // from aNewZuData once this method has run.
-                                if (aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList.Row[l].Col[1] == "$") aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList.Row[l].Col[1] = "&nbsp;";
+                                if (aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList6.Row[l].Col[1] == "$") aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList6.Row[l].Col[1] = "&nbsp;";
                                 TableNewCZU += "<tr>";
                                 TableNewCZU += "<td style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
                                 TableNewCZU += "solid windowtext 1pt; text-align: center'>";
-                                TableNewCZU += aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList.Row[l].Col[0];
+                                TableNewCZU += aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList6.Row[l].Col[0];
                                 TableNewCZU += "</td>";
                                 TableNewCZU += "<td style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
                                 TableNewCZU += "solid windowtext 1pt; text-align: center'>";
-                                TableNewCZU += aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList.Row[l].Col[1];
+                                TableNewCZU += aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList6.Row[l].Col[1];
                                 TableNewCZU += "</td>";
                                 TableNewCZU += "<td style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
                                 TableNewCZU += "solid windowtext 1pt; text-align: center'>";
-                                TableNewCZU += aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList.Row[l].Col[2];
+                                TableNewCZU += aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList6.Row[l].Col[2];
                                 TableNewCZU += "</td>";
                                 TableNewCZU += "<td colspan=\"2\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
                                 TableNewCZU += "solid windowtext 1pt; text-align: center'>";
-                                TableNewCZU += aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList.Row[l].Col[3];
+                                TableNewCZU += aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList6.Row[l].Col[3];
                                 TableNewCZU += "</td>";
 
                                 TableNewCZU += "<td colspan=\"2\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
                                 TableNewCZU += "solid windowtext 1pt; text-align: center'>";
-                                TableNewCZU += aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList.Row[l].Col[4];
+                                TableNewCZU += aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList6.Row[l].Col[4];
                                 TableNewCZU += "</td>";
                                 TableNewCZU += "</tr>";
 
@@ -863,7 +863,7 @@ namespace norviVo
                                 TableNewCZU += "<tr>";
                                 TableNewCZU += "<td colspan=\"7\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
                                 TableNewCZU += "solid windowtext 1pt; text-align: center'>";
-                                TableNewCZU += aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList.Row[l].Col[0];
+                                TableNewCZU += aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList6.Row[l].Col[0];
                                 TableNewCZU += "</td>";
 
                                 TableNewCZU += "</tr>";

@@ -575,37 +575,37 @@ namespace norviVo
                         Replacer += "</td>";
                         Replacer += "</tr>";
 
-                        for (int k = 0; k < aNewZuData.lstZU[i - 1].lstCZU[j-1].GrPartList.Row.Count; k++)
+                        for (int k = 0; k < aNewZuData.lstZU[i - 1].lstCZU[j-1].GrPartList6.Row.Count; k++)
                         {
                             // A row with "$" in column 1 and a non-empty column 0 is a contour
                             // heading and gets one cell spanning all seven columns; every other
                             // row is printed as five cells.
-                            if (!(aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList.Row[k].Col[1] == "$" & aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList.Row[k].Col[0] != string.Empty))
+                            if (!(aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList6.Row[k].Col[1] == "$" & aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList6.Row[k].Col[0] != string.Empty))
                             {
                                 // A "$" left in an ordinary row is replaced in the data itself
                                 // with a non-breaking space, so the stored row is changed as well
                                 // as printed.
-                                if (aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList.Row[k].Col[1] == "$") aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList.Row[k].Col[1] = "&nbsp;";
+                                if (aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList6.Row[k].Col[1] == "$") aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList6.Row[k].Col[1] = "&nbsp;";
                                 Replacer += "<tr>";
                                 Replacer += "<td style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
                                 Replacer += "solid windowtext 1pt; text-align: center'>";
-                                Replacer += aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList.Row[k].Col[0];
+                                Replacer += aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList6.Row[k].Col[0];
                                 Replacer += "</td>";
                                 Replacer += "<td style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
                                 Replacer += "solid windowtext 1pt; text-align: center'>";
-                                Replacer += aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList.Row[k].Col[1];
+                                Replacer += aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList6.Row[k].Col[1];
                                 Replacer += "</td>";
                                 Replacer += "<td style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
                                 Replacer += "solid windowtext 1pt; text-align: center'>";
-                                Replacer += aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList.Row[k].Col[2];
+                                Replacer += aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList6.Row[k].Col[2];
                                 Replacer += "</td>";
                                 Replacer += "<td colspan=\"2\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
                                 Replacer += "solid windowtext 1pt; text-align: center'>";
-                                Replacer += aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList.Row[k].Col[3];
+                                Replacer += aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList6.Row[k].Col[3];
                                 Replacer += "</td>";
                                 Replacer += "<td colspan=\"2\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
                                 Replacer += "solid windowtext 1pt; text-align: center'>";
-                                Replacer += aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList.Row[k].Col[4];
+                                Replacer += aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList6.Row[k].Col[4];
                                 Replacer += "</td>";
                                 Replacer += "</tr>";
 
@@ -615,7 +615,7 @@ namespace norviVo
                                 Replacer += "<tr>";
                                 Replacer += "<td colspan=\"7\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
                                 Replacer += "solid windowtext 1pt; text-align: center'>";
-                                Replacer += aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList.Row[k].Col[0];
+                                Replacer += aNewZuData.lstZU[i - 1].lstCZU[j - 1].GrPartList6.Row[k].Col[0];
                                 Replacer += "</td>";
                                 Replacer += "</tr>";
                             }                        
