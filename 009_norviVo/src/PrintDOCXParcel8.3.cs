@@ -268,6 +268,7 @@ namespace norviVo
                             if (newpage & insertbreak) document.InsertSectionBreak();
 
                             DOCX_PrintInputData2<bool>(document, _objs, _cb, _mp, "$", true, true, dateend);
+                            newpage = true;
                             if (!_mp.Tabl5 & !_mp.Tabl6 & !_mp.Tabl7 & !_mp.Tabl8 & !_mp.Tabl9 &
                                 !_mp.Tabl10 & !_mp.Tabl11 & !_mp.Tabl12 & !_mp.Tabl13 & !_mp.Tabl15 &
                                 !_mp.Tabl16 & insertbreak)
