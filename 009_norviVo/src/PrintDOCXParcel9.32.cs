@@ -515,8 +515,7 @@ namespace norviVo
 
                 if (bDogovor)
                 {
-                    // Table 2 groups by columns 1 and 2 and joins column 0 with ", ". The
-                    // regrouped rows carry only the first three columns.
+                    // Table 2 groups by columns 1 and 2 and joins column 0 with ", ".
                     for (int j = 0; j < tb2Rows.Row.Count; j++)
                     {
                         bool finded = false;
@@ -536,7 +535,9 @@ namespace norviVo
                             tb2RowsGroup.AddRow(new string[] { 
                             tb2Rows.Row[j].Col[0],
                             tb2Rows.Row[j].Col[1],
-                            tb2Rows.Row[j].Col[2]
+                            tb2Rows.Row[j].Col[2],
+                            tb2Rows.Row[j].Col[3],
+                            tb2Rows.Row[j].Col[4]
                         });
                         }
                     }
@@ -546,15 +547,16 @@ namespace norviVo
                         tb2Rows.AddRow(new string[] { 
                             tb2RowsGroup.Row[j].Col[0],
                             tb2RowsGroup.Row[j].Col[1],
-                            tb2RowsGroup.Row[j].Col[2]
+                            tb2RowsGroup.Row[j].Col[2],
+                            tb2RowsGroup.Row[j].Col[3],
+                            tb2RowsGroup.Row[j].Col[4]
                         });
                     }
                 }
 
                 if (bNeSogl)
                 {
-                    // Table 3 groups by columns 1, 2 and 3 and joins column 0 with ", ". The
-                    // regrouped rows carry only the first four columns.
+                    // Table 3 groups by columns 1, 2 and 3 and joins column 0 with ", ".
                     for (int j = 0; j < tb3Rows.Row.Count; j++)
                     {
                         bool finded = false;
@@ -576,7 +578,11 @@ namespace norviVo
                             tb3Rows.Row[j].Col[0],
                             tb3Rows.Row[j].Col[1],
                             tb3Rows.Row[j].Col[2],
-                            tb3Rows.Row[j].Col[3]
+                            tb3Rows.Row[j].Col[3],
+                            tb3Rows.Row[j].Col[4],
+                            tb3Rows.Row[j].Col[5],
+                            tb3Rows.Row[j].Col[6],
+                            tb3Rows.Row[j].Col[7]
                         });
                         }
                     }
@@ -587,7 +593,11 @@ namespace norviVo
                             tb3RowsGroup.Row[j].Col[0],
                             tb3RowsGroup.Row[j].Col[1],
                             tb3RowsGroup.Row[j].Col[2],
-                            tb3RowsGroup.Row[j].Col[3]
+                            tb3RowsGroup.Row[j].Col[3],
+                            tb3RowsGroup.Row[j].Col[4],
+                            tb3RowsGroup.Row[j].Col[5],
+                            tb3RowsGroup.Row[j].Col[6],
+                            tb3RowsGroup.Row[j].Col[7]
                         });
                     }
                 }
@@ -670,9 +680,8 @@ namespace norviVo
                 {
                     foreach (ALLSmegZUInfoItem item in ALLSmegZUInfoItem.GetList(arrObjSel[0].FileParent, (long)segment.segId, ALLSmegZUParentType.StateLine))
                     {
-                        // This is the same classification as in the first method. The table-3 row
-                        // for an owner here prints smegVozrText, where the first method prints
-                        // smegVozrSposob.
+                        // This is the same classification as in the first method. The table-3 rows
+                        // print smegVozrSposob, as in the first method.
                         if (
                             (item.smegKn != string.Empty || item.dopOwner != string.Empty) && !(segment.segAgree == geomSegmentAgreeInfo.withDispute) &&
                             item.smegVozrText != null && item.smegVozrText != "" && item.smegVozrDateEnd != DateTime.MinValue
@@ -680,8 +689,8 @@ namespace norviVo
                         {
                             if (item.smegIdAgent > 0)
                             {
-                                tb3Rows.AddRow(new string[] { RT(GetNumSIsx(segment.BegNum, arrObjSel[Index].Points, segment.segBegPointId, _project.File.Id)), 
-                                                        RT(GetNumSIsx(segment.EndNum, arrObjSel[Index].Points, segment.segEndPointId, _project.File.Id)), 
+                                tb3Rows.AddRow(new string[] { RT(GetNumSIsx(segment.BegNum, obj.Points, segment.segBegPointId, _project.File.Id)), 
+                                                        RT(GetNumSIsx(segment.EndNum, obj.Points, segment.segEndPointId, _project.File.Id)), 
                                                         RT(item.smegKn),
                                                         RT(item.fdopAgentActSubShort(_mp.SmallName)),
                                                         RT(item.dopAgentActDocEx()),
@@ -691,13 +700,13 @@ namespace norviVo
                             }
                             else
                             {
-                                tb3Rows.AddRow(new string[] { RT(GetNumSIsx(segment.BegNum, arrObjSel[Index].Points, segment.segBegPointId, _project.File.Id)), 
-                                                        RT(GetNumSIsx(segment.EndNum, arrObjSel[Index].Points, segment.segEndPointId, _project.File.Id)), 
+                                tb3Rows.AddRow(new string[] { RT(GetNumSIsx(segment.BegNum, obj.Points, segment.segBegPointId, _project.File.Id)), 
+                                                        RT(GetNumSIsx(segment.EndNum, obj.Points, segment.segEndPointId, _project.File.Id)), 
                                                         RT(item.smegKn), 
                                                         RT(item.fdopOwnerActSubShort(_mp.SmallName)),
                                                         RT(item.dopOwnerActDoc),
                                                         RT("-"), 
-                                                        RT(item.smegVozrText), 
+                                                        RT(item.smegVozrSposob), 
                                                         ""});
                             }
                             bNeSogl = true;
@@ -707,8 +716,8 @@ namespace norviVo
                             )
                         {
                             tb2Rows.AddRow(new string[] { 
-                                                        RT(GetNumSIsx(segment.BegNum, arrObjSel[Index].Points, segment.segBegPointId, _project.File.Id)), 
-                                                        RT(GetNumSIsx(segment.EndNum, arrObjSel[Index].Points, segment.segEndPointId, _project.File.Id)), 
+                                                        RT(GetNumSIsx(segment.BegNum, obj.Points, segment.segBegPointId, _project.File.Id)), 
+                                                        RT(GetNumSIsx(segment.EndNum, obj.Points, segment.segEndPointId, _project.File.Id)), 
                                                         RT(item.smegKn),
                                                         RT(item.smegIdAgent > 0 ? item.fdopAgentActSubShort(_mp.SmallName) : item.fdopOwnerActSubShort(_mp.SmallName)), 
                                                         RT(item.smegVozrText)
@@ -721,8 +730,8 @@ namespace norviVo
                             {
                                 // Table 1 rows here leave the result column empty, while the first
                                 // method fills it from smegRezSoglas9.
-                                tb1Rows.AddRow(new string[] { RT(GetNumSIsx(segment.BegNum, arrObjSel[Index].Points, segment.segBegPointId, _project.File.Id)), 
-                                                        RT(GetNumSIsx(segment.EndNum, arrObjSel[Index].Points, segment.segEndPointId, _project.File.Id)), 
+                                tb1Rows.AddRow(new string[] { RT(GetNumSIsx(segment.BegNum, obj.Points, segment.segBegPointId, _project.File.Id)), 
+                                                        RT(GetNumSIsx(segment.EndNum, obj.Points, segment.segEndPointId, _project.File.Id)), 
                                                         RT(segment.segHzProlozh.ToString()),
                                                         RT(item.smegKn), 
                                                         RT(item.fdopAgentActSubShort(_mp.SmallName)),
@@ -733,8 +742,8 @@ namespace norviVo
                             }
                             else
                             {
-                                tb1Rows.AddRow(new string[] { RT(GetNumSIsx(segment.BegNum, arrObjSel[Index].Points, segment.segBegPointId, _project.File.Id)), 
-                                                        RT(GetNumSIsx(segment.EndNum, arrObjSel[Index].Points, segment.segEndPointId, _project.File.Id)), 
+                                tb1Rows.AddRow(new string[] { RT(GetNumSIsx(segment.BegNum, obj.Points, segment.segBegPointId, _project.File.Id)), 
+                                                        RT(GetNumSIsx(segment.EndNum, obj.Points, segment.segEndPointId, _project.File.Id)), 
                                                         RT(segment.segHzProlozh.ToString()),
                                                         RT(item.smegKn), 
                                                         RT(item.fdopOwnerActSubShort(_mp.SmallName)),
@@ -772,7 +781,9 @@ namespace norviVo
                             tb2RowsGroup.AddRow(new string[] { 
                             tb2Rows.Row[j].Col[0],
                             tb2Rows.Row[j].Col[1],
-                            tb2Rows.Row[j].Col[2]
+                            tb2Rows.Row[j].Col[2],
+                            tb2Rows.Row[j].Col[3],
+                            tb2Rows.Row[j].Col[4]
                         });
                         }
                     }
@@ -782,7 +793,9 @@ namespace norviVo
                         tb2Rows.AddRow(new string[] { 
                             tb2RowsGroup.Row[j].Col[0],
                             tb2RowsGroup.Row[j].Col[1],
-                            tb2RowsGroup.Row[j].Col[2]
+                            tb2RowsGroup.Row[j].Col[2],
+                            tb2RowsGroup.Row[j].Col[3],
+                            tb2RowsGroup.Row[j].Col[4]
                         });
                     }
                 }
@@ -808,7 +821,11 @@ namespace norviVo
                             tb3Rows.Row[j].Col[0],
                             tb3Rows.Row[j].Col[1],
                             tb3Rows.Row[j].Col[2],
-                            tb3Rows.Row[j].Col[3]
+                            tb3Rows.Row[j].Col[3],
+                            tb3Rows.Row[j].Col[4],
+                            tb3Rows.Row[j].Col[5],
+                            tb3Rows.Row[j].Col[6],
+                            tb3Rows.Row[j].Col[7]
                         });
                         }
                     }
@@ -819,7 +836,11 @@ namespace norviVo
                             tb3RowsGroup.Row[j].Col[0],
                             tb3RowsGroup.Row[j].Col[1],
                             tb3RowsGroup.Row[j].Col[2],
-                            tb3RowsGroup.Row[j].Col[3]
+                            tb3RowsGroup.Row[j].Col[3],
+                            tb3RowsGroup.Row[j].Col[4],
+                            tb3RowsGroup.Row[j].Col[5],
+                            tb3RowsGroup.Row[j].Col[6],
+                            tb3RowsGroup.Row[j].Col[7]
                         });
                     }
                 }
