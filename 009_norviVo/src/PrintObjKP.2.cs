@@ -365,23 +365,28 @@ namespace norviVo
                     else
                     {
                         // The list items at indices 0 and 1 are never listed, and every listed row
-                        // is numbered j - 2, two below its position among the checked items. For
+                        // is numbered j, its position among the listed items. For
                         // example, with indices 0, 1, 4 and 6 checked, index 4 is numbered 1 and
-                        // index 6 is numbered 2. If index 0 or 1 is not checked, the numbering
-                        // starts lower, at -1 or 0.
+                        // index 6 is numbered 2. Numbering starts at 1 whether or not index 0 or 1
+                        // is checked.
                         if (_cb.CheckedIndices[i - 1] != 0 & _cb.CheckedIndices[i - 1] != 1)
                         {
                             aHeader.HeaderList.AddRow(new[]
                             {
-                                (j - 2).ToString(),
+                                j.ToString(),
                                 _cb.Items[_cb.CheckedIndices[i - 1]].ToString(),
                                 (_cb.CheckedIndices[i - 1] + 1).ToString().PadLeft(5, '0')
                             });
 
                             // k follows the last number written, so the attachment numbering
-                            // continues from it. Skipped indices 0 and 1 still raise k in the line
-                            // above, but a later listed row resets it.
-                            k = j - 2;
+                            // continues from it. Skipped indices 0 and 1 raise j and k at the top
+                            // of the loop, and the else branch below takes that back.
+                            k = j;
+                        }
+                        else
+                        {
+                            j--;
+                            k--;
                         }
                     }
                 }
