@@ -52,10 +52,11 @@ namespace norviVo
             // The row count is fixed when the table is created, and every later write indexes
             // t1.Rows directly. The 12 covers the fixed rows: 2 title rows, the section 1 row, the
             // section 2 caption and its three header rows, the section 3 caption, and the section
-            // 4 caption and its three header rows. For example, 5 GrList rows, 20 PointList rows
-            // and ComColCnt 12 give 49 rows. If a fixed row is added or removed without changing
+            // 4 caption and its three header rows. The final 1 is a spare bottom row that stays
+            // empty. For example, 5 GrList rows, 20 PointList rows and ComColCnt 12 give 50 rows.
+            // If a fixed row is added or removed without changing
             // this 12, the last rows are either left empty or the writes run past the end of Rows.
-            int rowCNT1 = aNewZuData.lstZU[0].GrList.Row.Count + aNewZuData.lstZU[0].PointList.Row.Count + 12 + ComColCnt;
+            int rowCNT1 = aNewZuData.lstZU[0].GrList.Row.Count + aNewZuData.lstZU[0].PointList.Row.Count + 12 + ComColCnt + 1;
             Novacode.Table t = document.AddTable(rowCNT1, 5);
             t.Alignment = Novacode.Alignment.right;
             t.Design = Novacode.TableDesign.TableNormal;
