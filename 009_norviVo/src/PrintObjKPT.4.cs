@@ -154,9 +154,9 @@ namespace norviVo
                         doc = doc.TrimEnd('$').Replace("$", Environment.NewLine + Environment.NewLine);
                         kn = kn.TrimEnd('$').Replace("$", Environment.NewLine);
 
-                        // Owner details are kept only for segments marked as agreed; every other
+                        // Owner details are kept only for segments not marked as agreed; the agreed
                         // mark clears them before the row is built.
-                        if (sItem.segAgree != geomSegmentAgreeInfo.geomSegmentAgreeInfoYes)
+                        if (sItem.segAgree == geomSegmentAgreeInfo.saAgreed)
                         {
                             doc = string.Empty;
                         }
