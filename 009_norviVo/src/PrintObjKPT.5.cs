@@ -438,7 +438,7 @@ namespace norviVo
 
                                     if (isMIMB)
                                     {
-                                        KDFormDocMapG.objMapPoint.objRegion.Add(docMapPoint);
+                                        KDFormDocMapM.objMapPoint.objRegion.Add(docMapPoint);
                                     }
                                     else
                                         KDFormDocMapA.mapControl.objMapPoint.objRegion.Add(docMapPoint);
@@ -467,7 +467,7 @@ namespace norviVo
 
                             if (isMIMB)
                             {
-                                KDFormDocMapG.SetLabelMap(text, colorA_PT_TEXT, point.pntX, point.pntY, true);
+                                KDFormDocMapM.SetLabelMap(text, colorA_PT_TEXT, point.pntX, point.pntY, true);
                             }
                             else
                                 KDFormDocMapA.mapControl.SetLabelMap(point.Id, text, colorA_PT_TEXT, point.pntX, point.pntY, true);
@@ -486,7 +486,7 @@ namespace norviVo
 
                         if (isMIMB)
                         {
-                            KDFormDocMapG.objMapPoint.objRegion.Add(DocMapPoint);
+                            KDFormDocMapM.objMapPoint.objRegion.Add(DocMapPoint);
                         }
                         else
                             KDFormDocMapA.mapControl.objMapPoint.objRegion.Add(DocMapPoint);
