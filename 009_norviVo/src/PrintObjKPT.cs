@@ -717,7 +717,7 @@ namespace norviVo
             }
             else if (type == geomMeasurePointType.Mz)
             {
-                pmc = GetIndexFromParam(SetupParams.GetValue("okscbPT_MZ", true), 1);
+                pmc = GetIndexFromParam(SetupParams.GetValue("okscbPT_MZ", true), 3);
                 pcolor = GetColorFromParam(SetupParams.GetValue("okspPT_MZ", true), Color.Blue);
             }
             else if (type == geomMeasurePointType.Egknmc)
@@ -727,12 +727,12 @@ namespace norviVo
             }
             else if (type == geomMeasurePointType.Pso)
             {
-                pmc = GetIndexFromParam(SetupParams.GetValue("okscbPT_PSO", true), 3);
+                pmc = GetIndexFromParam(SetupParams.GetValue("okscbPT_PSO", true), 4);
                 pcolor = GetColorFromParam(SetupParams.GetValue("okspPT_PSO", true), Color.Blue);
             }
             else if (type==geomMeasurePointType.Ts)
             {
-                pmc = GetIndexFromParam(SetupParams.GetValue("okscbPT_TS", true), 4);
+                pmc = GetIndexFromParam(SetupParams.GetValue("okscbPT_TS", true), 1);
                 pcolor = GetColorFromParam(SetupParams.GetValue("okspPT_TS", true), Color.Blue);
             }
             else
@@ -776,7 +776,7 @@ namespace norviVo
             }
             else if (type == geomMeasurePointType.Mz)
             {
-                pmc = GetIndexFromParam(SetupParams.GetValue("okscbPT_MZ", true), 1);
+                pmc = GetIndexFromParam(SetupParams.GetValue("okscbPT_MZ", true), 3);
                 pcolor = GetColorFromParam(SetupParams.GetValue("okspPT_MZ", true), Color.Blue);
             }
             else if (type == geomMeasurePointType.Egknmc)
@@ -786,12 +786,12 @@ namespace norviVo
             }
             else if (type == geomMeasurePointType.Pso)
             {
-                pmc = GetIndexFromParam(SetupParams.GetValue("okscbPT_PSO", true), 3);
+                pmc = GetIndexFromParam(SetupParams.GetValue("okscbPT_PSO", true), 4);
                 pcolor = GetColorFromParam(SetupParams.GetValue("okspPT_PSO", true), Color.Blue);
             }
             else if (type == geomMeasurePointType.Ts)
             {
-                pmc = GetIndexFromParam(SetupParams.GetValue("okscbPT_TS", true), 4);
+                pmc = GetIndexFromParam(SetupParams.GetValue("okscbPT_TS", true), 1);
                 pcolor = GetColorFromParam(SetupParams.GetValue("okspPT_TS", true), Color.Blue);
             }
             else
