@@ -412,10 +412,10 @@ namespace norviVo
                         vozr1 = vozr1.TrimEnd('$').Replace("$", Environment.NewLine + Environment.NewLine);
                         vozr2 = vozr2.TrimEnd('$').Replace("$", Environment.NewLine + Environment.NewLine);
                         kn = kn.TrimEnd('$').Replace("$", Environment.NewLine);
-                        // The owner/objection text is kept only for segments marked agreed; for
-                        // any other agreement state column 5 is printed empty even when neighbours
+                        // The owner/objection text is kept only for segments not marked agreed;
+                        // for agreed segments column 5 is printed empty even when neighbours
                         // supplied owner data.
-                        if (segm.segAgree != kiCommonType.geomSegmentAgreeInfo.Segment_Согласован) { vozr2 = string.Empty; }
+                        if (segm.segAgree == kiCommonType.geomSegmentAgreeInfo.saAgreed) { vozr2 = string.Empty; }
                         // Only segments with at least one non-empty neighbouring vellenixl number
                         // produce an act entry, so the running number counts printed entries, not
                         // segments; a segment whose neighbours all lack a number is dropped
