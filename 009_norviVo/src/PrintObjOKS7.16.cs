@@ -166,10 +166,8 @@ namespace norviVo
                             // получим область вывода надписей для дальномеров
                             string _num = string.Empty;
                             string _title = os.FT_TEXT_STEP;
-                            // This check and the one below are separate if statements. When both
-                            // ends are ssOMC, the object built here is replaced by whichever
-                            // branch of the next if runs. The contour style, the uo entry and _num
-                            // therefore always come from the mptPoint test.
+                            // When both ends are ssOMC, this check sets the contour style, the uo
+                            // entry and _num. Otherwise they come from the mptPoint test below.
                             if (_mi1.measTypePoint == geomMeasurePointType.ssOMC & _mi2.measTypePoint == geomMeasurePointType.ssOMC)
                             {
                                 uo.SetUseAndColor(UslObozType.uoBase, GetColorFromParam(SetupParams.GetValue("okspPromer"), Color.DarkBlue));
@@ -180,7 +178,7 @@ namespace norviVo
                             // The contour style depends only on the type of the second end: 5 when
                             // it is mptPoint, 1 otherwise. The uo entry and _num are the same in
                             // both branches.
-                            if (_mi2.measTypePoint == geomMeasurePointType.mptPoint)
+                            else if (_mi2.measTypePoint == geomMeasurePointType.mptPoint)
                             {
                                 uo.SetUseAndColor(UslObozType.uookspromer, GetColorFromParam(SetupParams.GetValue("okspPromer"), Color.DarkBlue));
                                 _OBContur = new ObjContur(GetColorFromParam(SetupParams.GetValue("okspPromer"), Color.DarkBlue), 5, GetColorFromParam(SetupParams.GetValue("okstPromer"), Color.DarkBlue));
