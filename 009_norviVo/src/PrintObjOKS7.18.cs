@@ -657,11 +657,9 @@ namespace norviVo
                                         }
                                         else if (flmi)
                                         {
-                                            // In this branch the MapInfo labels go through
-                                            // KDFormDocMapG rather than the local frmI instance.
-                                            KDFormDocMapG.SetLabelMap(cnrt.cnNumberView1(conts1.Length),
-                                                                      GetColorFromParam(SetupParams.GetValue("okstKNZUP", true), Color.Red),
-                                                                      cnrt.CenterX, cnrt.CenterY, false);
+                                            frmI.SetLabelMap(cnrt.cnNumberView1(conts1.Length),
+                                                             GetColorFromParam(SetupParams.GetValue("okstKNZUP", true), Color.Red),
+                                                             cnrt.CenterX, cnrt.CenterY, false);
                                         }
                                         else
                                             frm.mapControl.SetLabelMap(int.MinValue, cnrt.cnNumberView1(conts1.Length),
@@ -677,9 +675,9 @@ namespace norviVo
                                         }
                                         else if (flmi)
                                         {
-                                            KDFormDocMapG.SetLabelMap(cnrt.cnNumberView1(conts1.Length),
-                                                                      GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black),
-                                                                      cnrt.CenterX, cnrt.CenterY, false);
+                                            frmI.SetLabelMap(cnrt.cnNumberView1(conts1.Length),
+                                                             GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black),
+                                                             cnrt.CenterX, cnrt.CenterY, false);
                                         }
                                         else
                                             frm.mapControl.SetLabelMap(int.MinValue, cnrt.cnNumberView1(conts1.Length),
@@ -712,9 +710,9 @@ namespace norviVo
                                     uo.SetUseAndColor(UslObozType.uoCOKSPro, GetColorFromParam(SetupParams.GetValue("okstKNCZUP", true), Color.Red));
                                     if (flmi)
                                     {
-                                        KDFormDocMapG.SetLabelMap(GetKN1(oks.oksVellenixlNumber) + "/" + cZU.oksNumberRecord,
-                                                                  GetColorFromParam(SetupParams.GetValue("okstKNCZUP", true), Color.Red),
-                                                                  cZU.CenterX, cZU.CenterY, false);
+                                        frmI.SetLabelMap(GetKN1(oks.oksVellenixlNumber) + "/" + cZU.oksNumberRecord,
+                                                         GetColorFromParam(SetupParams.GetValue("okstKNCZUP", true), Color.Red),
+                                                         cZU.CenterX, cZU.CenterY, false);
                                     }
                                     else
                                         frm.mapControl.SetLabelMap(-(((ALLBaseInfoItem)cZU).Id), GetKN1(oks.oksVellenixlNumber) + "/" + cZU.oksNumberRecord,
@@ -726,9 +724,9 @@ namespace norviVo
                                     uo.SetUseAndColor(UslObozType.uoCOKSIsx, GetColorFromParam(SetupParams.GetValue("okstKNCZU", true), Color.Black));
                                     if (flmi)
                                     {
-                                        KDFormDocMapG.SetLabelMap(GetKN1(oks.oksVellenixlNumber) + "/" + cZU.oksNumberRecord,
-                                                                  GetColorFromParam(SetupParams.GetValue("okstKNCZU", true), Color.Black),
-                                                                  cZU.CenterX, cZU.CenterY, false);
+                                        frmI.SetLabelMap(GetKN1(oks.oksVellenixlNumber) + "/" + cZU.oksNumberRecord,
+                                                         GetColorFromParam(SetupParams.GetValue("okstKNCZU", true), Color.Black),
+                                                         cZU.CenterX, cZU.CenterY, false);
                                     }
                                     else
                                         frm.mapControl.SetLabelMap(-(((ALLBaseInfoItem)cZU).Id), GetKN1(oks.oksVellenixlNumber) + "/" + cZU.oksNumberRecord,
@@ -801,9 +799,9 @@ namespace norviVo
                             uo.SetUseAndColor(UslObozType.uoCOKSIsx, GetColorFromParam(SetupParams.GetValue("okstKNCZU", true), Color.Black));
                             if (flmi)
                             {
-                                KDFormDocMapG.SetLabelMap(GetKN1(oks0.oksVellenixlNumber) + "/" + cZU.oksNumberRecord,
-                                                          GetColorFromParam(SetupParams.GetValue("okstKNCZU", true), Color.Black),
-                                                          cZU.CenterX, cZU.CenterY, deleted);
+                                frmI.SetLabelMap(GetKN1(oks0.oksVellenixlNumber) + "/" + cZU.oksNumberRecord,
+                                                 GetColorFromParam(SetupParams.GetValue("okstKNCZU", true), Color.Black),
+                                                 cZU.CenterX, cZU.CenterY, deleted);
                             }
                             else
                                 frm.mapControl.SetLabelMap(-(((ALLBaseInfoItem)cZU).Id), GetKN1(oks0.oksVellenixlNumber) + "/" + cZU.oksNumberRecord,

@@ -512,14 +512,14 @@ namespace norviVo
                                     {
                                         u.SetUseAndColor(UslObozType.uoContOKSPro, GetColorFromParam(SetupParams.GetValue("okstKNZUP", true), Color.Red));
                                         if (lnd) { flandobj.ObjectLand.AddTextObject(objstyle.FT_TEXT_ZU_PRO, cnt.cnNumberView1(arrCnts.Length), cnt.CenterX, cnt.CenterY); }
-                                        else if (b) { KDFormDocMapG.SetLabelMap(cnt.cnNumberView1(arrCnts.Length), GetColorFromParam(SetupParams.GetValue("okstKNZUP", true), Color.Red), cnt.CenterX, cnt.CenterY, false); }
+                                        else if (b) { b2.SetLabelMap(cnt.cnNumberView1(arrCnts.Length), GetColorFromParam(SetupParams.GetValue("okstKNZUP", true), Color.Red), cnt.CenterX, cnt.CenterY, false); }
                                         else g.mapControl.SetLabelMap(int.MinValue, cnt.cnNumberView1(arrCnts.Length), GetColorFromParam(SetupParams.GetValue("okstKNZUP", true), Color.Red), cnt.CenterX, cnt.CenterY, false);
                                     }
                                     else
                                     {
                                         u.SetUseAndColor(UslObozType.uoContOKSIsx, GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black));
                                         if (lnd) { flandobj.ObjectLand.AddTextObject(objstyle.FT_TEXT_ZU_ISX, cnt.cnNumberView1(arrCnts.Length), cnt.CenterX, cnt.CenterY); }
-                                        else if (b) { KDFormDocMapG.SetLabelMap(cnt.cnNumberView1(arrCnts.Length), GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black), cnt.CenterX, cnt.CenterY, false); }
+                                        else if (b) { b2.SetLabelMap(cnt.cnNumberView1(arrCnts.Length), GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black), cnt.CenterX, cnt.CenterY, false); }
                                         else g.mapControl.SetLabelMap(int.MinValue, cnt.cnNumberView1(arrCnts.Length), GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black), cnt.CenterX, cnt.CenterY, false);
                                     }
                                 }
