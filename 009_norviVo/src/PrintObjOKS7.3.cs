@@ -33,7 +33,7 @@ namespace norviVo
             // listed keeps the default of a building.
             if (arrObjSel[0].FileParent.flType == ALLFileType.FILE_BUILDING)
             {
-                titul_nmp.TYPE_OBJECT = "ЕДИНОГО НЕДВИЖИМОГО КОМПЛЕКСА";
+                titul_nmp.TYPE_OBJECT = "ЗДАНИЯ";
             }
             if (arrObjSel[0].FileParent.flType == ALLFileType.FILE_CONSTRUCT)
             {
