@@ -285,11 +285,11 @@ namespace norviVo
         tbl2.Rows[rk].Cells[0].VerticalAlignment = VerticalAlignment.Center;
         tbl2.Rows[rk].Cells[0].Width = 75.5905532836914;
         // The bookmark goes after the text in the first cell of the last TochList row, and only
-        // when markend is set. An empty TochList adds no bookmark here.
+        // when markend is set and TochPartList is empty. An empty TochList adds no bookmark here.
         if (j == aCalcData.TochList.Row.Count - 1)
         {
           tbl2.Rows[rk].Cells[0].SetBorder(TableCellBorderType.Bottom, new Border(BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black));
-          if (markend)
+          if (markend && aCalcData.TochPartList.Row.Count == 0)
           { tbl2.Rows[rk].Cells[0].Paragraphs.First().AppendBookmark("_TOREF$END$00004"); }//добавляем закладку
         }
         else
