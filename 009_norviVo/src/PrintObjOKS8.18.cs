@@ -120,7 +120,8 @@ namespace norviVo
                 }
                 if (ZnacAr == "205003000000")
                 {
-                    MainAssig = "Служебное жилое помещение";
+                    MainAssig = "Жилое";
+                    URResult = "Служебное жилое помещение";
                 }
                 if (ZnacAr == "205004000000")
                 {
