@@ -1053,8 +1053,8 @@ namespace norviVo
                         // Each map image file becomes one page of the report. _begindoc carries
                         // markbeg only to the first page. The last-page flag is true only when ix
                         // equals the file count. Image names follow "POSTROENIE<index>_<ix>", so
-                        // the second file for index 3 is "POSTROENIE3_2". Only this branch passes
-                        // markend through; the other two pass true.
+                        // the second file for index 3 is "POSTROENIE3_2". All three branches pass
+                        // markend through.
                         foreach (string file in LgmapOL.ReturnMap.File)
                         {
                             ix++;
@@ -1091,7 +1091,7 @@ namespace norviVo
                             // because ix is already 1-based here. The other two forms use one
                             // scale for all files.
                             DOCX_GeoBuildingPlan_NMPConstruction(document, vfrmt, KDFormDocMapG.KDMapInfo.PathMapLocal, file, FistNumPage, PageNum.ToString() + SecNumPage,
-                                KDFormDocMapG.ReturnMap.Scale[ix - 1], dir, "POSTROENIE" + index.ToString() + "_" + ix.ToString(), lUOND, (KDFormDocMapG.ReturnMap.File.Count > 1), ix, _mp.UO, _begindoc, true, last, (KDFormDocMapG.ReturnMap.File.Count == ix), eonnum);
+                                KDFormDocMapG.ReturnMap.Scale[ix - 1], dir, "POSTROENIE" + index.ToString() + "_" + ix.ToString(), lUOND, (KDFormDocMapG.ReturnMap.File.Count > 1), ix, _mp.UO, _begindoc, markend, last, (KDFormDocMapG.ReturnMap.File.Count == ix), eonnum);
 
                             _begindoc = false;
                         }
@@ -1118,7 +1118,7 @@ namespace norviVo
                         {
                             ix++;
                             DOCX_GeoBuildingPlan_NMPConstruction(document, vfrmt, KDFormDocMapVG.PathMapLocal, file, FistNumPage, PageNum.ToString() + SecNumPage,
-                               Convert.ToString(KDFormDocMapVG.MapScale), dir, "POSTROENIE" + index.ToString() + "_" + ix.ToString(), lUOND, (KDFormDocMapVG.mapControl.ReturnMap.File.Count > 1), ix, _mp.UO, _begindoc, true, last, (KDFormDocMapVG.mapControl.ReturnMap.File.Count == ix), eonnum);
+                               Convert.ToString(KDFormDocMapVG.MapScale), dir, "POSTROENIE" + index.ToString() + "_" + ix.ToString(), lUOND, (KDFormDocMapVG.mapControl.ReturnMap.File.Count > 1), ix, _mp.UO, _begindoc, markend, last, (KDFormDocMapVG.mapControl.ReturnMap.File.Count == ix), eonnum);
                             _begindoc = false;
                         }
                         return true;
