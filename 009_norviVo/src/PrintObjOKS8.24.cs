@@ -684,7 +684,7 @@ namespace norviVo
                                                 oc.CenterX, oc.CenterY);
                                         else if (visMI)
                                         {
-                                            KDFormDocMapG.SetLabelMap(oc.cnNumberView1(contList.Length),
+                                            frmMap.SetLabelMap(oc.cnNumberView1(contList.Length),
                                                 GetColorFromParam(SetupParams.GetValue("okstKNZUP"), Color.Red),
                                                 oc.CenterX, oc.CenterY, false);
                                         }
@@ -703,7 +703,7 @@ namespace norviVo
                                                 oc.CenterX, oc.CenterY);
                                         else if (visMI)
                                         {
-                                            KDFormDocMapG.SetLabelMap(oc.cnNumberView1(contList.Length),
+                                            frmMap.SetLabelMap(oc.cnNumberView1(contList.Length),
                                                 GetColorFromParam(SetupParams.GetValue("okstKNZU"), Color.Black),
                                                 oc.CenterX, oc.CenterY, false);
                                         }
@@ -734,13 +734,15 @@ namespace norviVo
                                 if (!findCZU)
                                 {
                                     npOboz.SetUseAndColor(UslObozType.uoCOKSPro, GetColorFromParam(SetupParams.GetValue("okstKNCZUP"), Color.Red));
-                                    // Part labels have no land-map branch. Every non-MapInfo case
-                                    // goes to the geometry form's map control.
-                                    if (visMI)
+                                    // Part labels go to the land map, the MapInfo map or the
+                                    // geometry form's map control.
+                                    if (landMap)
+                                        frmMap2.ObjectLand.AddTextObject(objStyle.FT_TEXT_ZU_PRO, GetKN1(obj.oksVellenixlNumber) + "/" + p.oksNumberRecord, p.CenterX, p.CenterY);
+                                    else if (visMI)
                                     {
                                         // A part label is the building's vellenixl number, a slash
                                         // and the part record number, for example "KN/3".
-                                        KDFormDocMapG.SetLabelMap(GetKN1(obj.oksVellenixlNumber) + "/" + p.oksNumberRecord, GetColorFromParam(SetupParams.GetValue("okstKNCZUP"), Color.Red), p.CenterX, p.CenterY, false);
+                                        frmMap.SetLabelMap(GetKN1(obj.oksVellenixlNumber) + "/" + p.oksNumberRecord, GetColorFromParam(SetupParams.GetValue("okstKNCZUP"), Color.Red), p.CenterX, p.CenterY, false);
                                     }
                                     else
                                         frmMap1.mapControl.SetLabelMap(-p.Id, GetKN1(obj.oksVellenixlNumber) + "/" + p.oksNumberRecord, GetColorFromParam(SetupParams.GetValue("okstKNCZUP"), Color.Red), p.CenterX, p.CenterY, false);
@@ -748,9 +750,11 @@ namespace norviVo
                                 else
                                 {
                                     npOboz.SetUseAndColor(UslObozType.uoCOKSIsx, GetColorFromParam(SetupParams.GetValue("okstKNCZU"), Color.Black));
-                                    if (visMI)
+                                    if (landMap)
+                                        frmMap2.ObjectLand.AddTextObject(objStyle.FT_TEXT_ZU_ISX, GetKN1(obj.oksVellenixlNumber) + "/" + p.oksNumberRecord, p.CenterX, p.CenterY);
+                                    else if (visMI)
                                     {
-                                        KDFormDocMapG.SetLabelMap(GetKN1(obj.oksVellenixlNumber) + "/" + p.oksNumberRecord, GetColorFromParam(SetupParams.GetValue("okstKNCZU"), Color.Black), p.CenterX, p.CenterY, false);
+                                        frmMap.SetLabelMap(GetKN1(obj.oksVellenixlNumber) + "/" + p.oksNumberRecord, GetColorFromParam(SetupParams.GetValue("okstKNCZU"), Color.Black), p.CenterX, p.CenterY, false);
                                     }
                                     else
                                         frmMap1.mapControl.SetLabelMap(-p.Id, GetKN1(obj.oksVellenixlNumber) + "/" + p.oksNumberRecord, GetColorFromParam(SetupParams.GetValue("okstKNCZU"), Color.Black), p.CenterX, p.CenterY, false);
@@ -816,9 +820,11 @@ namespace norviVo
                         if (geomPointItem.GetObjectPartPoints(p.Id, true).Length > 0)
                         {
                             npOboz.SetUseAndColor(UslObozType.uoCOKSIsx, GetColorFromParam(SetupParams.GetValue("okstKNCZU"), Color.Black));
-                            if (visMI)
+                            if (landMap)
+                                frmMap2.ObjectLand.AddTextObject(pntDel ? objStyle.FT_TEXT_ZU_ISX_DEL : objStyle.FT_TEXT_ZU_ISX, GetKN1(obj.oksVellenixlNumber) + "/" + p.oksNumberRecord, p.CenterX, p.CenterY);
+                            else if (visMI)
                             {
-                                KDFormDocMapG.SetLabelMap(GetKN1(obj.oksVellenixlNumber) + "/" + p.oksNumberRecord, GetColorFromParam(SetupParams.GetValue("okstKNCZU"), Color.Black), p.CenterX, p.CenterY, pntDel);
+                                frmMap.SetLabelMap(GetKN1(obj.oksVellenixlNumber) + "/" + p.oksNumberRecord, GetColorFromParam(SetupParams.GetValue("okstKNCZU"), Color.Black), p.CenterX, p.CenterY, pntDel);
                             }
                             else
                                 frmMap1.mapControl.SetLabelMap(-p.Id, GetKN1(obj.oksVellenixlNumber) + "/" + p.oksNumberRecord, GetColorFromParam(SetupParams.GetValue("okstKNCZU"), Color.Black), p.CenterX, p.CenterY, pntDel);
@@ -950,7 +956,7 @@ namespace norviVo
                             // scale for all files.
                             DOCX_GeoBuildingPlan_NMP1(document, frmt, frmMap.KDMapInfo.PathMapLocal, fn, txtPrILStr,
                                 NumPage.ToString(), frmMap.ReturnMap.Scale[cnt - 1], dir, "SXEMA" + index + "_" + cnt,
-                                npOboz, frmMap.ReturnMap.File.Count > 1, cnt, _mp.UO, mb, true, last, frmMap.ReturnMap.File.Count == cnt, eonnum);
+                                npOboz, frmMap.ReturnMap.File.Count > 1, cnt, _mp.UO, mb, markend, last, frmMap.ReturnMap.File.Count == cnt, eonnum);
                             mb = false;
                         }
 
@@ -980,7 +986,7 @@ namespace norviVo
                             cnt++;
                             DOCX_GeoBuildingPlan_NMP1(document, frmt, frmMap1.PathMapLocal, fn, txtPrILStr,
                                 NumPage.ToString(), Convert.ToString(frmMap1.MapScale), dir, "SXEMA" + index + "_" + cnt,
-                                npOboz, frmMap1.mapControl.ReturnMap.File.Count > 1, cnt, _mp.UO, mb, true, last, frmMap1.mapControl.ReturnMap.File.Count == cnt, eonnum);
+                                npOboz, frmMap1.mapControl.ReturnMap.File.Count > 1, cnt, _mp.UO, mb, markend, last, frmMap1.mapControl.ReturnMap.File.Count == cnt, eonnum);
                             mb = false;
                         }
 
