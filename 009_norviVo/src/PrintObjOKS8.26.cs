@@ -635,7 +635,7 @@ namespace norviVo
                                         if (useObjectLand)
                                             f3.ObjectLand.AddTextObject(m_ObjStyle.FT_TEXT_ZU_PRO, conOKS.cnNumberView1(conListOKS.Length), conOKS.CenterX, conOKS.CenterY);
                                         else
-                                            if (_use) { KDFormDocMapG.SetLabelMap(conOKS.cnNumberView1(conListOKS.Length), GetColorFromParam(SetupParams.GetValue("okstKNZUP"), Color.Red), conOKS.CenterX, conOKS.CenterY, false); } else { f2.mapControl.SetLabelMap(int.MinValue, conOKS.cnNumberView1(conListOKS.Length), GetColorFromParam(SetupParams.GetValue("okstKNZUP"), Color.Red), conOKS.CenterX, conOKS.CenterY, false); }
+                                            if (_use) { f.SetLabelMap(conOKS.cnNumberView1(conListOKS.Length), GetColorFromParam(SetupParams.GetValue("okstKNZUP"), Color.Red), conOKS.CenterX, conOKS.CenterY, false); } else { f2.mapControl.SetLabelMap(int.MinValue, conOKS.cnNumberView1(conListOKS.Length), GetColorFromParam(SetupParams.GetValue("okstKNZUP"), Color.Red), conOKS.CenterX, conOKS.CenterY, false); }
                                     }
                                     else
                                     {
@@ -643,7 +643,7 @@ namespace norviVo
                                         if (useObjectLand)
                                             f3.ObjectLand.AddTextObject(m_ObjStyle.FT_TEXT_ZU_ISX, conOKS.cnNumberView1(conListOKS.Length), conOKS.CenterX, conOKS.CenterY);
                                         else
-                                            if (_use) { KDFormDocMapG.SetLabelMap(conOKS.cnNumberView1(conListOKS.Length), GetColorFromParam(SetupParams.GetValue("okstKNZU"), Color.Black), conOKS.CenterX, conOKS.CenterY, false); } else { f2.mapControl.SetLabelMap(int.MinValue, conOKS.cnNumberView1(conListOKS.Length), GetColorFromParam(SetupParams.GetValue("okstKNZU"), Color.Black), conOKS.CenterX, conOKS.CenterY, false); }
+                                            if (_use) { f.SetLabelMap(conOKS.cnNumberView1(conListOKS.Length), GetColorFromParam(SetupParams.GetValue("okstKNZU"), Color.Black), conOKS.CenterX, conOKS.CenterY, false); } else { f2.mapControl.SetLabelMap(int.MinValue, conOKS.cnNumberView1(conListOKS.Length), GetColorFromParam(SetupParams.GetValue("okstKNZU"), Color.Black), conOKS.CenterX, conOKS.CenterY, false); }
                                     }
                                 }
                             }
