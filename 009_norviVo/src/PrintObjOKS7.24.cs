@@ -84,10 +84,10 @@ namespace norviVo
                     Picture pictureparp = imgsrectp.CreatePicture();
                     SetMargin(QueryCFTableTab.Rows[1].Cells[0]);
                     QueryCFTableTab.Rows[1].Cells[0].Paragraphs.First().AppendPicture(pictureparp).Alignment = Alignment.center;
-                    // The scale is the text after the first '#' in the full path and up to the
-                    // next '#', taken as is. For "C:\plans\floor#200#.png" the line reads "Масштаб
-                    // 1:200". Without a second '#', the file extension stays in the scale text.
-                    string[] _s = fname.Split('#');
+                    // The scale is the text after the first '#' in the file name, without folder
+                    // and extension, up to the next '#'. For "C:\plans\floor#200#.png" and
+                    // "C:\plans\floor#200.png" the line reads "Масштаб 1:200".
+                    string[] _s = Path.GetFileNameWithoutExtension(fname).Split('#');
                     if (_s.Length > 1) Xscale = _s[1];
                 }
             }

@@ -120,10 +120,10 @@ namespace norviVo
                     SetMargin(tablePositionHeader.Rows[1].Cells[0]);
                     tablePositionHeader.Rows[1].Cells[0].Paragraphs.First()
                     .AppendPicture(pic1).Alignment = Alignment.center;
-                    // The scale is taken from the image file name, after the first '#'. For
-                    // example, "plan#500.png" gives "500.png", because nothing strips the
-                    // extension. A name without '#' keeps the default "1".
-                    string[] names = fname.Split('#');
+                    // The scale is taken from the image file name, without folder and
+                    // extension, after the first '#'. For example, "plan#500.png" gives
+                    // "500". A name without '#' keeps the default "1".
+                    string[] names = Path.GetFileNameWithoutExtension(fname).Split('#');
                     if (names.Length > 1)//есть масштаб добавим
                         namescale = names[1];
                 }
