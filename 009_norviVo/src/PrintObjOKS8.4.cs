@@ -77,7 +77,7 @@ namespace norviVo
             // types. The checks are independent, and since flType holds one value at most one
             // matches.
             if (arrObjSel[0].FileParent.flType == kiCommonType.ALLFileType.File_Building) //Здания 12
-                obj.TYPE_OBJECT = "ЕДИНОГО НЕДВИЖИМОГО КОМПЛЕКСА";
+                obj.TYPE_OBJECT = "ЗДАНИЯ";
             if (arrObjSel[0].FileParent.flType == kiCommonType.ALLFileType.File_Construction) //Сооружения 7
                 obj.TYPE_OBJECT = "СООРУЖЕНИЯ";
             if (arrObjSel[0].FileParent.flType == kiCommonType.ALLFileType.File_Room)//Помещения 6
