@@ -663,7 +663,7 @@ namespace norviVo
                                         if (ol) ol1.ObjectLand.AddTextObject(objectStyle.FT_TEXT_ZU_PRO, conItm.cnNumberView1(consSrc.Length), conItm.CenterX, conItm.CenterY);
                                         else
                                             if (cmi)
-                                            KDFormDocMapG.SetLabelMap(conItm.cnNumberView1(consSrc.Length), GetColorFromParam(SetupParams.GetValue("okstKNZUP", true), Color.Red), conItm.CenterX, conItm.CenterY, false);
+                                            kdMI.SetLabelMap(conItm.cnNumberView1(consSrc.Length), GetColorFromParam(SetupParams.GetValue("okstKNZUP", true), Color.Red), conItm.CenterX, conItm.CenterY, false);
                                         else
                                             kd.mapControl.SetLabelMap(int.MinValue, conItm.cnNumberView1(consSrc.Length), GetColorFromParam(SetupParams.GetValue("okstKNZUP", true), Color.Red), conItm.CenterX, conItm.CenterY, false);
 
@@ -674,7 +674,7 @@ namespace norviVo
                                         if (ol) ol1.ObjectLand.AddTextObject(objectStyle.FT_TEXT_ZU_ISX, conItm.cnNumberView1(consSrc.Length), conItm.CenterX, conItm.CenterY);
                                         else
                                             if (cmi)
-                                            KDFormDocMapG.SetLabelMap(conItm.cnNumberView1(consSrc.Length), GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black), conItm.CenterX, conItm.CenterY, false);
+                                            kdMI.SetLabelMap(conItm.cnNumberView1(consSrc.Length), GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black), conItm.CenterX, conItm.CenterY, false);
                                         else
                                             kd.mapControl.SetLabelMap(int.MinValue, conItm.cnNumberView1(consSrc.Length), GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black), conItm.CenterX, conItm.CenterY, false);
                                     }
@@ -697,16 +697,18 @@ namespace norviVo
                                 if (!isOwc)
                                 {
                                     uo.SetUseAndColor(UslObozType.uoCOKSPro, GetColorFromParam(SetupParams.GetValue("okstKNCZUP", true), Color.Red));
-                                    if (cmi)
-                                        KDFormDocMapG.SetLabelMap(GetKN1(objSel.oksVellenixlNumber) + "/" + itm.oksNumberRecord, GetColorFromParam(SetupParams.GetValue("okstKNCZUP", true), Color.Red), itm.CenterX, itm.CenterY, false);
+                                    if (ol) ol1.ObjectLand.AddTextObject(objectStyle.FT_TEXT_ZU_PRO, GetKN1(objSel.oksVellenixlNumber) + "/" + itm.oksNumberRecord, itm.CenterX, itm.CenterY);
+                                    else if (cmi)
+                                        kdMI.SetLabelMap(GetKN1(objSel.oksVellenixlNumber) + "/" + itm.oksNumberRecord, GetColorFromParam(SetupParams.GetValue("okstKNCZUP", true), Color.Red), itm.CenterX, itm.CenterY, false);
                                     else
                                         kd.mapControl.SetLabelMap(-itm.Id, GetKN1(objSel.oksVellenixlNumber) + "/" + itm.oksNumberRecord, GetColorFromParam(SetupParams.GetValue("okstKNCZUP", true), Color.Red), itm.CenterX, itm.CenterY, false);
                                 }
                                 else
                                 {
                                     uo.SetUseAndColor(UslObozType.uoCOKSIsx, GetColorFromParam(SetupParams.GetValue("okstKNCZU", true), Color.Black));
-                                    if (cmi)
-                                        KDFormDocMapG.SetLabelMap(GetKN1(objSel.oksVellenixlNumber) + "/" + itm.oksNumberRecord, GetColorFromParam(SetupParams.GetValue("okstKNCZU", true), Color.Black), itm.CenterX, itm.CenterY, false);
+                                    if (ol) ol1.ObjectLand.AddTextObject(objectStyle.FT_TEXT_ZU_ISX, GetKN1(objSel.oksVellenixlNumber) + "/" + itm.oksNumberRecord, itm.CenterX, itm.CenterY);
+                                    else if (cmi)
+                                        kdMI.SetLabelMap(GetKN1(objSel.oksVellenixlNumber) + "/" + itm.oksNumberRecord, GetColorFromParam(SetupParams.GetValue("okstKNCZU", true), Color.Black), itm.CenterX, itm.CenterY, false);
                                     else
                                         kd.mapControl.SetLabelMap(-itm.Id, GetKN1(objSel.oksVellenixlNumber) + "/" + itm.oksNumberRecord, GetColorFromParam(SetupParams.GetValue("okstKNCZU", true), Color.Black), itm.CenterX, itm.CenterY, false);
                                 }
@@ -759,8 +761,9 @@ namespace norviVo
                         if (geomPointItem.GetObjectPartPoints(itm.Id, true).Length > 0)
                         {
                             uo.SetUseAndColor(UslObozType.uoCOKSIsx, GetColorFromParam(SetupParams.GetValue("okstKNCZU", true), Color.Black));
-                            if (cmi)
-                                KDFormDocMapG.SetLabelMap(GetKN1(srcItm.oksVellenixlNumber) + "/" + itm.oksNumberRecord, GetColorFromParam(SetupParams.GetValue("okstKNCZU", true), Color.Black), itm.CenterX, itm.CenterY, isDel);
+                            if (ol) ol1.ObjectLand.AddTextObject(isDel ? objectStyle.FT_TEXT_ZU_ISX_DEL : objectStyle.FT_TEXT_ZU_ISX, GetKN1(srcItm.oksVellenixlNumber) + "/" + itm.oksNumberRecord, itm.CenterX, itm.CenterY);
+                            else if (cmi)
+                                kdMI.SetLabelMap(GetKN1(srcItm.oksVellenixlNumber) + "/" + itm.oksNumberRecord, GetColorFromParam(SetupParams.GetValue("okstKNCZU", true), Color.Black), itm.CenterX, itm.CenterY, isDel);
                             else
                                 kd.mapControl.SetLabelMap(-itm.Id, GetKN1(srcItm.oksVellenixlNumber) + "/" + itm.oksNumberRecord, GetColorFromParam(SetupParams.GetValue("okstKNCZU", true), Color.Black), itm.CenterX, itm.CenterY, isDel);
                         }
