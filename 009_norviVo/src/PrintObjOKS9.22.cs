@@ -673,7 +673,7 @@ namespace norviVo
 										else
 											if (FlagGeomMI)
 											{
-												KDFormDocMapG.SetLabelMap(_cosrc.cnNumberView1(_conarrsrc.Length), GetColorFromParam(SetupParams.GetValue("okstKNZUP"), Color.Red), _cosrc.CenterX, _cosrc.CenterY);
+												_formGeomMI.SetLabelMap(_cosrc.cnNumberView1(_conarrsrc.Length), GetColorFromParam(SetupParams.GetValue("okstKNZUP"), Color.Red), _cosrc.CenterX, _cosrc.CenterY);
 											}
 											else
 												_formGeomMP.mapControl.SetLabelMap(int.MinValue, _cosrc.cnNumberView1(_conarrsrc.Length), GetColorFromParam(SetupParams.GetValue("okstKNZUP"), Color.Red), _cosrc.CenterX, _cosrc.CenterY);
@@ -688,7 +688,7 @@ namespace norviVo
 										else
 											if (FlagGeomMI)
 											{
-												KDFormDocMapG.SetLabelMap(_cosrc.cnNumberView1(_conarrsrc.Length), GetColorFromParam(SetupParams.GetValue("okstKNZU"), Color.Black), _cosrc.CenterX, _cosrc.CenterY);
+												_formGeomMI.SetLabelMap(_cosrc.cnNumberView1(_conarrsrc.Length), GetColorFromParam(SetupParams.GetValue("okstKNZU"), Color.Black), _cosrc.CenterX, _cosrc.CenterY);
 											}
 											else
 												_formGeomMP.mapControl.SetLabelMap(int.MinValue, _cosrc.cnNumberView1(_conarrsrc.Length), GetColorFromParam(SetupParams.GetValue("okstKNZU"), Color.Black), _cosrc.CenterX, _cosrc.CenterY);
