@@ -86,10 +86,10 @@ namespace norviVo
                     Novacode.Picture imgPlanPic = Img.CreatePicture();
                     SetMargin(__tin.Rows[1].Cells[0]);
                     __tin.Rows[1].Cells[0].Paragraphs.First().AppendPicture(imgPlanPic).Alignment = Alignment.center;
-                    // The scale is read from the file path itself: the part after the first '#'
-                    // becomes the denominator, so "plan#500.png" yields "500.png" as S. Without a
-                    // '#' the scale stays 1.
-                    string[] arr=fname.Split('#');
+                    // The scale is read from the file name without its extension: the part after
+                    // the first '#' becomes the denominator, so "plan#500.png" yields "500" as S.
+                    // Without a '#' the scale stays 1.
+                    string[] arr=System.IO.Path.GetFileNameWithoutExtension(fname).Split('#');
                     if (arr.Length>1)
                         S=arr[1];
                 }
