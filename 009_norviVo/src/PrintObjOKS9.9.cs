@@ -14,7 +14,7 @@ namespace norviVo
         /// TochPartList row, and a closing spacer row. Text from eonnum is appended straight after
         /// the title text, so any separator must already be in eonnum. markbeg is taken but not
         /// read here. When markend is set, the end bookmark goes into the first cell of the last
-        /// data row of the TochList block and of the TochPartList block.
+        /// data row of the TochPartList block, or of the TochList block when TochPartList is empty.
         /// </summary>
         public void DOCX_CalcData(Novacode.DocX document, CalcData_NMP aCalcData, bool markbeg, bool markend, string eonnum)
         {
@@ -279,12 +279,12 @@ namespace norviVo
                 tabins.Rows[kr].Cells[0].SetBorder(TableCellBorderType.Left, new Border(BorderStyle.Tcbs_single, Novacode.BorderSize.one, 0, Color.Black));
                 tabins.Rows[kr].Cells[0].VerticalAlignment = VerticalAlignment.Center;
                 tabins.Rows[kr].Cells[0].Width = 75.5905532836914;
-                // On the last TochList row with markend set, the end bookmark is added to the
-                // contour-number cell. When TochList is empty, this block adds no bookmark.
+                // On the last TochList row with markend set and TochPartList empty, the end bookmark
+                // is added to the contour-number cell. When TochList is empty, this block adds no bookmark.
                 if (zn == aCalcData.TochList.Row.Count - 1)
                 {
                     tabins.Rows[kr].Cells[0].SetBorder(TableCellBorderType.Right, new Border(BorderStyle.Tcbs_single, Novacode.BorderSize.one, 0, Color.Black));
-                    if (markend)
+                    if (markend && aCalcData.TochPartList.Row.Count == 0)
                         tabins.Rows[kr].Cells[0].Paragraphs.First().AppendBookmark("_TOREF$END$00004");
                 }
                 else
@@ -419,9 +419,8 @@ namespace norviVo
                 tabins.Rows[kr].Cells[0].SetBorder(TableCellBorderType.Left, new Border(BorderStyle.Tcbs_single, Novacode.BorderSize.one, 0, Color.Black));
                 tabins.Rows[kr].Cells[0].VerticalAlignment = VerticalAlignment.Center;
                 tabins.Rows[kr].Cells[0].Width = 75.5905532836914;
-                // With markend set and both TochList and TochPartList non-empty, the name
-                // "_TOREF$END$00004" is appended in two places. TochPartList's is the later of the
-                // two in the table.
+                // With markend set, the name "_TOREF$END$00004" is appended after the last
+                // TochPartList row, and the TochList block then adds none.
                 if (zn == aCalcData.TochPartList.Row.Count - 1)
                 {
                     tabins.Rows[kr].Cells[0].SetBorder(TableCellBorderType.Right, new Border(BorderStyle.Tcbs_single, Novacode.BorderSize.one, 0, Color.Black));
