@@ -775,7 +775,7 @@ namespace norviVo
             else
             if (type == geomMeasurePointType.pntmProektnayaMetkaMZ)
             {
-                param = GetIndexFromParam(SetupParams.GetValue("okscbPT_MZ", true), 1);
+                param = GetIndexFromParam(SetupParams.GetValue("okscbPT_MZ", true), 3);
                 pcolor = GetColorFromParam(SetupParams.GetValue("okspPT_MZ", true), Color.Blue);
             }
             else
@@ -787,13 +787,13 @@ namespace norviVo
             else
             if (type == geomMeasurePointType.pntmPlaniruemjObjectGeodez)
             {
-                param = GetIndexFromParam(SetupParams.GetValue("okscbPT_PSO", true), 3);
+                param = GetIndexFromParam(SetupParams.GetValue("okscbPT_PSO", true), 4);
                 pcolor = GetColorFromParam(SetupParams.GetValue("okspPT_PSO", true), Color.Blue);
             }
             else
             if (type == geomMeasurePointType.pntmTochkaPoverostn)
             {
-                param = GetIndexFromParam(SetupParams.GetValue("okscbPT_TS", true), 4);
+                param = GetIndexFromParam(SetupParams.GetValue("okscbPT_TS", true), 1);
                 pcolor = GetColorFromParam(SetupParams.GetValue("okspPT_TS", true), Color.Blue);
             }
             else
