@@ -1608,7 +1608,7 @@ namespace norviVo
             }
             // The scheme rows come last and print the symbol at 7 pt. They share colours with the
             // plain boundary and point rows.
-            if (bGrIsxTSxema)
+            if (bGrIsxTSxema & j < 17)
             {
                 tuo.Rows[j].Cells[0].Paragraphs.First().Append("____").Font(new FontFamily("Times New Roman")).
                     FontSize(7).
@@ -2159,7 +2159,7 @@ namespace norviVo
                 // Увеличение индекса строки
                 j++;
             }
-            if (bGrIsxTSxema)
+            if (bGrIsxTSxema & j < 17)
             {
                 tuo.Rows[j].Cells[0].Paragraphs.First().Append("____").Font(new FontFamily("Times New Roman")).
                     FontSize(7).

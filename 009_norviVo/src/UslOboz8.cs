@@ -1418,8 +1418,7 @@ namespace norviVo
                     .Alignment = Novacode.Alignment.left;
                 i++;
                 }
-            // This block has no i < 17 check. It relies on the row for i existing in the table.
-            if (bGrIsxTSxema)
+            if ((bGrIsxTSxema) & (i < 17))
                 {
                 tuo.Rows[i].Cells[0].Paragraphs.First().Append("____")
                     .Font(new FontFamily("Times New Roman")).FontSize(7)
@@ -1888,7 +1887,7 @@ namespace norviVo
                     .Alignment = Novacode.Alignment.left;
                 i++;
                 }
-            if (bGrIsxTSxema)
+            if ((bGrIsxTSxema) & (i < 17))
                 {
                 tuo.Rows[i].Cells[0].Paragraphs.First().Append("____")
                     .Font(new FontFamily("Times New Roman")).FontSize(7)
@@ -2355,7 +2354,7 @@ namespace norviVo
                     .Alignment = Novacode.Alignment.left;
                 i++;
                 }
-            if (bGrIsxTSxema)
+            if ((bGrIsxTSxema) & (i < 17))
                 {
                 tuo.Rows[i].Cells[0].Paragraphs.First().Append("____")
                     .Font(new FontFamily("Times New Roman")).FontSize(7)
