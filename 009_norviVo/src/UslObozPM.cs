@@ -1072,7 +1072,7 @@ namespace norviVo
                 rowcnt++;
             }
             // Schema rows come last, so they are the first ones lost when the table fills up.
-            if (bGrIsxTSxema)
+            if (bGrIsxTSxema & (rowcnt < 17))
             {
                 tuo.Rows[rowcnt].Cells[0].Paragraphs.First().Append("____").Font(new FontFamily("Times New Roman")).FontSize(7).Color(cGrIsxT).Alignment = Novacode.Alignment.left;
                 tuo.Rows[rowcnt].Cells[1].Paragraphs.First().Append(tGrIsxTSxema).Font(new FontFamily("Times New Roman")).FontSize(7).Alignment = Novacode.Alignment.left;
