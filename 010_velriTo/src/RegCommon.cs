@@ -27,13 +27,19 @@ namespace velriTo
             // Ids already handled. It is shared by top-level items and children, so a parcel
             // listed both ways yields one region only.
             Dictionary<long, kiCommonType.ALLObjectInfoItem> dictionary = new Dictionary<long, kiCommonType.ALLObjectInfoItem>();
+            HashSet<long> childIds = new HashSet<long>();
             bool flag = true;
             foreach (kiCommonType.ALLObjectInfoItem item in arrObjects)
             {
                 kiCommonType.ALLObjectInfoItem[] childList;
+                bool seenAsChild = false;
                 if (!dictionary.ContainsKey(item.Id))
                 {
                     dictionary.Add(item.Id, item);
+                }
+                else if (childIds.Remove(item.Id))
+                {
+                    seenAsChild = true;
                 }
                 else
                 {
@@ -60,7 +66,10 @@ namespace velriTo
                         // while parts and children use GetRegion with the fetched points.
                         allCommonTypeObmen.actObjRegion region = kiCommonType.GeoMapWrapper.GetRegionNew(item, item.Id, item.zuVellenixlNumber);
                         region.Selected = selected;
-                        listObj.objRegion.Add(region);
+                        if (!seenAsChild)
+                        {
+                            listObj.objRegion.Add(region);
+                        }
                     }
                 }
 
@@ -102,6 +111,7 @@ namespace velriTo
                             if (!dictionary.ContainsKey(aIObj.Id))
                             {
                                 dictionary.Add(aIObj.Id, aIObj);
+                                childIds.Add(aIObj.Id);
                             }
                             else
                             {
