@@ -120,11 +120,11 @@ namespace velriTo
             foreach (XmlNode x in xn.ChildNodes)
             {
                 // Child names are matched by substring (Contains), not by equality. A name such as
-                // "UrbanDistrict" therefore also meets the "District" test, and whichever
-                // assignment runs last for a field wins.
+                // "UrbanDistrict" would also meet the "District" test, so it is excluded there;
+                // otherwise whichever assignment runs last for a field wins.
                 if (x.Name.Contains("Region")) { Region = new kiCommonType.dictSubject08().GetValueByCode(x.InnerText); }
                 //
-                if (x.Name.Contains("District")) District = x.Attributes["Name"].Value.Replace("#", "№") + "%" + x.Attributes["Type"].Value;
+                if (x.Name.Contains("District") && !x.Name.Contains("UrbanDistrict")) District = x.Attributes["Name"].Value.Replace("#", "№") + "%" + x.Attributes["Type"].Value;
                 if (x.Name.Contains("City")) City = x.Attributes["Name"].Value.Replace("#", "№") + "%" + x.Attributes["Type"].Value;
                 if (x.Name.Contains("UrbanDistrict")) UrbanDistrict = x.Attributes["Name"].Value.Replace("#", "№");
                 if (x.Name.Contains("SovietVillage")) SovietVillage = x.Attributes["Name"].Value.Replace("#", "№");
@@ -309,7 +309,7 @@ namespace velriTo
                     {
                         if (xnChCh.Name == "Area")
                         {
-                            parvArea = System.Convert.ToDouble(xnChCh.InnerText);
+                            parvArea = System.Convert.ToDouble(xnChCh.InnerText, CultureInfo.InvariantCulture);
                         }
                         if (xnChCh.Name == "EntitySpatial")
                         {
@@ -437,9 +437,9 @@ namespace velriTo
                             {
                                 if (xnChCh1.Name == "value")
                                 {
-                                    // TryParse uses the current culture. Unparsable text is reset
+                                    // TryParse uses the invariant culture. Unparsable text is reset
                                     // to the MinValue marker rather than TryParse's 0.
-                                    if (!double.TryParse(xnChCh1.InnerText, out parvArea))
+                                    if (!double.TryParse(xnChCh1.InnerText, System.Globalization.NumberStyles.Float, CultureInfo.InvariantCulture, out parvArea))
                                     {
                                         parvArea = double.MinValue;
                                     }

@@ -105,7 +105,7 @@ namespace velriTo
 
                     if (xnodeContent.Name == "Area")
                     {
-                        areaBuild = Convert.ToDouble(xnodeContent.InnerText);
+                        areaBuild = Convert.ToDouble(xnodeContent.InnerText, CultureInfo.InvariantCulture);
                     }
                     if (xnodeContent.Name == "KeyParameters")
                     {
@@ -513,9 +513,7 @@ namespace velriTo
 
                     if (xnodeContent.Name == "Area")
                     {
-                        // This parses with the current culture; see the note on culture in the
-                        // project importer.
-                        areaBuild = Convert.ToDouble(xnodeContent.InnerText);
+                        areaBuild = Convert.ToDouble(xnodeContent.InnerText, CultureInfo.InvariantCulture);
                     }
                     if (xnodeContent.Name == "KeyParameters")
                     {
@@ -851,7 +849,7 @@ namespace velriTo
 
                     if (xnodeContent.Name == "Area")
                     {
-                        areaBuild = Convert.ToDouble(xnodeContent.InnerText);
+                        areaBuild = Convert.ToDouble(xnodeContent.InnerText, CultureInfo.InvariantCulture);
                     }
                     if (xnodeContent.Name == "KeyParameters")
                     {
@@ -1125,15 +1123,14 @@ namespace velriTo
 
                     foreach (XmlNode itemChild in item.ChildNodes)
                     {
-                        // Element names are matched with Contains. For example, "UrbanDistrict"
-                        // also matches "District", so the district field takes the urban
-                        // district's name and type as well.
+                        // Element names are matched with Contains. "UrbanDistrict" would also
+                        // match "District", so it is excluded there.
                         if (itemChild.Name.Contains("Region"))
                         {
                             // The region code is replaced by its name from the subject dictionary.
                             region = ((xmlControl.recArrayCODE)new kiCommonType.dictSubject08()).GetValueByCode(itemChild.InnerText);
                         }
-                        if (itemChild.Name.Contains("District"))
+                        if (itemChild.Name.Contains("District") && !itemChild.Name.Contains("UrbanDistrict"))
                             district = itemChild.Attributes["Name"].Value.Replace("#", "№")
                                + "%" + itemChild.Attributes["Type"].Value;
                         if (itemChild.Name.Contains("City"))
