@@ -53,7 +53,7 @@ namespace velriTo
 										XmlNode xc1 = xc0.ChildNodes[1];
 										if (xc1 != null)
 										{
-											if (xc1.Name.Contains("R"))	r = Convert.ToDouble(xc1.InnerText);
+											if (xc1.Name.Contains("R"))	r = Convert.ToDouble(xc1.InnerText, CultureInfo.InvariantCulture);
 											else throw new Exception("Отсутствует радиус окружности");
 										}
 										else throw new Exception("Отсутствует радиус окружности");
@@ -203,25 +203,26 @@ namespace velriTo
 			SortedDictionary<int, XmlNode> resContours = new SortedDictionary<int, XmlNode>();
 			resContours.Clear();
 			int allCont = 0;
+			int num = 0;
 			foreach (XmlNode obj1 in xn.ChildNodes)
 			{
 				if (obj1.Name == "contour")
 				{
+					num++;
 					string np = GetTextNode(obj1, "number_pp");
 					if (np != string.Empty)
 					{
 						// The counter continues from the last explicit number. Example: number_pp
-						// 5 followed by a contour without one gives key 6.
+						// 5 followed by a contour without one is counted as 6.
 						allCont = Convert.ToInt32(np);
 					}
 					else
 					{
 						allCont++;
 					}
-					// SortedDictionary.Add throws ArgumentException on a duplicate key. Two
-					// contours with the same number_pp, or a counted contour that lands on an
-					// explicit number, will stop the import.
-					resContours.Add(allCont, obj1);
+					// The position in the XML is added to the key, so contours that share a
+					// number are kept in document order.
+					resContours.Add(allCont*1000000+num, obj1);
 				}
 			}
 			allCont = 0;
@@ -268,25 +269,26 @@ namespace velriTo
 															double x1, y1;
 															double angle1 = 0;
 															string xs = GetTextNode(c4, "x");
-															x1 = Convert.ToDouble(xs);
+															x1 = Convert.ToDouble(xs, CultureInfo.InvariantCulture);
 															string ys = GetTextNode(c4, "y");
-															y1 = Convert.ToDouble(ys);
+															y1 = Convert.ToDouble(ys, CultureInfo.InvariantCulture);
 															string apNum = GetTextNode(c4, "num_geopoint");
 															// num_geopoint takes priority, and ord_nmb is used
 															// only when it is absent. The boundary readers use
 															// the opposite order.
 															if (apNum == string.Empty) apNum = GetTextNode(c4, "ord_nmb");
 															string apAngle = GetTextNode(c4, "delta_geopoint");
-															if (apAngle != string.Empty) angle1 = Convert.ToDouble(apAngle);
+															if (apAngle != string.Empty) angle1 = Convert.ToDouble(apAngle, CultureInfo.InvariantCulture);
 															string apRad = GetTextNode(c4, "r");
 															if (apRad != string.Empty)
 															{
 																resPoints.objRegion[resPoints.CountRegion - 1].prCircle = true;
-																// R gets a value only for points that have an r
-																// element, so in mixed contours R can be shorter
-																// than X, and its indexes do not line up with X.
-																resPoints.objRegion[resPoints.CountRegion - 1].objContur[resPoints.objRegion[resPoints.CountRegion - 1].CountContur - 1].R.Add(Convert.ToDouble(apRad));
+																// R holds the radius for points that have an r
+																// element and 0 for the rest, so its indexes
+																// line up with X.
+																resPoints.objRegion[resPoints.CountRegion - 1].objContur[resPoints.objRegion[resPoints.CountRegion - 1].CountContur - 1].R.Add(Convert.ToDouble(apRad, CultureInfo.InvariantCulture));
 															}
+															else resPoints.objRegion[resPoints.CountRegion - 1].objContur[resPoints.objRegion[resPoints.CountRegion - 1].CountContur - 1].R.Add(0);
 															countPoints++;
 															resPoints.objRegion[resPoints.CountRegion - 1].objContur[resPoints.objRegion[resPoints.CountRegion - 1].CountContur - 1].X.Add(x1);
 															resPoints.objRegion[resPoints.CountRegion - 1].objContur[resPoints.objRegion[resPoints.CountRegion - 1].CountContur - 1].Y.Add(y1);
@@ -385,20 +387,21 @@ namespace velriTo
 																// as _x and _y, so those are tried when x and y are
 																// empty.
 																if (xs == string.Empty) xs = GetTextNode(c4, "_x");
-																x1 = Convert.ToDouble(xs);
+																x1 = Convert.ToDouble(xs, CultureInfo.InvariantCulture);
 																string ys = GetTextNode(c4, "y");
 																if (ys == string.Empty) ys = GetTextNode(c4, "_y");
-																y1 = Convert.ToDouble(ys);
+																y1 = Convert.ToDouble(ys, CultureInfo.InvariantCulture);
 																string apNum = GetTextNode(c4, "num_geopoint");
 																if (apNum == string.Empty) apNum = GetTextNode(c4, "ord_nmb");
 																string apAngle = GetTextNode(c4, "delta_geopoint");
-																if (apAngle != string.Empty) angle1 = Convert.ToDouble(apAngle);
+																if (apAngle != string.Empty) angle1 = Convert.ToDouble(apAngle, CultureInfo.InvariantCulture);
 																string apRad = GetTextNode(c4, "r");
 																if (apRad != string.Empty)
 																{
 																	resPoints.objRegion[resPoints.CountRegion - 1].prCircle = true;
-																	resPoints.objRegion[resPoints.CountRegion - 1].objContur[resPoints.objRegion[resPoints.CountRegion - 1].CountContur - 1].R.Add(Convert.ToDouble(apRad));
+																	resPoints.objRegion[resPoints.CountRegion - 1].objContur[resPoints.objRegion[resPoints.CountRegion - 1].CountContur - 1].R.Add(Convert.ToDouble(apRad, CultureInfo.InvariantCulture));
 																}
+																else resPoints.objRegion[resPoints.CountRegion - 1].objContur[resPoints.objRegion[resPoints.CountRegion - 1].CountContur - 1].R.Add(0);
 																countPoints++;
 																resPoints.objRegion[resPoints.CountRegion - 1].objContur[resPoints.objRegion[resPoints.CountRegion - 1].CountContur - 1].X.Add(x1);
 																resPoints.objRegion[resPoints.CountRegion - 1].objContur[resPoints.objRegion[resPoints.CountRegion - 1].CountContur - 1].Y.Add(y1);
@@ -429,6 +432,7 @@ namespace velriTo
 				SortedDictionary<int, XmlNode> resContours = new SortedDictionary<int, XmlNode>();
 				resContours.Clear();
 				int allCont = 0;
+				int num = 0;
 				foreach (XmlNode obj1 in xn.ChildNodes)
 				{
 					if (obj1.Name == "contour")
@@ -436,6 +440,7 @@ namespace velriTo
 						string cn = GetTextNode(obj1, "cad_number");
 						if (cn == kn)
 						{
+							num++;
 							string np = GetTextNode(obj1, "number_pp");
 							if (np != string.Empty)
 							{
@@ -445,9 +450,9 @@ namespace velriTo
 							{
 								allCont++;
 							}
-							// Only contours whose cad_number equals kn are kept. A duplicate
-							// number_pp among them makes Add throw.
-							resContours.Add(allCont, obj1);
+							// Only contours whose cad_number equals kn are kept. The position
+							// in the XML is added to the key, so a duplicate number_pp is kept.
+							resContours.Add(allCont*1000000+num, obj1);
 						}
 					}
 				}
@@ -491,20 +496,21 @@ namespace velriTo
 																double angle1 = 0;
 																string xs = GetTextNode(c4, "x");
 																if (xs == string.Empty) xs = GetTextNode(c4, "_x");
-																x1 = Convert.ToDouble(xs);
+																x1 = Convert.ToDouble(xs, CultureInfo.InvariantCulture);
 																string ys = GetTextNode(c4, "y");
 																if (ys == string.Empty) ys = GetTextNode(c4, "_y");
-																y1 = Convert.ToDouble(ys);
+																y1 = Convert.ToDouble(ys, CultureInfo.InvariantCulture);
 																string apNum = GetTextNode(c4, "num_geopoint");
 																if (apNum == string.Empty) apNum = GetTextNode(c4, "ord_nmb");
 																string apAngle = GetTextNode(c4, "delta_geopoint");
-																if (apAngle != string.Empty) angle1 = Convert.ToDouble(apAngle);
+																if (apAngle != string.Empty) angle1 = Convert.ToDouble(apAngle, CultureInfo.InvariantCulture);
 																string apRad = GetTextNode(c4, "r");
 																if (apRad != string.Empty)
 																{
 																	resPoints.objRegion[resPoints.CountRegion - 1].prCircle = true;
-																	resPoints.objRegion[resPoints.CountRegion - 1].objContur[resPoints.objRegion[resPoints.CountRegion - 1].CountContur - 1].R.Add(Convert.ToDouble(apRad));
+																	resPoints.objRegion[resPoints.CountRegion - 1].objContur[resPoints.objRegion[resPoints.CountRegion - 1].CountContur - 1].R.Add(Convert.ToDouble(apRad, CultureInfo.InvariantCulture));
 																}
+																else resPoints.objRegion[resPoints.CountRegion - 1].objContur[resPoints.objRegion[resPoints.CountRegion - 1].CountContur - 1].R.Add(0);
 																countPoints++;
 																resPoints.objRegion[resPoints.CountRegion - 1].objContur[resPoints.objRegion[resPoints.CountRegion - 1].CountContur - 1].X.Add(x1);
 																resPoints.objRegion[resPoints.CountRegion - 1].objContur[resPoints.objRegion[resPoints.CountRegion - 1].CountContur - 1].Y.Add(y1);
@@ -584,11 +590,11 @@ namespace velriTo
 															double x1 = 0, y1 = 0;
 															double angle1 = 0;
 															string xs = GetTextNode(c4, "x");
-															x1 = Convert.ToDouble(xs);
+															x1 = Convert.ToDouble(xs, CultureInfo.InvariantCulture);
 															string ys = GetTextNode(c4, "y");
-															y1 = Convert.ToDouble(ys);
+															y1 = Convert.ToDouble(ys, CultureInfo.InvariantCulture);
 															string apAngle = GetTextNode(c4, "delta_geopoint");
-															if (!string.IsNullOrEmpty(apAngle)) angle1 = Convert.ToDouble(apAngle);
+															if (!string.IsNullOrEmpty(apAngle)) angle1 = Convert.ToDouble(apAngle, CultureInfo.InvariantCulture);
 															// ord_nmb takes priority over num_geopoint here, the
 															// reverse of the object readers.
 															string apNum = GetTextNode(c4, "ord_nmb");
@@ -676,11 +682,11 @@ namespace velriTo
 															double x1 = 0, y1 = 0;
 															double angle1 = 0;
 															string xs = GetTextNode(c4, "x");
-															x1 = Convert.ToDouble(xs);
+															x1 = Convert.ToDouble(xs, CultureInfo.InvariantCulture);
 															string ys = GetTextNode(c4, "y");
-															y1 = Convert.ToDouble(ys);
+															y1 = Convert.ToDouble(ys, CultureInfo.InvariantCulture);
 															string apAngle = GetTextNode(c4, "delta_geopoint");
-															if (!string.IsNullOrEmpty(apAngle)) angle1 = Convert.ToDouble(apAngle);
+															if (!string.IsNullOrEmpty(apAngle)) angle1 = Convert.ToDouble(apAngle, CultureInfo.InvariantCulture);
 															string apNum = GetTextNode(c4, "ord_nmb");
 															if (apNum == string.Empty) apNum = GetTextNode(c4, "num_geopoint");
 															string apMetod = GetTextNode(c4, "geopoint_opred/code");
@@ -713,21 +719,23 @@ namespace velriTo
 			SortedDictionary<int, XmlNode> resContours = new SortedDictionary<int, XmlNode>();
 			resContours.Clear();
 			int allCont = 0;
+			int num = 0;
 			foreach (XmlNode obj1 in xn.ChildNodes)
 			{
 				// Element names are compared without regard to case, so both Contour and contour
 				// are accepted.
 				if (obj1.Name.ToUpper() == "Contour".ToUpper())
 				{
+					num++;
 					if (obj1.Attributes["NumberRecord"] != null)
 						allCont = Convert.ToInt32(obj1.Attributes["NumberRecord"].Value);
 					else
 					{
 						allCont++;
 					}
-					// NumberRecord sets the key, and the counter continues from it. A duplicate
-					// key makes Add throw.
-					resContours.Add(allCont, obj1);
+					// NumberRecord sets the key, and the counter continues from it. The position
+					// in the XML is added to the key, so a duplicate NumberRecord is kept.
+					resContours.Add(allCont*1000000+num, obj1);
 				}
 			}
 			//Обработка контуров

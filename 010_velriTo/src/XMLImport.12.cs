@@ -32,11 +32,13 @@ namespace velriTo
             SortedDictionary<int, XmlNode> np = new SortedDictionary<int, XmlNode>();
             np.Clear();
             int iii = 0;
+            int num = 0;
             foreach (XmlNode xp in xn.ChildNodes)
             {
                 // Only Contour elements are collected; any other child of xn is ignored.
                 if (xp.Name.ToUpper() == "Contour".ToUpper())
                 {
+                    num++;
                     if (xp.Attributes["NumberRecord"] != null)
                         iii = Convert.ToInt32(xp.Attributes["NumberRecord"].Value);
                     else
@@ -45,9 +47,9 @@ namespace velriTo
                     }
                     // Contours are keyed by record number so they come out in ascending order
                     // whatever their order in the file. A contour without NumberRecord takes the
-                    // previous key plus one, and a repeated key makes Add throw, which aborts the
-                    // whole import.
-                    np.Add(iii, xp);
+                    // previous key plus one. The position in the file is added to the key, so a
+                    // repeated record number keeps both contours in file order.
+                    np.Add(iii*1000000+num, xp);
                 }
             }
 
@@ -173,12 +175,14 @@ namespace velriTo
 
             SortedDictionary<int, XmlNode> np = new SortedDictionary<int, XmlNode>();
             np.Clear();
+            int num = 0;
             foreach (XmlNode xp in xn.ChildNodes)
             {
                 if (xp.Name == "Contour")
                 {
+                    num++;
                     int i1 = Convert.ToInt32(xp.Attributes["Number_Record"].Value);
-                    np.Add(i1, xp);
+                    np.Add(i1*1000000+num, xp);
                 }
             }
 
