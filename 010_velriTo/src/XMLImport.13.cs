@@ -133,7 +133,7 @@ namespace velriTo
                         case "VellenixlCost":
                             // Vellenixl cost is parsed but not passed to Save; a non-numeric value
                             // still throws here.
-                            _j_cad_cost = Convert.ToDouble(xnChild.Attributes["Value"].Value);
+                            _j_cad_cost = Convert.ToDouble(xnChild.Attributes["Value"].Value, System.Globalization.CultureInfo.InvariantCulture);
                             break;
 
 
@@ -417,12 +417,12 @@ namespace velriTo
 
 				if (avablArea != String.Empty)
 				{
-					_j_area_n = Convert.ToDouble(avablArea);
-                    _j_area_e = Convert.ToDouble(area);
+					_j_area_n = Convert.ToDouble(avablArea, System.Globalization.CultureInfo.InvariantCulture);
+                    _j_area_e = Convert.ToDouble(area, System.Globalization.CultureInfo.InvariantCulture);
 				}
 				else
 				{
-					_j_area_kv = Convert.ToDouble(cadCost);
+					_j_area_kv = Convert.ToDouble(cadCost, System.Globalization.CultureInfo.InvariantCulture);
 				}
 
 				objUtilByDoc = GetTextNode(xn, "params/permitted_use/permitted_use_established/by_document");
@@ -516,12 +516,12 @@ namespace velriTo
 
                 if (avablArea != String.Empty)
                 {
-                    _j_area_n = Convert.ToDouble(avablArea);
-                    _j_area_e = Convert.ToDouble(area);
+                    _j_area_n = Convert.ToDouble(avablArea, System.Globalization.CultureInfo.InvariantCulture);
+                    _j_area_e = Convert.ToDouble(area, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else
                 {
-                    _j_area_kv = Convert.ToDouble(cadCost);
+                    _j_area_kv = Convert.ToDouble(cadCost, System.Globalization.CultureInfo.InvariantCulture);
                 }
 
                 objUtilByDoc = GetTextNode(xn, "params/permitted_use/permitted_use_established/by_document");
@@ -611,12 +611,12 @@ namespace velriTo
 
                 if (avablArea != String.Empty)
                 {
-                    _j_area_n = Convert.ToDouble(avablArea);
-                    _j_area_e = Convert.ToDouble(area);
+                    _j_area_n = Convert.ToDouble(avablArea, System.Globalization.CultureInfo.InvariantCulture);
+                    _j_area_e = Convert.ToDouble(area, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else
                 {
-                    _j_area_kv = Convert.ToDouble(cadCost);
+                    _j_area_kv = Convert.ToDouble(cadCost, System.Globalization.CultureInfo.InvariantCulture);
                 }
 
                 objUtilByDoc = GetTextNode(xn, "params/permitted_use/permitted_use_established/by_document");
@@ -967,7 +967,7 @@ namespace velriTo
 							break;
 
 						case "VellenixlCost":
-							_j_cad_cost = Convert.ToDouble(xnChild.Attributes["Value"].Value);
+							_j_cad_cost = Convert.ToDouble(xnChild.Attributes["Value"].Value, System.Globalization.CultureInfo.InvariantCulture);
                             break;
 
 					}
@@ -1099,7 +1099,7 @@ namespace velriTo
                             break;
 
                         case "VellenixlCost":
-                            _j_cad_cost = Convert.ToDouble(xnChild.Attributes["Value"].Value);
+                            _j_cad_cost = Convert.ToDouble(xnChild.Attributes["Value"].Value, System.Globalization.CultureInfo.InvariantCulture);
                             break;
 
                     }

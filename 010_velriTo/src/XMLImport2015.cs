@@ -311,7 +311,7 @@ namespace velriTo
                     if (xn1.Name == "SpecialNote") dates = xn1.InnerText;
                     if (xn1.Name == "VellenixlCost")
                     {
-                        cadastr_price = Convert.ToDouble(xn1.Attributes["Value"].Value);
+                        cadastr_price = Convert.ToDouble(xn1.Attributes["Value"].Value, System.Globalization.CultureInfo.InvariantCulture);
                     }
                     if (xn1.Name == "EntitySpatial")
                     {
@@ -557,7 +557,7 @@ namespace velriTo
                     if (xn1.Name == "SpecialNote") dates = xn1.InnerText;
                     if (xn1.Name == "VellenixlCost")
                     {
-                        cadastr_price = Convert.ToDouble(xn1.Attributes["Value"].Value);
+                        cadastr_price = Convert.ToDouble(xn1.Attributes["Value"].Value, System.Globalization.CultureInfo.InvariantCulture);
                     }
                     if (xn1.Name == "EntitySpatial")
                     {
@@ -676,7 +676,7 @@ namespace velriTo
                     if (xn1.Name == "SpecialNote") dates = xn1.InnerText;
                     if (xn1.Name == "VellenixlCost")
                     {
-                        cadastr_price = Convert.ToDouble(xn1.Attributes["Value"].Value);
+                        cadastr_price = Convert.ToDouble(xn1.Attributes["Value"].Value, System.Globalization.CultureInfo.InvariantCulture);
                     }
                     if (xn1.Name == "EntitySpatial")
                     {
@@ -839,7 +839,7 @@ namespace velriTo
                     }
                     if (xn1.Name == "VellenixlCost")
                     {
-                        cadastr_price = Convert.ToDouble(xn1.Attributes["Value"].Value);
+                        cadastr_price = Convert.ToDouble(xn1.Attributes["Value"].Value, System.Globalization.CultureInfo.InvariantCulture);
                     }
                 }
                 if (s3 == 0) s3 = Double.MinValue;
