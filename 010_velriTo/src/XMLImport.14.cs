@@ -96,7 +96,7 @@ namespace velriTo
                     if (x.Name == "SpecialNote") noteRights = x.InnerText;
                     if (x.Name == "VellenixlCost")
                     {
-                        mCadCost = System.Convert.ToDouble((x.Attributes["Value"].Value));
+                        mCadCost = System.Convert.ToDouble((x.Attributes["Value"].Value), System.Globalization.CultureInfo.InvariantCulture);
                         
                     }
                 }
@@ -130,7 +130,7 @@ namespace velriTo
                     double vmin = 0;
                     if (!String.IsNullOrEmpty(valmin))
                     {
-                        vmin = System.Convert.ToDouble(valmin);
+                        vmin = System.Convert.ToDouble(valmin, System.Globalization.CultureInfo.InvariantCulture);
                     }
                     foreach (allCommonTypeObmen.actObjRegion curContur in curRegion.objRegion)
                     {
@@ -220,12 +220,12 @@ namespace velriTo
                 string inaccuvar = GetTextNode(xn, "params/area/inaccuracy");
                 if (inaccuvar != string.Empty)
                 {
-                    mCost = System.Convert.ToDouble(inaccuvar);
-                    mArea = System.Convert.ToDouble(checkstr); 
+                    mCost = System.Convert.ToDouble(inaccuvar, System.Globalization.CultureInfo.InvariantCulture);
+                    mArea = System.Convert.ToDouble(checkstr, System.Globalization.CultureInfo.InvariantCulture); 
                 }
                 else
                 {
-                    mIError = System.Convert.ToDouble(areavar);
+                    mIError = System.Convert.ToDouble(areavar, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 used = GetTextNode(xn, "params/permitted_use/permitted_use_established/by_document");
                 cUsed = GetTextNode(xn, "params/permitted_use/permitted_use_established/land_use/code");
@@ -252,7 +252,7 @@ namespace velriTo
                 // int.MinValue (-2147483648) means no head object; it stays so unless the linked
                 // number is found in the file.
                 long codeNext = -2147483648;
-                if (pNObj != null)
+                if (pNObj != null && condAlt != codeZU)
                 {
                     codeNext = pNObj.Id;
                 }
@@ -321,12 +321,12 @@ namespace velriTo
                 string inaccuvar = GetTextNode(xn, "params/area/inaccuracy");
                 if (inaccuvar != string.Empty)
                 {
-                    mCost = System.Convert.ToDouble(inaccuvar);
-                    mArea = System.Convert.ToDouble(checkstr);
+                    mCost = System.Convert.ToDouble(inaccuvar, System.Globalization.CultureInfo.InvariantCulture);
+                    mArea = System.Convert.ToDouble(checkstr, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else
                 {
-                    mIError = System.Convert.ToDouble(areavar);
+                    mIError = System.Convert.ToDouble(areavar, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 used = GetTextNode(xn, "params/permitted_use/permitted_use_established/by_document");
                 cUsed = GetTextNode(xn, "params/permitted_use/permitted_use_established/land_use/code");
@@ -349,7 +349,7 @@ namespace velriTo
                 ALLObjectInfoItem pNObj = null;
                 pNObj = curProject.GetObjectByCadNum(condAlt, true);
                 long codeNext = -2147483648;
-                if (pNObj != null)
+                if (pNObj != null && condAlt != codeZU)
                 {
                     codeNext = pNObj.Id;
                 }
@@ -446,7 +446,7 @@ namespace velriTo
                     if (x.Name == "SpecialNote") noteRights = x.InnerText;
                     if (x.Name == "VellenixlCost")
                     {
-                        mCadCost = System.Convert.ToDouble((x.Attributes["Value"].Value));
+                        mCadCost = System.Convert.ToDouble((x.Attributes["Value"].Value), System.Globalization.CultureInfo.InvariantCulture);
                     }
                     // разбиваем на подтиы зу
                     if (x.Name == "ParentVellenixlNumbers")
@@ -570,7 +570,7 @@ namespace velriTo
                     if (x.Name == "SpecialNote") noteRights = x.InnerText;
                     if (x.Name == "VellenixlCost")
                     {
-                        mCadCost = System.Convert.ToDouble((x.Attributes["Value"].Value));
+                        mCadCost = System.Convert.ToDouble((x.Attributes["Value"].Value), System.Globalization.CultureInfo.InvariantCulture);
                     }
                     // разбиваем на подтиы зу
                     if (x.Name == "ParentVellenixlNumbers")
@@ -716,7 +716,7 @@ namespace velriTo
                     if (x.Name == "SpecialNote") noteRights = x.InnerText;
                     if (x.Name == "VellenixlCost")
                     {
-                        mCadCost = System.Convert.ToDouble((x.Attributes["Value"].Value));
+                        mCadCost = System.Convert.ToDouble((x.Attributes["Value"].Value), System.Globalization.CultureInfo.InvariantCulture);
                     }
                     // разбиваем на подтиы зу
                     if (x.Name == "ParentVellenixlNumbers")
@@ -759,7 +759,7 @@ namespace velriTo
                     double vmin = 0;
                     if (!String.IsNullOrEmpty(valmin))
                     {
-                        vmin = System.Convert.ToDouble(valmin);
+                        vmin = System.Convert.ToDouble(valmin, System.Globalization.CultureInfo.InvariantCulture);
                     }
                     foreach (allCommonTypeObmen.actObjRegion curContur in curRegion.objRegion)
                     {
