@@ -56,10 +56,16 @@ namespace velriTo
                 // The lookup uses the parent's number, not the child's own, so the contours attach
                 // to the parent parcel when it already exists.
                 Parcel = curObject.GetParcelByCadNum(cadNumColl); // найдем колонию
+                if (Parcel == null)
+                {
+                    // A parcel saved under the child's own number by an earlier import is deleted
+                    // and built again, as the standalone import does.
+                    Parcel = curObject.GetParcelByCadNum(cadNum);
+                    if (Parcel != null) { Parcel.Del(); Parcel = null; }
+                }
                 long si = Int32.MinValue;
                 // With no parent parcel found, a new parcel is created and saved under the child's
-                // own number. This branch never deletes anything, so importing the same child
-                // again reuses the parcel created the first time.
+                // own number.
                 if (Parcel == null)
                 {
                     Parcel = new ALLParcelInfoItem(curObject, si);
@@ -176,12 +182,17 @@ namespace velriTo
                 //Создадим Участок
                 ALLParcelInfoItem Parcel = null;
                 Parcel = curObject.GetParcelByCadNum(cadNumColl); // найдем колонию
+                if (Parcel == null)
+                {
+                    Parcel = curObject.GetParcelByCadNum(cadNum);
+                    if (Parcel != null) { Parcel.Del(); Parcel = null; }
+                }
 
 
                 long si = Int32.MinValue;
 
-                // Unlike the standalone import, an existing parcel is kept, and its contours are
-                // written onto it without deleting it first.
+                // Unlike the standalone import, an existing parent parcel is kept, and the contours
+                // are written onto it without deleting it first.
                 if (Parcel == null)
                 {
                     Parcel = new ALLParcelInfoItem(curObject, si);
@@ -462,7 +473,7 @@ namespace velriTo
                 }
                 else
                 {
-                    Object = curZUDFile.GetObjectByCadNum(cadnum,true); // поиск объекта в ИПД ZUD
+                    Object = curZUDFile.GetObjectByCadNum(cadnum + " (граница)",true); // поиск объекта в ИПД ZUD
                     if (Object != null) Object.Del();
                     Object = new ALLObjectInfoItem(curZUDFile);
                     string objaddress = "##%#%#%###%#%#%д#%корп#%строен#%кв##-#";
@@ -538,7 +549,7 @@ namespace velriTo
                 }
                 else
                 {
-                    Object = curZUDFile.GetObjectByCadNum(cadnum, true); // поиск объекта в ИПД ZUD
+                    Object = curZUDFile.GetObjectByCadNum(cadnum + " (граница)", true); // поиск объекта в ИПД ZUD
                     if (Object != null) Object.Del();
                     Object = new ALLObjectInfoItem(curZUDFile);
                     string objaddress = "##%#%#%###%#%#%д#%корп#%строен#%кв##-#";
@@ -617,7 +628,7 @@ namespace velriTo
                 }
                 else
                 {
-                    Object = curZUDFile.GetObjectByCadNum(cadnum, true); // поиск объекта в ИПД ZUD
+                    Object = curZUDFile.GetObjectByCadNum(cadnum + " (зона)", true); // поиск объекта в ИПД ZUD
                     if (Object != null) Object.Del();
                     Object = new ALLObjectInfoItem(curZUDFile);
                     string objaddress = "##%#%#%###%#%#%д#%корп#%строен#%кв##-#";
@@ -704,7 +715,7 @@ namespace velriTo
                 }
                 else
                 {
-                    Object = curZUDFile.GetObjectByCadNum(cadnum, true); // поиск объекта в ИПД ZUD
+                    Object = curZUDFile.GetObjectByCadNum(cadnum + " (зона)", true); // поиск объекта в ИПД ZUD
                     if (Object != null) Object.Del();
                     Object = new ALLObjectInfoItem(curZUDFile);
                     string objaddress = "##%#%#%###%#%#%д#%корп#%строен#%кв##-#";
