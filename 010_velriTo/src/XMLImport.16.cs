@@ -157,7 +157,7 @@ namespace velriTo
 
 				ALLObjectInfoItem CurObj = null;
 
-				CurObj = curZUDFile.GetObjectByCadNum(REG_NOMB, true);
+				CurObj = curZUDFile.GetObjectByCadNum(curZUDFile.flType == kiCommonType.ALLFileType.ftZones ? REG_NOMB : REG_NOMB + " (ТЗ)", true);
 
 				if (CurObj != null)
 					CurObj.Del();
@@ -291,7 +291,7 @@ namespace velriTo
 
 				ALLObjectInfoItem CurObj = null;
 
-				CurObj = curZUDFile.GetObjectByCadNum(REG_NOMB, true);
+				CurObj = curZUDFile.GetObjectByCadNum(curZUDFile.flType == kiCommonType.ALLFileType.ftZones ? REG_NOMB : REG_NOMB + " (ТЗ)", true);
 
 				if (CurObj != null)
 					CurObj.Del();
@@ -299,8 +299,8 @@ namespace velriTo
 				CurObj = new ALLObjectInfoItem(curZUDFile);
 
 				const string dt = "##%#%#%###%#%#%д#%корп#%строен#%кв##-#";
-				// Only zone files get a new record here. For other file types the existing record
-				// is still deleted above.
+				// Zone files store the number as the name and as the description. Other file types
+				// get a " (ТЗ)" suffix in the name and keep the number in a separate field.
 				if (curZUDFile.flType == kiCommonType.ALLFileType.ftZones)
 				{
 					if (CurObj.Save(
@@ -328,6 +328,40 @@ namespace velriTo
 						"",
 						-2147483648,
 						ALLObjectType.Zone,
+						string.Empty, string.Empty, string.Empty
+					))
+					{
+						if (LstRegion != null)
+							_RegionToListObject2015(LstRegion.objRegion, CurObj, ReplaceXY, false);
+					}
+				}
+				else
+				{
+					if (CurObj.Save(
+						ALLZUOperation.ZedOperNone,
+						REG_NOMB + " (ТЗ)",
+						"",
+						"",
+						0,
+						0,
+						0,
+						false,
+						"",
+						"",
+						"",
+						"",
+						dt,
+						-2147483648,
+						"",
+						-2147483648,
+						"",
+						"",
+						-2147483648,
+						0,
+						0,
+						REG_NOMB,
+						-2147483648,
+						ALLObjectType.NoType,
 						string.Empty, string.Empty, string.Empty
 					))
 					{
