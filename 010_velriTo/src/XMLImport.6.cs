@@ -196,7 +196,7 @@ namespace velriTo
 
                         //Площадь
                         if (xns.Name == "Area")
-                            areaValue = Convert.ToDouble(xns.InnerText);
+                            areaValue = Convert.ToDouble(xns.InnerText, System.Globalization.CultureInfo.InvariantCulture);
 
                         //Ключевые параметры
                         if (xns.Name == "KeyParameters")
@@ -554,7 +554,7 @@ namespace velriTo
 
                         //Площадь
                         if (xns.Name == "Area")
-                            areaValue = Convert.ToDouble(xns.InnerText);
+                            areaValue = Convert.ToDouble(xns.InnerText, System.Globalization.CultureInfo.InvariantCulture);
 
                         //Ключевые параметры
                         if (xns.Name == "KeyParameters")

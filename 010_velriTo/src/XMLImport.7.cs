@@ -188,9 +188,9 @@ namespace velriTo
                     if (node.Name == "Area")
                     {
 
-                        // Uses the current culture, so a decimal point or comma that does not
-                        // match it throws, and so does an empty element.
-                        m_SquareStat_Area = Convert.ToDouble(node.InnerText);
+                        // Uses the invariant culture, so a decimal point is read on any system;
+                        // an empty element throws.
+                        m_SquareStat_Area = Convert.ToDouble(node.InnerText, System.Globalization.CultureInfo.InvariantCulture);
                     }
                     if (node.Name == "KeyParameters")
                     {
@@ -670,9 +670,8 @@ namespace velriTo
                 string str_ObjectName = "";
 
                 qurt_number_oks = GetTextNode(node, "object/common_data/quarter_cad_number");
-                // A missing or empty area node, or a decimal separator that does not match the
-                // culture, makes this conversion throw.
-                m_SquareStat_Area = System.Convert.ToDouble(GetTextNode(node, "params/area"));
+                // A missing or empty area node makes this conversion throw.
+                m_SquareStat_Area = System.Convert.ToDouble(GetTextNode(node, "params/area"), System.Globalization.CultureInfo.InvariantCulture);
                 str_OKSPurpose = GetTextNode(node, "params/purpose/code");
                 string str_OKSPermUse = GetTextNode(node, "params/permitted_uses/permitted_use/name");
 

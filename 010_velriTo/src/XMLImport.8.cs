@@ -74,7 +74,7 @@ namespace velriTo
                 string object_IdentNum = string.Empty;
 
                 if (build && GetTextNode(CurrentNode, "params/area") != string.Empty)
-                    param_AreaObject = Convert.ToDouble(GetTextNode(CurrentNode, "params/area"));
+                    param_AreaObject = Convert.ToDouble(GetTextNode(CurrentNode, "params/area"), System.Globalization.CultureInfo.InvariantCulture);
                 if (build) id_objectUseType = GetTextNode(CurrentNode, "params/purpose/code");
                 // The readiness text is only read here for unfinished objects and is parsed into
                 // doneness later, in the structure branch.
@@ -476,7 +476,7 @@ namespace velriTo
                 double param_AreaObject = 0.0;
 
                 if (build && GetTextNode(CurrentNode, "params/area") != string.Empty)
-                    param_AreaObject = Convert.ToDouble(GetTextNode(CurrentNode, "params/area"));
+                    param_AreaObject = Convert.ToDouble(GetTextNode(CurrentNode, "params/area"), System.Globalization.CultureInfo.InvariantCulture);
                 if (build) id_objectUseType = GetTextNode(CurrentNode, "params/purpose/code");
 
                 if (!build) //Сооружения
@@ -689,7 +689,7 @@ namespace velriTo
                     }
                     if (curNode.Name == "Area")
                     {
-                        param_AreaObject = Convert.ToDouble(curNode.InnerText);
+                        param_AreaObject = Convert.ToDouble(curNode.InnerText, System.Globalization.CultureInfo.InvariantCulture);
                     }
                     if (curNode.Name == "KeyParameters")
                     {
@@ -848,7 +848,7 @@ namespace velriTo
                     }
                     if (curNode.Name == "Area")
                     {
-                        param_AreaObject = Convert.ToDouble(curNode.InnerText);
+                        param_AreaObject = Convert.ToDouble(curNode.InnerText, System.Globalization.CultureInfo.InvariantCulture);
                     }
                     if (curNode.Name == "KeyParameters")
                     {
