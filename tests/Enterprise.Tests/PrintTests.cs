@@ -260,6 +260,26 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void LandSurveyingProjectOfAParcelFormedFromAParcelNotOnTheMap()
+        {
+            ALLFileInfoItem file = Case(ALLFileType.ftParcel);
+            ALLObjectInfoItem parcel = Building(file, ALLProjectType.ptLandMan, ALLObjectType.otParcel, ":ЗУ1");
+            // the source parcel stands in the project only, not among the case's map objects
+            var source = new ALLObjectInfoItem(parcel.Project, ALLObjectType.otParcel);
+            source.Save(ALLZUOperation.ooNewObject, "69:40:0100001:7", "", "", double.MinValue, double.MinValue, double.MinValue, false, "", "",
+                "", "", "", -1, "", -1, "", "", -1, double.MinValue, double.MinValue, "", -1, ALLObjectType.otParcel, "", "", "");
+            AllPrevVellenixlNumber.Add(parcel.Id, "69:40:0100001:7", ALLICFileType.ftZU);
+            using (var main = new velriTo.ucMain())
+            {
+                Ui.Get<ToolStripMenuItem>(main, "tsmiPM").Tag = new[] { parcel };
+                string docx = Temp("pm.docx");
+                string said = Print(() => Ui.Call(main, "tsmiPM_Click", main, EventArgs.Empty), docx);
+                Assert.True(File.Exists(docx), said);
+                Assert.Contains("69:40:0100001:7", Text(docx));
+            }
+        }
+
+        [Fact]
         public void InspectionActInBothLayoutsFromTheMainMenuOfTheSelectedCase()
         {
             ALLFileInfoItem file = Case(ALLFileType.ftAct);
