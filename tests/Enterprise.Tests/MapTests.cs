@@ -283,6 +283,31 @@ namespace Enterprise.Tests
             }
             finally { file.Del(); }
         }
+
+        [Fact]
+        public void MeasuresDrawingShowsTheScaleTypedIntoItsScaleBox()
+        {
+            Db.Use();
+            var file = ParcelCase("", out kiCommonType.ALLObjectInfoItem obj);
+            try
+            {
+                using (var dlg = new _formGeomMeasures { Object = file.GetObjectByID(obj.Id) })
+                {
+                    string shown = null;
+                    Ui.Dialogs(() => dlg.ShowDialog(), d =>
+                    {
+                        var map = Ui.Get<_ctrlMapSmallNoMenu>(d, "ctrlMapSmall");
+                        Ui.Get<ToolStripComboBox>(map, "tscbScale").Text = "1:500";
+                        Ui.Call(map, "tscbScale_KeyDown", null, new KeyEventArgs(Keys.Return));
+                        Ui.Get<PictureBox>(map, "panMap").Refresh();
+                        shown = map.MapScale;
+                        d.Close();
+                    });
+                    Assert.Equal("500", shown);
+                }
+            }
+            finally { file.Del(); }
+        }
     
         [Fact]
         public void LayerOrderAndSheetSizeDialogsRearrangeTheMap()
