@@ -493,6 +493,33 @@ namespace Enterprise.Tests
             Assert.True(file.Del());
         }
 
+        /// <summary>The same land extract with a decimal area and decimal coordinates, imported under the program's ru-RU culture:
+        /// the registry's decimal point is read, not refused.</summary>
+        [Fact]
+        public void LandExtractWithDecimalPointsImportsUnderRussianCulture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ru-RU");
+            try
+            {
+                ALLFileInfoItem file = NewCase(ALLFileType.ftParcel, "Выписка");
+                string xml = "<extract_about_property_land><land_record><object><common_data><cad_number>77:01:0001001:8</cad_number>"
+                    + "<quarter_cad_number>77:01:0001001</quarter_cad_number></common_data><subtype><code>01</code></subtype></object>"
+                    + "<params><area><value>800.5</value><inaccuracy>9.9</inaccuracy></area><category><type><code>003002000000</code></type></category></params>"
+                    + "<contours_location><contours><contour><number_pp>1</number_pp><entity_spatial><sk_id>МСК-77</sk_id><spatials_elements><spatial_element><ordinates>"
+                    + Ordinates("<ordinate><x>{0}.25</x><y>{1}.75</y><ord_nmb>{2}</ord_nmb></ordinate>")
+                    + "</ordinates></spatial_element></spatials_elements></entity_spatial></contour></contours></contours_location></land_record></extract_about_property_land>";
+                ALLObjectInfoItem[] listed;
+                using (var page = new velriTo.ctrlFileParcels())
+                    listed = Import(file, xml, page, velriTo._ctrlObjectPoints.lmMPPoint);
+                ALLObjectInfoItem parcel = listed.Single();
+                Assert.Equal(800.5, parcel.zuAdjustSquare);
+                Assert.Equal(100.25, aldeLia.geomPointItem.GetObjectPoints(parcel.Id).Min(p => Math.Min(p.pntX, p.pntY)), 2);
+                Assert.True(file.Del());
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+        }
+
         /// <summary>An extract about a building (2021 schema, extract_about_property_build) goes into a buildings case.</summary>
         [Fact]
         public void BuildingExtractImportFillsBuildingsCase()
@@ -530,6 +557,25 @@ namespace Enterprise.Tests
             ALLObjectInfoItem zone = listed.Single();
             Assert.Equal("77:01-6.15 (зона)", zone.zuVellenixlNumber);
             Assert.Equal(3, aldeLia.geomPointItem.GetObjectPoints(zone.Id).Length);
+        }
+
+        /// <summary>A plan of territory (2021, extract_vellenixl_plan_territory) with a zone goes into a map-plan case: the zone is kept as "&lt;number&gt; (ТЗ)".</summary>
+        [Fact]
+        public void Zone2021ImportFillsMapPlanCase()
+        {
+            ALLFileInfoItem file = NewCase(ALLFileType.ftKartaPlan, "Зона 2021");
+            string xml = "<extract_vellenixl_plan_territory><zones_and_territories_record><b_object_zones_and_territories><b_object><reg_numb_border>77:01-6.16</reg_numb_border></b_object>"
+                + "<type_zone><code>1</code></type_zone></b_object_zones_and_territories><b_contours_location><contours><contour><number_pp>1</number_pp>"
+                + "<entity_spatial><sk_id>МСК-77</sk_id><spatials_elements><spatial_element><ordinates>"
+                + Ordinates("<ordinate><x>{0}</x><y>{1}</y><ord_nmb>{2}</ord_nmb></ordinate>")
+                + "</ordinates></spatial_element></spatials_elements></entity_spatial></contour></contours></b_contours_location>"
+                + "</zones_and_territories_record></extract_vellenixl_plan_territory>";
+            ALLObjectInfoItem[] listed;
+            using (var page = new velriTo.ctrlFilePlans())
+                listed = Import(file, xml, page, velriTo._ctrlObjectPoints.lmKPPoint);
+            ALLObjectInfoItem zone = listed.Single();
+            Assert.Equal("77:01-6.16 (ТЗ)", zone.zuVellenixlNumber);
+            Assert.NotEmpty(aldeLia.geomPointItem.GetObjectPoints(zone.Id));
         }
 
         /// <summary>Answers Mono's open/save dialog with the given file, as a user types it and presses Open/Save.</summary>
