@@ -66,6 +66,11 @@ namespace Enterprise.Tests
                 cms.CheckSignature(true);
                 Assert.Equal(2, cms.SignerInfos.Count);
                 Assert.Contains(cms.SignerInfos.Cast<SignerInfo>(), i => i.Certificate.Thumbprint == second.Thumbprint);
+                // Co-signed once more, with the backup .sig.old already there.
+                Assert.True(new SignedCmsMultipleSigners().AddSigned(file, file + ".sig", first));
+                cms = new SignedCms(new ContentInfo(File.ReadAllBytes(file)), true);
+                cms.Decode(File.ReadAllBytes(file + ".sig"));
+                Assert.Equal(3, cms.SignerInfos.Count);
 
                 File.AppendAllText(file, " ");
                 Assert.False(SignedCmsMultipleSigners.VerifyMsg(File.ReadAllBytes(file + ".sig"), File.ReadAllBytes(file)));
