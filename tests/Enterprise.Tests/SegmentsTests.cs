@@ -147,6 +147,22 @@ namespace Enterprise.Tests
                 geomSegmentItem.GetObjectSegments(building.Id, true).OrderBy(s => s.segHzProlozh).Select(s => s.segDescr ?? ""));
             Assert.True(file.Del());
         }
+
+        [Fact]
+        public void MovedPointGivesItsSegmentsNewLengthsAndBearings()
+        {
+            ALLFileInfoItem file = NewCase(ALLFileType.Parcel);
+            ALLObjectInfoItem parcel = NewObject(file, aldeLia.ALLObjectType.otParcel, ":ЗУ1");
+            ImportTriangle(parcel);
+            aldeLia.geomPointItem p = aldeLia.geomPointItem.GetObjectPoints(parcel.Id).Single(q => q.pntX == 30 && q.pntY == 40);
+            Assert.True(p.Alter(p.pntNum, p.pntOrder, 30, 80, p.pntHDown, p.pntHUp, p.pntError, p.pntStatus, p.pntMethod, p.pntWay, p.pntKind,
+                p.pntIsDel, true, p.pntFormula, p.pntUtPointId, false));
+            geomSegmentItem[] sides = geomSegmentItem.GetObjectSegments(parcel.Id, true).OrderBy(s => s.segHzProlozh).ToArray();
+            Assert.Equal(new[] { 30.0, 80, Math.Round(Math.Sqrt(30 * 30 + 80 * 80), 4) }, sides.Select(s => Math.Round(s.segHzProlozh, 4)));
+            // The side from (30, 0) to (30, 80) runs along +Y: bearing 0.
+            Assert.Equal(0, sides[1].segAngle, 6);
+            Assert.True(file.Del());
+        }
     
         /// <summary>Fills the measurement dialog as a user types: a parcel point by coordinates, or by the angle at the previous point and the distance.</summary>
         static void Measure(Form f, string name, string x, string y, string angle = null, string dist = null)
