@@ -216,6 +216,35 @@ namespace Enterprise.Tests
         }
     
         [Fact]
+        public void MeasurementPointTakenByAngleAndDistanceAwayFromTheOriginLiesAtThatAngleFromThePath()
+        {
+            var file = new ALLFileInfoItem(ALLFileType.Parcel, "Промеры");
+            file.Save(Unique("П-"), "Промеры", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            var project = new ALLProjectInfoItem(file, ALLProjectType.uvProjectPNPz, "Вариант", "1", "", "");
+            project.Save("Вариант", "1", "", "", "", "", "");
+            var parcel = new ALLObjectInfoItem(project, aldeLia.ALLObjectType.otParcel);
+            parcel.Save(ALLZUOperation.ooNewObject, ":ЗУ1", "", "", double.MinValue, double.MinValue, double.MinValue, false, "", "",
+                "", "", "", -1, "003002000000", -1, "", "", -1, double.MinValue, double.MinValue, "", -1, aldeLia.ALLObjectType.otParcel, "", "", "");
+
+            var page = new velriTo._ctrlObjectMeasures();
+            Assert.Empty(Show(page, parcel));
+            var paths = Ui.Get<aldeLia.ZUDPropGrid>(page, "pgPath");
+            var measures = Ui.Get<aldeLia.ZUDPropGrid>(page, "pgMeasures");
+            paths.DoPropEvent(ZUDPropActions.Add);
+            paths.SelectRow(paths.HeadRowsCount);
+            // The path runs along X at survey coordinates far from (0, 0); a right angle at point 2 turns off it.
+            Ui.Dialogs(() => measures.DoPropEvent(ZUDPropActions.Add), f => Measure(f, "1", "5000", "3000"));
+            Ui.Dialogs(() => measures.DoPropEvent(ZUDPropActions.Add), f => Measure(f, "2", "5030", "3000"));
+            Ui.Dialogs(() => measures.DoPropEvent(ZUDPropActions.Add), f => Measure(f, "3", null, null, "90", "40"));
+            page.FindForm().Close();
+
+            aldeLia.geomMeasureItem[] kept = aldeLia.geomMeasureItem.GetMeasures(project.Id, parcel.Id);
+            Assert.Equal(5030, kept[2].measX, 2);
+            Assert.Equal(40, Math.Abs(kept[2].measY - 3000), 2);
+            Assert.True(file.Del());
+        }
+
+        [Fact]
         public void ComplexWorksCaseFormsAVariantFromASelectedObjectAndDeletesAnother()
         {
             var file = new ALLFileInfoItem(ALLFileType.KPT, "ККР");
