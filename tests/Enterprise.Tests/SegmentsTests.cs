@@ -147,6 +147,22 @@ namespace Enterprise.Tests
                 geomSegmentItem.GetObjectSegments(building.Id, true).OrderBy(s => s.segHzProlozh).Select(s => s.segDescr ?? ""));
             Assert.True(file.Del());
         }
+
+        [Fact]
+        public void MovedPointGivesItsSegmentsNewLengthsAndBearings()
+        {
+            ALLFileInfoItem file = NewCase(ALLFileType.Parcel);
+            ALLObjectInfoItem parcel = NewObject(file, aldeLia.ALLObjectType.otParcel, ":ЗУ1");
+            ImportTriangle(parcel);
+            aldeLia.geomPointItem p = aldeLia.geomPointItem.GetObjectPoints(parcel.Id).Single(q => q.pntX == 30 && q.pntY == 40);
+            Assert.True(p.Alter(p.pntNum, p.pntOrder, 30, 80, p.pntHDown, p.pntHUp, p.pntError, p.pntStatus, p.pntMethod, p.pntWay, p.pntKind,
+                p.pntIsDel, true, p.pntFormula, p.pntUtPointId, false));
+            geomSegmentItem[] sides = geomSegmentItem.GetObjectSegments(parcel.Id, true).OrderBy(s => s.segHzProlozh).ToArray();
+            Assert.Equal(new[] { 30.0, 80, Math.Round(Math.Sqrt(30 * 30 + 80 * 80), 4) }, sides.Select(s => Math.Round(s.segHzProlozh, 4)));
+            // The side from (30, 0) to (30, 80) runs along +Y: bearing 0.
+            Assert.Equal(0, sides[1].segAngle, 6);
+            Assert.True(file.Del());
+        }
     
         /// <summary>Fills the measurement dialog as a user types: a parcel point by coordinates, or by the angle at the previous point and the distance.</summary>
         static void Measure(Form f, string name, string x, string y, string angle = null, string dist = null)
@@ -199,6 +215,35 @@ namespace Enterprise.Tests
             Assert.True(file.Del());
         }
     
+        [Fact]
+        public void MeasurementPointTakenByAngleAndDistanceAwayFromTheOriginLiesAtThatAngleFromThePath()
+        {
+            var file = new ALLFileInfoItem(ALLFileType.Parcel, "Промеры");
+            file.Save(Unique("П-"), "Промеры", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            var project = new ALLProjectInfoItem(file, ALLProjectType.uvProjectPNPz, "Вариант", "1", "", "");
+            project.Save("Вариант", "1", "", "", "", "", "");
+            var parcel = new ALLObjectInfoItem(project, aldeLia.ALLObjectType.otParcel);
+            parcel.Save(ALLZUOperation.ooNewObject, ":ЗУ1", "", "", double.MinValue, double.MinValue, double.MinValue, false, "", "",
+                "", "", "", -1, "003002000000", -1, "", "", -1, double.MinValue, double.MinValue, "", -1, aldeLia.ALLObjectType.otParcel, "", "", "");
+
+            var page = new velriTo._ctrlObjectMeasures();
+            Assert.Empty(Show(page, parcel));
+            var paths = Ui.Get<aldeLia.ZUDPropGrid>(page, "pgPath");
+            var measures = Ui.Get<aldeLia.ZUDPropGrid>(page, "pgMeasures");
+            paths.DoPropEvent(ZUDPropActions.Add);
+            paths.SelectRow(paths.HeadRowsCount);
+            // The path runs along X at survey coordinates far from (0, 0); a right angle at point 2 turns off it.
+            Ui.Dialogs(() => measures.DoPropEvent(ZUDPropActions.Add), f => Measure(f, "1", "5000", "3000"));
+            Ui.Dialogs(() => measures.DoPropEvent(ZUDPropActions.Add), f => Measure(f, "2", "5030", "3000"));
+            Ui.Dialogs(() => measures.DoPropEvent(ZUDPropActions.Add), f => Measure(f, "3", null, null, "90", "40"));
+            page.FindForm().Close();
+
+            aldeLia.geomMeasureItem[] kept = aldeLia.geomMeasureItem.GetMeasures(project.Id, parcel.Id);
+            Assert.Equal(5030, kept[2].measX, 2);
+            Assert.Equal(40, Math.Abs(kept[2].measY - 3000), 2);
+            Assert.True(file.Del());
+        }
+
         [Fact]
         public void ComplexWorksCaseFormsAVariantFromASelectedObjectAndDeletesAnother()
         {
