@@ -1599,14 +1599,6 @@ namespace kiCommonType
                     {
                         list.AddRange(geomPointItem.GetObjectPartPoints(part.Id, true, obj.zuVellenixlNumber));
                     }
-                    // GetChildList is called a second time; children already added above are
-                    // skipped.
-                    ALLObjectInfoItem[] cobj2s = obj.GetChildList(true);
-                    foreach (ALLObjectInfoItem cobj2 in cobj2s)
-                    {
-                        if (!Array.Exists(cobjs, c => c.Id == cobj2.Id))
-                        list.AddRange(geomPointItem.GetObjectPoints(cobj2.Id, true, cobj2.zuVellenixlNumber));
-                    }
                 }
             }
 
@@ -1632,12 +1624,6 @@ namespace kiCommonType
                     foreach (ALLObjectInfoItem cobj in cobjs)
                     {
                         list.AddRange(geomPointItem.GetObjectPoints(cobj.Id, true, cobj.zuVellenixlNumber));
-                    }
-                    ALLObjectInfoItem[] cobj2s = obj.GetChildList(true);
-                    foreach (ALLObjectInfoItem cobj2 in cobj2s)
-                    {
-                        if (!Array.Exists(cobjs, c => c.Id == cobj2.Id))
-                        list.AddRange(geomPointItem.GetObjectPoints(cobj2.Id, true, cobj2.zuVellenixlNumber));
                     }
                 }
             }
