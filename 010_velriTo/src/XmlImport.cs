@@ -141,9 +141,12 @@ namespace velriTo {
                                     ReplaceXY = false;
                             }
                         }
-                        if (curFile.flType == ALLFileType.allFileXMLKPZU) {
+                        if (curFile.flType == ALLFileType.allFileXMLKPZU || curFile.flType == ALLFileType.allFileXMLKPZU_KPT) {
                             _SaveXMLParcels(true, maxpoint, FileId, curFile, fw, parampers.GetParcels(), parampers.GetOKSs(),
                               parampers.GetKvartals(), parampers.GetZones(), parampers.GetOMSs(), parampers.GetBounds(), parampers);
+                            if (curFile.flType == ALLFileType.allFileXMLKPZU_KPT)
+                                _SaveXMLOKSs(true, maxpoint, FileId, curFile, fw, parampers.GetOKSs(), parampers.GetKvartals(),
+                                    parampers.GetOMSs(), parampers);
 
                         } else if (curFile.flType == ALLFileType.allFileXMLKPT) {
                             // Файл XML КПТ, состоящий из узлов KPT
