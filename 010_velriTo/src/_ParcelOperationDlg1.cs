@@ -989,8 +989,9 @@ namespace velriTo
                 List<ALLObjectInfoItem> loiiOrigObj = new List<ALLObjectInfoItem>();
                 for (int i = 2; i < gridLand.RowsCount; i++)
                 {
-                    oiiOrig = gridLand[i, 4].Tag as ALLObjectInfoItem;
-                    if (oiiOrig == null) continue;
+                    ALLObjectInfoItem rowOrig = gridLand[i, 4].Tag as ALLObjectInfoItem;
+                    if (rowOrig == null) continue;
+                    oiiOrig = rowOrig;
                     loiiOrigObj.Add(oiiOrig);
 
                     string zuCondNum = ((string)gridLand[i, 0].Value).ToString();
@@ -1040,7 +1041,7 @@ namespace velriTo
                 if (flRes)
                 {
                     // "другие"
-                    if (cbOther.Checked)
+                    if (cbOther.Checked && loiiOrigObj.Count > 0)
                     {
                         // Every other object in the file of the first processed source, except the
                         // sources themselves, is added to the project with the Update operation.
@@ -1065,7 +1066,7 @@ namespace velriTo
                         }
                     }
                     // This uses the Object of the source from the last processed row.
-                    if (cbIsxChangeBorder.Checked)
+                    if (cbIsxChangeBorder.Checked && oiiOrig != null)
                     {
                         ALLObjectInfoItem s =
                                     new ALLObjectInfoItem(pii, oiiOrig.Object,
@@ -1441,7 +1442,7 @@ namespace velriTo
                     }
                 }
                 // "другие"
-                if (cbOther.Checked)
+                if (cbOther.Checked && loiiOrigObj.Count > 0)
                 {
                     // Adjacent parcels come from the file of the first processed row's source.
                     // Objects already used as sources or as changed-border quarters are left out.
