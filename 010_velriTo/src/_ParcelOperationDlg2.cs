@@ -223,13 +223,14 @@ namespace velriTo
 
                 // The edited area, address, category and use values from this dialog are written
                 // only for the refined parcel, never for the neighbours.
-                if (newinfo.Save(ALLZUOperation.zuoUpdate, newinfo.zuVellenixlNumber, newinfo.zuVellenixlBlock,
+                if (!newinfo.Save(ALLZUOperation.zuoUpdate, newinfo.zuVellenixlNumber, newinfo.zuVellenixlBlock,
                     newinfo.zuNameCode, uncSquare, declSquare, errSquare, newinfo.zuOrient, newinfo.zuDKK, newinfo.zuDopName,
                     newinfo.zuFormula, newinfo.zuSystemCoord, this.ucAddr.ucCODE, this.ucAddr.ucDOCId, this.ucCategory.ucCODE, this.ucCategory.ucDOCId,
                     this.ucCodePermis.ucCODE, this.ucPermis.ucTextValue, this.ucPermis.ucDOCId, newinfo.zuMinSize, newinfo.zuMaxSize, newinfo.zuNote,
                     newinfo.zuParentId, ALLObjectType.zutUnknown, string.Empty, string.Empty, string.Empty))
                 {
-                    ;
+                    MessageBox.Show("Не удалось сохранить уточняемый объект.", "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
                 }
 
                 // если уточняются все сопутствующие объекты
