@@ -337,6 +337,7 @@ namespace velriTo
             // With no contours, the map is drawn here without a current contour.
             if (cis.Length > 0)
             {
+                curContour = null;
                 pgContours.SelectRow(1);
             }
             else
