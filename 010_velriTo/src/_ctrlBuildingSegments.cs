@@ -568,6 +568,7 @@ namespace velriTo
             pgSegments.Visible = false;
             pgContours.ClearProp(); 
             pgSegments.ClearProp();
+            curContour = null;
             geomContourItem[] arrCI = null;
             if (curObject != null)
             {
@@ -608,6 +609,7 @@ namespace velriTo
             geomContourItem ci = curContour;
             frmWait dlg = new frmWait();
             pgSegments.Visible = false;
+            pgSegments.ClearProp();
             dlg.ShowText("Загрузка данных", 0, 0);
 
             geomSegmentItem[] segments = null;
