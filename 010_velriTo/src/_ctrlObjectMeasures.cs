@@ -151,6 +151,8 @@ namespace velriTo
         /// </summary>
         private string GetNextName(bool New)
         {
+            if (dictPath == null)
+                dictPath = new SortedDictionary<string, List<geomMeasureItem>>();
             var iter = dictPath.GetEnumerator();
             string LastKey = string.Empty;
 
@@ -933,16 +935,16 @@ namespace velriTo
                         {
 
                             // Writes one "X<Div>Y" line per point in Windows-1251.
-                            // Convert.ToString formats the numbers with the current culture.
-                            Str = Convert.ToString(mii.measX) + Div + Convert.ToString(mii.measY);
+                            // Convert.ToString formats the numbers with the en-US number format ni.
+                            Str = Convert.ToString(mii.measX, ni) + Div + Convert.ToString(mii.measY, ni);
                             StrWriter.WriteLine(Str);
                         }
                         // закрытие потока вывода
                         StrWriter.Close();
                     }
-                    catch
+                    catch (Exception ex)
                     {
-
+                        MessageBox.Show(ex.Message, "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     dlgImport.Dispose();
                 }
@@ -1051,7 +1053,7 @@ namespace velriTo
         {
             double MaxDistance = 0;
             SortedDictionary<string, List<geomMeasureItem>> dictPath = geomMeasureItem.GetMeasuresDict(curObject.Project.Id, curObject.Id);
-            var iter = dictPath.GetEnumerator();
+            var iter = (dictPath ?? new SortedDictionary<string, List<geomMeasureItem>>()).GetEnumerator();
             while (iter.MoveNext())
             {
                 // MaxDistance is the longest step between consecutive points of any path. Steps
@@ -1092,6 +1094,7 @@ namespace velriTo
                     string curRemark = "Mt =a+b*D=10мм+1мм*" + Math.Round(MaxDistance / 1000.0, 0).ToString() + "=" + curMt.ToString("0.##");
 
                     geomPointItem[] liPnts = geomPointItem.GetObjectPoints(curObject.Id, true);
+                    if (liPnts != null)
                     foreach (geomPointItem pnt in liPnts)
                     {
                         pnt.Alter(pnt.pntNum, pnt.pntOrder, pnt.pntX, pnt.pntY, pnt.pntHDown, pnt.pntHUp, curMt, pnt.pntStatus, pnt.pntMethod, pnt.pntWay, pnt.pntKind, pnt.pntIsDel, true, curRemark, pnt.pntUtPointId, false);
@@ -1102,10 +1105,12 @@ namespace velriTo
                     }
 
                     ALLObjPartInfoItem[] lPArt = curObject.GetPartList();
+                    if (lPArt != null)
                     foreach (ALLObjPartInfoItem mii in lPArt)
                     {
                         geomPointItem[] PartPnts = geomPointItem.GetObjectPartPoints(mii.Id, true);
 
+                        if (PartPnts != null)
                         foreach (geomPointItem pnt in PartPnts)
                         {
                             pnt.Alter(pnt.pntNum, pnt.pntOrder, pnt.pntX, pnt.pntY, pnt.pntHDown, pnt.pntHUp, curMt, pnt.pntStatus, pnt.pntMethod, pnt.pntWay, pnt.pntKind, pnt.pntIsDel, true, curRemark, pnt.pntUtPointId, false);
@@ -1254,7 +1259,7 @@ namespace velriTo
                                 foreach (geomMeasureItem mii in miis)
                                 {
 
-                                    Str = Convert.ToString(mii.measX) + Div + Convert.ToString(mii.measY);
+                                    Str = Convert.ToString(mii.measX, ni) + Div + Convert.ToString(mii.measY, ni);
                                     StrWriter.WriteLine(Str);
                                 }
                             }
@@ -1262,9 +1267,9 @@ namespace velriTo
                         // закрытие потока вывода
                         StrWriter.Close();
                     }
-                    catch
+                    catch (Exception ex)
                     {
-
+                        MessageBox.Show(ex.Message, "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     dlgImport.Dispose();
                 }
