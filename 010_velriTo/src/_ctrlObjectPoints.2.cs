@@ -207,6 +207,7 @@ namespace velriTo
           mpp.Alter(sts, true);
           pgPoints.RemRow(row);
           listCont.RemoveAt(index);
+          ShiftContour(index, -1);
         }
         else if (row == firstrow)
         {
