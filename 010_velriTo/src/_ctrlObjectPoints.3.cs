@@ -633,7 +633,7 @@ namespace velriTo
                 // An imported Before contour is always closed with a new segment. Existing
                 // segments are not looked up, and the error follows the same rule of summing only
                 // non-zero values.
-                if (tmpContour.cnVidContour == geomContourVid.Before)
+                if (tmpContour.cnVidContour == geomContourVid.Before && prevGeomPoint != null && lastGeomPoint != null)
                 {
                     double se = 0.0;
                     if (prevGeomPoint.pntError != 0.0 & lastGeomPoint.pntError != 0.0)
