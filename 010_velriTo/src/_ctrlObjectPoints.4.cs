@@ -215,7 +215,7 @@ namespace velriTo
                 // Only external contours are closed from the last point back to the first;
                 // firstPoint and lastPoint must both be set by then, so a contour whose first
                 // point stops the loop cannot be closed here.
-                if (tmpContour.cnVidContour == geomContourVid.External)
+                if (tmpContour.cnVidContour == geomContourVid.External && lastPoint != null && firstPoint != null)
                 {
                     // замкнуть контур, если это внешний контур
                     geomSegmentItem itm;
@@ -412,7 +412,7 @@ namespace velriTo
                     lastPoint = point;
                     vid_point++;
                 }
-                if (tmpContour.cnVidContour == geomContourVid.External)
+                if (tmpContour.cnVidContour == geomContourVid.External && lastPoint != null && firstPoint != null)
                 {
                     // замкнуть контур, если это внешний контур
                     geomSegmentItem itm;
@@ -513,7 +513,7 @@ namespace velriTo
             double vid_point = 1;
             for (int indCont = 0; indCont < reg.CountContur; indCont++)
             {
-                geomContourItem contour = new geomContourItem(false, curObject.Id,
+                geomContourItem contour = new geomContourItem(false, cur_obj.Id,
                     (indCont + 1).ToString(), 0, 0, geomContourTypeObject.ZemUchastok,
                     geomContourType.Main, geomContourVid.External, "", "", "");
 
