@@ -750,7 +750,7 @@ namespace velriTo
                 double b2 = dist / Math.Cos(alpha);
                 double b3 = b + b2;
 
-                if (NewSegment.EndX - NewSegment.BegX != 0)
+                if (NewSegment != null && NewSegment.EndX - NewSegment.BegX != 0)
                 {
                     double k1 = (NewSegment.EndY - NewSegment.BegY) / (NewSegment.EndX - NewSegment.BegX);
                     double b1 = (NewSegment.EndX * NewSegment.BegY - NewSegment.EndY * NewSegment.BegX) / (NewSegment.EndX - NewSegment.BegX);
@@ -769,6 +769,8 @@ namespace velriTo
             {
                 // The chosen segment is vertical, so its parallel is simply x shifted by dist.
                 double x = mp.pntX + dist;
+
+                if (NewSegment == null) return new PointD(x, mp.pntY);
 
                 if (NewSegment.EndX - NewSegment.BegX != 0)
                 {
