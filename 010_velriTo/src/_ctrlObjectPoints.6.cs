@@ -570,9 +570,9 @@ namespace velriTo
                    foreach (ALLObjPartInfoItem fillpart in objpart)
                    {
                        tmppart = geomPointItem.GetObjectPartPoints(fillpart.Id, false);
-                       // The loop stops at the first part with no point list, so points of any
-                       // later parts are skipped.
-                       if (tmppart == null) break;
+                       // A part with no point list is skipped, and the loop goes on with the
+                       // later parts.
+                       if (tmppart == null) continue;
                        foreach (geomPointItem fill in tmppart)
                        {
                            // Contains avoids adding a point twice when it is shared between the
