@@ -602,6 +602,7 @@ namespace velriTo
             kiCommon.geomContourItem cont = curContour;
             kiBase.frmWait frm = new kiBase.frmWait();
             pgSegments.Visible = false;
+            pgSegments.ClearProp();
             frm.ShowText("Загрузка данных", 0, 0);
             kiCommon.geomSegmentItem[] sgi = null;
             if (curObject != null)
