@@ -591,6 +591,7 @@ namespace velriTo
             //Загрузка контуров
             pgContours.ClearProp();
             pgSegments.ClearProp();
+            curContour = null;
             geomContourItem[] coni = null;
             if (curObject != null) coni = geomContourItem.GetContourList(this.curObject.Id, geomContourTypeObject.Object, this.curObject.zuVellenixlNumber);
             if (curObjPart != null) coni = geomContourItem.GetContourList(this.curObjPart.Id, geomContourTypeObject.ObjPart, this.curObjPart.partNumberRecord);
@@ -625,6 +626,7 @@ namespace velriTo
 
             frmWait WT = new frmWait();
             pgSegments.Visible = false;
+            pgSegments.ClearProp();
             WT.ShowText("Загрузка данных", 0, 0);
 
             geomSegmentItem[] sgs = null;
