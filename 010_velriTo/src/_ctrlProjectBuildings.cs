@@ -593,6 +593,8 @@ namespace velriTo
 
         void tsFlatCopy_Click(object sender, EventArgs e)
         {
+            if (pgObjects.SelectedRows.Length == 0)
+                return;
             _frmCountObjectDlg dlg = new _frmCountObjectDlg();
             if (dlg.ShowDialog() == DialogResult.OK)
             {
