@@ -19,6 +19,7 @@ namespace velriTo
             // The event is static, so changes to projects of every open file reach this control.
             // The handler filters them by project type only.
             ALLProjectInfoItem.ItemChangedEvent += new ALLProjectInfoItem.ChangedEventHandler(ZUDProjectInfoItem_ItemChangedEvent);
+            this.Disposed += delegate { ALLProjectInfoItem.ItemChangedEvent -= new ALLProjectInfoItem.ChangedEventHandler(ZUDProjectInfoItem_ItemChangedEvent); };
 
             this.Dock = DockStyle.Fill;
             this.AutoScrollMinSize = new System.Drawing.Size(Width, Height);//if we resize the control to a smaller size this enables scrollbars!
