@@ -73,7 +73,8 @@ namespace velriTo
                 // The stored default for this user decides the organization. A value of -1 or
                 // above fills the field only if that id is in the list, so a cleared choice (-1)
                 // stays empty. Anything below -1 falls back to the first listed organization.
-                long curSubj = kiCommonType.SetupParams.GetOrganizationDefault(eii.Id);
+                itUserItem du = DefaultUser();
+                long curSubj = (du != null) ? kiCommonType.SetupParams.GetOrganizationDefault(du.Id) : -1;
                 if (curSubj >= -1)
                 {
                     foreach (kiCommonType.itSubjectItem s in lst)
@@ -99,6 +100,12 @@ namespace velriTo
 			btnOk.Enabled = false;
 			lvUser.Select();
 			EnableOk();
+		}
+
+
+		private itUserItem DefaultUser()
+		{
+			return (eii != null) ? eii : kiCommonType.MSSQLConnections.LoggedUser;
 		}
 
 
@@ -423,7 +430,8 @@ namespace velriTo
                 // The picked organization is saved as this user's default first, so the next
                 // opening preselects it. Cancelling the picker leaves both the field and the
                 // default unchanged.
-                kiCommonType.SetupParams.SetOrganizationDefault(eii.Id, dlg.Subject.nSubjectID);
+                itUserItem du = DefaultUser();
+                if (du != null) kiCommonType.SetupParams.SetOrganizationDefault(du.Id, dlg.Subject.nSubjectID);
 
                 ucTextSpr1.ucTextValue = dlg.Subject.urFullName;
                 ucTextSpr1.ucValue = dlg.Subject.nSubjectID;
@@ -441,7 +449,8 @@ namespace velriTo
         {
             // -1 is saved on clear, so the next load leaves the field empty instead of picking the
             // first organization.
-            kiCommonType.SetupParams.SetOrganizationDefault(eii.Id, -1);
+            itUserItem du = DefaultUser();
+            if (du != null) kiCommonType.SetupParams.SetOrganizationDefault(du.Id, -1);
             sii = null;
             EnableOk();
         }
