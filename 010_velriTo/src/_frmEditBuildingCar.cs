@@ -18,6 +18,7 @@ namespace velriTo
     {
         private ALLObjectInfoItem oii;
         private string kvreg;
+        private bool isLoading = false;
         private DateTime kvdate;
         private string nCatId;
         private dictAssignationCode dictAssignation;
@@ -52,6 +53,7 @@ namespace velriTo
            
             // An empty vellenixl number means the space is not registered. Otherwise the stored
             // "Y" flag picks "with changes" over "without changes".
+            isLoading = true;
             if (oii.oksVellenixlNumber != string.Empty)
             {
 
@@ -63,8 +65,8 @@ namespace velriTo
                 }
                 else
                 {
-                    // This also runs the "without changes" branch of the handler, which deletes
-                    // the stored earlier numbers and positions of this object as it loads.
+                    // This also runs the "without changes" branch of the handler, which keeps
+                    // the stored earlier numbers and positions of this object while it loads.
                     rbVellenixl.Checked = true;
                 }          
             }
@@ -72,6 +74,7 @@ namespace velriTo
             {
               rbNoVellenixl.Checked = true;
             }
+            isLoading = false;
 
             CheckData();
             // An existing object opens with Save disabled. Any later field change runs CheckData
@@ -122,6 +125,8 @@ namespace velriTo
                 ucAddr.ucNullable = true;
                 ucSquare.ucNullable = true;
                 ucZUNumber.ucTextValue =  oii.oksVellenixlNumber;
+                if (!isLoading)
+                {
                 ucSquare.ucDoubleValue = double.MinValue;
                 ucAddr.ucTextValue = string.Empty;
                 ucAddr.ucCODE = string.Empty;
@@ -140,6 +145,7 @@ namespace velriTo
                           Place.Del();
                       }             
                       refPositionInObject1.InitData(oii.Id, ALLTypePositionInObject.oks, oii.FileParent);           
+                }
             }
             else if (rbNoVellenixl.Checked) 
             {

@@ -14,6 +14,7 @@ namespace velriTo
         private string nCatId = String.Empty;
         private DateTime kvdate = DateTime.MinValue;
         private string kvreg = String.Empty;
+        private bool isLoading = false;
         dictAssignationCode dictAssignation;
 
         public _frmEditBuildingFlat()
@@ -42,9 +43,9 @@ namespace velriTo
             this.refPositionInObject1.refEnable = true;
             this.ucParentNumber.ucTextValue = AllPrevVellenixlNumber.GetNumberToString(AllPrevVellenixlNumber.GetPrevVellenixlNumber(oii.Id, ALLICFileType.OKS));
 
-            // Setting Checked raises rbVellenixl_CheckedChanged. When rbVellenixl is chosen, that
-            // handler clears the detail fields loaded above and deletes the stored old numbers and
-            // positions.
+            // Setting Checked raises rbVellenixl_CheckedChanged. While loading, that handler keeps
+            // the detail fields loaded above and the stored old numbers and positions.
+            isLoading = true;
             if (oii.oksVellenixlNumber != String.Empty)
             {
                 if (oii.fltExistChange == "Y")
@@ -60,6 +61,7 @@ namespace velriTo
             {
                 this.rbNoVellenixl.Checked = true;
             }
+            isLoading = false;
 
             this.CheckData();
 
@@ -139,6 +141,8 @@ namespace velriTo
                 this.ucAddr.ucNullable = true;
                 this.ucSquare.ucNullable = true;
                 this.ucZUNumber.ucTextValue = oii.oksVellenixlNumber;
+                if (!isLoading)
+                {
                 // Double.MinValue is the control's empty area value.
                 this.ucSquare.ucDoubleValue = Double.MinValue;
                 this.ucAddr.ucTextValue = String.Empty;
@@ -162,6 +166,7 @@ namespace velriTo
                 }
                 // This reloads the position control so it shows the deletions.
                 this.refPositionInObject1.InitData(oii.Id, ALLTypePositionInObject.Child, oii.FileParent); 
+                }
             }
             else if (this.rbNoVellenixl.Checked)
             {
