@@ -227,8 +227,6 @@ namespace velriTo
           {
             ALLDocInfoItem doc = RegDialogs.SelDocument.Document;
 
-            this.ucDetailsDocument.ucTextValue = doc.doDocName + (doc.doDocNum != null ? ", № " + doc.doDocNum : string.Empty) + (doc.doDocDate != DateTime.MinValue ? " от " + doc.dpDocDateStr : string.Empty);
-            this.ucDetailsDocument.ucValue = doc.Id;
             this.listSubjectAdd.Add(doc.Id);
             this.pgDostupZu.AddRow(-1, this.GetZakazchikVisProp(doc.Id), doc.Id);
             this.CheckData();
@@ -258,7 +256,8 @@ namespace velriTo
     {
       ALLDocInfoItem doc = ALLDocInfoItem.GetDoc(this.bii.FileParent, eii);
       string s = string.Empty;
-      s = doc.doDocName + (doc.doDocNum != null ? ", № " + doc.doDocNum : string.Empty) + (doc.doDocDate != DateTime.MinValue ? " от " + doc.dpDocDateStr : string.Empty);
+      if (doc != null)
+        s = doc.doDocName + (doc.doDocNum != null ? ", № " + doc.doDocNum : string.Empty) + (doc.doDocDate != DateTime.MinValue ? " от " + doc.dpDocDateStr : string.Empty);
       // Returns one value per grid column. The header defines only the "Документ" column.
       return new object[] { s };
     }
