@@ -306,10 +306,9 @@ namespace velriTo
             bool cd_sel = cnt > 1 && curZUDFile.CanEdit() && has_spec == false;
 
             btnShowOnMap.Enabled = cnt > 0;
-            // For a file that is not of the buildings type, the item follows CanEdit and ignores
-            // the selection. For a buildings file it is enabled only when nothing is selected,
-            // whatever CanEdit returns.
-            btnUnite.Enabled = (curZUDFile.CanEdit() && curZUDFile.flType != ALLFileType.File_Buildings) || (cnt == 0 && curZUDFile.flType == ALLFileType.File_Buildings);
+            // The item follows CanEdit and ignores the selection: the dialog forms objects from
+            // the selected rows, or blank ones when nothing is selected.
+            btnUnite.Enabled = curZUDFile.CanEdit();
             btnDefinite.Enabled = cd;
             btnImport.Enabled = curZUDFile.CanEdit();
             btnRestore.Enabled = cnt > 0;
