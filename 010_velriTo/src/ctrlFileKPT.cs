@@ -55,6 +55,12 @@ namespace velriTo
             // The case is stored first, because filling the grid and setting the mode both read
             // it.
             curZUDFile = fii;
+            if (fii == null)
+            {
+                pgObjects.ClearProp();
+                lbFileName.Text = "";
+                return;
+            }
             FillObjectsDB();
             RefreshControlMode();
         }
