@@ -17,7 +17,8 @@ namespace velriTo
         ALLFileInfoItem curZUDFile;
 
         /// <summary>
-        /// Pending grid changes are kept in these lists until SaveData writes them.
+        /// Pending grid changes are kept in these lists until SaveData writes them or the page is
+        /// reloaded.
         /// </summary>
         List<ALLSredIzmInfoItem> listSredIzmDel;
         List<ALLSredIzmInfoItem> listSredIzmAddEdit;
@@ -497,8 +498,8 @@ namespace velriTo
                                 if (!bChanged)
                                     listSubjectKartaAdd.Add(edii);
                                 // SetRowOLD stores the new object as the row tag. A later delete
-                                // then finds it in listSubjectKartaAdd by reference and drops it
-                                // from the queue instead of queuing a database delete.
+                                // then finds it in listSubjectKartaAdd by reference, drops it
+                                // from the queue and queues the stored link for Del.
                                 pgSoglasovanie.SetRowOLD(e.Row, GetSoglasovanieVisProp(edii), edii);
                                 CheckData(true);
                             }
@@ -509,11 +510,10 @@ namespace velriTo
                         if (MessageBox.Show("Вы действительно хотите удалить согласователя " + edii.Subject.ToString() + "?", "Выбор", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                         {
                             // A link that is still only pending addition is just removed from the
-                            // queue. A link already in the database is queued for Del at save
-                            // time.
-                            if (listSubjectKartaAdd.Contains(edii))
-                                listSubjectKartaAdd.Remove(edii);
-                            else
+                            // queue. A link already in the database, edited or not, is queued for
+                            // Del at save time.
+                            listSubjectKartaAdd.Remove(edii);
+                            if (!edii.New)
                                 listSubjectKartaDel.Add(edii);
 
                             pgSoglasovanie.RemRow(e.Row);
@@ -709,11 +709,10 @@ namespace velriTo
                     {
                         if (MessageBox.Show("Вы действительно хотите удалить средство " + edii.SredIzmName + "?", "Выбор", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                         {
-                            // A pending item is only dropped from the queue. A stored one is
-                            // queued for Del at save time.
-                            if (listSredIzmAddEdit.Contains(edii))
-                                listSredIzmAddEdit.Remove(edii);
-                            else
+                            // A pending item is only dropped from the queue. A stored one, edited
+                            // or not, is queued for Del at save time.
+                            listSredIzmAddEdit.Remove(edii);
+                            if (!edii.New)
                                 listSredIzmDel.Add(edii);
 
                             pgFileSredIzm.RemRow(e.Row);
