@@ -358,6 +358,7 @@ namespace velriTo
                 ucName.ucTextValue = string.Empty;
                 ucName.ucCODE = string.Empty;
                 ucNote.ucTextValue = string.Empty;
+                ucNoteZON.ucTextValue = string.Empty;
                 ucDopObr.ucTextValue = string.Empty;
                 ucPermisDoc.ucTextValue = string.Empty;
                 ucPermisDoc.ucCODE = string.Empty;
