@@ -102,7 +102,7 @@ namespace velriTo
                 string cDEF_CODE = _ParcelMulty.zuCategoryCode;
                 if (ucCategory.ucCODE != string.Empty) cDEF_CODE = ucCategory.ucCODE;
                 long cDEF_DOC = _ParcelMulty.zuCategoryDocId;
-                if (ucCategory.ucDOCId != -1) cDEF_DOC = ucCategory.ucDOCId;
+                if (ucCategory.ucDOCId >= 0) cDEF_DOC = ucCategory.ucDOCId;
                 string cNOTE = _ParcelMulty.zuNoteTXT;
                 if (ucNote.ucTextValue != string.Empty) cNOTE = ucNote.ucTextValue;
                 string cNOTEZON = _ParcelMulty.zuNoteZON;
@@ -110,13 +110,13 @@ namespace velriTo
                 string cADRES_INF = _ParcelMulty.zuAddress;
                 if (cKLADRAddr != string.Empty) cADRES_INF = cKLADRAddr;
                 long lADRES_INF = _ParcelMulty.zuAddressDocId;
-                if (ucAddr.ucDOCId != -1) lADRES_INF = ucAddr.ucDOCId;
+                if (ucAddr.ucDOCId >= 0) lADRES_INF = ucAddr.ucDOCId;
                 string cUSE_CODE = _ParcelMulty.zuUtilizationCode;
                 if (ucCodePermis.ucCODE != string.Empty) cUSE_CODE = ucCodePermis.ucCODE;
                 string cUSE_TXT = _ParcelMulty.zuUtilizationByDoc;
                 if (ucPermis.ucTextValue != string.Empty) cUSE_TXT = ucPermis.ucTextValue;
                 long lUSE_DOC = _ParcelMulty.zuUtilizationDocId;
-                if (ucPermis.ucDOCId != -1) lUSE_DOC = ucPermis.ucDOCId;
+                if (ucPermis.ucDOCId >= 0) lUSE_DOC = ucPermis.ucDOCId;
 
                 _ParcelMulty.Save(_ParcelMulty.zuOperation, _ParcelMulty.zuVellenixlNumber, cKVARTAL,
                     _ParcelMulty.zuNameCode, _ParcelMulty.zuAdjustSquare, _ParcelMulty.zuDeclaredSquare,
