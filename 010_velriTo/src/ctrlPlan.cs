@@ -795,7 +795,7 @@ namespace velriTo
     /// </summary>
     private void refTerritorialZone1_DataChangedEvent(object sender, bool checkdata, EventArgs e)
     {
-      CheckData(false);
+      CheckData(bDataChanged);
     }
 
     /// <summary>
