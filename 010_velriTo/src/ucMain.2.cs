@@ -577,8 +577,18 @@ namespace velriTo
         }
         private void tsmiGetHelp_Click(object sender, EventArgs e)
         {
-            System.Net.WebClient wc = new System.Net.WebClient();
-            wc.DownloadFile("http://vendor.example/upload/progs/tp_call.docx", Application.StartupPath + "\\Обращение в техподдержку.docx");
+            using (System.Net.WebClient wc = new System.Net.WebClient())
+            {
+                try
+                {
+                    wc.DownloadFile("http://vendor.example/upload/progs/tp_call.docx", Application.StartupPath + "\\Обращение в техподдержку.docx");
+                }
+                catch (System.Net.WebException ex)
+                {
+                    MessageBox.Show(ex.Message, "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+            }
             System.Diagnostics.Process.Start(Application.StartupPath + "\\Обращение в техподдержку.docx");
         }
         private void tsmiAbout_Click(object sender, EventArgs e)
