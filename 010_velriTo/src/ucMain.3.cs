@@ -176,7 +176,7 @@ namespace velriTo
 					if (saveXML.ShowDialog() == DialogResult.OK)
 					{
 						allWaitImport fWaitImport = new allWaitImport();
-						// Any export failure is swallowed and nothing is shown to the user. The
+						// Any export failure is shown to the user in a message box. The
 						// finally block always closes the wait window, whether the export succeeds
 						// or throws.
 						try
@@ -184,8 +184,9 @@ namespace velriTo
 							fWaitImport.ShowText("Выгрузка дела в XML");
 							SelectedFile.CopyToXML(saveXML.FileName);
 						}
-						catch
+						catch (Exception ex)
 						{
+							MessageBox.Show(ex.Message);
 						}
 						finally
 						{
@@ -223,8 +224,9 @@ namespace velriTo
 								tvFile.SelectedNode = res;
 							}
 						}
-						catch
+						catch (Exception ex)
 						{
+							MessageBox.Show(ex.Message);
 						}
 						finally
 						{
