@@ -109,7 +109,12 @@ namespace velriTo
                             //Create backup
                             try
                             {
-                                Process.Start("osql.exe", "-S \"" + DBSERVER + "\"" + " -U " + "\"" + DBUSER + "\"" + " -P \"" + DBPASS + @""" -Q ""BACKUP DATABASE " + DBASE + " TO DISK = '" + folderdlg.SelectedPath.Replace("'", "''") + @"\melleto_" + DateTime.Now.ToString("dd_MM_yyyy_hh_mm_ss") + ".bak'" + @""" -o """ + folderdlg.SelectedPath + @"\melleto_" + DateTime.Now.ToString("dd_MM_yyyy_hh_mm_ss") + ".log" + @"""");
+                                using (Process _osql = Process.Start("osql.exe", "-b -S \"" + DBSERVER + "\"" + " -U " + "\"" + DBUSER + "\"" + " -P \"" + DBPASS + @""" -Q ""BACKUP DATABASE " + DBASE + " TO DISK = '" + folderdlg.SelectedPath.Replace("'", "''") + @"\melleto_" + DateTime.Now.ToString("dd_MM_yyyy_hh_mm_ss") + ".bak'" + @""" -o """ + folderdlg.SelectedPath + @"\melleto_" + DateTime.Now.ToString("dd_MM_yyyy_hh_mm_ss") + ".log" + @""""))
+                                {
+                                    _osql.WaitForExit();
+                                    if (_osql.ExitCode != 0)
+                                        throw new Exception("Ошибка при архивации. Код завершения osql: " + _osql.ExitCode);
+                                }
 
                                 //сохранить в настройках дату создания бекапа
                                 SetupParams.AlterParam("dateBackup", DateTime.Now.ToString("yyyyMMdd"));
