@@ -160,7 +160,7 @@ namespace velriTo
                     {
                         // The Id is appended because SortedList.Add throws on a duplicate key, and
                         // two cases can share a name.
-                        alfs.Add(FI.flName + FI.Id.ToString(), FI);
+                        alfs.Add(FI.flName + FI.Id.ToString("D20"), FI);
                     }
                 }
                 else if (SortNum)
@@ -174,7 +174,7 @@ namespace velriTo
                         // stay distinct. For example, number 12 with Id 345 gives 12000000345.
                         // Keys stay distinct only while Id is below 1000000000. Non-numeric
                         // numbers go to alfs and are listed after all numeric ones.
-                        if (b) nums.Add(d * 1000000000 + FI.Id, FI); else alfs.Add(FI.flNum + FI.Id.ToString(), FI);
+                        if (b) nums.Add(d * 1000000000 + FI.Id, FI); else alfs.Add(FI.flNum + FI.Id.ToString("D20"), FI);
                     }
                 }
                 else if (SortDate)
@@ -220,9 +220,8 @@ namespace velriTo
                 tvFile.Visible = true;
             }
             SetBottomTip("Количество дел: " + tvFile.Nodes.Count.ToString());
-            // The first node is selected even when the earlier selection was found above, so that
-            // selection is replaced.
-            if ((tvFile.Nodes.Count > 0)) tvFile.SelectedNode = tvFile.Nodes[0];
+            // The first node is selected only when the earlier selection was not found above.
+            if (!hasSel && (tvFile.Nodes.Count > 0)) tvFile.SelectedNode = tvFile.Nodes[0];
             // OnChangeSelection is called directly only when no node matched the earlier
             // selection.
             if (!hasSel) OnChangeSelection();
