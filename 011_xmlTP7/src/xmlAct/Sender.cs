@@ -112,9 +112,8 @@ namespace xmlAct
             _telephone = telephone;
             Node = Doc.CreateElement("Sender");
             AddAttribute(Doc, Node, "Kod", _code, false);
-            // The Name attribute takes the signer's name (fio), not the name parameter, which is
-            // stored but not written.
-            AddAttribute(Doc, Node, "Name", _fio, true);
+            // The Name attribute takes the sender's name from the name parameter.
+            AddAttribute(Doc, Node, "Name", _name, true);
             AddAttribute(Doc, Node, "Date_Upload", _date_upload, true);
 
             // The node attaches itself to the parent, so callers need not append it again.
