@@ -194,9 +194,8 @@ namespace xmlAct
             if(KLADR.Length==14)
             KLADR=KLADR.Substring(0,11)+"0"+KLADR.Substring(11,3);
 
-            // Any code longer than 11 characters must have at least 15 here, or Substring(11,4)
-            // throws. The first 11 characters are always kept.
-            if(KLADR.Length>11)
+            // Codes shorter than 15 characters are kept as they are here.
+            if(KLADR.Length>=15)
             {
             // If characters 11–14 are "0000", the code becomes its first 11 characters plus "00",
             // giving 13 characters. If all 13 are zeros, the code is emptied. Otherwise "00" is

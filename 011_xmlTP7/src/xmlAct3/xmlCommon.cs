@@ -96,7 +96,7 @@ namespace xmlAct3
             Node = Doc.CreateElement("Sender");
             // Kod is always written, even when empty; Name and Date_Upload are skipped when empty.
             AddAttribute(Doc, Node, "Kod", _code,false);
-            AddAttribute(Doc, Node, "Name", _fio, true);
+            AddAttribute(Doc, Node, "Name", _name, true);
             AddAttribute(Doc, Node, "Date_Upload", _date_upload, true);
 
             parent.AppendChild(Node);
@@ -113,7 +113,7 @@ namespace xmlAct3
 
             Node = Doc.CreateElement("Sender");
             AddAttribute(Doc, Node, "Kod", _code,false);
-            AddAttribute(Doc, Node, "Name", _fio, true);
+            AddAttribute(Doc, Node, "Name", _name, true);
             parent.AppendChild(Node);
         }
     }
@@ -328,9 +328,8 @@ namespace xmlAct3
                 // A 14-character code gets a "0" inserted before its last three characters, e.g.
                 // "12345678901234" becomes "123456789010234".
                 if (KLADR.Length == 14) KLADR = KLADR.Substring(0, 11) + "0" + KLADR.Substring(11, 3);
-                // Lengths 12 and 13 make Substring throw here; only codes of up to 11, exactly 14,
-                // or at least 15 characters are handled.
-                if (KLADR.Length > 11)
+                // Codes shorter than 15 characters are kept as they are here.
+                if (KLADR.Length >= 15)
                 {
                     // If characters 11 to 14 are "0000", the code is cut to 11 characters plus
                     // "00". Otherwise "00" is appended, e.g. "123456789010234" becomes

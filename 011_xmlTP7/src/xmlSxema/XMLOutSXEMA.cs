@@ -147,7 +147,7 @@ namespace xmlSxema
 				// A 14-character code gets a '0' inserted after position 11 to make 15 characters,
 				// e.g. "12345678901234" becomes "123456789010234".
 				if (KLADR.Length == 14) KLADR = KLADR.Substring(0, 11) + "0" + KLADR.Substring(11, 3);
-				if (KLADR.Length > 11)
+				if (KLADR.Length >= 15)
 				{
 					// When the four characters after position 11 are "0000", the code is cut to 11
 					// characters plus "00"; an all-zero 13-character result is cleared to an empty
