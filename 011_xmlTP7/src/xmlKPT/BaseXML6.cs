@@ -111,10 +111,11 @@ namespace xmlKPT
                     if (!docum.doECP)
                     {
                         lnkship = lnk[lnk.Length - 1];
+                        if (File.Exists(dest + "\\" + lnkship) && !SameFile(link, dest + "\\" + lnkship)) lnkship = docid.ToString() + "_" + lnkship;
                         if (File.Exists(link + ".sig"))
                         {
-                            // Existing files in dest are never overwritten, so a name collision
-                            // keeps the first copy.
+                            // Existing files in dest are never overwritten; a different file
+                            // of the same name took the docid prefix above.
                             if (!File.Exists(dest + "\\" + lnkship + ".sig")) File.Copy(link + ".sig", dest + "\\" + lnkship + ".sig", true);
                         }
                     }
@@ -245,6 +246,7 @@ namespace xmlKPT
                                 if (!docum.doECP)
                                 {
                                     lnkship = lnk[lnk.Length - 1];
+                                    if (File.Exists(dest + "\\" + lnkship) && !SameFile(link, dest + "\\" + lnkship)) lnkship = docum.doDocId.ToString() + "_" + lnkship;
                                     if (File.Exists(link + ".sig"))
                                     {
                                         if (!File.Exists(dest + "\\" + lnkship + ".sig")) File.Copy(link + ".sig", dest + "\\" + lnkship + ".sig", true);
@@ -293,6 +295,11 @@ namespace xmlKPT
             }
         }
         
+        protected static bool SameFile(string a, string b)
+        {
+            return new FileInfo(a).Length == new FileInfo(b).Length && File.ReadAllBytes(a).SequenceEqual(File.ReadAllBytes(b));
+        }
+
         public XmlNode Node
         {
             get { return _node; }

@@ -78,6 +78,7 @@ namespace xmlKPT
                     if (!docum.doECP)
                     {
                         destname = str[str.Length - 1];
+                        if (File.Exists(dest + "\\" + destname) && !SameFile(link, dest + "\\" + destname)) destname = docid.ToString() + "_" + destname;
                         if (File.Exists(link + ".sig"))
 						{
 							// An existing signature file in dest is left as it is. A second call

@@ -72,6 +72,7 @@ namespace xmlKPT
                         // source is copied as well. With doECP the file is renamed to pfile plus
                         // docid and no signature is copied.
                         newFileName = a1[a1.Length - 1];
+                        if (File.Exists(dest + "\\" + newFileName) && !SameFile(link, dest + "\\" + newFileName)) newFileName = docid.ToString() + "_" + newFileName;
                         if (File.Exists(link + ".sig"))
                         {
                             if (!File.Exists(dest + "\\" + newFileName + ".sig"))
