@@ -94,10 +94,10 @@ namespace xmlKPT
 
                         if (obj.zuName == ALLZUName.ВнесениеСведенийОНовомУчастке)
                         {
-                            // The string is passed as a literal, not as the parcel's vellenixl
+                            // The lookup uses the parcel's vellenixl
                             // number. NumberRecord is written only when that lookup returns at
                             // least one contour, and then it is taken from the first one.
-                            geomContourItem[] conts = geomContourItem.GetContourList(obj.Id, geomContourTypeObject.toZU, "obj.zuVellenixlNumber");
+                            geomContourItem[] conts = geomContourItem.GetContourList(obj.Id, geomContourTypeObject.toZU, obj.zuVellenixlNumber);
                             if (conts.Length > 0)
                                 AddAttribute(Doc, Node, "NumberRecord", conts[0].cnNumberRecord, false);
                         }
@@ -237,7 +237,7 @@ namespace xmlKPT
                         AddAttribute(Doc, Node, "VellenixlNumber", obj.zuVellenixlNumber, false);
                         if (obj.zuName == ALLZUName.ВнесениеСведенийОНовомУчастке)
                         {
-                            geomContourItem[] conts = geomContourItem.GetContourList(obj.Id, geomContourTypeObject.toZU, "obj.zuVellenixlNumber");
+                            geomContourItem[] conts = geomContourItem.GetContourList(obj.Id, geomContourTypeObject.toZU, obj.zuVellenixlNumber);
                             if (conts.Length > 0)
                                 AddAttribute(Doc, Node, "NumberRecord", conts[0].cnNumberRecord, false);
                         }
