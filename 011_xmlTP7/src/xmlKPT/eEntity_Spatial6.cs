@@ -12,8 +12,8 @@ namespace xmlKPT
             Doc = doc;
             Node = Doc.CreateElement("EntitySpatial");
 
-            AddAttribute(Doc, Node, "CsCode", obj.oksKeyCodeZON);
-            AddAttribute(Doc, Node, "Name", obj.zuSystemCoord);
+            AddAttribute(Doc, Node, "CsCode", (obj ?? part.Object).oksKeyCodeZON);
+            AddAttribute(Doc, Node, "Name", (obj ?? part.Object).zuSystemCoord);
 
             System.Xml.XmlNode Spatial = Doc.CreateElement("SpatialElement");
 
@@ -228,8 +228,8 @@ namespace xmlKPT
             Doc = doc;
             Node = Doc.CreateElement("EntitySpatial");
 
-            AddAttribute(Doc, Node, "CsCode", obj.oksKeyCodeZON);
-            AddAttribute(Doc, Node, "Name", obj.zuSystemCoord);
+            AddAttribute(Doc, Node, "CsCode", (obj ?? part.Object).oksKeyCodeZON);
+            AddAttribute(Doc, Node, "Name", (obj ?? part.Object).zuSystemCoord);
 
             System.Xml.XmlNode Spatial = Doc.CreateElement("SpatialElement");
 
