@@ -63,11 +63,12 @@ namespace xmlKPT
                     if (!docum.doECP)
                     {
                         nm = s[s.Length - 1];
+                        if (File.Exists(dest + "\\" + nm) && !SameFile(link, dest + "\\" + nm)) nm = docid.ToString() + "_" + nm;
                         if (File.Exists(link + ".sig"))
                         {
                             // An existing target file is never overwritten, even though Copy is
-                            // called with overwrite true. A second document that resolves to the
-                            // same name keeps the first file's content.
+                            // called with overwrite true. A second document with other content
+                            // under the same name took the docid prefix above.
                             if (!File.Exists(dest + "\\" + nm + ".sig")) File.Copy(link + ".sig", dest + "\\" + nm + ".sig", true);
                         }
                     }
@@ -292,17 +293,18 @@ namespace xmlKPT
 
                 //2
                 XmlNode AreaInGKN = Doc.CreateElement("AreaInGKN");
-                // The state-register copy of the same vellenixl number must exist.
-                // GetObjectByCadNum returning null here throws before any check.
-                AreaInGKN.InnerText = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true).zuSquareStr;
+                // The state-register copy of the same vellenixl number gives AreaInGKN; without
+                // it AreaInGKN and DeltaArea are left out.
+                ALLObjectInfoItem objInGKN = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true);
+                AreaInGKN.InnerText = objInGKN != null ? objInGKN.zuSquareStr : string.Empty;
                 if (AreaInGKN.InnerText != string.Empty) ExistEZParcels.AppendChild(AreaInGKN);
 
                 //3
                 XmlNode DeltaArea = Doc.CreateElement("DeltaArea");
-                double sqgkn = System.Convert.ToDouble(obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true).zuSquareStr);
+                double sqgkn = objInGKN != null ? System.Convert.ToDouble(objInGKN.zuSquareStr) : 0;
                 double sqobj = System.Convert.ToDouble(obj.zuSquareStr);
                 DeltaArea.InnerText = Math.Abs(sqobj - sqgkn).ToString("0");
-                if (DeltaArea.InnerText != string.Empty & DeltaArea.InnerText != "0") ExistEZParcels.AppendChild(DeltaArea);
+                if (objInGKN != null & DeltaArea.InnerText != string.Empty & DeltaArea.InnerText != "0") ExistEZParcels.AppendChild(DeltaArea);
                 //4
                 XmlNode MinArea = Doc.CreateElement("MinArea");
                 XmlNode MinSquare = Doc.CreateElement("Area");
@@ -663,18 +665,17 @@ namespace xmlKPT
                 else new eEntity_Spatial6(Doc, Node, obj, null, CoordSys_GUID, changeXY, true, false);
                 //2
                 XmlNode AreaInGKN = Doc.CreateElement("AreaInGKN");
-                AreaInGKN.InnerText = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true).zuSquareStr;
+                AreaInGKN.InnerText = obj2 != null ? obj2.zuSquareStr : string.Empty;
                 if (AreaInGKN.InnerText != string.Empty) Node.AppendChild(AreaInGKN);
 
                 //3
                 XmlNode DeltaArea = Doc.CreateElement("DeltaArea");
-                // Here both areas are parsed as integers. A string with a fractional part or an
-                // empty string makes ToInt32 throw, so both values must be whole numbers. For
-                // example, 1500 and 1493 give "7".
-                int sqgkn = System.Convert.ToInt32(obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true).zuSquareStr);
-                int sqobj = System.Convert.ToInt32(obj.zuSquareStr);
+                // Here both areas are parsed as doubles, as in the ЕЗ branch. An empty string
+                // makes ToDouble throw. For example, 1500 and 1493 give "7".
+                double sqgkn = obj2 != null ? System.Convert.ToDouble(obj2.zuSquareStr) : 0;
+                double sqobj = System.Convert.ToDouble(obj.zuSquareStr);
                 DeltaArea.InnerText = Math.Abs(sqobj - sqgkn).ToString("0");
-                if (DeltaArea.InnerText != string.Empty & DeltaArea.InnerText != "0") Node.AppendChild(DeltaArea);
+                if (obj2 != null & DeltaArea.InnerText != string.Empty & DeltaArea.InnerText != "0") Node.AppendChild(DeltaArea);
                 //4
                 XmlNode MinArea = Doc.CreateElement("MinArea");
                 XmlNode MinSquare = Doc.CreateElement("Area");
