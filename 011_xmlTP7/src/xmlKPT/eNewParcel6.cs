@@ -43,11 +43,16 @@ namespace xmlKPT
                     string[] textArray2 = textArray1[textArray1.Length - 1].Split(new char[] { '.' });
                     string destFileName = "pfile" + docid.ToString() + "." + textArray2[textArray2.Length - 1];
                     // When doECP is false, the original file name is kept instead of the pfile
-                    // name. Any neighbouring ".sig" file is also copied under that same name, so
+                    // name, prefixed with docid if a different file already holds that name. Any
+                    // neighbouring ".sig" file is also copied under that same name, so
                     // the signature still sits next to its file in the package.
                     if (!docum.doECP)
                     {
                         destFileName = textArray1[textArray1.Length - 1];
+                        if (File.Exists(dest + @"\" + destFileName) && !SameContent(link, dest + @"\" + destFileName))
+                        {
+                            destFileName = docid.ToString() + "_" + destFileName;
+                        }
                         if (File.Exists(link + ".sig") && !File.Exists(dest + @"\" + destFileName + ".sig"))
                         {
                             File.Copy(link + ".sig", dest + @"\" + destFileName + ".sig", true);
@@ -87,6 +92,24 @@ namespace xmlKPT
                 newChild.AppendChild(node8);
             }
             parent.AppendChild(newChild);
+        }
+
+        private static bool SameContent(string first, string second)
+        {
+            byte[] a = File.ReadAllBytes(first);
+            byte[] b = File.ReadAllBytes(second);
+            if (a.Length != b.Length)
+            {
+                return false;
+            }
+            for (int i = 0; i < a.Length; i++)
+            {
+                if (a[i] != b[i])
+                {
+                    return false;
+                }
+            }
+            return true;
         }
 
         public void AddSmegData(XmlDocument doc, XmlNode parent, string Code, string Name, string Series, string Number, string Date, string IssueOrgan, long docid, ALLDocInfoItem docum)
