@@ -78,12 +78,15 @@ namespace xmlKPT
                     string newFileName = "pfile" + docid.ToString() + "." +
                                          a2[a2.Length - 1];
 
-                    // When doECP is false the file keeps its own name and its detached ".sig"
+                    // When doECP is false the file keeps its own name, prefixed with docid only if
+                    // a different file of that name is already in dest, and its detached ".sig"
                     // signature is copied beside it. When doECP is true the renamed file is used
                     // and no signature is copied.
                     if (!docum.doECP)
                     {
                         newFileName = a1[a1.Length-1];
+                        if (File.Exists(dest + "\\" + newFileName) && !SameContent(link, dest + "\\" + newFileName))
+                            newFileName = docid.ToString() + "_" + newFileName;
                         if (File.Exists(link+ ".sig"))
                         {
                             // A target that already exists is left alone, so a document attached
@@ -123,6 +126,18 @@ namespace xmlKPT
                 Input_Data.AppendChild(eAppliedFile);
 
             parent.AppendChild(Input_Data);
+        }
+
+        private static bool SameContent(string a, string b)
+        {
+            byte[] x = File.ReadAllBytes(a);
+            byte[] y = File.ReadAllBytes(b);
+            if (x.Length != y.Length)
+                return false;
+            for (int i = 0; i < x.Length; i++)
+                if (x[i] != y[i])
+                    return false;
+            return true;
         }
 
         /// <summary>
