@@ -41,9 +41,8 @@ namespace xmlKPT
             Node = Doc.CreateElement("Sender");
 
             AddAttribute(Doc, Node, "Kod", _code, false);
-            // _fio is never set in this constructor, so the attribute is written with a null
-            // value.
-            AddAttribute(Doc, Node, "Name", _fio, true);
+            // _fio is never set in this constructor, so the attribute is written from name.
+            AddAttribute(Doc, Node, "Name", _name, true);
             parent.AppendChild(Node);
         }
              
