@@ -63,6 +63,12 @@ namespace xmlKPT
                     {
                         // имя присоединённого файла - для ВЫПИСКИ
                         jpegName = s[s.Length - 1];
+                        // A different file already stored under this name keeps its name, and
+                        // this one takes the "pfileid" name instead.
+                        if (System.IO.File.Exists(dest + "\\" + jpegName) &&
+                                !SameContent(link, dest + "\\" + jpegName))
+                            jpegName = "pfile" + (docid).ToString() + "." +
+                                t[t.Length - 1];
                         // When doECP is false, the original file name is kept and any detached
                         // ".sig" signature file next to it is copied under the matching name.
                         if (System.IO.File.Exists(link + ".sig") == true)
@@ -105,6 +111,15 @@ namespace xmlKPT
             if (link != string.Empty) Document.AppendChild(node11);
 
             parent.AppendChild(Document);
+        }
+        private static bool SameContent(string a, string b)
+        {
+            byte[] x = System.IO.File.ReadAllBytes(a);
+            byte[] y = System.IO.File.ReadAllBytes(b);
+            if (x.Length != y.Length) return false;
+            for (int i = 0; i < x.Length; i++)
+                if (x[i] != y[i]) return false;
+            return true;
         }
         /// <summary>
         /// Parent receives the SubParcels element only if at least one part was written. dest is
@@ -207,12 +222,12 @@ namespace xmlKPT
                     // создаем запись от имени Encumbrance (Обременение) - для ЧЗУ
                     System.Xml.XmlNode node5 = Doc.CreateElement("Encumbrance");
                     System.Xml.XmlNode node7 = Doc.CreateElement("Name");
-                    // Only the ", в пользу " suffix is appended; the text of partEncumbranceElse
-                    // itself is not included. A null partEncumbranceElse also counts as non-empty
+                    // The ", в пользу " suffix is appended followed by the text of
+                    // partEncumbranceElse. A null partEncumbranceElse also counts as non-empty
                     // here.
                     node7.InnerText = cz.partEncumbranceName +
                         (cz.partEncumbranceElse != string.Empty ?
-                         ", в пользу " : string.Empty);
+                         ", в пользу " + cz.partEncumbranceElse : string.Empty);
                     System.Xml.XmlNode node8 = Doc.CreateElement("Type");
                     node8.InnerText = cz.partEncumbranceType;
                     node5.AppendChild(node7);
@@ -452,7 +467,7 @@ namespace xmlKPT
                     System.Xml.XmlNode node7 = Doc.CreateElement("Name");
                     node7.InnerText = cz.partEncumbranceName +
                         (cz.partEncumbranceElse != string.Empty ?
-                         ", в пользу " : string.Empty);
+                         ", в пользу " + cz.partEncumbranceElse : string.Empty);
                     System.Xml.XmlNode node8 = Doc.CreateElement("Type");
                     node8.InnerText = cz.partEncumbranceType;
                     node5.AppendChild(node7);
@@ -669,7 +684,7 @@ namespace xmlKPT
                     System.Xml.XmlNode node7 = Doc.CreateElement("Name");
                     node7.InnerText = cz.partEncumbranceName +
                         (cz.partEncumbranceElse != string.Empty ?
-                         ", в пользу " : string.Empty);
+                         ", в пользу " + cz.partEncumbranceElse : string.Empty);
                     System.Xml.XmlNode node8 = Doc.CreateElement("Type");
                     node8.InnerText = cz.partEncumbranceType;
                     node5.AppendChild(node7);
