@@ -30,8 +30,9 @@ namespace xmlKPT
                 ALLObjectInfoItem[] newChilds = obj.GetChildList(true);
                 // The registered copy of the same holding is looked up by vellenixl number in the
                 // parent file, and its member parcels are compared with the members of the edited
-                // holding in the new file.
-                ALLObjectInfoItem[] existChilds = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true).GetChildList(true);
+                // holding in the new file; without it the old member list is empty.
+                ALLObjectInfoItem oldParcel = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true);
+                ALLObjectInfoItem[] existChilds = oldParcel != null ? oldParcel.GetChildList(true) : new ALLObjectInfoItem[0];
 
                 // Matching is by vellenixl number only. The flag named deleted is true when the
                 // member is still present, so only members missing from the new file land in
@@ -132,6 +133,7 @@ namespace xmlKPT
                     if (!docum.doECP)
                     {
                         nname = f[f.Length - 1];
+                        if (System.IO.File.Exists(dest + @"\" + nname) && !SameFile(link, dest + @"\" + nname)) nname = docid.ToString() + "_" + nname;
                         if (System.IO.File.Exists(link + ".sig"))
                         {
                             if (!System.IO.File.Exists(dest + @"\" + nname + ".sig"))
@@ -141,7 +143,7 @@ namespace xmlKPT
                     }
 
                     // A file that already exists in dest is not overwritten, so two documents with
-                    // the same name share one copy.
+                    // the same name and content share one copy.
                     if (!System.IO.File.Exists(dest + @"\" + nname))
                         System.IO.File.Copy(link, dest + @"\" + nname, true);
 
@@ -392,19 +394,19 @@ namespace xmlKPT
                 #region AreaInGKN
 
                 XmlNode AreaInGKN = Doc.CreateElement("AreaInGKN");
-                // GetObjectByCadNum is assumed to find the registered holding. A null here throws
-                // a NullReferenceException.
-                AreaInGKN.InnerText = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true).zuSquareStr;
+                // Without a registered holding AreaInGKN stays empty and is left out.
+                ALLObjectInfoItem oldHolding = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true);
+                AreaInGKN.InnerText = oldHolding != null ? oldHolding.zuSquareStr : string.Empty;
                 if (AreaInGKN.InnerText != string.Empty) ExistEZParcels.AppendChild(AreaInGKN);
 
                 #region DeltaArea
 
                 XmlNode DeltaArea = Doc.CreateElement("DeltaArea");
-                double ddd = Convert.ToDouble(obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true).zuSquareStr);
+                double ddd = AreaInGKN.InnerText != string.Empty ? Convert.ToDouble(AreaInGKN.InnerText) : 0;
                 double ttt = Convert.ToDouble(obj.zuSquareStr);
                 // Only the absolute difference is written, rounded to whole units. For example,
                 // areas 1500 and 1487.6 give "12". A zero delta is left out below.
-                DeltaArea.InnerText = Math.Abs(ttt - ddd).ToString("0");
+                DeltaArea.InnerText = AreaInGKN.InnerText != string.Empty ? Math.Abs(ttt - ddd).ToString("0") : string.Empty;
 
                 if (DeltaArea.InnerText != string.Empty & DeltaArea.InnerText != "0") ExistEZParcels.AppendChild(DeltaArea);
 
