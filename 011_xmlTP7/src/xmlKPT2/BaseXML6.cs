@@ -66,6 +66,11 @@ namespace xmlKPT2
             // null.
             if ((_required) || (!_required & _value != string.Empty)) _parent.AppendChild(incopy);
         }
+        protected static bool SameFile(string a, string b)
+        {
+            return File.ReadAllBytes(a).SequenceEqual(File.ReadAllBytes(b));
+        }
+
         public string RT(string _st)
         {
             // Blank-like values (null, empty, one space or a lone carriage return) become "-".
@@ -80,7 +85,7 @@ namespace xmlKPT2
             // passes through unchanged.
             if (double.TryParse(_st, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out numval))
             {
-                str = numval.ToString("0.00");
+                str = numval.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
             }
 
             // Only empty and "\r" become "-"; a null input makes this return null.
@@ -120,6 +125,8 @@ namespace xmlKPT2
                     if (!docum.doECP)
                     {
                         newName = fn[fn.Length - 1];
+                        if (File.Exists(dest + "\\" + newName) && !SameFile(link, dest + "\\" + newName))
+                            newName = "pfile" + docid.ToString() + "." + fd[fd.Length - 1];
                         if (File.Exists(link + ".sig"))
                         {
                             if (!(File.Exists(dest + "\\" + newName + ".sig")))
@@ -127,7 +134,7 @@ namespace xmlKPT2
                         }
                     }
                     // An existing file in dest is left as is, so two documents with the same file
-                    // name share one copy.
+                    // name and content share one copy.
                     if (!(File.Exists(dest + "\\" + newName)))
                         File.Copy(link, dest + "\\" + newName, true);
                     AddAttribute(doc, fileNode, "Kind", "01", false);
@@ -256,6 +263,8 @@ namespace xmlKPT2
                                 if (!docum.doECP)
                                 {
                                     newName = fn[fn.Length - 1];
+                                    if (File.Exists(dest + "\\" + newName) && !SameFile(link, dest + "\\" + newName))
+                                        newName = "pfile" + docum.Id.ToString() + "." + fd[fd.Length - 1];
                                     if (File.Exists(link + ".sig"))
                                     {
                                         if (!(File.Exists(dest + "\\" + newName + ".sig")))

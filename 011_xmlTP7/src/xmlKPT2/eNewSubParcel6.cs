@@ -50,6 +50,7 @@ namespace xmlKPT2
                                         if (!docum.doECP)
                                         {
                                                 filenew = arrNameRim[arrNameRim.Length - 1];
+                                                if (System.IO.File.Exists(dest + "\\" + filenew) && !SameFile(link, dest + "\\" + filenew)) filenew = docid.ToString() + "_" + filenew;
                                                 if (System.IO.File.Exists(link + ".sig"))
                                                 {
                                                         if (!System.IO.File.Exists(dest + "\\" + filenew + ".sig")) System.IO.File.Copy(link + ".sig", dest + "\\" + filenew + ".sig", true);

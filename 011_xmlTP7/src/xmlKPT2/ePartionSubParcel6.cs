@@ -57,6 +57,7 @@ namespace xmlKPT2
                                         if (!docum.doECP)
                                         {
                                                 filenew = arrNameRim[arrNameRim.Length - 1];
+                                                if (System.IO.File.Exists(dest + "\\" + filenew) && !SameFile(link, dest + "\\" + filenew)) filenew = docid.ToString() + "_" + filenew;
                                                 if (System.IO.File.Exists(link + ".sig"))
                                                 {
                                                         // An existing signature in the destination is never

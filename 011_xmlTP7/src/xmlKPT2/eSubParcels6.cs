@@ -59,12 +59,13 @@ namespace xmlKPT2
           if (!docum.doECP)
           {
             name = SplittedPath[SplittedPath.Length - 1];
+            if (System.IO.File.Exists(dest + "\\" + name) && !SameFile(link, dest + "\\" + name)) name = docid.ToString() + "_" + name;
             if (System.IO.File.Exists(link + ".sig"))
               if (!System.IO.File.Exists(dest + "\\" + name + ".sig"))
                 System.IO.File.Copy(link + ".sig", dest + "\\" + name + ".sig",true);
           }
-          // An existing file of the same name in dest is left as is, so a second document
-          // resolving to the same name reuses the first copy.
+          // An existing file of the same name in dest is left as is; a second document with
+          // other content under that name took the docid prefix above.
           if (!System.IO.File.Exists(dest + "\\" + name))
             System.IO.File.Copy(link, dest + "\\" + name,true);
           AddAttribute(doc, Appl, "Kind", "01", false);
