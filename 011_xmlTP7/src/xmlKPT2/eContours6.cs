@@ -47,11 +47,13 @@ namespace xmlKPT2
                     // "pfile15.pdf", so two sources with the same file name cannot collide in the
                     // package folder.
                     string n = "pfile"+docid.ToString()+"."+file[file.Length-1];
-                    // When doECP is false the source file name is kept, and a detached ".sig" file
-                    // lying next to the source is carried along under the same name plus ".sig".
+                    // When doECP is false the source file name is kept, behind the document id
+                    // when a different file already holds that name in dest, and a detached ".sig"
+                    // file lying next to the source is carried along under the same name plus ".sig".
                     if (!docum.doECP)
                     {
                         n = p[p.Length - 1];
+                        if (System.IO.File.Exists(dest + "\\" + n) && !SameFile(link, dest + "\\" + n)) n = docid.ToString() + "_" + n;
                         if (System.IO.File.Exists(link+".sig"))
                         {
                             // An existing signature file in the package folder is left untouched;
