@@ -102,7 +102,7 @@ namespace xmlKPT2
                         AddAttribute(Doc, Node, "VellenixlNumber", obj.zuVellenixlNumber, false);
                         if (obj.zuName == ALLZUName.Waterself) //для Многоконтурных НГ добавляем атрибут NumberRecord
                         {
-                            geomContourItem[] grigCountours = geomContourItem.GetContourList(obj.Id, geomContourTypeObject.Own, "obj.zuVellenixlNumber");
+                            geomContourItem[] grigCountours = geomContourItem.GetContourList(obj.Id, geomContourTypeObject.Own, obj.zuVellenixlNumber);
                             if (grigCountours.Length > 0)
                             {
                                 AddAttribute(Doc, Node, "NumberRecord", grigCountours[0].cnNumberRecord, false);
@@ -237,7 +237,7 @@ namespace xmlKPT2
                     AddAttribute(Doc, Node, "VellenixlNumber", obj.zuVellenixlNumber, false);
                     if (obj.zuName == ALLZUName.Waterself)
                     {
-                        geomContourItem[] grigCountours = geomContourItem.GetContourList(obj.Id, geomContourTypeObject.Own, "obj.zuVellenixlNumber");
+                        geomContourItem[] grigCountours = geomContourItem.GetContourList(obj.Id, geomContourTypeObject.Own, obj.zuVellenixlNumber);
                         if (grigCountours.Length > 0)
                         {
                             AddAttribute(Doc, Node, "NumberRecord", grigCountours[0].cnNumberRecord, false);
