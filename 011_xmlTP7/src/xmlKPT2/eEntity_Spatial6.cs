@@ -24,8 +24,8 @@ namespace xmlKPT2
       Doc = doc;
       // Сведения о пространственном объекте
       Node = doc.CreateElement("EntitySpatial");
-      AddAttribute(doc, Node, "CsCode", obj.oksKeyCodeZON, false);
-      AddAttribute(doc, Node, "Name", obj.zuSystemCoord, false);
+      AddAttribute(doc, Node, "CsCode", (obj ?? part.Object).oksKeyCodeZON, false);
+      AddAttribute(doc, Node, "Name", (obj ?? part.Object).zuSystemCoord, false);
 
       XmlNode SpatialElement = doc.CreateElement("SpatialElement");
 
@@ -176,7 +176,7 @@ namespace xmlKPT2
         AddAttribute(doc, Border, "Spatial", s1.ToString(), false);
         // LandDispute is written only when objType as an int equals -1, and even then only if
         // AgreeStringKpt is non-empty.
-        if ((int)obj.objType == -1)//если это Объект ЭОКС
+        if (obj != null && (int)obj.objType == -1)//если это Объект ЭОКС
         {
           AddAttributeIfNotEmpty(doc, Border, "LandDispute", (i1).AgreeStringKpt);
         }
@@ -228,8 +228,8 @@ namespace xmlKPT2
       Doc = doc;
       // Сведения о пространственном объекте
       Node = doc.CreateElement("EntitySpatial");
-      AddAttribute(doc, Node, "CsCode", obj.oksKeyCodeZON, false);
-      AddAttribute(doc, Node, "Name", obj.zuSystemCoord, false);
+      AddAttribute(doc, Node, "CsCode", (obj ?? part.Object).oksKeyCodeZON, false);
+      AddAttribute(doc, Node, "Name", (obj ?? part.Object).zuSystemCoord, false);
 
       XmlNode SpatialElement = doc.CreateElement("SpatialElement");
 
@@ -470,7 +470,7 @@ namespace xmlKPT2
             AddAttribute(doc, Border, "Point2", (p1 + 1).ToString(), false);
         }
         AddAttribute(doc, Border, "Spatial", s1.ToString(), false);
-        if ((int)obj.objType == -1)//если это Объект ЭОКС
+        if (obj != null && (int)obj.objType == -1)//если это Объект ЭОКС
         {
           AddAttributeIfNotEmpty(doc, Border, "LandDispute", (i1).AgreeStringKpt);
         }
