@@ -67,6 +67,7 @@ namespace xmlKPT2
                     if (!docum.doECP)
                     {
                         destinationFileName = MassLink[MassLink.Length - 1];
+                        if (File.Exists(dest + "\\" + destinationFileName) && !SameFile(link, dest + "\\" + destinationFileName)) destinationFileName = docid.ToString() + "_" + destinationFileName;
                         if (File.Exists(link + ".sig"))
                         {
                             // An existing ".sig" in the destination is never overwritten. Copying
@@ -340,17 +341,18 @@ namespace xmlKPT2
                 // The area on record is read from the object with the same vellenixl number, found
                 // through GetObjectByCadNum with true. It is written only when that text is not
                 // empty.
-                nAreaInGKN.InnerText = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true).zuSquareStr;
+                ALLObjectInfoItem objInGKN = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true);
+                nAreaInGKN.InnerText = objInGKN != null ? objInGKN.zuSquareStr : String.Empty;
                 if (nAreaInGKN.InnerText != String.Empty) nExistEZParcels.AppendChild(nAreaInGKN);
 
                 XmlNode nDeltaArea = doc.CreateElement("DeltaArea");
-                double P1 = Convert.ToDouble(obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true).zuSquareStr);
+                double P1 = objInGKN != null ? Convert.ToDouble(objInGKN.zuSquareStr) : 0;
                 double P2 = Convert.ToDouble(obj.zuSquareStr);
                 // DeltaArea is the absolute difference between the current area and the area on
                 // record, rounded to whole units. For example, 1500 on record and 1487 now give
                 // "13". A difference of zero is not written.
                 nDeltaArea.InnerText = Math.Abs(P2 - P1).ToString("0");
-                if (nDeltaArea.InnerText != String.Empty & nDeltaArea.InnerText != "0") nExistEZParcels.AppendChild(nDeltaArea);
+                if (objInGKN != null & nDeltaArea.InnerText != String.Empty & nDeltaArea.InnerText != "0") nExistEZParcels.AppendChild(nDeltaArea);
 
                 XmlNode nMinArea = doc.CreateElement("MinArea");
                 XmlNode nMinareaArea = doc.CreateElement("Area");
@@ -1100,17 +1102,16 @@ namespace xmlKPT2
                 #region Площади
                 //1
                 XmlNode nParcelAreaInGKN = doc.CreateElement("AreaInGKN");
-                nParcelAreaInGKN.InnerText = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true).zuSquareStr;
+                nParcelAreaInGKN.InnerText = KtOut != null ? KtOut.zuSquareStr : String.Empty;
                 if (nParcelAreaInGKN.InnerText != String.Empty) this.Node.AppendChild(nParcelAreaInGKN);
                 //2
                 XmlNode nParcelDeltaArea = doc.CreateElement("DeltaArea");
-                int P1 = Convert.ToInt32(obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true).zuSquareStr);
-                int P2 = Convert.ToInt32(obj.zuSquareStr);
+                double P1 = KtOut != null ? Convert.ToDouble(KtOut.zuSquareStr) : 0;
+                double P2 = Convert.ToDouble(obj.zuSquareStr);
                 // Same rule as for the holding: the absolute difference between the current area
-                // and the area on record, omitted when it is zero. Here both areas are read as
-                // integers.
+                // and the area on record, omitted when it is zero.
                 nParcelDeltaArea.InnerText = Math.Abs(P2 - P1).ToString("0");
-                if (nParcelDeltaArea.InnerText != String.Empty & nParcelDeltaArea.InnerText != "0") this.Node.AppendChild(nParcelDeltaArea);
+                if (KtOut != null & nParcelDeltaArea.InnerText != String.Empty & nParcelDeltaArea.InnerText != "0") this.Node.AppendChild(nParcelDeltaArea);
 
                 //3
                 XmlNode nParcelMinArea = doc.CreateElement("MinArea");
