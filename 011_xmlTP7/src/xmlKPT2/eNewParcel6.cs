@@ -41,20 +41,21 @@ namespace xmlKPT2
                     string[] fl = link.Split(new char[] { '\\' });
                     string[] fl1 = fl[fl.Length - 1].Split(new char[] { '.' });
                     string linkFile = "pfile"+ docid.ToString() + "."+fl1[fl1.Length-1];
-                    // When doECP is false, the original file name is kept and a neighbouring
+                    // When doECP is false, the original file name prefixed with docid is used and a neighbouring
                     // ".sig" file is copied along with it. When it is true, the generated pfile
                     // name is used and no signature is copied.
                     if (!docum.doECP)
                     {
-                        linkFile = fl[fl.Length - 1];
+                        linkFile = docid.ToString() + "_" + fl[fl.Length - 1];
                         if (File.Exists(link + ".sig"))
                         {
-                            // Files already present in dest are never overwritten, so when the
-                            // same document is attached several times it is copied only once.
-                            if (!File.Exists(dest + @"\" + linkFile + ".sig")) File.Copy(link + ".sig", dest + @"\" + linkFile + ".sig", true);
+                            // Files already present in dest with the same write time are not
+                            // copied again, so when the same document is attached several times
+                            // it is copied only once.
+                            if (!File.Exists(dest + @"\" + linkFile + ".sig") || File.GetLastWriteTimeUtc(dest + @"\" + linkFile + ".sig") != File.GetLastWriteTimeUtc(link + ".sig")) File.Copy(link + ".sig", dest + @"\" + linkFile + ".sig", true);
                         }
                     }
-                    if (!File.Exists(dest + @"\" + linkFile)) File.Copy(link, dest + @"\" + linkFile, true);
+                    if (!File.Exists(dest + @"\" + linkFile) || File.GetLastWriteTimeUtc(dest + @"\" + linkFile) != File.GetLastWriteTimeUtc(link)) File.Copy(link, dest + @"\" + linkFile, true);
                     AddAttribute(doc, node8, "Kind", "01", false);
                     // The Name attribute is the package-relative path under Requests_GZK_Realty.
                     // It does not point to dest, so the file name written here must match the name
