@@ -49,11 +49,11 @@ namespace xmlKPT2
 					if (!docum.doECP)
 					{
 						file = filepath[filepath.Length - 1];
+						if (System.IO.File.Exists(dest + @"\" + file) && !SameFile(link, dest + @"\" + file)) file = docid.ToString() + "_" + file;
 						if (System.IO.File.Exists(link + ".sig"))
 						{
-							// A file already in dest is never overwritten. If two documents map to
-							// the same name, the copy made first stays, and both entries point to
-							// it.
+							// A file already in dest is never overwritten. A second document with
+							// other content under the same name took the docid prefix above.
 							if (!System.IO.File.Exists(dest + @"\" + file + ".sig"))
 								System.IO.File.Copy(link + ".sig", dest + @"\" + file + ".sig", true);
 						}
@@ -268,16 +268,17 @@ namespace xmlKPT2
 				ExistEZParcels.AppendChild(CompositionEZ);
 
 				XmlNode AreaInGKNExistEZPaceles = Doc.CreateElement("AreaInGKN");
-				AreaInGKNExistEZPaceles.InnerText = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true).zuSquareStr;
+				ALLObjectInfoItem objInGKN = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true);
+				AreaInGKNExistEZPaceles.InnerText = objInGKN != null ? objInGKN.zuSquareStr : string.Empty;
 				// The recorded area is read from the object with the same vellenixl number, looked
-				// up through FileParent. That object must exist, or the property access fails here
-				// and again below.
+				// up through FileParent. Without that object or its area, AreaInGKN and DeltaArea
+				// are left out.
 				if (AreaInGKNExistEZPaceles.InnerText != string.Empty) ExistEZParcels.AppendChild(AreaInGKNExistEZPaceles);
 
 				XmlNode DeltaAreaExistEZPaceles = Doc.CreateElement("DeltaArea");
-				double kadplot = Convert.ToDouble(obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true).zuSquareStr);
+				double kadplot = AreaInGKNExistEZPaceles.InnerText != string.Empty ? Convert.ToDouble(AreaInGKNExistEZPaceles.InnerText) : 0;
 				double zu = Convert.ToDouble(obj.zuSquareStr);
-				DeltaAreaExistEZPaceles.InnerText = Math.Abs(zu - kadplot).ToString("0");
+				DeltaAreaExistEZPaceles.InnerText = AreaInGKNExistEZPaceles.InnerText != string.Empty ? Math.Abs(zu - kadplot).ToString("0") : string.Empty;
 				if (DeltaAreaExistEZPaceles.InnerText != string.Empty & DeltaAreaExistEZPaceles.InnerText != "0")
 					ExistEZParcels.AppendChild(DeltaAreaExistEZPaceles);
 
@@ -978,15 +979,18 @@ namespace xmlKPT2
 				#endregion
 				#region Сведения о площади земельного участка в ГКН
 				XmlNode AreaInGKN = Doc.CreateElement("AreaInGKN");
-				AreaInGKN.InnerText = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true).zuSquareStr;
+				AreaInGKN.InnerText = oldParcel != null ? oldParcel.zuSquareStr : string.Empty;
 				if (AreaInGKN.InnerText != string.Empty) Node.AppendChild(AreaInGKN);
 
 				XmlNode DeltaArea = Doc.CreateElement("DeltaArea");
-				// Convert.ToInt32 requires whole-number text in both area strings. A value such as
-				// "1000.5" throws here. With 1200 recorded and 1180 surveyed, DeltaArea is "20".
-				int kadplotd = Convert.ToInt32(obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true).zuSquareStr);
-				int zud = Convert.ToInt32(obj.zuSquareStr);
-				DeltaArea.InnerText = Math.Abs(zud - kadplotd).ToString("0");
+				// Both area strings are read as numbers, and the difference is rounded to a whole
+				// number. With 1200 recorded and 1180 surveyed, DeltaArea is "20".
+				if (oldParcel != null)
+				{
+					double kadplotd = Convert.ToDouble(oldParcel.zuSquareStr);
+					double zud = Convert.ToDouble(obj.zuSquareStr);
+					DeltaArea.InnerText = Math.Abs(zud - kadplotd).ToString("0");
+				}
 				if (DeltaArea.InnerText != string.Empty & DeltaArea.InnerText != "0") Node.AppendChild(DeltaArea);
 				#endregion
 				#region Минимально возможная площадь
