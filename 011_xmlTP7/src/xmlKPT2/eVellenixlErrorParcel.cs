@@ -25,9 +25,10 @@ namespace xmlKPT2
             {
                 ALLObjectInfoItem[] attaches_now = obj.GetChildList(true);
                 // The on-record parcel is found by vellenixl number; if no match exists, the
-                // chained GetChildList call fails.
+                // old child list is treated as empty.
+                var oldParcel = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true);
                 ALLObjectInfoItem[] attaches_old = 
-                    obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true).GetChildList(true);
+                    oldParcel != null ? oldParcel.GetChildList(true) : new ALLObjectInfoItem[0];
 
                 // Sub-parcels on record that are absent now count as removed; matching is by
                 // vellenixl number only.
