@@ -147,7 +147,7 @@ namespace xmlKP_v4
 
             Node = Doc.CreateElement("Sender");
             AddAttribute(Doc, Node, "Kod", _code, false);
-            AddAttribute(Doc, Node, "Name", _fio, true);
+            AddAttribute(Doc, Node, "Name", _name, true);
             parent.AppendChild(Node);
         }
         private string _code;
