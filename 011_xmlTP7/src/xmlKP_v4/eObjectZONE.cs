@@ -225,7 +225,7 @@ namespace xmlKP_v4
                                     // where code may itself be "oldCode*okso". Example:
                                     // "123*45|Shop#|Parking" gives two PermitedAncillary entries,
                                     // and only the first carries LandUse "123". An entry without
-                                    // '|' throws at stra1[1].
+                                    // '|' gets an empty PermittedUse.
                                     string[] strA = ter.Dop.Split('#');
                                     foreach (string stra in strA)
                                     {
@@ -236,7 +236,7 @@ namespace xmlKP_v4
                                             string[] stra1 = stra.Split('|');
                                             XmlNode node25 = Doc.CreateElement("Zon2", "PermitedAncillary", "urn://x-artefacts-rosreestr-ru/commons/complex-types/zone/2.1.1");
                                             XmlNode node26 = Doc.CreateElement("Zon2", "PermittedUse", "urn://x-artefacts-rosreestr-ru/commons/complex-types/zone/2.1.1");
-                                            node26.InnerText = stra1[1];
+                                            node26.InnerText = stra1.Length > 1 ? stra1[1] : string.Empty;
                                             node25.AppendChild(node26);
                                             if (stra1[0] != string.Empty)
                                             {
@@ -295,10 +295,10 @@ namespace xmlKP_v4
                 // square-metre strings with unit "055".
                 if (arrObj[0].kpSquare > 1000000)
                 {
-                    // ToString("0.00") uses the current culture, so the decimal separator depends
-                    // on the machine's settings.
-                    strSQ = (arrObj[0].kpSquare / 10000).ToString("0.00");
-                    strER = (arrObj[0].kpError / 10000).ToString("0.00");
+                    // ToString("0.00") uses the current culture, so a decimal comma is swapped
+                    // for a point.
+                    strSQ = (arrObj[0].kpSquare / 10000).ToString("0.00").Replace(',', '.');
+                    strER = (arrObj[0].kpError / 10000).ToString("0.00").Replace(',', '.');
                     //дочерний узел "Area"
                     XmlNode node2 = Doc.CreateElement("Area");
                     {
