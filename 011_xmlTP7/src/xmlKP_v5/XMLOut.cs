@@ -15,6 +15,7 @@ namespace xmlKP_v5
 	  private string packageGUIDString;
 	  private Guid coordSysGUID;
 	  private ALLObjectInfoItem[] arrObj;
+	  private Dictionary<string, string> copiedFiles = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
   	  
   	  public XMLOut(ALLObjectInfoItem[] arrObj)
 	  {
@@ -66,11 +67,15 @@ namespace xmlKP_v5
 			   string[] arrs = link.Split('\\');
 			   string[] arrsext = arrs[arrs.Length-1].Split('.');
 			   // With doECP set, the copy is renamed from the record id, so "C:\a\scan.pdf" with
-			   // docid 17 becomes "pfile17.pdf". Without it the original file name is kept and an
+			   // docid 17 becomes "pfile17.pdf". Without it the original file name is kept (prefixed
+			   // with the record id when another source file already took that name) and an
 			   // existing .sig file is copied along.
 			   string filenm = "pfile"+docid.ToString()+"."+arrsext[arrsext.Length-1];
 			   if (!docum.doECP) {
 			   filenm = arrs[arrs.Length-1];
+			   string prevLink;
+			   if (copiedFiles.TryGetValue(dest + "\\" + filenm, out prevLink) && !string.Equals(prevLink, link, StringComparison.OrdinalIgnoreCase)) filenm = "pfile"+docid.ToString()+"_"+filenm;
+			   copiedFiles[dest + "\\" + filenm] = link;
 			   if (File.Exists(link + ".sig")) { 
 			   // An existing .sig in the package folder is not overwritten.
 			   if (!File.Exists(dest + "\\" + filenm + ".sig")) File.Copy(link + ".sig", dest + "\\" + filenm + ".sig", true);
@@ -144,6 +149,9 @@ namespace xmlKP_v5
 			   string filenm = "pfile"+docid.ToString()+"."+arrsext[arrsext.Length-1];
 			   if (!docum.doECP) {
 			   filenm = arrs[arrs.Length-1];
+			   string prevLink;
+			   if (copiedFiles.TryGetValue(dest + "\\" + filenm, out prevLink) && !string.Equals(prevLink, link, StringComparison.OrdinalIgnoreCase)) filenm = "pfile"+docid.ToString()+"_"+filenm;
+			   copiedFiles[dest + "\\" + filenm] = link;
 			   if (File.Exists(link + ".sig")) { 
 			   if (!File.Exists(dest + "\\" + filenm + ".sig")) File.Copy(link + ".sig", dest + "\\" + filenm + ".sig", true);
 			   }
@@ -319,6 +327,9 @@ namespace xmlKP_v5
 			       string filenm = "pfile"+elemf.Id.ToString()+"."+arrsext[arrsext.Length-1];
 			       if (!elemf.doECP) {
 			       filenm = arrs[arrs.Length-1];
+			       string prevLink;
+			       if (copiedFiles.TryGetValue(dest + "\\" + filenm, out prevLink) && !string.Equals(prevLink, novdoc, StringComparison.OrdinalIgnoreCase)) filenm = "pfile"+elemf.Id.ToString()+"_"+filenm;
+			       copiedFiles[dest + "\\" + filenm] = novdoc;
 			       if (File.Exists(novdoc + ".sig")) { 
 			       if (!File.Exists(dest + "\\" + filenm + ".sig")) File.Copy(novdoc + ".sig", dest + "\\" + filenm + ".sig", true);
 			       }
@@ -539,6 +550,9 @@ namespace xmlKP_v5
 			       string filenm = "pfile"+elemf.Id.ToString()+"."+arrsext[arrsext.Length-1];
 			       if (!elemf.doECP) {
 			       filenm = arrs[arrs.Length-1];
+			       string prevLink;
+			       if (copiedFiles.TryGetValue(dest + "\\" + filenm, out prevLink) && !string.Equals(prevLink, novdoc, StringComparison.OrdinalIgnoreCase)) filenm = "pfile"+elemf.Id.ToString()+"_"+filenm;
+			       copiedFiles[dest + "\\" + filenm] = novdoc;
 			       if (File.Exists(novdoc + ".sig")) { 
 			       if (!File.Exists(dest + "\\" + filenm + ".sig")) File.Copy(novdoc + ".sig", dest + "\\" + filenm + ".sig", true);
 			       }
