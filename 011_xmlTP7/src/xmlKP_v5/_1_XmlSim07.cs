@@ -594,9 +594,8 @@ namespace xmlKP_v5
                                         XmlNode perm1 = Doc.CreateElement("Zon2", "PermitedAncillary", nsZone);
 
                                         XmlNode useo1 = Doc.CreateElement("Zon2", "PermittedUse", nsZone);
-                                        // Each non-empty entry must contain a '|'; otherwise index
-                                        // 1 throws.
-                                        useo1.InnerText = sss1[1];
+                                        // An entry without a '|' gets an empty PermittedUse.
+                                        useo1.InnerText = sss1.Length > 1 ? sss1[1] : string.Empty;
                                         perm1.AppendChild(useo1);
 
                                         if (sss1[0] != string.Empty)
@@ -654,9 +653,9 @@ namespace xmlKP_v5
                 {
                     // Areas over 1,000,000 m² are given in hectares with unit "059". For example,
                     // 2,500,000 m² with an error of 150 m² gives "250.00" and "0.02". Note that
-                    // "0.00" formatting follows the current culture and is not dot-replaced here.
-                    area1 = (arrObj[0].kpSquare / 10000).ToString("0.00");
-                    err1 = (arrObj[0].kpError / 10000).ToString("0.00");
+                    // "0.00" formatting follows the current culture, so the comma is replaced with a dot.
+                    area1 = (arrObj[0].kpSquare / 10000).ToString("0.00").Replace(',', '.');
+                    err1 = (arrObj[0].kpError / 10000).ToString("0.00").Replace(',', '.');
                     XmlNode d7 = Doc.CreateElement("Area");
                     XmlNode d8 = Doc.CreateElement("AreaHectare");
                     XmlNode d9 = Doc.CreateElement("Area");
