@@ -510,9 +510,9 @@ namespace xmlKP_v4
         {
             get
             {
-                // Reading removes one leading colon and stores the result back in the field.
+                // Reading returns the text without one leading colon; the field is left as it is.
                 if (!string.IsNullOrEmpty(_strPlot) && (_strPlot[0] == ':')) //то есть встречается верхнее двоеточие
-                    _strPlot = _strPlot.Remove(0,1);
+                    return _strPlot.Remove(0,1);
 
                 return _strPlot;
                 

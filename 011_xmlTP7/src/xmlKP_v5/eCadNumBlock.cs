@@ -379,10 +379,10 @@ namespace xmlKP_v5
         {
             get
             {
-                // One leading ':' is removed and the shortened text is stored back, so ":007"
+                // One leading ':' is removed from the returned text, so ":007"
                 // reads as "007".
                 if (!string.IsNullOrEmpty(_strPlot) && _strPlot[0] == ':')
-                    _strPlot = _strPlot.Remove(0, 1);
+                    return _strPlot.Remove(0, 1);
                 return _strPlot;
             }
             set { _strPlot = value; }

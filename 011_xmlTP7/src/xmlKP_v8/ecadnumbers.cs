@@ -422,10 +422,10 @@ namespace xmlKP_v8
     {
       get 
       {
-        // The getter strips one leading colon and stores the result. An empty StrPlot throws here,
-        // and a null one throws as well.
+        // The getter returns the value without one leading colon; the field is left as it is. An
+        // empty StrPlot throws here, and a null one throws as well.
         if (_strPlot[0] == ':')
-          _strPlot = _strPlot.Remove(0,1);
+          return _strPlot.Remove(0,1);
         return _strPlot ; 
       }
       set {_strPlot = value; }
