@@ -25,8 +25,8 @@ namespace xmlKP_v5
                 // strings are written unchanged in square metres.
                 if (arrObj[0].kpSquare > 1000000.0)
                 {
-                    strSquare = (arrObj[0].kpSquare / 10000.0).ToString("0.00");
-                    strError = (arrObj[0].kpError / 10000.0).ToString("0.00");
+                    strSquare = (arrObj[0].kpSquare / 10000.0).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
+                    strError = (arrObj[0].kpError / 10000.0).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
                     // Если Площадь > 100 Га
                     XmlNode xnAreaParent = Doc.CreateElement("Area");
                     XmlNode xnArea = Doc.CreateElement("AreaHectare");
