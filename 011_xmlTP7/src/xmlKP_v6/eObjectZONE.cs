@@ -56,7 +56,7 @@ namespace xmlKP_v6
           xn411.AppendChild(xn41m1);
           xn411.AppendChild(xn41m2);
           xn41.AppendChild(xn411);
-          Node.AppendChild(xn41m1);
+          Node.AppendChild(xn41);
         }
         else
         {
@@ -74,7 +74,7 @@ namespace xmlKP_v6
           xn421.AppendChild(xn42m1);
           xn421.AppendChild(xn42m2);
           xn42.AppendChild(xn421);
-          Node.AppendChild(xn42m1);
+          Node.AppendChild(xn42);
         }
 
       }
