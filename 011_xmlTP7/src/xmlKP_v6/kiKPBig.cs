@@ -300,7 +300,7 @@ namespace xmlKP_v6 {
 			               _area.Equals(item._area) && 
 			               _block.Equals(item._block) &&
 			               _plot.Equals(item._plot) &&
-			               _strPlot.Equals(item._strPlot);
+			               string.Equals(_strPlot, item._strPlot);
 		}
 
 		public bool EqualsBlock(eCadNumPlot cnp) {
