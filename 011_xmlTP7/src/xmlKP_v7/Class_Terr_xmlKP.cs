@@ -1,6 +1,7 @@
 using System;
 using System.Xml;
 using System.IO;
+using System.Globalization;
 using kiCommonType;
 using xmlType;
 
@@ -178,8 +179,8 @@ namespace xmlKP_v7
                 if (arrObj[0].kpSquare > 1000000)
                 {
                     //Округляем до 100 кв. метров (до 2 знаков)
-                    square = (arrObj[0].kpSquare / 10000).ToString("0.00");
-                    error = (arrObj[0].kpError / 10000).ToString("0.00");
+                    square = (arrObj[0].kpSquare / 10000).ToString("0.00", CultureInfo.InvariantCulture);
+                    error = (arrObj[0].kpError / 10000).ToString("0.00", CultureInfo.InvariantCulture);
                     XmlNode xn_t2 = Doc.CreateElement("iMAP1", "area", "urn://x-artefacts-rosreestr-ru/interact/interact-map-plan/1.0.1");
                     xn_t2.InnerText = "1";
                     Node.AppendChild(xn_t2);
@@ -191,7 +192,7 @@ namespace xmlKP_v7
                     xn_t22.AppendChild(xn_t222);
                     xn_t22.AppendChild(xn_t223);
                     xn_t2.AppendChild(xn_t22);
-                    Node.AppendChild(xn_t222);
+                    Node.AppendChild(xn_t2);
                 }
                 else
                 {
@@ -209,7 +210,7 @@ namespace xmlKP_v7
                     xn_t22.AppendChild(xn_t222);
                     xn_t22.AppendChild(xn_t223);
                     xn_t2.AppendChild(xn_t22);
-                    Node.AppendChild(xn_t222);
+                    Node.AppendChild(xn_t2);
                 }
             }
         }
@@ -249,8 +250,8 @@ namespace xmlKP_v7
                 if (arrObj[0].kpSquare > 1000000)
                 {
                     //Округляем до 100 кв. метров (до 2 знаков)
-                    square = (arrObj[0].kpSquare / 10000).ToString("0.00");
-                    error = (arrObj[0].kpError / 10000).ToString("0.00");
+                    square = (arrObj[0].kpSquare / 10000).ToString("0.00", CultureInfo.InvariantCulture);
+                    error = (arrObj[0].kpError / 10000).ToString("0.00", CultureInfo.InvariantCulture);
 
                     // The outer Area wraps either AreaHectare or AreaMeter, and each holds an
                     // inner Area value, a Unit and an Inaccuracy in that order.
