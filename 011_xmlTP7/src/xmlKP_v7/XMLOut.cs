@@ -1109,9 +1109,10 @@ namespace xmlKP_v7
                         }
                         catch (Exception ex1)
                         {
-                            // Any failure while zipping is written to the error stream only and
-                            // not rethrown, so the caller returns normally with no archive.
+                            // Any failure while zipping is written to the error stream and
+                            // rethrown, so the caller learns that no archive was made.
                             Console.Error.WriteLine("exception: " + ex1);
+                            throw;
                         }
                     }
                 }
@@ -1268,6 +1269,7 @@ namespace xmlKP_v7
                         catch (Exception ex1)
                         {
                             Console.Error.WriteLine("exception: " + ex1);
+                            throw;
                         }
                     }
                 }
