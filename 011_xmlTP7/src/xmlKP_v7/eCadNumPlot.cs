@@ -194,7 +194,13 @@ namespace xmlKP_v7
                 return false;
             // StrPlot is part of equality, so two unparsable numbers differ unless their text
             // matches.
-            return _region.Equals(cnp._region) && _area.Equals(cnp._area) && _block.Equals(cnp._block) && _plot.Equals(cnp._plot) && string.Equals(_strPlot, cnp._strPlot);
+            return _region.Equals(cnp._region) && _area.Equals(cnp._area) && _block.Equals(cnp._block) && _plot.Equals(cnp._plot) && string.Equals(EqStrPlot(), cnp.EqStrPlot());
+        }
+        private string EqStrPlot()
+        {
+            int n;
+            if (_strPlot != null && Int32.TryParse(_strPlot, out n) && n == _plot) return null;
+            return _strPlot;
         }
         public bool EqualsBlock(eCadNumPlot cnp)
         {
@@ -290,9 +296,9 @@ namespace xmlKP_v7
         {
             get
             {
-                // The getter removes one leading colon from the stored value, so the field itself
-                // is changed on read.
-                if(!string.IsNullOrEmpty(_strPlot) && _strPlot[0] ==':') _strPlot = _strPlot.Remove(0, 1);
+                // The getter returns the value without one leading colon; the field itself is not
+                // changed on read.
+                if(!string.IsNullOrEmpty(_strPlot) && _strPlot[0] ==':') return _strPlot.Remove(0, 1);
                 return _strPlot;
             }
             set
