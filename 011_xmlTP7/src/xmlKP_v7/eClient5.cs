@@ -10,6 +10,15 @@ namespace xmlKP_v7
     /// </summary>
     public class eClient5 : BaseXML
     {
+        private static bool SameContent(string a, string b)
+        {
+            byte[] x = System.IO.File.ReadAllBytes(a);
+            byte[] y = System.IO.File.ReadAllBytes(b);
+            if (x.Length != y.Length) return false;
+            for (int k = 0; k < x.Length; k++)
+                if (x[k] != y[k]) return false;
+            return true;
+        }
         /// <summary>
         /// Конструктор класса. Заказчик физлицо
         /// </summary>
@@ -127,16 +136,17 @@ namespace xmlKP_v7
                     if (!doc_power.doECP)
                     {
                         name_file = linksplit[linksplit.Length - 1];
+                        if (System.IO.File.Exists(dest + "\\" + name_file) && !SameContent(link, dest + "\\" + name_file))
+                            name_file = "pfile" + doc_power.Id.ToString() + "_" + name_file;
                         if (System.IO.File.Exists(link + ".sig"))
                         {
-                            // Existing files in dest are never replaced here, so a stale copy with
-                            // the same name stays.
-                            if (!System.IO.File.Exists(dest + "\\" + name_file + ".sig"))
+                            // Existing files in dest are replaced only when their content differs.
+                            if (!System.IO.File.Exists(dest + "\\" + name_file + ".sig") || !SameContent(link + ".sig", dest + "\\" + name_file + ".sig"))
                                 System.IO.File.Copy(link + ".sig", dest + "\\" + name_file + ".sig", true);
                         }
                     }
 
-                    if (!System.IO.File.Exists(dest + "\\" + name_file))
+                    if (!System.IO.File.Exists(dest + "\\" + name_file) || !SameContent(link, dest + "\\" + name_file))
                         System.IO.File.Copy(link, dest + "\\" + name_file, true);
 
                     XmlNode kind = Doc.CreateElement("DocAtt1", "kind", "urn://x-artefacts-rosreestr-ru/commons/complex-types/document-requisites-and-attachment/1.0.1");
@@ -163,6 +173,15 @@ namespace xmlKP_v7
     /// </summary>
     public class eClient5V2 : BaseXML
     {
+        private static bool SameContent(string a, string b)
+        {
+            byte[] x = System.IO.File.ReadAllBytes(a);
+            byte[] y = System.IO.File.ReadAllBytes(b);
+            if (x.Length != y.Length) return false;
+            for (int k = 0; k < x.Length; k++)
+                if (x[k] != y[k]) return false;
+            return true;
+        }
         /// <summary>
         /// Конструктор класса. Заказчик физлицо
         /// </summary>
@@ -265,21 +284,23 @@ namespace xmlKP_v7
                 {
                     string[] linksplit = link.Split('\\');
                     string[] ext = linksplit[linksplit.Length - 1].Split('.');
-                    // A non-ECP document keeps its original file name, so two different documents
-                    // with the same file name share one copy in dest.
+                    // A non-ECP document keeps its original file name, unless dest already holds
+                    // a different file of that name, which then gets a "pfile" + Id prefix.
                     string name_file = "pfile" + doc_power.Id.ToString() + "." + ext[ext.Length - 1];
 
                     if (!doc_power.doECP)
                     {
                         name_file = linksplit[linksplit.Length - 1];
+                        if (System.IO.File.Exists(dest + "\\" + name_file) && !SameContent(link, dest + "\\" + name_file))
+                            name_file = "pfile" + doc_power.Id.ToString() + "_" + name_file;
                         if (System.IO.File.Exists(link + ".sig"))
                         {
-                            if (!System.IO.File.Exists(dest + "\\" + name_file + ".sig"))
+                            if (!System.IO.File.Exists(dest + "\\" + name_file + ".sig") || !SameContent(link + ".sig", dest + "\\" + name_file + ".sig"))
                                 System.IO.File.Copy(link + ".sig", dest + "\\" + name_file + ".sig", true);
                         }
                     }
 
-                    if (!System.IO.File.Exists(dest + "\\" + name_file))
+                    if (!System.IO.File.Exists(dest + "\\" + name_file) || !SameContent(link, dest + "\\" + name_file))
                         System.IO.File.Copy(link, dest + "\\" + name_file, true);
 
                     XmlNode kind = Doc.CreateElement("DocAtt1", "kind", "urn://x-artefacts-rosreestr-ru/commons/complex-types/document-requisites-and-attachment/1.0.1");

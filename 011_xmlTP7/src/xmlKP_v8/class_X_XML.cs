@@ -408,6 +408,15 @@ namespace xmlKP_v8
     /// </summary>
     public class eClient5 : BaseXML
     {
+        internal static bool SameContent(string a, string b)
+        {
+            byte[] x = File.ReadAllBytes(a);
+            byte[] y = File.ReadAllBytes(b);
+            if (x.Length != y.Length) return false;
+            for (int k = 0; k < x.Length; k++)
+                if (x[k] != y[k]) return false;
+            return true;
+        }
         /// <summary>
         /// Client as a private person with signing date (yyyy-MM-dd, time dropped) and full name in
         /// the 1.0.1 map-plan namespace. The patronymic is omitted only when it is string.Empty.
@@ -519,18 +528,19 @@ namespace xmlKP_v8
                     if (doc1.doECP == false)
                     {
                         fileName = FileNameOrig[FileNameOrig.Length - 1];
+                        if (File.Exists(dest + "\\" + fileName) && !SameContent(link, dest + "\\" + fileName))
+                            fileName = "pfile" + doc1.Id.ToString() + "_" + fileName;
                         if (File.Exists(link + ".sig"))
                         {
-                            // Existing files in dest are left as they are, so a second client
-                            // referring to the same document does not copy it again.
-                            // overwrite=true has no effect after this check.
-                            if (!File.Exists(dest + "\\" + fileName + ".sig"))
+                            // Files in dest with the same content are left as they are, so a second
+                            // client referring to the same document does not copy it again.
+                            if (!File.Exists(dest + "\\" + fileName + ".sig") || !SameContent(link + ".sig", dest + "\\" + fileName + ".sig"))
                                 File.Copy(link + ".sig", dest + "\\" + fileName + ".sig", true);
                         }
                     }
-                    // Same rule for the document itself: it is copied only if dest has no file
-                    // with that name yet.
-                    if (!File.Exists(dest + "\\" + fileName)) File.Copy(link, dest + "\\" + fileName, true);
+                    // Same rule for the document itself: it is copied unless dest already has it
+                    // under that name.
+                    if (!File.Exists(dest + "\\" + fileName) || !SameContent(link, dest + "\\" + fileName)) File.Copy(link, dest + "\\" + fileName, true);
                     XmlNode kind = Doc.CreateElement("DocAtt1", "kind", "urn://x-artefacts-rosreestr-ru/commons/complex-types/document-requisites-and-attachment/1.0.1");
                     //Заполняем код типа прилагаемого документа
                     kind.InnerText = "01";
@@ -680,15 +690,17 @@ namespace xmlKP_v8
                     if (doc1.doECP == false)
                     {
                         fileName = FileNameOrig[FileNameOrig.Length - 1];
+                        if (File.Exists(dest + "\\" + fileName) && !eClient5.SameContent(link, dest + "\\" + fileName))
+                            fileName = "pfile" + doc1.Id.ToString() + "_" + fileName;
                         if (File.Exists(link + ".sig"))
                         {
-                            if (!File.Exists(dest + "\\" + fileName + ".sig"))
+                            if (!File.Exists(dest + "\\" + fileName + ".sig") || !eClient5.SameContent(link + ".sig", dest + "\\" + fileName + ".sig"))
                                 File.Copy(link + ".sig", dest + "\\" + fileName + ".sig", true);
                         }
                     }
-                    // A file already present in dest under this name is reused rather than
-                    // overwritten.
-                    if (!File.Exists(dest + "\\" + fileName)) File.Copy(link, dest + "\\" + fileName, true);
+                    // A file with the same content already present in dest under this name is
+                    // reused rather than overwritten.
+                    if (!File.Exists(dest + "\\" + fileName) || !eClient5.SameContent(link, dest + "\\" + fileName)) File.Copy(link, dest + "\\" + fileName, true);
                     XmlNode kind = Doc.CreateElement("DocAtt1", "kind", "urn://x-artefacts-rosreestr-ru/commons/complex-types/document-requisites-and-attachment/1.0.1");
 
                     //Заполняем код типа прилагаемого документа
