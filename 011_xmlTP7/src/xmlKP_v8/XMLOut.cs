@@ -966,8 +966,8 @@ namespace xmlKP_v8
                                 // archive root, next to its signature.
                                 ZipEntry e1 = zip.AddFile(s + "\\interact_map_plan_" + packageGUIDString + ".xml", "");
                                 // This expects the signer to have written "<name>.xml.sig" beside
-                                // the XML. If it did not, AddFile fails and the catch below only
-                                // prints the exception, so no zip is produced.
+                                // the XML. If it did not, AddFile fails and the catch below prints
+                                // the exception and rethrows it, so no zip is produced.
                                 ZipEntry e2 = zip.AddFile(s + "\\interact_map_plan_" + packageGUIDString + ".xml.sig", "");
                                 if (filesinreq.Length != 0)
                                 {
@@ -984,6 +984,7 @@ namespace xmlKP_v8
                         catch (System.Exception ex1)
                         {
                             System.Console.Error.WriteLine("exception: " + ex1);
+                            throw;
                         }
                     }
                 }
@@ -1116,8 +1117,8 @@ namespace xmlKP_v8
                                 // archive root, next to its signature.
                                 ZipEntry e1 = zip.AddFile(s + "\\interact_map_plan_" + packageGUIDString + ".xml", "");
                                 // This expects the signer to have written "<name>.xml.sig" beside
-                                // the XML. If it did not, AddFile fails and the catch below only
-                                // prints the exception, so no zip is produced.
+                                // the XML. If it did not, AddFile fails and the catch below prints
+                                // the exception and rethrows it, so no zip is produced.
                                 ZipEntry e2 = zip.AddFile(s + "\\interact_map_plan_" + packageGUIDString + ".xml.sig", "");
                                 if (filesinreq.Length != 0)
                                 {
@@ -1134,6 +1135,7 @@ namespace xmlKP_v8
                         catch (System.Exception ex1)
                         {
                             System.Console.Error.WriteLine("exception: " + ex1);
+                            throw;
                         }
                     }
                 }
