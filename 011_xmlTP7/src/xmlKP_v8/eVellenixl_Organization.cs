@@ -67,6 +67,7 @@ namespace xmlKP_v8
             prof.InnerText = ki.Profession;
 
             repres.AppendChild(prof);
+            parentWork.AppendChild(repres);
 
             // Attorney details come from stored settings, not from ki, so every document gets the
             // same power of attorney.
