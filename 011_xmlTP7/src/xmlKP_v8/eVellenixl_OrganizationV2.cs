@@ -67,6 +67,7 @@ namespace xmlKP_v8
             prof.InnerText = ki.Profession;
 
             repres.AppendChild(prof);
+            parentWork.AppendChild(repres);
 
             // Attorney details are read from stored settings, shared by every document built.
             string ttName = SetupParams.GetValue("tbDovName",true);
