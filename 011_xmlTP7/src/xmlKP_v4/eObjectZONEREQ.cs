@@ -215,7 +215,7 @@ namespace xmlKP_v4
                                 if (ter.Dop != string.Empty)
                                 {
                                     // Dop holds '#'-separated "code|use" entries, where code may
-                                    // be "oldCode*okso"; an entry without '|' throws at stra1[1].
+                                    // be "oldCode*okso"; an entry without '|' gets an empty use.
                                     string[] strA = ter.Dop.Split('#');
                                     foreach (string stra in strA)
                                     {
@@ -224,7 +224,7 @@ namespace xmlKP_v4
                                             string[] stra1 = stra.Split('|');
                                             XmlNode node25 = Doc.CreateElement("Zon2", "PermitedAncillary", "urn://x-artefacts-rosreestr-ru/commons/complex-types/zone/2.1.1");
                                             XmlNode node26 = Doc.CreateElement("Zon2", "PermittedUse", "urn://x-artefacts-rosreestr-ru/commons/complex-types/zone/2.1.1");
-                                            node26.InnerText = stra1[1];
+                                            node26.InnerText = stra1.Length > 1 ? stra1[1] : string.Empty;
                                             node25.AppendChild(node26);
                                             if (stra1[0] != string.Empty)
                                             {

@@ -337,9 +337,8 @@ namespace xmlKP_v7
                                     XmlNode permited_ancillary = Doc.CreateElement("iBND2", "permitted_ancillary", "urn://x-artefacts-rosreestr-ru/interact/interact-entry-boundaries/2.0.1");
 
                                     XmlNode ancillaryPermitted_use_text = Doc.CreateElement("iBND2", "permitted_use_text", "urn://x-artefacts-rosreestr-ru/interact/interact-entry-boundaries/2.0.1");
-                                    // Every non-empty segment must contain a '|', since
-                                    // partParts[1] is read without a length check.
-                                    ancillaryPermitted_use_text.InnerText = partParts[1];
+                                    // A segment without a '|' gets an empty text.
+                                    ancillaryPermitted_use_text.InnerText = partParts.Length > 1 ? partParts[1] : String.Empty;
                                     permited_ancillary.AppendChild(ancillaryPermitted_use_text);
                                     if (partParts[0]!= String.Empty)
                                     {

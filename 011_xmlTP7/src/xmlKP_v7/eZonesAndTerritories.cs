@@ -154,12 +154,11 @@ namespace xmlKP_v7
                             {
                                 if (dop != String.Empty)
                                 {
-                                    // Each non-empty entry must contain a '|', because index 1 is
-                                    // read without a length check.
+                                    // An entry without a '|' gets an empty permitted_use_text.
                                     string[] arrDop2 = dop.Split('|');
                                     XmlNode permittedAncillaryNode = Doc.CreateElement("iBND2", "permitted_ancillary", "urn://x-artefacts-rosreestr-ru/interact/interact-entry-boundaries/2.0.1");
                                     XmlNode textUseNode2 = Doc.CreateElement("iBND2", "permitted_use_text", "urn://x-artefacts-rosreestr-ru/interact/interact-entry-boundaries/2.0.1");
-                                    textUseNode2.InnerText = arrDop2[1];
+                                    textUseNode2.InnerText = arrDop2.Length > 1 ? arrDop2[1] : String.Empty;
                                     permittedAncillaryNode.AppendChild(textUseNode2);
                                     if (arrDop2[0] != String.Empty)
                                     {
@@ -381,7 +380,6 @@ namespace xmlKP_v7
                             bool isPermittedAncillariesNode = false;
                             XmlNode permittedAncillariesNode = Doc.CreateElement("iBND2", "permitted_ancillaries", "urn://x-artefacts-rosreestr-ru/interact/interact-entry-boundaries/2.0.1");
                             // The Dop format is "text*code|description" entries joined by '#'.
-                            // Each non-empty entry must contain '|'.
                             string[] arrDop = tsz.Dop.Split('#');
                             foreach (string dop in arrDop)
                             {
@@ -390,7 +388,7 @@ namespace xmlKP_v7
                                     string[] arrDop2 = dop.Split('|');
                                     XmlNode permittedAncillaryNode = Doc.CreateElement("iBND2", "permitted_ancillary", "urn://x-artefacts-rosreestr-ru/interact/interact-entry-boundaries/2.0.1");
                                     XmlNode textUseNode2 = Doc.CreateElement("iBND2", "permitted_use_text", "urn://x-artefacts-rosreestr-ru/interact/interact-entry-boundaries/2.0.1");
-                                    textUseNode2.InnerText = arrDop2[1];
+                                    textUseNode2.InnerText = arrDop2.Length > 1 ? arrDop2[1] : String.Empty;
                                     permittedAncillaryNode.AppendChild(textUseNode2);
                                     if (arrDop2[0] != String.Empty)
                                     {

@@ -149,7 +149,7 @@ namespace xmlKP_v8
                                     string[] par = dop.Split(new char[] { '|' });
                                     System.Xml.XmlNode perm_anc = Doc.CreateElement("iBND2", "permitted_ancillary", "urn://x-artefacts-rosreestr-ru/interact/interact-entry-boundaries/2.0.1");
                                     System.Xml.XmlNode perm_use_text_anс = Doc.CreateElement("iBND2", "permitted_use_text", "urn://x-artefacts-rosreestr-ru/interact/interact-entry-boundaries/2.0.1");
-                                    perm_use_text_anс.InnerText = par[1];
+                                    perm_use_text_anс.InnerText = par.Length > 1 ? par[1] : String.Empty;
                                     perm_anc.AppendChild(perm_use_text_anс);
                                     if (par[0] != string.Empty)
                                     {
@@ -357,7 +357,7 @@ namespace xmlKP_v8
                                     string[] par = dop.Split(new char[] { '|' });
                                     System.Xml.XmlNode perm_anc = Doc.CreateElement("iBND2", "permitted_ancillary", "urn://x-artefacts-rosreestr-ru/interact/interact-entry-boundaries/2.0.1");
                                     System.Xml.XmlNode perm_use_text_anс = Doc.CreateElement("iBND2", "permitted_use_text", "urn://x-artefacts-rosreestr-ru/interact/interact-entry-boundaries/2.0.1");
-                                    perm_use_text_anс.InnerText = par[1];
+                                    perm_use_text_anс.InnerText = par.Length > 1 ? par[1] : String.Empty;
                                     perm_anc.AppendChild(perm_use_text_anс);
                                     if (par[0] != string.Empty)
                                     {
