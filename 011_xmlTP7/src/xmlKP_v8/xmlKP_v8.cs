@@ -189,10 +189,10 @@ namespace xmlKP_v8
                 // strings.
                 if (arrObj[0].kpSquare > 1000000)
                 {
-                    square_gka = (arrObj[0].kpSquare / 10000).ToString("0.00");
+                    square_gka = (arrObj[0].kpSquare / 10000).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
                     // The inaccuracy is scaled by the same factor as the area, so both figures
                     // stay in the same unit.
-                    err_square_gka = (arrObj[0].kpError / 10000).ToString("0.00");
+                    err_square_gka = (arrObj[0].kpError / 10000).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
                     
                     XmlNode area,area_hectare, xn_value, xn_inaccuracy;
                     area = Doc.CreateElement("iMAP1", "area", "urn://x-artefacts-rosreestr-ru/interact/interact-map-plan/1.0.1");
@@ -206,7 +206,7 @@ namespace xmlKP_v8
                     area_hectare.AppendChild(xn_value);
                     area_hectare.AppendChild(xn_inaccuracy);
                     area.AppendChild(area_hectare);
-                    Node.AppendChild(xn_value);
+                    Node.AppendChild(area);
                 }
                 else
                 {
@@ -222,7 +222,7 @@ namespace xmlKP_v8
                     area_meter.AppendChild(xn_value);
                     area_meter.AppendChild(xn_inaccuracy);
                     area.AppendChild(area_meter);
-                    Node.AppendChild(xn_value);
+                    Node.AppendChild(area);
                 }
             }            
         }
@@ -253,8 +253,8 @@ namespace xmlKP_v8
             {
                 if (arrObj[0].kpSquare > 1000000)
                 {
-                    square_gka = (arrObj[0].kpSquare / 10000).ToString("0.00");
-                    err_square_gka = (arrObj[0].kpError / 10000).ToString("0.00");
+                    square_gka = (arrObj[0].kpSquare / 10000).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
+                    err_square_gka = (arrObj[0].kpError / 10000).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
                     XmlNode area,area_hectare,xn_value, xn_Unit, xn_inaccuracy;
                     area = Doc.CreateElement("Area");
                     area_hectare = Doc.CreateElement("AreaHectare");
