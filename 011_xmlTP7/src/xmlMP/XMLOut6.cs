@@ -62,36 +62,36 @@ namespace xmlMP
                 string t = string.Empty;
                 // The address is a list of lines split on '\r', read in pairs of value then type:
                 // index 0/1 subject, 2/3 district, 4/5 city, 6/7 locality, 8/9 street, 10/11
-                // house, 12/13 building, 14/15 flat. Reading up to index 15 needs at least 16
-                // parts; an address with 2 to 15 parts will throw IndexOutOfRangeException.
+                // house, 12/13 building, 14/15 flat. A pair is read only when both of its parts
+                // are present; pairs beyond the end of the address stay empty.
                 string[] arrStr = address.Split('\r');
                 if (arrStr.Length > 1)
                 {
                     int j = 0;
                     // A value is taken only when it is not blank, and its type only when the type
                     // line is not blank; otherwise both stay empty.
-                    if (arrStr[j].Trim().Length > 0) 
+                    if (arrStr.Length > j + 1 && arrStr[j].Trim().Length > 0) 
                     { subject = arrStr[j]; tsubject = arrStr[j + 1].Trim().Length > 0 ? arrStr[j + 1] : string.Empty; }
                     j = 2;
-                    if (arrStr[j].Trim().Length > 0) 
+                    if (arrStr.Length > j + 1 && arrStr[j].Trim().Length > 0) 
                     { raion = arrStr[j]; traion = arrStr[j + 1].Trim().Length > 0 ? arrStr[j + 1] : string.Empty; }
                     j = 4;
-                    if (arrStr[j].Trim().Length > 0) 
+                    if (arrStr.Length > j + 1 && arrStr[j].Trim().Length > 0) 
                     { gorod = arrStr[j]; tgorod = arrStr[j + 1].Trim().Length > 0 ? arrStr[j + 1] : string.Empty; }
                     j = 6;
-                    if (arrStr[j].Trim().Length > 0) 
+                    if (arrStr.Length > j + 1 && arrStr[j].Trim().Length > 0) 
                     { np = arrStr[j]; tnp = arrStr[j + 1].Trim().Length > 0 ? arrStr[j + 1] : string.Empty; }
                     j = 8;
-                    if (arrStr[j].Trim().Length > 0) 
+                    if (arrStr.Length > j + 1 && arrStr[j].Trim().Length > 0) 
                     { street = arrStr[j]; tstreet = arrStr[j + 1].Trim().Length > 0 ? arrStr[j + 1] : string.Empty; }
                     j = 10;
-                    if (arrStr[j].Trim().Length > 0) 
+                    if (arrStr.Length > j + 1 && arrStr[j].Trim().Length > 0) 
                     { dom = arrStr[j]; tdom = arrStr[j + 1].Trim().Length > 0 ? arrStr[j + 1] : string.Empty; }
                     j = 12;
-                    if (arrStr[j].Trim().Length > 0) 
+                    if (arrStr.Length > j + 1 && arrStr[j].Trim().Length > 0) 
                     { korp = arrStr[j]; tkorp = arrStr[j + 1].Trim().Length > 0 ? arrStr[j + 1] : string.Empty; }
                     j = 14;
-                    if (arrStr[j].Trim().Length > 0) 
+                    if (arrStr.Length > j + 1 && arrStr[j].Trim().Length > 0) 
                     { kv = arrStr[j]; tkv = arrStr[j + 1].Trim().Length > 0 ? arrStr[j + 1] : string.Empty; }
                 }
             }
@@ -185,6 +185,7 @@ namespace xmlMP
                     if (!docum.doECP)
                     {
                         ff = str1[str1.Length - 1];
+                        if (File.Exists(dest + "\\" + ff) && !eSubParcels6.SameContent(link, dest + "\\" + ff)) ff = docid.ToString() + "_" + ff;
                         if (File.Exists(link + ".sig"))
                         {
                             // Files that already exist in dest are not overwritten, so a second
@@ -274,6 +275,7 @@ namespace xmlMP
                     if (!docum.doECP)
                     {
                         ff = str1[str1.Length - 1];
+                        if (File.Exists(dest + "\\" + ff) && !eSubParcels6.SameContent(link, dest + "\\" + ff)) ff = docid.ToString() + "_" + ff;
                         if (File.Exists(link + ".sig"))
                         {
                             if (!File.Exists(dest + "\\" + ff + ".sig"))
@@ -919,13 +921,12 @@ namespace xmlMP
 
             if (frm.usNodalPointSchemes.SelectUse)
             {
+                // The counter runs across all files, so each scheme gets its own number.
+                int iScheme = 0;
                 foreach (string NodalPointScheme in frm.usNodalPointSchemes.SelectLink)
                 {
 
                     XmlNode xmlNodalPointScheme = doc.CreateElement("NodalPointScheme");
-                    // The counter starts again for every file, so every scheme is copied as
-                    // NodalPointScheme1 and later copies overwrite earlier ones.
-                    int iScheme = 0;
                     AddAttribute(doc, xmlNodalPointScheme, "Definition", "-", true);
                     string outDir = dest;
                     string file = NodalPointScheme;
@@ -1259,6 +1260,7 @@ namespace xmlMP
                         {
 
                             System.Console.Error.WriteLine("exception: " + ex1);
+                            throw;
                         }
 
 
