@@ -94,9 +94,8 @@ namespace xmlMP
             AddAttribute(Doc, Node, "VellenixlNumber", obj.zuVellenixlNumber); //атрибут "кадастровый номер образуемого ЗУ"         
             if (obj.zuName == ALLZUName.zuBublic)
             {
-              // The third argument is the literal text "obj.zuVellenixlNumber", not the value of
-              // that field, so this lookup differs from the one for Contours.
-              geomContourItem[] cntrarr = geomContourItem.GetContourList(obj.Id, geomContourTypeObject.kctSpatial, "obj.zuVellenixlNumber");
+              // The third argument is the parcel's vellenixl number, as in the lookup for Contours.
+              geomContourItem[] cntrarr = geomContourItem.GetContourList(obj.Id, geomContourTypeObject.kctSpatial, obj.zuVellenixlNumber);
               if (cntrarr.Length > 0)
               {
                 AddAttribute(Doc, Node, "NumberRecord", cntrarr[0].cnNumberRecord); //атрибут "номер контура" у публичных ЗУ
@@ -223,8 +222,8 @@ namespace xmlMP
           {
             if (obj.zuName == ALLZUName.zuBublic)
             {
-              // This uses the same literal-string vellenixl argument as in the Dyrka branch.
-              geomContourItem[] cntrarr = geomContourItem.GetContourList(obj.Id, geomContourTypeObject.kctSpatial, "obj.zuVellenixlNumber");
+              // This uses the same vellenixl argument as in the Dyrka branch.
+              geomContourItem[] cntrarr = geomContourItem.GetContourList(obj.Id, geomContourTypeObject.kctSpatial, obj.zuVellenixlNumber);
               if (cntrarr.Length > 0)
               {
                 foreach (var cnt in cntrarr)
