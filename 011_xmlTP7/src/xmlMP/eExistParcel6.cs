@@ -53,6 +53,7 @@ namespace xmlMP
                     if (docum.doECP == false)
                     {
                         codeFile = Lastlink[Lastlink.Length - 1];
+                        if (File.Exists(dest + "\\" + codeFile) && !eSubParcels6.SameContent(link, dest + "\\" + codeFile)) codeFile = docid.ToString() + "_" + codeFile;
                         if (File.Exists(link + ".sig") == true)
                         {
                             // The signature is copied only if the destination does not already
@@ -61,9 +62,8 @@ namespace xmlMP
                             if (File.Exists(dest + "\\" + codeFile + ".sig") == false) File.Copy(link + ".sig", dest + "\\" + codeFile + ".sig", true);
                         }
                     }
-                    // This copy is skipped when a file of that name already exists in dest. Two
-                    // sources with the same file name in the same package end up sharing the first
-                    // copy.
+                    // This copy is skipped when a file of that name already exists in dest. A
+                    // different source with the same file name was given the docid prefix above.
                     if (File.Exists(dest + "\\" + codeFile) == false) File.Copy(link, dest + "\\" + codeFile, true);
                     AddAttribute(doc, xmlAppliedFilePDF, "Kind", "01", false);
                     // The Name attribute is written as the folder prefix plus the file name used
@@ -656,17 +656,16 @@ namespace xmlMP
                 else new eEntity_Spatial6(Doc, Node, obj, null, CoordSys_GUID, changeXY, true, false);
 
                 XmlNode xmlAreaInGKN = Doc.CreateElement("AreaInGKN");
-                xmlAreaInGKN.InnerText = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true).zuSquareStr;
+                xmlAreaInGKN.InnerText = objChild != null ? objChild.zuSquareStr : string.Empty;
                 if (xmlAreaInGKN.InnerText != string.Empty) Node.AppendChild(xmlAreaInGKN);
                 XmlNode xmlDeltaArea = Doc.CreateElement("DeltaArea");
-                // Here the areas are parsed as whole integers, so a recorded or surveyed area with
-                // a fractional part makes Convert.ToInt32 throw a FormatException. For example,
-                // 1500 and 1512 give "12".
-                int areaGKN = Convert.ToInt32(obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true).zuSquareStr);
-                int areaOCM = Convert.ToInt32(obj.zuSquareStr);
-                int DeltaArea = Math.Abs(areaOCM - areaGKN);
+                // The areas are parsed as decimals and the difference is rounded to a whole
+                // number. For example, 1500 and 1512 give "12".
+                double areaGKN = objChild != null ? Convert.ToDouble(objChild.zuSquareStr) : 0;
+                double areaOCM = Convert.ToDouble(obj.zuSquareStr);
+                double DeltaArea = Math.Abs(areaOCM - areaGKN);
                 xmlDeltaArea.InnerText = DeltaArea.ToString("0");
-                if (xmlDeltaArea.InnerText != string.Empty & xmlDeltaArea.InnerText != "0") Node.AppendChild(xmlDeltaArea);
+                if (objChild != null & xmlDeltaArea.InnerText != string.Empty & xmlDeltaArea.InnerText != "0") Node.AppendChild(xmlDeltaArea);
 
                 XmlNode xmlMinArea = Doc.CreateElement("MinArea");
                 XmlNode xmlMinArea1 = Doc.CreateElement("Area");
