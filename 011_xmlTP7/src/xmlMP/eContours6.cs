@@ -44,6 +44,7 @@ namespace xmlMP
                         // Without the doECP flag the file keeps its own name, and a neighbouring
                         // ".sig" file is copied next to it under the same name.
                         newcode = name[name.Length - 1];
+                        if (System.IO.File.Exists(dest + "\\" + newcode) && !eSubParcels6.SameContent(link, dest + "\\" + newcode)) newcode = docid.ToString() + "_" + newcode;
                         if (System.IO.File.Exists(link + ".sig"))
                         {
                             // An existing signature in the destination is never overwritten, so
@@ -53,8 +54,8 @@ namespace xmlMP
                                 System.IO.File.Copy(link + ".sig", dest + "\\" + newcode + ".sig", true);
                         }
                     }
-                    // A file already present under this name is left as is; two different sources
-                    // with the same file name end up sharing one copy.
+                    // A file already present under this name is left as is; a different source
+                    // with the same file name was given the docid prefix above.
                     if (!System.IO.File.Exists(dest + "\\" + newcode))
                         System.IO.File.Copy(link, dest + "\\" + newcode, true);
                     AddAttribute(doc, _AppliedFilePDF, "Kind", "01");

@@ -67,6 +67,7 @@ namespace xmlMP
                     if (!docum.doECP)
                     {
                         filen = temp[temp.Length - 1];
+                        if (System.IO.File.Exists(dest + "\\" + filen) && !eSubParcels6.SameContent(link, dest + "\\" + filen)) filen = docid.ToString() + "_" + filen;
 
                         if (System.IO.File.Exists(link + ".sig"))
                         {

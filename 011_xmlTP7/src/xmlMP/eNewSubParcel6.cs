@@ -56,6 +56,7 @@ namespace xmlMP
                     if (!docum.doECP)
                     {
                         filename = lnk[lnk.Length - 1];
+                        if (System.IO.File.Exists(dest + "\\" + filename) && !eSubParcels6.SameContent(link, dest + "\\" + filename)) filename = docid.ToString() + "_" + filename;
 
                         if (System.IO.File.Exists(link + ".sig"))
                         {
@@ -64,7 +65,7 @@ namespace xmlMP
                         }
                     }
                     // An existing copy in dest is kept. A later document that ends up with the
-                    // same file name reuses that file instead of overwriting it.
+                    // same file name (same content) reuses that file instead of overwriting it.
                     if (!System.IO.File.Exists(dest + "\\" + filename))
                         System.IO.File.Copy(link, dest + "\\" + filename, true);
 

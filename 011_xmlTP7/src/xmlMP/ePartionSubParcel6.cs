@@ -57,6 +57,7 @@ namespace xmlMP
                     if (!docum.doECP)
                     {
                         filename = lnk[lnk.Length-1];
+                        if (System.IO.File.Exists(dest + "\\" + filename) && !eSubParcels6.SameContent(link, dest + "\\" + filename)) filename = docid.ToString() + "_" + filename;
 
                         if (System.IO.File.Exists(link + ".sig"))
                         {

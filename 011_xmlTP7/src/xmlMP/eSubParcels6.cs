@@ -14,6 +14,17 @@ namespace xmlMP
 	/// </summary>
 	public class eSubParcels6 : BaseXML6
 	{
+		internal static bool SameContent(string a, string b)
+		{
+			byte[] x = File.ReadAllBytes(a);
+			byte[] y = File.ReadAllBytes(b);
+			if (x.Length != y.Length)
+				return false;
+			for (int i = 0; i < x.Length; i++)
+				if (x[i] != y[i])
+					return false;
+			return true;
+		}
 		/// <summary>
 		/// Добавить информацию о входном документе.
 		/// </summary>
@@ -65,6 +76,8 @@ namespace xmlMP
                     if (!docum.doECP)
                     {
                         new_file = filename[filename.Length - 1];
+                        if (File.Exists(dest + "\\" + new_file) && !SameContent(link, dest + "\\" + new_file))
+                            new_file = docid.ToString() + "_" + new_file;
                         // A detached ".sig" file next to the source is carried along only when the
                         // original name is kept, so its name still matches the copied file.
                         if (File.Exists(link+".sig"))
