@@ -133,6 +133,7 @@ namespace xmlMP
                     if (!docum.doECP)
                     {
                         docname = tstr1[tstr1.Length - 1];
+                        if (System.IO.File.Exists(dest + @"\" + docname) && !eSubParcels6.SameContent(link, dest + @"\" + docname)) docname = docid.ToString() + "_" + docname;
                         // Without doECP the original file name is kept, and a ".sig" file beside
                         // it is copied too.
                         if (System.IO.File.Exists(link + ".sig"))
@@ -201,8 +202,7 @@ namespace xmlMP
             Node = Doc.CreateElement("eDocument");
             AddAttribute(Doc, Node, "CodeType", _CodeType, true);
             AddAttribute(Doc, Node, "Version", _Version, true);
-            // The Sender name attribute is written from _fio, which this constructor path never
-            // sets, so the name passed here is stored but not written.
+            // The Sender name attribute is written from the name passed here.
             Sender = new eSender6(Doc, Node, scode, sname);
         }
     }
@@ -241,7 +241,7 @@ namespace xmlMP
             _name = name;
             this.Node = Doc.CreateElement("Sender");
             this.AddAttribute(Doc, Node, "Kod", _code, false);
-            this.AddAttribute(Doc, Node, "Name", _fio, true);
+            this.AddAttribute(Doc, Node, "Name", _name, true);
             parent.AppendChild(Node);
         }
     }

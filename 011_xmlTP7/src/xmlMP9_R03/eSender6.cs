@@ -39,8 +39,7 @@ namespace xmlMP9_R03
             this._name = name;
             this.Node = this.Doc.CreateElement("Sender");
             AddAttribute(Doc, Node, "Kod", this._code, false);
-            // fio is never set by this constructor, so Name is written with a null value.
-            AddAttribute(Doc, Node, "Name", this._fio, true);
+            AddAttribute(Doc, Node, "Name", this._name, true);
             parent.AppendChild(Node);
         }
     }
