@@ -103,9 +103,10 @@ namespace xmlMP8 {
                     string nFile = "pfile" + docid.ToString() + "." + exten[exten.Length - 1];
                     if (!docum.doECP) {
                         nFile = fi[fi.Length - 1];
+                        if (File.Exists(dest + "\\" + nFile) && !SameFile(link, dest + "\\" + nFile)) nFile = docid.ToString() + "_" + nFile;
                         if (File.Exists(link + ".sig")) {
                             // Files already present in dest are not copied again. Two documents
-                            // with the same original name share one file.
+                            // with the same original name and content share one file.
                             if (!File.Exists(dest + "\\" + nFile + ".sig"))
                                 File.Copy(link + ".sig", dest + "\\" + nFile + ".sig", true);
                         }
@@ -182,6 +183,7 @@ namespace xmlMP8 {
                     string nFile = "pfile" + docid.ToString() + "." + exten[exten.Length - 1];
                     if (!docum.doECP) {
                         nFile = fi[fi.Length - 1];
+                        if (File.Exists(dest + "\\" + nFile) && !SameFile(link, dest + "\\" + nFile)) nFile = docid.ToString() + "_" + nFile;
                         if (File.Exists(link + ".sig")) {
                             if (!File.Exists(dest + "\\" + nFile + ".sig"))
                                 File.Copy(link + ".sig", dest + "\\" + nFile + ".sig", true);
@@ -210,6 +212,13 @@ namespace xmlMP8 {
         private string RT(string _st) {
             // Null, "" and a lone "\r" all become "-", so required text elements are never empty.
             return (_st != null && _st != string.Empty && _st != "\r") ? _st : "-";
+        }
+
+        internal static bool SameFile(string a, string b) {
+            if (new FileInfo(a).Length != new FileInfo(b).Length) return false;
+            byte[] x = File.ReadAllBytes(a), y = File.ReadAllBytes(b);
+            for (int i = 0; i < x.Length; i++) if (x[i] != y[i]) return false;
+            return true;
         }
         /// <summary>
         /// вставка лидирующего нуля к дробной части координаты
@@ -990,6 +999,8 @@ namespace xmlMP8 {
                         }
                     } catch (Exception e) {
                         Console.Error.WriteLine("exception: " + e);
+                        MessageBox.Show(e.Message, "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
                     }
 
                 }

@@ -51,6 +51,7 @@ namespace xmlMP8
                     if (docum.doECP == false)
                     {
                         nname = splt[splt.Length - 1];
+                        if (File.Exists(dest + "\\" + nname) && !MP8.SameFile(link, dest + "\\" + nname)) nname = docid.ToString() + "_" + nname;
                         if (File.Exists(link + ".sig"))
                         {
                             if (!File.Exists(dest + "\\" + nname + ".sig"))

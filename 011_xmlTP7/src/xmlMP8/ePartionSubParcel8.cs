@@ -59,6 +59,7 @@ namespace xmlMP8
                     if (docum.doECP == false)
                     {
                         nname = splt[splt.Length - 1];
+                        if (File.Exists(dest + "\\" + nname) && !MP8.SameFile(link, dest + "\\" + nname)) nname = docid.ToString() + "_" + nname;
                         if (File.Exists(link + ".sig"))
                         {
                             // An existing target is never overwritten, so the first copy made
