@@ -629,19 +629,18 @@ namespace xmlMP8
                     
                 //Площадь по ГКН
                 XmlNode xmlAreaInGKN = Doc.CreateElement("AreaInGKN");
-                xmlAreaInGKN.InnerText = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true).zuSquareStr;
+                xmlAreaInGKN.InnerText = objINGKN != null ? objINGKN.zuSquareStr : string.Empty;
                 if (xmlAreaInGKN.InnerText != string.Empty) Node.AppendChild(xmlAreaInGKN);
 
                 //Величина расхождения
                 XmlNode xmlDeltaArea = Doc.CreateElement("DeltaArea");
-                // Both areas go through Convert.ToInt32, so each must be whole-number text. A
-                // fractional or empty string throws FormatException here. For example, a stored
-                // 1500 and a new 1480 give a DeltaArea of 20.
-                int okuSAll = Convert.ToInt32(obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true).zuSquareStr);
-                int neuSAll = Convert.ToInt32(obj.zuSquareStr);
+                // Both areas are parsed as Double and the difference is rounded to a whole
+                // number. For example, a stored 1500 and a new 1480 give a DeltaArea of 20.
+                Double okuSAll = objINGKN != null ? Convert.ToDouble(objINGKN.zuSquareStr) : 0;
+                Double neuSAll = Convert.ToDouble(obj.zuSquareStr);
                 xmlDeltaArea.InnerText = Math.Abs(neuSAll - okuSAll).ToString("0");
                 // A zero difference writes no DeltaArea element.
-                if (xmlDeltaArea.InnerText != string.Empty & xmlDeltaArea.InnerText != "0") Node.AppendChild(xmlDeltaArea);
+                if (objINGKN != null & xmlDeltaArea.InnerText != string.Empty & xmlDeltaArea.InnerText != "0") Node.AppendChild(xmlDeltaArea);
 
 
                 //Минимальная площадь
