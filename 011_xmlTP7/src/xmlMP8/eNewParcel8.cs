@@ -288,7 +288,7 @@ namespace xmlMP8
             //раздел 2.1.3. Учетные номера
             bool fnd2113 = false;
 
-            AllOldNumber[] oldNumbers = AllOldNumber.GetOldNumber(obj.Id, ALLICFileType.gilExistParcels);
+            AllOldNumber[] oldNumbers = AllOldNumber.GetOldNumber(obj.Id, ALLICFileType.gilNewParcels);
 
             XmlNode zuNew_OldNumbers = Doc.CreateElement("OldNumbers");
             if (oldNumbers.Length > 0)
