@@ -33,16 +33,19 @@ namespace xmlMP8
                     string[] vs = link.Split(new char[] { '\\' });
                     string[] rs = vs[vs.Length - 1].Split(new char[] { '.' });
                     // A signed document is renamed to "pfile<docid>.<ext>". For docid 7 and
-                    // "scan.pdf", this gives "pfile7.pdf". An unsigned document keeps its own name
-                    // and brings along a ".sig" file if one exists next to it.
+                    // "scan.pdf", this gives "pfile7.pdf". An unsigned document keeps its own name,
+                    // unless a different file already holds it in dest, in which case the docid is
+                    // prefixed, and brings along a ".sig" file if one exists next to it.
                     string file = "pfile" + docid.ToString() + "." + rs[rs.Length - 1];
                     if (!docum.doECP)
                     {
                         file = vs[vs.Length - 1];
+                        if (File.Exists(dest + "\\" + file) && !MP8.SameFile(link, dest + "\\" + file))
+                            file = docid.ToString() + "_" + file;
                         if (File.Exists(link + ".sig"))
                         {
-                            // Existing copies are never overwritten, so two different source files
-                            // with the same name in dest will keep whichever was copied first.
+                            // Existing copies are never overwritten; a different source file whose
+                            // name is already taken in dest gets the docid prefixed above.
                             if (!File.Exists(dest + "\\" + file + ".sig")) File.Copy(link + ".sig", dest + "\\" + file + ".sig",true);
                         }
                     }
