@@ -84,11 +84,13 @@ namespace xmlMP8
                     string[] s = link.Split(new char[] { '\\' });
                     string[] l = s[s.Length - 1].Split(new char[] { '.' });
                     string newfilename = "pfile" + docid.ToString() + "." + l[l.Length - 1];
-                    // Without doECP the original file name is kept and its .sig signature file is
-                    // copied along beside it.
+                    // Without doECP the original file name is kept, prefixed with the document id
+                    // when a different file of that name is already in dest, and its .sig
+                    // signature file is copied along beside it.
                     if (!docum.doECP)
                     {
                         newfilename = s[s.Length - 1];
+                        if (File.Exists(dest + "\\" + newfilename) && !MP8.SameFile(link, dest + "\\" + newfilename)) newfilename = docid.ToString() + "_" + newfilename;
                         if (File.Exists(link + ".sig"))
                         {
                             // Existing files in dest are never overwritten, so a changed source
