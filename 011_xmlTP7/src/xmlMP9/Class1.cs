@@ -662,8 +662,9 @@ namespace xmlMP9
                 node05.InnerText = IssueOrgan;
                 XmlNode node06 = doc.CreateElement("AppliedFilePDF");
 
-                // Without ECP signing the file is copied under its own name, together with a .sig
-                // file beside it if one exists. With signing it is renamed to
+                // Without ECP signing the file is copied under its own name, prefixed with
+                // "<docid>_" when a different file of that name is already in dest, together
+                // with a .sig file beside it if one exists. With signing it is renamed to
                 // "pfile<docid>.<ext>". Existing files in dest are never overwritten. The Name
                 // attribute points into the Requests_GZK_Realty folder by this name.
                 if (link != string.Empty)
@@ -678,6 +679,8 @@ namespace xmlMP9
                         if (!docum.doECP)
                         {
                             filename = a[a.Length - 1];
+                            if (File.Exists(dest + "\\" + filename) && !File.ReadAllBytes(dest + "\\" + filename).SequenceEqual(File.ReadAllBytes(link)))
+                                filename = docid.ToString() + "_" + filename;
                             if (File.Exists(link + ".sig"))
                             {
                                 if (!File.Exists(dest + "\\" + filename + ".sig")) File.Copy(link + ".sig", dest + "\\" + filename + ".sig", true);

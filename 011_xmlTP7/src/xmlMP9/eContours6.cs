@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Xml;
 using System.Windows.Forms;
 using System.IO;
@@ -50,6 +51,8 @@ namespace xmlMP9
                     if (!docum.doECP)
                     {
                         s = arr[arr.Length - 1];
+                        if (File.Exists(dest + @"\" + s) && !File.ReadAllBytes(dest + @"\" + s).SequenceEqual(File.ReadAllBytes(link)))
+                            s = docid.ToString() + "_" + s;
                         if (File.Exists(link + ".sig"))
                         {
                             // The signature is copied only when the package folder lacks it, so a
@@ -57,9 +60,8 @@ namespace xmlMP9
                             if (!File.Exists(dest + @"\" + s + ".sig")) File.Copy(link + ".sig", dest + @"\" + s + ".sig", true);
                         }
                     }
-                    // The file is copied only when no file of that name exists in dest yet. Two
-                    // sources with the same final name therefore leave only the first one in the
-                    // package.
+                    // The file is copied only when no file of that name exists in dest yet. A
+                    // different source with the same name was given the docid prefix above.
                     if (!File.Exists(dest + @"\" + s)) File.Copy(link, dest + @"\" + s, true);
                     AddAttribute(doc, xFile, "Kind", "01", false);
                     // The Name attribute points inside the package folder Requests_GZK_Realty
@@ -315,7 +317,7 @@ namespace xmlMP9
                 bool bl = false;
                 // A contour counts as existing if any source contour has the same record number.
                 // Duplicate numbers in sourcezc make no difference to the result.
-                foreach (geomContourItem scon in sourcezc)
+                foreach (geomContourItem scon in sourcezc ?? new geomContourItem[0])
                 {
                     if (scon.cnNumberRecord == con.cnNumberRecord) bl = true;
                 }
@@ -433,7 +435,7 @@ namespace xmlMP9
             foreach (geomContourItem con in zc)
             {
                 bool bl = false;
-                foreach (geomContourItem scon in sourcezc)
+                foreach (geomContourItem scon in sourcezc ?? new geomContourItem[0])
                 {
                     if (scon.cnNumberRecord == con.cnNumberRecord) bl = true;
                 }

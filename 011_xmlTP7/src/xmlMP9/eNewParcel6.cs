@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using kiCommonType;
 using System.Windows.Forms;
 using System.Xml;
@@ -55,6 +56,8 @@ namespace xmlMP9
                     if (!docum.doECP)
                     {
                         gen_name = arr_link[arr_link.Length - 1];
+                        if (System.IO.File.Exists(dest + "\\" + gen_name) && !System.IO.File.ReadAllBytes(dest + "\\" + gen_name).SequenceEqual(System.IO.File.ReadAllBytes(link)))
+                            gen_name = docid.ToString() + "_" + gen_name;
                         if (System.IO.File.Exists(link + ".sig"))
                         {
                             if (!System.IO.File.Exists(dest + "\\" + gen_name + ".sig"))

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Xml;
 using kiCommonType;
 using aldeLia;
@@ -57,6 +58,8 @@ namespace xmlMP9
                     if (!docum.doECP)
                     {
                         namefile = Arr[Arr.Length - 1];
+                        if (File.Exists(dest + @"\" + namefile) && !File.ReadAllBytes(dest + @"\" + namefile).SequenceEqual(File.ReadAllBytes(link)))
+                            namefile = docid.ToString() + "_" + namefile;
                         if (File.Exists(link + ".sig"))
                         {
                             if (!File.Exists(dest + @"\" + namefile + ".sig")) File.Copy(link + ".sig", dest + @"\" + namefile + ".sig", true);
