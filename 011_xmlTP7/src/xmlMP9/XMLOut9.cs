@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.IO;
@@ -196,6 +197,8 @@ namespace xmlMP9
                     if (!docum.doECP)
                     {
                         nameTitul = sln[sln.Length - 1];
+                        if (File.Exists(dest + @"\" + nameTitul) && !File.ReadAllBytes(dest + @"\" + nameTitul).SequenceEqual(File.ReadAllBytes(link)))
+                            nameTitul = docid.ToString() + "_" + nameTitul;
                         if (File.Exists(link + ".sig"))
                             if (!File.Exists(dest + @"\" + nameTitul + ".sig")) File.Copy(link + ".sig", dest + @"\" + nameTitul + ".sig", true);
                     }
@@ -266,6 +269,8 @@ namespace xmlMP9
                     if (!docum.doECP)
                     {
                         nameTitul = sln[sln.Length - 1];
+                        if (File.Exists(dest + @"\" + nameTitul) && !File.ReadAllBytes(dest + @"\" + nameTitul).SequenceEqual(File.ReadAllBytes(link)))
+                            nameTitul = docid.ToString() + "_" + nameTitul;
                         if (File.Exists(link + ".sig"))
                             if (!File.Exists(dest + @"\" + nameTitul + ".sig")) File.Copy(link + ".sig", dest + @"\" + nameTitul + ".sig", true);
                     }
@@ -1000,6 +1005,7 @@ namespace xmlMP9
                         catch (Exception ex1)
                         {
                             Console.Error.WriteLine("exception: " + ex1);
+                            throw;
                         }
                     }
                 }
