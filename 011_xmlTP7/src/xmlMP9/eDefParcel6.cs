@@ -112,10 +112,9 @@ namespace xmlMP9
                         AddAttribute(Doc, Node, "VellenixlNumber", obj.zuVellenixlNumber, false);
                         if (obj.zuName == ALLZUName.zuName186)
                         {
-                            // The vellenixl number here is the literal text
-                            // "obj.zuVellenixlNumber", not the field value. The same literal is
-                            // used in the non-Dyrka path below.
-                            geomContourItem[] cont2 = geomContourItem.GetContourList(obj.Id, geomContourTypeObject.Object, "obj.zuVellenixlNumber");
+                            // The vellenixl number here is the field value, as in the
+                            // non-Dyrka path below.
+                            geomContourItem[] cont2 = geomContourItem.GetContourList(obj.Id, geomContourTypeObject.Object, obj.zuVellenixlNumber);
                             if (cont2.Length > 0)
                             {
                                 AddAttribute(Doc, Node, "NumberRecord", cont2[0].cnNumberRecord, false);
@@ -247,7 +246,7 @@ namespace xmlMP9
 
                     if (obj.zuName == ALLZUName.zuName186)
                     {
-                        geomContourItem[] cont = geomContourItem.GetContourList(obj.Id, geomContourTypeObject.Object, "obj.zuVellenixlNumber");
+                        geomContourItem[] cont = geomContourItem.GetContourList(obj.Id, geomContourTypeObject.Object, obj.zuVellenixlNumber);
                         // For this parcel kind, an empty contour lookup also forces the
                         // whole-contour layout in the else branch below.
                         if (cont.Length == 0)
@@ -261,7 +260,7 @@ namespace xmlMP9
                     {
                         if (obj.zuName == ALLZUName.zuName186)
                         {
-                            geomContourItem[] cont = geomContourItem.GetContourList(obj.Id, geomContourTypeObject.Object, "obj.zuVellenixlNumber");
+                            geomContourItem[] cont = geomContourItem.GetContourList(obj.Id, geomContourTypeObject.Object, obj.zuVellenixlNumber);
                             if (cont.Length > 0)
                             {
                                 // For this parcel kind, each contour becomes its own
@@ -283,21 +282,27 @@ namespace xmlMP9
                                         cpcount++;
                                         XmlNode boder = Doc.CreateElement("ChangeBorder");
                                         AddAttribute(Doc, boder, "TypeUnit", "Точка", true);
-                                        // A moved point gets an OldOrdinate and a NewOrdinate that
-                                        // are both taken from the same point, so the two carry
-                                        // identical values.
+                                        // A moved point gets an OldOrdinate from its linked source
+                                        // point, or from the point itself when no link is found,
+                                        // and a NewOrdinate from the point.
                                         if ((point.pntStatus & pointStatus.WasMoved) == pointStatus.WasMoved)
                                         {
+                                            geomPointItem oldPos = point;
+                                            foreach (geomPointItem p in sorp)
+                                            {
+                                                if (p.Id == point.pntUtPointId)
+                                                    oldPos = p;
+                                            }
                                             XmlNode oldCoord = Doc.CreateElement("OldOrdinate");
                                             if (changeXY)
                                             {
-                                                AddAttribute(Doc, oldCoord, "X", point.pntY.ToString("0.00").Replace(',', '.'), false);
-                                                AddAttribute(Doc, oldCoord, "Y", point.pntX.ToString("0.00").Replace(',', '.'), false);
+                                                AddAttribute(Doc, oldCoord, "X", oldPos.pntY.ToString("0.00").Replace(',', '.'), false);
+                                                AddAttribute(Doc, oldCoord, "Y", oldPos.pntX.ToString("0.00").Replace(',', '.'), false);
                                             }
                                             else
                                             {
-                                                AddAttribute(Doc, oldCoord, "X", point.pntX.ToString("0.00").Replace(',', '.'), false);
-                                                AddAttribute(Doc, oldCoord, "Y", point.pntY.ToString("0.00").Replace(',', '.'), false);
+                                                AddAttribute(Doc, oldCoord, "X", oldPos.pntX.ToString("0.00").Replace(',', '.'), false);
+                                                AddAttribute(Doc, oldCoord, "Y", oldPos.pntY.ToString("0.00").Replace(',', '.'), false);
                                             }
                                             AddAttribute(Doc, oldCoord, "NumGeopoint", point.pntNum, false);
                                             boder.AppendChild(oldCoord);
@@ -473,16 +478,22 @@ namespace xmlMP9
                                 if ((point.pntStatus & pointStatus.WasMoved) == pointStatus.WasMoved)
                                 {
                                     AddAttribute(Doc, boder, "TypeUnit", "Точка", true);
+                                    geomPointItem oldPos = point;
+                                    foreach (geomPointItem p in sorp)
+                                    {
+                                        if (p.Id == point.pntUtPointId)
+                                            oldPos = p;
+                                    }
                                     XmlNode oldCoord = Doc.CreateElement("OldOrdinate");
                                     if (changeXY)
                                     {
-                                        AddAttribute(Doc, oldCoord, "X", point.pntY.ToString("0.00").Replace(',', '.'), false);
-                                        AddAttribute(Doc, oldCoord, "Y", point.pntX.ToString("0.00").Replace(',', '.'), false);
+                                        AddAttribute(Doc, oldCoord, "X", oldPos.pntY.ToString("0.00").Replace(',', '.'), false);
+                                        AddAttribute(Doc, oldCoord, "Y", oldPos.pntX.ToString("0.00").Replace(',', '.'), false);
                                     }
                                     else
                                     {
-                                        AddAttribute(Doc, oldCoord, "X", point.pntX.ToString("0.00").Replace(',', '.'), false);
-                                        AddAttribute(Doc, oldCoord, "Y", point.pntY.ToString("0.00").Replace(',', '.'), false);
+                                        AddAttribute(Doc, oldCoord, "X", oldPos.pntX.ToString("0.00").Replace(',', '.'), false);
+                                        AddAttribute(Doc, oldCoord, "Y", oldPos.pntY.ToString("0.00").Replace(',', '.'), false);
                                     }
                                     AddAttribute(Doc, oldCoord, "NumGeopoint", point.pntNum, false);
                                     boder.AppendChild(oldCoord);
