@@ -391,9 +391,9 @@ namespace xmlMP9
                                 AddAttribute(Doc, xxxx1, "X", mP_.OldX.ToString("0.00").Replace(',', '.'), false);
                                 AddAttribute(Doc, xxxx1, "Y", mP_.OldY.ToString("0.00").Replace(',', '.'), false);
                             }
-                            // The closing copy takes OldNumView as its number, while the per-point
-                            // OldOrdinate below uses OldNum.
-                            AddAttribute(Doc, xxxx1, "NumGeopoint", mP_.OldNumView, false);
+                            // The closing copy takes OldNum as its number, like the per-point
+                            // OldOrdinate below.
+                            AddAttribute(Doc, xxxx1, "NumGeopoint", mP_.OldNum, false);
 
                             unit.AppendChild(xxxx1);
                         }
