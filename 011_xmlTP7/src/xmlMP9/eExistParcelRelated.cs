@@ -340,23 +340,23 @@ namespace xmlMP9
 
                 // 8 Площадь земельного участка по сведениям ГКН
                 XmlNode AreaInGKN = Doc.CreateElement("AreaInGKN");
-                // This dereferences the lookup result directly, so a vellenixl number with no
-                // matching object in FileParent throws before the null check on the next step.
-                AreaInGKN.InnerText = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true).zuSquareStr;
+                // A vellenixl number with no matching object in FileParent leaves the text empty,
+                // so the element is not attached.
+                ALLObjectInfoItem AreaInGKNobj = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true);
+                AreaInGKN.InnerText = AreaInGKNobj != null ? AreaInGKNobj.zuSquareStr : string.Empty;
                 if (AreaInGKN.InnerText != string.Empty) ExistEZParcels.AppendChild(AreaInGKN);
 
                 // 9 Изменение площади земельного участка при уточнении границ
                 XmlNode DeltaArea = Doc.CreateElement("DeltaArea");
                 ALLObjectInfoItem DeltaAreaobj = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true);
-                // The non-short-circuit & evaluates both sides, so the null test does not stop the
-                // zuSquareStr access.
-                if (DeltaAreaobj != null & DeltaAreaobj.zuSquareStr != string.Empty)
+                // The null test stops the zuSquareStr access when no object was found.
+                if (DeltaAreaobj != null && DeltaAreaobj.zuSquareStr != string.Empty)
                 {
-                    // Both square strings must parse as plain integers. A decimal or empty
-                    // obj.zuSquareStr makes Convert.ToInt32 throw. The delta is unsigned: 1200 on
-                    // record and 1150 now give 50.
-                    int OldSquare = Convert.ToInt32(DeltaAreaobj.zuSquareStr);
-                    int NewSquare = Convert.ToInt32(obj.zuSquareStr);
+                    // Both square strings are parsed as double, so a fractional area still
+                    // parses; an empty obj.zuSquareStr makes Convert.ToDouble throw. The delta is
+                    // unsigned: 1200 on record and 1150 now give 50.
+                    double OldSquare = Convert.ToDouble(DeltaAreaobj.zuSquareStr);
+                    double NewSquare = Convert.ToDouble(obj.zuSquareStr);
                     DeltaArea.InnerText = Math.Abs(NewSquare - OldSquare).ToString("0");
                     if (DeltaArea.InnerText != string.Empty) ExistEZParcels.AppendChild(DeltaArea);
                 }
@@ -881,18 +881,19 @@ namespace xmlMP9
 
                 // 8 Площадь земельного участка по сведениям ГКН
                 XmlNode AreaInGKN = Doc.CreateElement("AreaInGKN");
-                // As in the holding branch, a failed lookup throws here, and DeltaArea below needs
-                // integer square strings.
-                AreaInGKN.InnerText = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true).zuSquareStr;
+                // As in the holding branch, a failed lookup leaves the text empty, and DeltaArea
+                // below parses the square strings as double.
+                ALLObjectInfoItem AreaInGKNobj = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true);
+                AreaInGKN.InnerText = AreaInGKNobj != null ? AreaInGKNobj.zuSquareStr : string.Empty;
                 if (AreaInGKN.InnerText != string.Empty) Node.AppendChild(AreaInGKN);
 
                 // 9 Изменение площади земельного участка при уточнении границ
                 XmlNode DeltaArea = Doc.CreateElement("DeltaArea");
                 ALLObjectInfoItem DeltaAreaobj = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true);
-                if (DeltaAreaobj != null & DeltaAreaobj.zuSquareStr != string.Empty)
+                if (DeltaAreaobj != null && DeltaAreaobj.zuSquareStr != string.Empty)
                 {
-                    int OldSquare = Convert.ToInt32(DeltaAreaobj.zuSquareStr);
-                    int NewSquare = Convert.ToInt32(obj.zuSquareStr);
+                    double OldSquare = Convert.ToDouble(DeltaAreaobj.zuSquareStr);
+                    double NewSquare = Convert.ToDouble(obj.zuSquareStr);
                     DeltaArea.InnerText = Math.Abs(NewSquare - OldSquare).ToString("0");
                     if (DeltaArea.InnerText != string.Empty) Node.AppendChild(DeltaArea);
                 }
