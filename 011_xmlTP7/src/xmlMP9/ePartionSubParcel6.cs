@@ -57,6 +57,8 @@ namespace xmlMP9
                     if (!docum.doECP)
                     {                                        
                         fileName = patharr[patharr.Length - 1];
+                        if (System.IO.File.Exists(dest + "\\" + fileName) && !System.IO.File.ReadAllBytes(dest + "\\" + fileName).SequenceEqual(System.IO.File.ReadAllBytes(link)))
+                            fileName = docid.ToString() + "_" + fileName;
                         if (System.IO.File.Exists(link + ".sig"))
                         {                                                                   
                             // An existing .sig file in dest is never overwritten, so the first
@@ -239,23 +241,23 @@ namespace xmlMP9
                     // number, and " от " plus its date. For example, name "Act", number "5" and a
                     // date give "Act, № 5 от " followed by dpDocDateStr. A number that is empty
                     // but not null still adds ", № ".
-                    foreach (ALLDocInfoItem doc in _arrDoc)
+                    foreach (ALLDocInfoItem docItem in _arrDoc)
                     {
-                        string _doString = doc.doDocName + (doc.doDocNum != null ? ", № "+doc.doDocNum : string.Empty) + 
-                                            (doc.doDocDate != DateTime.MinValue ? " от " + doc.dpDocDateStr : string.Empty);
+                        string _doString = docItem.doDocName + (docItem.doDocNum != null ? ", № "+docItem.doDocNum : string.Empty) + 
+                                            (docItem.doDocDate != DateTime.MinValue ? " от " + docItem.dpDocDateStr : string.Empty);
                         if (_doString == part.dopDocument)
                         {
                             // Empty name, series and number become "б/н", and an empty issuing
                             // organ becomes "н/н", so those elements are never blank.
-                            string docName = doc.doDocName; if (docName == string.Empty || docName == null) docName = "б/н";
-                            string docSeria = doc.doDocSeries; if (docSeria == string.Empty || docSeria == null) docSeria = "б/н";
-                            string docNumb = doc.doDocNum; if (docNumb == string.Empty || docNumb == null) docNumb = "б/н";
-                            string issueorg = doc.doIssueOrgName; if (issueorg == string.Empty || issueorg == null) issueorg = "н/н";
-                            string _docdate = string.Empty; if (doc.doDocDate != DateTime.MinValue) _docdate = doc.doDocDate.ToString("yyyy-MM-dd");
-                            string _startdate = string.Empty; if (doc.GetStartDate() != DateTime.MinValue) _startdate = doc.GetStartDate().ToString("yyyy-MM-dd");
-                            string _cdate = string.Empty; if (doc.doDateCreate != DateTime.MinValue) _cdate = doc.doDateCreate.ToString("yyyy-MM-dd");
-                            string _udate = string.Empty; if (doc.doDateUpdate != DateTime.MinValue) _udate = doc.doDateUpdate.ToString("yyyy-MM-dd");
-                            string scaledoc = doc.doScaleDoc; if (scaledoc == string.Empty || scaledoc == null) scaledoc = string.Empty;
+                            string docName = docItem.doDocName; if (docName == string.Empty || docName == null) docName = "б/н";
+                            string docSeria = docItem.doDocSeries; if (docSeria == string.Empty || docSeria == null) docSeria = "б/н";
+                            string docNumb = docItem.doDocNum; if (docNumb == string.Empty || docNumb == null) docNumb = "б/н";
+                            string issueorg = docItem.doIssueOrgName; if (issueorg == string.Empty || issueorg == null) issueorg = "н/н";
+                            string _docdate = string.Empty; if (docItem.doDocDate != DateTime.MinValue) _docdate = docItem.doDocDate.ToString("yyyy-MM-dd");
+                            string _startdate = string.Empty; if (docItem.GetStartDate() != DateTime.MinValue) _startdate = docItem.GetStartDate().ToString("yyyy-MM-dd");
+                            string _cdate = string.Empty; if (docItem.doDateCreate != DateTime.MinValue) _cdate = docItem.doDateCreate.ToString("yyyy-MM-dd");
+                            string _udate = string.Empty; if (docItem.doDateUpdate != DateTime.MinValue) _udate = docItem.doDateUpdate.ToString("yyyy-MM-dd");
+                            string scaledoc = docItem.doScaleDoc; if (scaledoc == string.Empty || scaledoc == null) scaledoc = string.Empty;
 
                             // Only documents ticked in the form with the same Id are written.
                             // Several ticked rows for the same Id each add their own Document
@@ -264,13 +266,13 @@ namespace xmlMP9
                             {
                                 if (i.Doc != null)
                                 {
-                                    if ((bool)i.SelectUse && (long)i.Doc.Id == (long)doc.Id)
+                                    if ((bool)i.SelectUse && (long)i.Doc.Id == (long)docItem.Id)
                                     {
                                         bDoc = true;
                                         AddInputData(Doc, subNode9, i.SelectItem.Code, docName, docSeria, docNumb,
                                                     _docdate, _startdate, 
                                                     issueorg, "558403170000", i.SelectCountPages.ToString(),
-                                                    i.SelectLink, dest, scaledoc, _cdate, _udate, doc.Id, doc);
+                                                    i.SelectLink, dest, scaledoc, _cdate, _udate, docItem.Id, docItem);
                                     }
                                 }
                             }
@@ -373,33 +375,33 @@ namespace xmlMP9
 
                     bool bDoc = false;
                     ALLDocInfoItem[] _arrDoc = objX.FileParent.GetDocList();
-                    foreach (ALLDocInfoItem doc in _arrDoc)
+                    foreach (ALLDocInfoItem docItem in _arrDoc)
                     {
-                        string _doString = doc.doDocName + (doc.doDocNum != null ? ", № " + doc.doDocNum : string.Empty) +
-                                            (doc.doDocDate != DateTime.MinValue ? " от " + doc.dpDocDateStr : string.Empty);
+                        string _doString = docItem.doDocName + (docItem.doDocNum != null ? ", № " + docItem.doDocNum : string.Empty) +
+                                            (docItem.doDocDate != DateTime.MinValue ? " от " + docItem.dpDocDateStr : string.Empty);
                         if (_doString == part.dopDocument)
                         {
-                            string docName = doc.doDocName; if (docName == string.Empty || docName == null) docName = "б/н";
-                            string docSeria = doc.doDocSeries; if (docSeria == string.Empty || docSeria == null) docSeria = "б/н";
-                            string docNumb = doc.doDocNum; if (docNumb == string.Empty || docNumb == null) docNumb = "б/н";
-                            string issueorg = doc.doIssueOrgName; if (issueorg == string.Empty || issueorg == null) issueorg = "н/н";
-                            string _docdate = string.Empty; if (doc.doDocDate != DateTime.MinValue) _docdate = doc.doDocDate.ToString("yyyy-MM-dd");
-                            string _startdate = string.Empty; if (doc.GetStartDate() != DateTime.MinValue) _startdate = doc.GetStartDate().ToString("yyyy-MM-dd");
-                            string _cdate = string.Empty; if (doc.doDateCreate != DateTime.MinValue) _cdate = doc.doDateCreate.ToString("yyyy-MM-dd");
-                            string _udate = string.Empty; if (doc.doDateUpdate != DateTime.MinValue) _udate = doc.doDateUpdate.ToString("yyyy-MM-dd");
-                            string scaledoc = doc.doScaleDoc; if (scaledoc == string.Empty || scaledoc == null) scaledoc = string.Empty;
+                            string docName = docItem.doDocName; if (docName == string.Empty || docName == null) docName = "б/н";
+                            string docSeria = docItem.doDocSeries; if (docSeria == string.Empty || docSeria == null) docSeria = "б/н";
+                            string docNumb = docItem.doDocNum; if (docNumb == string.Empty || docNumb == null) docNumb = "б/н";
+                            string issueorg = docItem.doIssueOrgName; if (issueorg == string.Empty || issueorg == null) issueorg = "н/н";
+                            string _docdate = string.Empty; if (docItem.doDocDate != DateTime.MinValue) _docdate = docItem.doDocDate.ToString("yyyy-MM-dd");
+                            string _startdate = string.Empty; if (docItem.GetStartDate() != DateTime.MinValue) _startdate = docItem.GetStartDate().ToString("yyyy-MM-dd");
+                            string _cdate = string.Empty; if (docItem.doDateCreate != DateTime.MinValue) _cdate = docItem.doDateCreate.ToString("yyyy-MM-dd");
+                            string _udate = string.Empty; if (docItem.doDateUpdate != DateTime.MinValue) _udate = docItem.doDateUpdate.ToString("yyyy-MM-dd");
+                            string scaledoc = docItem.doScaleDoc; if (scaledoc == string.Empty || scaledoc == null) scaledoc = string.Empty;
 
                             foreach (usListDocMulti i in frmRub.SelectListDoc)
                             {
                                 if (i.Doc != null)
                                 {
-                                    if ((bool)i.SelectUse && (long)i.Doc.Id == (long)doc.Id)
+                                    if ((bool)i.SelectUse && (long)i.Doc.Id == (long)docItem.Id)
                                     {
                                         bDoc = true;
                                         AddInputData(Doc, subNode9, i.SelectItem.Code, docName, docSeria, docNumb,
                                                     _docdate, _startdate,
                                                     issueorg, "558403170000", i.SelectCountPages.ToString(),
-                                                    i.SelectLink, dest, scaledoc, _cdate, _udate, doc.Id, doc);
+                                                    i.SelectLink, dest, scaledoc, _cdate, _udate, docItem.Id, docItem);
                                     }
                                 }
                             }
