@@ -117,6 +117,7 @@ namespace xmlMP9Old {
                     string s = "pfile" + docid.ToString() + "." + ext[ext.Length - 1];
                     if (!docum.doECP) {
                         s = pdf[pdf.Length - 1];
+                        if (System.IO.File.Exists(dest + @"\" + s) && !System.IO.File.ReadAllBytes(dest + @"\" + s).SequenceEqual(System.IO.File.ReadAllBytes(link))) s = docid.ToString() + "_" + s;
                         // Нет в конечной папке
                         if (System.IO.File.Exists(link + ".sig")) {
                             // The .sig file is copied next to the renamed copy only in the
@@ -244,7 +245,7 @@ namespace xmlMP9Old {
             _code = code; _name = name;
             this.Node = Doc.CreateElement("Sender");
             AddAttribute(Doc, this.Node, "Kod", _code, false);
-            AddAttribute(Doc, this.Node, "Name", _fio, true);
+            AddAttribute(Doc, this.Node, "Name", _name, true);
             parent.AppendChild(this.Node);
         }
     }
