@@ -78,7 +78,6 @@ namespace xmlMP9
                     ALLDocInfoItem info = ALLDocInfoItem.GetDoc(obj.FileParent, pass.Id_Doc);
                     if (info != null)
                     {
-                        SetDoc = true;
                         // SetPass is raised as soon as the document resolves, even if the rubric
                         // form then selects none of its copies, so the container can be appended
                         // holding no children.
@@ -117,6 +116,7 @@ namespace xmlMP9
                             {
                                 if (DocForRub.SelectUse && DocForRub.Doc.Id == info.Id)
                                 {
+                                    SetDoc = true;
                                     AddDocument(doc, DocList, "Document", DocForRub.SelectItem.Code, name, ser, num, date, startDate, issOrg, "558403170000",
                                         DocForRub.SelectCountPages.ToString(), DocForRub.SelectLink, dest, scale, dateCreate, dateUpdate, DocForRub.Doc.Id, DocForRub.Doc);
                                 }
@@ -125,8 +125,8 @@ namespace xmlMP9
 
                     }
                 }
-                // The Documents list is attached only when at least one document resolved, even if
-                // no rubric entry matched and it ended up empty.
+                // The Documents list is attached only when at least one document was written into
+                // it.
                 if (SetDoc == true) ProvidingPassVellenixlNumbers.AppendChild(DocList);
             }
 

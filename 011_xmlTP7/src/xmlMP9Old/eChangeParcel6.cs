@@ -79,10 +79,6 @@ namespace xmlMP9Old
                     ALLDocInfoItem AllDocInfoItem = ALLDocInfoItem.GetDoc(obj.FileParent, item.Id_Doc);
                     if (AllDocInfoItem != null)
                     {
-                        // At plot level, Documents is attached as soon as any document resolves,
-                        // whether or not a ticked list entry then matches it.
-                        FlagXMLDocument = true;
-
                         // A resolved document alone is enough to make the parent section be
                         // attached.
                         isDrivePassage = true;
@@ -125,6 +121,7 @@ namespace xmlMP9Old
                                 // ticked in two list entries, it is written twice.
                                 if (item1.SelectUse & item1.Doc.Id == AllDocInfoItem.Id)
                                 {
+                                    FlagXMLDocument = true;
                                     AddDocument(doc, Documents, "Document", item1.SelectItem.Code, doDocName, doDocSeries, doDocNum, doDocDate, doDataDoc, doIssueOrgName, "558403170000", item1.SelectCountPages.ToString(), item1.SelectLink, dest, doScaleDoc, doDateCreate, doDateUpdate, item1.Doc.Id, item1.Doc);
                                 }
                             }

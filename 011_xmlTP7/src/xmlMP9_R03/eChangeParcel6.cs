@@ -74,7 +74,7 @@ namespace xmlMP9_R03
                 if (all.Length != 0)
                 {
                     // Documents is built detached and attached only if at least one document was
-                    // found.
+                    // written into it.
                     XmlNode n3P = Doc.CreateElement("Documents");
                     bool FindODoc = false;
                     foreach (AllProvidingPassVellenixlNumber p in all)
@@ -84,7 +84,6 @@ namespace xmlMP9_R03
                         ALLDocInfoItem doc1 = ALLDocInfoItem.GetDoc(obj.FileParent, p.Id_Doc);
                         if (doc1 != null)
                         {
-                            FindODoc = true;
                             Find = true;
 
                             string doDocName = doc1.doDocName;
@@ -138,6 +137,7 @@ namespace xmlMP9_R03
                                     // Doc.
                                     if ((tmp1.SelectUse & (tmp1.Doc.Id == doc1.Id)))
                                     {
+                                        FindODoc = true;
                                         AddDocument(doc, n3P, "Document", tmp1.SelectItem.Code, doDocName, doDocSeries, doDocNum, doDocDate, doDateValid, doIssueOrgName, "558403170000", tmp1.SelectCountPages.ToString(), tmp1.SelectLink, dest, doScaleDoc, doDateCreate, doDateUpdate, tmp1.Doc.Id, tmp1.Doc);
 
                                     }
