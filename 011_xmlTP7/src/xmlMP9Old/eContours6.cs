@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 using kiCommonType;
@@ -67,11 +68,12 @@ namespace xmlMP9Old
                     if (!docum.doECP)
                     {
                         linename = lin[lin.Length - 1];
+                        if (System.IO.File.Exists(dest + "\\" + linename) && !System.IO.File.ReadAllBytes(dest + "\\" + linename).SequenceEqual(System.IO.File.ReadAllBytes(link))) linename = docid.ToString() + "_" + linename;
                         if (System.IO.File.Exists(link + ".sig"))
                         {
                             // An existing signature in dest is left as it is, so the overwrite
-                            // flag on the copy below never takes effect. A second document that
-                            // maps to the same name keeps the first copy.
+                            // flag on the copy below never takes effect. A second document with
+                            // other content under the same name was given the docid prefix above.
                             if (!System.IO.File.Exists(dest + "\\" + linename + ".sig"))
                                 System.IO.File.Copy(link + ".sig", dest + "\\" + linename + ".sig", true);
                         }
@@ -412,7 +414,7 @@ namespace xmlMP9Old
                 bool any = false;
                 // Matching continues after the first hit. Any equal cnNumberRecord counts, so
                 // duplicate record numbers in sourcezc are treated as a single match.
-                foreach (geomContourItem item in sourcezc)
+                foreach (geomContourItem item in sourcezc ?? new geomContourItem[0])
                 {
                     if (item.cnNumberRecord == contour.cnNumberRecord)
                         any = true;
@@ -547,7 +549,7 @@ namespace xmlMP9Old
             foreach (geomContourItem contour in zc)
             {
                 bool any = false;
-                foreach (geomContourItem item in sourcezc)
+                foreach (geomContourItem item in sourcezc ?? new geomContourItem[0])
                 {
                     if (item.cnNumberRecord == contour.cnNumberRecord)
                         any = true;
