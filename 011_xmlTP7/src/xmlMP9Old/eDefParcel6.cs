@@ -118,7 +118,7 @@ namespace xmlMP9Old
                         AddAttribute(Doc, Node, "VellenixlNumber", obj.zuVellenixlNumber);
                         // напишем в новое
                         if (obj.zuName == ALLZUName.zuOcenka) {
-                            geomContourItem[] cons1111 = geomContourItem.GetContourList(obj.Id, geomContourTypeObject.cntEZ, "obj.zuVellenixlNumber");
+                            geomContourItem[] cons1111 = geomContourItem.GetContourList(obj.Id, geomContourTypeObject.cntEZ, obj.zuVellenixlNumber);
                             if (cons1111.Length > 0) {
                                 AddAttribute(Doc, Node, "NumberRecord", cons1111[0].cnNumberRecord);
                             }
@@ -277,7 +277,7 @@ namespace xmlMP9Old
                     {
                         if (obj.zuName == ALLZUName.zuOcenka)
                         {
-                            geomContourItem[] cons1111 = geomContourItem.GetContourList(obj.Id, geomContourTypeObject.cntEZ, "obj.zuVellenixlNumber");
+                            geomContourItem[] cons1111 = geomContourItem.GetContourList(obj.Id, geomContourTypeObject.cntEZ, obj.zuVellenixlNumber);
                             if (cons1111.Length > 0)
                             {
                                 foreach (geomContourItem co in cons1111)
