@@ -322,9 +322,9 @@ namespace xmlMP9Old {
 								AddAttribute(Doc, ordOld, "X", geoPnt.OldX.ToString("0.00").Replace(',', '.'), false);
 								AddAttribute(Doc, ordOld, "Y", geoPnt.OldY.ToString("0.00").Replace(',', '.'), false);
 							}
-							// The held first-point copy numbers its OldOrdinate by OldNumView,
-							// while the repeated copies below use OldNum.
-							AddAttribute(Doc, ordOld, "NumGeopoint", geoPnt.OldNumView, false);
+							// The held first-point copy numbers its OldOrdinate by OldNum, like
+							// the repeated copies below.
+							AddAttribute(Doc, ordOld, "NumGeopoint", geoPnt.OldNum, false);
 							unit.AppendChild(ordOld);
 
 						}
@@ -558,9 +558,9 @@ namespace xmlMP9Old {
 			// The list is enumerated directly. It is not changed during this loop, so no copy is
 			// needed.
 			foreach (aldeLia.geomPointItem geoPnt in pList) {
-				// Every point, deleted or not, advances posCur here, so merged deleted points
+				// Only non-deleted points advance posCur here, so merged deleted points do not
 				// count toward oldFirstPnt.
-				posCur++;
+				if (!geoPnt.pntIsDel) posCur++;
 				if (firstUnit) {
 					unit = Doc.CreateElement("SpelementUnit");
 					AddAttribute(Doc, unit, "TypeUnit", "Точка", false);
@@ -632,8 +632,7 @@ namespace xmlMP9Old {
 				AddAttributeIfNotEmpty(Doc, ordForUnit, "GeopointOpred", geoPnt.pntMethod);
 				AddAttributeIfNotEmpty(Doc, ordForUnit, "Formula", geoPnt.pntFormula);
 				AddAttributeIfNotEmpty(Doc, ordForUnit, "GeopointZacrep", geoPnt.pntKindText);
-				// Deleted points keep only the old coordinates. The unit is still emitted, so
-				// numbering counts it.
+				// Deleted points keep only the old coordinates. The unit is still emitted.
 				if (!geoPnt.pntIsDel)
 					nunit.AppendChild(ordForUnit);
 
@@ -670,7 +669,7 @@ namespace xmlMP9Old {
 				XmlNode nBorder = Doc.CreateElement("Border");
 				if (firstCirc) {
 					// Uses the same backwards numbering for the first ring, based on oldFirstPnt
-					// counted with deleted points included.
+					// counted without deleted points.
 					AddAttribute(Doc, nBorder, "Point1", ((oldFirstPnt - loopNum + 1)).ToString(), false);
 					if (loopNum == 1)
 						AddAttribute(Doc, nBorder, "Point2", (1).ToString(), false);
@@ -797,7 +796,7 @@ namespace xmlMP9Old {
 			int oldFirstPnt = 0;
 			int posCur = 0;
 			foreach (aldeLia.geomPointItem geoPnt in pList) {
-				posCur++;
+				if (!geoPnt.pntIsDel) posCur++;
 				if (firstUnit) {
 					unit = Doc.CreateElement("SpelementUnit");
 					AddAttribute(Doc, unit, "TypeUnit", "Точка", false);
@@ -1030,7 +1029,7 @@ namespace xmlMP9Old {
 			int oldFirstPnt = 0;
 			int posCur = 0;
 			foreach (aldeLia.geomPointItem geoPnt in pList) {
-				posCur++;
+				if (!geoPnt.pntIsDel) posCur++;
 				if (firstUnit) {
 					unit = Doc.CreateElement("SpelementUnit");
 					AddAttribute(Doc, unit, "TypeUnit", "Точка", false);
@@ -1228,7 +1227,7 @@ namespace xmlMP9Old {
 			int oldFirstPnt = 0;
 			int posCur = 0;
 			foreach (aldeLia.geomPointItem geoPnt in pList) {
-				posCur++;
+				if (!geoPnt.pntIsDel) posCur++;
 				if (firstUnit) {
 					unit = Doc.CreateElement("SpelementUnit");
 					AddAttribute(Doc, unit, "TypeUnit", "Точка", false);
