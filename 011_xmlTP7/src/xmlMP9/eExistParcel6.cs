@@ -368,11 +368,11 @@ namespace xmlMP9
 				ALLObjectInfoItem oold = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true);
 				if(oold != null && oold.zuSquareStr != string.Empty)
 				{
-					// Convert.ToInt32 requires the stored area strings to be whole numbers; a
-					// fractional or non-numeric area throws FormatException and stops the export.
+					// Convert.ToDouble also takes a fractional area; a non-numeric area throws
+					// FormatException and stops the export.
 					// DeltaArea is the absolute difference, e.g. old 1200 and new 1150 give 50.
-					int aold	= Convert.ToInt32(oold.zuSquareStr);
-					int anew	= Convert.ToInt32(obj.zuSquareStr);
+					double aold	= Convert.ToDouble(oold.zuSquareStr);
+					double anew	= Convert.ToDouble(obj.zuSquareStr);
 					nodeDeltaArea.InnerText = Math.Abs(anew - aold).ToString("0");
 					if(nodeDeltaArea.InnerText != string.Empty) nodeExistEZParcels.AppendChild(nodeDeltaArea);
 				}
@@ -718,10 +718,10 @@ namespace xmlMP9
 				ALLObjectInfoItem o = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true);
 				if(o != null && o.zuSquareStr != string.Empty)
 				{
-					// The same rule holds here: both areas must parse as integers, and DeltaArea
+					// The same rule holds here: both areas are parsed as double, and DeltaArea
 					// is the unsigned difference, e.g. 980 against 1000 gives 20.
-					int aold	= Convert.ToInt32(o.zuSquareStr);
-					int anew	= Convert.ToInt32(obj.zuSquareStr);
+					double aold	= Convert.ToDouble(o.zuSquareStr);
+					double anew	= Convert.ToDouble(obj.zuSquareStr);
 					nodeDeltaArea.InnerText = Math.Abs(anew - aold).ToString("0");
 					if(nodeDeltaArea.InnerText != string.Empty) Node.AppendChild(nodeDeltaArea);
 				}

@@ -50,11 +50,12 @@ namespace xmlMP9Old
                     if (!docum.doECP)
                     {
                         filename = path[path.Length - 1];
+                        if (File.Exists(dest + "\\" + filename) && !File.ReadAllBytes(dest + "\\" + filename).SequenceEqual(File.ReadAllBytes(link))) filename = docid.ToString() + "_" + filename;
                         if (File.Exists(link + ".sig"))
                         {
                             // A file that already exists at the destination is never overwritten,
-                            // so the overwrite flag has no effect. A file with the same name from
-                            // another document keeps the first copy.
+                            // so the overwrite flag has no effect. A file with other content under
+                            // the same name was given the docid prefix above.
                             if (!File.Exists(dest + "\\" + filename + ".sig")) File.Copy(link + ".sig", dest + "\\" + filename + ".sig", true);
                         }
                     }
@@ -367,17 +368,21 @@ namespace xmlMP9Old
 
                 XmlNode AreaInGKN = Doc.CreateElement("AreaInGKN");
                 // GetObjectByCadNum is called with true and is expected to return the registry
-                // copy of this same parcel. If it returns null, this line throws a
-                // NullReferenceException. The lookup is repeated below for DeltaArea.
-                AreaInGKN.InnerText = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true).zuSquareStr;
+                // copy of this same parcel. If it returns null, AreaInGKN stays empty. Its area is
+                // reused below for DeltaArea.
+                ALLObjectInfoItem objInGKN = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true);
+                if (objInGKN != null) AreaInGKN.InnerText = objInGKN.zuSquareStr;
                 if (AreaInGKN.InnerText != string.Empty) ExistEZParcel.AppendChild(AreaInGKN);
                 XmlNode DeltaArea = Doc.CreateElement("DeltaArea");
                 // In the composite branch the areas are parsed as double, so a fractional registry
                 // area still parses. The difference is then rounded to whole units by the "0"
                 // format. For example, 1250.4 and 1247 give 3.4, which is written as "3".
-                double inGKN = Convert.ToDouble(obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true).zuSquareStr);
-                double inMP = Convert.ToDouble(obj.zuSquareStr);
-                DeltaArea.InnerText = Math.Abs(inMP - inGKN).ToString("0");
+                if (AreaInGKN.InnerText != string.Empty)
+                {
+                    double inGKN = Convert.ToDouble(AreaInGKN.InnerText);
+                    double inMP = Convert.ToDouble(obj.zuSquareStr);
+                    DeltaArea.InnerText = Math.Abs(inMP - inGKN).ToString("0");
+                }
                 if (DeltaArea.InnerText != string.Empty) ExistEZParcel.AppendChild(DeltaArea);
                 XmlNode MinArea = Doc.CreateElement("MinArea");
                 XmlNode MinAreaValue = Doc.CreateElement("Area");
@@ -606,8 +611,7 @@ namespace xmlMP9Old
                 geomContourItem[] Cont1 = (obj.zuName == ALLZUName.ZK) ? geomContourItem.GetContourList(obj.Id, geomContourTypeObject.ZU, obj.zuVellenixlNumber) : geomContourItem.GetContourList(obj.Id, geomContourTypeObject.ZU, obj.zuVellenixlNumber);
                 // obj2 is the registry copy of the parcel, and its contours are passed as Cont2 so
                 // that eContours6 receives both the registry contour set and the surveyed one. If
-                // obj2 is null, Cont2 stays null, but the AreaInGKN lookup further down still
-                // dereferences the result without a check.
+                // obj2 is null, Cont2 stays null and AreaInGKN further down stays empty.
                 ALLObjectInfoItem obj2 = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true);
                 geomContourItem[] Cont2 = null;
                 if (obj2 != null)
@@ -624,16 +628,19 @@ namespace xmlMP9Old
 
                 // Сведения об изменениях
                 XmlNode AreaInGKN = Doc.CreateElement("AreaInGKN");
-                AreaInGKN.InnerText = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true).zuSquareStr;
+                if (obj2 != null) AreaInGKN.InnerText = obj2.zuSquareStr;
                 if (AreaInGKN.InnerText != string.Empty) Node.AppendChild(AreaInGKN);
                 XmlNode DeltaArea = Doc.CreateElement("DeltaArea");
-                // In the single-parcel branch both areas go through Convert.ToInt32, so a value
-                // with a fractional part or an empty string throws a FormatException. Parsing uses
+                // In the single-parcel branch both areas are parsed as double, as in the composite
+                // branch, and DeltaArea is skipped when the registry area is empty. Parsing uses
                 // the current culture, unlike the Area text above, where commas are replaced with
                 // dots.
-                int inGKN = Convert.ToInt32(obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true).zuSquareStr);
-                int inMP = Convert.ToInt32(obj.zuSquareStr);
-                DeltaArea.InnerText = Math.Abs(inMP - inGKN).ToString("0");
+                if (AreaInGKN.InnerText != string.Empty)
+                {
+                    double inGKN = Convert.ToDouble(AreaInGKN.InnerText);
+                    double inMP = Convert.ToDouble(obj.zuSquareStr);
+                    DeltaArea.InnerText = Math.Abs(inMP - inGKN).ToString("0");
+                }
                 if (DeltaArea.InnerText != string.Empty) Node.AppendChild(DeltaArea);
                 XmlNode MinArea = Doc.CreateElement("MinArea");
                 XmlNode MinAreaValue = Doc.CreateElement("Area");
