@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Xml;
 using System.Windows.Forms;
 using System.IO;
@@ -50,11 +51,12 @@ namespace xmlMP9Old
                     if (!docum.doECP)
                     {
                         fileName = linkParts[linkParts.Length - 1];
+                        if (File.Exists(dest + "\\" + fileName) && !File.ReadAllBytes(dest + "\\" + fileName).SequenceEqual(File.ReadAllBytes(link))) fileName = docid.ToString() + "_" + fileName;
                         if (File.Exists(link + ".sig"))
                         {
                             // Existing files in dest are not overwritten, even though File.Copy is
-                            // called with overwrite set to true. A second document with the same
-                            // name keeps the first copy.
+                            // called with overwrite set to true. A second document with other
+                            // content under the same name was given the docid prefix above.
                             if (!File.Exists(dest + "\\" + fileName + ".sig")) File.Copy(link + ".sig", dest + "\\" + fileName + ".sig", true);
                         }
                     }

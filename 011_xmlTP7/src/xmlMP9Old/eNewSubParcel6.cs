@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Xml;
 using System.Collections.Generic;
 using kiCommonType;
@@ -51,6 +52,7 @@ namespace xmlMP9Old
                     if (!docum.doECP)
                     {
                         fnd = arrlin[arrlin.Length - 1];
+                        if (File.Exists(dest + "\\" + fnd) && !File.ReadAllBytes(dest + "\\" + fnd).SequenceEqual(File.ReadAllBytes(link))) fnd = docid.ToString() + "_" + fnd;
                         if (File.Exists(link + ".sig"))
                         { if (!File.Exists(dest + "\\" + fnd + ".sig")) File.Copy(link + ".sig", dest + "\\" + fnd + ".sig", true); }
                     }

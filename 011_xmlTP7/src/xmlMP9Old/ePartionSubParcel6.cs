@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Xml;
 using System.Collections.Generic;
 using kiCommonType;
@@ -55,19 +56,21 @@ namespace xmlMP9Old
                     string[] arrlin = link.Split('\\');
                     string[] arrend = arrlin[arrlin.Length - 1].Split('.');
                     string fnd = "pfile" + docid.ToString() + "." + arrend[arrend.Length - 1];
-                    // When doECP is false, the source file name is kept and any detached .sig
+                    // When doECP is false, the source file name is kept, prefixed with the docid
+                    // when other content already holds it in dest, and any detached .sig
                     // signature beside it is copied too. When doECP is true, the file is renamed
                     // to pfile{docid} and no .sig is copied.
                     if (!docum.doECP)
                     {
                         fnd = arrlin[arrlin.Length - 1];
+                        if (File.Exists(dest + "\\" + fnd) && !File.ReadAllBytes(dest + "\\" + fnd).SequenceEqual(File.ReadAllBytes(link))) fnd = docid.ToString() + "_" + fnd;
                         if (File.Exists(link + ".sig"))
                         { if (!File.Exists(dest + "\\" + fnd + ".sig")) File.Copy(link + ".sig", dest + "\\" + fnd + ".sig", true); }
                     }
 
                     // An existing target is never overwritten. This lets several parts refer to
-                    // the same document without copying it more than once, but a stale file
-                    // already in dest stays in place.
+                    // the same document without copying it more than once; other content under
+                    // the same name was given the docid prefix above.
                     if (!File.Exists(dest + "\\" + fnd)) File.Copy(link, dest + "\\" + fnd, true);
                     AddAttribute(doc, AppliedFilePDF, "Kind", "01");
                     // The package refers to the file by a path relative to the package, under

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Xml;
 using System.IO;
 using System.Windows.Forms;
@@ -46,10 +47,10 @@ namespace xmlMP9Old
                     string ff = "pfile" + docid.ToString() + "." + spll2[spll2.Length - 1];
                     if (!docum.doECP)
                     {
-                        // Without doECP the original file name is kept, so two sources with the
-                        // same name in different folders land on one target and only the first is
-                        // copied.
+                        // Without doECP the original file name is kept; a source whose name
+                        // already holds other content in dest gets the docid as a prefix.
                         ff = spll1[spll1.Length - 1];
+                        if (File.Exists(dest + "\\" + ff) && !File.ReadAllBytes(dest + "\\" + ff).SequenceEqual(File.ReadAllBytes(link))) ff = docid.ToString() + "_" + ff;
                         if (File.Exists(link + ".sig"))
                         {
                             if (!File.Exists(dest + "\\" + ff + ".sig")) File.Copy(link + ".sig", dest + "\\" + ff + ".sig", true);
