@@ -188,12 +188,12 @@ namespace xmlMP9_R03
             if (other == null)
                 return false;
             // StrPlot is compared as well, so two numbers with the same integers but differently
-            // written plot text are not equal. Null StrPlot on this side throws.
+            // written plot text are not equal. Null StrPlot equals only null StrPlot.
             return (this._region.Equals(other._region) &&
                     this._area.Equals(other._area) &&
                     this._block.Equals(other._block) &&
                     this._plot.Equals(other._plot) &&
-                    this._strPlot.Equals(other._strPlot)
+                    string.Equals(this._strPlot, other._strPlot)
                       );
         }
 
