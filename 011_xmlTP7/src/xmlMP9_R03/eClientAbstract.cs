@@ -130,14 +130,15 @@ namespace xmlMP9_R03
                         // Without signing the original file name is kept and an existing ".sig"
                         // next to it is copied along.
                         newname = links[links.Length - 1];
+                        if (System.IO.File.Exists(dest + "\\" + newname) && !System.IO.File.ReadAllBytes(dest + "\\" + newname).SequenceEqual(System.IO.File.ReadAllBytes(link))) newname = docid.ToString() + "_" + newname;
                         if (System.IO.File.Exists(link + ".sig"))
                         {
                             if (!System.IO.File.Exists(dest + "\\" + newname + ".sig"))
                                 System.IO.File.Copy(link + ".sig", dest + "\\" + newname + ".sig", true);
                         }
                     }
-                    // An existing target is never overwritten, so a changed source file with the
-                    // same name is not recopied.
+                    // An existing target is never overwritten; a source with other content under
+                    // the same name was given the document id as a prefix above.
                     if (!System.IO.File.Exists(dest + "\\" + newname))
                         System.IO.File.Copy(link, dest + "\\" + newname, true);
                     AddAttribute(doc, data, "Kind", "01", false);
@@ -149,8 +150,8 @@ namespace xmlMP9_R03
                 }
             }
             // Child order is fixed; Date is skipped when empty and the file node when no link was
-            // given.
-            E.AppendChild(CodeDoc); E.AppendChild(Nm); E.AppendChild(Sr); E.AppendChild(Num); if (Date != string.Empty) E.AppendChild(EnterData); E.AppendChild(ISo); if (link != string.Empty) E.AppendChild(data);
+            // given or its file was not found.
+            E.AppendChild(CodeDoc); E.AppendChild(Nm); E.AppendChild(Sr); E.AppendChild(Num); if (Date != string.Empty) E.AppendChild(EnterData); E.AppendChild(ISo); if (link != string.Empty && data.Attributes.Count > 0) E.AppendChild(data);
             parent.AppendChild(E);
         }
 
