@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Xml;
 using kiCommonType;
 using aldeLia;
@@ -51,6 +52,8 @@ namespace xmlMP9_R03
                     if (!docum.doECP)
                     {
                         Filname = ln[ln.Length - 1];
+                        if (System.IO.File.Exists(dest + "\\" + Filname) && !System.IO.File.ReadAllBytes(dest + "\\" + Filname).SequenceEqual(System.IO.File.ReadAllBytes(link)))
+                            Filname = docid.ToString() + "_" + Filname;
                         if (System.IO.File.Exists(link + ".sig"))
                         {
                             // An existing signature in the destination is never overwritten, so
@@ -60,9 +63,9 @@ namespace xmlMP9_R03
                                 System.IO.File.Copy(link + ".sig", dest + "\\" + Filname + ".sig", true);
                         }
                     }
-                    // Two documents with the same source file name in the same destination share
-                    // one copied file. The second copy is skipped, and both XML entries point to
-                    // the same name.
+                    // A file of the same name and content already in dest is not copied again.
+                    // When other content holds that name, the document id was put in front of
+                    // the name above, so each XML entry points to its own file.
                     if (!System.IO.File.Exists(dest + "\\" + Filname))
                         System.IO.File.Copy(link, dest + "\\" + Filname, true);
                     AddAttribute(doc, AppliedFilePDFNode, "Kind", "01", false);
@@ -328,7 +331,7 @@ namespace xmlMP9_R03
             foreach (geomContourItem item in zc)
             {
                 bool newcontur = false;
-                foreach (geomContourItem sitem in sourcezc)
+                foreach (geomContourItem sitem in sourcezc ?? new geomContourItem[0])
                 {
                     // A contour counts as newcontur when its record number is found in sourcezc.
                     // Only contours without a match are written in this first pass as NewContour.
@@ -443,7 +446,7 @@ namespace xmlMP9_R03
             foreach (geomContourItem item in zc)
             {
                 bool existcontur = false;
-                foreach (geomContourItem sitem in sourcezc)
+                foreach (geomContourItem sitem in sourcezc ?? new geomContourItem[0])
                 {
                     if (sitem.cnNumberRecord == item.cnNumberRecord) existcontur = true;
                 }
