@@ -116,7 +116,7 @@ namespace xmlMP9_R03
                         // empty.
                         if (obj.zuName == ALLZUName.SPORTSNAYAZONA)
                         {
-                            geomContourItem[] lstAllContours6 = geomContourItem.GetContourList(obj.Id, geomContourTypeObject.typeObjLand, "obj.zuVellenixlNumber");
+                            geomContourItem[] lstAllContours6 = geomContourItem.GetContourList(obj.Id, geomContourTypeObject.typeObjLand, obj.zuVellenixlNumber);
                             if (lstAllContours6.Length>0)
                                 AddAttribute(Doc, Node, "NumberRecord", lstAllContours6[0].cnNumberRecord);
                         
@@ -242,7 +242,7 @@ namespace xmlMP9_R03
                             signChange = true;
                     if (obj.zuName == ALLZUName.SPORTSNAYAZONA)
                     {
-                        geomContourItem[] lstAllContours6 = geomContourItem.GetContourList(obj.Id, geomContourTypeObject.typeObjLand, "obj.zuVellenixlNumber");
+                        geomContourItem[] lstAllContours6 = geomContourItem.GetContourList(obj.Id, geomContourTypeObject.typeObjLand, obj.zuVellenixlNumber);
                         // A SPORTSNAYAZONA parcel with an empty contour list is forced onto the
                         // full-border path, the same as when new points exist.
                         if (lstAllContours6.Length == 0)
@@ -257,7 +257,7 @@ namespace xmlMP9_R03
                     {
                         if (obj.zuName == ALLZUName.SPORTSNAYAZONA)
                         {
-                            geomContourItem[] lstAllContours6 = geomContourItem.GetContourList(obj.Id, geomContourTypeObject.typeObjLand, "obj.zuVellenixlNumber");
+                            geomContourItem[] lstAllContours6 = geomContourItem.GetContourList(obj.Id, geomContourTypeObject.typeObjLand, obj.zuVellenixlNumber);
                             if (lstAllContours6.Length != 0)
                             {
                                 // One element per contour, each tagged with its NumberRecord.
