@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Xml;
 using kiCommonType;
 using System.Windows.Forms;
@@ -54,16 +55,17 @@ namespace xmlMP9_R03
                     if (!docum.doECP)
                     {
                         newfilename = pathsplit[pathsplit.Length - 1];
+                        if (File.Exists(dest + "\\" + newfilename) && !File.ReadAllBytes(dest + "\\" + newfilename).SequenceEqual(File.ReadAllBytes(link))) newfilename = docid.ToString() + "_" + newfilename;
                         if (File.Exists(link + ".sig")) // добвляем сигнатуру если есть от печатной формы или от шаблона
                         {
                             // An existing .sig in dest is never overwritten, so the first copy
-                            // wins when several documents share a file name.
+                            // wins when several documents share a file of the same content.
                             if (!File.Exists(dest + "\\" + newfilename + ".sig")) File.Copy(link + ".sig", dest + "\\" + newfilename + ".sig", true);
                         }                        
                     }
                     // The file is copied only when dest does not already hold that name. A
                     // document used by several parcels is therefore copied once, and a different
-                    // file with the same name is not copied.
+                    // file with the same name was given the document id as a prefix above.
                     if (!File.Exists(dest + "\\" + newfilename)) File.Copy(link, dest + "\\" + newfilename, true);
                     AddAttribute(doc, AppliedFilePDF, "Kind", "01", false);
                     // The Name attribute is a path relative to the package, under the
@@ -408,18 +410,18 @@ namespace xmlMP9_R03
                 XmlNode AreaInGKN = Doc.CreateElement("AreaInGKN");
                 // The area recorded in the registry is taken from the registry copy of the same
                 // vellenixl number. It is written only when it is not empty.
-                AreaInGKN.InnerText = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true).zuSquareStr;
+                AreaInGKN.InnerText = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true) != null ? obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true).zuSquareStr : string.Empty;
                 if (AreaInGKN.InnerText != string.Empty) ExistEZParcels.AppendChild(AreaInGKN);
                 // delta area
                 XmlNode DeltaArea = Doc.CreateElement("DeltaArea");
                 ALLObjectInfoItem objInGKN = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true);
-                if ((objInGKN != null )& (objInGKN.zuSquareStr!=string.Empty))
+                if ((objInGKN != null )&& (objInGKN.zuSquareStr!=string.Empty))
                 {
-                    // Both areas must be whole-number strings, or Convert.ToInt32 throws
-                    // FormatException. For example, 1500 in the registry against 1480 now gives a
-                    // DeltaArea of 20. The sign is dropped, so a gain and a loss look the same.
-                    int square1 = Convert.ToInt32(objInGKN.zuSquareStr);
-                    int square2 = Convert.ToInt32(obj.zuSquareStr);
+                    // Both areas are parsed as double, so a fractional area still parses. For
+                    // example, 1500 in the registry against 1480 now gives a DeltaArea of 20. The
+                    // sign is dropped, so a gain and a loss look the same.
+                    double square1 = Convert.ToDouble(objInGKN.zuSquareStr);
+                    double square2 = Convert.ToDouble(obj.zuSquareStr);
 
                     DeltaArea.InnerText = Math.Abs(square2 - square1).ToString("0");
                     if (DeltaArea.InnerText != String.Empty) ExistEZParcels.AppendChild(DeltaArea);
@@ -705,17 +707,17 @@ namespace xmlMP9_R03
                 
                 XmlNode AreaInGKN = Doc.CreateElement("AreaInGKN");
                 // The registry area is written only when it is not empty.
-                AreaInGKN.InnerText = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true).zuSquareStr;
+                AreaInGKN.InnerText = objInGKN != null ? objInGKN.zuSquareStr : string.Empty;
                 if (AreaInGKN.InnerText != string.Empty) Node.AppendChild(AreaInGKN);
                 // delta area
                 XmlNode DeltaArea = Doc.CreateElement("DeltaArea");
                 ALLObjectInfoItem objInGKN1 = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true);
-                // Both areas must be whole-number strings for Convert.ToInt32. For example, 800 in
-                // the registry against 812 now gives a DeltaArea of 12.
-                if ((objInGKN1 != null) & (objInGKN1.zuSquareStr != string.Empty))
+                // Both areas are parsed as double. For example, 800 in the registry against 812
+                // now gives a DeltaArea of 12.
+                if ((objInGKN1 != null) && (objInGKN1.zuSquareStr != string.Empty))
                 {
-                    int square1 = Convert.ToInt32(objInGKN1.zuSquareStr);
-                    int square2 = Convert.ToInt32(obj.zuSquareStr);
+                    double square1 = Convert.ToDouble(objInGKN1.zuSquareStr);
+                    double square2 = Convert.ToDouble(obj.zuSquareStr);
 
                     DeltaArea.InnerText = Math.Abs(square2 - square1).ToString("0");
                     if (DeltaArea.InnerText != String.Empty) Node.AppendChild(DeltaArea);
