@@ -36,7 +36,9 @@ namespace xmlMP9_R03
             XmlNode IssueOrganNode = doc.CreateElement("IssueOrgan");
             IssueOrganNode.InnerText = IssueOrgan;
             // The copy and naming rules are the same as in ePartionSubParcel6.AddInputData. Signed
-            // documents get "pfile<id>.<ext>", and others keep their own name plus any ".sig".
+            // documents get "pfile<id>.<ext>", and others keep their own name plus any ".sig",
+            // prefixed with the document id when a file with different content already holds
+            // that name in dest.
             XmlNode AppliedFilePDF = doc.CreateElement("AppliedFilePDF");
             if (link != string.Empty)
             {
@@ -48,6 +50,8 @@ namespace xmlMP9_R03
                     if (!docum.doECP)
                     {
                         link4 = link2[link2.Length - 1];
+                        if (System.IO.File.Exists(dest + "\\" + link4) && !SameContent(link, dest + "\\" + link4))
+                            link4 = docid.ToString() + "_" + link4;
                         if (System.IO.File.Exists(link + ".sig"))
                         {
                             if (!System.IO.File.Exists(dest + "\\" + link4 + ".sig")) System.IO.File.Copy(link + ".sig", dest + "\\" + link4 + ".sig", true);
@@ -71,6 +75,15 @@ namespace xmlMP9_R03
             Document.AppendChild(IssueOrganNode);
             if (link != string.Empty) Document.AppendChild(AppliedFilePDF);
             parent.AppendChild(Document);
+        }
+
+        private static bool SameContent(string a, string b)
+        {
+            byte[] x = System.IO.File.ReadAllBytes(a);
+            byte[] y = System.IO.File.ReadAllBytes(b);
+            if (x.Length != y.Length) return false;
+            for (int i = 0; i < x.Length; i++) if (x[i] != y[i]) return false;
+            return true;
         }
         #endregion
 
