@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Xml;
 namespace xmlMP9_R03
 {
@@ -32,6 +33,7 @@ namespace xmlMP9_R03
                     if (!docum.doECP)
                     {
                         newfile = fl[fl.Length - 1];
+                        if (System.IO.File.Exists(dest + "\\" + newfile) && !System.IO.File.ReadAllBytes(dest + "\\" + newfile).SequenceEqual(System.IO.File.ReadAllBytes(link))) newfile = docid.ToString() + "_" + newfile;
                         // подпись для экп
                         if (System.IO.File.Exists(link + ".sig"))
                         {
@@ -41,8 +43,8 @@ namespace xmlMP9_R03
                         }
 
                     }
-                    // An existing file at the destination is never replaced, so two different
-                    // sources with the same file name end up sharing whichever was copied first.
+                    // An existing file at the destination is never replaced; a different source
+                    // with the same file name was given the document id as a prefix above.
                     if (!System.IO.File.Exists(dest + "\\" + newfile)) System.IO.File.Copy(link, dest + "\\" + newfile, true);
                     AddAttribute(doc, n_input_af, "Kind", "01", false);
                     // The attachment path written to the XML is relative to the

@@ -47,12 +47,14 @@ namespace xmlMP9_R03
                     string[] link3 = link2[link2.Length - 1].Split(new char[] { '.' });
                     string link4 = "pfile" + docid.ToString() + "." + link3[link3.Length - 1];
                     // If the document is not signed through doECP, the source file name is kept as
-                    // it is, and a neighbouring ".sig" file is copied along with it. Otherwise the
+                    // it is (prefixed with the document id when that name already holds other
+                    // content), and a neighbouring ".sig" file is copied along with it. Otherwise the
                     // renamed "pfile<id>.<ext>" is used, so each document id gets its own file
                     // name.
                     if (!docum.doECP)
                     {
                         link4 = link2[link2.Length - 1];
+                        if (System.IO.File.Exists(dest + "\\" + link4) && !SameFileContent(link, dest + "\\" + link4)) link4 = docid.ToString() + "_" + link4;
                         if (System.IO.File.Exists(link + ".sig"))
                         {
                             // The existence check comes first, so a signature already in the
@@ -61,8 +63,8 @@ namespace xmlMP9_R03
                             if (!System.IO.File.Exists(dest + "\\" + link4 + ".sig")) System.IO.File.Copy(link + ".sig", dest + "\\" + link4 + ".sig", true);
                         }
                     }
-                    // A file of the same name already in dest is left as it is. Two different
-                    // sources with the same file name therefore share the first copy.
+                    // A file of the same name already in dest is left as it is. Unsigned sources
+                    // whose name already holds other content were given a distinct name above.
                     if (!System.IO.File.Exists(dest + "\\" + link4)) System.IO.File.Copy(link, dest + "\\" + link4, true);
                     AddAttribute(doc, AppliedFilePDF, "Kind", "01", false);
                     // The path in the package is relative to the Requests_GZK_Realty folder, not
@@ -86,6 +88,15 @@ namespace xmlMP9_R03
             Document.AppendChild(IssueOrganNode);
             if (link != string.Empty) Document.AppendChild(AppliedFilePDF);
             parent.AppendChild(Document);
+        }
+
+        private static bool SameFileContent(string a, string b)
+        {
+            byte[] x = System.IO.File.ReadAllBytes(a);
+            byte[] y = System.IO.File.ReadAllBytes(b);
+            if (x.Length != y.Length) return false;
+            for (int i = 0; i < x.Length; i++) if (x[i] != y[i]) return false;
+            return true;
         }
         #endregion
 

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Xml;
 using System.Windows.Forms;
 using System.IO;
@@ -53,6 +54,7 @@ namespace xmlMP9_R03
                     if (!docum.doECP)
                     {
                         temp = link_[link_.Length - 1];
+                        if (File.Exists(dest + "\\" + temp) && !File.ReadAllBytes(dest + "\\" + temp).SequenceEqual(File.ReadAllBytes(link))) temp = docid.ToString() + "_" + temp;
                         if (File.Exists(link + ".sig"))
                             if (!File.Exists(dest + "\\" + temp + ".sig")) File.Copy(link + ".sig", dest + "\\" + temp + ".sig", true);
                     }
