@@ -1128,6 +1128,7 @@ namespace velriTo
                         {
                             obj.Del();
                         }
+                        else return;
                     }
                     else
                     {
@@ -1151,10 +1152,11 @@ namespace velriTo
                                   replaceobj = false;
                                   setotherobj = ReplaceObjImpFrm.SetOtherObject;
                               }
+                              return;
                           }
                     }
-                    // After the dialog the new object is saved in every case, replacing the old
-                    // entry only when it was deleted above.
+                    // The new object is saved only in place of the old entry deleted above; a kept
+                    // entry skips the imported one.
                     obj = new kiCommonType.ALLObjectInfoItem(curZUDFile);
                 }
                 else

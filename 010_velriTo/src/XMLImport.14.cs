@@ -605,6 +605,7 @@ namespace velriTo
                         {
                             liv.Del();
                         }
+                        else return;
                     }
                     else
                     {
@@ -628,6 +629,7 @@ namespace velriTo
                             replaceobj = false;
                             setotherobj = frm.SetOtherObject;
                         }
+                        if (dr != DialogResult.Yes) return;
                     }
                         liv = new ALLObjectInfoItem(curZUDFile);
                 }

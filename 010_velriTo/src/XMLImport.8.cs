@@ -871,9 +871,8 @@ namespace velriTo
                 ALLObjectInfoItem objInfo = null;
                 objInfo = curZUDFile.GetObjectByCadNum(cn2, true);
 
-                // A new object is always inserted. When the user declines replacement, or the
-                // dialog ends with another result, the existing object stays and a second one with
-                // the same number is added.
+                // When the user declines replacement, or the dialog ends with another result, the
+                // existing object stays and the imported one with the same number is skipped.
                 if (objInfo != null)
                 {
                     // Once setotherobj is true, the earlier answer is applied silently: delete
@@ -884,6 +883,7 @@ namespace velriTo
                         {
                             objInfo.Del();
                         }
+                        else return;
                     }
                     else
                     {
@@ -902,6 +902,7 @@ namespace velriTo
                             replaceobj = false;
                             setotherobj = frm.SetOtherObject;
                         }
+                        if (res != DialogResult.Yes) return;
                     }
                     objInfo = new ALLObjectInfoItem(curZUDFile);
                 }
