@@ -323,7 +323,7 @@ namespace velriTo
                         pnt = new geomPointItem(_objcn.Id, npnt, null, npnt != null ? npnt.pntStatus : geomPointStatus.pntType_Default, geomPointStatus.pntType_Default, objzz.Num[ip], numTp, (replaceXY) ? objzz.Y[ip] : objzz.X[ip], (replaceXY) ? objzz.X[ip] : objzz.Y[ip], double.MinValue, double.MinValue, objzz.Angle[ip], GeomPointStatus | pntStatus, string.Empty, string.Empty, string.Empty, false, false, string.Empty, -1L, false, true, false);
                         npnt = null;
                         // An Id of long.MinValue stops the ring early. The points made so far
-                        // remain, and the last valid point closes the ring.
+                        // remain, and the ring is left open.
                         if (pnt.Id == long.MinValue)
                             break;
 
@@ -332,6 +332,7 @@ namespace velriTo
                         npnt = pnt;
                         numTp++;
                     }
+                    if (npnt == null || firstPoint == null) continue;
                     geomSegmentItem segment = null;
                     var pntiperror = 0D;
                     // The closing segment's error is the sum of both end-point errors, but only
@@ -416,6 +417,7 @@ namespace velriTo
                         npnt = pnt;
                         numTp++;
                     }
+                    if (npnt == null || firstPoint == null) continue;
                     geomSegmentItem segment = null;
                     var pntiperror = 0D;
                     if (npnt.pntError != 0 & firstPoint.pntError != 0)
@@ -508,6 +510,7 @@ namespace velriTo
                             npnt = pnt;
                             numTp++;
                         }
+                        if (npnt == null || firstPoint == null) continue;
                         geomSegmentItem segment = null;
                         var pntiperror = 0D;
                         if (npnt.pntError != 0 & firstPoint.pntError != 0)
@@ -633,6 +636,7 @@ namespace velriTo
                         npnt = pnt;
                         numTp++;
                     }
+                    if (npnt == null || firstPoint == null) continue;
                     if (!forceFirst)
                     {
                         geomSegmentItem segment = null;

@@ -87,7 +87,7 @@ namespace velriTo
                             String.Empty, String.Empty, String.Empty, false, false, String.Empty, -1, false, true, false);
                         // lastPnt is cleared before the Id check, so if the point reports an Id of
                         // long.MinValue the loop stops with lastPnt null and the closing segment
-                        // below gets no end point.
+                        // below is skipped.
                         lastPnt = null;
                         if (newPnt.Id == long.MinValue)
                         {
@@ -105,6 +105,7 @@ namespace velriTo
                         p_num = p_num + 1;
                     }
 
+                    if (lastPnt == null || firstPnt == null) continue;
                     // Создаем дугу
                     geomSegmentItem newtSeg = null;
                     double seg_err = 0;
