@@ -396,7 +396,8 @@ namespace Enterprise.Tests
         /// <summary>The import button's path (ctrlFile*.btnImport_Click): XMLImport.XMLImportObject on the file, every listed number ticked
         /// in clsRegister._frmImportKPT, a new project variant added in the KPT import dialog, an object already in the case replaced, the summary confirmed;
         /// then the page's list filled again, as the button does.</summary>
-        static ALLObjectInfoItem[] Import(ALLFileInfoItem file, string xml, System.Windows.Forms.Control page, int maxpoint)
+        static ALLObjectInfoItem[] Import(ALLFileInfoItem file, string xml, System.Windows.Forms.Control page, int maxpoint,
+            System.Windows.Forms.DialogResult replace = System.Windows.Forms.DialogResult.Yes)
         {
             string path = Path.Combine(NewDir(), "import.xml");
             File.WriteAllText(path, xml);
@@ -417,7 +418,7 @@ namespace Enterprise.Tests
                     Ui.Get<System.Windows.Forms.TextBox>(sel, "tbProjVarNum").Text = "1";
                     Ui.Call(sel, "btnNewProj_Click", null, EventArgs.Empty);
                 }
-                else if (f is velriTo._frmReplaceObjImport) Ui.Press(f, System.Windows.Forms.DialogResult.Yes);
+                else if (f is velriTo._frmReplaceObjImport) Ui.Press(f, replace);
                 else if (f.Modal) { shown.Add(Ui.Text(f)); Ui.Press(f, System.Windows.Forms.DialogResult.No, System.Windows.Forms.DialogResult.OK); }
             });
             Assert.True(ok, string.Join("\n", shown));
@@ -474,6 +475,21 @@ namespace Enterprise.Tests
             }
             Assert.Equal(new[] { "77:01:0001001:40", "77:01:0001001:5" }, listed.Select(o => o.zuVellenixlNumber).OrderBy(n => n));
             Assert.Equal(3, aldeLia.geomPointItem.GetObjectPoints(listed.Single(o => o.zuVellenixlNumber == "77:01:0001001:5").Id).Length);
+            Assert.True(file.Del());
+        }
+
+        /// <summary>The same plan imported again, each object already in the case kept ("Оставить"): the case keeps one of each, not a second beside it.</summary>
+        [Fact]
+        public void KptImportedAgainKeepsTheCaseObjectsWhenAnsweredKeep()
+        {
+            ALLFileInfoItem file = NewCase(ALLFileType.ftKPT, "КПТ");
+            ALLObjectInfoItem[] listed;
+            using (var page = new velriTo.ctrlFileKPT())
+            {
+                Import(file, KptXml(), page, velriTo._ctrlObjectPoints.lmTPPoint);
+                listed = Import(file, KptXml(), page, velriTo._ctrlObjectPoints.lmTPPoint, System.Windows.Forms.DialogResult.No);
+            }
+            Assert.Equal(new[] { "77:01:0001001:40", "77:01:0001001:5" }, listed.Select(o => o.zuVellenixlNumber).OrderBy(n => n));
             Assert.True(file.Del());
         }
 
