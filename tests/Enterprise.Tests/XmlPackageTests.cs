@@ -188,10 +188,10 @@ namespace Enterprise.Tests
         }
 
         /// <summary>An object of the project with a 30 x 20 outline read from MIF, as the points page's import does.</summary>
-        static ALLObjectInfoItem OutlinedObject(ALLProjectInfoItem project, aldeLia.ALLObjectType type, string num, string code = "")
+        static ALLObjectInfoItem OutlinedObject(ALLProjectInfoItem project, aldeLia.ALLObjectType type, string num, string code = "", double error = double.MinValue)
         {
             var obj = new ALLObjectInfoItem(project, type);
-            Assert.True(obj.Save(ALLZUOperation.ooNewObject, num, "", code, double.MinValue, double.MinValue, double.MinValue, false, "", "",
+            Assert.True(obj.Save(ALLZUOperation.ooNewObject, num, "", code, double.MinValue, double.MinValue, error, false, "", "",
                 "", "", "", -1, "", -1, "", "", -1, double.MinValue, double.MinValue, "", -1, type, "", "", ""));
             string mif = Path.Combine(NewDir(), "obj.mif");
             File.WriteAllText(mif, "Version 300\nDelimiter \",\"\nColumns 1\n  KN Char(40)\nData\n\nRegion 1\n  4\n100 200\n100 230\n120 230\n100 200\n");
@@ -341,6 +341,29 @@ namespace Enterprise.Tests
                 Assert.Single(Directory.GetFiles(pkg, "ZoneToGKN_*.xml"));
             }
             finally { Certificates.Forget(cert); }
+        }
+
+        /// <summary>The same zone map-plan v5 of a zone over 100 ha under the program's ru-RU culture: the area in hectares is written with a decimal point.</summary>
+        [Fact]
+        public void ZoneMapPlanV5WritesHectaresWithDecimalPoint()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ru-RU");
+            string dir = NewDir();
+            X509Certificate2 cert = Certificates.Make(dir, "KZ-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                itUserItem ki;
+                ALLProjectInfoItem project = CaseProject(cert, ALLFileType.ftKartaPlan, "201", true, out ki);
+                ALLObjectInfoItem zone = OutlinedObject(project, aldeLia.ALLObjectType.otParcel, "Зона 1", "", 500);
+                Assert.True(zone.AlterSquares(zone.zuDeclaredSquare, 2500000, true));
+                string report;
+                Assert.True(Package(() => new xmlKP_v5.XMLOut(new[] { zone }).SavePackage(dir + "/", ki, false, DateTime.Today.AddDays(30), false), out report), report);
+                var hectare = System.Xml.Linq.XDocument.Load(Directory.GetFiles(dir, "MapPlan_*.xml", SearchOption.AllDirectories).Single())
+                    .Descendants().Single(e => e.Name.LocalName == "AreaHectare").Elements().Select(e => e.Value);
+                Assert.Equal(new[] { "250.00", "059", "0.05" }, hectare);
+            }
+            finally { Certificates.Forget(cert); System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
         }
 
         /// <summary>Map-plan case, Проекты → XML пакет → interact_entry_boundaries_v02 (сформировать) (_ctrlProjectPlans.SaveXML: xmlKP_v7.XMLOut.SavePackage)
