@@ -188,10 +188,10 @@ namespace Enterprise.Tests
         }
 
         /// <summary>An object of the project with a 30 x 20 outline read from MIF, as the points page's import does.</summary>
-        static ALLObjectInfoItem OutlinedObject(ALLProjectInfoItem project, aldeLia.ALLObjectType type, string num, string code = "", double error = double.MinValue)
+        static ALLObjectInfoItem OutlinedObject(ALLProjectInfoItem project, aldeLia.ALLObjectType type, string num, string code = "", double area = double.MinValue, double error = double.MinValue)
         {
             var obj = new ALLObjectInfoItem(project, type);
-            Assert.True(obj.Save(ALLZUOperation.ooNewObject, num, "", code, double.MinValue, double.MinValue, error, false, "", "",
+            Assert.True(obj.Save(ALLZUOperation.ooNewObject, num, "", code, area, double.MinValue, error, false, "", "",
                 "", "", "", -1, "", -1, "", "", -1, double.MinValue, double.MinValue, "", -1, type, "", "", ""));
             string mif = Path.Combine(NewDir(), "obj.mif");
             File.WriteAllText(mif, "Version 300\nDelimiter \",\"\nColumns 1\n  KN Char(40)\nData\n\nRegion 1\n  4\n100 200\n100 230\n120 230\n100 200\n");
@@ -296,6 +296,25 @@ namespace Enterprise.Tests
             finally { Certificates.Forget(cert); }
         }
 
+        /// <summary>Boundary plan v06 of a parcel whose boundary is specified (case target 7: eSpecifyParcels6 → eExistParcel6)
+        /// while the case holds no registry record of it.</summary>
+        [Fact]
+        public void SpecifiedParcelWithoutRegistryRecordIsPackaged()
+        {
+            string dir = NewDir();
+            X509Certificate2 cert = Certificates.Make(dir, "MS-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                itUserItem ki;
+                ALLProjectInfoItem project = CaseProject(cert, ALLFileType.ftKPT, "7", false, out ki);
+                ALLObjectInfoItem parcel = OutlinedObject(project, aldeLia.ALLObjectType.otParcel, "77:01:0001001:55", "", 300, 6);
+                string report;
+                Assert.True(Package(() => new xmlMP.XMLOut6(new[] { parcel }).SavePackage(dir + "/", ki, false, DateTime.Today.AddDays(30), false), out report), report);
+                Assert.Single(Directory.GetFiles(Path.Combine(dir, "XML_package"), "*.zip", SearchOption.AllDirectories));
+            }
+            finally { Certificates.Forget(cert); }
+        }
+
         /// <summary>Map-plan v4 of a boundary (_ctrlProjectPlans → XML пакет (версия 5.0): xmlKP_v4.XMLOut.SavePackage): the map-plan and
         /// the statement on boundaries, both checked; the map-plan and the files beside it signed.</summary>
         [Fact]
@@ -355,7 +374,7 @@ namespace Enterprise.Tests
             {
                 itUserItem ki;
                 ALLProjectInfoItem project = CaseProject(cert, ALLFileType.ftKartaPlan, "201", true, out ki);
-                ALLObjectInfoItem zone = OutlinedObject(project, aldeLia.ALLObjectType.otParcel, "Зона 1", "", 500);
+                ALLObjectInfoItem zone = OutlinedObject(project, aldeLia.ALLObjectType.otParcel, "Зона 1", "", error: 500);
                 Assert.True(zone.AlterSquares(zone.zuDeclaredSquare, 2500000, true));
                 string report;
                 Assert.True(Package(() => new xmlKP_v5.XMLOut(new[] { zone }).SavePackage(dir + "/", ki, false, DateTime.Today.AddDays(30), false), out report), report);
