@@ -142,6 +142,34 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void CaseDetailsDropAStoredApprovalThatWasChangedBeforeItWasDeleted()
+        {
+            itSubjectItem approver = itSubjectItem.Add(itSubjectItem.cns_TYPESUBJECT_FIZPERSON, "Согласов" + Guid.NewGuid().ToString("N").Substring(0, 6), "Петр", "", "", "", "", DateTime.MinValue, Int32.MinValue,
+                "", "", "", "", "", "", "", "", "", "", "", "", DateTime.MinValue, "", DateTime.MinValue, "", "", "", "", "", "", "", "");
+            ALLFileInfoItem file = NewFile("Удаление согласования");
+            ALLLinkKartaSubject.Add(file, approver.nSubjectID, new DateTime(2025, 2, 3));
+            var page = new velriTo.ctrlFileReq();
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(page);
+                ((IALLPropPage<ALLFileInfoItem>)page).RefreshPage(file, null);
+                var grid = Ui.Get<aldeLia.ZUDPropGrid>(page, "pgSoglasovanie");
+                grid.SelectRow(1);
+                // Изменить gives the stored approval a new date; then Удалить, Yes and Сохранить drop it.
+                Ui.Dialogs(() => Press(grid, "tsbPropEdit"), f =>
+                {
+                    Ui.Get<DateTimePicker>(f, "dtpDate").Value = new DateTime(2025, 3, 4);
+                    Ui.Press(f, DialogResult.OK);
+                });
+                Ui.Dialogs(() => Press(grid, "tsbPropDel"), f => Ui.Press(f, DialogResult.Yes));
+                Assert.Equal(0, grid.DataRowsCount);
+                Ui.Call(page, "btnFileSave_Click", page, EventArgs.Empty);
+            }
+            Assert.Empty(ALLLinkKartaSubject.GetList(file));
+            Assert.True(file.Del());
+        }
+
+        [Fact]
         public void CaseDetailsKeepAndDropAFurtherCustomerOfTheCustomersGrid()
         {
             itSubjectItem customer = itSubjectItem.Add(itSubjectItem.cns_TYPESUBJECT_FIZPERSON, "Заказчик" + Guid.NewGuid().ToString("N").Substring(0, 6), "Олег", "", "", "", "", DateTime.MinValue, Int32.MinValue,
