@@ -730,6 +730,27 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void BuildingListOffersFormingWithTheSelectedBuildingsAsWellAsWithNone()
+        {
+            var file = new ALLFileInfoItem(ALLFileType.ftBuilding, "Образовать");
+            file.Save(Unique("О-"), "Образовать", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+            NewObject(file, aldeLia.ALLObjectType.otBuilding, "77:01:0001001:103");
+
+            // Образовать makes blank objects with no row selected, and forms from the selected buildings otherwise.
+            var list = new velriTo.ctrlFileBuildings();
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(list);
+                ((IALLPropPage<ALLFileInfoItem>)list).RefreshPage(file, null);
+                var unite = Ui.Get<ToolStripMenuItem>(list, "btnUnite");
+                Assert.True(unite.Enabled);
+                Ui.Get<aldeLia.ZUDPropGrid>(list, "pgObjects").SelectRow(1);
+                Assert.True(unite.Enabled);
+            }
+            Assert.True(file.Del());
+        }
+
+        [Fact]
         public void ComplexWorksBuildingPartIsKeptOnSaveAndDroppedOnCancel()
         {
             var file = new ALLFileInfoItem(ALLFileType.ftKPT, "ККР");

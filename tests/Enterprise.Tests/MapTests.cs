@@ -164,6 +164,19 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void SupportRequestItemSaysSoWhenItsFormCannotBeDownloaded()
+        {
+            using (var main = new exeZU.MainForm())
+            {
+                // The form's server can't be reached here: the item tells so instead of failing.
+                string said = null;
+                Ui.Dialogs(() => Ui.Get<ToolStripMenuItem>(Ui.Get<velriTo.ucMain>(main, "ucMain1"), "tsmiGetHelp").PerformClick(),
+                    d => { said = Ui.Text(d); d.Close(); });
+                Assert.Contains("Внимание!", said);
+            }
+        }
+
+        [Fact]
         public void F1OpensTheRegistersGuideAndSaysWhenNoneShips()
         {
             Db.Use();
