@@ -188,10 +188,10 @@ namespace Enterprise.Tests
         }
 
         /// <summary>An object of the project with a 30 x 20 outline read from MIF, as the points page's import does.</summary>
-        static ALLObjectInfoItem OutlinedObject(ALLProjectInfoItem project, aldeLia.ALLObjectType type, string num, string code = "")
+        static ALLObjectInfoItem OutlinedObject(ALLProjectInfoItem project, aldeLia.ALLObjectType type, string num, string code = "", double area = double.MinValue, double error = double.MinValue)
         {
             var obj = new ALLObjectInfoItem(project, type);
-            Assert.True(obj.Save(ALLZUOperation.ooNewObject, num, "", code, double.MinValue, double.MinValue, double.MinValue, false, "", "",
+            Assert.True(obj.Save(ALLZUOperation.ooNewObject, num, "", code, area, double.MinValue, error, false, "", "",
                 "", "", "", -1, "", -1, "", "", -1, double.MinValue, double.MinValue, "", -1, type, "", "", ""));
             string mif = Path.Combine(NewDir(), "obj.mif");
             File.WriteAllText(mif, "Version 300\nDelimiter \",\"\nColumns 1\n  KN Char(40)\nData\n\nRegion 1\n  4\n100 200\n100 230\n120 230\n100 200\n");
@@ -296,6 +296,25 @@ namespace Enterprise.Tests
             finally { Certificates.Forget(cert); }
         }
 
+        /// <summary>Boundary plan v06 of a parcel whose boundary is specified (case target 7: eSpecifyParcels6 → eExistParcel6)
+        /// while the case holds no registry record of it.</summary>
+        [Fact]
+        public void SpecifiedParcelWithoutRegistryRecordIsPackaged()
+        {
+            string dir = NewDir();
+            X509Certificate2 cert = Certificates.Make(dir, "MS-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                itUserItem ki;
+                ALLProjectInfoItem project = CaseProject(cert, ALLFileType.ftKPT, "7", false, out ki);
+                ALLObjectInfoItem parcel = OutlinedObject(project, aldeLia.ALLObjectType.otParcel, "77:01:0001001:55", "", 300, 6);
+                string report;
+                Assert.True(Package(() => new xmlMP.XMLOut6(new[] { parcel }).SavePackage(dir + "/", ki, false, DateTime.Today.AddDays(30), false), out report), report);
+                Assert.Single(Directory.GetFiles(Path.Combine(dir, "XML_package"), "*.zip", SearchOption.AllDirectories));
+            }
+            finally { Certificates.Forget(cert); }
+        }
+
         /// <summary>Map-plan v4 of a boundary (_ctrlProjectPlans → XML пакет (версия 5.0): xmlKP_v4.XMLOut.SavePackage): the map-plan and
         /// the statement on boundaries, both checked; the map-plan and the files beside it signed.</summary>
         [Fact]
@@ -341,6 +360,29 @@ namespace Enterprise.Tests
                 Assert.Single(Directory.GetFiles(pkg, "ZoneToGKN_*.xml"));
             }
             finally { Certificates.Forget(cert); }
+        }
+
+        /// <summary>The same zone map-plan v5 of a zone over 100 ha under the program's ru-RU culture: the area in hectares is written with a decimal point.</summary>
+        [Fact]
+        public void ZoneMapPlanV5WritesHectaresWithDecimalPoint()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ru-RU");
+            string dir = NewDir();
+            X509Certificate2 cert = Certificates.Make(dir, "KZ-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                itUserItem ki;
+                ALLProjectInfoItem project = CaseProject(cert, ALLFileType.ftKartaPlan, "201", true, out ki);
+                ALLObjectInfoItem zone = OutlinedObject(project, aldeLia.ALLObjectType.otParcel, "Зона 1", "", error: 500);
+                Assert.True(zone.AlterSquares(zone.zuDeclaredSquare, 2500000, true));
+                string report;
+                Assert.True(Package(() => new xmlKP_v5.XMLOut(new[] { zone }).SavePackage(dir + "/", ki, false, DateTime.Today.AddDays(30), false), out report), report);
+                var hectare = System.Xml.Linq.XDocument.Load(Directory.GetFiles(dir, "MapPlan_*.xml", SearchOption.AllDirectories).Single())
+                    .Descendants().Single(e => e.Name.LocalName == "AreaHectare").Elements().Select(e => e.Value);
+                Assert.Equal(new[] { "250.00", "059", "0.05" }, hectare);
+            }
+            finally { Certificates.Forget(cert); System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
         }
 
         /// <summary>Map-plan case, Проекты → XML пакет → interact_entry_boundaries_v02 (сформировать) (_ctrlProjectPlans.SaveXML: xmlKP_v7.XMLOut.SavePackage)
@@ -396,7 +438,8 @@ namespace Enterprise.Tests
         /// <summary>The import button's path (ctrlFile*.btnImport_Click): XMLImport.XMLImportObject on the file, every listed number ticked
         /// in clsRegister._frmImportKPT, a new project variant added in the KPT import dialog, an object already in the case replaced, the summary confirmed;
         /// then the page's list filled again, as the button does.</summary>
-        static ALLObjectInfoItem[] Import(ALLFileInfoItem file, string xml, System.Windows.Forms.Control page, int maxpoint)
+        static ALLObjectInfoItem[] Import(ALLFileInfoItem file, string xml, System.Windows.Forms.Control page, int maxpoint,
+            System.Windows.Forms.DialogResult replace = System.Windows.Forms.DialogResult.Yes)
         {
             string path = Path.Combine(NewDir(), "import.xml");
             File.WriteAllText(path, xml);
@@ -417,7 +460,7 @@ namespace Enterprise.Tests
                     Ui.Get<System.Windows.Forms.TextBox>(sel, "tbProjVarNum").Text = "1";
                     Ui.Call(sel, "btnNewProj_Click", null, EventArgs.Empty);
                 }
-                else if (f is velriTo._frmReplaceObjImport) Ui.Press(f, System.Windows.Forms.DialogResult.Yes);
+                else if (f is velriTo._frmReplaceObjImport) Ui.Press(f, replace);
                 else if (f.Modal) { shown.Add(Ui.Text(f)); Ui.Press(f, System.Windows.Forms.DialogResult.No, System.Windows.Forms.DialogResult.OK); }
             });
             Assert.True(ok, string.Join("\n", shown));
@@ -474,6 +517,21 @@ namespace Enterprise.Tests
             }
             Assert.Equal(new[] { "77:01:0001001:40", "77:01:0001001:5" }, listed.Select(o => o.zuVellenixlNumber).OrderBy(n => n));
             Assert.Equal(3, aldeLia.geomPointItem.GetObjectPoints(listed.Single(o => o.zuVellenixlNumber == "77:01:0001001:5").Id).Length);
+            Assert.True(file.Del());
+        }
+
+        /// <summary>The same plan imported again, each object already in the case kept ("Оставить"): the case keeps one of each, not a second beside it.</summary>
+        [Fact]
+        public void KptImportedAgainKeepsTheCaseObjectsWhenAnsweredKeep()
+        {
+            ALLFileInfoItem file = NewCase(ALLFileType.ftKPT, "КПТ");
+            ALLObjectInfoItem[] listed;
+            using (var page = new velriTo.ctrlFileKPT())
+            {
+                Import(file, KptXml(), page, velriTo._ctrlObjectPoints.lmTPPoint);
+                listed = Import(file, KptXml(), page, velriTo._ctrlObjectPoints.lmTPPoint, System.Windows.Forms.DialogResult.No);
+            }
+            Assert.Equal(new[] { "77:01:0001001:40", "77:01:0001001:5" }, listed.Select(o => o.zuVellenixlNumber).OrderBy(n => n));
             Assert.True(file.Del());
         }
 
