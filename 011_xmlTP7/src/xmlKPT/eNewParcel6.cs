@@ -49,7 +49,7 @@ namespace xmlKPT
                     if (!docum.doECP)
                     {
                         destFileName = textArray1[textArray1.Length - 1];
-                        if (File.Exists(dest + @"\" + destFileName) && !SameContent(link, dest + @"\" + destFileName))
+                        if (File.Exists(dest + @"\" + destFileName) && !SameFile(link, dest + @"\" + destFileName))
                         {
                             destFileName = docid.ToString() + "_" + destFileName;
                         }
@@ -92,24 +92,6 @@ namespace xmlKPT
                 newChild.AppendChild(node8);
             }
             parent.AppendChild(newChild);
-        }
-
-        private static bool SameContent(string first, string second)
-        {
-            byte[] a = File.ReadAllBytes(first);
-            byte[] b = File.ReadAllBytes(second);
-            if (a.Length != b.Length)
-            {
-                return false;
-            }
-            for (int i = 0; i < a.Length; i++)
-            {
-                if (a[i] != b[i])
-                {
-                    return false;
-                }
-            }
-            return true;
         }
 
         public void AddSmegData(XmlDocument doc, XmlNode parent, string Code, string Name, string Series, string Number, string Date, string IssueOrgan, long docid, ALLDocInfoItem docum)

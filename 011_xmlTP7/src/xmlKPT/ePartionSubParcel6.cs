@@ -85,7 +85,7 @@ namespace xmlKPT
                     if (!docum.doECP)
                     {
                         newFileName = a1[a1.Length-1];
-                        if (File.Exists(dest + "\\" + newFileName) && !SameContent(link, dest + "\\" + newFileName))
+                        if (File.Exists(dest + "\\" + newFileName) && !SameFile(link, dest + "\\" + newFileName))
                             newFileName = docid.ToString() + "_" + newFileName;
                         if (File.Exists(link+ ".sig"))
                         {
@@ -126,18 +126,6 @@ namespace xmlKPT
                 Input_Data.AppendChild(eAppliedFile);
 
             parent.AppendChild(Input_Data);
-        }
-
-        private static bool SameContent(string a, string b)
-        {
-            byte[] x = File.ReadAllBytes(a);
-            byte[] y = File.ReadAllBytes(b);
-            if (x.Length != y.Length)
-                return false;
-            for (int i = 0; i < x.Length; i++)
-                if (x[i] != y[i])
-                    return false;
-            return true;
         }
 
         /// <summary>

@@ -66,7 +66,7 @@ namespace xmlKPT
                         // A different file already stored under this name keeps its name, and
                         // this one takes the "pfileid" name instead.
                         if (System.IO.File.Exists(dest + "\\" + jpegName) &&
-                                !SameContent(link, dest + "\\" + jpegName))
+                                !SameFile(link, dest + "\\" + jpegName))
                             jpegName = "pfile" + (docid).ToString() + "." +
                                 t[t.Length - 1];
                         // When doECP is false, the original file name is kept and any detached
@@ -111,15 +111,6 @@ namespace xmlKPT
             if (link != string.Empty) Document.AppendChild(node11);
 
             parent.AppendChild(Document);
-        }
-        private static bool SameContent(string a, string b)
-        {
-            byte[] x = System.IO.File.ReadAllBytes(a);
-            byte[] y = System.IO.File.ReadAllBytes(b);
-            if (x.Length != y.Length) return false;
-            for (int i = 0; i < x.Length; i++)
-                if (x[i] != y[i]) return false;
-            return true;
         }
         /// <summary>
         /// Parent receives the SubParcels element only if at least one part was written. dest is

@@ -10,7 +10,7 @@ namespace xmlKP_v7
     /// </summary>
     public class eClient5 : BaseXML
     {
-        private static bool SameContent(string a, string b)
+        internal static bool SameContent(string a, string b)
         {
             byte[] x = System.IO.File.ReadAllBytes(a);
             byte[] y = System.IO.File.ReadAllBytes(b);
@@ -173,15 +173,6 @@ namespace xmlKP_v7
     /// </summary>
     public class eClient5V2 : BaseXML
     {
-        private static bool SameContent(string a, string b)
-        {
-            byte[] x = System.IO.File.ReadAllBytes(a);
-            byte[] y = System.IO.File.ReadAllBytes(b);
-            if (x.Length != y.Length) return false;
-            for (int k = 0; k < x.Length; k++)
-                if (x[k] != y[k]) return false;
-            return true;
-        }
         /// <summary>
         /// Конструктор класса. Заказчик физлицо
         /// </summary>
@@ -291,16 +282,16 @@ namespace xmlKP_v7
                     if (!doc_power.doECP)
                     {
                         name_file = linksplit[linksplit.Length - 1];
-                        if (System.IO.File.Exists(dest + "\\" + name_file) && !SameContent(link, dest + "\\" + name_file))
+                        if (System.IO.File.Exists(dest + "\\" + name_file) && !eClient5.SameContent(link, dest + "\\" + name_file))
                             name_file = "pfile" + doc_power.Id.ToString() + "_" + name_file;
                         if (System.IO.File.Exists(link + ".sig"))
                         {
-                            if (!System.IO.File.Exists(dest + "\\" + name_file + ".sig") || !SameContent(link + ".sig", dest + "\\" + name_file + ".sig"))
+                            if (!System.IO.File.Exists(dest + "\\" + name_file + ".sig") || !eClient5.SameContent(link + ".sig", dest + "\\" + name_file + ".sig"))
                                 System.IO.File.Copy(link + ".sig", dest + "\\" + name_file + ".sig", true);
                         }
                     }
 
-                    if (!System.IO.File.Exists(dest + "\\" + name_file) || !SameContent(link, dest + "\\" + name_file))
+                    if (!System.IO.File.Exists(dest + "\\" + name_file) || !eClient5.SameContent(link, dest + "\\" + name_file))
                         System.IO.File.Copy(link, dest + "\\" + name_file, true);
 
                     XmlNode kind = Doc.CreateElement("DocAtt1", "kind", "urn://x-artefacts-rosreestr-ru/commons/complex-types/document-requisites-and-attachment/1.0.1");

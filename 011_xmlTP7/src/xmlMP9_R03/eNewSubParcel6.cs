@@ -50,7 +50,7 @@ namespace xmlMP9_R03
                     if (!docum.doECP)
                     {
                         link4 = link2[link2.Length - 1];
-                        if (System.IO.File.Exists(dest + "\\" + link4) && !SameContent(link, dest + "\\" + link4))
+                        if (System.IO.File.Exists(dest + "\\" + link4) && !ePartionSubParcel6.SameFileContent(link, dest + "\\" + link4))
                             link4 = docid.ToString() + "_" + link4;
                         if (System.IO.File.Exists(link + ".sig"))
                         {
@@ -77,14 +77,6 @@ namespace xmlMP9_R03
             parent.AppendChild(Document);
         }
 
-        private static bool SameContent(string a, string b)
-        {
-            byte[] x = System.IO.File.ReadAllBytes(a);
-            byte[] y = System.IO.File.ReadAllBytes(b);
-            if (x.Length != y.Length) return false;
-            for (int i = 0; i < x.Length; i++) if (x[i] != y[i]) return false;
-            return true;
-        }
         #endregion
 
         /// <summary>

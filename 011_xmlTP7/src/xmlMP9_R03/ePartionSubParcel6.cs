@@ -90,7 +90,7 @@ namespace xmlMP9_R03
             parent.AppendChild(Document);
         }
 
-        private static bool SameFileContent(string a, string b)
+        internal static bool SameFileContent(string a, string b)
         {
             byte[] x = System.IO.File.ReadAllBytes(a);
             byte[] y = System.IO.File.ReadAllBytes(b);
