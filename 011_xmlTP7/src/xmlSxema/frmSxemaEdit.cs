@@ -22,10 +22,10 @@ namespace xmlSxema
 
         private void frmSxemaEdit_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Closing is cancelled unless DialogResult is OK, which the Save button sets, so only
-            // Save closes the dialog.
+            // Unless DialogResult is OK, which the Save button sets, closing reports Cancel to the
+            // caller, so only Save confirms the dialog.
             if (DialogResult != DialogResult.OK)
-                e.Cancel = true;
+                DialogResult = DialogResult.Cancel;
         }
 
         public void CheckData()
