@@ -411,7 +411,7 @@ namespace xmlTP
 				this._area.Equals(cn._area) &&
 				this._block.Equals(cn._block) &&
 				this._plot.Equals(cn._plot)&&
-				string.Equals(this._strPlot, cn._strPlot)
+				(this._plot != 0 || string.Equals(this._strPlot, cn._strPlot))
 				);
 		}
 

@@ -320,11 +320,10 @@ namespace xmlTP6
                 return false;
             else
             {
-                // StrPlot is compared as text. "66:01:0000001:01" and "66:01:0000001:1" are not
-                // equal even though their Num strings match.
+                // StrPlot is compared as text only where no plot number is set.
                 return (this._region.Equals(target._region) && this._area.Equals(target._area) && 
                     this._block.Equals(target._block) && this._plot.Equals(target._plot)
-                    && string.Equals(this._strPlot, target._strPlot));
+                    && (this._plot != 0 || string.Equals(this._strPlot, target._strPlot)));
             }
         }
         /// <summary>
