@@ -55,6 +55,7 @@ namespace xmlTP
                 // house, building, flat (indices 0 to 15). A type is taken only when its value is
                 // not blank.
                 string[] strIndex = address.Split('\r');
+                if (strIndex.Length > 1 && strIndex.Length < 16) strIndex = strIndex.Concat(Enumerable.Repeat(string.Empty, 16 - strIndex.Length)).ToArray();
                 // A string with no '\r' yields empty parts.
                 if (strIndex.Length > 1)
                 {
@@ -899,7 +900,7 @@ namespace xmlTP
                     AllPositionInObject[] api = AllPositionInObject.GetPositionInObject(ob.Id, ALLTypePositionInObject.PlanPosition);
                     foreach (AllPositionInObject it in api)
                     {
-                        string[] files1 = System.IO.Directory.GetFiles(dirTitul, "PlanPosition" + it.Id.ToString() + "*.jpg", System.IO.SearchOption.TopDirectoryOnly);
+                        string[] files1 = ALLDocInfoItem.GetPlanFiles(dirTitul, it.Id, "*.jpg");
 
                         if (files1.Length > 0)
                         {
@@ -1087,9 +1088,10 @@ namespace xmlTP
                         }
                         catch (Exception ex)
                         {
-                            // A ZIP failure is only written to the error stream, and the check
-                            // form is still opened with the ZIP path.
+                            // A ZIP failure is written to the error stream and passed on, so the
+                            // check form is not opened and the unpacked folder is kept.
                             Console.Error.WriteLine("exception: " + ex);
+                            throw;
                         }
                     }
                 }

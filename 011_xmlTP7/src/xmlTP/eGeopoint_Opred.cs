@@ -76,10 +76,10 @@ namespace xmlTP
                         {
 
                             XmlNode ePointElement = Doc.CreateElement("Element");
-                            // For parts the contour Number comes from cnNumberRecord, not from
-                            // cnNumberView as for whole objects.
+                            // For parts the contour Number comes from cnNumberView, as for whole
+                            // objects.
                             if (subcontours.Length > 1)
-                                awrXmlBase.AddAttribute(Doc, ePointElement, "Number", contour.cnNumberRecord);
+                                awrXmlBase.AddAttribute(Doc, ePointElement, "Number", contour.cnNumberView(subcontours.Length));
 
                             awrXmlBase.AddAttribute(Doc, ePointElement, "NumGeopoint", pointitem.pntNum);
                             XmlNode ePointOpred = Doc.CreateElement("GeopointOpred");
