@@ -90,9 +90,8 @@ namespace xmlTP
 			//---
 			Node = Doc.CreateElement("Sender");
 			AddAttribute(Doc, Node, "Kod", _code, false);
-			// The Name attribute is filled from fio, not from the name argument, which is stored
-			// but not written.
-			AddAttribute(Doc, Node, "Name", _fio, true);
+			// The Name attribute is filled from the name argument.
+			AddAttribute(Doc, Node, "Name", _name, true);
 			AddAttribute(Doc, Node, "Date_Upload", _date_upload, true);
 			// Each constructor appends its node to parent immediately, so creating the object is
 			// enough to place it in the document.

@@ -108,8 +108,7 @@ namespace xmlTP6
             //
             this.Node = Doc.CreateElement("Sender");
             this.AddAttribute(Doc, Node, "Kod", this._code,false);
-            // The Name attribute takes the fio argument. The name argument is only stored.
-            this.AddAttribute(Doc, Node, "Name", this._fio, true);
+            this.AddAttribute(Doc, Node, "Name", this._name, true);
             this.AddAttribute(Doc, Node, "Date_Upload", this._date_upload, true);
             parent.AppendChild(this.Node);
         }

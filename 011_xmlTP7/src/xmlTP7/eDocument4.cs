@@ -44,7 +44,7 @@ namespace xmlTP7
     public class eSender4 : BaseXML
     {
         /// <summary>
-        /// Only Kod, Name and Date_Upload are written. Name takes the fio argument, not name.
+        /// Only Kod, Name and Date_Upload are written.
         /// </summary>
         public eSender4(XmlDocument doc, XmlNode parent, string code, string name, string date_upload, string appointment, string fio, string email, string telephone)
         {
@@ -58,7 +58,7 @@ namespace xmlTP7
             _telephone = telephone;
             Node = Doc.CreateElement("Sender");
             AddAttribute(Doc, Node, "Kod", _code, false);
-            AddAttribute(Doc, Node, "Name", _fio, true);
+            AddAttribute(Doc, Node, "Name", _name, true);
             AddAttribute(Doc, Node, "Date_Upload", _date_upload, true);
             // Attached as the last child of parent, so the order of calls decides the order of the
             // elements.
