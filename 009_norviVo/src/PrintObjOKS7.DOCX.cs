@@ -455,7 +455,7 @@ namespace norviVo
                                         // but the search below looks in pd_path.
                                         string cPath = ee.FileParent.flDir;
                                         ALLDocInfoItem.CheckDirectoryAuto(cPath);
-                                        string[] files = Directory.GetFiles(pd_path, "PlanPosition" + pos.Id.ToString() + "*.jpg", SearchOption.TopDirectoryOnly);
+                                        string[] files = ALLDocInfoItem.GetPlanFiles(pd_path, pos.Id, "*.jpg");
                                         if (files.Length != 0)
                                         {
                                             // itFist is true only for the first image of a
@@ -816,7 +816,7 @@ namespace norviVo
                                     {
                                         string cPath = ee.FileParent.flDir;
                                         ALLDocInfoItem.CheckDirectoryAuto(cPath);
-                                        string[] files = Directory.GetFiles(pd_path, "PlanPosition" + pos.Id.ToString() + "*.jpg", SearchOption.TopDirectoryOnly);
+                                        string[] files = ALLDocInfoItem.GetPlanFiles(pd_path, pos.Id, "*.jpg");
                                         if (files.Length != 0)
                                         {
                                             bool itFist = true;

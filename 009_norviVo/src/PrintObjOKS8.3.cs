@@ -486,10 +486,10 @@ namespace norviVo
                                             kiCommonType.ALLDocInfoItem.CheckDirectoryAuto(dir13);
                                             // The images are looked up in the top level of the
                                             // project document directory, by names of the form
-                                            // "PlanPosition" followed by the position id, any text
-                                            // and ".jpg". If none match, nothing is printed for
+                                            // "PlanPosition" followed by the position id, then '#'
+                                            // or ".jpg". If none match, nothing is printed for
                                             // that position.
-                                            string[] mpfilestrim = Directory.GetFiles(dir, "PlanPosition" + objpos.Id.ToString() + "*" + ".jpg", SearchOption.TopDirectoryOnly);
+                                            string[] mpfilestrim = kiCommonType.ALLDocInfoItem.GetPlanFiles(dir, objpos.Id, "*.jpg");
                                             if (mpfilestrim.Length > 0)
                                             {
                                                 // first is true only for the first image of a
@@ -862,7 +862,7 @@ namespace norviVo
                                         // The images are searched in the project document
                                         // directory, not in dir13. dir13 is only checked for
                                         // existence.
-                                        string[] mpfilestrim = Directory.GetFiles(dir, "PlanPosition" + objpos.Id.ToString() + "*" + ".jpg", SearchOption.TopDirectoryOnly);
+                                        string[] mpfilestrim = kiCommonType.ALLDocInfoItem.GetPlanFiles(dir, objpos.Id, "*.jpg");
                                         if (mpfilestrim.Length > 0)
                                         {
                                             bool first = true;

@@ -496,8 +496,7 @@ namespace norviVo
                                         // below never skips any of these files. Each file starts a
                                         // new section once anything has been printed, whatever
                                         // insertbreak says.
-                                        string[] filie = Directory.GetFiles(path, "PlanPosition" + item.Id.ToString() + "*.jpg",
-                                                System.IO.SearchOption.TopDirectoryOnly);
+                                        string[] filie = kiCommonType.ALLDocInfoItem.GetPlanFiles(path, item.Id, "*.jpg");
                                         #endregion
 
                                         if (filie.Length != 0)
@@ -843,8 +842,7 @@ namespace norviVo
                                         string dlg = item2.FileParent.flDir;   //папка проекта
                                         kiCommonType.ALLDocInfoItem.CheckDirectoryAuto(dlg); //проверка на создание
 
-                                        string[] filie = Directory.GetFiles(path, "PlanPosition" + item.Id.ToString() + "*.jpg",
-                                                System.IO.SearchOption.TopDirectoryOnly);
+                                        string[] filie = kiCommonType.ALLDocInfoItem.GetPlanFiles(path, item.Id, "*.jpg");
                                         #endregion
 
                                         if (filie.Length != 0)

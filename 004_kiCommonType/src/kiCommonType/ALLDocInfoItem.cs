@@ -1338,6 +1338,20 @@ namespace kiCommonType
                 return true;
         }
 
+        /// <summary>
+        /// Plan images of a position in the folder dir: "PlanPosition" + id, then '#' or '.'
+        /// ("PlanPosition5#500#<guid>.jpg"), so id 1 does not take the images of id 12.
+        /// </summary>
+        public static string[] GetPlanFiles(string dir, object id, string pattern)
+        {
+            string prefix = "PlanPosition" + id.ToString();
+            return Array.FindAll(Directory.GetFiles(dir, prefix + pattern, SearchOption.TopDirectoryOnly), delegate(string f)
+            {
+                string rest = Path.GetFileName(f).Substring(prefix.Length);
+                return rest.Length > 0 && (rest[0] == '#' || rest[0] == '.');
+            });
+        }
+
         public System.DateTime GetStartDate()
         {
             return this.doStartDate;

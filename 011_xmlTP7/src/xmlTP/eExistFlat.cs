@@ -448,10 +448,10 @@ namespace xmlTP
                 {
                     AddAttribute(Doc, nodePosition, "NumberOnPlan", allPos.NumberOnPlan, false);
                     string dir = obj.FileParent.GetDocDir(true);
-                    // Plan images are matched by a file-name prefix built from the position id,
-                    // searching only the top of the document folder. A missing folder makes
-                    // GetFiles throw, which aborts building this element.
-                    string[] files = System.IO.Directory.GetFiles(dir, "PlanPosition" + allPos.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+                    // Plan images are matched by "PlanPosition" plus the position id, then '#' or
+                    // the extension, searching only the top of the document folder. A missing
+                    // folder makes GetFiles throw, which aborts building this element.
+                    string[] files = kiCommonType.ALLDocInfoItem.GetPlanFiles(dir, allPos.Id, "*.*");
                     if (files.Length > 0)
                     {
                         XmlNode nodePlans = Doc.CreateElement("Plans");
@@ -505,7 +505,7 @@ namespace xmlTP
                         string dir = obj.FileParent.GetDocDir(true);
                         // The folder is re-read for every level, and files are matched by each
                         // level entry's own id.
-                        string[] files = System.IO.Directory.GetFiles(dir, "PlanPosition" + item.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+                        string[] files = kiCommonType.ALLDocInfoItem.GetPlanFiles(dir, item.Id, "*.*");
 
                         if (files.Length > 0)
                         {
