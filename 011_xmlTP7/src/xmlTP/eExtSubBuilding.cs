@@ -92,8 +92,8 @@ namespace xmlTP
 						AddAttribute(Doc,ePosition,"NumberOnPlan",PIO.NumberOnPlan,false);
 						string DocDir = obj.FileParent.GetDocDir(true);
 						// Plan files are matched by the prefix "PlanPosition" plus the position
-						// Id, so Id 1 also picks up files of Id 10, 12 and so on.
-						string [] File_ = System.IO.Directory.GetFiles(DocDir, "PlanPosition" + PIO.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+						// Id, followed by '#' or the extension.
+						string [] File_ = ALLDocInfoItem.GetPlanFiles(DocDir, PIO.Id, "*.*");
 						if (File_.Length != 0)
 						{
 							XmlNode ePlans = Doc.CreateElement ("Plans");
@@ -132,7 +132,7 @@ namespace xmlTP
 							XmlNode ePosition_ = Doc.CreateElement("Position");
 							AddAttribute(Doc,ePosition_,"NumberOnPlan",PIOLevel.NumberOnPlan,false);
 							string DocDir_ = obj.FileParent.GetDocDir(true);
-							string [] File_Level = System.IO.Directory.GetFiles(DocDir_, "PlanPosition" + PIOLevel.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+							string [] File_Level = ALLDocInfoItem.GetPlanFiles(DocDir_, PIOLevel.Id, "*.*");
 							if (File_Level.Length != 0)
 							{
 								XmlNode ePlans_ = Doc.CreateElement ("Plans");
@@ -251,9 +251,7 @@ namespace xmlTP
 						{
 							AddAttribute(Doc,ePosition,"NumberOnPlan",PIO.NumberOnPlan,false);
 							string DocDir = obj.FileParent.GetDocDir(true);
-							// The prefix match on the Id also catches longer Ids that begin with
-							// the same digits.
-							string [] File_ = System.IO.Directory.GetFiles(DocDir, "PlanPosition" + PIO.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+							string [] File_ = ALLDocInfoItem.GetPlanFiles(DocDir, PIO.Id, "*.*");
 							if (File_.Length != 0)
 							{
 								XmlNode ePlans = Doc.CreateElement ("Plans");
@@ -291,7 +289,7 @@ namespace xmlTP
 								XmlNode ePosition_ = Doc.CreateElement("Position");
 								AddAttribute(Doc,ePosition_,"NumberOnPlan",PIOLevel.NumberOnPlan,false);
 								string DocDir_ = obj.FileParent.GetDocDir(true);
-								string [] File_Level = System.IO.Directory.GetFiles(DocDir_, "PlanPosition" + PIOLevel.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+								string [] File_Level = ALLDocInfoItem.GetPlanFiles(DocDir_, PIOLevel.Id, "*.*");
 								if (File_Level.Length != 0)
 								{
 									XmlNode ePlans_ = Doc.CreateElement ("Plans");
@@ -387,7 +385,7 @@ namespace xmlTP
 						{
 							AddAttribute(Doc,ePosition,"NumberOnPlan",PIO.NumberOnPlan,false);
 							string DocDir = obj.FileParent.GetDocDir(true);
-							string [] File_ = System.IO.Directory.GetFiles(DocDir, "PlanPosition" + PIO.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+							string [] File_ = ALLDocInfoItem.GetPlanFiles(DocDir, PIO.Id, "*.*");
 							if (File_.Length != 0)
 							{
 								XmlNode ePlans = Doc.CreateElement ("Plans");
@@ -424,7 +422,7 @@ namespace xmlTP
 								XmlNode ePosition_ = Doc.CreateElement("Position");
 								AddAttribute(Doc,ePosition_,"NumberOnPlan",PIOLevel.NumberOnPlan,false);
 								string DocDir_ = obj.FileParent.GetDocDir(true);
-								string [] File_Level = System.IO.Directory.GetFiles(DocDir_, "PlanPosition" + PIOLevel.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+								string [] File_Level = ALLDocInfoItem.GetPlanFiles(DocDir_, PIOLevel.Id, "*.*");
 								if (File_Level.Length != 0)
 								{
 									XmlNode ePlans_ = Doc.CreateElement ("Plans");
