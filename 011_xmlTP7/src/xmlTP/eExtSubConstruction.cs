@@ -94,13 +94,12 @@ namespace xmlTP
                      {
                          awrXmlBase.AddAttribute(Doc, tPosition, "NumberOnPlan", pos.NumberOnPlan);
 
-                         // копируем все планы из папки документов, которые начинаются на PlanPosition+{ID}
+                         // копируем все планы из папки документов, которые начинаются на PlanPosition+{ID}, затем '#' или '.'
 
                          string dir = obj.FileParent.GetDocDir(true);
 
                          // получить все файлы из папки
-                         string[] planis = System.IO.Directory.GetFiles(dir, "PlanPosition" + pos.Id.ToString() + "*.*",
-                              System.IO.SearchOption.TopDirectoryOnly);
+                         string[] planis = ALLDocInfoItem.GetPlanFiles(dir, pos.Id, "*.*");
                          if (planis.Length != 0)
                          {
                              XmlNode pPosition = Doc.CreateElement("Plans");
@@ -152,8 +151,7 @@ namespace xmlTP
                              string dir = obj.FileParent.GetDocDir(true);
 
                              // получить все  планы по Id
-                             string[] planis = System.IO.Directory.GetFiles(dir, "PlanPosition" + posLevel.Id.ToString() + "*.*",
-                                  System.IO.SearchOption.TopDirectoryOnly);
+                             string[] planis = ALLDocInfoItem.GetPlanFiles(dir, posLevel.Id, "*.*");
                              if (planis.Length != 0)
                              {
                                  XmlNode pLevel = Doc.CreateElement("Plans");
@@ -281,13 +279,12 @@ namespace xmlTP
                             {
                                 awrXmlBase.AddAttribute(Doc, tPosition, "NumberOnPlan", pos.NumberOnPlan);
 
-                                // копируем все планы из папки документов, которые начинаются на PlanPosition+{ID}
+                                // копируем все планы из папки документов, которые начинаются на PlanPosition+{ID}, затем '#' или '.'
 
                                 string dir = obj.FileParent.GetDocDir(true);
 
                                 // получить все файлы из папки
-                                string[] planis = System.IO.Directory.GetFiles(dir, "PlanPosition" + pos.Id.ToString() + "*.*",
-                                     System.IO.SearchOption.TopDirectoryOnly);
+                                string[] planis = ALLDocInfoItem.GetPlanFiles(dir, pos.Id, "*.*");
                                 if (planis.Length != 0)
                                 {
                                     XmlNode pPosition = Doc.CreateElement("Plans");
@@ -328,8 +325,7 @@ namespace xmlTP
                                     string dir = obj.FileParent.GetDocDir(true);
 
                                     // получить все  планы по Id
-                                    string[] planis = System.IO.Directory.GetFiles(dir, "PlanPosition" + posLevel.Id.ToString() + "*.*",
-                                         System.IO.SearchOption.TopDirectoryOnly);
+                                    string[] planis = ALLDocInfoItem.GetPlanFiles(dir, posLevel.Id, "*.*");
                                     if (planis.Length != 0)
                                     {
 
@@ -441,13 +437,12 @@ namespace xmlTP
                             {
                                 awrXmlBase.AddAttribute(Doc, tPosition, "NumberOnPlan", pos.NumberOnPlan);
 
-                                // копируем все планы из папки документов, которые начинаются на PlanPosition+{ID}
+                                // копируем все планы из папки документов, которые начинаются на PlanPosition+{ID}, затем '#' или '.'
 
                                 string dir = obj.FileParent.GetDocDir(true);
 
                                 // получить все файлы из папки
-                                string[] planis = System.IO.Directory.GetFiles(dir, "PlanPosition" + pos.Id.ToString() + "*.*",
-                                     System.IO.SearchOption.TopDirectoryOnly);
+                                string[] planis = ALLDocInfoItem.GetPlanFiles(dir, pos.Id, "*.*");
                                 if (planis.Length != 0)
                                 {
                                     XmlNode pPosition = Doc.CreateElement("Plans");
@@ -488,8 +483,7 @@ namespace xmlTP
                                     string dir = obj.FileParent.GetDocDir(true);
 
                                     // получить все  планы по Id
-                                    string[] planis = System.IO.Directory.GetFiles(dir, "PlanPosition" + posLevel.Id.ToString() + "*.*",
-                                         System.IO.SearchOption.TopDirectoryOnly);
+                                    string[] planis = ALLDocInfoItem.GetPlanFiles(dir, posLevel.Id, "*.*");
                                     if (planis.Length != 0)
                                     {
 
