@@ -263,9 +263,8 @@ namespace xmlTP
                     string docDir = obj.FileParent.GetDocDir(true);
 
                     // Plan images are found by the prefix "PlanPosition" followed by the position
-                    // id. Id 12 also matches files for id 120, since the pattern is a prefix
-                    // match.
-                    string[] findPlans = System.IO.Directory.GetFiles(docDir, "PlanPosition" + pos.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                    // id, then '#' or the extension.
+                    string[] findPlans = ALLDocInfoItem.GetPlanFiles(docDir, pos.Id, "*.*");
 
                     if (findPlans.Length > 0)
                     {
@@ -317,7 +316,7 @@ namespace xmlTP
 
                         string docDir = obj.FileParent.GetDocDir(true);
 
-                        string[] findPlans = System.IO.Directory.GetFiles(docDir, "PlanPosition" + leve.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                        string[] findPlans = ALLDocInfoItem.GetPlanFiles(docDir, leve.Id, "*.*");
 
                         if (findPlans.Length > 0)
                         {
