@@ -130,9 +130,10 @@ namespace xmlTP
 
                 foreach (string kn in Knodes)
                 {
-                    // Every pair must contain a colon; a part without one leaves nade with a
-                    // single item, and nade[1] throws IndexOutOfRangeException.
+                    // A part without a colon is skipped.
                     string[] nade = kn.Split(':');
+                    if (nade.Length < 2)
+                        continue;
 
                     XmlNode XML_for = Doc.CreateElement("KeyParameter");
                     AddAttribute(Doc, XML_for, "Type", nade[0], false);

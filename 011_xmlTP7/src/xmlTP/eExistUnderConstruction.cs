@@ -90,13 +90,15 @@ namespace xmlTP
             if (KXML != string.Empty)
             {
                 // Pairs have the form "Type:Value" separated by '|'; for example "05:40" gives
-                // Type=05 and Value=40, and a part without a colon throws an exception.
+                // Type=05 and Value=40, and a part without a colon is skipped.
                 string[] Knodes = KXML.Split('|');
                 XmlNode XML_KeyParameters = Doc.CreateElement("KeyParameters");
 
                 foreach (string kn in Knodes)
                 {
                     string[] nade = kn.Split(':');
+                    if (nade.Length < 2)
+                        continue;
 
                     XmlNode XML_for = Doc.CreateElement("KeyParameter");
                     AddAttribute(Doc, XML_for, "Type", nade[0], false);

@@ -122,7 +122,7 @@ namespace xmlTP
             {
                 // The key parameters are stored as "Type:Value" pairs separated by '|'; for
                 // example "05:12.5|03:40" gives two KeyParameter elements. An entry without ':'
-                // throws IndexOutOfRangeException at element_key[1], and any extra ':' segments
+                // is skipped, and any extra ':' segments
                 // beyond the second are dropped.
                 string[] arr_keyParam = keyParam.Split('|');
 
@@ -130,6 +130,8 @@ namespace xmlTP
                 foreach (string key in arr_keyParam)
                 {
                     string[] element_key = key.Split(':');
+                    if (element_key.Length < 2)
+                        continue;
                     XmlNode KeyParameter = Doc.CreateElement("KeyParameter");
                     AddAttribute(Doc, KeyParameter, "Type", element_key[0], false);
                     AddAttribute(Doc, KeyParameter, "Value", element_key[1], false);

@@ -106,13 +106,15 @@ namespace xmlTP
             if (KXML != string.Empty)
             {
                 // The key string uses the same "Type:Value|..." format; a part without a colon
-                // throws IndexOutOfRangeException at nade[1].
+                // is skipped.
                 string[] Knodes = KXML.Split('|');
                 XmlNode XML_KeyParameters = Doc.CreateElement("KeyParameters");
 
                 foreach (string kn in Knodes)
                 {
                     string[] nade = kn.Split(':');
+                    if (nade.Length < 2)
+                        continue;
 
                     XmlNode XML_for = Doc.CreateElement("KeyParameter");
                     AddAttribute(Doc, XML_for, "Type", nade[0], false);
