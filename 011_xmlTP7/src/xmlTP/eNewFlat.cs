@@ -453,9 +453,9 @@ namespace xmlTP
                     AddAttribute(Doc, position, "NumberOnPlan", pos1.NumberOnPlan, false);
                     // Plans are found by file name in the top folder of the parent document
                     // directory: every file whose name starts with "PlanPosition" followed by the
-                    // position Id. When nothing matches, no Plans element is written and the
-                    // Position keeps only its NumberOnPlan.
-                    string[] plans = Directory.GetFiles(obj.FileParent.GetDocDir(true), "PlanPosition" + pos1.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                    // position Id, then '#' or the extension. When nothing matches, no Plans
+                    // element is written and the Position keeps only its NumberOnPlan.
+                    string[] plans = ALLDocInfoItem.GetPlanFiles(obj.FileParent.GetDocDir(true), pos1.Id, "*.*");
                     if (plans.Length != 0)
                     {
                         XmlNode xPlans = Doc.CreateElement("Plans");
@@ -501,7 +501,7 @@ namespace xmlTP
                         XmlNode position1 = Doc.CreateElement("Position");
                         AddAttribute(Doc, position1, "NumberOnPlan", item.NumberOnPlan, false);
 
-                        string[] plans = Directory.GetFiles(obj.FileParent.GetDocDir(true), "PlanPosition" + item.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                        string[] plans = ALLDocInfoItem.GetPlanFiles(obj.FileParent.GetDocDir(true), item.Id, "*.*");
                         if (plans.Length != 0)
                         {
                             XmlNode xPlans = Doc.CreateElement("Plans");
