@@ -67,7 +67,7 @@ namespace xmlTP
                             // Plan files are matched and named exactly as for flat parts. The copy
                             // overwrites, '#' becomes '_', and a name with exactly two '#' gives
                             // the scale from its middle piece.
-                            string[] files = Directory.GetFiles(oks_dir, "PlanPosition" + XmlPosition.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                            string[] files = ALLDocInfoItem.GetPlanFiles(oks_dir, XmlPosition.Id, "*.*");
                             if (files.Length != 0)
                             {
                                 XmlNode ElementPosPositionPlans = Doc.CreateElement("Plans");
@@ -108,7 +108,7 @@ namespace xmlTP
                                 AddAttribute(Doc, ElementPosPosition1, "NumberOnPlan", XmlLevel.NumberOnPlan);
 
                                 string oks_dir = obj.FileParent.GetDocDir(true);
-                                string[] files = Directory.GetFiles(oks_dir, "PlanPosition" + XmlLevel.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                                string[] files = ALLDocInfoItem.GetPlanFiles(oks_dir, XmlLevel.Id, "*.*");
                                 if (files.Length != 0)
                                 {
                                     XmlNode ElementPosPositionPlans = Doc.CreateElement("Plans");
