@@ -88,10 +88,10 @@ namespace xmlTP
                     {
                         AddAttribute(Doc, ElementPosPosition, "NumberOnPlan", XmlPosition.NumberOnPlan);
                         string oks_dir = obj.FileParent.GetDocDir(true);
-                        // Plan files are matched by a name prefix built from the position Id, in
-                        // the top folder only. With Id 7 the pattern "PlanPosition7*.*" also
-                        // matches ids 70, 71 and so on.
-                        string[] files = Directory.GetFiles(oks_dir, "PlanPosition" + XmlPosition.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                        // Plan files are matched in the top folder only, by "PlanPosition" plus
+                        // the position Id, then '#' or the extension, so Id 7 does not take the
+                        // files of ids 70, 71 and so on.
+                        string[] files = ALLDocInfoItem.GetPlanFiles(oks_dir, XmlPosition.Id, "*.*");
                         if (files.Length != 0)
                         {
                             XmlNode ElementPosPositionPlans = Doc.CreateElement("Plans");
@@ -142,7 +142,7 @@ namespace xmlTP
                             AddAttribute(Doc, ElementPosPosition3, "NumberOnPlan", XmlLevel.NumberOnPlan);
 
                             string oks_dir = obj.FileParent.GetDocDir(true);
-                            string[] files = Directory.GetFiles(oks_dir, "PlanPosition" + XmlLevel.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                            string[] files = ALLDocInfoItem.GetPlanFiles(oks_dir, XmlLevel.Id, "*.*");
                             if (files.Length != 0)
                             {
                                 XmlNode ElementPosPositionPlans = Doc.CreateElement("Plans");
@@ -260,7 +260,7 @@ namespace xmlTP
                         {
                             AddAttribute(Doc, ElementPosPosition, "NumberOnPlan", XmlPosition.NumberOnPlan);
                             string oks_dir = obj.FileParent.GetDocDir(true);
-                            string[] files = Directory.GetFiles(oks_dir, "PlanPosition" + XmlPosition.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                            string[] files = ALLDocInfoItem.GetPlanFiles(oks_dir, XmlPosition.Id, "*.*");
                             if (files.Length != 0)
                             {
                                 XmlNode ElementPosPositionPlans = Doc.CreateElement("Plans");
@@ -301,7 +301,7 @@ namespace xmlTP
                                 AddAttribute(Doc, ElementPosPosition2, "NumberOnPlan", XmlLevel.NumberOnPlan);
 
                                 string oks_dir = obj.FileParent.GetDocDir(true);
-                                string[] files = Directory.GetFiles(oks_dir, "PlanPosition" + XmlLevel.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                                string[] files = ALLDocInfoItem.GetPlanFiles(oks_dir, XmlLevel.Id, "*.*");
                                 if (files.Length != 0)
                                 {
                                     XmlNode ElementPosPositionPlans = Doc.CreateElement("Plans");
@@ -406,7 +406,7 @@ namespace xmlTP
                         {
                             AddAttribute(Doc, ElementPosPosition, "NumberOnPlan", XmlPosition.NumberOnPlan);
                             string oks_dir = obj.FileParent.GetDocDir(true);
-                            string[] files = Directory.GetFiles(oks_dir, "PlanPosition" + XmlPosition.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                            string[] files = ALLDocInfoItem.GetPlanFiles(oks_dir, XmlPosition.Id, "*.*");
                             if (files.Length != 0)
                             {
                                 XmlNode ElementPosPositionPlans = Doc.CreateElement("Plans");
@@ -447,7 +447,7 @@ namespace xmlTP
                                 AddAttribute(Doc, ElementPosPosition1, "NumberOnPlan", XmlLevel.NumberOnPlan);
 
                                 string oks_dir = obj.FileParent.GetDocDir(true);
-                                string[] files = Directory.GetFiles(oks_dir, "PlanPosition" + XmlLevel.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                                string[] files = ALLDocInfoItem.GetPlanFiles(oks_dir, XmlLevel.Id, "*.*");
                                 if (files.Length != 0)
                                 {
                                     XmlNode ElementPosPositionPlans = Doc.CreateElement("Plans");

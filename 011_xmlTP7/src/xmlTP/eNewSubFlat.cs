@@ -57,9 +57,9 @@ namespace xmlTP
 					{
 						AddAttribute(Doc,ePosition,"NumberOnPlan",PIO.NumberOnPlan,false);
 						string DocDir = obj.FileParent.GetDocDir(true);
-						// Files are found by the prefix "PlanPosition" plus the Id, so Id 3 also
-						// matches Id 30 and above.
-						string [] File_ = System.IO.Directory.GetFiles(DocDir, "PlanPosition" + PIO.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+						// Files are found by the prefix "PlanPosition" plus the Id, then '#' or
+						// the extension.
+						string [] File_ = ALLDocInfoItem.GetPlanFiles(DocDir, PIO.Id, "*.*");
 						if (File_.Length != 0)
 						{
 							XmlNode ePlans = Doc.CreateElement ("Plans");
@@ -96,7 +96,7 @@ namespace xmlTP
 							XmlNode ePosition_ = Doc.CreateElement("Position");
 							AddAttribute(Doc,ePosition_,"NumberOnPlan",PIOLevel.NumberOnPlan,false);
 							string DocDir_ = obj.FileParent.GetDocDir(true);
-							string [] File_Level = System.IO.Directory.GetFiles(DocDir_, "PlanPosition" + PIOLevel.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+							string [] File_Level = ALLDocInfoItem.GetPlanFiles(DocDir_, PIOLevel.Id, "*.*");
 							if (File_Level.Length != 0)
 							{
 								XmlNode ePlans_ = Doc.CreateElement ("Plans");
