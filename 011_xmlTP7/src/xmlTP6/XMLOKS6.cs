@@ -18,7 +18,7 @@ namespace xmlTP6
     /// <summary>
     /// Splits a '\r'-separated address into eight value/type pairs: even positions 0..14 hold the
     /// value, the following odd position its type. With more than one segment, positions up to 15
-    /// are read, so the text must then have at least 16 segments. Null gives all empty strings.
+    /// are read; missing ones are taken as empty. Null gives all empty strings.
     /// </summary>
     public static void GetAddressView(string address, out string subject, out string tsubject, out string raion, out string traion, out string gorod, out string tgorod, out string np, out string tnp, out string street, out string tstreet, out string dom, out string tdom, out string korp, out string tkorp, out string kv, out string tkv)
     {
@@ -32,6 +32,7 @@ namespace xmlTP6
       else
       {
         string[] avg = address.Split('\r');
+        if (avg.Length > 1 && avg.Length < 16) avg = avg.Concat(Enumerable.Repeat(string.Empty, 16 - avg.Length)).ToArray();
         // A single segment (no '\r') is treated as having no structure and yields empty parts.
         if (avg.Length > 1)
         {
@@ -1372,6 +1373,7 @@ namespace xmlTP6
         SaveGKU(filedirname, ki, changeXY, enddate, packageGUIDString, GrafGeo, GrafSxm, GrafPlan, frm, filedirname + "\\Requests_GZK_Realty", true);
         frm.Dispose();
 
+        bool zipOk = true;
         if (!checkonly)
         {
           if (num == 3)
@@ -1453,7 +1455,7 @@ namespace xmlTP6
               {
                 ZipEntry e = zip1.AddFile(filedirname + "\\GKUOKS_" + packageGUIDString + ".xml", "");
                 // The XML signature is expected to exist after SetSign. Any archiving failure is
-                // only written to stderr, and the check below still runs.
+                // reported to the user, and the check below still runs.
                 ZipEntry e1 = zip1.AddFile(filedirname + "\\GKUOKS_" + packageGUIDString + ".xml.sig", "");
                 
                 foreach (string fi in titulfiles1)
@@ -1484,6 +1486,8 @@ namespace xmlTP6
             catch (System.Exception ex1)
             {
               System.Console.Error.WriteLine("exception: " + ex1);
+              zipOk = false;
+              MessageBox.Show("Ошибка создания архива: " + ex1.Message, "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
           }
         }
@@ -1496,7 +1500,7 @@ namespace xmlTP6
         cives.button1_Click(null, null);
         cives.ShowDialog();
 
-        MessageBox.Show("Формирование пакета завершено.", "Внимание", MessageBoxButtons.OK);
+        MessageBox.Show(zipOk ? "Формирование пакета завершено." : "Формирование пакета завершено с ошибками.", "Внимание", MessageBoxButtons.OK);
         if (checkonly)
         {
           // In check-only mode the whole temporary folder is removed.
@@ -1504,9 +1508,9 @@ namespace xmlTP6
         }
         else
         {
-          // The unpacked working folder is removed only when the form's ZIP option is checked. The
-          // ZIP in xmlfiledir stays.
-          if (frm.cbZip.Checked)
+          // The unpacked working folder is removed only when the form's ZIP option is checked and
+          // archiving succeeded. The ZIP in xmlfiledir stays.
+          if (frm.cbZip.Checked & zipOk)
             if (Directory.Exists(filedirname)) Directory.Delete(filedirname, true);
         }
       }
