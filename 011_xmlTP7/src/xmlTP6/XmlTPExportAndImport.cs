@@ -386,7 +386,7 @@ namespace xmlTP6
 
                     // Plan images are found by file name prefix plus the position id, in the top
                     // folder of the document directory only.
-                    string[] PhotoFilesInBase = Directory.GetFiles(PathXml, "PlanPosition" + position.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                    string[] PhotoFilesInBase = kiCommonType.ALLDocInfoItem.GetPlanFiles(PathXml, position.Id, "*.*");
 
                     if (PhotoFilesInBase.Length != 0)
                     {
@@ -443,7 +443,7 @@ namespace xmlTP6
 
                         // The plans are looked up by the level record's own id, not the object's
                         // id.
-                        string[] PhotoFilesInBase = Directory.GetFiles(PathXml, "PlanPosition" + levelo.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                        string[] PhotoFilesInBase = kiCommonType.ALLDocInfoItem.GetPlanFiles(PathXml, levelo.Id, "*.*");
 
                         if (PhotoFilesInBase.Length != 0)
                         {
@@ -798,7 +798,7 @@ namespace xmlTP6
                     AddAttribute(Doc, elemXml_Position, "NumberOnPlan", position.NumberOnPlan, false);
                     string PathXml = obj.FileParent.GetDocDir(true);
 
-                    string[] PhotoFilesInBase = Directory.GetFiles(PathXml, "PlanPosition" + position.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                    string[] PhotoFilesInBase = kiCommonType.ALLDocInfoItem.GetPlanFiles(PathXml, position.Id, "*.*");
 
                     if (PhotoFilesInBase.Length != 0)
                     {
@@ -850,7 +850,7 @@ namespace xmlTP6
 
                         string PathXml = obj.FileParent.GetDocDir(true);
 
-                        string[] PhotoFilesInBase = Directory.GetFiles(PathXml, "PlanPosition" + levelo.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                        string[] PhotoFilesInBase = kiCommonType.ALLDocInfoItem.GetPlanFiles(PathXml, levelo.Id, "*.*");
 
                         if (PhotoFilesInBase.Length != 0)
                         {

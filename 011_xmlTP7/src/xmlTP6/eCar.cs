@@ -242,7 +242,7 @@ namespace xmlTP6
 
                     string F = obj.FileParent.GetDocDir(true);
                     //получаем список всех файлов нужного типа
-                    String[] arrFile = Directory.GetFiles(F, "PlanPosition" + pos.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                    String[] arrFile = kiCommonType.ALLDocInfoItem.GetPlanFiles(F, pos.Id, "*.*");
 
                     //если нашли нужные файлы планов
                     if (arrFile.Length != 0)
@@ -311,7 +311,7 @@ namespace xmlTP6
 
                         string F = obj.FileParent.GetDocDir(true);
                         //получаем список всех файлов нужного типа
-                        String[] arrFile = Directory.GetFiles(F, "PlanPosition" + level.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                        String[] arrFile = kiCommonType.ALLDocInfoItem.GetPlanFiles(F, level.Id, "*.*");
 
                         //если нашли нужные файлы планов
                         if (arrFile.Length != 0)
@@ -356,13 +356,13 @@ namespace xmlTP6
                         }
 
                         levelNode.AppendChild(posnode);
+                        posNodes.AppendChild(levelNode);
                     }
 
                     // levelNode stays null when the level list is empty. In that case neither
                     // PositionInObject nor anything under it is added to the element.
                     if (levelNode != null)
                     {
-                        posNodes.AppendChild(levelNode);
                         Node.AppendChild(posNodes);
                     }
                 }
