@@ -41,7 +41,7 @@ namespace xmlTP6
       }
 
       //старые номера
-      AllOldNumber[] Nums = AllOldNumber.GetOldNumber(obj.Id, ALLICFileType.ALLICRP);
+      AllOldNumber[] Nums = AllOldNumber.GetOldNumber(obj.Id, ALLICFileType.ALLICTP);
       if (Nums.Length > 0)
       {
         System.Xml.XmlNode OldNumbers = Doc.CreateElement("OldNumbers");
@@ -307,11 +307,9 @@ namespace xmlTP6
         if (Plan != null)
         {
           string DocDir = obj.FileParent.GetDocDir(true);
-          // The pattern "PlanPosition" + Id + "*.*" also matches longer Ids with the same leading
-          // digits, e.g. Id 1 matches files for Id 12.
-          string[] Mask = System.IO.Directory.GetFiles(DocDir,
-            @"PlanPosition" + Plan.Id.ToString() + "*.*",
-            System.IO.SearchOption.TopDirectoryOnly);
+          // Only "PlanPosition" + Id followed by '#' or '.' is taken, so Id 1 does not match the
+          // files of Id 12.
+          string[] Mask = kiCommonType.ALLDocInfoItem.GetPlanFiles(DocDir, Plan.Id, "*.*");
           //новый вариант когда есть только Текст
           if (Mask.Length > 0)
           {
@@ -360,9 +358,7 @@ namespace xmlTP6
           foreach (AllPositionInObject level in Levels)
           {
             string DocDir = obj.FileParent.GetDocDir(true);
-            string[] Mask = System.IO.Directory.GetFiles(DocDir,
-              @"PlanPosition" + level.Id.ToString() + "*.*",
-              System.IO.SearchOption.TopDirectoryOnly);
+            string[] Mask = kiCommonType.ALLDocInfoItem.GetPlanFiles(DocDir, level.Id, "*.*");
             //новый вариант когда есть только Текст
             if (Mask.Length > 0)
             {
@@ -405,12 +401,12 @@ namespace xmlTP6
 
       System.Xml.XmlNode MaximumDepthHeight = Doc.CreateElement("MaximumDepthHeight");
       System.Xml.XmlNode Depth = Doc.CreateElement("Depth");
-      // Depth and height are formatted with the current culture and no comma replacement; the
+      // Depth and height get one decimal, and a decimal comma becomes a point; the
       // element is attached only when both values are zero or more.
-      Depth.InnerText = obj.oksMinDown.ToString("0.0");
+      Depth.InnerText = obj.oksMinDown.ToString("0.0").Replace(@",", @".");
       MaximumDepthHeight.AppendChild(Depth);
       System.Xml.XmlNode Height = Doc.CreateElement("Height");
-      Height.InnerText = obj.oksMaxUp.ToString("0.0");
+      Height.InnerText = obj.oksMaxUp.ToString("0.0").Replace(@",", @".");
       MaximumDepthHeight.AppendChild(Height);
 
       if (obj.oksMinDown >= 0 && obj.oksMaxUp >= 0)
