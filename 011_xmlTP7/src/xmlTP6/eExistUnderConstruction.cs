@@ -123,9 +123,10 @@ namespace xmlTP6
                 XmlNode nodeKP = Doc.CreateElement("KeyParameters");
                 foreach (string p in kp)
                 {
-                    // Each '|'-separated segment must have the form "type:value". Without a ':',
-                    // param[1] throws.
+                    // Each '|'-separated segment has the form "type:value"; one without a ':' is
+                    // skipped.
                     string[] param = p.Split(':');
+                    if (param.Length < 2) continue;
                     XmlNode nodeKPR = Doc.CreateElement("KeyParameter");
                     AddAttribute(Doc, nodeKPR, "Type", param[0], false);
                     AddAttribute(Doc, nodeKPR, "Value", param[1], false);
@@ -291,7 +292,7 @@ namespace xmlTP6
                 if (PosOnPlan != null)
                 {
                     string dir = obj.FileParent.GetDocDir(true);
-                    string[] files = System.IO.Directory.GetFiles(dir, "PlanPosition" + PosOnPlan.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+                    string[] files = kiCommonType.ALLDocInfoItem.GetPlanFiles(dir, PosOnPlan.Id, "*.*");
                     if (files.Length > 0)
                     {
                         XmlNode nodePlans = Doc.CreateElement("Plans");
@@ -329,7 +330,7 @@ namespace xmlTP6
                     foreach (AllPositionInObject pos in Levels)
                     {
                         string dir = obj.FileParent.GetDocDir(true);
-                        string[] files = System.IO.Directory.GetFiles(dir, "PlanPosition" + pos.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+                        string[] files = kiCommonType.ALLDocInfoItem.GetPlanFiles(dir, pos.Id, "*.*");
                         if (files.Length > 0)
                         {
                             foreach (string file in files)
@@ -360,13 +361,13 @@ namespace xmlTP6
             XmlNode nodeDH = Doc.CreateElement("MaximumDepthHeight");
 
             XmlNode nodeDepth = Doc.CreateElement("Depth");
-            // Values are written with one decimal place in the current culture, e.g. 7.06 becomes
+            // Values are written with one decimal place in the invariant culture, e.g. 7.06 becomes
             // "7.1".
-            nodeDepth.InnerText = obj.oksMinDown.ToString("0.0");
+            nodeDepth.InnerText = obj.oksMinDown.ToString("0.0", System.Globalization.CultureInfo.InvariantCulture);
             nodeDH.AppendChild(nodeDepth);
 
             XmlNode nodeHeight = Doc.CreateElement("Height");
-            nodeHeight.InnerText = obj.oksMaxUp.ToString("0.0");
+            nodeHeight.InnerText = obj.oksMaxUp.ToString("0.0", System.Globalization.CultureInfo.InvariantCulture);
             nodeDH.AppendChild(nodeHeight);
 
             // The section is written only when both depth and height are zero or greater.
