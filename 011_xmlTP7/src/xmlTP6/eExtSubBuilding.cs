@@ -103,9 +103,8 @@ public class eExtSubBuilding : BaseXML
                     // копирование файлов планов в папку пакета
                     string FilesPathDirXML = obj.FileParent.GetDocDir(true);
                     // Plan files are matched by the prefix PlanPosition followed by the position
-                    // Id. With Id 5 the pattern also matches PlanPosition51..., so positions
-                    // sharing a leading digit share files.
-                    string[] files1 = Directory.GetFiles(FilesPathDirXML, "PlanPosition" + pos0.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                    // Id and '#' or '.', so files of other positions are skipped.
+                    string[] files1 = kiCommonType.ALLDocInfoItem.GetPlanFiles(FilesPathDirXML, pos0.Id, "*.*");
 
                     if (files1.Length != 0)
                     {
@@ -159,7 +158,7 @@ public class eExtSubBuilding : BaseXML
 
                         // копирование файлов планов в папку пакета
                         string FilesPathDirXML = obj.FileParent.GetDocDir(true);
-                        string[] files1 = Directory.GetFiles(FilesPathDirXML, "PlanPosition" + levelsPos.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                        string[] files1 = kiCommonType.ALLDocInfoItem.GetPlanFiles(FilesPathDirXML, levelsPos.Id, "*.*");
 
                         if (files1.Length != 0)
                         {
@@ -300,7 +299,7 @@ public class eExtSubBuilding : BaseXML
 
                         // копирование файлов планов в папку пакета
                         string FilesPathDirXML = obj.FileParent.GetDocDir(true);
-                        string[] files1 = Directory.GetFiles(FilesPathDirXML, "PlanPosition" + pos0.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                        string[] files1 = kiCommonType.ALLDocInfoItem.GetPlanFiles(FilesPathDirXML, pos0.Id, "*.*");
 
                         if (files1.Length != 0)
                         {
@@ -342,7 +341,7 @@ public class eExtSubBuilding : BaseXML
 
                             // копирование файлов планов в папку пакета
                             string FilesPathDirXML = obj.FileParent.GetDocDir(true);
-                            string[] files1 = Directory.GetFiles(FilesPathDirXML, "PlanPosition" + levelPos.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                            string[] files1 = kiCommonType.ALLDocInfoItem.GetPlanFiles(FilesPathDirXML, levelPos.Id, "*.*");
 
                             if (files1.Length != 0)
                             {
@@ -465,7 +464,7 @@ public class eExtSubBuilding : BaseXML
                         
                         // копирование файлов планов в папку пакета
                         string FilesPathDirXML = obj.FileParent.GetDocDir(true);
-                        string[] files1 = Directory.GetFiles(FilesPathDirXML, "PlanPosition" + pos0.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                        string[] files1 = kiCommonType.ALLDocInfoItem.GetPlanFiles(FilesPathDirXML, pos0.Id, "*.*");
 
                         if (files1.Length != 0)
                         {
@@ -507,7 +506,7 @@ public class eExtSubBuilding : BaseXML
 
                             // копирование файлов планов в папку пакета
                             string FilesPathDirXML = obj.FileParent.GetDocDir(true);
-                            string[] files1 = Directory.GetFiles(FilesPathDirXML, "PlanPosition" + levelsPos.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                            string[] files1 = kiCommonType.ALLDocInfoItem.GetPlanFiles(FilesPathDirXML, levelsPos.Id, "*.*");
 
                             if (files1.Length != 0)
                             {
