@@ -84,9 +84,9 @@ namespace xmlTP6
                         //Схемы расположения
                         string SchemeDir = obj.FileParent.GetDocDir(true);
                         // Plan images are matched by the prefix PlanPosition plus the position Id,
-                        // so Id 7 picks up "PlanPosition7#500#a.png" but also
+                        // so Id 7 picks up "PlanPosition7#500#a.png" but not
                         // "PlanPosition70.png".
-                        string[] schemesList = System.IO.Directory.GetFiles(SchemeDir, "PlanPosition" + simplepo.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+                        string[] schemesList = kiCommonType.ALLDocInfoItem.GetPlanFiles(SchemeDir, simplepo.Id, "*.*");
                         if (schemesList.Length != 0)
                         {
                             XmlNode Schemes = Doc.CreateElement("Plans");
@@ -138,7 +138,7 @@ namespace xmlTP6
 
                             //Схемы расположения
                             string SchemeDir = obj.FileParent.GetDocDir(true);
-                            string[] schemesList = System.IO.Directory.GetFiles(SchemeDir, "PlanPosition" + pi.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+                            string[] schemesList = kiCommonType.ALLDocInfoItem.GetPlanFiles(SchemeDir, pi.Id, "*.*");
                             if (schemesList.Length != 0)
                             {
                                 XmlNode Schemes = Doc.CreateElement("Plans");
@@ -268,7 +268,7 @@ namespace xmlTP6
                             string SchemeDir = obj.FileParent.GetDocDir(true);
                             // Plan files are matched, copied and scaled exactly as in the other
                             // constructor, for example "#500#" gives "1:500".
-                            string[] schemesList = System.IO.Directory.GetFiles(SchemeDir, "PlanPosition" + simplepo.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+                            string[] schemesList = kiCommonType.ALLDocInfoItem.GetPlanFiles(SchemeDir, simplepo.Id, "*.*");
                             if (schemesList.Length != 0)
                             {
                                 XmlNode Schemes = Doc.CreateElement("Plans");
@@ -309,7 +309,7 @@ namespace xmlTP6
 
                                 //Схемы расположения
                                 string SchemeDir = obj.FileParent.GetDocDir(true);
-                                string[] schemesList = System.IO.Directory.GetFiles(SchemeDir, "PlanPosition" + pi.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+                                string[] schemesList = kiCommonType.ALLDocInfoItem.GetPlanFiles(SchemeDir, pi.Id, "*.*");
                                 if (schemesList.Length != 0)
                                 {
                                     XmlNode Schemes = Doc.CreateElement("Plans");
@@ -420,7 +420,7 @@ namespace xmlTP6
 
                             //Схемы расположения
                             string SchemeDir = obj.FileParent.GetDocDir(true);
-                            string[] schemesList = System.IO.Directory.GetFiles(SchemeDir, "PlanPosition" + simplepo.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+                            string[] schemesList = kiCommonType.ALLDocInfoItem.GetPlanFiles(SchemeDir, simplepo.Id, "*.*");
                             if (schemesList.Length != 0)
                             {
                                 XmlNode Schemes = Doc.CreateElement("Plans");
@@ -461,7 +461,7 @@ namespace xmlTP6
 
                                 //Схемы расположения
                                 string SchemeDir = obj.FileParent.GetDocDir(true);
-                                string[] schemesList = System.IO.Directory.GetFiles(SchemeDir, "PlanPosition" + pi.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+                                string[] schemesList = kiCommonType.ALLDocInfoItem.GetPlanFiles(SchemeDir, pi.Id, "*.*");
                                 if (schemesList.Length != 0)
                                 {
                                     XmlNode Schemes = Doc.CreateElement("Plans");
