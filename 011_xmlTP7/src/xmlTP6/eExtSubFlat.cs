@@ -90,9 +90,9 @@ namespace xmlTP6
                         AddAttribute(Doc, Position, "NumberOnPlan", allposlocation.NumberOnPlan, false);
 
                         string pathDocDir = obj.FileParent.GetDocDir(true);
-                        // Drawings are matched by file name prefix, so a position whose Id is 1
-                        // also matches files of Ids 10, 11 and so on.
-                        string[] files = Directory.GetFiles(pathDocDir, "PlanPosition" + allposlocation.Id.ToString() + "*.*");
+                        // Drawings are matched by file name prefix followed by '#' or '.', so a
+                        // position whose Id is 1 does not take files of Ids 10, 11 and so on.
+                        string[] files = kiCommonType.ALLDocInfoItem.GetPlanFiles(pathDocDir, allposlocation.Id, "*.*");
                         if (files.Length != 0)
                         {
                             XmlNode Plans = Doc.CreateElement("Plans");
@@ -145,7 +145,7 @@ namespace xmlTP6
                             // Each level repeats the same copy and Plan logic, keyed by that
                             // level's own position Id.
                             string pathDocDir = obj.FileParent.GetDocDir(true);
-                            string[] files = Directory.GetFiles(pathDocDir, "PlanPosition" + posobj.Id.ToString() + "*.*");
+                            string[] files = kiCommonType.ALLDocInfoItem.GetPlanFiles(pathDocDir, posobj.Id, "*.*");
                             if (files.Length != 0)
                             {
                                 XmlNode Plans = Doc.CreateElement("Plans");
@@ -273,9 +273,9 @@ namespace xmlTP6
                             AddAttribute(Doc, Position, "NumberOnPlan", allposlocation.NumberOnPlan, false);
 
                             string pathDocDir = obj.FileParent.GetDocDir(true);
-                            // Drawings are matched by file name prefix, so an Id of 1 also matches
-                            // files of Ids 10, 11 and so on.
-                            string[] files = Directory.GetFiles(pathDocDir, "PlanPosition" + allposlocation.Id.ToString() + "*.*");
+                            // Drawings are matched by file name prefix followed by '#' or '.', so
+                            // an Id of 1 does not take files of Ids 10, 11 and so on.
+                            string[] files = kiCommonType.ALLDocInfoItem.GetPlanFiles(pathDocDir, allposlocation.Id, "*.*");
                             if (files.Length != 0)
                             {
                                 XmlNode Plans = Doc.CreateElement("Plans");
@@ -318,7 +318,7 @@ namespace xmlTP6
                                 AddAttribute(Doc, Position1, "NumberOnPlan", posobj.NumberOnPlan, false);
 
                                 string pathDocDir = obj.FileParent.GetDocDir(true);
-                                string[] files = Directory.GetFiles(pathDocDir, "PlanPosition" + posobj.Id.ToString() + "*.*");
+                                string[] files = kiCommonType.ALLDocInfoItem.GetPlanFiles(pathDocDir, posobj.Id, "*.*");
                                 if (files.Length != 0)
                                 {
                                     XmlNode Plans = Doc.CreateElement("Plans");
@@ -423,9 +423,9 @@ namespace xmlTP6
                             AddAttribute(Doc, Position, "NumberOnPlan", allposlocation.NumberOnPlan, false);
 
                             string pathDocDir = obj.FileParent.GetDocDir(true);
-                            // Drawings are matched by file name prefix, so an Id of 1 also matches
-                            // files of Ids 10, 11 and so on.
-                            string[] files = Directory.GetFiles(pathDocDir, "PlanPosition" + allposlocation.Id.ToString() + "*.*");
+                            // Drawings are matched by file name prefix followed by '#' or '.', so
+                            // an Id of 1 does not take files of Ids 10, 11 and so on.
+                            string[] files = kiCommonType.ALLDocInfoItem.GetPlanFiles(pathDocDir, allposlocation.Id, "*.*");
                             if (files.Length != 0)
                             {
                                 XmlNode Plans = Doc.CreateElement("Plans");
@@ -468,7 +468,7 @@ namespace xmlTP6
                                 AddAttribute(Doc, Position1, "NumberOnPlan", posobj.NumberOnPlan, false);
 
                                 string pathDocDir = obj.FileParent.GetDocDir(true);
-                                string[] files = Directory.GetFiles(pathDocDir, "PlanPosition" + posobj.Id.ToString() + "*.*");
+                                string[] files = kiCommonType.ALLDocInfoItem.GetPlanFiles(pathDocDir, posobj.Id, "*.*");
                                 if (files.Length != 0)
                                 {
                                     XmlNode Plans = Doc.CreateElement("Plans");
