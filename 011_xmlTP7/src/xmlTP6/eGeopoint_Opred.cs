@@ -85,7 +85,7 @@ namespace xmlTP6
                         {
                             XmlNode element = Doc.CreateElement("Element");
                             if (partContours.Length > 1)
-                                AddAttribute(Doc, element, "Number", partCont.cnNumberRecord, false);
+                                AddAttribute(Doc, element, "Number", partCont.cnNumberView(partContours.Length), false);
                             AddAttribute(Doc, element, "NumGeopoint", pnt.pntNum, false);
 
                             XmlNode GeopointOpred = Doc.CreateElement("GeopointOpred");
