@@ -36,8 +36,8 @@ namespace xmlTP6
                 Node.AppendChild(prevBlocks);
             }
 
-            // Old numbers are looked up with the parcel file type, not the building type.
-            AllOldNumber[] oldNom = AllOldNumber.GetOldNumber(obj.Id, ALLICFileType.ic1Parcel);
+            // Old numbers are looked up with the building file type.
+            AllOldNumber[] oldNom = AllOldNumber.GetOldNumber(obj.Id, ALLICFileType.ic1Build);
             if (oldNom.Length != 0)
             {
                 XmlNode oldNomItems = Doc.CreateElement("OldNumbers");
@@ -308,7 +308,7 @@ namespace xmlTP6
                 if (level != null)
                 {
                     string dir = obj.FileParent.GetDocDir(true);
-                    string[] files = Directory.GetFiles(dir, "PlanPosition" + level.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                    string[] files = kiCommonType.ALLDocInfoItem.GetPlanFiles(dir, level.Id, "*.*");
                     if (files.Length != 0)
                     {
                         XmlNode plans = Doc.CreateElement("Plans");
@@ -345,7 +345,7 @@ namespace xmlTP6
                     foreach (AllPositionInObject level1 in allLevels1)
                     {
                         string dir = obj.FileParent.GetDocDir(true);
-                        string[] files = Directory.GetFiles(dir, "PlanPosition" + level1.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                        string[] files = kiCommonType.ALLDocInfoItem.GetPlanFiles(dir, level1.Id, "*.*");
                         if (files.Length != 0)
                         {
                             foreach (string file in files)
@@ -378,12 +378,11 @@ namespace xmlTP6
 
             XmlNode depthheightNode = Doc.CreateElement("MaximumDepthHeight");
             XmlNode downNode = Doc.CreateElement("Depth");
-            // Depth and height are formatted without replacing ',', unlike the area and the
-            // coordinates.
-            downNode.InnerText = obj.oksMinDown.ToString("0.0");
+            // Depth and height keep a '.' separator, like the area and the coordinates.
+            downNode.InnerText = obj.oksMinDown.ToString("0.0").Replace(',', '.');
             depthheightNode.AppendChild(downNode);
             XmlNode upNode = Doc.CreateElement("Height");
-            upNode.InnerText = obj.oksMaxUp.ToString("0.0");
+            upNode.InnerText = obj.oksMaxUp.ToString("0.0").Replace(',', '.');
             depthheightNode.AppendChild(upNode);
             // The node is always built, but it is attached only when both depth and height are
             // zero or more.
