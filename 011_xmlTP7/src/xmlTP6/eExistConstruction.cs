@@ -135,12 +135,13 @@ ALLICFileType.CP);
 			if (keyParameters_oks_UZ != String.Empty)
 			{
 				// Parameters are stored as "Type:Value" pairs joined by '|', e.g. "01:12.5|02:3"
-				// gives two KeyParameter elements. A pair without ':' makes tmp[1] throw.
+				// gives two KeyParameter elements. A pair without ':' is skipped.
 				string[] KeyTypeValue = keyParameters_oks_UZ.Split('|');
 				XmlNode KeyParameters = this.Doc.CreateElement("KeyParameters");
 				foreach (string keyTypeValue in KeyTypeValue)
 				{
 					string[] tmp = keyTypeValue.Split(':');
+					if (tmp.Length < 2) continue;
 					XmlNode KeyParameter = this.Doc.CreateElement("KeyParameter");
 					this.AddAttribute(this.Doc, KeyParameter, "Type", tmp[0],
 						false);
@@ -347,10 +348,9 @@ ALLICFileType.CP);
 				{
 					string dirpath = obj.FileParent.GetDocDir(true);
 					// Only files in the top level of the document folder whose names start with
-					// "PlanPosition" followed by the position id are taken; the id prefix also
-					// matches longer ids, e.g. id 1 matches "PlanPosition12...".
-					string[] files = Directory.GetFiles(dirpath, "PlanPosition" + position_ZU_11.Id.ToString() + "*.*",
-						SearchOption.TopDirectoryOnly);
+					// "PlanPosition" followed by the position id and '#' or '.' are taken, so id 1
+					// does not match "PlanPosition12...".
+					string[] files = kiCommonType.ALLDocInfoItem.GetPlanFiles(dirpath, position_ZU_11.Id, "*.*");
 					if (files.Length > 0)
 					{
 						XmlNode Plans = this.Doc.CreateElement("Plans");
@@ -396,8 +396,7 @@ ALLICFileType.CP);
 					foreach (AllPositionInObject levPosition in position_ZU_11_level)
 					{
 						string dirpath = obj.FileParent.GetDocDir(true);
-						string[] files = Directory.GetFiles(dirpath, "PlanPosition" + levPosition.Id.ToString() + "*.*",
-							SearchOption.TopDirectoryOnly);
+						string[] files = kiCommonType.ALLDocInfoItem.GetPlanFiles(dirpath, levPosition.Id, "*.*");
 						if (files.Length > 0)
 						{
 							foreach (string file in files)
@@ -431,10 +430,10 @@ ALLICFileType.CP);
 			//МаксимальнаяГлубинаВысота
 			XmlNode MaximumDepthHeight = this.Doc.CreateElement("MaximumDepthHeight");
 			XmlNode Depth = this.Doc.CreateElement("Depth");
-			Depth.InnerText = obj.oksMinDown.ToString("0.0");
+			Depth.InnerText = obj.oksMinDown.ToString("0.0").Replace(',', '.');
 			MaximumDepthHeight.AppendChild(Depth);
 			XmlNode HEIGHT = this.Doc.CreateElement("Height");
-			HEIGHT.InnerText = obj.oksMaxUp.ToString("0.0");
+			HEIGHT.InnerText = obj.oksMaxUp.ToString("0.0").Replace(',', '.');
 			MaximumDepthHeight.AppendChild(HEIGHT);
 			// Depth and height are written together and only when both are zero or greater; a
 			// negative value in either drops both. Values use one decimal, e.g. 12 becomes "12.0".

@@ -133,13 +133,14 @@ namespace xmlTP6
             string value = obj.oksKeyCodeTXT;
             if (value != string.Empty)
             {
-                // The format is "type:value|type:value". Any segment without a ':' makes param[1]
-                // throw, and so does an empty segment from a trailing '|'.
+                // The format is "type:value|type:value". A segment without a ':', such as an empty
+                // one from a trailing '|', is skipped.
                 string[] KeyParameterLs = value.Split(new Char[] { '|' });
                 XmlNode KeyParameters = Doc.CreateElement("KeyParameters");
                 foreach (string s in KeyParameterLs)
                 {
                     string[] param = s.Split(new Char[] { ':' });
+                    if (param.Length < 2) continue;
                     XmlNode KeyParameter = Doc.CreateElement("KeyParameter");
                     AddAttribute(Doc, KeyParameter, "Type", param[0], false);
                     AddAttribute(Doc, KeyParameter, "Value", param[1], false);
@@ -227,9 +228,9 @@ namespace xmlTP6
                 if (item != null)
                 {
                     string fullName = obj.FileParent.GetDocDir(true);
-                    // The pattern also matches longer ids that share the prefix, so id 1 picks up
-                    // files of id 12 as well.
-                    string[] files = Directory.GetFiles(fullName, "PlanPosition" + item.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                    // Files of longer ids that share the prefix, such as id 12 for id 1, are
+                    // left out.
+                    string[] files = kiCommonType.ALLDocInfoItem.GetPlanFiles(fullName, item.Id, "*.*");
                     if (files.Length != 0)
                     {
                         XmlNode Plans = Doc.CreateElement("Plans");
@@ -265,7 +266,7 @@ namespace xmlTP6
                     foreach (AllPositionInObject it in items)
                     {
                         string fullName = obj.FileParent.GetDocDir(true);
-                        string[] files = Directory.GetFiles(fullName, "PlanPosition" + it.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                        string[] files = kiCommonType.ALLDocInfoItem.GetPlanFiles(fullName, it.Id, "*.*");
                         if (files.Length != 0)
                         {
                             foreach (string Namefull in files)
@@ -300,12 +301,11 @@ namespace xmlTP6
             //MaximumDepthHeight
             XmlNode MaximumDepthHeight = Doc.CreateElement("MaximumDepthHeight");
             XmlNode Depth = Doc.CreateElement("Depth");
-            // The depth and height texts use the current culture, unlike the coordinates below, so
-            // a comma may appear here.
-            Depth.InnerText = obj.oksMinDown.ToString("0.0");
+            // The depth and height texts use a dot decimal separator, like the coordinates below.
+            Depth.InnerText = obj.oksMinDown.ToString("0.0").Replace(',', '.');
             MaximumDepthHeight.AppendChild(Depth);
             XmlNode Height = Doc.CreateElement("Height");
-            Height.InnerText = obj.oksMaxUp.ToString("0.0");
+            Height.InnerText = obj.oksMaxUp.ToString("0.0").Replace(',', '.');
             MaximumDepthHeight.AppendChild(Height);
             // The block is built first but added only when both values are non-negative. A
             // negative value in either one drops the whole element.
