@@ -317,7 +317,7 @@ namespace xmlTP6
                     // Plan files are found by the name prefix "PlanPosition" plus the position Id,
                     // only in the top level of the document directory.
                     string docDir = obj.FileParent.GetDocDir(true);
-                    string[] planFiles = System.IO.Directory.GetFiles(docDir, "PlanPosition" + planPos.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+                    string[] planFiles = kiCommonType.ALLDocInfoItem.GetPlanFiles(docDir, planPos.Id, "*.*");
                     if (planFiles.Length != 0)
                     {
                         XmlNode Plans = Doc.CreateElement("Plans");
@@ -362,7 +362,7 @@ namespace xmlTP6
                         XmlNode PositionLevel = Doc.CreateElement("Position");
                         AddAttribute(Doc, PositionLevel, "NumberOnPlan", levelPos.NumberOnPlan, false);
                         string docDir = obj.FileParent.GetDocDir(true);
-                        string[] planFiles = System.IO.Directory.GetFiles(docDir, "PlanPosition" + levelPos.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+                        string[] planFiles = kiCommonType.ALLDocInfoItem.GetPlanFiles(docDir, levelPos.Id, "*.*");
                         if (planFiles.Length != 0)
                         {
                             XmlNode Plans = Doc.CreateElement("Plans");

@@ -248,7 +248,7 @@ namespace xmlTP6
                 {
                     AddAttribute(Doc, Position, "NumberOnPlan", planPos.NumberOnPlan, false);
                     string docDir = obj.FileParent.GetDocDir(true);
-                    string[] planFiles = System.IO.Directory.GetFiles(docDir, "PlanPosition" + planPos.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+                    string[] planFiles = kiCommonType.ALLDocInfoItem.GetPlanFiles(docDir, planPos.Id, "*.*");
                     if (planFiles.Length != 0)
                     {
                         XmlNode Plans = Doc.CreateElement("Plans");
@@ -283,7 +283,7 @@ namespace xmlTP6
                         XmlNode PositionLevel = Doc.CreateElement("Position");
                         AddAttribute(Doc, PositionLevel, "NumberOnPlan", levelPos.NumberOnPlan, false);
                         string docDir = obj.FileParent.GetDocDir(true);
-                        string[] planFiles = System.IO.Directory.GetFiles(docDir, "PlanPosition" + levelPos.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+                        string[] planFiles = kiCommonType.ALLDocInfoItem.GetPlanFiles(docDir, levelPos.Id, "*.*");
                         if (planFiles.Length != 0)
                         {
                             XmlNode Plans = Doc.CreateElement("Plans");

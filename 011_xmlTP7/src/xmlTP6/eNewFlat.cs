@@ -360,9 +360,9 @@ namespace xmlTP6
                     AddAttribute(Doc, nod3, "NumberOnPlan", apio.NumberOnPlan, false);
 
                     string curDir = obj.FileParent.GetDocDir(true);
-                    // The pattern matches every file whose name starts with "PlanPosition"
-                    // followed by the id, so id 1 also matches files for ids 12, 13 and so on.
-                    string[] fList = Directory.GetFiles(curDir, "PlanPosition" + apio.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                    // Files whose name starts with "PlanPosition" followed by the id and '#' or
+                    // '.' are taken, not those of ids 12, 13 and so on.
+                    string[] fList = kiCommonType.ALLDocInfoItem.GetPlanFiles(curDir, apio.Id, "*.*");
                     if (fList.Length > 0)
                     {
                         XmlNode xnod1 = Doc.CreateElement("Plans");
@@ -416,7 +416,7 @@ namespace xmlTP6
                         AddAttribute(Doc, nodLevPos, "NumberOnPlan", ActivLev.NumberOnPlan, false);
 
                         string curDir = obj.FileParent.GetDocDir(true);
-                        string[] fList = Directory.GetFiles(curDir, "PlanPosition" + ActivLev.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                        string[] fList = kiCommonType.ALLDocInfoItem.GetPlanFiles(curDir, ActivLev.Id, "*.*");
                         if (fList.Length > 0)
                         {
                             XmlNode xnod1 = Doc.CreateElement("Plans");
