@@ -62,9 +62,9 @@ namespace xmlTP6
                         AddAttribute(Doc, Position, "NumberOnPlan", allposlocation.NumberOnPlan, false);
 
                         string pathDocDir = obj.FileParent.GetDocDir(true);
-                        // Drawings are matched by file name prefix, so an Id of 1 also matches
-                        // files of Ids 10, 11 and so on.
-                        string[] files = Directory.GetFiles(pathDocDir, "PlanPosition" + allposlocation.Id.ToString() + "*.*");
+                        // Drawings are matched by file name prefix followed by '#' or '.', so an
+                        // Id of 1 does not match files of Ids 10, 11 and so on.
+                        string[] files = kiCommonType.ALLDocInfoItem.GetPlanFiles(pathDocDir, allposlocation.Id, "*.*");
                         if (files.Length != 0)
                         {
                             XmlNode Plans = Doc.CreateElement("Plans");
@@ -109,7 +109,7 @@ namespace xmlTP6
                             AddAttribute(Doc, Position1, "NumberOnPlan", posobj.NumberOnPlan, false);
 
                             string pathDocDir = obj.FileParent.GetDocDir(true);
-                            string[] files = Directory.GetFiles(pathDocDir, "PlanPosition" + posobj.Id.ToString() + "*.*");
+                            string[] files = kiCommonType.ALLDocInfoItem.GetPlanFiles(pathDocDir, posobj.Id, "*.*");
                             if (files.Length != 0)
                             {
                                 XmlNode Plans = Doc.CreateElement("Plans");
