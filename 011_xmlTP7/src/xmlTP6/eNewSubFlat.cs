@@ -68,9 +68,9 @@ public class eNewSubFlat : BaseXML
                     AddAttribute(Doc, Position, "NumberOnPlan", pos0.NumberOnPlan, false);
                     // копирование файлов планов в папку пакета
                     string FilesPathDirXML = obj.FileParent.GetDocDir(true);
-                    // Plan files are matched by the prefix PlanPosition followed by the Id, so Id
-                    // 5 also picks up files for Id 51.
-                    string[] files1 = Directory.GetFiles(FilesPathDirXML, "PlanPosition" + pos0.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                    // Plan files are matched by the prefix PlanPosition followed by the Id and '#'
+                    // or '.', so Id 5 does not pick up files for Id 51.
+                    string[] files1 = kiCommonType.ALLDocInfoItem.GetPlanFiles(FilesPathDirXML, pos0.Id, "*.*");
 
                     if (files1.Length != 0)
                     {
@@ -115,7 +115,7 @@ public class eNewSubFlat : BaseXML
 
                         // копирование файлов планов в папку пакета
                         string FilesPathDirXML = obj.FileParent.GetDocDir(true);
-                        string[] files1 = Directory.GetFiles(FilesPathDirXML, "PlanPosition" + levelPos.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                        string[] files1 = kiCommonType.ALLDocInfoItem.GetPlanFiles(FilesPathDirXML, levelPos.Id, "*.*");
 
                         if (files1.Length != 0)
                         {
