@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 using System.Collections.Generic;
 
@@ -153,9 +154,10 @@ namespace xmlTP6
                 XmlNode nodeKP = Doc.CreateElement("KeyParameters");
                 foreach (string p in kp)
                 {
-                    // Every segment must contain a ':'. A segment without one leaves param with a
-                    // single item, and param[1] throws.
+                    // A segment without a ':', such as an empty one after a trailing '|', is
+                    // skipped.
                     string[] param = p.Split(':');
+                    if (param.Length < 2) continue;
                     XmlNode nodeKPR = Doc.CreateElement("KeyParameter");
                     AddAttribute(Doc, nodeKPR, "Type", param[0], false);
                     AddAttribute(Doc, nodeKPR, "Value", param[1], false);
@@ -313,7 +315,7 @@ namespace xmlTP6
                     string dir = obj.FileParent.GetDocDir(true);
                     // Plan files are found by the name prefix "PlanPosition" followed by the
                     // position id, searching only the top level of the object's document folder.
-                    string[] files = System.IO.Directory.GetFiles(dir, "PlanPosition" + PosOnPlan.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+                    string[] files = kiCommonType.ALLDocInfoItem.GetPlanFiles(dir, PosOnPlan.Id, "*.*");
                     if (files.Length > 0)
                     {
                         XmlNode nodePlans = Doc.CreateElement("Plans");
@@ -352,7 +354,7 @@ namespace xmlTP6
                     foreach (AllPositionInObject pos in Levels)
                     {
                         string dir = obj.FileParent.GetDocDir(true);
-                        string[] files = System.IO.Directory.GetFiles(dir, "PlanPosition" + pos.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+                        string[] files = kiCommonType.ALLDocInfoItem.GetPlanFiles(dir, pos.Id, "*.*");
                         if (files.Length > 0)
                         {
                             foreach (string file in files)
@@ -383,13 +385,13 @@ namespace xmlTP6
             XmlNode nodeDH = Doc.CreateElement("MaximumDepthHeight");
 
             XmlNode nodeDepth = Doc.CreateElement("Depth");
-            // Depth and height are written with one decimal place using the current culture, e.g.
+            // Depth and height are written with one decimal place using the invariant culture, e.g.
             // 12.34 becomes "12.3".
-            nodeDepth.InnerText = obj.oksMinDown.ToString("0.0");
+            nodeDepth.InnerText = obj.oksMinDown.ToString("0.0", CultureInfo.InvariantCulture);
             nodeDH.AppendChild(nodeDepth);
 
             XmlNode nodeHeight = Doc.CreateElement("Height");
-            nodeHeight.InnerText = obj.oksMaxUp.ToString("0.0");
+            nodeHeight.InnerText = obj.oksMaxUp.ToString("0.0", CultureInfo.InvariantCulture);
             nodeDH.AppendChild(nodeHeight);
 
             // The whole section is omitted if either value is negative. Both must be zero or
