@@ -568,7 +568,7 @@ namespace xmlTP6
 						// Plan files are located by their name prefix, "PlanPosition" followed by
 						// the position Id, searching the document folder only and not its
 						// subfolders.
-						string[] files = System.IO.Directory.GetFiles(docDir, "PlanPosition" + posobj.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+						string[] files = kiCommonType.ALLDocInfoItem.GetPlanFiles(docDir, posobj.Id, "*.*");
 						if (files.Length != 0)
 						{
 							System.Xml.XmlNode NodePlans = Doc.CreateElement("Plans");
@@ -613,7 +613,7 @@ namespace xmlTP6
 							string docDir = obj.FileParent.GetDocDir(true);
 							// The same file lookup, copying and scale rule apply here as in the
 							// single-position branch, but keyed by the Id of each level record.
-							string[] files = System.IO.Directory.GetFiles(docDir, "PlanPosition" + posi.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+							string[] files = kiCommonType.ALLDocInfoItem.GetPlanFiles(docDir, posi.Id, "*.*");
 							if (files.Length != 0)
 							{
 								System.Xml.XmlNode NodePlans = Doc.CreateElement("Plans");
