@@ -236,7 +236,7 @@ namespace xmlTP7
                     string obj_path = obj.FileParent.GetDocDir(true);
                     // Plan images are picked up from the object's document folder by the prefix
                     // "PlanPosition" followed by the position Id, whatever the extension.
-                    string[] allImages = System.IO.Directory.GetFiles(obj_path, "PlanPosition" + positionCar.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                    string[] allImages = ALLDocInfoItem.GetPlanFiles(obj_path, positionCar.Id, "*.*");
                     if (allImages.Length != 0)
                     {
                         XmlNode PlansNode = Doc.CreateElement("Plans");
@@ -284,7 +284,7 @@ namespace xmlTP7
 
                         // Готовим multimedia
                         string obj_path = obj.FileParent.GetDocDir(true);
-                        string[] allImages = System.IO.Directory.GetFiles(obj_path, "PlanPosition" + level.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                        string[] allImages = ALLDocInfoItem.GetPlanFiles(obj_path, level.Id, "*.*");
                         if (allImages.Length != 0)
                         {
                             XmlNode PlansNode = Doc.CreateElement("Plans");
@@ -307,12 +307,12 @@ namespace xmlTP7
                             PositionLevelNode.AppendChild(PlansNode);
                         }
                         AllLevel.AppendChild(PositionLevelNode);
+                        PositionInObject.AppendChild(AllLevel);
                     }
                     // AllLevel is null when levels is empty. In that case neither Level nor
                     // PositionInObject is appended.
                     if (AllLevel != null)
                     {
-                        PositionInObject.AppendChild(AllLevel);
                         Node.AppendChild(PositionInObject);
                     }
                 }
@@ -527,7 +527,7 @@ namespace xmlTP7
 
                     // Готовим multimedia
                     string obj_path = obj.FileParent.GetDocDir(true);
-                    string[] allImages = System.IO.Directory.GetFiles(obj_path, "PlanPosition" + positionCar.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                    string[] allImages = ALLDocInfoItem.GetPlanFiles(obj_path, positionCar.Id, "*.*");
                     if (allImages.Length != 0)
                     {
                         XmlNode PlansNode = Doc.CreateElement("Plans");
@@ -573,7 +573,7 @@ namespace xmlTP7
 
                         // Готовим multimedia
                         string obj_path = obj.FileParent.GetDocDir(true);
-                        string[] allImages = System.IO.Directory.GetFiles(obj_path, "PlanPosition" + level.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                        string[] allImages = ALLDocInfoItem.GetPlanFiles(obj_path, level.Id, "*.*");
                         if (allImages.Length != 0)
                         {
                             XmlNode PlansNode = Doc.CreateElement("Plans");
@@ -596,10 +596,10 @@ namespace xmlTP7
                             PositionLevelNode.AppendChild(PlansNode);
                         }
                         AllLevel.AppendChild(PositionLevelNode);
+                        PositionInObject.AppendChild(AllLevel);
                     }
                     if (AllLevel != null)
                     {
-                        PositionInObject.AppendChild(AllLevel);
                         Node.AppendChild(PositionInObject);
                     }
                 }
