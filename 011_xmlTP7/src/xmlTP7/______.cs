@@ -308,10 +308,9 @@ namespace xmlTP7
                     AddAttribute(Doc, XMLPosition, "NumberOnPlan", Position.NumberOnPlan, false);
                     string dir = obj.FileParent.GetDocDir(true);
                     // Plan images are found by file-name prefix "PlanPosition" plus the position
-                    // Id, searching only the top level of the document folder. An Id of 1
-                    // therefore also matches files for Id 12 or 105, because "*" follows the Id
-                    // directly.
-                    string[] PlanNames = Directory.GetFiles(dir,string.Format(@"PlanPosition{0}*.*",Position.Id),SearchOption.TopDirectoryOnly);
+                    // Id, searching only the top level of the document folder. Only names where
+                    // '#' or '.' follows the Id belong to this position.
+                    string[] PlanNames = ALLDocInfoItem.GetPlanFiles(dir, Position.Id, "*.*");
                     if (PlanNames.Length != 0)
                     {
                         XmlNode XMLPlans = Doc.CreateElement("Plans");
@@ -360,7 +359,7 @@ namespace xmlTP7
                         XmlNode XMLPosition1 = Doc.CreateElement("Position");
                         AddAttribute(Doc, XMLPosition1, "NumberOnPlan", Level.NumberOnPlan, false);
                         string dir = obj.FileParent.GetDocDir(true);
-                        string[] PlanNames = Directory.GetFiles(dir, string.Format(@"PlanPosition{0}*.*", Level.Id),SearchOption.TopDirectoryOnly);
+                        string[] PlanNames = ALLDocInfoItem.GetPlanFiles(dir, Level.Id, "*.*");
                         if (PlanNames.Length != 0)
                         {
                             XmlNode XMLPlans = Doc.CreateElement("Plans");
@@ -659,10 +658,9 @@ namespace xmlTP7
             if (PositionInObject.Length != 0)
             {
                 XmlNode XMLPositionInObject = Doc.CreateElement("PositionInObject");
-                // XMLLevels starts as null and is assigned only inside the loop over Levels. Each
-                // iteration creates a new Level element, and only the last one is appended after
-                // the loop.
-                XmlNode XMLLevels = null;
+                // XMLLevels is the Levels wrapper. Each iteration of the loop over Levels creates a
+                // new Level element and appends it to the wrapper.
+                XmlNode XMLLevels = Doc.CreateElement("Levels");
                 XmlNode XMLPosition = Doc.CreateElement("Position");
                 AllPositionInObject Position = AllPositionInObject.GetPosition(((ALLBaseInfoItem)obj).Id, ALLTypePositionInObject.ObjectOnFloor);
                 AllPositionInObject[] Levels = AllPositionInObject.GetLevels(((ALLBaseInfoItem)obj).Id, ALLTypePositionInObject.ObjectOnFloor);
@@ -670,7 +668,7 @@ namespace xmlTP7
                 {
                     AddAttribute(Doc, XMLPosition, "NumberOnPlan", Position.NumberOnPlan, false);
                     string dir = obj.FileParent.GetDocDir(true); 
-                    string[] PlanNames = Directory.GetFiles(dir, string.Format(@"PlanPosition{0}*.*", Position.Id), SearchOption.TopDirectoryOnly);
+                    string[] PlanNames = ALLDocInfoItem.GetPlanFiles(dir, Position.Id, "*.*");
                     if (PlanNames.Length != 0)
                     {
                         XmlNode XMLPlans = Doc.CreateElement("Plans");
@@ -701,13 +699,13 @@ namespace xmlTP7
                     // plan images.
                     foreach (AllPositionInObject Level in Levels)
                     {
-                        XMLLevels = Doc.CreateElement("Level");
-                        AddAttribute(Doc, XMLLevels, "Number", Level.NumberLevel, false);
-                        AddAttribute(Doc, XMLLevels, "Type", Level.TypeLevelCode, false);
+                        XmlNode XMLLevel = Doc.CreateElement("Level");
+                        AddAttribute(Doc, XMLLevel, "Number", Level.NumberLevel, false);
+                        AddAttribute(Doc, XMLLevel, "Type", Level.TypeLevelCode, false);
                         XmlNode XMLPosition1 = Doc.CreateElement("Position");
                         AddAttribute(Doc, XMLPosition1, "NumberOnPlan", Level.NumberOnPlan, false);
                         string dir = obj.FileParent.GetDocDir(true);
-                        string[] PlanNames = Directory.GetFiles(dir,string.Format(@"PlanPosition{0}*.*",Level.Id),SearchOption.TopDirectoryOnly);
+                        string[] PlanNames = ALLDocInfoItem.GetPlanFiles(dir, Level.Id, "*.*");
                         if (PlanNames.Length != 0)
                         {
                             XmlNode XMLPlans = Doc.CreateElement("Plans");
@@ -728,7 +726,8 @@ namespace xmlTP7
                             }
                             XMLPosition1.AppendChild(XMLPlans);
                         }
-                        XMLLevels.AppendChild(XMLPosition1);
+                        XMLLevel.AppendChild(XMLPosition1);
+                        XMLLevels.AppendChild(XMLLevel);
                     }
                     XMLPositionInObject.AppendChild(XMLLevels);
                     Node.AppendChild(XMLPositionInObject);
