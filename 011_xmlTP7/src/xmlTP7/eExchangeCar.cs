@@ -193,7 +193,7 @@ namespace xmlTP7 {
 					string path_plan = obj.FileParent.GetDocDir(true);
 					// Plan files are matched by the prefix "PlanPosition" plus the position Id,
 					// only in the top folder of the document directory.
-					string[] planes = System.IO.Directory.GetFiles(path_plan, "PlanPosition" + Position.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+					string[] planes = ALLDocInfoItem.GetPlanFiles(path_plan, Position.Id, "*.*");
                     if (planes.Length > 0) {
 						XmlNode NodePlans = Doc.CreateElement ("Plans");
 						foreach (string curPlanFile in planes) {
@@ -238,7 +238,7 @@ namespace xmlTP7 {
 						string path_plan = obj.FileParent.GetDocDir(true);
 						// Plan lookup, copying and scale parsing follow the same rules as in the
 						// single-position branch.
-						string[] planes = System.IO.Directory.GetFiles(path_plan, "PlanPosition" + curPosition.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+						string[] planes = ALLDocInfoItem.GetPlanFiles(path_plan, curPosition.Id, "*.*");
 						if (planes.Length > 0) {
 							XmlNode NodePlans = Doc.CreateElement ("Plans");
 							foreach (string curPlanFile in planes) {
@@ -258,9 +258,9 @@ namespace xmlTP7 {
 						}
 						
 						NodePosition1.AppendChild (NodePosition2);
+						NodePosition.AppendChild (NodePosition1);
 					}
 					if (NodePosition1 != null) {
-						NodePosition.AppendChild (NodePosition1);
 						Node.AppendChild (NodePosition);
 					}
 				}
