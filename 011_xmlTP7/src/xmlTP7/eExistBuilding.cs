@@ -409,7 +409,7 @@ namespace xmlTP7
                         string dpath = obj.FileParent.GetDocDir(true);
 
                         //1) Привязываем файл схемы по идентификатору из соответствующей таблицы.
-                        string[] fls = Directory.GetFiles(dpath, "PlanPosition" + ms.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                        string[] fls = ALLDocInfoItem.GetPlanFiles(dpath, ms.Id, "*.*");
                         if (fls.Length != 0)
                         {
                             var ns1 = Doc.CreateElement("Plans");
@@ -450,7 +450,7 @@ namespace xmlTP7
                             string dpath = obj.FileParent.GetDocDir(true);
 
                             //1) Привязываем файл схемы по идентификатору из соответствующей таблицы.
-                            string[] fls = Directory.GetFiles(dpath, "PlanPosition" + asp.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                            string[] fls = ALLDocInfoItem.GetPlanFiles(dpath, asp.Id, "*.*");
                             if (fls.Length != 0)
                             {
                                 foreach (string afn in fls)
@@ -484,10 +484,10 @@ namespace xmlTP7
             //Максимальная глубина и высота
             var f0 = Doc.CreateElement("MaximumDepthHeight");
             var f1 = Doc.CreateElement("Depth");
-            f1.InnerText = obj.oksMinDown.ToString("0.0");
+            f1.InnerText = obj.oksMinDown.ToString("0.0").Replace(',', '.');
             f0.AppendChild(f1);
             var f2 = Doc.CreateElement("Height");
-            f2.InnerText = obj.oksMaxUp.ToString("0.0");
+            f2.InnerText = obj.oksMaxUp.ToString("0.0").Replace(',', '.');
             f0.AppendChild(f2);
             // A negative depth or height keeps the whole MaximumDepthHeight element out; both are
             // written with one decimal.
