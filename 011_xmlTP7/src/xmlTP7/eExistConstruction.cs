@@ -63,9 +63,8 @@ namespace xmlTP7
                 Node.AppendChild(blocks);
             }
 
-            // Old numbers are looked up with the land-plot file type, not OKS, using this object's
-            // id.
-            AllOldNumber[] oldnumber = AllOldNumber.GetOldNumber(obj.Id, ALLICFileType.ZU);
+            // Old numbers are looked up with the OKS file type, using this object's id.
+            AllOldNumber[] oldnumber = AllOldNumber.GetOldNumber(obj.Id, ALLICFileType.OKS);
             if (oldnumber.Length != 0)
             {
                 XmlNode onodes = Doc.CreateElement("OldNumbers");
@@ -125,13 +124,14 @@ namespace xmlTP7
             if (parameters != string.Empty)
             {
                 // The text is a '|' separated list of "type:value" pairs, for example
-                // "05:12.5|06:3" gives two KeyParameter nodes. A pair without ':' has no second
-                // part, and reading param[1] then throws.
+                // "05:12.5|06:3" gives two KeyParameter nodes. A pair without ':' is skipped.
                 string[] sparam = parameters.Split(new char[] { '|' });
                 XmlNode keyparam = Doc.CreateElement("KeyParameters");
                 foreach (string line in sparam)
                 {
                     string[] param = line.Split(new char[] { ':' });
+                    if (param.Length < 2)
+                        continue;
                     XmlNode keyparammm = Doc.CreateElement("KeyParameter");
                     AddAttribute(Doc, keyparammm, "Type", param[0], false);
                     AddAttribute(Doc, keyparammm, "Value", param[1], false);
@@ -396,9 +396,9 @@ namespace xmlTP7
                     //Путь к Doc
                     string dir = obj.FileParent.GetDocDir(true);
                     // Plan files are matched by the prefix "PlanPosition" plus the position id,
-                    // searched only in the document folder itself. Because of the trailing
-                    // wildcard, id 1 also matches files for ids 10, 11 and so on.
-                    string[] files = System.IO.Directory.GetFiles(dir, "PlanPosition" + apio.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+                    // searched only in the document folder itself. Only names where '#' or '.'
+                    // follows the id belong to this position.
+                    string[] files = ALLDocInfoItem.GetPlanFiles(dir, apio.Id, "*.*");
                     if (files.Length != 0)
                     {
                         //Прикрепляем в XML и копируем в запрос
@@ -439,7 +439,7 @@ namespace xmlTP7
                     foreach (AllPositionInObject alp in aplevel)
                     {
                         string dir = obj.FileParent.GetDocDir(true);
-                        string[] files = System.IO.Directory.GetFiles(dir, "PlanPosition" + alp.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+                        string[] files = ALLDocInfoItem.GetPlanFiles(dir, alp.Id, "*.*");
                         if (files.Length != 0)
                         {
                             //Прикрепляем в XML и копируем в запрос
@@ -475,14 +475,14 @@ namespace xmlTP7
             XmlNode mdh = Doc.CreateElement("MaximumDepthHeight");
             //Подземная часть
             XmlNode xmldepth = Doc.CreateElement("Depth");
-            // One decimal place is always written, for example 3 becomes "3.0" under an invariant
-            // culture. The separator follows the current culture.
-            xmldepth.InnerText = obj.oksMinDown.ToString("0.0");
+            // One decimal place is always written, for example 3 becomes "3.0". The separator is
+            // always a dot.
+            xmldepth.InnerText = obj.oksMinDown.ToString("0.0", System.Globalization.CultureInfo.InvariantCulture);
             mdh.AppendChild(xmldepth);
 
             //Надземная часть
             XmlNode xmlheight = Doc.CreateElement("Height");
-            xmlheight.InnerText = obj.oksMaxUp.ToString("0.0");
+            xmlheight.InnerText = obj.oksMaxUp.ToString("0.0", System.Globalization.CultureInfo.InvariantCulture);
             mdh.AppendChild(xmlheight);
             // The depth and height node is appended only when both values are zero or more. A
             // negative value on either side leaves the whole node out, even though both children
@@ -710,11 +710,11 @@ namespace xmlTP7
                   {
                       XmlNode xmlarea = Doc.CreateElement("Area");
                       XmlNode xmlarea2 = Doc.CreateElement("Area");
-                      xmlarea2.InnerText = oks.Area.ToString();
+                      xmlarea2.InnerText = oks.Area.ToString().Replace(',', '.');
                       xmlarea.AppendChild(xmlarea2);
 
                       XmlNode innacuracy = Doc.CreateElement("Inaccuracy");
-                      innacuracy.InnerText = oks.Inaccuracy.ToString();
+                      innacuracy.InnerText = oks.Inaccuracy.ToString().Replace(',', '.');
                       // double.MinValue means no inaccuracy, so the element is skipped, and in the
                       // key parameter the attribute value becomes empty.
                       if (!(oks.Inaccuracy == double.MinValue))
@@ -729,8 +729,8 @@ namespace xmlTP7
                       // The parameter type code is the enum value with a leading "0", for example
                       // 5 gives "05".
                       AddAttribute(Doc, name_1, "Type", "0" + ((int)oks.TypeParametr).ToString(), true);
-                      AddAttribute(Doc, name_1, "Value", oks.Value.ToString(), true);
-                      AddAttribute(Doc, name_1, "Inaccuracy", oks.VInaccuracy == double.MinValue ? "" : oks.VInaccuracy.ToString(), true);
+                      AddAttribute(Doc, name_1, "Value", oks.Value.ToString().Replace(',', '.'), true);
+                      AddAttribute(Doc, name_1, "Inaccuracy", oks.VInaccuracy == double.MinValue ? "" : oks.VInaccuracy.ToString().Replace(',', '.'), true);
                       charactNode.AppendChild(name_1);
                       caract.AppendChild(charactNode);
                   }
