@@ -38,8 +38,8 @@ namespace xmlTP7
                 this.Node.AppendChild(VellenixlBlock);
             }
 
-            // Old numbers are read with the ZU file type, not OKS.
-            kiCommonType.AllOldNumber[] oldNumber = kiCommonType.AllOldNumber.GetOldNumber(obj.Id, kiCommonType.ALLICFileType.ZU);
+            // Old numbers are read with the OKS file type, under which the editor stores them.
+            kiCommonType.AllOldNumber[] oldNumber = kiCommonType.AllOldNumber.GetOldNumber(obj.Id, kiCommonType.ALLICFileType.OKS);
             if (oldNumber.Length != 0)
             {
                 // Вставляем узел OldNumbers
@@ -344,9 +344,9 @@ namespace xmlTP7
 
                     string thePath = obj.FileParent.GetDocDir(true);
                     // Plan images are found by the file-name prefix "PlanPosition" plus the
-                    // position Id, matched in the top directory only. Because it is a prefix
-                    // match, Id 1 also picks up files for Id 12 and Id 13.
-                    string[] thePlans = Directory.GetFiles(thePath, "PlanPosition" + RoomPosition.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                    // position Id, matched in the top directory only. Only names where '#' or
+                    // '.' follows the Id are taken, so Id 1 does not pick up files for Id 12 and Id 13.
+                    string[] thePlans = kiCommonType.ALLDocInfoItem.GetPlanFiles(thePath, RoomPosition.Id, "*.*");
                     if (thePlans.Length != 0)
                     {
                         XmlNode Plans = Doc.CreateElement("Plans");
@@ -394,7 +394,7 @@ namespace xmlTP7
                         // The plan lookup and copy work the same way as in the single-position
                         // branch, but are keyed by each level record's Id.
                         string thePath = obj.FileParent.GetDocDir(true);
-                        string[] thePlans = Directory.GetFiles(thePath, "PlanPosition" + r.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                        string[] thePlans = kiCommonType.ALLDocInfoItem.GetPlanFiles(thePath, r.Id, "*.*");
                         if (thePlans.Length != 0)
                         {
                             XmlNode Plans = Doc.CreateElement("Plans");
