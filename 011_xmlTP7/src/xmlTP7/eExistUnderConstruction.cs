@@ -3,6 +3,7 @@ using System;
 	using System.Xml;
 	using System.IO;
 	using System.Collections.Generic;
+	using System.Globalization;
 	
 	using kiCommonType;
 	
@@ -115,6 +116,8 @@ using System;
 					foreach (string keyItem in keyList)
 					{
 						string[] keyListItem = keyItem.Split(':');
+						if (keyListItem.Length < 2)
+							continue;
 						XmlNode new_keyNode = Doc.CreateElement("KeyParameter");
 						AddAttribute(Doc, new_keyNode, "Type", keyListItem[0], false);
 						AddAttribute(Doc, new_keyNode, "Value", keyListItem[1], false);
@@ -258,9 +261,8 @@ using System;
 					if (pp != null)
 					{
 						String docDir = obj.FileParent.GetDocDir(true);
-						// Matching by "PlanPosition" plus id also picks up files of longer ids
-						// with the same leading digits.
-						String[] fsDrs = Directory.GetFiles(docDir, "PlanPosition" + pp.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+						// Files of longer ids with the same leading digits are skipped.
+						String[] fsDrs = ALLDocInfoItem.GetPlanFiles(docDir, pp.Id, "*.*");
 						if (fsDrs.Length != 0)
 						{
 							XmlNode planNode = Doc.CreateElement("Plans");
@@ -294,7 +296,7 @@ using System;
 						foreach (AllPositionInObject ls_item in pp_l)
 						{
 							String docDir = obj.FileParent.GetDocDir(true);
-							String[] fsDrs = Directory.GetFiles(docDir, "PlanPosition" + ls_item.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+							String[] fsDrs = ALLDocInfoItem.GetPlanFiles(docDir, ls_item.Id, "*.*");
 							if (fsDrs.Length != 0)
 							{
 								foreach (String fsDir in fsDrs)
@@ -323,10 +325,10 @@ using System;
 
 				XmlNode CoorDeepNode = Doc.CreateElement("MaximumDepthHeight");
 				XmlNode deepNode = Doc.CreateElement("Depth");
-				deepNode.InnerText = obj.oksMinDown.ToString("0.0");
+				deepNode.InnerText = obj.oksMinDown.ToString("0.0", CultureInfo.InvariantCulture);
 				CoorDeepNode.AppendChild(deepNode);
 				XmlNode upNode = Doc.CreateElement("Height");
-				upNode.InnerText = obj.oksMaxUp.ToString("0.0");
+				upNode.InnerText = obj.oksMaxUp.ToString("0.0", CultureInfo.InvariantCulture);
 				CoorDeepNode.AppendChild(upNode);
 				// The depth and height section is written only when both values are non-negative,
 				// each formatted with one decimal.
