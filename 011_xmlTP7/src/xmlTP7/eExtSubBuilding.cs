@@ -119,9 +119,9 @@ namespace xmlTP7
                         AddAttribute(Doc, n72, "NumberOnPlan", posob_inv.NumberOnPlan, false);
                         string rootFolder = obj.FileParent.GetDocDir(true);
                         // Plan images are found by a file-name prefix in the object's document
-                        // folder. Because the pattern ends in "*", Id 1 also matches files of Ids
-                        // 10, 11 and so on. Subfolders are not searched.
-                        string[] p = Directory.GetFiles(rootFolder, "PlanPosition" + posob_inv.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly); //просмотрим все файлы, содержащие в имени позиции PlanPositionshort_NAME+Id; и добавим в план
+                        // folder. Names where the Id is followed by another digit belong to other
+                        // positions and are skipped. Subfolders are not searched.
+                        string[] p = ALLDocInfoItem.GetPlanFiles(rootFolder, posob_inv.Id, "*.*"); //просмотрим все файлы, содержащие в имени позиции PlanPositionshort_NAME+Id; и добавим в план
                         if (p.Length > 0)
                         {
                             XmlNode n35 = Doc.CreateElement("Plans");
@@ -177,7 +177,7 @@ namespace xmlTP7
                             AddAttribute(Doc, n72_, "NumberOnPlan", poslevel.NumberOnPlan, false);
 
                             string rootFolder = obj.FileParent.GetDocDir(true);
-                            string[] p = Directory.GetFiles(rootFolder, "PlanPosition" + poslevel.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly); //просмотрим все файлы, содержащие в имени позиции PlanPositionshort_NAME+Id; и добавим в план
+                            string[] p = ALLDocInfoItem.GetPlanFiles(rootFolder, poslevel.Id, "*.*"); //просмотрим все файлы, содержащие в имени позиции PlanPositionshort_NAME+Id; и добавим в план
                             if (p.Length > 0)
                             {
                                 XmlNode n35 = Doc.CreateElement("Plans");
@@ -323,7 +323,7 @@ namespace xmlTP7
                             AddAttribute(Doc, n72, "NumberOnPlan", posob_inv.NumberOnPlan, false);
 
                             string rootFolder = obj.FileParent.GetDocDir(true);
-                            string[] p = Directory.GetFiles(rootFolder, "PlanPosition" + posob_inv.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly); //просмотрим все файлы, содержащие в имени позиции PlanPositionshort_NAME+Id; и добавим в план
+                            string[] p = ALLDocInfoItem.GetPlanFiles(rootFolder, posob_inv.Id, "*.*"); //просмотрим все файлы, содержащие в имени позиции PlanPositionshort_NAME+Id; и добавим в план
                             if (p.Length > 0)
                             {
                                 XmlNode n35 = Doc.CreateElement("Plans");
@@ -364,7 +364,7 @@ namespace xmlTP7
                                 AddAttribute(Doc, n72_, "NumberOnPlan", poslevel.NumberOnPlan, false);
 
                                 string rootFolder = obj.FileParent.GetDocDir(true);
-                                string[] p = Directory.GetFiles(rootFolder, "PlanPosition" + poslevel.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly); //просмотрим все файлы, содержащие в имени позиции PlanPositionshort_NAME+Id; и добавим в план
+                                string[] p = ALLDocInfoItem.GetPlanFiles(rootFolder, poslevel.Id, "*.*"); //просмотрим все файлы, содержащие в имени позиции PlanPositionshort_NAME+Id; и добавим в план
                                 if (p.Length > 0)
                                 {
                                     XmlNode n35 = Doc.CreateElement("Plans");
@@ -489,7 +489,7 @@ namespace xmlTP7
                             AddAttribute(Doc, n72, "NumberOnPlan", posob_inv.NumberOnPlan, false);
 
                             string rootFolder = obj.FileParent.GetDocDir(true);
-                            string[] p = Directory.GetFiles(rootFolder, "PlanPosition" + posob_inv.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly); //просмотрим все файлы, содержащие в имени позиции PlanPositionshort_NAME+Id; и добавим в план
+                            string[] p = ALLDocInfoItem.GetPlanFiles(rootFolder, posob_inv.Id, "*.*"); //просмотрим все файлы, содержащие в имени позиции PlanPositionshort_NAME+Id; и добавим в план
                             if (p.Length > 0)
                             {
                                 XmlNode n35 = Doc.CreateElement("Plans");
@@ -530,7 +530,7 @@ namespace xmlTP7
                                 AddAttribute(Doc, n72_, "NumberOnPlan", poslevel.NumberOnPlan, false);
 
                                 string rootFolder = obj.FileParent.GetDocDir(true);
-                                string[] p = Directory.GetFiles(rootFolder, "PlanPosition" + poslevel.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly); //просмотрим все файлы, содержащие в имени позиции PlanPositionshort_NAME+Id; и добавим в план
+                                string[] p = ALLDocInfoItem.GetPlanFiles(rootFolder, poslevel.Id, "*.*"); //просмотрим все файлы, содержащие в имени позиции PlanPositionshort_NAME+Id; и добавим в план
                                 if (p.Length > 0)
                                 {
                                     XmlNode n35 = Doc.CreateElement("Plans");
