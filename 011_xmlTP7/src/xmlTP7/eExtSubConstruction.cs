@@ -87,7 +87,7 @@ namespace xmlTP7
 					    String dir = obj.FileParent.GetDocDir(true);
 					    // Plan images are matched by the prefix "PlanPosition" followed by the
 					    // position Id, searching only the top level of the document folder.
-					    string[] plans = System.IO.Directory.GetFiles(dir, "PlanPosition" + plan.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+					    string[] plans = ALLDocInfoItem.GetPlanFiles(dir, plan.Id, "*.*");
 					    if (plans.Length != 0)
 					    {
 						    XmlNode mpPlans = Doc.CreateElement("Plans");
@@ -138,7 +138,7 @@ namespace xmlTP7
 						    XmlNode mpPosition1 = Doc.CreateElement("Position");
 						    AddAttribute(Doc, mpPosition1, "NumberOnPlan", lvl_I.NumberOnPlan, false);
 						    String dir = obj.FileParent.GetDocDir(true);
-                            string[] plans = System.IO.Directory.GetFiles(dir, "PlanPosition" + lvl_I.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+                            string[] plans = ALLDocInfoItem.GetPlanFiles(dir, lvl_I.Id, "*.*");
 						    if (plans.Length != 0)
 						    {
 							    XmlNode mpPlans = Doc.CreateElement("Plans");
@@ -267,7 +267,7 @@ namespace xmlTP7
 					    {
 						    AddAttribute(Doc, mpPosition, "NumberOnPlan", plan.NumberOnPlan, false);
 						    String dir = obj.FileParent.GetDocDir(true);
-						    string[] plans = Directory.GetFiles(dir, "PlanPosition" + plan.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+						    string[] plans = ALLDocInfoItem.GetPlanFiles(dir, plan.Id, "*.*");
 						    if (plans.Length != 0)
 						    {
 							    XmlNode mpPlans = Doc.CreateElement("Plans");
@@ -304,7 +304,7 @@ namespace xmlTP7
 							    XmlNode mpPosition1 = Doc.CreateElement("Position");
 							    AddAttribute(Doc, mpPosition1, "NumberOnPlan", lvl_I.NumberOnPlan, false);
 							    String dir = obj.FileParent.GetDocDir(true);
-							    string[] plans = Directory.GetFiles(dir, "PlanPosition" + lvl_I.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+							    string[] plans = ALLDocInfoItem.GetPlanFiles(dir, lvl_I.Id, "*.*");
 							    if (plans.Length != 0)
 							    {
 								    XmlNode mpPlans = Doc.CreateElement("Plans");
@@ -415,7 +415,7 @@ namespace xmlTP7
 					    {
 						    AddAttribute(Doc, mpPosition, "NumberOnPlan", plan.NumberOnPlan, false);
 						    String dir = obj.FileParent.GetDocDir(true);
-						    string[] plans = Directory.GetFiles(dir, "PlanPosition" + plan.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+						    string[] plans = ALLDocInfoItem.GetPlanFiles(dir, plan.Id, "*.*");
 						    if (plans.Length != 0)
 						    {
 							    XmlNode mpPlans = Doc.CreateElement("Plans");
@@ -454,7 +454,7 @@ namespace xmlTP7
 							    XmlNode mpPosition1 = Doc.CreateElement("Position");
 							    AddAttribute(Doc, mpPosition1, "NumberOnPlan", lvl_I.NumberOnPlan, false);
 							    String dir = obj.FileParent.GetDocDir(true);
-							    string[] plans = Directory.GetFiles(dir, "PlanPosition" + lvl_I.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+							    string[] plans = ALLDocInfoItem.GetPlanFiles(dir, lvl_I.Id, "*.*");
 							    if (plans.Length != 0)
 							    {
 								    XmlNode mpPlans = Doc.CreateElement("Plans");
