@@ -101,9 +101,9 @@ namespace xmlTP7
                         BaseXML.AddAttribute(this.Doc, node10, "NumberOnPlan", objectPos.NumberOnPlan, false);
                         string docDir = obj.FileParent.GetDocDir(true);
                         // Plan images are matched by the prefix PlanPosition plus the position Id;
-                        // "*.*" after the Id also matches longer Ids that begin with the same
-                        // digits, such as 12 matching 123.
-                        string[] strArray = System.IO.Directory.GetFiles(docDir, "PlanPosition" + objectPos.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+                        // files where a digit follows the Id belong to longer Ids that begin with
+                        // the same digits, such as 123 for 12, and are skipped.
+                        string[] strArray = ALLDocInfoItem.GetPlanFiles(docDir, objectPos.Id, "*.*");
                         if (strArray.Length != 0)
                         {
                             XmlNode node11 = this.Doc.CreateElement("Plans");
@@ -152,7 +152,7 @@ namespace xmlTP7
                             XmlNode node14 = this.Doc.CreateElement("Position");
                             BaseXML.AddAttribute(this.Doc, node14, "NumberOnPlan", positionInObject2.NumberOnPlan, false);
                             string path2 = obj.FileParent.GetDocDir(true);
-                            string[] files = System.IO.Directory.GetFiles(path2, "PlanPosition" + positionInObject2.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+                            string[] files = ALLDocInfoItem.GetPlanFiles(path2, positionInObject2.Id, "*.*");
                             if (files.Length != 0)
                             {
                                 XmlNode node15 = this.Doc.CreateElement("Plans");
@@ -282,7 +282,7 @@ namespace xmlTP7
                         {
                             BaseXML.AddAttribute(this.Doc, node9, "NumberOnPlan", objectPos.NumberOnPlan, false);
                             string docDir = obj.FileParent.GetDocDir(true);
-                            string[] strArray = System.IO.Directory.GetFiles(docDir, "PlanPosition" + objectPos.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+                            string[] strArray = ALLDocInfoItem.GetPlanFiles(docDir, objectPos.Id, "*.*");
                             if (strArray.Length != 0)
                             {
                                 XmlNode node10 = this.Doc.CreateElement("Plans");
@@ -323,7 +323,7 @@ namespace xmlTP7
                                 XmlNode node13 = this.Doc.CreateElement("Position");
                                 BaseXML.AddAttribute(this.Doc, node13, "NumberOnPlan", positionInObject2.NumberOnPlan, false);
                                 string path2 = obj.FileParent.GetDocDir(true);
-                                string[] files = System.IO.Directory.GetFiles(path2, "PlanPosition" + positionInObject2.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+                                string[] files = ALLDocInfoItem.GetPlanFiles(path2, positionInObject2.Id, "*.*");
                                 if (files.Length != 0)
                                 {
                                     XmlNode node14 = this.Doc.CreateElement("Plans");
@@ -432,7 +432,7 @@ namespace xmlTP7
                         {
                             BaseXML.AddAttribute(this.Doc, node23, "NumberOnPlan", objectPos.NumberOnPlan, false);
                             string docDir = obj.FileParent.GetDocDir(true);
-                            string[] strArray5 = System.IO.Directory.GetFiles(docDir, "PlanPosition" + objectPos.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+                            string[] strArray5 = ALLDocInfoItem.GetPlanFiles(docDir, objectPos.Id, "*.*");
                             if (strArray5.Length != 0)
                             {
                                 XmlNode node24 = this.Doc.CreateElement("Plans");
@@ -470,7 +470,7 @@ namespace xmlTP7
                                 XmlNode node27 = this.Doc.CreateElement("Position");
                                 BaseXML.AddAttribute(this.Doc, node27, "NumberOnPlan", positionInObject4.NumberOnPlan, false);
                                 string str8 = obj.FileParent.GetDocDir(true);
-                                string[] strArray9 = System.IO.Directory.GetFiles(str8, "PlanPosition" + positionInObject4.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+                                string[] strArray9 = ALLDocInfoItem.GetPlanFiles(str8, positionInObject4.Id, "*.*");
                                 if (strArray9.Length != 0)
                                 {
                                     XmlNode node28 = this.Doc.CreateElement("Plans");
