@@ -15,9 +15,9 @@ namespace xmlTP7
         {
             this.Doc = doc;
             this.Node = Doc.CreateElement(tagname);
-            // Old numbers are read with the ZU file type. The OldNumbers element is written only
+            // Old numbers are read with the OKS file type. The OldNumbers element is written only
             // when at least one exists.
-            kiCommonType.AllOldNumber[] oldNumber = kiCommonType.AllOldNumber.GetOldNumber(obj.Id, kiCommonType.ALLICFileType.ZU);
+            kiCommonType.AllOldNumber[] oldNumber = kiCommonType.AllOldNumber.GetOldNumber(obj.Id, kiCommonType.ALLICFileType.OKS);
             if (oldNumber.Length != 0)
             {
                 // Вставляем узел OldNumbers
@@ -272,9 +272,9 @@ namespace xmlTP7
                     AddAttribute(Doc, Position, "NumberOnPlan", RoomPosition.NumberOnPlan, false);
 
                     string thePath = obj.FileParent.GetDocDir(true);
-                    // Files are matched by the prefix "PlanPosition" plus the position Id, so Id 1
-                    // also matches files for Id 10 and above.
-                    string[] thePlans = Directory.GetFiles(thePath, "PlanPosition" + RoomPosition.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                    // Files are matched by the prefix "PlanPosition" plus the position Id, when '#' or
+                    // '.' follows the Id.
+                    string[] thePlans = kiCommonType.ALLDocInfoItem.GetPlanFiles(thePath, RoomPosition.Id, "*.*");
                     if (thePlans.Length != 0)
                     {
                         XmlNode Plans = Doc.CreateElement("Plans");
@@ -317,7 +317,7 @@ namespace xmlTP7
                         AddAttribute(Doc, pos, "NumberOnPlan", r.NumberOnPlan, false);
 
                         string thePath = obj.FileParent.GetDocDir(true);
-                        string[] thePlans = Directory.GetFiles(thePath, "PlanPosition" + r.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                        string[] thePlans = kiCommonType.ALLDocInfoItem.GetPlanFiles(thePath, r.Id, "*.*");
                         if (thePlans.Length != 0)
                         {
                             XmlNode Plans = Doc.CreateElement("Plans");
