@@ -336,7 +336,7 @@ namespace xmlTP7
                 if (pos != null)
                 {
                     string DocDir = obj.FileParent.GetDocDir(true);
-                    string[] PlanPos = System.IO.Directory.GetFiles(DocDir, "PlanPosition" + pos.Id + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+                    string[] PlanPos = ALLDocInfoItem.GetPlanFiles(DocDir, pos.Id, "*.*");
                     if (PlanPos.Length != 0)
                     {
                         XmlNode plans = Doc.CreateElement("Plans");
@@ -378,7 +378,7 @@ namespace xmlTP7
                     foreach(AllPositionInObject alp_level in levelsShemy)
                     {
                         string DocDir = obj.FileParent.GetDocDir(true);
-                        string[] PlanPos = System.IO.Directory.GetFiles(DocDir, "PlanPosition" + alp_level.Id + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+                        string[] PlanPos = ALLDocInfoItem.GetPlanFiles(DocDir, alp_level.Id, "*.*");
                         if (PlanPos.Length != 0)
                         {                            
                             foreach (string DocFileName in PlanPos)
@@ -411,10 +411,10 @@ namespace xmlTP7
 
             XmlNode maxDHNode = Doc.CreateElement("MaximumDepthHeight");
             XmlNode minDepthNode = Doc.CreateElement("Depth");
-            minDepthNode.InnerText = obj.oksMinDown.ToString("0.0");
+            minDepthNode.InnerText = obj.oksMinDown.ToString("0.0").Replace(',', '.');
             maxDHNode.AppendChild(minDepthNode);
             XmlNode maxHeightNode = Doc.CreateElement("Height");
-            maxHeightNode.InnerText = obj.oksMaxUp.ToString("0.0");
+            maxHeightNode.InnerText = obj.oksMaxUp.ToString("0.0").Replace(',', '.');
             maxDHNode.AppendChild(maxHeightNode);
 
             // The element is attached only when both depth and height are zero or greater. A
