@@ -225,14 +225,15 @@ namespace xmlTP7
             if (oktKCPT != String.Empty)
             {
                 // oksKeyCodeTXT is read as "Type:Value" pairs separated by '|'. For example,
-                // "05:12.5|06:3" gives two KeyParameter elements. A pair with no ':' has no
-                // dkts[1] and throws IndexOutOfRangeException. Any text after a second ':' is
-                // dropped.
+                // "05:12.5|06:3" gives two KeyParameter elements. A pair with no ':' is
+                // skipped. Any text after a second ':' is dropped.
                 string[] kpts = oktKCPT.Split('|');
                 XmlNode KeyParameters = Doc.CreateElement("KeyParameters");
                 foreach (string kpt in kpts)
                 {
                     string[] dkts = kpt.Split(':');
+                    if (dkts.Length < 2)
+                        continue;
                     XmlNode Key = Doc.CreateElement("KeyParameter");
                     AddAttribute(Doc, Key, "Type", dkts[0]);
                     AddAttribute(Doc, Key, "Value", dkts[1]);
@@ -343,10 +344,9 @@ namespace xmlTP7
                 {
                     string path3 = obj.FileParent.GetDocDir(true);
                     // Plan files are matched by the prefix "PlanPosition" plus the position Id,
-                    // using a trailing wildcard. This means Id 1 also matches the files of Id 10,
-                    // 11 and so on.
-                    string[] plans = Directory.GetFiles(path3, "PlanPosition" + pos.Id + "*.*",
-                        SearchOption.TopDirectoryOnly);
+                    // followed by '#' or '.', so files of other positions (Id 10, 11 and so on)
+                    // are excluded.
+                    string[] plans = ALLDocInfoItem.GetPlanFiles(path3, pos.Id, "*.*");
                     if (plans.Length > 0)
                     {
                         XmlNode Plans = Doc.CreateElement("Plans");
@@ -388,8 +388,7 @@ namespace xmlTP7
                     foreach (kiCommonType.AllPositionInObject posl_ in posl)
                     {
                         string path3 = obj.FileParent.GetDocDir(true);
-                        string[] plans = Directory.GetFiles(path3, "PlanPosition" + posl_.Id + "*.*",
-                            SearchOption.TopDirectoryOnly);
+                        string[] plans = ALLDocInfoItem.GetPlanFiles(path3, posl_.Id, "*.*");
                         if (plans.Length > 0)
                         {
                             foreach (string plan in plans)
@@ -428,12 +427,12 @@ namespace xmlTP7
             #region Добавляем максимальная глубина/высота подземной части объекта
             XmlNode MaximumDepthHeight = Doc.CreateElement("MaximumDepthHeight");
             XmlNode Depth = Doc.CreateElement("Depth");
-            Depth.InnerText = obj.oksMinDown.ToString("0.0");
+            Depth.InnerText = obj.oksMinDown.ToString("0.0").Replace(',', '.');
             MaximumDepthHeight.AppendChild(Depth);
             XmlNode Height = Doc.CreateElement("Height");
-            Height.InnerText = obj.oksMaxUp.ToString("0.0");
+            Height.InnerText = obj.oksMaxUp.ToString("0.0").Replace(',', '.');
             MaximumDepthHeight.AppendChild(Height);
-            // Depth and height are written with one decimal using the current culture. The element
+            // Depth and height are written with one decimal and a dot as separator. The element
             // is added only when both values are non-negative, so a single negative value
             // suppresses both.
             if (obj.oksMinDown >= 0 && obj.oksMaxUp >= 0) Node.AppendChild(MaximumDepthHeight);
@@ -659,13 +658,12 @@ namespace xmlTP7
                     {
                         XmlNode Area = Doc.CreateElement("Area");
                         XmlNode AreaValue = Doc.CreateElement("Area");
-                        AreaValue.InnerText = cc.Area.ToString();
+                        AreaValue.InnerText = cc.Area.ToString().Replace(',', '.');
                         Area.AppendChild(AreaValue);
                         XmlNode Inaccuracy = Doc.CreateElement("Inaccuracy");
-                        Inaccuracy.InnerText = cc.Inaccuracy.ToString();
+                        Inaccuracy.InnerText = cc.Inaccuracy.ToString().Replace(',', '.');
                         // Double.MinValue marks an inaccuracy that is not set. In that case the
-                        // Inaccuracy child is left out, and the area is written using the current
-                        // culture's number format.
+                        // Inaccuracy child is left out. Numbers are written with a point.
                         if (cc.Inaccuracy != Double.MinValue) Area.AppendChild(Inaccuracy);
                         IncludedObject.AppendChild(Area);
                     }
@@ -676,10 +674,10 @@ namespace xmlTP7
                         // The parameter type is the enum's integer value with a leading "0". For
                         // example, 5 gives "05", but 12 gives "012".
                         AddAttribute(Doc, KeyParameter, "Type", "0"+((int)cc.TypeParametr).ToString(),true);
-                        AddAttribute(Doc, KeyParameter, "Value", cc.Value.ToString(), true);
+                        AddAttribute(Doc, KeyParameter, "Value", cc.Value.ToString().Replace(',', '.'), true);
                         // An inaccuracy that is not set (Double.MinValue) is passed as an empty
                         // string.
-                        AddAttribute(Doc, KeyParameter, "Inaccuracy", cc.VInaccuracy == Double.MinValue?"":cc.VInaccuracy.ToString(), true);
+                        AddAttribute(Doc, KeyParameter, "Inaccuracy", cc.VInaccuracy == Double.MinValue?"":cc.VInaccuracy.ToString().Replace(',', '.'), true);
                         KeyParameters.AppendChild(KeyParameter);
                         IncludedObject.AppendChild(KeyParameters);
                     }
