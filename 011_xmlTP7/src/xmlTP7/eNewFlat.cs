@@ -372,11 +372,10 @@ namespace xmlTP7
                     AddAttribute(Doc, PositionNode, "NumberOnPlan", Position.NumberOnPlan, false);
                     // Схемы
                     string defDir = obj.FileParent.GetDocDir(true);
-                    // Plan images are found by the "PlanPosition" prefix plus the position Id. The
-                    // pattern also matches any Id that begins with the same digits, so 1 also
-                    // picks up files for 12.
-                    string[] myFile = System.IO.Directory.GetFiles(defDir, "PlanPosition" + Position.Id.ToString() + "*.*",
-                                                                   System.IO.SearchOption.TopDirectoryOnly);
+                    // Plan images are found by the "PlanPosition" prefix plus the position Id. Only
+                    // names where '#' or '.' follows the Id belong to this position, so 1 does not
+                    // pick up files for 12.
+                    string[] myFile = ALLDocInfoItem.GetPlanFiles(defDir, Position.Id, "*.*");
                     if (myFile.Length != 0)
                     {
                         XmlNode Plans = Doc.CreateElement("Plans");
@@ -429,9 +428,7 @@ namespace xmlTP7
 
                         // Схемы
                         string defDir = obj.FileParent.GetDocDir(true);
-                        string[] myFile = System.IO.Directory.GetFiles(defDir,
-                                                                       "PlanPosition" + Level.Id.ToString() + "*.*",
-                                                                       System.IO.SearchOption.TopDirectoryOnly);
+                        string[] myFile = ALLDocInfoItem.GetPlanFiles(defDir, Level.Id, "*.*");
                         if (myFile.Length != 0)
                         {
                             XmlNode Plans = Doc.CreateElement("Plans");
