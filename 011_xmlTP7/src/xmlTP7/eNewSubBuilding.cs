@@ -64,9 +64,9 @@ namespace xmlTP7
                         AddAttribute(Doc, node7, "NumberOnPlan", obj2.NumberOnPlan, false);
                         string docDir = obj.FileParent.GetDocDir(true);
                         // Plan images are found in the top level of the parent file's document
-                        // folder, by name prefix "PlanPosition" plus the position's Id. Note that
-                        // the prefix for Id 1 also matches files for Id 12, 13 and so on.
-                        string[] files = Directory.GetFiles(docDir, "PlanPosition" + obj2.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                        // folder, by name prefix "PlanPosition" plus the position's Id. Files whose
+                        // prefix is followed by another digit belong to other positions and are skipped.
+                        string[] files = ALLDocInfoItem.GetPlanFiles(docDir, obj2.Id, "*.*");
                         if (files.Length != 0)
                         {
                             XmlNode node9 = Doc.CreateElement("Plans");
@@ -111,7 +111,7 @@ namespace xmlTP7
                             XmlNode node12 = Doc.CreateElement("Position");
                             AddAttribute(Doc, node12, "NumberOnPlan", obj3.NumberOnPlan, false);
                             string docDir = obj.FileParent.GetDocDir(true);
-                            string[] strArray4 = Directory.GetFiles(docDir, "PlanPosition" + obj3.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+                            string[] strArray4 = ALLDocInfoItem.GetPlanFiles(docDir, obj3.Id, "*.*");
                             if (strArray4.Length != 0)
                             {
                                 XmlNode node13 = Doc.CreateElement("Plans");
