@@ -55,7 +55,7 @@ namespace xmlTP7
                         string docDir = obj.FileParent.GetDocDir(true);
                         // Plan images are matched by PlanPosition plus the position Id and copied
                         // into path with '#' replaced by '_', overwriting any existing copy.
-                        string[] strArray = System.IO.Directory.GetFiles(docDir, "PlanPosition" + objectPos.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+                        string[] strArray = ALLDocInfoItem.GetPlanFiles(docDir, objectPos.Id, "*.*");
                         if (strArray.Length != 0)
                         {
                             XmlNode node7 = this.Doc.CreateElement("Plans");
@@ -95,7 +95,7 @@ namespace xmlTP7
                             XmlNode node10 = this.Doc.CreateElement("Position");
                             BaseXML.AddAttribute(this.Doc, node10, "NumberOnPlan", positionInObject2.NumberOnPlan, false);
                             string path2 = obj.FileParent.GetDocDir(true);
-                            string[] files = System.IO.Directory.GetFiles(path2, "PlanPosition" + positionInObject2.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+                            string[] files = ALLDocInfoItem.GetPlanFiles(path2, positionInObject2.Id, "*.*");
                             if (files.Length != 0)
                             {
                                 XmlNode node11 = this.Doc.CreateElement("Plans");
