@@ -76,9 +76,9 @@ namespace xmlTP7
                     {
                         AddAttribute(Doc, n72, "NumberOnPlan", posob_inv.NumberOnPlan, false);
                         string rootFolder = obj.FileParent.GetDocDir(true);
-                        // The name prefix also matches longer Ids, so Id 3 picks up files of Id 30
-                        // as well. Subfolders are not searched.
-                        string[] p = Directory.GetFiles(rootFolder, "PlanPosition" + posob_inv.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly); //просмотрим все файлы, содержащие в имени позиции PlanPositionshort_NAME+Id; и добавим в план
+                        // Files whose name continues the Id with another digit belong to a longer
+                        // Id and are skipped. Subfolders are not searched.
+                        string[] p = ALLDocInfoItem.GetPlanFiles(rootFolder, posob_inv.Id, "*.*"); //просмотрим все файлы, содержащие в имени позиции PlanPositionshort_NAME+Id; и добавим в план
                         if (p.Length > 0)
                         {
                             XmlNode n35 = Doc.CreateElement("Plans");
@@ -124,7 +124,7 @@ namespace xmlTP7
                             AddAttribute(Doc, n72_, "NumberOnPlan", poslevel.NumberOnPlan, false);
 
                             string rootFolder = obj.FileParent.GetDocDir(true);
-                            string[] p = Directory.GetFiles(rootFolder, "PlanPosition" + poslevel.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly); //просмотрим все файлы, содержащие в имени позиции PlanPositionshort_NAME+Id; и добавим в план
+                            string[] p = ALLDocInfoItem.GetPlanFiles(rootFolder, poslevel.Id, "*.*"); //просмотрим все файлы, содержащие в имени позиции PlanPositionshort_NAME+Id; и добавим в план
                             if (p.Length > 0)
                             {
                                 XmlNode n35 = Doc.CreateElement("Plans");
