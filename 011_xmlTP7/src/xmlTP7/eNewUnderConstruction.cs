@@ -3,6 +3,7 @@ using System;
 	using System.Windows.Forms;
 	using System.Collections.Generic;
 	using System.IO;
+	using System.Globalization;
 	
 	using alvaVel;
 	using kiCommonType;
@@ -146,9 +147,10 @@ using System;
 					XmlNode keyNode = Doc.CreateElement("KeyParameters");
 					foreach (string keyItem in keyList)
 					{
-						// An item without a ':' leaves keyListItem with a single element, and
-						// reading index 1 throws IndexOutOfRangeException.
+						// An item without a ':' is skipped.
 						string[] keyListItem = keyItem.Split(':');
+						if (keyListItem.Length < 2)
+							continue;
 						XmlNode new_keyNode = Doc.CreateElement("KeyParameter");
 						AddAttribute(Doc, new_keyNode, "Type", keyListItem[0], false);
 						AddAttribute(Doc, new_keyNode, "Value", keyListItem[1], false);
@@ -284,8 +286,8 @@ using System;
 					{
 						String docDir = obj.FileParent.GetDocDir(true);
 						// Plan files are picked by the prefix "PlanPosition" plus the position id,
-						// so id 1 also matches files of ids 10, 11 and so on.
-						String[] fsDrs = Directory.GetFiles(docDir, "PlanPosition" + pp.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+						// skipping names where another digit follows the id.
+						String[] fsDrs = ALLDocInfoItem.GetPlanFiles(docDir, pp.Id, "*.*");
 						if (fsDrs.Length != 0)
 						{
 							XmlNode planNode = Doc.CreateElement("Plans");
@@ -322,7 +324,7 @@ using System;
 						foreach (AllPositionInObject ls_item in pp_l)
 						{
 							String docDir = obj.FileParent.GetDocDir(true);
-							String[] fsDrs = Directory.GetFiles(docDir, "PlanPosition" + ls_item.Id.ToString() + "*.*", SearchOption.TopDirectoryOnly);
+							String[] fsDrs = ALLDocInfoItem.GetPlanFiles(docDir, ls_item.Id, "*.*");
 							if (fsDrs.Length != 0)
 							{
 								foreach (String fsDir in fsDrs)
@@ -349,10 +351,10 @@ using System;
 
 				XmlNode CoorDeepNode = Doc.CreateElement("MaximumDepthHeight");
 				XmlNode deepNode = Doc.CreateElement("Depth");
-				deepNode.InnerText = obj.oksMinDown.ToString("0.0");
+				deepNode.InnerText = obj.oksMinDown.ToString("0.0", CultureInfo.InvariantCulture);
 				CoorDeepNode.AppendChild(deepNode);
 				XmlNode upNode = Doc.CreateElement("Height");
-				upNode.InnerText = obj.oksMaxUp.ToString("0.0");
+				upNode.InnerText = obj.oksMaxUp.ToString("0.0", CultureInfo.InvariantCulture);
 				CoorDeepNode.AppendChild(upNode);
 				// Depth and height are written only when both are non-negative; either one
 				// negative drops the whole section, and values are written with one decimal, e.g.
