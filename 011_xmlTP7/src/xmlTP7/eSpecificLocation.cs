@@ -90,9 +90,9 @@ namespace xmlTP7
 
                     //Distance (расстояние)
                     XmlNode dist = Doc.CreateElement("Distance");
-                    // The distance uses default ToString with no format or separator swap, unlike
-                    // the coordinates below, so its decimal separator follows the current culture.
-                    dist.InnerText = mark.measDistance.ToString();
+                    // The distance uses default ToString with no format, and like the coordinates
+                    // below its decimal separator is swapped to a point.
+                    dist.InnerText = mark.measDistance.ToString().Replace(',', '.');
 
 
                     specMarkDistNode.AppendChild(numbMark);
@@ -123,7 +123,7 @@ namespace xmlTP7
 
                 //Distance (расстояние)
                 XmlNode dist = Doc.CreateElement("Distance");
-                dist.InnerText = posDelta.DELTA.ToString();
+                dist.InnerText = posDelta.DELTA.ToString().Replace(',', '.');
 
 
                 specMarkDistNode.AppendChild(numbMark);
@@ -157,9 +157,8 @@ namespace xmlTP7
 
                 //Distance (расстояние)
                 XmlNode dist = Doc.CreateElement("Distance");
-                // Segment length is written in the same culture-dependent way as the mark
-                // distances.
-                dist.InnerText = seg.segHzProlozh.ToString();
+                // Segment length is written like the mark distances, with a point.
+                dist.InnerText = seg.segHzProlozh.ToString().Replace(',', '.');
 
                 characPointDistNode.AppendChild(numPoint1);
                 characPointDistNode.AppendChild(numPoint2);
@@ -186,7 +185,7 @@ namespace xmlTP7
 
                 //Distance (расстояние)
                 XmlNode dist = Doc.CreateElement("Distance");
-                dist.InnerText = posDelta.DELTA.ToString();
+                dist.InnerText = posDelta.DELTA.ToString().Replace(',', '.');
 
                 characPointDistNode.AppendChild(numPoint1);
                 characPointDistNode.AppendChild(numPoint2);
@@ -296,9 +295,9 @@ namespace xmlTP7
                     AddAttribute(Doc, ort, "Y", point.pntX.ToString("0.00").Replace(',', '.'));
                 }
                 AddAttribute(Doc, ort, "Number", point.pntNum);
-                // Point accuracy is written with default ToString, so it is neither rounded to two
-                // decimals nor has its separator swapped.
-                AddAttribute(Doc, ort, "DeltaGeopoint", point.pntError.ToString());
+                // Point accuracy is rounded to two decimals and has its separator swapped, like the
+                // stored positions.
+                AddAttribute(Doc, ort, "DeltaGeopoint", point.pntError.ToString("0.00").Replace(',', '.'));
                 AddAttributeIfNotEmpty(Doc, ort, "Formula", point.pntFormula);
 
                 charPnt.AppendChild(ort);
