@@ -87,6 +87,7 @@ namespace xmlTP7
                 string code_level = string.Empty;
 
                 string[] ss1 = address.Split('\r');
+                if (ss1.Length > 1 && ss1.Length < 16) ss1 = ss1.Concat(Enumerable.Repeat(string.Empty, 16 - ss1.Length)).ToArray();
                 if (ss1.Length > 1)
                 {
                     int i = 0;
@@ -1322,6 +1323,7 @@ namespace xmlTP7
                 frm.Dispose();
 
                 // А теперь подписываем
+                bool zipOk = true;
                 if (!checkonly)
                 {
                     if (id_uc == 3)
@@ -1437,9 +1439,11 @@ namespace xmlTP7
                         }
                         catch (System.Exception e)
                         {
-                            // A failure while zipping is only written to the error stream. The
-                            // validation step below still runs on whatever exists.
+                            // A failure while zipping is reported to the user, and the working
+                            // folder is then kept. The validation step below still runs.
                             Console.Error.WriteLine("exception: " + e);
+                            zipOk = false;
+                            MessageBox.Show("Ошибка создания архива: " + e.Message, "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
 
 
@@ -1474,9 +1478,9 @@ namespace xmlTP7
                 }
                 else
                 {
-                    // The working folder is removed only when the zip option is checked. The zip
-                    // itself lives one level higher and is kept.
-                    if (frm.cbZip.Checked)
+                    // The working folder is removed only when the zip option is checked and the
+                    // zip was made. The zip itself lives one level higher and is kept.
+                    if (frm.cbZip.Checked && zipOk)
                         if (System.IO.Directory.Exists(filename))
                             System.IO.Directory.Delete(filename, true);
                 }
