@@ -280,10 +280,11 @@ namespace xmlTP_line
           var keyparams = obj.oksKeyCodeTXT.Split(new char[] { '|' });
           foreach (var param in keyparams)
           {
-            // Each entry must have the form type:value. An entry without a colon makes keyarr[1]
-            // throw IndexOutOfRangeException, and a trailing '|' gives an empty entry that fails
-            // the same way.
+            // Each entry has the form type:value. An entry without a colon, such as the empty
+            // entry after a trailing '|', is skipped.
             var keyarr = param.Split(new char[] { ':' });
+            if (keyarr.Length < 2)
+              continue;
 
             XmlNode keyparam = Doc.CreateElement("KeyParameter");
             string type = keyarr[0];
@@ -322,10 +323,10 @@ namespace xmlTP_line
           XmlNode keyparam = Doc.CreateElement("KeyParameter");
 
           AddAttribute(Doc, keyparam, "Type", param.Key, false);
-          // The summed value is written with the current culture's ToString, not the invariant
-          // culture used for parsing, so the decimal separator in the XML depends on the machine's
+          // The summed value is written with the invariant culture, the same as used for parsing,
+          // so the decimal separator in the XML does not depend on the machine's
           // regional settings.
-          AddAttribute(Doc, keyparam, "Value", param.Value.ToString(), false);
+          AddAttribute(Doc, keyparam, "Value", param.Value.ToString(CultureInfo.InvariantCulture), false);
           keyparams.AppendChild(keyparam);
         }
         Node.AppendChild(keyparams);
@@ -524,6 +525,8 @@ namespace xmlTP_line
           foreach (var param in keyparams)
           {
             var keyarr = param.Split(new char[] { ':' });
+            if (keyarr.Length < 2)
+              continue;
 
             XmlNode keyparam = Doc.CreateElement("KeyParameter");
             string type = keyarr[0];
@@ -554,7 +557,7 @@ namespace xmlTP_line
           XmlNode keyparam = Doc.CreateElement("KeyParameter");
 
           AddAttribute(Doc, keyparam, "Type", param.Key, false);
-          AddAttribute(Doc, keyparam, "Value", param.Value.ToString(), false);
+          AddAttribute(Doc, keyparam, "Value", param.Value.ToString(CultureInfo.InvariantCulture), false);
           keyparams.AppendChild(keyparam);
         }
         Node.AppendChild(keyparams);
