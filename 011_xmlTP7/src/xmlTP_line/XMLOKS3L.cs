@@ -1157,6 +1157,7 @@ namespace xmlTP_line
                 SaveGKULinear(xmls, arrObj, path, ki, changeXY, enddate, fn, GrafGeo, GrafSxm, GrafPlan, false, frm, path + @"\Requests_GZK_Realty", et.sro);
                 frm.Dispose();
                 // обработка
+                bool zipSaved = true;
                 if (!checkonly)
                 {
                     // The folder is listed before signing, so only files already present there
@@ -1224,6 +1225,8 @@ namespace xmlTP_line
                     catch (System.Exception ex1)
                     {
                         System.Console.Error.WriteLine("exception: " + ex1);
+                        zipSaved = false;
+                        MessageBox.Show("Ошибка создания архива: " + ex1.Message, "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
 
@@ -1254,7 +1257,7 @@ namespace xmlTP_line
                 }
                 else
                 {
-                    if (frm.cbZip.Checked)
+                    if (frm.cbZip.Checked && zipSaved)
                         if (Directory.Exists(path))
                             Directory.Delete(path, true);
                 }
