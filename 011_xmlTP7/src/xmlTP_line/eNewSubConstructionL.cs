@@ -51,9 +51,9 @@ namespace xmlTP_line
 					XmlNode e_KeyParameter = Doc.CreateElement("KeyParameterSubObject");
 					AddAttribute(Doc, e_KeyParameter, "Type", part.oksKeyType, false);
 					AddAttribute(Doc, e_KeyParameter, "Value", key, false);
-					// The key parameter is appended to Node, not to e_NewSubConstruction, so it
-					// does not end up inside the sub-construction element built here.
-					Node.AppendChild(e_KeyParameter);
+					// The key parameter is appended to e_NewSubConstruction, so it ends up
+					// inside the sub-construction element built here.
+					e_NewSubConstruction.AppendChild(e_KeyParameter);
 					//описание местоположения
 					bool hasContour;
 					// The spatial element reports through hasContour whether any contour was
@@ -82,9 +82,9 @@ namespace xmlTP_line
 								AddAttribute(Doc, xmlPosition, "NumberOnPlan", position.NumberOnPlan, false);
 								string srcFolder = obj.FileParent.GetDocDir(true);
 								// Plan images are matched by the "PlanPosition" prefix plus the
-								// position Id, so any file in the document folder starting that
-								// way is exported.
-								string[] files = System.IO.Directory.GetFiles(srcFolder, "PlanPosition" + position.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+								// position Id, followed by '#' or the extension, so only that
+								// position's files in the document folder are exported.
+								string[] files = ALLDocInfoItem.GetPlanFiles(srcFolder, position.Id, "*.*");
 								if (files.Length > 0)
 								{
 									XmlNode xmlPlans = Doc.CreateElement("Plans");
@@ -127,7 +127,7 @@ namespace xmlTP_line
 									XmlElement xmlPos1 = Doc.CreateElement("Position");
 									AddAttribute(Doc, xmlPos1, "NumberOnPlan", level.NumberOnPlan, false);
 									string srcFolder = obj.FileParent.GetDocDir(true);
-									string[] files = System.IO.Directory.GetFiles(srcFolder, "PlanPosition" + level.Id.ToString() + "*.*", System.IO.SearchOption.TopDirectoryOnly);
+									string[] files = ALLDocInfoItem.GetPlanFiles(srcFolder, level.Id, "*.*");
 									if (files.Length > 0)
 									{
 										XmlNode xmlPlans = Doc.CreateElement("Plans");
