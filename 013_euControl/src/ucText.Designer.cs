@@ -260,7 +260,7 @@ namespace euControl
 
         private void SetDateTime(DateTime value)
         {
-            if (value<=Convert.ToDateTime("01.01.1950"))
+            if (value<=Convert.ToDateTime("01.01.1901"))
                 tbText.Text = "";
             else
                 tbText.Text = value.ToString("dd.MM.yyyy");
