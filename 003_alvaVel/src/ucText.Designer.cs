@@ -640,6 +640,10 @@ namespace alvaVel {
                             ret = false;
                             toolTip1.Show("Введенное значение не является электронной почтой", tbText, 3000);
                         }
+                        else
+                        {
+                            lbText.ForeColor = tbText.ForeColor = System.Drawing.SystemColors.ControlText;
+                        }
                     }
 
                     if (_dataType == euDataType.dtINN)

@@ -406,6 +406,10 @@ namespace euControl
                             res = false;
                             toolTip1.Show("Введенное значение не является электронной почтой", tbText, 3000);
                         }
+                        else
+                        {
+                            lbText.ForeColor = tbText.ForeColor = SystemColors.ControlText;
+                        }
                     }
                 }
                 else
