@@ -117,7 +117,8 @@ namespace soltaRix
         {
             dict.Clear();
 
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "objDictSelect";
@@ -131,6 +132,7 @@ namespace soltaRix
             }
 
             reader.Close();
+            }
 
         }
 
@@ -138,7 +140,8 @@ namespace soltaRix
         {
             dict.Clear();
 
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "objDictSelect";
@@ -153,6 +156,7 @@ namespace soltaRix
             }
 
             reader.Close();
+            }
 
         }
 
@@ -160,7 +164,8 @@ namespace soltaRix
         {
             dict.Clear();
 
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "objDictSelect";
@@ -181,6 +186,7 @@ namespace soltaRix
             }
 
             reader.Close();
+            }
         }
 
         public static long Add(string value, recArray dict)
@@ -188,7 +194,8 @@ namespace soltaRix
             Random r = new Random();
             int mustr = r.Next(1, 32000); 
 
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "objDictAdd";
@@ -202,6 +209,7 @@ namespace soltaRix
 
 
             return mustr;
+            }
         }
 
         public static void Update(string value, int id, recArray dict)
@@ -209,7 +217,8 @@ namespace soltaRix
             Random r = new Random();
              
 
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "objDictUpdate";
@@ -218,6 +227,7 @@ namespace soltaRix
             cmd.Parameters.Add("@KEY_RECORD", SqlDbType.Int).Value = id;
 
             cmd.ExecuteNonQuery();
+            }
 
         }
         
