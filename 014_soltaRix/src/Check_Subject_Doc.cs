@@ -51,7 +51,8 @@ namespace soltaRix
         public static stSUBJECT_DOC[] GetDoc(long id)
         {
             List<stSUBJECT_DOC> ret = new List<stSUBJECT_DOC>();
-            SqlConnection Connect = Connections.GetNewConnectionDATA();
+            using (SqlConnection Connect = Connections.GetNewConnectionDATA())
+            {
             SqlCommand Command = Connect.CreateCommand();
             Command.CommandTimeout = 300;
             Command.CommandType = CommandType.StoredProcedure;
@@ -79,6 +80,7 @@ namespace soltaRix
             }
             MyDataReader.Close();
            return ret.ToArray();
+            }
         }
 
         /// <summary>
@@ -87,7 +89,8 @@ namespace soltaRix
         public static stSUBJECT_DOC[] GetDoc(long id, DateTime date_prav)
         {
             List<stSUBJECT_DOC> ret = new List<stSUBJECT_DOC>();
-            SqlConnection Connect = Connections.GetNewConnectionDATA();
+            using (SqlConnection Connect = Connections.GetNewConnectionDATA())
+            {
             SqlCommand Command = Connect.CreateCommand();
             Command.CommandTimeout = 300;
             Command.CommandType = CommandType.StoredProcedure;
@@ -112,6 +115,7 @@ namespace soltaRix
             }
             MyDataReader.Close();
             return ret.ToArray();
+            }
         }
 
         /// <summary>
@@ -120,7 +124,8 @@ namespace soltaRix
         public static stSUBJECT_DOC[] GetDocByName(long id)
         {
             List<stSUBJECT_DOC> ret = new List<stSUBJECT_DOC>();
-            SqlConnection Connect = Connections.GetNewConnectionDATA();
+            using (SqlConnection Connect = Connections.GetNewConnectionDATA())
+            {
             SqlCommand Command = Connect.CreateCommand();
             // Searching by name is given twice the timeout of the subject lookups.
             Command.CommandTimeout = 600;
@@ -145,6 +150,7 @@ namespace soltaRix
             }
             MyDataReader.Close();
             return ret.ToArray();
+            }
         }
 
 
@@ -181,13 +187,15 @@ namespace soltaRix
         /// </summary>
         public bool Delete()
         {
-            SqlConnection Connect = Connections.GetNewConnectionDATA();
-            SqlCommand Command = Connect.CreateCommand();
+            using (SqlConnection Connect = Connections.GetNewConnectionDATA())
+            using (SqlCommand Command = Connect.CreateCommand())
+            {
             Command.CommandType = CommandType.StoredProcedure;
             Command.CommandText = "stSubDocDelete";
             Command.Parameters.Add("@ID_doc", SqlDbType.BigInt).Value = ID;
             Command.ExecuteNonQuery();
             return true;
+            }
         }
 
         /// <summary>
@@ -198,7 +206,8 @@ namespace soltaRix
                                      int type_name, string name_doc, string rek_in, DateTime date_in,
                                      DateTime date_use, string description, string reg_num, string ser_num)
         {
-            SqlConnection Connect = Connections.GetNewConnectionDATA();
+            using (SqlConnection Connect = Connections.GetNewConnectionDATA())
+            {
             SqlCommand Command = Connect.CreateCommand();
             Command.CommandType = CommandType.StoredProcedure;
             Command.CommandText = "stSubDocAdd";
@@ -226,6 +235,7 @@ namespace soltaRix
                                              id_subject, type_use, type_check, type_name, name_doc, rek_in,
                                              date_in, date_use, description, DateTime.Now, reg_num, ser_num);
             return buf;
+            }
         }
 
         /// <summary>
@@ -236,7 +246,8 @@ namespace soltaRix
                                      int type_name, string name_doc, string rek_in, DateTime date_in,
                                      DateTime date_use, string description, string reg_num, string ser_num)
         {
-            SqlConnection Connect = Connections.GetNewConnectionDATA();
+            using (SqlConnection Connect = Connections.GetNewConnectionDATA())
+            {
             SqlCommand Command = Connect.CreateCommand();
             Command.CommandType = CommandType.StoredProcedure;
             Command.CommandText = "stSubDocUpdate";
@@ -253,6 +264,7 @@ namespace soltaRix
             Command.Parameters.Add("@reg_num", SqlDbType.NVarChar).Value = reg_num;
             Command.Parameters.Add("@ser_num", SqlDbType.NVarChar).Value = ser_num;
             Command.ExecuteNonQuery();
+            }
             _id_subject = id_subject;
             _type_use = type_use;
             _type_check = type_check;
@@ -401,7 +413,8 @@ namespace soltaRix
       public static objSUBJECT_CHECK[] GetDoc(long id)
         {
             List<objSUBJECT_CHECK> ret = new List<objSUBJECT_CHECK>();
-            SqlConnection Connect = Connections.GetNewConnectionDATA();
+            using (SqlConnection Connect = Connections.GetNewConnectionDATA())
+            {
             SqlCommand Command = Connect.CreateCommand();
             Command.CommandType = CommandType.StoredProcedure;
             Command.CommandText = "objSubCheckSelect";
@@ -427,6 +440,7 @@ namespace soltaRix
             }
             MyDataReader.Close();
             return ret.ToArray();
+            }
         }
       /// <summary>
       /// Inspections of one subject within a date range chosen by the stored procedure.
@@ -434,7 +448,8 @@ namespace soltaRix
       public static objSUBJECT_CHECK[] GetDoc(long id, DateTime start, DateTime stop)
       {
           List<objSUBJECT_CHECK> ret = new List<objSUBJECT_CHECK>();
-          SqlConnection Connect = Connections.GetNewConnectionDATA();
+          using (SqlConnection Connect = Connections.GetNewConnectionDATA())
+          {
           SqlCommand Command = Connect.CreateCommand();
           Command.CommandType = CommandType.StoredProcedure;
           Command.CommandText = "objSubCheckSelectPeriod";
@@ -462,6 +477,7 @@ namespace soltaRix
           }
           MyDataReader.Close();
           return ret.ToArray();
+          }
       }
      /// <summary>
      /// All inspections for one day, each with its Subject loaded, while a wait window shows
@@ -473,8 +489,11 @@ namespace soltaRix
             // The wait window appears with zero totals while the query runs, since the row count
             // is unknown until reading ends.
             wait.ShowText("Получение данных", 0, 0);
+            try
+            {
             List<objSUBJECT_CHECK> ret = new List<objSUBJECT_CHECK>();
-            SqlConnection Connect = Connections.GetNewConnectionDATA();
+            using (SqlConnection Connect = Connections.GetNewConnectionDATA())
+            {
             SqlCommand Command = Connect.CreateCommand();
             Command.CommandType = CommandType.StoredProcedure;
             Command.CommandText = "objSubCheckSelectDate";
@@ -500,6 +519,7 @@ namespace soltaRix
            // The reader is closed before subjects are loaded because subject lookups run their own
            // queries while this one has finished.
            MyDataReader.Close();
+            }
             int i = 0;
             foreach (objSUBJECT_CHECK buf in ret)
             {
@@ -512,9 +532,13 @@ namespace soltaRix
                 buf.Subject = objSUBJECT.GetSUBJECT(buf.ID_SUBJECT);
                 i++;
             }
-            // The window is hidden only on this path; an exception thrown above leaves it shown.
-            wait.HideText();
             return ret.ToArray();
+            }
+            finally
+            {
+                // The window is hidden whether loading completes or throws.
+                wait.HideText();
+            }
         }
       /// <summary>
       /// The single inspection tied to a given complaint for a subject.
@@ -523,7 +547,8 @@ namespace soltaRix
       {
           // Null is the result when no inspection matches the given subject and complaint.
           objSUBJECT_CHECK ret = null;
-          SqlConnection Connect = Connections.GetNewConnectionDATA();
+          using (SqlConnection Connect = Connections.GetNewConnectionDATA())
+          {
           SqlCommand Command = Connect.CreateCommand();
           Command.CommandType = CommandType.StoredProcedure;
           Command.CommandText = "objSubCheckSelectJalob";
@@ -549,6 +574,7 @@ namespace soltaRix
           }
           MyDataReader.Close();
           return ret;
+          }
       }
 
       public static string GetStatusName(int type)
@@ -584,13 +610,15 @@ namespace soltaRix
         /// </summary>
         public bool Delete()
         {
-            SqlConnection Connect = Connections.GetNewConnectionDATA();
+            using (SqlConnection Connect = Connections.GetNewConnectionDATA())
+            {
             SqlCommand Command = Connect.CreateCommand();
             Command.CommandType = CommandType.StoredProcedure;
             Command.CommandText = "objSubCheckDelete";
             Command.Parameters.Add("@ID_doc", SqlDbType.BigInt).Value = ID;
             Command.ExecuteNonQuery();
             return true;
+            }
         }
 
         /// <summary>
@@ -601,7 +629,8 @@ namespace soltaRix
                                      int type_name, string name_doc, string rek_in, DateTime date_in,
                                      DateTime date_begin, DateTime date_doc, string description, string mera)
         {
-            SqlConnection Connect = Connections.GetNewConnectionDATA();
+            using (SqlConnection Connect = Connections.GetNewConnectionDATA())
+            {
             SqlCommand Command = Connect.CreateCommand();
             Command.CommandType = CommandType.StoredProcedure;
             Command.CommandText = "objSubCheckAdd";
@@ -625,6 +654,7 @@ namespace soltaRix
                                                         type_use, type_check, type_name, name_doc, rek_in,
                                                         date_in, date_begin, date_doc, description, mera);
             return buf;
+            }
         }
 
         /// <summary>
@@ -635,7 +665,8 @@ namespace soltaRix
                                      int type_name, string name_doc, string rek_in, DateTime date_in,
                                      DateTime date_begin, DateTime date_doc, string description, string mera)
         {
-            SqlConnection Connect = Connections.GetNewConnectionDATA();
+            using (SqlConnection Connect = Connections.GetNewConnectionDATA())
+            {
             SqlCommand Command = Connect.CreateCommand();
             Command.CommandType = CommandType.StoredProcedure;
             Command.CommandText = "objSubCheckUpdate";
@@ -653,6 +684,7 @@ namespace soltaRix
             Command.Parameters.Add("@description", SqlDbType.NVarChar).Value = description;
             Command.Parameters.Add("@mera", SqlDbType.NVarChar).Value = mera;
             Command.ExecuteNonQuery();
+            }
             _id_subject = id_subject;
             _id_jalob = id_jalob;
             _type_use = type_use;
