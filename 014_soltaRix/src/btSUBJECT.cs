@@ -176,7 +176,8 @@ namespace soltaRix
         public static stSUBJECT[] GetSUBJECTList(tpSubject type_subject, bool sortfio)
         {
             List<stSUBJECT> Rezult = new List<stSUBJECT>();
-            SqlConnection cn = Connections.GetNewConnectionDATA();
+            using (SqlConnection cn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = cn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubSelect";
@@ -212,11 +213,13 @@ namespace soltaRix
             }
             rd.Close();
             return Rezult.ToArray();
+            }
         }
         public static stSUBJECT[] GetSUBJECTListRegion(tpSubject type_subject, bool sortfio,long id_region)
         {
             List<stSUBJECT> Rezult = new List<stSUBJECT>();
-            SqlConnection cn = Connections.GetNewConnectionDATA();
+            using (SqlConnection cn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = cn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubSelectByRegion";
@@ -253,11 +256,13 @@ namespace soltaRix
             }
             rd.Close();
             return Rezult.ToArray();
+            }
         }
         public static stSUBJECT GetSUBJECT(long id_subject)
         {
             stSUBJECT Rezult = null;
-            SqlConnection cn = Connections.GetNewConnectionDATA();
+            using (SqlConnection cn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = cn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubSelectByID";
@@ -291,11 +296,13 @@ namespace soltaRix
             }
             rd.Close();
             return Rezult;
+            }
         }
         public static stSUBJECT[] GetSUBJECTListByRuk(long id_ruk)
         {
             List<stSUBJECT> Rezult = new List<stSUBJECT>();
-            SqlConnection cn = Connections.GetNewConnectionDATA();
+            using (SqlConnection cn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = cn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubSelectByRuk";
@@ -330,17 +337,20 @@ namespace soltaRix
             }
             rd.Close();
             return Rezult.ToArray();
+            }
         }
 
         public static bool Delete(long id)
         {
-            SqlConnection cn = Connections.GetNewConnectionDATA();
+            using (SqlConnection cn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = cn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubDelete";
             cmd.Parameters.Add("@ID_SUBJECT",
                 SqlDbType.BigInt).Value = id;
             cmd.ExecuteNonQuery();
+            }
             // Always returns true. Database errors surface as SqlException, never as false.
             return true;
         }
@@ -356,7 +366,8 @@ namespace soltaRix
             DateTime date_output, string num_spravka, DateTime date_spravka,
             long id_filial, int hour_sem, string num_ros)
         {
-            SqlConnection cn = Connections.GetNewConnectionDATA();
+            using (SqlConnection cn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = cn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubAdd";
@@ -390,6 +401,7 @@ namespace soltaRix
                 password_subject, num_reestr, date_reestr, num_protokol, date_protokol,
                 date_input, date_output, num_spravka, date_spravka, id_filial, 0, num_ros, tpSubject.tsAll);
             return Rezult;
+            }
         }
         public void Update(
             tpSubject type_subject, string f_subject,
@@ -400,7 +412,8 @@ namespace soltaRix
             long id_filial,
             int hour_sem, string num_ros)
         {
-            SqlConnection cn = Connections.GetNewConnectionDATA();
+            using (SqlConnection cn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = cn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubUpdate";
@@ -423,6 +436,7 @@ namespace soltaRix
             cmd.Parameters.Add("@date_spravka", SqlDbType.Date).Value = date_spravka;
             cmd.Parameters.Add("@id_filial", SqlDbType.BigInt).Value = NullConvertor.IntIdToDB(id_filial);
             cmd.ExecuteNonQuery();
+            }
             // Local fields change only after ExecuteNonQuery succeeds. If the procedure throws,
             // the object keeps its old values.
             _type_subject = type_subject;
@@ -636,7 +650,8 @@ namespace soltaRix
         public static stSUBJECT_WORK[] GetWorkList(long id, DateTime date_stop, int status)
         {
             List<stSUBJECT_WORK> Rezult = new List<stSUBJECT_WORK>();
-            SqlConnection cn = Connections.GetNewConnectionDATA();
+            using (SqlConnection cn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = cn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubWorkSelect";
@@ -661,6 +676,7 @@ namespace soltaRix
             }
             rd.Close();
             return Rezult.ToArray();
+            }
         }
         /// <summary>
         /// The text comes from the shared type-of-work dictionary, keyed by this code.
@@ -671,13 +687,15 @@ namespace soltaRix
         }
         public bool Delete()
         {
-            SqlConnection cn = Connections.GetNewConnectionDATA();
+            using (SqlConnection cn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = cn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubWorkDelete";
             cmd.Parameters.Add("@ID_work",
                 SqlDbType.BigInt).Value = this.ID;
             cmd.ExecuteNonQuery();
+            }
             return true;
         }
         /// <summary>
@@ -688,7 +706,8 @@ namespace soltaRix
             long id_subject, long id_company, string name, string dolgnost, string dogovor, DateTime date_start, DateTime date_end,
             string adres, string telefon, string faks, string email, int type_work, string desc)
         {
-            SqlConnection cn = Connections.GetNewConnectionDATA();
+            using (SqlConnection cn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = cn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubWorkAdd";
@@ -715,6 +734,7 @@ namespace soltaRix
                 id_company, name, dolgnost, dogovor, date_start, date_end, adres,
                 telefon, faks, email, type_work, desc);
             return rezult;
+            }
         }
         /// <summary>
         /// As with Add, name is kept locally and is not sent to stSubWorkUpdate.
@@ -723,7 +743,8 @@ namespace soltaRix
             DateTime date_start, DateTime date_end, string adres,
             string telefon, string faks, string email, int type_work, string desc)
         {
-            SqlConnection cn = Connections.GetNewConnectionDATA();
+            using (SqlConnection cn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = cn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubWorkUpdate";
@@ -741,6 +762,7 @@ namespace soltaRix
             cmd.Parameters.Add("@type_work", SqlDbType.Int).Value = type_work;
             cmd.Parameters.Add("@description", SqlDbType.NVarChar).Value = desc;
             cmd.ExecuteNonQuery();
+            }
             _id_subject= id_subject;
             _id_company= id_company;
              _name= name;
