@@ -48,6 +48,10 @@ namespace soltaRix
                 wait.ShowText("Обработка данных", sbjs.Length, k - 1);
             }
             wait.HideText();
+            System.IO.Directory.CreateDirectory(System.Windows.Forms.Application.StartupPath + "\\TMP");
+            string filetoopen = System.Windows.Forms.Application.StartupPath + "\\TMP\\Отчет_по_документам_на_" + DateTime.Now.ToString("dd_MM_yyyy_hh_mm_ss") + ".txt";
+            System.IO.File.WriteAllText(filetoopen, buff, System.Text.Encoding.UTF8);
+            System.Diagnostics.Process.Start(filetoopen);
         }
 
         public static void RegionInformationData(long sb, DateTime datestart, DateTime datestop)
