@@ -115,8 +115,6 @@ namespace soltaRix
                                         }
                                         else
                                         {
-                                            LIST3.RemoveAt(o);
-                                            o--;
                                         }
                                     }
 
@@ -164,8 +162,6 @@ namespace soltaRix
                                     }
                                     else
                                     {
-                                        LIST3.RemoveAt(o);
-                                        o--;
                                     }
                                 }
 
