@@ -148,7 +148,7 @@ namespace soltaRix
       word.SetBookMarkTextE("PAYMENT2",payment, false, false, false);
       // This is the amount in words with every ")" removed.
       word.SetBookMarkTextE("PROP", Сумма.Пропись(strax.SUM_PP, Валюта.Рубли, Заглавные.Первая, true).Replace(")", ""), false, false, false);
-      word.SetBookMarkTextE("YEAR","2222", false, false, false);
+      word.SetBookMarkTextE("YEAR", strax.DATE_PP.ToString("yyyy"), false, false, false);
       // SUMPP1 to SUMPP4 show two decimals and SUMPP5 is rounded to a whole number. For example,
       // 1234.56 gives "1234.56" and "1235". The decimal separator follows the current culture.
       word.SetBookMarkTextE("SUMPP1", strax.SUM_PP.ToString("0.00"), false, false, false);
@@ -263,10 +263,10 @@ namespace soltaRix
       word.SetBookMarkTextE("NUMATT", cont.CONT_STR, false, false, false);
 
       word.SetBookMarkTextE("NUMPROT", subj.Num_protokol, false, false, false);
-      word.SetBookMarkTextE("DDPROT", subj.Date_reestr.ToString("dd"), false, false, false);
-      word.SetBookMarkTextE("YYYYPROT", subj.Date_reestr.ToString("yyyy"), false, false, false);
+      word.SetBookMarkTextE("DDPROT", subj.Date_protokol.ToString("dd"), false, false, false);
+      word.SetBookMarkTextE("YYYYPROT", subj.Date_protokol.ToString("yyyy"), false, false, false);
       string mmmmppp = string.Empty;
-      string mmpp = subj.Date_reestr.ToString("MM");
+      string mmpp = subj.Date_protokol.ToString("MM");
       if (mmpp == "01") mmmmppp = "января";
       if (mmpp == "02") mmmmppp = "февраля";
       if (mmpp == "03") mmmmppp = "марта";
