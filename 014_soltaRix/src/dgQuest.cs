@@ -54,7 +54,8 @@ namespace soltaRix
         {
             List<dgQuest> out_tb = new List<dgQuest>();
 
-            SqlConnection sqlconndata = Connections.GetNewConnectionDATA();
+            using (SqlConnection sqlconndata = Connections.GetNewConnectionDATA())
+            {
             SqlCommand delcmd = sqlconndata.CreateCommand();
             delcmd.CommandType = CommandType.StoredProcedure;
             delcmd.CommandText = "dgQuestSelect";
@@ -87,6 +88,7 @@ namespace soltaRix
             myReader.Close();
 
             return out_tb.ToArray();
+            }
         }
 
         /// <summary>
@@ -97,7 +99,8 @@ namespace soltaRix
         {
             List<dgQuest> out_tb = new List<dgQuest>();
 
-            SqlConnection sqlconndata = Connections.GetNewConnectionDATA();
+            using (SqlConnection sqlconndata = Connections.GetNewConnectionDATA())
+            {
             SqlCommand delcmd = sqlconndata.CreateCommand();
             delcmd.CommandType = CommandType.StoredProcedure;
             delcmd.CommandText = "dgQuestSelectStatus";
@@ -129,6 +132,7 @@ namespace soltaRix
             myReader.Close();
 
             return out_tb.ToArray();
+            }
         }
 
         /// <summary>
@@ -138,7 +142,8 @@ namespace soltaRix
         {
             dgQuest out_tb = null;
 
-            SqlConnection sqlconndata = Connections.GetNewConnectionDATA();
+            using (SqlConnection sqlconndata = Connections.GetNewConnectionDATA())
+            {
             SqlCommand delcmd = sqlconndata.CreateCommand();
             delcmd.CommandType = CommandType.StoredProcedure;
             delcmd.CommandText = "dgQuestSelectId";
@@ -168,6 +173,7 @@ namespace soltaRix
             myReader.Close();
 
             return out_tb;
+            }
         }
 
         /// <summary>
@@ -176,7 +182,8 @@ namespace soltaRix
         /// </summary>
         public void UpdateClientQuest(long id_subject, bool yes, bool no, bool yesno)
         {
-            SqlConnection sqlconndata = Connections.GetNewConnectionDATA();
+            using (SqlConnection sqlconndata = Connections.GetNewConnectionDATA())
+            {
             SqlCommand delcmd = sqlconndata.CreateCommand();
             delcmd.CommandType = CommandType.StoredProcedure;
             delcmd.CommandText = "dgClientVoteUpdate";
@@ -189,6 +196,7 @@ namespace soltaRix
             delcmd.Parameters.Add("@res_v", SqlDbType.Int).Value = yesno ? 1 : 0;
 
             delcmd.ExecuteNonQuery();
+            }
         }
 
         /// <summary>
@@ -206,7 +214,8 @@ namespace soltaRix
             // res_type 0.
             int res_type = -1;
 
-            SqlConnection sqlconndata = Connections.GetNewConnectionDATA();
+            using (SqlConnection sqlconndata = Connections.GetNewConnectionDATA())
+            {
             SqlCommand delcmd = sqlconndata.CreateCommand();
             delcmd.CommandType = CommandType.StoredProcedure;
             delcmd.CommandText = "dgClientVoteSelect";
@@ -225,6 +234,7 @@ namespace soltaRix
             }
 
             myReader.Close();
+            }
 
             // A vote is new only when yes, no and abstain are all zero; any positive count sets
             // the matching flag.
@@ -244,8 +254,10 @@ namespace soltaRix
         public string GetAllCountText()
         {
             string text = string.Empty;
+            int curquorum = 0;
 
-            SqlConnection sqlconndata = Connections.GetNewConnectionDATA();
+            using (SqlConnection sqlconndata = Connections.GetNewConnectionDATA())
+            {
 
             SqlCommand commandsqall = sqlconndata.CreateCommand();
             commandsqall.CommandType = CommandType.StoredProcedure;
@@ -263,8 +275,6 @@ namespace soltaRix
             // empty part.
             text = commandsqall.Parameters["@POUT"].Value.ToString();
 
-            int curquorum = 0;
-
             SqlCommand sqlquorum = sqlconndata.CreateCommand();
             sqlquorum.CommandType = CommandType.StoredProcedure;
             sqlquorum.CommandText = "GetCountQuorum";
@@ -278,6 +288,7 @@ namespace soltaRix
 
             if (sqlquorum.Parameters["@POUT"].Value == DBNull.Value) curquorum = 0;
             else curquorum = Convert.ToInt32(sqlquorum.Parameters["@POUT"].Value);
+            }
 
             /// вычисляем В наименьшее кол-во и выставляем воздержался
 
@@ -308,13 +319,15 @@ namespace soltaRix
         /// </summary>
         public bool Delete()
         {
-            SqlConnection sqlconndata = Connections.GetNewConnectionDATA();
+            using (SqlConnection sqlconndata = Connections.GetNewConnectionDATA())
+            {
             SqlCommand delcmd = sqlconndata.CreateCommand();
             delcmd.CommandType = CommandType.StoredProcedure;
             delcmd.CommandText = "dgQuestDelete";
             delcmd.Parameters.Add("@id_quest", SqlDbType.BigInt).Value = _id_quest;
 
             delcmd.ExecuteNonQuery();
+            }
             return true;
         }
 
@@ -325,7 +338,8 @@ namespace soltaRix
         public static dgQuest Add(long id_vote, int num_quest, string name_quest, QuestStatus status_quest,
             QuestResult res_quest, string yes_full, string no_full, string v_full, string yes_short, string no_short, string v_short)
         {
-            SqlConnection sqlconndata = Connections.GetNewConnectionDATA();
+            using (SqlConnection sqlconndata = Connections.GetNewConnectionDATA())
+            {
             SqlCommand delcmd = sqlconndata.CreateCommand();
             delcmd.CommandType = CommandType.StoredProcedure;
             delcmd.CommandText = "dgQuestAdd";
@@ -355,6 +369,7 @@ namespace soltaRix
                 id_vote, num_quest, name_quest, status_quest, res_quest, yes_full, no_full, v_full, yes_short, no_short, v_short);
 
             return out_tb;
+            }
         }
 
         /// <summary>
@@ -364,7 +379,8 @@ namespace soltaRix
         public void Update(int num_quest, string name_quest, QuestStatus status_quest,
             QuestResult res_quest, string yes_full, string no_full, string v_full, string yes_short, string no_short, string v_short)
         {
-            SqlConnection sqlconndata = Connections.GetNewConnectionDATA();
+            using (SqlConnection sqlconndata = Connections.GetNewConnectionDATA())
+            {
             SqlCommand delcmd = sqlconndata.CreateCommand();
             delcmd.CommandType = CommandType.StoredProcedure;
             delcmd.CommandText = "dgQuestUpdate";
@@ -387,6 +403,7 @@ namespace soltaRix
             delcmd.Parameters.Add("@status_quest", SqlDbType.Int).Value = status_quest;
 
             delcmd.ExecuteNonQuery();
+            }
 
             _name_quest = name_quest;
             _num_quest = num_quest;
@@ -407,13 +424,15 @@ namespace soltaRix
         /// </summary>
         public void Update( QuestStatus status_quest )
         {
-            SqlConnection sqlconndata = Connections.GetNewConnectionDATA();
+            using (SqlConnection sqlconndata = Connections.GetNewConnectionDATA())
+            {
             SqlCommand delcmd = sqlconndata.CreateCommand();
             delcmd.CommandType = CommandType.StoredProcedure;
             delcmd.CommandText = "dgQuestUpdateStatus";
             delcmd.Parameters.Add("@id_quest", SqlDbType.BigInt).Value = _id_quest;
             delcmd.Parameters.Add("@status_quest", SqlDbType.Int).Value = status_quest;
             delcmd.ExecuteNonQuery();
+            }
             _status_quest = status_quest;
         }
 
