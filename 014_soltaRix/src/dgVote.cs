@@ -58,7 +58,8 @@ public class dgVote
         {
             List<dgVote> rc = new List<dgVote>();
             // создаем подключение
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "dgVoteSelect";
@@ -79,6 +80,7 @@ public class dgVote
             }
             reader.Close();
             return rc.ToArray();
+            }
         }
 
 
@@ -86,7 +88,8 @@ public class dgVote
         {
             List<dgVote> rc = new List<dgVote>();
             // создаем подключение
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "dgVoteSelectStatus";
@@ -110,6 +113,7 @@ public class dgVote
             }
             reader.Close();
             return rc.ToArray();
+            }
         }
 
         /// <summary>
@@ -119,7 +123,8 @@ public class dgVote
         {
             dgVote rc = null;
             // создаем подключение
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "dgVoteSelectId";
@@ -141,25 +146,29 @@ public class dgVote
             }
             reader.Close();
             return rc;
+            }
         }
 
 
         public bool Delete()
         {
             // создаем подключение
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "dgVoteDelete";
             cmd.Parameters.Add("@id_vote", SqlDbType.BigInt).Value = ID_VOTE;
             cmd.ExecuteNonQuery();
             return true;
+            }
         }
 
         public static dgVote Add(string name_vote, string num_vote, DateTime date_vote, VoteStatus status_vote,string video_vote, string wait_text, string reg_text, string video_wait)
         {
             // создаем подключение
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "dgVoteAdd";
@@ -179,11 +188,13 @@ public class dgVote
             cmd.ExecuteNonQuery();
             dgVote rc = new dgVote((Int64)cmd.Parameters["@id_vote"].Value, name_vote, num_vote, date_vote, status_vote,video_vote, wait_text, reg_text, video_wait);
             return rc;
+            }
         }
 
         public void Update(string name_vote, string num_vote, DateTime date_vote, VoteStatus status_vote,string video_vote, string wait_text, string reg_text, string video_wait)
         {
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "dgVoteUpdate";
@@ -207,6 +218,7 @@ public class dgVote
             _video_wait = video_wait;
             _wait_text = wait_text;
             _reg_text = reg_text;
+            }
         }
         /// <summary>
         /// Changes only the status and leaves the texts and videos as they are on the server. The
@@ -214,7 +226,8 @@ public class dgVote
         /// </summary>
         public void Update(VoteStatus status_vote)
         {
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "dgVoteUpdateStatus";
@@ -222,6 +235,7 @@ public class dgVote
             cmd.Parameters.Add("@status_vote", SqlDbType.Int).Value = status_vote;
             cmd.ExecuteNonQuery();
             _status_vote = status_vote;
+            }
         }
 
         public Int64 ID_VOTE { get { return _id_vote; } }
