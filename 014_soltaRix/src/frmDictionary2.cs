@@ -125,7 +125,7 @@ namespace soltaRix
                     if (edt2.ShowDialog() == DialogResult.OK)
                     {
                         long id = AllDictionary.Add(edt2.ucData1.ucTextValue + "$" + edt2.ucData2.ucTextValue, curDictionary);
-                        AllDictionary.Load(ref curDictionary);
+                        AllDictionary.Load2(ref curDictionary);
                         ucSpr.AddData(new recRecord(id, new string[] { edt2.ucData1.ucTextValue, edt2.ucData2.ucTextValue }, id));
                     }
                 }
