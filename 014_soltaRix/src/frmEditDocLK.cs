@@ -58,7 +58,7 @@ namespace soltaRix
             else
             {
                     ucSubject.Visible = false;
-                    ucDesc.ucTextValue = string.Empty;
+                    ucDesc.ucTextValue = description;
                     ucSubject.ucNullable = true;
                     ucDesc.Visible = true;
             }
