@@ -82,8 +82,8 @@ namespace soltaRix
 			ucOwnerIn.ucTextValue = owner_in;
 			ucDescIn.ucTextValue = desc_in;
 			ucRez.ucTextValue = rez_str;
-			// Checked whatever pr_type holds, so PR_TYPE reads 1 after loading.
-			rbJalob.Checked = true;
+			// Checked only when pr_type is non-zero, so PR_TYPE reads back the loaded value.
+			rbJalob.Checked = (pr_type != 0);
 			cbMail.Checked = (pr_mail != 0);
 
 			// Runs last, so Save starts disabled even if the setters above raise change events;

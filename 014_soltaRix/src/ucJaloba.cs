@@ -105,9 +105,9 @@ namespace soltaRix
             {
                 frmEditJalob frm = new frmEditJalob();
                 // Empty dates are passed as DateTime.MinValue and the outgoing number defaults to
-                // "б/н". The last three values are REZ_TYPE 0, PR_TYPE 0 and PR_MAIL 1, so a new
-                // complaint has mail enabled but no mailing type.
-                frm.InitData("", DateTime.MinValue, "б/н", DateTime.MinValue, "", "", DateTime.MinValue, "", 0, 0, 1);
+                // "б/н". The last three values are REZ_TYPE 0, PR_TYPE 1 and PR_MAIL 1, so a new
+                // complaint has mail enabled and is of the complaint type.
+                frm.InitData("", DateTime.MinValue, "б/н", DateTime.MinValue, "", "", DateTime.MinValue, "", 0, 1, 1);
                 
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
