@@ -124,6 +124,11 @@ namespace soltaRix
                 // The id comes from the picked row, and the display text comes from the object in
                 // its Tag.
                 objSUBJECTSmall ss = frm.Current.Tag as objSUBJECTSmall;
+                if (frm.Current.Id != this.ucRuk.ucValue)
+                {
+                    this.ucWork.ucValue = -1;
+                    this.ucWork.ucTextValue = string.Empty;
+                }
                 this.ucRuk.ucValue = frm.Current.Id;
                 this.ucRuk.ucTextValue = ss.ToString();
 
