@@ -147,6 +147,8 @@ namespace soltaRix
             {
                 string err_text;
                 bool res = clsBase.SendMailBaseHtml("smtp.timeweb.ru", "reg@sro.example", "reg@sro.example", "<SMTP_PASSWORD>", 2525, addresses, new List<string>(), "Ссылка на голосование", Body, HTMLBody, false, out err_text, null);
+                if (!res)
+                    MessageBox.Show(this, err_text, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
