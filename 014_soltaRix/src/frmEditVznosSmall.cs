@@ -56,7 +56,7 @@ namespace soltaRix
 
 
 
-            discount = 0;
+            discount = skidka;
 
             // GetList(1) returns a single default basis. When it returns null, the basis keeps its
             // designer default (-1, empty text) and must be picked by hand. Here the sum is not
