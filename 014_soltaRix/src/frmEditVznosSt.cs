@@ -83,7 +83,7 @@ namespace soltaRix
         {
             // All six fields must pass. One failing field disables Save.
             bool ckOK = ucNumPP.GetOK() && ucDatePP.GetOK() && ucSumPP.GetOK() && ucSumPay.GetOK() && ucCompany.GetOK() && ucDatePay.GetOK();
-            button1.Enabled = ckOK;
+            button1.Enabled = ckOK && subj != null;
         }
 
         /// <summary>
