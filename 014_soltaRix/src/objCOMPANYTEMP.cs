@@ -69,7 +69,8 @@ namespace soltaRix
             // for null.
             objCOMPANYTEMP retobj = null;
 
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand com = conn.CreateCommand();
             com.CommandType = CommandType.StoredProcedure;
             com.CommandText = "objCompanyTempSelectID";
@@ -97,6 +98,7 @@ namespace soltaRix
                     NullConvertor.DBToBoolean(reader["CHECK_COMPANY"]));
             }
             reader.Close();
+            }
 
             return retobj;
         }
@@ -111,7 +113,8 @@ namespace soltaRix
         {
             // Returns an empty array, never null, when the procedure returns no rows.
             List<objCOMPANYTEMP> list = new List<objCOMPANYTEMP>();
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand com = conn.CreateCommand();
             com.CommandType = CommandType.StoredProcedure;
             com.CommandText = "objCompanyTempSelect";
@@ -134,6 +137,7 @@ namespace soltaRix
                     NullConvertor.DBToBoolean(reader["CHECK_COMPANY"])));
             }
             reader.Close();
+            }
             return list.ToArray();
         }
 
@@ -143,13 +147,15 @@ namespace soltaRix
         /// <returns>Подтверждение удаления</returns>
         public bool Delete()
         {
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand com = conn.CreateCommand();
             com.CommandType = CommandType.StoredProcedure;
             com.CommandText = "objCompanyTempDelete";
             // Uses the code held by this object, which is fixed at construction and has no setter.
             com.Parameters.Add("@ID_COMPANY", SqlDbType.BigInt).Value = this.ID;
             com.ExecuteNonQuery();
+            }
 
             return (true);
         }
@@ -175,7 +181,8 @@ namespace soltaRix
             , String kolvoappr, bool rbcheck)
         {
             // Coздание подключения с БД
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand com = conn.CreateCommand();
             com.CommandType = CommandType.StoredProcedure;
             com.CommandText = "objCompanyTempAdd";
@@ -200,6 +207,7 @@ namespace soltaRix
                  faks, inn, kpp, ogrn, ogrndate
                 , kolvoappr, rbcheck);
             return comp_store;
+            }
         }
 
         /// <summary>
@@ -222,7 +230,8 @@ namespace soltaRix
             , String kolvoappr, bool rbcheck)
         {
             // Coздание подключения с БД
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand com = conn.CreateCommand();
             com.CommandType = CommandType.StoredProcedure;
             com.CommandText = "objCompanyTempUpdate";
@@ -239,6 +248,7 @@ namespace soltaRix
             com.Parameters.Add("@kol_vo_app", SqlDbType.NVarChar).Value = kolvoappr;
             com.Parameters.Add("@check_company", SqlDbType.Int).Value = rbcheck;
             com.ExecuteNonQuery();
+            }
 
             // Присвоение объекту "Компаний" новых свойств
             this._name = name;
