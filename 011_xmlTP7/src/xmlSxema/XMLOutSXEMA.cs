@@ -87,6 +87,7 @@ namespace xmlSxema
 			string newstr = string.Empty;
 
 			string[] temp = address.Split('\r');
+			if (temp.Length < 19) return;
 			int i = 0;
 				// The stored address is '\r'-separated pairs: a value at an even index followed by
 				// its type abbreviation at the next odd index; the abbreviation gets a trailing
@@ -101,8 +102,8 @@ namespace xmlSxema
 				if (temp[i].Trim().Length > 0) korp = korp + del + (temp[i + 1].Trim().Length > 0 ? temp[i + 1] + p : String.Empty) + " " + temp[i]; i = 14;
 				if (temp[i].Trim().Length > 0) stroen = stroen + del + (temp[i + 1].Trim().Length > 0 ? temp[i + 1] + p : String.Empty) + " " + temp[i]; i = 16;
 				if (temp[i].Trim().Length > 0) kv = kv + del + (temp[i + 1].Trim().Length > 0 ? temp[i + 1] + p : String.Empty) + " " + temp[i];
-				// Index 18 is read unconditionally, so an address with fewer than 19
-				// '\r'-separated parts throws IndexOutOfRangeException here.
+				// Index 18 is present here, since an address with fewer than 19
+				// '\r'-separated parts has already returned with empty values.
 				inoe = temp[18]; //Текст: "Иное описание местоположения"
 
 		}
@@ -122,9 +123,9 @@ namespace xmlSxema
 			string del = string.Empty;
 			string newstr = string.Empty;
 			string[] temp = address.Split('\r');
-			// The index-20 and index-18 reads need at least 21 parts; this check only rules out a
-			// single-part address.
-			if (temp.Length > 1)
+			// The index-20 and index-18 reads need at least 21 parts; a shorter address leaves
+			// every part empty.
+			if (temp.Length > 20)
 			{
 				int i = 0;
 				if (temp[i].Trim().Length > 0) { subject = temp[i]; tsubject = (temp[i + 1].Trim().Length > 0 ? temp[i + 1] : String.Empty); } i = 2;
@@ -168,9 +169,9 @@ namespace xmlSxema
 			string del = string.Empty;
 			string newstr = string.Empty;
 			string[] temp = address.Split('\r');
-			if (temp.Length > 1)
+			if (temp.Length > 20)
 			{
-				// Throws if the address has fewer than 21 parts or index 20 contains no '$'.
+				// Throws if index 20 contains no '$'.
 				string[] str = temp[20].Split('$')[1].Split(':');
 				if (str.Length > 1) OKATO = str[1];
 			}
@@ -387,7 +388,7 @@ namespace xmlSxema
 
 
 				// With exactly one contour it is written directly as Entity_Spatial; an empty list
-				// fails at ci[0].
+				// writes no geometry.
 				geomContourItem[] ci = geomContourItem.GetContourList(oioi.Id, geomContourTypeObject.tocSpatialData, oioi.zuVellenixlNumber);
 
 				if (ci.Length > 1)
@@ -433,7 +434,7 @@ namespace xmlSxema
 					}
 					NewParcel.AppendChild(MultiParcelContour);
 				}
-				else
+				else if (ci.Length == 1)
 				{
 					geomContourItem c = ci[0];
 					XmlNode EntitySpatial = doc.CreateElement("Entity_Spatial");
