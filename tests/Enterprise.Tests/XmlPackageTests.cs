@@ -188,11 +188,12 @@ namespace Enterprise.Tests
         }
 
         /// <summary>An object of the project with a 30 x 20 outline read from MIF, as the points page's import does.</summary>
-        static ALLObjectInfoItem OutlinedObject(ALLProjectInfoItem project, aldeLia.ALLObjectType type, string num, string code = "", double area = double.MinValue, double error = double.MinValue)
+        static ALLObjectInfoItem OutlinedObject(ALLProjectInfoItem project, aldeLia.ALLObjectType type, string num, string code = "", double area = double.MinValue, double error = double.MinValue,
+            double depth = double.MinValue, double height = double.MinValue)
         {
             var obj = new ALLObjectInfoItem(project, type);
             Assert.True(obj.Save(ALLZUOperation.ooNewObject, num, "", code, area, double.MinValue, error, false, "", "",
-                "", "", "", -1, "", -1, "", "", -1, double.MinValue, double.MinValue, "", -1, type, "", "", ""));
+                "", "", "", -1, "", -1, "", "", -1, depth, height, "", -1, type, "", "", ""));
             string mif = Path.Combine(NewDir(), "obj.mif");
             File.WriteAllText(mif, "Version 300\nDelimiter \",\"\nColumns 1\n  KN Char(40)\nData\n\nRegion 1\n  4\n100 200\n100 230\n120 230\n100 200\n");
             velriTo._ctrlObjectPoints.ImportMIFAll(obj, mif);
@@ -254,6 +255,34 @@ namespace Enterprise.Tests
         public void TechnicalPlanV06PackageIsSignedZippedAndValid()
         {
             TechnicalPlan("1", (b, dir, ki) => () => new xmlTP6.XMLOKS6(new[] { b }).SavePackage(dir, ki, false, DateTime.Today.AddDays(30), false));
+        }
+
+        /// <summary>The same v06 package of a building with its depth and height (ctrlBuilding's 3.25/3.26) under the program's ru-RU culture:
+        /// MaximumDepthHeight is written with a decimal point (eNewBuilding).</summary>
+        [Fact]
+        public void TechnicalPlanV06WritesDepthAndHeightWithDecimalPoint()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ru-RU");
+            string dir = NewDir();
+            X509Certificate2 cert = Certificates.Make(dir, "TP-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                itUserItem ki;
+                ALLProjectInfoItem project = CaseProject(cert, ALLFileType.ftBuilding, "1", false, out ki);
+                ALLObjectInfoItem building = OutlinedObject(project, aldeLia.ALLObjectType.otBuilding, ":ЗД1", depth: 2.5, height: 12.4);
+                string report;
+                Assert.True(Package(() => new xmlTP6.XMLOKS6(new[] { building }).SavePackage(dir + "/", ki, false, DateTime.Today.AddDays(30), false), out report), report);
+                using (var z = Ionic.Zip.ZipFile.Read(Directory.GetFiles(dir, "*.zip", SearchOption.AllDirectories).Single()))
+                {
+                    var text = new MemoryStream();
+                    z[z.EntryFileNames.Single(n => n.EndsWith(".xml") && !n.Contains("/"))].Extract(text);
+                    text.Position = 0;
+                    var dh = System.Xml.Linq.XDocument.Load(text).Descendants().Single(e => e.Name.LocalName == "MaximumDepthHeight").Elements().Select(e => e.Value);
+                    Assert.Equal(new[] { "2.5", "12.4" }, dh);
+                }
+            }
+            finally { Certificates.Forget(cert); System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
         }
 
         /// <summary>A linear object's case (target 101): XML 3 версии writes the linear technical plan (xmlTP_line.XMLOKS3L.SavePackage), checked against TPLinear_v03.xsd.</summary>
