@@ -37,6 +37,32 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void ExclusionReasonAddedToTheDictionaryIsFoundWithItsPrintText()
+        {
+            var uc = Register();
+            string name = Token(), print = Token();
+            string[] found = null;
+            Ui.Dialogs(() => Ui.Get<ToolStripMenuItem>(uc, "midictVidExclude").PerformClick(), w =>
+            {
+                if (w is frmDictionary2 dict)
+                {
+                    var grid = Ui.Get<alvaVel.ucTextGrid>(dict, "ucSpr");
+                    grid.btnAdd.PerformClick();
+                    dict.ucFilter.ucTextValue = name;
+                    found = grid.dataGrid.Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", ((alvaVel.recRecord)r.Tag).Value)).ToArray();
+                    dict.Close();
+                    return;
+                }
+                Ui.Get<alvaVel.ucText>(w, "ucData1").ucTextValue = name;
+                Ui.Get<alvaVel.ucText>(w, "ucData2").ucTextValue = print;
+                Ui.Get<Button>(w, "button1").PerformClick();
+            });
+            uc.FindForm().Close();
+            LkTests.Sql("DELETE FROM tbDICTIONARY WHERE ID_DICTIONARY = 3 AND VAL_RECORD = @p0", name + "$" + print);
+            Assert.Equal(new[] { name + "|" + print }, found);
+        }
+
+        [Fact]
         public void VoteIsAddedEditedAndDeleted()
         {
             var uc = Register();

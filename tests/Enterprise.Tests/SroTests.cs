@@ -263,6 +263,25 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void CertificateDatesTheProtocolByTheProtocolsDate()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = objSUBJECT.Add(tpSubject.tsReal, Token(), "Анна", "Сергеевна", "", "", "900002", DateTime.Today, "12", new DateTime(2019, 3, 15),
+                DateTime.Today, DateTime.MinValue, "", DateTime.MinValue, -1, 0, "", tpSex.Нет_данных);
+            Ui.Call(uc, "InitDataFilter", m.F_Subject, m.ID, true);
+            Ui.Get<ToolStripMenuItem>(uc, "toolStripMenuItem32").PerformClick();
+            uc.FindForm().Close();
+            m.Delete();
+
+            string file = System.IO.Path.Combine(Application.StartupPath, "TMP", "Свидетельствво_900002.doc");
+            using (var doc = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Open(file, false))
+            {
+                string[] lines = doc.MainDocumentPart.Document.Body.Elements<DocumentFormat.OpenXml.Wordprocessing.Paragraph>().Select(p => p.InnerText).ToArray();
+                Assert.Equal(new[] { "DDPROT: 15", "MMMMPROT: марта", "NUMPROT: 12", "YYYYPROT: 2019" }, lines.Where(l => l.Contains("PROT: ")).OrderBy(l => l));
+            }
+        }
+
+        [Fact]
         public void DictionaryRecordIsAddedAndEdited()
         {
             var uc = Register(objUserItem.GetUser("sro"));

@@ -322,6 +322,23 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void FeeInvoiceIsDatedInTheYearOfTheInvoice()
+        {
+            var st = Open();
+            stSUBJECT s = Trainee(Token());
+            string num = Token();
+            stSUBJECT_VZNOS.Add(s.ID, num, new DateTime(2025, 5, 20), 6000, -1, DateTime.MinValue, false, 0);
+            Show(st, s, "tpVznos");
+            Ui.Get<ToolStripButton>(Ui.Get<stVznos>(st, "stVznos1"), "toolStripButton1").PerformClick();
+            st.FindForm().Close();
+            s.Delete();
+
+            string file = System.IO.Path.Combine(Application.StartupPath, "TMP", "Счет_" + num + " от 20_05_2025.doc");
+            using (var doc = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Open(file, false))
+                Assert.Contains("YEAR: 2025", doc.MainDocumentPart.Document.Body.Elements<DocumentFormat.OpenXml.Wordprocessing.Paragraph>().Select(p => p.InnerText));
+        }
+
+        [Fact]
         public void FeeInvoiceTakesTheNumberAfterTheLargestAndIsShownOnTheTab()
         {
             var st = Open();
