@@ -219,6 +219,38 @@ namespace Enterprise.Tests
             finally { Certificates.Forget(cert); }
         }
 
+        /// <summary>XML 7 версии of a parking space with no single position but two level positions (eNewCarParking):
+        /// each level reaches PositionInObject.</summary>
+        [Fact]
+        public void ParkingSpaceLevelsAllReachTechnicalPlan()
+        {
+            string dir = NewDir();
+            X509Certificate2 cert = Certificates.Make(dir, "TP-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                itUserItem ki;
+                ALLProjectInfoItem project = CaseProject(cert, ALLFileType.ftFlat, "1", false, out ki);
+                ALLObjectInfoItem place = OutlinedObject(project, aldeLia.ALLObjectType.otPark, ":ММ1");
+                // The case's document folder, under PathToImage as ПК КИ's settings give it, where the plans are looked for.
+                if (SetupParams.GetValue("PathToImage") == "")
+                    SetupParams.AlterParam("PathToImage", Path.Combine(Path.GetTempPath(), "ki-cases"));
+                Assert.True(ALLDocInfoItem.CheckDirectoryAuto(place.FileParent.GetDocDir(true)));
+                AllPositionInObject.Add(place.Id, ALLTypePositionInObject.ObjectOnFloor, "1", "01", "1");
+                AllPositionInObject.Add(place.Id, ALLTypePositionInObject.ObjectOnFloor, "2", "01", "2");
+                string report;
+                Assert.True(Package(() => new xmlTP7.XMLOKS7(new[] { place }).SavePackage(dir + "/", ki, false, DateTime.Today.AddDays(30), false), out report), report);
+                using (var z = Ionic.Zip.ZipFile.Read(Directory.GetFiles(dir, "*.zip", SearchOption.AllDirectories).Single()))
+                {
+                    var text = new MemoryStream();
+                    z[z.EntryFileNames.Single(n => n.EndsWith(".xml") && !n.Contains("/"))].Extract(text);
+                    text.Position = 0;
+                    var levels = System.Xml.Linq.XDocument.Load(text).Descendants().Where(e => e.Name.LocalName == "Level");
+                    Assert.Equal(new[] { "1", "2" }, levels.Select(l => (string)l.Attribute("Number")));
+                }
+            }
+            finally { Certificates.Forget(cert); }
+        }
+
         /// <summary>A building case's project with one outlined building (case target as given), its package made by the writer:
         /// the zip it leaves (each XML's .sig beside it) and the engineer's TP count of the month.</summary>
         static void TechnicalPlan(string target, Func<ALLObjectInfoItem, string, itUserItem, Action> writer)
