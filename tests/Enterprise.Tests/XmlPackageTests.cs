@@ -324,6 +324,26 @@ namespace Enterprise.Tests
             TechnicalPlan("101", (b, dir, ki) => () => new xmlTP_line.XMLOKS3L(new[] { b }).SavePackage(dir, ki, false, DateTime.Today.AddDays(30), false));
         }
 
+        /// <summary>XML 3 версии of a building whose plan position has its plan image in the case's documents, beside the image
+        /// of the position whose id goes on with more digits (as EditPositionInObject names them): the zip carries only its own.</summary>
+        [Fact]
+        public void TechnicalPlanV03PackageCarriesOnlyThePositionsOwnPlan()
+        {
+            string pkg = null;
+            TechnicalPlan("1", (b, dir, ki) =>
+            {
+                long id = AllPositionInObject.Add(b.Id, ALLTypePositionInObject.PlanPosition, "", "", "1").Id;
+                string docs = b.Project.File.GetDocDir(true);
+                Assert.True(ALLDocInfoItem.CheckDirectoryAuto(docs));
+                File.WriteAllBytes(docs + "\\PlanPosition" + id + "#500#" + Guid.NewGuid() + ".jpg", new byte[] { 1 });
+                File.WriteAllBytes(docs + "\\PlanPosition" + id + "0#500#" + Guid.NewGuid() + ".jpg", new byte[] { 2 });
+                pkg = dir;
+                return () => new xmlTP.XMLOKS3(new[] { b }).SavePackage(dir, ki, false, DateTime.Today.AddDays(30), false);
+            });
+            using (var z = Ionic.Zip.ZipFile.Read(Directory.GetFiles(pkg, "*.zip", SearchOption.AllDirectories).Single()))
+                Assert.Single(z.EntryFileNames, n => n.StartsWith("PlanPosition") && n.EndsWith(".jpg"));
+        }
+
         /// <summary>The root's first element of the package's XML (beside which its .sig lies in the zip).</summary>
         static string PackageObject(string zip)
         {
