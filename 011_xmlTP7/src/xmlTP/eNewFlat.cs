@@ -468,10 +468,9 @@ namespace xmlTP
 
                             XmlNode xPlan = Doc.CreateElement("Plan");
 
-                            // The listed name is the replaced file name under the fixed
-                            // Requests_SYDALIO_Realty folder prefix. It is built from the same
-                            // replacement as the copy above and must stay in step with it.
-                            AddAttribute(Doc, xPlan, "Name", @"Requests_SYDALIO_Realty\" + p1.Replace('#', '_'), false);
+                            // The listed name is the replaced file name under the package's
+                            // Requests_GZK_Realty folder, where the copy above puts it.
+                            AddAttribute(Doc, xPlan, "Name", @"Requests_GZK_Realty\" + p1.Replace('#', '_'), false);
                             string[] p2 = p1.Split('#');
                             string p3 = "1:1";
                             // The scale is read from a file name split on '#': only a name with
@@ -514,7 +513,7 @@ namespace xmlTP
 
                                 XmlNode xPlan = Doc.CreateElement("Plan");
 
-                                AddAttribute(Doc, xPlan, "Name", @"Requests_SYDALIO_Realty\" + p1.Replace('#', '_'), false);
+                                AddAttribute(Doc, xPlan, "Name", @"Requests_GZK_Realty\" + p1.Replace('#', '_'), false);
                                 string[] p2 = p1.Split('#');
                                 string p3 = "1:1";
                                 if (p2.Length == 3) p3 = @"1:" + p2[1];
