@@ -47,7 +47,8 @@ namespace soltaRix
         {
             objSUBJECT_CONT ret = null;
 
-            SqlConnection DBConnection = Connections.GetNewConnectionDATA();
+            using (SqlConnection DBConnection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = DBConnection.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "objSubContSelectByID";
@@ -63,6 +64,7 @@ namespace soltaRix
                 ret = new objSUBJECT_CONT((Int64)reader["id_contact"], (Int64)reader["id_subject"], (Int64)reader["cont_fo"], (Int64)reader["cont_sb"], reader["cont_adrhome"].ToString(), reader["cont_adrkorp"].ToString(), reader["cont_inn"].ToString(), reader["cont_str"].ToString(), reader["cont_email"].ToString(), reader["cont_tel"].ToString(), NullConvertor.ToString(reader["cont_open"]));
             }
             reader.Close();
+            }
 
             return ret;
         }
@@ -74,7 +76,8 @@ namespace soltaRix
         {
             objSUBJECT_CONT ret = null;
 
-            SqlConnection DBConnection = Connections.GetNewConnectionDATA();
+            using (SqlConnection DBConnection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = DBConnection.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "objSubContSelectBySub";
@@ -87,6 +90,7 @@ namespace soltaRix
                 ret = new objSUBJECT_CONT((Int64)reader["id_contact"], (Int64)reader["id_subject"], (Int64)reader["cont_fo"], (Int64)reader["cont_sb"], reader["cont_adrhome"].ToString(), reader["cont_adrkorp"].ToString(), reader["cont_inn"].ToString(), reader["cont_str"].ToString(), reader["cont_email"].ToString(), reader["cont_tel"].ToString(), NullConvertor.ToString(reader["cont_open"]));
             }
             reader.Close();
+            }
             // The placeholder row uses -1 for cont_fo and cont_sb and empty strings for every text
             // field. Callers can recognise a freshly created contact by those values.
             if (ret == null)
@@ -100,7 +104,8 @@ namespace soltaRix
         /// </summary>
         public static objSUBJECT_CONT Add(Int64 id_subject, Int64 cont_fo, Int64 cont_sb, string cont_adrhome, string cont_adrkorp, string cont_inn, string cont_str, string cont_email, string cont_tel, string cont_open)
         {
-            SqlConnection DBConnection = Connections.GetNewConnectionDATA();
+            using (SqlConnection DBConnection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = DBConnection.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "objSubContAdd";
@@ -121,6 +126,7 @@ namespace soltaRix
             objSUBJECT_CONT ret = new objSUBJECT_CONT((Int64)cmd.Parameters["@id_contact"].Value, id_subject, cont_fo, cont_sb, cont_adrhome, cont_adrkorp, cont_inn, cont_str, cont_email, cont_tel, cont_open);
 
             return ret;
+            }
         }
         /// <summary>
         /// Writes first and copies into the fields only afterwards. If the procedure throws, the
@@ -128,7 +134,8 @@ namespace soltaRix
         /// </summary>
         public void Update(Int64 id_subject, Int64 cont_fo, Int64 cont_sb, string cont_adrhome, string cont_adrkorp, string cont_inn, string cont_str, string cont_email, string cont_tel, string cont_open)
         {
-            SqlConnection DBConnection = Connections.GetNewConnectionDATA();
+            using (SqlConnection DBConnection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = DBConnection.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "objSubContUpdate";
@@ -144,6 +151,7 @@ namespace soltaRix
             cmd.Parameters.Add("@cont_tel", SqlDbType.NVarChar).Value = cont_tel;
             cmd.Parameters.Add("@cont_open", SqlDbType.NVarChar).Value = cont_open;
             cmd.ExecuteNonQuery();
+            }
 
             _id_subject = id_subject;
             _cont_fo = cont_fo;
@@ -446,7 +454,8 @@ namespace soltaRix
         {
             List<objSUBJECT_TMP_CONT> ret = new List<objSUBJECT_TMP_CONT>();
 
-            SqlConnection DBConnection = Connections.GetNewConnectionDATA();
+            using (SqlConnection DBConnection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = DBConnection.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "objSubTmpContSelectBySub";
@@ -459,6 +468,7 @@ namespace soltaRix
                 ret.Add(new objSUBJECT_TMP_CONT((Int64)reader["id_contact"], (Int64)reader["Id_subject_tmp"], NullConvertor.DBToDateTime(reader["date_prav"]), (Int64)reader["status_prav"], (Int64)reader["id_subject"], (Int64)reader["cont_fo"], (Int64)reader["cont_sb"], reader["cont_adrhome"].ToString(), reader["cont_adrkorp"].ToString(), reader["cont_inn"].ToString(), reader["cont_str"].ToString(), reader["cont_email"].ToString(), reader["cont_tel"].ToString(), NullConvertor.ToString(reader["cont_open"])));
             }
             reader.Close();
+            }
 
             return ret.ToArray();
         }
@@ -466,7 +476,8 @@ namespace soltaRix
         {
             List<objSUBJECT_TMP_CONT> ret = new List<objSUBJECT_TMP_CONT>();
 
-            SqlConnection DBConnection = Connections.GetNewConnectionDATA();
+            using (SqlConnection DBConnection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = DBConnection.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "objSubTmpContSelectBySubOtchet";
@@ -477,6 +488,7 @@ namespace soltaRix
                 ret.Add(new objSUBJECT_TMP_CONT((Int64)reader["id_contact"], (Int64)reader["Id_subject_tmp"], NullConvertor.DBToDateTime(reader["date_prav"]), (Int64)reader["status_prav"], (Int64)reader["id_subject"], (Int64)reader["cont_fo"], (Int64)reader["cont_sb"], reader["cont_adrhome"].ToString(), reader["cont_adrkorp"].ToString(), reader["cont_inn"].ToString(), reader["cont_str"].ToString(), reader["cont_email"].ToString(), reader["cont_tel"].ToString(), NullConvertor.ToString(reader["cont_open"])));
             }
             reader.Close();
+            }
 
             return ret.ToArray();
         }
@@ -488,7 +500,8 @@ namespace soltaRix
         {
             List<objSUBJECT_TMP_CONT> ret = new List<objSUBJECT_TMP_CONT>();
 
-            SqlConnection DBConnection = Connections.GetNewConnectionDATA();
+            using (SqlConnection DBConnection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = DBConnection.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "objSubTmpContSelectBySubOutUser";
@@ -500,6 +513,7 @@ namespace soltaRix
                 ret.Add(new objSUBJECT_TMP_CONT((Int64)reader["id_contact"], (Int64)reader["Id_subject_tmp"], NullConvertor.DBToDateTime(reader["date_prav"]), (Int64)reader["status_prav"], (Int64)reader["id_subject"], (Int64)reader["cont_fo"], (Int64)reader["cont_sb"], reader["cont_adrhome"].ToString(), reader["cont_adrkorp"].ToString(), reader["cont_inn"].ToString(), reader["cont_str"].ToString(), reader["cont_email"].ToString(), reader["cont_tel"].ToString(), NullConvertor.ToString(reader["cont_open"])));
             }
             reader.Close();
+            }
 
             return ret.ToArray();
         }
@@ -507,7 +521,8 @@ namespace soltaRix
         {
             List<objSUBJECT_TMP_CONT> ret = new List<objSUBJECT_TMP_CONT>();
 
-            SqlConnection DBConnection = Connections.GetNewConnectionDATA();
+            using (SqlConnection DBConnection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = DBConnection.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "objSubTmpContSelectBySubOutMain";
@@ -519,6 +534,7 @@ namespace soltaRix
                 ret.Add(new objSUBJECT_TMP_CONT((Int64)reader["id_contact"], (Int64)reader["Id_subject_tmp"], NullConvertor.DBToDateTime(reader["date_prav"]), (Int64)reader["status_prav"], (Int64)reader["id_subject"], (Int64)reader["cont_fo"], (Int64)reader["cont_sb"], reader["cont_adrhome"].ToString(), reader["cont_adrkorp"].ToString(), reader["cont_inn"].ToString(), reader["cont_str"].ToString(), reader["cont_email"].ToString(), reader["cont_tel"].ToString(), NullConvertor.ToString(reader["cont_open"])));
             }
             reader.Close();
+            }
 
             return ret.ToArray();
         }
@@ -530,7 +546,8 @@ namespace soltaRix
         public static objSUBJECT_TMP_CONT Add(DateTime date_prav, Int64 status_prav, Int64 id_subject_tmp,
             Int64 id_subject, Int64 cont_fo, Int64 cont_sb, string cont_adrhome, string cont_adrkorp, string cont_inn, string cont_str, string cont_email, string cont_tel, string cont_open)
         {
-            SqlConnection DBConnection = Connections.GetNewConnectionDATA();
+            using (SqlConnection DBConnection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = DBConnection.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "objSubTmpContAdd";
@@ -555,6 +572,7 @@ namespace soltaRix
             objSUBJECT_TMP_CONT ret = new objSUBJECT_TMP_CONT((Int64)cmd.Parameters["@id_contact"].Value, id_subject_tmp, date_prav, status_prav, id_subject, cont_fo, cont_sb, cont_adrhome, cont_adrkorp, cont_inn, cont_str, cont_email, cont_tel, cont_open);
 
             return ret;
+            }
         }
         /// <summary>
         /// As in objSUBJECT_CONT.Update, the fields change only after the procedure succeeds.
@@ -564,7 +582,8 @@ namespace soltaRix
         public void Update(DateTime date_prav, Int64 status_prav, Int64 id_subject_tmp,
             Int64 id_subject, Int64 cont_fo, Int64 cont_sb, string cont_adrhome, string cont_adrkorp, string cont_inn, string cont_str, string cont_email, string cont_tel, string cont_open)
         {
-            SqlConnection DBConnection = Connections.GetNewConnectionDATA();
+            using (SqlConnection DBConnection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = DBConnection.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "objSubTmpContUpdate";
@@ -584,6 +603,7 @@ namespace soltaRix
             cmd.Parameters.Add("@cont_tel", SqlDbType.NVarChar).Value = cont_tel;
             cmd.Parameters.Add("@cont_open", SqlDbType.NVarChar).Value = cont_open;
             cmd.ExecuteNonQuery();
+            }
 
             this._id_subject = id_subject;
             this._cont_fo = cont_fo;
