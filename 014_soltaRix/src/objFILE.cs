@@ -73,7 +73,8 @@ namespace soltaRix
             List<objFILE> ls = new List<objFILE>();
             try
             {
-                SqlConnection conn = Connections.GetNewConnectionDATA();
+                using (SqlConnection conn = Connections.GetNewConnectionDATA())
+                {
                 SqlCommand comm = conn.CreateCommand();
                 comm.CommandTimeout = 600;
                 comm.CommandType = CommandType.StoredProcedure;
@@ -88,6 +89,7 @@ namespace soltaRix
                     ls.Add(f);
                 }
                 dr.Close();
+                }
                 
             }
             catch (Exception er)
@@ -147,7 +149,8 @@ namespace soltaRix
             byte[] bin = null;
             try
             {
-                SqlConnection conn = Connections.GetNewConnectionDATA();
+                using (SqlConnection conn = Connections.GetNewConnectionDATA())
+                {
                 SqlCommand comm = conn.CreateCommand();
                 comm.CommandType = CommandType.StoredProcedure;
                 comm.CommandTimeout = 300;
@@ -159,6 +162,7 @@ namespace soltaRix
                     bin = NullConvertor.DBToByteArray(dr["check_dog"]);
                 }
                 dr.Close();
+                }
             }
             catch { }
             return bin;
@@ -323,7 +327,7 @@ namespace soltaRix
 
         public static string AddFile(long aID_DOC, bool aMultiselect,clsSigner ECP, out string filepath)
         {
-            bool is_sign=false;
+            bool is_sign=ECP.Signer != null;
             if (ECP.Signer == null)
                 is_sign = ECP.GetSigner();
             filepath = string.Empty;
@@ -448,6 +452,7 @@ namespace soltaRix
                     bin = GetFileByte();
                 MemoryStream mem = new MemoryStream();
                 mem.Write(bin, 0, bin.Length);
+                mem.Position = 0;
                 Bitmap bmp = new Bitmap(mem);
                 box.Image = bmp;
             }
@@ -553,7 +558,8 @@ namespace soltaRix
             List<objFILEWeb> ls = new List<objFILEWeb>();
             try
             {
-                SqlConnection conn = Connections.GetNewConnectionDATA();
+                using (SqlConnection conn = Connections.GetNewConnectionDATA())
+                {
                 SqlCommand comm = conn.CreateCommand();
                 comm.CommandTimeout = 600;
                 comm.CommandType = CommandType.StoredProcedure;
@@ -566,6 +572,7 @@ namespace soltaRix
                         dr["FILE_DOC"].ToString(), dr["TYPE_FILE"].ToString(), dr["LINK_FILE"].ToString()));
                 }
                 dr.Close();
+                }
             }
             catch { }
             return ls.ToArray();
@@ -574,7 +581,8 @@ namespace soltaRix
         {
             try
             {
-                SqlConnection conn = Connections.GetNewConnectionDATA();
+                using (SqlConnection conn = Connections.GetNewConnectionDATA())
+                {
                 SqlCommand comm = conn.CreateCommand();
                 comm.CommandTimeout = 600;
                 comm.CommandType = CommandType.StoredProcedure;
@@ -587,6 +595,7 @@ namespace soltaRix
                 comm.ExecuteNonQuery();
                 objFILEWeb c = new objFILEWeb((long)comm.Parameters["@ID_FILE"].Value, aID_DOC, aFILE_DOC, aTYPE_FILE,aLINK_FILE);
                 return c;
+                }
             }
             catch { return null; }
         }
@@ -594,13 +603,15 @@ namespace soltaRix
         {
             try
             {
-                SqlConnection conn = Connections.GetNewConnectionDATA();
+                using (SqlConnection conn = Connections.GetNewConnectionDATA())
+                {
                 SqlCommand comm = conn.CreateCommand();
                 comm.CommandType = CommandType.StoredProcedure;
                 comm.CommandText = "webFILEDelete";
                 comm.Parameters.Add("@ID_FILE", SqlDbType.BigInt).Value = aID_FILE;
                 comm.Parameters.Add("@ID_DOC", SqlDbType.BigInt).Value = aID_DOC;
                 comm.ExecuteNonQuery();
+                }
             }
             catch { }
         }
