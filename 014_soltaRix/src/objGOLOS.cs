@@ -28,18 +28,22 @@ namespace soltaRix
         {
             List<objGOLOS> os = new List<objGOLOS>();
 
-            SqlConnection conn = Connections.GetNewConnectionDATA();
-            SqlCommand comm = conn.CreateCommand();
-            comm.CommandType = CommandType.StoredProcedure;
-            comm.CommandText = "tbGolosSelect";
-            SqlDataReader dr = comm.ExecuteReader();
-            while (dr.Read())
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
             {
-                os.Add(new objGOLOS((long)dr["id_golos"], (int)dr["status_golos"] == 1,
-                    dr["num_golos"].ToString(), dr["name_golos"].ToString()));
+                SqlCommand comm = conn.CreateCommand();
+                comm.CommandType = CommandType.StoredProcedure;
+                comm.CommandText = "tbGolosSelect";
+                using (SqlDataReader dr = comm.ExecuteReader())
+                {
+                    while (dr.Read())
+                    {
+                        os.Add(new objGOLOS((long)dr["id_golos"], (int)dr["status_golos"] == 1,
+                            dr["num_golos"].ToString(), dr["name_golos"].ToString()));
 
+                    }
+                    dr.Close();
+                }
             }
-            dr.Close();
             
             return os.ToArray();
         }
@@ -48,60 +52,70 @@ namespace soltaRix
         {
             objGOLOS os = null;
 
-            SqlConnection conn = Connections.GetNewConnectionDATA();
-            SqlCommand comm = conn.CreateCommand();
-            comm.CommandType = CommandType.StoredProcedure;
-            comm.CommandText = "tbGolosSelectByID";
-            comm.Parameters.Add("@id_golos", SqlDbType.BigInt).Value = id;
-            SqlDataReader dr = comm.ExecuteReader();
-            while (dr.Read())
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
             {
-                os=new objGOLOS((long)dr["id_golos"], (int)dr["status_golos"] == 1,
-                    dr["num_golos"].ToString(), dr["name_golos"].ToString());
+                SqlCommand comm = conn.CreateCommand();
+                comm.CommandType = CommandType.StoredProcedure;
+                comm.CommandText = "tbGolosSelectByID";
+                comm.Parameters.Add("@id_golos", SqlDbType.BigInt).Value = id;
+                using (SqlDataReader dr = comm.ExecuteReader())
+                {
+                    while (dr.Read())
+                    {
+                        os=new objGOLOS((long)dr["id_golos"], (int)dr["status_golos"] == 1,
+                            dr["num_golos"].ToString(), dr["name_golos"].ToString());
+                    }
+                    dr.Close();
+                }
             }
-            dr.Close();
             return os;
         }
 
         public bool Delete()
         {
-            SqlConnection conn = Connections.GetNewConnectionDATA();
-            SqlCommand comm = conn.CreateCommand();
-            comm.CommandType = CommandType.StoredProcedure;
-            comm.CommandText = "tbGolosDelete";
-            comm.Parameters.Add("@ID_golos", SqlDbType.BigInt).Value = this.ID_GOLOS;
-            comm.ExecuteNonQuery();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
+                SqlCommand comm = conn.CreateCommand();
+                comm.CommandType = CommandType.StoredProcedure;
+                comm.CommandText = "tbGolosDelete";
+                comm.Parameters.Add("@ID_golos", SqlDbType.BigInt).Value = this.ID_GOLOS;
+                comm.ExecuteNonQuery();
+            }
             return true;
         }
 
         public static objGOLOS Add( bool status_golos, string num_golos, string name_golos)
         {
            
-            SqlConnection conn = Connections.GetNewConnectionDATA();
-            SqlCommand comm = conn.CreateCommand();
-            comm.CommandType = CommandType.StoredProcedure;
-            comm.CommandText = "tbGolosAdd";
-            comm.Parameters.Add("@num_golos", SqlDbType.NVarChar).Value = num_golos;
-            comm.Parameters.Add("@name_golos", SqlDbType.NVarChar).Value = name_golos;
-            comm.Parameters.Add("@status_golos", SqlDbType.Int).Value = (status_golos?1:0);
-            comm.Parameters.Add("@id_golos", SqlDbType.BigInt).Direction = ParameterDirection.Output;
-            comm.ExecuteNonQuery();
-            objGOLOS c = new objGOLOS((long)comm.Parameters["@id_golos"].Value,status_golos,
-                 num_golos,  name_golos);
-            return c;
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
+                SqlCommand comm = conn.CreateCommand();
+                comm.CommandType = CommandType.StoredProcedure;
+                comm.CommandText = "tbGolosAdd";
+                comm.Parameters.Add("@num_golos", SqlDbType.NVarChar).Value = num_golos;
+                comm.Parameters.Add("@name_golos", SqlDbType.NVarChar).Value = name_golos;
+                comm.Parameters.Add("@status_golos", SqlDbType.Int).Value = (status_golos?1:0);
+                comm.Parameters.Add("@id_golos", SqlDbType.BigInt).Direction = ParameterDirection.Output;
+                comm.ExecuteNonQuery();
+                objGOLOS c = new objGOLOS((long)comm.Parameters["@id_golos"].Value,status_golos,
+                     num_golos,  name_golos);
+                return c;
+            }
         }
 
         public void Update(bool status_golos, string num_golos, string name_golos)
         {
-            SqlConnection conn = Connections.GetNewConnectionDATA();
-            SqlCommand comm = conn.CreateCommand();
-            comm.CommandType = CommandType.StoredProcedure;
-            comm.CommandText = "tbGolosUpdate";
-            comm.Parameters.Add("@id_golos", SqlDbType.BigInt).Value = this.ID_GOLOS;
-            comm.Parameters.Add("@status_golos", SqlDbType.Int).Value = (status_golos ? 1 : 0);
-            comm.Parameters.Add("@num_golos", SqlDbType.NVarChar).Value = num_golos;
-            comm.Parameters.Add("@name_golos", SqlDbType.NVarChar).Value = name_golos;
-            comm.ExecuteNonQuery();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
+                SqlCommand comm = conn.CreateCommand();
+                comm.CommandType = CommandType.StoredProcedure;
+                comm.CommandText = "tbGolosUpdate";
+                comm.Parameters.Add("@id_golos", SqlDbType.BigInt).Value = this.ID_GOLOS;
+                comm.Parameters.Add("@status_golos", SqlDbType.Int).Value = (status_golos ? 1 : 0);
+                comm.Parameters.Add("@num_golos", SqlDbType.NVarChar).Value = num_golos;
+                comm.Parameters.Add("@name_golos", SqlDbType.NVarChar).Value = name_golos;
+                comm.ExecuteNonQuery();
+            }
             _num_golos = num_golos;
             _name_golos = name_golos;
             _status_golos = status_golos;
