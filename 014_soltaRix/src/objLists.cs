@@ -366,7 +366,8 @@ namespace soltaRix
         public static objFILIAL[] GetFilials()
         {
             List<objFILIAL> retList = new List<objFILIAL>();
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmdDB = conn.CreateCommand();
             cmdDB.CommandType = CommandType.StoredProcedure;
             cmdDB.CommandText = "objFilialSelect";
@@ -386,6 +387,7 @@ namespace soltaRix
                     rdrDB["mail_filial"].ToString()));
             }
             rdrDB.Close();
+            }
             return retList.ToArray();
         }
         /// <summary>
@@ -396,7 +398,8 @@ namespace soltaRix
         public static objFILIAL GetFilial(long id)
         {
             objFILIAL retObject = null;
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmdDB = conn.CreateCommand();
             cmdDB.CommandType = CommandType.StoredProcedure;
             cmdDB.CommandText = "objFilialSelectID";
@@ -417,6 +420,7 @@ namespace soltaRix
                     rdrDB["mail_filial"].ToString());
             }
             rdrDB.Close();
+            }
             return retObject;
         }
         /// <summary>
@@ -425,13 +429,15 @@ namespace soltaRix
         /// <returns>Признак успешного завершения операции</returns>
         public bool Delete()
         {
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmdDB = conn.CreateCommand();
             cmdDB.CommandType = CommandType.StoredProcedure;
             cmdDB.CommandText = "objFilialDelete";
             cmdDB.Parameters.Add("@ID_filial", SqlDbType.BigInt).Value = _id_filial;
             // Returns true whenever the procedure call does not throw.
             cmdDB.ExecuteNonQuery();
+            }
             return true;
         }
         /// <summary>
@@ -440,7 +446,8 @@ namespace soltaRix
         /// <returns>Объект филиал</returns>
         public static objFILIAL Add(string name_filial, string owner_filial, string contact_filial, string adres_filial, string tel_filial, string mail_filial)
         {
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmdDB = conn.CreateCommand();
             cmdDB.CommandType = CommandType.StoredProcedure;
             cmdDB.CommandText = "objFilialAdd";
@@ -456,6 +463,7 @@ namespace soltaRix
             cmdDB.ExecuteNonQuery();
             objFILIAL retObject = new objFILIAL((long)cmdDB.Parameters["@id_filial"].Value, name_filial, owner_filial, contact_filial, adres_filial, tel_filial, mail_filial);
             return retObject;
+            }
         }
         /// <summary>
         /// Обновление записи о филиале
@@ -465,7 +473,8 @@ namespace soltaRix
         /// <param name="mail_filial">Электронная почта</param>
         public void Update(string name_filial, string owner_filial, string contact_filial, string adres_filial, string tel_filial, string mail_filial)
         {
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmdDB = conn.CreateCommand();
             cmdDB.CommandType = CommandType.StoredProcedure;
             cmdDB.CommandText = "objFilialUpdate";
@@ -479,6 +488,7 @@ namespace soltaRix
             // The fields are updated only after the procedure succeeds, so an exception leaves the
             // object holding its old values.
             cmdDB.ExecuteNonQuery();
+            }
             // The setters below change only the object in memory. Only Update writes to the
             // database.
             _name_filial = name_filial;
@@ -525,7 +535,8 @@ namespace soltaRix
         public static List<objHoliday> GetHolidays(DateTime begin, DateTime end)
         {
             List<objHoliday> retList = new List<objHoliday>();
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmdDB = conn.CreateCommand();
             cmdDB.CommandType = CommandType.StoredProcedure;
             cmdDB.CommandText = "tbHolidaySelect";
@@ -542,6 +553,7 @@ namespace soltaRix
                     rdrDB["comment"].ToString()));
             }
             rdrDB.Close();
+            }
             return retList;
         }
         /// <summary>
