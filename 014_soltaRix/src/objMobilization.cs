@@ -57,14 +57,16 @@ namespace soltaRix
         public static List<objMobilization> GetSUBJECT(long id_subject)
         {
             List<objMobilization> ret = new List<objMobilization>();
-            SqlConnection Connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection Connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand curCommand = Connection.CreateCommand();
             curCommand.CommandType = CommandType.StoredProcedure;
             curCommand.CommandText = "tbMobilizationSelect";
             // Only the mobilization records for the given subject are returned; an unknown id
             // gives an empty list, not null.
             curCommand.Parameters.Add("@id_subject", SqlDbType.BigInt).Value = id_subject;
-            SqlDataReader curReader = curCommand.ExecuteReader();
+            using (SqlDataReader curReader = curCommand.ExecuteReader())
+            {
             while (curReader.Read())
             {
                 ret.Add(new objMobilization(
@@ -80,6 +82,8 @@ namespace soltaRix
                     NullConvertor.DBToDateTime(curReader["date_end"])));
             }
             curReader.Close();
+            }
+            }
             return ret;
         }
         /// <summary>
@@ -96,7 +100,8 @@ namespace soltaRix
             DateTime date_begin,
             DateTime date_end)
         {
-            SqlConnection Connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection Connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand curCommand = Connection.CreateCommand();
             curCommand.CommandType = CommandType.StoredProcedure;
             curCommand.CommandText = "tbMobilizationAdd";
@@ -117,6 +122,7 @@ namespace soltaRix
             // the returned object otherwise holds the arguments as passed.
             objMobilization newobj = new objMobilization((long)curCommand.Parameters["@id"].Value, id_subject, f_subject, i_subject, o_subject, telephone, email, address, date_begin, date_end);
             return newobj;
+            }
         }
         /// <summary>
         /// Обновление объекта
@@ -131,7 +137,8 @@ namespace soltaRix
             DateTime date_begin,
             DateTime date_end)
         {
-            SqlConnection Connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection Connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand curCommand = Connection.CreateCommand();
             curCommand.CommandType = CommandType.StoredProcedure;
             curCommand.CommandText = "tbMobilizationUpdate";
@@ -148,6 +155,7 @@ namespace soltaRix
             curCommand.Parameters.Add("@id_subject", SqlDbType.BigInt).Value = _id_subject;
             curCommand.Parameters.Add("@id", SqlDbType.BigInt).Value = _id;
             curCommand.ExecuteNonQuery();
+            }
             // Fields are changed only after the procedure returns without an exception, so a
             // failed update leaves the object as it was.
             _f_subject = f_subject;
@@ -165,12 +173,14 @@ namespace soltaRix
         /// <returns></returns>
         public static bool Delete(long id)
         {
-            SqlConnection Connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection Connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand curCommand = Connection.CreateCommand();
             curCommand.CommandType = CommandType.StoredProcedure;
             curCommand.CommandText = "tbMobilizationDelete";
             curCommand.Parameters.Add("@ID", SqlDbType.BigInt).Value = id;
             curCommand.ExecuteNonQuery();
+            }
             // Returns true whenever ExecuteNonQuery does not throw, including when no row had this
             // id; the row count is not checked.
             return true;
