@@ -34,25 +34,28 @@ namespace soltaRix
         {
             List<objNews> out_tb = new List<objNews>();
 
-            SqlConnection sqlconndata = Connections.GetNewConnectionDATA();
-            SqlCommand delcmd = sqlconndata.CreateCommand();
-            delcmd.CommandType = CommandType.StoredProcedure;
-            delcmd.CommandText = "objNewsSelect";
-
-            SqlDataReader myReader = delcmd.ExecuteReader();
-
-            while (myReader.Read())
+            using (SqlConnection sqlconndata = Connections.GetNewConnectionDATA())
             {
-                out_tb.Add(
-                    new objNews(
-                        (long)myReader["id_news"],
-                        NullConvertor.DBToDateTime(myReader["start_news"]),
-                        NullConvertor.DBToDateTime(myReader["stop_news"]),
-                        myReader["text_news"].ToString()
-                    ));
-            }
+                SqlCommand delcmd = sqlconndata.CreateCommand();
+                delcmd.CommandType = CommandType.StoredProcedure;
+                delcmd.CommandText = "objNewsSelect";
 
-            myReader.Close();
+                using (SqlDataReader myReader = delcmd.ExecuteReader())
+                {
+                    while (myReader.Read())
+                    {
+                        out_tb.Add(
+                            new objNews(
+                                (long)myReader["id_news"],
+                                NullConvertor.DBToDateTime(myReader["start_news"]),
+                                NullConvertor.DBToDateTime(myReader["stop_news"]),
+                                myReader["text_news"].ToString()
+                            ));
+                    }
+
+                    myReader.Close();
+                }
+            }
             return out_tb;
         }
 
@@ -64,26 +67,29 @@ namespace soltaRix
         {
             objNews out_tb = null;
 
-            SqlConnection sqlconndata = Connections.GetNewConnectionDATA();
-            SqlCommand delcmd = sqlconndata.CreateCommand();
-            delcmd.CommandType = CommandType.StoredProcedure;
-            delcmd.CommandText = "tbNewsSelectId";
-            delcmd.Parameters.Add("@id_news", SqlDbType.BigInt).Value = id;
-
-            SqlDataReader myReader = delcmd.ExecuteReader();
-
-            while (myReader.Read())
+            using (SqlConnection sqlconndata = Connections.GetNewConnectionDATA())
             {
-                out_tb = new objNews(
-                    (long)myReader["id_news"],
-                    NullConvertor.DBToDateTime(myReader["start_news"]),
-                    NullConvertor.DBToDateTime(myReader["stop_news"]),
-                    myReader["text_news"].ToString()
-                );
+                SqlCommand delcmd = sqlconndata.CreateCommand();
+                delcmd.CommandType = CommandType.StoredProcedure;
+                delcmd.CommandText = "tbNewsSelectId";
+                delcmd.Parameters.Add("@id_news", SqlDbType.BigInt).Value = id;
 
+                using (SqlDataReader myReader = delcmd.ExecuteReader())
+                {
+                    while (myReader.Read())
+                    {
+                        out_tb = new objNews(
+                            (long)myReader["id_news"],
+                            NullConvertor.DBToDateTime(myReader["start_news"]),
+                            NullConvertor.DBToDateTime(myReader["stop_news"]),
+                            myReader["text_news"].ToString()
+                        );
+
+                    }
+
+                    myReader.Close();
+                }
             }
-
-            myReader.Close();
 
             return out_tb;
         }
@@ -93,14 +99,16 @@ namespace soltaRix
         /// </summary>
         public bool Delete()
         {
-            SqlConnection sqlconndata = Connections.GetNewConnectionDATA();
-            SqlCommand delcmd = sqlconndata.CreateCommand();
-            delcmd.CommandType = CommandType.StoredProcedure;
-            delcmd.CommandText = "objNewsDelete";
+            using (SqlConnection sqlconndata = Connections.GetNewConnectionDATA())
+            {
+                SqlCommand delcmd = sqlconndata.CreateCommand();
+                delcmd.CommandType = CommandType.StoredProcedure;
+                delcmd.CommandText = "objNewsDelete";
 
-            delcmd.Parameters.Add("@id_news", SqlDbType.BigInt).Value = _id_news;
+                delcmd.Parameters.Add("@id_news", SqlDbType.BigInt).Value = _id_news;
 
-            delcmd.ExecuteNonQuery();
+                delcmd.ExecuteNonQuery();
+            }
 
             return true;
         }
@@ -111,21 +119,23 @@ namespace soltaRix
         /// </summary>
         public static objNews Add(DateTime start_news, DateTime stop_news, string text_news)
         {
-            SqlConnection sqlconndata = Connections.GetNewConnectionDATA();
-            SqlCommand delcmd = sqlconndata.CreateCommand();
-            delcmd.CommandType = CommandType.StoredProcedure;
-            delcmd.CommandText = "objNewsAdd";
+            using (SqlConnection sqlconndata = Connections.GetNewConnectionDATA())
+            {
+                SqlCommand delcmd = sqlconndata.CreateCommand();
+                delcmd.CommandType = CommandType.StoredProcedure;
+                delcmd.CommandText = "objNewsAdd";
 
-            delcmd.Parameters.Add("@start_news", SqlDbType.Date).Value = NullConvertor.DateTimeToDB(start_news);
-            delcmd.Parameters.Add("@stop_news", SqlDbType.Date).Value = NullConvertor.DateTimeToDB(stop_news);
-            delcmd.Parameters.Add("@text_news", SqlDbType.NVarChar).Value = text_news;
-            delcmd.Parameters.Add("@id_news", SqlDbType.BigInt).Direction = System.Data.ParameterDirection.Output;
+                delcmd.Parameters.Add("@start_news", SqlDbType.Date).Value = NullConvertor.DateTimeToDB(start_news);
+                delcmd.Parameters.Add("@stop_news", SqlDbType.Date).Value = NullConvertor.DateTimeToDB(stop_news);
+                delcmd.Parameters.Add("@text_news", SqlDbType.NVarChar).Value = text_news;
+                delcmd.Parameters.Add("@id_news", SqlDbType.BigInt).Direction = System.Data.ParameterDirection.Output;
 
-            delcmd.ExecuteNonQuery();
+                delcmd.ExecuteNonQuery();
 
-            objNews out_tb = new objNews((long)delcmd.Parameters["@id_news"].Value, start_news, stop_news, text_news);
+                objNews out_tb = new objNews((long)delcmd.Parameters["@id_news"].Value, start_news, stop_news, text_news);
 
-            return out_tb;
+                return out_tb;
+            }
         }
 
         /// <summary>
@@ -134,17 +144,19 @@ namespace soltaRix
         /// </summary>
         public void Update(DateTime start_news, DateTime stop_news, string text_news)
         {
-            SqlConnection sqlconndata = Connections.GetNewConnectionDATA();
-            SqlCommand delcmd = sqlconndata.CreateCommand();
-            delcmd.CommandType = CommandType.StoredProcedure;
-            delcmd.CommandText = "objNewsUpdate";
+            using (SqlConnection sqlconndata = Connections.GetNewConnectionDATA())
+            {
+                SqlCommand delcmd = sqlconndata.CreateCommand();
+                delcmd.CommandType = CommandType.StoredProcedure;
+                delcmd.CommandText = "objNewsUpdate";
 
-            delcmd.Parameters.Add("@id_news", SqlDbType.BigInt).Value = _id_news; 
-            delcmd.Parameters.Add("@start_news", SqlDbType.Date).Value = NullConvertor.DateTimeToDB(start_news);
-            delcmd.Parameters.Add("@stop_news", SqlDbType.Date).Value = NullConvertor.DateTimeToDB(stop_news);
-            delcmd.Parameters.Add("@text_news", SqlDbType.NVarChar).Value = text_news;
+                delcmd.Parameters.Add("@id_news", SqlDbType.BigInt).Value = _id_news; 
+                delcmd.Parameters.Add("@start_news", SqlDbType.Date).Value = NullConvertor.DateTimeToDB(start_news);
+                delcmd.Parameters.Add("@stop_news", SqlDbType.Date).Value = NullConvertor.DateTimeToDB(stop_news);
+                delcmd.Parameters.Add("@text_news", SqlDbType.NVarChar).Value = text_news;
 
-            delcmd.ExecuteNonQuery();
+                delcmd.ExecuteNonQuery();
+            }
 
             _start_news = start_news;
             _stop_news = stop_news;
