@@ -36,7 +36,8 @@ namespace soltaRix
         public static objOSNOVANIE[] GetList() 
         {
             List<objOSNOVANIE> list = new List<objOSNOVANIE>();
-            SqlConnection Conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection Conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand Cmd = Conn.CreateCommand();
             Cmd.CommandType = System.Data.CommandType.StoredProcedure;
             Cmd.CommandText = "objOsnovanieSelect";
@@ -51,6 +52,7 @@ namespace soltaRix
             }
             Rdr.Close();
             
+            }
             return list.ToArray();
         }
         /// <summary>
@@ -59,7 +61,8 @@ namespace soltaRix
         public static objOSNOVANIE GetList(long id)
         {
             objOSNOVANIE ret = null;
-            SqlConnection Conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection Conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand Cmd = Conn.CreateCommand();
             Cmd.CommandType = System.Data.CommandType.StoredProcedure;
             Cmd.CommandText = "objOsnovanieSelect";
@@ -74,6 +77,7 @@ namespace soltaRix
                 if (o.ID == id) ret = o;
             }
             Rdr.Close();
+            }
 
             return ret;
         }
@@ -83,18 +87,21 @@ namespace soltaRix
         /// </summary>
         public bool Delete()
         {
-            SqlConnection Conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection Conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand Cmd = Conn.CreateCommand();
             Cmd.CommandType = System.Data.CommandType.StoredProcedure;
             Cmd.CommandText = "objOsnovanieDelete";
             Cmd.Parameters.Add("@ID_OSNOVANIE", System.Data.SqlDbType.BigInt).Value = this.ID;
             Cmd.ExecuteNonQuery();
+            }
             return true;
         }
 
         public static objOSNOVANIE Add(string name_osnovanie, string pref_osnovanie, double sum_osnovanie, bool use_discount, double sum_skidka, string add_text)
         {
-            SqlConnection Conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection Conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand Cmd = Conn.CreateCommand();
             Cmd.CommandType = System.Data.CommandType.StoredProcedure;
             Cmd.CommandText = "objOsnovanieAdd";
@@ -111,6 +118,7 @@ namespace soltaRix
             objOSNOVANIE ret = new objOSNOVANIE((long)Cmd.Parameters["@ID_OSNOVANIE"].Value,
                         name_osnovanie, pref_osnovanie, sum_osnovanie, use_discount, sum_skidka, add_text);
             return ret;
+            }
         }
 
         /// <summary>
@@ -118,7 +126,8 @@ namespace soltaRix
         /// </summary>
         public void Update(string name_osnovanie, string pref_osnovanie, double sum_osnovanie, bool use_discount, double sum_skidka, string add_text)
         {
-            SqlConnection Conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection Conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand Cmd = Conn.CreateCommand();
             Cmd.CommandType = System.Data.CommandType.StoredProcedure;
             Cmd.CommandText = "objOsnovanieUpdate";
@@ -130,6 +139,7 @@ namespace soltaRix
             Cmd.Parameters.Add("@PREF_SCHET", System.Data.SqlDbType.NVarChar).Value = pref_osnovanie;
             Cmd.Parameters.Add("@USE_DISCOUNT", System.Data.SqlDbType.Int).Value = use_discount ? 1 : 0;
             Cmd.ExecuteNonQuery();
+            }
             _name_osnovanie = name_osnovanie;
             _pref_osnovanie = pref_osnovanie;
             _sum_osnovanie = sum_osnovanie;
