@@ -38,44 +38,50 @@ namespace soltaRix
         public static objPERIOD[] GetPeriod() 
         {
             List<objPERIOD> list = new List<objPERIOD>();
-            SqlConnection Conn = Connections.GetNewConnectionDATA();
-            SqlCommand Cmd = Conn.CreateCommand();
-            Cmd.CommandType = System.Data.CommandType.StoredProcedure;
-            Cmd.CommandText = "objPeriodSelect";
-            SqlDataReader Rdr = Cmd.ExecuteReader();
-            while (Rdr.Read()) 
+            using (SqlConnection Conn = Connections.GetNewConnectionDATA())
+            using (SqlCommand Cmd = Conn.CreateCommand())
             {
-                // id_period is unboxed straight to long, so the column must be a non-null bigint
-                // or the cast throws.
-                list.Add(new objPERIOD((long)Rdr["id_period"], Rdr["period"].ToString(),
-                    NullConvertor.DBToDateTime(Rdr["begin_date"]), NullConvertor.DBToDateTime(Rdr["end_date"])));     
+                Cmd.CommandType = System.Data.CommandType.StoredProcedure;
+                Cmd.CommandText = "objPeriodSelect";
+                using (SqlDataReader Rdr = Cmd.ExecuteReader())
+                {
+                    while (Rdr.Read()) 
+                    {
+                        // id_period is unboxed straight to long, so the column must be a non-null bigint
+                        // or the cast throws.
+                        list.Add(new objPERIOD((long)Rdr["id_period"], Rdr["period"].ToString(),
+                            NullConvertor.DBToDateTime(Rdr["begin_date"]), NullConvertor.DBToDateTime(Rdr["end_date"])));     
+                    }
+                    Rdr.Close();
+                }
             }
-            Rdr.Close();
             
             return list.ToArray();
         }
 
         /// <summary>
-        /// Scans all periods and returns the one that contains the current moment, or null when
+        /// Scans all periods and returns the one that contains today, or null when
         /// none does.
         /// </summary>
         public static objPERIOD GetPeriodNow()
         {
             objPERIOD retVal = null;
-            SqlConnection Conn = Connections.GetNewConnectionDATA();
-            SqlCommand Cmd = Conn.CreateCommand();
-            Cmd.CommandType = System.Data.CommandType.StoredProcedure;
-            Cmd.CommandText = "objPeriodSelect";
-            SqlDataReader Rdr = Cmd.ExecuteReader();
-            while (Rdr.Read())
+            using (SqlConnection Conn = Connections.GetNewConnectionDATA())
             {
-                objPERIOD p = new objPERIOD((long)Rdr["id_period"], Rdr["period"].ToString(),
-                    NullConvertor.DBToDateTime(Rdr["begin_date"]), NullConvertor.DBToDateTime(Rdr["end_date"]));
-                // Both ends are inclusive, and the last match in reader order wins, so overlapping
-                // periods resolve to the later row.
-                if (DateTime.Now >= p.BEGIN_DATE & DateTime.Now <= p.END_DATE) retVal = p;
+                SqlCommand Cmd = Conn.CreateCommand();
+                Cmd.CommandType = System.Data.CommandType.StoredProcedure;
+                Cmd.CommandText = "objPeriodSelect";
+                SqlDataReader Rdr = Cmd.ExecuteReader();
+                while (Rdr.Read())
+                {
+                    objPERIOD p = new objPERIOD((long)Rdr["id_period"], Rdr["period"].ToString(),
+                        NullConvertor.DBToDateTime(Rdr["begin_date"]), NullConvertor.DBToDateTime(Rdr["end_date"]));
+                    // Both ends are inclusive, and the last match in reader order wins, so overlapping
+                    // periods resolve to the later row.
+                    if (p.IS_USE(DateTime.Today)) retVal = p;
+                }
+                Rdr.Close();
             }
-            Rdr.Close();
 
             return retVal;
         }
@@ -85,18 +91,20 @@ namespace soltaRix
         public static objPERIOD GetPeriod(long id)
         {
             objPERIOD retVal = null;
-            SqlConnection Conn = Connections.GetNewConnectionDATA();
-            SqlCommand Cmd = Conn.CreateCommand();
-            Cmd.CommandType = System.Data.CommandType.StoredProcedure;
-            Cmd.CommandText = "objPeriodSelectByID";
-            Cmd.Parameters.Add("@ID_PERIOD", System.Data.SqlDbType.BigInt).Value = id;
-            SqlDataReader Rdr = Cmd.ExecuteReader();
-            while (Rdr.Read())
+            using (SqlConnection Conn = Connections.GetNewConnectionDATA())
             {
-                retVal = new objPERIOD((long)Rdr["id_period"], Rdr["period"].ToString(),
-                    NullConvertor.DBToDateTime(Rdr["begin_date"]), NullConvertor.DBToDateTime(Rdr["end_date"]));
+                SqlCommand Cmd = Conn.CreateCommand();
+                Cmd.CommandType = System.Data.CommandType.StoredProcedure;
+                Cmd.CommandText = "objPeriodSelectByID";
+                Cmd.Parameters.Add("@ID_PERIOD", System.Data.SqlDbType.BigInt).Value = id;
+                SqlDataReader Rdr = Cmd.ExecuteReader();
+                while (Rdr.Read())
+                {
+                    retVal = new objPERIOD((long)Rdr["id_period"], Rdr["period"].ToString(),
+                        NullConvertor.DBToDateTime(Rdr["begin_date"]), NullConvertor.DBToDateTime(Rdr["end_date"]));
+                }
+                Rdr.Close();
             }
-            Rdr.Close();
 
             return retVal;
         }
@@ -106,12 +114,14 @@ namespace soltaRix
         /// </summary>
         public bool Delete()
         {
-            SqlConnection Conn = Connections.GetNewConnectionDATA();
-            SqlCommand Cmd = Conn.CreateCommand();
-            Cmd.CommandType = System.Data.CommandType.StoredProcedure;
-            Cmd.CommandText = "objPeriodDelete";
-            Cmd.Parameters.Add("@ID_period", System.Data.SqlDbType.BigInt).Value = this.ID_PERIOD;
-            Cmd.ExecuteNonQuery();
+            using (SqlConnection Conn = Connections.GetNewConnectionDATA())
+            using (SqlCommand Cmd = Conn.CreateCommand())
+            {
+                Cmd.CommandType = System.Data.CommandType.StoredProcedure;
+                Cmd.CommandText = "objPeriodDelete";
+                Cmd.Parameters.Add("@ID_period", System.Data.SqlDbType.BigInt).Value = this.ID_PERIOD;
+                Cmd.ExecuteNonQuery();
+            }
             return true;
         }
 
@@ -121,20 +131,22 @@ namespace soltaRix
         /// </summary>
         public static objPERIOD Add(string period, DateTime begin, DateTime end)
         {
-            SqlConnection Conn = Connections.GetNewConnectionDATA();
-            SqlCommand Cmd = Conn.CreateCommand();
-            Cmd.CommandType = System.Data.CommandType.StoredProcedure;
-            Cmd.CommandText = "objPeriodAdd";
-            Cmd.Parameters.Add("@period", System.Data.SqlDbType.NVarChar).Value = period;
-            // SqlDbType.Date drops the time of day, so the stored dates can differ from the ones
-            // kept in the returned object.
-            Cmd.Parameters.Add("@begin_date", System.Data.SqlDbType.Date).Value = begin;
-            Cmd.Parameters.Add("@end_date", System.Data.SqlDbType.Date).Value = end;
-            Cmd.Parameters.Add("@id_period", System.Data.SqlDbType.BigInt).Direction = System.Data.ParameterDirection.Output;
-            Cmd.ExecuteNonQuery();
-            objPERIOD ret = new objPERIOD((long)Cmd.Parameters["@id_period"].Value,
-                        period, begin, end);
-            return ret;
+            using (SqlConnection Conn = Connections.GetNewConnectionDATA())
+            {
+                SqlCommand Cmd = Conn.CreateCommand();
+                Cmd.CommandType = System.Data.CommandType.StoredProcedure;
+                Cmd.CommandText = "objPeriodAdd";
+                Cmd.Parameters.Add("@period", System.Data.SqlDbType.NVarChar).Value = period;
+                // SqlDbType.Date drops the time of day, so the stored dates can differ from the ones
+                // kept in the returned object.
+                Cmd.Parameters.Add("@begin_date", System.Data.SqlDbType.Date).Value = begin;
+                Cmd.Parameters.Add("@end_date", System.Data.SqlDbType.Date).Value = end;
+                Cmd.Parameters.Add("@id_period", System.Data.SqlDbType.BigInt).Direction = System.Data.ParameterDirection.Output;
+                Cmd.ExecuteNonQuery();
+                objPERIOD ret = new objPERIOD((long)Cmd.Parameters["@id_period"].Value,
+                            period, begin, end);
+                return ret;
+            }
         }
 
         /// <summary>
@@ -143,15 +155,17 @@ namespace soltaRix
         /// </summary>
         public void Update(string period, DateTime begin, DateTime end)
         {
-            SqlConnection Conn = Connections.GetNewConnectionDATA();
-            SqlCommand Cmd = Conn.CreateCommand();
-            Cmd.CommandType = System.Data.CommandType.StoredProcedure;
-            Cmd.CommandText = "objPeriodUpdate";
-            Cmd.Parameters.Add("@id_period", System.Data.SqlDbType.BigInt).Value = this.ID_PERIOD;
-            Cmd.Parameters.Add("@period", System.Data.SqlDbType.NVarChar).Value = period;
-            Cmd.Parameters.Add("@begin_date", System.Data.SqlDbType.Date).Value = begin;
-            Cmd.Parameters.Add("@end_date", System.Data.SqlDbType.Date).Value = end;
-            Cmd.ExecuteNonQuery();
+            using (SqlConnection Conn = Connections.GetNewConnectionDATA())
+            {
+                SqlCommand Cmd = Conn.CreateCommand();
+                Cmd.CommandType = System.Data.CommandType.StoredProcedure;
+                Cmd.CommandText = "objPeriodUpdate";
+                Cmd.Parameters.Add("@id_period", System.Data.SqlDbType.BigInt).Value = this.ID_PERIOD;
+                Cmd.Parameters.Add("@period", System.Data.SqlDbType.NVarChar).Value = period;
+                Cmd.Parameters.Add("@begin_date", System.Data.SqlDbType.Date).Value = begin;
+                Cmd.Parameters.Add("@end_date", System.Data.SqlDbType.Date).Value = end;
+                Cmd.ExecuteNonQuery();
+            }
             _period = period;
             _begin = begin;
             _end = end;
