@@ -58,30 +58,33 @@ namespace soltaRix
         {
             List<objReestr_DOC> docs = new List<objReestr_DOC>();
 
-            SqlConnection sqlconndata = Connections.GetNewConnectionDATA();
-            SqlCommand delcmd = sqlconndata.CreateCommand();
-            // A 300-second timeout lets a long listing finish where the default 30 seconds would
-            // cut it off.
-            delcmd.CommandTimeout = 300;
-            delcmd.CommandType = CommandType.StoredProcedure;
-            delcmd.CommandText = "objReestrDocSelect";
-
-            SqlDataReader myReader = delcmd.ExecuteReader();
-
-            while (myReader.Read())
+            using (SqlConnection sqlconndata = Connections.GetNewConnectionDATA())
             {
-                objReestr_DOC cur = new objReestr_DOC(
-                        (long)myReader["id_doc"],
-                        (objReestrTypeDoc)(int)myReader["type_doc"],
-                        myReader["name_doc"].ToString(),
-                        NullConvertor.DBToDateTime(myReader["date_doc"]),
-                        myReader["speeker"].ToString(),
-                        myReader["description"].ToString()
-                    );
-                docs.Add(cur);
-            }
+                SqlCommand delcmd = sqlconndata.CreateCommand();
+                // A 300-second timeout lets a long listing finish where the default 30 seconds would
+                // cut it off.
+                delcmd.CommandTimeout = 300;
+                delcmd.CommandType = CommandType.StoredProcedure;
+                delcmd.CommandText = "objReestrDocSelect";
 
-            myReader.Close();
+                using (SqlDataReader myReader = delcmd.ExecuteReader())
+                {
+                    while (myReader.Read())
+                    {
+                        objReestr_DOC cur = new objReestr_DOC(
+                                (long)myReader["id_doc"],
+                                (objReestrTypeDoc)(int)myReader["type_doc"],
+                                myReader["name_doc"].ToString(),
+                                NullConvertor.DBToDateTime(myReader["date_doc"]),
+                                myReader["speeker"].ToString(),
+                                myReader["description"].ToString()
+                            );
+                        docs.Add(cur);
+                    }
+
+                    myReader.Close();
+                }
+            }
 
             return docs;
         }
@@ -91,14 +94,16 @@ namespace soltaRix
         /// </summary>
         public bool Delete()
         {
-            SqlConnection sqlconndata = Connections.GetNewConnectionDATA();
-            SqlCommand delcmd = sqlconndata.CreateCommand();
-            delcmd.CommandType = CommandType.StoredProcedure;
-            delcmd.CommandText = "objReestrDocDelete";
+            using (SqlConnection sqlconndata = Connections.GetNewConnectionDATA())
+            {
+                SqlCommand delcmd = sqlconndata.CreateCommand();
+                delcmd.CommandType = CommandType.StoredProcedure;
+                delcmd.CommandText = "objReestrDocDelete";
 
-            delcmd.Parameters.Add("@ID_doc", SqlDbType.BigInt).Value = ID;
+                delcmd.Parameters.Add("@ID_doc", SqlDbType.BigInt).Value = ID;
 
-            delcmd.ExecuteNonQuery();
+                delcmd.ExecuteNonQuery();
+            }
 
             return true;
         }
@@ -111,26 +116,28 @@ namespace soltaRix
             String speeker,
             String description)
         {
-            SqlConnection sqlconndata = Connections.GetNewConnectionDATA();
-            SqlCommand delcmd = sqlconndata.CreateCommand();
-            delcmd.CommandType = CommandType.StoredProcedure;
-            delcmd.CommandText = "objReestrDocAdd";
+            using (SqlConnection sqlconndata = Connections.GetNewConnectionDATA())
+            {
+                SqlCommand delcmd = sqlconndata.CreateCommand();
+                delcmd.CommandType = CommandType.StoredProcedure;
+                delcmd.CommandText = "objReestrDocAdd";
 
-            delcmd.Parameters.Add("@type_doc", SqlDbType.Int).Value = (int)type_doc;
-            delcmd.Parameters.Add("@name_doc", SqlDbType.NVarChar).Value = name_doc;
-            // Date type drops the time part in the database; the returned object still keeps the
-            // time passed in.
-            delcmd.Parameters.Add("@date_doc", SqlDbType.Date).Value = NullConvertor.DateTimeToDB(date_doc);
-            delcmd.Parameters.Add("@description", SqlDbType.NVarChar).Value = description;
-            delcmd.Parameters.Add("@speeker", SqlDbType.NVarChar).Value = speeker;
+                delcmd.Parameters.Add("@type_doc", SqlDbType.Int).Value = (int)type_doc;
+                delcmd.Parameters.Add("@name_doc", SqlDbType.NVarChar).Value = name_doc;
+                // Date type drops the time part in the database; the returned object still keeps the
+                // time passed in.
+                delcmd.Parameters.Add("@date_doc", SqlDbType.Date).Value = NullConvertor.DateTimeToDB(date_doc);
+                delcmd.Parameters.Add("@description", SqlDbType.NVarChar).Value = description;
+                delcmd.Parameters.Add("@speeker", SqlDbType.NVarChar).Value = speeker;
 
-            // Filled by the stored procedure; the cast to long below throws if it stays NULL.
-            delcmd.Parameters.Add("@id_doc", SqlDbType.BigInt).Direction = System.Data.ParameterDirection.Output;
-            delcmd.ExecuteNonQuery();
+                // Filled by the stored procedure; the cast to long below throws if it stays NULL.
+                delcmd.Parameters.Add("@id_doc", SqlDbType.BigInt).Direction = System.Data.ParameterDirection.Output;
+                delcmd.ExecuteNonQuery();
 
-            objReestr_DOC out_tb = new objReestr_DOC((long)delcmd.Parameters["@id_doc"].Value, type_doc, name_doc, date_doc, speeker, description);
+                objReestr_DOC out_tb = new objReestr_DOC((long)delcmd.Parameters["@id_doc"].Value, type_doc, name_doc, date_doc, speeker, description);
 
-            return out_tb;
+                return out_tb;
+            }
         }
 
         /// <summary>
@@ -143,20 +150,22 @@ namespace soltaRix
             String speeker,
             String description)
         {
-            SqlConnection sqlconndata = Connections.GetNewConnectionDATA();
-            SqlCommand delcmd = sqlconndata.CreateCommand();
-            delcmd.CommandType = CommandType.StoredProcedure;
-            delcmd.CommandText = "objReestrDocUpdate";
+            using (SqlConnection sqlconndata = Connections.GetNewConnectionDATA())
+            {
+                SqlCommand delcmd = sqlconndata.CreateCommand();
+                delcmd.CommandType = CommandType.StoredProcedure;
+                delcmd.CommandText = "objReestrDocUpdate";
 
-            delcmd.Parameters.Add("@id_doc", SqlDbType.BigInt).Value = ID;
-            delcmd.Parameters.Add("@type_doc", SqlDbType.Int).Value = (int)type_doc;
-            delcmd.Parameters.Add("@name_doc", SqlDbType.NVarChar).Value = name_doc;
-            delcmd.Parameters.Add("@date_doc", SqlDbType.Date).Value = NullConvertor.DateTimeToDB(date_doc);
-            delcmd.Parameters.Add("@description", SqlDbType.NVarChar).Value = description;
-            delcmd.Parameters.Add("@speeker", SqlDbType.NVarChar).Value = speeker;
+                delcmd.Parameters.Add("@id_doc", SqlDbType.BigInt).Value = ID;
+                delcmd.Parameters.Add("@type_doc", SqlDbType.Int).Value = (int)type_doc;
+                delcmd.Parameters.Add("@name_doc", SqlDbType.NVarChar).Value = name_doc;
+                delcmd.Parameters.Add("@date_doc", SqlDbType.Date).Value = NullConvertor.DateTimeToDB(date_doc);
+                delcmd.Parameters.Add("@description", SqlDbType.NVarChar).Value = description;
+                delcmd.Parameters.Add("@speeker", SqlDbType.NVarChar).Value = speeker;
 
 
-            delcmd.ExecuteNonQuery();
+                delcmd.ExecuteNonQuery();
+            }
 
             _type_doc = type_doc;
             _name_doc = name_doc;
