@@ -200,7 +200,7 @@ namespace soltaRix
             MySQLCommand.Parameters.Add("@LOGIN_SUBJECT", SqlDbType.NVarChar).Value = login_name;
 
             // читаем полученные данные
-            SqlDataReader MySQLReader = MySQLCommand.ExecuteReader();
+            SqlDataReader MySQLReader = MySQLCommand.ExecuteReader(CommandBehavior.CloseConnection);
 
             while (MySQLReader.Read())
             {
@@ -245,7 +245,7 @@ namespace soltaRix
             MySQLCommand.Parameters.Add("@MAIL", SqlDbType.NVarChar).Value = "%" + mail + "%";
 
             // читаем полученные данные
-            SqlDataReader MySQLReader = MySQLCommand.ExecuteReader();
+            SqlDataReader MySQLReader = MySQLCommand.ExecuteReader(CommandBehavior.CloseConnection);
 
             while (MySQLReader.Read())
             {
@@ -288,7 +288,7 @@ namespace soltaRix
               "p.[PERIOD], p.MP, p.TP, p.KP, p.AK, p.KR, p.EO from tbSUBJECT_MELLETO p, tbSUBJECT s, " +
               "tbSUBJECT_CONT c where s.ID_SUBJECT = p.ID_SUBJECT and s.ID_SUBJECT = c.ID_SUBJECT";
 
-            SqlDataReader MySQLReader = MySQLCommand.ExecuteReader();
+            SqlDataReader MySQLReader = MySQLCommand.ExecuteReader(CommandBehavior.CloseConnection);
 
             while (MySQLReader.Read())
             {
@@ -325,7 +325,7 @@ namespace soltaRix
             MySQLCommand.Parameters.Add("@SNILS", SqlDbType.NVarChar).Value = snils;
 
             // читаем полученные данные
-            SqlDataReader MySQLReader = MySQLCommand.ExecuteReader();
+            SqlDataReader MySQLReader = MySQLCommand.ExecuteReader(CommandBehavior.CloseConnection);
 
             while (MySQLReader.Read())
             {
@@ -370,7 +370,7 @@ namespace soltaRix
             MySQLCommand.Parameters.Add("@SNILS", SqlDbType.NVarChar).Value = snils;
 
             // читаем полученные данные
-            SqlDataReader MySQLReader = MySQLCommand.ExecuteReader();
+            SqlDataReader MySQLReader = MySQLCommand.ExecuteReader(CommandBehavior.CloseConnection);
 
             while (MySQLReader.Read())
             {
@@ -429,7 +429,7 @@ namespace soltaRix
             MySQLCommand.CommandType = CommandType.Text;
             MySQLCommand.CommandText = @"select s.id_subject, s.NUM_REESTR, s.NUM_ROS, s.F_SUBJECT, s.I_SUBJECT, s.O_SUBJECT, s.TYPE_SUBJECT, c.CONT_STR as 'Login_subject', p.text_password as 'Pass_subject', c.CONT_EMAIL as 'Email', t.TEL_SMS as 'Tel' from tbSUBJECT s, tbSUBJECT_CONT c, tbSUBJECT_PASSWORD p, tbSUBJECT_SMS t where s.ID_SUBJECT = c.ID_SUBJECT and p.id_subject = s.ID_SUBJECT and t.ID_SUBJECT = s.ID_SUBJECT order by NUM_REESTR";
 
-            SqlDataReader MySQLReader = MySQLCommand.ExecuteReader();
+            SqlDataReader MySQLReader = MySQLCommand.ExecuteReader(CommandBehavior.CloseConnection);
 
             while (MySQLReader.Read())
             {
@@ -512,7 +512,7 @@ namespace soltaRix
             MySQLCommand.CommandText = "objSubSelectNotPK";
 
             // читаем полученные данные
-            SqlDataReader MySQLReader = MySQLCommand.ExecuteReader();
+            SqlDataReader MySQLReader = MySQLCommand.ExecuteReader(CommandBehavior.CloseConnection);
 
             while (MySQLReader.Read())
             {
@@ -556,7 +556,7 @@ namespace soltaRix
             MySQLCommand.Parameters.Add("@SORT_FIO", SqlDbType.Int).Value = sortfio ? 1 : 0;
 
             // читаем полученные данные
-            SqlDataReader MySQLReader = MySQLCommand.ExecuteReader();
+            SqlDataReader MySQLReader = MySQLCommand.ExecuteReader(CommandBehavior.CloseConnection);
 
             while (MySQLReader.Read())
             {
@@ -600,7 +600,7 @@ namespace soltaRix
             MySQLCommand.Parameters.Add("@date_prav", SqlDbType.Date).Value = date_prav;
 
             // читаем полученные данные
-            SqlDataReader MySQLReader = MySQLCommand.ExecuteReader();
+            SqlDataReader MySQLReader = MySQLCommand.ExecuteReader(CommandBehavior.CloseConnection);
 
             while (MySQLReader.Read())
             {
@@ -643,7 +643,7 @@ namespace soltaRix
             MySQLCommand.Parameters.Add("@SORT_FIO", SqlDbType.Int).Value = sortfio ? 1 : 0;
 
             // читаем полученные данные
-            SqlDataReader MySQLReader = MySQLCommand.ExecuteReader();
+            SqlDataReader MySQLReader = MySQLCommand.ExecuteReader(CommandBehavior.CloseConnection);
 
             while (MySQLReader.Read())
             {
@@ -691,7 +691,7 @@ namespace soltaRix
             MySQLCommand.Parameters.Add("@SORT_FIO", SqlDbType.Int).Value = sortfio ? 1 : 0;
 
             // читаем полученные данные
-            SqlDataReader MySQLReader = MySQLCommand.ExecuteReader();
+            SqlDataReader MySQLReader = MySQLCommand.ExecuteReader(CommandBehavior.CloseConnection);
 
             while (MySQLReader.Read())
             {
@@ -736,7 +736,7 @@ namespace soltaRix
             MySQLCommand.Parameters.Add("@SORT_FIO", SqlDbType.Int).Value = sortfio ? 1 : 0;
 
             // читаем полученные данные
-            SqlDataReader MySQLReader = MySQLCommand.ExecuteReader();
+            SqlDataReader MySQLReader = MySQLCommand.ExecuteReader(CommandBehavior.CloseConnection);
 
             while (MySQLReader.Read())
             {
@@ -780,7 +780,7 @@ namespace soltaRix
             MySQLCommand.Parameters.Add("@SORT_FIO", SqlDbType.Int).Value = sortfio ? 1 : 0;
 
             // читаем полученные данные
-            SqlDataReader MySQLReader = MySQLCommand.ExecuteReader();
+            SqlDataReader MySQLReader = MySQLCommand.ExecuteReader(CommandBehavior.CloseConnection);
 
             while (MySQLReader.Read())
             {
@@ -828,7 +828,7 @@ namespace soltaRix
             MySQLCommand.Parameters.Add("@ID_COMPANY", SqlDbType.BigInt).Value = id_company;
 
             // читаем полученные данные
-            SqlDataReader MySQLReader = MySQLCommand.ExecuteReader();
+            SqlDataReader MySQLReader = MySQLCommand.ExecuteReader(CommandBehavior.CloseConnection);
 
             while (MySQLReader.Read())
             {
@@ -866,7 +866,7 @@ namespace soltaRix
             _mscom.CommandType = CommandType.StoredProcedure;
             _mscom.CommandText = "objSubSelectByID";
             _mscom.Parameters.Add("@ID_SUBJECT", SqlDbType.BigInt).Value = id_subject;
-            SqlDataReader _msr = _mscom.ExecuteReader();
+            SqlDataReader _msr = _mscom.ExecuteReader(CommandBehavior.CloseConnection);
             while (_msr.Read())
             {
                 oii = new objSUBJECT(
@@ -906,7 +906,7 @@ namespace soltaRix
             MySQLCommand.CommandText = "sndSubjectSelect";
 
             // читаем полученные данные
-            SqlDataReader MySQLReader = MySQLCommand.ExecuteReader();
+            SqlDataReader MySQLReader = MySQLCommand.ExecuteReader(CommandBehavior.CloseConnection);
 
             while (MySQLReader.Read())
             {
@@ -934,6 +934,7 @@ namespace soltaRix
             MySQLCommand.Parameters.Add("@POUT", SqlDbType.Int).Direction = ParameterDirection.ReturnValue;
 
             MySQLCommand.ExecuteScalar();
+            MySQLConnector.Close();
             if (MySQLCommand.Parameters["@POUT"].Value == DBNull.Value)
                 return 0;
             else
@@ -954,6 +955,7 @@ namespace soltaRix
             MySQLCommand.Parameters.Add("@id_subject", SqlDbType.BigInt).Value = id_subject;
             MySQLCommand.Parameters.Add("@vote_status", SqlDbType.Int).Value = vote_status;
             MySQLCommand.ExecuteNonQuery();
+            MySQLConnector.Close();
         }
         public static int GetEnabledVote(long id_vote, long id_subject)
         {
@@ -969,6 +971,7 @@ namespace soltaRix
             MySQLCommand.Parameters.Add("@POUT", SqlDbType.Int).Direction = ParameterDirection.ReturnValue;
 
             MySQLCommand.ExecuteScalar();
+            MySQLConnector.Close();
             if (MySQLCommand.Parameters["@POUT"].Value == DBNull.Value)
                 return 0;
             else
@@ -990,6 +993,7 @@ namespace soltaRix
             MySQLCommand.Parameters.Add("@POUT", SqlDbType.Int).Direction = ParameterDirection.ReturnValue;
 
             MySQLCommand.ExecuteScalar();
+            MySQLConnector.Close();
             if (MySQLCommand.Parameters["@POUT"].Value == DBNull.Value)
                 return 0;
             else
@@ -1010,6 +1014,7 @@ namespace soltaRix
             MySQLCommand.CommandTimeout = 5 * 60;
 
             MySQLCommand.ExecuteScalar();
+            MySQLConnector.Close();
             if (MySQLCommand.Parameters["@POUT"].Value == DBNull.Value)
                 return DateTime.MinValue;
             else
@@ -1027,6 +1032,7 @@ namespace soltaRix
                 MySQLCommand2.CommandText = "dgConnectAdd";
                 MySQLCommand2.Parameters.Add("@ID_SUBJECT", SqlDbType.BigInt).Value = ID;
                 MySQLCommand2.ExecuteNonQuery();
+                MySQLConnector2.Dispose();
             }
             catch
             { }
@@ -1042,6 +1048,7 @@ namespace soltaRix
 
             MySQLCommand.Parameters.Add("@ID_SUBJECT", SqlDbType.BigInt).Value = id;
             MySQLCommand.ExecuteNonQuery();
+            MySQLConnector.Close();
             return true;
         }
         public static bool UpdateLK()
@@ -1053,6 +1060,7 @@ namespace soltaRix
             MySQLCommand.CommandType = CommandType.StoredProcedure;
             MySQLCommand.CommandText = "objSubUpdateLK";
             MySQLCommand.ExecuteNonQuery();
+            MySQLConnector.Close();
             return true;
         }
         public static bool UpdateLKDoc()
@@ -1064,6 +1072,7 @@ namespace soltaRix
             MySQLCommand.CommandType = CommandType.StoredProcedure;
             MySQLCommand.CommandText = "objSubUpdateLKDoc";
             MySQLCommand.ExecuteNonQuery();
+            MySQLConnector.Close();
             return true;
         }
         public static bool UpdateLKEdu()
@@ -1075,6 +1084,7 @@ namespace soltaRix
             MySQLCommand.CommandType = CommandType.StoredProcedure;
             MySQLCommand.CommandText = "objSubUpdateLKEdu";
             MySQLCommand.ExecuteNonQuery();
+            MySQLConnector.Close();
             return true;
         }
         public static bool UpdateLKSprav()
@@ -1086,6 +1096,7 @@ namespace soltaRix
             MySQLCommand.CommandType = CommandType.StoredProcedure;
             MySQLCommand.CommandText = "objSubUpdateLKSprav";
             MySQLCommand.ExecuteNonQuery();
+            MySQLConnector.Close();
             return true;
         }
         public bool LogCheck()
@@ -1103,6 +1114,7 @@ namespace soltaRix
             }
             catch
             { }
+            MySQLConnector.Close();
             return true;
         }
         public bool Delete()
@@ -1142,6 +1154,7 @@ namespace soltaRix
             MySQLCommand.Parameters.Add("@id_subject", SqlDbType.BigInt).Direction = ParameterDirection.Output;
             // Запускаем исполнение запроса.
             MySQLCommand.ExecuteNonQuery();
+            MySQLConnector.Close();
             objSUBJECT oii = new objSUBJECT((long)MySQLCommand.Parameters["@id_subject"].Value, type_subject, f_subject, i_subject, o_subject, login_subject, password_subject,
               num_reestr, date_reestr, num_protokol, date_protokol, date_input, date_output, num_spravka, date_spravka, id_filial, 0, num_ros, sex, 0);
             return oii;
@@ -1179,6 +1192,7 @@ namespace soltaRix
             MySQLCommand.Parameters.Add("@id_filial", SqlDbType.BigInt).Value = NullConvertor.IntIdToDB(id_filial);
             // Запускаем исполнение запроса.
             MySQLCommand.ExecuteNonQuery();
+            MySQLConnector.Close();
 
             _type_subject = type_subject;
             _f_subject = f_subject;
@@ -1215,6 +1229,7 @@ namespace soltaRix
             MySQLCommand2.Parameters.Add("@id_subject", SqlDbType.BigInt).Value = ID;
             MySQLCommand2.Parameters.Add("@rating", SqlDbType.Decimal).Value = NullConvertor.DoubleToDB(d);
             MySQLCommand2.ExecuteNonQuery();
+            MySQLConnector2.Close();
             #endregion
             _rating = d;
         }
@@ -1255,7 +1270,7 @@ where c.id_subject = s.id_subject and
             SqlCommand _mscom = _msc.CreateCommand();
             _mscom.CommandType = CommandType.Text;
             _mscom.CommandText = SQLText;
-            SqlDataReader _msr = _mscom.ExecuteReader();
+            SqlDataReader _msr = _mscom.ExecuteReader(CommandBehavior.CloseConnection);
             while (_msr.Read())
             {
                 var w = new objSUBJECT(
