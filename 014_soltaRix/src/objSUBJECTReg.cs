@@ -83,20 +83,22 @@ namespace soltaRix
         {
             List<objSUBJECTReg> list = new List<objSUBJECTReg>();
 
-            // The reader is closed once all rows are read, but a failure mid-read leaves it open.
-            SqlConnection cnn = Connections.GetNewConnectionDATA();
-            SqlCommand cmd = cnn.CreateCommand();
-            cmd.CommandType = CommandType.StoredProcedure;
-            cmd.CommandText = "objSubRegSelect";
-            SqlDataReader reader = cmd.ExecuteReader();
-            while (reader.Read())
+            // The reader and connection are closed when the block exits, even if a read fails.
+            using (SqlConnection cnn = Connections.GetNewConnectionDATA())
             {
-                // Id_subject is unboxed straight to long, so the column must be bigint and
-                // non-null or the cast throws; other columns become text, with NULL turning into
-                // an empty string.
-                list.Add(new objSUBJECTReg((long)reader["Id_subject"], reader["f_subject"].ToString(), reader["i_subject"].ToString(), reader["o_subject"].ToString(), reader["snils_subject"].ToString()));
+                SqlCommand cmd = cnn.CreateCommand();
+                cmd.CommandType = CommandType.StoredProcedure;
+                cmd.CommandText = "objSubRegSelect";
+                SqlDataReader reader = cmd.ExecuteReader();
+                while (reader.Read())
+                {
+                    // Id_subject is unboxed straight to long, so the column must be bigint and
+                    // non-null or the cast throws; other columns become text, with NULL turning into
+                    // an empty string.
+                    list.Add(new objSUBJECTReg((long)reader["Id_subject"], reader["f_subject"].ToString(), reader["i_subject"].ToString(), reader["o_subject"].ToString(), reader["snils_subject"].ToString()));
+                }
+                reader.Close();
             }
-            reader.Close();
 
             return list.ToArray();
         }
@@ -109,20 +111,22 @@ namespace soltaRix
         {
             objSUBJECTReg obj = null;
 
-            SqlConnection cnn = Connections.GetNewConnectionDATA();
-            SqlCommand cmd = cnn.CreateCommand();
-            cmd.CommandType = CommandType.StoredProcedure;
-            cmd.CommandText = "objSubRegSelect";
-            SqlDataReader reader = cmd.ExecuteReader();
-            while (reader.Read())
+            using (SqlConnection cnn = Connections.GetNewConnectionDATA())
             {
-                objSUBJECTReg obj2 = new objSUBJECTReg((long)reader["Id_subject"], reader["f_subject"].ToString(), reader["i_subject"].ToString(), reader["o_subject"].ToString(), reader["snils_subject"].ToString());
-                // No break: if several rows share the id, the last one read wins. Returns null
-                // when none matches.
-                if (obj2.ID == id)
-                    obj = obj2;
+                SqlCommand cmd = cnn.CreateCommand();
+                cmd.CommandType = CommandType.StoredProcedure;
+                cmd.CommandText = "objSubRegSelect";
+                SqlDataReader reader = cmd.ExecuteReader();
+                while (reader.Read())
+                {
+                    objSUBJECTReg obj2 = new objSUBJECTReg((long)reader["Id_subject"], reader["f_subject"].ToString(), reader["i_subject"].ToString(), reader["o_subject"].ToString(), reader["snils_subject"].ToString());
+                    // No break: if several rows share the id, the last one read wins. Returns null
+                    // when none matches.
+                    if (obj2.ID == id)
+                        obj = obj2;
+                }
+                reader.Close();
             }
-            reader.Close();
 
             return obj;
         }
@@ -135,40 +139,44 @@ namespace soltaRix
         {
             objSUBJECTReg obj = null;
 
-            SqlConnection cnn = Connections.GetNewConnectionDATA();
-            SqlCommand cmd = cnn.CreateCommand();
-            cmd.CommandType = CommandType.StoredProcedure;
-            cmd.CommandText = "objSubRegSelectSnils";
-            cmd.Parameters.Add("@snils", SqlDbType.NVarChar).Value = snils;
-            SqlDataReader reader = cmd.ExecuteReader();
-            while (reader.Read())
+            using (SqlConnection cnn = Connections.GetNewConnectionDATA())
             {
-                obj = new objSUBJECTReg((long)reader["Id_subject"], reader["f_subject"].ToString(), reader["i_subject"].ToString(), reader["o_subject"].ToString(), reader["snils_subject"].ToString());
+                SqlCommand cmd = cnn.CreateCommand();
+                cmd.CommandType = CommandType.StoredProcedure;
+                cmd.CommandText = "objSubRegSelectSnils";
+                cmd.Parameters.Add("@snils", SqlDbType.NVarChar).Value = snils;
+                SqlDataReader reader = cmd.ExecuteReader();
+                while (reader.Read())
+                {
+                    obj = new objSUBJECTReg((long)reader["Id_subject"], reader["f_subject"].ToString(), reader["i_subject"].ToString(), reader["o_subject"].ToString(), reader["snils_subject"].ToString());
+                }
+                reader.Close();
             }
-            reader.Close();
 
             return obj;
         }
 
         public static objSUBJECTReg Add(string f_subject, string i_subject, string o_subject, string snils_subject)
         {
-            SqlConnection cnn = Connections.GetNewConnectionDATA();
-            SqlCommand cmd = cnn.CreateCommand();
-            cmd.CommandType = CommandType.StoredProcedure;
-            cmd.CommandText = "objSubRegAdd";
-            cmd.Parameters.Add("@F", SqlDbType.NVarChar).Value = f_subject;
-            cmd.Parameters.Add("@I", SqlDbType.NVarChar).Value = i_subject;
-            cmd.Parameters.Add("@O", SqlDbType.NVarChar).Value = o_subject;
-            cmd.Parameters.Add("@snils", SqlDbType.NVarChar).Value = snils_subject;
-            // The procedure must set this output parameter; if it comes back NULL the cast below
-            // throws after the row may already be inserted.
-            cmd.Parameters.Add("@id_subject", SqlDbType.BigInt).Direction = ParameterDirection.Output;
-            cmd.ExecuteNonQuery();
+            using (SqlConnection cnn = Connections.GetNewConnectionDATA())
+            using (SqlCommand cmd = cnn.CreateCommand())
+            {
+                cmd.CommandType = CommandType.StoredProcedure;
+                cmd.CommandText = "objSubRegAdd";
+                cmd.Parameters.Add("@F", SqlDbType.NVarChar).Value = f_subject;
+                cmd.Parameters.Add("@I", SqlDbType.NVarChar).Value = i_subject;
+                cmd.Parameters.Add("@O", SqlDbType.NVarChar).Value = o_subject;
+                cmd.Parameters.Add("@snils", SqlDbType.NVarChar).Value = snils_subject;
+                // The procedure must set this output parameter; if it comes back NULL the cast below
+                // throws after the row may already be inserted.
+                cmd.Parameters.Add("@id_subject", SqlDbType.BigInt).Direction = ParameterDirection.Output;
+                cmd.ExecuteNonQuery();
 
-            // The returned object is built from the arguments, not re-read, so any values the
-            // database changes on insert are not reflected here.
-            objSUBJECTReg obj = new objSUBJECTReg((long)cmd.Parameters["@id_subject"].Value, f_subject, i_subject, o_subject, snils_subject);
-            return obj;
+                // The returned object is built from the arguments, not re-read, so any values the
+                // database changes on insert are not reflected here.
+                objSUBJECTReg obj = new objSUBJECTReg((long)cmd.Parameters["@id_subject"].Value, f_subject, i_subject, o_subject, snils_subject);
+                return obj;
+            }
         }
 
         /// <summary>
@@ -177,16 +185,18 @@ namespace soltaRix
         /// </summary>
         public void Update(string f_subject, string i_subject, string o_subject, string snils_subject)
         {
-            SqlConnection cnn = Connections.GetNewConnectionDATA();
-            SqlCommand cmd = cnn.CreateCommand();
-            cmd.CommandType = CommandType.StoredProcedure;
-            cmd.CommandText = "objSubRegUpdate";
-            cmd.Parameters.Add("@F", SqlDbType.NVarChar).Value = f_subject;
-            cmd.Parameters.Add("@I", SqlDbType.NVarChar).Value = i_subject;
-            cmd.Parameters.Add("@O", SqlDbType.NVarChar).Value = o_subject;
-            cmd.Parameters.Add("@snils", SqlDbType.NVarChar).Value = snils_subject;
-            cmd.Parameters.Add("@id_subject", SqlDbType.BigInt).Value = _id_subject;
-            cmd.ExecuteNonQuery();
+            using (SqlConnection cnn = Connections.GetNewConnectionDATA())
+            {
+                SqlCommand cmd = cnn.CreateCommand();
+                cmd.CommandType = CommandType.StoredProcedure;
+                cmd.CommandText = "objSubRegUpdate";
+                cmd.Parameters.Add("@F", SqlDbType.NVarChar).Value = f_subject;
+                cmd.Parameters.Add("@I", SqlDbType.NVarChar).Value = i_subject;
+                cmd.Parameters.Add("@O", SqlDbType.NVarChar).Value = o_subject;
+                cmd.Parameters.Add("@snils", SqlDbType.NVarChar).Value = snils_subject;
+                cmd.Parameters.Add("@id_subject", SqlDbType.BigInt).Value = _id_subject;
+                cmd.ExecuteNonQuery();
+            }
 
             this._f_subject = f_subject;
             this._i_subject = i_subject;
