@@ -39,44 +39,48 @@ namespace soltaRix
         {
             List<objSUBJECTRegMonitor> list = new List<objSUBJECTRegMonitor>();
 
-            SqlConnection cnn = Connections.GetNewConnectionDATA();
-            SqlCommand cmd = cnn.CreateCommand();
-            cmd.CommandType = CommandType.StoredProcedure;
-            cmd.CommandText = "objSubRegMonSelect";
-            cmd.Parameters.Add("@id_subject", SqlDbType.BigInt).Value = id;
-            SqlDataReader reader = cmd.ExecuteReader();
-            while (reader.Read())
+            using (SqlConnection cnn = Connections.GetNewConnectionDATA())
             {
-                // Id columns must be non-null bigint because they are unboxed directly; text and
-                // date columns go through NullConvertor so database NULLs do not throw.
-                list.Add(new objSUBJECTRegMonitor((long)reader["Id_mon"], (long)reader["Id_subject"], (long)reader["Id_reg"], NullConvertor.ToString(reader["num"]), NullConvertor.ToString(reader["kn"]), NullConvertor.ToString(reader["address"]), NullConvertor.ToString(reader["problema"]), NullConvertor.DBToDateTime(reader["datein"])));
+                SqlCommand cmd = cnn.CreateCommand();
+                cmd.CommandType = CommandType.StoredProcedure;
+                cmd.CommandText = "objSubRegMonSelect";
+                cmd.Parameters.Add("@id_subject", SqlDbType.BigInt).Value = id;
+                SqlDataReader reader = cmd.ExecuteReader();
+                while (reader.Read())
+                {
+                    // Id columns must be non-null bigint because they are unboxed directly; text and
+                    // date columns go through NullConvertor so database NULLs do not throw.
+                    list.Add(new objSUBJECTRegMonitor((long)reader["Id_mon"], (long)reader["Id_subject"], (long)reader["Id_reg"], NullConvertor.ToString(reader["num"]), NullConvertor.ToString(reader["kn"]), NullConvertor.ToString(reader["address"]), NullConvertor.ToString(reader["problema"]), NullConvertor.DBToDateTime(reader["datein"])));
+                }
+                reader.Close();
             }
-            reader.Close();
 
             return list;
         }
 
         public static objSUBJECTRegMonitor Add(long id_subject, long id_reg, string num, string kn, string address, string problema)
         {
-            SqlConnection cnn = Connections.GetNewConnectionDATA();
-            SqlCommand cmd = cnn.CreateCommand();
-            cmd.CommandType = CommandType.StoredProcedure;
-            cmd.CommandText = "objSubRegMonAdd";
-            cmd.Parameters.Add("@id_subject", SqlDbType.BigInt).Value = id_subject;
-            cmd.Parameters.Add("@id_reg", SqlDbType.BigInt).Value = id_reg;
-            cmd.Parameters.Add("@kn", SqlDbType.NVarChar).Value = kn;
-            cmd.Parameters.Add("@num", SqlDbType.NVarChar).Value = num;
-            cmd.Parameters.Add("@address", SqlDbType.NVarChar).Value = address;
-            cmd.Parameters.Add("@problema", SqlDbType.NVarChar).Value = problema;
-            // If the procedure leaves @id_mon NULL, the cast below throws even though the insert
-            // may have run.
-            cmd.Parameters.Add("@id_mon", SqlDbType.BigInt).Direction = ParameterDirection.Output;
-            cmd.ExecuteNonQuery();
+            using (SqlConnection cnn = Connections.GetNewConnectionDATA())
+            {
+                SqlCommand cmd = cnn.CreateCommand();
+                cmd.CommandType = CommandType.StoredProcedure;
+                cmd.CommandText = "objSubRegMonAdd";
+                cmd.Parameters.Add("@id_subject", SqlDbType.BigInt).Value = id_subject;
+                cmd.Parameters.Add("@id_reg", SqlDbType.BigInt).Value = id_reg;
+                cmd.Parameters.Add("@kn", SqlDbType.NVarChar).Value = kn;
+                cmd.Parameters.Add("@num", SqlDbType.NVarChar).Value = num;
+                cmd.Parameters.Add("@address", SqlDbType.NVarChar).Value = address;
+                cmd.Parameters.Add("@problema", SqlDbType.NVarChar).Value = problema;
+                // If the procedure leaves @id_mon NULL, the cast below throws even though the insert
+                // may have run.
+                cmd.Parameters.Add("@id_mon", SqlDbType.BigInt).Direction = ParameterDirection.Output;
+                cmd.ExecuteNonQuery();
 
-            // DATEIN is the local client time, not the date stored by the database, so it can
-            // differ from what GetMonitors later reads back.
-            objSUBJECTRegMonitor obj = new objSUBJECTRegMonitor((long)cmd.Parameters["@id_mon"].Value, id_subject, id_reg, num, kn, address, problema, DateTime.Now);
-            return obj;
+                // DATEIN is the local client time, not the date stored by the database, so it can
+                // differ from what GetMonitors later reads back.
+                objSUBJECTRegMonitor obj = new objSUBJECTRegMonitor((long)cmd.Parameters["@id_mon"].Value, id_subject, id_reg, num, kn, address, problema, DateTime.Now);
+                return obj;
+            }
         }
 
         public long ID
