@@ -123,7 +123,8 @@ namespace soltaRix
         public static objSUBJECTSmall[] GetSUBJECTSmallList(tpSubject type_subject, bool sortfio)
         {
             List<objSUBJECTSmall> ret = new List<objSUBJECTSmall>();
-            SqlConnection Connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection Connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand selectCommand = Connection.CreateCommand();
             selectCommand.CommandType = CommandType.StoredProcedure;
             selectCommand.CommandText = "objSubSelectByTypeSmall";
@@ -146,6 +147,7 @@ namespace soltaRix
                     objReader["cont_str"].ToString()));
             }
             objReader.Close();
+            }
             // An empty result set gives an empty array, never null.
             return ret.ToArray();
         }
@@ -158,7 +160,8 @@ namespace soltaRix
         public static objSUBJECTSmall[] GetSUBJECTSmallListRuk(tpSubject type_subject, bool sortfio)
         {
             List<objSUBJECTSmall> ret = new List<objSUBJECTSmall>();
-            SqlConnection Connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection Connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand selectCommand = Connection.CreateCommand();
             selectCommand.CommandType = CommandType.StoredProcedure;
             selectCommand.CommandText = "objSubSelectByTypeSmallStag";
@@ -177,6 +180,7 @@ namespace soltaRix
                     NullConvertor.DBToInt(objReader["count_vz"])));
             }
             objReader.Close();
+            }
             return ret.ToArray();
         }
         /// <summary>
@@ -186,7 +190,8 @@ namespace soltaRix
         public static objSUBJECTSmall[] GetSUBJECTSmalls()
         {
             List<objSUBJECTSmall> ret = new List<objSUBJECTSmall>();
-            SqlConnection Connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection Connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand selectCommand = Connection.CreateCommand();
             selectCommand.CommandType = CommandType.StoredProcedure;
             selectCommand.CommandText = "objSubSmallSelect";
@@ -201,12 +206,14 @@ namespace soltaRix
                     objReader["snils_subject"].ToString()));
             }
             objReader.Close();
+            }
             return ret.ToArray();
         }
         public static objSUBJECTSmall GetSUBJECTSmall(long id)
         {
             objSUBJECTSmall ret = null;
-            SqlConnection Connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection Connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand selectCommand = Connection.CreateCommand();
             selectCommand.CommandType = CommandType.StoredProcedure;
             selectCommand.CommandText = "objSubSmallSelect";
@@ -225,6 +232,7 @@ namespace soltaRix
                     ret = temp;
             }
             objReader.Close();
+            }
             return ret;
         }
         /// <summary>
@@ -235,7 +243,8 @@ namespace soltaRix
         public static objSUBJECTSmall GetSUBJECTSmallSnils(string snils)
         {
             objSUBJECTSmall ret = null;
-            SqlConnection Connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection Connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand selectCommand = Connection.CreateCommand();
             selectCommand.CommandType = CommandType.StoredProcedure;
             selectCommand.CommandText = "objSubSmallSelectSnils";
@@ -254,6 +263,7 @@ namespace soltaRix
                     objReader["snils_subject"].ToString());
             }
             objReader.Close();
+            }
             return ret;
         }
 
@@ -266,7 +276,8 @@ namespace soltaRix
         public static objSUBJECTSmall[] GetSUBJECTSmallListD(tpSubject type_subject, bool sortfio)
         {
             List<objSUBJECTSmall> ret = new List<objSUBJECTSmall>();
-            SqlConnection Connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection Connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand selectCommand = Connection.CreateCommand();
             selectCommand.CommandType = CommandType.StoredProcedure;
             selectCommand.CommandText = "objSubSelectByTypeSmallD";
@@ -283,6 +294,7 @@ namespace soltaRix
                     true));
             }
             objReader.Close();
+            }
             return ret.ToArray();
         }
         /// <summary>
@@ -292,7 +304,8 @@ namespace soltaRix
         public static objSUBJECTSmall[] GetSUBJECTSmallsD()
         {
             List<objSUBJECTSmall> ret = new List<objSUBJECTSmall>();
-            SqlConnection Connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection Connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand selectCommand = Connection.CreateCommand();
             selectCommand.CommandType = CommandType.StoredProcedure;
             selectCommand.CommandText = "objSubSmallSelectD";
@@ -309,6 +322,7 @@ namespace soltaRix
                     false));
             }
             objReader.Close();
+            }
             return ret.ToArray();
         }
         /// <summary>
@@ -319,7 +333,8 @@ namespace soltaRix
         public static objSUBJECTSmall[] GetSUBJECTSmallListL(long id_parent)
         {
             List<objSUBJECTSmall> ret = new List<objSUBJECTSmall>();
-            SqlConnection Connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection Connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand selectCommand = Connection.CreateCommand();
             selectCommand.CommandType = CommandType.StoredProcedure;
             selectCommand.CommandText = "objSubSelectByTypeSmallL";
@@ -337,6 +352,7 @@ namespace soltaRix
                     objReader["cont_str"].ToString()));
             }
             objReader.Close();
+            }
             return ret.ToArray();
         }
         /// <summary>
@@ -347,7 +363,8 @@ namespace soltaRix
         public static objSUBJECTSmall GetSUBJECTSmallP(long id)
         {
             objSUBJECTSmall ret = null;
-            SqlConnection Connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection Connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand selectCommand = Connection.CreateCommand();
             selectCommand.CommandType = CommandType.StoredProcedure;
             selectCommand.CommandText = "objSubSelectByTypeSmallP";
@@ -367,6 +384,7 @@ namespace soltaRix
                     ret = temp;
             }
             objReader.Close();
+            }
             return ret;
         }
 
@@ -380,7 +398,8 @@ namespace soltaRix
         /// <returns></returns>
         public static objSUBJECTSmall Add(string f_subject, string i_subject, string o_subject, string snils_subject)
         {
-            SqlConnection Connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection Connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand curCommand = Connection.CreateCommand();
             curCommand.CommandType = CommandType.StoredProcedure;
             curCommand.CommandText = "objSubSmallAdd";
@@ -395,6 +414,7 @@ namespace soltaRix
             // passed, not values re-read from the database.
             objSUBJECTSmall newobj = new objSUBJECTSmall((long)curCommand.Parameters["@id_subject"].Value, f_subject, i_subject, o_subject, snils_subject);
             return newobj;
+            }
         }
         /// <summary>
         /// Обновление объекта
@@ -405,7 +425,8 @@ namespace soltaRix
         /// <param name="snils_subject"></param>
         public void Update(string f_subject, string i_subject, string o_subject, string snils_subject)
         {
-            SqlConnection Connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection Connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand curCommand = Connection.CreateCommand();
             curCommand.CommandType = CommandType.StoredProcedure;
             curCommand.CommandText = "objSubSmallUpdate";
@@ -421,6 +442,7 @@ namespace soltaRix
             _i_subject = i_subject;
             _o_subject = o_subject;
             _snils = snils_subject;
+            }
         }
         /// <summary>
         /// ID_subject
