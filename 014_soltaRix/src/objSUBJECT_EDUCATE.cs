@@ -99,7 +99,8 @@ namespace soltaRix
         public static objSUBJECT_EDUCATE[] GetList(Int64 id, int status)
         {
             List<objSUBJECT_EDUCATE> list = new List<objSUBJECT_EDUCATE>();
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand com = conn.CreateCommand();
             com.CommandType = CommandType.StoredProcedure;
             com.CommandText = "objSubEducateSelect";
@@ -130,6 +131,7 @@ namespace soltaRix
                     list.Add(vazhnoeevent);
             }
             reader.Close();
+            }
             return list.ToArray();
         }
 
@@ -141,7 +143,8 @@ namespace soltaRix
         public static objSUBJECT_EDUCATE[] GetList(Int64 id)
         {
             List<objSUBJECT_EDUCATE> list = new List<objSUBJECT_EDUCATE>();
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand com = conn.CreateCommand();
             com.CommandType = CommandType.StoredProcedure;
             com.CommandText = "objSubEducateSelect";
@@ -169,6 +172,7 @@ namespace soltaRix
                 list.Add(vazhnoeevent);
             }
             reader.Close();
+            }
             return list.ToArray();
         }
         
@@ -178,13 +182,15 @@ namespace soltaRix
         /// <returns></returns>
         public bool Delete()
         {
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand com = conn.CreateCommand();
             com.CommandType = CommandType.StoredProcedure;
             com.CommandText = "objSubEducateDelete";
             // Removes the record by its own education code, not by subject.
             com.Parameters.Add("@ID_EDUCATE", SqlDbType.BigInt).Value = this.ID;
             com.ExecuteNonQuery();
+            }
 
             return (true);
         }
@@ -218,7 +224,8 @@ namespace soltaRix
         {
 
             // Coздание подключения с БД
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand com = conn.CreateCommand();
             com.CommandType = CommandType.StoredProcedure;
             com.CommandText = "objSubEducateAdd";
@@ -250,6 +257,7 @@ namespace soltaRix
             objSUBJECT_EDUCATE subj_edu = new objSUBJECT_EDUCATE((Int64)com.Parameters["@id_educate"].Value,
                 id_subject, name_uz, spec, num_spec, num_new_spec, kval, year_end, diplom, date_diplom, type_education, use_pp, reg, ser, volumehour, programm_pk);
             return subj_edu;
+            }
         }
 
         /// <summary>
@@ -280,7 +288,8 @@ namespace soltaRix
             String programm_pk)
         {
             // Coздание подключения с БД
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand com = conn.CreateCommand();
             com.CommandType = CommandType.StoredProcedure;
             com.CommandText = "objSubEducateUpdate";
@@ -306,6 +315,7 @@ namespace soltaRix
             // Sent empty, as in Add, so that the procedure's parameter list is satisfied.
             com.Parameters.Add("@version", SqlDbType.NVarChar).Value = "";
             com.ExecuteNonQuery();
+            }
 
             // Присвоение объекту "Образования организации" новых свойств
             this._id_subject = id_subject;
