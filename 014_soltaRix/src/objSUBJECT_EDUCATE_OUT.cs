@@ -53,7 +53,8 @@ namespace soltaRix
         public static objSUBJECT_EDUCATE_OUT[] GetList(Int64 id)
         {
             List<objSUBJECT_EDUCATE_OUT> list = new List<objSUBJECT_EDUCATE_OUT>();
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand com = conn.CreateCommand();
             com.CommandType = CommandType.StoredProcedure;
             com.CommandText = "objSubEducateSelectOut";
@@ -72,6 +73,7 @@ namespace soltaRix
                 list.Add(vazhnoeevent);
             }
             reader.Close();
+            }
             return list.ToArray();
         }
 
@@ -84,7 +86,8 @@ namespace soltaRix
         {
             objSUBJECT_EDUCATE_OUT vazhnoeevent = null;
 
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand com = conn.CreateCommand();
             com.CommandType = CommandType.StoredProcedure;
             com.CommandText = "objSubEducateSelectOut";
@@ -103,6 +106,7 @@ namespace soltaRix
             }
 
             reader.Close();
+            }
             return vazhnoeevent;
         }
 
@@ -112,12 +116,14 @@ namespace soltaRix
         /// <returns></returns>
         public bool Delete()
         {
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand com = conn.CreateCommand();
             com.CommandType = CommandType.StoredProcedure;
             com.CommandText = "objSubEducateDeleteOut";
             com.Parameters.Add("@ID_EDUCATE", SqlDbType.BigInt).Value = this.ID;
             com.ExecuteNonQuery();
+            }
 
             return (true);
         }
@@ -137,7 +143,8 @@ namespace soltaRix
             Int32 type_in)
         {
             // Coздание подключения с БД
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand com = conn.CreateCommand();
             com.CommandType = CommandType.StoredProcedure;
             com.CommandText = "objSubEducateAddOut";
@@ -159,6 +166,7 @@ namespace soltaRix
                 date_in,
                 type_in);
             return subj_edu;
+            }
         }
 
         /// <summary>
@@ -176,7 +184,8 @@ namespace soltaRix
             Int32 type_in)
         {
             // Coздание подключения с БД
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand com = conn.CreateCommand();
             com.CommandType = CommandType.StoredProcedure;
             com.CommandText = "objSubEducateUpdateOut";
@@ -188,6 +197,7 @@ namespace soltaRix
             com.Parameters.Add("@date_in", SqlDbType.Date).Value = date_in;
             com.Parameters.Add("@type_in", SqlDbType.Int).Value = type_in;
             com.ExecuteNonQuery();
+            }
 
             // Присвоение объекту "Образования организации (вне РК)" новых свойств
             this._id_subject = id_subject;
