@@ -59,7 +59,8 @@ namespace soltaRix
         {
             List<objSUBJECT_JALOB> Resulting = new List<objSUBJECT_JALOB>();
 
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand command = connection.CreateCommand();
             command.CommandType = CommandType.StoredProcedure;
             command.CommandText = "objSubJalobSelect";
@@ -87,6 +88,7 @@ namespace soltaRix
                 Resulting.Add(storage);
             }
             reader.Close();
+            }
 
             return Resulting.ToArray();
         }
@@ -100,7 +102,8 @@ namespace soltaRix
         {
             List<objSUBJECT_JALOB> Resulting = new List<objSUBJECT_JALOB>();
 
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand command = connection.CreateCommand();
             command.CommandType = CommandType.StoredProcedure;
             command.CommandText = "objSubJalobSelectPeriod";
@@ -132,6 +135,7 @@ namespace soltaRix
                 Resulting.Add(storage);
             }
             reader.Close();
+            }
 
             return Resulting.ToArray();
         }
@@ -142,12 +146,14 @@ namespace soltaRix
         /// </summary>
         public bool Delete()
         {
-            SqlConnection connection = Connections.GetNewConnectionDATA();
-            SqlCommand command = connection.CreateCommand();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            using (SqlCommand command = connection.CreateCommand())
+            {
             command.CommandType = CommandType.StoredProcedure;
             command.CommandText = "objSubJalobDelete";
             command.Parameters.Add("@ID_jalob", SqlDbType.BigInt).Value = this.ID;
             command.ExecuteNonQuery();
+            }
 
             return true;
         }
@@ -159,7 +165,8 @@ namespace soltaRix
         /// </summary>
         public static objSUBJECT_JALOB Add(Int64 id_subject, string num_in,DateTime date_in, string num_out, DateTime date_out, string owner_in, string desc_in, DateTime date_end, string rez_str, Int64 rez_type, int pr_type, int pr_mail)
         {
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand command = connection.CreateCommand();
             command.CommandType = CommandType.StoredProcedure;
             command.CommandText = "objSubJalobAdd";
@@ -185,6 +192,7 @@ namespace soltaRix
                 (Int64)command.Parameters["@id_jalob"].Value, id_subject, num_in, date_in, num_out, date_out, owner_in, desc_in, date_end, rez_str,rez_type,pr_type, pr_mail);
 
             return storage;
+            }
         }
         /// <summary>
         /// This is a full replace: every field is overwritten, so callers must pass the current
@@ -192,7 +200,8 @@ namespace soltaRix
         /// </summary>
         public void Update( Int64 id_subject, string num_in,DateTime date_in, string num_out,DateTime date_out, string owner_in,string desc_in,DateTime date_end,string rez_str,Int64 rez_type,int pr_type, int pr_mail)
         {
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand command = connection.CreateCommand();
             command.CommandType = CommandType.StoredProcedure;
             command.CommandText = "objSubJalobUpdate";
@@ -210,6 +219,7 @@ namespace soltaRix
             command.Parameters.Add("@pr_type", SqlDbType.Int).Value = pr_type;
             command.Parameters.Add("@pr_mail", SqlDbType.Int).Value = pr_mail;
             command.ExecuteNonQuery();
+            }
 
             // Fields are copied only after the update succeeds, so a failure leaves the object in
             // its old state.
