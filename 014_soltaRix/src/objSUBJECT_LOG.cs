@@ -153,7 +153,8 @@ namespace soltaRix
         public static objSUBJECT_EDUCATE_LOG[] GetList(long id)
         {
             List<objSUBJECT_EDUCATE_LOG> _list = new List<objSUBJECT_EDUCATE_LOG>();
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand command = connection.CreateCommand();
             command.CommandType = CommandType.StoredProcedure;
             command.CommandText = "objSubEducateSelect";
@@ -186,6 +187,7 @@ namespace soltaRix
                 _list.Add(_rec);
             }
             reader.Close();
+            }
 
             return _list.ToArray();
         }
@@ -205,7 +207,8 @@ namespace soltaRix
         /// </summary>
         public static objSUBJECT_EDUCATE_LOG Add(long id_educate, long id_subject, string name_uz, string spec, string num_spec, string num_new_spec, string kval, int year_end, string diplom, DateTime date_diplom, int type_education, DateTime date_log, string user_log, string operation_log, bool use_pp, string reg, string ser)
         {
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand command = connection.CreateCommand();
             command.CommandType = CommandType.StoredProcedure;
             command.CommandText = "objSubEducateAddLog";
@@ -238,6 +241,7 @@ namespace soltaRix
             objSUBJECT_EDUCATE_LOG local = new objSUBJECT_EDUCATE_LOG((long)command.Parameters["@id_log"].Value, id_educate, id_subject, name_uz, spec, num_spec, num_new_spec, kval, year_end, diplom, date_diplom, type_education, date_log, user_log, operation_log, use_pp, reg, ser);
 
             return local;
+            }
         }
     }
 
@@ -329,7 +333,8 @@ namespace soltaRix
         public static objSUBJECT_EXCLUDE[] GetList(long id)
         {
             List<objSUBJECT_EXCLUDE> _list = new List<objSUBJECT_EXCLUDE>();
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand command = connection.CreateCommand();
             command.CommandType = CommandType.StoredProcedure;
             command.CommandText = "objSubExcludeSelect";
@@ -352,6 +357,7 @@ namespace soltaRix
                 _list.Add(_rec);
             }
             reader.Close();
+            }
 
             return _list.ToArray();
         }
@@ -362,19 +368,22 @@ namespace soltaRix
         /// </summary>
         public bool Delete()
         {
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand command = connection.CreateCommand();
             command.CommandType = CommandType.StoredProcedure;
             command.CommandText = "objSubExcludeDelete";
             command.Parameters.Add("@ID_EXCLUDE", SqlDbType.BigInt).Value = ID;
             command.ExecuteNonQuery();
+            }
 
             return true;
         }
 
         public static objSUBJECT_EXCLUDE Add(long id_subject, int type_exclude, int vid_exclude, string description, string protokol, DateTime date_ex, DateTime date_in)
         {
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand command = connection.CreateCommand();
             command.CommandType = CommandType.StoredProcedure;
             command.CommandText = "objSubExcludeAdd";
@@ -393,6 +402,7 @@ namespace soltaRix
             // sent a database null, so the in-memory dates can differ from what a reload returns.
             objSUBJECT_EXCLUDE local = new objSUBJECT_EXCLUDE((long)command.Parameters["@id_exclude"].Value, id_subject, type_exclude, vid_exclude, description, protokol, date_ex, date_in);
             return local;
+            }
         }
 
         /// <summary>
@@ -408,7 +418,8 @@ namespace soltaRix
             DateTime date_ex,
             DateTime date_in)
         {
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand command = connection.CreateCommand();
             command.CommandType = CommandType.StoredProcedure;
             command.CommandText = "objSubExcludeUpdate";
@@ -421,6 +432,7 @@ namespace soltaRix
             command.Parameters.Add("@date_ex", SqlDbType.Date).Value = NullConvertor.DateTimeToDB(date_ex);
             command.Parameters.Add("@date_in", SqlDbType.Date).Value = NullConvertor.DateTimeToDB(date_in);
             command.ExecuteNonQuery();
+            }
 
             // Fields are copied only after ExecuteNonQuery returns; if the call throws, the object
             // keeps its old values and stays consistent with the last successful write.
@@ -477,7 +489,8 @@ namespace soltaRix
         public static objSUBJECT_DOC[] GetDoc(long id)
         {
             List<objSUBJECT_DOC> _list = new List<objSUBJECT_DOC>();
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand command = connection.CreateCommand();
             command.CommandTimeout = 300;
             command.CommandType = CommandType.StoredProcedure;
@@ -498,6 +511,7 @@ namespace soltaRix
                 { }
             }
             reader.Close();
+            }
 
             return _list.ToArray();
         }
@@ -508,7 +522,8 @@ namespace soltaRix
         public static objSUBJECT_DOC[] GetDoc(long id, DateTime date_prav)
         {
             List<objSUBJECT_DOC> _list = new List<objSUBJECT_DOC>();
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand command = connection.CreateCommand();
             command.CommandTimeout = 300;
             command.CommandType = CommandType.StoredProcedure;
@@ -541,13 +556,15 @@ namespace soltaRix
                     _list.Add(_rec);
             }
             reader.Close();
+            }
 
             return _list.ToArray();
         }
         public static objSUBJECT_DOC[] GetDocByName(long id)
         {
             List<objSUBJECT_DOC> _list = new List<objSUBJECT_DOC>();
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand command = connection.CreateCommand();
             // The lookup by document name spans all subjects, so it gets twice the timeout of the
             // per-subject reads, 600 seconds.
@@ -566,6 +583,7 @@ namespace soltaRix
                 _list.Add(new objSUBJECT_DOC((long)reader["id_doc"], (long)reader["id_subject"], (int)reader["id_use"], (int)reader["check_in"], (int)reader["id_name"], reader["name_doc"].ToString(), reader["num_reestr"].ToString(), NullConvertor.DBToDateTime(reader["date_in"]), NullConvertor.DBToDateTime(reader["date_use"]), reader["description"].ToString(), NullConvertor.DBToDateTime(reader["date_prav"]), NullConvertor.ToString(reader["reg_num"]), NullConvertor.ToString(reader["ser_num"])));
             }
             reader.Close();
+            }
 
             return _list.ToArray();
         }
@@ -676,19 +694,22 @@ namespace soltaRix
         /// </summary>
         public bool Delete()
         {
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand command = connection.CreateCommand();
             command.CommandType = CommandType.StoredProcedure;
             command.CommandText = "objSubDocDelete";
             command.Parameters.Add("@ID_doc", SqlDbType.BigInt).Value = ID;
             command.ExecuteNonQuery();
+            }
 
             return true;
         }
 
         public static objSUBJECT_DOC Add(long id_subject, int type_use, int type_check, int type_name, string name_doc, string rek_in, DateTime date_in, DateTime date_use, string description, string reg_num, string ser_num)
         {
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand command = connection.CreateCommand();
             command.CommandType = CommandType.StoredProcedure;
             command.CommandText = "objSubDocAdd";
@@ -710,11 +731,13 @@ namespace soltaRix
             // date_prav) reload is the reliable source for that field.
             objSUBJECT_DOC local = new objSUBJECT_DOC((long)command.Parameters["@id_doc"].Value, id_subject, type_use, type_check, type_name, name_doc, rek_in, date_in, date_use, description, DateTime.Now, reg_num, ser_num);
             return local;
+            }
         }
 
         public void Update(long id_subject, int type_use, int type_check, int type_name, string name_doc, string rek_in, DateTime date_in, DateTime date_use, string description, string reg_num, string ser_num)
         {
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand command = connection.CreateCommand();
             command.CommandType = CommandType.StoredProcedure;
             command.CommandText = "objSubDocUpdate";
@@ -731,6 +754,7 @@ namespace soltaRix
             command.Parameters.Add("@reg_num", SqlDbType.NVarChar).Value = reg_num;
             command.Parameters.Add("@ser_num", SqlDbType.NVarChar).Value = ser_num;
             command.ExecuteNonQuery();
+            }
             // As in the exclusion update, local fields change only after the database call
             // succeeds. DATE_PRAV is neither sent nor changed here.
             _id_subject = id_subject;
