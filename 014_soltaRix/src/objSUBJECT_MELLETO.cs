@@ -51,7 +51,8 @@ namespace soltaRix
         {
             objSUBJECT_MELLETO OR = null;
 
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand command = connection.CreateCommand();
             command.CommandType = CommandType.StoredProcedure;
             command.CommandText = "objSubMELLETOSelect";
@@ -59,7 +60,7 @@ namespace soltaRix
             command.Parameters.Add("@period", SqlDbType.BigInt).Value = period;
             
 
-            // The connection comes straight from Connections and is never closed here. Closing the
+            // The connection comes straight from Connections and is disposed by the using block. Closing the
             // reader does not close the connection either.
             SqlDataReader reader = command.ExecuteReader();
             while (reader.Read())
@@ -69,12 +70,14 @@ namespace soltaRix
                 OR = new objSUBJECT_MELLETO ((Int64)reader["id_doc"], (Int64)reader["id_subject"], NullConvertor.DBToInt64 (reader["period"]), (int)reader["mp"], (int)reader["tp"], (int)reader["kp"],(int)reader["ak"],(int)reader["kr"],(int)reader["eo"]);
             }
             reader.Close();
+            }
 
             return OR;
         }
         public static objSUBJECT_MELLETO Add(Int64 id_subject, Int64 period, int mp, int tp, int kp, int ak, int kr, int eo)
         {
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand command = connection.CreateCommand();
             command.CommandType = CommandType.StoredProcedure;
             command.CommandText = "objSubMELLETOAdd";
@@ -96,10 +99,12 @@ namespace soltaRix
             objSUBJECT_MELLETO OR = new objSUBJECT_MELLETO((Int64)command.Parameters["@id_doc"].Value, id_subject, period, mp, tp, kp, ak, kr, eo);
 
             return OR;
+            }
         }
         public void Update(Int64 id_subject, Int64 period, int mp, int tp, int kp, int ak, int kr, int eo)
         {
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand command = connection.CreateCommand();
             command.CommandType = CommandType.StoredProcedure;
             command.CommandText = "objSubMELLETOUpdate";
@@ -113,6 +118,7 @@ namespace soltaRix
             command.Parameters.Add("@kr", SqlDbType.Int).Value = kr;
             command.Parameters.Add("@eo", SqlDbType.Int).Value = eo;
             command.ExecuteNonQuery();
+            }
 
             // Local fields change only after ExecuteNonQuery returns, so a failed update leaves
             // the object as it was.
