@@ -35,37 +35,41 @@ namespace soltaRix
         public static List<objSUBJECT_Monitor> Get(long id_check)
         {
             List<objSUBJECT_Monitor> arr = new List<objSUBJECT_Monitor>();
-            SqlConnection connection = Connections.GetNewConnectionDATA();
-            SqlCommand cmd = connection.CreateCommand();
-
-            cmd.CommandType = CommandType.StoredProcedure;
-            cmd.CommandText = "objCheckMonitorSelect";
-            cmd.Parameters.Add("@ID_CHECK", SqlDbType.BigInt).Value = id_check;
-
-            SqlDataReader r = cmd.ExecuteReader();
-            while (r.Read())
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            using (SqlCommand cmd = connection.CreateCommand())
             {
-                arr.Add(new objSUBJECT_Monitor
-                    (
-                        (long)r["id_mon"],
-                        (long)r["id_check"],
-                        NullConvertor.DBToInt64(r["id_cls"])
-                    ));
+                cmd.CommandType = CommandType.StoredProcedure;
+                cmd.CommandText = "objCheckMonitorSelect";
+                cmd.Parameters.Add("@ID_CHECK", SqlDbType.BigInt).Value = id_check;
+
+                using (SqlDataReader r = cmd.ExecuteReader())
+                {
+                    while (r.Read())
+                    {
+                        arr.Add(new objSUBJECT_Monitor
+                            (
+                                (long)r["id_mon"],
+                                (long)r["id_check"],
+                                NullConvertor.DBToInt64(r["id_cls"])
+                            ));
+                    }
+                    r.Close();
+                }
             }
-            r.Close();
             return arr;
         }
 
         public bool Delete()
         {
-            SqlConnection connection = Connections.GetNewConnectionDATA();
-            SqlCommand cmd = connection.CreateCommand();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            using (SqlCommand cmd = connection.CreateCommand())
+            {
+                cmd.CommandType = CommandType.StoredProcedure;
+                cmd.CommandText = "objCheckMonitorDelete";
+                cmd.Parameters.Add("@ID_mon", SqlDbType.BigInt).Value = this.ID;
 
-            cmd.CommandType = CommandType.StoredProcedure;
-            cmd.CommandText = "objCheckMonitorDelete";
-            cmd.Parameters.Add("@ID_mon", SqlDbType.BigInt).Value = this.ID;
-
-            cmd.ExecuteNonQuery();
+                cmd.ExecuteNonQuery();
+            }
             return true;
         }
 
@@ -80,17 +84,20 @@ namespace soltaRix
 
         public static objSUBJECT_Monitor Add(long id_check, long id_cls)
         {
-            SqlConnection connection = Connections.GetNewConnectionDATA();
-            SqlCommand cmd = connection.CreateCommand();
+            long id_mon;
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            using (SqlCommand cmd = connection.CreateCommand())
+            {
+                cmd.CommandType = CommandType.StoredProcedure;
+                cmd.CommandText = "objCheckMonitorAdd";
+                cmd.Parameters.Add("@id_cls", SqlDbType.BigInt).Value = id_cls;
+                cmd.Parameters.Add("@id_check", SqlDbType.BigInt).Value = NullConvertor.IntIdToDBForenKey(id_check);
+                cmd.Parameters.Add("@id_mon", SqlDbType.BigInt).Direction = ParameterDirection.Output;
 
-            cmd.CommandType = CommandType.StoredProcedure;
-            cmd.CommandText = "objCheckMonitorAdd";
-            cmd.Parameters.Add("@id_cls", SqlDbType.BigInt).Value = id_cls;
-            cmd.Parameters.Add("@id_check", SqlDbType.BigInt).Value = NullConvertor.IntIdToDBForenKey(id_check);
-            cmd.Parameters.Add("@id_mon", SqlDbType.BigInt).Direction = ParameterDirection.Output;
-
-            cmd.ExecuteNonQuery();
-            objSUBJECT_Monitor newobj = new objSUBJECT_Monitor((long)cmd.Parameters["@id_mon"].Value, id_check, id_cls);
+                cmd.ExecuteNonQuery();
+                id_mon = (long)cmd.Parameters["@id_mon"].Value;
+            }
+            objSUBJECT_Monitor newobj = new objSUBJECT_Monitor(id_mon, id_check, id_cls);
             return newobj;
         }
         #endregion
