@@ -40,7 +40,8 @@ namespace soltaRix
         public static objSUBJECT_PASSPORT GetPassportBySub(long id)
         {
             objSUBJECT_PASSPORT res = null;
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand comm = conn.CreateCommand();
             comm.CommandType = CommandType.StoredProcedure;
             comm.CommandText = "objSubPassSelect";
@@ -57,6 +58,7 @@ namespace soltaRix
                     NullConvertor.DBToDateTime(reader["bird_day"].ToString()), reader["adres_bird"].ToString(), reader["adres"].ToString());
             }
             reader.Close();
+            }
             // The empty record uses DateTime.MinValue for both dates, the same value ClearData
             // writes, so MinValue stands for an unset date.
             if (res == null) res = Add(id,"",DateTime.MinValue, "","",DateTime.MinValue,"","");
@@ -68,7 +70,8 @@ namespace soltaRix
         /// </summary>
         public static objSUBJECT_PASSPORT Add(long id_subject,string num_pass, DateTime date_pass, string org_pass, string code_pass, DateTime bird_day, string adres_bird, string adres)
         {
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand comm = conn.CreateCommand();
             comm.CommandType = CommandType.StoredProcedure;
             comm.CommandText = "objSubPassAdd";
@@ -88,6 +91,7 @@ namespace soltaRix
             // would throw.
             objSUBJECT_PASSPORT res = new objSUBJECT_PASSPORT((long)comm.Parameters["@id_pass"].Value, id_subject, num_pass, date_pass, org_pass, code_pass, bird_day, adres_bird, adres);
             return res;
+            }
         }
         /// <summary>
         /// The database write runs before the fields change, so if ExecuteNonQuery throws the
@@ -95,7 +99,8 @@ namespace soltaRix
         /// </summary>
         public void Update(long id_subject, string num_pass, DateTime date_pass, string org_pass, string code_pass, DateTime bird_day, string adres_bird, string adres)
         {
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand comm = conn.CreateCommand();
             comm.CommandType = CommandType.StoredProcedure;
             comm.CommandText = "objSubPassUpdate";
@@ -111,6 +116,7 @@ namespace soltaRix
             comm.Parameters.Add("@adres", SqlDbType.NVarChar).Value = adres;
 
             comm.ExecuteNonQuery();
+            }
             // ID is not reassigned; the subject id is, so this overload can move the record to
             // another subject.
             _id_subject = id_subject;
@@ -128,7 +134,8 @@ namespace soltaRix
         /// </summary>
         public void Update()
         {
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand comm = conn.CreateCommand();
             comm.CommandType = CommandType.StoredProcedure;
             comm.CommandText = "objSubPassUpdate";
@@ -144,6 +151,7 @@ namespace soltaRix
             comm.Parameters.Add("@adres", SqlDbType.NVarChar).Value = ADRES;
 
             comm.ExecuteNonQuery();
+            }
         }
         /// <summary>
         /// Copies the document fields of another object into this record, keeping this object's own
@@ -151,7 +159,8 @@ namespace soltaRix
         /// </summary>
         public void Update(objSUBJECT_PASSPORT passport)
         {
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand comm = conn.CreateCommand();
             comm.CommandType = CommandType.StoredProcedure;
             comm.CommandText = "objSubPassUpdate";
@@ -167,6 +176,7 @@ namespace soltaRix
             comm.Parameters.Add("@adres", SqlDbType.NVarChar).Value = passport.ADRES;
 
             comm.ExecuteNonQuery();
+            }
             // The subject id is not copied, matching the parameters above, which also use this
             // object's ID_SUBJECT.
             _num_pass = passport.NUM_PASS;
@@ -183,7 +193,8 @@ namespace soltaRix
         /// </summary>
         public void ClearData()
         {
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand comm = conn.CreateCommand();
             comm.CommandType = CommandType.StoredProcedure;
             comm.CommandText = "objSubPassUpdate";
@@ -199,6 +210,7 @@ namespace soltaRix
             comm.Parameters.Add("@adres", SqlDbType.NVarChar).Value = string.Empty;
 
             comm.ExecuteNonQuery();
+            }
             _num_pass = string.Empty;
             _date_pass = DateTime.MinValue;
             _org_pass = string.Empty;
