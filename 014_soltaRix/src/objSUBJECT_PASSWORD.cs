@@ -30,19 +30,23 @@ namespace soltaRix
         public static objSUBJECT_PASSWORD GetPasswordBySub(long id)
         {
             objSUBJECT_PASSWORD retval = null;
-            SqlConnection conn = Connections.GetNewConnectionDATA();
-            SqlCommand cmd = conn.CreateCommand();
-            cmd.CommandType = CommandType.StoredProcedure;
-            cmd.CommandText = "objSubPasswordSelect";
-            cmd.Parameters.Add("@ID_SUBJECT", SqlDbType.BigInt).Value = id;
-            SqlDataReader rs = cmd.ExecuteReader();
-            // With several rows for a subject, the last one read is kept. With none, null is
-            // returned.
-            while (rs.Read())
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
             {
-                retval = new objSUBJECT_PASSWORD((long)rs["id_password"], (long)rs["id_subject"], rs["text_password"].ToString());
+                SqlCommand cmd = conn.CreateCommand();
+                cmd.CommandType = CommandType.StoredProcedure;
+                cmd.CommandText = "objSubPasswordSelect";
+                cmd.Parameters.Add("@ID_SUBJECT", SqlDbType.BigInt).Value = id;
+                using (SqlDataReader rs = cmd.ExecuteReader())
+                {
+                    // With several rows for a subject, the last one read is kept. With none, null is
+                    // returned.
+                    while (rs.Read())
+                    {
+                        retval = new objSUBJECT_PASSWORD((long)rs["id_password"], (long)rs["id_subject"], rs["text_password"].ToString());
+                    }
+                    rs.Close();
+                }
             }
-            rs.Close();
             return retval;
         }
 
@@ -51,13 +55,15 @@ namespace soltaRix
         /// </summary>
         public void Update(string password)
         {
-            SqlConnection conn = Connections.GetNewConnectionDATA();
-            SqlCommand cmd = conn.CreateCommand();
-            cmd.CommandType = CommandType.StoredProcedure;
-            cmd.CommandText = "objSubPasswordUpdate";
-            cmd.Parameters.Add("@ID_subject", SqlDbType.BigInt).Value = ID_SUBJECT;
-            cmd.Parameters.Add("@text_password", SqlDbType.NVarChar).Value = password;
-            cmd.ExecuteNonQuery();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
+                SqlCommand cmd = conn.CreateCommand();
+                cmd.CommandType = CommandType.StoredProcedure;
+                cmd.CommandText = "objSubPasswordUpdate";
+                cmd.Parameters.Add("@ID_subject", SqlDbType.BigInt).Value = ID_SUBJECT;
+                cmd.Parameters.Add("@text_password", SqlDbType.NVarChar).Value = password;
+                cmd.ExecuteNonQuery();
+            }
 
             // The local copy changes only after the procedure call returns without throwing.
             _text_password = password;
