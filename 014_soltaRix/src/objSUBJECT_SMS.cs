@@ -32,20 +32,22 @@ namespace soltaRix
         public static objSUBJECT_SMS GetSMS(long id)
         {
             objSUBJECT_SMS ret = null;
-            SqlConnection Conn = Connections.GetNewConnectionDATA();
-            SqlCommand Cmd = Conn.CreateCommand();
-
-            Cmd.CommandType = System.Data.CommandType.StoredProcedure;
-            Cmd.CommandText = "objSubSMSSelect";
-            Cmd.Parameters.Add("@ID_SUBJECT", System.Data.SqlDbType.BigInt).Value = id;
-            SqlDataReader Rdr = Cmd.ExecuteReader();
-            while (Rdr.Read())
+            using (SqlConnection Conn = Connections.GetNewConnectionDATA())
             {
-                // tel_sms and log_ins use the plain ToString, while ud_desc goes through
-                // NullConvertor.
-                ret = new objSUBJECT_SMS((long)Rdr["id_subject"], Rdr["tel_sms"].ToString(), Rdr["log_ins"].ToString(), NullConvertor.DBToDateTime(Rdr["stop_date"]), NullConvertor.ToString(Rdr["ud_desc"]));
+                SqlCommand Cmd = Conn.CreateCommand();
+
+                Cmd.CommandType = System.Data.CommandType.StoredProcedure;
+                Cmd.CommandText = "objSubSMSSelect";
+                Cmd.Parameters.Add("@ID_SUBJECT", System.Data.SqlDbType.BigInt).Value = id;
+                SqlDataReader Rdr = Cmd.ExecuteReader();
+                while (Rdr.Read())
+                {
+                    // tel_sms and log_ins use the plain ToString, while ud_desc goes through
+                    // NullConvertor.
+                    ret = new objSUBJECT_SMS((long)Rdr["id_subject"], Rdr["tel_sms"].ToString(), Rdr["log_ins"].ToString(), NullConvertor.DBToDateTime(Rdr["stop_date"]), NullConvertor.ToString(Rdr["ud_desc"]));
+                }
+                Rdr.Close();
             }
-            Rdr.Close();
             // The placeholder is created with DateTime.MinValue as its date, which is then passed
             // through DateTimeToDB before it is stored.
             if (ret == null) ret = objSUBJECT_SMS.Add(id, "", "", DateTime.MinValue, "");
@@ -54,17 +56,19 @@ namespace soltaRix
 
         public static objSUBJECT_SMS Add(long id_subject, string sms, string inst, DateTime lgot_date, string ud_desc)
         {
-            SqlConnection Conn = Connections.GetNewConnectionDATA();
-            SqlCommand Cmd = Conn.CreateCommand();
-            Cmd.CommandType = System.Data.CommandType.StoredProcedure;
-            Cmd.CommandText = "objSubSMSAdd";
-            Cmd.Parameters.Add("@id_subject", System.Data.SqlDbType.BigInt).Value = id_subject;
-            Cmd.Parameters.Add("@tel_sms", System.Data.SqlDbType.NVarChar).Value = sms;
-            Cmd.Parameters.Add("@log_ins", System.Data.SqlDbType.NVarChar).Value = inst;
-            Cmd.Parameters.Add("@ud_desc", System.Data.SqlDbType.NVarChar).Value = ud_desc;
-            // Bound as DateTime, not Date, so the time of day is kept, unlike the period dates.
-            Cmd.Parameters.Add("@stop_date", System.Data.SqlDbType.DateTime).Value = NullConvertor.DateTimeToDB(lgot_date);
-            Cmd.ExecuteNonQuery();
+            using (SqlConnection Conn = Connections.GetNewConnectionDATA())
+            {
+                SqlCommand Cmd = Conn.CreateCommand();
+                Cmd.CommandType = System.Data.CommandType.StoredProcedure;
+                Cmd.CommandText = "objSubSMSAdd";
+                Cmd.Parameters.Add("@id_subject", System.Data.SqlDbType.BigInt).Value = id_subject;
+                Cmd.Parameters.Add("@tel_sms", System.Data.SqlDbType.NVarChar).Value = sms;
+                Cmd.Parameters.Add("@log_ins", System.Data.SqlDbType.NVarChar).Value = inst;
+                Cmd.Parameters.Add("@ud_desc", System.Data.SqlDbType.NVarChar).Value = ud_desc;
+                // Bound as DateTime, not Date, so the time of day is kept, unlike the period dates.
+                Cmd.Parameters.Add("@stop_date", System.Data.SqlDbType.DateTime).Value = NullConvertor.DateTimeToDB(lgot_date);
+                Cmd.ExecuteNonQuery();
+            }
             objSUBJECT_SMS ret = new objSUBJECT_SMS(id_subject, sms, inst, lgot_date, ud_desc);
             return ret;
         }
@@ -74,16 +78,18 @@ namespace soltaRix
         /// </summary>
         public void Update(string sms, string inst, DateTime lgot_date, string ud_desc)
         {
-            SqlConnection Conn = Connections.GetNewConnectionDATA();
-            SqlCommand Cmd = Conn.CreateCommand();
-            Cmd.CommandType = System.Data.CommandType.StoredProcedure;
-            Cmd.CommandText = "objSubSMSUpdate";
-            Cmd.Parameters.Add("@id_subject", System.Data.SqlDbType.BigInt).Value = this.ID_SUBJECT;
-            Cmd.Parameters.Add("@tel_sms", System.Data.SqlDbType.NVarChar).Value = sms;
-            Cmd.Parameters.Add("@log_ins", System.Data.SqlDbType.NVarChar).Value = inst;
-            Cmd.Parameters.Add("@stop_date", System.Data.SqlDbType.DateTime).Value = NullConvertor.DateTimeToDB(lgot_date);
-            Cmd.Parameters.Add("@ud_desc", System.Data.SqlDbType.NVarChar).Value = ud_desc;
-            Cmd.ExecuteNonQuery();
+            using (SqlConnection Conn = Connections.GetNewConnectionDATA())
+            {
+                SqlCommand Cmd = Conn.CreateCommand();
+                Cmd.CommandType = System.Data.CommandType.StoredProcedure;
+                Cmd.CommandText = "objSubSMSUpdate";
+                Cmd.Parameters.Add("@id_subject", System.Data.SqlDbType.BigInt).Value = this.ID_SUBJECT;
+                Cmd.Parameters.Add("@tel_sms", System.Data.SqlDbType.NVarChar).Value = sms;
+                Cmd.Parameters.Add("@log_ins", System.Data.SqlDbType.NVarChar).Value = inst;
+                Cmd.Parameters.Add("@stop_date", System.Data.SqlDbType.DateTime).Value = NullConvertor.DateTimeToDB(lgot_date);
+                Cmd.Parameters.Add("@ud_desc", System.Data.SqlDbType.NVarChar).Value = ud_desc;
+                Cmd.ExecuteNonQuery();
+            }
             _sms = sms;
             _inst = inst;
             _lgot_date = lgot_date;
