@@ -42,14 +42,16 @@ namespace soltaRix
         {
             List<objSUBJECT_SPRAV> Resulting = new List<objSUBJECT_SPRAV>();
 
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand command = connection.CreateCommand();
             command.CommandType = CommandType.StoredProcedure;
             command.CommandText = "objSubSpravSelect";
             command.Parameters.Add("@ID_SUBJECT", SqlDbType.BigInt).Value = id;
 
 
-            SqlDataReader reader = command.ExecuteReader();
+            using (SqlDataReader reader = command.ExecuteReader())
+            {
             while (reader.Read())
             {
                 objSUBJECT_SPRAV storage = new objSUBJECT_SPRAV (
@@ -63,6 +65,8 @@ namespace soltaRix
                 Resulting.Add(storage);
             }
             reader.Close();
+            }
+            }
 
             return Resulting.ToArray();
         }
@@ -81,12 +85,14 @@ namespace soltaRix
         /// </summary>
         public bool Delete()
         {
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand command = connection.CreateCommand();
             command.CommandType = CommandType.StoredProcedure;
             command.CommandText = "objSubSpravDelete";
             command.Parameters.Add("@ID_sprav", SqlDbType.BigInt).Value = this.ID;
             command.ExecuteNonQuery();
+            }
 
             return true;
         }
@@ -96,7 +102,8 @@ namespace soltaRix
         /// </summary>
         public static objSUBJECT_SPRAV Add(Int64 id_subject, Int64 sprav_type, string num,  DateTime date_start, DateTime date_end, string rez_str)
         {
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand command = connection.CreateCommand();
             command.CommandType = CommandType.StoredProcedure;
             command.CommandText = "objSubSpravAdd";
@@ -112,13 +119,15 @@ namespace soltaRix
                 (Int64)command.Parameters["@id_sprav"].Value, id_subject,sprav_type,num, date_start, date_end, rez_str);
 
             return storage;
+            }
         }
         /// <summary>
         /// num is kept in memory only. The stored procedure receives every other field.
         /// </summary>
         public void Update( Int64 id_subject, Int64 sprav_type,string num,  DateTime date_start,DateTime date_end,string rez_str)
         {
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand command = connection.CreateCommand();
             command.CommandType = CommandType.StoredProcedure;
             command.CommandText = "objSubSpravUpdate";
@@ -129,6 +138,7 @@ namespace soltaRix
             command.Parameters.Add("@rez_str", SqlDbType.NVarChar).Value = rez_str;
             command.Parameters.Add("@sprav_type", SqlDbType.BigInt).Value = sprav_type;
             command.ExecuteNonQuery();
+            }
 
             this._id_subject = id_subject;
             this._date_start = date_start;
