@@ -45,7 +45,8 @@ namespace soltaRix
         {
             List<objSUBJECT_STAG> Resulting = new List<objSUBJECT_STAG>();
 
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand command = connection.CreateCommand();
             command.CommandType = CommandType.StoredProcedure;
             command.CommandText = "objSubStagSelect";
@@ -65,6 +66,7 @@ namespace soltaRix
                 Resulting.Add(storage);
             }
             reader.Close();
+            }
 
             // Returns an empty array, not null, when the subject has no periods.
             return Resulting.ToArray();
@@ -74,7 +76,8 @@ namespace soltaRix
 
         public bool Delete()
         {
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand command = connection.CreateCommand();
             command.CommandType = CommandType.StoredProcedure;
             command.CommandText = "objSubStagDelete";
@@ -82,6 +85,7 @@ namespace soltaRix
             // to a row.
             command.Parameters.Add("@ID_Stag", SqlDbType.BigInt).Value = this.ID;
             command.ExecuteNonQuery();
+            }
 
             // Always returns true. A failure shows only as an exception from ExecuteNonQuery.
             return true;
@@ -90,7 +94,8 @@ namespace soltaRix
         public static objSUBJECT_STAG Add(Int64 id_subject, 
                 string name_sro, DateTime date_start, DateTime date_end, DateTime date_zak)
         {
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand command = connection.CreateCommand();
             command.CommandType = CommandType.StoredProcedure;
             command.CommandText = "objSubStagAdd";
@@ -108,11 +113,13 @@ namespace soltaRix
                 (Int64)command.Parameters["@id_stag"].Value, id_subject, name_sro, date_start, date_end, date_zak);
 
             return storage;
+            }
         }
         public void Update( Int64 id_subject, 
                 string name_sro,DateTime date_start,DateTime date_end,DateTime date_zak)
         {
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand command = connection.CreateCommand();
             command.CommandType = CommandType.StoredProcedure;
             command.CommandText = "objSubStagUpdate";
@@ -123,6 +130,7 @@ namespace soltaRix
             command.Parameters.Add("@date_end", SqlDbType.Date).Value = date_end;
             command.Parameters.Add("@date_zak", SqlDbType.Date).Value = date_zak;
             command.ExecuteNonQuery();
+            }
 
             this._id_subject = id_subject;
             this._name_sro = name_sro;
