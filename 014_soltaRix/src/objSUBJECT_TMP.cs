@@ -152,7 +152,8 @@ namespace soltaRix
     public static objSUBJECT_TMP[] GetSUBJECTList(long id_subject)
     {
       List<objSUBJECT_TMP> status_list = new List<objSUBJECT_TMP>();
-      SqlConnection conn = Connections.GetNewConnectionDATA();
+      using (SqlConnection conn = Connections.GetNewConnectionDATA())
+      {
       SqlCommand cmd = conn.CreateCommand();
       cmd.CommandType = System.Data.CommandType.StoredProcedure;
       cmd.CommandText = "objSubTmpSelectByID";
@@ -186,6 +187,7 @@ namespace soltaRix
       }
       reader.Close();
       return status_list.ToArray();
+      }
     }
     /// <summary>
     /// Получаем list TMP слушателей без выборки по периоду
@@ -194,7 +196,8 @@ namespace soltaRix
     public static objSUBJECT_TMP[] GetSUBJECTListOtchet(long id_subject)
     {
       List<objSUBJECT_TMP> status_list = new List<objSUBJECT_TMP>();
-      SqlConnection conn = Connections.GetNewConnectionDATA();
+      using (SqlConnection conn = Connections.GetNewConnectionDATA())
+      {
       SqlCommand cmd = conn.CreateCommand();
       cmd.CommandType = System.Data.CommandType.StoredProcedure;
       cmd.CommandText = "objSubTmpSelectByIDOtchet";
@@ -228,6 +231,7 @@ namespace soltaRix
       }
       reader.Close();
       return status_list.ToArray();
+      }
     }
     /// <summary>
     /// Получаем список TMP для слушателя Филиала пользователя
@@ -237,7 +241,8 @@ namespace soltaRix
     public static objSUBJECT_TMP[] GetSUBJECTListOutUser(long id_subject, DateTime date_prav)
     {
       List<objSUBJECT_TMP> status_list = new List<objSUBJECT_TMP>();
-      SqlConnection conn = Connections.GetNewConnectionDATA();
+      using (SqlConnection conn = Connections.GetNewConnectionDATA())
+      {
       SqlCommand cmd = conn.CreateCommand();
       cmd.CommandType = System.Data.CommandType.StoredProcedure;
       cmd.CommandText = "objSubTmpSelectByIDOutUser";
@@ -272,6 +277,7 @@ namespace soltaRix
       }
       reader.Close();
       return status_list.ToArray();
+      }
     }
     /// <summary>
     /// Получаем список TMP для слушателя Филиала пользователя
@@ -281,7 +287,8 @@ namespace soltaRix
     public static objSUBJECT_TMP[] GetSUBJECTListOutMain(long id_subject, DateTime date_prav)
     {
       List<objSUBJECT_TMP> status_list = new List<objSUBJECT_TMP>();
-      SqlConnection conn = Connections.GetNewConnectionDATA();
+      using (SqlConnection conn = Connections.GetNewConnectionDATA())
+      {
       SqlCommand cmd = conn.CreateCommand();
       cmd.CommandType = System.Data.CommandType.StoredProcedure;
       cmd.CommandText = "objSubTmpSelectByIDOutMain";
@@ -316,19 +323,22 @@ namespace soltaRix
       }
       reader.Close();
       return status_list.ToArray();
+      }
     }
     /// <summary>
     /// Статичный метод удаления TMP слушателя
     /// </summary>
     public static bool Delete(long id)//ID_TMP
     {
-      SqlConnection conn = Connections.GetNewConnectionDATA();
+      using (SqlConnection conn = Connections.GetNewConnectionDATA())
 
-      SqlCommand cmd = conn.CreateCommand();
+      using (SqlCommand cmd = conn.CreateCommand())
+      {
       cmd.CommandType = System.Data.CommandType.StoredProcedure;
       cmd.CommandText = "objSubTmpDelete";
       cmd.Parameters.Add("@ID_SUBJECT_TMP", System.Data.SqlDbType.BigInt).Value = id;
       cmd.ExecuteNonQuery();
+      }
 
       return true;
     }
@@ -361,7 +371,8 @@ namespace soltaRix
       int hour_sem,
       string num_ros)
     {
-      SqlConnection conn = Connections.GetNewConnectionDATA();
+      using (SqlConnection conn = Connections.GetNewConnectionDATA())
+      {
 
       SqlCommand cmd = conn.CreateCommand();
       cmd.CommandType = System.Data.CommandType.StoredProcedure;
@@ -398,6 +409,7 @@ namespace soltaRix
         date_input, date_output,
         num_spravka, date_spravka, id_filial, hour_sem, num_ros);
       return t;
+      }
     }
     /// <summary>
     /// Метод обновления TMP слушателя
@@ -423,7 +435,8 @@ namespace soltaRix
       int hour_sem,
       string num_ros)
     {
-      SqlConnection conn = Connections.GetNewConnectionDATA();
+      using (SqlConnection conn = Connections.GetNewConnectionDATA())
+      {
 
       SqlCommand cmd = conn.CreateCommand();
       cmd.CommandType = System.Data.CommandType.StoredProcedure;
@@ -450,6 +463,7 @@ namespace soltaRix
       cmd.Parameters.Add("@hour_sem", System.Data.SqlDbType.Int).Value = hour_sem;
       cmd.Parameters.Add("@id_filial", System.Data.SqlDbType.BigInt).Value = NullConvertor.IntIdToDB(id_filial);
       cmd.ExecuteNonQuery();
+      }
 
       this._type_subject    = type_subject;
       this._f_subject       = f_subject;
