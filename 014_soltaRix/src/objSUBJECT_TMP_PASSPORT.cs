@@ -83,22 +83,24 @@ namespace soltaRix
         public static objSUBJECT_TMP_PASSPORT[] GetPassportBySub(long id)
         {
             List<objSUBJECT_TMP_PASSPORT> res = new List<objSUBJECT_TMP_PASSPORT>();
-            SqlConnection conn = Connections.GetNewConnectionDATA();
-            SqlCommand comm = conn.CreateCommand();
-            comm.CommandType = CommandType.StoredProcedure;
-            comm.CommandText = "objSubTmpPassSelect";
-            comm.Parameters.Add("@ID_SUBJECT", SqlDbType.BigInt).Value = id;
-            comm.Parameters.Add("@type_pass", SqlDbType.Int).Value = 1;
-
-            SqlDataReader reader = comm.ExecuteReader();
-            while (reader.Read())
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
             {
-                res.Add(new objSUBJECT_TMP_PASSPORT((long)reader["id_pass"], (long)reader["Id_subject_tmp"], NullConvertor.DBToDateTime(reader["date_prav"]),
-                    (long)reader["status_prav"], (long)reader["id_subject"], reader["num_pass"].ToString(), NullConvertor.DBToDateTime(reader["date_pass"]),
-                    reader["org_pass"].ToString(), reader["code_pass"].ToString(), NullConvertor.DBToDateTime(reader["bird_day"].ToString()),
-                    reader["adres_bird"].ToString(), reader["adres"].ToString()));
+                SqlCommand comm = conn.CreateCommand();
+                comm.CommandType = CommandType.StoredProcedure;
+                comm.CommandText = "objSubTmpPassSelect";
+                comm.Parameters.Add("@ID_SUBJECT", SqlDbType.BigInt).Value = id;
+                comm.Parameters.Add("@type_pass", SqlDbType.Int).Value = 1;
+
+                SqlDataReader reader = comm.ExecuteReader();
+                while (reader.Read())
+                {
+                    res.Add(new objSUBJECT_TMP_PASSPORT((long)reader["id_pass"], (long)reader["Id_subject_tmp"], NullConvertor.DBToDateTime(reader["date_prav"]),
+                        (long)reader["status_prav"], (long)reader["id_subject"], reader["num_pass"].ToString(), NullConvertor.DBToDateTime(reader["date_pass"]),
+                        reader["org_pass"].ToString(), reader["code_pass"].ToString(), NullConvertor.DBToDateTime(reader["bird_day"].ToString()),
+                        reader["adres_bird"].ToString(), reader["adres"].ToString()));
+                }
+                reader.Close();
             }
-            reader.Close();
             // Any element can act as the comparer because Compare reads no instance state; res[0]
             // is used only when the list is non-empty.
             if (res.Count > 1) res.Sort(res[0]);
@@ -110,22 +112,24 @@ namespace soltaRix
         public static objSUBJECT_TMP_PASSPORT[] GetPassportBySubOtchet(long id)
         {
             List<objSUBJECT_TMP_PASSPORT> res = new List<objSUBJECT_TMP_PASSPORT>();
-            SqlConnection conn = Connections.GetNewConnectionDATA();
-            SqlCommand comm = conn.CreateCommand();
-            comm.CommandType = CommandType.StoredProcedure;
-            comm.CommandText = "objSubTmpPassSelectOtchet";
-            comm.Parameters.Add("@ID_SUBJECT", SqlDbType.BigInt).Value = id;
-            comm.Parameters.Add("@type_pass", SqlDbType.Int).Value = 1;
-
-            SqlDataReader reader = comm.ExecuteReader();
-            while (reader.Read())
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
             {
-                res.Add(new objSUBJECT_TMP_PASSPORT((long)reader["id_pass"], (long)reader["Id_subject_tmp"], NullConvertor.DBToDateTime(reader["date_prav"]),
-                    (long)reader["status_prav"], (long)reader["id_subject"], reader["num_pass"].ToString(), NullConvertor.DBToDateTime(reader["date_pass"]),
-                    reader["org_pass"].ToString(), reader["code_pass"].ToString(), NullConvertor.DBToDateTime(reader["bird_day"].ToString()),
-                    reader["adres_bird"].ToString(), reader["adres"].ToString()));
+                SqlCommand comm = conn.CreateCommand();
+                comm.CommandType = CommandType.StoredProcedure;
+                comm.CommandText = "objSubTmpPassSelectOtchet";
+                comm.Parameters.Add("@ID_SUBJECT", SqlDbType.BigInt).Value = id;
+                comm.Parameters.Add("@type_pass", SqlDbType.Int).Value = 1;
+
+                SqlDataReader reader = comm.ExecuteReader();
+                while (reader.Read())
+                {
+                    res.Add(new objSUBJECT_TMP_PASSPORT((long)reader["id_pass"], (long)reader["Id_subject_tmp"], NullConvertor.DBToDateTime(reader["date_prav"]),
+                        (long)reader["status_prav"], (long)reader["id_subject"], reader["num_pass"].ToString(), NullConvertor.DBToDateTime(reader["date_pass"]),
+                        reader["org_pass"].ToString(), reader["code_pass"].ToString(), NullConvertor.DBToDateTime(reader["bird_day"].ToString()),
+                        reader["adres_bird"].ToString(), reader["adres"].ToString()));
+                }
+                reader.Close();
             }
-            reader.Close();
             if (res.Count > 1) res.Sort(res[0]);
             return res.ToArray();
         }
@@ -136,23 +140,25 @@ namespace soltaRix
         public static objSUBJECT_TMP_PASSPORT[] GetPassportBySubOutMain(long id, DateTime date_prav)
         {
             List<objSUBJECT_TMP_PASSPORT> res = new List<objSUBJECT_TMP_PASSPORT>();
-            SqlConnection conn = Connections.GetNewConnectionDATA();
-            SqlCommand comm = conn.CreateCommand();
-            comm.CommandType = CommandType.StoredProcedure;
-            comm.CommandText = "objSubTmpPassSelectOutMain";
-            comm.Parameters.Add("@ID_SUBJECT", SqlDbType.BigInt).Value = id;
-            comm.Parameters.Add("@type_pass", SqlDbType.Int).Value = 1;
-            comm.Parameters.Add("@date_prav", SqlDbType.Date).Value = date_prav.Date;
-
-            SqlDataReader reader = comm.ExecuteReader();
-            while (reader.Read())
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
             {
-                res.Add(new objSUBJECT_TMP_PASSPORT((long)reader["id_pass"], (long)reader["Id_subject_tmp"], NullConvertor.DBToDateTime(reader["date_prav"]),
-                    (long)reader["status_prav"], (long)reader["id_subject"], reader["num_pass"].ToString(), NullConvertor.DBToDateTime(reader["date_pass"]),
-                    reader["org_pass"].ToString(), reader["code_pass"].ToString(), NullConvertor.DBToDateTime(reader["bird_day"].ToString()),
-                    reader["adres_bird"].ToString(), reader["adres"].ToString()));
+                SqlCommand comm = conn.CreateCommand();
+                comm.CommandType = CommandType.StoredProcedure;
+                comm.CommandText = "objSubTmpPassSelectOutMain";
+                comm.Parameters.Add("@ID_SUBJECT", SqlDbType.BigInt).Value = id;
+                comm.Parameters.Add("@type_pass", SqlDbType.Int).Value = 1;
+                comm.Parameters.Add("@date_prav", SqlDbType.Date).Value = date_prav.Date;
+
+                SqlDataReader reader = comm.ExecuteReader();
+                while (reader.Read())
+                {
+                    res.Add(new objSUBJECT_TMP_PASSPORT((long)reader["id_pass"], (long)reader["Id_subject_tmp"], NullConvertor.DBToDateTime(reader["date_prav"]),
+                        (long)reader["status_prav"], (long)reader["id_subject"], reader["num_pass"].ToString(), NullConvertor.DBToDateTime(reader["date_pass"]),
+                        reader["org_pass"].ToString(), reader["code_pass"].ToString(), NullConvertor.DBToDateTime(reader["bird_day"].ToString()),
+                        reader["adres_bird"].ToString(), reader["adres"].ToString()));
+                }
+                reader.Close();
             }
-            reader.Close();
             if (res.Count > 1) res.Sort(res[0]);
             return res.ToArray();
         }
@@ -163,23 +169,25 @@ namespace soltaRix
         public static objSUBJECT_TMP_PASSPORT[] GetPassportBySubOutUser(long id, DateTime date_prav)
         {
             List<objSUBJECT_TMP_PASSPORT> res = new List<objSUBJECT_TMP_PASSPORT>();
-            SqlConnection conn = Connections.GetNewConnectionDATA();
-            SqlCommand comm = conn.CreateCommand();
-            comm.CommandType = CommandType.StoredProcedure;
-            comm.CommandText = "objSubTmpPassSelectOutUser";
-            comm.Parameters.Add("@ID_SUBJECT", SqlDbType.BigInt).Value = id;
-            comm.Parameters.Add("@type_pass", SqlDbType.Int).Value = 1;
-            comm.Parameters.Add("@date_prav", SqlDbType.Date).Value = date_prav.Date;
-
-            SqlDataReader reader = comm.ExecuteReader();
-            while (reader.Read())
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
             {
-                res.Add(new objSUBJECT_TMP_PASSPORT((long)reader["id_pass"], (long)reader["Id_subject_tmp"], NullConvertor.DBToDateTime(reader["date_prav"]),
-                    (long)reader["status_prav"], (long)reader["id_subject"], reader["num_pass"].ToString(), NullConvertor.DBToDateTime(reader["date_pass"]),
-                    reader["org_pass"].ToString(), reader["code_pass"].ToString(), NullConvertor.DBToDateTime(reader["bird_day"].ToString()),
-                    reader["adres_bird"].ToString(), reader["adres"].ToString()));
+                SqlCommand comm = conn.CreateCommand();
+                comm.CommandType = CommandType.StoredProcedure;
+                comm.CommandText = "objSubTmpPassSelectOutUser";
+                comm.Parameters.Add("@ID_SUBJECT", SqlDbType.BigInt).Value = id;
+                comm.Parameters.Add("@type_pass", SqlDbType.Int).Value = 1;
+                comm.Parameters.Add("@date_prav", SqlDbType.Date).Value = date_prav.Date;
+
+                SqlDataReader reader = comm.ExecuteReader();
+                while (reader.Read())
+                {
+                    res.Add(new objSUBJECT_TMP_PASSPORT((long)reader["id_pass"], (long)reader["Id_subject_tmp"], NullConvertor.DBToDateTime(reader["date_prav"]),
+                        (long)reader["status_prav"], (long)reader["id_subject"], reader["num_pass"].ToString(), NullConvertor.DBToDateTime(reader["date_pass"]),
+                        reader["org_pass"].ToString(), reader["code_pass"].ToString(), NullConvertor.DBToDateTime(reader["bird_day"].ToString()),
+                        reader["adres_bird"].ToString(), reader["adres"].ToString()));
+                }
+                reader.Close();
             }
-            reader.Close();
             if (res.Count > 1) res.Sort(res[0]);
             return res.ToArray();
         }
@@ -189,28 +197,30 @@ namespace soltaRix
         /// </summary>
         public static objSUBJECT_TMP_PASSPORT Add(DateTime date_prav, long status_prav, long id_subject_tmp, long id_subject, string num_pass, DateTime date_pass, string org_pass, string code_pass, DateTime bird_day, string adres_bird, string adres)
         {
-            SqlConnection conn = Connections.GetNewConnectionDATA();
-            SqlCommand comm = conn.CreateCommand();
-            comm.CommandType = CommandType.StoredProcedure;
-            comm.CommandText = "objSubTmpPassAdd";
-            comm.Parameters.Add("@id_subject_tmp", SqlDbType.BigInt).Value = id_subject_tmp;
-            comm.Parameters.Add("@date_prav", SqlDbType.Date).Value = date_prav;
-            comm.Parameters.Add("@status_prav", SqlDbType.BigInt).Value = NullConvertor.IntIdToDB(status_prav);
-            comm.Parameters.Add("@id_subject", SqlDbType.BigInt).Value = id_subject;
-            comm.Parameters.Add("@type_pass", SqlDbType.Int).Value = 1;
-            comm.Parameters.Add("@num_pass", SqlDbType.NVarChar).Value = num_pass;
-            comm.Parameters.Add("@date_pass", SqlDbType.Date).Value = date_pass;
-            comm.Parameters.Add("@org_pass", SqlDbType.NVarChar).Value = org_pass;
-            comm.Parameters.Add("@code_pass", SqlDbType.NVarChar).Value = code_pass;
-            comm.Parameters.Add("@bird_day", SqlDbType.Date).Value = bird_day;
-            comm.Parameters.Add("@adres_bird", SqlDbType.NVarChar).Value = adres_bird;
-            comm.Parameters.Add("@adres", SqlDbType.NVarChar).Value = adres;
-            comm.Parameters.Add("@id_pass", SqlDbType.BigInt).Direction = ParameterDirection.Output;
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            using (SqlCommand comm = conn.CreateCommand())
+            {
+                comm.CommandType = CommandType.StoredProcedure;
+                comm.CommandText = "objSubTmpPassAdd";
+                comm.Parameters.Add("@id_subject_tmp", SqlDbType.BigInt).Value = id_subject_tmp;
+                comm.Parameters.Add("@date_prav", SqlDbType.Date).Value = date_prav;
+                comm.Parameters.Add("@status_prav", SqlDbType.BigInt).Value = NullConvertor.IntIdToDB(status_prav);
+                comm.Parameters.Add("@id_subject", SqlDbType.BigInt).Value = id_subject;
+                comm.Parameters.Add("@type_pass", SqlDbType.Int).Value = 1;
+                comm.Parameters.Add("@num_pass", SqlDbType.NVarChar).Value = num_pass;
+                comm.Parameters.Add("@date_pass", SqlDbType.Date).Value = date_pass;
+                comm.Parameters.Add("@org_pass", SqlDbType.NVarChar).Value = org_pass;
+                comm.Parameters.Add("@code_pass", SqlDbType.NVarChar).Value = code_pass;
+                comm.Parameters.Add("@bird_day", SqlDbType.Date).Value = bird_day;
+                comm.Parameters.Add("@adres_bird", SqlDbType.NVarChar).Value = adres_bird;
+                comm.Parameters.Add("@adres", SqlDbType.NVarChar).Value = adres;
+                comm.Parameters.Add("@id_pass", SqlDbType.BigInt).Direction = ParameterDirection.Output;
 
-            comm.ExecuteNonQuery();
-            // As in objSUBJECT_PASSPORT.Add, the cast assumes the procedure always fills @id_pass.
-            objSUBJECT_TMP_PASSPORT res = new objSUBJECT_TMP_PASSPORT((long)comm.Parameters["@id_pass"].Value, id_subject_tmp, date_prav, status_prav, id_subject, num_pass, date_pass, org_pass, code_pass, bird_day, adres_bird, adres);
-            return res;
+                comm.ExecuteNonQuery();
+                // As in objSUBJECT_PASSPORT.Add, the cast assumes the procedure always fills @id_pass.
+                objSUBJECT_TMP_PASSPORT res = new objSUBJECT_TMP_PASSPORT((long)comm.Parameters["@id_pass"].Value, id_subject_tmp, date_prav, status_prav, id_subject, num_pass, date_pass, org_pass, code_pass, bird_day, adres_bird, adres);
+                return res;
+            }
         }
         /// <summary>
         /// Fields change only after the write succeeds. The new id_subject_tmp is sent to the
@@ -219,25 +229,27 @@ namespace soltaRix
         /// </summary>
         public void Update(DateTime date_prav, long status_prav, long id_subject_tmp, long id_subject, string num_pass, DateTime date_pass, string org_pass, string code_pass, DateTime bird_day, string adres_bird, string adres)
         {
-            SqlConnection conn = Connections.GetNewConnectionDATA();
-            SqlCommand comm = conn.CreateCommand();
-            comm.CommandType = CommandType.StoredProcedure;
-            comm.CommandText = "objSubTmpPassUpdate";
-            comm.Parameters.Add("@id_pass", SqlDbType.BigInt).Value = ID;
-            comm.Parameters.Add("@id_subject_tmp", SqlDbType.BigInt).Value = id_subject_tmp;
-            comm.Parameters.Add("@date_prav", SqlDbType.Date).Value = date_prav;
-            comm.Parameters.Add("@status_prav", SqlDbType.BigInt).Value = NullConvertor.IntIdToDB(status_prav);
-            comm.Parameters.Add("@id_subject", SqlDbType.BigInt).Value = id_subject;
-            comm.Parameters.Add("@type_pass", SqlDbType.Int).Value = 1;
-            comm.Parameters.Add("@num_pass", SqlDbType.NVarChar).Value = num_pass;
-            comm.Parameters.Add("@date_pass", SqlDbType.Date).Value = date_pass;
-            comm.Parameters.Add("@org_pass", SqlDbType.NVarChar).Value = org_pass;
-            comm.Parameters.Add("@code_pass", SqlDbType.NVarChar).Value = code_pass;
-            comm.Parameters.Add("@bird_day", SqlDbType.Date).Value = bird_day;
-            comm.Parameters.Add("@adres_bird", SqlDbType.NVarChar).Value = adres_bird;
-            comm.Parameters.Add("@adres", SqlDbType.NVarChar).Value = adres;
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
+                SqlCommand comm = conn.CreateCommand();
+                comm.CommandType = CommandType.StoredProcedure;
+                comm.CommandText = "objSubTmpPassUpdate";
+                comm.Parameters.Add("@id_pass", SqlDbType.BigInt).Value = ID;
+                comm.Parameters.Add("@id_subject_tmp", SqlDbType.BigInt).Value = id_subject_tmp;
+                comm.Parameters.Add("@date_prav", SqlDbType.Date).Value = date_prav;
+                comm.Parameters.Add("@status_prav", SqlDbType.BigInt).Value = NullConvertor.IntIdToDB(status_prav);
+                comm.Parameters.Add("@id_subject", SqlDbType.BigInt).Value = id_subject;
+                comm.Parameters.Add("@type_pass", SqlDbType.Int).Value = 1;
+                comm.Parameters.Add("@num_pass", SqlDbType.NVarChar).Value = num_pass;
+                comm.Parameters.Add("@date_pass", SqlDbType.Date).Value = date_pass;
+                comm.Parameters.Add("@org_pass", SqlDbType.NVarChar).Value = org_pass;
+                comm.Parameters.Add("@code_pass", SqlDbType.NVarChar).Value = code_pass;
+                comm.Parameters.Add("@bird_day", SqlDbType.Date).Value = bird_day;
+                comm.Parameters.Add("@adres_bird", SqlDbType.NVarChar).Value = adres_bird;
+                comm.Parameters.Add("@adres", SqlDbType.NVarChar).Value = adres;
 
-            comm.ExecuteNonQuery();
+                comm.ExecuteNonQuery();
+            }
             _id_subject = id_subject;
             _num_pass = num_pass;
             _date_pass = date_pass;
