@@ -61,7 +61,8 @@ namespace soltaRix
         public static objSUBJECT_VZNOS[] GetVznos(long id)
         {
             List<objSUBJECT_VZNOS> list = new List<objSUBJECT_VZNOS>();
-            SqlConnection Conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection Conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand Cmd = Conn.CreateCommand();
             Cmd.CommandType = System.Data.CommandType.StoredProcedure;
             Cmd.CommandText = "objSubVznosSelect";
@@ -77,6 +78,7 @@ namespace soltaRix
                     NullConvertor.DBToDateTime(Rdr["date_pay"]), NullConvertor.DBToInt(Rdr["pr_pay"]) == 1, NullConvertor.DBToDouble(Rdr["real_pp"])));
             }
             Rdr.Close();
+            }
 
             return list.ToArray();
         }
@@ -87,7 +89,8 @@ namespace soltaRix
         public static objSUBJECT_VZNOS[] GetVznos(long idperiod, long idosnovanie)
         {
             List<objSUBJECT_VZNOS> list = new List<objSUBJECT_VZNOS>();
-            SqlConnection Conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection Conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand Cmd = Conn.CreateCommand();
             Cmd.CommandType = System.Data.CommandType.StoredProcedure;
             Cmd.CommandText = "objSubVznosSelectAll";
@@ -102,6 +105,7 @@ namespace soltaRix
                     NullConvertor.DBToDateTime(Rdr["date_pay"]), NullConvertor.DBToInt(Rdr["pr_pay"]) == 1, NullConvertor.DBToDouble(Rdr["real_pp"])));
             }
             Rdr.Close();
+            }
 
             return list.ToArray();
         }
@@ -135,13 +139,15 @@ namespace soltaRix
 
         public bool Delete()
         {
-            SqlConnection Conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection Conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand Cmd = Conn.CreateCommand();
             Cmd.CommandType = System.Data.CommandType.StoredProcedure;
             Cmd.CommandText = "objSubVznosDelete";
             Cmd.Parameters.Add("@ID_vznos", System.Data.SqlDbType.BigInt).Value = this.ID;
             Cmd.ExecuteNonQuery();
             return true;
+            }
         }
 
         /// <summary>
@@ -151,7 +157,8 @@ namespace soltaRix
         public static objSUBJECT_VZNOS Add(long id_subject, long id_period, string osnovanie_vznos, string year, string num_pp, DateTime date_pp, double sum_pp,
             long id_osnovanie, long id_company, long id_companydisc, DateTime date_pay, bool pr_pay, double real_pp)
         {
-            SqlConnection Conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection Conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand Cmd = Conn.CreateCommand();
             Cmd.CommandType = System.Data.CommandType.StoredProcedure;
             Cmd.CommandText = "objSubVznosAdd";
@@ -176,6 +183,7 @@ namespace soltaRix
                         id_subject, id_period, osnovanie_vznos, year, num_pp, date_pp, sum_pp, id_osnovanie, id_company,
                         id_companydisc, date_pay, true, real_pp);
             return ret;
+            }
         }
 
         /// <summary>
@@ -185,7 +193,8 @@ namespace soltaRix
         public void Update(long id_subject, long id_period, string osnovanie_vznos, string year, string num_pp, DateTime date_pp, double sum_pp,
             long id_osnovanie, long id_company, long id_companydisc, DateTime date_pay, bool pr_pay, double real_pp)
         {
-            SqlConnection Conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection Conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand Cmd = Conn.CreateCommand();
             Cmd.CommandType = System.Data.CommandType.StoredProcedure;
             Cmd.CommandText = "objSubVznosUpdate";
@@ -202,6 +211,7 @@ namespace soltaRix
             Cmd.Parameters.Add("@sum_pp", System.Data.SqlDbType.Decimal).Value = sum_pp;
             Cmd.Parameters.Add("@real_pp", System.Data.SqlDbType.Decimal).Value = real_pp;
             Cmd.ExecuteNonQuery();
+            }
             _id_subject = id_subject;
             _id_period = id_period;
             _osnovanie_vznos = osnovanie_vznos;
