@@ -45,7 +45,8 @@ namespace soltaRix
         public static objVOPROS[] GetVOPROSS(long id_golos)
         {
             List<objVOPROS> list = new List<objVOPROS>();
-            SqlConnection cn = Connections.GetNewConnectionDATA();
+            using (SqlConnection cn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = cn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "tbVoprosSelectByID";
@@ -57,6 +58,7 @@ namespace soltaRix
                     dr["res_vopros"].ToString(), dr["variant1"].ToString(), dr["variant2"].ToString(), dr["variant3"].ToString()));
             }
             dr.Close();
+            }
             return list.ToArray();
         }
 
@@ -67,7 +69,8 @@ namespace soltaRix
         public static objVOPROS GetVOPROS(long id_vopros)
         {
             objVOPROS vopros=null;
-            SqlConnection cn = Connections.GetNewConnectionDATA();
+            using (SqlConnection cn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = cn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "tbVoprosSelect";
@@ -79,6 +82,7 @@ namespace soltaRix
                     dr["res_vopros"].ToString(), dr["variant1"].ToString(), dr["variant2"].ToString(), dr["variant3"].ToString());
             }
             dr.Close();
+            }
             return vopros;
         }
 
@@ -88,19 +92,22 @@ namespace soltaRix
         /// </summary>
         public bool Delete()
         {
-            SqlConnection cn = Connections.GetNewConnectionDATA();
+            using (SqlConnection cn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = cn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "tbVoprosDelete";
             cmd.Parameters.Add("@ID_vopros", SqlDbType.BigInt).Value = this.ID_VOPROS;
             cmd.ExecuteNonQuery();
+            }
             return true;
         }
 
         public static objVOPROS Add(long id_golos, int num_vopros, string name_vopros, string res_vopros,
             string variant1, string variant2, string variant3)
         {
-            SqlConnection cn = Connections.GetNewConnectionDATA();
+            using (SqlConnection cn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = cn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "tbVoprosAdd";
@@ -120,6 +127,7 @@ namespace soltaRix
             objVOPROS zp = new objVOPROS((long)cmd.Parameters["@id_vopros"].Value, id_golos, num_vopros, name_vopros, res_vopros,
             variant1, variant2, variant3);
             return zp;
+            }
         }
 
         /// <summary>
@@ -130,7 +138,8 @@ namespace soltaRix
         public void Update(long id_golos, int num_vopros, string name_vopros, string res_vopros,
             string variant1, string variant2, string variant3)
         {
-            SqlConnection cn = Connections.GetNewConnectionDATA();
+            using (SqlConnection cn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = cn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "tbVoprosUpdate";
@@ -144,6 +153,7 @@ namespace soltaRix
             cmd.Parameters.Add("@res_vopros", SqlDbType.NVarChar).Value = res_vopros;
 
             cmd.ExecuteNonQuery();
+            }
             this._id_golos = id_golos;
             this._num_vopros = num_vopros;
             this._name_vopros = name_vopros;
@@ -242,7 +252,8 @@ namespace soltaRix
         public static objOTVET GetOTVET(long id_golos, long id_subject)
         {
             objOTVET otvet = null;
-            SqlConnection cn = Connections.GetNewConnectionDATA();
+            using (SqlConnection cn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = cn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "tbOtvetSelect";
@@ -257,6 +268,7 @@ namespace soltaRix
                     dr["res_golos"].ToString());
             }
             dr.Close();
+            }
             return otvet;
         }
 
@@ -266,7 +278,8 @@ namespace soltaRix
         public static objOTVET[] GetOTVETS(long id_subject)
         {
             List<objOTVET> list = new List<objOTVET>();
-            SqlConnection cn = Connections.GetNewConnectionDATA();
+            using (SqlConnection cn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = cn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "tbOtvetSelectAll";
@@ -278,6 +291,7 @@ namespace soltaRix
                     dr["res_golos"].ToString()));
             }
             dr.Close();
+            }
             return list.ToArray();
         }
 
@@ -288,7 +302,8 @@ namespace soltaRix
         public static objOTVET[] GetOTVETSbyGolos(long id_golos)
         {
             List<objOTVET> list = new List<objOTVET>();
-            SqlConnection cn = Connections.GetNewConnectionDATA();
+            using (SqlConnection cn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = cn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "tbOtvetSelectGolos";
@@ -300,17 +315,20 @@ namespace soltaRix
                     dr["res_golos"].ToString()));
             }
             dr.Close();
+            }
             return list.ToArray();
         }
 
         public bool Delete()
         {
-            SqlConnection cn = Connections.GetNewConnectionDATA();
+            using (SqlConnection cn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = cn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "tbOtvetDelete";
             cmd.Parameters.Add("@ID_otvet", SqlDbType.BigInt).Value = this._id_otvet;
             cmd.ExecuteNonQuery();
+            }
             return true;
         }
 
@@ -320,7 +338,8 @@ namespace soltaRix
         /// </summary>
         public static objOTVET Add(long id_golos, long id_subject, DateTime date_golos, string res_golos)
         {
-            SqlConnection cn = Connections.GetNewConnectionDATA();
+            using (SqlConnection cn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = cn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "tbOtvetAdd";
@@ -334,6 +353,7 @@ namespace soltaRix
 
             objOTVET zp = new objOTVET((long)cmd.Parameters["@id_otvet"].Value, id_golos, id_subject, date_golos, res_golos);
             return zp;
+            }
         }
 
         /// <summary>
@@ -481,7 +501,8 @@ namespace soltaRix
         public static objSUBJECT_VZ[] GetVznos(long id)
         {
             List<objSUBJECT_VZ> list = new List<objSUBJECT_VZ>();
-            SqlConnection cn = Connections.GetNewConnectionDATA();
+            using (SqlConnection cn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = cn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "objSubVZSelect";
@@ -494,17 +515,20 @@ namespace soltaRix
                     NullConvertor.DBToDateTime(dr["data_ust_vz"]), dr["desc_vz"].ToString()));
             }
             dr.Close();
+            }
             return list.ToArray();
         }
 
         public bool Delete()
         {
-            SqlConnection cn = Connections.GetNewConnectionDATA();
+            using (SqlConnection cn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = cn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "objSubVZDelete";
             cmd.Parameters.Add("@ID_vz", SqlDbType.BigInt).Value = this.ID;
             cmd.ExecuteNonQuery();
+            }
             return true;
         }
 
@@ -516,7 +540,8 @@ namespace soltaRix
         public static objSUBJECT_VZ Add(long id_subject, long id_check, 
             string num_vz, DateTime date_vz, DateTime date_end_vz, long mera_vz, DateTime date_ust_vz, string desc_vz)
         {
-            SqlConnection cn = Connections.GetNewConnectionDATA();
+            using (SqlConnection cn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = cn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "objSubVZAdd";
@@ -537,6 +562,7 @@ namespace soltaRix
             objSUBJECT_VZ zp = new objSUBJECT_VZ((long)cmd.Parameters["@id_vz"].Value, id_subject, id_check,
                 num_vz, date_vz, date_end_vz, mera_vz, date_ust_vz, desc_vz);
             return zp;
+            }
         }
 
         /// <summary>
@@ -546,7 +572,8 @@ namespace soltaRix
         public void Update(long id_subject, long id_check, 
             string num_vz, DateTime date_vz, DateTime date_end_vz, long mera_vz, DateTime date_ust_vz, string desc_vz)
         {
-            SqlConnection cn = Connections.GetNewConnectionDATA();
+            using (SqlConnection cn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = cn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "objSubVZUpdate";
@@ -560,6 +587,7 @@ namespace soltaRix
             cmd.Parameters.Add("@date_ust_vz", SqlDbType.Date).Value = NullConvertor.DateTimeToDB(date_ust_vz);
             cmd.Parameters.Add("@desc_vz", SqlDbType.NVarChar).Value = desc_vz;
             cmd.ExecuteNonQuery();
+            }
             this._id_subject = id_subject;
             this._id_check = id_check;
             this._num_vz = num_vz;
@@ -781,7 +809,8 @@ namespace soltaRix
         public static List<objSUBJECT_RATING> GetDoc(long id)
         {
             List<objSUBJECT_RATING> list = new List<objSUBJECT_RATING>();
-            SqlConnection cn = Connections.GetNewConnectionDATA();
+            using (SqlConnection cn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = cn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "objSubRatingSelect";
@@ -801,13 +830,15 @@ namespace soltaRix
                         NullConvertor.ToString(dr["sender"])));
             }
             dr.Close();
+            }
             return list;
         }
 
 
         public double Update(Status_Rating status_rating)
         {
-            SqlConnection cn = Connections.GetNewConnectionDATA();
+            using (SqlConnection cn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = cn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "objSubRatingUpdate";
@@ -828,6 +859,7 @@ namespace soltaRix
                 return value / count;
             else
                 return 0.00;
+            }
         }
 
         public long ID
