@@ -21,7 +21,8 @@ namespace soltaRix
         public objUserItem(string af_name, string ai_name, string ao_name, string alogin_name,
             string apassword_name, int auser_type, string aright)
         {
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = connection.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "tbUserAdd";
@@ -36,6 +37,7 @@ namespace soltaRix
 
             cmd.ExecuteNonQuery();
             nId = Convert.ToInt32(cmd.Parameters["@ID"].Value);
+            }
             f_name = af_name;
             i_name = ai_name;
             o_name = ao_name;
@@ -87,7 +89,8 @@ namespace soltaRix
         {
             List<objUserItem> arr = new List<objUserItem>();
 
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = connection.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "tbUserSelect";
@@ -100,6 +103,7 @@ namespace soltaRix
             }
 
             r.Close();
+            }
             return arr.ToArray();
         }
         /// <summary>
@@ -110,7 +114,8 @@ namespace soltaRix
         public static objUserItem GetUser(long id)
         {
             objUserItem user = null;
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = connection.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "tbUserSelectById";
@@ -123,6 +128,7 @@ namespace soltaRix
             }
 
             r.Close();
+            }
             return user;
         }
         /// <summary>
@@ -135,7 +141,8 @@ namespace soltaRix
         {
             objUserItem user = null;
 
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = connection.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "tbUserSelectByLogin";
@@ -148,6 +155,7 @@ namespace soltaRix
             }
 
             r.Close();
+            }
             return user;
         }
         /// <summary>
@@ -164,7 +172,8 @@ namespace soltaRix
         public bool Update(string af_name, string ai_name, string ao_name, string alogin_name,
             string apassword_name, int auser_type, string aright)
         {
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = connection.CreateCommand();
 
             cmd.CommandType = CommandType.StoredProcedure;
@@ -179,6 +188,7 @@ namespace soltaRix
             cmd.Parameters.Add("@ID", SqlDbType.BigInt).Value = nId;
 
             cmd.ExecuteNonQuery();
+            }
 
             this.f_name = af_name;
             this.i_name = ai_name;
@@ -198,7 +208,8 @@ namespace soltaRix
         {
             if (Id == int.MinValue)
                 throw (new Exception("Объект еще не создан в базе. Удаление невозможно."));
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = connection.CreateCommand();
 
             cmd.CommandType = CommandType.StoredProcedure;
@@ -206,6 +217,7 @@ namespace soltaRix
             cmd.Parameters.Add("@ID", SqlDbType.BigInt).Value = this.Id;
 
             cmd.ExecuteNonQuery();
+            }
             return true;
         }
 
@@ -396,7 +408,8 @@ namespace soltaRix
         {
             List<objLogItem> arr = new List<objLogItem>();
 
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = connection.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "xxLogSelect";
@@ -409,6 +422,7 @@ namespace soltaRix
             }
 
             r.Close();
+            }
             return arr.ToArray();
         }
 
