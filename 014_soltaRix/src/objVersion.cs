@@ -32,7 +32,8 @@ namespace soltaRix
         {
             List<objVersion> out_tb = new List<objVersion>();
 
-            SqlConnection sqlconndata = Connections.GetNewConnectionDATA();
+            using (SqlConnection sqlconndata = Connections.GetNewConnectionDATA())
+            {
             SqlCommand delcmd = sqlconndata.CreateCommand();
             delcmd.CommandType = CommandType.StoredProcedure;
             delcmd.CommandText = "objVersionSelect";
@@ -51,6 +52,7 @@ namespace soltaRix
             }
 
             myReader.Close();
+            }
 
             return out_tb.ToArray();
         }
@@ -63,7 +65,8 @@ namespace soltaRix
         {
             objVersion out_tb = null;
 
-            SqlConnection sqlconndata = Connections.GetNewConnectionDATA();
+            using (SqlConnection sqlconndata = Connections.GetNewConnectionDATA())
+            {
             SqlCommand delcmd = sqlconndata.CreateCommand();
             delcmd.CommandType = CommandType.StoredProcedure;
             delcmd.CommandText = "tbVersionSelectId";
@@ -82,6 +85,7 @@ namespace soltaRix
             }
 
             myReader.Close();
+            }
 
             return out_tb;
         }
@@ -91,7 +95,8 @@ namespace soltaRix
         /// </summary>
         public bool Delete()
         {
-            SqlConnection sqlconndata = Connections.GetNewConnectionDATA();
+            using (SqlConnection sqlconndata = Connections.GetNewConnectionDATA())
+            {
             SqlCommand delcmd = sqlconndata.CreateCommand();
             delcmd.CommandType = CommandType.StoredProcedure;
             delcmd.CommandText = "objVersionDelete";
@@ -99,6 +104,7 @@ namespace soltaRix
             delcmd.Parameters.Add("@id_version", SqlDbType.BigInt).Value = _id_version;
 
             delcmd.ExecuteNonQuery();
+            }
 
             return true;
         }
@@ -109,7 +115,8 @@ namespace soltaRix
         /// </summary>
         public static objVersion Add(string num_version, string text_version)
         {
-            SqlConnection sqlconndata = Connections.GetNewConnectionDATA();
+            using (SqlConnection sqlconndata = Connections.GetNewConnectionDATA())
+            {
             SqlCommand delcmd = sqlconndata.CreateCommand();
             delcmd.CommandType = CommandType.StoredProcedure;
             delcmd.CommandText = "objVersionAdd";
@@ -122,6 +129,7 @@ namespace soltaRix
             objVersion out_tb = new objVersion((long)delcmd.Parameters["@id_version"].Value, num_version, text_version);
 
             return out_tb;
+            }
         }
 
         /// <summary>
@@ -129,7 +137,8 @@ namespace soltaRix
         /// </summary>
         public void Update(string num_version, string text_version)
         {
-            SqlConnection sqlconndata = Connections.GetNewConnectionDATA();
+            using (SqlConnection sqlconndata = Connections.GetNewConnectionDATA())
+            {
             SqlCommand delcmd = sqlconndata.CreateCommand();
             delcmd.CommandType = CommandType.StoredProcedure;
             delcmd.CommandText = "objVersionUpdate";
@@ -140,6 +149,7 @@ namespace soltaRix
             delcmd.Parameters.Add("@text_version", SqlDbType.NVarChar).Value = text_version;
 
             delcmd.ExecuteNonQuery();
+            }
 
             _num_version = num_version;
             _text_version = text_version;
