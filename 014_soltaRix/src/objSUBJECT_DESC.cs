@@ -30,7 +30,7 @@ namespace soltaRix
             Cmd.CommandType = System.Data.CommandType.StoredProcedure;
             Cmd.CommandText = "objSubDescSelect";
             Cmd.Parameters.Add("@ID_SUBJECT", System.Data.SqlDbType.BigInt).Value = id;
-            SqlDataReader Rdr = Cmd.ExecuteReader();
+            SqlDataReader Rdr = Cmd.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
             while (Rdr.Read())
             {
                 // If several rows come back, the last one read is the one kept.
@@ -54,6 +54,7 @@ namespace soltaRix
             Cmd.Parameters.Add("@id_subject", System.Data.SqlDbType.BigInt).Value = id_subject;
             Cmd.Parameters.Add("@description", System.Data.SqlDbType.NVarChar).Value = desc;
             Cmd.ExecuteNonQuery();
+            Conn.Close();
             objSUBJECT_DESC ret = new objSUBJECT_DESC(id_subject, desc);
             return ret;
         }
@@ -70,6 +71,7 @@ namespace soltaRix
             Cmd.Parameters.Add("@id_subject", System.Data.SqlDbType.BigInt).Value = this.ID_SUBJECT;
             Cmd.Parameters.Add("@description", System.Data.SqlDbType.NVarChar).Value = desc;
             Cmd.ExecuteNonQuery();
+            Conn.Close();
             _desc = desc;
         }
 
