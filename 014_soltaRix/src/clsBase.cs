@@ -207,7 +207,7 @@ namespace soltaRix
                 cmd.Parameters.AddWithValue("@iduser", (object)iduser ?? DBNull.Value);
 
 
-            SqlDataReader reader = cmd.ExecuteReader();
+            SqlDataReader reader = cmd.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
             long res = 0;
 
               while (reader.Read())
