@@ -694,6 +694,18 @@ namespace Enterprise.Tests
             uc.FindForm().Close();
             m.Delete();
         }
+
+        /// <summary>Взносы → Добавить looks up the current period (objPERIOD.GetPeriodNow); its dialog shows period 28
+        /// whatever it is given, so the lookup is run directly. End dates have no time of day.</summary>
+        [Fact]
+        public void PeriodEndingTodayIsTheCurrentOneAllDay()
+        {
+            Db.Use();
+            objPERIOD today = objPERIOD.Add(Token(), DateTime.Today, DateTime.Today);
+            objPERIOD now = objPERIOD.GetPeriodNow();
+            today.Delete();
+            Assert.Equal(today.ID_PERIOD, now == null ? 0 : now.ID_PERIOD);
+        }
             [Fact]
         public void SroObjectionIsWrittenToARosreestrReport()
         {
