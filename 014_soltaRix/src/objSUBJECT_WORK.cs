@@ -57,7 +57,8 @@ namespace soltaRix
         public static objSUBJECT_WORK[] GetWorkList(long id, DateTime date_stop, int status)
         {
             List<objSUBJECT_WORK> retval = new List<objSUBJECT_WORK>();
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "objSubWorkSelect";
@@ -78,6 +79,7 @@ namespace soltaRix
                         rs["faks"].ToString(), rs["email"].ToString(), (int)rs["type_work"], rs["description"].ToString(), NullConvertor.DBToDateTime(rs["date_stop_ki"])));
             }
             rs.Close();
+            }
             return retval.ToArray();
         }
 
@@ -87,7 +89,8 @@ namespace soltaRix
         public static objSUBJECT_WORK[] GetWorkListTmp(long id, DateTime date_stop, int status)
         {
             List<objSUBJECT_WORK> retval = new List<objSUBJECT_WORK>();
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "objSubWorkSelectTmp";
@@ -103,6 +106,7 @@ namespace soltaRix
                         rs["faks"].ToString(), rs["email"].ToString(), (int)rs["type_work"], rs["description"].ToString(), NullConvertor.DBToDateTime(rs["date_stop_ki"])));
             }
             rs.Close();
+            }
             return retval.ToArray();
         }
 
@@ -215,12 +219,14 @@ namespace soltaRix
         /// </summary>
         public bool Delete()
         {
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "objSubWorkDelete";
             cmd.Parameters.Add("@ID_work", SqlDbType.BigInt).Value = ID;
             cmd.ExecuteNonQuery();
+            }
             // Always returns true. A failure surfaces as an exception from ExecuteNonQuery, not as
             // false.
             return true;
@@ -231,7 +237,8 @@ namespace soltaRix
         public static objSUBJECT_WORK Add(long id_subject, long id_company, string name, string dolgnost, string dogovor,
             DateTime date_start, DateTime date_end, string adres, string telefon, string faks, string email, int type_work, string desc, DateTime date_stop_ki)
         {
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "objSubWorkAdd";
@@ -261,6 +268,7 @@ namespace soltaRix
             date_start, date_end, adres, telefon, faks, email, type_work, desc, date_stop_ki);
 
             return retval;
+            }
         }
         /// <summary>
         /// Обновление записи работника на сервере БД
@@ -269,7 +277,8 @@ namespace soltaRix
             DateTime date_start, DateTime date_end, string adres, string telefon, string faks, string email, int type_work, string desc, DateTime date_stop_ki)
         {
 
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "objSubWorkUpdate";
@@ -289,6 +298,7 @@ namespace soltaRix
             cmd.Parameters.Add("@type_work", SqlDbType.Int).Value = type_work;
             cmd.Parameters.Add("@description", SqlDbType.NVarChar).Value = desc;
             cmd.ExecuteNonQuery();
+            }
         
             // Local fields change only after ExecuteNonQuery returns. If the call throws, the
             // object keeps its old values.
@@ -446,7 +456,8 @@ namespace soltaRix
         public static objCOMPANY GetCOMPANYByID(long id)
         {
             objCOMPANY retval=null;
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "objCompanySelectID";
@@ -463,6 +474,7 @@ namespace soltaRix
                         NullConvertor.DBToBoolean(rs["CHECK_COMPANY"]), NullConvertor.DBToInt(rs["cntApp"]), NullConvertor.DBToInt(rs["cntPay"]), NullConvertor.DBToInt(rs["cntDel"]));
             }
             rs.Close();
+            }
             return retval;
         }
         /// <summary>
@@ -471,7 +483,8 @@ namespace soltaRix
         public static objCOMPANY[] GetCOMPANY()
         {
             List<objCOMPANY> retval = new List<objCOMPANY>();
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "objCompanySelect";
@@ -484,6 +497,7 @@ namespace soltaRix
                         NullConvertor.DBToBoolean(rs["CHECK_COMPANY"]), NullConvertor.DBToInt(rs["cntApp"]), NullConvertor.DBToInt(rs["cntPay"]), NullConvertor.DBToInt(rs["cntDel"])));
             }
             rs.Close();
+            }
             return retval.ToArray();
         }
         /// <summary>
@@ -491,12 +505,14 @@ namespace soltaRix
         /// </summary>
         public bool Delete()
         {
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "objCompanyDelete";
             cmd.Parameters.Add("@ID_COMPANY", SqlDbType.BigInt).Value = ID;
             cmd.ExecuteNonQuery();
+            }
             // Always returns true. Errors surface as exceptions.
             return true;
         }
@@ -507,7 +523,8 @@ namespace soltaRix
             string telefon, string faks, string inn, string kpp, string ogrn, DateTime ogrndate, string kolvoappr,
             bool rbcheck)
         {
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "objCompanyAdd";
@@ -534,6 +551,7 @@ namespace soltaRix
             rbcheck,0,0,0);
 
             return retval;
+            }
         }
 
         /// <summary>
@@ -544,7 +562,8 @@ namespace soltaRix
              bool rbcheck)
         {
             
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "objCompanyUpdate";
@@ -562,6 +581,7 @@ namespace soltaRix
             cmd.Parameters.Add("@kol_vo_app", SqlDbType.NVarChar).Value = kolvoappr;
             cmd.Parameters.Add("@check_company", SqlDbType.Int).Value = rbcheck;
             cmd.ExecuteNonQuery();
+            }
 
             // The counts are not refreshed by Update. Reload the record to see current values.
             _name = name;
@@ -584,7 +604,8 @@ namespace soltaRix
         /// <returns>кол-во</returns>
         public static int GetCountPayment(long id_company)
         {
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "GetCountPayment";
@@ -602,6 +623,7 @@ namespace soltaRix
                 int retVal = Convert.ToInt32(cmd.Parameters["@POUT"].Value);
                 return retVal;
             }
+            }
         }
         
 
@@ -611,7 +633,8 @@ namespace soltaRix
         /// <returns>кол-во</returns>
         public static int GetCountAppraiser(long id_company)
         {
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "GetCountAppraiser";
@@ -625,6 +648,7 @@ namespace soltaRix
                 int retVal = Convert.ToInt32(cmd.Parameters["@POUT"].Value);
                 return retVal;
             }
+            }
         }
 
         /// <summary>
@@ -633,7 +657,8 @@ namespace soltaRix
         /// <returns>кол-во</returns>
         public static int GetCountDel(long id_company)
         {
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "GetCountDel";
@@ -647,6 +672,7 @@ namespace soltaRix
                 int retVal = Convert.ToInt32(cmd.Parameters["@POUT"].Value);
                 return retVal;
             }
+            }
         }
 
         /// <summary>
@@ -655,7 +681,8 @@ namespace soltaRix
         /// <returns>кол-во</returns>
         public static int GetCountWorker(long id_company)
         {
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "GetCountWorker";
@@ -669,6 +696,7 @@ namespace soltaRix
                 int retVal = Convert.ToInt32(cmd.Parameters["@POUT"].Value);
                 return retVal;
             }
+            }
         }
 
         /// <summary>
@@ -677,7 +705,8 @@ namespace soltaRix
         /// </summary>
         public int GetCountCompanyWorker()
         {
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "GetCountCompanyWorker";
@@ -689,6 +718,7 @@ namespace soltaRix
             {
                 int retVal = Convert.ToInt32(cmd.Parameters["@POUT"].Value);
                 return retVal;
+            }
             }
         }
 
