@@ -52,7 +52,8 @@ namespace soltaRix
         {
             List<stSUBJECT_JOB> rc = new List<stSUBJECT_JOB>();
             // создаем подключение
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubJobSelect";
@@ -74,6 +75,7 @@ namespace soltaRix
                 rc.Add(st);
             }
             reader.Close();
+            }
             return rc.ToArray();
         }
 
@@ -86,7 +88,8 @@ namespace soltaRix
         {
             stSUBJECT_JOB rc = null;
             // создаем подключение
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubJobSelect";
@@ -108,6 +111,7 @@ namespace soltaRix
                 rc = st;
             }
             reader.Close();
+            }
             return rc;
         }
 
@@ -118,12 +122,14 @@ namespace soltaRix
         public bool Delete()
         {
             // создаем подключение
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubJobDelete";
             cmd.Parameters.Add("@ID_JOB", SqlDbType.BigInt).Value = ID;
             cmd.ExecuteNonQuery();
+            }
             return true;
         }
 
@@ -140,7 +146,8 @@ namespace soltaRix
             )
         {
             // создаем подключение
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubJobAdd";
@@ -164,6 +171,7 @@ namespace soltaRix
             // anything the procedure changes on save is not reflected in it.
             stSUBJECT_JOB rc = new stSUBJECT_JOB((Int64)cmd.Parameters["@id_job"].Value, id_subject, num_td, date_td, date_stop, text_stop, adres_job, name_job, num_prot, date_prot);
             return rc;
+            }
         }
 
         public void Update(
@@ -179,7 +187,8 @@ namespace soltaRix
             )
         {
             // создаем подключение
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubJobUpdate";
@@ -195,6 +204,7 @@ namespace soltaRix
             cmd.Parameters.Add("@date_prot", SqlDbType.Date).Value = NullConvertor.DateTimeToDB(date_prot);
             // а выполняем, потому что ничего не возвращаем - ExecuteNonQuery
             cmd.ExecuteNonQuery();
+            }
             // The fields are assigned only after ExecuteNonQuery, so if the call throws, the
             // object keeps its old values.
             _id_subject = id_subject;
@@ -268,7 +278,8 @@ namespace soltaRix
 
             stSUBJECT_VZNOS rc = null;
             // создаем подключение
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubVznosSelect";
@@ -289,6 +300,7 @@ namespace soltaRix
                     );
             }
             reader.Close();
+            }
             return rc;
         }
 
@@ -296,7 +308,8 @@ namespace soltaRix
         {
             List<stSUBJECT_VZNOS> rc = new List<stSUBJECT_VZNOS>();
             // создаем подключение
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubVznosSelectAll";
@@ -316,6 +329,7 @@ namespace soltaRix
                     ));
             }
             reader.Close();
+            }
             return rc.ToArray();
         }
 
@@ -347,12 +361,14 @@ namespace soltaRix
         public bool Delete()
         {
             // создаем подключение
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubVznosDelete";
             cmd.Parameters.Add("@ID_vznos", SqlDbType.BigInt).Value = ID;
             cmd.ExecuteNonQuery();
+            }
             return true;
         }
 
@@ -368,7 +384,8 @@ namespace soltaRix
             )
         {
             // создаем подключение
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubVznosAdd";
@@ -388,6 +405,7 @@ namespace soltaRix
             // afterwards, and PR_PAY ignores it in any case.
             stSUBJECT_VZNOS rc = new stSUBJECT_VZNOS((Int64)cmd.Parameters["@id_vznos"].Value, id_subject, num_pp, date_pp, sum_pp, id_company, date_pay,pr_pay,real_pp);
             return rc;
+            }
         }
 
         public void Update(
@@ -402,7 +420,8 @@ namespace soltaRix
             )
         {
             // создаем подключение
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubVznosUpdate";
@@ -417,6 +436,7 @@ namespace soltaRix
             cmd.Parameters.Add("@pr_pay", SqlDbType.Int).Value = (pr_pay ? 1 : 0);
             // а выполняем, потому что ничего не возвращаем - ExecuteNonQuery
             cmd.ExecuteNonQuery();
+            }
             // The fields are copied only once the update call returns without error.
             _id_subject = id_subject;
             _num_pp = num_pp;
