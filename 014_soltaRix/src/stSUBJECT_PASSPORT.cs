@@ -38,7 +38,8 @@ namespace soltaRix
         public static stSUBJECT_PASSPORT GetPassportBySub(long id)
         {
             stSUBJECT_PASSPORT result = null;
-            SqlConnection cnn = Connections.GetNewConnectionDATA();
+            using (SqlConnection cnn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = cnn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubPassSelect";
@@ -54,6 +55,7 @@ namespace soltaRix
                 result = new stSUBJECT_PASSPORT((long)r["id_pass"], (long)r["id_subject"], r["num_pass"].ToString(), NullConvertor.DBToDateTime(r["date_pass"]), r["org_pass"].ToString(), r["code_pass"].ToString(), NullConvertor.DBToDateTime(r["bird_day"].ToString()), r["adres_bird"].ToString(), r["adres"].ToString());
             }
             r.Close();
+            }
             // When no row exists for the subject, an empty record is inserted and returned, so
             // this method never returns null and a plain lookup can write to the database.
             if (result == null) result = Add(id, "", DateTime.MinValue, "", "", DateTime.MinValue, "", "");
@@ -62,7 +64,8 @@ namespace soltaRix
 
         public static stSUBJECT_PASSPORT Add(long id_subject, string num_pass, DateTime date_pass, string org_pass, string code_pass, DateTime bird_day, string adres_bird, string adres)
         {
-            SqlConnection cnn = Connections.GetNewConnectionDATA();
+            using (SqlConnection cnn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = cnn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubPassAdd";
@@ -83,11 +86,13 @@ namespace soltaRix
             // made by the procedure are not reflected.
             stSUBJECT_PASSPORT result = new stSUBJECT_PASSPORT((long)cmd.Parameters["@id_pass"].Value, id_subject, num_pass, date_pass, org_pass, code_pass, bird_day, adres_bird, adres);
             return result;
+            }
         }
 
         public void Update(long id_subject, string num_pass, DateTime date_pass, string org_pass, string code_pass, DateTime bird_day, string adres_bird, string adres)
         {
-            SqlConnection cnn = Connections.GetNewConnectionDATA();
+            using (SqlConnection cnn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = cnn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubPassUpdate";
@@ -102,6 +107,7 @@ namespace soltaRix
             cmd.Parameters.Add("@adres_bird", SqlDbType.NVarChar).Value = adres_bird;
             cmd.Parameters.Add("@adres", SqlDbType.NVarChar).Value = adres;
             cmd.ExecuteNonQuery();
+            }
             // Fields are assigned only after the database call returns, so if the call throws, the
             // object keeps its old values.
             _id_subject = id_subject;
@@ -120,7 +126,8 @@ namespace soltaRix
         /// </summary>
         public void Update()
         {
-            SqlConnection cnn = Connections.GetNewConnectionDATA();
+            using (SqlConnection cnn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = cnn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubPassUpdate";
@@ -135,11 +142,13 @@ namespace soltaRix
             cmd.Parameters.Add("@adres_bird", SqlDbType.NVarChar).Value = this.ADRES_BIRD;
             cmd.Parameters.Add("@adres", SqlDbType.NVarChar).Value = this.ADRES;
             cmd.ExecuteNonQuery();
+            }
         }
 
         public void Update(stSUBJECT_PASSPORT passport)
         {
-            SqlConnection cnn = Connections.GetNewConnectionDATA();
+            using (SqlConnection cnn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = cnn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubPassUpdate";
@@ -154,6 +163,7 @@ namespace soltaRix
             cmd.Parameters.Add("@adres_bird", SqlDbType.NVarChar).Value = passport.ADRES_BIRD;
             cmd.Parameters.Add("@adres", SqlDbType.NVarChar).Value = passport.ADRES;
             cmd.ExecuteNonQuery();
+            }
             // Only the document fields are copied. This record keeps its own ID and subject, and
             // the subject of the argument is ignored both here and in the database call.
             _num_pass = passport.NUM_PASS;
@@ -170,7 +180,8 @@ namespace soltaRix
         /// </summary>
         public void ClearData()
         {
-            SqlConnection cnn = Connections.GetNewConnectionDATA();
+            using (SqlConnection cnn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = cnn.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubPassUpdate";
@@ -187,6 +198,7 @@ namespace soltaRix
             cmd.Parameters.Add("@adres_bird", SqlDbType.NVarChar).Value = string.Empty;
             cmd.Parameters.Add("@adres", SqlDbType.NVarChar).Value = string.Empty;
             cmd.ExecuteNonQuery();
+            }
             _num_pass = string.Empty;
             _date_pass = DateTime.MinValue;
             _org_pass = string.Empty;
