@@ -35,7 +35,8 @@ namespace soltaRix
         {
             List<stSUBJECT_WAIT> list = new List<stSUBJECT_WAIT>();
 
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand comm = conn.CreateCommand();
 
             comm.CommandType = System.Data.CommandType.StoredProcedure;
@@ -53,6 +54,7 @@ namespace soltaRix
                 list.Add(item);
             }
             reader.Close();
+            }
 
             return list.ToArray();
         }
@@ -63,7 +65,8 @@ namespace soltaRix
         {
             stSUBJECT_WAIT item=null;
 
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand comm = conn.CreateCommand();
 
             comm.CommandType = System.Data.CommandType.StoredProcedure;
@@ -78,6 +81,7 @@ namespace soltaRix
                         NullConvertor.DBToDateTime(reader["date_prot"]), reader["wait_osn"].ToString());
             }
             reader.Close();
+            }
 
             return item;
         }
@@ -96,7 +100,8 @@ namespace soltaRix
 
         public bool Delete()
         {
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand comm = conn.CreateCommand();
 
             comm.CommandType = System.Data.CommandType.StoredProcedure;
@@ -104,6 +109,7 @@ namespace soltaRix
             comm.Parameters.Add("@ID_WAIT", System.Data.SqlDbType.BigInt).Value = this.ID;
 
             comm.ExecuteNonQuery();
+            }
 
             // Always true once the call returns; a failed delete throws.
             return true;
@@ -112,7 +118,8 @@ namespace soltaRix
         public static stSUBJECT_WAIT Add(long id_subject,  DateTime date_wait, string srok_wait, string num_prot,  DateTime date_prot, string wait_osn)
         {
 
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
 
             SqlCommand comm = conn.CreateCommand();
 
@@ -137,12 +144,14 @@ namespace soltaRix
             stSUBJECT_WAIT item = new stSUBJECT_WAIT((long)comm.Parameters["@id_wait"].Value, 
                 id_subject,  date_wait, srok_wait, num_prot, date_prot, wait_osn);
             return item;
+            }
 
         }
 
         public void Update(long id_subject,  DateTime date_wait, string srok_wait, string num_prot,  DateTime date_prot, string wait_osn)
         {
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand comm = conn.CreateCommand();
 
             comm.CommandType = System.Data.CommandType.StoredProcedure;
@@ -156,6 +165,7 @@ namespace soltaRix
             comm.Parameters.Add("@date_wait", System.Data.SqlDbType.Date).Value = NullConvertor.DateTimeToDB(date_wait);
             comm.Parameters.Add("@date_prot", System.Data.SqlDbType.Date).Value = NullConvertor.DateTimeToDB(date_prot);
             comm.ExecuteNonQuery();
+            }
             // The in-memory fields are replaced only after the database call returns without an
             // exception.
             _id_subject = id_subject;
