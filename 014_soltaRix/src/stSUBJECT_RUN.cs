@@ -34,7 +34,8 @@ namespace soltaRix
         {
             List<stSUBJECT_RUN> list = new List<stSUBJECT_RUN>();
 
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand comm = conn.CreateCommand();
 
             comm.CommandType = System.Data.CommandType.StoredProcedure;
@@ -52,6 +53,7 @@ namespace soltaRix
                 list.Add(item);
             }
             reader.Close();
+            }
 
             return list.ToArray();
         }
@@ -63,7 +65,8 @@ namespace soltaRix
         {
             stSUBJECT_RUN item = null;
 
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand comm = conn.CreateCommand();
 
             comm.CommandType = System.Data.CommandType.StoredProcedure;
@@ -78,6 +81,7 @@ namespace soltaRix
                         NullConvertor.DBToDateTime(reader["date_prot"]), reader["wait_osn"].ToString());
             }
             reader.Close();
+            }
 
             return item;
         }
@@ -100,7 +104,8 @@ namespace soltaRix
 
         public bool Delete()
         {
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand comm = conn.CreateCommand();
 
             comm.CommandType = System.Data.CommandType.StoredProcedure;
@@ -108,6 +113,7 @@ namespace soltaRix
             comm.Parameters.Add("@ID_WAIT", System.Data.SqlDbType.BigInt).Value = this.ID;
 
             comm.ExecuteNonQuery();
+            }
 
             // Always true once the call returns; failures come back as exceptions.
             return true;
@@ -116,7 +122,8 @@ namespace soltaRix
         public static stSUBJECT_RUN Add(long id_subject,  DateTime date_wait, string srok_wait, string num_prot,  DateTime date_prot, string wait_osn)
         {
 
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
 
             SqlCommand comm = conn.CreateCommand();
 
@@ -141,12 +148,14 @@ namespace soltaRix
             stSUBJECT_RUN item = new stSUBJECT_RUN((long)comm.Parameters["@id_wait"].Value, 
                 id_subject,  date_wait, srok_wait, num_prot, date_prot, wait_osn);
             return item;
+            }
 
         }
 
         public void Update(long id_subject,  DateTime date_wait, string srok_wait, string num_prot,  DateTime date_prot, string wait_osn)
         {
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand comm = conn.CreateCommand();
 
             comm.CommandType = System.Data.CommandType.StoredProcedure;
@@ -160,6 +169,7 @@ namespace soltaRix
             comm.Parameters.Add("@date_wait", System.Data.SqlDbType.Date).Value = NullConvertor.DateTimeToDB(date_wait);
             comm.Parameters.Add("@date_prot", System.Data.SqlDbType.Date).Value = NullConvertor.DateTimeToDB(date_prot);
             comm.ExecuteNonQuery();
+            }
             // Fields change only after the update call succeeds.
             _id_subject = id_subject;
             _date_wait = date_wait;
