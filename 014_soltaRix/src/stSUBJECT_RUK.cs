@@ -39,7 +39,8 @@ namespace soltaRix
         {
             List<stSUBJECT_RUK> intList = new List<stSUBJECT_RUK>();
 
-            SqlConnection dbConnection = Connections.GetNewConnectionDATA();
+            using (SqlConnection dbConnection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = dbConnection.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubRukSelect";
@@ -56,6 +57,7 @@ namespace soltaRix
                 intList.Add(item);
             }
             dr.Close();
+            }
             return intList.ToArray();
         }
         /// <summary>
@@ -66,7 +68,8 @@ namespace soltaRix
         {
             stSUBJECT_RUK item = null;
 
-            SqlConnection dbConnection = Connections.GetNewConnectionDATA();
+            using (SqlConnection dbConnection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = dbConnection.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubRukSelect";
@@ -81,11 +84,13 @@ namespace soltaRix
                
             }
             dr.Close();
+            }
             return item;
         }
         public Boolean Delete()
         {
-            SqlConnection dbConnection = Connections.GetNewConnectionDATA();
+            using (SqlConnection dbConnection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = dbConnection.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubRukDelete";
@@ -93,11 +98,13 @@ namespace soltaRix
             cmd.Parameters.Add("@ID_ruk", SqlDbType.BigInt).Value = ID;
 
             cmd.ExecuteNonQuery();
+            }
             return true;
         }
         public static stSUBJECT_RUK Add( long id_subject,long id_subject_ruk, string num_prot, DateTime date_prot,long id_work)
         {
-            SqlConnection dbConnection = Connections.GetNewConnectionDATA();
+            using (SqlConnection dbConnection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = dbConnection.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubRukAdd";
@@ -116,6 +123,7 @@ namespace soltaRix
             stSUBJECT_RUK item = new stSUBJECT_RUK((long)cmd.Parameters["@id_ruk"].Value, id_subject,id_subject_ruk, num_prot, date_prot, id_work);
 
             return item;
+            }
         }
         /// <summary>
         /// Database first, then fields; an exception leaves the object unchanged. The date is
@@ -123,7 +131,8 @@ namespace soltaRix
         /// </summary>
         public void Update(long id_subject, long id_subject_ruk, string num_prot, DateTime date_prot,long id_work)
         {
-            SqlConnection dbConnection = Connections.GetNewConnectionDATA();
+            using (SqlConnection dbConnection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = dbConnection.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubRukUpdate";
@@ -135,6 +144,7 @@ namespace soltaRix
             cmd.Parameters.Add("@num_protokol", SqlDbType.NVarChar).Value = num_prot;
             cmd.Parameters.Add("@date_protokol", SqlDbType.Date).Value = NullConvertor.DateTimeToDB(date_prot);
             cmd.ExecuteNonQuery();
+            }
             _id_subject = id_subject;
             _id_subject_ruk = id_subject_ruk;
             _num_prot = num_prot;
