@@ -58,15 +58,15 @@ namespace soltaRix
         {
             List<stSUBJECT_EDUCATE> list = new List<stSUBJECT_EDUCATE>();
 
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand comm = conn.CreateCommand();
 
             comm.CommandType = System.Data.CommandType.StoredProcedure;
             comm.CommandText = "stSubEducateSelect";
             comm.Parameters.Add("@ID_SUBJECT", System.Data.SqlDbType.BigInt).Value = id;
 
-            // The reader and connection are not disposed here; only the reader is closed after the
-            // loop.
+            // The reader is closed after the loop, and the connection when the using block ends.
             SqlDataReader reader = comm.ExecuteReader();
             while (reader.Read())
             {
@@ -82,6 +82,7 @@ namespace soltaRix
                     list.Add(item);
             }
             reader.Close();
+            }
 
             return list.ToArray();
         }
@@ -93,7 +94,8 @@ namespace soltaRix
         {
             List<stSUBJECT_EDUCATE> list = new List<stSUBJECT_EDUCATE>();
 
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
 
             SqlCommand comm = conn.CreateCommand();
 
@@ -111,6 +113,7 @@ namespace soltaRix
                 list.Add(item);
             }
             reader.Close();
+            }
 
             return list.ToArray();
         }
@@ -163,7 +166,8 @@ namespace soltaRix
 
         public bool Delete()
         {
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand comm = conn.CreateCommand();
 
             comm.CommandType = System.Data.CommandType.StoredProcedure;
@@ -171,6 +175,7 @@ namespace soltaRix
             comm.Parameters.Add("@ID_EDUCATE", System.Data.SqlDbType.BigInt).Value = this.ID;
 
             comm.ExecuteNonQuery();
+            }
 
             // Always true once the call returns; a database failure surfaces as an exception, not
             // as false.
@@ -182,7 +187,8 @@ namespace soltaRix
         DateTime date_diplom, int type_education, bool use_pp)
         {
 
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
 
             SqlCommand comm = conn.CreateCommand();
 
@@ -213,6 +219,7 @@ namespace soltaRix
             stSUBJECT_EDUCATE item = new stSUBJECT_EDUCATE((long)comm.Parameters["@id_educate"].Value, id_subject,
                 name_uz, spec, num_spec, num_new_spec, kval, year_end, diplom, date_diplom, type_education, use_pp);
             return item;
+            }
 
         }
 
@@ -220,7 +227,8 @@ namespace soltaRix
         string name_uz, string spec, string num_spec, string num_new_spec, string kval, int year_end, string diplom,
         DateTime date_diplom, int type_education, bool use_pp)
         {
-            SqlConnection conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand comm = conn.CreateCommand();
 
             comm.CommandType = System.Data.CommandType.StoredProcedure;
@@ -241,6 +249,7 @@ namespace soltaRix
             comm.Parameters.Add("@use_pp", System.Data.SqlDbType.BigInt).Value = use_pp == true ? 1 : 0;
 
             comm.ExecuteNonQuery();
+            }
             // Fields are copied only after ExecuteNonQuery succeeds, so a failed update leaves the
             // object unchanged.
             _id_subject = id_subject;
