@@ -29,7 +29,8 @@ namespace soltaRix
         {
             List<stSUBJECT_CHANGE> intList = new List<stSUBJECT_CHANGE>();
 
-            SqlConnection dbConnection = Connections.GetNewConnectionDATA();
+            using (SqlConnection dbConnection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = dbConnection.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubChangeSelect";
@@ -44,6 +45,7 @@ namespace soltaRix
                 intList.Add(item);
             }
             dr.Close();
+            }
             return intList.ToArray();
         }
         /// <summary>
@@ -54,7 +56,8 @@ namespace soltaRix
         {
             stSUBJECT_CHANGE item = null;
 
-            SqlConnection dbConnection = Connections.GetNewConnectionDATA();
+            using (SqlConnection dbConnection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = dbConnection.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubChangeSelect";
@@ -69,11 +72,13 @@ namespace soltaRix
                 item = tempItem;
             }
             dr.Close();
+            }
             return item;
         }
         public Boolean Delete()
         {
-            SqlConnection dbConnection = Connections.GetNewConnectionDATA();
+            using (SqlConnection dbConnection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = dbConnection.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubChangeDelete";
@@ -81,12 +86,14 @@ namespace soltaRix
             cmd.Parameters.Add("@ID_change", SqlDbType.BigInt).Value = ID;
 
             cmd.ExecuteNonQuery();
+            }
             return true;
         }
 
         public static stSUBJECT_CHANGE Add(long id_subject, string num_prot, DateTime date_prot)
         {
-            SqlConnection dbConnection = Connections.GetNewConnectionDATA();
+            using (SqlConnection dbConnection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = dbConnection.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubChangeAdd";
@@ -101,6 +108,7 @@ namespace soltaRix
             stSUBJECT_CHANGE item = new stSUBJECT_CHANGE((long)cmd.Parameters["@id_change"].Value, id_subject, num_prot, date_prot);
 
             return item;
+            }
         }
         /// <summary>
         /// The protocol date is sent as SqlDbType.Date. Fields change only after the database call
@@ -108,7 +116,8 @@ namespace soltaRix
         /// </summary>
         public void Update(long id_subject,string num_prot,DateTime date_prot)
         {
-            SqlConnection dbConnection = Connections.GetNewConnectionDATA();
+            using (SqlConnection dbConnection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = dbConnection.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubChangeUpdate";
@@ -119,6 +128,7 @@ namespace soltaRix
             cmd.Parameters.Add("@date_protokol", SqlDbType.Date).Value = NullConvertor.DateTimeToDB(date_prot);
 
             cmd.ExecuteNonQuery();
+            }
             _id_subject = id_subject;
             _num_prot = num_prot;
             _date_prot = date_prot;
