@@ -82,7 +82,8 @@ namespace soltaRix
             // The connection comes from Connections and is used right away, so
             // GetNewConnectionDATA is expected to hand back an open connection; ExecuteReader
             // throws on a closed one.
-            SqlConnection dbConnection = Connections.GetNewConnectionDATA();
+            using (SqlConnection dbConnection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = dbConnection.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubEtapSelect";
@@ -100,8 +101,9 @@ namespace soltaRix
                 stSUBJECT_ETAP item = new stSUBJECT_ETAP((long)dr["id_etap"], (long)dr["id_subject"], NullConvertor.DBToDateTime(dr["e0_date_in"]), NullConvertor.DBToDateTime(dr["e0_date_out"]), NullConvertor.DBToInt(dr["e0_otmetka"], 0), NullConvertor.DBToInt(dr["e0_otchet"], 0), NullConvertor.DBToDateTime(dr["e1_date_in"]), NullConvertor.DBToDateTime(dr["e1_date_out"]), NullConvertor.DBToInt(dr["e1_otmetka"], 0), NullConvertor.DBToInt(dr["e1_otchet"], 0), NullConvertor.DBToDateTime(dr["e2_date_in"]), NullConvertor.DBToDateTime(dr["e2_date_out"]), NullConvertor.DBToInt(dr["e2_otmetka"], 0), NullConvertor.DBToInt(dr["e2_otchet"], 0), NullConvertor.DBToDateTime(dr["e3_date_in"]), NullConvertor.DBToDateTime(dr["e3_date_out"]), NullConvertor.DBToInt(dr["e3_otmetka"], 0), NullConvertor.DBToInt(dr["e3_otchet"], 0), NullConvertor.DBToDateTime(dr["e4_date_in"]), NullConvertor.DBToDateTime(dr["e4_date_out"]), NullConvertor.DBToInt(dr["e4_otmetka"], 0), NullConvertor.DBToInt(dr["e4_otchet"], 0), dr["end_otchet"].ToString(), dr["end_zak"].ToString(), NullConvertor.DBToInt(dr["end_otmetka"], 0));
                 intList.Add(item);
             }
-            // Only the reader is closed here; the command and connection are left as they are.
+            // The reader is closed here, and the connection when the using block ends.
             dr.Close();
+            }
             return intList.ToArray();
         }
 
@@ -113,7 +115,8 @@ namespace soltaRix
         {
             stSUBJECT_ETAP item = null;
             
-            SqlConnection dbConnection = Connections.GetNewConnectionDATA();
+            using (SqlConnection dbConnection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = dbConnection.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubEtapSelect";
@@ -127,6 +130,7 @@ namespace soltaRix
                 item = new stSUBJECT_ETAP((long)dr["id_etap"], (long)dr["id_subject"], NullConvertor.DBToDateTime(dr["e0_date_in"]), NullConvertor.DBToDateTime(dr["e0_date_out"]), NullConvertor.DBToInt(dr["e0_otmetka"], 0), NullConvertor.DBToInt(dr["e0_otchet"], 0), NullConvertor.DBToDateTime(dr["e1_date_in"]), NullConvertor.DBToDateTime(dr["e1_date_out"]), NullConvertor.DBToInt(dr["e1_otmetka"], 0), NullConvertor.DBToInt(dr["e1_otchet"], 0), NullConvertor.DBToDateTime(dr["e2_date_in"]), NullConvertor.DBToDateTime(dr["e2_date_out"]), NullConvertor.DBToInt(dr["e2_otmetka"], 0), NullConvertor.DBToInt(dr["e2_otchet"], 0), NullConvertor.DBToDateTime(dr["e3_date_in"]), NullConvertor.DBToDateTime(dr["e3_date_out"]), NullConvertor.DBToInt(dr["e3_otmetka"], 0), NullConvertor.DBToInt(dr["e3_otchet"], 0), NullConvertor.DBToDateTime(dr["e4_date_in"]), NullConvertor.DBToDateTime(dr["e4_date_out"]), NullConvertor.DBToInt(dr["e4_otmetka"], 0), NullConvertor.DBToInt(dr["e4_otchet"], 0), dr["end_otchet"].ToString(), dr["end_zak"].ToString(), NullConvertor.DBToInt(dr["end_otmetka"], 0));
             }
             dr.Close();
+            }
             return item;
         }
 
@@ -136,7 +140,8 @@ namespace soltaRix
         /// </summary>
         public Boolean Delete()
         {
-            SqlConnection dbConnection = Connections.GetNewConnectionDATA();
+            using (SqlConnection dbConnection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = dbConnection.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubEtapDelete";
@@ -144,6 +149,7 @@ namespace soltaRix
             cmd.Parameters.Add("@ID_ETAP", SqlDbType.BigInt).Value = ID;
 
             cmd.ExecuteNonQuery();
+            }
             return true;
         }
 
@@ -154,7 +160,8 @@ namespace soltaRix
         /// </summary>
         public void Update(long id_subject, DateTime e0_date_in, DateTime e0_date_out, int e0_otmetka, int e0_otchet, DateTime e1_date_in, DateTime e1_date_out, int e1_otmetka, int e1_otchet, DateTime e2_date_in, DateTime e2_date_out, int e2_otmetka, int e2_otchet, DateTime e3_date_in, DateTime e3_date_out, int e3_otmetka, int e3_otchet, DateTime e4_date_in, DateTime e4_date_out, int e4_otmetka, int e4_otchet, string end_otchet, string end_zak, int end_otmetka)
         {
-            SqlConnection dbConnection = Connections.GetNewConnectionDATA();
+            using (SqlConnection dbConnection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = dbConnection.CreateCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = "stSubEtapUpdate";
@@ -197,6 +204,7 @@ namespace soltaRix
             cmd.Parameters.Add("@end_otmetka", SqlDbType.Int).Value = end_otmetka;
 
             cmd.ExecuteNonQuery();
+            }
 
             // Fields are copied only after ExecuteNonQuery returns, so if the call throws the
             // object still holds the old values.
