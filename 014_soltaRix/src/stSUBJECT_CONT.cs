@@ -40,7 +40,8 @@ namespace soltaRix
         {
             stSUBJECT_CONT obj = null;
 
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = connection.CreateCommand();
 
             cmd.CommandType = CommandType.StoredProcedure;
@@ -66,6 +67,7 @@ namespace soltaRix
             }
 
             r.Close();
+            }
             return obj;
         }
 
@@ -73,7 +75,8 @@ namespace soltaRix
         {
             stSUBJECT_CONT obj = null;
 
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = connection.CreateCommand();
 
             cmd.CommandType = CommandType.StoredProcedure;
@@ -98,6 +101,7 @@ namespace soltaRix
                 );
             }
             r.Close();
+            }
 
             if (obj == null)
                 obj = stSUBJECT_CONT.Add(subject_id, -1, -1, string.Empty, string.Empty, string.Empty,
@@ -110,7 +114,8 @@ namespace soltaRix
             long cont_fo, long cont_sb, string cont_adrhome, string cont_adrkorp, string cont_inn,
             string cont_str, string cont_email, string cont_tel, string cont_open)
         {
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = connection.CreateCommand();
            
             cmd.CommandType = CommandType.StoredProcedure;
@@ -134,6 +139,7 @@ namespace soltaRix
                     cont_inn, cont_str, cont_email, cont_tel, cont_open);
 
             return newobj;
+            }
         }
         #endregion
 
@@ -141,7 +147,8 @@ namespace soltaRix
             long cont_fo, long cont_sb, string cont_adrhome, string cont_adrkorp, string cont_inn,
             string cont_str, string cont_email, string cont_tel, string cont_open)
         {
-            SqlConnection connection = Connections.GetNewConnectionDATA();
+            using (SqlConnection connection = Connections.GetNewConnectionDATA())
+            {
             SqlCommand cmd = connection.CreateCommand();
 
             cmd.CommandType = CommandType.StoredProcedure;
@@ -159,6 +166,7 @@ namespace soltaRix
             cmd.Parameters.Add("@cont_open", SqlDbType.NVarChar).Value = cont_open;
 
             cmd.ExecuteNonQuery();
+            }
             this._id_subject = id_subject;
             this._cont_fo = cont_fo;
             this._cont_sb = cont_sb;
