@@ -103,8 +103,10 @@ namespace soltaRix
                 arr.Add(3, new string[] { "Телефон", curContact.CONT_TEL_M_O }, null);
                 arr.Add(4, new string[] { "Телефон", curContact.CONT_TEL_M_D }, null);
                 arr.Add(5, new string[] { "Телефон", curContact.CONT_TEL_D_O }, null);
+                arr.Add(6, new string[] { "Телефон", curContact.CONT_TEL_D_D }, null);
                 arr.Add(7, new string[] { "E-Mail", curContact.CONT_EMAIL_O }, null);
                 arr.Add(8, new string[] { "E-Mail", curContact.CONT_EMAIL_D1 }, null);
+                arr.Add(9, new string[] { "E-Mail", curContact.CONT_EMAIL_D2 }, null);
                 lstOther.FillData(arr, -1);
                 lstOther.SetWidth(80);
                 InitPassport(curSUBJECT.PassportReal, lstPass);
