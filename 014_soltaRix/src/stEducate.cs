@@ -89,7 +89,7 @@ namespace soltaRix
                     {
                         // Saving passes status 1, so the edited entry still passes the InitData
                         // filter on the next load.
-                        obj.Update(obj.ID_SUBJECT, frm.NAME_UZ, frm.SPEC, frm.NUM_SPEC,String.Empty, frm.KVAL, 1, frm.DIPLOM, frm.DATE_DIPLOM, frm.TYPE_EDUCATION,false);
+                        obj.Update(obj.ID_SUBJECT, frm.NAME_UZ, frm.SPEC, frm.NUM_SPEC,obj.NUM_NEW_SPEC, frm.KVAL, 1, frm.DIPLOM, frm.DATE_DIPLOM, frm.TYPE_EDUCATION,obj.USE_PP);
                         lstStrax.EditData(new alvaVel.recRecord(obj.ID, new string[] { obj.GetStatus(), obj.NAME_UZ, obj.SPEC, obj.KVAL, obj.DIPLOM, NullConvertor.DTtoSTR(obj.DATE_DIPLOM) }, obj));
                     }
                 }
