@@ -403,10 +403,12 @@ namespace soltaRix {
                 if (CurrentSubject != null)
                     if (MessageBox.Show("Вы действительно хотите удалить запись?", "Внимание", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
                         // CurrentSubject is read again from the grid after Delete, so the row must
-                        // still be current here. DeleteData then removes it from the grid. arrSub
-                        // still holds the deleted subject until the next database reload.
+                        // still be current here. DeleteData then removes it from the grid, and the
+                        // deleted subject is also taken out of the cached arrSub.
+                        long delId = CurrentSubject.ID;
                         CurrentSubject.Delete();
                         lstSUBJECT.DeleteData(CurrentSubject.ID);
+                        arrSub = Array.FindAll(arrSub, s => s.ID != delId);
                     }
             }
             #endregion Delete
