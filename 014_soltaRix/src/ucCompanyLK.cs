@@ -89,6 +89,8 @@ namespace soltaRix
                 {
                     objCOMPANYTEMP curCompany = objCOMPANYTEMP.Add(frmList.WORK_NAME, frmList.WORK_ADRES, frmList.WORK_URADRES, frmList.WORK_TELEFON, frmList.WORK_FAKS, frmList.WORK_INN, frmList.WORK_KPP, frmList.WORK_OGRN, frmList.WORK_OGRN_DATE, curSubj.ID.ToString(), frmList.WORK_CHECK);
                     lstStrax.AddData(new recRecord(curCompany.ID, new string[] { curCompany.NAME, curCompany.ADRES, "0", "0", "0" }, curCompany));
+                    Array.Resize(ref curStraxArr, curStraxArr.Length + 1);
+                    curStraxArr[curStraxArr.Length - 1] = curCompany;
                 }
             }
             if (action == euActionType.atDel)
@@ -100,6 +102,7 @@ namespace soltaRix
                     {
                         curCompany.Delete();
                         lstStrax.DeleteData(curCompany.ID);
+                        curStraxArr = Array.FindAll(curStraxArr, c => c.ID != curCompany.ID);
                     }                    
                 }
             }
