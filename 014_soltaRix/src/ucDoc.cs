@@ -87,9 +87,9 @@ namespace soltaRix
                     frm.InitData(obj.ID_SUBJECT, obj.TYPE_USE, obj.TYPE_CHECK, obj.TYPE_NAME, obj.NAME_DOC, obj.REK_IN, obj.DATE_IN, obj.DATE_USE, obj.DESCRIPTION, obj.SER, obj.REG, true);
                     if (frm.ShowDialog() == DialogResult.OK)
                     {
-                        // Subject, use type, check type and cancellation date are kept from the
+                        // Subject, use type and check type are kept from the
                         // stored record. Only the fields the dialog returns are replaced.
-                        obj.Update(obj.ID_SUBJECT, obj.TYPE_USE, obj.TYPE_CHECK, frm.DOC_TYPE_NAME, frm.DOC_NAME_DOC, frm.DOC_REC_IN, frm.DOC_DATE_IN, obj.DATE_USE, frm.DOC_DESC, frm.DOC_REG_IN, frm.DOC_SER_IN);
+                        obj.Update(obj.ID_SUBJECT, obj.TYPE_USE, obj.TYPE_CHECK, frm.DOC_TYPE_NAME, frm.DOC_NAME_DOC, frm.DOC_REC_IN, frm.DOC_DATE_IN, frm.DOC_DATE_USE, frm.DOC_DESC, frm.DOC_REG_IN, frm.DOC_SER_IN);
 
                         // The row is rebuilt from the updated object and replaced by its ID, so
                         // the grid shows the saved values.
