@@ -136,6 +136,8 @@ namespace soltaRix
                 if(frm.ShowDialog() == DialogResult.OK)
                 {
                     objSUBJECT_DOC rec = objSUBJECT_DOC.Add(curSUBJECTid, frm.DOC_TYPE_USE, frm.DOC_STATUS_USE, 0, frm.DOC_NAME_DOC, frm.DOC_REC_IN, frm.DOC_DATE_IN, frm.DOC_DATE_USE, frm.DOC_DESC, "", "");
+                    Array.Resize(ref curStraxArr, curStraxArr.Length + 1);
+                    curStraxArr[curStraxArr.Length - 1] = rec;
                     lstStrax.AddData(new recRecord(rec.ID, new string[] { rec.VIEW_TYPE_NPA, rec.NAME_DOC, rec.REK_IN, NullConvertor.DTtoSTR(rec.DATE_IN), NullConvertor.DTtoSTR(rec.DATE_USE), rec.VIEW_STATUS_NPA }, rec));
                     // Refresh the detail panel for whichever row is current after the insert.
                     lstStrax_SprChangedEvent(lstStrax.Current);
@@ -151,6 +153,7 @@ namespace soltaRix
                         // Remove the record from storage first, then drop its grid row by ID.
                         rec.Delete();
                         lstStrax.DeleteData(rec.ID);
+                        curStraxArr = Array.FindAll(curStraxArr, x => x.ID != rec.ID);
                     }
                 }
             }
