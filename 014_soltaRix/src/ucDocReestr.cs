@@ -145,6 +145,7 @@ namespace soltaRix
                 if (fff.ShowDialog() == DialogResult.OK)
                 {
                     objReestr_DOC tmpDoc = objReestr_DOC.Add(fff.DOC_TYPE, fff.DOC_NAME, fff.DOC_DATE, fff.DOC_SPEEK, fff.DOC_DESC);
+                    if (curStraxArr != null) curStraxArr.Add(tmpDoc);
 
                     System.Drawing.Color col = System.Drawing.Color.White;
                     if (tmpDoc.TYPE_DOC == objReestrTypeDoc.Вебинар) col = System.Drawing.Color.LightYellow;
@@ -175,6 +176,7 @@ namespace soltaRix
                         // The entry is deleted from the store before its row is removed, so a
                         // failing Delete leaves the row in place.
                         work.Delete();
+                        if (curStraxArr != null) curStraxArr.Remove(work);
                         lstStrax.DeleteData(work.ID);
                     }
                 }
