@@ -92,6 +92,7 @@ namespace soltaRix
                 if (form.ShowDialog() == DialogResult.OK)
                 {
                     objGOLOS obj = objGOLOS.Add(form.OSN_ACTUAL, form.OSN_NUM, form.OSN_NAME);
+                    if (curStraxArr != null) curStraxArr = curStraxArr.Concat(new objGOLOS[] { obj }).ToArray();
 
                     lstStrax.AddData(new recRecord(obj.ID_GOLOS, new string[] { obj.NUM_GOLOS, obj.NAME_GOLOS }, obj));
                 }
@@ -107,6 +108,7 @@ namespace soltaRix
                         // The record is deleted from the store before its row is removed; the row
                         // is found by ID.
                         obj.Delete();
+                        if (curStraxArr != null) curStraxArr = curStraxArr.Where(g => g != obj).ToArray();
                         lstStrax.DeleteData(obj.ID_GOLOS);
                     }
                 }
