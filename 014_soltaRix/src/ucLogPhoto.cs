@@ -50,6 +50,7 @@ namespace soltaRix
         {
             lstStrax.ucViewButton = false;
 
+            curStraxArr.Clear();
             curStraxArr.AddRange(objLogItem.GetPhotos());
             xmlControl.recArray arr = new xmlControl.recArray();
             foreach (objLogItem lg in curStraxArr)
