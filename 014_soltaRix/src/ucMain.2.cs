@@ -54,6 +54,7 @@ namespace soltaRix
                             if (item.ToString().ToUpper().Contains(filtertext.ToUpper()) && (item.TypeSubject == tpSubject.tsReal || item.TypeSubject == tpSubject.tsWait))
                             {
                                 lsA.Add(item);
+                                break;
                             }
 
                         }
@@ -131,6 +132,7 @@ namespace soltaRix
                             if (item.ToString().ToUpper().Contains(filtertext.ToUpper()) && (item.TypeSubject == tpSubject.tsReal || item.TypeSubject == tpSubject.tsWait))
                             {
                                 lsA.Add(item);
+                                break;
                             }
 
                         }
@@ -205,6 +207,7 @@ namespace soltaRix
                             if (item.ToString().ToUpper().Contains(filtertext.ToUpper()) && (item.TypeSubject == tpSubject.tsReal || item.TypeSubject == tpSubject.tsWait))
                             {
                                 lsA.Add(item);
+                                break;
                             }
 
                         }
@@ -280,6 +283,7 @@ namespace soltaRix
                             if (item.ToString().ToUpper().Contains(filtertext.ToUpper()) && (item.TypeSubject == tpSubject.tsReal || item.TypeSubject == tpSubject.tsWait))
                             {
                                 lsA.Add(item);
+                                break;
                             }
 
                         }
