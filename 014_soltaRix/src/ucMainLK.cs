@@ -37,7 +37,7 @@ namespace soltaRix
         /// </summary>
         public void InitData(bool menuview, objSUBJECT cur, clsSigner _ECP)
         {
-            var sg = true;
+            var sg = false;
             var vkl = false;
             var sms = false;
             // Only an exactly empty SMS value triggers the contact prompt further down. A null
