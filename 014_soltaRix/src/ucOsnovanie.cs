@@ -95,6 +95,8 @@ namespace soltaRix
                 if (frmE.ShowDialog() == DialogResult.OK)
                 {
                     objOSNOVANIE ins = objOSNOVANIE.Add(frmE.OSN_NAME, frmE.OSN_PREF, frmE.OSN_SUMM, frmE.OSN_DISCNT, frmE.OSN_SUMM_SKIDKA, frmE.OSN_ADD);
+                    Array.Resize(ref curStraxArr, (curStraxArr == null ? 0 : curStraxArr.Length) + 1);
+                    curStraxArr[curStraxArr.Length - 1] = ins;
                     
                     lstStrax.AddData(new recRecord(ins.ID, new string[] { ins.OSNOVANIE, ins.PREF, ins.SUM.ToString("0.00"),
                          ins.USE_DISCOUNT ? "Есть" :"Нет", ins.SUM_SKIDKA.ToString("0.00") }, ins));
@@ -113,6 +115,8 @@ namespace soltaRix
                         // the row visible.
                         ins.Delete();
                         lstStrax.DeleteData(ins.ID);
+                        if (curStraxArr != null)
+                            curStraxArr = Array.FindAll(curStraxArr, x => x != ins);
                     }
                 }
             }
