@@ -103,8 +103,9 @@ namespace soltaRix
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
                     objSUBJECTSmall ot = objSUBJECTSmall.Add(frm.F, frm.I, frm.O, frm.SNILS);
-                    // The new subject is added to the grid but not to curStraxArr, so FindText
-                    // will not find it.
+                    // The new subject is added to curStraxArr and to the grid, so FindText
+                    // will find it.
+                    curStraxArr.Add(ot);
                     lstStrax.AddData(new recRecord(ot.ID, new string[] { ot.F_Subject, ot.I_Subject, ot.O_Subject, ot.SNILS }, ot));
                 }
             }
