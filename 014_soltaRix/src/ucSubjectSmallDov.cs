@@ -86,8 +86,9 @@ namespace soltaRix
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
                     objSUBJECTSmall ot = objSUBJECTSmall.Add(frm.F, frm.I, frm.O, frm.SNILS);
-                    // The new subject goes into the grid only, not curStraxArr, so FindText will
-                    // not find it.
+                    // The new subject goes into curStraxArr as well as the grid, so FindText will
+                    // find it.
+                    curStraxArr.Add(ot);
                     lstStrax.AddData(new recRecord(ot.ID, new string[] { ot.F_Subject, ot.I_Subject, ot.O_Subject, ot.SNILS, ot.SRO_TXT, ot.COUNT_D.ToString() }, ot));
                 }
             }
