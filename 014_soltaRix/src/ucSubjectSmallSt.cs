@@ -86,6 +86,7 @@ namespace soltaRix
                 if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
                     objSUBJECTSmall item = objSUBJECTSmall.Add(frm.F, frm.I, frm.O, frm.SNILS);
+                    curStraxArr.Add(item);
                     Color c = Color.White;
                     if (item.COUNT_VZ > 0) c = Color.LightPink;
                     if (item.COUNT_STAG > 2) c = Color.LightGreen;
