@@ -116,13 +116,13 @@ namespace soltaRix
             {
                 if (lstStrax.Current != null)
                 {
-                    objGOLOS curRec = lstStrax.Current.Tag as objGOLOS;
+                    objVOPROS curRec = lstStrax.Current.Tag as objVOPROS;
                     if (MessageBox.Show("Вы действительно хотите удалить запись?", "Внимание", MessageBoxButtons.YesNo, MessageBoxIcon.Question,
                     MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {
                         curRec.Delete();
 
-                        lstStrax.DeleteData(curRec.ID_GOLOS);
+                        lstStrax.DeleteData(curRec.ID_VOPROS);
                     }
                 }
             }
