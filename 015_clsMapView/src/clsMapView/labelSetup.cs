@@ -294,8 +294,8 @@ namespace clsMapView
         }
 
         /// <summary>
-        /// Scans the 100 ids from -2147483647 to -2147483548 and returns one above the highest in
-        /// use. With none in use r stays int.MinValue and the result is -2147483647; with
+        /// Scans the 100 ids from -2147483647 to -2147483548 and returns the first free id above the
+        /// highest in use. With none in use r stays int.MinValue and the result is -2147483647; with
         /// -2147483640 in use the result is -2147483639. Gaps below the highest are not reused.
         /// </summary>
         public int GetNewLabelId()
@@ -308,7 +308,9 @@ namespace clsMapView
                     r = i;
                 }
             }
-            return r + 1;
+            r = r + 1;
+            while (FindId(r) != -1) r++;
+            return r;
         }
 
         /// <summary>
@@ -369,7 +371,7 @@ namespace clsMapView
             try
             {
                 s_value = value.Replace(",", ".");
-                d_value = Convert.ToDouble(s_value);
+                d_value = Convert.ToDouble(s_value, CultureInfo.InvariantCulture);
             }
             catch
             {
