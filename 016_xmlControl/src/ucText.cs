@@ -605,10 +605,9 @@ namespace xmlControl
                     {
                         try
                         {
-                            // The check accepts anything that fits a long. ucIntValue then
-                            // converts with Convert.ToInt32, which throws OverflowException for
-                            // accepted values outside the int range, such as 3000000000.
-                            long s = long.Parse(tbText.Text);
+                            // The check accepts only values that fit an int, as ucIntValue
+                            // reads the text as an int.
+                            int s = int.Parse(tbText.Text);
                             lbText.ForeColor = tbText.ForeColor = SystemColors.ControlText;
                         }
                         catch
@@ -625,7 +624,7 @@ namespace xmlControl
                         {
                             // Zero and negative values parse but are rejected, with the same hint
                             // as unparsable text.
-                            long s = long.Parse(tbText.Text);
+                            int s = int.Parse(tbText.Text);
                             if (s > 0)
                             {
                                 lbText.ForeColor = tbText.ForeColor = SystemColors.ControlText;
@@ -1170,7 +1169,7 @@ namespace xmlControl
                     {
                         try
                         {
-                            long s = long.Parse(tbText.Text);
+                            int s = int.Parse(tbText.Text);
                             lbText.ForeColor = tbText.ForeColor = SystemColors.ControlText;
                         }
                         catch
@@ -1185,7 +1184,7 @@ namespace xmlControl
                     {
                         try
                         {
-                            long s = long.Parse(tbText.Text);
+                            int s = int.Parse(tbText.Text);
                             if (s > 0)
                             {
                                 lbText.ForeColor = tbText.ForeColor = SystemColors.ControlText;
