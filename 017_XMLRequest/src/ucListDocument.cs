@@ -63,7 +63,7 @@ namespace XMLRequest
 
         private void lstStrax_SprActionEvent(xmlControl.euActionType action)
         {
-            if (action == xmlControl.euActionType.atEdit)
+            if (action == xmlControl.euActionType.atEdit && lstStrax.Current != null)
             {
                 frmEditDocument frmDel = new frmEditDocument();
                 xmlType.reqDocumentItem commonItems = lstStrax.Current.Tag as xmlType.reqDocumentItem;
