@@ -187,6 +187,8 @@ namespace XMLRequest
 
     private void ucDocument_TextSprSelectDocEvent(object sender, long iddoc)
     {
+      if (curPortal == null)
+        return;
       PortalRequest.clsPortalRequest mClass = new PortalRequest.clsPortalRequest();
       string msg = null;
       bool res = mClass.GetData(curPortal, true, null, 1, out msg);
