@@ -1182,7 +1182,7 @@ namespace xmlType
                         string[] p = mp.Split('#');
                         if (p.Length == 3)
                         {
-                            XmlNode _BuildingCharacteristic = _file.CreateElement("ParcelCharacteristic");
+                            XmlNode _BuildingCharacteristic = _file.CreateElement("BuildingCharacteristic");
                             XMLFunc.AddNode(_file, _BuildingCharacteristic, "InGKN", p[1], false);
                             XMLFunc.AddNode(_file, _BuildingCharacteristic, "InDocument", p[2], false);
                             XMLFunc.AddNode(_file, _BuildingCharacteristic, "TypeCharacteristic", new xmlControl.dictCharaBuild().GetCodeByValue(p[0]), false);
