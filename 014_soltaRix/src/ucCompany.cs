@@ -87,6 +87,8 @@ namespace soltaRix
                     objCOMPANY strax = objCOMPANY.Add(frm.WORK_NAME, frm.WORK_SHORT, frm.WORK_ADRES, frm.WORK_URADRES, frm.WORK_TELEFON, frm.WORK_FAKS, frm.WORK_INN, frm.WORK_KPP, 
                         frm.WORK_OGRN, frm.WORK_OGRN_DATE, frm.WORK_KOL_VO_APPR, frm.WORK_CHECK);
                     lstStrax.AddData(new recRecord(strax.ID, new string[] { strax.NAME, strax.ADRES, strax.CountApp.ToString(), strax.CountPay.ToString(), strax.CountDel.ToString() }, strax));
+                    Array.Resize(ref curStraxArr, curStraxArr.Length + 1);
+                    curStraxArr[curStraxArr.Length - 1] = strax;
                 }
             }
             if (action == euActionType.atDel)
@@ -105,6 +107,7 @@ namespace soltaRix
                             // the row stays visible if the delete throws.
                             curStrax.Delete();
                             lstStrax.DeleteData(curStrax.ID);
+                            curStraxArr = Array.FindAll(curStraxArr, c => c.ID != curStrax.ID);
                         }
                     }
                     else
