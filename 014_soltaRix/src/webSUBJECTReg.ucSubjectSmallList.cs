@@ -80,6 +80,7 @@ namespace soltaRix
                     // second date, and a title built from the chosen person's name. The grid row
                     // is appended only after this call.
                     objSUBJECT_DOC.Add(item.ID, AllDictionary.GetDictionary().dictDocUse.Default, AllDictionary.GetDictionary().dictDocCheck.Default, 3736, ccId.ToString(), string.Empty, DateTime.Now, DateTime.MinValue, "Доверенность на " + item.ToString(true), "", "");
+                    curStraxArr.Add(item);
                     lstStrax.AddData(new recRecord(item.ID, new string[] { item.F_Subject, item.I_Subject, item.O_Subject, item.SNILS }, item));                    
                 }
             }            
