@@ -752,8 +752,10 @@ namespace soltaRix
                     {
                         // The subject is deleted in the database before its row is removed from
                         // the grid, and only after the user answers Yes.
+                        long delId = CurrentSubject.ID;
                         CurrentSubject.Delete();
                         lstSUBJECT.DeleteData(CurrentSubject.ID);
+                        arrSub = Array.FindAll(arrSub, s => s.ID != delId);
                         SetCountSubject();
                     }
             }
