@@ -106,6 +106,38 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void FeeBasisAddedOrDeletedKeepsToTheNameFilter()
+        {
+            var uc = Register();
+            string name = Token();
+            var seen = new System.Collections.Generic.List<int>();
+            Ui.Dialogs(() => Ui.Get<ToolStripMenuItem>(uc, "toolStripMenuItem1").PerformClick(), w =>
+            {
+                if (w is frmListOsnovanie list)
+                {
+                    var grid = list.ucCompanyStrax1.lstStrax;
+                    var filter = Ui.Get<alvaVel.ucText>(list.ucCompanyStrax1, "ucText1");
+                    Func<int> mine = () => grid.dataGrid.Rows.Cast<DataGridViewRow>().Count(r => ((alvaVel.recRecord)r.Tag).Value[0] == name);
+                    grid.btnAdd.PerformClick();
+                    filter.ucTextValue = name;
+                    seen.Add(mine());
+                    grid.btnDel.PerformClick();
+                    filter.ucTextValue = "";
+                    seen.Add(mine());
+                    list.Close();
+                }
+                else if (Ui.IsMessageBox(w)) Ui.Press(w, DialogResult.Yes);
+                else
+                {
+                    Ui.Get<alvaVel.ucText>(w, "ucName").ucTextValue = name;
+                    w.DialogResult = DialogResult.OK;
+                }
+            });
+            uc.FindForm().Close();
+            Assert.Equal(new[] { 1, 0 }, seen);
+        }
+
+        [Fact]
         public void NoticeTextIsKeptForTheNextEdit()
         {
             var uc = Register();
