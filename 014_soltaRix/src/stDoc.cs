@@ -90,9 +90,9 @@ namespace soltaRix
                     frm.InitData(obj.ID_SUBJECT, obj.TYPE_USE, obj.TYPE_CHECK, obj.TYPE_NAME, obj.NAME_DOC, obj.REK_IN, obj.DATE_IN, obj.DATE_USE, obj.DESCRIPTION, obj.SER, obj.REG, true);
                     if (frm.ShowDialog() == DialogResult.OK)
                     {
-                        // TYPE_USE, TYPE_CHECK and DATE_USE come from the stored record, so
+                        // TYPE_USE and TYPE_CHECK come from the stored record, so
                         // changes to them in the form are not saved here.
-                        obj.Update(obj.ID_SUBJECT, obj.TYPE_USE, obj.TYPE_CHECK, frm.DOC_TYPE_NAME, frm.DOC_NAME_DOC, frm.DOC_REC_IN, frm.DOC_DATE_IN, obj.DATE_USE, frm.DOC_DESC, frm.DOC_REG_IN, frm.DOC_SER_IN);
+                        obj.Update(obj.ID_SUBJECT, obj.TYPE_USE, obj.TYPE_CHECK, frm.DOC_TYPE_NAME, frm.DOC_NAME_DOC, frm.DOC_REC_IN, frm.DOC_DATE_IN, frm.DOC_DATE_USE, frm.DOC_DESC, frm.DOC_REG_IN, frm.DOC_SER_IN);
                         lstStrax.EditData(new alvaVel.recRecord(obj.ID, new string[] { obj.VIEW_NAME_DOC, obj.REK_IN, NullConvertor.DTtoSTR(obj.DATE_IN) }, obj));
                     }
                 }
