@@ -96,9 +96,9 @@ namespace soltaRix
                     doc.InitData(tag.ID_SUBJECT, tag.TYPE_USE, tag.TYPE_CHECK, tag.TYPE_NAME, tag.NAME_DOC, tag.REK_IN, tag.DATE_IN, tag.DATE_USE, tag.DESCRIPTION, tag.SER, tag.REG, true);
                     if (doc.ShowDialog() == DialogResult.OK)
                     {
-                        // Subject, TYPE_USE, TYPE_CHECK and DATE_USE are kept from the stored
+                        // Subject, TYPE_USE and TYPE_CHECK are kept from the stored
                         // record; the other fields come from the dialog.
-                        tag.Update(tag.ID_SUBJECT, tag.TYPE_USE, tag.TYPE_CHECK, doc.DOC_TYPE_NAME, doc.DOC_NAME_DOC, doc.DOC_REC_IN, doc.DOC_DATE_IN, tag.DATE_USE, doc.DOC_DESC, doc.DOC_REG_IN, doc.DOC_SER_IN);
+                        tag.Update(tag.ID_SUBJECT, tag.TYPE_USE, tag.TYPE_CHECK, doc.DOC_TYPE_NAME, doc.DOC_NAME_DOC, doc.DOC_REC_IN, doc.DOC_DATE_IN, doc.DOC_DATE_USE, doc.DOC_DESC, doc.DOC_REG_IN, doc.DOC_SER_IN);
                         // Rebuilds the row from the updated record so the grid shows the new
                         // values in the same column order.
                         this.lstStrax.EditData(new recRecord(tag.ID, new string[] { tag.VIEW_NAME_DOC, tag.REK_IN, NullConvertor.DTtoSTR(tag.DATE_IN) }, tag));
