@@ -88,7 +88,7 @@ namespace soltaRix
                     DialogResult dRes = frm.ShowDialog();
                     if (dRes == DialogResult.OK)
                     {
-                        cur.Update(cur.ID_SUBJECT, cur.TYPE_USE, cur.TYPE_CHECK, frm.DOC_TYPE_NAME, frm.DOC_NAME_DOC, frm.DOC_REC_IN, frm.DOC_DATE_IN, cur.DATE_USE, frm.DOC_DESC, frm.DOC_REG_IN, frm.DOC_SER_IN);
+                        cur.Update(cur.ID_SUBJECT, cur.TYPE_USE, cur.TYPE_CHECK, frm.DOC_TYPE_NAME, frm.DOC_NAME_DOC, frm.DOC_REC_IN, frm.DOC_DATE_IN, frm.DOC_DATE_USE, frm.DOC_DESC, frm.DOC_REG_IN, frm.DOC_SER_IN);
                         // The row is always recoloured _colNew. Edit is only enabled for TYPE_USE
                         // 1 rows, which InitData also colours that way.
                         lstStrax.EditData(new recRecord(cur.ID, new string[] { cur.VIEW_NAME_DOC, 
