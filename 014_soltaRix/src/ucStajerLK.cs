@@ -163,8 +163,8 @@ namespace soltaRix
                     if (Form.ShowDialog() == DialogResult.OK)
                     {
                         // On OK, only the fields the dialog returns are replaced. ID_SUBJECT,
-                        // TYPE_USE, TYPE_CHECK and DATE_USE are written back unchanged.
-                        doc.Update(doc.ID_SUBJECT, doc.TYPE_USE, doc.TYPE_CHECK, Form.DOC_TYPE_NAME, Form.DOC_NAME_DOC, Form.DOC_REC_IN, Form.DOC_DATE_IN, doc.DATE_USE, Form.DOC_DESC, Form.DOC_REG_IN, Form.DOC_SER_IN);
+                        // TYPE_USE and TYPE_CHECK are written back unchanged.
+                        doc.Update(doc.ID_SUBJECT, doc.TYPE_USE, doc.TYPE_CHECK, Form.DOC_TYPE_NAME, Form.DOC_NAME_DOC, Form.DOC_REC_IN, Form.DOC_DATE_IN, Form.DOC_DATE_USE, Form.DOC_DESC, Form.DOC_REG_IN, Form.DOC_SER_IN);
                         lstDoc.EditData(new alvaVel.recRecord(doc.ID, new string[] { doc.VIEW_NAME_DOC, doc.REK_IN, NullConvertor.DTtoSTR(doc.DATE_IN) }, doc));
                     }
                 }
