@@ -293,6 +293,25 @@ namespace Enterprise.Tests
             }
         }
         [Fact]
+        public void ConsentIsAskedOnOpeningUntilGivenAndThenKeptWithItsFile()
+        {
+            objSUBJECT m = objSUBJECT.GetSUBJECT(Member(Unique("lg"), "x"));
+            var seen = new System.Collections.Generic.List<string>();
+            using (Form f = Ui.Host(new ucMainLK()))
+            {
+                ucMainLK uc = (ucMainLK)f.Controls[0];
+                Ui.Dialogs(() => uc.SetUser(m, true, null), w =>
+                {
+                    if (Ui.Text(w).Contains("Подтвердить согласие")) Ui.Press(w, DialogResult.Yes); else Start("", "", seen)(w);
+                });
+                objSUBJECT_DOC doc = objSUBJECT_DOC.GetDoc(m.ID).Single(d => d.TYPE_NAME == 28936);
+                Assert.Single(objFILE.GetFileDOC(doc.ID));
+                Ui.Dialogs(() => uc.SetUser(m, true, null), Start("", "", seen));
+                Assert.DoesNotContain(seen, t => t.Contains("Подтвердить согласие"));
+            }
+        }
+
+        [Fact]
         public void EducationSectionAddsAndDeletesARecordThroughItsDialogAndLogsBoth()
         {
             objSUBJECT m = objSUBJECT.GetSUBJECT(Member(Unique("le"), "x"));

@@ -105,6 +105,20 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void ChangedDocumentsFilterListsAMemberWithTwoSentDocumentsOnce()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = Member(Token());
+            for (int i = 0; i < 2; i++) objSUBJECT_DOC.Add(m.ID, 1, 1, 0, "", "", DateTime.Today, DateTime.MinValue, "", "", "");
+            Ui.Get<alvaVel.ucText>(uc, "ucTextFilter").ucTextValue = m.F_Subject;
+            Ui.Get<alvaVel.ucTextGrid>(uc, "lstSUBJECT").btnFilter.DropDownItems.Cast<ToolStripItem>().Single(t => t.Text == "Изменения документов").PerformClick();
+            long[] shown = Shown(uc).Select(s => s.ID).ToArray();
+            uc.FindForm().Close();
+            m.Delete();
+            Assert.Equal(new[] { m.ID }, shown);
+        }
+
+        [Fact]
         public void AUserWithoutTheUsersRightDoesNotGetThatMenu()
         {
             var uc = Register(objUserItem.GetUser("sro"));
@@ -176,6 +190,24 @@ namespace Enterprise.Tests
             Assert.Equal("4509 123456", objSUBJECT_PASSPORT.GetPassportBySub(m.ID).NUM_PASS);
             uc.FindForm().Close();
             m.Delete();
+        }
+
+        [Fact]
+        public void DocumentEditedOnTheCardKeepsItsNewCancellationDate()
+        {
+            var uc = Register(objUserItem.GetUser("sro"));
+            objSUBJECT m = Member(Token());
+            objSUBJECT_DOC.Add(m.ID, 0, 0, 0, "Диплом", "", DateTime.Today, DateTime.MinValue, "", "", "");
+            var tab = Pick(Tab<ucDoc>(uc, m, "tpDoc", "ucDoc1"));
+            Ui.Dialogs(() => Ui.Get<alvaVel.ucTextGrid>(tab, "lstStrax").btnEdit.PerformClick(), w =>
+            {
+                Ui.Get<alvaVel.ucText>(w, "ucDateUse").ucTextValue = Day(30);
+                Ui.Get<Button>(w, "btnOK").PerformClick();
+            });
+            DateTime saved = objSUBJECT_DOC.GetDoc(m.ID).Single().DATE_USE;
+            uc.FindForm().Close();
+            m.Delete();
+            Assert.Equal(DateTime.Today.AddDays(30), saved);
         }
 
         [Fact]

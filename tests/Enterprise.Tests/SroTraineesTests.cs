@@ -120,6 +120,7 @@ namespace Enterprise.Tests
             stSUBJECT s = Trainee(Token());
             Show(st, s, "tpContact");
             var person = Ui.Get<stContactPerson>(st, "ucContactPerson1");
+            Assert.Equal(Enumerable.Range(1, 9), Ui.Get<alvaVel.ucTextGrid>(person, "lstOther").dataGrid.Rows.Cast<DataGridViewRow>().Select(r => (int)((alvaVel.recRecord)r.Tag).Id));
             Ui.Dialogs(() => Ui.Call(person, "lstOther_SprSelectEvent", new alvaVel.recRecord(1, new[] { "ИНН", "" })),
                 w => { Ui.Get<alvaVel.ucText>(w, "ucData").ucTextValue = "616100112233"; w.DialogResult = DialogResult.OK; });
             Ui.Dialogs(() => Ui.Call(person, "lstPass_SprSelectEvent", new alvaVel.recRecord(3, new[] { "Кем выдан", "" })),
