@@ -191,6 +191,23 @@ namespace Enterprise.Tests
             finally { req.Title.TitleDelete(); }
         }
 
+        [Fact]
+        public void DocumentListEditWithoutARowOpensNothing()
+        {
+            reqRequest req = reqRequest.AddNew();
+            try
+            {
+                // The declarant's document list of a statement without documents: Изменить has no row to edit.
+                var fl = new frmListDocument();
+                fl.InitData(-1, true, reqDocumentType.dtDeclarant, req.Title.Id_Request);
+                string opened = null;
+                using (Form host = Ui.Host(fl))
+                    Ui.Dialogs(() => fl.ucListDocument1.lstStrax.btnEdit.PerformClick(), f => { opened = Ui.Text(f); f.Close(); });
+                Assert.Null(opened);
+            }
+            finally { req.Title.TitleDelete(); }
+        }
+
         /// <summary>A statement with its object, a person as declarant and a boundary plan (a file in the request's
         /// folder) applied, made as the statement dialog makes them.</summary>
         static reqRequest NewStatement()
@@ -353,6 +370,26 @@ namespace Enterprise.Tests
                 req.Title.TitleDelete();
                 Directory.Delete(RequestDir(id), true);
             }
+        }
+
+        [Fact]
+        public void PortalAnswersDocumentButtonWithoutARowDoesNothing()
+        {
+            reqRequest req = reqRequest.AddNew();
+            try
+            {
+                // Ответы портала of a statement not yet sent: no answer is listed, so Загрузить документ has none to fetch.
+                var lp = new ucListPortal();
+                string shown = null;
+                using (Form host = Ui.Host(lp))
+                {
+                    Ui.Dialogs(() => lp.InitData(req, -1, false), f => { if (Ui.IsMessageBox(f)) Ui.Press(f, DialogResult.OK); });
+                    Ui.Dialogs(() => Ui.Get<ToolStripButton>(Ui.Get<Control>(lp, "ucDocument"), "btnDoc").PerformClick(),
+                        f => { if (Ui.IsMessageBox(f)) { shown = Ui.Text(f); Ui.Press(f, DialogResult.OK); } });
+                }
+                Assert.Null(shown);
+            }
+            finally { req.Title.TitleDelete(); }
         }
 
         [Fact]
