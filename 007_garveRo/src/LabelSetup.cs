@@ -375,9 +375,9 @@ namespace garveRo
         }
 
         /// <summary>
-        /// Scans ids int.MinValue+1 through int.MinValue+100 and returns one past the highest id in
-        /// use. If none is used, the result is int.MinValue+1. If the last slot is taken, the
-        /// result falls outside the range that AddNew reads back.
+        /// Scans ids int.MinValue+1 through int.MinValue+100 and returns the first free id above the
+        /// highest in use. If none is used, the result is int.MinValue+1. If the last slot is taken,
+        /// the result falls outside the range that AddNew reads back.
         /// </summary>
         public int GetNewLabelId()
         {
@@ -393,7 +393,9 @@ namespace garveRo
                 }
             }
 
-            return id + 1;
+            id = id + 1;
+            while (FindId(id) != -1) id++;
+            return id;
         }
 
         /// <summary>
@@ -465,8 +467,7 @@ namespace garveRo
 
         /// <summary>
         /// Tries a dot separator first, then a comma, so files written under either culture setting
-        /// load. Text that cannot be parsed yields 0 instead of throwing. Thousands separators may
-        /// still be misread depending on the current culture.
+        /// load. Text that cannot be parsed yields 0 instead of throwing.
         /// </summary>
         public double GetDoubleFromString(string value)
         {
@@ -476,7 +477,7 @@ namespace garveRo
             try
             {
                 val = value.Replace(",", ".");
-                db = Convert.ToDouble(val);
+                db = Convert.ToDouble(val, System.Globalization.CultureInfo.InvariantCulture);
             }
             catch
             {
