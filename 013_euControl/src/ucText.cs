@@ -274,9 +274,9 @@ namespace euControl
                     {
                         try
                         {
-                            // Any value in the Int64 range passes. Text outside that range, or
-                            // with non-digit characters, ends up in the catch.
-                            Int64 i = Int64.Parse(tbText.Text);
+                            // Only values in the Int32 range pass, matching ucIntValue. Text outside
+                            // that range, or with non-digit characters, ends up in the catch.
+                            Int64 i = Int32.Parse(tbText.Text);
                             lbText.ForeColor = tbText.ForeColor = SystemColors.ControlText;
                         }
                         catch
@@ -605,7 +605,7 @@ namespace euControl
                     {
                         try
                         {
-                            Int64 i = Int64.Parse(tbText.Text);
+                            Int64 i = Int32.Parse(tbText.Text);
                             lbText.ForeColor = tbText.ForeColor = SystemColors.ControlText;
                         }
                         catch
