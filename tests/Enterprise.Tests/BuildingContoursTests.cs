@@ -255,5 +255,27 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { 0.0, 0, 30, 100, 100, 120 }, cs.SelectMany(c => aldeLia.geomPointItem.GetContourPoints(c.Id)).Select(p => p.pntX).OrderBy(x => x));
             Assert.True(file.Del());
         }
+
+        [Fact]
+        public void PointsPageMapGivesANewLabelAnIdThatNoStoredLabelHas()
+        {
+            ALLFileInfoItem file;
+            ALLObjectInfoItem building = BuildingWithContour(out file);
+            string dir = file.GetDocDir(true), name = dir + "\\" + file.Id + ".xml";
+            Assert.True(ALLDocInfoItem.CheckDirectoryAuto(dir));
+            // Labels kept from earlier work: the last id of the range the map scans (int.MinValue + 100) and the next one.
+            File.WriteAllText(name, "<OpenList><MapScale><Point SCALE=\"500\" /></MapScale><ObjectScale /><OpenListLayer>"
+                + "<Point ID=\"-2147483548\" X=\"0\" Y=\"0\" bX=\"0\" bY=\"0\" Text=\"A100\" /><Point ID=\"-2147483547\" X=\"0\" Y=\"0\" bX=\"0\" bY=\"0\" Text=\"A101\" /></OpenListLayer></OpenList>");
+            var page = PointsPage(building);
+            var map = Ui.Get<garveRo._ctrlMapSmall>(page, "ctrlMapSmall");
+            // The map's Добавить надпись, then its labels button: the page redraws the map and saves the labels first.
+            Ui.Get<ToolStripButton>(map, "tsAdd").PerformClick();
+            Ui.Dialogs(() => Ui.Get<ToolStripButton>(map, "tsViewLabel").PerformClick(), f => Ui.Press(f, DialogResult.OK));
+            page.FindForm().Close();
+            var labels = new garveRo.LabelSetup(name);
+            Assert.Equal("A101", labels.GetText(int.MinValue + 101, ""));
+            Assert.Equal("Новая надпись", labels.GetText(int.MinValue + 102, ""));
+            Assert.True(file.Del());
+        }
     }
 }
