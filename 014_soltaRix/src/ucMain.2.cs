@@ -54,6 +54,7 @@ namespace soltaRix
                             if (item.ToString().ToUpper().Contains(filtertext.ToUpper()) && (item.TypeSubject == tpSubject.tsReal || item.TypeSubject == tpSubject.tsWait))
                             {
                                 lsA.Add(item);
+                                break;
                             }
 
                         }
@@ -131,6 +132,7 @@ namespace soltaRix
                             if (item.ToString().ToUpper().Contains(filtertext.ToUpper()) && (item.TypeSubject == tpSubject.tsReal || item.TypeSubject == tpSubject.tsWait))
                             {
                                 lsA.Add(item);
+                                break;
                             }
 
                         }
@@ -205,6 +207,7 @@ namespace soltaRix
                             if (item.ToString().ToUpper().Contains(filtertext.ToUpper()) && (item.TypeSubject == tpSubject.tsReal || item.TypeSubject == tpSubject.tsWait))
                             {
                                 lsA.Add(item);
+                                break;
                             }
 
                         }
@@ -280,6 +283,7 @@ namespace soltaRix
                             if (item.ToString().ToUpper().Contains(filtertext.ToUpper()) && (item.TypeSubject == tpSubject.tsReal || item.TypeSubject == tpSubject.tsWait))
                             {
                                 lsA.Add(item);
+                                break;
                             }
 
                         }
@@ -748,8 +752,10 @@ namespace soltaRix
                     {
                         // The subject is deleted in the database before its row is removed from
                         // the grid, and only after the user answers Yes.
+                        long delId = CurrentSubject.ID;
                         CurrentSubject.Delete();
                         lstSUBJECT.DeleteData(CurrentSubject.ID);
+                        arrSub = Array.FindAll(arrSub, s => s.ID != delId);
                         SetCountSubject();
                     }
             }
