@@ -1,4 +1,4 @@
--- ПК КИ (008_exeZU, 010_velriTo): the register of cases.
+-- ПК КИ (exeZU, velriTo): the register of cases.
 SET NAMES utf8mb4;
 
 -- Registrations of a case's map-plan with the archive (ALLLinkInformationKarta).

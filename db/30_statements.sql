@@ -1,4 +1,4 @@
--- Statements to the registry (017_XMLRequest, 019_xmlType): what the statements program's start
+-- Statements to the registry (XMLRequest, xmlType): what the statements program's start
 -- reads. Load after 01_schema.sql.
 
 -- Title of a request (xmlType.reqTitleItem); RecipientName holds "name#KLADR".

@@ -1,5 +1,5 @@
--- Statements to the registry (017_XMLRequest, 019_xmlType): the rest of the req* procedures,
--- written from their callers in 019_xmlType. Load after 30_statements.sql.
+-- Statements to the registry (XMLRequest, xmlType): the rest of the req* procedures,
+-- written from their callers in xmlType. Load after 30_statements.sql.
 
 -- The statement of a request (reqStatementItem with its reqDeliveryItem); made with the title.
 CREATE TABLE IF NOT EXISTS reqStatement (

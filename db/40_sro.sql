@@ -1,4 +1,4 @@
--- SRO (014_soltaRix, 012_LK): the staff login of the register (objUserItem), the member login of the
+-- SRO (soltaRix, LK): the staff login of the register (objUserItem), the member login of the
 -- cabinets (objSUBJECT, objSUBJECT_PASSWORD) and what their first screens read. The SRO bases
 -- (settings lkdbdata, lkdbfile) are this database; the web base (lkdbweb) is enterprise_web (db/web).
 -- Columns are named as the readers read them, parameters as the callers pass them.

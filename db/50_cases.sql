@@ -1,4 +1,4 @@
--- ПК КИ (010_velriTo, kiCommonType ALL* classes): a case's links, documents, projects and objects.
+-- ПК КИ (velriTo, kiCommonType ALL* classes): a case's links, documents, projects and objects.
 SET NAMES utf8mb4;
 
 CREATE TABLE IF NOT EXISTS lnkFileSubject (

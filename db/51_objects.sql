@@ -1,4 +1,4 @@
--- ПК КИ (010_velriTo, kiCommonType ALL* classes): buildings, premises, projects and operations of a case's objects.
+-- ПК КИ (velriTo, kiCommonType ALL* classes): buildings, premises, projects and operations of a case's objects.
 SET NAMES utf8mb4;
 
 -- Numbers linked to an object: earlier numbers (AllOldNumber), numbers it was formed from or lies in

@@ -1,4 +1,4 @@
--- LK (012_LK, soltaRix.ucMainLK): what the member's cabinet saves. Tables are in 40_sro.sql;
+-- LK (LK, soltaRix.ucMainLK): what the member's cabinet saves. Tables are in 40_sro.sql;
 -- parameters are named as the callers pass them.
 SET NAMES utf8mb4;
 

@@ -1,4 +1,4 @@
--- SRO register (014_soltaRix): Справочники, Отчеты and Операции of ucMain, written from their callers.
+-- SRO register (soltaRix): Справочники, Отчеты and Операции of ucMain, written from their callers.
 SET NAMES utf8mb4;
 
 -- Texts of the notices (objParam: 1 admission, 2 payment, 3 debt).

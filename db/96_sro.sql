@@ -1,4 +1,4 @@
--- SRO register (014_soltaRix): Справочники Голосование, НПА, документы СРО, Регистраторы and the
+-- SRO register (soltaRix): Справочники Голосование, НПА, документы СРО, Регистраторы and the
 -- voting report, written from their callers (objGOLOS, objOTVET, objSUBJECT_DOC, webSUBJECTReg).
 -- The registrators' table tbSUBJECTREG is that of db/93_sro.sql; СРО is the web base's (db/web).
 SET NAMES utf8mb4;

@@ -1,4 +1,4 @@
--- SRO register (014_soltaRix ucMain), Операции: the change journals (Журнал изменений), written from
+-- SRO register (soltaRix ucMain), Операции: the change journals (Журнал изменений), written from
 -- their callers (objSUBJECT_TMP, objSUBJECT_TMP_CONT, objSUBJECT_TMP_PASSPORT). Name history is
 -- tbSUBJECT_TMP of db/91_sro.sql; contact and passport history are kept beside it, rows of one change
 -- sharing ID_SUBJECT_TMP.

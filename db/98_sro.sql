@@ -1,4 +1,4 @@
--- SRO register (014_soltaRix ucMain), Операции → Принять все изменения (frmSelectUpdate: Документы,
+-- SRO register (soltaRix ucMain), Операции → Принять все изменения (frmSelectUpdate: Документы,
 -- Образование, Справки): every record a member added in the cabinet and still waiting is accepted, as
 -- the per-member views (ucDocUpdate, ucEducateUpdate, ucSpravUpdate) accept one: a document ID_USE 1
 -- becomes 0 (listed on the card), an education's status (year_end) 0 becomes 1, a certificate 'N' 'Y'.

@@ -1,4 +1,4 @@
--- SRO register (014_soltaRix ucMain), Отчеты: the complaints and inspections of one member within a
+-- SRO register (soltaRix ucMain), Отчеты: the complaints and inspections of one member within a
 -- period (Жалобы, проверки, взыскания; clsReestrOtchet.InformationJalobPeriod), written from their
 -- callers objSUBJECT_JALOB.GetList and objSUBJECT_CHECK.GetDoc with a period: both days included.
 SET NAMES utf8mb4;

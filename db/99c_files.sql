@@ -1,4 +1,4 @@
--- SRO register (014_soltaRix ucMain), Сверка по Email (clsReestrOtchet.CheckEmail): the members whose
+-- SRO register (soltaRix ucMain), Сверка по Email (clsReestrOtchet.CheckEmail): the members whose
 -- addresses (CONT_EMAIL, "main#extra1#extra2") hold the given text, written from its caller
 -- objSUBJECT.GetSUBJECTMail, which passes "%address%"; the caller compares each address itself.
 SET NAMES utf8mb4;

@@ -1,4 +1,4 @@
--- SRO register (014_soltaRix): the card's Мобилизация (ucMobilization) and Примечание (ucDesc), the list's
+-- SRO register (soltaRix): the card's Мобилизация (ucMobilization) and Примечание (ucDesc), the list's
 -- filters by employer and branch, Работодатели → Изменить, Голосование → Открыть (also the cabinet at
 -- login), the complaint's reply deadline in working days (objHoliday), the trainee's supervisor list, the
 -- SNILS check of Доверенности → Добавить and the employer's worker count of the fee discount. Written from

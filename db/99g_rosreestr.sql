@@ -1,4 +1,4 @@
--- SRO register (014_soltaRix ucMain), Операции → Изменения для Росреестра (ChangeRosreestrData): the day's changes of
+-- SRO register (soltaRix ucMain), Операции → Изменения для Росреестра (ChangeRosreestrData): the day's changes of
 -- the members' data, read from their history. A change keeps a row before it (10) and a row after it (12 staff, 11
 -- cabinet) under one key: the name's in tbSUBJECT_TMP (LOGIN_SUBJECT, frmEditLK), the contacts' and passport's in
 -- tbSUBJECT_TMP_CONT / tbSUBJECT_TMP_PASSPORT of db/97_sro.sql (ID_SUBJECT_TMP, ucContactPerson).

@@ -1,5 +1,5 @@
 // A plain stand-in for the word processor: no layout, no printing. Word.Application
-// (009_norviVo/src/Word) names this class as its coclass, so `new Word.Application()` creates it.
+// (src/Word) names this class as its coclass, so `new Word.Application()` creates it.
 // It and every object it hands out accept any call of the processor's interfaces: a property or
 // an indexed item keeps what was set on it, and an object asked for twice with the same arguments
 // is the same object; other calls answer an empty value. Documents.OpenOld and AddOld make the

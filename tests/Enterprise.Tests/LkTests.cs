@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Enterprise.Tests
 {
-    /// <summary>LK, the members' personal cabinets (012_LK, soltaRix.ucMainLK).</summary>
+    /// <summary>LK, the members' personal cabinets (LK, soltaRix.ucMainLK).</summary>
     [Collection("db")]
     public class LkTests
     {

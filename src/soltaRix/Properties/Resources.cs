@@ -4,7 +4,7 @@ using System.IO;
 namespace soltaRix.Properties
 {
     /// <summary>
-    /// Ресурсы: шаблоны отчетов (файлы 014_soltaRix/Resources, встроены в сборку) и значки кнопок.
+    /// Ресурсы: шаблоны отчетов (файлы src/soltaRix/Resources, встроены в сборку) и значки кнопок.
     /// </summary>
     internal class Resources
     {

@@ -1,6 +1,6 @@
 // Members of the engine's interfaces that garveRo (clsOL, ObjectStyle) calls and the interop's
 // other files lack; the properties of IGDBLineStyle, IGDBMapSymbol and IGDBTheme stand in
-// 007_garveRo/src/GDBEngineLib/Geom.cs. Each coclass wrapper carries them as extern runtime calls.
+// src/garveRo/Geom.cs. Each coclass wrapper carries them as extern runtime calls.
 namespace GDBEngineLib
 {
     using System.Runtime.CompilerServices;
