@@ -1,4 +1,4 @@
--- SRO register (soltaRix ucMain), wave 3: adding, editing and deleting a member and the
+-- SRO register (soltaRix ucMain): adding, editing and deleting a member and the
 -- card's contact and passport, as objSUBJECT, objSUBJECT_CONT and objSUBJECT_PASSPORT call them.
 SET NAMES utf8mb4;
 

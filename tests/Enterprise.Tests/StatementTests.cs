@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Enterprise.Tests
 {
-    /// <summary>The statements program's jobs (issue 17), through its own classes, against the database.</summary>
+    /// <summary>The statements program's jobs, through its own classes, against the database.</summary>
     [Collection("db")]
     public class StatementTests
     {

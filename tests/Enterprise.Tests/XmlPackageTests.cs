@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Enterprise.Tests
 {
-    /// <summary>ПК КИ: XML packages, their check against the XSD, signing and co-signing (issues 8, 12).</summary>
+    /// <summary>ПК КИ: XML packages, their check against the XSD, signing and co-signing.</summary>
     [Collection("db")]
     public class XmlPackageTests
     {
