@@ -31,28 +31,28 @@ namespace norviVo
             if (type == geomMeasurePointType.mpt_710_Base)
             {
                 // Default index 2 resolves below to symbol 4 and legend uoPointOMS.
-                iselect = GetIndexFromParam((string)SetupParams.GetValue("cbPT_OMS", true), 2);
-                pcolor = GetColorFromParam((string)SetupParams.GetValue("pPT_OMS", true), Color.Blue);
+                iselect = GetIndexFromParam(SetupParams.GetValue("cbPT_OMS", true), 2);
+                pcolor = GetColorFromParam(SetupParams.GetValue("pPT_OMS", true), Color.Blue);
             }
             else if (type == geomMeasurePointType.mpt_Geodez)
             {
-                iselect = GetIndexFromParam((string)SetupParams.GetValue("cbPT_MZ", true), 1);
-                pcolor = GetColorFromParam((string)SetupParams.GetValue("pPT_MZ", true), Color.Blue);
+                iselect = GetIndexFromParam(SetupParams.GetValue("cbPT_MZ", true), 1);
+                pcolor = GetColorFromParam(SetupParams.GetValue("pPT_MZ", true), Color.Blue);
             }
             else if (type == geomMeasurePointType.mpt_Navigat)
             {
-                iselect = GetIndexFromParam((string)SetupParams.GetValue("cbPT_GPS", true), 0);
-                pcolor = GetColorFromParam((string)SetupParams.GetValue("pPT_GPS", true), Color.Blue);
+                iselect = GetIndexFromParam(SetupParams.GetValue("cbPT_GPS", true), 0);
+                pcolor = GetColorFromParam(SetupParams.GetValue("pPT_GPS", true), Color.Blue);
             }
             else if (type == geomMeasurePointType.mpt_BaseProgon)
             {
-                iselect = GetIndexFromParam((string)SetupParams.GetValue("cbPT_PSO", true), 3);
-                pcolor = GetColorFromParam((string)SetupParams.GetValue("pPT_PSO", true), Color.Blue);
+                iselect = GetIndexFromParam(SetupParams.GetValue("cbPT_PSO", true), 3);
+                pcolor = GetColorFromParam(SetupParams.GetValue("pPT_PSO", true), Color.Blue);
             }
             else if (type == geomMeasurePointType.mpt_710_User)
             {
-                iselect = GetIndexFromParam((string)SetupParams.GetValue("cbPT_TS", true), 4);
-                pcolor = GetColorFromParam((string)SetupParams.GetValue("pPT_TS", true), Color.Blue);
+                iselect = GetIndexFromParam(SetupParams.GetValue("cbPT_TS", true), 4);
+                pcolor = GetColorFromParam(SetupParams.GetValue("pPT_TS", true), Color.Blue);
             }
             else
             {
@@ -112,77 +112,77 @@ namespace norviVo
             objStyle.LINECOLOR_CZU_ISX = Color.Black;
             objStyle.LINESIMPLE_CZU_ISX = true;
 
-            objStyle.TEXTCOLOR_ZU_PRO = GetColorFromParam((string)SetupParams.GetValue("tKNZUP", true), Color.Red);
-            objStyle.TEXTCOLOR_ZU_ISX = GetColorFromParam((string)SetupParams.GetValue("tKNZU", true), Color.Black);
+            objStyle.TEXTCOLOR_ZU_PRO = GetColorFromParam(SetupParams.GetValue("tKNZUP", true), Color.Red);
+            objStyle.TEXTCOLOR_ZU_ISX = GetColorFromParam(SetupParams.GetValue("tKNZU", true), Color.Black);
             // Labels of deleted existing parcels always share the colour of existing parcel
             // labels.
             objStyle.TEXTCOLOR_ZU_ISX_DEL = objStyle.TEXTCOLOR_ZU_ISX;
-            objStyle.TEXTCOLOR_CZU_PRO = GetColorFromParam((string)SetupParams.GetValue("tKNCZUP", true), Color.Red);
-            objStyle.TEXTCOLOR_CZU_ISX = GetColorFromParam((string)SetupParams.GetValue("tKNCZU", true), Color.Black);
+            objStyle.TEXTCOLOR_CZU_PRO = GetColorFromParam(SetupParams.GetValue("tKNCZUP", true), Color.Red);
+            objStyle.TEXTCOLOR_CZU_ISX = GetColorFromParam(SetupParams.GetValue("tKNCZU", true), Color.Black);
 
-            objStyle.TEXTCOLOR_PT_CZU_ISX_N = GetColorFromParam((string)SetupParams.GetValue("tIsxCZuP", true), Color.Black);
-            objStyle.TEXTCOLOR_PT_CZU_ISX_T = GetColorFromParam((string)SetupParams.GetValue("tIsxCZuPT", true), Color.Black);
-            objStyle.TEXTCOLOR_PT_CZU_PRO_N = GetColorFromParam((string)SetupParams.GetValue("tProCZuP", true), Color.Red);
-            objStyle.TEXTCOLOR_PT_CZU_PRO_T = GetColorFromParam((string)SetupParams.GetValue("tProCZuPT", true), Color.Red);
-            objStyle.TEXTCOLOR_PT_ZU_ISX_N = GetColorFromParam((string)SetupParams.GetValue("tIsxZuP", true), Color.Black);
-            objStyle.TEXTCOLOR_PT_ZU_ISX_T = GetColorFromParam((string)SetupParams.GetValue("tIsxZuPT", true), Color.Black);
-            objStyle.TEXTCOLOR_PT_ZU_PRO_N = GetColorFromParam((string)SetupParams.GetValue("tProZuP", true), Color.Red);
-            objStyle.TEXTCOLOR_PT_ZU_PRO_T = GetColorFromParam((string)SetupParams.GetValue("tProZuPT", true), Color.Red);
+            objStyle.TEXTCOLOR_PT_CZU_ISX_N = GetColorFromParam(SetupParams.GetValue("tIsxCZuP", true), Color.Black);
+            objStyle.TEXTCOLOR_PT_CZU_ISX_T = GetColorFromParam(SetupParams.GetValue("tIsxCZuPT", true), Color.Black);
+            objStyle.TEXTCOLOR_PT_CZU_PRO_N = GetColorFromParam(SetupParams.GetValue("tProCZuP", true), Color.Red);
+            objStyle.TEXTCOLOR_PT_CZU_PRO_T = GetColorFromParam(SetupParams.GetValue("tProCZuPT", true), Color.Red);
+            objStyle.TEXTCOLOR_PT_ZU_ISX_N = GetColorFromParam(SetupParams.GetValue("tIsxZuP", true), Color.Black);
+            objStyle.TEXTCOLOR_PT_ZU_ISX_T = GetColorFromParam(SetupParams.GetValue("tIsxZuPT", true), Color.Black);
+            objStyle.TEXTCOLOR_PT_ZU_PRO_N = GetColorFromParam(SetupParams.GetValue("tProZuP", true), Color.Red);
+            objStyle.TEXTCOLOR_PT_ZU_PRO_T = GetColorFromParam(SetupParams.GetValue("tProZuPT", true), Color.Red);
 
-            objStyle.LINECOLOR_GR_ZU_PRO_T = GetColorFromParam((string)SetupParams.GetValue("pProZuT", true), Color.Red);
+            objStyle.LINECOLOR_GR_ZU_PRO_T = GetColorFromParam(SetupParams.GetValue("pProZuT", true), Color.Red);
             // A line style index of 0 means a simple line. The defaults differ, so T lines start
             // simple and N lines start non-simple when nothing is saved.
-            objStyle.LINESIMPLE_GR_ZU_PRO_T = GetIndexFromParam((string)SetupParams.GetValue("cbProZuT", true), 0) == 0;
-            objStyle.LINECOLOR_GR_ZU_PRO_N = GetColorFromParam((string)SetupParams.GetValue("pProZu", true), Color.Red);
-            objStyle.LINESIMPLE_GR_ZU_PRO_N = GetIndexFromParam((string)SetupParams.GetValue("cbProZu", true), 1) == 0;
+            objStyle.LINESIMPLE_GR_ZU_PRO_T = GetIndexFromParam(SetupParams.GetValue("cbProZuT", true), 0) == 0;
+            objStyle.LINECOLOR_GR_ZU_PRO_N = GetColorFromParam(SetupParams.GetValue("pProZu", true), Color.Red);
+            objStyle.LINESIMPLE_GR_ZU_PRO_N = GetIndexFromParam(SetupParams.GetValue("cbProZu", true), 1) == 0;
 
-            objStyle.LINECOLOR_GR_CZU_PRO_T = GetColorFromParam((string)SetupParams.GetValue("pProCZuT", true), Color.Red);
-            objStyle.LINESIMPLE_GR_CZU_PRO_T = GetIndexFromParam((string)SetupParams.GetValue("cbProCZuT", true), 0) == 0;
-            objStyle.LINECOLOR_GR_CZU_PRO_N = GetColorFromParam((string)SetupParams.GetValue("pProCZu", true), Color.Red);
-            objStyle.LINESIMPLE_GR_CZU_PRO_N = GetIndexFromParam((string)SetupParams.GetValue("cbProCZu", true), 1) == 0;
+            objStyle.LINECOLOR_GR_CZU_PRO_T = GetColorFromParam(SetupParams.GetValue("pProCZuT", true), Color.Red);
+            objStyle.LINESIMPLE_GR_CZU_PRO_T = GetIndexFromParam(SetupParams.GetValue("cbProCZuT", true), 0) == 0;
+            objStyle.LINECOLOR_GR_CZU_PRO_N = GetColorFromParam(SetupParams.GetValue("pProCZu", true), Color.Red);
+            objStyle.LINESIMPLE_GR_CZU_PRO_N = GetIndexFromParam(SetupParams.GetValue("cbProCZu", true), 1) == 0;
 
-            objStyle.LINECOLOR_GR_ZU_ISX_T = GetColorFromParam((string)SetupParams.GetValue("pIsxZuT", true), Color.Black);
-            objStyle.LINESIMPLE_GR_ZU_ISX_T = GetIndexFromParam((string)SetupParams.GetValue("cbIsxZuT", true), 0) == 0;
-            objStyle.LINECOLOR_GR_ZU_ISX_N = GetColorFromParam((string)SetupParams.GetValue("pIsxZu", true), Color.Black);
-            objStyle.LINESIMPLE_GR_ZU_ISX_N = GetIndexFromParam((string)SetupParams.GetValue("cbIsxZu", true), 1) == 0;
+            objStyle.LINECOLOR_GR_ZU_ISX_T = GetColorFromParam(SetupParams.GetValue("pIsxZuT", true), Color.Black);
+            objStyle.LINESIMPLE_GR_ZU_ISX_T = GetIndexFromParam(SetupParams.GetValue("cbIsxZuT", true), 0) == 0;
+            objStyle.LINECOLOR_GR_ZU_ISX_N = GetColorFromParam(SetupParams.GetValue("pIsxZu", true), Color.Black);
+            objStyle.LINESIMPLE_GR_ZU_ISX_N = GetIndexFromParam(SetupParams.GetValue("cbIsxZu", true), 1) == 0;
 
-            objStyle.LINECOLOR_GR_CZU_ISX_T = GetColorFromParam((string)SetupParams.GetValue("pIsxCZuT", true), Color.Black);
-            objStyle.LINESIMPLE_GR_CZU_ISX_T = GetIndexFromParam((string)SetupParams.GetValue("cbIsxCZuT", true), 0) == 0;
-            objStyle.LINECOLOR_GR_CZU_ISX_N = GetColorFromParam((string)SetupParams.GetValue("pIsxCZu", true), Color.Black);
-            objStyle.LINESIMPLE_GR_CZU_ISX_N = GetIndexFromParam((string)SetupParams.GetValue("cbIsxCZu", true), 1) == 0;
+            objStyle.LINECOLOR_GR_CZU_ISX_T = GetColorFromParam(SetupParams.GetValue("pIsxCZuT", true), Color.Black);
+            objStyle.LINESIMPLE_GR_CZU_ISX_T = GetIndexFromParam(SetupParams.GetValue("cbIsxCZuT", true), 0) == 0;
+            objStyle.LINECOLOR_GR_CZU_ISX_N = GetColorFromParam(SetupParams.GetValue("pIsxCZu", true), Color.Black);
+            objStyle.LINESIMPLE_GR_CZU_ISX_N = GetIndexFromParam(SetupParams.GetValue("cbIsxCZu", true), 1) == 0;
 
-            objStyle.POINTCOLOR_CZU_ISX_N = GetColorFromParam((string)SetupParams.GetValue("pIsxCZuP", true), Color.Black);
+            objStyle.POINTCOLOR_CZU_ISX_N = GetColorFromParam(SetupParams.GetValue("pIsxCZuP", true), Color.Black);
             // The fill flag is true only for index 0. By default N points are unfilled and T
             // points are filled.
-            objStyle.POINTFILL_CZU_ISX_N = GetIndexFromParam((string)SetupParams.GetValue("cbIsxCZuP", true), 1) == 0;
-            objStyle.POINTCOLOR_CZU_ISX_T = GetColorFromParam((string)SetupParams.GetValue("pIsxCZuPT", true), Color.Black);
-            objStyle.POINTFILL_CZU_ISX_T = GetIndexFromParam((string)SetupParams.GetValue("cbIsxCZuPT", true), 0) == 0;
-            objStyle.POINTCOLOR_ZU_ISX_N = GetColorFromParam((string)SetupParams.GetValue("pIsxZuP", true), Color.Black);
-            objStyle.POINTFILL_ZU_ISX_N = GetIndexFromParam((string)SetupParams.GetValue("cbIsxZuP", true), 1) == 0;
-            objStyle.POINTCOLOR_ZU_ISX_T = GetColorFromParam((string)SetupParams.GetValue("pIsxZuPT", true), Color.Black);
-            objStyle.POINTFILL_ZU_ISX_T = GetIndexFromParam((string)SetupParams.GetValue("cbIsxZuPT", true), 0) == 0;
+            objStyle.POINTFILL_CZU_ISX_N = GetIndexFromParam(SetupParams.GetValue("cbIsxCZuP", true), 1) == 0;
+            objStyle.POINTCOLOR_CZU_ISX_T = GetColorFromParam(SetupParams.GetValue("pIsxCZuPT", true), Color.Black);
+            objStyle.POINTFILL_CZU_ISX_T = GetIndexFromParam(SetupParams.GetValue("cbIsxCZuPT", true), 0) == 0;
+            objStyle.POINTCOLOR_ZU_ISX_N = GetColorFromParam(SetupParams.GetValue("pIsxZuP", true), Color.Black);
+            objStyle.POINTFILL_ZU_ISX_N = GetIndexFromParam(SetupParams.GetValue("cbIsxZuP", true), 1) == 0;
+            objStyle.POINTCOLOR_ZU_ISX_T = GetColorFromParam(SetupParams.GetValue("pIsxZuPT", true), Color.Black);
+            objStyle.POINTFILL_ZU_ISX_T = GetIndexFromParam(SetupParams.GetValue("cbIsxZuPT", true), 0) == 0;
 
-            objStyle.POINTCOLOR_CZU_PRO_N = GetColorFromParam((string)SetupParams.GetValue("pProCZuP", true), Color.Red);
-            objStyle.POINTFILL_CZU_PRO_N = GetIndexFromParam((string)SetupParams.GetValue("cbProCZuP", true), 1) == 0;
-            objStyle.POINTCOLOR_CZU_PRO_T = GetColorFromParam((string)SetupParams.GetValue("pProCZuPT", true), Color.Red);
-            objStyle.POINTFILL_CZU_PRO_T = GetIndexFromParam((string)SetupParams.GetValue("cbProCZuPT", true), 0) == 0;
-            objStyle.POINTCOLOR_ZU_PRO_N = GetColorFromParam((string)SetupParams.GetValue("pProZuP", true), Color.Red);
-            objStyle.POINTFILL_ZU_PRO_N = GetIndexFromParam((string)SetupParams.GetValue("cbProZuP", true), 1) == 0;
-            objStyle.POINTCOLOR_ZU_PRO_T = GetColorFromParam((string)SetupParams.GetValue("pProZuPT", true), Color.Red);
-            objStyle.POINTFILL_ZU_PRO_T = GetIndexFromParam((string)SetupParams.GetValue("cbProZuPT", true), 0) == 0;
+            objStyle.POINTCOLOR_CZU_PRO_N = GetColorFromParam(SetupParams.GetValue("pProCZuP", true), Color.Red);
+            objStyle.POINTFILL_CZU_PRO_N = GetIndexFromParam(SetupParams.GetValue("cbProCZuP", true), 1) == 0;
+            objStyle.POINTCOLOR_CZU_PRO_T = GetColorFromParam(SetupParams.GetValue("pProCZuPT", true), Color.Red);
+            objStyle.POINTFILL_CZU_PRO_T = GetIndexFromParam(SetupParams.GetValue("cbProCZuPT", true), 0) == 0;
+            objStyle.POINTCOLOR_ZU_PRO_N = GetColorFromParam(SetupParams.GetValue("pProZuP", true), Color.Red);
+            objStyle.POINTFILL_ZU_PRO_N = GetIndexFromParam(SetupParams.GetValue("cbProZuP", true), 1) == 0;
+            objStyle.POINTCOLOR_ZU_PRO_T = GetColorFromParam(SetupParams.GetValue("pProZuPT", true), Color.Red);
+            objStyle.POINTFILL_ZU_PRO_T = GetIndexFromParam(SetupParams.GetValue("cbProZuPT", true), 0) == 0;
 
             // These use the same setting keys as GetTypePointMeasure, so survey points and their
             // legend share one colour.
-            objStyle.POINTCOLOR_STEP_OMS = GetColorFromParam((string)SetupParams.GetValue("pPT_OMS", true), Color.Blue);
-            objStyle.POINTCOLOR_STEP_MZ = GetColorFromParam((string)SetupParams.GetValue("pPT_MZ", true), Color.Blue);
-            objStyle.POINTCOLOR_STEP_GPS = GetColorFromParam((string)SetupParams.GetValue("pPT_GPS", true), Color.Blue);
-            objStyle.POINTCOLOR_STEP_SO = GetColorFromParam((string)SetupParams.GetValue("pPT_PSO", true), Color.Blue);
-            objStyle.POINTCOLOR_STEP_TS = GetColorFromParam((string)SetupParams.GetValue("pPT_TS", true), Color.Blue);
+            objStyle.POINTCOLOR_STEP_OMS = GetColorFromParam(SetupParams.GetValue("pPT_OMS", true), Color.Blue);
+            objStyle.POINTCOLOR_STEP_MZ = GetColorFromParam(SetupParams.GetValue("pPT_MZ", true), Color.Blue);
+            objStyle.POINTCOLOR_STEP_GPS = GetColorFromParam(SetupParams.GetValue("pPT_GPS", true), Color.Blue);
+            objStyle.POINTCOLOR_STEP_SO = GetColorFromParam(SetupParams.GetValue("pPT_PSO", true), Color.Blue);
+            objStyle.POINTCOLOR_STEP_TS = GetColorFromParam(SetupParams.GetValue("pPT_TS", true), Color.Blue);
 
             // Both survey line colours come from the single pPromer setting.
-            objStyle.LINECOLOR_STEP_ONE = GetColorFromParam((string)SetupParams.GetValue("pPromer", true), Color.Blue);
-            objStyle.LINECOLOR_STEP_TWO = GetColorFromParam((string)SetupParams.GetValue("pPromer", true), Color.Blue);
-            objStyle.TEXTCOLOR_STEP = GetColorFromParam((string)SetupParams.GetValue("tPromer", true), Color.Blue);
+            objStyle.LINECOLOR_STEP_ONE = GetColorFromParam(SetupParams.GetValue("pPromer", true), Color.Blue);
+            objStyle.LINECOLOR_STEP_TWO = GetColorFromParam(SetupParams.GetValue("pPromer", true), Color.Blue);
+            objStyle.TEXTCOLOR_STEP = GetColorFromParam(SetupParams.GetValue("tPromer", true), Color.Blue);
             
         }
 

@@ -161,7 +161,7 @@ namespace norviVo
             else
             {
                 DOCX_Abris_NMP(document, _reliz, markbeg, markend);
-                object _result = (bool)true;
+                object _result = true;
                 return (T)_result;
             }
         }

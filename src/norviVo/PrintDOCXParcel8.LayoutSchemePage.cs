@@ -154,7 +154,7 @@ namespace norviVo
             // A section end is used only when both last and lastall are true. Every other case
             // gets a section break, so the next page starts a new section. Each papersize value
             // passes its own pair of flags.
-            if ((Boolean)lastall & (Boolean )last)
+            if (lastall & last)
             {
                 if (papersize == 0) document.InsertSectionEnd(true, true);
                 if (papersize == 1) document.InsertSectionEnd(true, false);
