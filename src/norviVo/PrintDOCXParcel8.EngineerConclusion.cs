@@ -22,14 +22,12 @@ namespace norviVo
             // boxed bool can be cast to, or the cast throws.
             if (typeof(T).Name == "HTMLFile")
             {
-                T result = (T)(object)HTML_Reliz_NMP(this._basepath + @"\HTML\10.Заключение кадастрового инженера.html", db);
-                return result;
+                return (T)(object)HTML_Reliz_NMP(this._basepath + @"\HTML\10.Заключение кадастрового инженера.html", db);
             }
             else
             {
                 DOCX_Reliz_NMP(document, db, markbeg, markend);
-                T result = (T)((object)true);
-                return result;
+                return (T)((object)true);
             }
         }
 

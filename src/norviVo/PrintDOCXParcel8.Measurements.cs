@@ -399,8 +399,7 @@ namespace norviVo
             {
                 DOCX_CalcData(document, data, arrObjSel[0].FileParent.GetDocDir(true), markbeg, markend);
                 // The DOCX branch returns the boolean true cast to T.
-                T viod = (T)(Object)true;
-                return viod;
+                return (T)(Object)true;
             }
         }
 
@@ -651,8 +650,7 @@ namespace norviVo
             else
             {
                 DOCX_CalcData(document, data, arrObjSel[0].FileParent.GetDocDir(true), markbeg, markend);
-                T viod = (T)(Object)true;
-                return viod;
+                return (T)(Object)true;
             }
         }
         #endregion

@@ -23,14 +23,12 @@ namespace norviVo
             // Compares only the simple type name, so any type named HTMLFile takes this branch.
             if (typeof(T).Name == "HTMLFile")
             {
-                T result = (T)(object)HTML_Reliz_NMP(_basepath + "\\HTML\\10.Заключение кадастрового инженера.html", reliz);
-                return result;
+                return (T)(object)HTML_Reliz_NMP(_basepath + "\\HTML\\10.Заключение кадастрового инженера.html", reliz);
             }
             else
             {
                 DOCX_Reliz_NMP(document, reliz, markbeg, markend);
-                T result = (T)(object)true;
-                return result;
+                return (T)(object)true;
             }
         }
 

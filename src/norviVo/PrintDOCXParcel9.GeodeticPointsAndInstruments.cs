@@ -214,8 +214,7 @@ namespace norviVo
                     DOCX_InputData2(document, InputData_V, markbeg, markend, dateend);
                 // The method always reports true; T must accept a boxed bool or the cast throws
                 // InvalidCastException.
-                T Res = (T)(object)true;
-                return Res;
+                return (T)(object)true;
         }
     }
 }
