@@ -771,7 +771,7 @@ namespace norviVo
 					// because the source parcel pass below labels the rest.
 					if (!fin)
 					{
-						if (((geomPointItem[])geomPointItem.GetObjectPoints(((ALLBaseInfoItem)item).Id, true)).Length != 0)
+						if (geomPointItem.GetObjectPoints(((ALLBaseInfoItem)item).Id, true).Length != 0)
 						{
 							if (!exist)
 							{
@@ -906,7 +906,7 @@ namespace norviVo
 						bool fin1 = FindPartFromSource(ipar, _dictSrcParcel.Values, out exist1);
 						if (!fin1)
 						{
-							if (((geomPointItem[])geomPointItem.GetObjectPartPoints(((ALLBaseInfoItem)ipar).Id, true)).Length != 0)
+							if (geomPointItem.GetObjectPartPoints(((ALLBaseInfoItem)ipar).Id, true).Length != 0)
 							{
 								if (!exist1)
 								{
@@ -952,7 +952,7 @@ namespace norviVo
 
 					#region "Кадастровый номер ЗУ "
 
-					if (((geomPointItem[])geomPointItem.GetObjectPoints(((ALLBaseInfoItem)item).Id, true)).Length != 0)
+					if (geomPointItem.GetObjectPoints(((ALLBaseInfoItem)item).Id, true).Length != 0)
 					{
 						_uoz.SetUseAndColor(UslObozType.uoOKSIsx, GetColorFromParam(SetupParams.GetValue("okstKNZU", true), Color.Black));
 						if (isLand)

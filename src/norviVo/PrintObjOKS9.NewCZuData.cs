@@ -599,7 +599,7 @@ namespace norviVo
             // A 1 pt paragraph with zero spacing after the table. It separates this table from any
             // content inserted next, so they are not joined into one table, and it adds almost no
             // height.
-            Novacode.Paragraph paragraph30 = (Novacode.Paragraph)((Container)document).InsertParagraph(" ").Font(new FontFamily("Times New Roman")).FontSize(1D).Spacing(0D).SpacingAfter(0D).SpacingBefore(0D);
+            Novacode.Paragraph paragraph30 = ((Container)document).InsertParagraph(" ").Font(new FontFamily("Times New Roman")).FontSize(1D).Spacing(0D).SpacingAfter(0D).SpacingBefore(0D);
             paragraph30.LineSpacing = 0.0f;
             paragraph30.SetLineSpacing(LineSpacingType.Line, (float)0.0);
             return;
