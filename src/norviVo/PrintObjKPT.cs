@@ -101,8 +101,7 @@ namespace norviVo
         }
         public string GetKN1(string _kn)
         {
-            string kn = _kn;
-            return kn;
+            return _kn;
         }
         private int GetIndexFromParam(string _param, int _default)
         {

@@ -115,8 +115,7 @@ namespace norviVo
 
         public string GetKN1(string _kn)
         {
-            string result = _kn;
-            return result;
+            return _kn;
         }
 
 

@@ -113,8 +113,7 @@ namespace norviVo
 
         public string GetKN1(string _kn)
         {
-            string tmp_str = _kn;
-            return tmp_str;
+            return _kn;
         }
 
 

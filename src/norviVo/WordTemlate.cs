@@ -1595,8 +1595,7 @@ namespace norviVo
             else
             {
                 // Unlike OpenTemplateFile, this opens the file itself.
-                Word.Application aWord = DocWord.OpenWordFile(aFileName);
-                return aWord;
+                return DocWord.OpenWordFile(aFileName);
             }
         }
 
@@ -2794,8 +2793,7 @@ namespace norviVo
             else
             {
                 // Открываем
-                Word.Application aWord = DocWord.OpenTemplateFile(aFileName, true);
-                return aWord;
+                return DocWord.OpenTemplateFile(aFileName, true);
             }
 
         }
