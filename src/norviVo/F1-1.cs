@@ -402,12 +402,12 @@ namespace norviVo
             {
                 if (s2.Width <= s1.Width)
                 {
-                    bool b1 = TextRenderer.MeasureText(_aCity, fb).Width <= TextRenderer.MeasureText(aName_City[1], f).Width;
-                    bool b2 = TextRenderer.MeasureText(_aStreet, fb).Width <= TextRenderer.MeasureText(aName_Street[1], f).Width;
-                    bool b3 = TextRenderer.MeasureText(_aDom, fb).Width <= TextRenderer.MeasureText(aDom[1], f).Width;
+                    bool cityFits = TextRenderer.MeasureText(_aCity, fb).Width <= TextRenderer.MeasureText(aName_City[1], f).Width;
+                    bool streetFits = TextRenderer.MeasureText(_aStreet, fb).Width <= TextRenderer.MeasureText(aName_Street[1], f).Width;
+                    bool houseFits = TextRenderer.MeasureText(_aDom, fb).Width <= TextRenderer.MeasureText(aDom[1], f).Width;
                     // Each part fits its own blank, so each is padded separately and followed by a
                     // comma.
-                    if (b1 & b2 & b3)
+                    if (cityFits & streetFits & houseFits)
                     {
                         Name_City = GetTextL(aName_City, _aCity, 12, 1, "_") + ",";
                         Name_Street = GetTextL(aName_Street, _aStreet, 12, 1, "_") + ",";
@@ -418,7 +418,7 @@ namespace norviVo
                         // A long street takes the unused width of the city blank: the city is
                         // padded only until the whole line reaches the combined width or the city
                         // fills its own blank.
-                        if (!b2)
+                        if (!streetFits)
                             {
                             Name_City = _aCity;
                             while ((TextRenderer.MeasureText(Name_City + _aStreet + _aDom, fb).Width < s1.Width) & (TextRenderer.MeasureText(Name_City, fb).Width < TextRenderer.MeasureText(aName_City[1], f).Width)) { Name_City = Name_City + "_"; }

@@ -238,13 +238,13 @@ namespace norviVo
                             // A measurement point that has the same number and exactly the same
                             // coordinates as an existing survey point is skipped, so it is not
                             // drawn twice. The comparison uses exact double equality.
-                            bool b1 = true;
+                            bool isNewPoint = true;
                             foreach (geomPointItem pi in _points)
                             {
-                                if (measure.measPointNameOKS == pi.pntNum && measure.measX == pi.pntX && measure.measY == pi.pntY) b1 = false;
+                                if (measure.measPointNameOKS == pi.pntNum && measure.measX == pi.pntX && measure.measY == pi.pntY) isNewPoint = false;
                             }
 
-                            if (b1)
+                            if (isNewPoint)
                             {
                                 uo.SetUseAndColor(measUO, measColor, measure.measTypePoint);
                                 DM = new DocMapObject(labelKTP, Int32.MinValue, measId);
