@@ -226,8 +226,7 @@ namespace aldeLia
         }
         public object[] GetTags()
         {
-            object[] tags = new object[0];
-            return tags;
+            return new object[0];
         }
         public T[] GetTagsType<T>()
         {

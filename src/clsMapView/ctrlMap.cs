@@ -164,8 +164,7 @@ namespace clsMapView
         {
             string c = "\\";
             string[] d = _filename.Split(c.ToCharArray());
-            string t = d[d.Length - 1];
-            return t;
+            return d[d.Length - 1];
         }
 
 		public double ST(string _val)

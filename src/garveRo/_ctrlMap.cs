@@ -361,8 +361,7 @@ namespace garveRo
         {
             string separator = "\\";
             string[] parts = _filename.Split(separator.ToCharArray());
-            string name = parts[parts.Length - 1];
-            return name;
+            return parts[parts.Length - 1];
         }
 
         protected override void Dispose(bool disposing)
@@ -1474,8 +1473,7 @@ namespace garveRo
             double x = (((_px - this.curdx) / tC1) - S1 - mx) / scale;
             // The Y axis is flipped: panel Y grows downward, map Y upward.
             double y = ((panMap.ClientSize.Height - _py + this.curdy) / tC2 - S2 - mx) / scale;
-            PointD pnt = new PointD(x, y);
-            return pnt;
+            return new PointD(x, y);
         }
 
         /// <summary>

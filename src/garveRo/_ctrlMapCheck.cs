@@ -240,8 +240,7 @@ namespace garveRo
             // Screen Y grows downward and map Y upward, so the height is flipped before the factor
             // is divided out.
             yt = (((panMap.ClientSize.Height- _py + curdy) / _scaley) - oky - lawy)/lawx;
-            PointD p = new PointD(xt, yt);
-            return p;
+            return new PointD(xt, yt);
         }
         /// <summary>
         /// Обьекты в карию

@@ -439,8 +439,7 @@ namespace garveRo {
 			// shown assignment keeps.
 			double wX = ((_px - curdx) / zoomX - border - wgX) / modelKoef;
 			double wY = ((panMap.ClientSize.Height - _py + curdy) / zoomY - pBorder - wgX) / modelKoef;
-			PointD res = new PointD(wX, wY);
-			return res;
+			return new PointD(wX, wY);
 		}
 		/// <summary>Просчет всех объектов контрола по координатам</summary>
 		private void RenderPoints(grLayer[] _arrLayer) {

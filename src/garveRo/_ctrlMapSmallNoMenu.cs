@@ -288,8 +288,7 @@ namespace garveRo
             Double X = ((_px - curdx) / scaleX - bbounds - _angle) / _scalex;
             Double Y = ((panMap.ClientSize.Height - _py + curdy) / scaleY - rect - _angle) / _scalex;
 
-            PointD point = new PointD(X, Y);
-            return point;
+            return new PointD(X, Y);
         }
         private void RenderPoints(grLayer[] _arrLayer)
         {
@@ -1040,8 +1039,7 @@ namespace garveRo
             string charC = "\\";
             // Only backslashes separate path parts, and the extension is kept in the layer name.
             string[] filen = _filename.Split(charC.ToCharArray());
-            string Name = filen[filen.Length - 1];
-            return Name;
+            return filen[filen.Length - 1];
         }
         public grLayer GetLayerMapInfoTab(string _name, bool _prOpen, bool _other)
         {

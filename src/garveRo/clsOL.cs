@@ -1379,8 +1379,7 @@ namespace garveRo
         /// </summary>
         public static string GetDefaultParam(string _name, string _default)
         {
-            string Result = _default;
-            return Result;
+            return _default;
         }
         [DllImport("user32.dll", SetLastError = true)]
         static extern int MoveWindow(int hWnd, int x, int y, int nWidth, int nHeight, bool bRepaint);

@@ -164,8 +164,7 @@ namespace garveRo
             maxx = Math.Max(maxx, X1); maxx = Math.Max(maxx, X2);
             double rz = maxx - minx;
             SizeF stext = TextRenderer.MeasureText(_name, LabelPoint.Label.TextFont);
-            bool tec = (_x >= 0 & _x <= _panel.Width & _y >= 0 & _y <= _panel.Height);
-            return tec;
+            return (_x >= 0 & _x <= _panel.Width & _y >= 0 & _y <= _panel.Height);
         }
 
         // возвращает координаты перпендикуляря от линии
@@ -178,8 +177,7 @@ namespace garveRo
             double dx = Math.Cos(m) * dest;
             double dy = Math.Sin(m) * dest;
 
-            PointD ret = new PointD(x1 + dx, y1 + dy);
-            return ret;
+            return new PointD(x1 + dx, y1 + dy);
         }
 
         public double GetAngleFromLines(double x1, double y1, double z1, double x2, double y2, double z2, double x3, double y3, double z3)

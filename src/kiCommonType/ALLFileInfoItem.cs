@@ -1240,8 +1240,7 @@ namespace kiCommonType
         {
             if (subj != null)
             {
-                string shortname = subj.urShortName;
-                return shortname;
+                return subj.urShortName;
             }
             else return string.Empty;
         }

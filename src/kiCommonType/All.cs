@@ -247,8 +247,7 @@ namespace kiCommonType
 
 		private recArrayCODE ExecSelectRec(string strCmd)
 		{
-			recArrayCODE recArray = new recArrayCODE();
-			return recArray;
+			return new recArrayCODE();
 		}
 
 	}

@@ -782,8 +782,7 @@ namespace kiCommonType
         {
             get
             {
-                string ar = ToString();
-                return ar;
+                return ToString();
             }
         }
         public string descTitulFizAdres
@@ -827,8 +826,7 @@ namespace kiCommonType
         {
             get
             {
-                string ar = ToString();
-                return ar;
+                return ToString();
             }
         }
 
@@ -947,8 +945,7 @@ namespace kiCommonType
             {
                 if (nTypeSubject == 1)
                 {
-                    string ar = ToString();
-                    return ar;
+                    return ToString();
                 }
                 else
                 {
@@ -966,8 +963,7 @@ namespace kiCommonType
             {
                 if (nTypeSubject == 1)
                 {
-                    string ar = descPodpisFiz;
-                    return ar;
+                    return descPodpisFiz;
                 }
                 else
                 {
@@ -988,8 +984,7 @@ namespace kiCommonType
         {
             if (nTypeSubject == 1)
             {
-                string ar = small ? descPodpisFiz : descTitulFizAct;
-                return ar;
+                return small ? descPodpisFiz : descTitulFizAct;
             }
             else
             {

@@ -523,8 +523,7 @@ namespace velriTo
 					pgPoints.CellView = vNormCell;
 			}//else
 
-			int ind = pgPoints.AddRow(row, val, mp);
-			return ind;
+			return pgPoints.AddRow(row, val, mp);
 		} //AddRow
 
 		///<summary>Обновление строки в списке точек</summary>
