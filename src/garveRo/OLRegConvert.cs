@@ -10,8 +10,8 @@ namespace garveRo
 			allCommonTypeObmen.actDocMapRegion res=null;
 			// The extent is split into 60 steps per axis. For example, minX=0 and maxX=600 give
 			// stepX=10.
-			double stepX=((double)maxX-(double)minX)/60;
-			double stepY=((double)maxY-(double)minY)/60;
+			double stepX=(maxX-minX)/60;
+			double stepY=(maxY-minY)/60;
 			if(source!=null)
 			{
 				res=new allCommonTypeObmen.actDocMapRegion();

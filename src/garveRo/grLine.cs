@@ -185,8 +185,8 @@ namespace garveRo
             double cos = 0.0;
             // The angle is taken at the vertex (x2, y2), between the rays to the first and third
             // points, in radians from 0 to π.
-            double a = (double)(((x2 - x1) * (x2 - x3) + (y2 - y1) * (y2 - y3) + (z2 - z1) * (z2 - z3)));
-            double b = (double)(Math.Sqrt((x2 - x1) * (x2 - x1) + (y2 - y1) * (y2 - y1) + (z2 - z1) * (z2 - z1)) * Math.Sqrt((x2 - x3) * (x2 - x3) + (y2 - y3) * (y2 - y3) + (z2 - z3) * (z2 - z3)));
+            double a = (x2 - x1) * (x2 - x3) + (y2 - y1) * (y2 - y3) + (z2 - z1) * (z2 - z3);
+            double b = Math.Sqrt((x2 - x1) * (x2 - x1) + (y2 - y1) * (y2 - y1) + (z2 - z1) * (z2 - z1)) * Math.Sqrt((x2 - x3) * (x2 - x3) + (y2 - y3) * (y2 - y3) + (z2 - z3) * (z2 - z3));
             // If the vertex coincides with either other point, b is 0 and the result is NaN.
             cos = Math.Acos(a / b);
 

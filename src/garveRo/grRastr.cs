@@ -65,11 +65,11 @@ namespace garveRo
             //смещение
             bbx = _x1- _bx1* (_x2-_x1) / (_bx2-_bx1);
             //масштаб
-            bkx = (double)(_x2 - _x1) / (double)(_bx2 - _bx1);
+            bkx = (_x2 - _x1) / (_bx2 - _bx1);
 
             bby = _y1 - _by1 * (_y2 - _y1) / (_by2 - _by1);
             //масштаб
-            bky = (double)(_y2 - _y1) / (double)(_by2 - _by1);
+            bky = (_y2 - _y1) / (_by2 - _by1);
 
             // The image's pixel corners are pushed through the map. With the example above, a 50
             // px wide image gives _x2 = 20·50 − 100 = 900.
@@ -78,10 +78,10 @@ namespace garveRo
             _ry1 = 0;
             _ry2 = _rastr.Height;
 
-            this._x1 = (double)bkx*(double)_rx1 + bbx;
-            this._y1 = (double)bky*(double)_ry1 + bby;
-            this._x2 = (double)bkx*(double)_rx2 + bbx;
-            this._y2 = (double)bky*(double)_ry2 + bby;
+            this._x1 = bkx*_rx1 + bbx;
+            this._y1 = bky*_ry1 + bby;
+            this._x2 = bkx*_rx2 + bbx;
+            this._y2 = bky*_ry2 + bby;
             this._bx1 = _bx1;
             this._by1 = _by1;
             this._bx2 = _bx2;
@@ -105,21 +105,21 @@ namespace garveRo
             //смещение
             bbx = _x1 - _bx1 * (_x2 - _x1) / (_bx2 - _bx1);
             //масштаб
-            bkx = (double)(_x2 - _x1) / (double)(_bx2 - _bx1);
+            bkx = (_x2 - _x1) / (_bx2 - _bx1);
 
             bby = _y1 - _by1 * (_y2 - _y1) / (_by2 - _by1);
             //масштаб
-            bky = (double)(_y2 - _y1) / (double)(_by2 - _by1);
+            bky = (_y2 - _y1) / (_by2 - _by1);
 
             _rx1 = 0;
             _rx2 = _rastr.Width;
             _ry1 = 0;
             _ry2 = _rastr.Height;
 
-            this._x1 = (double)bkx * (double)_rx1 + bbx;
-            this._y1 = (double)bky * (double)_ry1 + bby;
-            this._x2 = (double)bkx * (double)_rx2 + bbx;
-            this._y2 = (double)bky * (double)_ry2 + bby;
+            this._x1 = bkx * _rx1 + bbx;
+            this._y1 = bky * _ry1 + bby;
+            this._x2 = bkx * _rx2 + bbx;
+            this._y2 = bky * _ry2 + bby;
             this._bx1 = _bx1;
             this._by1 = _by1;
             this._bx2 = _bx2;
