@@ -106,21 +106,21 @@ namespace aldeLia
             ucTypeUse.ucTextValue = dictUseZone.GetValueByCode(typeuse);
             ucTypeUse.ucCODE = typeuse;
             ucUse.ucTextValue = usezone;
-            string a1 = string.Empty;
-            string a2 = string.Empty;
+            string planCode = string.Empty;
+            string applicationCode = string.Empty;
 
             // The classifier codes arrive as "plan*application", for example "A*B" gives "A" and
             // "B". Without a '*' the whole string is the plan code and the application code stays
             // empty.
             string[] mS = (usecode).Split('*');
-            a1 = mS[0];
+            planCode = mS[0];
             if (mS.Length > 1)
-                a2 = mS[1];
+                applicationCode = mS[1];
 
-            ucUseCodeOld.ucTextValue = dictUseTerritorialOld.GetValueByCode(a1);
-            ucUseCodeOld.ucCODE = a1;
-            ucUseCodeNew.ucTextValue =  dictUseTerritorialNew.GetValueByCode(a2);
-            ucUseCodeNew.ucCODE = a2;
+            ucUseCodeOld.ucTextValue = dictUseTerritorialOld.GetValueByCode(planCode);
+            ucUseCodeOld.ucCODE = planCode;
+            ucUseCodeNew.ucTextValue =  dictUseTerritorialNew.GetValueByCode(applicationCode);
+            ucUseCodeNew.ucCODE = applicationCode;
 
             ucMin.ucDoubleValue = usemin;
             ucMax.ucDoubleValue = usemax;
@@ -137,21 +137,21 @@ namespace aldeLia
                     if (s != string.Empty)
                     {
                         string[] l = s.Split('|');
-                        string s1 = l[1];
-                        string s2 = string.Empty;
+                        string name = l[1];
+                        string code = string.Empty;
                         if (l[0] != string.Empty)
                         {
-                            s2 = l[0];
+                            code = l[0];
                         }
                         string s3 = string.Empty;
                         // The code part may itself hold "plan*application". Only the part before
                         // '*' is looked up for the second column.
-                        string[] mS1 = (s2).Split('*');
+                        string[] mS1 = (code).Split('*');
                         s3 = mS1[0];
                         s3 = dictUseTerritorialOld.GetValueByCode(s3);
                         // The whole entry is kept as the row tag, so GetDopString writes it back
                         // unchanged.
-                        ucLevels.AddRow(-1, GetPositionInObjectProp(s1, s3),s);
+                        ucLevels.AddRow(-1, GetPositionInObjectProp(name, s3),s);
                     }
                 }
             }
@@ -223,9 +223,9 @@ namespace aldeLia
                     {
                         // The tag is "code|name". EditUseDop takes the name first, then the code.
                         string[] mS = (curstr).Split('|');
-                        string s1 = mS[1];
-                        string s2 = mS[0];
-                        frm.InitData(s1, s2);
+                        string name = mS[1];
+                        string code = mS[0];
+                        frm.InitData(name, code);
                         if (frm.ShowDialog() == DialogResult.OK)
                         {
                             ucLevels.UpdateRow(e.Row, GetPositionInObjectProp(frm.Use, dictUseTerritorialOld.GetValueByCode(frm.UseCodeOld)));

@@ -5063,10 +5063,10 @@ namespace kiCommonType
         {
             get
             {
-                string tmp = FileParent.flTargetCode;
+                string targetCode = FileParent.flTargetCode;
                 // Both code groups yield ooDefinition; any other code yields ooNop.
-                if (tmp == "25" || tmp == "26" || tmp == "35" || tmp == "36" || tmp == "45" || tmp == "46" || tmp == "55" || tmp == "56") return ALLZUOperation.ooDefinition;
-                else if (tmp == "27" || tmp == "28" || tmp == "37" || tmp == "38" || tmp == "47" || tmp == "48" || tmp == "57" || tmp == "58") return ALLZUOperation.ooDefinition;
+                if (targetCode == "25" || targetCode == "26" || targetCode == "35" || targetCode == "36" || targetCode == "45" || targetCode == "46" || targetCode == "55" || targetCode == "56") return ALLZUOperation.ooDefinition;
+                else if (targetCode == "27" || targetCode == "28" || targetCode == "37" || targetCode == "38" || targetCode == "47" || targetCode == "48" || targetCode == "57" || targetCode == "58") return ALLZUOperation.ooDefinition;
                 else return ALLZUOperation.ooNop;
             }
         }
@@ -5090,8 +5090,8 @@ namespace kiCommonType
         {
             get
             {
-                string tmp = FileParent.flTargetCode;
-                if (tmp == "21" || tmp == "22" || tmp == "23" || tmp == "24" || tmp == "29" || tmp == "31" || tmp == "32" || tmp == "33" || tmp == "34" || tmp == "71" || tmp == "72" || tmp == "41" || tmp == "42" || tmp == "43" || tmp == "44" || tmp == "101" || tmp == "51" || tmp == "52" || tmp == "53" || tmp == "54") return true;
+                string targetCode = FileParent.flTargetCode;
+                if (targetCode == "21" || targetCode == "22" || targetCode == "23" || targetCode == "24" || targetCode == "29" || targetCode == "31" || targetCode == "32" || targetCode == "33" || targetCode == "34" || targetCode == "71" || targetCode == "72" || targetCode == "41" || targetCode == "42" || targetCode == "43" || targetCode == "44" || targetCode == "101" || targetCode == "51" || targetCode == "52" || targetCode == "53" || targetCode == "54") return true;
                 else return false;
             }
         }
