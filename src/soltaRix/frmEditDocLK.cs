@@ -132,7 +132,7 @@ namespace soltaRix
                 if (l.ShowDialog() == DialogResult.OK)
                 {
                     ucDocName.ucTextValue = l.Current.Value[0];
-                    ucDocName.ucValue = (long)l.Current.Id;
+                    ucDocName.ucValue = l.Current.Id;
                     if (ucDocName.ucValue == 3736)
                     {
                         // With Type_Use 1, the attorney document is generated, stored as a new

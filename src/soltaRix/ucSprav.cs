@@ -58,7 +58,7 @@ namespace soltaRix
                     // Only records whose REZ_STR is "Y" are listed. The others stay in curStraxArr
                     // but never get a row.
                     if (str.REZ_STR == "Y")
-                        arr.Add(str.ID, new string[] { objSUBJECT_SPRAV.GetSpravType((long)str.SPRAV_TYPE),
+                        arr.Add(str.ID, new string[] { objSUBJECT_SPRAV.GetSpravType(str.SPRAV_TYPE),
                                                 NullConvertor.DTtoSTR(str.DATE_START),
                                                 NullConvertor.DTtoSTR(str.DATE_END)}, str);
                 }
@@ -90,7 +90,7 @@ namespace soltaRix
                         // The trailing "Y" is passed on every add and update, matching the REZ_STR
                         // filter in InitData, so saved records stay listed after a reload.
                         str.Update(str.ID_SUBJECT, frm.SPRAV_TYPE,"",frm.DATE_START, frm.DATE_END,"Y");
-                        lstStrax.EditData(new alvaVel.recRecord(str.ID, new string[] { objSUBJECT_SPRAV.GetSpravType((long)str.SPRAV_TYPE),
+                        lstStrax.EditData(new alvaVel.recRecord(str.ID, new string[] { objSUBJECT_SPRAV.GetSpravType(str.SPRAV_TYPE),
                                                 NullConvertor.DTtoSTR(str.DATE_START),
                                                 NullConvertor.DTtoSTR(str.DATE_END)}, str));
                     }
@@ -104,7 +104,7 @@ namespace soltaRix
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
                     objSUBJECT_SPRAV str = objSUBJECT_SPRAV.Add(curSUBJECT.ID, frm.SPRAV_TYPE, "",frm.DATE_START, frm.DATE_END,"Y");
-                    lstStrax.AddData(new alvaVel.recRecord(str.ID, new string[] { objSUBJECT_SPRAV.GetSpravType( (long)str.SPRAV_TYPE),
+                    lstStrax.AddData(new alvaVel.recRecord(str.ID, new string[] { objSUBJECT_SPRAV.GetSpravType( str.SPRAV_TYPE),
                                                 NullConvertor.DTtoSTR(str.DATE_START),
                                                 NullConvertor.DTtoSTR(str.DATE_END)}, str));
                     // The image key is the record ID plus 2000000, e.g. ID 57 gives 2000057. Keep
