@@ -198,8 +198,7 @@ namespace soltaRix
         /// </summary>
         public bool IS_USE(DateTime value)
         {
-            bool ret = this.END_DATE >= value & this.BEGIN_DATE <= value;
-            return ret;
+            return this.END_DATE >= value & this.BEGIN_DATE <= value;
         }
 
     }

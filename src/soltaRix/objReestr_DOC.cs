@@ -50,8 +50,7 @@ namespace soltaRix
         {
             // Gives the document name with a "dd.MM.yyyy" date, such as "Minutes от 05.03.2014",
             // already fit for a file name.
-            String name = RemoveInvalidChars(NAME_DOC) + " от " + DATE_DOC.ToString("dd.MM.yyyy");
-            return name;
+            return RemoveInvalidChars(NAME_DOC) + " от " + DATE_DOC.ToString("dd.MM.yyyy");
         }
 
         public static List<objReestr_DOC> GetList()

@@ -55,8 +55,7 @@ namespace soltaRix
             Cmd.Parameters.Add("@description", System.Data.SqlDbType.NVarChar).Value = desc;
             Cmd.ExecuteNonQuery();
             Conn.Close();
-            objSUBJECT_DESC ret = new objSUBJECT_DESC(id_subject, desc);
-            return ret;
+            return new objSUBJECT_DESC(id_subject, desc);
         }
 
         /// <summary>

@@ -97,8 +97,7 @@ namespace soltaRix
                 cmd.ExecuteNonQuery();
                 id_mon = (long)cmd.Parameters["@id_mon"].Value;
             }
-            objSUBJECT_Monitor newobj = new objSUBJECT_Monitor(id_mon, id_check, id_cls);
-            return newobj;
+            return new objSUBJECT_Monitor(id_mon, id_check, id_cls);
         }
         #endregion
 

@@ -69,8 +69,7 @@ namespace soltaRix
                 Cmd.Parameters.Add("@stop_date", System.Data.SqlDbType.DateTime).Value = NullConvertor.DateTimeToDB(lgot_date);
                 Cmd.ExecuteNonQuery();
             }
-            objSUBJECT_SMS ret = new objSUBJECT_SMS(id_subject, sms, inst, lgot_date, ud_desc);
-            return ret;
+            return new objSUBJECT_SMS(id_subject, sms, inst, lgot_date, ud_desc);
         }
 
         /// <summary>

@@ -620,8 +620,7 @@ namespace soltaRix
             // A DBNull return is reported as 0.
             if (cmd.Parameters["@POUT"].Value == DBNull.Value) return 0; else
             {
-                int retVal = Convert.ToInt32(cmd.Parameters["@POUT"].Value);
-                return retVal;
+                return Convert.ToInt32(cmd.Parameters["@POUT"].Value);
             }
             }
         }
@@ -645,8 +644,7 @@ namespace soltaRix
             cmd.ExecuteScalar();
             if (cmd.Parameters["@POUT"].Value == DBNull.Value) return 0; else
             {
-                int retVal = Convert.ToInt32(cmd.Parameters["@POUT"].Value);
-                return retVal;
+                return Convert.ToInt32(cmd.Parameters["@POUT"].Value);
             }
             }
         }
@@ -669,8 +667,7 @@ namespace soltaRix
             cmd.ExecuteScalar();
             if (cmd.Parameters["@POUT"].Value == DBNull.Value) return 0; else
             {
-                int retVal = Convert.ToInt32(cmd.Parameters["@POUT"].Value);
-                return retVal;
+                return Convert.ToInt32(cmd.Parameters["@POUT"].Value);
             }
             }
         }
@@ -693,8 +690,7 @@ namespace soltaRix
             cmd.ExecuteScalar();
             if (cmd.Parameters["@POUT"].Value == DBNull.Value) return 0; else
             {
-                int retVal = Convert.ToInt32(cmd.Parameters["@POUT"].Value);
-                return retVal;
+                return Convert.ToInt32(cmd.Parameters["@POUT"].Value);
             }
             }
         }
@@ -716,8 +712,7 @@ namespace soltaRix
             cmd.ExecuteScalar();
             if (cmd.Parameters["@POUT"].Value == DBNull.Value) return 0; else
             {
-                int retVal = Convert.ToInt32(cmd.Parameters["@POUT"].Value);
-                return retVal;
+                return Convert.ToInt32(cmd.Parameters["@POUT"].Value);
             }
             }
         }
