@@ -640,18 +640,18 @@ namespace soltaRix
                     byte[] bb = Properties.Resources.Приложение_1___форма_уведомления_об_изменении_сведений;
                     // Num_reestr becomes a folder name, so each subject's notification and
                     // attachments are kept apart. Subjects sharing a number would share a folder.
-                    string s2 = s + "\\" + sss.Num_reestr;
-                    Directory.CreateDirectory(s2);
-                    string s3 = s2 + "\\" + "Уведомление.doc";
+                    string subjectFolder = s + "\\" + sss.Num_reestr;
+                    Directory.CreateDirectory(subjectFolder);
+                    string noticeFile = subjectFolder + "\\" + "Уведомление.doc";
                     // The writer must be disposed before Word opens the file. FileShare.None would
                     // otherwise keep Word from opening it. FileMode.Create overwrites a
                     // notification left by an earlier run for the same day and subject.
-                    using (BinaryWriter binWriter = new BinaryWriter(new FileStream(s3, FileMode.Create, FileAccess.Write, FileShare.None)))
+                    using (BinaryWriter binWriter = new BinaryWriter(new FileStream(noticeFile, FileMode.Create, FileAccess.Write, FileShare.None)))
                     {
                         binWriter.Write(bb);
                     }
                     clsWord word = new clsWord();
-                    word.OpenWordFile(s3, false);
+                    word.OpenWordFile(noticeFile, false);
 
                     // The attestat bookmarks come from the subject's Num_spravka and Date_spravka.
                     // The ki date bookmarks come from the chosen day, not from the dates of the
@@ -689,28 +689,28 @@ namespace soltaRix
                     word.SetBookMarkTextE("ki_o_old", ChangeUserData.GetValue(d2, false, "Отчество"), false, false, false);
                     word.SetBookMarkTextE("ki_o_new", ChangeUserData.GetValue(d2, true, "Отчество"), false, false, false);
 
-                    string s4 = ChangeUserData.GetValue(d2, false, "Фамилия");
-                    string s5 = ChangeUserData.GetValue(d2, true, "Фамилия");
-                    string s6 = ChangeUserData.GetValue(d2, false, "Имя");
-                    string s7 = ChangeUserData.GetValue(d2, true, "Имя");
-                    string s8 = ChangeUserData.GetValue(d2, false, "Отчество");
-                    string s9 = ChangeUserData.GetValue(d2, true, "Отчество");
+                    string oldSurname = ChangeUserData.GetValue(d2, false, "Фамилия");
+                    string surname = ChangeUserData.GetValue(d2, true, "Фамилия");
+                    string oldFirstName = ChangeUserData.GetValue(d2, false, "Имя");
+                    string firstName = ChangeUserData.GetValue(d2, true, "Имя");
+                    string oldPatronymic = ChangeUserData.GetValue(d2, false, "Отчество");
+                    string patronymic = ChangeUserData.GetValue(d2, true, "Отчество");
 
                     // An empty new value means that part of the name did not change, so the
                     // subject's current value is used instead. The full and short names are
                     // therefore always filled when the subject has a name.
-                    if (s5 == String.Empty) s5 = sss.F_Subject;
-                    if (s7 == String.Empty) s7 = sss.I_Subject;
-                    if (s9 == String.Empty) s9 = sss.O_Subject;
+                    if (surname == String.Empty) surname = sss.F_Subject;
+                    if (firstName == String.Empty) firstName = sss.I_Subject;
+                    if (patronymic == String.Empty) patronymic = sss.O_Subject;
 
-                    string s11 = s5 + " " + s7 + " " + s9;
+                    string fullName = surname + " " + firstName + " " + patronymic;
                     // Short form is the surname followed by initials, each with a dot. For
                     // example, "Иванов", "Пётр", "Сергеевич" gives "Иванов П.С.". An empty first
-                    // name or patronymic drops its initial instead of throwing on s7[0] or s9[0].
-                    string s10 = s5 + " " + (string.IsNullOrEmpty(s7) ? "" : s7[0] + ".") + (string.IsNullOrEmpty(s9) ? "" : s9[0] + ".");
+                    // name or patronymic drops its initial instead of throwing on firstName[0] or patronymic[0].
+                    string shortName = surname + " " + (string.IsNullOrEmpty(firstName) ? "" : firstName[0] + ".") + (string.IsNullOrEmpty(patronymic) ? "" : patronymic[0] + ".");
 
-                    word.SetBookMarkTextE("ki_full", s11, true, false, false);
-                    word.SetBookMarkTextE("ki_small", s10, true, false, false);
+                    word.SetBookMarkTextE("ki_full", fullName, true, false, false);
+                    word.SetBookMarkTextE("ki_small", shortName, true, false, false);
 
                     word.CloseFile(true, true);
                     #endregion
@@ -722,7 +722,7 @@ namespace soltaRix
                         objFILE[] aa = objFILE.GetFileDOC(dd.ID);
                         foreach (objFILE ff in aa)
                         {
-                            ff.SaveFile(s2);
+                            ff.SaveFile(subjectFolder);
                         }
                     }
                 }
