@@ -254,8 +254,7 @@ namespace xmlTP7
 		{
 			// Saved on every close, including cancel, so the checkbox state persists either way.
 			AllParamXML.SetConfigParam("ZipOnly", this.cbZip.Checked ? "true" : "false");
-			bool flag = this.DialogResult != DialogResult.OK;
-			if (flag)
+			if (this.DialogResult != DialogResult.OK)
 			{
 				e.Cancel = false;
 			}
@@ -288,8 +287,7 @@ namespace xmlTP7
 		public void SaveXML(ALLFileInfoItem file)
 		{
 			// If the directory check fails, neither the file nor the parameter is written.
-			bool flag = ALLDocInfoItem.CheckDirectoryAuto(file.GetDocDir(true));
-			if (flag)
+			if (ALLDocInfoItem.CheckDirectoryAuto(file.GetDocDir(true)))
 			{
 				string filename = file.GetDocDir(true) + "\\" + file.Id.ToString() + "_XML.xml";
 				XmlDocument xmlDocument = new XmlDocument();
@@ -302,13 +300,11 @@ namespace xmlTP7
 				for (int i = 0; i < selectLinks.Length; i++)
 				{
 					string item = selectLinks[i];
-					bool flag2 = item != string.Empty;
-					if (flag2)
+					if (item != string.Empty)
 					{
 						// Paths that are empty or no longer exist on disk are dropped, so a
 						// deleted file disappears from the saved list.
-						bool flag3 = File.Exists(item);
-						if (flag3)
+						if (File.Exists(item))
 						{
 							XmlNode xmlNode3 = xmlDocument.CreateElement("DataGEO");
 							xmlNode3.InnerText = item;
@@ -322,11 +318,9 @@ namespace xmlTP7
 				for (int i = 0; i < selectLinks.Length; i++)
 				{
 					string item2 = selectLinks[i];
-					bool flag4 = item2 != string.Empty;
-					if (flag4)
+					if (item2 != string.Empty)
 					{
-						bool flag5 = File.Exists(item2);
-						if (flag5)
+						if (File.Exists(item2))
 						{
 							XmlNode xmlNode3 = xmlDocument.CreateElement("DataDisposition");
 							xmlNode3.InnerText = item2;
@@ -340,11 +334,9 @@ namespace xmlTP7
 				for (int i = 0; i < selectLinks.Length; i++)
 				{
 					string item3 = selectLinks[i];
-					bool flag6 = item3 != string.Empty;
-					if (flag6)
+					if (item3 != string.Empty)
 					{
-						bool flag7 = File.Exists(item3);
-						if (flag7)
+						if (File.Exists(item3))
 						{
 							XmlNode xmlNode3 = xmlDocument.CreateElement("DataDiagram");
 							xmlNode3.InnerText = item3;
@@ -355,11 +347,9 @@ namespace xmlTP7
 				xmlNode.AppendChild(xmlNode5);
 				XmlNode xmlNode6 = xmlDocument.CreateElement("DataSurveys");
 				string selectLink = this.usRVZip.SelectLink;
-				bool flag8 = selectLink != string.Empty;
-				if (flag8)
+				if (selectLink != string.Empty)
 				{
-					bool flag9 = File.Exists(selectLink);
-					if (flag9)
+					if (File.Exists(selectLink))
 					{
 						XmlNode xmlNode3 = xmlDocument.CreateElement("DataSurvey");
 						xmlNode3.InnerText = selectLink;
@@ -369,11 +359,9 @@ namespace xmlTP7
 				xmlNode.AppendChild(xmlNode6);
 				XmlNode xmlNode7 = xmlDocument.CreateElement("ListTPs");
 				string selectLink2 = this.usListTP.SelectLink;
-				bool flag10 = selectLink2 != string.Empty;
-				if (flag10)
+				if (selectLink2 != string.Empty)
 				{
-					bool flag11 = File.Exists(selectLink2);
-					if (flag11)
+					if (File.Exists(selectLink2))
 					{
 						XmlNode xmlNode3 = xmlDocument.CreateElement("ListTP");
 						xmlNode3.InnerText = selectLink2;
@@ -386,15 +374,12 @@ namespace xmlTP7
 				{
 					// Only entries with a Doc are saved; the hidden technical plan entry added by
 					// InitDocList is skipped.
-					bool flag12 = usListDocMulti.Doc != null;
-					if (flag12)
+					if (usListDocMulti.Doc != null)
 					{
 						string selectLink3 = usListDocMulti.SelectLink;
-						bool flag13 = selectLink3 != string.Empty;
-						if (flag13)
+						if (selectLink3 != string.Empty)
 						{
-							bool flag14 = File.Exists(selectLink3);
-							if (flag14)
+							if (File.Exists(selectLink3))
 							{
 								XmlNode xmlNode3 = xmlDocument.CreateElement("DOCID");
 								this.AddAttribute(xmlDocument, xmlNode3, "ID", usListDocMulti.Doc.Id.ToString(), false);
@@ -422,8 +407,7 @@ namespace xmlTP7
 		{
 			string val = tlsParams.GetValue(file.Id.ToString());
 			string text = file.GetDocDir(true) + "\\" + file.Id.ToString() + "_XML.xml";
-			bool flag = val != string.Empty;
-			if (flag)
+			if (val != string.Empty)
 			{
 				// Written in code page 1251 to match the windows-1251 declaration that SaveXML
 				// puts at the top of the document.
@@ -431,16 +415,14 @@ namespace xmlTP7
 				streamWriter.WriteLine(val);
 				streamWriter.Close();
 			}
-			bool flag2 = File.Exists(text);
-			if (flag2)
+			if (File.Exists(text))
 			{
 				XmlDocument xmlDocument = new XmlDocument();
 				// No external entities or DTDs are resolved while parsing the saved list.
 				xmlDocument.XmlResolver = null;
 				xmlDocument.Load(text);
 				XmlNodeList elementsByTagName = xmlDocument.GetElementsByTagName("DataGEO");
-				bool flag3 = elementsByTagName.Count > 0;
-				if (flag3)
+				if (elementsByTagName.Count > 0)
 				{
 					List<string> list = new List<string>();
 					List<string> list2 = new List<string>();
@@ -448,8 +430,7 @@ namespace xmlTP7
 					foreach (object obj in elementsByTagName)
 					{
 						string innerText = ((XmlNode)obj).InnerText;
-						bool flag4 = innerText != string.Empty;
-						if (flag4)
+						if (innerText != string.Empty)
 						{
 							list.Add(innerText);
 							list2.Add(innerText);
@@ -463,8 +444,7 @@ namespace xmlTP7
 						';'
 					});
 					this.usListGrafGeo.links = list2.ToArray();
-					bool flag5 = text2 != string.Empty;
-					if (flag5)
+					if (text2 != string.Empty)
 					{
 						// The section is ticked only when at least one non-empty path was
 						// restored.
@@ -472,16 +452,14 @@ namespace xmlTP7
 					}
 				}
 				elementsByTagName = xmlDocument.GetElementsByTagName("ListTP");
-				bool flag6 = elementsByTagName.Count > 0;
-				if (flag6)
+				if (elementsByTagName.Count > 0)
 				{
 					List<string> list3 = new List<string>();
 					string text3 = string.Empty;
 					foreach (object obj2 in elementsByTagName)
 					{
 						string str = ((XmlNode)obj2).InnerText;
-						bool flag7 = str != string.Empty;
-						if (flag7)
+						if (str != string.Empty)
 						{
 							list3.Add(str);
 							// Only one path is shown, so when several ListTP elements exist the
@@ -490,15 +468,13 @@ namespace xmlTP7
 						}
 					}
 					this.usListTP.tbLink.Text = text3;
-					bool flag8 = text3 != string.Empty;
-					if (flag8)
+					if (text3 != string.Empty)
 					{
 						this.usListTP.cbUse.Checked = true;
 					}
 				}
 				elementsByTagName = xmlDocument.GetElementsByTagName("DataDisposition");
-				bool flag9 = elementsByTagName.Count > 0;
-				if (flag9)
+				if (elementsByTagName.Count > 0)
 				{
 					List<string> list4 = new List<string>();
 					List<string> list5 = new List<string>();
@@ -506,8 +482,7 @@ namespace xmlTP7
 					foreach (object obj3 in elementsByTagName)
 					{
 						string innerText2 = ((XmlNode)obj3).InnerText;
-						bool flag10 = innerText2 != string.Empty;
-						if (flag10)
+						if (innerText2 != string.Empty)
 						{
 							list4.Add(innerText2);
 							list5.Add(innerText2);
@@ -519,15 +494,13 @@ namespace xmlTP7
 						';'
 					});
 					this.usListGrafSxm.links = list5.ToArray();
-					bool flag11 = text4 != string.Empty;
-					if (flag11)
+					if (text4 != string.Empty)
 					{
 						this.usListGrafSxm.cbUse.Checked = true;
 					}
 				}
 				elementsByTagName = xmlDocument.GetElementsByTagName("DataDiagram");
-				bool flag12 = elementsByTagName.Count > 0;
-				if (flag12)
+				if (elementsByTagName.Count > 0)
 				{
 					List<string> list6 = new List<string>();
 					List<string> list7 = new List<string>();
@@ -535,8 +508,7 @@ namespace xmlTP7
 					foreach (object obj4 in elementsByTagName)
 					{
 						string innerText3 = ((XmlNode)obj4).InnerText;
-						bool flag13 = innerText3 != string.Empty;
-						if (flag13)
+						if (innerText3 != string.Empty)
 						{
 							list6.Add(innerText3);
 							list7.Add(innerText3);
@@ -548,23 +520,20 @@ namespace xmlTP7
 						';'
 					});
 					this.usListGrafPlan.links = list7.ToArray();
-					bool flag14 = text5 != string.Empty;
-					if (flag14)
+					if (text5 != string.Empty)
 					{
 						this.usListGrafPlan.cbUse.Checked = true;
 					}
 				}
 				elementsByTagName = xmlDocument.GetElementsByTagName("DataSurvey");
-				bool flag15 = elementsByTagName.Count > 0;
-				if (flag15)
+				if (elementsByTagName.Count > 0)
 				{
 					List<string> list8 = new List<string>();
 					string text6 = string.Empty;
 					foreach (object obj5 in elementsByTagName)
 					{
 						string innerText4 = ((XmlNode)obj5).InnerText;
-						bool flag16 = innerText4 != string.Empty;
-						if (flag16)
+						if (innerText4 != string.Empty)
 						{
 							list8.Add(innerText4);
 							// As with ListTP, the last non-empty DataSurvey entry wins.
@@ -572,15 +541,13 @@ namespace xmlTP7
 						}
 					}
 					this.usRVZip.tbLink.Text = text6;
-					bool flag17 = text6 != string.Empty;
-					if (flag17)
+					if (text6 != string.Empty)
 					{
 						this.usRVZip.cbUse.Checked = true;
 					}
 				}
 				elementsByTagName = xmlDocument.GetElementsByTagName("DOCID");
-				bool flag18 = elementsByTagName.Count > 0;
-				if (flag18)
+				if (elementsByTagName.Count > 0)
 				{
 					foreach (object obj6 in elementsByTagName)
 					{
@@ -590,14 +557,12 @@ namespace xmlTP7
 						string value = xmlNode.Attributes["ID"].Value;
 						foreach (usListDocMulti usListDocMulti in this.lstDoc)
 						{
-							bool flag19 = usListDocMulti.Doc != null;
-							if (flag19)
+							if (usListDocMulti.Doc != null)
 							{
 								// Matches by document id, so entries whose document is no longer
 								// in lstDoc are ignored. The hidden technical plan entry has no
 								// Doc and is never restored.
-								bool flag20 = usListDocMulti.Doc.Id.ToString() == value;
-								if (flag20)
+								if (usListDocMulti.Doc.Id.ToString() == value)
 								{
 									usListDocMulti.SelectLink = xmlNode.InnerText;
 								}
@@ -614,8 +579,7 @@ namespace xmlTP7
 		/// </summary>
 		public void AddAttribute(XmlDocument xmlFile, XmlNode xn, string name, string value, bool notnull)
 		{
-			bool flag = notnull & (value == string.Empty);
-			if (!flag)
+			if (!(notnull & (value == string.Empty)))
 			{
 				XmlAttribute xmlAttribute = xn.Attributes.Append(xmlFile.CreateAttribute(name));
 				xmlAttribute.Value = value;
@@ -629,8 +593,7 @@ namespace xmlTP7
 		{
 			string result = string.Empty;
 			Configuration configuration = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-			bool flag = configuration.AppSettings.Settings[name] != null;
-			if (flag)
+			if (configuration.AppSettings.Settings[name] != null)
 			{
 				result = configuration.AppSettings.Settings[name].Value;
 			}
@@ -646,8 +609,7 @@ namespace xmlTP7
 			try
 			{
 				Configuration configuration = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-				bool flag = configuration.AppSettings.Settings[name] != null;
-				if (flag)
+				if (configuration.AppSettings.Settings[name] != null)
 				{
 					configuration.AppSettings.Settings[name].Value = val;
 				}
@@ -663,13 +625,11 @@ namespace xmlTP7
 		private void btnOk_Click(object sender, EventArgs e)
 		{
 			// A contour drawing is required unless the file type is 6 or 12.
-			bool flag = this.usListGrafPlan.SelectLink.Length <= 0 && this._file.flType != ((ALLFileType) 6) && this._file.flType != ((ALLFileType) 12);
-			if (!flag)
+			if (!(this.usListGrafPlan.SelectLink.Length <= 0 && this._file.flType != ((ALLFileType) 6) && this._file.flType != ((ALLFileType) 12)))
 			{
 				// The office address is required only while tbOrgGet is visible, which is delivery
 				// option 0.
-				bool flag2 = this.tbOrgGet.Visible && this.tbOrgGet.Text == string.Empty;
-				if (flag2)
+				if (this.tbOrgGet.Visible && this.tbOrgGet.Text == string.Empty)
 				{
 					MessageBox.Show("Отсутствует адрес офиса получения документов");
 				}
@@ -694,8 +654,7 @@ namespace xmlTP7
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}
