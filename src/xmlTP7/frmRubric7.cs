@@ -46,7 +46,7 @@ namespace xmlTP7
 			this.usListGrafGeo.Init("Схема геодезических построений", true, true, false, false, false, obj.FileParent);
 			this.usListGrafSxm.Init("Схема расположения на участке", true, true, false, false, false, obj.FileParent);
 			bool hasContour = false;
-			if (obj.FileParent.flType == ((ALLFileType) 7))
+			if (obj.FileParent.flType == ALLFileType.ftBuilding)
 			{
                 hasContour = true;
 				this.usListGrafPlan.Init("Чертеж контура", hasContour, true, false, false, false, obj.FileParent);
@@ -60,7 +60,7 @@ namespace xmlTP7
 			this.usListTP.Init("Технический план", false, true, false, false, false, obj.FileParent);
 			// Replaces the file passed to the constructor; SaveXML and the OK check use this one.
 			this._file = obj.FileParent;
-			if (obj.FileParent.flType == ((ALLFileType) 6))
+			if (obj.FileParent.flType == ALLFileType.ftFlat)
 			{
 				this.usListGrafGeo.Visible = false;
 				this.usListGrafSxm.Visible = false;
@@ -625,7 +625,7 @@ namespace xmlTP7
 		private void btnOk_Click(object sender, EventArgs e)
 		{
 			// A contour drawing is required unless the file type is 6 or 12.
-			if (!(this.usListGrafPlan.SelectLink.Length <= 0 && this._file.flType != ((ALLFileType) 6) && this._file.flType != ((ALLFileType) 12)))
+			if (!(this.usListGrafPlan.SelectLink.Length <= 0 && this._file.flType != ALLFileType.ftFlat && this._file.flType != ((ALLFileType) 12)))
 			{
 				// The office address is required only while tbOrgGet is visible, which is delivery
 				// option 0.
