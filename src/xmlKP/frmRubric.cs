@@ -86,7 +86,7 @@ namespace xmlKP
                                 XmlNode XMLDocID = xmlDoc.CreateElement("DOCID");
                                 // notnull is false, so the ID attribute is written even when the
                                 // value is empty.
-                                AddAttribute(xmlDoc, XMLDocID, "ID", ((ALLDocInfoItem)doc.Doc).Id.ToString(), false);
+                                AddAttribute(xmlDoc, XMLDocID, "ID", doc.Doc.Id.ToString(), false);
                                 XMLDocID.InnerText = link;
                                 XMLDocIDs.AppendChild(XMLDocID);
                             }
@@ -164,7 +164,7 @@ namespace xmlKP
                         {
                             if (doc.Doc != null)
                             {
-                                if (((ALLDocInfoItem)doc.Doc).Id.ToString() == sid)
+                                if (doc.Doc.Id.ToString() == sid)
                                 { doc.SelectLink = docid.InnerText; }
                             }
                         }

@@ -75,7 +75,7 @@ namespace xmlKPT2
                 // Region is shifted by 24 and area by 17, so a block above 17 bits or an area
                 // above 7 bits overlaps the higher parts; collisions only slow lookups, since
                 // Equals still compares all three.
-                return (int)((_region << 24) | (_area << 17) | (_block));
+                return (_region << 24) | (_area << 17) | (_block);
             }
         }
 
@@ -341,7 +341,7 @@ namespace xmlKPT2
             {
                 // Only block and plot feed the hash; plot above 14 bits overlaps the block bits.
                 // Region, area and StrPlot do not contribute, which only raises collisions.
-                return (int)((_block << 14) | (_plot));
+                return (_block << 14) | (_plot);
             }
         }
         public override bool Equals(object obj)

@@ -1544,7 +1544,7 @@ namespace xmlKPT2
         }
       }
 
-      bool Many = (bool)(conts.Length > 1);
+      bool Many = conts.Length > 1;
       if (Many)
         Node = doc.CreateElement("Contours");
       else

@@ -971,7 +971,7 @@ namespace xmlMP
                 Definition = string.Empty;
                 ow = string.Empty;
 
-                ALLSmegZUInfoItem[] SmegSegment = ALLSmegZUInfoItem.GetList(obj.FileParent, (long)SegmentIn.segId, ALLSmegZUParentType.ZUBorder);
+                ALLSmegZUInfoItem[] SmegSegment = ALLSmegZUInfoItem.GetList(obj.FileParent, SegmentIn.segId, ALLSmegZUParentType.ZUBorder);
 
                 yo = false;
 

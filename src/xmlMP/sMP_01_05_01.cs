@@ -75,7 +75,7 @@ namespace xmlMP
         {
             // Always adds the attribute, even when the value is empty; the last argument is not
             // read.
-            XmlAttribute attr = (XmlAttribute)xn.Attributes.Append(xmlFile.CreateAttribute(name));
+            XmlAttribute attr = xn.Attributes.Append(xmlFile.CreateAttribute(name));
             attr.Value = value;
         }
         protected void AddAttributeIfNotEmpty(XmlDocument xmlFile, XmlNode xn, string name, string value)
@@ -84,7 +84,7 @@ namespace xmlMP
             // value is still simply skipped.
             if (value != null & value!=string.Empty)
             {
-                XmlAttribute attr = (XmlAttribute)xn.Attributes.Append(xmlFile.CreateAttribute(name));
+                XmlAttribute attr = xn.Attributes.Append(xmlFile.CreateAttribute(name));
                 attr.Value = value;
             }
         }

@@ -612,7 +612,7 @@ namespace xmlMP8
 
                 // This is the stored record of the same plot. When it is absent, the contour
                 // writer receives null as the previous contours.
-                ALLObjectInfoItem objINGKN = (ALLObjectInfoItem)obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true);
+                ALLObjectInfoItem objINGKN = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true);
                 geomContourItem[] PmcINGKN = null;
                 if (objINGKN != null)
                 {

@@ -22,7 +22,7 @@ namespace xmlTP
             // does not match string.Empty and is still written.
             if (notnull & value == string.Empty)
                 return;
-            XmlAttribute attr = (XmlAttribute)xn.Attributes.Append(xmlFile.CreateAttribute(name));
+            XmlAttribute attr = xn.Attributes.Append(xmlFile.CreateAttribute(name));
             attr.Value = value;
         }
 

@@ -319,7 +319,7 @@ namespace xmlTP_line
             XmlNode InputData = doc.CreateElement("InputData");
             // Образ-копия, Образы документов 
             XmlNode Documents = doc.CreateElement("Documents");
-            ALLDocInfoItem[] docs = (ALLDocInfoItem[])arrObj[0].FileParent.GetDocList();
+            ALLDocInfoItem[] docs = arrObj[0].FileParent.GetDocList();
             foreach (ALLDocInfoItem dvi in docs)
             {
                 // Only documents marked for inclusion are written, and only when the form row for
@@ -607,7 +607,7 @@ namespace xmlTP_line
             // Приложения
             XmlNode Appendix = doc.CreateElement("Appendix");
             bool AddInMP = false;
-            ALLDocInfoItem[] docs2 = (ALLDocInfoItem[])arrObj[0].FileParent.GetDocList();
+            ALLDocInfoItem[] docs2 = arrObj[0].FileParent.GetDocList();
             // Appendix entries come from documents marked for the plan (doInMPlan). The form's
             // ticks apply in the same way as for Documents.
             foreach (ALLDocInfoItem dvi in docs2)
@@ -762,7 +762,7 @@ namespace xmlTP_line
             XmlNode InputData = doc.CreateElement("InputData");
             // Образ-копия, Образы документов 
             XmlNode Documents = doc.CreateElement("Documents");
-            ALLDocInfoItem[] docs = (ALLDocInfoItem[])arrObj[0].FileParent.GetDocList();
+            ALLDocInfoItem[] docs = arrObj[0].FileParent.GetDocList();
             foreach (ALLDocInfoItem dvi in docs)
             {
                 if (!dvi.doInclude) continue;
@@ -1027,7 +1027,7 @@ namespace xmlTP_line
             // Приложения
             XmlNode Appendix = doc.CreateElement("Appendix");
             bool AddInMP = false;
-            ALLDocInfoItem[] docs2 = (ALLDocInfoItem[])arrObj[0].FileParent.GetDocList();
+            ALLDocInfoItem[] docs2 = arrObj[0].FileParent.GetDocList();
             foreach (ALLDocInfoItem dvi in docs2)
             {
                 if (!dvi.doInMPlan) continue;
