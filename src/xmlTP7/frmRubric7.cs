@@ -406,27 +406,27 @@ namespace xmlTP7
 		public void LoadXML(ALLFileInfoItem file)
 		{
 			string val = tlsParams.GetValue(file.Id.ToString());
-			string text = file.GetDocDir(true) + "\\" + file.Id.ToString() + "_XML.xml";
+			string filename = file.GetDocDir(true) + "\\" + file.Id.ToString() + "_XML.xml";
 			if (val != string.Empty)
 			{
 				// Written in code page 1251 to match the windows-1251 declaration that SaveXML
 				// puts at the top of the document.
-				StreamWriter streamWriter = new StreamWriter(text, false, Encoding.GetEncoding(1251));
+				StreamWriter streamWriter = new StreamWriter(filename, false, Encoding.GetEncoding(1251));
 				streamWriter.WriteLine(val);
 				streamWriter.Close();
 			}
-			if (File.Exists(text))
+			if (File.Exists(filename))
 			{
 				XmlDocument xmlDocument = new XmlDocument();
 				// No external entities or DTDs are resolved while parsing the saved list.
 				xmlDocument.XmlResolver = null;
-				xmlDocument.Load(text);
+				xmlDocument.Load(filename);
 				XmlNodeList elementsByTagName = xmlDocument.GetElementsByTagName("DataGEO");
 				if (elementsByTagName.Count > 0)
 				{
 					List<string> list = new List<string>();
 					List<string> list2 = new List<string>();
-					string text2 = string.Empty;
+					string geoLinks = string.Empty;
 					foreach (object obj in elementsByTagName)
 					{
 						string innerText = ((XmlNode)obj).InnerText;
@@ -434,17 +434,17 @@ namespace xmlTP7
 						{
 							list.Add(innerText);
 							list2.Add(innerText);
-							text2 = text2 + innerText + ";";
+							geoLinks = geoLinks + innerText + ";";
 						}
 					}
 					// Multiple paths are joined with ';' and the trailing separator is dropped.
 					// For example, "a.dxf" and "b.dxf" become "a.dxf;b.dxf".
-					this.usListGrafGeo.tbLink.Text = text2.TrimEnd(new char[]
+					this.usListGrafGeo.tbLink.Text = geoLinks.TrimEnd(new char[]
 					{
 						';'
 					});
 					this.usListGrafGeo.links = list2.ToArray();
-					if (text2 != string.Empty)
+					if (geoLinks != string.Empty)
 					{
 						// The section is ticked only when at least one non-empty path was
 						// restored.
@@ -455,7 +455,7 @@ namespace xmlTP7
 				if (elementsByTagName.Count > 0)
 				{
 					List<string> list3 = new List<string>();
-					string text3 = string.Empty;
+					string tpLink = string.Empty;
 					foreach (object obj2 in elementsByTagName)
 					{
 						string str = ((XmlNode)obj2).InnerText;
@@ -464,11 +464,11 @@ namespace xmlTP7
 							list3.Add(str);
 							// Only one path is shown, so when several ListTP elements exist the
 							// last non-empty one wins.
-							text3 = str;
+							tpLink = str;
 						}
 					}
-					this.usListTP.tbLink.Text = text3;
-					if (text3 != string.Empty)
+					this.usListTP.tbLink.Text = tpLink;
+					if (tpLink != string.Empty)
 					{
 						this.usListTP.cbUse.Checked = true;
 					}
@@ -478,7 +478,7 @@ namespace xmlTP7
 				{
 					List<string> list4 = new List<string>();
 					List<string> list5 = new List<string>();
-					string text4 = string.Empty;
+					string dispositionLinks = string.Empty;
 					foreach (object obj3 in elementsByTagName)
 					{
 						string innerText2 = ((XmlNode)obj3).InnerText;
@@ -486,15 +486,15 @@ namespace xmlTP7
 						{
 							list4.Add(innerText2);
 							list5.Add(innerText2);
-							text4 = text4 + innerText2 + ";";
+							dispositionLinks = dispositionLinks + innerText2 + ";";
 						}
 					}
-					this.usListGrafSxm.tbLink.Text = text4.TrimEnd(new char[]
+					this.usListGrafSxm.tbLink.Text = dispositionLinks.TrimEnd(new char[]
 					{
 						';'
 					});
 					this.usListGrafSxm.links = list5.ToArray();
-					if (text4 != string.Empty)
+					if (dispositionLinks != string.Empty)
 					{
 						this.usListGrafSxm.cbUse.Checked = true;
 					}
@@ -504,7 +504,7 @@ namespace xmlTP7
 				{
 					List<string> list6 = new List<string>();
 					List<string> list7 = new List<string>();
-					string text5 = string.Empty;
+					string diagramLinks = string.Empty;
 					foreach (object obj4 in elementsByTagName)
 					{
 						string innerText3 = ((XmlNode)obj4).InnerText;
@@ -512,15 +512,15 @@ namespace xmlTP7
 						{
 							list6.Add(innerText3);
 							list7.Add(innerText3);
-							text5 = text5 + innerText3 + ";";
+							diagramLinks = diagramLinks + innerText3 + ";";
 						}
 					}
-					this.usListGrafPlan.tbLink.Text = text5.TrimEnd(new char[]
+					this.usListGrafPlan.tbLink.Text = diagramLinks.TrimEnd(new char[]
 					{
 						';'
 					});
 					this.usListGrafPlan.links = list7.ToArray();
-					if (text5 != string.Empty)
+					if (diagramLinks != string.Empty)
 					{
 						this.usListGrafPlan.cbUse.Checked = true;
 					}
@@ -529,7 +529,7 @@ namespace xmlTP7
 				if (elementsByTagName.Count > 0)
 				{
 					List<string> list8 = new List<string>();
-					string text6 = string.Empty;
+					string surveyLink = string.Empty;
 					foreach (object obj5 in elementsByTagName)
 					{
 						string innerText4 = ((XmlNode)obj5).InnerText;
@@ -537,11 +537,11 @@ namespace xmlTP7
 						{
 							list8.Add(innerText4);
 							// As with ListTP, the last non-empty DataSurvey entry wins.
-							text6 = innerText4;
+							surveyLink = innerText4;
 						}
 					}
-					this.usRVZip.tbLink.Text = text6;
-					if (text6 != string.Empty)
+					this.usRVZip.tbLink.Text = surveyLink;
+					if (surveyLink != string.Empty)
 					{
 						this.usRVZip.cbUse.Checked = true;
 					}
