@@ -61,17 +61,17 @@ namespace xmlKPT
             {
                 if (File.Exists(link))
                 {
-                    string[] a1 = link.Split('\\');
-                    string[] a2 = a1[a1.Length - 1].Split('.');
+                    string[] pathParts = link.Split('\\');
+                    string[] nameParts = pathParts[pathParts.Length - 1].Split('.');
 
-                    string newFileName = "pfile" + docid.ToString() + "." + a2[a2.Length - 1];
+                    string newFileName = "pfile" + docid.ToString() + "." + nameParts[nameParts.Length - 1];
 
                     if (!docum.doECP)
                     {
                         // Without doECP the original file name is kept and a ".sig" next to the
                         // source is copied as well. With doECP the file is renamed to pfile plus
                         // docid and no signature is copied.
-                        newFileName = a1[a1.Length - 1];
+                        newFileName = pathParts[pathParts.Length - 1];
                         if (File.Exists(dest + "\\" + newFileName) && !SameFile(link, dest + "\\" + newFileName)) newFileName = docid.ToString() + "_" + newFileName;
                         if (File.Exists(link + ".sig"))
                         {

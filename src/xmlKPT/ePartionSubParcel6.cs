@@ -67,16 +67,16 @@ namespace xmlKPT
                 if (File.Exists(link))
                 {
                     // The name is split on backslashes only, so the last segment is the file name.
-                    // For "C:\\docs\\plan.v2.pdf", a1 ends with "plan.v2.pdf" and a2 ends with
+                    // For "C:\\docs\\plan.v2.pdf", pathParts ends with "plan.v2.pdf" and nameParts ends with
                     // "pdf".
-                    string[] a1 = link.Split('\\');
-                    string[] a2 = a1[a1.Length - 1].Split('.');
+                    string[] pathParts = link.Split('\\');
+                    string[] nameParts = pathParts[pathParts.Length - 1].Split('.');
 
                     // Renamed target, e.g. docid 42 and extension pdf give "pfile42.pdf". A name
                     // without a dot keeps the whole name as its extension, so "scan" becomes
                     // "pfile42.scan".
                     string newFileName = "pfile" + docid.ToString() + "." +
-                                         a2[a2.Length - 1];
+                                         nameParts[nameParts.Length - 1];
 
                     // When doECP is false the file keeps its own name, prefixed with docid only if
                     // a different file of that name is already in dest, and its detached ".sig"
@@ -84,7 +84,7 @@ namespace xmlKPT
                     // and no signature is copied.
                     if (!docum.doECP)
                     {
-                        newFileName = a1[a1.Length-1];
+                        newFileName = pathParts[pathParts.Length-1];
                         if (File.Exists(dest + "\\" + newFileName) && !SameFile(link, dest + "\\" + newFileName))
                             newFileName = docid.ToString() + "_" + newFileName;
                         if (File.Exists(link+ ".sig"))

@@ -70,11 +70,11 @@ namespace xmlKPT
             {
                 if (File.Exists(link))
                 {
-                    string[] a1 = link.Split('\\');
-                    string[] a2 = a1[a1.Length - 1].Split('.');
+                    string[] pathParts = link.Split('\\');
+                    string[] nameParts = pathParts[pathParts.Length - 1].Split('.');
 
                     string newFileName = "pfile" + docid.ToString() + "." +
-                                         a2[a2.Length - 1];
+                                         nameParts[nameParts.Length - 1];
 
                     // Unlike the sub-part builders, this copy always overwrites and ignores
                     // signatures.
