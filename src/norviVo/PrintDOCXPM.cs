@@ -64,19 +64,19 @@ namespace norviVo
             {
                 this._name = 3;
             }
-            foreach (LMObject obj2 in arrObj)
+            foreach (LMObject item in arrObj)
             {
-                if (obj2.Name < 0)
+                if (item.Name < 0)
                 {
-                    throw new ArgumentException("Участок " + obj2.CadNumStr + " не имеет наименования!");
+                    throw new ArgumentException("Участок " + item.CadNumStr + " не имеет наименования!");
                 }
-                if (obj2.Name > 5)
+                if (item.Name > 5)
                 {
-                    throw new ArgumentException("Участок " + obj2.CadNumStr + " имеет ошибочное наименование!");
+                    throw new ArgumentException("Участок " + item.CadNumStr + " имеет ошибочное наименование!");
                 }
                 // The mapped local value is not used further, so only the range checks affect the
                 // result.
-                int name = obj2.Name;
+                int name = item.Name;
                 if (name == 4)
                 {
                     name = 3;
@@ -90,20 +90,20 @@ namespace norviVo
         /// </summary>
         private bool FindFromSource(ALLObjectInfoItem obj, IList<ALLObjectInfoItem> arrObj, out bool noPoint)
         {
-            bool flag = false;
+            bool hasPoints = false;
             noPoint = false;
             foreach (ALLObjectInfoItem item in arrObj)
             {
                 if ((obj.zuVellenixlNumber == item.zuVellenixlNumber) && (item.Points.Length != 0))
                 {
-                    flag = true;
+                    hasPoints = true;
                 }
                 if ((obj.zuVellenixlNumber == item.zuVellenixlNumber) && (item.Points.Length == 0))
                 {
                     noPoint = true;
                 }
             }
-            return flag;
+            return hasPoints;
         }
 
         /// <summary>
@@ -112,7 +112,7 @@ namespace norviVo
         /// </summary>
         private bool FindPartFromSource(ALLObjPartInfoItem part, IList<ALLObjectInfoItem> arrObj, out bool noPoint)
         {
-            bool flag = false;
+            bool hasPoints = false;
             noPoint = false;
             foreach (ALLObjectInfoItem item in arrObj)
             {
@@ -122,7 +122,7 @@ namespace norviVo
                     {
                         if ((part.partNumberRecord == item2.partNumberRecord) && (item2.Points.Length != 0))
                         {
-                            flag = true;
+                            hasPoints = true;
                         }
                         if ((part.partNumberRecord == item2.partNumberRecord) && (item2.Points.Length == 0))
                         {
@@ -131,49 +131,49 @@ namespace norviVo
                     }
                 }
             }
-            return flag;
+            return hasPoints;
         }
 
         private bool FindFromSource(LMObject obj, IList<LMObject> arrObj, out bool noPoint)
         {
-            bool flag = false;
+            bool hasPoints = false;
             noPoint = false;
-            foreach (LMObject obj2 in arrObj)
+            foreach (LMObject source in arrObj)
             {
-                if ((obj.CadNumStr == obj2.CadNumStr) && (obj2.Points.Length != 0))
+                if ((obj.CadNumStr == source.CadNumStr) && (source.Points.Length != 0))
                 {
-                    flag = true;
+                    hasPoints = true;
                 }
-                if ((obj.CadNumStr == obj2.CadNumStr) && (obj2.Points.Length == 0))
+                if ((obj.CadNumStr == source.CadNumStr) && (source.Points.Length == 0))
                 {
                     noPoint = true;
                 }
             }
-            return flag;
+            return hasPoints;
         }
 
         private bool FindPartFromSource(LMObjPart part, IList<LMObject> arrObj, out bool noPoint)
         {
-            bool flag = false;
+            bool hasPoints = false;
             noPoint = false;
-            foreach (LMObject obj2 in arrObj)
+            foreach (LMObject source in arrObj)
             {
-                if (part.Object.CadNumStr == obj2.CadNumStr)
+                if (part.Object.CadNumStr == source.CadNumStr)
                 {
-                    foreach (LMObjPart part2 in obj2.Parts)
+                    foreach (LMObjPart sourcePart in source.Parts)
                     {
-                        if ((part.Num == part2.Num) && (part2.Points.Length != 0))
+                        if ((part.Num == sourcePart.Num) && (sourcePart.Points.Length != 0))
                         {
-                            flag = true;
+                            hasPoints = true;
                         }
-                        if ((part.Num == part2.Num) && (part2.Points.Length == 0))
+                        if ((part.Num == sourcePart.Num) && (sourcePart.Points.Length == 0))
                         {
                             noPoint = true;
                         }
                     }
                 }
             }
-            return flag;
+            return hasPoints;
         }
 
         /// <summary>
@@ -207,17 +207,17 @@ namespace norviVo
             {
                 // _project must be set before this call, since its File is read for every object.
                 this._links[i] = new LMObjectLinks(this._project.File, arrObj[i].Id, allsrc);
-                foreach (LMObject obj2 in this._links[i].ObjSrc)
+                foreach (LMObject source in this._links[i].ObjSrc)
                 {
-                    if (obj2 != null)
+                    if (source != null)
                     {
-                        if (!this._dictSrcObj.ContainsKey(obj2.Id))
+                        if (!this._dictSrcObj.ContainsKey(source.Id))
                         {
                             if (this._cnb == null)
                             {
-                                this._cnb = obj2.CadNum.NumBlock;
+                                this._cnb = source.CadNum.NumBlock;
                             }
-                            this._dictSrcObj.Add(obj2.Id, obj2);
+                            this._dictSrcObj.Add(source.Id, source);
                         }
                     }
                 }
@@ -255,12 +255,12 @@ namespace norviVo
         {
             this._points.Clear();
             this._segments.Clear();
-            foreach (LMObject obj2 in this._dictSrcObj.Values)
+            foreach (LMObject source in this._dictSrcObj.Values)
             {
-                this.AddSegmentsMP(obj2.Segments, true, false, true);
+                this.AddSegmentsMP(source.Segments, true, false, true);
                 if (Part)
                 {
-                    foreach (LMObjPart part in obj2.PartsLoc)
+                    foreach (LMObjPart part in source.PartsLoc)
                     {
                         this.AddSegmentsMP(part.Segments, true, true, true);
                     }
@@ -290,9 +290,9 @@ namespace norviVo
         private void InitPointsMP(bool Part)
         {
             this._points.Clear();
-            foreach (LMObject obj2 in this._dictSrcObj.Values)
+            foreach (LMObject source in this._dictSrcObj.Values)
             {
-                this.AddPointsMP(obj2.Points, false, obj2.Req["nAdjustSquare"].ToString().Length > 0);
+                this.AddPointsMP(source.Points, false, source.Req["nAdjustSquare"].ToString().Length > 0);
             }
         }
 
@@ -310,7 +310,7 @@ namespace norviVo
             // item keeps CZU and pntEnough even when it is not stored.
             mpa.CZU = prCZU;
             mpa.pntEnough |= prAdjust;
-            bool flag = true;
+            bool isNew = true;
             for (int i = 0; i < this._points.Count; i++)
             {
                 geomPointItem item = this._points[i];
@@ -318,14 +318,14 @@ namespace norviVo
                 // is replaced by a deleted incoming point.
                 if (item.EqualsXY(mpa))
                 {
-                    flag = false;
+                    isNew = false;
                     if (mpa.pntIsDel)
                     {
                         this._points[i] = mpa;
                     }
                 }
             }
-            if (flag)
+            if (isNew)
             {
                 this._points.Add(mpa);
             }
@@ -343,7 +343,7 @@ namespace norviVo
         {
             sga.CZU = prCZU;
             sga.ISX = ISX;
-            bool flag = true;
+            bool isNew = true;
             for (int i = 0; i < this._segments.Count; i++)
             {
                 geomSegmentItem item = this._segments[i];
@@ -355,10 +355,10 @@ namespace norviVo
                     {
                         this._segments[i] = sga;
                     }
-                    flag = false;
+                    isNew = false;
                 }
             }
-            if (flag)
+            if (isNew)
             {
                 this._segments.Add(sga);
                 // segStatus is set after Add on the same object, so the stored entry carries the
@@ -382,23 +382,23 @@ namespace norviVo
 
         private void AddSegmentsParcel(geomSegmentItem[] arrSG, bool src, bool prCZU, bool ISX, bool prAdjust, string categoryerror)
         {
-            double num = 0.0;
+            double limit = 0.0;
             string str = categoryerror;
             if (str != null)
             {
                 if (str != string.Empty)
                 {
-                    num = Convert.ToDouble(str);
+                    limit = Convert.ToDouble(str);
                 }
             }
             foreach (geomSegmentItem item in arrSG)
             {
                 // The larger of the two end errors decides; a segment whose errors are both 0 is
                 // never marked enough, even when the limit is positive.
-                double num2 = Math.Max(item.EndError, item.BegError);
+                double maxError = Math.Max(item.EndError, item.BegError);
                 // Example: errors 0.05 and 0.08 with limit 0.10 give 0.08, so Enough is true; with
                 // limit 0.07 it is false.
-                item.Enough = ((num2 != 0.0) && (num2 <= num)) ? true : false;
+                item.Enough = ((maxError != 0.0) && (maxError <= limit)) ? true : false;
                 this.AddSegmentParcel(item, src, prCZU, ISX, prAdjust);
             }
         }
@@ -407,7 +407,7 @@ namespace norviVo
         {
             sga.CZU = prCZU;
             sga.ISX = ISX;
-            bool flag = true;
+            bool isNew = true;
             for (int i = 0; i < this._segments.Count; i++)
             {
                 geomSegmentItem item = this._segments[i];
@@ -423,10 +423,10 @@ namespace norviVo
                         sga.Enough |= prAdjust;
                         this._segments[i] = sga;
                     }
-                    flag = false;
+                    isNew = false;
                 }
             }
-            if (flag)
+            if (isNew)
             {
                 sga.Enough |= prAdjust;
                 this._segments.Add(sga);
@@ -449,7 +449,7 @@ namespace norviVo
 
         private void AddPointsParcel(geomPointItem[] arrMP, bool prCZU, bool prAdjust, string categoryerror)
         {
-            double num = 0.0;
+            double limit = 0.0;
             string str = categoryerror;
             if (str != null)
             {
@@ -457,14 +457,14 @@ namespace norviVo
                 {
                     // Same culture-dependent parse as for segments; a missing code gives 0, which
                     // with the nonzero check marks no point as enough.
-                    num = Convert.ToDouble(str);
+                    limit = Convert.ToDouble(str);
                 }
             }
             foreach (geomPointItem item in arrMP)
             {
                 // A point with zero error is never enough by tolerance; prAdjust can still set it
                 // in AddPointParcel.
-                item.pntEnough = (item.pntError <= num) && (item.pntError != 0.0);
+                item.pntEnough = (item.pntError <= limit) && (item.pntError != 0.0);
                 this.AddPointParcel(item, prCZU, prAdjust);
             }
         }
@@ -475,13 +475,13 @@ namespace norviVo
             // The flag is ORed in before matching, so a point from a parcel with pmSquare above 0
             // always counts as enough whatever its error.
             mpa.pntEnough |= prAdjust;
-            bool flag = true;
+            bool isNew = true;
             for (int i = 0; i < this._points.Count; i++)
             {
                 geomPointItem item = this._points[i];
                 if (item.EqualsXY(mpa))
                 {
-                    flag = false;
+                    isNew = false;
                     // Unlike AddPointMP, an enough point also replaces the stored one, so later
                     // calls win when they carry a better status.
                     if (mpa.pntIsDel || mpa.pntEnough)
@@ -490,7 +490,7 @@ namespace norviVo
                     }
                 }
             }
-            if (flag)
+            if (isNew)
             {
                 this._points.Add(mpa);
             }
@@ -626,15 +626,15 @@ namespace norviVo
         /// </summary>
         protected bool FindPointOMS(List<DocMapObject> lst, DocMapObject obj)
         {
-            bool flag = false;
-            foreach (DocMapObject obj2 in lst)
+            bool found = false;
+            foreach (DocMapObject item in lst)
             {
-                if (((((obj2.objContur[0].X[0] == obj.objContur[0].X[0]) && (obj2.objContur[0].Y[0] == obj.objContur[0].Y[0])) && true) && (obj2.Name == obj.Name)) && true)
+                if (((((item.objContur[0].X[0] == obj.objContur[0].X[0]) && (item.objContur[0].Y[0] == obj.objContur[0].Y[0])) && true) && (item.Name == obj.Name)) && true)
                 {
-                    flag = true;
+                    found = true;
                 }
             }
-            return flag;
+            return found;
         }
 
         /// <summary>
@@ -642,15 +642,15 @@ namespace norviVo
         /// </summary>
         protected bool FindLineOMS(List<DocMapObject> lst, DocMapObject obj)
         {
-            bool flag = false;
-            foreach (DocMapObject obj2 in lst)
+            bool found = false;
+            foreach (DocMapObject item in lst)
             {
-                if (((((((obj2.objContur[0].X[0] == obj.objContur[0].X[0]) && (obj2.objContur[0].Y[0] == obj.objContur[0].Y[0])) && ((obj2.objContur[0].X[1] == obj.objContur[0].X[1]) && (obj2.objContur[0].Y[1] == obj.objContur[0].Y[1]))) && true) && (obj2.Name == obj.Name)) && true) && true)
+                if (((((((item.objContur[0].X[0] == obj.objContur[0].X[0]) && (item.objContur[0].Y[0] == obj.objContur[0].Y[0])) && ((item.objContur[0].X[1] == obj.objContur[0].X[1]) && (item.objContur[0].Y[1] == obj.objContur[0].Y[1]))) && true) && (item.Name == obj.Name)) && true) && true)
                 {
-                    flag = true;
+                    found = true;
                 }
             }
-            return flag;
+            return found;
         }
 
         /// <summary>
@@ -808,51 +808,51 @@ namespace norviVo
         public string GetCharCZU(LMObjPart p)
         {
             string str = string.Empty;
-            string str2 = p.Req["cCharacter"].ToString();
-            string str3 = string.Empty;
+            string character = p.Req["cCharacter"].ToString();
+            string subjectName = string.Empty;
             if (p.Subject != null)
             {
-                str3 = p.Subject.Req["cNameNominative"].ToString();
+                subjectName = p.Subject.Req["cNameNominative"].ToString();
             }
-            string str4 = string.Empty;
+            string realtyText = string.Empty;
             if (p.Req["bOn"].ToString() == "1")
             {
-                str4 = "Часть земельного участка занята объектом недвижимости " + p.Req["cNameOn"].ToString() + " " + p.Req["cNumOn"].ToString();
+                realtyText = "Часть земельного участка занята объектом недвижимости " + p.Req["cNameOn"].ToString() + " " + p.Req["cNumOn"].ToString();
             }
-            string str5 = "";
-            string str6 = "";
-            if (str2 != string.Empty)
+            string characterBreak = "";
+            string subjectBreak = "";
+            if (character != string.Empty)
             {
-                str5 = "\r";
+                characterBreak = "\r";
             }
-            if (str3 != string.Empty)
+            if (subjectName != string.Empty)
             {
-                str6 = "\r";
+                subjectBreak = "\r";
             }
-            return (str2 + str5 + str3 + str6 + str4);
+            return (character + characterBreak + subjectName + subjectBreak + realtyText);
         }
 
         public string GetCharCZU(ALLObjPartInfoItem p)
         {
             string str = string.Empty;
-            string str2 = p.partEncumbranceName;
-            string str3 = "";
-            string str4 = string.Empty;
+            string character = p.partEncumbranceName;
+            string subjectName = "";
+            string realtyText = string.Empty;
             if (p.partIsObjectRealty)
             {
-                str4 = "Часть земельного участка занята объектом недвижимости " + p.partObjectRealtyName + " " + p.partObjectRealtyNumber;
+                realtyText = "Часть земельного участка занята объектом недвижимости " + p.partObjectRealtyName + " " + p.partObjectRealtyNumber;
             }
-            string str5 = "";
-            string str6 = "";
-            if (((str2 != string.Empty) && (str2 != null)))
+            string characterBreak = "";
+            string subjectBreak = "";
+            if (((character != string.Empty) && (character != null)))
             {
-                str5 = "\r";
+                characterBreak = "\r";
             }
-            if (((str3 != string.Empty) && (str3 != null)))
+            if (((subjectName != string.Empty) && (subjectName != null)))
             {
-                str6 = "\r";
+                subjectBreak = "\r";
             }
-            return (str2 + str5 + str3 + str6 + str4);
+            return (character + characterBreak + subjectName + subjectBreak + realtyText);
         }
 
         /// <summary>
