@@ -142,20 +142,20 @@ namespace norviVo
         /// source has none, so both can be true.
         /// </summary>
         private bool FindFromSource(ALLObjectInfoItem obj, IList<ALLObjectInfoItem> arrObj, out bool noPoint, out ALLObjectInfoItem parent) {
-            bool flag = false;
+            bool hasPoints = false;
             parent = null;
             noPoint = false;
             foreach (ALLObjectInfoItem
             objectInfoItem in arrObj)
             {
                 if (obj.zuVellenixlNumber == objectInfoItem.zuVellenixlNumber & geomPointItem.GetObjectPoints(objectInfoItem.Id, true).Length != 0) {
-                    flag = true;
+                    hasPoints = true;
                     parent = objectInfoItem;
                 }
                 if (obj.zuVellenixlNumber == objectInfoItem.zuVellenixlNumber & geomPointItem.GetObjectPoints(objectInfoItem.Id, true).Length == 0)
                     noPoint = true;
             }
-            return flag;
+            return hasPoints;
         }
 
         /// <summary>
@@ -163,7 +163,7 @@ namespace norviVo
         /// objects that share the vellenixl number.
         /// </summary>
         private bool FindPartFromSource(ALLObjPartInfoItem part, IList<ALLObjectInfoItem> arrObj, out bool noPoint) {
-            bool flag = false;
+            bool hasPoints = false;
             noPoint = false;
             foreach (ALLObjectInfoItem
             objectInfoItem in arrObj) {
@@ -171,13 +171,13 @@ namespace norviVo
                     foreach (ALLObjPartInfoItem
                     objPartInfoItem in objectInfoItem.GetPartList()) {
                         if (part.oksNumberRecord == objPartInfoItem.oksNumberRecord & geomPointItem.GetObjectPartPoints(objPartInfoItem.Id, true).Length != 0)
-                            flag = true;
+                            hasPoints = true;
                         if (part.oksNumberRecord == objPartInfoItem.oksNumberRecord & geomPointItem.GetObjectPartPoints(objPartInfoItem.Id, true).Length == 0)
                             noPoint = true;
                     }
                 }
             }
-            return flag;
+            return hasPoints;
         }
 
         private LMObject[] ConvertObject(ALLObjectInfoItem[] arrObj) {
@@ -262,7 +262,7 @@ namespace norviVo
         /// a deleted incoming point replaces the stored one; otherwise the first one wins.
         /// </summary>
         private void AddPoint(geomPointItem mpa) {
-            bool flag = true;
+            bool isNew = true;
             int index = 0;
             while (index <= this._points.Count - 1) {
                 geomPointItem mp = this._points[index];
@@ -271,11 +271,11 @@ namespace norviVo
                         throw new ArgumentException("Точка с координатами (" + mp.pntX.ToString("0.##") + ", " + mp.pntY.ToString("0.##") + ") имеет разные номера " + mp.pntNum + ", " + mpa.pntNum + ". Необходимо обновить межевую информацию для проектируемых ЗУ.");
                     if (mpa.pntIsDel)
                         this._points[index] = mpa;
-                    flag = false;
+                    isNew = false;
                 }
                 ++index;
             }
-            if (!flag)
+            if (!isNew)
                 return;
 
             this._points.Add(mpa);
@@ -290,7 +290,7 @@ namespace norviVo
         {
             mpa.CZU = prCZU;
             mpa.pntEnough = mpa.pntEnough | prAdjust;
-            bool flag = true;
+            bool isNew = true;
             for (int index = 0; index < this._points.Count; index++)
             {
                 geomPointItem point = this._points[index];
@@ -304,7 +304,7 @@ namespace norviVo
                     // become "12(7)".
                     if (contourByPoint1.cnVidContour != geomContourVid.covOMSMarker & contourByPoint2.cnVidContour != geomContourVid.covOMSMarker)
                     {
-                        flag = false;
+                        isNew = false;
                         if (mpa.pntIsDel)
                         {
                             this._points[index] = mpa;
@@ -323,7 +323,7 @@ namespace norviVo
                     }
                     else
                     {
-                        flag = false;
+                        isNew = false;
                         if (mpa.pntIsDel)
                         {
                             this._points[index] = mpa;
@@ -344,7 +344,7 @@ namespace norviVo
                     }
                 }
             }
-            if (flag)
+            if (isNew)
                 this._points.Add(mpa);
         }
 
@@ -369,7 +369,7 @@ namespace norviVo
         /// Only newly added segments are tagged gsSrc.
         /// </summary>
         private void AddSegment(geomSegmentItem sga, bool src) {
-            bool flag = true;
+            bool isNew = true;
             for (int index = 0; index < this._segments.Count; index++)
             {
                 geomSegmentItem segment = this._segments[index];
@@ -379,10 +379,10 @@ namespace norviVo
                     {
                         this._segments[index] = sga;
                     }
-                    flag = false;
+                    isNew = false;
                 }
             }
-            if (flag)
+            if (isNew)
             {
                 this._segments.Add(sga);
                 if (src)
@@ -408,7 +408,7 @@ namespace norviVo
             sga.CZU = prCZU;
             sga.ISX = ISX;
             sga.Enough = true;
-            bool flag = true;
+            bool isNew = true;
             for (int index = 0; index < this._segments.Count; index++)
             {
                 geomSegmentItem segment = this._segments[index];
@@ -418,10 +418,10 @@ namespace norviVo
                     {
                         this._segments[index] = sga;
                     }
-                    flag = false;
+                    isNew = false;
                 }
             }
-            if (flag)
+            if (isNew)
             {
                 this._segments.Add(sga);
                 if (src)
@@ -443,14 +443,14 @@ namespace norviVo
         {
             sga.CZU = prCZU;
             sga.ISX = ISX;
-            bool flag = true;
+            bool isNew = true;
             for (int index = 0; index < this._segmentszu.Count; index++)
             {
                 geomSegmentItem segment = this._segmentszu[index];
                 if (this._segmentszu[index].EqualsOksXY(sga))
-                    flag = false;
+                    isNew = false;
             }
-            if (!flag)
+            if (!isNew)
                 return;
             this._segmentszu.Add(sga);
         }
@@ -460,21 +460,21 @@ namespace norviVo
         /// exists with at least one coordinate; FindLineOMS also needs a second vertex.
         /// </summary>
         private bool FindPointOMS(List<DocMapObject> lst, DocMapObject obj) {
-            bool flag = false;
+            bool found = false;
             foreach (DocMapObject docMapObject in lst) {
                 if (docMapObject.objContur[0].X[0] == obj.objContur[0].X[0] & docMapObject.objContur[0].Y[0] == obj.objContur[0].Y[0] & docMapObject.Name == obj.Name)
-                    flag = true;
+                    found = true;
             }
-            return flag;
+            return found;
         }
 
         private bool FindLineOMS(List<DocMapObject> lst, DocMapObject obj) {
-            bool flag = false;
+            bool found = false;
             foreach (DocMapObject docMapObject in lst) {
                 if (docMapObject.objContur[0].X[0] == obj.objContur[0].X[0] & docMapObject.objContur[0].Y[0] == obj.objContur[0].Y[0] & docMapObject.objContur[0].X[1] == obj.objContur[0].X[1] & docMapObject.objContur[0].Y[1] == obj.objContur[0].Y[1] & docMapObject.Name == obj.Name)
-                    flag = true;
+                    found = true;
             }
-            return flag;
+            return found;
         }
         
         /// <summary>
