@@ -37,21 +37,21 @@ namespace norviVo
             // The heading table always has seven rows: title, section caption, coordinate system
             // (row 2), section 2 caption (row 3), two column-header rows (rows 4 and 5) and the
             // column-number row (row 6).
-            int num2 = 7;
+            int headingRowCount = 7;
             // The rows of table6 are one section 3 caption, num part rows, one section 4 caption,
             // two column-header rows, one column-number row, GrList.Row.Count feature rows and a
             // final spacer row: 1 + num + 1 + 2 + 1 + Gr + 1 = Gr + num + 6. With num = 9 and 5
             // feature rows this gives 20 rows. Adding or removing a fixed row here means changing
             // the constant 6.
-            int num3 = aNewZuData.lstZU[0].GrList.Row.Count + 6 + num;
-            Table table = document.AddTable(num2, 5);
+            int partsTableRowCount = aNewZuData.lstZU[0].GrList.Row.Count + 6 + num;
+            Table table = document.AddTable(headingRowCount, 5);
             table.Alignment = Alignment.right;
             table.Design = TableDesign.TableNormal;
             table.AutoFit = AutoFit.ColumnWidth;
             // table2 is only built here. It is inserted after the point tables, so it appears last
             // in the document. Any formatting must be applied to the table that InsertTable
             // returns, which is why table6 is used further down.
-            Table table2 = document.AddTable(num3, 5);
+            Table table2 = document.AddTable(partsTableRowCount, 5);
             table2.Alignment = Alignment.right;
             table2.Design = TableDesign.TableNormal;
             table2.AutoFit = AutoFit.ColumnWidth;
@@ -59,7 +59,7 @@ namespace norviVo
             // that actually sits in the document. Every later edit goes through table3 for that
             // reason.
             Table table3 = document.InsertTable(table);
-            for (int k = 0; k < num2; k++)
+            for (int k = 0; k < headingRowCount; k++)
             {
                 table3.Rows[k].BreakAcrossPages = false;
                 // The widths correspond to 2.5 cm, 2.5 cm, 2.5 cm, 6 cm and 4.5 cm at 96 units per
@@ -317,38 +317,38 @@ namespace norviVo
             table3.Rows[i].Cells[0].SetBorder(TableCellBorderType.Bottom,
                 new Border(Novacode.BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black));
             table3.Rows[i].Cells[0].VerticalAlignment = VerticalAlignment.Center;
-            // The points are split into tables of at most 1000 rows each; num5 is the ceiling of
-            // Count / 1000. For example, 2500 points give 2 * 1000 < 2500, so num5 = 3 and the
-            // chunks hold 1000, 1000 and 500 rows. With zero points, num5 is 0 and no point table
+            // The points are split into tables of at most 1000 rows each; chunkCount is the ceiling of
+            // Count / 1000. For example, 2500 points give 2 * 1000 < 2500, so chunkCount = 3 and the
+            // chunks hold 1000, 1000 and 500 rows. With zero points, chunkCount is 0 and no point table
             // is inserted.
-            int num4 = 1000;
-            int num5 = aNewZuData.lstZU[0].PointList.Row.Count / num4;
-            if (num5 * num4 < aNewZuData.lstZU[0].PointList.Row.Count)
+            int chunkSize = 1000;
+            int chunkCount = aNewZuData.lstZU[0].PointList.Row.Count / chunkSize;
+            if (chunkCount * chunkSize < aNewZuData.lstZU[0].PointList.Row.Count)
             {
-                num5++;
+                chunkCount++;
             }
 
-            for (int l = 0; l < num5; l++)
+            for (int l = 0; l < chunkCount; l++)
             {
-                int num6 = l * num4;
-                int num7 = num6 + num4;
-                // The last chunk is cut at the end of the list, so num8 is never larger than 1000
+                int chunkStart = l * chunkSize;
+                int chunkEnd = chunkStart + chunkSize;
+                // The last chunk is cut at the end of the list, so chunkRowCount is never larger than 1000
                 // and never zero inside this loop.
-                if (num7 > aNewZuData.lstZU[0].PointList.Row.Count)
+                if (chunkEnd > aNewZuData.lstZU[0].PointList.Row.Count)
                 {
-                    num7 = aNewZuData.lstZU[0].PointList.Row.Count;
+                    chunkEnd = aNewZuData.lstZU[0].PointList.Row.Count;
                 }
 
-                int num8 = num7 - num6;
+                int chunkRowCount = chunkEnd - chunkStart;
                 // Each chunk table has exactly one row per source row, because both the data
-                // branch and the separator branch below advance i by one. i therefore ends at num8
+                // branch and the separator branch below advance i by one. i therefore ends at chunkRowCount
                 // - 1.
-                Table table4 = document.AddTable(num8, 5);
+                Table table4 = document.AddTable(chunkRowCount, 5);
                 table4.Alignment = Alignment.right;
                 table4.Design = TableDesign.TableNormal;
                 table4.AutoFit = AutoFit.ColumnWidth;
                 Table table5 = document.InsertTable(table4);
-                for (int m = 0; m < num8; m++)
+                for (int m = 0; m < chunkRowCount; m++)
                 {
                     table5.Rows[m].BreakAcrossPages = false;
                     table5.Rows[m].Cells[0].Width = 94.488189697265625;
@@ -361,14 +361,13 @@ namespace norviVo
                 // Starts at -1 because every branch increments i before it writes, so the first
                 // source row lands in row 0.
                 i = -1;
-                for (int n = num6; n < num7; n++)
+                for (int n = chunkStart; n < chunkEnd; n++)
                 {
                     // A row counts as a separator only when Col[1] is exactly "$" and Col[0] is
                     // not empty. Every other row is printed as a five-column point row. The |
                     // operator evaluates both sides, so Col[0] and Col[1] must exist on every row.
-                    bool flag = aNewZuData.lstZU[0].PointList.Row[n].Col[1] != "$" |
-                                aNewZuData.lstZU[0].PointList.Row[n].Col[0] == string.Empty;
-                    if (flag)
+                    if (aNewZuData.lstZU[0].PointList.Row[n].Col[1] != "$" |
+                        aNewZuData.lstZU[0].PointList.Row[n].Col[0] == string.Empty)
                     {
                         // A "$" with an empty Col[0] is treated as a point row, and the marker is
                         // blanked so that it does not print. This writes back into the caller's
@@ -474,20 +473,20 @@ namespace norviVo
             // table6 is inserted only after all point chunks, so sections 3 and 4 follow the last
             // point table in the document.
             Table table6 = document.InsertTable(table2);
-            for (int num9 = 0; num9 < num3; num9++)
+            for (int rowIndex = 0; rowIndex < partsTableRowCount; rowIndex++)
             {
-                table6.Rows[num9].BreakAcrossPages = false;
-                table6.Rows[num9].Cells[0].Width = 94.488189697265625;
-                table6.Rows[num9].Cells[1].Width = 94.488189697265625;
-                table6.Rows[num9].Cells[2].Width = 94.488189697265625;
-                table6.Rows[num9].Cells[3].Width = 226.77166748046875;
-                table6.Rows[num9].Cells[4].Width = 170.07875061035156;
+                table6.Rows[rowIndex].BreakAcrossPages = false;
+                table6.Rows[rowIndex].Cells[0].Width = 94.488189697265625;
+                table6.Rows[rowIndex].Cells[1].Width = 94.488189697265625;
+                table6.Rows[rowIndex].Cells[2].Width = 94.488189697265625;
+                table6.Rows[rowIndex].Cells[3].Width = 226.77166748046875;
+                table6.Rows[rowIndex].Cells[4].Width = 170.07875061035156;
             }
 
             // The last row serves as a thin closing spacer, 0.1 cm at 96 units per inch. The row
-            // counter never reaches it, because num3 includes one row beyond the ones that are
+            // counter never reaches it, because partsTableRowCount includes one row beyond the ones that are
             // filled.
-            table6.Rows[num3 - 1].Height = 3.7795276641845703;
+            table6.Rows[partsTableRowCount - 1].Height = 3.7795276641845703;
             // Row 0 of table6 is the section 3 caption. The parts and their points start at row 1.
             i = 0;
             table6.Rows[i].MergeCellsEmpty(0, 4);
@@ -505,15 +504,15 @@ namespace norviVo
                 new Border(Novacode.BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black));
             table6.Rows[i].Height = 35.527561187744141;
             table6.Rows[i].Cells[0].VerticalAlignment = VerticalAlignment.Center;
-            int num10 = 0;
+            int partIndex = 0;
             // Each part gets one left-aligned heading row followed by one row per point. An empty
             // part list leaves section 3 with only its caption, and num is zero to match.
-            while (num10 < aNewZuData.lstZU[0].lstCZU.Count)
+            while (partIndex < aNewZuData.lstZU[0].lstCZU.Count)
             {
                 i++;
                 table6.Rows[i].MergeCellsEmpty(0, 4);
                 table6.Rows[i].Cells[0].Paragraphs.First<Paragraph>()
-                    .Append("Часть " + aNewZuData.lstZU[0].lstCZU[num10].KN)
+                    .Append("Часть " + aNewZuData.lstZU[0].lstCZU[partIndex].KN)
                     .Font(new System.Drawing.FontFamily("Times New Roman")).FontSize(11.0).Bold()
                     .Alignment = Alignment.left;
                 table6.Rows[i].Cells[0].SetBorder(TableCellBorderType.Right,
@@ -527,11 +526,11 @@ namespace norviVo
                 table6.Rows[i].Cells[0].VerticalAlignment = VerticalAlignment.Center;
                 // Part points are printed as plain five-column rows. Unlike the main point list,
                 // they have no "$" separator handling, so a "$" in Col[1] is printed as it stands.
-                for (int num11 = 0; num11 < aNewZuData.lstZU[0].lstCZU[num10].PointList.Row.Count; num11++)
+                for (int pointIndex = 0; pointIndex < aNewZuData.lstZU[0].lstCZU[partIndex].PointList.Row.Count; pointIndex++)
                 {
                     i++;
                     table6.Rows[i].Cells[4].Paragraphs.First<Paragraph>()
-                        .Append(this.PB(aNewZuData.lstZU[0].lstCZU[num10].PointList.Row[num11].Col[4]))
+                        .Append(this.PB(aNewZuData.lstZU[0].lstCZU[partIndex].PointList.Row[pointIndex].Col[4]))
                         .Font(new System.Drawing.FontFamily("Times New Roman")).FontSize(11.0).Italic()
                         .Alignment = Alignment.left;
                     table6.Rows[i].Cells[4].SetBorder(TableCellBorderType.Right,
@@ -544,7 +543,7 @@ namespace norviVo
                         new Border(Novacode.BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black));
                     table6.Rows[i].Cells[4].VerticalAlignment = VerticalAlignment.Center;
                     table6.Rows[i].Cells[3].Paragraphs.First<Paragraph>()
-                        .Append(this.PB(aNewZuData.lstZU[0].lstCZU[num10].PointList.Row[num11].Col[3]))
+                        .Append(this.PB(aNewZuData.lstZU[0].lstCZU[partIndex].PointList.Row[pointIndex].Col[3]))
                         .Font(new System.Drawing.FontFamily("Times New Roman")).FontSize(11.0).Italic()
                         .Alignment = Alignment.left;
                     table6.Rows[i].Cells[3].SetBorder(TableCellBorderType.Right,
@@ -557,7 +556,7 @@ namespace norviVo
                         new Border(Novacode.BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black));
                     table6.Rows[i].Cells[3].VerticalAlignment = VerticalAlignment.Center;
                     table6.Rows[i].Cells[2].Paragraphs.First<Paragraph>()
-                        .Append(this.PB(aNewZuData.lstZU[0].lstCZU[num10].PointList.Row[num11].Col[2]))
+                        .Append(this.PB(aNewZuData.lstZU[0].lstCZU[partIndex].PointList.Row[pointIndex].Col[2]))
                         .Font(new System.Drawing.FontFamily("Times New Roman")).FontSize(11.0).Italic()
                         .Alignment = Alignment.left;
                     table6.Rows[i].Cells[2].SetBorder(TableCellBorderType.Right,
@@ -570,7 +569,7 @@ namespace norviVo
                         new Border(Novacode.BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black));
                     table6.Rows[i].Cells[2].VerticalAlignment = VerticalAlignment.Center;
                     table6.Rows[i].Cells[1].Paragraphs.First<Paragraph>()
-                        .Append(this.PB(aNewZuData.lstZU[0].lstCZU[num10].PointList.Row[num11].Col[1]))
+                        .Append(this.PB(aNewZuData.lstZU[0].lstCZU[partIndex].PointList.Row[pointIndex].Col[1]))
                         .Font(new System.Drawing.FontFamily("Times New Roman")).FontSize(11.0).Italic()
                         .Alignment = Alignment.left;
                     table6.Rows[i].Cells[1].SetBorder(TableCellBorderType.Right,
@@ -583,7 +582,7 @@ namespace norviVo
                         new Border(Novacode.BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black));
                     table6.Rows[i].Cells[1].VerticalAlignment = VerticalAlignment.Center;
                     table6.Rows[i].Cells[0].Paragraphs.First<Paragraph>()
-                        .Append(this.PB(aNewZuData.lstZU[0].lstCZU[num10].PointList.Row[num11].Col[0]))
+                        .Append(this.PB(aNewZuData.lstZU[0].lstCZU[partIndex].PointList.Row[pointIndex].Col[0]))
                         .Font(new System.Drawing.FontFamily("Times New Roman")).FontSize(11.0).Italic()
                         .Alignment = Alignment.left;
                     table6.Rows[i].Cells[0].SetBorder(TableCellBorderType.Right,
@@ -596,7 +595,7 @@ namespace norviVo
                         new Border(Novacode.BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black));
                     table6.Rows[i].Cells[0].VerticalAlignment = VerticalAlignment.Center;
                 }
-                num10++;
+                partIndex++;
             }
 
             // The section 4 caption follows directly after the last part row. Its position depends
@@ -728,22 +727,21 @@ namespace norviVo
             table6.Rows[i].Cells[0].SetBorder(TableCellBorderType.Bottom,
                 new Border(Novacode.BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black));
             table6.Rows[i].Cells[0].VerticalAlignment = VerticalAlignment.Center;
-            int num12 = 0;
+            int featureIndex = 0;
             // The feature rows follow the same rule as the point list: Col[1] == "$" with a
             // non-empty Col[0] marks a full-width separator, and any other row becomes a
             // three-column row (from point, to point, description). Both Col[0] and Col[1] are
             // read on every row.
-            while (num12 < aNewZuData.lstZU[0].GrList.Row.Count)
+            while (featureIndex < aNewZuData.lstZU[0].GrList.Row.Count)
             {
-                bool flag2 = aNewZuData.lstZU[0].GrList.Row[num12].Col[1] != "$" |
-                             aNewZuData.lstZU[0].GrList.Row[num12].Col[0] == string.Empty;
-                if (flag2)
+                if (aNewZuData.lstZU[0].GrList.Row[featureIndex].Col[1] != "$" |
+                    aNewZuData.lstZU[0].GrList.Row[featureIndex].Col[0] == string.Empty)
                 {
                     // Blanks the "$" marker in the caller's GrList, as is done for the point list,
                     // so the change outlives this call.
-                    if (aNewZuData.lstZU[0].GrList.Row[num12].Col[1] == "$")
+                    if (aNewZuData.lstZU[0].GrList.Row[featureIndex].Col[1] == "$")
                     {
-                        aNewZuData.lstZU[0].GrList.Row[num12].Col[1] = "";
+                        aNewZuData.lstZU[0].GrList.Row[featureIndex].Col[1] = "";
                     }
 
                     i++;
@@ -752,7 +750,7 @@ namespace norviVo
                     // never printed.
                     table6.Rows[i].MergeCellsEmpty(2, 4);
                     table6.Rows[i].Cells[2].Paragraphs.First<Paragraph>()
-                        .Append(this.PB(aNewZuData.lstZU[0].GrList.Row[num12].Col[2]))
+                        .Append(this.PB(aNewZuData.lstZU[0].GrList.Row[featureIndex].Col[2]))
                         .Font(new System.Drawing.FontFamily("Times New Roman")).FontSize(11.0).Italic()
                         .Alignment = Alignment.left;
                     table6.Rows[i].Cells[2].SetBorder(TableCellBorderType.Right,
@@ -765,7 +763,7 @@ namespace norviVo
                         new Border(Novacode.BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black));
                     table6.Rows[i].Cells[2].VerticalAlignment = VerticalAlignment.Center;
                     table6.Rows[i].Cells[1].Paragraphs.First<Paragraph>()
-                        .Append(this.PB(aNewZuData.lstZU[0].GrList.Row[num12].Col[1]))
+                        .Append(this.PB(aNewZuData.lstZU[0].GrList.Row[featureIndex].Col[1]))
                         .Font(new System.Drawing.FontFamily("Times New Roman")).FontSize(11.0).Italic()
                         .Alignment = Alignment.left;
                     table6.Rows[i].Cells[1].SetBorder(TableCellBorderType.Right,
@@ -778,7 +776,7 @@ namespace norviVo
                         new Border(Novacode.BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black));
                     table6.Rows[i].Cells[1].VerticalAlignment = VerticalAlignment.Center;
                     table6.Rows[i].Cells[0].Paragraphs.First<Paragraph>()
-                        .Append(this.PB(aNewZuData.lstZU[0].GrList.Row[num12].Col[0]))
+                        .Append(this.PB(aNewZuData.lstZU[0].GrList.Row[featureIndex].Col[0]))
                         .Font(new System.Drawing.FontFamily("Times New Roman")).FontSize(11.0).Italic()
                         .Alignment = Alignment.left;
                     table6.Rows[i].Cells[0].SetBorder(TableCellBorderType.Right,
@@ -790,8 +788,7 @@ namespace norviVo
                     // The end bookmark is placed only when the last GrList row is a data row. If
                     // the last row is a separator, or GrList is empty, no end bookmark is written,
                     // even when markend is set.
-                    bool flag3 = num12 == aNewZuData.lstZU[0].GrList.Row.Count - 1;
-                    if (flag3)
+                    if (featureIndex == aNewZuData.lstZU[0].GrList.Row.Count - 1)
                     {
                         if (markend)
                         {
@@ -808,7 +805,7 @@ namespace norviVo
                     i++;
                     table6.Rows[i].MergeCellsEmpty(0, 4);
                     table6.Rows[i].Cells[0].Paragraphs.First<Paragraph>()
-                        .Append(this.PB(aNewZuData.lstZU[0].GrList.Row[num12].Col[0]))
+                        .Append(this.PB(aNewZuData.lstZU[0].GrList.Row[featureIndex].Col[0]))
                         .Font(new System.Drawing.FontFamily("Times New Roman")).FontSize(11.0).Italic()
                         .Alignment = Alignment.center;
                     table6.Rows[i].Cells[0].SetBorder(TableCellBorderType.Right,
@@ -822,7 +819,7 @@ namespace norviVo
                     table6.Rows[i].Cells[0].VerticalAlignment = VerticalAlignment.Center;
                 }
 
-                num12++;
+                featureIndex++;
             }
         }
     }
