@@ -40,16 +40,16 @@ namespace norviVo
 				// which rewrites cells in the caller's data.
 				int num2 = aNewZuData.lstZU.Count;
 				string text = string.Empty;
-				// num3 counts parcels from 1, and every access uses num3 - 1. With 3 parcels it
+				// parcelNo counts parcels from 1, and every access uses parcelNo - 1. With 3 parcels it
 				// takes 1, 2 and 3 and reads indexes 0, 1 and 2.
-				int num3 = 1;
-				while (num3 <= num2) {
+				int parcelNo = 1;
+				while (parcelNo <= num2) {
 					// Section 6 has no single section heading. Instead each parcel gets its own
 					// block whose heading includes the parcel's KN. An empty lstZU leaves an empty
 					// string for "[6]".
 					text += "<tr><td colspan=\"7\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:solid windowtext 1pt; text-align: center;'>";
 					text += "<b>6. Сведения о земельных участках, смежных с образуемым земельным участком <br>";
-					text = text + "с обозначением </b><i>" + aNewZuData.lstZU[num3 - 1].KN + "</i>";
+					text = text + "с обозначением </b><i>" + aNewZuData.lstZU[parcelNo - 1].KN + "</i>";
 					text += "</td></tr>";
 					text += "<tr><td style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:solid windowtext 1pt; text-align: center'>";
 					text += "<b>Обозначение характерной точки или части границ</b></td>";
@@ -67,25 +67,25 @@ namespace norviVo
 					text += "<b>3</b></td></tr>";
 					// Each SmegZuList row must have at least three columns, because Col[0] to
 					// Col[2] are read without a check.
-					for (int i = 0; i < aNewZuData.lstZU[num3 - 1].SmegZuList.Row.Count; i++) {
+					for (int i = 0; i < aNewZuData.lstZU[parcelNo - 1].SmegZuList.Row.Count; i++) {
 						// Only the last adjacent-parcel row gets a solid bottom border, which
 						// closes the block. With 4 rows, rows 0 to 2 get "none" and row 3 gets the
 						// solid line. An empty list adds no data row at all, so the block ends
 						// without a bottom line.
-						string text2 = "none";
-						if (i == aNewZuData.lstZU[num3 - 1].SmegZuList.Row.Count - 1)
-							text2 = "solid windowtext 1pt";
+						string bottomBorder = "none";
+						if (i == aNewZuData.lstZU[parcelNo - 1].SmegZuList.Row.Count - 1)
+							bottomBorder = "solid windowtext 1pt";
 
-						text = text + "<tr><td style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:" + text2 + ";border-right:solid windowtext 1pt; text-align: center'>";
+						text = text + "<tr><td style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:" + bottomBorder + ";border-right:solid windowtext 1pt; text-align: center'>";
 						// Cell values are inserted as they are, without HTML encoding. Any markup
 						// in the data becomes part of the table.
-						text = text + aNewZuData.lstZU[num3 - 1].SmegZuList.Row[i].Col[0] + "</td>";
-						text = text + "<td colspan=\"3\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:" + text2 + ";border-right:solid windowtext 1pt; text-align: center'>";
-						text = text + aNewZuData.lstZU[num3 - 1].SmegZuList.Row[i].Col[1] + "</td>";
-						text = text + "<td colspan=\"3\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:" + text2 + ";border-right:solid windowtext 1pt; text-align: center'>";
-						text = text + aNewZuData.lstZU[num3 - 1].SmegZuList.Row[i].Col[2] + "</td></tr>";
+						text = text + aNewZuData.lstZU[parcelNo - 1].SmegZuList.Row[i].Col[0] + "</td>";
+						text = text + "<td colspan=\"3\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:" + bottomBorder + ";border-right:solid windowtext 1pt; text-align: center'>";
+						text = text + aNewZuData.lstZU[parcelNo - 1].SmegZuList.Row[i].Col[1] + "</td>";
+						text = text + "<td colspan=\"3\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:" + bottomBorder + ";border-right:solid windowtext 1pt; text-align: center'>";
+						text = text + aNewZuData.lstZU[parcelNo - 1].SmegZuList.Row[i].Col[2] + "</td></tr>";
 					}
-					++num3;
+					++parcelNo;
 				}
 				// Only this bookmark is replaced through ReplaceBookMarkEx, with false as its
 				// third argument. The other sections use ReplaceBookMark.
@@ -99,12 +99,12 @@ namespace norviVo
 				text += "<tr><td colspan=\"7\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:solid windowtext 1pt; text-align: center;'>";
 				text += "<b>5. Общие сведения о частях образуемых земельных участков</b>";
 				text += "</td></tr>";
-				num3 = 1;
-				while (num3 <= num2) {
+				parcelNo = 1;
+				while (parcelNo <= num2) {
 					// In this style string "border-right:" is followed by a space before "solid".
 					// CSS ignores it, so the cell looks the same as the others.
 					text += "<tr><td colspan=\"7\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right: solid windowtext 1pt; text-align: left;'>";
-					text = text + "<b>Обозначение земельного участка</b>  <u>" + aNewZuData.lstZU[num3 - 1].KN + "</u>";
+					text = text + "<b>Обозначение земельного участка</b>  <u>" + aNewZuData.lstZU[parcelNo - 1].KN + "</u>";
 					text += "</td></tr>";
 					text += "<tr><td style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:solid windowtext 1pt; text-align: center'>";
 					text += "<b>№п/п</b></td>";
@@ -130,26 +130,26 @@ namespace norviVo
 					text += "<b>5</b></td></tr>";
 					// Each PartZuList row must have at least five columns, Col[0] to Col[4], which
 					// fill the widths 1 + 2 + 1 + 1 + 2 = 7.
-					for (int i2 = 0; i2 < aNewZuData.lstZU[num3 - 1].PartZuList.Row.Count; i2++) {
+					for (int i2 = 0; i2 < aNewZuData.lstZU[parcelNo - 1].PartZuList.Row.Count; i2++) {
 						// The bottom border is handled the same way as in section 6: solid only
 						// under the last part row. A parcel with no parts gets only its header and
 						// column-number rows.
-						string text2 = "none";
-						if (i2 == aNewZuData.lstZU[num3 - 1].PartZuList.Row.Count - 1)
-							text2 = "solid windowtext 1pt";
+						string bottomBorder = "none";
+						if (i2 == aNewZuData.lstZU[parcelNo - 1].PartZuList.Row.Count - 1)
+							bottomBorder = "solid windowtext 1pt";
 
-						text = text + "<tr><td style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:" + text2 + ";border-right:solid windowtext 1pt; text-align: center'>";
-						text = text + aNewZuData.lstZU[num3 - 1].PartZuList.Row[i2].Col[0] + "</td>";
-						text = text + "<td colspan=\"2\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:" + text2 + ";border-right:solid windowtext 1pt; text-align: center'>";
-						text = text + aNewZuData.lstZU[num3 - 1].PartZuList.Row[i2].Col[1] + "</td>";
-						text = text + "<td style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:" + text2 + ";border-right:solid windowtext 1pt; text-align: center'>";
-						text = text + aNewZuData.lstZU[num3 - 1].PartZuList.Row[i2].Col[2] + "</td>";
-						text = text + "<td style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:" + text2 + ";border-right:solid windowtext 1pt; text-align: center'>";
-						text = text + aNewZuData.lstZU[num3 - 1].PartZuList.Row[i2].Col[3] + "</td>";
-						text = text + "<td colspan=\"2\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:" + text2 + ";border-right:solid windowtext 1pt; text-align: center'>";
-						text = text + aNewZuData.lstZU[num3 - 1].PartZuList.Row[i2].Col[4] + "</td></tr>";
+						text = text + "<tr><td style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:" + bottomBorder + ";border-right:solid windowtext 1pt; text-align: center'>";
+						text = text + aNewZuData.lstZU[parcelNo - 1].PartZuList.Row[i2].Col[0] + "</td>";
+						text = text + "<td colspan=\"2\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:" + bottomBorder + ";border-right:solid windowtext 1pt; text-align: center'>";
+						text = text + aNewZuData.lstZU[parcelNo - 1].PartZuList.Row[i2].Col[1] + "</td>";
+						text = text + "<td style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:" + bottomBorder + ";border-right:solid windowtext 1pt; text-align: center'>";
+						text = text + aNewZuData.lstZU[parcelNo - 1].PartZuList.Row[i2].Col[2] + "</td>";
+						text = text + "<td style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:" + bottomBorder + ";border-right:solid windowtext 1pt; text-align: center'>";
+						text = text + aNewZuData.lstZU[parcelNo - 1].PartZuList.Row[i2].Col[3] + "</td>";
+						text = text + "<td colspan=\"2\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:" + bottomBorder + ";border-right:solid windowtext 1pt; text-align: center'>";
+						text = text + aNewZuData.lstZU[parcelNo - 1].PartZuList.Row[i2].Col[4] + "</td></tr>";
 					}
-					++num3;
+					++parcelNo;
 				}
 				// "[5]" is replaced even when lstZU is empty, and then it holds only the section
 				// heading row.
@@ -162,12 +162,12 @@ namespace norviVo
 				text = string.Empty;
 				text += "<tr><td colspan=\"7\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:solid windowtext 1pt; text-align: center;'>";
 				text += "<b>4. Общие сведения об образуемых земельных участках</b></td></tr>";
-				num3 = 1;
-				while (num3 <= num4) {
+				parcelNo = 1;
+				while (parcelNo <= num4) {
 					text += "<tr><td colspan=\"7\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:solid windowtext 1pt; text-align: left;'>";
 					// The extra space before the <b> tag only affects rendering, and is not
 					// present in the same header line in section 5.
-					text = text + " <b>Обозначение земельного участка</b>  <u>" + aNewZuData.lstZU[num3 - 1].KN + "</u></td></tr>";
+					text = text + " <b>Обозначение земельного участка</b>  <u>" + aNewZuData.lstZU[parcelNo - 1].KN + "</u></td></tr>";
 					text += "<tr><td style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:solid windowtext 1pt; text-align: center'>";
 					text += "<b>№п/п</b></td>";
 					text += "<td colspan=\"4\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:solid windowtext 1pt; text-align: center'>";
@@ -186,17 +186,17 @@ namespace norviVo
 					text += "1</td><td colspan=\"4\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:solid windowtext 1pt; text-align: left'>";
 					text += "Адрес земельного участка или описание его местоположения</td>";
 					text += "<td colspan=\"2\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:solid windowtext 1pt; text-align: center'><i>";
-					text += aNewZuData.lstZU[num3 - 1].Adres;
+					text += aNewZuData.lstZU[parcelNo - 1].Adres;
 					text += "</i></td></tr><tr>";
 					text += "<td style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:solid windowtext 1pt; text-align: center'>";
 					text += "2</td><td colspan=\"4\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:solid windowtext 1pt; text-align: left'>";
 					text += "Категория земель</td><td colspan=\"2\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:solid windowtext 1pt; text-align: center'><i>";
-					text += aNewZuData.lstZU[num3 - 1].Kat;
+					text += aNewZuData.lstZU[parcelNo - 1].Kat;
 					text += "</i></td></tr><tr>";
 					text += "<td style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:solid windowtext 1pt; text-align: center'>3</td>";
 					text += "<td colspan=\"4\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:solid windowtext 1pt; text-align: left'>Вид разрешенного использования</td>";
 					text += "<td colspan=\"2\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:solid windowtext 1pt; text-align: center'><i>";
-					text += aNewZuData.lstZU[num3 - 1].RI;
+					text += aNewZuData.lstZU[parcelNo - 1].RI;
 					text += "</i></td></tr>";
 					// SQ may hold several lines separated by "<br>". It is split into one table
 					// row per line. "<br>" is first turned into "$", because Split takes single
@@ -205,7 +205,7 @@ namespace norviVo
 					// that already appears in SQ would also split the value there. An empty SQ
 					// still gives one element, so row 4 is always written, with an empty value
 					// cell.
-					string[] array = aNewZuData.lstZU[num3 - 1].SQ.Replace("<br>", "$").Split(new char[] { '$' });
+					string[] array = aNewZuData.lstZU[parcelNo - 1].SQ.Replace("<br>", "$").Split(new char[] { '$' });
 					for (int j = 0; j < array.Length; j++) {
 						// Only the first piece gets the number 4, the label and a top border.
 						if (j == 0) {
@@ -233,21 +233,21 @@ namespace norviVo
 					text += "<td colspan=\"2\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:solid windowtext 1pt; text-align: center'><i>";
 					// Size is written as one value. Unlike SQ, it is not split, so any "<br>" it
 					// contains is rendered inline as a line break.
-					text += aNewZuData.lstZU[num3 - 1].Size;
+					text += aNewZuData.lstZU[parcelNo - 1].Size;
 					text += "</i></td></tr><tr>";
 					text += "<td style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:solid windowtext 1pt; text-align: center'>6</td>";
 					text += "<td colspan=\"4\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:solid windowtext 1pt; text-align: left'>";
 					text += "Кадастровый или иной номер здания, сооружения, объекта незавершенного строительства, расположенного на земельном участке</td>";
 					text += "<td colspan=\"2\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:solid windowtext 1pt; text-align: center'><i>";
-					text += aNewZuData.lstZU[num3 - 1].N_ON;
+					text += aNewZuData.lstZU[parcelNo - 1].N_ON;
 					text += "</i></td></tr><tr>";
 					text += "<td style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:solid windowtext 1pt; text-align: center'>7</td>";
 					text += "<td colspan=\"4\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:solid windowtext 1pt; text-align: left'>";
 					text += "Иные сведения</td>";
 					text += "<td colspan=\"2\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:solid windowtext 1pt; text-align: center'><i>";
-					text += aNewZuData.lstZU[num3 - 1].Other;
+					text += aNewZuData.lstZU[parcelNo - 1].Other;
 					text += "</i></td></tr>";
-					++num3;
+					++parcelNo;
 				}
 				hTMLFile.ReplaceBookMark("[4]", text);
 				// Sections 3 and 3.1 share the "[3]" bookmark. Both sets of rows are added to the
@@ -262,22 +262,22 @@ namespace norviVo
 				text += "<b>3. Сведения о местоположении границ частей образуемых земельных участков</b>";
 				text += "</td>";
 				text += "</tr>";
-				num3 = 1;
-				while (num3 <= num5) {
+				parcelNo = 1;
+				while (parcelNo <= num5) {
 					text += "<tr>";
 					text += "<td colspan=\"7\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
 					text += "solid windowtext 1pt; text-align: left;'>";
-					text = text + "<b>Обозначение земельного участка</b>  <u>" + aNewZuData.lstZU[num3 - 1].KN + "</u>";
+					text = text + "<b>Обозначение земельного участка</b>  <u>" + aNewZuData.lstZU[parcelNo - 1].KN + "</u>";
 					text += "</td>";
 					text += "</tr>";
-					int num6 = 1;
+					int partNo = 1;
 					// Each parcel part in lstCZU gets its own caption and header rows, followed by
 					// its boundary points. A parcel with no parts gets only its caption row.
-					while (num6 <= aNewZuData.lstZU[num3 - 1].lstCZU.Count) {
+					while (partNo <= aNewZuData.lstZU[parcelNo - 1].lstCZU.Count) {
 						text += "<tr>";
 						text += "<td colspan=\"7\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
 						text += "solid windowtext 1pt; text-align: left;'>";
-						text = text + "<b>Учетный номер или обозначение части</b>  <u>" + aNewZuData.lstZU[num3 - 1].lstCZU[num6 - 1].KN + "</u>";
+						text = text + "<b>Учетный номер или обозначение части</b>  <u>" + aNewZuData.lstZU[parcelNo - 1].lstCZU[partNo - 1].KN + "</u>";
 						text += "</td>";
 						text += "</tr>";
 						text += " <tr>";
@@ -345,40 +345,40 @@ namespace norviVo
 						// becomes a caption spanning all 7 columns, showing only Col[0] (for
 						// example a contour name). When Col[0] is empty, it is printed as an
 						// ordinary row, with "&nbsp;" in place of the "$".
-						for (int k = 0; k < aNewZuData.lstZU[num3 - 1].lstCZU[num6 - 1].GrPartList.Row.Count; k++) {
+						for (int k = 0; k < aNewZuData.lstZU[parcelNo - 1].lstCZU[partNo - 1].GrPartList.Row.Count; k++) {
 							// A non-short-circuit & is used. Both comparisons are evaluated, and
 							// with bools the result is the same as with &&.
-							if (!(aNewZuData.lstZU[num3 - 1].lstCZU[num6 - 1].GrPartList.Row[k].Col[1] == "$" &
-								aNewZuData.lstZU[num3 - 1].lstCZU[num6 - 1].GrPartList.Row[k].Col[0] != string.Empty)) {
+							if (!(aNewZuData.lstZU[parcelNo - 1].lstCZU[partNo - 1].GrPartList.Row[k].Col[1] == "$" &
+								aNewZuData.lstZU[parcelNo - 1].lstCZU[partNo - 1].GrPartList.Row[k].Col[0] != string.Empty)) {
 								// This writes back into the caller's GrPartList, so after the call
 								// the marker cell holds "&nbsp;" instead of "$". Because the row
 								// is then printed as an ordinary row either way, calling this
 								// method again gives the same HTML for it.
-								if (aNewZuData.lstZU[num3 - 1].lstCZU[num6 - 1].GrPartList.Row[k].Col[1] == "$")
-									aNewZuData.lstZU[num3 - 1].lstCZU[num6 - 1].GrPartList.Row[k].Col[1] = "&nbsp;";
+								if (aNewZuData.lstZU[parcelNo - 1].lstCZU[partNo - 1].GrPartList.Row[k].Col[1] == "$")
+									aNewZuData.lstZU[parcelNo - 1].lstCZU[partNo - 1].GrPartList.Row[k].Col[1] = "&nbsp;";
 
 								text += "<tr>";
 								text += "<td style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
 								text += "solid windowtext 1pt; text-align: center'>";
 								// Ordinary point rows must have at least five columns, since
 								// Col[0] to Col[4] are read. Caption rows read only Col[0].
-								text += aNewZuData.lstZU[num3 - 1].lstCZU[num6 - 1].GrPartList.Row[k].Col[0];
+								text += aNewZuData.lstZU[parcelNo - 1].lstCZU[partNo - 1].GrPartList.Row[k].Col[0];
 								text += "</td>";
 								text += "<td style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
 								text += "solid windowtext 1pt; text-align: center'>";
-								text += aNewZuData.lstZU[num3 - 1].lstCZU[num6 - 1].GrPartList.Row[k].Col[1];
+								text += aNewZuData.lstZU[parcelNo - 1].lstCZU[partNo - 1].GrPartList.Row[k].Col[1];
 								text += "</td>";
 								text += "<td style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
 								text += "solid windowtext 1pt; text-align: center'>";
-								text += aNewZuData.lstZU[num3 - 1].lstCZU[num6 - 1].GrPartList.Row[k].Col[2];
+								text += aNewZuData.lstZU[parcelNo - 1].lstCZU[partNo - 1].GrPartList.Row[k].Col[2];
 								text += "</td>";
 								text += "<td colspan=\"2\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
 								text += "solid windowtext 1pt; text-align: center'>";
-								text += aNewZuData.lstZU[num3 - 1].lstCZU[num6 - 1].GrPartList.Row[k].Col[3];
+								text += aNewZuData.lstZU[parcelNo - 1].lstCZU[partNo - 1].GrPartList.Row[k].Col[3];
 								text += "</td>";
 								text += "<td colspan=\"2\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
 								text += "solid windowtext 1pt; text-align: center'>";
-								text += aNewZuData.lstZU[num3 - 1].lstCZU[num6 - 1].GrPartList.Row[k].Col[4];
+								text += aNewZuData.lstZU[parcelNo - 1].lstCZU[partNo - 1].GrPartList.Row[k].Col[4];
 								text += "</td>";
 								text += "</tr>";
 							}
@@ -386,14 +386,14 @@ namespace norviVo
 								text += "<tr>";
 								text += "<td colspan=\"7\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
 								text += "solid windowtext 1pt; text-align: center'>";
-								text += aNewZuData.lstZU[num3 - 1].lstCZU[num6 - 1].GrPartList.Row[k].Col[0];
+								text += aNewZuData.lstZU[parcelNo - 1].lstCZU[partNo - 1].GrPartList.Row[k].Col[0];
 								text += "</td>";
 								text += "</tr>";
 							}
 						}
-						++num6;
+						++partNo;
 					}
-					++num3;
+					++parcelNo;
 				}
 				// The heading of section 3.1 is written once, after all the parcels of section 3,
 				// so all of section 3 comes before 3.1 on the sheet.
@@ -403,17 +403,17 @@ namespace norviVo
 				text += "<b>3.1. Сведения об образовании земельных участков путем перераспределения</b>";
 				text += "</td>";
 				text += "</tr>";
-				// num5 is reassigned from the same list and num3 is reset, so the 3.1 loop goes
+				// num5 is reassigned from the same list and parcelNo is reset, so the 3.1 loop goes
 				// over all the parcels again from the first one.
 				num5 = aNewZuData.lstZU.Count;
-				num3 = 1;
-				while (num3 <= num5) {
+				parcelNo = 1;
+				while (parcelNo <= num5) {
 					text += "<tr>";
 					text += "<td colspan=\"7\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
 					text += "solid windowtext 1pt; text-align: left;'>";
 					// Section 3.1 identifies the parcel by KNREAL, while every other section uses
 					// KN.
-					text = text + "<b>Обозначение земельного участка</b>  <u>" + aNewZuData.lstZU[num3 - 1].KNREAL + "</u>";
+					text = text + "<b>Обозначение земельного участка</b>  <u>" + aNewZuData.lstZU[parcelNo - 1].KNREAL + "</u>";
 					text += "</td>";
 					text += "</tr>";
 					text += " <tr>";
@@ -478,32 +478,32 @@ namespace norviVo
 					int k = 1;
 					// Each RealList row needs five columns, which are written at widths 1 + 2 + 1
 					// + 2 + 1. A parcel with an empty RealList gets only its header rows.
-					while (k <= aNewZuData.lstZU[num3 - 1].RealList.Row.Count) {
+					while (k <= aNewZuData.lstZU[parcelNo - 1].RealList.Row.Count) {
 						text += "<tr>";
 						text += "<td style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
 						text += "solid windowtext 1pt; text-align: center'>";
-						text += aNewZuData.lstZU[num3 - 1].RealList.Row[k - 1].Col[0];
+						text += aNewZuData.lstZU[parcelNo - 1].RealList.Row[k - 1].Col[0];
 						text += "</td>";
 						text += "<td colspan=\"2\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
 						text += "solid windowtext 1pt; text-align: center'>";
-						text += aNewZuData.lstZU[num3 - 1].RealList.Row[k - 1].Col[1];
+						text += aNewZuData.lstZU[parcelNo - 1].RealList.Row[k - 1].Col[1];
 						text += "</td>";
 						text += "<td style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
 						text += "solid windowtext 1pt; text-align: center'>";
-						text += aNewZuData.lstZU[num3 - 1].RealList.Row[k - 1].Col[2];
+						text += aNewZuData.lstZU[parcelNo - 1].RealList.Row[k - 1].Col[2];
 						text += "</td>";
 						text += "<td colspan=\"2\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
 						text += "solid windowtext 1pt; text-align: center'>";
-						text += aNewZuData.lstZU[num3 - 1].RealList.Row[k - 1].Col[3];
+						text += aNewZuData.lstZU[parcelNo - 1].RealList.Row[k - 1].Col[3];
 						text += "</td>";
 						text += "<td style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
 						text += "solid windowtext 1pt; text-align: center'>";
-						text += aNewZuData.lstZU[num3 - 1].RealList.Row[k - 1].Col[4];
+						text += aNewZuData.lstZU[parcelNo - 1].RealList.Row[k - 1].Col[4];
 						text += "</td>";
 						text += "</tr>";
 						++k;
 					}
-					++num3;
+					++parcelNo;
 				}
 				// One replacement writes both sections 3 and 3.1 into the template.
 				hTMLFile.ReplaceBookMark("[3]", text);
@@ -515,12 +515,12 @@ namespace norviVo
 				text += "<b>2. Сведения о частях границ образуемых земельных участков</b>";
 				text += "</td>";
 				text += "</tr>";
-				num3 = 1;
-				while (num3 <= num7) {
+				parcelNo = 1;
+				while (parcelNo <= num7) {
 					text += "<tr>";
 					text += "<td colspan=\"7\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
 					text += "solid windowtext 1pt; text-align: left;'>";
-					text = text + "<b>Обозначение земельного участка</b>  <u>" + aNewZuData.lstZU[num3 - 1].KN + "</u>";
+					text = text + "<b>Обозначение земельного участка</b>  <u>" + aNewZuData.lstZU[parcelNo - 1].KN + "</u>";
 					text += "</td>";
 					text += "</tr>";
 					// The "Обозначение части границ" heading spans 2 columns above "от т." and "до
@@ -575,28 +575,28 @@ namespace norviVo
 					text += "</tr>";
 					// The "$" marker is handled the same way as in section 3. Here an ordinary row
 					// has only four columns, Col[0] to Col[3], at widths 1 + 1 + 3 + 2.
-					for (int k = 0; k < aNewZuData.lstZU[num3 - 1].GrList.Row.Count; k++) {
-						if (!(aNewZuData.lstZU[num3 - 1].GrList.Row[k].Col[1] == "$" & aNewZuData.lstZU[num3 - 1].GrList.Row[k].Col[0] != string.Empty)) {
+					for (int k = 0; k < aNewZuData.lstZU[parcelNo - 1].GrList.Row.Count; k++) {
+						if (!(aNewZuData.lstZU[parcelNo - 1].GrList.Row[k].Col[1] == "$" & aNewZuData.lstZU[parcelNo - 1].GrList.Row[k].Col[0] != string.Empty)) {
 							// This also writes "&nbsp;" back into the caller's GrList.
-							if (aNewZuData.lstZU[num3 - 1].GrList.Row[k].Col[1] == "$")
-								aNewZuData.lstZU[num3 - 1].GrList.Row[k].Col[1] = "&nbsp;";
+							if (aNewZuData.lstZU[parcelNo - 1].GrList.Row[k].Col[1] == "$")
+								aNewZuData.lstZU[parcelNo - 1].GrList.Row[k].Col[1] = "&nbsp;";
 
 							text += "<tr>";
 							text += "<td style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
 							text += "solid windowtext 1pt; text-align: center'>";
-							text += aNewZuData.lstZU[num3 - 1].GrList.Row[k].Col[0];
+							text += aNewZuData.lstZU[parcelNo - 1].GrList.Row[k].Col[0];
 							text += "</td>";
 							text += "<td style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
 							text += "solid windowtext 1pt; text-align: center'>";
-							text += aNewZuData.lstZU[num3 - 1].GrList.Row[k].Col[1];
+							text += aNewZuData.lstZU[parcelNo - 1].GrList.Row[k].Col[1];
 							text += "</td>";
 							text += "<td colspan=\"3\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
 							text += "solid windowtext 1pt; text-align: center'>";
-							text += aNewZuData.lstZU[num3 - 1].GrList.Row[k].Col[2];
+							text += aNewZuData.lstZU[parcelNo - 1].GrList.Row[k].Col[2];
 							text += "</td>";
 							text += "<td colspan=\"2\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
 							text += "solid windowtext 1pt; text-align: center'>";
-							text += aNewZuData.lstZU[num3 - 1].GrList.Row[k].Col[3];
+							text += aNewZuData.lstZU[parcelNo - 1].GrList.Row[k].Col[3];
 							text += "</td>";
 							text += "</tr>";
 						}
@@ -604,12 +604,12 @@ namespace norviVo
 							text += "<tr>";
 							text += "<td colspan=\"7\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
 							text += "solid windowtext 1pt; text-align: center'>";
-							text += aNewZuData.lstZU[num3 - 1].GrList.Row[k].Col[0];
+							text += aNewZuData.lstZU[parcelNo - 1].GrList.Row[k].Col[0];
 							text += "</td>";
 							text += "</tr>";
 						}
 					}
-					++num3;
+					++parcelNo;
 				}
 				hTMLFile.ReplaceBookMark("[2]", text);
 				// Section 1 lists each parcel's boundary points. Its header layout matches the
@@ -622,13 +622,13 @@ namespace norviVo
 				text += "<b>1. Сведения о характерных точках границ образуемых земельных участков</b>";
 				text += "</td>";
 				text += "</tr>";
-				num3 = 1;
-				while (num3 <= num8) {
+				parcelNo = 1;
+				while (parcelNo <= num8) {
 					text += "<tr>";
 					text += " <td colspan=\"7\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
 					// The leading spaces inside these style strings do not change the CSS.
 					text += " solid windowtext 1pt; text-align: left;'>";
-					text = text + " <b>Обозначение земельного участка</b>  <u>" + aNewZuData.lstZU[num3 - 1].KN + "</u>";
+					text = text + " <b>Обозначение земельного участка</b>  <u>" + aNewZuData.lstZU[parcelNo - 1].KN + "</u>";
 					text += " </td>";
 					text += "</tr>";
 					text += " <tr>";
@@ -690,31 +690,31 @@ namespace norviVo
 					// The "$" marker is handled the same way as in sections 3 and 2, and it also
 					// rewrites Col[1] in the caller's PointList. Ordinary point rows need five
 					// columns.
-					for (int k = 0; k < aNewZuData.lstZU[num3 - 1].PointList.Row.Count; k++) {
-						if (!(aNewZuData.lstZU[num3 - 1].PointList.Row[k].Col[1] == "$" & aNewZuData.lstZU[num3 - 1].PointList.Row[k].Col[0] != string.Empty)) {
-							if (aNewZuData.lstZU[num3 - 1].PointList.Row[k].Col[1] == "$")
-								aNewZuData.lstZU[num3 - 1].PointList.Row[k].Col[1] = "&nbsp;";
+					for (int k = 0; k < aNewZuData.lstZU[parcelNo - 1].PointList.Row.Count; k++) {
+						if (!(aNewZuData.lstZU[parcelNo - 1].PointList.Row[k].Col[1] == "$" & aNewZuData.lstZU[parcelNo - 1].PointList.Row[k].Col[0] != string.Empty)) {
+							if (aNewZuData.lstZU[parcelNo - 1].PointList.Row[k].Col[1] == "$")
+								aNewZuData.lstZU[parcelNo - 1].PointList.Row[k].Col[1] = "&nbsp;";
 
 							text += "<tr>";
 							text += "<td style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
 							text += "solid windowtext 1pt; text-align: center'>";
-							text += aNewZuData.lstZU[num3 - 1].PointList.Row[k].Col[0];
+							text += aNewZuData.lstZU[parcelNo - 1].PointList.Row[k].Col[0];
 							text += "</td>";
 							text += "<td style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
 							text += "solid windowtext 1pt; text-align: center'>";
-							text += aNewZuData.lstZU[num3 - 1].PointList.Row[k].Col[1];
+							text += aNewZuData.lstZU[parcelNo - 1].PointList.Row[k].Col[1];
 							text += "</td>";
 							text += "<td style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
 							text += "solid windowtext 1pt; text-align: center'>";
-							text += aNewZuData.lstZU[num3 - 1].PointList.Row[k].Col[2];
+							text += aNewZuData.lstZU[parcelNo - 1].PointList.Row[k].Col[2];
 							text += "</td>";
 							text += "<td colspan=\"2\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
 							text += "solid windowtext 1pt; text-align: center'>";
-							text += aNewZuData.lstZU[num3 - 1].PointList.Row[k].Col[3];
+							text += aNewZuData.lstZU[parcelNo - 1].PointList.Row[k].Col[3];
 							text += "</td>";
 							text += "<td colspan=\"2\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
 							text += "solid windowtext 1pt; text-align: center'>";
-							text += aNewZuData.lstZU[num3 - 1].PointList.Row[k].Col[4];
+							text += aNewZuData.lstZU[parcelNo - 1].PointList.Row[k].Col[4];
 							text += " </td>";
 							text += "</tr>";
 						}
@@ -722,12 +722,12 @@ namespace norviVo
 							text += "<tr>";
 							text += "<td colspan=\"7\" style='border-top:solid windowtext 1pt;border-left:solid windowtext 1pt;border-bottom:none;border-right:";
 							text += "solid windowtext 1pt; text-align: center'>";
-							text += aNewZuData.lstZU[num3 - 1].PointList.Row[k].Col[0];
+							text += aNewZuData.lstZU[parcelNo - 1].PointList.Row[k].Col[0];
 							text += "</td>";
 							text += "</tr>";
 						}
 					}
-					++num3;
+					++parcelNo;
 				}
 				hTMLFile.ReplaceBookMark("[1]", text);
 				// The sheet number is replaced last, and only when data was given. It is inserted
