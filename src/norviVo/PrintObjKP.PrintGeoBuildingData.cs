@@ -23,14 +23,14 @@ namespace norviVo
         {
             var flag = _mp.AllSrc;
             var usloboz = new UslOboz();
-            // flag2 picks one of two map back ends for the whole method. When true, everything
+            // useMapInfo picks one of two map back ends for the whole method. When true, everything
             // goes to KDFormDocMapG; otherwise it goes to KDFormDocMapVG. Only the chosen form is
             // created here.
-            var flag2 = MI.CheckMapInfo();
+            var useMapInfo = MI.CheckMapInfo();
             _points.Clear();
             _segments.Clear();
             var labelSetup = new LabelSetup(arrObjSel[0].FileParent.GetDocDir(true) + "\\" + ((ALLBaseInfoItem) arrObjSel[0].FileParent).Id + ".xml", true);
-            if (flag2)
+            if (useMapInfo)
             {
                 KDFormDocMapG = new _formGeomMI(arrObjSel)
                 {
@@ -107,8 +107,8 @@ namespace norviVo
                 var sourcePoints = ALLFileInfoItem.GetSourcePoints(_project.File.Id, true, ":");
                 var list = new List<DocMapObject>();
                 list.Clear();
-                var list2 = new List<DocMapObject>();
-                list2.Clear();
+                var addedLines = new List<DocMapObject>();
+                addedLines.Clear();
                 foreach (var aLLObjectInfoItem in arrObjSel)
                 {
                     var measuresDict = geomMeasureItem.GetMeasuresDict(((ALLBaseInfoItem) aLLObjectInfoItem.Project).Id, ((ALLBaseInfoItem) aLLObjectInfoItem).Id);
@@ -160,12 +160,12 @@ namespace norviVo
                             actContur.Y.Add(measureItem2.measY);
                             docMapObject.objContur.Add(objContur);
                             actMapObject.objContur.Add(actContur);
-                            // FindLineOMS is checked against list2, the lines added so far for all
+                            // FindLineOMS is checked against addedLines, the lines added so far for all
                             // selected objects. Only a line it does not match is added to the map,
                             // so a line shared between objects is drawn once.
-                            if (!FindLineOMS(list2, docMapObject))
+                            if (!FindLineOMS(addedLines, docMapObject))
                             {
-                                if (flag2)
+                                if (useMapInfo)
                                 {
                                     KDFormDocMapG.objMapProl.objRegion.Add(docMapObject);
                                 }
@@ -173,7 +173,7 @@ namespace norviVo
                                 {
                                     KDFormDocMapVG.mapControl.objMapProl.objRegion.Add(docMapObject);
                                 }
-                                list2.Add(docMapObject);
+                                addedLines.Add(docMapObject);
                             }
                         }
                         using (var enumerator2 = current.Value.GetEnumerator())
@@ -196,7 +196,7 @@ namespace norviVo
                                 actContur3.X.Add(item.measX);
                                 actContur3.Y.Add(item.measY);
                                 docMapObject2.objContur.Add(objContur3);
-                                if (!flag2)
+                                if (!useMapInfo)
                                 {
                                     // Angle arcs exist only on the second map back end. Distance
                                     // is divided by 10 before it is passed as the arc parameter.
@@ -207,7 +207,7 @@ namespace norviVo
                                 // arc above is still drawn for every occurrence.
                                 if (!FindPointOMS(list, docMapObject2))
                                 {
-                                    if (flag2)
+                                    if (useMapInfo)
                                     {
                                         KDFormDocMapG.objMapOMC.objRegion.Add(docMapObject2);
                                     }
@@ -304,7 +304,7 @@ namespace norviVo
                     item.X.Add(item2.EndX);
                     item.Y.Add(item2.EndY);
                     docMapObject3.objContur.Add(item);
-                    if (flag2)
+                    if (useMapInfo)
                     {
                         var text2 = Math.Sqrt((item2.BegX - item2.EndX)*(item2.BegX - item2.EndX) + (item2.BegY - item2.EndY)*(item2.BegY - item2.EndY)).ToString("0.##");
                         KDFormDocMapG.objMapData.objRegion.Add(docMapObject3);
@@ -399,7 +399,7 @@ namespace norviVo
                     if (item3.pntIsDel && ((item3.pntStatus & geomPointStatus.Isx) == geomPointStatus.Isx))
                     {
                         usloboz.SetUseAndColor(UslObozType.uoPointIsxDel, color2);
-                        if (flag2)
+                        if (useMapInfo)
                         {
                             KDFormDocMapG.SetLabelMap(GetNumIsxP(item3.pntNumViewOKS, item3.pntUtPointId, sourcePoints, _project.File.Id), labelcolor, item3.pntX, item3.pntY, true);
                         }
@@ -416,7 +416,7 @@ namespace norviVo
                     objContur4.Color = color2;
                     objContur4.ColorLabel = labelcolor;
                     docMapObject4.objContur.Add(objContur4);
-                    if (flag2)
+                    if (useMapInfo)
                     {
                         KDFormDocMapG.objMapPoint.objRegion.Add(docMapObject4);
                     }
@@ -427,14 +427,14 @@ namespace norviVo
                 }
                 // A first page number of 0 means no page number is printed, so an empty string is
                 // passed.
-                var text4 = (FistPageNum != 0) ? FistPageNum.ToString() : "";
-                if (flag2)
+                var pageNumberText = (FistPageNum != 0) ? FistPageNum.ToString() : "";
+                if (useMapInfo)
                 {
                     KDFormDocMapG.FormatEdit = true;
                     KDFormDocMapG.Text = "Настройка печати - План границ объекта землеустройства";
                     KDFormDocMapG.Used = false;
                     KDFormDocMapG.param1 = _basepath + "\\КартаПлан\\11. Схема геодезических построений";
-                    KDFormDocMapG.param4 = text4;
+                    KDFormDocMapG.param4 = pageNumberText;
                     KDFormDocMapG.param6 = NumPage.ToString();
                     KDFormDocMapG.PrintUO = _mp.UO;
                     KDFormDocMapG.tsDocCreate.Visible = true;
@@ -442,16 +442,16 @@ namespace norviVo
                     if (KDFormDocMapG.ShowDialog() == DialogResult.OK)
                     {
                         var formatSize = KDFormDocMapG.FormatSize;
-                        var num = 0;
-                        var flag3 = markbeg;
+                        var imageNo = 0;
+                        var markImageBegin = markbeg;
                         // Only the first image gets the caller's markbeg flag, and the last
                         // argument is true only for the final image. Scale is indexed in step with
                         // File, so both lists must be the same length.
-                        foreach (var text5 in KDFormDocMapG.ReturnMap.File)
+                        foreach (var imageFile in KDFormDocMapG.ReturnMap.File)
                         {
-                            num++;
-                            DOCX_GeoBuildingPlan_NMP(document, arrObjSel[0].kpDescription, formatSize, text5, KDFormDocMapG.ReturnMap.Scale[num - 1], usloboz, _mp.UO, flag3, true, last, KDFormDocMapG.ReturnMap.File.Count == num);
-                            flag3 = false;
+                            imageNo++;
+                            DOCX_GeoBuildingPlan_NMP(document, arrObjSel[0].kpDescription, formatSize, imageFile, KDFormDocMapG.ReturnMap.Scale[imageNo - 1], usloboz, _mp.UO, markImageBegin, true, last, KDFormDocMapG.ReturnMap.File.Count == imageNo);
+                            markImageBegin = false;
                         }
                         return true;
                     }
@@ -470,13 +470,13 @@ namespace norviVo
                 if (KDFormDocMapVG.ShowDialog() == DialogResult.OK)
                 {
                     var format = KDFormDocMapVG.mapControl.ReturnMap.Format;
-                    var num2 = 0;
-                    var flag4 = markbeg;
-                    foreach (var text6 in KDFormDocMapVG.mapControl.ReturnMap.File)
+                    var imageNo = 0;
+                    var markImageBegin = markbeg;
+                    foreach (var imageFile in KDFormDocMapVG.mapControl.ReturnMap.File)
                     {
-                        num2++;
-                        DOCX_GeoBuildingPlan_NMP(document, arrObjSel[0].kpDescription, format, text6, KDFormDocMapVG.mapControl.ReturnMap.Scale[num2 - 1], usloboz, _mp.UO, flag4, true, last, KDFormDocMapVG.mapControl.ReturnMap.File.Count == num2);
-                        flag4 = false;
+                        imageNo++;
+                        DOCX_GeoBuildingPlan_NMP(document, arrObjSel[0].kpDescription, format, imageFile, KDFormDocMapVG.mapControl.ReturnMap.Scale[imageNo - 1], usloboz, _mp.UO, markImageBegin, true, last, KDFormDocMapVG.mapControl.ReturnMap.File.Count == imageNo);
+                        markImageBegin = false;
                     }
                     return true;
                 }
