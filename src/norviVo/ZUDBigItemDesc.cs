@@ -59,8 +59,7 @@ namespace norviVo
                 int ntypeSubject = readerSubject.nTypeSubject;
                 // Type 1 is the only type whose personal name and document fields are read here.
                 // For other types the name fields keep their one-space defaults.
-                int num14 = ntypeSubject;
-                if (num14 == 1)
+                if (ntypeSubject == 1)
                 {
                     _p_FL_F = readerSubject.fizLastName;
                     _p_FL_I = readerSubject.fizFirstName;
@@ -159,8 +158,7 @@ namespace norviVo
             if (readerSubject != null)
             {
                 int ntypeSubject = readerSubject.nTypeSubject;
-                int num14 = ntypeSubject;
-                if (num14 == 1)
+                if (ntypeSubject == 1)
                 {
                     _p_FL_F = readerSubject.fizLastName;
                     _p_FL_I = readerSubject.fizFirstName;
@@ -246,8 +244,7 @@ namespace norviVo
             if (readerSubject != null)
             {
                 int ntypeSubject = readerSubject.nTypeSubject;
-                int num14 = ntypeSubject;
-                if (num14 == 1)
+                if (ntypeSubject == 1)
                 {
                     _p_FL_F = readerSubject.fizLastName;
                     _p_FL_I = readerSubject.fizFirstName;
@@ -331,8 +328,7 @@ namespace norviVo
             if (readerSubject != null)
             {
                 int ntypeSubject = readerSubject.nTypeSubject;
-                int num14 = ntypeSubject;
-                if (num14 == 1)
+                if (ntypeSubject == 1)
                 {
                     _p_FL_F = readerSubject.fizLastName;
                     _p_FL_I = readerSubject.fizFirstName;
@@ -425,8 +421,7 @@ namespace norviVo
             if (readerSubject != null)
             {
                 int ntypeSubject = readerSubject.nTypeSubject;
-                int num14 = ntypeSubject;
-                if (num14 == 1)
+                if (ntypeSubject == 1)
                 {
                     _p_FL_F = readerSubject.fizLastName;
                     _p_FL_I = readerSubject.fizFirstName;
@@ -490,8 +485,7 @@ namespace norviVo
             if (readerSubject != null)
             {
                 int ntypeSubject = readerSubject.nTypeSubject;
-                int num14 = ntypeSubject;
-                if (num14 == 1)
+                if (ntypeSubject == 1)
                 {
                     _p_FL_F = readerSubject.fizLastName;
                     _p_FL_I = readerSubject.fizFirstName;
@@ -564,8 +558,7 @@ namespace norviVo
             if (readerSubject != null)
             {
                 int ntypeSubject = readerSubject.nTypeSubject;
-                int num14 = ntypeSubject;
-                if (num14 == 1)
+                if (ntypeSubject == 1)
                 {
                     _p_FL_F = readerSubject.fizLastName;
                     _p_FL_I = readerSubject.fizFirstName;
@@ -635,8 +628,7 @@ namespace norviVo
             if (readerSubject != null)
             {
                 int ntypeSubject = readerSubject.nTypeSubject;
-                int num14 = ntypeSubject;
-                if (num14 == 1)
+                if (ntypeSubject == 1)
                 {
                     _p_FL_F = readerSubject.fizLastName;
                     _p_FL_I = readerSubject.fizFirstName;
@@ -673,8 +665,7 @@ namespace norviVo
             if (readerSubject != null)
             {
                 int ntypeSubject = readerSubject.nTypeSubject;
-                int num14 = ntypeSubject;
-                if (num14 == 2)
+                if (ntypeSubject == 2)
                 {
                     _p_UR_NAME = readerSubject.urFullName;
                     _p_UR_OGRN = readerSubject.urOGRN;
@@ -709,8 +700,7 @@ namespace norviVo
             if (readerSubject != null)
             {
                 int ntypeSubject = readerSubject.nTypeSubject;
-                int num14 = ntypeSubject;
-                if (num14 == 4)
+                if (ntypeSubject == 4)
                 {
                     _p_NAME = readerSubject.urFullName;
                     _p_Type = ((recArrayCODE)new dictGovernanceCode()).GetValueByCode(readerSubject.urTypeOrg);
