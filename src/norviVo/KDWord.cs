@@ -956,8 +956,8 @@ namespace norviVo
                 {
                     if (i != iCountRow)
                     {
-                        object obj1 = Table.Rows[beginRow + i - 1];
-                        Table.Rows.Add(ref obj1);
+                        object beforeRow = Table.Rows[beginRow + i - 1];
+                        Table.Rows.Add(ref beforeRow);
                         // The border is set on the row just inserted at beginRow+i-1, which is the
                         // row written below.
                         Table.Rows[beginRow + i - 1].Borders[Word.WdBorderType.wdBorderBottom].LineStyle = Word.WdLineStyle.wdLineStyleSingle;
@@ -990,8 +990,8 @@ namespace norviVo
             {
                 int iCountCol = aTable.Row[0].Col.Count;
                 Table.Rows[beginRow].Select();
-                object obj1 = iCountRow - 1;
-                if (iCountRow - 1 > 0) this.WordApp.Selection.InsertRowsBelow(ref obj1);
+                object rowsToInsert = iCountRow - 1;
+                if (iCountRow - 1 > 0) this.WordApp.Selection.InsertRowsBelow(ref rowsToInsert);
 
                 object obj2 = Word.WdUnits.wdCharacter;
                 object obj3 = Word.WdUnits.wdCell;
