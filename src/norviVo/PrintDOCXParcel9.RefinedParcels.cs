@@ -19,7 +19,7 @@ namespace norviVo
         public T DOCX_PrintRenewZuDataMP<T>(Novacode.DocX document, KIR.ALLObjectInfoItem[] arrObjSel, System.Windows.Forms.CheckedListBox _cb, KIR.ZUSostavMP _mp,string FistPageNum, bool markbeg, bool markend)
         {
             RenewZuData_NMP renewzuDATAMP = new RenewZuData_NMP();
-            bool flag = false; 
+            bool rowAdded = false; 
             
             // Only the first selected parcel is processed. The message only warns about this. An
             // empty selection fails on the indexing below.
@@ -45,7 +45,7 @@ namespace norviVo
 
             int ncount = 0;
 
-            flag = false;
+            rowAdded = false;
 
             //Масив для поиска связей
             aldeLia.geomPointItem[] mf = mpfile;
@@ -150,7 +150,7 @@ namespace norviVo
                     {
                         renewzuDATAMP.PointList.AddRow(new string[] { msNum, RT(msY), RT(msX), RT(msPy), RT(msPx), RT(point.pntMethodText), RT(point.pntFormula), RT(point.pntKindText) });
                     }
-                    flag = true;
+                    rowAdded = true;
 
                     // The notForAll status marks the last point of a ring. The saved first row is
                     // repeated to close the ring, and one1 is reset so the next point starts a new
@@ -184,7 +184,7 @@ namespace norviVo
                                 {
                                     renewzuDATAMP.PointList.AddRow(new string[] { msNum, RT(point.pntY.ToString("0.00")), RT(point.pntX.ToString("0.00")), RT("-"), RT("-"), RT("-"), DTN("-"), RT("-") });
                                 }
-                                flag = true;
+                                rowAdded = true;
                             }
                         }
                     }
@@ -195,8 +195,8 @@ namespace norviVo
 
 
             // An empty point table gets one row of dashes, so the section is never printed blank.
-            if (!flag) renewzuDATAMP.PointList.AddRow(new string[] { "-", "-", "-", "-", "-", "-", "-", "-" });
-            flag = false;
+            if (!rowAdded) renewzuDATAMP.PointList.AddRow(new string[] { "-", "-", "-", "-", "-", "-", "-", "-" });
+            rowAdded = false;
             ncount = 0;
             //******************************* Список отрезков*******************
             foreach (kiCommonType.geomContourItem item in arrContour)
@@ -213,21 +213,21 @@ namespace norviVo
                     renewzuDATAMP.GrList.AddRow(new string[] { GetNumSIsx(seg.BegNum, arrObjPoints, seg.segBegPointId, _project.File.Id),
                                         GetNumSIsx(seg.EndNum, arrObjPoints, seg.segEndPointId,_project.File.Id), RT(seg.segHzProlozh.ToString("0.00")), 
                                         RT(seg.segDescr)});
-                    flag = true;
+                    rowAdded = true;
                 }
 
             }
             // An empty segment table also gets a single dash row.
-            if (!flag) renewzuDATAMP.GrList.AddRow(new string[] { "-", "-", "-", "-" });
+            if (!rowAdded) renewzuDATAMP.GrList.AddRow(new string[] { "-", "-", "-", "-" });
 
             //******************** Список Части  ЕЗ ***************************************
-            flag = false;
+            rowAdded = false;
             CZU_NMP oneczu;
             if (arrOKSObjInfo.Length != 0)
             {
                 foreach (kiCommonType.ALLObjPartInfoItem part in arrOKSObjInfo)
                 {
-                    flag = false;
+                    rowAdded = false;
                     oneczu = new CZU_NMP();
                     // Each part is identified as "vellenixl number/part record number".
                     oneczu.KN = mp.zuVellenixlNumber + "/" + part.partNumberRecord;
@@ -278,7 +278,7 @@ namespace norviVo
                                                 point.pntX.ToString("0.00"), DTN(point.pntError.ToString("0.00")), 
                                                 partkind });
                             }
-                            flag = true;
+                            rowAdded = true;
                             if ((point.pntStatus & KIR.geomPointStatus.notForAll) == KIR.geomPointStatus.notForAll)
                             {
                                 oneczu.GrPartList.AddRow(M);
@@ -289,7 +289,7 @@ namespace norviVo
 
 
                     // A part with no points still gets one dash row in its own table.
-                    if (!flag) oneczu.GrPartList.AddRow(new string[] { "-", "-", "-", "-", "-" });
+                    if (!rowAdded) oneczu.GrPartList.AddRow(new string[] { "-", "-", "-", "-", "-" });
                     renewzuDATAMP.lstCZU.Add(oneczu);
                 }
             }
@@ -420,7 +420,7 @@ namespace norviVo
             renewzuDATAMP.SMEG = renewzuDATAMP.SMEG.TrimEnd(new char[] { ' ' }).TrimEnd(new char[] { ',' });
             renewzuDATAMP.FORMULA = mp.zuFormula;
  
-            flag = false;
+            rowAdded = false;
             int i1 = 0;
             foreach (kiCommonType.ALLObjPartInfoItem part in arrOKSObjInfo)
             {
@@ -448,13 +448,13 @@ namespace norviVo
                 
                 // i1 numbers the part rows from 1 in the order the parts are listed.
                 renewzuDATAMP.PartZuList.AddRow(new string[] { i1.ToString(), RT(mp.zuVellenixlNumber + "/" + part.partNumberRecord), dopS, dopP, RT(GetCharCZU(part)) });
-                flag = true;
+                rowAdded = true;
             }
 
-            if (!flag) renewzuDATAMP.PartZuList.AddRow(new string[] { "-", "-", "-", "-", "-" });
+            if (!rowAdded) renewzuDATAMP.PartZuList.AddRow(new string[] { "-", "-", "-", "-", "-" });
 
             //*************************** Cмежные участки **********************************
-            flag = false;
+            rowAdded = false;
 
             string s_cadnum = string.Empty;
             string s_owner = string.Empty;
@@ -506,7 +506,7 @@ namespace norviVo
                     if (f == false)
                         renewzuDATAMP.SmegZuList.AddRow(new string[] { RT(p.pntNumView), RT(s_cadnum), RT(s_owner) });
 
-                    flag = true;
+                    rowAdded = true;
                 }
             }
 
@@ -551,14 +551,14 @@ namespace norviVo
                         renewzuDATAMP.SmegZuList.AddRow(new string[] { RT(GetNumSIsx(seg.BegNum, arrObjPoints, seg.segBegPointId,_project.File.Id) + "-" +
                                                  GetNumSIsx(seg.EndNum, arrObjPoints, seg.segEndPointId,_project.File.Id)), RT(s_cadnum), RT(s_owner) });
 
-                    flag = true;
+                    rowAdded = true;
                 }
             }
 
 
 
             // With no neighbours found from points or segments, one dash row is added.
-            if (!flag) renewzuDATAMP.SmegZuList.AddRow(new string[] { "-", "-", "-" });
+            if (!rowAdded) renewzuDATAMP.SmegZuList.AddRow(new string[] { "-", "-", "-" });
 
             
             
