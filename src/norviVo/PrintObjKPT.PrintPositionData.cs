@@ -641,7 +641,7 @@ namespace norviVo
                                 list.Add(item2);
                             }
                         }
-                        List<ALLObjectInfoItem> list2 = new List<ALLObjectInfoItem>();
+                        List<ALLObjectInfoItem> nonSourceObjects = new List<ALLObjectInfoItem>();
                         foreach (ALLObjectInfoItem objInList in list)
                         {
                             bool exists = false;
@@ -661,11 +661,11 @@ namespace norviVo
                                 }
                             }
                             if (!exists)
-                                list2.Add(objInList);
+                                nonSourceObjects.Add(objInList);
                         }
-                        if (list2.Count > 0)
+                        if (nonSourceObjects.Count > 0)
                         {
-                            foreach (ALLObjectInfoItem objInList in list2)
+                            foreach (ALLObjectInfoItem objInList in nonSourceObjects)
                             {
                                 geomSegmentItem[] segments = geomSegmentItem.GetObjectSegments(objInList.Id, true);
                                 double sumx = 0;
@@ -774,7 +774,7 @@ namespace norviVo
                     if (KDFormDocMapM.ShowDialog() == DialogResult.OK)
                     {
                         int format = KDFormDocMapM.FormatSize;
-                        int num3 = 0;
+                        int sheetNo = 0;
                         bool first = markbeg;
                         // Each returned map file becomes one document sheet named
                         // "SXEMA<index>_<sheet>", with its scale read from the same position. Only
@@ -782,17 +782,17 @@ namespace norviVo
                         // argument is true only for the final file.
                         foreach (string file in KDFormDocMapM.ReturnMap.File)
                         {
-                            num3++;
+                            sheetNo++;
                             // In HTML mode nothing is written for the sheets, but the call still
                             // returns true once the dialog is confirmed.
                             if (!html)
                             {
                                 DOCX_GeoBuildingPlan_NMP2(document, format, KDFormDocMapM.KDMapInfo.PathMapLocal, file,
                                 PagesNum, PageNum.ToString() + KolPages,
-                                KDFormDocMapM.ReturnMap.Scale[num3 - 1],
-                                dir, "SXEMA" + index.ToString() + "_" + num3.ToString(),
-                                uoDescr, KDFormDocMapM.ReturnMap.File.Count > 1, num3, false, first, markend, last,
-                                KDFormDocMapM.ReturnMap.File.Count == num3);
+                                KDFormDocMapM.ReturnMap.Scale[sheetNo - 1],
+                                dir, "SXEMA" + index.ToString() + "_" + sheetNo.ToString(),
+                                uoDescr, KDFormDocMapM.ReturnMap.File.Count > 1, sheetNo, false, first, markend, last,
+                                KDFormDocMapM.ReturnMap.File.Count == sheetNo);
                             }
                             first = false;
                         }
@@ -818,19 +818,19 @@ namespace norviVo
                         // The sheet format comes from the dialog's returned map here, but from
                         // FormatSize on the MapInfo form.
                         int format = KDFormDocMapA.mapControl.ReturnMap.Format;
-                        int num3 = 0;
+                        int sheetNo = 0;
                         bool first = markbeg;
                         foreach (string file in KDFormDocMapA.mapControl.ReturnMap.File)
                         {
-                            num3++;
+                            sheetNo++;
                             if (!html)
                             {
                                 DOCX_GeoBuildingPlan_NMP2(document, format, KDFormDocMapA.PathMapLocal, file,
                                 PagesNum, PageNum.ToString() + KolPages,
-                                KDFormDocMapA.mapControl.ReturnMap.Scale[num3 - 1],
-                                dir, "SXEMA" + index.ToString() + "_" + num3.ToString(),
-                                uoDescr, KDFormDocMapA.mapControl.ReturnMap.File.Count > 1, num3, false, first, markend, last,
-                                KDFormDocMapA.mapControl.ReturnMap.File.Count == num3);
+                                KDFormDocMapA.mapControl.ReturnMap.Scale[sheetNo - 1],
+                                dir, "SXEMA" + index.ToString() + "_" + sheetNo.ToString(),
+                                uoDescr, KDFormDocMapA.mapControl.ReturnMap.File.Count > 1, sheetNo, false, first, markend, last,
+                                KDFormDocMapA.mapControl.ReturnMap.File.Count == sheetNo);
                             }
                             first = false;
                         }
