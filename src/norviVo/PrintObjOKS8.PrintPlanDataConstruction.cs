@@ -162,7 +162,7 @@ namespace norviVo
                 // and Enough flags when choosing the style.
                 foreach (geomSegmentItem gs in _segments)
                 {
-                    DocMapObject obj1 = new DocMapObject("", -1, (int)ObjContur.LineTypeNames.Undefined);
+                    DocMapObject segmentMapObject = new DocMapObject("", -1, (int)ObjContur.LineTypeNames.Undefined);
 
                     Color clContur;
                     Color clLabel;
@@ -295,20 +295,20 @@ namespace norviVo
                     obj.Y.Add(gs.BegY);
                     obj.X.Add(gs.EndX);
                     obj.Y.Add(gs.EndY);
-                    obj1.objContur.Add(obj);
+                    segmentMapObject.objContur.Add(obj);
                     if (isG)
                     {
                         // The label is the plain Euclidean length, formatted to at most two
                         // decimals and placed at the midpoint. For example, (0,0) to (3,4) gives
                         // "5" at (1.5, 2).
                         string l1 = Math.Sqrt((gs.BegX - gs.EndX) * (gs.BegX - gs.EndX) + (gs.BegY - gs.EndY) * (gs.BegY - gs.EndY)).ToString("0.##");
-                        KDFormDocMapG.objMapData.objRegion.Add(obj1);
+                        KDFormDocMapG.objMapData.objRegion.Add(segmentMapObject);
                         KDFormDocMapG.SetLabelPromer(l1, clLabel, (gs.BegX + gs.EndX) / 2.0d, (gs.BegY + gs.EndY) / 2.0d, false);
                     }
                     else
                     {
                         string l1 = Math.Sqrt((gs.BegX - gs.EndX) * (gs.BegX - gs.EndX) + (gs.BegY - gs.EndY) * (gs.BegY - gs.EndY)).ToString("0.##");
-                        KDFormDocMapVG.mapControl.objMapData.objRegion.Add(obj1);
+                        KDFormDocMapVG.mapControl.objMapData.objRegion.Add(segmentMapObject);
                         KDFormDocMapVG.mapControl.SetLabelPromer(l1, clLabel, (gs.BegX + gs.EndX) / 2.0d, (gs.BegY + gs.EndY) / 2.0d, false);
                     }
                 }
@@ -467,7 +467,7 @@ namespace norviVo
                     DocMapObject point1 = new DocMapObject("", -1, itPoint);
                     // Only the spatial marker types reach this block. They add a separate ordinary
                     // point symbol (point3) in the original colours. clContur is then switched to
-                    // the marker colour, so the later obj1 is drawn in that colour while keeping
+                    // the marker colour, so the later point1Contur is drawn in that colour while keeping
                     // clLabel.
                     switch (itPoint)
                     {
@@ -477,19 +477,19 @@ namespace norviVo
                             {
                                 point1.Radius = gp.pntRadius;
                                 DocMapObject point3 = new DocMapObject("", -1, itemp);
-                                ObjContur obj3 = new ObjContur(clContur, (int)ObjContur.LineTypeNames.PointTochkaRaspol, clLabel, gp);
-                                obj3.X.Add(gp.pntX);
-                                obj3.Y.Add(gp.pntY);
+                                ObjContur point3Contur = new ObjContur(clContur, (int)ObjContur.LineTypeNames.PointTochkaRaspol, clLabel, gp);
+                                point3Contur.X.Add(gp.pntX);
+                                point3Contur.Y.Add(gp.pntY);
                                 // ID is set to -1 and then overwritten with the point id, so
                                 // point3 always carries gp.Id and an empty name.
                                 point3.ID = -1;
                                 point3.Name = "";
                                 point3.ID = (int)(gp.Id);
 
-                                obj3.Color = clContur;
-                                obj3.ColorLabel = clLabel;
+                                point3Contur.Color = clContur;
+                                point3Contur.ColorLabel = clLabel;
 
-                                point3.objContur.Add(obj3);
+                                point3.objContur.Add(point3Contur);
 
                                 if (isG) { KDFormDocMapG.objMapPoint.objRegion.Add(point3); }
                                 else KDFormDocMapVG.mapControl.objMapPoint.objRegion.Add(point3);
@@ -502,9 +502,9 @@ namespace norviVo
                     // point1 starts with ID -1 and no name. It only gets the point's name and id
                     // in the else branch below, so a deleted existing point is drawn without its
                     // own number.
-                    ObjContur obj1 = new ObjContur(clContur, (int)ObjContur.LineTypeNames.PointTochkaRaspol, clLabel, gp);
-                    obj1.X.Add(gp.pntX);
-                    obj1.Y.Add(gp.pntY);
+                    ObjContur point1Contur = new ObjContur(clContur, (int)ObjContur.LineTypeNames.PointTochkaRaspol, clLabel, gp);
+                    point1Contur.X.Add(gp.pntX);
+                    point1Contur.Y.Add(gp.pntY);
                     point1.ID = -1;
 
                     string Num = gp.pntNum;
@@ -528,9 +528,9 @@ namespace norviVo
                         point1.ID = (int)gp.Id;
                     }
 
-                    obj1.Color = clContur;
-                    obj1.ColorLabel = clLabel;
-                    point1.objContur.Add(obj1);
+                    point1Contur.Color = clContur;
+                    point1Contur.ColorLabel = clLabel;
+                    point1.objContur.Add(point1Contur);
 
                     if (isG) { KDFormDocMapG.objMapPoint.objRegion.Add(point1); }
                     else KDFormDocMapVG.mapControl.objMapPoint.objRegion.Add(point1);
