@@ -530,16 +530,16 @@ namespace norviVo
                                     {
                                         int zu = 0;
                                         bool headert = true;
-                                        foreach (ALLObjectInfoItem obj1 in _objs)
+                                        foreach (ALLObjectInfoItem parcel in _objs)
                                         {
                                             ALLObjectInfoItem[] _objs1 = new ALLObjectInfoItem[1];
                                             // Common objects are skipped in per-parcel mode. zu
                                             // numbers only the printed parcels, starting at 1, and
                                             // headert is true only for the first one.
-                                            if (!(obj1.zuName == ALLZUName.CommonObj))
+                                            if (!(parcel.zuName == ALLZUName.CommonObj))
                                             {
                                                 zu++;
-                                                _objs1[0] = obj1;
+                                                _objs1[0] = parcel;
 
 
                                                 if (!DOCX_PrintGeoBuildingDataMP(html, htmlFile, document,
@@ -600,13 +600,13 @@ namespace norviVo
                                 {
                                     int zu = 0;
                                     bool headert = true;
-                                    foreach (ALLObjectInfoItem obj1 in _objs)
+                                    foreach (ALLObjectInfoItem parcel in _objs)
                                     {
                                         ALLObjectInfoItem[] _objs1 = new ALLObjectInfoItem[1];
-                                        if (!(obj1.zuName == ALLZUName.CommonObj))
+                                        if (!(parcel.zuName == ALLZUName.CommonObj))
                                         {
                                             zu++;
-                                            _objs1[0] = obj1;
+                                            _objs1[0] = parcel;
 
 
                                             if (!DOCX_PrintGeoBuildingDataMP(html, htmlFile, document,
@@ -695,13 +695,13 @@ namespace norviVo
                                 {
                                     int zu = 0;
                                     bool headert = true;
-                                    foreach (ALLObjectInfoItem obj1 in _objs)
+                                    foreach (ALLObjectInfoItem parcel in _objs)
                                     {
                                         ALLObjectInfoItem[] _objs1 = new ALLObjectInfoItem[1];
-                                        if (!(obj1.zuName == ALLZUName.CommonObj))
+                                        if (!(parcel.zuName == ALLZUName.CommonObj))
                                         {
                                             zu++;
-                                            _objs1[0] = obj1;
+                                            _objs1[0] = parcel;
 
                                             if (!DOCX_PrintPositionDataMP(html, htmlFile, document,
                                                                     _objs1, _cb, _mp, p, pagecount, savepath, zu, false, headert, true,needInsertSectionEnd))
@@ -786,13 +786,13 @@ namespace norviVo
                                 {
                                     int zu = 0;
                                     bool headert = true;
-                                    foreach (ALLObjectInfoItem obj1 in _objs)
+                                    foreach (ALLObjectInfoItem parcel in _objs)
                                     {
                                         ALLObjectInfoItem[] _objs1 = new ALLObjectInfoItem[1];
-                                        if (!(obj1.zuName == ALLZUName.CommonObj))
+                                        if (!(parcel.zuName == ALLZUName.CommonObj))
                                         {
                                             zu++;
-                                            _objs1[0] = obj1;
+                                            _objs1[0] = parcel;
 
                                             if (!DOCX_PrintPlanDataMP(html, htmlFile, document,
                                                                     _objs1, _cb, _mp, p, pagecount, savepath, zu, false, headert, true,needInsertSectionEnd))
@@ -826,13 +826,13 @@ namespace norviVo
                             {
                                 int zu = 0;
                                 bool headert = true;
-                                foreach (ALLObjectInfoItem obj1 in arrZU)
+                                foreach (ALLObjectInfoItem parcel in arrZU)
                                 {
                                     ALLObjectInfoItem[] _objs1 = new ALLObjectInfoItem[1];
-                                    if (!(obj1.zuName == ALLZUName.CommonObj))
+                                    if (!(parcel.zuName == ALLZUName.CommonObj))
                                     {
                                         zu++;
-                                        _objs1[0] = obj1;
+                                        _objs1[0] = parcel;
 
                                         if (!DOCX_PrintPlanDataMP(html, htmlFile, document,
                                                                 _objs1, _cb, _mp, p, pagecount, savepath, zu, false, headert, true,needInsertSectionEnd))
