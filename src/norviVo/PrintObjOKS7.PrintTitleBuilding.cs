@@ -61,25 +61,25 @@ namespace norviVo
                 str = itSubjectItem.GetSubject(arrObjSel[0].FileParent.flCustomerId).descTitulUr;
             }
             titul_nmp.FIO_ZAK = str;
-            string str2 = string.Empty;
+            string agentText = string.Empty;
             // An agent is used only when its id is positive; otherwise the representative falls
             // back to the customer text.
             if (arrObjSel[0].FileParent.flAgentCustomerId > 0L)
             {
-                str2 = itSubjectItem.GetSubject(arrObjSel[0].FileParent.flAgentCustomerId).descTitulFiz;
+                agentText = itSubjectItem.GetSubject(arrObjSel[0].FileParent.flAgentCustomerId).descTitulFiz;
             }
-            titul_nmp.NAME_PRED = (str2.Length == 0) ? str : str2;
-            int num2 = NullConvertorMS.DBToInt(arrObjSel[0].FileParent.flDovId);
-            string str3 = string.Empty;
+            titul_nmp.NAME_PRED = (agentText.Length == 0) ? str : agentText;
+            int powerOfAttorneyId = NullConvertorMS.DBToInt(arrObjSel[0].FileParent.flDovId);
+            string powerOfAttorneyText = string.Empty;
             // int.MinValue marks a missing power of attorney. If loading the document fails, the
             // exception is swallowed and the representative is printed without the " по
             // доверенности" part.
-            if (num2 != int.MinValue)
+            if (powerOfAttorneyId != int.MinValue)
             {
                 try
                 {
-                    str3 = " по доверенности " + ALLDocInfoItem.GetDoc(arrObjSel[0].FileParent, (long)num2).dpFillDovName;
-                    titul_nmp.NAME_PRED += str3;
+                    powerOfAttorneyText = " по доверенности " + ALLDocInfoItem.GetDoc(arrObjSel[0].FileParent, (long)powerOfAttorneyId).dpFillDovName;
+                    titul_nmp.NAME_PRED += powerOfAttorneyText;
                 }
                 catch
                 {
