@@ -421,7 +421,7 @@ namespace norviVo
             //вносим данные из таблицы в Словарь, после чего по этому словарю строим ведомость
             // IsIncluded - флаг включения в ведомость файлов
             ALLDocInfoItem[] dlist = arrObjSel[0].FileParent.GetDocList();
-            int num3 = 0;
+            int docNo = 0;
            
             dictVidDoc dickVidDocId = new dictVidDoc();   
 
@@ -430,7 +430,7 @@ namespace norviVo
                 // Only documents flagged doInclude are listed, numbered from 1 in list order.
                 if (item.doInclude)
                 {
-                    num3++;
+                    docNo++;
 
 
                     //Вставляем док
@@ -441,7 +441,7 @@ namespace norviVo
                     if (rec != null)
                         nameObs = rec.Value[0];
 
-                    string[] row3 = { RT(num3.ToString()), RT(nameObs), RT(item.GetDocFullDate()), RT(item.GetDocFullNum()), RT(item.doDocName), RT(item.GetDocInfoDop()) };
+                    string[] row3 = { RT(docNo.ToString()), RT(nameObs), RT(item.GetDocFullDate()), RT(item.GetDocFullNum()), RT(item.doDocName), RT(item.GetDocInfoDop()) };
                     inputdata.DocList8.AddRow(row3);
                 }
             }

@@ -219,7 +219,7 @@ namespace norviVo
             garveRo.ObjContur objc;
             Boolean allparcel;
             Color col1, col4, col2, col3;
-            string str, str1;
+            string str, pageNumberText;
             Color _col1, _col2;
             int _toltscheme;
             string pathfileresultscheme, _pathfileresultscheme;
@@ -524,7 +524,7 @@ namespace norviVo
                 str = "";
                 // A first page number of 0 means no total is printed, so an empty string is passed
                 // on.
-                str1 = FistPageNum == 0 ? "" : FistPageNum.ToString();
+                pageNumberText = FistPageNum == 0 ? "" : FistPageNum.ToString();
                 if (GMapInfo)
                 {
                     mapcontrol.FormatEdit = true;
@@ -549,7 +549,7 @@ namespace norviVo
                                 // In this call prStr receives whether there is more than one file,
                                 // count receives the file number, and prUO receives the _mp.UO
                                 // setting.
-                                DOCX_GeoBuildingPlan_NMP(document, to, mapcontrol.KDMapInfo.PathMapLocal, fl, str1,
+                                DOCX_GeoBuildingPlan_NMP(document, to, mapcontrol.KDMapInfo.PathMapLocal, fl, pageNumberText,
                                                             PageNum.ToString() + str,
                                                             mapcontrol.ReturnMap.Scale[puteline - 1], dir,
                                                           "SXEMA" + index.ToString() + "_" + puteline.ToString(),
@@ -559,7 +559,7 @@ namespace norviVo
                             {
                                 htmlfile.AddPage(this.HTML_GeoBuildingPlan_NMP3(
                                   this._basepath + "\\HTML\\12. Схема расположения участков.html",
-                                  to, mapcontrol.KDMapInfo.PathMapLocal, fl, str1,
+                                  to, mapcontrol.KDMapInfo.PathMapLocal, fl, pageNumberText,
                                                         PageNum.ToString() + str,
                                                         mapcontrol.ReturnMap.Scale[puteline - 1], dir,
                                                         "SXEMA" + index.ToString() + "_" + puteline.ToString(),
@@ -595,7 +595,7 @@ namespace norviVo
                             puteline += 1;
                             if (!html)
                             {
-                                DOCX_GeoBuildingPlan_NMP(document, to, mapcontrol2.PathMapLocal, fl, str1,
+                                DOCX_GeoBuildingPlan_NMP(document, to, mapcontrol2.PathMapLocal, fl, pageNumberText,
                                                             PageNum.ToString() + str,
                                                             mapcontrol2.mapControl.ReturnMap.Scale[puteline - 1], dir,
                                                             "SXEMA" + index.ToString() + "_" + puteline.ToString(),
@@ -604,7 +604,7 @@ namespace norviVo
                             else
                             {
                                 htmlfile.AddPage(HTML_GeoBuildingPlan_NMP3(
-                                    this._basepath + "\\HTML\\12. Схема расположения участков.html", to, mapcontrol2.PathMapLocal, fl, str1,
+                                    this._basepath + "\\HTML\\12. Схема расположения участков.html", to, mapcontrol2.PathMapLocal, fl, pageNumberText,
                                                             PageNum.ToString() + str,
                                                             mapcontrol2.mapControl.ReturnMap.Scale[puteline - 1],
                                                             dir,

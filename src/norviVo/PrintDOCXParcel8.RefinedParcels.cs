@@ -416,17 +416,17 @@ namespace norviVo
             foreach (ALLObjPartInfoItem pt in arrObjParts)
             {
                 index += 1;
-                geomContourItem[] list1 = geomContourItem.GetContourList(pt.Id, geomContourTypeObject.part, pt.partNumberRecord);
+                geomContourItem[] partContours = geomContourItem.GetContourList(pt.Id, geomContourTypeObject.part, pt.partNumberRecord);
                 string sq = DTS(pt.dopSquareStr);
                 string er = DTS(pt.dopInaccuracyStr);
 
                 // For a part with several contours, the combined area±error and the per-contour
                 // breakdown all go into the error column, and the area column shows "-".
-                if (list1.Length > 1)
+                if (partContours.Length > 1)
                 {
                     er = sq + "±" + er;
                     er += Environment.NewLine;
-                    foreach (geomContourItem cn in list1)
+                    foreach (geomContourItem cn in partContours)
                     {
                         er += Environment.NewLine + "(" + cn.cnNumberRecord + ")" + RT(DTS(cn.cnArea.ToString("0.00"))) + "±" + DTS(NI(cn.cnInaccuracy.ToString("0.00")));
                     }
