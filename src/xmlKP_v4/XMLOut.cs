@@ -469,8 +469,8 @@ namespace xmlKP_v4
             }
             // Documents marked doInSoglasovanie are added as further Coordination entries, after
             // the subject entries.
-            ALLDocInfoItem[] list2 = this.arrObj[0].FileParent.GetDocList();
-            foreach (ALLDocInfoItem item2 in list2)
+            ALLDocInfoItem[] docs = this.arrObj[0].FileParent.GetDocList();
+            foreach (ALLDocInfoItem item2 in docs)
             {
                 if (item2.doInSoglasovanie)
                 {
@@ -780,9 +780,8 @@ namespace xmlKP_v4
             itSubjectItem item2 = itSubjectItem.GetSubject(flCustomerId);
             // A customer of type 4 is declared as Governance. Any other type is declared as
             // Organization with registration date, INN and OGRN.
-            bool flag2 = item2.nTypeSubject == 4;
             XmlNode node10 = null;
-            if (flag2)
+            if (item2.nTypeSubject == 4)
             {
                 string name = "Governance";
                 node10 = newChild.CreateElement("Sen2", name, "urn://x-artefacts-rosreestr-ru/commons/complex-types/sender/2.0.1");
@@ -910,9 +909,8 @@ namespace xmlKP_v4
             newChild.AppendChild(node);
             XmlNode node8 = doc.CreateElement("Declarant");
             itSubjectItem item2 = itSubjectItem.GetSubject(flCustomerId);
-            bool flag2 = item2.nTypeSubject == 4;
             XmlNode node9 = null;
-            if (flag2)
+            if (item2.nTypeSubject == 4)
             {
                 string name = "Governance";
                 node9 = doc.CreateElement("Sen2", name, "urn://x-artefacts-rosreestr-ru/commons/complex-types/sender/2.0.1");
