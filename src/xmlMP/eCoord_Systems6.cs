@@ -15,7 +15,7 @@ namespace xmlMP
         /// </summary>
         public bool UseAnalitik(ALLObjectInfoItem[] objs)
         {
-            bool flag = true;
+            bool allAnalytic = true;
             foreach (ALLObjectInfoItem item in objs)
             {
                 geomPointItem[] instanceArray = geomPointItem.GetObjectPoints(((ALLBaseInfoItem) item).Id, true);
@@ -23,11 +23,11 @@ namespace xmlMP
                 {
                     if ((item2.pntMethod != "692006000000") & (item2.pntMethod != "692003000000"))
                     {
-                        flag = false;
+                        allAnalytic = false;
                     }
                 }
             }
-            return flag;
+            return allAnalytic;
         }
 
         public eCoord_Systems6(XmlDocument doc, string GUID_coord_sys, string name, string desc, ALLObjectInfoItem[] arrObj)
