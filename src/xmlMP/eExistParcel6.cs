@@ -151,11 +151,11 @@ namespace xmlMP
                 xmlCadBlock.InnerText = obj.zuVellenixlBlock;
                 ExEZparcel.AppendChild(xmlCadBlock);
                 XmlNode ObjRealty = Doc.CreateElement("ObjectRealty");
-                // flag1 and flag2 record whether any building numbers or old numbers were found.
+                // flag1 and hasOldNumbers record whether any building numbers or old numbers were found.
                 // ObjectRealty is appended only when at least one of them is set, so an empty
                 // wrapper is never written.
                 bool flag1 = false;
-                bool flag2 = false;
+                bool hasOldNumbers = false;
 
                 // Получение списка КН зданий и сооружений, находящихся на ЗУ
                 AllInnerVellenixlNumber[] icn = AllInnerVellenixlNumber.GetInnerVellenixlNumber(obj.Id, ALLICFileType.ALLZU);
@@ -178,7 +178,7 @@ namespace xmlMP
                 {
                     foreach (AllOldNumber item in ondn)
                     {
-                        flag2 = true;
+                        hasOldNumbers = true;
                         XmlNode subondn = Doc.CreateElement("OldNumber");
                         AddAttribute(this.Doc, subondn, "Type", item.Type_Number, true);
                         AddAttribute(this.Doc, subondn, "Number", item.Number, true);
@@ -186,8 +186,8 @@ namespace xmlMP
                     }
                 }
                 if (flag1) ObjRealty.AppendChild(subInnerCadastNum);
-                if (flag2) ObjRealty.AppendChild(subOldNum);
-                if (flag1 || flag2) ExEZparcel.AppendChild(ObjRealty);
+                if (hasOldNumbers) ObjRealty.AppendChild(subOldNum);
+                if (flag1 || hasOldNumbers) ExEZparcel.AppendChild(ObjRealty);
 
                 //Площадь ЗУ
                 XmlNode xmlFullArea = Doc.CreateElement("Area");
@@ -341,9 +341,9 @@ namespace xmlMP
                 if (text != string.Empty) ExEZparcel.AppendChild(xmlNote);
 
                 XmlNode xmlRelatedParcels = this.Doc.CreateElement("RelatedParcels");
-                // flag becomes true if any point or segment of any child contour yields a
+                // anyNeighbour becomes true if any point or segment of any child contour yields a
                 // neighbour. RelatedParcels is appended only in that case.
-                bool flag = false;
+                bool anyNeighbour = false;
                 string text1 = string.Empty;
                 string text2 = string.Empty;
                 string text3 = string.Empty;
@@ -386,7 +386,7 @@ namespace xmlMP
                                 VellenixlNumber.InnerText = zu.smegKn;
                                 ParcelNeighbour.AppendChild(VellenixlNumber);
                                 flag1 = true;
-                                flag = true;
+                                anyNeighbour = true;
                             }
                             if (zu.dopOwner != string.Empty)
                             {
@@ -444,7 +444,7 @@ namespace xmlMP
                                 Owners.AppendChild(subOwner);
                                 ParcelNeighbour.AppendChild(Owners);
                                 flag1 = true;
-                                flag = true;
+                                anyNeighbour = true;
                             }
                             RelatedParcel.AppendChild(ParcelNeighbour);
                         }
@@ -479,7 +479,7 @@ namespace xmlMP
                                 VellenixlNumber.InnerText = zu.smegKn;
                                 ParcelNeighbour.AppendChild(VellenixlNumber);
                                 flag1 = true;
-                                flag = true;
+                                anyNeighbour = true;
                             }
                             if (zu.dopOwner != string.Empty)
                             {
@@ -521,14 +521,14 @@ namespace xmlMP
                                 Owners.AppendChild(subOwner);
                                 ParcelNeighbour.AppendChild(Owners);
                                 flag1 = true;
-                                flag = true;
+                                anyNeighbour = true;
                             }
                             RelatedParcel.AppendChild(ParcelNeighbour);
                         }
                         if (flag1) xmlRelatedParcels.AppendChild(RelatedParcel);
                     }
                 }
-                if (flag) ExEZparcel.AppendChild(xmlRelatedParcels);
+                if (anyNeighbour) ExEZparcel.AppendChild(xmlRelatedParcels);
 
                 Node.AppendChild(ExEZparcel);
 
@@ -585,8 +585,8 @@ namespace xmlMP
                 xmlCadBlock.InnerText = obj.zuVellenixlBlock;
                 Node.AppendChild(xmlCadBlock);
                 XmlNode ObjRealty = Doc.CreateElement("ObjectRealty");
-                bool flag1 = false;
-                bool flag2 = false;
+                bool hasInnerNumbers = false;
+                bool hasOldNumbers = false;
 
                 // Получение списка КН зданий и сооружений, находящихся на ЗУ
                 AllInnerVellenixlNumber[] icn = AllInnerVellenixlNumber.GetInnerVellenixlNumber(obj.Id, ALLICFileType.ALLZU);
@@ -595,7 +595,7 @@ namespace xmlMP
                 {
                     foreach (AllInnerVellenixlNumber item in icn)
                     {
-                        flag1 = true;
+                        hasInnerNumbers = true;
                         XmlNode subCadastNum = Doc.CreateElement("VellenixlNumber");
                         subCadastNum.InnerText = item.VellenixlNumber;
                         subInnerCadastNum.AppendChild(subCadastNum);
@@ -607,16 +607,16 @@ namespace xmlMP
                 {
                     foreach (AllOldNumber item in ondn)
                     {
-                        flag2 = true;
+                        hasOldNumbers = true;
                         XmlNode subondn = Doc.CreateElement("OldNumber");
                         AddAttribute(this.Doc, subondn, "Type", item.Type_Number, true);
                         AddAttribute(this.Doc, subondn, "Number", item.Number, true);
                         subOldNum.AppendChild(subondn);
                     }
                 }
-                if (flag1) ObjRealty.AppendChild(subInnerCadastNum);
-                if (flag2) ObjRealty.AppendChild(subOldNum);
-                if (flag1 || flag2) Node.AppendChild(ObjRealty);
+                if (hasInnerNumbers) ObjRealty.AppendChild(subInnerCadastNum);
+                if (hasOldNumbers) ObjRealty.AppendChild(subOldNum);
+                if (hasInnerNumbers || hasOldNumbers) Node.AppendChild(ObjRealty);
 
                 //Площадь ЗУ
                 XmlNode xmlFullArea = Doc.CreateElement("Area");
@@ -691,14 +691,14 @@ namespace xmlMP
                 if (text != string.Empty) Node.AppendChild(xmlNote);
 
                 XmlNode xmlRelatedParcels = this.Doc.CreateElement("RelatedParcels");
-                bool flag = false;
+                bool anyNeighbour = false;
 
                 string text1 = string.Empty;
                 string text2 = string.Empty;
                 string text3 = string.Empty;
-                // flag3 marks whether the current point or segment group produced a neighbour.
-                // flag collects the result over all of them.
-                bool flag3 = false;
+                // groupHasNeighbour marks whether the current point or segment group produced a neighbour.
+                // anyNeighbour collects the result over all of them.
+                bool groupHasNeighbour = false;
 
                 //Получение точек на границах изменяемого ЗУ
                 geomPointItem[] gpi = geomPointItem.GetObjectPoints(obj.Id, true);
@@ -709,7 +709,7 @@ namespace xmlMP
                     text3 = string.Empty;
                     ALLSmegZUInfoItem[] ZUList = ALLSmegZUInfoItem.GetList(obj.FileParent, (int)item.Id, ALLSmegZUParentType.Point); //Связанные участки
                     //Если есть связанные участки - добавляем узел
-                    flag3 = false;
+                    groupHasNeighbour = false;
                     XmlNode RelatedParcel = Doc.CreateElement("ParcelNeighbours");
                     XmlNode xmlDefinition = Doc.CreateElement("Definition");
                     xmlDefinition.InnerText = item.OldNumView;
@@ -722,8 +722,8 @@ namespace xmlMP
                             XmlNode VellenixlNumber = Doc.CreateElement("VellenixlNumber");
                             VellenixlNumber.InnerText = zu.smegKn;
                             ParcelNeighbour.AppendChild(VellenixlNumber);
-                            flag3 = true;
-                            flag = true;
+                            groupHasNeighbour = true;
+                            anyNeighbour = true;
                         }
                         if (zu.dopOwner != string.Empty)
                         {
@@ -764,12 +764,12 @@ namespace xmlMP
                             if (findDoc) subOwner.AppendChild(Documents);
                             Owners.AppendChild(subOwner);
                             ParcelNeighbour.AppendChild(Owners);
-                            flag3 = true;
-                            flag = true;
+                            groupHasNeighbour = true;
+                            anyNeighbour = true;
                         }
                         RelatedParcel.AppendChild(ParcelNeighbour);
                     }
-                    if (flag3) xmlRelatedParcels.AppendChild(RelatedParcel);
+                    if (groupHasNeighbour) xmlRelatedParcels.AppendChild(RelatedParcel);
                 }
 
                 //Получение сегментов на границах изменяемого ЗУ
@@ -781,7 +781,7 @@ namespace xmlMP
                     text3 = string.Empty;
                     ALLSmegZUInfoItem[] ZUList = ALLSmegZUInfoItem.GetList(obj.FileParent, (int)item.segId, ALLSmegZUParentType.vector); //Связанные участки
                     //Если есть связанные участки - добавляем узел
-                    flag3 = false;
+                    groupHasNeighbour = false;
                     XmlNode RelatedParcel = Doc.CreateElement("ParcelNeighbours");
                     XmlNode xmlDefinition = Doc.CreateElement("Definition");
                     // Both end points must be in gpi, the point list of this same parcel, because
@@ -796,8 +796,8 @@ namespace xmlMP
                             XmlNode VellenixlNumber = Doc.CreateElement("VellenixlNumber");
                             VellenixlNumber.InnerText = zu.smegKn;
                             ParcelNeighbour.AppendChild(VellenixlNumber);
-                            flag3 = true;
-                            flag = true;
+                            groupHasNeighbour = true;
+                            anyNeighbour = true;
                         }
                         if (zu.dopOwner != string.Empty)
                         {
@@ -838,17 +838,17 @@ namespace xmlMP
                             if (findDoc) subOwner.AppendChild(Documents);
                             Owners.AppendChild(subOwner);
                             ParcelNeighbour.AppendChild(Owners);
-                            flag3 = true;
-                            flag = true;
+                            groupHasNeighbour = true;
+                            anyNeighbour = true;
                         }
                         RelatedParcel.AppendChild(ParcelNeighbour);
                     }
-                    if (flag3) xmlRelatedParcels.AppendChild(RelatedParcel);
+                    if (groupHasNeighbour) xmlRelatedParcels.AppendChild(RelatedParcel);
                 }
 
                 // RelatedParcels is written only if at least one point or segment had a neighbour
                 // with a vellenixl number or an owner.
-                if (flag) Node.AppendChild(xmlRelatedParcels);
+                if (anyNeighbour) Node.AppendChild(xmlRelatedParcels);
             }
         }
     }
