@@ -394,18 +394,18 @@ namespace xmlMP8 {
                 // A matched point takes its type, class and description from the reference list.
                 // An unmatched point keeps its own name, and its class becomes "-".
                 if (exist) {
-                    bool flag = false;
+                    bool alreadyListed = false;
                     foreach (kiCommonType.geomOMSSimpleXML item in xmlOmsList) {
                         // The duplicate check compares against the already swapped stored values
                         // when changeXY is set. That way a point seen twice is recognised in
                         // either axis order.
                         if (!changeXY) {
-                            if (item.Name == RT(name) && item.X == DT(omsItem.X.ToString("0.##")).Replace(",", ".") && item.Y == DT(omsItem.Y.ToString("0.##")).Replace(",", ".")) flag = true;
+                            if (item.Name == RT(name) && item.X == DT(omsItem.X.ToString("0.##")).Replace(",", ".") && item.Y == DT(omsItem.Y.ToString("0.##")).Replace(",", ".")) alreadyListed = true;
                         }else{
-                            if (item.Name == RT(name) && item.Y == DT(omsItem.X.ToString("0.##")).Replace(",", ".") && item.X == DT(omsItem.Y.ToString("0.##")).Replace(",", ".")) flag = true;
+                            if (item.Name == RT(name) && item.Y == DT(omsItem.X.ToString("0.##")).Replace(",", ".") && item.X == DT(omsItem.Y.ToString("0.##")).Replace(",", ".")) alreadyListed = true;
                         }
                     }
-                    if (!flag) {
+                    if (!alreadyListed) {
                         if (!changeXY) {
                             // With changeXY the stored X and Y are swapped. OrdX then receives the
                             // source Y, and OrdY the source X.
@@ -415,15 +415,15 @@ namespace xmlMP8 {
                         }
                     }
                 }else{
-                    bool flag = false;
+                    bool alreadyListed = false;
                     foreach (kiCommonType.geomOMSSimpleXML item in xmlOmsList) {
                         if (!changeXY) {
-                            if (item.Name == RT(omsItem.Name) && item.X == DT(omsItem.X.ToString("0.##")).Replace(",", ".") && item.Y == DT(omsItem.Y.ToString("0.##")).Replace(",", ".")) flag = true;
+                            if (item.Name == RT(omsItem.Name) && item.X == DT(omsItem.X.ToString("0.##")).Replace(",", ".") && item.Y == DT(omsItem.Y.ToString("0.##")).Replace(",", ".")) alreadyListed = true;
                         }else{
-                            if (item.Name == RT(omsItem.Name) && item.Y == DT(omsItem.X.ToString("0.##")).Replace(",", ".") && item.X == DT(omsItem.Y.ToString("0.##")).Replace(",", ".")) flag = true;
+                            if (item.Name == RT(omsItem.Name) && item.Y == DT(omsItem.X.ToString("0.##")).Replace(",", ".") && item.X == DT(omsItem.Y.ToString("0.##")).Replace(",", ".")) alreadyListed = true;
                         }
                     }
-                    if (!flag) {
+                    if (!alreadyListed) {
                         if (!changeXY) {
                             xmlOmsList.Add(new kiCommonType.geomOMSSimpleXML(true, "", RT(type), RT(omsItem.Name), RT("-"), DT(omsItem.X.ToString("0.##")).Replace(",", "."), DT(omsItem.Y.ToString("0.##")).Replace(",", ".")));
                         }else{
@@ -497,15 +497,15 @@ namespace xmlMP8 {
             // number as a previous number. The inner loop keeps scanning after a match, so the
             // cost grows with arrObj size times prev-number count.
             foreach (kiCommonType.ALLObjectInfoItem InObjItem in fileObjList) {
-                bool flag = false;
+                bool isPreviousNumber = false;
                 foreach (kiCommonType.ALLObjectInfoItem ObjItem in this.arrObj) {
                     // предыдущие учетные номера
                     kiCommonType.AllPrevVellenixlNumber[] prevCadasters = kiCommonType.AllPrevVellenixlNumber.GetPrevVellenixlNumber(ObjItem.Id, kiCommonType.ALLICFileType.ALLICFileType_ParcelInfo);
                     foreach (kiCommonType.AllPrevVellenixlNumber prevCadaster in prevCadasters) {
-                        if (prevCadaster.VellenixlNumber == InObjItem.zuVellenixlNumber) flag = true;
+                        if (prevCadaster.VellenixlNumber == InObjItem.zuVellenixlNumber) isPreviousNumber = true;
                     }
                 }
-                if (flag) {
+                if (isPreviousNumber) {
                     //проверить есть ли предыдущие номера
                     XmlNode ObjectsRealty = doc.CreateElement("ObjectRealty");
                     XmlNode NewNumbers = doc.CreateElement("InnerVellenixlNumbers");
