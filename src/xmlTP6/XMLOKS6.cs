@@ -226,20 +226,20 @@ namespace xmlTP6
         elementDateMap.InnerText = datecreate;
         XmlNode elementDateUpdate = doc.CreateElement("DateUpdate");
         elementDateUpdate.InnerText = dateupdate;
-        bool flag = false;
+        bool mapHasContent = false;
         if (scale != string.Empty)
         {
           elementAdditionalMap.AppendChild(elementScale);
-          flag = true;
+          mapHasContent = true;
         }
         if (datecreate != string.Empty)
         {
           elementAdditionalMap.AppendChild(elementDateMap);
-          flag = true;
+          mapHasContent = true;
         }
         if (dateupdate != string.Empty) elementAdditionalMap.AppendChild(elementDateUpdate);
 
-        if (flag) Document.AppendChild(elementAdditionalMap);
+        if (mapHasContent) Document.AppendChild(elementAdditionalMap);
       }
 
       parent.AppendChild(Document);
@@ -251,15 +251,15 @@ namespace xmlTP6
     /// </summary>
     public bool AddInputDataAppendix(XmlDocument doc, XmlNode parent, string Code, string Name, string Series, string Number, string Date, string startdate, string IssueOrgan, string Kind, string Original_Sheet, string link, string dest, string scale, string datecreate, string dateupdate, bool gr, long docid, ALLDocInfoItem docum)
     {
-      bool flag1 = false;
+      bool added = false;
       // The appendix number is one past the current count of entries. With two entries already
       // present the new one becomes "3", so entries must be added in display order.
-      int num = parent.ChildNodes.Count + 1;
+      int appendixNumber = parent.ChildNodes.Count + 1;
       // AppliedFiles 
       XmlNode AppliedFiles = doc.CreateElement("AppliedFiles");
       // номер приложения
       XmlNode elementNumberAppendix = doc.CreateElement("NumberAppendix");
-      elementNumberAppendix.InnerText = num.ToString();
+      elementNumberAppendix.InnerText = appendixNumber.ToString();
       // имя приложения
       XmlNode elementNameAppendix = doc.CreateElement("NameAppendix");
       elementNameAppendix.InnerText = Name;
@@ -300,10 +300,10 @@ namespace xmlTP6
       if (link != string.Empty)
       {
         parent.AppendChild(AppliedFiles);
-        flag1 = true;
+        added = true;
       }
 
-      return flag1;
+      return added;
     }
 
     /// <summary>
