@@ -31,19 +31,19 @@ namespace xmlTP6
                 // Underground defaults to "0". State-border contours map to "1" and
                 // settlement-section borders map to "2". The two checks test one enum value, so at
                 // most one of them applies.
-                string str = "0";
+                string underground = "0";
                 if (item.cnTypeContour == geomContourType.Гос_границы)
                 {
-                    str = "1";
+                    underground = "1";
                 }
                 if (item.cnTypeContour == geomContourType.Границы_расчетного_раздела)
                 {
-                    str = "2";
+                    underground = "2";
                 }
                 // Number comes from cnNumberViewXMLOKSAll and depends on the total contour count
                 // passed in, not on the position of the contour in the loop.
                 base.AddAttribute(this.Doc, refChild, "Number", item.cnNumberViewXMLOKSAll(conts.Length), true);
-                base.AddAttribute(this.Doc, refChild, "Underground", str, false);
+                base.AddAttribute(this.Doc, refChild, "Underground", underground, false);
                 list.Clear();
                 foreach (geomPointItem item2 in item.Points)
                 {
@@ -59,7 +59,7 @@ namespace xmlTP6
                 }
                 // SuNmb restarts at 1 for every SpatialElement. It numbers positions in the list,
                 // including the repeated closing point, not the points' own numbers.
-                int num2 = 1;
+                int suNmb = 1;
                 foreach (geomPointItem item3 in list)
                 {
                     XmlNode node2 = this.Doc.CreateElement("SpelementUnit");
@@ -73,7 +73,7 @@ namespace xmlTP6
                     {
                         base.AddAttribute(this.Doc, node2, "TypeUnit", "Точка", false);
                     }
-                    base.AddAttribute(this.Doc, node2, "SuNmb", num2.ToString(), false);
+                    base.AddAttribute(this.Doc, node2, "SuNmb", suNmb.ToString(), false);
                     XmlNode node3 = this.Doc.CreateElement("Ordinate");
                     base.AddAttribute(this.Doc, node3, "NumGeopoint", item3.pntNum, false);
                     // changeXY swaps only which source value goes into the X and Y attributes.
@@ -101,7 +101,7 @@ namespace xmlTP6
                         node4.InnerText = item3.pntRadius.ToString("0.00").Replace(',', '.');
                         node2.AppendChild(node4);
                     }
-                    num2++;
+                    suNmb++;
                     refChild.AppendChild(node2);
                 }
                 this.Node.AppendChild(refChild);
@@ -137,17 +137,17 @@ namespace xmlTP6
                     // yields none adds nothing and does not set Ok.
                     Ok = true;
                     XmlNode refChild = this.Doc.CreateElement("SpatialElement");
-                    string str = "0";
+                    string underground = "0";
                     if (item.cnTypeContour == geomContourType.Гос_границы)
                     {
-                        str = "1";
+                        underground = "1";
                     }
                     if (item.cnTypeContour == geomContourType.Границы_расчетного_раздела)
                     {
-                        str = "2";
+                        underground = "2";
                     }
                     base.AddAttribute(this.Doc, refChild, "Number", item.cnNumberViewXMLOKSAll(conts.Length), true);
-                    base.AddAttribute(this.Doc, refChild, "Underground", str, false);
+                    base.AddAttribute(this.Doc, refChild, "Underground", underground, false);
                     list.Clear();
                     foreach (geomPointItem item2 in contour.PointArray)
                     {
@@ -159,7 +159,7 @@ namespace xmlTP6
                     {
                         list.Add(contour.PointArray[0]);
                     }
-                    int num2 = 1;
+                    int suNmb = 1;
                     foreach (geomPointItem item3 in list)
                     {
                         XmlNode node2 = this.Doc.CreateElement("SpelementUnit");
@@ -171,7 +171,7 @@ namespace xmlTP6
                         {
                             base.AddAttribute(this.Doc, node2, "TypeUnit", "Точка", false);
                         }
-                        base.AddAttribute(this.Doc, node2, "SuNmb", num2.ToString(), false);
+                        base.AddAttribute(this.Doc, node2, "SuNmb", suNmb.ToString(), false);
                         XmlNode node3 = this.Doc.CreateElement("Ordinate");
                         base.AddAttribute(this.Doc, node3, "NumGeopoint", item3.pntNum, false);
                         if (!changeXY)
@@ -192,7 +192,7 @@ namespace xmlTP6
                             node4.InnerText = item3.pntRadius.ToString("0.00").Replace(',', '.');
                             node2.AppendChild(node4);
                         }
-                        num2++;
+                        suNmb++;
                         refChild.AppendChild(node2);
                     }
                     this.Node.AppendChild(refChild);
@@ -225,17 +225,17 @@ namespace xmlTP6
                 {
                     Ok = true;
                     XmlNode refChild = this.Doc.CreateElement("SpatialElement");
-                    string str = "0";
+                    string underground = "0";
                     if (item.cnTypeContour == geomContourType.Гос_границы)
                     {
-                        str = "1";
+                        underground = "1";
                     }
                     if (item.cnTypeContour == geomContourType.Границы_расчетного_раздела)
                     {
-                        str = "2";
+                        underground = "2";
                     }
                     base.AddAttribute(this.Doc, refChild, "Number", item.cnNumberViewXMLOKSAll(conts.Length), true);
-                    base.AddAttribute(this.Doc, refChild, "Underground", str, false);
+                    base.AddAttribute(this.Doc, refChild, "Underground", underground, false);
                     list.Clear();
                     foreach (geomPointItem item2 in contour.PointArray)
                     {
@@ -245,7 +245,7 @@ namespace xmlTP6
                     {
                         list.Add(contour.PointArray[0]);
                     }
-                    int num2 = 1;
+                    int suNmb = 1;
                     foreach (geomPointItem item3 in list)
                     {
                         XmlNode node2 = this.Doc.CreateElement("SpelementUnit");
@@ -257,7 +257,7 @@ namespace xmlTP6
                         {
                             base.AddAttribute(this.Doc, node2, "TypeUnit", "Точка", false);
                         }
-                        base.AddAttribute(this.Doc, node2, "SuNmb", num2.ToString(), false);
+                        base.AddAttribute(this.Doc, node2, "SuNmb", suNmb.ToString(), false);
                         XmlNode node3 = this.Doc.CreateElement("Ordinate");
                         base.AddAttribute(this.Doc, node3, "NumGeopoint", item3.pntNum, false);
                         if (!changeXY)
@@ -278,7 +278,7 @@ namespace xmlTP6
                             node4.InnerText = item3.pntRadius.ToString("0.00").Replace(',', '.');
                             node2.AppendChild(node4);
                         }
-                        num2++;
+                        suNmb++;
                         refChild.AppendChild(node2);
                     }
                     this.Node.AppendChild(refChild);
@@ -349,16 +349,16 @@ namespace xmlTP6
                 {
                     Ok = true;
                     XmlNode node4 = this.Doc.CreateElement("SpatialElement");
-                    string str = "0";
+                    string underground = "0";
                     if (item.cnTypeContour == geomContourType.Гос_границы)
                     {
-                        str = "1";
+                        underground = "1";
                     }
                     if (item.cnTypeContour == geomContourType.Границы_расчетного_раздела)
                     {
-                        str = "2";
+                        underground = "2";
                     }
-                    base.AddAttribute(this.Doc, node4, "Underground", str, false);
+                    base.AddAttribute(this.Doc, node4, "Underground", underground, false);
                     list.Clear();
                     foreach (geomPointItem item2 in contour.PointArray)
                     {
@@ -368,7 +368,7 @@ namespace xmlTP6
                     {
                         list.Add(contour.PointArray[0]);
                     }
-                    int num2 = 1;
+                    int suNmb = 1;
                     foreach (geomPointItem item3 in list)
                     {
                         XmlNode node5 = this.Doc.CreateElement("SpelementUnit");
@@ -380,7 +380,7 @@ namespace xmlTP6
                         {
                             base.AddAttribute(this.Doc, node5, "TypeUnit", "Точка", false);
                         }
-                        base.AddAttribute(this.Doc, node5, "SuNmb", num2.ToString(), false);
+                        base.AddAttribute(this.Doc, node5, "SuNmb", suNmb.ToString(), false);
                         XmlNode node6 = this.Doc.CreateElement("Ordinate");
                         base.AddAttribute(this.Doc, node6, "NumGeopoint", item3.pntNum, false);
                         if (!changeXY)
@@ -401,7 +401,7 @@ namespace xmlTP6
                             node7.InnerText = item3.pntRadius.ToString("0.00").Replace(',', '.');
                             node5.AppendChild(node7);
                         }
-                        num2++;
+                        suNmb++;
                         node4.AppendChild(node5);
                     }
                     // In the single-contour layout the SpatialElements go straight into this.Node,
@@ -518,16 +518,16 @@ namespace xmlTP6
                 {
                     Ok = true;
                     XmlNode node4 = this.Doc.CreateElement("SpatialElement");
-                    string str = "0";
+                    string underground = "0";
                     if (item.cnTypeContour == geomContourType.Гос_границы)
                     {
-                        str = "1";
+                        underground = "1";
                     }
                     if (item.cnTypeContour == geomContourType.Границы_расчетного_раздела)
                     {
-                        str = "2";
+                        underground = "2";
                     }
-                    base.AddAttribute(this.Doc, node4, "Underground", str, false);
+                    base.AddAttribute(this.Doc, node4, "Underground", underground, false);
                     list.Clear();
                     foreach (geomPointItem item2 in contour.PointArray)
                     {
@@ -537,7 +537,7 @@ namespace xmlTP6
                     {
                         list.Add(contour.PointArray[0]);
                     }
-                    int num2 = 1;
+                    int suNmb = 1;
                     foreach (geomPointItem item3 in list)
                     {
                         XmlNode node5 = this.Doc.CreateElement("SpelementUnit");
@@ -549,7 +549,7 @@ namespace xmlTP6
                         {
                             base.AddAttribute(this.Doc, node5, "TypeUnit", "Точка", false);
                         }
-                        base.AddAttribute(this.Doc, node5, "SuNmb", num2.ToString(), false);
+                        base.AddAttribute(this.Doc, node5, "SuNmb", suNmb.ToString(), false);
                         XmlNode node6 = this.Doc.CreateElement("Ordinate");
                         base.AddAttribute(this.Doc, node6, "NumGeopoint", item3.pntNum, false);
                         if (!changeXY)
@@ -570,7 +570,7 @@ namespace xmlTP6
                             node7.InnerText = item3.pntRadius.ToString("0.00").Replace(',', '.');
                             node5.AppendChild(node7);
                         }
-                        num2++;
+                        suNmb++;
                         node4.AppendChild(node5);
                     }
                     if (!iscontours)
@@ -662,9 +662,9 @@ namespace xmlTP6
     {
         public eEntity_Spatial(XmlDocument doc, XmlNode Parent, geomContourItem[] conts, string GUID, bool changeXY)
         {
-            // flag is set per written point, not per contour, so contours without points alone
+            // anyPointWritten is set per written point, not per contour, so contours without points alone
             // never cause the block to be attached.
-            bool flag = false;
+            bool anyPointWritten = false;
             this.Doc = doc;
             this.Node = this.Doc.CreateElement("EntitySpatial");
             base.AddAttribute(this.Doc, this.Node, "EntSys", "Id" + GUID, false);
@@ -673,16 +673,16 @@ namespace xmlTP6
             {
                 XmlNode refChild = this.Doc.CreateElement("SpatialElement");
                 base.AddAttribute(this.Doc, refChild, "Number", item.cnNumberViewXMLOKSAll(conts.Length), true);
-                string str = "0";
+                string underground = "0";
                 if (item.cnTypeContour == geomContourType.Гос_границы)
                 {
-                    str = "1";
+                    underground = "1";
                 }
                 if (item.cnTypeContour == geomContourType.Границы_расчетного_раздела)
                 {
-                    str = "2";
+                    underground = "2";
                 }
-                base.AddAttribute(this.Doc, refChild, "Underground", str, false);
+                base.AddAttribute(this.Doc, refChild, "Underground", underground, false);
                 list.Clear();
                 foreach (geomPointItem item2 in item.Points)
                 {
@@ -692,10 +692,10 @@ namespace xmlTP6
                 {
                     list.Add(item.Points[0]);
                 }
-                int num3 = 1;
+                int suNmb = 1;
                 foreach (geomPointItem item3 in list)
                 {
-                    flag = true;
+                    anyPointWritten = true;
                     XmlNode node2 = this.Doc.CreateElement("SpelementUnit");
                     if (item.cnVidContour == geomContourVid.Окружность)
                     {
@@ -705,7 +705,7 @@ namespace xmlTP6
                     {
                         base.AddAttribute(this.Doc, node2, "TypeUnit", "Точка", false);
                     }
-                    base.AddAttribute(this.Doc, node2, "SuNmb", num3.ToString(), false);
+                    base.AddAttribute(this.Doc, node2, "SuNmb", suNmb.ToString(), false);
                     XmlNode node3 = this.Doc.CreateElement("Ordinate");
                     base.AddAttribute(this.Doc, node3, "NumGeopoint", item3.pntNum, false);
                     if (!changeXY)
@@ -726,12 +726,12 @@ namespace xmlTP6
                         node4.InnerText = item3.pntRadius.ToString("0.00").Replace(',', '.');
                         node2.AppendChild(node4);
                     }
-                    num3++;
+                    suNmb++;
                     refChild.AppendChild(node2);
                 }
                 this.Node.AppendChild(refChild);
             }
-            if (flag)
+            if (anyPointWritten)
             {
                 Parent.AppendChild(this.Node);
             }
@@ -743,7 +743,7 @@ namespace xmlTP6
         /// </summary>
         public eEntity_Spatial(XmlDocument doc, XmlNode Parent, geomContourItem[] conts, string GUID, bool changeXY, bool construction)
         {
-            bool flag = false;
+            bool anyPointWritten = false;
             this.Doc = doc;
             this.Node = this.Doc.CreateElement("EntitySpatial");
             base.AddAttribute(this.Doc, this.Node, "EntSys", "Id" + GUID, false);
@@ -757,16 +757,16 @@ namespace xmlTP6
                 {
                     XmlNode refChild = this.Doc.CreateElement("SpatialElement");
                     base.AddAttribute(this.Doc, refChild, "Number", item.cnNumberViewXMLOKSAll(conts.Length), true);
-                    string str = "0";
+                    string underground = "0";
                     if (item.cnTypeContour == geomContourType.Гос_границы)
                     {
-                        str = "1";
+                        underground = "1";
                     }
                     if (item.cnTypeContour == geomContourType.Границы_расчетного_раздела)
                     {
-                        str = "2";
+                        underground = "2";
                     }
-                    base.AddAttribute(this.Doc, refChild, "Underground", str, false);
+                    base.AddAttribute(this.Doc, refChild, "Underground", underground, false);
                     list.Clear();
                     foreach (geomPointItem item2 in contour.PointArray)
                     {
@@ -776,12 +776,12 @@ namespace xmlTP6
                     {
                         list.Add(contour.PointArray[0]);
                     }
-                    int num2 = 1;
+                    int suNmb = 1;
                     foreach (geomPointItem item3 in list)
                     {
                         // The block is attached only once an actual point has been written, so
                         // easy contours that are all empty leave Parent untouched.
-                        flag = true;
+                        anyPointWritten = true;
                         XmlNode node2 = this.Doc.CreateElement("SpelementUnit");
                         if (item.cnVidContour == geomContourVid.Окружность)
                         {
@@ -791,7 +791,7 @@ namespace xmlTP6
                         {
                             base.AddAttribute(this.Doc, node2, "TypeUnit", "Точка", false);
                         }
-                        base.AddAttribute(this.Doc, node2, "SuNmb", num2.ToString(), false);
+                        base.AddAttribute(this.Doc, node2, "SuNmb", suNmb.ToString(), false);
                         XmlNode node3 = this.Doc.CreateElement("Ordinate");
                         base.AddAttribute(this.Doc, node3, "NumGeopoint", item3.pntNum, false);
                         if (!changeXY)
@@ -812,13 +812,13 @@ namespace xmlTP6
                             node4.InnerText = item3.pntRadius.ToString("0.00").Replace(',', '.');
                             node2.AppendChild(node4);
                         }
-                        num2++;
+                        suNmb++;
                         refChild.AppendChild(node2);
                     }
                     this.Node.AppendChild(refChild);
                 }
             }
-            if (flag)
+            if (anyPointWritten)
             {
                 Parent.AppendChild(this.Node);
             }
