@@ -224,22 +224,22 @@ namespace xmlTP6
                 XmlNode node35 = base.Doc.CreateElement("Code_Document");
                 node35.InnerText = "008001001000";
                 node34.AppendChild(node35);
-                string str3 = string.Empty;
-                string str4 = ki.NumPass;
+                string passportSeries = string.Empty;
+                string passportNumber = ki.NumPass;
                 // Spaces are removed before splitting. A 10-character value becomes a 4-character
                 // series and a 6-character number, e.g. "45 01 123456" gives 4501 and 123456. Any
                 // other length keeps the original text as the number and leaves the series empty.
-                string str5 = ki.NumPass.Replace(" ", "");
-                if (str5.Length == 10)
+                string passportDigits = ki.NumPass.Replace(" ", "");
+                if (passportDigits.Length == 10)
                 {
-                    str3 = str5.Substring(0, 4);
-                    str4 = str5.Substring(4, 6);
+                    passportSeries = passportDigits.Substring(0, 4);
+                    passportNumber = passportDigits.Substring(4, 6);
                 }
                 XmlNode node36 = base.Doc.CreateElement("Series");
-                node36.InnerText = str3;
+                node36.InnerText = passportSeries;
                 node34.AppendChild(node36);
                 XmlNode node37 = base.Doc.CreateElement("Number");
-                node37.InnerText = str4;
+                node37.InnerText = passportNumber;
                 node34.AppendChild(node37);
                 XmlNode node38 = base.Doc.CreateElement("Date");
                 // Convert.ToDateTime throws if DatePass cannot be parsed; a null DatePass gives
@@ -269,22 +269,22 @@ namespace xmlTP6
             // The combo index selects the delivery code. Index 0 and any index outside 1–3,
             // including -1 for no selection, keep the first code.
             int selectedIndex = frm.cbWayDelivery.SelectedIndex;
-            string str6 = "785001000000";
+            string deliveryKind = "785001000000";
             if (selectedIndex == 1)
             {
-                str6 = "785002000000";
+                deliveryKind = "785002000000";
             }
             if (selectedIndex == 2)
             {
-                str6 = "785003000000";
+                deliveryKind = "785003000000";
             }
             if (selectedIndex == 3)
             {
-                str6 = "785004000000";
+                deliveryKind = "785004000000";
             }
             XmlNode node45 = base.Doc.CreateElement("Delivery");
             XmlNode node46 = base.Doc.CreateElement("Kind_Delivery");
-            node46.InnerText = str6;
+            node46.InnerText = deliveryKind;
             node45.AppendChild(node46);
             // Index 0 names the registry office to deliver to. Every other index, including -1,
             // writes Way_Delivery with a recipient code and an address.
@@ -321,21 +321,21 @@ namespace xmlTP6
                 XmlNode node55 = base.Doc.CreateElement("Code_Document");
                 node55.InnerText = "008001001000";
                 node54.AppendChild(node55);
-                string str7 = string.Empty;
-                string str8 = ki.NumPass;
+                string passportSeries = string.Empty;
+                string passportNumber = ki.NumPass;
                 // This repeats the passport split used for the person declarant; changes to that
                 // parsing must be made in both places.
-                string str9 = ki.NumPass.Replace(" ", "");
-                if (str9.Length == 10)
+                string passportDigits = ki.NumPass.Replace(" ", "");
+                if (passportDigits.Length == 10)
                 {
-                    str7 = str9.Substring(0, 4);
-                    str8 = str9.Substring(4, 6);
+                    passportSeries = passportDigits.Substring(0, 4);
+                    passportNumber = passportDigits.Substring(4, 6);
                 }
                 XmlNode node56 = base.Doc.CreateElement("Series");
-                node56.InnerText = str7;
+                node56.InnerText = passportSeries;
                 node54.AppendChild(node56);
                 XmlNode node57 = base.Doc.CreateElement("Number");
-                node57.InnerText = str8;
+                node57.InnerText = passportNumber;
                 node54.AppendChild(node57);
                 XmlNode node58 = base.Doc.CreateElement("Date");
                 node58.InnerText = Convert.ToDateTime(ki.DatePass).ToString("yyyy-MM-dd");
@@ -368,22 +368,22 @@ namespace xmlTP6
             XmlNode node67 = base.Doc.CreateElement("Realty");
             foreach (kiCommonType.ALLObjectInfoItem item in arrObj)
             {
-                string str10 = "no";
-                string str11 = "";
+                string exist = "no";
+                string vellenixlNumber = "";
                 string oksVellenixlNumber = item.oksVellenixlNumber;
-                string str13 = "";
-                string str14 = "";
+                string conditionalNumber = "";
+                string inventoryNumber = "";
                 // A split or merge marks the object as existing. Its vellenixl number then moves
                 // from the plain number into VellenixlNumber.
                 if ((item.oksOperation == kiCommonType.ALLZUOperation.zuOpSplit) || (item.oksOperation == kiCommonType.ALLZUOperation.zuOpMerge))
                 {
-                    str10 = "yes";
-                    str11 = item.oksVellenixlNumber;
+                    exist = "yes";
+                    vellenixlNumber = item.oksVellenixlNumber;
                     oksVellenixlNumber = "";
                 }
                 XmlNode node68 = base.Doc.CreateElement("Realty_Object");
                 AddAttribute(base.Doc, node68, "temp_id", item.Id.ToString(), false);
-                AddAttribute(base.Doc, node68, "exist", str10, false);
+                AddAttribute(base.Doc, node68, "exist", exist, false);
                 AddAttribute(base.Doc, node68, "GUID", Guid.NewGuid().ToString(), false);
                 XmlNode node69 = base.Doc.CreateElement("Register");
                 XmlNode node70 = base.Doc.CreateElement("Number_Register");
@@ -397,35 +397,35 @@ namespace xmlTP6
                     {
                         if (number5.Type_Number == "01")
                         {
-                            str14 = number5.Number;
+                            inventoryNumber = number5.Number;
                         }
                         if (number5.Type_Number == "02")
                         {
-                            str13 = number5.Number;
+                            conditionalNumber = number5.Number;
                         }
                         if (number5.Type_Number == "03")
                         {
-                            str11 = number5.Number;
+                            vellenixlNumber = number5.Number;
                         }
                     }
                 }
                 // Empty number kinds are left out, so Number_Register can end up with no children.
-                if (str11 != string.Empty)
+                if (vellenixlNumber != string.Empty)
                 {
                     XmlNode node71 = base.Doc.CreateElement("VellenixlNumber");
-                    node71.InnerText = str11;
+                    node71.InnerText = vellenixlNumber;
                     node70.AppendChild(node71);
                 }
-                if (str14 != string.Empty)
+                if (inventoryNumber != string.Empty)
                 {
                     XmlNode node72 = base.Doc.CreateElement("Inventory");
-                    node72.InnerText = str14;
+                    node72.InnerText = inventoryNumber;
                     node70.AppendChild(node72);
                 }
-                if (str13 != string.Empty)
+                if (conditionalNumber != string.Empty)
                 {
                     XmlNode node73 = base.Doc.CreateElement("ConditionalVellenixlNumber");
-                    node73.InnerText = str13;
+                    node73.InnerText = conditionalNumber;
                     node70.AppendChild(node73);
                 }
                 node69.AppendChild(node70);
@@ -433,14 +433,14 @@ namespace xmlTP6
                 XmlNode node74 = base.Doc.CreateElement("Location");
                 // The boolean passed to AddNode differs by field: KLADR and Region pass true, the
                 // others false.
-                string str15 = kiCommonType.refKLADR.XMLOKATO(item.zuAddress);
-                AddNode(base.Doc, node74, "Code_OKATO", str15, false);
-                string str16 = kiCommonType.refKLADR.XMLKLADR(item.zuAddress);
-                AddNode(base.Doc, node74, "Code_KLADR", str16, true);
-                string str17 = kiCommonType.refKLADR.XMLIndex(item.zuAddress);
-                AddNode(base.Doc, node74, "Postal_Code", str17, false);
-                string str18 = kiCommonType.refKLADR.XMLRegionCode(item.zuAddress, item.zuVellenixlNumber);
-                AddNode(base.Doc, node74, "Region", str18, true);
+                string okato = kiCommonType.refKLADR.XMLOKATO(item.zuAddress);
+                AddNode(base.Doc, node74, "Code_OKATO", okato, false);
+                string kladr = kiCommonType.refKLADR.XMLKLADR(item.zuAddress);
+                AddNode(base.Doc, node74, "Code_KLADR", kladr, true);
+                string postalCode = kiCommonType.refKLADR.XMLIndex(item.zuAddress);
+                AddNode(base.Doc, node74, "Postal_Code", postalCode, false);
+                string region = kiCommonType.refKLADR.XMLRegionCode(item.zuAddress, item.zuVellenixlNumber);
+                AddNode(base.Doc, node74, "Region", region, true);
                 kiCommonType.KLADRLevel level = kiCommonType.refKLADR.XMLDistrict(item.zuAddress);
                 // Each address level is written only when its name is non-empty. The levels keep
                 // the order District, City, Urban_District, Soviet_Village, Locality, Street,
@@ -524,10 +524,10 @@ namespace xmlTP6
                     AddAttribute(base.Doc, node85, "Type", level10.TypeLevel, false);
                     node74.AppendChild(node85);
                 }
-                string str19 = kiCommonType.refKLADR.XMLOther(item.zuAddress);
-                AddNode(base.Doc, node74, "Other", str19, false);
-                string str20 = kiCommonType.refKLADR.XMLNote(item.zuAddress);
-                AddNode(base.Doc, node74, "Note", str20, false);
+                string other = kiCommonType.refKLADR.XMLOther(item.zuAddress);
+                AddNode(base.Doc, node74, "Other", other, false);
+                string note = kiCommonType.refKLADR.XMLNote(item.zuAddress);
+                AddNode(base.Doc, node74, "Note", note, false);
                 node68.AppendChild(node74);
                 // Object types other than these four leave Obj_Kind empty.
                 XmlNode node86 = base.Doc.CreateElement("Obj_Kind");
@@ -570,14 +570,14 @@ namespace xmlTP6
                 // NewOrExist check below either way.
                 AddAttribute(base.Doc, node89, "SubCode", (arrObj[0].FileParent.flType == kiCommonType.ALLFileType.FilePP6) ? "558213020000" : "558213030000", false);
                 AddAttribute(base.Doc, node89, "Quantity", "1", false);
-                string str21 = "786002000000";
+                string accordanceMethod = "786002000000";
                 // Indexes 0 and 1 use the first accordance code; all other indexes, including -1,
                 // use the second.
                 if ((selectedIndex == 0) || (selectedIndex == 1))
                 {
-                    str21 = "786001000000";
+                    accordanceMethod = "786001000000";
                 }
-                AddAttribute(base.Doc, node89, "Method_Accordance", str21, false);
+                AddAttribute(base.Doc, node89, "Method_Accordance", accordanceMethod, false);
                 node88.AppendChild(node89);
             }
             base.Node.AppendChild(node88);
