@@ -89,9 +89,9 @@ namespace xmlMP
         {
             lstDoc.Clear();
 
-            List<usListDocMulti> list1 = new List<usListDocMulti>();
+            List<usListDocMulti> userDocs = new List<usListDocMulti>();
 
-            list1.Clear();
+            userDocs.Clear();
             int k = 0;
 
             foreach (ALLDocInfoItem dk in arrDoc)
@@ -111,7 +111,7 @@ namespace xmlMP
                         panelDoc.Controls.Add(d1);
                         d1.Dock = DockStyle.Top;
 
-                        list1.Add(d1);
+                        userDocs.Add(d1);
 
                         d1.Init(dk.dpFillDocName, new dictAllDocument(), dk.doPages, dk.doDocImagePath, dk, dk.dpDocTypeCODE, false, _file);
                     }
@@ -145,7 +145,7 @@ namespace xmlMP
 
             // User documents are appended after the fixed entries, so their lstDoc order follows
             // arrDoc order.
-            foreach (usListDocMulti u in list1)
+            foreach (usListDocMulti u in userDocs)
             {
                 lstDoc.Add(u);
             }
