@@ -227,16 +227,16 @@ namespace xmlMP9_R03
                 // number. Its children are the entry parcels the result is compared against. When
                 // nothing is found, neither DeleteEntryParcels nor TransformationEntryParcels is
                 // written.
-                ALLObjectInfoItem obj1 = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true);
-                if (obj1 != null)
+                ALLObjectInfoItem foundObj = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true);
+                if (foundObj != null)
                 {
-                    ALLObjectInfoItem[] obj2 = obj1.GetChildList(true);
+                    ALLObjectInfoItem[] foundChildren = foundObj.GetChildList(true);
                     List<ALLObjectInfoItem> del_childs = new List<ALLObjectInfoItem>();
 
                     // An entry parcel of the found object goes into DeleteEntryParcels when none
                     // of this object's children has the same vellenixl number. Only the number is
                     // compared here, not the area.
-                    foreach (ALLObjectInfoItem c2 in obj2)
+                    foreach (ALLObjectInfoItem c2 in foundChildren)
                     {
                         bool delFind = false;
                         foreach (ALLObjectInfoItem c1 in child0)
@@ -266,10 +266,10 @@ namespace xmlMP9_R03
             if (obj.zuName == ALLZUName.SubParcel)
             {
                 ALLObjectInfoItem[] child0 = obj.GetChildList(true);
-                ALLObjectInfoItem obj1 = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true);
-                if (obj1 != null)
+                ALLObjectInfoItem foundObj = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true);
+                if (foundObj != null)
                 {
-                    ALLObjectInfoItem[] obj2 = obj1.GetChildList(true);
+                    ALLObjectInfoItem[] foundChildren = foundObj.GetChildList(true);
                     List<ALLObjectInfoItem> del_childs = new List<ALLObjectInfoItem>();
 
                     // This is the reverse comparison. A child of this object goes into
@@ -279,7 +279,7 @@ namespace xmlMP9_R03
                     foreach (ALLObjectInfoItem c2 in child0)
                     {
                         bool delFind = false;
-                        foreach (ALLObjectInfoItem c1 in obj2)
+                        foreach (ALLObjectInfoItem c1 in foundChildren)
                         {
                             if (c1.zuVellenixlNumber == c2.zuVellenixlNumber & c1.zuSquare == c2.zuSquare)
                                 delFind = true;
