@@ -33,14 +33,14 @@ public class eExtSubBuilding : BaseXML
             bool IsExist = false;
 
             // Проверим наличие part в объекте
-            ALLObjectInfoItem obj0 = obj.FileParent.GetObjectByCadNum(obj.oksVellenixlNumber, true);
-            if (obj0 != null)
+            ALLObjectInfoItem foundObj = obj.FileParent.GetObjectByCadNum(obj.oksVellenixlNumber, true);
+            if (foundObj != null)
             {
 
                 // Сформируем список знаний об объекте НП
-                ALLObjPartInfoItem[] objs0 = obj0.GetPartList();
+                ALLObjPartInfoItem[] foundParts = foundObj.GetPartList();
 
-                foreach (ALLObjPartInfoItem item0 in objs0)
+                foreach (ALLObjPartInfoItem item0 in foundParts)
                 {
                     // Matching is by exact string equality of record numbers. The loop does not
                     // stop at the first match, and duplicates still give true.
@@ -247,14 +247,14 @@ public class eExtSubBuilding : BaseXML
             bool IsExist = false;
 
             // Проверим наличие part в объекте
-            ALLObjectInfoItem obj0 = obj.FileParent.GetObjectByCadNum(obj.oksVellenixlNumber, true);
-            if (obj0 != null)
+            ALLObjectInfoItem foundObj = obj.FileParent.GetObjectByCadNum(obj.oksVellenixlNumber, true);
+            if (foundObj != null)
             {
 
                 // Сформируем список знаний об объекте НП
-                ALLObjPartInfoItem[] objs0 = obj0.GetPartList();
+                ALLObjPartInfoItem[] foundParts = foundObj.GetPartList();
 
-                foreach (ALLObjPartInfoItem item0 in objs0)
+                foreach (ALLObjPartInfoItem item0 in foundParts)
                 {
                     if (item.oksNumberRecord == item0.oksNumberRecord)
                         IsExist = true;
@@ -413,13 +413,13 @@ public class eExtSubBuilding : BaseXML
             bool IsExist = false;
 
             // Проверим наличие part в объекте
-            ALLObjectInfoItem obj0 = obj.FileParent.GetObjectByCadNum(obj.oksVellenixlNumber, true);
-            if (obj0 != null)
+            ALLObjectInfoItem foundObj = obj.FileParent.GetObjectByCadNum(obj.oksVellenixlNumber, true);
+            if (foundObj != null)
             {
                // Сформируем список знаний об объекте НП
-                ALLObjPartInfoItem[] objs0 = obj0.GetPartList();
+                ALLObjPartInfoItem[] foundParts = foundObj.GetPartList();
 
-                foreach (ALLObjPartInfoItem item0 in objs0)
+                foreach (ALLObjPartInfoItem item0 in foundParts)
                 {
                     if (item.oksNumberRecord == item0.oksNumberRecord)
                         IsExist = true;
