@@ -41,8 +41,8 @@ namespace xmlMP8
             }
             bool clock = garveRo.RegConvert.RoundClock(points[1].pntX, points[1].pntY, points[0].pntX, points[0].pntY, points[2].pntX, points[2].pntY);
 
-            ALLObjectInfoItem obj1 = null;
-            if (obj != null) obj1 = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true);
+            ALLObjectInfoItem foundObj = null;
+            if (obj != null) foundObj = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true);
 
             bool first = true;
             XmlNode SpelementUnitFirst = null;
@@ -244,17 +244,17 @@ namespace xmlMP8
             // Needs at least three points for the same reason as in the first constructor.
             bool clock = garveRo.RegConvert.RoundClock(points[1].pntX, points[1].pntY, points[0].pntX, points[0].pntY, points[2].pntX, points[2].pntY);
 
-            ALLObjectInfoItem obj1 = null;
-            // obj1 is looked up by obj's vellenixl number in the same file. Deleted points are
+            ALLObjectInfoItem foundObj = null;
+            // foundObj is looked up by obj's vellenixl number in the same file. Deleted points are
             // merged only when that lookup succeeds.
-            if (obj != null) obj1 = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true);
+            if (obj != null) foundObj = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true);
 
-            if (obj1 != null)
+            if (foundObj != null)
             {
                 List<geomPointItem> isdelpoints = new List<geomPointItem>();
                 // RoundClock here also reads indexes 0 to 2, so a non-empty pts list with fewer
                 // than three points throws.
-                geomPointItem[] pts = geomPointItem.GetObjectPoints(obj1.Id, true);
+                geomPointItem[] pts = geomPointItem.GetObjectPoints(foundObj.Id, true);
                 if (pts.Length > 0)
                 {
                     Boolean clock2 = garveRo.RegConvert.RoundClock(pts[1].pntX, pts[1].pntY, pts[0].pntX, pts[0].pntY, pts[2].pntX, pts[2].pntY);
@@ -263,7 +263,7 @@ namespace xmlMP8
                         geomPointItem p = pts[i];
                         geomPointItem beforeDeletedpoint = null;
 
-                        // Every point of obj1 is restamped as NewPointObject, and this changes the
+                        // Every point of foundObj is restamped as NewPointObject, and this changes the
                         // returned point objects themselves.
                         p.pntStatus = geomPointStatus.NewPointObject;
 
@@ -319,7 +319,7 @@ namespace xmlMP8
                             }
                             else
                             {
-                                // A deleted point with no non-deleted point anywhere in obj1 is
+                                // A deleted point with no non-deleted point anywhere in foundObj is
                                 // placed second in the list.
                                 points.Insert(1, p);
                             }
@@ -563,17 +563,17 @@ namespace xmlMP8
             // Needs at least three contour points.
             bool clock = garveRo.RegConvert.RoundClock(points[1].pntX, points[1].pntY, points[0].pntX, points[0].pntY, points[2].pntX, points[2].pntY);
 
-            ALLObjectInfoItem obj1 = null;
+            ALLObjectInfoItem foundObj = null;
             if (obj != null)
             {
-                obj1 = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true);
+                foundObj = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true);
             }
 
             // For a new contour nothing is merged, because former data does not apply to it.
-            if (obj1 != null && !newcontur)
+            if (foundObj != null && !newcontur)
             {
                 List<geomPointItem> isdelpoints = new List<geomPointItem>();
-                geomPointItem[] pts = geomPointItem.GetObjectPoints(obj1.Id, true);
+                geomPointItem[] pts = geomPointItem.GetObjectPoints(foundObj.Id, true);
                 if (pts.Length > 0)
                 {
                     Boolean clock2 = garveRo.RegConvert.RoundClock(pts[1].pntX, pts[1].pntY, pts[0].pntX, pts[0].pntY, pts[2].pntX, pts[2].pntY);
@@ -848,16 +848,16 @@ namespace xmlMP8
 
             bool clock = garveRo.RegConvert.RoundClock(points[1].pntX, points[1].pntY, points[0].pntX, points[0].pntY, points[2].pntX, points[2].pntY);
 
-            ALLObjectInfoItem obj1 = null;
+            ALLObjectInfoItem foundObj = null;
             if (obj != null)
             {
-                obj1 = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true);
+                foundObj = obj.FileParent.GetObjectByCadNum(obj.zuVellenixlNumber, true);
             }
 
-            if (obj1 != null && !newcontur)
+            if (foundObj != null && !newcontur)
             {
                 List<geomPointItem> isdelpoints = new List<geomPointItem>();
-                geomPointItem[] pts = geomPointItem.GetObjectPoints(obj1.Id, true);
+                geomPointItem[] pts = geomPointItem.GetObjectPoints(foundObj.Id, true);
                 if (pts.Length > 0)
                 {
                     Boolean clock2 = garveRo.RegConvert.RoundClock(pts[1].pntX, pts[1].pntY, pts[0].pntX, pts[0].pntY, pts[2].pntX, pts[2].pntY);
