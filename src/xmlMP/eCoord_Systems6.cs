@@ -39,30 +39,30 @@ namespace xmlMP
             {
                 // Falls back to the supplied GUID unless the zone note has a second dot-separated
                 // part, e.g. "A.B" gives "IdB".
-                string item2 = "Id" + GUID_coord_sys;
-                string str2 = item.zuSystemCoord;
+                string csId = "Id" + GUID_coord_sys;
+                string csName = item.zuSystemCoord;
                 if (!string.IsNullOrEmpty(item.zuNoteZON))
                 {
                     string[] strArray = item.zuNoteZON.Split(new char[] { '.' });
                     if (strArray.Length > 1)
                     {
-                        item2 = "Id" + strArray[1];
+                        csId = "Id" + strArray[1];
                     }
                 }
                 // Pairs id and name so each distinct combination is written once, in first-seen
                 // order.
-                if (!list.Contains(item2 + "|" + str2))
+                if (!list.Contains(csId + "|" + csName))
                 {
-                    list.Add(item2 + "|" + str2);
+                    list.Add(csId + "|" + csName);
                 }
             }
-            foreach (string str3 in list)
+            foreach (string pair in list)
             {
                 // A name or id containing '|' would split wrongly here, shifting the attributes.
-                string[] strArray2 = str3.Split(new char[] { '|' });
+                string[] idAndName = pair.Split(new char[] { '|' });
                 XmlNode node = base.Doc.CreateElement("CoordSystem");
-                base.AddAttribute(base.Doc, node, "CsId", strArray2[0], false);
-                base.AddAttribute(base.Doc, node, "Name", strArray2[1], false);
+                base.AddAttribute(base.Doc, node, "CsId", idAndName[0], false);
+                base.AddAttribute(base.Doc, node, "Name", idAndName[1], false);
                 base.Node.AppendChild(node);
             }
         }
