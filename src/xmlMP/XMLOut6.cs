@@ -176,15 +176,15 @@ namespace xmlMP
                 {
                     // The source name and extension are taken from the last segments after '\\'
                     // and '.'. For example, "C:\\a\\plan.v1.pdf" with docid 7 gives "pfile7.pdf".
-                    string[] str1 = link.Split('\\');
-                    string[] str2 = str1[str1.Length - 1].Split('.');
-                    string ff = "pfile" + docid.ToString() + "." + str2[str2.Length - 1];
+                    string[] pathParts = link.Split('\\');
+                    string[] nameParts = pathParts[pathParts.Length - 1].Split('.');
+                    string ff = "pfile" + docid.ToString() + "." + nameParts[nameParts.Length - 1];
                     // A document that is not marked doECP keeps its own file name, and its
                     // existing .sig is copied with it, so SavePackage will not sign it again. A
                     // document marked doECP is renamed to pfile<id> and is signed later.
                     if (!docum.doECP)
                     {
-                        ff = str1[str1.Length - 1];
+                        ff = pathParts[pathParts.Length - 1];
                         if (File.Exists(dest + "\\" + ff) && !eSubParcels6.SameContent(link, dest + "\\" + ff)) ff = docid.ToString() + "_" + ff;
                         if (File.Exists(link + ".sig"))
                         {
@@ -269,12 +269,12 @@ namespace xmlMP
             {
                 if (File.Exists(link))
                 {
-                    string[] str1 = link.Split('\\');
-                    string[] str2 = str1[str1.Length - 1].Split('.');
-                    string ff = "pfile" + docid.ToString() + "." + str2[str2.Length - 1];
+                    string[] pathParts = link.Split('\\');
+                    string[] nameParts = pathParts[pathParts.Length - 1].Split('.');
+                    string ff = "pfile" + docid.ToString() + "." + nameParts[nameParts.Length - 1];
                     if (!docum.doECP)
                     {
-                        ff = str1[str1.Length - 1];
+                        ff = pathParts[pathParts.Length - 1];
                         if (File.Exists(dest + "\\" + ff) && !eSubParcels6.SameContent(link, dest + "\\" + ff)) ff = docid.ToString() + "_" + ff;
                         if (File.Exists(link + ".sig"))
                         {

@@ -204,9 +204,9 @@ namespace xmlMP9_R03
                 {
                     // Only the part after the first dot is used as the id; a note with no dot
                     // keeps the default id, and a note like "a.b.c" gives "Idb".
-                    string[] str1 = obj.zuNoteZON.Split('.');
-                    if (str1.Length > 1)
-                        cs_id = "Id" + str1[1];
+                    string[] zoneParts = obj.zuNoteZON.Split('.');
+                    if (zoneParts.Length > 1)
+                        cs_id = "Id" + zoneParts[1];
                 }
                 // The pair is kept as "id|name" so duplicates are dropped on both values together
                 // while first-seen order is kept; the same name under two ids gives two entries.
