@@ -645,14 +645,14 @@ namespace xmlMP9_R03
                 Node.AppendChild(Node_ZonesAndTerritories);
             }
             System.Xml.XmlNode Node_AdditionalFormation = Doc.CreateElement("AdditionalFormation"); // дополнительн сведения
-            var str = obj.zuNoteDop;
-            Node_AdditionalFormation.InnerText = str;
+            var additionalInfo = obj.zuNoteDop;
+            Node_AdditionalFormation.InnerText = additionalInfo;
             // Additional information and the note are omitted when empty.
-            if (str != string.Empty) Node.AppendChild(Node_AdditionalFormation);
+            if (additionalInfo != string.Empty) Node.AppendChild(Node_AdditionalFormation);
             System.Xml.XmlNode Node_Note = Doc.CreateElement("Note"); // примечание
-            var str2 = obj.zuNoteTXT;
-            Node_Note.InnerText = str2;
-            if (str2 != string.Empty) Node.AppendChild(Node_Note);
+            var note = obj.zuNoteTXT;
+            Node_Note.InnerText = note;
+            if (note != string.Empty) Node.AppendChild(Node_Note);
         }
 
     }
