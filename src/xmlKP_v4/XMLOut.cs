@@ -175,24 +175,24 @@ namespace xmlKP_v4
                     // C:\docs\scan.v2.pdf with docid 42 becomes pfile42.pdf.
                     string[] strArray = link.Split(new char[] { '\\' });
                     string[] strArray2 = strArray[strArray.Length - 1].Split(new char[] { '.' });
-                    string str = "pfile" + docid + "." + strArray2[strArray2.Length - 1];
+                    string newFileName = "pfile" + docid + "." + strArray2[strArray2.Length - 1];
                     // Documents marked doECP are renamed to pfile<docid>. Other documents keep
                     // their own name, and an existing ".sig" beside the source is copied too,
                     // unless dest already holds one under that name.
                     if (!docum.doECP)
                     {
-                        str = strArray[strArray.Length - 1];
-                        if (File.Exists(link + ".sig") && !File.Exists(dest + @"\" + str + ".sig"))
+                        newFileName = strArray[strArray.Length - 1];
+                        if (File.Exists(link + ".sig") && !File.Exists(dest + @"\" + newFileName + ".sig"))
                         {
-                            File.Copy(link + ".sig", dest + @"\" + str + ".sig", true);
+                            File.Copy(link + ".sig", dest + @"\" + newFileName + ".sig", true);
                         }
                     }
-                    File.Copy(link, dest + @"\" + str, true);
+                    File.Copy(link, dest + @"\" + newFileName, true);
                     base.AddAttribute(doc, node8, "Kind", "01", false);
                     // The Name path is relative to the package folder. It has to match the
                     // Requests_GZK_Zone folder that SavePackage creates, which is passed in as
                     // dest.
-                    base.AddAttribute(doc, node8, "Name", @"Requests_GZK_Zone\" + str, false);
+                    base.AddAttribute(doc, node8, "Name", @"Requests_GZK_Zone\" + newFileName, false);
                 }
             }
             newChild.AppendChild(node2);
@@ -257,18 +257,18 @@ namespace xmlKP_v4
                 {
                     string[] strArray = link.Split(new char[] { '\\' });
                     string[] strArray2 = strArray[strArray.Length - 1].Split(new char[] { '.' });
-                    string str = "pfile" + docid + "." + strArray2[strArray2.Length - 1];
+                    string newFileName = "pfile" + docid + "." + strArray2[strArray2.Length - 1];
                     if (!docum.doECP)
                     {
-                        str = strArray[strArray.Length - 1];
-                        if (File.Exists(link + ".sig") && !File.Exists(dest + @"\" + str + ".sig"))
+                        newFileName = strArray[strArray.Length - 1];
+                        if (File.Exists(link + ".sig") && !File.Exists(dest + @"\" + newFileName + ".sig"))
                         {
-                            File.Copy(link + ".sig", dest + @"\" + str + ".sig", true);
+                            File.Copy(link + ".sig", dest + @"\" + newFileName + ".sig", true);
                         }
                     }
-                    File.Copy(link, dest + @"\" + str, true);
+                    File.Copy(link, dest + @"\" + newFileName, true);
                     base.AddAttribute(doc, node7, "Kind", "01", false);
-                    base.AddAttribute(doc, node7, "Name", @"Requests_GZK_Zone\" + str, false);
+                    base.AddAttribute(doc, node7, "Name", @"Requests_GZK_Zone\" + newFileName, false);
                 }
             }
             newChild.AppendChild(node);
@@ -433,34 +433,34 @@ namespace xmlKP_v4
                 node11.InnerText = subject3.Subject.urDolgnost;
                 node10.AppendChild(node11);
                 string[] strArray = subject3.Subject.urFIO.Split(new char[] { ' ' });
-                string str = "";
-                string str2 = "";
-                string str3 = "";
+                string familyName = "";
+                string firstName = "";
+                string patronymic = "";
                 // A fourth word is joined to the patronymic. For example, "A B C D" gives family
                 // A, first name B and patronymic "C D". With fewer than three words, Patronymic is
                 // omitted. Repeated spaces produce empty parts.
                 if (strArray.Length > 3)
                 {
-                    str3 = strArray[2] + " " + strArray[3];
+                    patronymic = strArray[2] + " " + strArray[3];
                 }
                 else if (strArray.Length > 2)
                 {
-                    str3 = strArray[2];
+                    patronymic = strArray[2];
                 }
                 if (strArray.Length > 1)
                 {
-                    str2 = strArray[1];
+                    firstName = strArray[1];
                 }
-                str = strArray[0];
+                familyName = strArray[0];
                 XmlNode node12 = newChild.CreateElement("tns", "FamilyName", "urn://x-artefacts-smev-gov-ru/supplementary/commons/1.0.1");
-                node12.InnerText = str;
+                node12.InnerText = familyName;
                 XmlNode node13 = newChild.CreateElement("tns", "FirstName", "urn://x-artefacts-smev-gov-ru/supplementary/commons/1.0.1");
-                node13.InnerText = str2;
+                node13.InnerText = firstName;
                 XmlNode node14 = newChild.CreateElement("tns", "Patronymic", "urn://x-artefacts-smev-gov-ru/supplementary/commons/1.0.1");
-                node14.InnerText = str3;
+                node14.InnerText = patronymic;
                 node10.AppendChild(node12);
                 node10.AppendChild(node13);
-                if (str3 != string.Empty)
+                if (patronymic != string.Empty)
                 {
                     node10.AppendChild(node14);
                 }
@@ -512,21 +512,21 @@ namespace xmlKP_v4
                     {
                         string[] strArray2 = fileName.Split(new char[] { '\\' });
                         string[] strArray3 = strArray2[strArray2.Length - 1].Split(new char[] { '.' });
-                        string str5 = "pfile" + item2.Id + "." + strArray3[strArray3.Length - 1];
+                        string newFileName = "pfile" + item2.Id + "." + strArray3[strArray3.Length - 1];
                         if (!item2.doECP)
                         {
-                            str5 = strArray2[strArray2.Length - 1];
-                            if (File.Exists(fileName + ".sig") && !File.Exists(dest + @"\" + str5 + ".sig"))
+                            newFileName = strArray2[strArray2.Length - 1];
+                            if (File.Exists(fileName + ".sig") && !File.Exists(dest + @"\" + newFileName + ".sig"))
                             {
-                                File.Copy(fileName + ".sig", dest + @"\" + str5 + ".sig", true);
+                                File.Copy(fileName + ".sig", dest + @"\" + newFileName + ".sig", true);
                             }
                         }
-                        if (!File.Exists(dest + @"\" + str5))
+                        if (!File.Exists(dest + @"\" + newFileName))
                         {
-                            File.Copy(fileName, dest + @"\" + str5, true);
+                            File.Copy(fileName, dest + @"\" + newFileName, true);
                         }
                         base.AddAttribute(newChild, node24, "Kind", "01", false);
-                        base.AddAttribute(newChild, node24, "Name", @"Requests_GZK_Zone\" + str5, false);
+                        base.AddAttribute(newChild, node24, "Name", @"Requests_GZK_Zone\" + newFileName, false);
                         if (fileName != string.Empty)
                         {
                             node16.AppendChild(node24);
@@ -538,26 +538,26 @@ namespace xmlKP_v4
             }
             node3.AppendChild(node7);
             XmlNode node25 = newChild.CreateElement("Information");
-            string str7 = "";
+            string numberReg = "";
             DateTime now = DateTime.Now;
-            string str8 = "";
+            string nameArchive = "";
             ALLLinkInformationKarta[] listInf = ALLLinkInformationKarta.GetList(this.arrObj[0].FileParent);
             // If several registration records exist, the last one wins. With none, NumberReg and
             // NameArchive are empty and DateReg is today.
             foreach (ALLLinkInformationKarta karta in listInf)
             {
-                str7 = karta.NumberReg;
+                numberReg = karta.NumberReg;
                 now = karta.DateReg;
-                str8 = karta.NameArchive;
+                nameArchive = karta.NameArchive;
             }
             XmlNode node26 = newChild.CreateElement("NumberReg");
-            node26.InnerText = str7;
+            node26.InnerText = numberReg;
             node25.AppendChild(node26);
             XmlNode node27 = newChild.CreateElement("DateReg");
             node27.InnerText = now.ToString("yyyy-MM-dd");
             node25.AppendChild(node27);
             XmlNode node28 = newChild.CreateElement("NameArchive");
-            node28.InnerText = str8;
+            node28.InnerText = nameArchive;
             node25.AppendChild(node28);
             node3.AppendChild(node25);
 
@@ -589,9 +589,9 @@ namespace xmlKP_v4
             node2.AppendChild(node32);
             XmlNode node33 = new eDiagram(newChild, this.arrObj[0].kpSystemCoord, dest, frm.usListGraf1.SelectLink).Node;
             node2.AppendChild(node33);
-            string str9 = "MapPlan_";
+            string filePrefix = "MapPlan_";
             newChild.AppendChild(node2);
-            newChild.Save(filename + @"\" + str9 + this.PackageGUIDString + ".xml");
+            newChild.Save(filename + @"\" + filePrefix + this.PackageGUIDString + ".xml");
             signed = true;
         }
 
@@ -603,10 +603,10 @@ namespace xmlKP_v4
         /// </summary>
         public void SavePackage(string sPath, itUserItem ki, bool changeXY, DateTime enddate, bool checkonly)
         {
-            string str = sPath;
+            string packageRoot = sPath;
             if (checkonly)
             {
-                str = Path.GetTempPath() + Guid.NewGuid().ToString() + @"\";
+                packageRoot = Path.GetTempPath() + Guid.NewGuid().ToString() + @"\";
             }
             string flTargetCode = this.arrObj[0].FileParent.flTargetCode;
             // Target codes 203, 204, 303 and 304 mean a boundary. Any other code means a zone, and
@@ -614,24 +614,24 @@ namespace xmlKP_v4
             bool bnd = ((flTargetCode == "203") || (flTargetCode == "204")) ||
                 ((flTargetCode == "303") || (flTargetCode == "304"));
             string packPath = bnd ? "BoundToGKN_" : "ZoneToGKN_";
-            string filename = str + packPath + this.packageGUIDString;
-            Directory.CreateDirectory(str + packPath + this.packageGUIDString);
+            string filename = packageRoot + packPath + this.packageGUIDString;
+            Directory.CreateDirectory(packageRoot + packPath + this.packageGUIDString);
             // Attached documents go into this subfolder. The AppliedFile Name attributes point
             // into it.
-            Directory.CreateDirectory(str + packPath + this.packageGUIDString + @"\" + "Requests_GZK_Zone");
+            Directory.CreateDirectory(packageRoot + packPath + this.packageGUIDString + @"\" + "Requests_GZK_Zone");
             bool signed = false;
             xmlKP.frmRubric frm = new xmlKP.frmRubric(this.arrObj[0].FileParent);
-            string str4 = AllParamXML.GetConfigParam("frmRubricKPW");
+            string savedWidth = AllParamXML.GetConfigParam("frmRubricKPW");
             // A saved window size is restored only when present. A non-numeric stored value makes
             // Convert.ToInt32 throw.
-            if (str4 != string.Empty)
+            if (savedWidth != string.Empty)
             {
-                frm.Width = Convert.ToInt32(str4);
+                frm.Width = Convert.ToInt32(savedWidth);
             }
-            string str5 = AllParamXML.GetConfigParam("frmRubricKPH");
-            if (str5 != string.Empty)
+            string savedHeight = AllParamXML.GetConfigParam("frmRubricKPH");
+            if (savedHeight != string.Empty)
             {
-                frm.Height = Convert.ToInt32(str5);
+                frm.Height = Convert.ToInt32(savedHeight);
             }
             // Both branches pass the same purpose code.
             frm.InitTarget("Цель обращения", new dictVisit_Purpose(), XMLOut.NewOrExist(this.arrObj[0].FileParent) ? "659010007000" : "659010007000");
@@ -651,18 +651,18 @@ namespace xmlKP_v4
             // The map-plan and the application are built while the form is still alive, because
             // both read its selected documents. The form is disposed only after this.
             SaveMapPlan(filename, ki, changeXY, true, false, enddate,
-                    str + packPath + this.packageGUIDString + @"\Requests_GZK_Zone", out signed,
+                    packageRoot + packPath + this.packageGUIDString + @"\Requests_GZK_Zone", out signed,
                         frm, bnd);
             if (!bnd)
             {
                 SaveREQMapPlanZONE(filename, ki, changeXY, true, false, enddate,
-                        str + packPath + this.packageGUIDString + @"\Requests_GZK_Zone", out signed,
+                        packageRoot + packPath + this.packageGUIDString + @"\Requests_GZK_Zone", out signed,
                             frm, bnd);
             }
             else
             {
                 SaveREQMapPlanBND(filename, ki, changeXY, true, false, enddate,
-                        str + packPath + this.packageGUIDString + @"\Requests_GZK_Zone", out signed,
+                        packageRoot + packPath + this.packageGUIDString + @"\Requests_GZK_Zone", out signed,
                             frm, bnd);
             }
             // The user's choice in the form replaces the value set by the save methods.
@@ -727,8 +727,8 @@ namespace xmlKP_v4
             // Removes the whole temporary root, which was created fresh for this check.
             if (checkonly)
             {
-                if (Directory.Exists(str))
-                    Directory.Delete(str, true);
+                if (Directory.Exists(packageRoot))
+                    Directory.Delete(packageRoot, true);
             }
         }
 
@@ -767,9 +767,9 @@ namespace xmlKP_v4
             node7.InnerText = DateTime.Now.ToString("yyyy-MM-dd");
             long flCustomerId = this.arrObj[0].FileParent.flCustomerId;
             long flAgentCustomerId = this.arrObj[0].FileParent.flAgentCustomerId;
-            string str2 = itSubjectItem.GetSubject(flCustomerId).ToString();
+            string customerName = itSubjectItem.GetSubject(flCustomerId).ToString();
             XmlNode node8 = newChild.CreateElement("Docl3", "IssueOrgan", "urn://x-artefacts-rosreestr-ru/commons/complex-types/document-info/3.1.1");
-            node8.InnerText = str2;
+            node8.InnerText = customerName;
             node3.AppendChild(node4);
             node3.AppendChild(node5);
             node3.AppendChild(node6);
@@ -786,7 +786,7 @@ namespace xmlKP_v4
                 string name = "Governance";
                 node10 = newChild.CreateElement("Sen2", name, "urn://x-artefacts-rosreestr-ru/commons/complex-types/sender/2.0.1");
                 XmlNode node11 = newChild.CreateElement("Gov3", "Name", "urn://x-artefacts-rosreestr-ru/commons/complex-types/governance/3.0.1");
-                node11.InnerText = str2;
+                node11.InnerText = customerName;
                 node10.AppendChild(node11);
                 XmlNode node12 = newChild.CreateElement("Gov3", "GovernanceCode", "urn://x-artefacts-rosreestr-ru/commons/complex-types/governance/3.0.1");
                 node12.InnerText = item2.urTypeOrg;
@@ -797,7 +797,7 @@ namespace xmlKP_v4
                 string localName = "Organization";
                 node10 = newChild.CreateElement("Sen2", localName, "urn://x-artefacts-rosreestr-ru/commons/complex-types/sender/2.0.1");
                 XmlNode node13 = newChild.CreateElement("Org3", "Name", "urn://x-artefacts-rosreestr-ru/commons/complex-types/organization/3.0.1");
-                node13.InnerText = str2;
+                node13.InnerText = customerName;
                 node10.AppendChild(node13);
                 XmlNode node14 = newChild.CreateElement("Org3", "RegDate", "urn://x-artefacts-rosreestr-ru/commons/complex-types/organization/3.0.1");
                 node14.InnerText = item2.urOGRNDate.ToString("yyyy-MM-dd");
@@ -856,9 +856,9 @@ namespace xmlKP_v4
             node2.AppendChild(node26);
             XmlNode node27 = new eObjectBNDREQ(newChild, this.PackageGUIDString, this.arrObj, dest, changeXY, enddate, ki).Node;
             node2.AppendChild(node27);
-            string str6 = "BoundToGKN_";
+            string filePrefix = "BoundToGKN_";
             newChild.AppendChild(node2);
-            newChild.Save(filename + @"\" + str6 + this.PackageGUIDString + ".xml");
+            newChild.Save(filename + @"\" + filePrefix + this.PackageGUIDString + ".xml");
             signed = true;
         }
 
@@ -898,9 +898,9 @@ namespace xmlKP_v4
             node6.InnerText = DateTime.Now.ToString("yyyy-MM-dd");
             long flCustomerId = this.arrObj[0].FileParent.flCustomerId;
             long flAgentCustomerId = this.arrObj[0].FileParent.flAgentCustomerId;
-            string str2 = itSubjectItem.GetSubject(flCustomerId).ToString();
+            string customerName = itSubjectItem.GetSubject(flCustomerId).ToString();
             XmlNode node7 = doc.CreateElement("Docl3", "IssueOrgan", "urn://x-artefacts-rosreestr-ru/commons/complex-types/document-info/3.1.1");
-            node7.InnerText = str2;
+            node7.InnerText = customerName;
             node.AppendChild(child);
             node.AppendChild(node4);
             node.AppendChild(node5);
@@ -915,7 +915,7 @@ namespace xmlKP_v4
                 string name = "Governance";
                 node9 = doc.CreateElement("Sen2", name, "urn://x-artefacts-rosreestr-ru/commons/complex-types/sender/2.0.1");
                 XmlNode node10 = doc.CreateElement("Gov3", "Name", "urn://x-artefacts-rosreestr-ru/commons/complex-types/governance/3.0.1");
-                node10.InnerText = str2;
+                node10.InnerText = customerName;
                 node9.AppendChild(node10);
                 XmlNode node11 = doc.CreateElement("Gov3", "GovernanceCode", "urn://x-artefacts-rosreestr-ru/commons/complex-types/governance/3.0.1");
                 node11.InnerText = item2.urTypeOrg;
@@ -926,7 +926,7 @@ namespace xmlKP_v4
                 string localName = "Organization";
                 node9 = doc.CreateElement("Sen2", localName, "urn://x-artefacts-rosreestr-ru/commons/complex-types/sender/2.0.1");
                 XmlNode node12 = doc.CreateElement("Org3", "Name", "urn://x-artefacts-rosreestr-ru/commons/complex-types/organization/3.0.1");
-                node12.InnerText = str2;
+                node12.InnerText = customerName;
                 node9.AppendChild(node12);
                 XmlNode node13 = doc.CreateElement("Org3", "RegDate", "urn://x-artefacts-rosreestr-ru/commons/complex-types/organization/3.0.1");
                 node13.InnerText = item2.urOGRNDate.ToString("yyyy-MM-dd");
@@ -1012,9 +1012,9 @@ namespace xmlKP_v4
             newChild.AppendChild(node26);
             XmlNode node27 = new eObjectZONEREQ(doc, this.PackageGUIDString, this.arrObj, dest, changeXY, enddate, ki).Node;
             newChild.AppendChild(node27);
-            string str6 = "ZoneToGKN_";
+            string filePrefix = "ZoneToGKN_";
             doc.AppendChild(newChild);
-            doc.Save(filename + @"\" + str6 + this.PackageGUIDString + ".xml");
+            doc.Save(filename + @"\" + filePrefix + this.PackageGUIDString + ".xml");
             signed = true;
         }
 
