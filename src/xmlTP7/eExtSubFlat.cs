@@ -23,7 +23,7 @@ namespace xmlTP7
             ALLObjPartInfoItem[] partList = obj.GetPartList();
             foreach (ALLObjPartInfoItem item in partList)
             {
-                bool flag = false;
+                bool partExists = false;
                 // The lookup uses the flat's own vellenixl number on every pass, so it gives the
                 // same result for each part; a null result marks every part as new.
                 ALLObjectInfoItem objectByCadNum = obj.FileParent.GetObjectByCadNum(obj.oksVellenixlNumber, true);
@@ -36,19 +36,19 @@ namespace xmlTP7
                     {
                         if (item.oksNumberRecord == item2.oksNumberRecord)
                         {
-                            flag = true;
+                            partExists = true;
                         }
                     }
                 }
                 string name = "NewSubFlat";
-                if (flag)
+                if (partExists)
                 {
                     name = "ExistSubFlat";
                 }
                 XmlNode node4 = this.Doc.CreateElement(name);
                 // The same oksNumberRecord goes under NumberRecord for an existing part and under
                 // Definition for a new one.
-                if (flag)
+                if (partExists)
                 {
                     BaseXML.AddAttribute(this.Doc, node4, "NumberRecord", item.oksNumberRecord, false);
                 }
@@ -103,35 +103,35 @@ namespace xmlTP7
                         // Plan images are matched by the prefix PlanPosition plus the position Id;
                         // files where a digit follows the Id belong to longer Ids that begin with
                         // the same digits, such as 123 for 12, and are skipped.
-                        string[] strArray = ALLDocInfoItem.GetPlanFiles(docDir, objectPos.Id, "*.*");
-                        if (strArray.Length != 0)
+                        string[] files = ALLDocInfoItem.GetPlanFiles(docDir, objectPos.Id, "*.*");
+                        if (files.Length != 0)
                         {
                             XmlNode node11 = this.Doc.CreateElement("Plans");
-                            foreach (string str4 in strArray)
+                            foreach (string planFile in files)
                             {
                                 // Takes the file name after the last backslash and rebuilds the
                                 // source path from docDir.
-                                string[] strArray2 = str4.Split(new char[] { '\\' });
-                                string str5 = strArray2[strArray2.Length - 1];
-                                string sourceFileName = docDir + @"\" + str5;
+                                string[] pathParts = planFile.Split(new char[] { '\\' });
+                                string fileName = pathParts[pathParts.Length - 1];
+                                string sourceFileName = docDir + @"\" + fileName;
                                 // '#' is replaced by '_' in the copied name, and an existing file
                                 // of that name in the package folder is overwritten.
-                                System.IO.File.Copy(sourceFileName, path + @"\" + str5.Replace('#', '_'), true);
+                                System.IO.File.Copy(sourceFileName, path + @"\" + fileName.Replace('#', '_'), true);
                                 XmlNode node12 = this.Doc.CreateElement("Plan");
                                 // The Name attribute refers to the copy by its relative path
                                 // inside the package, so it must follow the same '#' to '_' rename
                                 // as the copy.
-                                BaseXML.AddAttribute(this.Doc, node12, "Name", @"Requests_GZK_Realty\" + str5.Replace('#', '_'), false);
+                                BaseXML.AddAttribute(this.Doc, node12, "Name", @"Requests_GZK_Realty\" + fileName.Replace('#', '_'), false);
                                 // A name of the form a#N#b gives scale "1:N"; any other number of
                                 // '#' pieces leaves "1:1". For example, PlanPosition7#500#1.jpg
                                 // gives 1:500.
-                                string[] strArray3 = str5.Split(new char[] { '#' });
-                                string str6 = "1:1";
-                                if (strArray3.Length == 3)
+                                string[] nameParts = fileName.Split(new char[] { '#' });
+                                string scale = "1:1";
+                                if (nameParts.Length == 3)
                                 {
-                                    str6 = "1:" + strArray3[1];
+                                    scale = "1:" + nameParts[1];
                                 }
-                                BaseXML.AddAttribute(this.Doc, node12, "Scale", str6, false);
+                                BaseXML.AddAttribute(this.Doc, node12, "Scale", scale, false);
                                 node11.AppendChild(node12);
                             }
                             node10.AppendChild(node11);
@@ -151,26 +151,26 @@ namespace xmlTP7
                             BaseXML.AddAttribute(this.Doc, node13, "Type", positionInObject2.TypeLevelCode, false);
                             XmlNode node14 = this.Doc.CreateElement("Position");
                             BaseXML.AddAttribute(this.Doc, node14, "NumberOnPlan", positionInObject2.NumberOnPlan, false);
-                            string path2 = obj.FileParent.GetDocDir(true);
-                            string[] files = ALLDocInfoItem.GetPlanFiles(path2, positionInObject2.Id, "*.*");
+                            string docDir = obj.FileParent.GetDocDir(true);
+                            string[] files = ALLDocInfoItem.GetPlanFiles(docDir, positionInObject2.Id, "*.*");
                             if (files.Length != 0)
                             {
                                 XmlNode node15 = this.Doc.CreateElement("Plans");
-                                foreach (string str7 in files)
+                                foreach (string planFile in files)
                                 {
-                                    string[] strArray5 = str7.Split(new char[] { '\\' });
-                                    string str8 = strArray5[strArray5.Length - 1];
-                                    string str9 = path2 + @"\" + str8;
-                                    System.IO.File.Copy(str9, path + @"\" + str8.Replace('#', '_'), true);
+                                    string[] pathParts = planFile.Split(new char[] { '\\' });
+                                    string fileName = pathParts[pathParts.Length - 1];
+                                    string sourceFileName = docDir + @"\" + fileName;
+                                    System.IO.File.Copy(sourceFileName, path + @"\" + fileName.Replace('#', '_'), true);
                                     XmlNode node16 = this.Doc.CreateElement("Plan");
-                                    BaseXML.AddAttribute(this.Doc, node16, "Name", @"Requests_GZK_Realty\" + str8.Replace('#', '_'), false);
-                                    string[] strArray6 = str8.Split(new char[] { '#' });
-                                    string str10 = "1:1";
-                                    if (strArray6.Length == 3)
+                                    BaseXML.AddAttribute(this.Doc, node16, "Name", @"Requests_GZK_Realty\" + fileName.Replace('#', '_'), false);
+                                    string[] nameParts = fileName.Split(new char[] { '#' });
+                                    string scale = "1:1";
+                                    if (nameParts.Length == 3)
                                     {
-                                        str10 = "1:" + strArray6[1];
+                                        scale = "1:" + nameParts[1];
                                     }
-                                    BaseXML.AddAttribute(this.Doc, node16, "Scale", str10, false);
+                                    BaseXML.AddAttribute(this.Doc, node16, "Scale", scale, false);
                                     node15.AppendChild(node16);
                                 }
                                 node14.AppendChild(node15);
@@ -214,7 +214,7 @@ namespace xmlTP7
             ALLObjPartInfoItem[] partList = obj.GetPartList();
             foreach (ALLObjPartInfoItem item in partList)
             {
-                bool flag = false;
+                bool partExists = false;
                 // Same existence test as the other constructor: a part matches when the object
                 // found by the flat's vellenixl number has a part with the same oksNumberRecord.
                 ALLObjectInfoItem objectByCadNum = obj.FileParent.GetObjectByCadNum(obj.oksVellenixlNumber, true);
@@ -224,21 +224,21 @@ namespace xmlTP7
                     {
                         if (item.oksNumberRecord == item2.oksNumberRecord)
                         {
-                            flag = true;
+                            partExists = true;
                         }
                     }
                 }
                 // This first pass handles only new parts, so inside it name stays NewSubFlat and
                 // the attribute is always Definition.
-                if (!flag)
+                if (!partExists)
                 {
                     string name = "NewSubFlat";
-                    if (flag)
+                    if (partExists)
                     {
                         name = "ExistSubFlat";
                     }
                     XmlNode node3 = this.Doc.CreateElement(name);
-                    if (flag)
+                    if (partExists)
                     {
                         BaseXML.AddAttribute(this.Doc, node3, "NumberRecord", item.oksNumberRecord, false);
                     }
@@ -282,30 +282,30 @@ namespace xmlTP7
                         {
                             BaseXML.AddAttribute(this.Doc, node9, "NumberOnPlan", objectPos.NumberOnPlan, false);
                             string docDir = obj.FileParent.GetDocDir(true);
-                            string[] strArray = ALLDocInfoItem.GetPlanFiles(docDir, objectPos.Id, "*.*");
-                            if (strArray.Length != 0)
+                            string[] files = ALLDocInfoItem.GetPlanFiles(docDir, objectPos.Id, "*.*");
+                            if (files.Length != 0)
                             {
                                 XmlNode node10 = this.Doc.CreateElement("Plans");
-                                foreach (string str4 in strArray)
+                                foreach (string planFile in files)
                                 {
-                                    string[] strArray2 = str4.Split(new char[] { '\\' });
-                                    string str5 = strArray2[strArray2.Length - 1];
-                                    string sourceFileName = docDir + @"\" + str5;
+                                    string[] pathParts = planFile.Split(new char[] { '\\' });
+                                    string fileName = pathParts[pathParts.Length - 1];
+                                    string sourceFileName = docDir + @"\" + fileName;
                                     // The copy is renamed with '#' replaced by '_' and overwrites
                                     // a file of the same name; the Name attribute below must use
                                     // the same renamed file.
-                                    System.IO.File.Copy(sourceFileName, path + @"\" + str5.Replace('#', '_'), true);
+                                    System.IO.File.Copy(sourceFileName, path + @"\" + fileName.Replace('#', '_'), true);
                                     XmlNode node11 = this.Doc.CreateElement("Plan");
-                                    BaseXML.AddAttribute(this.Doc, node11, "Name", @"Requests_GZK_Realty\" + str5.Replace('#', '_'), false);
+                                    BaseXML.AddAttribute(this.Doc, node11, "Name", @"Requests_GZK_Realty\" + fileName.Replace('#', '_'), false);
                                     // A name split into exactly three pieces by '#' gives scale
                                     // "1:" plus the middle piece; otherwise "1:1".
-                                    string[] strArray3 = str5.Split(new char[] { '#' });
-                                    string str6 = "1:1";
-                                    if (strArray3.Length == 3)
+                                    string[] nameParts = fileName.Split(new char[] { '#' });
+                                    string scale = "1:1";
+                                    if (nameParts.Length == 3)
                                     {
-                                        str6 = "1:" + strArray3[1];
+                                        scale = "1:" + nameParts[1];
                                     }
-                                    BaseXML.AddAttribute(this.Doc, node11, "Scale", str6, false);
+                                    BaseXML.AddAttribute(this.Doc, node11, "Scale", scale, false);
                                     node10.AppendChild(node11);
                                 }
                                 node9.AppendChild(node10);
@@ -322,26 +322,26 @@ namespace xmlTP7
                                 BaseXML.AddAttribute(this.Doc, node12, "Type", positionInObject2.TypeLevelCode, false);
                                 XmlNode node13 = this.Doc.CreateElement("Position");
                                 BaseXML.AddAttribute(this.Doc, node13, "NumberOnPlan", positionInObject2.NumberOnPlan, false);
-                                string path2 = obj.FileParent.GetDocDir(true);
-                                string[] files = ALLDocInfoItem.GetPlanFiles(path2, positionInObject2.Id, "*.*");
+                                string docDir = obj.FileParent.GetDocDir(true);
+                                string[] files = ALLDocInfoItem.GetPlanFiles(docDir, positionInObject2.Id, "*.*");
                                 if (files.Length != 0)
                                 {
                                     XmlNode node14 = this.Doc.CreateElement("Plans");
-                                    foreach (string str7 in files)
+                                    foreach (string planFile in files)
                                     {
-                                        string[] strArray5 = str7.Split(new char[] { '\\' });
-                                        string str8 = strArray5[strArray5.Length - 1];
-                                        string str9 = path2 + @"\" + str8;
-                                        System.IO.File.Copy(str9, path + @"\" + str8.Replace('#', '_'), true);
+                                        string[] pathParts = planFile.Split(new char[] { '\\' });
+                                        string fileName = pathParts[pathParts.Length - 1];
+                                        string sourceFileName = docDir + @"\" + fileName;
+                                        System.IO.File.Copy(sourceFileName, path + @"\" + fileName.Replace('#', '_'), true);
                                         XmlNode node15 = this.Doc.CreateElement("Plan");
-                                        BaseXML.AddAttribute(this.Doc, node15, "Name", @"Requests_GZK_Realty\" + str8.Replace('#', '_'), false);
-                                        string[] strArray6 = str8.Split(new char[] { '#' });
-                                        string str10 = "1:1";
-                                        if (strArray6.Length == 3)
+                                        BaseXML.AddAttribute(this.Doc, node15, "Name", @"Requests_GZK_Realty\" + fileName.Replace('#', '_'), false);
+                                        string[] nameParts = fileName.Split(new char[] { '#' });
+                                        string scale = "1:1";
+                                        if (nameParts.Length == 3)
                                         {
-                                            str10 = "1:" + strArray6[1];
+                                            scale = "1:" + nameParts[1];
                                         }
-                                        BaseXML.AddAttribute(this.Doc, node15, "Scale", str10, false);
+                                        BaseXML.AddAttribute(this.Doc, node15, "Scale", scale, false);
                                         node14.AppendChild(node15);
                                     }
                                     node13.AppendChild(node14);
@@ -372,7 +372,7 @@ namespace xmlTP7
             // element is always ExistSubFlat carrying NumberRecord.
             foreach (ALLObjPartInfoItem item3 in partList)
             {
-                bool flag2 = false;
+                bool partExists = false;
                 ALLObjectInfoItem item4 = obj.FileParent.GetObjectByCadNum(obj.oksVellenixlNumber, true);
                 if (item4 != null)
                 {
@@ -380,19 +380,19 @@ namespace xmlTP7
                     {
                         if (item3.oksNumberRecord == item5.oksNumberRecord)
                         {
-                            flag2 = true;
+                            partExists = true;
                         }
                     }
                 }
-                if (flag2)
+                if (partExists)
                 {
                     string localName = "NewSubFlat";
-                    if (flag2)
+                    if (partExists)
                     {
                         localName = "ExistSubFlat";
                     }
                     XmlNode node17 = this.Doc.CreateElement(localName);
-                    if (flag2)
+                    if (partExists)
                     {
                         BaseXML.AddAttribute(this.Doc, node17, "NumberRecord", item3.oksNumberRecord, false);
                     }
@@ -432,26 +432,26 @@ namespace xmlTP7
                         {
                             BaseXML.AddAttribute(this.Doc, node23, "NumberOnPlan", objectPos.NumberOnPlan, false);
                             string docDir = obj.FileParent.GetDocDir(true);
-                            string[] strArray5 = ALLDocInfoItem.GetPlanFiles(docDir, objectPos.Id, "*.*");
-                            if (strArray5.Length != 0)
+                            string[] files = ALLDocInfoItem.GetPlanFiles(docDir, objectPos.Id, "*.*");
+                            if (files.Length != 0)
                             {
                                 XmlNode node24 = this.Doc.CreateElement("Plans");
-                                foreach (string str4 in strArray5)
+                                foreach (string planFile in files)
                                 {
-                                    string[] strArray6 = str4.Split(new char[] { '\\' });
-                                    string str5 = strArray6[strArray6.Length - 1];
-                                    string sourceFileName = docDir + @"\" + str5;
+                                    string[] pathParts = planFile.Split(new char[] { '\\' });
+                                    string fileName = pathParts[pathParts.Length - 1];
+                                    string sourceFileName = docDir + @"\" + fileName;
                                     // Same copy, rename and scale rules as the first pass.
-                                    System.IO.File.Copy(sourceFileName, path + @"\" + str5.Replace('#', '_'), true);
+                                    System.IO.File.Copy(sourceFileName, path + @"\" + fileName.Replace('#', '_'), true);
                                     XmlNode node25 = this.Doc.CreateElement("Plan");
-                                    BaseXML.AddAttribute(this.Doc, node25, "Name", @"Requests_GZK_Realty\" + str5.Replace('#', '_'), false);
-                                    string[] strArray7 = str5.Split(new char[] { '#' });
-                                    string str6 = "1:1";
-                                    if (strArray7.Length == 3)
+                                    BaseXML.AddAttribute(this.Doc, node25, "Name", @"Requests_GZK_Realty\" + fileName.Replace('#', '_'), false);
+                                    string[] nameParts = fileName.Split(new char[] { '#' });
+                                    string scale = "1:1";
+                                    if (nameParts.Length == 3)
                                     {
-                                        str6 = "1:" + strArray7[1];
+                                        scale = "1:" + nameParts[1];
                                     }
-                                    BaseXML.AddAttribute(this.Doc, node25, "Scale", str6, false);
+                                    BaseXML.AddAttribute(this.Doc, node25, "Scale", scale, false);
                                     node24.AppendChild(node25);
                                 }
                                 node23.AppendChild(node24);
@@ -469,26 +469,26 @@ namespace xmlTP7
                                 BaseXML.AddAttribute(this.Doc, node26, "Type", positionInObject4.TypeLevelCode, false);
                                 XmlNode node27 = this.Doc.CreateElement("Position");
                                 BaseXML.AddAttribute(this.Doc, node27, "NumberOnPlan", positionInObject4.NumberOnPlan, false);
-                                string str8 = obj.FileParent.GetDocDir(true);
-                                string[] strArray9 = ALLDocInfoItem.GetPlanFiles(str8, positionInObject4.Id, "*.*");
-                                if (strArray9.Length != 0)
+                                string docDir = obj.FileParent.GetDocDir(true);
+                                string[] files = ALLDocInfoItem.GetPlanFiles(docDir, positionInObject4.Id, "*.*");
+                                if (files.Length != 0)
                                 {
                                     XmlNode node28 = this.Doc.CreateElement("Plans");
-                                    foreach (string str9 in strArray9)
+                                    foreach (string planFile in files)
                                     {
-                                        string[] strArray10 = str9.Split(new char[] { '\\' });
-                                        string str10 = strArray10[strArray10.Length - 1];
-                                        string str11 = str8 + @"\" + str10;
-                                        System.IO.File.Copy(str11, path + @"\" + str10.Replace('#', '_'), true);
+                                        string[] pathParts = planFile.Split(new char[] { '\\' });
+                                        string fileName = pathParts[pathParts.Length - 1];
+                                        string sourceFileName = docDir + @"\" + fileName;
+                                        System.IO.File.Copy(sourceFileName, path + @"\" + fileName.Replace('#', '_'), true);
                                         XmlNode node29 = this.Doc.CreateElement("Plan");
-                                        BaseXML.AddAttribute(this.Doc, node29, "Name", @"Requests_GZK_Realty\" + str10.Replace('#', '_'), false);
-                                        string[] strArray11 = str10.Split(new char[] { '#' });
-                                        string str12 = "1:1";
-                                        if (strArray11.Length == 3)
+                                        BaseXML.AddAttribute(this.Doc, node29, "Name", @"Requests_GZK_Realty\" + fileName.Replace('#', '_'), false);
+                                        string[] nameParts = fileName.Split(new char[] { '#' });
+                                        string scale = "1:1";
+                                        if (nameParts.Length == 3)
                                         {
-                                            str12 = "1:" + strArray11[1];
+                                            scale = "1:" + nameParts[1];
                                         }
-                                        BaseXML.AddAttribute(this.Doc, node29, "Scale", str12, false);
+                                        BaseXML.AddAttribute(this.Doc, node29, "Scale", scale, false);
                                         node28.AppendChild(node29);
                                     }
                                     node27.AppendChild(node28);
