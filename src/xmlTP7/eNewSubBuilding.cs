@@ -55,25 +55,25 @@ namespace xmlTP7
                     XmlNode node16 = Doc.CreateElement("PositionInObject");
                     XmlNode newChild = Doc.CreateElement("Levels");
                     XmlNode node7 = Doc.CreateElement("Position");
-                    AllPositionInObject obj2 = AllPositionInObject.GetPosition(item.Id, ALLTypePositionInObject.objVellenixl);
-                    AllPositionInObject[] objectArray2 = AllPositionInObject.GetLevels(item.Id, ALLTypePositionInObject.objVellenixl);
+                    AllPositionInObject objectPos = AllPositionInObject.GetPosition(item.Id, ALLTypePositionInObject.objVellenixl);
+                    AllPositionInObject[] levels = AllPositionInObject.GetLevels(item.Id, ALLTypePositionInObject.objVellenixl);
                     // A single position record, when present, takes precedence. In that case only
                     // one Position is written, and the Levels list is not written.
-                    if (obj2 != null)
+                    if (objectPos != null)
                     {
-                        AddAttribute(Doc, node7, "NumberOnPlan", obj2.NumberOnPlan, false);
+                        AddAttribute(Doc, node7, "NumberOnPlan", objectPos.NumberOnPlan, false);
                         string docDir = obj.FileParent.GetDocDir(true);
                         // Plan images are found in the top level of the parent file's document
                         // folder, by name prefix "PlanPosition" plus the position's Id. Files whose
                         // prefix is followed by another digit belong to other positions and are skipped.
-                        string[] files = ALLDocInfoItem.GetPlanFiles(docDir, obj2.Id, "*.*");
+                        string[] files = ALLDocInfoItem.GetPlanFiles(docDir, objectPos.Id, "*.*");
                         if (files.Length != 0)
                         {
                             XmlNode node9 = Doc.CreateElement("Plans");
-                            foreach (string str3 in files)
+                            foreach (string planFile in files)
                             {
-                                string[] strArray2 = str3.Split(new char[] { '\\' });
-                                string fileName = strArray2[strArray2.Length - 1];
+                                string[] pathParts = planFile.Split(new char[] { '\\' });
+                                string fileName = pathParts[pathParts.Length - 1];
                                 string sourceFileName = docDir + @"\" + fileName;
                                 // Existing files in path are overwritten. Every '#' in the name
                                 // becomes '_' both on disk and in the Name attribute, so the two
@@ -81,16 +81,16 @@ namespace xmlTP7
                                 File.Copy(sourceFileName, path + @"\" + fileName.Replace('#', '_'), true);
                                 XmlNode node10 = Doc.CreateElement("Plan");
                                 AddAttribute(Doc, node10, "Name", @"Requests_GZK_Realty\" + fileName.Replace('#', '_'), false);
-                                string[] strArray3 = fileName.Split(new char[] { '#' });
-                                string str5 = "1:1";
+                                string[] nameParts = fileName.Split(new char[] { '#' });
+                                string scale = "1:1";
                                 // The scale is read from names shaped as three parts split by '#'.
                                 // For example, "PlanPosition5#500#a.jpg" gives "1:500". Any other
                                 // shape gives "1:1".
-                                if (strArray3.Length == 3)
+                                if (nameParts.Length == 3)
                                 {
-                                    str5 = "1:" + strArray3[1];
+                                    scale = "1:" + nameParts[1];
                                 }
-                                AddAttribute(Doc, node10, "Scale", str5, false);
+                                AddAttribute(Doc, node10, "Scale", scale, false);
                                 node9.AppendChild(node10);
                             }
                             node7.AppendChild(node9);
@@ -103,33 +103,33 @@ namespace xmlTP7
                         // With no single position, each level record becomes a Level with its own
                         // Position and plans. The plans are handled by the same copying and naming
                         // rules as above.
-                        foreach (AllPositionInObject obj3 in objectArray2)
+                        foreach (AllPositionInObject level in levels)
                         {
                             XmlNode node11 = Doc.CreateElement("Level");
-                            AddAttribute(Doc, node11, "Number", obj3.NumberLevel, false);
-                            AddAttribute(Doc, node11, "Type", obj3.TypeLevelCode, false);
+                            AddAttribute(Doc, node11, "Number", level.NumberLevel, false);
+                            AddAttribute(Doc, node11, "Type", level.TypeLevelCode, false);
                             XmlNode node12 = Doc.CreateElement("Position");
-                            AddAttribute(Doc, node12, "NumberOnPlan", obj3.NumberOnPlan, false);
+                            AddAttribute(Doc, node12, "NumberOnPlan", level.NumberOnPlan, false);
                             string docDir = obj.FileParent.GetDocDir(true);
-                            string[] strArray4 = ALLDocInfoItem.GetPlanFiles(docDir, obj3.Id, "*.*");
-                            if (strArray4.Length != 0)
+                            string[] files = ALLDocInfoItem.GetPlanFiles(docDir, level.Id, "*.*");
+                            if (files.Length != 0)
                             {
                                 XmlNode node13 = Doc.CreateElement("Plans");
-                                foreach (string str6 in strArray4)
+                                foreach (string planFile in files)
                                 {
-                                    string[] strArray5 = str6.Split(new char[] { '\\' });
-                                    string str7 = strArray5[strArray5.Length - 1];
-                                    string name = docDir + @"\" + str7;
-                                    File.Copy(name, path + @"\" + str7.Replace('#', '_'), true);
+                                    string[] pathParts = planFile.Split(new char[] { '\\' });
+                                    string fileName = pathParts[pathParts.Length - 1];
+                                    string sourceFileName = docDir + @"\" + fileName;
+                                    File.Copy(sourceFileName, path + @"\" + fileName.Replace('#', '_'), true);
                                     XmlNode node14 = Doc.CreateElement("Plan");
-                                    AddAttribute(Doc, node14, "Name", @"Requests_GZK_Realty\" + str7.Replace('#', '_'), false);
-                                    string[] strArray6 = str7.Split(new char[] { '#' });
-                                    string str8 = "1:1";
-                                    if (strArray6.Length == 3)
+                                    AddAttribute(Doc, node14, "Name", @"Requests_GZK_Realty\" + fileName.Replace('#', '_'), false);
+                                    string[] nameParts = fileName.Split(new char[] { '#' });
+                                    string scale = "1:1";
+                                    if (nameParts.Length == 3)
                                     {
-                                        str8 = "1:" + strArray6[1];
+                                        scale = "1:" + nameParts[1];
                                     }
-                                    AddAttribute(Doc, node14, "Scale", str8, false);
+                                    AddAttribute(Doc, node14, "Scale", scale, false);
                                     node13.AppendChild(node14);
                                 }
                                 node12.AppendChild(node13);

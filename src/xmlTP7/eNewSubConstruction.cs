@@ -55,27 +55,27 @@ namespace xmlTP7
                         string docDir = obj.FileParent.GetDocDir(true);
                         // Plan images are matched by PlanPosition plus the position Id and copied
                         // into path with '#' replaced by '_', overwriting any existing copy.
-                        string[] strArray = ALLDocInfoItem.GetPlanFiles(docDir, objectPos.Id, "*.*");
-                        if (strArray.Length != 0)
+                        string[] files = ALLDocInfoItem.GetPlanFiles(docDir, objectPos.Id, "*.*");
+                        if (files.Length != 0)
                         {
                             XmlNode node7 = this.Doc.CreateElement("Plans");
-                            foreach (string str3 in strArray)
+                            foreach (string planFile in files)
                             {
-                                string[] strArray2 = str3.Split(new char[] { '\\' });
-                                string str4 = strArray2[strArray2.Length - 1];
-                                string sourceFileName = docDir + @"\" + str4;
-                                System.IO.File.Copy(sourceFileName, path + @"\" + str4.Replace('#', '_'), true);
+                                string[] pathParts = planFile.Split(new char[] { '\\' });
+                                string fileName = pathParts[pathParts.Length - 1];
+                                string sourceFileName = docDir + @"\" + fileName;
+                                System.IO.File.Copy(sourceFileName, path + @"\" + fileName.Replace('#', '_'), true);
                                 XmlNode node8 = this.Doc.CreateElement("Plan");
-                                BaseXML.AddAttribute(this.Doc, node8, "Name", @"Requests_GZK_Realty\" + str4.Replace('#', '_'), false);
+                                BaseXML.AddAttribute(this.Doc, node8, "Name", @"Requests_GZK_Realty\" + fileName.Replace('#', '_'), false);
                                 // Exactly three '#'-separated pieces give scale "1:" plus the
                                 // middle piece; any other name gives "1:1".
-                                string[] strArray3 = str4.Split(new char[] { '#' });
-                                string str5 = "1:1";
-                                if (strArray3.Length == 3)
+                                string[] nameParts = fileName.Split(new char[] { '#' });
+                                string scale = "1:1";
+                                if (nameParts.Length == 3)
                                 {
-                                    str5 = "1:" + strArray3[1];
+                                    scale = "1:" + nameParts[1];
                                 }
-                                BaseXML.AddAttribute(this.Doc, node8, "Scale", str5, false);
+                                BaseXML.AddAttribute(this.Doc, node8, "Scale", scale, false);
                                 node7.AppendChild(node8);
                             }
                             node6.AppendChild(node7);
@@ -94,26 +94,26 @@ namespace xmlTP7
                             BaseXML.AddAttribute(this.Doc, node9, "Type", positionInObject2.TypeLevelCode, false);
                             XmlNode node10 = this.Doc.CreateElement("Position");
                             BaseXML.AddAttribute(this.Doc, node10, "NumberOnPlan", positionInObject2.NumberOnPlan, false);
-                            string path2 = obj.FileParent.GetDocDir(true);
-                            string[] files = ALLDocInfoItem.GetPlanFiles(path2, positionInObject2.Id, "*.*");
+                            string docDir = obj.FileParent.GetDocDir(true);
+                            string[] files = ALLDocInfoItem.GetPlanFiles(docDir, positionInObject2.Id, "*.*");
                             if (files.Length != 0)
                             {
                                 XmlNode node11 = this.Doc.CreateElement("Plans");
-                                foreach (string str7 in files)
+                                foreach (string planFile in files)
                                 {
-                                    string[] strArray5 = str7.Split(new char[] { '\\' });
-                                    string str8 = strArray5[strArray5.Length - 1];
-                                    string str9 = path2 + @"\" + str8;
-                                    System.IO.File.Copy(str9, path + @"\" + str8.Replace('#', '_'), true);
+                                    string[] pathParts = planFile.Split(new char[] { '\\' });
+                                    string fileName = pathParts[pathParts.Length - 1];
+                                    string sourceFileName = docDir + @"\" + fileName;
+                                    System.IO.File.Copy(sourceFileName, path + @"\" + fileName.Replace('#', '_'), true);
                                     XmlNode node12 = this.Doc.CreateElement("Plan");
-                                    BaseXML.AddAttribute(this.Doc, node12, "Name", @"Requests_GZK_Realty\" + str8.Replace('#', '_'), false);
-                                    string[] strArray6 = str8.Split(new char[] { '#' });
-                                    string str10 = "1:1";
-                                    if (strArray6.Length == 3)
+                                    BaseXML.AddAttribute(this.Doc, node12, "Name", @"Requests_GZK_Realty\" + fileName.Replace('#', '_'), false);
+                                    string[] nameParts = fileName.Split(new char[] { '#' });
+                                    string scale = "1:1";
+                                    if (nameParts.Length == 3)
                                     {
-                                        str10 = "1:" + strArray6[1];
+                                        scale = "1:" + nameParts[1];
                                     }
-                                    BaseXML.AddAttribute(this.Doc, node12, "Scale", str10, false);
+                                    BaseXML.AddAttribute(this.Doc, node12, "Scale", scale, false);
                                     node11.AppendChild(node12);
                                 }
                                 node10.AppendChild(node11);
