@@ -26,13 +26,13 @@ namespace xmlTP_line
 			// Set once any object yields a part; the SubConstructions container is attached to
 			// Parent only when at least one NewSubConstruction was built, so no objects or no
 			// parts leaves Parent untouched.
-			bool flag = false;
+			bool anyPart = false;
 			foreach (ALLObjectInfoItem obj in objs)
 			{
 				ALLObjPartInfoItem[] parts = obj.GetPartList();
 				foreach (ALLObjPartInfoItem part in parts)
 				{
-					flag = true;
+					anyPart = true;
 					XmlNode e_NewSubConstruction = Doc.CreateElement("NewSubConstruction");
 					AddAttribute(Doc, e_NewSubConstruction, "Definition", part.oksNumberRecord, false);
 
@@ -172,7 +172,7 @@ namespace xmlTP_line
 					e_SubConstructions.AppendChild(e_NewSubConstruction);
 				}
 			}
-			if (flag)
+			if (anyPart)
 				Parent.AppendChild(e_SubConstructions);
 		}
 	}
