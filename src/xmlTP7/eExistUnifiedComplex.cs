@@ -81,15 +81,15 @@ namespace xmlTP7
             AddAttribute(Doc, node8, "AddressOrLocation", obj.zuOrient ? "0" : "1", false);
             // All parts are read from obj.zuAddress and appended in a fixed order. Keep this order
             // in step with eNewUnifiedComplex.
-            string str3 = refKLADR.XMLFIAS(obj.zuAddress);
-            AddNode(Doc, node8, "FIAS", str3, false);
-            string str4 = refKLADR.XMLIndex(obj.zuAddress);
-            AddNode(Doc, node8, "PostalCode", str4, false);
+            string fias = refKLADR.XMLFIAS(obj.zuAddress);
+            AddNode(Doc, node8, "FIAS", fias, false);
+            string postalCode = refKLADR.XMLIndex(obj.zuAddress);
+            AddNode(Doc, node8, "PostalCode", postalCode, false);
             AddNode(Doc, node8, "RussianFederation", "Российская Федерация", false);
             // The region code comes from the address and the complex's zuVellenixlNumber. It is
             // passed with the flag set to true, unlike the other parts.
-            string str5 = refKLADR.XMLRegionCodeMP9(obj.zuAddress, obj.zuVellenixlNumber);
-            AddNode(Doc, node8, "Region", str5, true);
+            string regionCode = refKLADR.XMLRegionCodeMP9(obj.zuAddress, obj.zuVellenixlNumber);
+            AddNode(Doc, node8, "Region", regionCode, true);
             // A named level is written only when its name is not empty, with the attributes Name
             // and Type.
             KLADRLevel level = refKLADR.XMLDistrict(obj.zuAddress);
@@ -174,10 +174,10 @@ namespace xmlTP7
                 AddAttribute(Doc, node19, "Type", level10.TypeLevel, false);
                 node8.AppendChild(node19);
             }
-            string str6 = refKLADR.XMLOther(obj.zuAddress);
-            AddNode(Doc, node8, "Other", str6, false);
-            string str7 = refKLADR.XMLNote(obj.zuAddress);
-            AddNode(Doc, node8, "Note", str7, false);
+            string other = refKLADR.XMLOther(obj.zuAddress);
+            AddNode(Doc, node8, "Other", other, false);
+            string note = refKLADR.XMLNote(obj.zuAddress);
+            AddNode(Doc, node8, "Note", note, false);
             locationsNode.AppendChild(node8);
             Node.AppendChild(locationsNode);
             // Members are all the objects in the whole project, not only those tied to this

@@ -14,7 +14,7 @@ namespace xmlTP7
         {
             Doc = doc;
             Node = Doc.CreateElement("NewUnifiedComplex");
-            string num10 = "00";
+            string blockPrefix = "00";
             // The complex's own records of type icokNKO supply the vellenixl blocks. Each block
             // number goes into its own VellenixlBlock element.
             AllPrevVellenixlNumber[] prevVellenixlNumberArray = AllPrevVellenixlNumber.GetPrevVellenixlNumber(obj.Id, ALLICFileType.icokNKO);
@@ -30,7 +30,7 @@ namespace xmlTP7
                     // This keeps the first two characters of the last block number in the list. It
                     // assumes every block number is at least two characters long, or Substring
                     // throws.
-                    num10 = number2.VellenixlNumber.Substring(0, 2);
+                    blockPrefix = number2.VellenixlNumber.Substring(0, 2);
                     newChild.AppendChild(node3);
                 }
                 Node.AppendChild(newChild);
@@ -105,16 +105,16 @@ namespace xmlTP7
             // Every address part is taken from obj.zuAddress. The parts are appended in a fixed
             // order: FIAS, PostalCode, RussianFederation, Region, then the named levels, then
             // Other and Note. Keep this order if parts are added.
-            string str2 = refKLADR.XMLFIAS(obj.zuAddress);
-            AddNode(Doc, node12, "FIAS", str2, false);
-            string str3 = refKLADR.XMLIndex(obj.zuAddress);
-            AddNode(Doc, node12, "PostalCode", str3, false);
+            string fias = refKLADR.XMLFIAS(obj.zuAddress);
+            AddNode(Doc, node12, "FIAS", fias, false);
+            string postalCode = refKLADR.XMLIndex(obj.zuAddress);
+            AddNode(Doc, node12, "PostalCode", postalCode, false);
             AddNode(Doc, node12, "RussianFederation", "Российская Федерация", false);
             // The region code is worked out from both the address and the complex's
             // zuVellenixlNumber. Unlike the other address parts, it is passed with the flag set to
             // true.
-            string str4 = refKLADR.XMLRegionCodeMP9(obj.zuAddress, obj.zuVellenixlNumber);
-            AddNode(Doc, node12, "Region", str4, true);
+            string regionCode = refKLADR.XMLRegionCodeMP9(obj.zuAddress, obj.zuVellenixlNumber);
+            AddNode(Doc, node12, "Region", regionCode, true);
             // Each named level becomes an element only when its name is not empty. District
             // through Locality and Street carry the attributes Name and Type.
             KLADRLevel level = refKLADR.XMLDistrict(obj.zuAddress);
@@ -199,10 +199,10 @@ namespace xmlTP7
                 AddAttribute(Doc, node23, "Type", level10.TypeLevel, false);
                 node12.AppendChild(node23);
             }
-            string str5 = refKLADR.XMLOther(obj.zuAddress);
-            AddNode(Doc, node12, "Other", str5, false);
-            string str6 = refKLADR.XMLNote(obj.zuAddress);
-            AddNode(Doc, node12, "Note", str6, false);
+            string other = refKLADR.XMLOther(obj.zuAddress);
+            AddNode(Doc, node12, "Other", other, false);
+            string note = refKLADR.XMLNote(obj.zuAddress);
+            AddNode(Doc, node12, "Note", note, false);
             locationsNode.AppendChild(node12);
             Node.AppendChild(locationsNode);
             // The member objects are all the objects of the whole project, taken from obj.Project.
