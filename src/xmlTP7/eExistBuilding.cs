@@ -270,13 +270,13 @@ namespace xmlTP7
             // The same vellenixl number is looked up in the parent file. Its contours go to the
             // spatial builder alongside the current ones, and an empty array is passed when no
             // match exists.
-            ALLObjectInfoItem obj1 = obj.FileParent.GetObjectByCadNum(obj.oksVellenixlNumber, true);
-            geomContourItem[] tcc1 = new geomContourItem[0];
-            if (obj1 != null)
+            ALLObjectInfoItem parentBuilding = obj.FileParent.GetObjectByCadNum(obj.oksVellenixlNumber, true);
+            geomContourItem[] oldContours = new geomContourItem[0];
+            if (parentBuilding != null)
             {
-                tcc1 = kiCommonType.geomContourItem.GetContourList(obj1.Id, geomContourTypeObject.gObject, obj.oksVellenixlNumber);
+                oldContours = kiCommonType.geomContourItem.GetContourList(parentBuilding.Id, geomContourTypeObject.gObject, obj.oksVellenixlNumber);
             }
-            new eEntity_Spatial_V6(Doc, Node, kiCommonType.geomContourItem.GetContourList(obj.Id, geomContourTypeObject.gObject, obj.oksVellenixlNumber), tcc1 ,CoordSys_GUID, obj.oksSystemCoord, obj.oksKeyCodeZON, changeXY, out bb);
+            new eEntity_Spatial_V6(Doc, Node, kiCommonType.geomContourItem.GetContourList(obj.Id, geomContourTypeObject.gObject, obj.oksVellenixlNumber), oldContours ,CoordSys_GUID, obj.oksSystemCoord, obj.oksKeyCodeZON, changeXY, out bb);
 
             //Назначение
             var sa17 = Doc.CreateElement("ObjectPermittedUses");
@@ -290,12 +290,12 @@ namespace xmlTP7
             
             List<ALLObjectInfoItem> lst = new List<ALLObjectInfoItem>();
             lst.AddRange(obj.GetChildFlatList(true));
-            // obj2 is the same-numbered object in the parent file, and its flats form the earlier
+            // parentForFlats is the same-numbered object in the parent file, and its flats form the earlier
             // list. A flat there with no number match in the current list is written as
             // DefunctFlat.
-            ALLObjectInfoItem obj2 = obj.FileParent.GetObjectByCadNum(obj.oksVellenixlNumber, true);
+            ALLObjectInfoItem parentForFlats = obj.FileParent.GetObjectByCadNum(obj.oksVellenixlNumber, true);
             ALLObjectInfoItem[] flst = new ALLObjectInfoItem[0];
-            if (obj2 != null) flst = obj2.GetChildFlatList(true);
+            if (parentForFlats != null) flst = parentForFlats.GetChildFlatList(true);
             if (lst.Count > 0 || flst.Length != 0)
             {
                 var flts = Doc.CreateElement("Flats");
@@ -345,9 +345,9 @@ namespace xmlTP7
             //Машиноместа
             List<ALLObjectInfoItem> lst1 = new List<ALLObjectInfoItem>();
             lst1.AddRange(obj.GetChildParkList(true));
-            ALLObjectInfoItem obj3 = obj.FileParent.GetObjectByCadNum(obj.oksVellenixlNumber, true);
+            ALLObjectInfoItem parentForParking = obj.FileParent.GetObjectByCadNum(obj.oksVellenixlNumber, true);
             ALLObjectInfoItem[] flst1 = new ALLObjectInfoItem[0];
-            if (obj3 != null) flst1 = obj3.GetChildParkList(true);
+            if (parentForParking != null) flst1 = parentForParking.GetChildParkList(true);
             // Parking spaces follow the same three-pass order and removal rule as flats, with the
             // parent-file object again as the source of earlier entries.
             if (lst1.Count > 0 || flst1.Length != 0)
