@@ -742,9 +742,9 @@ namespace xmlTP
 
                     XmlNode xSxemaOKS = xmlDoc.CreateElement("DiagramContour");
 
-                    // num4 advances only for files that exist, so the numbers stay consecutive:
+                    // diagramNumber advances only for files that exist, so the numbers stay consecutive:
                     // Sxema_Plan1, Sxema_Plan2, and so on.
-                    int num4 = 1;
+                    int diagramNumber = 1;
                     foreach (string s in GrafPlan)
                     {
                         if (File.Exists(s))
@@ -752,15 +752,15 @@ namespace xmlTP
                             string[] tmpArr = s.Split('.');
                             string tmpArrExt = tmpArr[tmpArr.Length - 1];
 
-                            File.Copy(s, dirdoc + "\\Sxema_Plan" + num4.ToString() + "." + tmpArrExt, true);
+                            File.Copy(s, dirdoc + "\\Sxema_Plan" + diagramNumber.ToString() + "." + tmpArrExt, true);
                            
                             XmlNode xSxemaOKS2 = xmlDoc.CreateElement("AppliedFile");
 
                             AddAttribute(xmlDoc, xSxemaOKS2, "Kind", "01", true);
-                            AddAttribute(xmlDoc, xSxemaOKS2, "Name", "Requests_GZK_Realty\\Sxema_Plan" + num4.ToString() + "." + tmpArrExt, false);
+                            AddAttribute(xmlDoc, xSxemaOKS2, "Name", "Requests_GZK_Realty\\Sxema_Plan" + diagramNumber.ToString() + "." + tmpArrExt, false);
 
                             xSxemaOKS.AppendChild(xSxemaOKS2);
-                            num4++;
+                            diagramNumber++;
                         }
                     }
                     // DiagramContour is appended even if none of the listed files existed.
@@ -894,7 +894,7 @@ namespace xmlTP
                 // Plan images are renumbered across all objects as PlanPosition1.jpg,
                 // PlanPosition2.jpg and so on in the package root. The source names contain the
                 // position id, which is not kept.
-                int num1 = 0;
+                int planNumber = 0;
                 foreach (ALLObjectInfoItem ob in arrObj)
                 {
                     AllPositionInObject[] api = AllPositionInObject.GetPositionInObject(ob.Id, ALLTypePositionInObject.PlanPosition);
@@ -912,10 +912,10 @@ namespace xmlTP
                                 {
                                     if (File.Exists(sourceFile))
                                     {
-                                        num1++;
+                                        planNumber++;
                                         FileInfo info = new FileInfo(sourceFile);
 
-                                        string nn = "PlanPosition" + num1.ToString() + ".jpg";
+                                        string nn = "PlanPosition" + planNumber.ToString() + ".jpg";
 
                                         // An existing target is not overwritten.
                                         if (!File.Exists(filename + "\\" + nn)) File.Copy(sourceFile, filename + "\\" + nn, true);
