@@ -374,9 +374,9 @@ namespace XMLRequest
 
                     // The field is refreshed from the store whatever the dialog returned, because
                     // the editor may already have written objects before it closed.
-                    TResultType obj1 = reqObjectItem.GetOut(_request.Title.Id_Request);
-                    ucStatementGKUObject.ucTextValue = obj1.TextResult;
-                    ucStatementGKUObject.ucValue = obj1.IdResult;
+                    TResultType objectResult = reqObjectItem.GetOut(_request.Title.Id_Request);
+                    ucStatementGKUObject.ucTextValue = objectResult.TextResult;
+                    ucStatementGKUObject.ucValue = objectResult.IdResult;
                 }
                 if (ucStatementGKU.ucValue == (int)reqStatementGKUType.ObjectRealtyBuilding)  // 2 - Единый недвижимый комплекс
                 {
@@ -398,9 +398,9 @@ namespace XMLRequest
                     frm.InitData(obj, _request.Title.Id_Request);
                     frm.ShowDialog();
 
-                    TResultType obj1 = reqObjectItem.GetOut(_request.Title.Id_Request);
-                    ucStatementGKUObject.ucTextValue = obj1.TextResult;
-                    ucStatementGKUObject.ucValue = obj1.IdResult;
+                    TResultType objectResult = reqObjectItem.GetOut(_request.Title.Id_Request);
+                    ucStatementGKUObject.ucTextValue = objectResult.TextResult;
+                    ucStatementGKUObject.ucValue = objectResult.IdResult;
                 }
                 if (ucStatementGKU.ucValue == (int)reqStatementGKUType.Ounc)  // 3 - улучшение, не являющееся объектом недвижимости
                 {
@@ -419,9 +419,9 @@ namespace XMLRequest
                     frm.InitData(obj, _request.Title.Id_Request, (reqStatementGKUType)reqStatementGKUType.Ounc);
                     frm.ShowDialog();
 
-                    TResultType obj1 = reqObjectItem.GetOut(_request.Title.Id_Request);
-                    ucStatementGKUObject.ucTextValue = obj1.TextResult;
-                    ucStatementGKUObject.ucValue = obj1.IdResult;
+                    TResultType objectResult = reqObjectItem.GetOut(_request.Title.Id_Request);
+                    ucStatementGKUObject.ucTextValue = objectResult.TextResult;
+                    ucStatementGKUObject.ucValue = objectResult.IdResult;
                 }
                 if (ucStatementGKU.ucValue == (int)reqStatementGKUType.Gel_Num)  // 4 - земельный участок, условный номер
                 {
@@ -440,9 +440,9 @@ namespace XMLRequest
                     frm.InitData(obj, _request.Title.Id_Request, (reqStatementGKUType)reqStatementGKUType.Gel_Num);
                     frm.ShowDialog();
 
-                    TResultType obj1 = reqObjectItem.GetOut(_request.Title.Id_Request);
-                    ucStatementGKUObject.ucTextValue = obj1.TextResult;
-                    ucStatementGKUObject.ucValue = obj1.IdResult;
+                    TResultType objectResult = reqObjectItem.GetOut(_request.Title.Id_Request);
+                    ucStatementGKUObject.ucTextValue = objectResult.TextResult;
+                    ucStatementGKUObject.ucValue = objectResult.IdResult;
                 }
                 if (ucStatementGKU.ucValue == (int)reqStatementGKUType.Gel_Cadnum)  // 5 - земельный участок, кадастровый номер
                 {
@@ -461,9 +461,9 @@ namespace XMLRequest
                     frm.InitData(obj, _request.Title.Id_Request, (reqStatementGKUType)reqStatementGKUType.Gel_Cadnum);
                     frm.ShowDialog();
 
-                    TResultType obj1 = reqObjectItem.GetOut(_request.Title.Id_Request);
-                    ucStatementGKUObject.ucTextValue = obj1.TextResult;
-                    ucStatementGKUObject.ucValue = obj1.IdResult;
+                    TResultType objectResult = reqObjectItem.GetOut(_request.Title.Id_Request);
+                    ucStatementGKUObject.ucTextValue = objectResult.TextResult;
+                    ucStatementGKUObject.ucValue = objectResult.IdResult;
                 }
                 if (ucStatementGKU.ucValue == (int)reqStatementGKUType.BreathEstate)  // 6 - воздушное пространство над земельным участком
                 {
@@ -482,9 +482,9 @@ namespace XMLRequest
                     frm.InitData(obj, _request.Title.Id_Request, (reqStatementGKUType)reqStatementGKUType.BreathEstate);
                     frm.ShowDialog();
 
-                    TResultType obj1 = reqObjectItem.GetOut(_request.Title.Id_Request);
-                    ucStatementGKUObject.ucTextValue = obj1.TextResult;
-                    ucStatementGKUObject.ucValue = obj1.IdResult;
+                    TResultType objectResult = reqObjectItem.GetOut(_request.Title.Id_Request);
+                    ucStatementGKUObject.ucTextValue = objectResult.TextResult;
+                    ucStatementGKUObject.ucValue = objectResult.IdResult;
                 }
             }
             // Changing an object always uses a single-object editor, whatever the accounting
@@ -506,9 +506,9 @@ namespace XMLRequest
                 frm.InitData(obj, _request.Title.Id_Request);
                 frm.ShowDialog();
 
-                TResultType obj1 = reqObjectItem.GetOut(_request.Title.Id_Request);
-                ucStatementGKUObject.ucTextValue = obj1.TextResult;
-                ucStatementGKUObject.ucValue = obj1.IdResult;
+                TResultType objectResult = reqObjectItem.GetOut(_request.Title.Id_Request);
+                ucStatementGKUObject.ucTextValue = objectResult.TextResult;
+                ucStatementGKUObject.ucValue = objectResult.IdResult;
             }
 
             CheckData();
