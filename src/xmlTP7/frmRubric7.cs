@@ -425,15 +425,15 @@ namespace xmlTP7
 				if (elementsByTagName.Count > 0)
 				{
 					List<string> list = new List<string>();
-					List<string> list2 = new List<string>();
+					List<string> geoPaths = new List<string>();
 					string geoLinks = string.Empty;
-					foreach (object obj in elementsByTagName)
+					foreach (object element in elementsByTagName)
 					{
-						string innerText = ((XmlNode)obj).InnerText;
+						string innerText = ((XmlNode)element).InnerText;
 						if (innerText != string.Empty)
 						{
 							list.Add(innerText);
-							list2.Add(innerText);
+							geoPaths.Add(innerText);
 							geoLinks = geoLinks + innerText + ";";
 						}
 					}
@@ -443,7 +443,7 @@ namespace xmlTP7
 					{
 						';'
 					});
-					this.usListGrafGeo.links = list2.ToArray();
+					this.usListGrafGeo.links = geoPaths.ToArray();
 					if (geoLinks != string.Empty)
 					{
 						// The section is ticked only when at least one non-empty path was
@@ -456,9 +456,9 @@ namespace xmlTP7
 				{
 					List<string> list3 = new List<string>();
 					string tpLink = string.Empty;
-					foreach (object obj2 in elementsByTagName)
+					foreach (object element in elementsByTagName)
 					{
-						string str = ((XmlNode)obj2).InnerText;
+						string str = ((XmlNode)element).InnerText;
 						if (str != string.Empty)
 						{
 							list3.Add(str);
@@ -477,15 +477,15 @@ namespace xmlTP7
 				if (elementsByTagName.Count > 0)
 				{
 					List<string> list4 = new List<string>();
-					List<string> list5 = new List<string>();
+					List<string> dispositionPaths = new List<string>();
 					string dispositionLinks = string.Empty;
-					foreach (object obj3 in elementsByTagName)
+					foreach (object element in elementsByTagName)
 					{
-						string innerText2 = ((XmlNode)obj3).InnerText;
+						string innerText2 = ((XmlNode)element).InnerText;
 						if (innerText2 != string.Empty)
 						{
 							list4.Add(innerText2);
-							list5.Add(innerText2);
+							dispositionPaths.Add(innerText2);
 							dispositionLinks = dispositionLinks + innerText2 + ";";
 						}
 					}
@@ -493,7 +493,7 @@ namespace xmlTP7
 					{
 						';'
 					});
-					this.usListGrafSxm.links = list5.ToArray();
+					this.usListGrafSxm.links = dispositionPaths.ToArray();
 					if (dispositionLinks != string.Empty)
 					{
 						this.usListGrafSxm.cbUse.Checked = true;
@@ -503,15 +503,15 @@ namespace xmlTP7
 				if (elementsByTagName.Count > 0)
 				{
 					List<string> list6 = new List<string>();
-					List<string> list7 = new List<string>();
+					List<string> diagramPaths = new List<string>();
 					string diagramLinks = string.Empty;
-					foreach (object obj4 in elementsByTagName)
+					foreach (object element in elementsByTagName)
 					{
-						string innerText3 = ((XmlNode)obj4).InnerText;
+						string innerText3 = ((XmlNode)element).InnerText;
 						if (innerText3 != string.Empty)
 						{
 							list6.Add(innerText3);
-							list7.Add(innerText3);
+							diagramPaths.Add(innerText3);
 							diagramLinks = diagramLinks + innerText3 + ";";
 						}
 					}
@@ -519,7 +519,7 @@ namespace xmlTP7
 					{
 						';'
 					});
-					this.usListGrafPlan.links = list7.ToArray();
+					this.usListGrafPlan.links = diagramPaths.ToArray();
 					if (diagramLinks != string.Empty)
 					{
 						this.usListGrafPlan.cbUse.Checked = true;
@@ -530,9 +530,9 @@ namespace xmlTP7
 				{
 					List<string> list8 = new List<string>();
 					string surveyLink = string.Empty;
-					foreach (object obj5 in elementsByTagName)
+					foreach (object element in elementsByTagName)
 					{
-						string innerText4 = ((XmlNode)obj5).InnerText;
+						string innerText4 = ((XmlNode)element).InnerText;
 						if (innerText4 != string.Empty)
 						{
 							list8.Add(innerText4);
@@ -549,9 +549,9 @@ namespace xmlTP7
 				elementsByTagName = xmlDocument.GetElementsByTagName("DOCID");
 				if (elementsByTagName.Count > 0)
 				{
-					foreach (object obj6 in elementsByTagName)
+					foreach (object element in elementsByTagName)
 					{
-						XmlNode xmlNode = (XmlNode)obj6;
+						XmlNode xmlNode = (XmlNode)element;
 						// Every DOCID written by SaveXML carries an ID attribute, and this lookup
 						// relies on it.
 						string value = xmlNode.Attributes["ID"].Value;
