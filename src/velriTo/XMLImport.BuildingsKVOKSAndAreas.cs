@@ -57,15 +57,15 @@ namespace velriTo
             Application.DoEvents();
             string CodeObject = string.Empty;
             string CodeObjectCurrent = xnObject.Attributes["VellenixlNumber"].Value;
-            bool flag = false;
+            bool selected = false;
             // This is a linear scan of the selection, and duplicates in objlst make no difference.
             // countZU counts only the selected objects, not every element read.
             foreach (string item in objlst)
             {
                 if (item == CodeObjectCurrent)
-                    flag = true;
+                    selected = true;
             }
-            if (flag)
+            if (selected)
             {
                 countZU++;
 
@@ -278,13 +278,13 @@ namespace velriTo
             // The same selection rule applies as in the other importers. The element must carry a
             // VellenixlNumber attribute.
             string CodeObjectCurrent = xnObject.Attributes["VellenixlNumber"].Value;
-            bool flag = false;
+            bool selected = false;
             foreach (string item in objlst)
             {
                 if (item == CodeObjectCurrent)
-                    flag = true;
+                    selected = true;
             }
-            if (flag)
+            if (selected)
             {
                 // Every other file field is passed back unchanged, so only the object number and
                 // kind code are replaced. countZU is not incremented here.
@@ -375,13 +375,13 @@ namespace velriTo
             Application.DoEvents();
             string CodeObject = string.Empty;
             string CodeObjectCurrent = xnObject.Attributes["VellenixlNumber"].Value;
-            bool flag = false;
+            bool selected = false;
             foreach (string item in objlst)
             {
                 if (item == CodeObjectCurrent)
-                    flag = true;
+                    selected = true;
             }
-            if (flag)
+            if (selected)
             {
                 // Only objects listed in objlst reach this point, and each one is counted once.
                 countZU++;
@@ -721,13 +721,13 @@ namespace velriTo
             Application.DoEvents();
             string CodeObject = string.Empty;
             string CodeObjectCurrent = xnObject.Attributes["VellenixlNumber"].Value;
-            bool flag = false;
+            bool selected = false;
             foreach (string item in objlst)
             {
                 if (item == CodeObjectCurrent)
-                    flag = true;
+                    selected = true;
             }
-            if (flag)
+            if (selected)
             {
                 // This counts only selected objects.
                 countZU++;
