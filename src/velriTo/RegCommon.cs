@@ -28,7 +28,7 @@ namespace velriTo
             // listed both ways yields one region only.
             Dictionary<long, kiCommonType.ALLObjectInfoItem> dictionary = new Dictionary<long, kiCommonType.ALLObjectInfoItem>();
             HashSet<long> childIds = new HashSet<long>();
-            bool flag = true;
+            bool complete = true;
             foreach (kiCommonType.ALLObjectInfoItem item in arrObjects)
             {
                 kiCommonType.ALLObjectInfoItem[] childList;
@@ -54,11 +54,11 @@ namespace velriTo
                     {
                         // A missing or empty outline clears the result flag but does not stop the
                         // loop, so the remaining items are still collected.
-                        flag = false;
+                        complete = false;
                     }
                     else if (((aldeLia.geomPointItem[])objectPointItemsByScroll).Length == 0)
                     {
-                        flag = false;
+                        complete = false;
                     }
                     else
                     {
@@ -76,7 +76,7 @@ namespace velriTo
                 kiCommonType.ALLObjPartInfoItem[] partList = item.GetPartList();
                 if (partList == null)
                 {
-                    flag = false;
+                    complete = false;
                 }
                 else
                 {
@@ -99,7 +99,7 @@ namespace velriTo
                     childList = item.GetChildList(false);
                     if (childList == null)
                     {
-                        flag = false;
+                        complete = false;
                     }
                     else
                     {
@@ -135,7 +135,7 @@ namespace velriTo
 
             }
 
-            return flag;
+            return complete;
         }
     }
 }
