@@ -56,7 +56,7 @@ namespace velriTo
                         // loop, so the remaining items are still collected.
                         complete = false;
                     }
-                    else if (((aldeLia.geomPointItem[])objectPointItemsByScroll).Length == 0)
+                    else if (objectPointItemsByScroll.Length == 0)
                     {
                         complete = false;
                     }
@@ -85,7 +85,7 @@ namespace velriTo
                         aldeLia.geomPointItem[] objectPartPointItemsByScroll = aldeLia.geomPointItem.GetObjectPartPoints(part.Id, false);
                         // Parts without points are skipped without clearing the flag, unlike
                         // top-level parcels.
-                        if ((objectPartPointItemsByScroll != null) && (((aldeLia.geomPointItem[])objectPartPointItemsByScroll).Length != 0))
+                        if ((objectPartPointItemsByScroll != null) && (objectPartPointItemsByScroll.Length != 0))
                         {
                             allCommonTypeObmen.actObjRegion region2 = kiCommonType.GeoMapWrapper.GetRegion(objectPartPointItemsByScroll, part.Id, part.partNumberRecord);
                             region2.Selected = selected;
@@ -123,7 +123,7 @@ namespace velriTo
 
                             // Children without points are skipped silently and do not clear the
                             // flag.
-                            if (objectPointItemsByScroll2 != null && ((aldeLia.geomPointItem[])objectPointItemsByScroll2).Length != 0)
+                            if (objectPointItemsByScroll2 != null && objectPointItemsByScroll2.Length != 0)
                             {
                                 allCommonTypeObmen.actObjRegion region = kiCommonType.GeoMapWrapper.GetRegion(objectPointItemsByScroll2, aIObj.Id, aIObj.zuVellenixlNumber);
                                 region.Selected = selected;
