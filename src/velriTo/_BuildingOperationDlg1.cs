@@ -199,8 +199,7 @@ namespace velriTo
         /// </summary>
         private void CheckData()
         {
-            bool flag = true;
-            selObjProj.ButtonsEnabled = flag;
+            selObjProj.ButtonsEnabled = true;
         }
 
         private void nuCountPart_ValueChanged(object sender, EventArgs e)
