@@ -328,14 +328,14 @@ namespace velriTo
 		{
             // The radio buttons follow the file's edit state, while the grid's edit mode follows
             // the project's own CanEdit.
-            bool flag = curProject.File.CanEdit();
+            bool canEdit = curProject.File.CanEdit();
 			gbMode.Enabled = true;
-            rbModeEdit.Checked = flag;
-            rbModeView.Checked = !flag;
+            rbModeEdit.Checked = canEdit;
+            rbModeView.Checked = !canEdit;
 
             // Copying is offered only for construction files and only while the file is editable.
             tsFlatCopy.Visible = curProject.File.flType == ALLFileType.MP_Construction;
-			tsFlatCopy.Enabled = flag;
+			tsFlatCopy.Enabled = canEdit;
            
 
 			pgObjects.EnableEditMode(curProject.CanEdit(), true);
