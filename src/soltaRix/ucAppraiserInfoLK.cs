@@ -309,10 +309,10 @@ namespace soltaRix
                 string OLD = objSms.SMS;
                 // Compared case-insensitively, so a change in letter case alone is saved but sends
                 // no mail.
-                bool flag = objSms.SMS.ToUpper() != f.ucData.ucTextValue.ToUpper();
+                bool changed = objSms.SMS.ToUpper() != f.ucData.ucTextValue.ToUpper();
                 objSms.Update(f.ucData.ucTextValue, objSms.INSTAGRAM, objSms.LGOT_DATE, objSms.UD_DESC);
                 ucSMSTel.ucTextValue = _current.SMS.SMS;
-                if (flag)
+                if (changed)
                 {
                     string E;
                     // The mail gives the registry number and name as the subject, with the same
@@ -371,10 +371,10 @@ namespace soltaRix
                 string OLD = objSms.INSTAGRAM;
                 // Same rule as the SMS contact: a change in case alone is saved without a
                 // notification.
-                bool flag = objSms.INSTAGRAM.ToUpper() != f.ucData.ucTextValue.ToUpper();
+                bool changed = objSms.INSTAGRAM.ToUpper() != f.ucData.ucTextValue.ToUpper();
                 objSms.Update(objSms.SMS, f.ucData.ucTextValue, objSms.LGOT_DATE, objSms.UD_DESC);
                 ucLabel1.ucTextValue = _current.SMS.INSTAGRAM;
-                if (flag)
+                if (changed)
                 {
                     string E;
                     clsBase.SendMailBase(clsBase.GetSetupValue("mailserver", "smtp.timeweb.ru"), "notify@mail.example", "notify@mail.example", "SMTP_PASSWORD", 2525, "notify@mail.example", _current.Num_reestr + " - " + _current.ToString(false), "Изменены следующие поля:" + Environment.NewLine + "Instagram: " + OLD + " -> " + _current.SMS.INSTAGRAM, "Изменены следующие поля:<br/>Instagram: " + OLD + " -> " + _current.SMS.INSTAGRAM, false, out E, null);
