@@ -137,15 +137,15 @@ namespace soltaRix
         /// </summary>
         private void lstStrax_SprChangedEvent(recRecord current)
         {
-            bool flag = false;
+            bool hasRecord = false;
             if (current != null)
             {
                 if (current.Tag != null)
                 {
-                    flag = true;
+                    hasRecord = true;
                 }
             }
-            if (flag)
+            if (hasRecord)
             {
                 objSUBJECT_DOC tag = current.Tag as objSUBJECT_DOC;
                 this.ucTypeName.ucTextValue = tag.VIEW_NAME_DOC;

@@ -179,12 +179,12 @@ namespace soltaRix
         private void lstStrax_SprChangedEvent(recRecord current)
         {
             // With no row or no attached record, every detail field and the file link are cleared.
-            bool flag = false;
+            bool hasRecord = false;
             if (current != null && current.Tag != null)
             {
-                flag = true;
+                hasRecord = true;
             }
-            if (flag)
+            if (hasRecord)
             {
                 objSUBJECT_VZNOS objSUBJECT_VZNOS = current.Tag as objSUBJECT_VZNOS;
                 this.ucType.ucTextValue = objSUBJECT_VZNOS.OSNOVANIE;

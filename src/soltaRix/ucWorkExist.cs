@@ -105,12 +105,12 @@ namespace soltaRix
 			// Reset first, so curWork stays null whenever the new row is missing or has no tag,
 			// and the detail labels are blanked instead.
 			this.curWork = null;
-			bool flag = false;
+			bool hasRecord = false;
 			if ((current != null) && (current.Tag != null))
 			{
-				flag = true;
+				hasRecord = true;
 			}
-			if (flag)
+			if (hasRecord)
 			{
 				objSUBJECT_WORK tag = current.Tag as objSUBJECT_WORK;
 				this.curWork = tag;
