@@ -262,15 +262,15 @@ namespace garveRo
         {
             if (Value > 0.0)
             {
-                bool flag = false;
+                bool alreadyAdded = false;
                 foreach (DocMapObject obj2 in this.objMapArc.objRegion)
                 {
                     if (((obj2.objContur[0].X[0] == pcX) && (obj2.objContur[0].Y[0] == pcY)) && (obj2.objContur[0].Angle[0] == Value))
                     {
-                        flag = true;
+                        alreadyAdded = true;
                     }
                 }
-                if (!flag)
+                if (!alreadyAdded)
                 {
                     // Each new arc gets a distance 5 larger than the last, starting at 15, so
                     // marks do not overlap. The third arc gets 25.
