@@ -64,14 +64,14 @@ namespace kiSetupTools
         private void MainForm_Load(object sender, EventArgs e)
         {
             // проверим есть ли подключение к базам
-            bool flag = true;
+            bool needLogin = true;
 
             // A non-null data connection counts as already logged in, so the login dialog is
             // skipped.
             if (kiCommonType.MSSQLConnections.MSSQL_DATA != null)
-                flag = false;
+                needLogin = false;
 
-            if (flag)
+            if (needLogin)
             {
                 kiCommonType.frmLogin frm = new kiCommonType.frmLogin();
                 frm.ModName = "Модуль \"Администратор\"";
