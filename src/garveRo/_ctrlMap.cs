@@ -263,9 +263,9 @@ namespace garveRo
             if (Value > 0.0)
             {
                 bool alreadyAdded = false;
-                foreach (DocMapObject obj2 in this.objMapArc.objRegion)
+                foreach (DocMapObject arc in this.objMapArc.objRegion)
                 {
-                    if (((obj2.objContur[0].X[0] == pcX) && (obj2.objContur[0].Y[0] == pcY)) && (obj2.objContur[0].Angle[0] == Value))
+                    if (((arc.objContur[0].X[0] == pcX) && (arc.objContur[0].Y[0] == pcY)) && (arc.objContur[0].Angle[0] == Value))
                     {
                         alreadyAdded = true;
                     }
