@@ -1660,7 +1660,7 @@ namespace kiCommonType
         public static geomPointItem[] GetProjectAllNewPoints(ALLProjectInfoItem project)
         {
             List<geomPointItem> list = new List<geomPointItem>();
-            List<geomPointItem> list2 = new List<geomPointItem>();
+            List<geomPointItem> newPoints = new List<geomPointItem>();
             ALLObjectInfoItem[] projobjs = project.GetObjectList(true);
             foreach (ALLObjectInfoItem obj in projobjs)
             {
@@ -1692,9 +1692,9 @@ namespace kiCommonType
                 // Only points without the mpsExist flag are kept, so points that already exist are
                 // dropped whatever other flags they carry.
                 if ((gp.pntStatus & geomPointStatus.mpsExist) != geomPointStatus.mpsExist)
-                    list2.Add(gp);
+                    newPoints.Add(gp);
             }
-            return list2.ToArray();
+            return newPoints.ToArray();
         }
         public static geomSegmentItem[] GetProjectObjPartSegments(ALLObjectInfoItem[] changeobj)
         {

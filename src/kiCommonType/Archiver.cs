@@ -1421,10 +1421,10 @@ namespace kiCommonType
             if (child.Name == "ObjectZud")
             {
               string s1 = child.InnerText;
-              string[] str1 = s1.Split(new char[] { '$' });
-              prnum     = str1[0];
-              if (str1.Length > 1)
-                category = str1[1];
+              string[] parts = s1.Split(new char[] { '$' });
+              prnum     = parts[0];
+              if (parts.Length > 1)
+                category = parts[1];
             }
           }
         }
