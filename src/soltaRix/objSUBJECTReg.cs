@@ -119,11 +119,11 @@ namespace soltaRix
                 SqlDataReader reader = cmd.ExecuteReader();
                 while (reader.Read())
                 {
-                    objSUBJECTReg obj2 = new objSUBJECTReg((long)reader["Id_subject"], reader["f_subject"].ToString(), reader["i_subject"].ToString(), reader["o_subject"].ToString(), reader["snils_subject"].ToString());
+                    objSUBJECTReg readSubject = new objSUBJECTReg((long)reader["Id_subject"], reader["f_subject"].ToString(), reader["i_subject"].ToString(), reader["o_subject"].ToString(), reader["snils_subject"].ToString());
                     // No break: if several rows share the id, the last one read wins. Returns null
                     // when none matches.
-                    if (obj2.ID == id)
-                        obj = obj2;
+                    if (readSubject.ID == id)
+                        obj = readSubject;
                 }
                 reader.Close();
             }
