@@ -697,8 +697,8 @@ namespace velriTo
 				// open tail after the last closing row. Otherwise the new point starts a new ring
 				// and has no previous point.
 				int ind = listCont.Count > 0 ? listCont[listCont.Count - 1] : pgPoints.HeadRowsCount - 1;
-				int num = pgPoints.RowsCount - 1;
-				if (num > ind) mpPrev = (geomPointItem)pgPoints.GetTag(num);
+				int prevRow = pgPoints.RowsCount - 1;
+				if (prevRow > ind) mpPrev = (geomPointItem)pgPoints.GetTag(prevRow);
 				else mpPrev = null;
 				mpNext = null;
 			}   //if
@@ -707,23 +707,23 @@ namespace velriTo
 				int controw, firstrow;
 				if (FindContour(row, out controw, out firstrow))
 				{
-					int num;
+					int prevRow;
 					// Inserting before a ring's first row wraps to the ring's last real point, the
 					// row just above its closing row.
 					if (row > firstrow)
-						num = row - 1;
+						prevRow = row - 1;
 					else
-						num = listCont[controw] - 1;
-					int num1;
+						prevRow = listCont[controw] - 1;
+					int nextRow;
 					if (row < listCont[controw])
-						num1 = row;
+						nextRow = row;
 					else
 					{
-						num1 = firstrow;
+						nextRow = firstrow;
 						fl = true;
 					}
-					mpPrev = (geomPointItem)pgPoints.GetTag(num);
-					mpNext = (geomPointItem)pgPoints.GetTag(num1);
+					mpPrev = (geomPointItem)pgPoints.GetTag(prevRow);
+					mpNext = (geomPointItem)pgPoints.GetTag(nextRow);
 					// In a ring of one point both neighbours are the same point, and it is then
 					// kept only as the previous one.
 					if (mpPrev.Equals(mpNext)) mpNext = null;
@@ -731,11 +731,11 @@ namespace velriTo
 				else
 				{ 
 					int ind = listCont.Count > 0 ? listCont[listCont.Count - 1] : pgPoints.HeadRowsCount - 1;
-					int num = row - 1;
-					if (num > ind) mpPrev = (geomPointItem)pgPoints.GetTag(num);
+					int prevRow = row - 1;
+					if (prevRow > ind) mpPrev = (geomPointItem)pgPoints.GetTag(prevRow);
 					else mpPrev = null;
-					int num1 = row;
-					if (num1 < pgPoints.RowsCount) mpNext = (geomPointItem)pgPoints.GetTag(num1);
+					int nextRow = row;
+					if (nextRow < pgPoints.RowsCount) mpNext = (geomPointItem)pgPoints.GetTag(nextRow);
 					else mpNext = null;
 					if (mpPrev != null)
 						if (mpPrev.Equals(mpNext)) mpNext = null;
@@ -867,29 +867,29 @@ namespace velriTo
 			int controw, firstrow;
 			if (FindContour(row, out controw, out firstrow))
 			{
-				int num;
+				int prevRow;
 				if (row > firstrow)
-					num = row - 1;
+					prevRow = row - 1;
 				else
-					num = listCont[controw] - 1;
-				int num1;
+					prevRow = listCont[controw] - 1;
+				int nextRow;
 				if (row < listCont[controw])
-					num1 = row + 1;
+					nextRow = row + 1;
 				else
-					num1 = firstrow;
-				fl = num1 == listCont[controw];
-				mpPrev = (geomPointItem)pgPoints.GetTag(num);
-				mpNext = (geomPointItem)pgPoints.GetTag(num1);
+					nextRow = firstrow;
+				fl = nextRow == listCont[controw];
+				mpPrev = (geomPointItem)pgPoints.GetTag(prevRow);
+				mpNext = (geomPointItem)pgPoints.GetTag(nextRow);
 				if (mpPrev.Equals(mpNext)) mpNext = null;
 			}   //if
 			else
 			{
 				int ind = listCont.Count > 0 ? listCont[listCont.Count - 1] : pgPoints.HeadRowsCount - 1;
-				int num = row - 1;
-				if (num > ind) mpPrev = (geomPointItem)pgPoints.GetTag(num);
+				int prevRow = row - 1;
+				if (prevRow > ind) mpPrev = (geomPointItem)pgPoints.GetTag(prevRow);
 				else mpPrev = null;
-				int num1 = row + 1;
-				if (num1 < pgPoints.RowsCount) mpNext = (geomPointItem)pgPoints.GetTag(num1);
+				int nextRow = row + 1;
+				if (nextRow < pgPoints.RowsCount) mpNext = (geomPointItem)pgPoints.GetTag(nextRow);
 				else mpNext = null;
 			}//else
 			return fl;
