@@ -18,9 +18,9 @@ namespace velriTo
 			int countPoints = 0;
 			int all = 0;
 			bool notOne= false;
-			foreach (XmlNode obj1 in xn.ChildNodes)
+			foreach (XmlNode child in xn.ChildNodes)
 			{
-				if (obj1.Name.Contains("SpatialElement"))
+				if (child.Name.Contains("SpatialElement"))
 				{
 					all++;
 				}
@@ -31,16 +31,16 @@ namespace velriTo
 			all = 0;
 			// Each SpatialElement becomes its own region holding one contour, unlike the other
 			// readers, which group elements by contour.
-			foreach (XmlNode obj1 in xn.ChildNodes)
+			foreach (XmlNode child in xn.ChildNodes)
 			{
-					if (obj1.Name.Contains("SpatialElement"))
+					if (child.Name.Contains("SpatialElement"))
 					{
 						string apName = "-";
 						all++;
 						if (notOne) apName = all.ToString();
 						resPoints.objRegion.Add(new allCommonTypeObmen.actObjRegion(apName, "", -1));
 						resPoints.objRegion[resPoints.CountRegion - 1].objContur.Add(new allCommonTypeObmen.actObjContur());
-						foreach (XmlNode xc0 in obj1.ChildNodes)
+						foreach (XmlNode xc0 in child.ChildNodes)
 						{
 							double r = 0;
 							if (xc0.Name.Contains("SpelementUnit"))
@@ -134,11 +134,11 @@ namespace velriTo
 			// element.
 			resPoints.objRegion.Add(new allCommonTypeObmen.actObjRegion("-", "", -1));
 			int countPoints = 0;
-			foreach (XmlNode obj1 in xn.ChildNodes)
-				if (obj1.Name.Contains("Spatial_Element"))
+			foreach (XmlNode child in xn.ChildNodes)
+				if (child.Name.Contains("Spatial_Element"))
 				{
 					resPoints.objRegion[resPoints.CountRegion - 1].objContur.Add(new allCommonTypeObmen.actObjContur());
-					foreach (XmlNode xc0 in obj1.ChildNodes)
+					foreach (XmlNode xc0 in child.ChildNodes)
 					{
 						if (xc0.Name.Contains("Spelement_Unit"))
 						{
@@ -204,12 +204,12 @@ namespace velriTo
 			resContours.Clear();
 			int allCont = 0;
 			int num = 0;
-			foreach (XmlNode obj1 in xn.ChildNodes)
+			foreach (XmlNode child in xn.ChildNodes)
 			{
-				if (obj1.Name == "contour")
+				if (child.Name == "contour")
 				{
 					num++;
-					string np = GetTextNode(obj1, "number_pp");
+					string np = GetTextNode(child, "number_pp");
 					if (np != string.Empty)
 					{
 						// The counter continues from the last explicit number. Example: number_pp
@@ -222,21 +222,21 @@ namespace velriTo
 					}
 					// The position in the XML is added to the key, so contours that share a
 					// number are kept in document order.
-					resContours.Add(allCont*1000000+num, obj1);
+					resContours.Add(allCont*1000000+num, child);
 				}
 			}
 			allCont = 0;
 			//Обработка контуров
-			foreach (XmlNode obj1 in resContours.Values)
-				if (obj1.Name == "contour")
+			foreach (XmlNode contourNode in resContours.Values)
+				if (contourNode.Name == "contour")
 				{
-					string apCont = GetTextNode(obj1, "number_pp");
+					string apCont = GetTextNode(contourNode, "number_pp");
 					if (apCont == string.Empty)
 					{
 						apCont = "-";
 					}
 					resPoints.objRegion.Add(new allCommonTypeObmen.actObjRegion(apCont, "", -1));
-					foreach (XmlNode c11 in obj1.ChildNodes)
+					foreach (XmlNode c11 in contourNode.ChildNodes)
 					{
 						if (c11.Name == "entity_spatial")
 						{
@@ -322,13 +322,13 @@ namespace velriTo
 				resContours.Clear();
 				int allCont = 0;
 				int num = 0;
-				foreach (XmlNode obj1 in xn.ChildNodes)
+				foreach (XmlNode child in xn.ChildNodes)
 				{
-					if (obj1.Name == "contour")
+					if (child.Name == "contour")
 					{
 						num++; //запасной вариант по порядку в XML
-						string np = GetTextNode(obj1, "number_pp");
-						string np1 = GetTextNode(obj1, "cad_number");
+						string np = GetTextNode(child, "number_pp");
+						string np1 = GetTextNode(child, "cad_number");
 						if (np != string.Empty && np1 == string.Empty)
 						{
 							allCont = Convert.ToInt32(np);
@@ -341,21 +341,21 @@ namespace velriTo
 						// contours that share a number. Example: number_pp 3 as the 5th contour
 						// gives 3000005. Any contour with a cad_number takes the counter path even
 						// when number_pp is set.
-						resContours.Add(allCont*1000000+num, obj1);
+						resContours.Add(allCont*1000000+num, child);
 					}
 				}
 				allCont = 0;
 				//Обработка контуров
-				foreach (XmlNode obj1 in resContours.Values)
-					if (obj1.Name == "contour")
+				foreach (XmlNode contourNode in resContours.Values)
+					if (contourNode.Name == "contour")
 					{
-						string apCont = GetTextNode(obj1, "number_pp");
+						string apCont = GetTextNode(contourNode, "number_pp");
 						if (apCont == string.Empty)
 						{
 							apCont = "-";
 						}
 						resPoints.objRegion.Add(new allCommonTypeObmen.actObjRegion(apCont, "", -1));
-						foreach (XmlNode c11 in obj1.ChildNodes)
+						foreach (XmlNode c11 in contourNode.ChildNodes)
 						{
 							if (c11.Name == "entity_spatial")
 							{
@@ -433,15 +433,15 @@ namespace velriTo
 				resContours.Clear();
 				int allCont = 0;
 				int num = 0;
-				foreach (XmlNode obj1 in xn.ChildNodes)
+				foreach (XmlNode child in xn.ChildNodes)
 				{
-					if (obj1.Name == "contour")
+					if (child.Name == "contour")
 					{
-						string cn = GetTextNode(obj1, "cad_number");
+						string cn = GetTextNode(child, "cad_number");
 						if (cn == kn)
 						{
 							num++;
-							string np = GetTextNode(obj1, "number_pp");
+							string np = GetTextNode(child, "number_pp");
 							if (np != string.Empty)
 							{
 								allCont = Convert.ToInt32(np);
@@ -452,22 +452,22 @@ namespace velriTo
 							}
 							// Only contours whose cad_number equals kn are kept. The position
 							// in the XML is added to the key, so a duplicate number_pp is kept.
-							resContours.Add(allCont*1000000+num, obj1);
+							resContours.Add(allCont*1000000+num, child);
 						}
 					}
 				}
 				allCont = 0;
 				//Обработка контуров
-				foreach (XmlNode obj1 in resContours.Values)
-					if (obj1.Name == "contour")
+				foreach (XmlNode contourNode in resContours.Values)
+					if (contourNode.Name == "contour")
 					{
-						string apCont = GetTextNode(obj1, "number_pp");
+						string apCont = GetTextNode(contourNode, "number_pp");
 						if (apCont == string.Empty)
 						{
 							apCont = "-";
 						}
 						resPoints.objRegion.Add(new allCommonTypeObmen.actObjRegion(apCont, "", -1));
-						foreach (XmlNode c11 in obj1.ChildNodes)
+						foreach (XmlNode c11 in contourNode.ChildNodes)
 						{
 							if (c11.Name == "entity_spatial")
 							{
@@ -540,21 +540,21 @@ namespace velriTo
 			resContours.Clear();
 			int allCont = 0;
 			int contCount = 0;
-			foreach (XmlNode obj1 in xn.ChildNodes)
+			foreach (XmlNode child in xn.ChildNodes)
 			{
-				if (obj1.Name == "contour")
+				if (child.Name == "contour")
 				{
 					allCont++;
 					// Contours are always numbered in XML order here, so no key can repeat.
 					// number_pp is ignored.
-					resContours.Add(allCont, obj1);
+					resContours.Add(allCont, child);
 				}
 			}
 			contCount=allCont;
 			allCont = 0;
 			//Обработка контуров
-			foreach (XmlNode obj1 in resContours.Values)
-				if (obj1.Name == "contour")
+			foreach (XmlNode contourNode in resContours.Values)
+				if (contourNode.Name == "contour")
 				{
 					allCont++;
 					string apCont = allCont.ToString();
@@ -562,7 +562,7 @@ namespace velriTo
 					// convention of the other readers.
 					if (contCount == 1) apCont = "-";
 					resPoints.objRegion.Add(new allCommonTypeObmen.actObjRegion(apCont, "", -1));
-					foreach (XmlNode c11 in obj1.ChildNodes)
+					foreach (XmlNode c11 in contourNode.ChildNodes)
 					{
 						if (c11.Name == "entity_spatial")
 						{
@@ -633,25 +633,25 @@ namespace velriTo
 			resContours.Clear();
 			int allCont = 0;
 			int contCount = 0;
-			foreach (XmlNode obj1 in xn.ChildNodes)
+			foreach (XmlNode child in xn.ChildNodes)
 			{
-				if (obj1.Name == "contour")
+				if (child.Name == "contour")
 				{
 					allCont++;
-					resContours.Add(allCont, obj1);
+					resContours.Add(allCont, child);
 				}
 			}
 			contCount = allCont;
 			allCont = 0;
 			//Обработка контуров
-			foreach (XmlNode obj1 in resContours.Values)
-				if (obj1.Name == "contour")
+			foreach (XmlNode contourNode in resContours.Values)
+				if (contourNode.Name == "contour")
 				{
 					allCont++;
 					string apCont = allCont.ToString();
 					if (contCount == 1) apCont = "-";
 					resPoints.objRegion.Add(new allCommonTypeObmen.actObjRegion(apCont, "", -1));
-					foreach (XmlNode c11 in obj1.ChildNodes)
+					foreach (XmlNode c11 in contourNode.ChildNodes)
 					{
 						if (c11.Name == "entity_spatial")
 						{
@@ -720,32 +720,32 @@ namespace velriTo
 			resContours.Clear();
 			int allCont = 0;
 			int num = 0;
-			foreach (XmlNode obj1 in xn.ChildNodes)
+			foreach (XmlNode child in xn.ChildNodes)
 			{
 				// Element names are compared without regard to case, so both Contour and contour
 				// are accepted.
-				if (obj1.Name.ToUpper() == "Contour".ToUpper())
+				if (child.Name.ToUpper() == "Contour".ToUpper())
 				{
 					num++;
-					if (obj1.Attributes["NumberRecord"] != null)
-						allCont = Convert.ToInt32(obj1.Attributes["NumberRecord"].Value);
+					if (child.Attributes["NumberRecord"] != null)
+						allCont = Convert.ToInt32(child.Attributes["NumberRecord"].Value);
 					else
 					{
 						allCont++;
 					}
 					// NumberRecord sets the key, and the counter continues from it. The position
 					// in the XML is added to the key, so a duplicate NumberRecord is kept.
-					resContours.Add(allCont*1000000+num, obj1);
+					resContours.Add(allCont*1000000+num, child);
 				}
 			}
 			//Обработка контуров
-			foreach (XmlNode obj1 in resContours.Values)
-				if (obj1.Name.ToUpper() == "Contour".ToUpper())
+			foreach (XmlNode contourNode in resContours.Values)
+				if (contourNode.Name.ToUpper() == "Contour".ToUpper())
 				{
 					string apCont = "-";
-					if (obj1.Attributes["NumberRecord"] != null) apCont = obj1.Attributes["NumberRecord"].Value;
+					if (contourNode.Attributes["NumberRecord"] != null) apCont = contourNode.Attributes["NumberRecord"].Value;
 					resPoints.objRegion.Add(new allCommonTypeObmen.actObjRegion(apCont, "", -1));
-					foreach (XmlNode c11 in obj1.ChildNodes)
+					foreach (XmlNode c11 in contourNode.ChildNodes)
 					{
 						if (c11.Name.ToUpper() == "EntitySpatial".ToUpper())
 						{
