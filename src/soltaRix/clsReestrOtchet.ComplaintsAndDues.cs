@@ -82,8 +82,8 @@ namespace soltaRix
                             // first record lands at 5, and complaints, then unlinked checks, then
                             // unlinked measures of one subject follow on consecutive rows.
                             cImageRow++;
-                            String str = jlb.ToString(); String str1 = jlb.OWNER_IN; String str2 = NullConvertor.DTtoSTR(jlb.DATE_END);
-                            String str3 = jlb.REZ_STR; String str4 = jlb.DESC_IN;
+                            String str = jlb.ToString(); String owner = jlb.OWNER_IN; String dateEnd = NullConvertor.DTtoSTR(jlb.DATE_END);
+                            String result = jlb.REZ_STR; String description = jlb.DESC_IN;
 
                             String chkd = String.Empty; String chkpl = String.Empty;
                             String dbeg = String.Empty; String din = String.Empty;
@@ -126,10 +126,10 @@ namespace soltaRix
                                 }
                             }
 
-                            // The 14 equals the number of values after it. Description (str4)
-                            // comes before author (str1), so the argument order is not the
-                            // variable numbering.
-                            report.SetValue(cRow, cImageRow, 14, sb.ToString(false), str, str4, str1, str2, str3,
+                            // The 14 equals the number of values after it. Description
+                            // comes before author (owner), so the argument order is not the
+                            // declaration order.
+                            report.SetValue(cRow, cImageRow, 14, sb.ToString(false), str, description, owner, dateEnd, result,
                                 chkd, chkpl, dbeg, din, stper, z, stt, desc);
                         }
 
@@ -141,8 +141,8 @@ namespace soltaRix
                             && (chk.DATE_IN.Date <= frm.DateStop.Date))
                             {
                                 cImageRow++;
-                                String str = String.Empty; String str1 = String.Empty; String str2 = String.Empty;
-                                String str3 = String.Empty; String str4 = String.Empty;
+                                String str = String.Empty; String owner = String.Empty; String dateEnd = String.Empty;
+                                String result = String.Empty; String description = String.Empty;
 
                                 String chkd = (chk.TYPE_CHECK == 1) ? "Да" : "Нет";
                                 String chkpl = (chk.TYPE_CHECK == 2) ? "Да" : "Нет";
@@ -166,7 +166,7 @@ namespace soltaRix
                                 }
 
 
-                                report.SetValue(cRow, cImageRow, 14, sb.ToString(false), str, str4, str1, str2, str3,
+                                report.SetValue(cRow, cImageRow, 14, sb.ToString(false), str, description, owner, dateEnd, result,
                                     chkd, chkpl, dbeg, din, stper, z, stt, desc);
                             }
                         }
@@ -238,19 +238,19 @@ namespace soltaRix
 
                             String fkp = String.Empty;
                             String reg = String.Empty;
-                            String str1 = jlb.OWNER_IN;
-                            String str5 = String.Empty;
-                            str5 = jlb.OWNER_IN;
+                            String owner = jlb.OWNER_IN;
+                            String author = String.Empty;
+                            author = jlb.OWNER_IN;
 
-                            if (str1.Contains("ФКП")) fkp = str1;
-                            else if (str1.Contains("палата") && str1.Contains("адастр")) fkp = str1;
-                            else if (str1.Contains("осреестр") && str1.Contains("правлен")) reg = str1;
-                            else if (str1.Contains("егистрац") && str1.Contains("адастр")) reg = str1;
-                            else if (str1.Contains("оскомрегистр")) reg = str1;
-                            else str5 = str1;
+                            if (owner.Contains("ФКП")) fkp = owner;
+                            else if (owner.Contains("палата") && owner.Contains("адастр")) fkp = owner;
+                            else if (owner.Contains("осреестр") && owner.Contains("правлен")) reg = owner;
+                            else if (owner.Contains("егистрац") && owner.Contains("адастр")) reg = owner;
+                            else if (owner.Contains("оскомрегистр")) reg = owner;
+                            else author = owner;
 
-                            String str2 = NullConvertor.DTtoSTR(jlb.DATE_END);
-                            String str3 = jlb.REZ_STR; String str4 = jlb.DESC_IN;
+                            String dateEnd = NullConvertor.DTtoSTR(jlb.DATE_END);
+                            String result = jlb.REZ_STR; String description = jlb.DESC_IN;
 
                             String chkd = String.Empty;
                             String chkpl = String.Empty;
@@ -292,8 +292,8 @@ namespace soltaRix
                             }
 
                             // Here the count is 15: the same values plus an empty trailing column.
-                            // The author column gets str5, which always ends up equal to OWNER_IN.
-                            report.SetValue(cRow, cImageRow, 15, sb.ToString(false), str, str4, str5, str2, str3,
+                            // The author column gets author, which always ends up equal to OWNER_IN.
+                            report.SetValue(cRow, cImageRow, 15, sb.ToString(false), str, description, author, dateEnd, result,
                                 chkd, chkpl, dbeg, din, stper, z, stt, desc, string.Empty);
                         }
 
@@ -307,8 +307,8 @@ namespace soltaRix
 
                                 cImageRow++;
 
-                                String str = String.Empty; String str1 = String.Empty; String str2 = String.Empty;
-                                String str3 = String.Empty; String str4 = String.Empty;
+                                String str = String.Empty; String owner = String.Empty; String dateEnd = String.Empty;
+                                String result = String.Empty; String description = String.Empty;
 
                                 String chkd = (chk.TYPE_CHECK == 1) ? "Да" : "Нет";
                                 String chkpl = (chk.TYPE_CHECK == 2) ? "Да" : "Нет";
@@ -329,7 +329,7 @@ namespace soltaRix
                                 }
 
 
-                                report.SetValue(cRow, cImageRow, 15, sb.ToString(false), str, str4, str1, str2, str3,
+                                report.SetValue(cRow, cImageRow, 15, sb.ToString(false), str, description, owner, dateEnd, result,
                                     chkd, chkpl, dbeg, din, stper, z, stt, desc, string.Empty);
                             }
                         }
@@ -342,8 +342,8 @@ namespace soltaRix
                             && (chk.ID_CHECK < 0))
                             {
                                 cImageRow++;
-                                String str = String.Empty; String str1 = String.Empty; String str2 = String.Empty;
-                                String str3 = String.Empty; String str4 = String.Empty;
+                                String str = String.Empty; String owner = String.Empty; String dateEnd = String.Empty;
+                                String result = String.Empty; String description = String.Empty;
 
                                 String chkd = String.Empty;
                                 String chkpl = String.Empty;
@@ -359,7 +359,7 @@ namespace soltaRix
                                 desc = chk.DESC_VZ;
 
 
-                                report.SetValue(cRow, cImageRow, 15, sb.ToString(false), str, str4, str1, str2, str3,
+                                report.SetValue(cRow, cImageRow, 15, sb.ToString(false), str, description, owner, dateEnd, result,
                                     chkd, chkpl, dbeg, din, stper, z, stt, desc, string.Empty);
                             }
                         }
