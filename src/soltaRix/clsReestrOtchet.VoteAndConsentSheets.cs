@@ -108,17 +108,17 @@ namespace soltaRix
                 if (v.NUM_VOPROS == 10) num = "десятого";
 
                 // The dative form is used in "по … вопросу", with the same 1..10 range as num.
-                String num2 = "";
-                if (v.NUM_VOPROS == 1) num2 = "первому";
-                if (v.NUM_VOPROS == 2) num2 = "второму";
-                if (v.NUM_VOPROS == 3) num2 = "третьему";
-                if (v.NUM_VOPROS == 4) num2 = "четвертому";
-                if (v.NUM_VOPROS == 5) num2 = "пятому";
-                if (v.NUM_VOPROS == 6) num2 = "шестому";
-                if (v.NUM_VOPROS == 7) num2 = "седьмому";
-                if (v.NUM_VOPROS == 8) num2 = "восьмому";
-                if (v.NUM_VOPROS == 9) num2 = "девятому";
-                if (v.NUM_VOPROS == 10) num2 = "десятому";
+                String questionOrdinal = "";
+                if (v.NUM_VOPROS == 1) questionOrdinal = "первому";
+                if (v.NUM_VOPROS == 2) questionOrdinal = "второму";
+                if (v.NUM_VOPROS == 3) questionOrdinal = "третьему";
+                if (v.NUM_VOPROS == 4) questionOrdinal = "четвертому";
+                if (v.NUM_VOPROS == 5) questionOrdinal = "пятому";
+                if (v.NUM_VOPROS == 6) questionOrdinal = "шестому";
+                if (v.NUM_VOPROS == 7) questionOrdinal = "седьмому";
+                if (v.NUM_VOPROS == 8) questionOrdinal = "восьмому";
+                if (v.NUM_VOPROS == 9) questionOrdinal = "девятому";
+                if (v.NUM_VOPROS == 10) questionOrdinal = "десятому";
 
                 PTW.InsertParagraph().Append("Формулировка " + num + " вопроса:").Font(new FontFamily("Times New Roman")).FontSize(14).Italic().Alignment = Alignment.left;
                 // Each CRLF-separated line becomes its own justified paragraph. Any literal '#' in
@@ -129,7 +129,7 @@ namespace soltaRix
                     PTW.InsertParagraph().Append(m3).Font(new FontFamily("Times New Roman")).FontSize(14).Alignment = Alignment.both;    
                 }
                                  
-                PTW.InsertParagraph().Append("Формулировка решения по " + num2 + " вопросу:").Font(new FontFamily("Times New Roman")).FontSize(14).Italic().Alignment = Alignment.left;
+                PTW.InsertParagraph().Append("Формулировка решения по " + questionOrdinal + " вопросу:").Font(new FontFamily("Times New Roman")).FontSize(14).Italic().Alignment = Alignment.left;
                 m2 = v.RES_VOPROS.Replace("\r\n", "#").Split('#');
                 foreach (var m3 in m2)
                 {
@@ -137,7 +137,7 @@ namespace soltaRix
                 }
 
                 PTW.InsertParagraph();
-                PTW.InsertParagraph().Append("Голосование по " + num2 + " вопросу:").Font(new FontFamily("Times New Roman")).FontSize(14).Bold().Alignment = Alignment.center;
+                PTW.InsertParagraph().Append("Голосование по " + questionOrdinal + " вопросу:").Font(new FontFamily("Times New Roman")).FontSize(14).Bold().Alignment = Alignment.center;
                 PTW.InsertParagraph();
                 // Each Append is followed by its own Font/FontSize/Bold, because DocX formatting
                 // applies to the text run appended last. Only the chosen variant's run gets the
