@@ -847,14 +847,14 @@ namespace alvaVel
             _ucChanged = false;
             if (t.Modified)
             {
+                // Typed text replaces any picked id, so from here the field counts only by its
+                // text.
+                ucValue = -1;
                 _ucOK = CheckData();
                 // Clearing Modified raises ModifiedChanged again. That nested pass skips this
                 // block and reports changed=false before the outer pass reports true.
                 t.Modified = false;
                 _ucChanged = true;
-                // Typed text replaces any picked id, so from here the field counts only by its
-                // text. The ucOK above was computed while the old id was still set.
-                ucValue = -1;
                 
             }
             OnTextChangedEvent(this, _ucChanged, _ucOK);

@@ -79,6 +79,42 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void DocumentDialogCountsTheNameAsMissingOnceItsTextIsDeleted()
+        {
+            ALLFileInfoItem file = NewFile("Документы дела");
+            var page = new velriTo.ctrlFileDocuments();
+            bool ok = true, saveEnabled = true;
+            using (var main = new exeZU.MainForm())
+            {
+                main.Controls.Add(page);
+                ((IALLPropPage<ALLFileInfoItem>)page).RefreshPage(file, null);
+                var grid = Ui.Get<aldeLia.ZUDPropGrid>(page, "pgObjects");
+                Ui.Dialogs(() => Press(grid, "tsbPropAdd"), f =>
+                {
+                    Ui.Get<alvaVel.ucMemoSpr>(f, "ucDocName").ucTextValue = "Межевой план";
+                    Ui.Call(f, "btnSave_Click", f, EventArgs.Empty);
+                });
+                grid.SelectRow(1);
+                // Изменить: the stored name comes with its id; the user deletes all of its text.
+                Ui.Dialogs(() => Press(grid, "tsbPropEdit"), f =>
+                {
+                    var name = Ui.Get<alvaVel.ucMemoSpr>(f, "ucDocName");
+                    var tb = Ui.Get<TextBox>(name, "tbText");
+                    tb.Text = "";
+                    tb.Modified = true;
+                    ok = name.ucOK;
+                    saveEnabled = Ui.Get<Button>(f, "btnSave").Enabled;
+                    Ui.Press(f, DialogResult.Cancel);
+                });
+                Assert.Equal("Межевой план", file.GetDocList().Single().doDocName);
+                file.GetDocList().Single().Del();
+            }
+            Assert.False(saveEnabled);
+            Assert.False(ok);
+            Assert.True(file.Del());
+        }
+
+        [Fact]
         public void CaseDetailsKeepTheInstrumentsAndApprovalsAddedThroughTheirDialogs()
         {
             string name = "Тахеометр " + Guid.NewGuid().ToString("N").Substring(0, 6);
