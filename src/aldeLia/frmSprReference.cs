@@ -67,7 +67,7 @@ namespace aldeLia
             }
             if (action == euActionType.atDel)
             {
-                if (Current.Code != null)
+                if (Current != null && Current.Code != null)
                 {
                     ALLReference rec = ALLReference.GetReference(Convert.ToInt64(Current.Code));
                         if (rec !=null)
@@ -82,7 +82,7 @@ namespace aldeLia
             }
             if (action == euActionType.atEdit)
             {
-                if (Current.Code != null)
+                if (Current != null && Current.Code != null)
                 {
                     ALLReference rec = ALLReference.GetReference(Convert.ToInt64(Current.Code));
                     if (rec != null)

@@ -299,6 +299,21 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void ConclusionListDeleteAndEditDoNothingWhileTheListIsEmpty()
+        {
+            var frm = new frmSprEnd();
+            frm.InitData(new xmlControl.recArrayCODE(), "", "Наименование", "name", Unique("End"), false);
+            using (Ui.Host(frm))
+            {
+                var grid = Ui.Get<ucTextGridCODE>(frm, "ucSpr");
+                Assert.Null(frm.Current);
+                grid.btnDel.PerformClick();
+                grid.btnEdit.PerformClick();
+                Assert.Null(frm.Current);
+            }
+        }
+
+        [Fact]
         public void MapPathChangeRewritesTheFolderOfEveryMapFile()
         {
             string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
