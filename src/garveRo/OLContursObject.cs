@@ -190,7 +190,7 @@ namespace garveRo
 				if(conturs[j-1].outside & conturs[j-1].inside)//есть и наружная и внутренняя
 				{
 					// A ring that is both inner and outer is subtracted from its parent's area.
-					conturs[(int)conturs[j-1].ParentId-1].RealSquare-=conturs[j-1].RealSquare;
+					conturs[(int)conturs[j-1].ParentId-1].RealSquare=conturs[(int)conturs[j-1].ParentId-1].RealSquareForError-conturs[j-1].RealSquareForError;
 				}
 				if(conturs[j-1].outside & !conturs[j-1].inside)
 				{
@@ -205,10 +205,10 @@ namespace garveRo
 				{
 					if(conturs[(int)conturs[j-1].ParentId-1].inside)
 					{
-						conturs[(int)conturs[conturs[j-1].ParentId-1].ParentId-1].RealSquare+=conturs[j-1].RealSquare;
+						conturs[(int)conturs[conturs[j-1].ParentId-1].ParentId-1].RealSquare=conturs[(int)conturs[conturs[j-1].ParentId-1].ParentId-1].RealSquareForError+conturs[j-1].RealSquareForError;
 					}
 					else
-					conturs[(int)conturs[j-1].ParentId-1].RealSquare-=conturs[j-1].RealSquare;
+					conturs[(int)conturs[j-1].ParentId-1].RealSquare=conturs[(int)conturs[j-1].ParentId-1].RealSquareForError-conturs[j-1].RealSquareForError;
 				}
 			}
 			ctr=0;
@@ -267,12 +267,12 @@ namespace garveRo
 							if(conturs[i-1].inside)
 							{
 								conturs[i-1].ParentId=conturs[j-1].ObjectId;
-								conturs[j-1].RealSquare-=conturs[i-1].RealSquare;
+								conturs[j-1].RealSquare=conturs[j-1].RealSquareForError-conturs[i-1].RealSquareForError;
 							}
 							if(conturs[j-1].inside)
 							{
 								conturs[j-1].ParentId=conturs[i-1].ObjectId;
-								conturs[i-1].RealSquare-=conturs[j-1].RealSquare;
+								conturs[i-1].RealSquare=conturs[i-1].RealSquareForError-conturs[j-1].RealSquareForError;
 							}
 							}
 					}
