@@ -67,13 +67,13 @@ namespace norviVo
                 }
             }
 
-            // Section 3: one shared heading, then a fixed block per plot plus one row per RealList
-            // entry. Here j runs from 1 to Count, which still adds exactly Count rows.
+            // Section 3: one shared heading, then a fixed block per plot (a plot heading, two header
+            // rows and a column-number row) plus one row per RealList entry. Here j runs from 1 to
+            // Count, which still adds exactly Count rows.
             n1 = n1 + 1;
             n2 = aNewZuData.lstZU.Count;
             for (int i = 1; i <= n2; i++)
             {
-                n1 = n1 + 1;
                 n1 = n1 + 1;
                 n1 = n1 + 1;
                 n1 = n1 + 1;
@@ -125,7 +125,7 @@ namespace norviVo
 
             // The +1 is the narrow closing row written last. With no plots n1 ends at 5 and n is
             // 6: the title, the headings of sections 1 to 4 and the closing row. One plot whose
-            // lists are all empty gives n = 37.
+            // lists are all empty gives n = 36.
             int n = n1 + 1;
             // Eleven columns form the grid every row is cut from. All merge ranges below are given
             // in these original column numbers, before any shift.

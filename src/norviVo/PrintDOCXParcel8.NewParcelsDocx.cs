@@ -35,7 +35,7 @@ namespace norviVo
             int rn_count = 1;//включая 1 строку заголовка
             
             // Worked example for one parcel with 4 point rows, 5 boundary-part rows and 2 source
-            // rows: 1 + (5 + 4) + (4 + 5) + 1 + (5 + 2) + 20 = 47 rows, indices 0 to 46. The fill
+            // rows: 1 + (5 + 4) + (4 + 5) + 1 + (4 + 2) + 20 + 1 = 47 rows, indices 0 to 46. The fill
             // pass uses rows 1-9 for section 1, 10-18 for section 2, 19 for the section 3 title,
             // 20-25 for the parcel's section 3 block, 26-45 for section 4, and 46 for the closing
             // row.
@@ -74,7 +74,7 @@ namespace norviVo
             rn_count++;//3. Сведения об образуемых земельных участках путем перераспределения:
             for (int ia = 1; ia <= aNewZuData.lstZU.Count; ia++)
             {
-                rn_count += 5;//Обозначение земельного участка;Сведения о частях земельных участков(территориях)включаемых в состав образуемого земельного участка;№ п/п;Кадастровый номер земельного участка(учетный номер кадастрового квартала);Источник образования;Площадь(P), м2;Обозначение;Площадь(P), м2
+                rn_count += 4;//Обозначение земельного участка;Сведения о частях земельных участков(территориях)включаемых в состав образуемого земельного участка;№ п/п;Кадастровый номер земельного участка(учетный номер кадастрового квартала);Источник образования;Площадь(P), м2;Обозначение;Площадь(P), м2
                 // Every RealList row becomes one ordinary row. There is no "$" text-row form in
                 // section 3.
                 for (int i = 1; i <= aNewZuData.lstZU[ia - 1].RealList.Row.Count; i++)
@@ -90,6 +90,7 @@ namespace norviVo
                 // their fields are empty, so this term is fixed: 3 + 17 = 20 rows per parcel.
                 rn_count += 17;//характеристики 1 - 16 и 5.1
             }
+            rn_count++;//закрывающая строка после раздела 4
 
             #endregion
 

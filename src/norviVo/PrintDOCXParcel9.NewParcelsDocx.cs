@@ -73,10 +73,10 @@ namespace norviVo
             // The single section 3 heading, written once for all plots rather than once per plot.
             row++;
             count = aNewZuData.lstZU.Count;
-            // Section 3 count: five rows are reserved per plot, plus one per RealList entry.
+            // Section 3 count: four rows are reserved per plot (heading, two header rows and
+            // column numbers), plus one per RealList entry.
             for (int n = 1; n <= count; n++)
             {
-                row++;
                 row++;
                 row++;
                 row++;
@@ -115,6 +115,8 @@ namespace norviVo
                 row++;
                 row++;
             }
+            // The thin closing row written after section 4.
+            row++;
             // rowCount is final from here on. Any write at an index at or beyond it makes
             // t.Rows[row] throw ArgumentOutOfRangeException. The table is already inserted by
             // then, so a partly filled table would stay in the document.

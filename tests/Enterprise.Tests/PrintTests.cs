@@ -337,6 +337,32 @@ namespace Enterprise.Tests
             }
         }
 
+        [Theory]
+        [InlineData(0)]
+        [InlineData(2)]
+        public void NewParcelsTableOfABoundaryPlanEndsWithItsClosingRow(int parcels)
+        {
+            var printers = new Action<Novacode.DocX, NewZuData_NMP>[] {
+                (d, z) => new PrintDOCXParcel7().DOCX_NewZuData_NMP(d, z, true, true),
+                (d, z) => new PrintDOCXParcel8().DOCX_NewZuData_NMP(d, z, true, true),
+                (d, z) => new PrintDOCXParcel9().DOCX_NewZuData_NMP(d, z, true, true) };
+            foreach (var print in printers)
+            {
+                var data = new NewZuData_NMP();
+                for (int i = 0; i < parcels; i++) data.lstZU.Add(new ZU_NMP());
+                string docx = Temp("new.docx");
+                Novacode.DocX doc = Novacode.DocX.Create(docx);
+                print(doc, data);
+                doc.Save();
+                using (WordprocessingDocument w = WordprocessingDocument.Open(docx, false))
+                {
+                    // the thin closing row, a space in the two outer cells, is the table's last
+                    W.TableRow last = w.MainDocumentPart.Document.Body.Descendants<W.Table>().First().Elements<W.TableRow>().Last();
+                    Assert.Equal("  ", last.InnerText);
+                }
+            }
+        }
+
         [Fact]
         public void NotificationTemplatesOfTheMenuOpenAsDocx()
         {
