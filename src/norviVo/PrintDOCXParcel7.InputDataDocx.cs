@@ -62,6 +62,7 @@ namespace norviVo
             // centres the whole paragraph, not just the appended run.
             t.Rows[0].Cells[0].Paragraphs.First().Append("Исходные данные").
                 Font(new FontFamily("Times New Roman")).FontSize(12).Bold().Alignment = Alignment.center;
+            if (markbeg) t.Rows[0].Cells[0].Paragraphs.First().AppendBookmark("_TOREF$BEG$00003");
             // Borders are set explicitly on every cell because the table uses TableNormal, which
             // gives no grid lines of its own.
             t.Rows[0].Cells[0].SetBorder(TableCellBorderType.Right, new Border(BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black));

@@ -337,6 +337,27 @@ namespace Enterprise.Tests
             }
         }
 
+        [Fact]
+        public void SourceDataOfABoundaryPlanMarksWhereItsSectionBeginsAndEnds()
+        {
+            var data = new InputData_NMP();
+            data.DocList.AddRow("-", "-", "-");
+            data.GeoList.AddRow("-", "-", "-", "-", "-", "-", "-", "-");
+            data.IzmList.AddRow("-", "-", "-", "-");
+            data.BuildList.AddRow("-", "-", "-");
+            data.PartList.AddRow("-", "-", "-");
+            string docx = Temp("src.docx");
+            Novacode.DocX doc = Novacode.DocX.Create(docx);
+            new PrintDOCXParcel7().DOCX_InputData(doc, data, true, true, DateTime.Today);
+            doc.Save();
+            using (WordprocessingDocument w = WordprocessingDocument.Open(docx, false))
+            {
+                var marks = w.MainDocumentPart.Document.Body.Descendants<W.BookmarkStart>().Select(b => b.Name.Value).ToList();
+                Assert.Contains("_TOREF$BEG$00003", marks);
+                Assert.Contains("_TOREF$END$00003", marks);
+            }
+        }
+
         [Theory]
         [InlineData(0)]
         [InlineData(2)]
