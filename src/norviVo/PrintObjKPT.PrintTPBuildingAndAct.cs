@@ -417,10 +417,10 @@ namespace norviVo
             // The default is "ЗДАНИЯ". Each later check overrides it, and only the first object's
             // file type decides the wording.
             _titul_NMP.TYPE_OBJECT = "ЗДАНИЯ";
-            if (arrObjSel[0].FileParent.flType == ALLFileType.Building) _titul_NMP.TYPE_OBJECT = "ЕДИНОГО НЕДВИЖИМОГО КОМПЛЕКСА";
-            if (arrObjSel[0].FileParent.flType == ALLFileType.Structure) _titul_NMP.TYPE_OBJECT = "СООРУЖЕНИЯ";
-            if (arrObjSel[0].FileParent.flType == ALLFileType.MachinePlace) _titul_NMP.TYPE_OBJECT = "ПОМЕЩЕНИЯ";
-            if (arrObjSel[0].FileParent.flType == ALLFileType.Construction) _titul_NMP.TYPE_OBJECT = "ОБЪЕКТА НЕЗАВЕРШЕННОГО СТРОИТЕЛЬСТВА";
+            if (arrObjSel[0].FileParent.flType == ALLFileType.ENK) _titul_NMP.TYPE_OBJECT = "ЕДИНОГО НЕДВИЖИМОГО КОМПЛЕКСА";
+            if (arrObjSel[0].FileParent.flType == ALLFileType.Construction) _titul_NMP.TYPE_OBJECT = "СООРУЖЕНИЯ";
+            if (arrObjSel[0].FileParent.flType == ALLFileType.Flat) _titul_NMP.TYPE_OBJECT = "ПОМЕЩЕНИЯ";
+            if (arrObjSel[0].FileParent.flType == ALLFileType.UnderConstruction) _titul_NMP.TYPE_OBJECT = "ОБЪЕКТА НЕЗАВЕРШЕННОГО СТРОИТЕЛЬСТВА";
 
             // Type 1 takes the descTitulFiz descriptor of the customer; any other value takes
             // descTitulUr.

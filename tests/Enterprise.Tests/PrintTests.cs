@@ -337,6 +337,23 @@ namespace Enterprise.Tests
             }
         }
 
+        [Theory]
+        [InlineData(ALLFileType.Building, "ЗДАНИЯ")]
+        [InlineData(ALLFileType.Construction, "СООРУЖЕНИЯ")]
+        [InlineData(ALLFileType.Flat, "ПОМЕЩЕНИЯ")]
+        public void TitlePageOfThePlanOfTerritoryNamesTheKindOfTheCasesObject(ALLFileType type, string kind)
+        {
+            ALLFileInfoItem file = Case(type);
+            var obj = new ALLObjectInfoItem(file, ALLObjectType.otBuilding);
+            string docx = Temp("tp.docx");
+            Novacode.DocX doc = Novacode.DocX.Create(docx);
+            new PrintObjKPT().DOCX_PrintTitulBuilding<Novacode.Paragraph>(doc, new[] { obj },
+                new OKSSostavKTP(false, false, false, false, false, false, false, false), 3, MSSQLConnections.LoggedUser, new DateTime(2026, 3, 5));
+            doc.Save();
+            string text = Text(docx);
+            Assert.Contains("ТЕХНИЧЕСКИЙ ПЛАН" + kind, text);
+        }
+
         [Fact]
         public void SourceDataOfABoundaryPlanMarksWhereItsSectionBeginsAndEnds()
         {
