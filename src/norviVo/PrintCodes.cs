@@ -23,7 +23,8 @@ namespace norviVo
     }
 
     /// <summary>
-    /// Номер знака точки измерения в настройках (okscbPT_*): GPS 0, МЗ 1, ОМС 2, ПСО 3, тахеометр 4
+    /// Номер знака точки измерения в GetTypePointMeasure11: GPS 0, МЗ 1, ОМС 2, ПСО 3, тахеометр 4
+    /// (GetTypePointMeasure читает настройки okscbPT_* иначе: тахеометр 1, МЗ 3, ПСО 4)
     /// </summary>
     public enum MsrPointType
     {

@@ -688,7 +688,7 @@ namespace norviVo
                 pcolor = this.GetColorFromParam(SetupParams.GetValue("okspPT_OMS", true), System.Drawing.Color.Blue);
             }
             else if (type == geomMeasurePointType.geomMz) {
-                num = this.GetIndexFromParam(SetupParams.GetValue("okscbPT_MZ", true), 1);
+                num = this.GetIndexFromParam(SetupParams.GetValue("okscbPT_MZ", true), 3);
                 pcolor = this.GetColorFromParam(SetupParams.GetValue("okspPT_MZ", true), System.Drawing.Color.Blue);
             }
             else if (type == geomMeasurePointType.geomGPSRTK) {
@@ -696,11 +696,11 @@ namespace norviVo
                 pcolor = this.GetColorFromParam(SetupParams.GetValue("okspPT_GPS", true), System.Drawing.Color.Blue);
             }
             else if (type == geomMeasurePointType.geomPSO) {
-                num = this.GetIndexFromParam(SetupParams.GetValue("okscbPT_PSO", true), 3);
+                num = this.GetIndexFromParam(SetupParams.GetValue("okscbPT_PSO", true), 4);
                 pcolor = this.GetColorFromParam(SetupParams.GetValue("okspPT_PSO", true), System.Drawing.Color.Blue);
             }
             else if (type == geomMeasurePointType.geomTacheo) {
-                num = this.GetIndexFromParam(SetupParams.GetValue("okscbPT_TS", true), 4);
+                num = this.GetIndexFromParam(SetupParams.GetValue("okscbPT_TS", true), 1);
                 pcolor = this.GetColorFromParam(SetupParams.GetValue("okspPT_TS", true), System.Drawing.Color.Blue);
             }
             else {
@@ -709,7 +709,7 @@ namespace norviVo
             }
             // Here indices 1, 3 and 4 map to different symbols than in GetTypePointMeasure11 (TS,
             // MZ and PunktSO instead of MZ, PunktSO and TS), so the two methods draw the same
-            // setting differently.
+            // setting differently. The defaults above follow this order.
             switch (num) {
                 case 0:
                     ptype = 12;

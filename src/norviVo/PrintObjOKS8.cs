@@ -726,7 +726,7 @@ namespace norviVo
             }
             else if (type == geomMeasurePointType.ptMZ)
             {
-                _type = GetIndexFromParam(SetupParams.GetValue("okscbPT_MZ", true), 1);
+                _type = GetIndexFromParam(SetupParams.GetValue("okscbPT_MZ", true), 3);
                 pcolor = GetColorFromParam(SetupParams.GetValue("okspPT_MZ", true), Color.Blue);
             }
             else if (type == geomMeasurePointType.ptGPS)
@@ -736,12 +736,12 @@ namespace norviVo
             }
             else if (type == geomMeasurePointType.ptPSO)
             {
-                _type = GetIndexFromParam(SetupParams.GetValue("okscbPT_PSO", true), 3);
+                _type = GetIndexFromParam(SetupParams.GetValue("okscbPT_PSO", true), 4);
                 pcolor = GetColorFromParam(SetupParams.GetValue("okspPT_PSO", true), Color.Blue);
             }
             else if (type == geomMeasurePointType.ptTS)
             {
-                _type = GetIndexFromParam(SetupParams.GetValue("okscbPT_TS", true), 4);
+                _type = GetIndexFromParam(SetupParams.GetValue("okscbPT_TS", true), 1);
                 pcolor = GetColorFromParam(SetupParams.GetValue("okspPT_TS", true), Color.Blue);
             }
             else
@@ -760,7 +760,7 @@ namespace norviVo
                     }
                 // In this variant the index for mpMZ gives symbol 14 with the TS legend, and mpPSO
                 // and mpTACHEO are shifted as well; GetTypePointMeasure11 maps each index to its
-                // own named symbol.
+                // own named symbol. The defaults above follow this order (MZ 3, PSO 4, TS 1).
                 case (int)MsrPointType.mpMZ:
                     {
                         ptype = 14;

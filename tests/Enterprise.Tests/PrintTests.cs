@@ -402,6 +402,32 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void SurveyPointsOfATechnicalPlanHaveTheirOwnSymbolsWhenNoneIsSet()
+        {
+            var print = new PrintObjOKS7();
+            int ptype; Color color; string name; UslObozType legend;
+            print.GetTypePointMeasure(geomMeasurePointType.geomMz, new UslOboz(), "1", out ptype, out color, out name, out legend);
+            Assert.Equal(UslObozType.uoPointMZ, legend);
+            print.GetTypePointMeasure(geomMeasurePointType.geomPSO, new UslOboz(), "2", out ptype, out color, out name, out legend);
+            Assert.Equal(UslObozType.uoPointPunktSO, legend);
+            print.GetTypePointMeasure(geomMeasurePointType.geomTacheo, new UslOboz(), "3", out ptype, out color, out name, out legend);
+            Assert.Equal(UslObozType.uoPointTS, legend);
+        }
+
+        [Fact]
+        public void SurveyPointsOfATechnicalPlanByOrderP0082HaveTheirOwnSymbolsWhenNoneIsSet()
+        {
+            var print = new PrintObjOKS8();
+            int ptype; Color color; string name; UslObozType legend;
+            print.GetTypePointMeasure(geomMeasurePointType.ptMZ, new UslOboz(), "1", out ptype, out color, out name, out legend);
+            Assert.Equal(UslObozType.uoPointMZ, legend);
+            print.GetTypePointMeasure(geomMeasurePointType.ptPSO, new UslOboz(), "2", out ptype, out color, out name, out legend);
+            Assert.Equal(UslObozType.uoPointPunktSO, legend);
+            print.GetTypePointMeasure(geomMeasurePointType.ptTS, new UslOboz(), "3", out ptype, out color, out name, out legend);
+            Assert.Equal(UslObozType.uoPointTS, legend);
+        }
+
+        [Fact]
         public void NotificationTemplatesOfTheMenuOpenAsDocx()
         {
             Type res = typeof(velriTo.ucMain).Assembly.GetType("velriTo.Properties.Resources");
