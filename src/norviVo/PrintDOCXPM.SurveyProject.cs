@@ -35,7 +35,7 @@ namespace norviVo
             }
             else if (type == geomMeasurePointType.ptMZLT)
             {
-                indexautopoint = GetIndexFromParam(SetupParams.GetValue("cbPT_MZ", true), 1);
+                indexautopoint = GetIndexFromParam(SetupParams.GetValue("cbPT_MZ", true), 3);
                 pcolor = GetColorFromParam(SetupParams.GetValue("pPT_MZ", true), Color.Blue);
             }
             else if (type == geomMeasurePointType.ptGPS)
@@ -45,12 +45,12 @@ namespace norviVo
             }
             else if (type == geomMeasurePointType.ptPSO)
             {
-                indexautopoint = GetIndexFromParam(SetupParams.GetValue("cbPT_PSO", true), 3);
+                indexautopoint = GetIndexFromParam(SetupParams.GetValue("cbPT_PSO", true), 4);
                 pcolor = GetColorFromParam(SetupParams.GetValue("pPT_PSO", true), Color.Blue);
             }
             else if (type == geomMeasurePointType.ptTS)
             {
-                indexautopoint = GetIndexFromParam(SetupParams.GetValue("cbPT_TS", true), 4);
+                indexautopoint = GetIndexFromParam(SetupParams.GetValue("cbPT_TS", true), 1);
                 pcolor = GetColorFromParam(SetupParams.GetValue("pPT_TS", true), Color.Blue);
             }
             else

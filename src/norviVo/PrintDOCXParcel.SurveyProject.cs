@@ -36,7 +36,7 @@ namespace norviVo
             }
             else if (type == geomMeasurePointType.mpt_Geodez)
             {
-                iselect = GetIndexFromParam(SetupParams.GetValue("cbPT_MZ", true), 1);
+                iselect = GetIndexFromParam(SetupParams.GetValue("cbPT_MZ", true), 3);
                 pcolor = GetColorFromParam(SetupParams.GetValue("pPT_MZ", true), Color.Blue);
             }
             else if (type == geomMeasurePointType.mpt_Navigat)
@@ -46,12 +46,12 @@ namespace norviVo
             }
             else if (type == geomMeasurePointType.mpt_BaseProgon)
             {
-                iselect = GetIndexFromParam(SetupParams.GetValue("cbPT_PSO", true), 3);
+                iselect = GetIndexFromParam(SetupParams.GetValue("cbPT_PSO", true), 4);
                 pcolor = GetColorFromParam(SetupParams.GetValue("pPT_PSO", true), Color.Blue);
             }
             else if (type == geomMeasurePointType.mpt_710_User)
             {
-                iselect = GetIndexFromParam(SetupParams.GetValue("cbPT_TS", true), 4);
+                iselect = GetIndexFromParam(SetupParams.GetValue("cbPT_TS", true), 1);
                 pcolor = GetColorFromParam(SetupParams.GetValue("pPT_TS", true), Color.Blue);
             }
             else

@@ -322,7 +322,7 @@ namespace norviVo
         }
         /// <summary>
         /// Resolves symbol settings for a measured point. The configured style index comes from
-        /// setup, with a per-type default: OMS 2, MZ 1, GNSS 0, PSO 3, TS 4.
+        /// setup, with a per-type default: OMS 2, MZ 3, GNSS 0, PSO 4, TS 1.
         /// </summary>
         public void GetTypePointMeasure(geomMeasurePointType type, UslOboz UO, string Text,
             out int ptype, out Color pcolor, out string name, out UslObozType typeuo)
@@ -338,7 +338,7 @@ namespace norviVo
             }
             else if (type == geomMeasurePointType.pmtMZ)
             {
-                psType = GetIndexFromParam(kiCommonType.SetupParams.GetValue("cbPT_MZ", true), 1);
+                psType = GetIndexFromParam(kiCommonType.SetupParams.GetValue("cbPT_MZ", true), 3);
                 pcolor = GetColorFromParam(kiCommonType.SetupParams.GetValue("pPT_MZ", true), Color.Blue);
             }
             else if (type == geomMeasurePointType.pmtGNSS)
@@ -348,12 +348,12 @@ namespace norviVo
             }
             else if (type == geomMeasurePointType.pmtPSO)
             {
-                psType = GetIndexFromParam(kiCommonType.SetupParams.GetValue("cbPT_PSO", true), 3);
+                psType = GetIndexFromParam(kiCommonType.SetupParams.GetValue("cbPT_PSO", true), 4);
                 pcolor = GetColorFromParam(kiCommonType.SetupParams.GetValue("pPT_PSO", true), Color.Blue);
             }
             else if (type == geomMeasurePointType.pmtTS)
             {
-                psType = GetIndexFromParam(kiCommonType.SetupParams.GetValue("cbPT_TS", true), 4);
+                psType = GetIndexFromParam(kiCommonType.SetupParams.GetValue("cbPT_TS", true), 1);
                 pcolor = GetColorFromParam(kiCommonType.SetupParams.GetValue("pPT_TS", true), Color.Blue);
             }
             else

@@ -873,7 +873,7 @@ namespace norviVo
             else
                 if (type == geomMeasurePointType.mptMZ)
                 {
-                    indx = GetIndexFromParam(SetupParams.GetValue("cbPT_MZ", true), 1);
+                    indx = GetIndexFromParam(SetupParams.GetValue("cbPT_MZ", true), 3);
                     pcolor = GetColorFromParam(SetupParams.GetValue("pPT_MZ", true), System.Drawing.Color.Blue);
                 }
                 else
@@ -885,13 +885,13 @@ namespace norviVo
                     else
                         if (type == geomMeasurePointType.mptPSO)
                         {
-                            indx = GetIndexFromParam(SetupParams.GetValue("cbPT_PSO", true), 3);
+                            indx = GetIndexFromParam(SetupParams.GetValue("cbPT_PSO", true), 4);
                             pcolor = GetColorFromParam(SetupParams.GetValue("pPT_PSO", true), System.Drawing.Color.Blue);
                         }
                         else
                             if (type == geomMeasurePointType.mptTS)
                             {
-                                indx = GetIndexFromParam(SetupParams.GetValue("cbPT_TS", true), 4);
+                                indx = GetIndexFromParam(SetupParams.GetValue("cbPT_TS", true), 1);
                                 pcolor = GetColorFromParam(SetupParams.GetValue("pPT_TS", true), System.Drawing.Color.Blue);
                             }
                             else

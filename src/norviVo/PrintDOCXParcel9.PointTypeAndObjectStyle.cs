@@ -29,7 +29,7 @@ namespace norviVo
                     pcolor = GetColorFromParam(SetupParams.GetValue("pPT_OMS", true), Color.Blue);
                     break;
                 case geomMeasurePointType.omMiddlePoint:
-                    i = GetIndexFromParam(SetupParams.GetValue("cbPT_MZ", true), 1);
+                    i = GetIndexFromParam(SetupParams.GetValue("cbPT_MZ", true), 3);
                     pcolor = GetColorFromParam(SetupParams.GetValue("pPT_MZ", true), Color.Blue);
                     break;
                 case geomMeasurePointType.omGpsPoint:
@@ -37,11 +37,11 @@ namespace norviVo
                     pcolor = GetColorFromParam(SetupParams.GetValue("pPT_GPS", true), Color.Blue);
                     break;
                 case geomMeasurePointType.omCornerPoint:
-                    i = GetIndexFromParam(SetupParams.GetValue("cbPT_PSO", true), 3);
+                    i = GetIndexFromParam(SetupParams.GetValue("cbPT_PSO", true), 4);
                     pcolor = GetColorFromParam(SetupParams.GetValue("pPT_PSO", true), Color.Blue);
                     break;
                 case geomMeasurePointType.omTiesPoint:
-                    i = GetIndexFromParam(SetupParams.GetValue("cbPT_TS", true), 4);
+                    i = GetIndexFromParam(SetupParams.GetValue("cbPT_TS", true), 1);
                     pcolor = GetColorFromParam(SetupParams.GetValue("pPT_TS", true), Color.Blue);
                     break;
                 // For a kind not listed here, the index is -1, which gives symbol code 2 and no

@@ -882,7 +882,7 @@ namespace norviVo
 
             else if (type == geomMeasurePointType.cmpMZ)
             {
-                pTypeU = GetIndexFromParam(SetupParams.GetValue("okscbPT_MZ", true), 1);
+                pTypeU = GetIndexFromParam(SetupParams.GetValue("okscbPT_MZ", true), 3);
                 pcolor = GetColorFromParam(SetupParams.GetValue("okspPT_MZ", true), System.Drawing.Color.Blue);
             }
             else if (type == geomMeasurePointType.cmpGPS)
@@ -892,12 +892,12 @@ namespace norviVo
             }
             else if (type == geomMeasurePointType.cmpPSO)
             {
-                pTypeU = GetIndexFromParam(SetupParams.GetValue("okscbPT_PSO", true), 3);
+                pTypeU = GetIndexFromParam(SetupParams.GetValue("okscbPT_PSO", true), 4);
                 pcolor = GetColorFromParam(SetupParams.GetValue("okspPT_PSO", true), System.Drawing.Color.Blue);
             }
             else if (type == geomMeasurePointType.cmpTS)
             {
-                pTypeU = GetIndexFromParam(SetupParams.GetValue("okscbPT_TS", true), 4);
+                pTypeU = GetIndexFromParam(SetupParams.GetValue("okscbPT_TS", true), 1);
                 pcolor = GetColorFromParam(SetupParams.GetValue("okspPT_TS", true), System.Drawing.Color.Blue);
             }
             else
@@ -955,7 +955,7 @@ namespace norviVo
 
             else if (type == geomMeasurePointType.cmpMZ)
             {
-                pTypeU = GetIndexFromParam(SetupParams.GetValue("okscbPT_MZ", true), 1);
+                pTypeU = GetIndexFromParam(SetupParams.GetValue("okscbPT_MZ", true), 3);
                 pcolor = GetColorFromParam(SetupParams.GetValue("okspPT_MZ", true), System.Drawing.Color.Blue);
             }
             else if (type == geomMeasurePointType.cmpGPS)
@@ -965,12 +965,12 @@ namespace norviVo
             }
             else if (type == geomMeasurePointType.cmpPSO)
             {
-                pTypeU = GetIndexFromParam(SetupParams.GetValue("okscbPT_PSO", true), 3);
+                pTypeU = GetIndexFromParam(SetupParams.GetValue("okscbPT_PSO", true), 4);
                 pcolor = GetColorFromParam(SetupParams.GetValue("okspPT_PSO", true), System.Drawing.Color.Blue);
             }
             else if (type == geomMeasurePointType.cmpTS)
             {
-                pTypeU = GetIndexFromParam(SetupParams.GetValue("okscbPT_TS", true), 4);
+                pTypeU = GetIndexFromParam(SetupParams.GetValue("okscbPT_TS", true), 1);
                 pcolor = GetColorFromParam(SetupParams.GetValue("okspPT_TS", true), System.Drawing.Color.Blue);
             }
             else
