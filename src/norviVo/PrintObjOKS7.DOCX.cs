@@ -656,8 +656,8 @@ namespace norviVo
                                 {
                                     // With several objects the user chooses between one combined
                                     // scheme and one scheme per object; the construction or
-                                    // building variant is chosen by the first object's type for
-                                    // all of them.
+                                    // building variant is chosen by the first object's type for a
+                                    // combined scheme and by each object's own type otherwise.
                                     if (arrObj.Length > 1)
                                     {
                                         if (MessageBox.Show("Выводить все объекты на одной схеме геодезических построений?", "Внимание", MessageBoxButtons.YesNo,
@@ -674,7 +674,7 @@ namespace norviVo
                                         {
                                             foreach (ALLObjectInfoItem obj in arrObj)
                                             {
-                                                if (arrObj[0].objType == ALLObjectType.otConstruction)
+                                                if (obj.objType == ALLObjectType.otConstruction)
                                                     DOCX_PrintGeoBuildingDataMPConstruction(html, hp, document, "", new ALLObjectInfoItem[] { obj },
                                                     _cb, _mp, CountPages, 1, pd_path, 1, true, true, IsEnd, insertbreak, arrObj[0].oksEONNUM);
                                                 else
@@ -726,7 +726,7 @@ namespace norviVo
                                             foreach (ALLObjectInfoItem obj in arrObj)
                                             {
                                                 //Печать схем расположения объектов недвижимости
-                                                if (arrObj[0].objType == ALLObjectType.otBuilding)
+                                                if (obj.objType == ALLObjectType.otBuilding)
                                                     DOCX_PrintPositionDataMP(html, hp, document, "", new ALLObjectInfoItem[] { obj },
                                                     _cb, _mp, CountPages1, CountPages, pd_path, 1, true, true, IsEnd, insertbreak, arrObj[0].oksEONNUM);
                                                 else
@@ -760,7 +760,7 @@ namespace norviVo
                                     if (arrObj.Length > 1)
                                     {
                                         // For separate drawings the printer is chosen by each
-                                        // object's own type, unlike the schemes above.
+                                        // object's own type, as for the schemes above.
                                         if (MessageBox.Show("Выводить все объекты на одном чертеже?", "Внимание", MessageBoxButtons.YesNo,
                                             MessageBoxIcon.Question) == DialogResult.Yes)
                                         {

@@ -718,10 +718,9 @@ namespace norviVo
                                         {
                                             foreach (kiCommonType.ALLObjectInfoItem itemobj in arrObj)
                                             {
-                                        // In the per-object loop the writer is still chosen by the
-                                        // first object's type, so every object is drawn with the
-                                        // same writer.
-                                        if (arrObj[0].objType == ALLObjectType.otConstruction)
+                                        // In the per-object loop the writer is chosen by each
+                                        // object's own type.
+                                        if (itemobj.objType == ALLObjectType.otConstruction)
                                             DOCX_PrintGeoBuildingDataMPConstruction(html, htmlFile, document, "", new kiCommonType.ALLObjectInfoItem[] { itemobj },
                                                 _cb, _mp, sectionNo, 1, dir, 1, true, true, lastitem, insertbreak, arrObj[0].oksEONNUM);
                                         else
@@ -758,8 +757,8 @@ namespace norviVo
                                         if (MessageBox.Show("Выводить все объекты на одной схеме расположения?", "Внимание", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                         {
                                         // For the layout scheme only buildings use the plain
-                                        // writer, and the first object's type decides for all of
-                                        // them.
+                                        // writer, and on a combined scheme the first object's type
+                                        // decides for all of them.
                                         if (arrObj[0].objType == ALLObjectType.otBuilding)
                                             DOCX_PrintPositionDataMP(html, htmlFile, document, "", arrObj,
                                                 _cb, _mp, sectionNo2, sectionNo, dir, 1, true, true, lastitem, insertbreak, arrObj[0].oksEONNUM);
@@ -771,7 +770,7 @@ namespace norviVo
                                         {
                                             foreach (kiCommonType.ALLObjectInfoItem itemobj in arrObj)
                                             {
-                                        if (arrObj[0].objType == ALLObjectType.otBuilding)
+                                        if (itemobj.objType == ALLObjectType.otBuilding)
                                             DOCX_PrintPositionDataMP(html, htmlFile, document, "", new kiCommonType.ALLObjectInfoItem[] { itemobj },
                                                 _cb, _mp, sectionNo2, sectionNo, dir, 1, true, true, lastitem, insertbreak, arrObj[0].oksEONNUM);
                                         else
@@ -822,8 +821,8 @@ namespace norviVo
                                             foreach (kiCommonType.ALLObjectInfoItem itemobj in arrObj)
                                             {
                                                 z++;
-                                        // Unlike the other loops, the contour writer is chosen by
-                                        // each object's own type.
+                                        // As in the scheme loops above, the contour writer is
+                                        // chosen by each object's own type.
                                         if (itemobj.objType == ALLObjectType.otBuilding)
                                             DOCX_PrintPlanDataMP(html, htmlFile, document, "", new kiCommonType.ALLObjectInfoItem[] { itemobj },
                                                 _cb, _mp, sectionNo2, sectionNo, dir, 1, true, true, lastitem, insertbreak, arrObj[0].oksEONNUM);

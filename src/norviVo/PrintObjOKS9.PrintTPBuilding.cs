@@ -712,10 +712,9 @@ namespace norviVo
                                         {
                                             foreach (var subitem in arrObj)
                                             {
-                                                // The type choice comes from arrObj[0] for every
-                                                // subitem here, unlike the contour loop below, which
-                                                // checks each subitem's own type.
-                                                if (arrObj[0].objType == aldeLia.ALLObjectType.otConstruction)
+                                                // The type choice comes from each subitem's own type,
+                                                // as in the contour loop below.
+                                                if (subitem.objType == aldeLia.ALLObjectType.otConstruction)
                                                     DOCX_PrintGeoBuildingDataMPConstruction(html, html_file, document, "", new kiCommonType.ALLObjectInfoItem[] { subitem }, _cb, _mp, Lcount, 1, path, 1, true, true, edgetatl, insertbreak, arrObj[0].oksEONNUM);
                                                 else
                                                     DOCX_PrintGeoBuildingDataMP(html, html_file, document, "", new kiCommonType.ALLObjectInfoItem[] { subitem }, _cb, _mp, Lcount, 1, path, 1, true, true, edgetatl, insertbreak, arrObj[0].oksEONNUM);
@@ -754,7 +753,7 @@ namespace norviVo
                                             foreach (var subitem in arrObj)
                                             {
 
-                                                if (arrObj[0].objType == aldeLia.ALLObjectType.otParcel)
+                                                if (subitem.objType == aldeLia.ALLObjectType.otParcel)
                                                     DOCX_PrintPositionDataMP(html, html_file, document, "", new kiCommonType.ALLObjectInfoItem[] { subitem }, _cb, _mp, Lcounts, Lcount, path, 1, true, true, SHORTPTA, insertbreak, arrObj[0].oksEONNUM);
                                                 else
                                                     DOCX_PrintPositionDataMPConstruction(false, html, html_file, document, "Схема расположения здания, сооружения (части объекта недвижимости), объекта незавершенного строительства в границах земельного участка", new ALLObjectInfoItem[] { subitem }, _cb, _mp, Lcounts, Lcount, path, 1, true, true, SHORTPTA, insertbreak, arrObj[0].oksEONNUM);
