@@ -337,6 +337,96 @@ namespace Enterprise.Tests
             }
         }
 
+        [Theory]
+        [InlineData(ALLFileType.Building, "ЗДАНИЯ")]
+        [InlineData(ALLFileType.Construction, "СООРУЖЕНИЯ")]
+        [InlineData(ALLFileType.Flat, "ПОМЕЩЕНИЯ")]
+        public void TitlePageOfThePlanOfTerritoryNamesTheKindOfTheCasesObject(ALLFileType type, string kind)
+        {
+            ALLFileInfoItem file = Case(type);
+            var obj = new ALLObjectInfoItem(file, ALLObjectType.otBuilding);
+            string docx = Temp("tp.docx");
+            Novacode.DocX doc = Novacode.DocX.Create(docx);
+            new PrintObjKPT().DOCX_PrintTitulBuilding<Novacode.Paragraph>(doc, new[] { obj },
+                new OKSSostavKTP(false, false, false, false, false, false, false, false), 3, MSSQLConnections.LoggedUser, new DateTime(2026, 3, 5));
+            doc.Save();
+            string text = Text(docx);
+            Assert.Contains("ТЕХНИЧЕСКИЙ ПЛАН" + kind, text);
+        }
+
+        [Fact]
+        public void SourceDataOfABoundaryPlanMarksWhereItsSectionBeginsAndEnds()
+        {
+            var data = new InputData_NMP();
+            data.DocList.AddRow("-", "-", "-");
+            data.GeoList.AddRow("-", "-", "-", "-", "-", "-", "-", "-");
+            data.IzmList.AddRow("-", "-", "-", "-");
+            data.BuildList.AddRow("-", "-", "-");
+            data.PartList.AddRow("-", "-", "-");
+            string docx = Temp("src.docx");
+            Novacode.DocX doc = Novacode.DocX.Create(docx);
+            new PrintDOCXParcel7().DOCX_InputData(doc, data, true, true, DateTime.Today);
+            doc.Save();
+            using (WordprocessingDocument w = WordprocessingDocument.Open(docx, false))
+            {
+                var marks = w.MainDocumentPart.Document.Body.Descendants<W.BookmarkStart>().Select(b => b.Name.Value).ToList();
+                Assert.Contains("_TOREF$BEG$00003", marks);
+                Assert.Contains("_TOREF$END$00003", marks);
+            }
+        }
+
+        [Theory]
+        [InlineData(0)]
+        [InlineData(2)]
+        public void NewParcelsTableOfABoundaryPlanEndsWithItsClosingRow(int parcels)
+        {
+            var printers = new Action<Novacode.DocX, NewZuData_NMP>[] {
+                (d, z) => new PrintDOCXParcel7().DOCX_NewZuData_NMP(d, z, true, true),
+                (d, z) => new PrintDOCXParcel8().DOCX_NewZuData_NMP(d, z, true, true),
+                (d, z) => new PrintDOCXParcel9().DOCX_NewZuData_NMP(d, z, true, true) };
+            foreach (var print in printers)
+            {
+                var data = new NewZuData_NMP();
+                for (int i = 0; i < parcels; i++) data.lstZU.Add(new ZU_NMP());
+                string docx = Temp("new.docx");
+                Novacode.DocX doc = Novacode.DocX.Create(docx);
+                print(doc, data);
+                doc.Save();
+                using (WordprocessingDocument w = WordprocessingDocument.Open(docx, false))
+                {
+                    // the thin closing row, a space in the two outer cells, is the table's last
+                    W.TableRow last = w.MainDocumentPart.Document.Body.Descendants<W.Table>().First().Elements<W.TableRow>().Last();
+                    Assert.Equal("  ", last.InnerText);
+                }
+            }
+        }
+
+        [Fact]
+        public void SurveyPointsOfATechnicalPlanHaveTheirOwnSymbolsWhenNoneIsSet()
+        {
+            var print = new PrintObjOKS7();
+            int ptype; Color color; string name; UslObozType legend;
+            print.GetTypePointMeasure(geomMeasurePointType.geomMz, new UslOboz(), "1", out ptype, out color, out name, out legend);
+            Assert.Equal(UslObozType.uoPointMZ, legend);
+            print.GetTypePointMeasure(geomMeasurePointType.geomPSO, new UslOboz(), "2", out ptype, out color, out name, out legend);
+            Assert.Equal(UslObozType.uoPointPunktSO, legend);
+            print.GetTypePointMeasure(geomMeasurePointType.geomTacheo, new UslOboz(), "3", out ptype, out color, out name, out legend);
+            Assert.Equal(UslObozType.uoPointTS, legend);
+        }
+
+        [Fact]
+        public void SurveyPointsOfATechnicalPlanByOrderP0082HaveTheirOwnSymbolsWhenNoneIsSet()
+        {
+            var print = new PrintObjOKS8();
+            int ptype; Color color; string name; UslObozType legend;
+            print.GetTypePointMeasure(geomMeasurePointType.ptMZ, new UslOboz(), "1", out ptype, out color, out name, out legend);
+            Assert.Equal(UslObozType.uoPointMZ, legend);
+            print.GetTypePointMeasure(geomMeasurePointType.ptPSO, new UslOboz(), "2", out ptype, out color, out name, out legend);
+            Assert.Equal(UslObozType.uoPointPunktSO, legend);
+            print.GetTypePointMeasure(geomMeasurePointType.ptTS, new UslOboz(), "3", out ptype, out color, out name, out legend);
+            Assert.Equal(UslObozType.uoPointTS, legend);
+        }
+
         [Fact]
         public void NotificationTemplatesOfTheMenuOpenAsDocx()
         {
