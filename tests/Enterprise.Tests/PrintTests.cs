@@ -402,28 +402,23 @@ namespace Enterprise.Tests
         }
 
         [Fact]
-        public void SurveyPointsOfATechnicalPlanHaveTheirOwnSymbolsWhenNoneIsSet()
+        public void SurveyPointsOfTechnicalPlansHaveTheirOwnSymbolsWhenNoneIsSet()
         {
-            var print = new PrintObjOKS7();
             int ptype; Color color; string name; UslObozType legend;
-            print.GetTypePointMeasure(geomMeasurePointType.geomMz, new UslOboz(), "1", out ptype, out color, out name, out legend);
+            var print7 = new PrintObjOKS7();
+            print7.GetTypePointMeasure(geomMeasurePointType.geomMz, new UslOboz(), "1", out ptype, out color, out name, out legend);
             Assert.Equal(UslObozType.uoPointMZ, legend);
-            print.GetTypePointMeasure(geomMeasurePointType.geomPSO, new UslOboz(), "2", out ptype, out color, out name, out legend);
+            print7.GetTypePointMeasure(geomMeasurePointType.geomPSO, new UslOboz(), "2", out ptype, out color, out name, out legend);
             Assert.Equal(UslObozType.uoPointPunktSO, legend);
-            print.GetTypePointMeasure(geomMeasurePointType.geomTacheo, new UslOboz(), "3", out ptype, out color, out name, out legend);
+            print7.GetTypePointMeasure(geomMeasurePointType.geomTacheo, new UslOboz(), "3", out ptype, out color, out name, out legend);
             Assert.Equal(UslObozType.uoPointTS, legend);
-        }
-
-        [Fact]
-        public void SurveyPointsOfATechnicalPlanByOrderP0082HaveTheirOwnSymbolsWhenNoneIsSet()
-        {
-            var print = new PrintObjOKS8();
-            int ptype; Color color; string name; UslObozType legend;
-            print.GetTypePointMeasure(geomMeasurePointType.ptMZ, new UslOboz(), "1", out ptype, out color, out name, out legend);
+            // the plan by order П/0082
+            var print8 = new PrintObjOKS8();
+            print8.GetTypePointMeasure(geomMeasurePointType.ptMZ, new UslOboz(), "1", out ptype, out color, out name, out legend);
             Assert.Equal(UslObozType.uoPointMZ, legend);
-            print.GetTypePointMeasure(geomMeasurePointType.ptPSO, new UslOboz(), "2", out ptype, out color, out name, out legend);
+            print8.GetTypePointMeasure(geomMeasurePointType.ptPSO, new UslOboz(), "2", out ptype, out color, out name, out legend);
             Assert.Equal(UslObozType.uoPointPunktSO, legend);
-            print.GetTypePointMeasure(geomMeasurePointType.ptTS, new UslOboz(), "3", out ptype, out color, out name, out legend);
+            print8.GetTypePointMeasure(geomMeasurePointType.ptTS, new UslOboz(), "3", out ptype, out color, out name, out legend);
             Assert.Equal(UslObozType.uoPointTS, legend);
         }
 
