@@ -53,8 +53,8 @@ namespace velriTo
 			{
 				this.Text = "Добавление средства измерения";
 			}
-			EnableOk();
 			btnOk.Enabled = false;
+			EnableOk();
 			lvSredIzm.Select();
 		}
 

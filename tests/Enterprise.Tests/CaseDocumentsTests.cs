@@ -166,6 +166,15 @@ namespace Enterprise.Tests
                 Assert.Empty(ALLSredIzmInfoItem.GetList(file) ?? new ALLSredIzmInfoItem[0]);
                 Assert.True(Ui.Get<Button>(page, "btnFileSave").Enabled);
                 Ui.Call(page, "btnFileSave_Click", page, EventArgs.Empty);
+                // Изменить on the stored instrument: its row starts selected, so Выбрать is on at once.
+                bool okEnabled = false;
+                instruments.SelectRow(1);
+                Ui.Dialogs(() => Press(instruments, "tsbPropEdit"), f =>
+                {
+                    okEnabled = Ui.Get<Button>(f, "btnOk").Enabled;
+                    Ui.Press(f, DialogResult.Cancel);
+                });
+                Assert.True(okEnabled);
             }
             ALLSredIzmInfoItem kept = ALLSredIzmInfoItem.GetList(file).Single();
             Assert.Equal(name, kept.SredIzmName);
