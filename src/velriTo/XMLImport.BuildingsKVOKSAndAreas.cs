@@ -19,8 +19,8 @@ namespace velriTo
         /// <summary>
         /// Imports one Building, Construction or Uncompleted element into the project. It only acts
         /// if that element's vellenixl number is listed in objlst. An object already in the project
-        /// with that number is deleted first when replaceobj is set; either way, a new object is
-        /// always created and saved.
+        /// with that number is deleted and replaced by a new object when replaceobj is set;
+        /// otherwise it is kept and the element skipped.
         /// </summary>
         void GetBuildingProjectKPT(XmlNode xnParent, object nFileId, int maxpoint, ALLProjectInfoItem curProj, string[] objlst, ref int countZU, bool replaceobj)
         {
@@ -136,8 +136,8 @@ namespace velriTo
                 ALLObjectInfoItem newObject = null;
                 {
 
-                    // The lookup result only decides whether the old record is deleted. The object
-                    // saved below is always a fresh instance.
+                    // The lookup result decides whether the old record is deleted or kept, the
+                    // element then being skipped. The object saved below is a fresh instance.
                     newObject = curProj.GetObjectByCadNum(CodeObjectCurrent, true);
                     if (newObject != null)
                     {
@@ -145,6 +145,7 @@ namespace velriTo
                         {
                             newObject.Del();
                         }
+                        else return;
                         newObject = new ALLObjectInfoItem(curProj);
                     }
                     else

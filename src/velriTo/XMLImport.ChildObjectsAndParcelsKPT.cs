@@ -111,12 +111,13 @@ namespace velriTo
                 tcc = curProj.GetObjectByCadNum(codeZU, true);
                 if (tcc != null) 
                 {
-                    // Deletion only happens with replaceobj set; a new item is created in either
-                    // case.
+                    // Deletion only happens with replaceobj set; a kept item skips the imported
+                    // one.
                     if (replaceobj)
                     {
                         tcc.Del();
                     }
+                    else return;
                     tcc = new ALLObjectInfoItem(curProj);
                 }
                 else { tcc = new ALLObjectInfoItem(curProj); }
@@ -749,6 +750,7 @@ namespace velriTo
                     {
                         liv.Del();
                     }
+                    else return;
                     liv = new ALLObjectInfoItem(curProj);
                 }
                 else { liv = new ALLObjectInfoItem(curProj); }

@@ -537,6 +537,9 @@ namespace Enterprise.Tests
                 else if (f is velriTo._KPTOperationImport)
                 {
                     var sel = Ui.Get<velriTo._ctrlObjectProjectSelect>(f, "selObjProj");
+                    // Imported again: into the variant the first import added.
+                    var variants = Ui.Get<System.Windows.Forms.ComboBox>(sel, "cbExistProj");
+                    if (variants.Items.Count > 0) { variants.SelectedIndex = 0; Ui.Get<System.Windows.Forms.Button>(sel, "btnExistProj").PerformClick(); return; }
                     Ui.Get<System.Windows.Forms.TextBox>(sel, "tbProjName").Text = "Проект КПТ";
                     Ui.Get<System.Windows.Forms.TextBox>(sel, "tbProjVarNum").Text = "1";
                     Ui.Call(sel, "btnNewProj_Click", null, EventArgs.Empty);
@@ -601,7 +604,8 @@ namespace Enterprise.Tests
             Assert.True(file.Del());
         }
 
-        /// <summary>The same plan imported again, each object already in the case kept ("Оставить"): the case keeps one of each, not a second beside it.</summary>
+        /// <summary>The same plan imported again into the same project variant, each object already in the case kept ("Оставить"):
+        /// the case and the variant keep one of each, not a second beside it.</summary>
         [Fact]
         public void KptImportedAgainKeepsTheCaseObjectsWhenAnsweredKeep()
         {
@@ -613,6 +617,7 @@ namespace Enterprise.Tests
                 listed = Import(file, KptXml(), page, velriTo._ctrlObjectPoints.lmTPPoint, System.Windows.Forms.DialogResult.No);
             }
             Assert.Equal(new[] { "77:01:0001001:40", "77:01:0001001:5" }, listed.Select(o => o.zuVellenixlNumber).OrderBy(n => n));
+            Assert.Equal(new[] { "77:01:0001001:40", "77:01:0001001:5" }, file.GetProjectList().Single().GetObjectList(false).Select(o => o.zuVellenixlNumber).OrderBy(n => n));
             Assert.True(file.Del());
         }
 
