@@ -337,6 +337,7 @@ namespace velriTo
         ucZoneCodeDoc.ucTextValue = string.Empty;
         ucTypeBoundary.ucTextValue = string.Empty;
         ucTypeBoundary.ucCODE = string.Empty;
+        ucBoundKR.ucTextValue = string.Empty;
         ucZoneIndex.ucTextValue = string.Empty;
         ucZoneNote.ucTextValue = string.Empty;
         ucZoneOther.ucTextValue = string.Empty;
@@ -421,6 +422,7 @@ namespace velriTo
         ucZoneCode.ucCODE = curObject.kpZoneCode;
         ucTypeBoundary.ucTextValue = dictTypeBoundary.GetValueByCode(curObject.kpTypeBoundary);
         ucTypeBoundary.ucCODE = curObject.kpTypeBoundary;
+        ucBoundKR.ucTextValue = curObject.kpBoundKR;
         ucZoneCodeDoc.ucTextValue = curObject.kpZoneCodeDoc;
         ucZoneIndex.ucTextValue = curObject.kpZoneIndex;
         ucZoneNote.ucTextValue = curObject.kpZoneNote;

@@ -626,6 +626,35 @@ namespace Enterprise.Tests
             Assert.True(file.Del());
         }
 
+        [Fact]
+        public void PlanPageOpenedAfreshShowsAndKeepsTheBoundarysDistrict()
+        {
+            ALLFileType plans;
+            using (var uc = new velriTo.ucMain())
+                plans = (ALLFileType)Ui.Get<TabPage>(uc, "tpmKartaPlan").Tag;
+            var file = new ALLFileInfoItem(plans, "Граница");
+            file.Save(Unique("G-"), "Граница", -1, -1, -1, "", -1, DateTime.MinValue, "203", "", "", "", DateTime.MinValue, "");
+            ALLObjectInfoItem bound = file.GetObjectByID(NewObject(file, aldeLia.ALLObjectType.okPlanRaion, "").Id);
+
+            using (var main = new exeZU.MainForm())
+            {
+                var page = new velriTo.ctrlPlan();
+                main.Controls.Add(page);
+                ((IALLPropPage<ALLObjectInfoItem>)page).RefreshPage(bound, null);
+                Ui.Get<alvaVel.ucText>(page, "ucBoundKR").ucTextValue = "77:01";
+                Assert.True(((IALLDataChange)page).SaveData());
+
+                // Opened again on a new page and saved untouched, the boundary keeps its district.
+                var again = new velriTo.ctrlPlan();
+                main.Controls.Add(again);
+                ((IALLPropPage<ALLObjectInfoItem>)again).RefreshPage(file.GetObjectByID(bound.Id), null);
+                Assert.Equal("77:01", Ui.Get<alvaVel.ucText>(again, "ucBoundKR").ucTextValue);
+                Assert.True(((IALLDataChange)again).SaveData());
+            }
+            Assert.Equal("77:01", file.GetObjectByID(bound.Id).kpBoundKR);
+            Assert.True(file.Del());
+        }
+
         static ALLObjectInfoItem NewParcel(ALLFileInfoItem file, string num, string category)
         {
             var obj = new ALLObjectInfoItem(file, aldeLia.ALLObjectType.otParcel);
