@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Net;
+using System.Security;
 using System.IO;
 using System.Windows.Forms;
 using System.Configuration;
@@ -290,7 +291,7 @@ namespace soltaRix
 
         public static void CheckSMS(string user,string pass,string id)
         {
-            string xml = "XML=<?xml version=\"1.0\" encoding=\"UTF-8\"?>\n<SMS>\n<operations>\n<operation>GETSTATUS</operation>\n</operations>\n<authentification>\n<username>" + user+ "</username>\n<password>" + pass + "</password>\n</authentification>\n<statistics>\n<messageid>msg" + id + "</messageid>\n</statistics>\n</SMS>\n";
+            string xml = "XML=<?xml version=\"1.0\" encoding=\"UTF-8\"?>\n<SMS>\n<operations>\n<operation>GETSTATUS</operation>\n</operations>\n<authentification>\n<username>" + SecurityElement.Escape(user)+ "</username>\n<password>" + SecurityElement.Escape(pass) + "</password>\n</authentification>\n<statistics>\n<messageid>msg" + id + "</messageid>\n</statistics>\n</SMS>\n";
 
             try
             {
@@ -331,8 +332,8 @@ namespace soltaRix
         public static void SendSMS(string number,string text,string user,string pass,string id,string podp)
         {
             string xml = "XML=<?xml version=\"1.0\" encoding=\"UTF-8\"?>\n<SMS>\n<operations>\n<operation>SEND</operation>\n</operations>\n<authentification>\n<username>" + 
-                user + "</username>\n<password>" + pass + "</password>\n</authentification>\n<message>\n<sender>" + podp+ 
-                "</sender>\n<text>" + text + "</text>\n</message>\n<numbers>\n<number messageID=\"msg" + id + "\">" + number + 
+                SecurityElement.Escape(user) + "</username>\n<password>" + SecurityElement.Escape(pass) + "</password>\n</authentification>\n<message>\n<sender>" + SecurityElement.Escape(podp)+ 
+                "</sender>\n<text>" + SecurityElement.Escape(text) + "</text>\n</message>\n<numbers>\n<number messageID=\"msg" + id + "\">" + SecurityElement.Escape(number) + 
                 "</number>\n</numbers>\n</SMS>\n";
 
             try

@@ -807,6 +807,17 @@ namespace Enterprise.Tests
             string log = System.Configuration.ConfigurationManager.AppSettings["smslog"];
             Assert.Contains(phone.Replace("+", "").Replace("(", "").Replace(")", "") + "\tSRO\tСРО не может до вас дозвониться. Свяжитесь с нами, +7 800 000 00 00",
                 System.IO.File.ReadAllLines(log));
+            // A text the user writes with markup characters arrives as written.
+            reply = null;
+            Ui.Dialogs(() => Ui.Call(uc, "toolStripButton1_Click_1", uc, EventArgs.Empty), w =>
+            {
+                if (Ui.IsMessageBox(w)) { reply = Ui.Text(w); Ui.Press(w, DialogResult.OK); return; }
+                ((frmEditAttribut3)w).ucData1.ucTextValue = phone;
+                ((frmEditAttribut3)w).ucData2.ucTextValue = "Счёт <№ 5> & акт: 1 < 2";
+                w.DialogResult = DialogResult.OK;
+            });
+            Assert.Contains("<status>1</status>", reply);
+            Assert.Contains(phone.Replace("+", "").Replace("(", "").Replace(")", "") + "\tSRO\tСчёт <№ 5> & акт: 1 < 2", System.IO.File.ReadAllLines(log));
             uc.FindForm().Close();
             m.Delete();
         }
