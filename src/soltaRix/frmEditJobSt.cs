@@ -384,7 +384,7 @@ namespace soltaRix
                 this.ucDateStop.ucChanged = false;
                 this.ucDateStop.ucCheckOK = true;
                 this.ucDateStop.ucClearButton = false;
-                this.ucDateStop.ucDataType = xmlControl.euDataType.dtText;
+                this.ucDateStop.ucDataType = xmlControl.euDataType.dtDate;
                 this.ucDateStop.ucDateValue = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
                 this.ucDateStop.ucDoubleValue = 0;
                 this.ucDateStop.ucIntValue = 0;

@@ -246,6 +246,31 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void JobEndDateIsSavedOnlyWhenItIsADate()
+        {
+            var st = Open();
+            stSUBJECT s = Trainee(Token());
+            Show(st, s, "tpEducate");
+            bool savesNoDate = true;
+            Ui.Dialogs(() => Ui.Call(Ui.Get<stJob>(st, "stJob1"), "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd), w =>
+            {
+                Ui.Get<alvaVel.ucText>(w, "ucNameJob").ucTextValue = "ООО Межевик";
+                var end = Ui.Get<MaskedTextBox>(Ui.Get<alvaVel.ucText>(w, "ucDateStop"), "tbText");
+                foreach (string typed in new[] { "31.06.2026", "30.06.2026" })
+                {
+                    end.Text = typed;
+                    end.Modified = true;
+                    if (typed == "31.06.2026") savesNoDate = Ui.Get<Button>(w, "button1").Enabled;
+                }
+                Ui.Get<Button>(w, "button1").PerformClick();
+            });
+            Assert.False(savesNoDate);
+            Assert.Equal(new DateTime(2026, 6, 30), stSUBJECT_JOB.GetList(s.ID).Single().DATE_STOP);
+            st.FindForm().Close();
+            s.Delete();
+        }
+
+        [Fact]
         public void SupervisorIsPickedFromTheMembersWithTheirSnilsTraineesAndPenalties()
         {
             var st = Open();
