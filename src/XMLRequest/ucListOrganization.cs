@@ -6,8 +6,8 @@ namespace XMLRequest
     public partial class ucListOrganization : UserControl
     {
         /// <summary>
-        /// Source for FilterData. Refiltering works from this snapshot without reloading, so grid
-        /// edits are not reflected in it.
+        /// Source for FilterData. Refiltering works from this snapshot without reloading; Add and
+        /// Delete keep it in step with the grid, and an edit changes its item in place.
         /// </summary>
         private xmlType.reqOrganizationItem[] curStraxArr = null;
 
@@ -87,6 +87,8 @@ namespace XMLRequest
                 {
                     commonItems = frmDel.Current;
                     lstStrax.AddData(new alvaVel.recRecord(commonItems.Id_Organization, new string[] { commonItems.ToString(), commonItems.Org_CodeOGRN }, commonItems));
+                    Array.Resize(ref curStraxArr, curStraxArr.Length + 1);
+                    curStraxArr[curStraxArr.Length - 1] = commonItems;
                 }
             }
             if (action == xmlControl.euActionType.atDel)
@@ -101,6 +103,7 @@ namespace XMLRequest
                         // call returns.
                         commonItems.OrganizationDelete();
                         lstStrax.DeleteData(commonItems.Id_Organization);
+                        curStraxArr = Array.FindAll(curStraxArr, x => x.Id_Organization != commonItems.Id_Organization);
                     }
                 }
             }

@@ -6,8 +6,8 @@ namespace XMLRequest
     public partial class ucListPerson : UserControl
     {
         /// <summary>
-        /// Source for FilterData. Refiltering works from this snapshot without reloading, so grid
-        /// edits are not reflected in it.
+        /// Source for FilterData. Refiltering works from this snapshot without reloading; Add and
+        /// Delete keep it in step with the grid, and an edit changes its item in place.
         /// </summary>
         private xmlType.reqPersonItem[] curStraxArr = null;
 
@@ -89,6 +89,8 @@ namespace XMLRequest
                 {
                     commonItems = frmDel.Current;
                     lstStrax.AddData(new alvaVel.recRecord(commonItems.Id_Person, new string[] { commonItems.ToString(), commonItems.GetDoc() }, commonItems));
+                    Array.Resize(ref curStraxArr, curStraxArr.Length + 1);
+                    curStraxArr[curStraxArr.Length - 1] = commonItems;
                 }
             }
             if (action == xmlControl.euActionType.atDel)
@@ -103,6 +105,7 @@ namespace XMLRequest
                         // call returns.
                         commonItems.PersonDelete();
                         lstStrax.DeleteData(commonItems.Id_Person);
+                        curStraxArr = Array.FindAll(curStraxArr, x => x.Id_Person != commonItems.Id_Person);
                     }
                 }
             }

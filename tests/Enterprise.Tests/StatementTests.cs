@@ -208,6 +208,29 @@ namespace Enterprise.Tests
             finally { req.Title.TitleDelete(); }
         }
 
+        [Fact]
+        public void PersonAndOrganizationListsKeepADeletedRowOutWhenFiltered()
+        {
+            reqPersonItem.PersonAdd(AllParamItem.UserId, "Сидоров", "Семён", "Семёнович", "112-233-445 95", "", "",
+                "", "008001001000", "Паспорт", "4500", "123456", new DateTime(2010, 1, 1), "ОВД", "");
+            reqOrganizationItem.OrganizationAdd(AllParamItem.UserId, "ООО Сидоров", new DateTime(2002, 8, 16), "7707083893", "1027700132195", "", "", "");
+            // Удалить the one row of each list, then type a filter that it would match: the list stays empty.
+            var lp = new ucListPerson();
+            var lo = new ucListOrganization();
+            foreach (UserControl l in new UserControl[] { lp, lo })
+                using (Form host = Ui.Host(l))
+                {
+                    Ui.Call(l, "InitData", -1L, false);
+                    var grid = Ui.Get<ucTextGrid>(l, "lstStrax");
+                    grid.dataGrid.Rows[0].Selected = true;
+                    Ui.Dialogs(() => grid.btnDel.PerformClick(), f => Ui.Press(f, DialogResult.Yes));
+                    Ui.Get<ucText>(l, "ucText1").ucTextValue = "Сидоров";
+                    Assert.Empty(grid.dataGrid.Rows.Cast<DataGridViewRow>());
+                }
+            Assert.Empty(reqPersonItem.PersonGetItems(AllParamItem.UserId));
+            Assert.Empty(reqOrganizationItem.OrganizationGetItems(AllParamItem.UserId));
+        }
+
         /// <summary>A statement with its object, a person as declarant and a boundary plan (a file in the request's
         /// folder) applied, made as the statement dialog makes them.</summary>
         static reqRequest NewStatement()
