@@ -644,7 +644,7 @@ namespace XMLRequest
 			frmListMultiHar frm = new frmListMultiHar();
 			frm.InitData(ChParts.ucCODE, code, false, xmlControl.euDataType.dtParts, ucObj_Kind.ucCODE);
 			frm.ShowDialog();
-			ChParts.ucCODE = frm.Data(xmlControl.euDataType.dtParts);
+			ChParts.ucCODE = frm.Data(xmlControl.euDataType.dtText);
             ChParts.ucTextValue = reqObjectItem.GetPartsDesc(ChParts.ucCODE);
 
 			CheckData();

@@ -231,6 +231,29 @@ namespace Enterprise.Tests
             Assert.Empty(reqOrganizationItem.OrganizationGetItems(AllParamItem.UserId));
         }
 
+        [Fact]
+        public void ObjectPartsKeptThroughTheirList()
+        {
+            reqRequest req = reqRequest.AddNew();
+            long id = req.Title.Id_Request;
+            try
+            {
+                // A building's object with a new and a removed part: its parts' «…» opens the list, closed unchanged.
+                reqObjectItem o = reqObjectItem.ObjectAddSmall(id, reqObjectType.land, "002001002000", "77|||||||||||", "77:01:0001001:40");
+                o.ChParts = "01#77:01:0001001:40/1|03#77:01:0001001:40/2";
+                var fo = new frmEditObj1();
+                fo.InitData(o, id, reqStatementGKUType.Gel_Cadnum);
+                using (Form host = Ui.Host(fo))
+                {
+                    Ui.Dialogs(() => Ui.PressSelect(fo, "ChParts"), f => f.Close());
+                    Assert.Equal("Новые:1; Изменяемые:0; Ликвидируемые:1", Ui.Get<ucTextSprCODE>(fo, "ChParts").ucTextValue);
+                    Ui.Get<Button>(fo, "btnSave").PerformClick();
+                }
+                Assert.Equal(o.ChParts, reqObjectItem.ObjectGetItems(id).Single().ChParts);
+            }
+            finally { req.Title.TitleDelete(); }
+        }
+
         /// <summary>A statement with its object, a person as declarant and a boundary plan (a file in the request's
         /// folder) applied, made as the statement dialog makes them.</summary>
         static reqRequest NewStatement()
