@@ -301,7 +301,7 @@ namespace soltaRix
                 request.ContentType = "application/x-www-form-urlencoded";
                 // кодировка
                 UTF8Encoding encoding = new UTF8Encoding();
-                byte[] requestBytes = encoding.GetBytes(xml);
+                byte[] requestBytes = encoding.GetBytes("XML=" + Uri.EscapeDataString(xml.Substring(4)));
                 request.ContentLength = requestBytes.Length;
 
                 // Записываем запрос, отправляем данные
@@ -344,7 +344,7 @@ namespace soltaRix
                 request.ContentType = "application/x-www-form-urlencoded";
                 // кодировка
                 UTF8Encoding encoding = new UTF8Encoding();
-                byte[] requestBytes = encoding.GetBytes(xml);
+                byte[] requestBytes = encoding.GetBytes("XML=" + Uri.EscapeDataString(xml.Substring(4)));
                 request.ContentLength = requestBytes.Length;
 
                 // Записываем запрос, отправляем данные

@@ -1,11 +1,12 @@
 #!/usr/bin/python3
-# Stand-in for the SMS gateway that clsBase.SendSMS posts to (setting smsurl): it takes the body
-# "XML=<SMS><operations><operation>SEND</operation></operations><authentification>…</authentification>
-# <message><sender/><text/></message><numbers><number messageID="…">…</number></numbers></SMS>",
+# Stand-in for the SMS gateway that clsBase.SendSMS posts to (setting smsurl): it takes the url-encoded
+# form field XML=<SMS><operations><operation>SEND</operation></operations><authentification>…</authentification>
+# <message><sender/><text/></message><numbers><number messageID="…">…</number></numbers></SMS>,
 # keeps one line "number<TAB>sender<TAB>text" per number in the file given, and answers with the
 # gateway's XML reply. Usage: gateway.py PORT FILE (listens on 127.0.0.1 only).
 import sys
 import xml.etree.ElementTree as ET
+from urllib.parse import parse_qs
 from http.server import BaseHTTPRequestHandler, HTTPServer
 
 port, kept = int(sys.argv[1]), sys.argv[2]
@@ -13,8 +14,8 @@ port, kept = int(sys.argv[1]), sys.argv[2]
 
 class Gateway(BaseHTTPRequestHandler):
     def do_POST(self):
-        body = self.rfile.read(int(self.headers.get('Content-Length', 0))).decode('utf-8')
-        sms = ET.fromstring(body[len('XML='):].encode('utf-8') if body.startswith('XML=') else b'<SMS/>')
+        body = parse_qs(self.rfile.read(int(self.headers.get('Content-Length', 0))).decode('utf-8')).get('XML', ['<SMS/>'])[0]
+        sms = ET.fromstring(body.encode('utf-8'))
         numbers = sms.findall('numbers/number')
         with open(kept, 'a', encoding='utf-8') as f:
             for n in numbers:

@@ -813,11 +813,11 @@ namespace Enterprise.Tests
             {
                 if (Ui.IsMessageBox(w)) { reply = Ui.Text(w); Ui.Press(w, DialogResult.OK); return; }
                 ((frmEditAttribut3)w).ucData1.ucTextValue = phone;
-                ((frmEditAttribut3)w).ucData2.ucTextValue = "Счёт <№ 5> & акт: 1 < 2";
+                ((frmEditAttribut3)w).ucData2.ucTextValue = "Счёт <№ 5> & акт: 1 + 1 < 3";
                 w.DialogResult = DialogResult.OK;
             });
             Assert.Contains("<status>1</status>", reply);
-            Assert.Contains(phone.Replace("+", "").Replace("(", "").Replace(")", "") + "\tSRO\tСчёт <№ 5> & акт: 1 < 2", System.IO.File.ReadAllLines(log));
+            Assert.Contains(phone.Replace("+", "").Replace("(", "").Replace(")", "") + "\tSRO\tСчёт <№ 5> & акт: 1 + 1 < 3", System.IO.File.ReadAllLines(log));
             uc.FindForm().Close();
             m.Delete();
         }
