@@ -73,7 +73,6 @@ namespace xmlMP
                     ALLDocInfoItem docInfo = ALLDocInfoItem.GetDoc(obj.FileParent, item.Id_Doc);
                     if (docInfo != null)
                     {
-                        addDocument = true;
                         // Here addPPZ is raised as soon as a document record exists, whether or
                         // not any ticked list entry matches it.
                         addPPZ = true;
@@ -111,6 +110,7 @@ namespace xmlMP
                             {
                                 if (CheckDoc.SelectUse && CheckDoc.Doc.Id == docInfo.Id)
                                 {
+                                    addDocument = true;
                                     AddDocument(doc, nodePD, "Document", CheckDoc.SelectItem.Code, nazdoc, ser, num, vid, dataVid, nazorg, "558403170000", CheckDoc.SelectCountPages.ToString(), CheckDoc.SelectLink, dest, scale, creatDate, UpDate, CheckDoc.Doc.Id, CheckDoc.Doc);
                                 }
                             }
@@ -336,7 +336,7 @@ namespace xmlMP
                                     {
                                         if (CheckDoc.SelectUse && CheckDoc.Doc.Id == docInfo.Id)
                                         {
-                                            // Unlike the parcel-level block, this flag is raised
+                                            // As in the parcel-level block, this flag is raised
                                             // only when a ticked entry matches, so Documents is
                                             // attached only if it holds at least one Document.
                                             addDocumentNC = true;

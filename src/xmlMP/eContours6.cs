@@ -250,13 +250,12 @@ namespace xmlMP
                         Boolean _dd = false;
                         foreach (AllProvidingPassVellenixlNumber s in _Pry)
                         {
-                            // Documents that cannot be found are skipped; if none are found, no
+                            // Documents that cannot be found are skipped; if none is written, no
                             // Documents element is written.
                             ALLDocInfoItem dx = ALLDocInfoItem.GetDoc((ALLBaseInfoItem)obj.FileParent, s.Id_Doc);
                             if (dx != null)
                             {
                                 _ePr = true;
-                                _dd = true;
                                 //ищем документ с такими реквизитами в списке документов
                                 string sDocument_Code = dx.doDocName;
                                 // Empty or null name, series and number are replaced with "б/н"
@@ -291,6 +290,7 @@ namespace xmlMP
                                         // duplicate entry writes the document twice.
                                         if (plds.SelectUse & plds.Doc.Id == dx.Id)
                                         {
+                                            _dd = true;
                                             AddDocument(doc, _eDocuments, "Document", plds.SelectItem.Code, sDocument_Code,
                                                         sDocument_Series,
                                                         sDocument_Number,
@@ -307,8 +307,8 @@ namespace xmlMP
                                 }
                             }
                         }
-                        // _dd is set when the document is found, even if no list entry matched, so
-                        // an empty Documents element can be appended.
+                        // _dd is set only when a list entry matched, so Documents is never
+                        // appended empty.
                         if (_dd)
                             _eProvidingPassVellenixlNumbers.AppendChild(_eDocuments);
 
@@ -416,7 +416,6 @@ namespace xmlMP
                             ALLDocInfoItem dx = ALLDocInfoItem.GetDoc((ALLBaseInfoItem)obj.FileParent, s.Id_Doc);
                             if (dx != null)
                             {
-                                _dd = true;
                                 _ePr = true;
                                 //ищем документ с такими реквизитами в списке документов
                                 string sDocument_Code = dx.doDocName;
@@ -444,6 +443,7 @@ namespace xmlMP
                                     {
                                         if (plds.SelectUse & plds.Doc.Id == dx.Id)
                                         {
+                                            _dd = true;
                                             AddDocument(doc, _eDocuments, "Document", plds.SelectItem.Code, sDocument_Code,
                                                         sDocument_Series,
                                                         sDocument_Number,

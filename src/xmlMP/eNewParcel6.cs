@@ -284,11 +284,10 @@ namespace xmlMP
                 foreach (AllProvidingPassVellenixlNumber apcn in at)
                 {
                     // A linked document id that no longer resolves is skipped silently. Only
-                    // resolved documents set any and allpr.
+                    // resolved documents set allpr, and only written ones set any.
                     ALLDocInfoItem doct = ALLDocInfoItem.GetDoc(obj.FileParent, apcn.Id_Doc);
                     if (doct != null)
                     {
-                        any = true;
                         allpr = true;
 
                         string doDocName = doct.doDocName;
@@ -327,6 +326,7 @@ namespace xmlMP
                             {
                                 if ((nUsListDoc.SelectUse & nUsListDoc.Doc.Id == doct.Id))
                                 {
+                                    any = true;
                                     AddDocument(doc,
                                         nodeDocuments,
                                         "Document",

@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography.Pkcs;
@@ -189,10 +189,10 @@ namespace Enterprise.Tests
 
         /// <summary>An object of the project with a 30 x 20 outline read from MIF, as the points page's import does.</summary>
         static ALLObjectInfoItem OutlinedObject(ALLProjectInfoItem project, aldeLia.ALLObjectType type, string num, string code = "", double area = double.MinValue, double error = double.MinValue,
-            double depth = double.MinValue, double height = double.MinValue)
+            double depth = double.MinValue, double height = double.MinValue, ALLZUOperation operation = ALLZUOperation.ooNewObject)
         {
             var obj = new ALLObjectInfoItem(project, type);
-            Assert.True(obj.Save(ALLZUOperation.ooNewObject, num, "", code, area, double.MinValue, error, false, "", "",
+            Assert.True(obj.Save(operation, num, "", code, area, double.MinValue, error, false, "", "",
                 "", "", "", -1, "", -1, "", "", -1, depth, height, "", -1, type, "", "", ""));
             string mif = Path.Combine(NewDir(), "obj.mif");
             File.WriteAllText(mif, "Version 300\nDelimiter \",\"\nColumns 1\n  KN Char(40)\nData\n\nRegion 1\n  4\n100 200\n100 230\n120 230\n100 200\n");
@@ -392,6 +392,41 @@ namespace Enterprise.Tests
                 string report;
                 Assert.True(Package(() => new xmlMP.XMLOut6(new[] { parcel }).SavePackage(dir + "/", ki, false, DateTime.Today.AddDays(30), false), out report), report);
                 Assert.Single(Directory.GetFiles(Path.Combine(dir, "XML_package"), "*.zip", SearchOption.AllDirectories));
+            }
+            finally { Certificates.Forget(cert); }
+        }
+
+        /// <summary>Boundary plan v06 of a new parcel beside the parcel whose boundary it changes, each with a source number and a case document
+        /// linked to it (ctrlParcel's document button for the new one) that is not listed for the plan, so no rubric entry ticks it:
+        /// the numbers are written, with no empty Documents beside them.</summary>
+        [Fact]
+        public void BoundaryPlanWritesNoEmptyDocumentsForLinkedDocumentsNotTicked()
+        {
+            string dir = NewDir();
+            X509Certificate2 cert = Certificates.Make(dir, "MD-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                itUserItem ki;
+                ALLProjectInfoItem project = CaseProject(cert, ALLFileType.ftKPT, "1", false, out ki);
+                ALLObjectInfoItem parcel = OutlinedObject(project, aldeLia.ALLObjectType.otParcel, ":ЗУ1");
+                ALLObjectInfoItem changed = OutlinedObject(project, aldeLia.ALLObjectType.otParcel, "77:01:0001001:3", operation: ALLZUOperation.STATE_COADASTRAL_ERROR_CHANGEPARCELBORDER);
+                var doc = new ALLDocInfoItem(project.File, -1, "Решение", -1, "", "5", "", DateTime.Today, DateTime.MinValue, 1, "",
+                    false, 10296, "", DateTime.MinValue, DateTime.MinValue, false, false, false, false, false, false, false, false, false, false);
+                AllProvidingPassVellenixlNumber.Add(parcel.Id, int.MinValue, int.MinValue, "77:01:0001001:3", ALLICNumberType.VellenixlNumber);
+                AllProvidingPassVellenixlNumber.Add(parcel.Id, int.MinValue, doc.Id, "", ALLICNumberType.Document);
+                AllProvidingPassVellenixlNumber.Add(changed.Id, int.MinValue, int.MinValue, "77:01:0001001:2", ALLICNumberType.Base);
+                AllProvidingPassVellenixlNumber.Add(changed.Id, int.MinValue, doc.Id, "", ALLICNumberType.DocNumber);
+                string report;
+                Assert.True(Package(() => new xmlMP.XMLOut6(new[] { parcel }).SavePackage(dir + "/", ki, false, DateTime.Today.AddDays(30), false), out report), report);
+                using (var z = Ionic.Zip.ZipFile.Read(Directory.GetFiles(Path.Combine(dir, "XML_package"), "*.zip", SearchOption.AllDirectories).Single()))
+                {
+                    var text = new MemoryStream();
+                    z[z.EntryFileNames.Single(n => n.EndsWith(".xml") && !n.Contains("/"))].Extract(text);
+                    text.Position = 0;
+                    var numbers = System.Xml.Linq.XDocument.Load(text).Descendants().Where(e => e.Name.LocalName == "ProvidingPassVellenixlNumbers")
+                        .Select(e => e.Parent.Name.LocalName + ": " + string.Join(" ", e.Elements().Select(c => c.Name.LocalName)));
+                    Assert.Equal(new[] { "NewParcel: VellenixlNumber", "ChangeParcel: VellenixlNumber" }, numbers);
+                }
             }
             finally { Certificates.Forget(cert); }
         }
