@@ -64,7 +64,6 @@ namespace xmlMP8
 					ALLDocInfoItem docInfo = ALLDocInfoItem.GetDoc(obj.FileParent, docNumber.Id_Doc);
 					if (docInfo != null)
 					{
-						hasDocuments = true;
 						// hasProviding becomes true here whenever the document record exists, even
 						// if it isn't selected in the form and no Document element results. An
 						// empty ProvidingPassVellenixlNumbers can then be written.
@@ -129,13 +128,14 @@ namespace xmlMP8
 							// written once per entry.
 							if (listDoc.Doc != null && listDoc.SelectUse && listDoc.Doc.Id == docInfo.Id)
 							{
+								hasDocuments = true;
 								AddDocument(doc, documentsNode, "Document", listDoc.SelectItem.Code, docName, docSeries, docNum, docDate, startDate, issueOrgName, "558403170000", listDoc.SelectCountPages.ToString(), listDoc.SelectLink, dest, scaleDoc, dateCreate, dateUpdate, listDoc.Doc.Id, listDoc.Doc);
 							}
 						}
 					}
 				}
-				// The Documents wrapper is attached only after at least one document record is
-				// found, so no empty Documents element is produced.
+				// The Documents wrapper is attached only after at least one Document is written
+				// into it, so no empty Documents element is produced.
 				if (hasDocuments)
 				{
 					providingNode.AppendChild(documentsNode);

@@ -199,11 +199,10 @@ namespace xmlMP8
                             // not set either flag.
                             if (!(DocParrent == null))
                             {
-                                // The flags are set as soon as the document is found, even if no
-                                // selected rubric entry matches it below. In that case an empty
-                                // Documents element can still be attached.
+                                // fldocnode is set as soon as the document is found, even if no
+                                // selected rubric entry matches it below; fldocnodeDocument only
+                                // when one does, so Documents is never attached empty.
                                 fldocnode = true;
-                                fldocnodeDocument = true;
 
                                 string DocName = DocParrent.doDocName;
                                 // Missing name, series and number fall back to "б/н", and a
@@ -241,6 +240,7 @@ namespace xmlMP8
                                         // checked for null above.
                                         if (itemDoc.SelectUse & itemDoc.Doc.Id == DocParrent.Id)
                                         {
+                                            fldocnodeDocument = true;
                                             this.AddDocument(doc, nodeDocuments, "Document",
                                            itemDoc.SelectItem.Code,
                                            DocName,
@@ -377,7 +377,6 @@ namespace xmlMP8
                             if (!(DocParrent == null))
                             {
                                 fldocnode = true;
-                                fldocnodeDocument = true;
 
                                 string DocName = DocParrent.doDocName;
                                 if (DocName == string.Empty || DocName == null) DocName = "б/н";
@@ -404,6 +403,7 @@ namespace xmlMP8
                                     {
                                         if (itemDoc.SelectUse & itemDoc.Doc.Id == DocParrent.Id)
                                         {
+                                            fldocnodeDocument = true;
                                             this.AddDocument(doc, nodeDocuments, "Document",
                                            itemDoc.SelectItem.Code,
                                            DocName,

@@ -193,7 +193,7 @@ namespace xmlMP8
                     ALLDocInfoItem rdo = ALLDocInfoItem.GetDoc(obj.FileParent, cadnum.Id_Doc);
                     if (rdo != null)
                     {
-                        fnddoc = true; fnd13 = true;
+                        fnd13 = true;
                         string pr_doNameOrg = rdo.doDocName;
                         // An empty or null name, series or number is written as "б/н", and an
                         // empty or null issuing organ as "н/н", so these fields are never blank in
@@ -247,6 +247,7 @@ namespace xmlMP8
                             if (usd.Doc != null)
                                 if ((usd.SelectUse & usd.Doc.Id == rdo.Id))
                                 {
+                                    fnddoc = true;
                                     AddDocument(doc, zu_Documents, "Document", usd.SelectItem.Code, pr_doNameOrg, pr_doSeries, pr_doNumDoc, pr_doDate, pr_doStartActionDate, pr_doIssueOrgName, "558403170000", usd.SelectCountPages.ToString(), usd.SelectLink, dest, pr_achDocPurposeText, pr_doDateCreate, pr_doDateUpdate, usd.Doc.Id, usd.Doc);
                                 }
                         }
