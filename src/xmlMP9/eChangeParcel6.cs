@@ -321,7 +321,7 @@ namespace xmlMP9
                             ALLDocInfoItem info = ALLDocInfoItem.GetDoc(obj.FileParent, pass.Id_Doc);
                             if (info != null)
                             {
-                                // Unlike the parcel-level block, only SetPass_2 is raised here;
+                                // As in the parcel-level block, only SetPass_2 is raised here;
                                 // SetDoc_2 waits for an actual rubric match, so an unmatched
                                 // Documents list is never attached at contour level.
                                 SetPass_2 = true;

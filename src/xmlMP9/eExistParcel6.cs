@@ -99,7 +99,6 @@ namespace xmlMP9
 						if(doc1 != null)
 						{
 							//Документ
-							nodeDocumentsIsAdded = true;
 							allNodeProvidingPassVellenixlNumbers = true;
 							//Наименование документа
 							string docName = doc1.doDocName;
@@ -147,7 +146,7 @@ namespace xmlMP9
 								if(item1.Doc != null)
 									if(item1.SelectUse == true && item1.Doc.Id == doc1.Id)
 								{
-								
+									nodeDocumentsIsAdded = true;
 									AddDocument(doc,
 												nodeDocuments,
 												"Document",
@@ -539,7 +538,6 @@ namespace xmlMP9
 						if(doc1 != null)
 						{
 							//Документ
-							nodeDocumentsIsAdded = true;
 							allNodeProvidingPassVellenixlNumbers = true;
 							//Наименование документа
 							string docName = doc1.doDocName;
@@ -578,7 +576,7 @@ namespace xmlMP9
 								if(item1.Doc != null)
 									if(item1.SelectUse == true && item1.Doc.Id == doc1.Id)
 								{
-								
+									nodeDocumentsIsAdded = true;
 									AddDocument(doc,
 										nodeDocuments,
 										"Document",
