@@ -254,8 +254,8 @@ namespace xmlKPT2
 
                     // Документ
                     aPPCN = AllProvidingPassVellenixlNumber.GetAllProvidingPassVellenixlNumber(obj.Id, x.Id, ALLICNumberType.ictDocNumber);
-                    // The Documents element is attached only if at least one document id resolved
-                    // to a record; ids that return null are skipped silently.
+                    // The Documents element is attached only if at least one Document was written
+                    // into it; ids that return null are skipped silently.
                     if (aPPCN.Length > 0)
                     {
                         System.Xml.XmlNode ndDocumente = Doc.CreateElement("Documents");
@@ -266,7 +266,6 @@ namespace xmlKPT2
                             if (docum != null)
                             {
                                 provide_data = true;
-                                Docum = true;
                                 string docName = docum.doDocName;
                                 // Missing name, series and number are written as "б/н" and a
                                 // missing issuing organ as "н/н", so these elements are never
@@ -302,6 +301,7 @@ namespace xmlKPT2
                                     {
                                         if ((lfrub.SelectUse) && (lfrub.Doc.Id == docum.Id))
                                         {
+                                            Docum = true;
                                             AddDocument(doc, ndDocumente, "Document", lfrub.SelectItem.Code, docName, docSeries, docNum, docDate, startdate, docIssOrg, "558403170000", lfrub.SelectCountPages.ToString(), lfrub.SelectLink, dest, scale, datecreate, dateupdate, lfrub.Doc.Id, lfrub.Doc);
                                         }
                                     }

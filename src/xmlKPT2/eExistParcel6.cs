@@ -723,7 +723,6 @@ namespace xmlKPT2
                         ALLDocInfoItem doc2 = ALLDocInfoItem.GetDoc(obj.FileParent, rec.Id_Doc);
                         if (doc2 != null)
                         {
-                            bHaveDocum = true;
                             bVellenixlNumbers = true;
                             string DocName = doc2.doDocName;
                             if (DocName == String.Empty || DocName == null) DocName = "б/н";
@@ -754,6 +753,7 @@ namespace xmlKPT2
                                 {
                                     if (d.SelectUse && d.Doc.Id == doc2.Id)
                                     {
+                                        bHaveDocum = true;
                                         AddDocument(doc, nDocuments, "Document", d.SelectItem.Code, DocName, DocSeries, 
                                             DocNum, DocDate, DocDateEndDate, DocIssueOrgan, "558403170000",
                                             d.SelectCountPages.ToString(), d.SelectLink, dest, scale,
@@ -764,9 +764,8 @@ namespace xmlKPT2
                         }
                     }
 
-                    // Documents is attached only when at least one linked document was found in
-                    // the file. It may still be empty if none of those documents was selected in
-                    // the form.
+                    // Documents is attached only when at least one linked document found in the
+                    // file was selected in the form.
                     if (bHaveDocum) nProvidingPassVellenixlNumbers.AppendChild(nDocuments);
                 }
 

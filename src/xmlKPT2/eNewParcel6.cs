@@ -210,7 +210,6 @@ namespace xmlKPT2
                     ALLDocInfoItem newDoc = ALLDocInfoItem.GetDoc(obj.FileParent, nnm.Id_Doc);
                     if (newDoc != null)
                     {
-                        aExD = true;
                         pcNX = true;
                         // Missing name, series and number are written as "б/н", and a missing
                         // issuing organ as "н/н". Null and empty strings are treated alike.
@@ -235,14 +234,15 @@ namespace xmlKPT2
                             {
                                 if (rL.SelectUse && rL.Doc.Id == newDoc.Id)
                                 {
+                                    aExD = true;
                                     AddDocument(doc, documents, "Document", rL.SelectItem.Code, txt5, txt6, txt7, txt50, txt501, txt10, "558403170000", rL.SelectCountPages.ToString(), rL.SelectLink, dest, txt4, txt502, txt503, rL.Doc.Id, rL.Doc);
                                 }
                             }
                         }
                     }
                 }
-                // The Documents container is kept only if some id resolved to a document. pcNX is
-                // set even if none of those documents were ticked in the form.
+                // The Documents container is kept only if some resolved document was ticked in the
+                // form. pcNX is set even if none of those documents were ticked.
                 if (aExD) provCN.AppendChild(documents);
             }
             // ProvidingPassVellenixlNumbers is written only when at least one of the four lookups

@@ -602,7 +602,6 @@ namespace xmlKPT2
 						ALLDocInfoItem doc2 = ALLDocInfoItem.GetDoc(obj.FileParent, item.Id_Doc);
 						if (doc2 != null)
 						{
-							DocumentsTemp = true;
 							IsProvidingPassVellenixlNumbers = true;
 							string NameOwnerOwnerNeighbourOwnerNeighboursParcelNeighbourDoc = doc2.doDocName;
 							if (NameOwnerOwnerNeighbourOwnerNeighboursParcelNeighbourDoc == string.Empty || NameOwnerOwnerNeighbourOwnerNeighboursParcelNeighbourDoc == null) NameOwnerOwnerNeighbourOwnerNeighboursParcelNeighbourDoc = "б/н";
@@ -632,6 +631,7 @@ namespace xmlKPT2
 								{
 									if (doc3.SelectUse && doc3.Doc.Id == doc2.Id)
 									{
+										DocumentsTemp = true;
 										AddDocument(doc, Documents,
 												"Document", doc3.SelectItem.Code, NameOwnerOwnerNeighbourOwnerNeighboursParcelNeighbourDoc, SeriesOwnerNeighbourOwnerNeighboursParcelNeighbourDoc,
 												NumberOwnerNeighbourOwnerNeighboursParcelNeighbourDoc, DateOwnerNeighbourOwnerNeighboursParcelNeighbourDoc, DatestartOwnerNeighbourOwnerNeighboursParcelNeighbourDoc,

@@ -267,7 +267,6 @@ namespace xmlMP9_R03
                             if (docc != null)
                             {
                                 addNodePPCN = true;
-                                addNodeDocs = true;
                                 string Name = docc.doDocName;
                                 // Empty or null names, series and numbers become "б/н", and the
                                 // issuing organ becomes "н/н", so these elements are never written
@@ -299,6 +298,7 @@ namespace xmlMP9_R03
                                     {
                                         if (dl.SelectUse && dl.Doc.Id == docc.Id)
                                         {
+                                            addNodeDocs = true;
                                             // The form supplies the code, page count and file
                                             // link. The database record supplies the name, series,
                                             // number, dates and scale.
@@ -400,7 +400,6 @@ namespace xmlMP9_R03
                             ALLDocInfoItem docc = ALLDocInfoItem.GetDoc(obj.FileParent, dd.Id_Doc);
                             if (docc != null)
                             {
-                                addNodeDocs = true;
                                 addNodePPCN = true;
                                 string Name = docc.doDocName;
                                 if (Name == string.Empty || Name == null) Name = "б/н";
@@ -426,6 +425,7 @@ namespace xmlMP9_R03
                                     {
                                         if (dl.SelectUse && dl.Doc.Id == docc.Id)
                                         {
+                                            addNodeDocs = true;
                                             AddDocument(doc, Documents, "Document", dl.SelectItem.Code, Name, Series, Number, datedoc, datestart, IssueOrgan,
                                         "558403170000", dl.SelectCountPages.ToString(), dl.SelectLink, dest, doScaleDoc, datecreate, dateupdate, dl.Doc.Id, dl.Doc);
 

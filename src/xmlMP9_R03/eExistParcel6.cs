@@ -192,10 +192,9 @@ namespace xmlMP9_R03
                         ALLDocInfoItem docum = ALLDocInfoItem.GetDoc(obj.FileParent, pas.Id_Doc);
                         if (docum != null)
                         {
-                            // present is set as soon as the document record exists, even if no
-                            // selected list entry matches it below. In that case Documents can be
-                            // attached with no children.
-                            present = true;
+                            // change is set as soon as the document record exists, even if no
+                            // selected list entry matches it below; present only when one does,
+                            // so Documents is never attached with no children.
                             change = true;
                             string DocName = docum.doDocName;
                             // Empty or null name, series and number fall back to "б/н", and an
@@ -232,6 +231,7 @@ namespace xmlMP9_R03
                             {
                                 if (it.Doc != null) if (it.SelectUse & it.Doc.Id == docum.Id)
                                  {
+                                     present = true;
                                      // The code, page count and file link come from the form
                                      // entry, not from the stored document record.
                                      AddDocument(doc,Documents, "Document", it.SelectItem.Code, DocName, DocSeries, DocNum, DocDate, StartDate, IssueOrgName, "558403170000", it.SelectCountPages.ToString(), it.SelectLink, dest, scale, datecreate, dateupdate, it.Doc.Id, it.Doc);
@@ -571,7 +571,6 @@ namespace xmlMP9_R03
                         ALLDocInfoItem docum = ALLDocInfoItem.GetDoc(obj.FileParent, pas.Id_Doc);
                         if (docum != null)
                         {
-                            present = true;
                             change = true;
                             string DocName = docum.doDocName;
                             if (DocName == String.Empty || DocName == null) DocName = "б/н";
@@ -603,6 +602,7 @@ namespace xmlMP9_R03
 
                                 if (it.Doc != null) if (it.SelectUse & it.Doc.Id == docum.Id)
                                     {
+                                        present = true;
                                         AddDocument(doc, Documents, "Document", it.SelectItem.Code, DocName, DocSeries, DocNum, DocDate, StartDate, IssueOrgName, "558403170000", it.SelectCountPages.ToString(), it.SelectLink, dest, scale, datecreate, dateupdate, it.Doc.Id, it.Doc);
                                     }
                                 

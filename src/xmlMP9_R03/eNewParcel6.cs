@@ -271,7 +271,6 @@ namespace xmlMP9_R03
                     var iDoc = kiCommonType.ALLDocInfoItem.GetDoc(obj.FileParent, item.Id_Doc);
                     if (iDoc != null)
                     {
-                        isDocs = true;
                         isADD = true;
                         // Missing name, series and number are written as "б/н" and a missing
                         // issuing body as "н/н", so these fields are never empty in the output.
@@ -288,13 +287,13 @@ namespace xmlMP9_R03
                         var scale = iDoc.doScaleDoc;
                         if (scale == string.Empty || scale == null) scale = string.Empty;
                         // The document is written only if it is also ticked in the rubric form; a
-                        // document found by id but not selected there is skipped, and isDocs stays
-                        // true, leaving an empty Documents element.
+                        // document found by id but not selected there is skipped and sets no isDocs,
+                        // so no empty Documents element is left.
                         foreach (var i1 in frmRub.SelectListDoc)
                         {
                             if (i1.Doc != null)
                                 if (i1.SelectUse & i1.Doc.Id == iDoc.Id)
-                                { AddDocument(doc, Node_Documents, "Document", i1.SelectItem.Code, formulir, series, num, doc_date, startdate, org_name, "558403170000", i1.SelectCountPages.ToString(), i1.SelectLink, dest, scale, operdate, modidate, i1.Doc.Id, i1.Doc); }
+                                { isDocs = true; AddDocument(doc, Node_Documents, "Document", i1.SelectItem.Code, formulir, series, num, doc_date, startdate, org_name, "558403170000", i1.SelectCountPages.ToString(), i1.SelectLink, dest, scale, operdate, modidate, i1.Doc.Id, i1.Doc); }
                         }
                     }
                 }
