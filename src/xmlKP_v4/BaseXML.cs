@@ -824,6 +824,7 @@ namespace xmlKP_v4
                         if (!doc1.doECP)
                         {
                             newname = spltt2[spltt2.Length - 1];
+                            if (System.IO.File.Exists(dest + "\\" + newname) && !System.Linq.Enumerable.SequenceEqual(System.IO.File.ReadAllBytes(dest + "\\" + newname), System.IO.File.ReadAllBytes(link))) newname = doc1.Id.ToString() + "_" + newname;
                             if (System.IO.File.Exists(link + ".sig"))
                             {
                                 // Files that already exist in dest are not copied again. A first

@@ -182,6 +182,7 @@ namespace xmlKP_v4
                     if (!docum.doECP)
                     {
                         newFileName = strArray[strArray.Length - 1];
+                        if (File.Exists(dest + @"\" + newFileName) && !System.Linq.Enumerable.SequenceEqual(File.ReadAllBytes(dest + @"\" + newFileName), File.ReadAllBytes(link))) newFileName = docid.ToString() + "_" + newFileName;
                         if (File.Exists(link + ".sig") && !File.Exists(dest + @"\" + newFileName + ".sig"))
                         {
                             File.Copy(link + ".sig", dest + @"\" + newFileName + ".sig", true);
@@ -261,6 +262,7 @@ namespace xmlKP_v4
                     if (!docum.doECP)
                     {
                         newFileName = strArray[strArray.Length - 1];
+                        if (File.Exists(dest + @"\" + newFileName) && !System.Linq.Enumerable.SequenceEqual(File.ReadAllBytes(dest + @"\" + newFileName), File.ReadAllBytes(link))) newFileName = docid.ToString() + "_" + newFileName;
                         if (File.Exists(link + ".sig") && !File.Exists(dest + @"\" + newFileName + ".sig"))
                         {
                             File.Copy(link + ".sig", dest + @"\" + newFileName + ".sig", true);
@@ -516,6 +518,7 @@ namespace xmlKP_v4
                         if (!item2.doECP)
                         {
                             newFileName = strArray2[strArray2.Length - 1];
+                            if (File.Exists(dest + @"\" + newFileName) && !System.Linq.Enumerable.SequenceEqual(File.ReadAllBytes(dest + @"\" + newFileName), File.ReadAllBytes(fileName))) newFileName = item2.Id.ToString() + "_" + newFileName;
                             if (File.Exists(fileName + ".sig") && !File.Exists(dest + @"\" + newFileName + ".sig"))
                             {
                                 File.Copy(fileName + ".sig", dest + @"\" + newFileName + ".sig", true);

@@ -244,12 +244,13 @@ namespace xmlKP_v5
                     {
                         // если это не эцп - задаем оригинальное название
                         name3 = name4[name4.Length - 1];
+                        if (File.Exists(dest + @"\" + name3) && !System.Linq.Enumerable.SequenceEqual(File.ReadAllBytes(dest + @"\" + name3), File.ReadAllBytes(link))) name3 = doc1.Id.ToString() + "_" + name3;
                         // если есть подпись то ее тоже
                         if (File.Exists(link + ".sig"))
                         {
                             // An existing file in dest is never overwritten, despite the overwrite
-                            // flag. Two different sources with the same name keep only the first
-                            // copy.
+                            // flag. A different source with the same name took the Id prefix
+                            // above.
                             if (!File.Exists(dest + @"\" + name3 + ".sig"))
                                 File.Copy(link + ".sig", dest + @"\" + name3 + ".sig", true);
                         }
@@ -364,6 +365,7 @@ namespace xmlKP_v5
                     {
                         // если это не эцп - задаем оригинальное название
                         name3 = name4[name4.Length - 1];
+                        if (File.Exists(dest + @"\" + name3) && !System.Linq.Enumerable.SequenceEqual(File.ReadAllBytes(dest + @"\" + name3), File.ReadAllBytes(link))) name3 = doc1.Id.ToString() + "_" + name3;
                         // если есть подпись то ее тоже
                         if (File.Exists(link + ".sig"))
                         {

@@ -117,6 +117,7 @@ namespace xmlKP_v7
                     if (!doc1.doECP)
                     {
                         name11 = name1[name1.Length - 1];
+                        if (File.Exists(dest + "\\" + name11) && !eClient5.SameContent(link, dest + "\\" + name11)) name11 = doc1.Id.ToString() + "_" + name11;
                         if (File.Exists(link + ".sig"))
                         {
                             // An existing ".sig" in dest is never replaced, even though the copy
@@ -125,7 +126,8 @@ namespace xmlKP_v7
                         }
                     }
                     // The same rule applies to the file itself: a file already in dest with this
-                    // name is left as it is, and the XML still refers to it.
+                    // name (the same content; a different one took the Id prefix above) is left
+                    // as it is, and the XML still refers to it.
                     if (!File.Exists(dest + "\\" + name11))
                         File.Copy(link, dest + "\\" + name11, true);
                     AddAttribute(Doc, nodeFile, "Kind", "01", false);

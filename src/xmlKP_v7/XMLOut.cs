@@ -249,6 +249,7 @@ namespace xmlKP_v7
                     if (!docum.doECP)
                     {
                         name_file = arrPath[arrPath.Length - 1];
+                        if (File.Exists(dest + "\\" + name_file) && !eClient5.SameContent(link, dest + "\\" + name_file)) name_file = docid.ToString() + "_" + name_file;
                         if (File.Exists(link+".sig"))
                         {
                             // An existing ".sig" in the destination is never replaced, so a

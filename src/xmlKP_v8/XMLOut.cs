@@ -175,6 +175,7 @@ namespace xmlKP_v8
                     if (!docum.doECP)
                     {
                         TargetFile = linkpath[linkpath.Length - 1];
+                        if (File.Exists(dest + "\\" + TargetFile) && !eClient5.SameContent(link, dest + "\\" + TargetFile)) TargetFile = docid.ToString() + "_" + TargetFile;
                         if (File.Exists(link + ".sig"))
                         {
                             if (!File.Exists(dest + "\\" + TargetFile + ".sig"))

@@ -127,6 +127,7 @@ namespace xmlKP_v8
                     if (!ir_doc.doECP)
                     {
                         lockfile = arrlink[arrlink.Length - 1];
+                        if (File.Exists(dest + "\\" + lockfile) && !eClient5.SameContent(link, dest + "\\" + lockfile)) lockfile = ir_doc.Id.ToString() + "_" + lockfile;
                         if (File.Exists(link + ".sig"))
                         {
                             // A file already present in dest is never overwritten. A later build

@@ -188,13 +188,14 @@ namespace xmlTP
                     if (!docum.doECP)
                     {
                         _fName = tmpArr[tmpArr.Length - 1];
+                        if (File.Exists(dest + "\\" + _fName) && !File.ReadAllBytes(dest + "\\" + _fName).SequenceEqual(File.ReadAllBytes(link))) _fName = docid.ToString() + "_" + _fName;
                         if (File.Exists(link + ".sig"))
                         {
                             if(!File.Exists(dest + "\\" + _fName + ".sig")) File.Copy(link + ".sig", dest + "\\" + _fName + ".sig", true);
                         }
                     }
-                    // An existing file in the package folder is never overwritten, so the first
-                    // document copied under a name wins.
+                    // An existing file in the package folder is never overwritten; a different
+                    // file of the same name took the docid prefix above.
                     if (!File.Exists(dest + "\\" + _fName)) File.Copy(link, dest + "\\" + _fName, true);
 
                     AddAttribute(doc, nAppl, "Kind", "01", false);
@@ -280,6 +281,7 @@ namespace xmlTP
                     if (!docum.doECP)
                     {
                         _fName = tmpArr[tmpArr.Length - 1];
+                        if (File.Exists(dest + "\\" + _fName) && !File.ReadAllBytes(dest + "\\" + _fName).SequenceEqual(File.ReadAllBytes(link))) _fName = docid.ToString() + "_" + _fName;
                         if (File.Exists(link + ".sig"))
                         {
                             if (!File.Exists(dest + "\\" + _fName + ".sig")) File.Copy(link + ".sig", dest + "\\" + _fName + ".sig", true);

@@ -186,13 +186,14 @@ namespace xmlTP6
           if (!docum.doECP)
           {
             namepFD = _pathF[_pathF.Length - 1];
+            if (File.Exists(dest + "\\" + namepFD) && !File.ReadAllBytes(dest + "\\" + namepFD).SequenceEqual(File.ReadAllBytes(link))) namepFD = docid.ToString() + "_" + namepFD;
             if (File.Exists(link + ".sig"))
             {
               if (!File.Exists(dest + "\\" + namepFD + ".sig")) File.Copy(link + ".sig", dest + "\\" + namepFD + ".sig", true);
             }
           }
-          // An existing target is never overwritten, so when two documents have the same original
-          // name the first copied file wins.
+          // An existing target is never overwritten; when two documents have the same original
+          // name and different content, the second took the docid prefix above.
           if (!File.Exists(dest + "\\" + namepFD)) File.Copy(link, dest + "\\" + namepFD, true);
 
           AddAttribute(doc, elementAppliedFile, "Kind", "01");
@@ -278,6 +279,7 @@ namespace xmlTP6
           if (!docum.doECP)
           {
             namepFD = _pathF[_pathF.Length - 1];
+            if (File.Exists(dest + "\\" + namepFD) && !File.ReadAllBytes(dest + "\\" + namepFD).SequenceEqual(File.ReadAllBytes(link))) namepFD = docid.ToString() + "_" + namepFD;
             if (File.Exists(link + ".sig"))
             {
               if (!File.Exists(dest + "\\" + namepFD + ".sig")) File.Copy(link + ".sig", dest + "\\" + namepFD + ".sig", true);

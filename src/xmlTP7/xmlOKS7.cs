@@ -221,6 +221,7 @@ namespace xmlTP7
                         // Without doECP the original file name is kept, and an existing ".sig"
                         // beside the source is copied along with it.
                         export_filename = tmp[tmp.Length - 1];
+                        if (File.Exists(dest + "\\" + export_filename) && !File.ReadAllBytes(dest + "\\" + export_filename).SequenceEqual(File.ReadAllBytes(link))) export_filename = docid.ToString() + "_" + export_filename;
 
                         // Если файл с подписью есть, то
                         if (File.Exists(link + ".sig"))
@@ -230,8 +231,8 @@ namespace xmlTP7
                         }
 
                     }
-                    // A file that is already in the destination is not copied again, so the first
-                    // copy with that name is kept.
+                    // A file that is already in the destination is not copied again; a different
+                    // file of the same name took the docid prefix above.
                     if (!File.Exists(dest + "\\" + export_filename))
                             File.Copy(link, dest + "\\" + export_filename, true);
                     AddAttribute(doc, ch10, "Kind", "01", false);
@@ -323,6 +324,7 @@ namespace xmlTP7
                     if (docum.doECP == false)
                     {
                         export_filename = tmp[tmp.Length - 1];
+                        if (File.Exists(dest + "\\" + export_filename) && !File.ReadAllBytes(dest + "\\" + export_filename).SequenceEqual(File.ReadAllBytes(link))) export_filename = docid.ToString() + "_" + export_filename;
 
                             // Если файл с подписью есть, то
                             if (File.Exists(link + ".sig"))

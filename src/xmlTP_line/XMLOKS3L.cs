@@ -96,6 +96,7 @@ namespace xmlTP_line
                     if (!docum.doECP)
                     {
                         pfile = spl[spl.Length - 1];
+                        if (File.Exists(dest + "\\" + pfile) && !File.ReadAllBytes(dest + "\\" + pfile).SequenceEqual(File.ReadAllBytes(link))) pfile = docid.ToString() + "_" + pfile;
                         if (File.Exists(link + ".sig"))
                         {
                             if (!File.Exists(dest + "\\" + pfile + ".sig"))
@@ -165,6 +166,7 @@ namespace xmlTP_line
                     if (!docum.doECP)
                     {
                         pfile = spl[spl.Length - 1];
+                        if (File.Exists(dest + "\\" + pfile) && !File.ReadAllBytes(dest + "\\" + pfile).SequenceEqual(File.ReadAllBytes(link))) pfile = docid.ToString() + "_" + pfile;
                         if (File.Exists(link + ".sig"))
                         {
                             if (!File.Exists(dest + "\\" + pfile + ".sig"))

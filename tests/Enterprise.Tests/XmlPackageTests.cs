@@ -251,6 +251,40 @@ namespace Enterprise.Tests
             finally { Certificates.Forget(cert); }
         }
 
+        /// <summary>XML 7 версии with two case documents, not signed by the program, whose files share a name in two folders:
+        /// each Document's AppliedFile is its own file in the zip.</summary>
+        [Fact]
+        public void TechnicalPlanCarriesBothDocumentFilesThatShareAName()
+        {
+            string dir = NewDir();
+            X509Certificate2 cert = Certificates.Make(dir, "TP-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                itUserItem ki;
+                ALLProjectInfoItem project = CaseProject(cert, ALLFileType.ftBuilding, "1", false, out ki);
+                ALLObjectInfoItem building = OutlinedObject(project, aldeLia.ALLObjectType.otBuilding, ":ЗД1");
+                foreach (string folder in new[] { "1", "2" })
+                {
+                    Directory.CreateDirectory(Path.Combine(dir, folder));
+                    File.WriteAllText(Path.Combine(dir, folder, "scan.pdf"), folder);
+                    new ALLDocInfoItem(project.File, -1, "Решение " + folder, -1, "", folder, "", DateTime.Today, DateTime.MinValue, 1, Path.Combine(dir, folder) + "\\scan.pdf",
+                        true, 10296, "", DateTime.MinValue, DateTime.MinValue, false, false, false, false, false, false, false, false, false, false);
+                }
+                string report;
+                Assert.True(Package(() => new xmlTP7.XMLOKS7(new[] { building }).SavePackage(dir + "/", ki, false, DateTime.Today.AddDays(30), false), out report), report);
+                using (var z = Ionic.Zip.ZipFile.Read(Directory.GetFiles(Path.Combine(dir, "XML_package"), "*.zip", SearchOption.AllDirectories).Single()))
+                {
+                    Func<string, MemoryStream> read = n => { var m = new MemoryStream(); z[n].Extract(m); m.Position = 0; return m; };
+                    var files = System.Xml.Linq.XDocument.Load(read(z.EntryFileNames.Single(n => n.EndsWith(".xml") && !n.Contains("/")))).Descendants()
+                        .Where(e => e.Name.LocalName == "Document" && e.Elements().Any(c => c.Name.LocalName == "AppliedFile"))
+                        .Select(e => e.Elements().Single(c => c.Name.LocalName == "Number").Value + " " + new StreamReader(read(e.Elements().Single(c => c.Name.LocalName == "AppliedFile")
+                            .Attribute("Name").Value.Replace('\\', '/'))).ReadToEnd());
+                    Assert.Equal(new[] { "1 1", "2 2" }, files.OrderBy(f => f));
+                }
+            }
+            finally { Certificates.Forget(cert); }
+        }
+
         /// <summary>A building case's project with one outlined building (case target as given), its package made by the writer:
         /// the zip it leaves (each XML's .sig beside it) and the engineer's TP count of the month.</summary>
         static void TechnicalPlan(string target, Func<ALLObjectInfoItem, string, itUserItem, Action> writer)
