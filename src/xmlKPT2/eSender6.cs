@@ -22,9 +22,9 @@ namespace xmlKPT2
             Node = Doc.CreateElement("Sender");
 
             AddAttribute(Doc, Node, "Kod", _code, false);
-            // The Name attribute takes the fio argument, not name; name, appointment, email and
-            // telephone are kept but never written.
-            AddAttribute(Doc, Node, "Name", _fio, true);
+            // The Name attribute takes the name argument; appointment, fio, email and telephone
+            // are kept but never written.
+            AddAttribute(Doc, Node, "Name", _name, true);
             AddAttribute(Doc, Node, "Date_Upload", _date_upload, true);
 
             parent.AppendChild(Node);

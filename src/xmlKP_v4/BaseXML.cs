@@ -132,8 +132,8 @@ namespace xmlKP_v4
             _telephone = telephone;
             Node = Doc.CreateElement("Sender");
                 AddAttribute(Doc, Node, "Kod", _code, false);
-            // Name takes its value from the fio argument, not from name.
-            AddAttribute(Doc, Node, "Name", _fio, true);
+            // Name takes its value from the name argument.
+            AddAttribute(Doc, Node, "Name", _name, true);
             AddAttribute(Doc, Node, "Date_Upload", _date_upload, true);
 
             parent.AppendChild(Node);

@@ -228,9 +228,9 @@ namespace xmlMP
             _telephone = telephone;
             this.Node = Doc.CreateElement("Sender");
             this.AddAttribute(Doc, Node, "Kod", _code, false);
-            // Name takes the person's fio rather than the name argument; appointment, email and
-            // telephone are stored but not written.
-            this.AddAttribute(Doc, Node, "Name", _fio, true);
+            // Name takes the name argument; appointment, fio, email and telephone are stored but
+            // not written.
+            this.AddAttribute(Doc, Node, "Name", _name, true);
             this.AddAttribute(Doc, Node, "Date_Upload", _date_upload, true);
             parent.AppendChild(Node);
         }

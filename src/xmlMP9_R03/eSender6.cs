@@ -27,8 +27,8 @@ namespace xmlMP9_R03
             this._telephone = telephone;
             this.Node = this.Doc.CreateElement("Sender");
             AddAttribute(Doc, Node, "Kod", this._code, false);
-            // The Name attribute takes the fio value, not name.
-            AddAttribute(Doc, Node, "Name", this._fio, true);
+            // The Name attribute takes the name value.
+            AddAttribute(Doc, Node, "Name", this._name, true);
             AddAttribute(Doc, Node, "Date_Upload", this._date_upload, true);
             parent.AppendChild(Node);
         }
