@@ -797,7 +797,7 @@ namespace Enterprise.Tests
             objSUBJECT m = Member(Token());
             Ui.Call(uc, "InitDataFilter", m.F_Subject, m.ID, true);
             string phone = "+7 (900) " + new Random().Next(100, 999) + "-20-30", reply = null;
-            Ui.Dialogs(() => Ui.Call(uc, "toolStripButton1_Click_1", uc, EventArgs.Empty), w =>
+            Ui.Dialogs(() => Ui.Get<ToolStripButton>(uc, "toolStripButton1").PerformClick(), w =>
             {
                 if (Ui.IsMessageBox(w)) { reply = Ui.Text(w); Ui.Press(w, DialogResult.OK); return; }
                 ((frmEditAttribut3)w).ucData1.ucTextValue = phone;
@@ -809,7 +809,7 @@ namespace Enterprise.Tests
                 System.IO.File.ReadAllLines(log));
             // A text the user writes with markup characters arrives as written.
             reply = null;
-            Ui.Dialogs(() => Ui.Call(uc, "toolStripButton1_Click_1", uc, EventArgs.Empty), w =>
+            Ui.Dialogs(() => Ui.Get<ToolStripButton>(uc, "toolStripButton1").PerformClick(), w =>
             {
                 if (Ui.IsMessageBox(w)) { reply = Ui.Text(w); Ui.Press(w, DialogResult.OK); return; }
                 ((frmEditAttribut3)w).ucData1.ucTextValue = phone;

@@ -252,7 +252,7 @@ namespace Enterprise.Tests
             stSUBJECT s = Trainee(Token());
             Show(st, s, "tpEducate");
             bool savesNoDate = true;
-            Ui.Dialogs(() => Ui.Call(Ui.Get<stJob>(st, "stJob1"), "lstStrax_SprActionEvent", xmlControl.euActionType.atAdd), w =>
+            Ui.Dialogs(() => Ui.Get<alvaVel.ucTextGrid>(Ui.Get<stJob>(st, "stJob1"), "lstStrax").btnAdd.PerformClick(), w =>
             {
                 Ui.Get<alvaVel.ucText>(w, "ucNameJob").ucTextValue = "ООО Межевик";
                 var end = Ui.Get<MaskedTextBox>(Ui.Get<alvaVel.ucText>(w, "ucDateStop"), "tbText");
