@@ -132,8 +132,8 @@ namespace xmlKP_v4
             _telephone = telephone;
             Node = Doc.CreateElement("Sender");
                 AddAttribute(Doc, Node, "Kod", _code, false);
-            // Name takes its value from the fio argument, not from name.
-            AddAttribute(Doc, Node, "Name", _fio, true);
+            // Name takes its value from the name argument.
+            AddAttribute(Doc, Node, "Name", _name, true);
             AddAttribute(Doc, Node, "Date_Upload", _date_upload, true);
 
             parent.AppendChild(Node);
@@ -824,6 +824,7 @@ namespace xmlKP_v4
                         if (!doc1.doECP)
                         {
                             newname = spltt2[spltt2.Length - 1];
+                            if (System.IO.File.Exists(dest + "\\" + newname) && !System.Linq.Enumerable.SequenceEqual(System.IO.File.ReadAllBytes(dest + "\\" + newname), System.IO.File.ReadAllBytes(link))) newname = doc1.Id.ToString() + "_" + newname;
                             if (System.IO.File.Exists(link + ".sig"))
                             {
                                 // Files that already exist in dest are not copied again. A first

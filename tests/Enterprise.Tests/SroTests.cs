@@ -797,7 +797,7 @@ namespace Enterprise.Tests
             objSUBJECT m = Member(Token());
             Ui.Call(uc, "InitDataFilter", m.F_Subject, m.ID, true);
             string phone = "+7 (900) " + new Random().Next(100, 999) + "-20-30", reply = null;
-            Ui.Dialogs(() => Ui.Call(uc, "toolStripButton1_Click_1", uc, EventArgs.Empty), w =>
+            Ui.Dialogs(() => Ui.Get<ToolStripButton>(uc, "toolStripButton1").PerformClick(), w =>
             {
                 if (Ui.IsMessageBox(w)) { reply = Ui.Text(w); Ui.Press(w, DialogResult.OK); return; }
                 ((frmEditAttribut3)w).ucData1.ucTextValue = phone;
@@ -807,6 +807,17 @@ namespace Enterprise.Tests
             string log = System.Configuration.ConfigurationManager.AppSettings["smslog"];
             Assert.Contains(phone.Replace("+", "").Replace("(", "").Replace(")", "") + "\tSRO\tСРО не может до вас дозвониться. Свяжитесь с нами, +7 800 000 00 00",
                 System.IO.File.ReadAllLines(log));
+            // A text the user writes with markup characters arrives as written.
+            reply = null;
+            Ui.Dialogs(() => Ui.Get<ToolStripButton>(uc, "toolStripButton1").PerformClick(), w =>
+            {
+                if (Ui.IsMessageBox(w)) { reply = Ui.Text(w); Ui.Press(w, DialogResult.OK); return; }
+                ((frmEditAttribut3)w).ucData1.ucTextValue = phone;
+                ((frmEditAttribut3)w).ucData2.ucTextValue = "Счёт <№ 5> & акт: 1 + 1 < 3";
+                w.DialogResult = DialogResult.OK;
+            });
+            Assert.Contains("<status>1</status>", reply);
+            Assert.Contains(phone.Replace("+", "").Replace("(", "").Replace(")", "") + "\tSRO\tСчёт <№ 5> & акт: 1 + 1 < 3", System.IO.File.ReadAllLines(log));
             uc.FindForm().Close();
             m.Delete();
         }

@@ -208,6 +208,52 @@ namespace Enterprise.Tests
             finally { req.Title.TitleDelete(); }
         }
 
+        [Fact]
+        public void PersonAndOrganizationListsKeepADeletedRowOutWhenFiltered()
+        {
+            reqPersonItem.PersonAdd(AllParamItem.UserId, "Сидоров", "Семён", "Семёнович", "112-233-445 95", "", "",
+                "", "008001001000", "Паспорт", "4500", "123456", new DateTime(2010, 1, 1), "ОВД", "");
+            reqOrganizationItem.OrganizationAdd(AllParamItem.UserId, "ООО Сидоров", new DateTime(2002, 8, 16), "7707083893", "1027700132195", "", "", "");
+            // Удалить the one row of each list, then type a filter that it would match: the list stays empty.
+            var lp = new ucListPerson();
+            var lo = new ucListOrganization();
+            foreach (UserControl l in new UserControl[] { lp, lo })
+                using (Form host = Ui.Host(l))
+                {
+                    Ui.Call(l, "InitData", -1L, false);
+                    var grid = Ui.Get<ucTextGrid>(l, "lstStrax");
+                    grid.dataGrid.Rows[0].Selected = true;
+                    Ui.Dialogs(() => grid.btnDel.PerformClick(), f => Ui.Press(f, DialogResult.Yes));
+                    Ui.Get<ucText>(l, "ucText1").ucTextValue = "Сидоров";
+                    Assert.Empty(grid.dataGrid.Rows.Cast<DataGridViewRow>());
+                }
+            Assert.Empty(reqPersonItem.PersonGetItems(AllParamItem.UserId));
+            Assert.Empty(reqOrganizationItem.OrganizationGetItems(AllParamItem.UserId));
+        }
+
+        [Fact]
+        public void ObjectPartsKeptThroughTheirList()
+        {
+            reqRequest req = reqRequest.AddNew();
+            long id = req.Title.Id_Request;
+            try
+            {
+                // A building's object with a new and a removed part: its parts' «…» opens the list, closed unchanged.
+                reqObjectItem o = reqObjectItem.ObjectAddSmall(id, reqObjectType.land, "002001002000", "77|||||||||||", "77:01:0001001:40");
+                o.ChParts = "01#77:01:0001001:40/1|03#77:01:0001001:40/2";
+                var fo = new frmEditObj1();
+                fo.InitData(o, id, reqStatementGKUType.Gel_Cadnum);
+                using (Form host = Ui.Host(fo))
+                {
+                    Ui.Dialogs(() => Ui.PressSelect(fo, "ChParts"), f => f.Close());
+                    Assert.Equal("Новые:1; Изменяемые:0; Ликвидируемые:1", Ui.Get<ucTextSprCODE>(fo, "ChParts").ucTextValue);
+                    Ui.Get<Button>(fo, "btnSave").PerformClick();
+                }
+                Assert.Equal(o.ChParts, reqObjectItem.ObjectGetItems(id).Single().ChParts);
+            }
+            finally { req.Title.TitleDelete(); }
+        }
+
         /// <summary>A statement with its object, a person as declarant and a boundary plan (a file in the request's
         /// folder) applied, made as the statement dialog makes them.</summary>
         static reqRequest NewStatement()

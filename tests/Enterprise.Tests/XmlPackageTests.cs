@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography.Pkcs;
@@ -189,10 +189,10 @@ namespace Enterprise.Tests
 
         /// <summary>An object of the project with a 30 x 20 outline read from MIF, as the points page's import does.</summary>
         static ALLObjectInfoItem OutlinedObject(ALLProjectInfoItem project, aldeLia.ALLObjectType type, string num, string code = "", double area = double.MinValue, double error = double.MinValue,
-            double depth = double.MinValue, double height = double.MinValue)
+            double depth = double.MinValue, double height = double.MinValue, ALLZUOperation operation = ALLZUOperation.ooNewObject)
         {
             var obj = new ALLObjectInfoItem(project, type);
-            Assert.True(obj.Save(ALLZUOperation.ooNewObject, num, "", code, area, double.MinValue, error, false, "", "",
+            Assert.True(obj.Save(operation, num, "", code, area, double.MinValue, error, false, "", "",
                 "", "", "", -1, "", -1, "", "", -1, depth, height, "", -1, type, "", "", ""));
             string mif = Path.Combine(NewDir(), "obj.mif");
             File.WriteAllText(mif, "Version 300\nDelimiter \",\"\nColumns 1\n  KN Char(40)\nData\n\nRegion 1\n  4\n100 200\n100 230\n120 230\n100 200\n");
@@ -246,6 +246,40 @@ namespace Enterprise.Tests
                     text.Position = 0;
                     var levels = System.Xml.Linq.XDocument.Load(text).Descendants().Where(e => e.Name.LocalName == "Level");
                     Assert.Equal(new[] { "1", "2" }, levels.Select(l => (string)l.Attribute("Number")));
+                }
+            }
+            finally { Certificates.Forget(cert); }
+        }
+
+        /// <summary>XML 7 версии with two case documents, not signed by the program, whose files share a name in two folders:
+        /// each Document's AppliedFile is its own file in the zip.</summary>
+        [Fact]
+        public void TechnicalPlanCarriesBothDocumentFilesThatShareAName()
+        {
+            string dir = NewDir();
+            X509Certificate2 cert = Certificates.Make(dir, "TP-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                itUserItem ki;
+                ALLProjectInfoItem project = CaseProject(cert, ALLFileType.ftBuilding, "1", false, out ki);
+                ALLObjectInfoItem building = OutlinedObject(project, aldeLia.ALLObjectType.otBuilding, ":ЗД1");
+                foreach (string folder in new[] { "1", "2" })
+                {
+                    Directory.CreateDirectory(Path.Combine(dir, folder));
+                    File.WriteAllText(Path.Combine(dir, folder, "scan.pdf"), folder);
+                    new ALLDocInfoItem(project.File, -1, "Решение " + folder, -1, "", folder, "", DateTime.Today, DateTime.MinValue, 1, Path.Combine(dir, folder) + "\\scan.pdf",
+                        true, 10296, "", DateTime.MinValue, DateTime.MinValue, false, false, false, false, false, false, false, false, false, false);
+                }
+                string report;
+                Assert.True(Package(() => new xmlTP7.XMLOKS7(new[] { building }).SavePackage(dir + "/", ki, false, DateTime.Today.AddDays(30), false), out report), report);
+                using (var z = Ionic.Zip.ZipFile.Read(Directory.GetFiles(Path.Combine(dir, "XML_package"), "*.zip", SearchOption.AllDirectories).Single()))
+                {
+                    Func<string, MemoryStream> read = n => { var m = new MemoryStream(); z[n].Extract(m); m.Position = 0; return m; };
+                    var files = System.Xml.Linq.XDocument.Load(read(z.EntryFileNames.Single(n => n.EndsWith(".xml") && !n.Contains("/")))).Descendants()
+                        .Where(e => e.Name.LocalName == "Document" && e.Elements().Any(c => c.Name.LocalName == "AppliedFile"))
+                        .Select(e => e.Elements().Single(c => c.Name.LocalName == "Number").Value + " " + new StreamReader(read(e.Elements().Single(c => c.Name.LocalName == "AppliedFile")
+                            .Attribute("Name").Value.Replace('\\', '/'))).ReadToEnd());
+                    Assert.Equal(new[] { "1 1", "2 2" }, files.OrderBy(f => f));
                 }
             }
             finally { Certificates.Forget(cert); }
@@ -396,6 +430,41 @@ namespace Enterprise.Tests
             finally { Certificates.Forget(cert); }
         }
 
+        /// <summary>Boundary plan v06 of a new parcel beside the parcel whose boundary it changes, each with a source number and a case document
+        /// linked to it (ctrlParcel's document button for the new one) that is not listed for the plan, so no rubric entry ticks it:
+        /// the numbers are written, with no empty Documents beside them.</summary>
+        [Fact]
+        public void BoundaryPlanWritesNoEmptyDocumentsForLinkedDocumentsNotTicked()
+        {
+            string dir = NewDir();
+            X509Certificate2 cert = Certificates.Make(dir, "MD-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                itUserItem ki;
+                ALLProjectInfoItem project = CaseProject(cert, ALLFileType.ftKPT, "1", false, out ki);
+                ALLObjectInfoItem parcel = OutlinedObject(project, aldeLia.ALLObjectType.otParcel, ":ЗУ1");
+                ALLObjectInfoItem changed = OutlinedObject(project, aldeLia.ALLObjectType.otParcel, "77:01:0001001:3", operation: ALLZUOperation.STATE_COADASTRAL_ERROR_CHANGEPARCELBORDER);
+                var doc = new ALLDocInfoItem(project.File, -1, "Решение", -1, "", "5", "", DateTime.Today, DateTime.MinValue, 1, "",
+                    false, 10296, "", DateTime.MinValue, DateTime.MinValue, false, false, false, false, false, false, false, false, false, false);
+                AllProvidingPassVellenixlNumber.Add(parcel.Id, int.MinValue, int.MinValue, "77:01:0001001:3", ALLICNumberType.VellenixlNumber);
+                AllProvidingPassVellenixlNumber.Add(parcel.Id, int.MinValue, doc.Id, "", ALLICNumberType.Document);
+                AllProvidingPassVellenixlNumber.Add(changed.Id, int.MinValue, int.MinValue, "77:01:0001001:2", ALLICNumberType.Base);
+                AllProvidingPassVellenixlNumber.Add(changed.Id, int.MinValue, doc.Id, "", ALLICNumberType.DocNumber);
+                string report;
+                Assert.True(Package(() => new xmlMP.XMLOut6(new[] { parcel }).SavePackage(dir + "/", ki, false, DateTime.Today.AddDays(30), false), out report), report);
+                using (var z = Ionic.Zip.ZipFile.Read(Directory.GetFiles(Path.Combine(dir, "XML_package"), "*.zip", SearchOption.AllDirectories).Single()))
+                {
+                    var text = new MemoryStream();
+                    z[z.EntryFileNames.Single(n => n.EndsWith(".xml") && !n.Contains("/"))].Extract(text);
+                    text.Position = 0;
+                    var numbers = System.Xml.Linq.XDocument.Load(text).Descendants().Where(e => e.Name.LocalName == "ProvidingPassVellenixlNumbers")
+                        .Select(e => e.Parent.Name.LocalName + ": " + string.Join(" ", e.Elements().Select(c => c.Name.LocalName)));
+                    Assert.Equal(new[] { "NewParcel: VellenixlNumber", "ChangeParcel: VellenixlNumber" }, numbers);
+                }
+            }
+            finally { Certificates.Forget(cert); }
+        }
+
         /// <summary>Map-plan v4 of a boundary (_ctrlProjectPlans → XML пакет (версия 5.0): xmlKP_v4.XMLOut.SavePackage): the map-plan and
         /// the statement on boundaries, both checked; the map-plan and the files beside it signed.</summary>
         [Fact]
@@ -537,6 +606,9 @@ namespace Enterprise.Tests
                 else if (f is velriTo._KPTOperationImport)
                 {
                     var sel = Ui.Get<velriTo._ctrlObjectProjectSelect>(f, "selObjProj");
+                    // Imported again: into the variant the first import added.
+                    var variants = Ui.Get<System.Windows.Forms.ComboBox>(sel, "cbExistProj");
+                    if (variants.Items.Count > 0) { variants.SelectedIndex = 0; Ui.Get<System.Windows.Forms.Button>(sel, "btnExistProj").PerformClick(); return; }
                     Ui.Get<System.Windows.Forms.TextBox>(sel, "tbProjName").Text = "Проект КПТ";
                     Ui.Get<System.Windows.Forms.TextBox>(sel, "tbProjVarNum").Text = "1";
                     Ui.Call(sel, "btnNewProj_Click", null, EventArgs.Empty);
@@ -601,7 +673,8 @@ namespace Enterprise.Tests
             Assert.True(file.Del());
         }
 
-        /// <summary>The same plan imported again, each object already in the case kept ("Оставить"): the case keeps one of each, not a second beside it.</summary>
+        /// <summary>The same plan imported again into the same project variant, each object already in the case kept ("Оставить"):
+        /// the case and the variant keep one of each, not a second beside it.</summary>
         [Fact]
         public void KptImportedAgainKeepsTheCaseObjectsWhenAnsweredKeep()
         {
@@ -613,6 +686,7 @@ namespace Enterprise.Tests
                 listed = Import(file, KptXml(), page, velriTo._ctrlObjectPoints.lmTPPoint, System.Windows.Forms.DialogResult.No);
             }
             Assert.Equal(new[] { "77:01:0001001:40", "77:01:0001001:5" }, listed.Select(o => o.zuVellenixlNumber).OrderBy(n => n));
+            Assert.Equal(new[] { "77:01:0001001:40", "77:01:0001001:5" }, file.GetProjectList().Single().GetObjectList(false).Select(o => o.zuVellenixlNumber).OrderBy(n => n));
             Assert.True(file.Del());
         }
 
