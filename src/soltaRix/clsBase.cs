@@ -291,7 +291,7 @@ namespace soltaRix
 
         public static void CheckSMS(string user,string pass,string id)
         {
-            string xml = "XML=<?xml version=\"1.0\" encoding=\"UTF-8\"?>\n<SMS>\n<operations>\n<operation>GETSTATUS</operation>\n</operations>\n<authentification>\n<username>" + SecurityElement.Escape(user)+ "</username>\n<password>" + SecurityElement.Escape(pass) + "</password>\n</authentification>\n<statistics>\n<messageid>msg" + id + "</messageid>\n</statistics>\n</SMS>\n";
+            string xml = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>\n<SMS>\n<operations>\n<operation>GETSTATUS</operation>\n</operations>\n<authentification>\n<username>" + SecurityElement.Escape(user)+ "</username>\n<password>" + SecurityElement.Escape(pass) + "</password>\n</authentification>\n<statistics>\n<messageid>msg" + id + "</messageid>\n</statistics>\n</SMS>\n";
 
             try
             {
@@ -301,7 +301,7 @@ namespace soltaRix
                 request.ContentType = "application/x-www-form-urlencoded";
                 // кодировка
                 UTF8Encoding encoding = new UTF8Encoding();
-                byte[] requestBytes = encoding.GetBytes("XML=" + Uri.EscapeDataString(xml.Substring(4)));
+                byte[] requestBytes = encoding.GetBytes("XML=" + Uri.EscapeDataString(xml));
                 request.ContentLength = requestBytes.Length;
 
                 // Записываем запрос, отправляем данные
@@ -331,7 +331,7 @@ namespace soltaRix
 
         public static void SendSMS(string number,string text,string user,string pass,string id,string podp)
         {
-            string xml = "XML=<?xml version=\"1.0\" encoding=\"UTF-8\"?>\n<SMS>\n<operations>\n<operation>SEND</operation>\n</operations>\n<authentification>\n<username>" + 
+            string xml = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>\n<SMS>\n<operations>\n<operation>SEND</operation>\n</operations>\n<authentification>\n<username>" + 
                 SecurityElement.Escape(user) + "</username>\n<password>" + SecurityElement.Escape(pass) + "</password>\n</authentification>\n<message>\n<sender>" + SecurityElement.Escape(podp)+ 
                 "</sender>\n<text>" + SecurityElement.Escape(text) + "</text>\n</message>\n<numbers>\n<number messageID=\"msg" + id + "\">" + SecurityElement.Escape(number) + 
                 "</number>\n</numbers>\n</SMS>\n";
@@ -344,7 +344,7 @@ namespace soltaRix
                 request.ContentType = "application/x-www-form-urlencoded";
                 // кодировка
                 UTF8Encoding encoding = new UTF8Encoding();
-                byte[] requestBytes = encoding.GetBytes("XML=" + Uri.EscapeDataString(xml.Substring(4)));
+                byte[] requestBytes = encoding.GetBytes("XML=" + Uri.EscapeDataString(xml));
                 request.ContentLength = requestBytes.Length;
 
                 // Записываем запрос, отправляем данные
