@@ -24,7 +24,8 @@ namespace soltaRix
         public static objSUBJECT_DESC GetDesc(long id)
         {
             objSUBJECT_DESC ret = null;
-            SqlConnection Conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection Conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand Cmd = Conn.CreateCommand();
 
             Cmd.CommandType = System.Data.CommandType.StoredProcedure;
@@ -37,6 +38,7 @@ namespace soltaRix
                 ret = new objSUBJECT_DESC((long)Rdr["id_subject"], Rdr["description"].ToString());
             }
             Rdr.Close();
+            }
             // Two callers at the same time can both find no row and both try to insert one.
             if (ret == null) ret = objSUBJECT_DESC.Add(id, "");
             return ret;
@@ -47,14 +49,15 @@ namespace soltaRix
         /// </summary>
         public static objSUBJECT_DESC Add(long id_subject, string desc)
         {
-            SqlConnection Conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection Conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand Cmd = Conn.CreateCommand();
             Cmd.CommandType = System.Data.CommandType.StoredProcedure;
             Cmd.CommandText = "objSubDescAdd";
             Cmd.Parameters.Add("@id_subject", System.Data.SqlDbType.BigInt).Value = id_subject;
             Cmd.Parameters.Add("@description", System.Data.SqlDbType.NVarChar).Value = desc;
             Cmd.ExecuteNonQuery();
-            Conn.Close();
+            }
             return new objSUBJECT_DESC(id_subject, desc);
         }
 
@@ -63,14 +66,15 @@ namespace soltaRix
         /// </summary>
         public void Update(string desc)
         {
-            SqlConnection Conn = Connections.GetNewConnectionDATA();
+            using (SqlConnection Conn = Connections.GetNewConnectionDATA())
+            {
             SqlCommand Cmd = Conn.CreateCommand();
             Cmd.CommandType = System.Data.CommandType.StoredProcedure;
             Cmd.CommandText = "objSubDescUpdate";
             Cmd.Parameters.Add("@id_subject", System.Data.SqlDbType.BigInt).Value = this.ID_SUBJECT;
             Cmd.Parameters.Add("@description", System.Data.SqlDbType.NVarChar).Value = desc;
             Cmd.ExecuteNonQuery();
-            Conn.Close();
+            }
             _desc = desc;
         }
 
