@@ -278,7 +278,7 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { name + "||Иванов|||Свои", renamed + "||Иванов|||Неактивное", "" }, seen.ToArray());
         }
 
-        /// <summary>Члены других СРО: the web base's members of the SRO chosen above the list; one is added, changed (do-not-disturb too) and deleted.</summary>
+        /// <summary>Члены других СРО: the web base's members of the SRO chosen above the list; one is added, changed (do-not-disturb too) and deleted with the list's Добавить, Изменить and Удалить.</summary>
         [Fact]
         public void MemberOfAnotherSroIsAddedChangedAndDeleted()
         {
@@ -292,9 +292,10 @@ namespace Enterprise.Tests
                 {
                     ToolStripButton pick = Ui.Get<ToolStripButton>(Ui.Get<Control>(list, "ucListSro"), "btnSelect");
                     if (pick.Enabled) pick.PerformClick();
-                    foreach (var a in new[] { xmlControl.euActionType.atAdd, xmlControl.euActionType.atEdit, xmlControl.euActionType.atDel })
+                    var grid = Ui.Get<alvaVel.ucTextGrid>(list.ucCompanyStrax1, "lstStrax");
+                    foreach (ToolStripButton b in new[] { grid.btnAdd, grid.btnEdit, grid.btnDel })
                     {
-                        Ui.Call(list.ucCompanyStrax1, "lstStrax_SprActionEvent", a);
+                        b.PerformClick();
                         seen.Add(string.Join(";", Rows(list.ucCompanyStrax1)) + " / " + string.Join(";",
                             webSUBJECT.GetSUBJECTListFilial(sro.ID_FILIAL).Select(m => m + " " + m.Login_Subject + " " + m.Tel_Subject + " " + m.DontDisturb)));
                     }
