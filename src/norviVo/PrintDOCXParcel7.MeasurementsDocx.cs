@@ -61,6 +61,7 @@ namespace norviVo
             table2.Rows[0].Cells[0].Paragraphs.First().FontSize(12);
             table2.Rows[0].Cells[0].Paragraphs.First().Bold();
             table2.Rows[0].Cells[0].Paragraphs.First().Alignment = Alignment.center;
+            if (markbeg) table2.Rows[0].Cells[0].Paragraphs.First().AppendBookmark("_TOREF$BEG$00004");
             
             table2.Rows[0].Cells[0].SetBorder(
                 TableCellBorderType.Right,

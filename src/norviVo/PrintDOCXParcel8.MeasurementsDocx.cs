@@ -65,6 +65,7 @@ namespace norviVo
             // Linq's First throws on an empty sequence. Font, size and bold apply to the appended
             // run, while Alignment is set on the whole paragraph.
             p.Rows[0].Cells[0].Paragraphs.First().Append("Сведения о выполненных измерениях и расчетах").Font(new FontFamily("Times New Roman")).FontSize(12d).Bold().Alignment = Alignment.center;
+            if (markbeg) p.Rows[0].Cells[0].Paragraphs.First().AppendBookmark("_TOREF$BEG$00004");
             p.Rows[0].Cells[0].SetBorder(Novacode.TableCellBorderType.Right, new Novacode.Border(Novacode.BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black));
             p.Rows[0].Cells[0].SetBorder(Novacode.TableCellBorderType.Left, new Novacode.Border(Novacode.BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black));
             p.Rows[0].Cells[0].SetBorder(Novacode.TableCellBorderType.Top, new Novacode.Border(Novacode.BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black));

@@ -14,7 +14,7 @@ namespace norviVo
         /// The sections cover the coordinate method, point accuracy for plots and for their parts,
         /// and area accuracy for plots and for their parts. The table is appended to the document,
         /// with one more paragraph after it. Every section always gets its heading rows, even when
-        /// its list has no rows. docdir and markbeg are not read in this body.
+        /// its list has no rows. docdir is not read in this body.
         /// </summary>
         public void DOCX_CalcData(DocX document, CalcData_NMP aCalcData, string docdir, bool markbeg, bool markend)
         {
@@ -60,6 +60,7 @@ namespace norviVo
             t.Rows[0].MergeCellsEmpty(0, 4);
             t.Rows[0].Cells[0].Paragraphs.First().Append("Сведения о выполненных измерениях и расчетах").Font(new FontFamily("Times New Roman")).
             FontSize(12).Bold().Alignment = Alignment.center;
+            if (markbeg) t.Rows[0].Cells[0].Paragraphs.First().AppendBookmark("_TOREF$BEG$00004");
             // Each header cell gets all four borders, so header blocks look closed no matter what
             // the neighbouring rows have.
             t.Rows[0].Cells[0].SetBorder(TableCellBorderType.Right, new Novacode.Border(BorderStyle.Tcbs_single, BorderSize.one, 0, Color.Black));

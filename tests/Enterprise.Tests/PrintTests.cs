@@ -375,6 +375,34 @@ namespace Enterprise.Tests
             }
         }
 
+        [Fact]
+        public void MeasurementsOfABoundaryPlanMarkWhereTheirSectionBeginsAndEnds()
+        {
+            var printers = new Action<Novacode.DocX, CalcData_NMP>[] {
+                (d, c) => new PrintDOCXParcel7().DOCX_CalcData(d, c, "", true, true),
+                (d, c) => new PrintDOCXParcel8().DOCX_CalcData(d, c, "", true, true),
+                (d, c) => new PrintDOCXParcel9().DOCX_CalcData(d, c, "", true, true) };
+            foreach (var print in printers)
+            {
+                var data = new CalcData_NMP();
+                data.MetodList.AddRow("-", "-", "-");
+                data.TochList.AddRow("-", "-", "-");
+                data.TochPartList.AddRow("-", "-", "-", "-");
+                data.TochSQList.AddRow("-", "-", "-", "-");
+                data.TochSQPartList.AddRow("-", "-", "-", "-", "-");
+                string docx = Temp("calc.docx");
+                Novacode.DocX doc = Novacode.DocX.Create(docx);
+                print(doc, data);
+                doc.Save();
+                using (WordprocessingDocument w = WordprocessingDocument.Open(docx, false))
+                {
+                    var marks = w.MainDocumentPart.Document.Body.Descendants<W.BookmarkStart>().Select(b => b.Name.Value).ToList();
+                    Assert.Contains("_TOREF$BEG$00004", marks);
+                    Assert.Contains("_TOREF$END$00004", marks);
+                }
+            }
+        }
+
         [Theory]
         [InlineData(0)]
         [InlineData(2)]
