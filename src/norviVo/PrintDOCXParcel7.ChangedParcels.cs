@@ -206,8 +206,8 @@ namespace norviVo
                 {
                     PartCount++;
                     string char_obj = "";
-                    if (inchild.zuName == ALLZUName.EntryConditionalParcel) char_obj = "Условный участок";
-                    if (inchild.zuName == ALLZUName.EntrySeparateParcel) char_obj = "Обособленный участок";
+                    if (inchild.zuName == ALLZUName.onConditional) char_obj = "Условный участок";
+                    if (inchild.zuName == ALLZUName.onDetached) char_obj = "Обособленный участок";
                     nwZu.PartZuList.AddRow(new string[] { PartCount.ToString(), RT(inchild.zuVellenixlNumber), DTS(inchild.zuSquareStr), DTS(inchild.zuErrorSquareStr), RT(char_obj) });
                     isIsx = true;
                 }

@@ -270,8 +270,8 @@ namespace norviVo
                     i1++;
                     string s1 = "";
                     // Children that are neither conditional nor detached get an empty description.
-                    if (itemDel.zuName == ALLZUName.Условный) s1 = "Условный участок";
-                    if (itemDel.zuName == ALLZUName.Обособленный) s1 = "Обособленный участок";
+                    if (itemDel.zuName == ALLZUName.onConditional) s1 = "Условный участок";
+                    if (itemDel.zuName == ALLZUName.onDetached) s1 = "Обособленный участок";
                     item.PartZuList.AddRow(new string[] {
                         i1.ToString(),
                         RT(itemDel.zuVellenixlNumber),

@@ -240,9 +240,8 @@ namespace norviVo
                 {
                     n++;
                     var visch = "";
-                    // Labels are assigned exactly as written here.
-                    if (ch.zuName == ALLZUName.ОбособленныйУчасток) visch = "Условный участок";
-                    if (ch.zuName == ALLZUName.УсловныйУчасток) visch = "Обособленный участок";
+                    if (ch.zuName == ALLZUName.onConditional) visch = "Условный участок";
+                    if (ch.zuName == ALLZUName.onDetached) visch = "Обособленный участок";
                     ZUZU.PartZuList.AddRow(new[] { n.ToString(), RT(ch.zuVellenixlNumber), DTS(ch.zuSquareStr), DTS(ch.zuErrorSquareStr), RT(visch) });
                     first = true;
                 }

@@ -403,6 +403,36 @@ namespace Enterprise.Tests
             }
         }
 
+        [Fact]
+        public void ChangedParcelsOfABoundaryPlanNameTheKindOfTheirChildParcels()
+        {
+            ALLFileInfoItem file = Case(ALLFileType.ftParcel);
+            ALLObjectInfoItem parcel = Building(file, ALLProjectType.ptLandMan, ALLObjectType.otParcel, ":ЗУ1");
+            AllPrevVellenixlNumber.Add(parcel.Id, ":ЗУ1", ALLICFileType.ftZU);
+            foreach (string code in new[] { "03", "04" })
+                new ALLObjectInfoItem(parcel.Project, ALLObjectType.otParcel).Save(ALLZUOperation.ooNewObject, ":ЗУ1(" + code + ")", "", code,
+                    double.MinValue, double.MinValue, double.MinValue, false, "", "", "", "", "", -1, "", -1, "", "", -1,
+                    double.MinValue, double.MinValue, "", parcel.Id, ALLObjectType.otParcel, "", "", "");
+            var sections = new CheckedListBox();
+            var mp = new ZUSostavMP(sections, false, false, false, false, false, false, false, false, false, false);
+            // the parts table is written in the HTML layout, from the template in the DOT folder beside the program
+            string dot = Path.GetDirectoryName(Temp("DOT"));
+            Directory.CreateDirectory(Path.Combine(dot, "HTML"));
+            File.WriteAllText(Path.Combine(dot, "HTML", "6.Сведения об изменяемых участках.html"), "<table>\n[1]\n[2]\n[3]\n</table>\n");
+            var p7 = new PrintDOCXParcel7(); var p8 = new PrintDOCXParcel8(); var p9 = new PrintDOCXParcel9();
+            foreach (object p in new object[] { p7, p8, p9 }) Ui.Set(p, "_basepath", dot);
+            var printers = new Func<HTMLFile>[] {
+                () => p7.DOCX_PrintChangeZuDataMP<HTMLFile>(null, new[] { parcel }, sections, mp, "1", true, true),
+                () => p8.DOCX_PrintChangeZuDataMP<HTMLFile>(null, new[] { parcel }, sections, mp, "1", true, true),
+                () => p9.DOCX_PrintChangeZuDataMP<HTMLFile>(null, new[] { parcel }, sections, mp, "1", true, true) };
+            foreach (var print in printers)
+            {
+                string[] rows = string.Join("\n", print().Source).Split(new[] { "</tr>" }, StringSplitOptions.None);
+                Assert.Contains(rows, r => r.Contains(":ЗУ1(03)") && r.Contains("Условный участок"));
+                Assert.Contains(rows, r => r.Contains(":ЗУ1(04)") && r.Contains("Обособленный участок"));
+            }
+        }
+
         [Theory]
         [InlineData(0)]
         [InlineData(2)]
