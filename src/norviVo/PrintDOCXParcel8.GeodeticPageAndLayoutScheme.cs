@@ -383,16 +383,18 @@ namespace norviVo
                         }
                     }
                     // обработка всех объетов в буффере
+                    bool markselectionBase = _markselection;
                     foreach (ALLObjectInfoItem item in _dictSrcParcel.Values)
                     {
                         // отсечка КН ранее обрабатывались
                         double cx = item.CenterX;
                         double cy = item.CenterY;
+                        _markselection = markselectionBase;
                         foreach (ALLObjectInfoItem itm in arrObjSel)
                         {
-                            // Once any buffered source matches a selected object, or any object of
-                            // the project, by vellenixl number, _markselection stays false. It
-                            // then applies to every later item too.
+                            // A buffered source that matches a selected object, or any object of
+                            // the project, by vellenixl number gets _markselection false; it is
+                            // restored for the next item.
                             if (item.zuVellenixlNumber == itm.zuVellenixlNumber)
                                 _markselection = false;
                         }

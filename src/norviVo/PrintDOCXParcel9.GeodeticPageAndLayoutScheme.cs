@@ -351,12 +351,14 @@ namespace norviVo
                         }
                     }
                     // Source parcels that still exist among the selected parcels, or anywhere in
-                    // the project, turn off the unchanged-label flag. Once it is turned off, it
-                    // stays off for the parcels that follow in the loop.
+                    // the project, turn off the unchanged-label flag. It is restored before each
+                    // source parcel, so a match turns it off for that parcel only.
+                    bool useLabelNoChangedBase = useLabelNoChanged;
                     foreach (ALLObjectInfoItem itemSrc in _dictSrcParcel.Values)
                     {
                         double centerXSrc = itemSrc.CenterX;
                         double centerYSrc = itemSrc.CenterY;
+                        useLabelNoChanged = useLabelNoChangedBase;
                         foreach (ALLObjectInfoItem itemObjSel in arrObjSel)
                         {
                             if (itemSrc.zuVellenixlNumber == itemObjSel.zuVellenixlNumber)
