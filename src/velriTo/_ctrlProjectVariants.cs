@@ -17,7 +17,7 @@ namespace velriTo
             InitializeComponent();
 
             // The event is static, so changes to projects of every open file reach this control.
-            // The handler filters them by project type only.
+            // The handler keeps those of the shown file and its project type.
             ALLProjectInfoItem.ItemChangedEvent += new ALLProjectInfoItem.ChangedEventHandler(ZUDProjectInfoItem_ItemChangedEvent);
             this.Disposed += delegate { ALLProjectInfoItem.ItemChangedEvent -= new ALLProjectInfoItem.ChangedEventHandler(ZUDProjectInfoItem_ItemChangedEvent); };
 
@@ -171,7 +171,7 @@ namespace velriTo
 
         private void ZUDProjectInfoItem_ItemChangedEvent(ALLProjectInfoItem item, ALLICReason reason)
         {
-            if (projectType != item.prjType) return;
+            if (projectType != item.prjType || curZUDFile == null || item.File.Id != curZUDFile.Id) return;
             switch (reason)
             {
                 case ALLICReason.Added:

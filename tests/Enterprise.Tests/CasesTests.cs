@@ -823,6 +823,20 @@ namespace Enterprise.Tests
                 Ui.Get<TextBox>(sel, "tbProjName").Text = "Вариант раздела";
                 Ui.Call(sel, "btnNewProj_Click", sel, EventArgs.Empty);
                 Assert.Equal(1, Ui.Get<aldeLia.ZUDPropGrid>(variants, "pgProjVar").DataRowsCount);
+
+                // A new variant's window of another case stays open while the page shows this case: saved, it is not listed here.
+                var other = new ALLFileInfoItem(ALLFileType.ftParcel, "Другое");
+                other.Save(Unique("В-"), "Другое", -1, -1, -1, "", -1, DateTime.MinValue, "", "", "", "", DateTime.MinValue, "");
+                ((IALLPropPage<ALLFileInfoItem>)variants).RefreshPage(other, null);
+                Ui.Get<aldeLia.ZUDPropGrid>(variants, "pgProjVar").DoPropEvent(ZUDPropActions.Edit);
+                var form = Ui.Get<velriTo._ctrlProject>(Application.OpenForms.OfType<velriTo._frmEditProject>().Single(), "ctrlProject");
+                ((IALLPropPage<ALLFileInfoItem>)variants).RefreshPage(file, null);
+                Ui.Get<alvaVel.ucText>(form, "ucVarName").ucTextValue = "Вариант другого дела";
+                Ui.Get<alvaVel.ucText>(form, "ucVarNumber").ucTextValue = "1";
+                Ui.Get<Button>(form, "btnProjSave").PerformClick();
+                Assert.Equal(1, Ui.Get<aldeLia.ZUDPropGrid>(variants, "pgProjVar").DataRowsCount);
+                Assert.Equal("Вариант другого дела", other.GetProjectList().Single().prjName);
+                Assert.True(other.Del());
             }
             Assert.True(file.Del());
         }
