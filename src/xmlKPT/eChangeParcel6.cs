@@ -72,7 +72,6 @@ namespace xmlKPT
                    
                     if (doc1 != null)
                     {
-                        notDocS = true;
                         notEmptyProvidingPassVellenixlNumbers = true;
                         string s = doc1.doDocName;
                         // Empty or null name, series and number fall back to "б/н", the issuing
@@ -111,6 +110,7 @@ namespace xmlKPT
                             {
                                 if (d.SelectUse && d.Doc.Id == doc1.Id)
                                 {
+                                    notDocS = true;
                                     AddDocument(doc, Docs, "Document", d.SelectItem.Code, s, s1, s2, s5, s6, s4, "558403170000", d.SelectCountPages.ToString(), d.SelectLink, dest, s9, s7, s8, d.Doc.Id,d.Doc);    
                                 }
                             }
@@ -122,9 +122,8 @@ namespace xmlKPT
 
                 }
 
-                // Documents and the parent flag are kept on finding the document record, not on
-                // writing it, so an empty Documents element can appear when none of the found
-                // documents is ticked.
+                // The parent flag is kept on finding the document record; Documents only on
+                // writing one, so no empty Documents element appears when none is ticked.
                 if (notDocS) ProvCadNum.AppendChild(Docs);
             }
 

@@ -358,7 +358,6 @@ namespace xmlKPT
                             if (helpDoc != null)
                             {
                                 haveChildren = true;
-                                haveChildren1 = true;
                                 #region Кадастровые номера объекта недвижимости - Документы
 
                                 string names = helpDoc.doDocName;
@@ -402,25 +401,28 @@ namespace xmlKPT
                                     scaledoc = String.Empty;
                                 // A document is written only when it is selected in frmRub and its
                                 // Id matches helpDoc. An unselected document still sets
-                                // haveChildren and haveChildren1 above, so Documents can be
-                                // appended empty.
+                                // haveChildren above, but not haveChildren1, so Documents is
+                                // never appended empty.
                                 foreach (usListDocMulti t1 in frmRub.SelectListDoc)
                                 {
                                     if (t1.Doc != null)
                                         if (t1.SelectUse)
                                             if (t1.Doc.Id == helpDoc.Id)
+                                            {
+                                                haveChildren1 = true;
                                                 AddDocument(doc, nodeDocuments, "Document", t1.SelectItem.Code, names,
                                                     series, numbers, datedocss, startdate, issueorganames,
                                                     "558403170000",
                                                     t1.SelectCountPages.ToString(),
                                                     t1.SelectLink, dest, scaledoc, datecr, dateup, t1.Doc.Id, t1.Doc);
+                                            }
                                 }
 
                                 #endregion
                             }
                         }
-                        // The Documents element goes in only when some record resolved to a
-                        // document.
+                        // The Documents element goes in only when some resolved document was
+                        // written into it.
                         if (haveChildren1) nodeProvidingPassVellenixlNumbers.AppendChild(nodeDocuments);
                     }
 

@@ -264,7 +264,6 @@ namespace xmlKPT
                     ALLDocInfoItem item2 = ALLDocInfoItem.GetDoc(obj.FileParent, number5.Id_Doc);
                     if (item2 != null)
                     {
-                        flag2 = true;
                         cond = true;
                         string doDocName = item2.doDocName;
                         // Empty or null name, series and number are replaced with a fixed
@@ -322,12 +321,13 @@ namespace xmlKPT
                         {
                             if ((multi.Doc != null) && multi.SelectUse && (multi.Doc.Id == item2.Id))
                             {
+                                flag2 = true;
                                 this.AddDocument(doc, node5, "Document", multi.SelectItem.Code, doDocName, doDocSeries, doDocNum, doDocDate, startDate, doIssueOrgName, "558403170000", multi.SelectCountPages.ToString(), multi.SelectLink, dest, scaleDoc, dateCreate, dateUpdate, multi.Doc.Id, multi.Doc);
                             }
                         }
                     }
                 }
-                // Documents is attached only when at least one referenced record was found.
+                // Documents is attached only when at least one found record was written into it.
                 if (flag2)
                 {
                     newChild.AppendChild(node5);

@@ -20,7 +20,7 @@ namespace xmlKPT2
             Node.AppendChild( no_VellenixlBlock );
             XmlNode no_ProvidingPassVellenixlNumbers = Doc.CreateElement( "ProvidingPassVellenixlNumbers" );
             // isExist decides whether ProvidingPassVellenixlNumbers is appended; it is set by any
-            // source number or found document, so an element with no children is never written.
+            // source number or found document, even one that no selection ticks.
             bool isExist = false;
             // GetAllProvidingPassVellenixlNumber   кадастровый номер ЗУ, по которому создавалась, объединялась или разделялась, 
             //                                      или перераспределялась, или был образован контур
@@ -76,9 +76,8 @@ namespace xmlKPT2
                     kiCommonType.ALLDocInfoItem d = kiCommonType.ALLDocInfoItem.GetDoc( obj.FileParent, ppp.Id_Doc );
                     if( d != null )
                     {
-                        // Documents is attached when at least one document was found, even if no
-                        // selection matched and the element stays empty.
-                        isNoDoc_id = true;
+                        // Documents is attached only when a selection below matched, so it never
+                        // stays empty.
                         isExist = true;
                         string doDocName = d.doDocName;
                         // Empty or null name, series and number fall back to "б/н", the issuing
@@ -122,6 +121,7 @@ namespace xmlKPT2
                             {
                                 if( o.SelectUse & o.Doc.Id == d.Id )
                                 {
+                                    isNoDoc_id = true;
                                     AddDocument(
                                         doc, 
                                         no_Documents,
