@@ -245,7 +245,6 @@ namespace xmlMP9
                             ALLDocInfoItem docum = ALLDocInfoItem.GetDoc(((ALLBaseInfoItem)obj.FileParent), item.Id_Doc);
                             if (docum != null)
                             {
-                                bl1 = true;
                                 bl = true;
                                 string name = docum.doDocName;
                                 // A missing name, series or number is written as "б/н", and a
@@ -283,13 +282,14 @@ namespace xmlMP9
                                 {
                                     if ((doc1.Doc != null) && (doc1.SelectUse) && (((ALLBaseInfoItem)doc1.Doc).Id == ((ALLBaseInfoItem)docum).Id))
                                     {
+                                        bl1 = true;
                                         AddDocument(doc, node1, "Document", doc1.SelectItem.Code, name, series, num, date, startdate, issue, "558403170000", doc1.SelectCountPages.ToString(),doc1.SelectLink, dest, scale, createdate, updatedate, ((ALLBaseInfoItem)doc1.Doc).Id, doc1.Doc);
                                     }
                                 }
                             }
                         }
-                        // The Documents element is attached when at least one document record was
-                        // found for the contour.
+                        // The Documents element is attached when at least one document record of
+                        // the contour was written into it.
                         if (bl1) node.AppendChild(node1);
                     }
                     // ProvidingPassVellenixlNumbers is attached only when at least one kind
@@ -389,7 +389,6 @@ namespace xmlMP9
                             ALLDocInfoItem docum = ALLDocInfoItem.GetDoc(((ALLBaseInfoItem)obj.FileParent), item.Id_Doc);
                             if (docum != null)
                             {
-                                bl1 = true;
                                 bl2 = true;
                                 string name = docum.doDocName;
                                 if ((name == string.Empty) || (name == null)) name = "б/н";
@@ -418,6 +417,7 @@ namespace xmlMP9
                                 {
                                     if ((doc1.Doc != null) && (doc1.SelectUse) && (((ALLBaseInfoItem)doc1.Doc).Id == ((ALLBaseInfoItem)docum).Id))
                                     {
+                                        bl1 = true;
                                         AddDocument(doc, node1, "Document", doc1.SelectItem.Code, name, series, num, date, startdate, issue, "558403170000", doc1.SelectCountPages.ToString(), doc1.SelectLink, dest, scale, createdate, updatedate, ((ALLBaseInfoItem)doc1.Doc).Id, doc1.Doc);
                                     }
                                 }

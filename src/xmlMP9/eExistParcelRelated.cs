@@ -114,7 +114,6 @@ namespace xmlMP9
                         ALLDocInfoItem d = ALLDocInfoItem.GetDoc(obj.FileParent, p.Id_Doc);
                         if (d != null)
                         {
-                            as_Document = true;
                             as_ProvidingPassVellenixlNumbers = true;
 
                             string NameDoc = d.doDocName;
@@ -149,6 +148,7 @@ namespace xmlMP9
                                 {
                                     if ((dm.SelectUse) && (dm.Doc.Id == d.Id))
                                     {
+                                        as_Document = true;
                                         AddDocument(doc, Documents, "Document",
                                         dm.SelectItem.Code,
                                         NameDoc, NumSeriesDoc,
@@ -161,8 +161,8 @@ namespace xmlMP9
                             }                            
                         }
                     }
-                    // as_Document is set as soon as the document resolves, even if no form row was
-                    // ticked. An empty Documents element can therefore be appended.
+                    // as_Document is set only when a ticked form row wrote the document, so
+                    // Documents is never appended empty.
                     if (as_Document) ProvidingPassVellenixlNumbers.AppendChild(Documents);
                 }
 
@@ -495,7 +495,6 @@ namespace xmlMP9
                         ALLDocInfoItem d = ALLDocInfoItem.GetDoc(obj.FileParent, p.Id_Doc);
                         if (d != null)
                         {
-                            as_Doc = true;
                             as_ProvidingPassVellenixlNumbers = true;
 
                             string NameDoc = d.doDocName;
@@ -523,6 +522,7 @@ namespace xmlMP9
                                 {
                                     if ((dm.SelectUse) && (dm.Doc.Id == d.Id))
                                     {
+                                        as_Doc = true;
                                         AddDocument(doc, Documents, "Document",
                                             dm.SelectItem.Code,
                                             NameDoc, NumSeriesDoc,

@@ -346,7 +346,6 @@ namespace xmlMP9
                     // Documents node as needed.
                     if (itemZU != null)
                     {
-                        need = true;
                         needNodeProviding = true;
                         string docname = itemZU.doDocName;
                         // Empty name, series and number are replaced by "б/н" and an empty issuing
@@ -386,14 +385,15 @@ namespace xmlMP9
                             scale_doc = string.Empty;
 
                         // A document is written only if the rubric form lists it as selected with
-                        // the same Id; a resolved document that was not selected adds nothing,
-                        // although the Documents node is still attached.
+                        // the same Id; a resolved document that was not selected adds nothing and
+                        // does not mark the Documents node as needed.
                         foreach (kiCommonType.usListDocMulti itm in frmRub.SelectListDoc)
                         {
                             if (itm.Doc != null)
                             {
                                 if (itm.SelectUse == true && itm.Doc.Id == itemZU.Id)
                                 {
+                                    need = true;
                                     AddDocument(doc, nDocs, "Document",
                                     itm.SelectItem.Code,
                                     docname,
