@@ -700,9 +700,9 @@ namespace xmlTP
                     // These are independent ifs on one enum value, so at most one matches. A type
                     // not listed leaves Obj_Kind empty. Building and Bulding are separate enum
                     // members with different codes.
-                    if (ai.objType == aldeLia.ALLObjectType.otBuilding) Obj_Kind.InnerText = "002001003000";
-                    if (ai.objType == aldeLia.ALLObjectType.otConstruction) Obj_Kind.InnerText = "002001002000";
-                    if (ai.objType == aldeLia.ALLObjectType.otFlat) Obj_Kind.InnerText = "002001004000";
+                    if (ai.objType == aldeLia.ALLObjectType.otBuilding) Obj_Kind.InnerText = "002001002000";
+                    if (ai.objType == aldeLia.ALLObjectType.otConstruction) Obj_Kind.InnerText = "002001004000";
+                    if (ai.objType == aldeLia.ALLObjectType.otFlat) Obj_Kind.InnerText = "002001003000";
                     if (ai.objType == aldeLia.ALLObjectType.otUncomplited) Obj_Kind.InnerText = "002001005000";
                     Realty_Object.AppendChild(Obj_Kind);
 

@@ -533,15 +533,15 @@ namespace xmlTP6
                 XmlNode node86 = base.Doc.CreateElement("Obj_Kind");
                 if (item.objType == aldeLia.ALLObjectType.otBuilding)
                 {
-                    node86.InnerText = "002001003000";
+                    node86.InnerText = "002001002000";
                 }
                 if (item.objType == aldeLia.ALLObjectType.otConstruction)
                 {
-                    node86.InnerText = "002001002000";
+                    node86.InnerText = "002001004000";
                 }
                 if (item.objType == aldeLia.ALLObjectType.otFlat)
                 {
-                    node86.InnerText = "002001004000";
+                    node86.InnerText = "002001003000";
                 }
                 if (item.objType == aldeLia.ALLObjectType.otUncomplited)
                 {

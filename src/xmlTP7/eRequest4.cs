@@ -770,9 +770,9 @@ namespace xmlTP7
 				// ----------------------------
 				// Реквизиты формируются на основе РТУ
 				// ----------------------------
-				if (item.objType == aldeLia.ALLObjectType.otBuilding) Obj_Kind.InnerText = "002001003000";
-				if (item.objType == aldeLia.ALLObjectType.otConstruction) Obj_Kind.InnerText = "002001002000";
-				if (item.objType == aldeLia.ALLObjectType.otFlat) Obj_Kind.InnerText = "002001004000";
+				if (item.objType == aldeLia.ALLObjectType.otBuilding) Obj_Kind.InnerText = "002001002000";
+				if (item.objType == aldeLia.ALLObjectType.otConstruction) Obj_Kind.InnerText = "002001004000";
+				if (item.objType == aldeLia.ALLObjectType.otFlat) Obj_Kind.InnerText = "002001003000";
 				if (item.objType == aldeLia.ALLObjectType.otUncomplited) Obj_Kind.InnerText = "002001005000";
 				
 				Realty_Object.AppendChild(Obj_Kind);

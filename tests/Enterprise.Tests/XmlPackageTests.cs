@@ -378,6 +378,32 @@ namespace Enterprise.Tests
                 Assert.Single(z.EntryFileNames, n => n.StartsWith("PlanPosition") && n.EndsWith(".jpg"));
         }
 
+        /// <summary>The registration request of the technical plan writers (eRequest4 of xmlTP, xmlTP6 and xmlTP7, which no menu
+        /// builds): a building, a construction and a premises get their kind codes of the registry's list (dictObjKind).</summary>
+        [Fact]
+        public void TechnicalPlanRequestGivesEachObjectItsKindCode()
+        {
+            string dir = NewDir();
+            X509Certificate2 cert = Certificates.Make(dir, "TP-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                itUserItem ki;
+                ALLProjectInfoItem project = CaseProject(cert, ALLFileType.ftBuilding, "1", true, out ki);
+                ALLObjectInfoItem[] objs = new[] { aldeLia.ALLObjectType.otBuilding, aldeLia.ALLObjectType.otConstruction, aldeLia.ALLObjectType.otFlat }
+                    .Select(t => OutlinedObject(project, t, ":1")).ToArray();
+                var frm = new xmlTP7.frmRubric7(project.File);
+                frm.InitDoc("Наименование документа", new dictRequestDocOKS(), "558103010000");
+                frm.InitTarget("Цель обращения", new dictVisit_PurposeOKS(), "659009001000");
+                foreach (Func<System.Xml.XmlDocument, System.Xml.XmlNode> request in new Func<System.Xml.XmlDocument, System.Xml.XmlNode>[] {
+                    d => new xmlTP.eRequest4(d, ki, "g", objs, dir, "g", frm, true).Node,
+                    d => new xmlTP6.eRequest4(d, ki, "g", objs, dir, "g", frm, true).Node,
+                    d => new xmlTP7.eRequest4(d, ki, "g", objs, dir, "g", frm, true).Node })
+                    Assert.Equal(new[] { "002001002000", "002001004000", "002001003000" },
+                        request(new System.Xml.XmlDocument()).SelectNodes(".//Obj_Kind").Cast<System.Xml.XmlNode>().Select(n => n.InnerText));
+            }
+            finally { Certificates.Forget(cert); }
+        }
+
         /// <summary>The root's first element of the package's XML (beside which its .sig lies in the zip).</summary>
         static string PackageObject(string zip)
         {
