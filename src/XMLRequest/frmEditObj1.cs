@@ -974,7 +974,7 @@ namespace XMLRequest
 			this.ChLevel.Name = "ChLevel";
 			this.ChLevel.Size = new System.Drawing.Size(610, 17);
 			this.ChLevel.TabIndex = 11;
-			this.ChLevel.Text = "Сведения о назначении";
+			this.ChLevel.Text = "Количество этажей, в том числе подземных ";
 			this.ChLevel.UseVisualStyleBackColor = true;
 			this.ChLevel.CheckedChanged += new System.EventHandler(this.ChAddressOwner_CheckedChanged);
 			// 
@@ -986,7 +986,7 @@ namespace XMLRequest
 			this.ChAssignation.Name = "ChAssignation";
 			this.ChAssignation.Size = new System.Drawing.Size(610, 17);
 			this.ChAssignation.TabIndex = 10;
-			this.ChAssignation.Text = "Количество этажей, в том числе подземных ";
+			this.ChAssignation.Text = "Сведения о назначении";
 			this.ChAssignation.UseVisualStyleBackColor = true;
 			this.ChAssignation.CheckedChanged += new System.EventHandler(this.ChAddressOwner_CheckedChanged);
 			// 

@@ -254,6 +254,29 @@ namespace Enterprise.Tests
             finally { req.Title.TitleDelete(); }
         }
 
+        [Fact]
+        public void BuildingsPurposeTickIsSavedAsThePurposeChange()
+        {
+            reqRequest req = reqRequest.AddNew();
+            long id = req.Title.Id_Request;
+            try
+            {
+                // A building's object: the tick captioned «Сведения о назначении» is ticked, then Сохранить.
+                reqObjectItem.ObjectAddSmall(id, reqObjectType.land, "002001002000", "77|||||||||||", "77:01:0001001:41");
+                var fo = new frmEditObj1();
+                fo.InitData(reqObjectItem.ObjectGetItems(id).Single(), id, reqStatementGKUType.Gel_Cadnum);
+                using (Form host = Ui.Host(fo))
+                {
+                    Ui.All(fo).OfType<CheckBox>().Single(c => c.Visible && c.Text == "Сведения о назначении").Checked = true;
+                    Ui.Get<Button>(fo, "btnSave").PerformClick();
+                }
+                reqObjectItem o = reqObjectItem.ObjectGetItems(id).Single();
+                Assert.True(o.ChAssignation);
+                Assert.False(o.ChLevel);
+            }
+            finally { req.Title.TitleDelete(); }
+        }
+
         /// <summary>A statement with its object, a person as declarant and a boundary plan (a file in the request's
         /// folder) applied, made as the statement dialog makes them.</summary>
         static reqRequest NewStatement()
