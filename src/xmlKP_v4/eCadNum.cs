@@ -390,9 +390,9 @@ namespace xmlKP_v4
             if (cnp == null)
                 return false;
 
-            // StrPlot is compared too, so "50:27:0000123:45" and "50:27:0000123:0045" are not
-            // equal. EqualsBlock compares only the block part.
-            return _region.Equals(cnp._region) && _area.Equals(cnp._area) && _block.Equals(cnp._block) && _plot.Equals(cnp._plot) && string.Equals(_strPlot, cnp._strPlot);
+            // StrPlot is compared only where no plot number is set, so "50:27:0000123:45" and
+            // "50:27:0000123:0045" are equal. EqualsBlock compares only the block part.
+            return _region.Equals(cnp._region) && _area.Equals(cnp._area) && _block.Equals(cnp._block) && _plot.Equals(cnp._plot) && (_plot != 0 || string.Equals(_strPlot, cnp._strPlot));
         }
 
         public bool EqualsBlock(eCadNumPlot cnp)

@@ -421,7 +421,7 @@ namespace xmlKP_v5
         {
             eCadNumPlot cnp = obj as eCadNumPlot;
             if (cnp == null) return false;
-            return (this._region.Equals(cnp._region)) && (this._area.Equals(cnp._area)) && (this._block.Equals(cnp._block)) && (this._plot.Equals(cnp._plot)) && string.Equals(this._strPlot, cnp._strPlot);
+            return (this._region.Equals(cnp._region)) && (this._area.Equals(cnp._area)) && (this._block.Equals(cnp._block)) && (this._plot.Equals(cnp._plot)) && (this._plot != 0 || string.Equals(this._strPlot, cnp._strPlot));
         }
         /// <summary>
         /// Compares only region, area and quarter; plot and StrPlot are ignored.

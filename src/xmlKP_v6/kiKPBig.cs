@@ -289,7 +289,7 @@ namespace xmlKP_v6 {
 
 		/// <summary>
 		/// Two numbers with the same integers but different written plot text, such as "45" and
-		/// "045", are not equal.
+		/// "045", are equal; the text counts only where no plot number is set.
 		/// </summary>
 		public override bool Equals(object obj) {
 			// Реализован для оператора Distinct в MP9
@@ -300,7 +300,7 @@ namespace xmlKP_v6 {
 			               _area.Equals(item._area) && 
 			               _block.Equals(item._block) &&
 			               _plot.Equals(item._plot) &&
-			               string.Equals(_strPlot, item._strPlot);
+			               (_plot != 0 || string.Equals(_strPlot, item._strPlot));
 		}
 
 		public bool EqualsBlock(eCadNumPlot cnp) {

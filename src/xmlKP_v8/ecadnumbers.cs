@@ -319,13 +319,13 @@ namespace xmlKP_v8
       eCadNumPlot cnp = obj as eCadNumPlot;
       if (cnp == null)
         return false;
-      // StrPlot takes part in equality, so "77:01:5:7" and "77:01:5:0007" are unequal although Num
-      // is the same.
+      // StrPlot takes part in equality only where no plot number is set, so "77:01:5:7",
+      // "77:01:5:0007" and the number built from 77, 1, 5, 7 are equal.
       return ((_region == cnp._region)
         && (_area == cnp._area)
         && (_block == cnp._block)
         && (_plot == cnp._plot)
-        && (_strPlot == cnp._strPlot));
+        && (_plot != 0 || _strPlot == cnp._strPlot));
     }
     public bool EqualsBlock(eCadNumPlot cnp)
     {

@@ -600,6 +600,17 @@ namespace Enterprise.Tests
             finally { Certificates.Forget(cert); }
         }
 
+        /// <summary>The map-plan writers' plot numbers (xmlKP_v8, v5, v4; no menu compares them): one read from text equals
+        /// the one built from its parts and a differently padded spelling.</summary>
+        [Fact]
+        public void MapPlanPlotNumberReadFromTextEqualsTheOneBuiltFromItsParts()
+        {
+            Assert.Equal<object>(new xmlKP_v8.eCadNumPlot(77, 1, 5, 7), new xmlKP_v8.eCadNumPlot("77:01:0000005:7"));
+            Assert.Equal<object>(new xmlKP_v8.eCadNumPlot("77:1:5:0007"), new xmlKP_v8.eCadNumPlot("77:01:0000005:7"));
+            Assert.Equal<object>(new xmlKP_v5.eCadNumPlot(77, 1, 5, 7), new xmlKP_v5.eCadNumPlot("77:1:5:0007"));
+            Assert.Equal<object>(new xmlKP_v4.eCadNumPlot(77, 1, 5, 7), new xmlKP_v4.eCadNumPlot("77:1:5:0007"));
+        }
+
         /// <summary>A case of the given tab type, as the register's "add" leaves it (the engineer logged in, the register's demo point limits set).</summary>
         static ALLFileInfoItem NewCase(ALLFileType type, string name)
         {
