@@ -4872,8 +4872,8 @@ namespace kiCommonType
             {
                 string tid = poCategoryDocId.ToString();
                 // An unset Id (negative) gives DateTime.MinValue. Otherwise the digits are read as
-                // yyyyMMdd, so 20150312 becomes "12.03.2015" before parsing; fewer than 8 digits
-                // throws.
+                // yyyyddMM, as the address-date writers store them, so 20150312 becomes "03.12.2015"
+                // (3 December 2015) before parsing; fewer than 8 digits throws.
                 if (tid[0] == '-') return DateTime.MinValue;
                 else
                     return Convert.ToDateTime(tid[4].ToString() + tid[5] + "." + tid[6] + tid[7] + "." + tid[0] + tid[1] + tid[2] + tid[3]);
