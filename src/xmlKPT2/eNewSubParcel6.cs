@@ -256,7 +256,7 @@ namespace xmlKPT2
                                                 geomContourItem[] contours = geomContourItem.GetContourList(item.Object.Id, geomContourTypeObject.ZU, item.Object.zuVellenixlNumber);
                                                 if (contours.Length > 1)
                                                 {
-                                                        new eContours6(Doc, xNewSubParcel, contours, CoordSys_GUID, changeXY, false, true, "Contour", "Number", false, true, null, null, "", true);
+                                                        new eContours6(Doc, xNewSubParcel, contours, CoordSys_GUID, changeXY, false, true, "Contour", "Number", false, true, item.Object, null, "", true);
                                                 }
                                                 else
                                                 {
@@ -268,7 +268,7 @@ namespace xmlKPT2
                                                 geomContourItem[] contours = geomContourItem.GetContourList(item.Id, geomContourTypeObject.ChZU, item.partNumberRecord);
                                                 if (contours.Length > 1)
                                                 {
-                                                        new eContours6(Doc, xNewSubParcel, contours, CoordSys_GUID, changeXY, false, true, "Contour", "Number", false, true, null, null, "", true);
+                                                        new eContours6(Doc, xNewSubParcel, contours, CoordSys_GUID, changeXY, false, true, "Contour", "Number", false, true, item.Object, null, "", true);
                                                 }
                                                 else
                                                 {

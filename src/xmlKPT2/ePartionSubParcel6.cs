@@ -300,7 +300,7 @@ namespace xmlKPT2
                                                 geomContourItem[] contours = geomContourItem.GetContourList(item.Object.Id, geomContourTypeObject.ZU, item.Object.zuVellenixlNumber);
                                                 if (contours.Length > 1)
                                                 {
-                                                        new eContours6(Doc, xNewSubParcel, contours, CoordSys_GUID, changeXY, false, true, "Contour", "Number", false, true, null, null, "", true);
+                                                        new eContours6(Doc, xNewSubParcel, contours, CoordSys_GUID, changeXY, false, true, "Contour", "Number", false, true, item.Object, null, "", true);
                                                 }
                                                 else
                                                 {
@@ -312,7 +312,7 @@ namespace xmlKPT2
                                                 geomContourItem[] contours = geomContourItem.GetContourList(item.Id, geomContourTypeObject.ChZU, item.partNumberRecord);
                                                 if (contours.Length > 1)
                                                 {
-                                                        new eContours6(Doc, xNewSubParcel, contours, CoordSys_GUID, changeXY, false, true, "Contour", "Number", false, true, null, null, "", true);
+                                                        new eContours6(Doc, xNewSubParcel, contours, CoordSys_GUID, changeXY, false, true, "Contour", "Number", false, true, item.Object, null, "", true);
                                                 }
                                                 else
                                                 {
@@ -452,7 +452,7 @@ namespace xmlKPT2
                                                 geomContourItem[] contours = geomContourItem.GetContourList(item.Object.Id, geomContourTypeObject.ZU, item.Object.zuVellenixlNumber);
                                                 if (contours.Length > 1)
                                                 {
-                                                        new eContours6(Doc, xNewSubParcel, contours, CoordSys_GUID, changeXY, false, true, "Contour", "Number", false, true, null, null, "", true);
+                                                        new eContours6(Doc, xNewSubParcel, contours, CoordSys_GUID, changeXY, false, true, "Contour", "Number", false, true, item.Object, null, "", true);
                                                 }
                                                 else
                                                 {
@@ -464,7 +464,7 @@ namespace xmlKPT2
                                                 geomContourItem[] contours = geomContourItem.GetContourList(item.Id, geomContourTypeObject.ChZU, item.partNumberRecord);
                                                 if (contours.Length > 1)
                                                 {
-                                                        new eContours6(Doc, xNewSubParcel, contours, CoordSys_GUID, changeXY, false, true, "Contour", "Number", false, true, null, null, "", true);
+                                                        new eContours6(Doc, xNewSubParcel, contours, CoordSys_GUID, changeXY, false, true, "Contour", "Number", false, true, item.Object, null, "", true);
                                                 }
                                                 else
                                                 {

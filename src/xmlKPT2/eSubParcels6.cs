@@ -260,7 +260,7 @@ namespace xmlKPT2
             // single EntitySpatial.
             if (parcel_contours.Length > 1)
             {
-              new eContours6(Doc, Node1, parcel_contours, GUID, changeXY, false, true, "Contour", "Number", false, true, null, null, String.Empty,true);
+              new eContours6(Doc, Node1, parcel_contours, GUID, changeXY, false, true, "Contour", "Number", false, true, part.Object, null, String.Empty,true);
             }
             else
               new eEntity_Spatial6(Doc, Node1, part.Object, null, GUID, changeXY, false, true, true);
@@ -270,7 +270,7 @@ namespace xmlKPT2
             kiCommonType.geomContourItem[] parcel_contours = geomContourItem.GetContourList(part.Id, geomContourTypeObject.EntityPart, part.partNumberRecord);
             if (parcel_contours.Length > 1)
             {
-              new eContours6(Doc, Node1, parcel_contours, GUID, changeXY, false, true, "Contour", "Number", false, true, null, null, String.Empty,true);
+              new eContours6(Doc, Node1, parcel_contours, GUID, changeXY, false, true, "Contour", "Number", false, true, part.Object, null, String.Empty,true);
             }
             else
               new eEntity_Spatial6(Doc, Node1, null, part, GUID, changeXY, false, true, true);
@@ -457,7 +457,7 @@ namespace xmlKPT2
           {
             if (parcel_contours.Length > 1)
             {
-              new eContours6(Doc, Node1, parcel_contours, z_contours, GUID, changeXY, true, null, true);
+              new eContours6(Doc, Node1, parcel_contours, z_contours, GUID, changeXY, true, part.Object, true);
             }
             else
               new eEntity_Spatial6(Doc, Node1, null, part, GUID, changeXY, false, false, false);
