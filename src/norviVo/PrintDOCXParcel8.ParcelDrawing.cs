@@ -30,7 +30,7 @@ namespace norviVo
             bool _NMP3Pril2 = _mp.AllSrc;
             UslOboz8 _Kond = new UslOboz8();
             // Starts true only when the first selected object's operation is one of these three;
-            // below it is reset to false as soon as any source parcel shares a vellenixl number
+            // below it is reset to false for a source parcel that shares a vellenixl number
             // with a selected object or with any object of the project.
             bool _NaRaznCadPasp = ((arrObjSel[0].zuOperation == ALLZUOperation.zuActionExploited) ||
                 (arrObjSel[0].zuOperation == ALLZUOperation.zuActionRecalculationArea) ||
@@ -489,8 +489,10 @@ namespace norviVo
                     }
                 }
                 // участки-источники
+                bool _NaRaznCadPaspBase = _NaRaznCadPasp;
                 foreach (ALLObjectInfoItem itObj in _dictSrcParcel.Values)
                 {
+                    _NaRaznCadPasp = _NaRaznCadPaspBase;
                     // если есть объект с таким КН
                     foreach (ALLObjectInfoItem vObj in arrObjSel)
                     {

@@ -41,8 +41,8 @@ namespace norviVo
             UslOboz8 UOO = new UslOboz8();
             Boolean useGeom = garveRo.MI.CheckMapInfo();
             // ReComp starts true only for the three recompute or territory-forming operations on
-            // the first selected parcel. In the source-parcel loop below it can switch to false,
-            // and once false it never returns to true within this call.
+            // the first selected parcel. In the source-parcel loop below a match switches it to
+            // false for that source parcel only.
             bool ReComp = (arrObjSel[0].zuOperation == ALLZUOperation.z8zuPodlezhitPereschety) || (arrObjSel[0].zuOperation == ALLZUOperation.z9zuIDPereschetom) || (arrObjSel[0].zuOperation == ALLZUOperation.z10zuObrazovTerr);
 
             // These collections are filled again by InitLinksParcel and InitPointsSegmentsParcel
@@ -619,6 +619,7 @@ namespace norviVo
                         }
                     }
 
+                    bool ReCompBase = ReComp;
                     foreach (ALLObjectInfoItem jo in _dictSrcParcel.Values)
                     {
                         double X = jo.CenterX;
@@ -626,8 +627,8 @@ namespace norviVo
 
                         // A source parcel whose vellenixl number also belongs to a selected
                         // parcel, or to any object in the project, turns ReComp off. The flag is
-                        // never reset, so one match also affects the labels of every source parcel
-                        // handled after it, not only this one.
+                        // restored before each source parcel, so a match affects this one only.
+                        ReComp = ReCompBase;
                         foreach (ALLObjectInfoItem oc in arrObjSel)
                         {
                             if (jo.zuVellenixlNumber == oc.zuVellenixlNumber)

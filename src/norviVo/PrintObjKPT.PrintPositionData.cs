@@ -570,10 +570,12 @@ namespace norviVo
 
                     // Every source parcel is labelled in the "Isx" colour. isUpdateObject is
                     // cleared when the parcel's vellenixl number appears in the selection or in
-                    // the project's object list. Nothing sets it back to true, so once a parcel
-                    // clears it, it stays false for all later parcels.
+                    // the project's object list; it is restored before each parcel, so a match
+                    // clears it for that parcel only.
+                    bool isUpdateObjectBase = isUpdateObject;
                     foreach (ALLObjectInfoItem parcel in _dictSrcParcel.Values)
                     {
+                        isUpdateObject = isUpdateObjectBase;
                         double centerX = parcel.CenterX;
                         double centerY = parcel.CenterY;
                         foreach (ALLObjectInfoItem item in arrObjSel)
