@@ -187,7 +187,7 @@ namespace soltaRix
                 objFILE c = new objFILE((long)comm.Parameters["@ID_FILE"].Value, aID_DOC, aFILE_DOC,aTYPE_FILE);
                 return c;
             }
-            catch { return null; }
+            catch (Exception er) { MessageBox.Show(er.Message); return null; }
         }
         public static void DeleteFile(long aID_FILE, long aID_DOC)
         {
@@ -597,7 +597,7 @@ namespace soltaRix
                 return c;
                 }
             }
-            catch { return null; }
+            catch (Exception er) { MessageBox.Show(er.Message); return null; }
         }
         public static void DeleteFile(long aID_FILE, long aID_DOC)
         {

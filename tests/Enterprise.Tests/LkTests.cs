@@ -364,6 +364,27 @@ namespace Enterprise.Tests
             }
         }
         [Fact]
+        public void AFileTheBaseRefusesIsReportedAndNotListed()
+        {
+            long doc = 7000000 + DateTime.Now.Ticks % 1000000;
+            string file = Path.Combine(Path.GetTempPath(), Unique("lkscan") + ".pdf");
+            File.WriteAllBytes(file, new byte[17 * 1024 * 1024]); // past the base's 16 MB packet
+            string said = null;
+            using (Form f = Ui.Host(new ucFile()))
+            {
+                ucFile uc = (ucFile)f.Controls[0];
+                uc.SetFile(doc);
+                Ui.Dialogs(() => Ui.Get<ToolStripMenuItem>(uc, "toolStripMenuItem1").PerformClick(), w =>
+                {
+                    if (Ui.IsMessageBox(w)) { said = Ui.Text(w); Ui.Press(w, DialogResult.OK); }
+                    else if (!(w is alvaVel.frmWait)) XmlPackageTests.PickFile(w, file);
+                });
+                Assert.Empty(Ui.Get<ToolStripDropDownItem>(uc, "btnOpen").DropDownItems);
+            }
+            File.Delete(file);
+            Assert.NotNull(said);
+        }
+        [Fact]
         public void OnlineVoteIsCountedOncePerMemberAndQuestion()
         {
             objSUBJECT m = objSUBJECT.GetSUBJECT(Member(Unique("lo"), "x"));
