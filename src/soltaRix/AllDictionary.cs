@@ -193,6 +193,7 @@ namespace soltaRix
         {
             Random r = new Random();
             int mustr = r.Next(1, 32000); 
+            while (dict.GetRecById(mustr).Id == mustr) mustr = r.Next(1, 32000);
 
             using (SqlConnection conn = Connections.GetNewConnectionDATA())
             {
