@@ -945,8 +945,10 @@ namespace xmlTP7
                             // Copies overwrite, so a second run into the same folder replaces
                             // earlier scheme files of the same name.
                             File.Copy(s, DirPackageDoc + "\\Sxema_Geo" + ix.ToString() + "." + me_exp, true);
-                            AddAttribute(doc,nsGrafs, "Kind", "01", true);
-                            AddAttribute(doc, nsGrafs, "Name", "Requests_GZK_Realty\\Sxema_Geo" + ix.ToString() + "." + me_exp, false);
+                            XmlNode nsFile = doc.CreateElement("AppliedFile");
+                            AddAttribute(doc, nsFile, "Kind", "01", true);
+                            AddAttribute(doc, nsFile, "Name", "Requests_GZK_Realty\\Sxema_Geo" + ix.ToString() + "." + me_exp, false);
+                            nsGrafs.AppendChild(nsFile);
 
                             ix++;
                         }
@@ -972,8 +974,10 @@ namespace xmlTP7
                             string[] me_ext = s.Split('.');
                             string me_exp = me_ext[me_ext.Length - 1];
                             File.Copy(s, DirPackageDoc + "\\Sxema_Sxm" + ix.ToString() + "." + me_exp, true);
-                            AddAttribute(doc, nsGrafs, "Kind", "01", true);
-                            AddAttribute(doc, nsGrafs, "Name", "Requests_GZK_Realty\\Sxema_Sxm" + ix.ToString() + "." + me_exp, false);
+                            XmlNode nsFile = doc.CreateElement("AppliedFile");
+                            AddAttribute(doc, nsFile, "Kind", "01", true);
+                            AddAttribute(doc, nsFile, "Name", "Requests_GZK_Realty\\Sxema_Sxm" + ix.ToString() + "." + me_exp, false);
+                            nsGrafs.AppendChild(nsFile);
                             
                             ix++;
                         }
@@ -999,8 +1003,10 @@ namespace xmlTP7
                             string[] me_ext = s.Split('.');
                             string me_exp = me_ext[me_ext.Length - 1];
                             File.Copy(s, DirPackageDoc + "\\Sxema_Plan" + ix.ToString() + "." + me_exp, true);
-                            AddAttribute(doc, nsGrafs, "Kind", "01", true);
-                            AddAttribute(doc, nsGrafs, "Name", "Requests_GZK_Realty\\Sxema_Plan" + ix.ToString() + "." + me_exp, false);
+                            XmlNode nsFile = doc.CreateElement("AppliedFile");
+                            AddAttribute(doc, nsFile, "Kind", "01", true);
+                            AddAttribute(doc, nsFile, "Name", "Requests_GZK_Realty\\Sxema_Plan" + ix.ToString() + "." + me_exp, false);
+                            nsGrafs.AppendChild(nsFile);
                             
                             ix++;
                         }

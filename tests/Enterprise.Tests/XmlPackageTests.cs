@@ -79,12 +79,14 @@ namespace Enterprise.Tests
         }
 
         /// <summary>A writer's SavePackage as its menu item runs it: the rubric and other forms answered OK, each frmCheckXML
-        /// checked again against the tests' schema. Whether every check passed, and the checks' texts.</summary>
-        static bool Package(Action save, out string report)
+        /// checked again against the tests' schema (answer, when given, takes a form first: true when it answered it).
+        /// Whether every check passed, and the checks' texts.</summary>
+        static bool Package(Action save, out string report, Func<System.Windows.Forms.Form, bool> answer = null)
         {
             bool? ok = null; string text = "";
             Ui.Dialogs(save, f =>
             {
+                if (answer != null && answer(f)) return;
                 var check = f as frmCheckXML;
                 if (check != null) { ok = Recheck(check) && (ok ?? true); text += Ui.Text(f) + "\n"; }
                 else if (Ui.IsMessageBox(f)) text += Ui.Text(f) + "\n";
@@ -280,6 +282,48 @@ namespace Enterprise.Tests
                         .Select(e => e.Elements().Single(c => c.Name.LocalName == "Number").Value + " " + new StreamReader(read(e.Elements().Single(c => c.Name.LocalName == "AppliedFile")
                             .Attribute("Name").Value.Replace('\\', '/'))).ReadToEnd());
                     Assert.Equal(new[] { "1 1", "2 2" }, files.OrderBy(f => f));
+                }
+            }
+            finally { Certificates.Forget(cert); }
+        }
+
+        /// <summary>XML 7 версии with two files picked at once for the rubric's geodesic scheme (its box ticked, «...»):
+        /// SchemeGeodesicPlotting names each of them, and each is its own file in the zip.</summary>
+        [Fact]
+        public void TechnicalPlanNamesEveryGeodesicSchemeFilePicked()
+        {
+            string dir = NewDir();
+            X509Certificate2 cert = Certificates.Make(dir, "TP-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                itUserItem ki;
+                ALLProjectInfoItem project = CaseProject(cert, ALLFileType.ftBuilding, "1", false, out ki);
+                ALLObjectInfoItem building = OutlinedObject(project, aldeLia.ALLObjectType.otBuilding, ":ЗД1");
+                if (SetupParams.GetValue("PathToImage") == "")
+                    SetupParams.AlterParam("PathToImage", Path.Combine(Path.GetTempPath(), "ki-cases"));
+                Assert.True(ALLDocInfoItem.CheckDirectoryAuto(project.File.GetDocDir(true)));
+                string[] picked = { Path.Combine(dir, "geo1.pdf"), Path.Combine(dir, "geo2.pdf") };
+                File.WriteAllText(picked[0], "1");
+                File.WriteAllText(picked[1], "2");
+                string report;
+                Assert.True(Package(() => new xmlTP7.XMLOKS7(new[] { building }).SavePackage(dir + "/", ki, false, DateTime.Today.AddDays(30), false), out report, f =>
+                {
+                    if (f.GetType().Name == "DialogForm") { PickFile(f, "\"" + picked[0] + "\" \"" + picked[1] + "\""); return true; }
+                    var rubric = f as xmlTP7.frmRubric7;
+                    if (rubric != null)
+                    {
+                        rubric.usListGrafGeo.cbUse.Checked = true;
+                        Ui.Get<System.Windows.Forms.Button>(rubric.usListGrafGeo, "btnFile").PerformClick();
+                    }
+                    return false;
+                }), report);
+                using (var z = Ionic.Zip.ZipFile.Read(Directory.GetFiles(Path.Combine(dir, "XML_package"), "*.zip", SearchOption.AllDirectories).Single()))
+                {
+                    Func<string, MemoryStream> read = n => { var m = new MemoryStream(); z[n].Extract(m); m.Position = 0; return m; };
+                    var files = System.Xml.Linq.XDocument.Load(read(z.EntryFileNames.Single(n => n.EndsWith(".xml") && !n.Contains("/")))).Descendants()
+                        .Single(e => e.Name.LocalName == "SchemeGeodesicPlotting").Elements()
+                        .Select(e => new StreamReader(read(e.Attribute("Name").Value.Replace('\\', '/'))).ReadToEnd());
+                    Assert.Equal(new[] { "1", "2" }, files.OrderBy(f => f));
                 }
             }
             finally { Certificates.Forget(cert); }
