@@ -1232,8 +1232,8 @@ namespace xmlMP
                                 ZipEntry ZEGKU = zip1.AddFile(path + "\\" + "GKUZU_" + PackageGUIDString + ".xml", "");
                                 // The .sig of the XML is added here without a check that it
                                 // exists, so it relies on SetSign having produced it; any
-                                // exception is caught below and only written to the error stream,
-                                // and the user still sees the check form and the completion
+                                // exception is written to the error stream below and thrown on,
+                                // so the caller reports the failure instead of the completion
                                 // message.
                                 ZipEntry ZEGKUSIG = zip1.AddFile(path + "\\" + "GKUZU_" + PackageGUIDString + ".xml.sig", "");
                                 foreach (string T1 in f2)

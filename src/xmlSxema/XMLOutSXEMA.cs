@@ -597,9 +597,10 @@ namespace xmlSxema
 			}
 			catch (System.Exception ex1)
 			{
-				// A failure to build the archive is only logged; validation still runs on whatever
-				// exists.
+				// A failure to build the archive is logged and thrown on, so no check form and no
+				// completion message follow it.
 				System.Console.Error.WriteLine("exception: " + ex1);
+				throw;
 			}
 
 
