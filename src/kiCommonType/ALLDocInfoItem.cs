@@ -627,6 +627,16 @@ namespace kiCommonType
             // record id, come from the imported object.
             Object fileId = ((ALLFileInfoItem)(parent)).Id;
 
+            // The ECP flag and the six КР flags are packed as Add and Alter pack them.
+            int necp = 0;
+            necp = ALLBaseInfoItem.SetFlag(necp, doc.bUseECP ? 1 : 0, 0);
+            necp = ALLBaseInfoItem.SetFlag(necp, doc.krApprovalDocument ? 1 : 0, 1);
+            necp = ALLBaseInfoItem.SetFlag(necp, doc.krUnderlyingDocument ? 1 : 0, 2);
+            necp = ALLBaseInfoItem.SetFlag(necp, doc.krAgreementDocument ? 1 : 0, 3);
+            necp = ALLBaseInfoItem.SetFlag(necp, doc.krConclusionsCommission ? 1 : 0, 4);
+            necp = ALLBaseInfoItem.SetFlag(necp, doc.krSchemeGeodesicPlotting ? 1 : 0, 5);
+            necp = ALLBaseInfoItem.SetFlag(necp, doc.krSchemeDisposition ? 1 : 0, 6);
+
             SqlConnection conn = MSSQLConnections.GetConnectionDATA();
             {
                 SqlCommand cmd = conn.CreateCommand();
@@ -652,6 +662,7 @@ namespace kiCommonType
                 cmd.Parameters.Add("@NINMPLAN", SqlDbType.Int).Value = doc.doInMPlan ? 1 : 0;
                 cmd.Parameters.Add("@NINTEMP1", SqlDbType.Int).Value = doc.doInSoglasovanie ? 1 : 0;
                 cmd.Parameters.Add("@NINTEMP2", SqlDbType.Int).Value = doc.doInDeclaration ? 1 : 0;
+                cmd.Parameters.Add("@NECP", SqlDbType.Int).Value = necp;
                 cmd.Parameters.Add("@NORDER", SqlDbType.Decimal).Value = doc.doOrder;
                 // Here the record id is an input value, not an output. The import procedure
                 // receives the id the document already has.

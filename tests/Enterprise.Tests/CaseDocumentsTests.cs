@@ -319,6 +319,23 @@ namespace Enterprise.Tests
             Assert.True(target.Del());
         }
 
+        /// <summary>A document marked for signing and as a КР approval document, imported into another case
+        /// (ALLDocInfoItem.Import, which no screen calls): the imported document keeps both flags.</summary>
+        [Fact]
+        public void ImportedDocumentKeepsItsSigningAndKrFlags()
+        {
+            ALLFileInfoItem source = NewFile("Откуда импорт"), target = NewFile("Куда импорт");
+            var doc = new ALLDocInfoItem(source, -1, "Проект организации работ", -1, "", "3", "", new DateTime(2024, 5, 2),
+                DateTime.MinValue, 1, "", true, 10296, "", DateTime.MinValue, DateTime.MinValue, false, false, false, true, true, false, false, false, false, false);
+            Assert.True(doc.DelNotMessage());
+            ALLDocInfoItem.Import(target, doc);
+            ALLDocInfoItem back = target.GetDocList().Single();
+            Assert.True(back.doECP);
+            Assert.True(back.doKrApprovalDocument);
+            Assert.True(source.Del());
+            Assert.True(target.Del());
+        }
+
         [Fact]
         public void ParcelCategoryTakesItsDocumentFromTheCaseThroughTheLinkDialog()
         {
