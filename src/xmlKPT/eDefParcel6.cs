@@ -521,7 +521,7 @@ namespace xmlKPT
 
                         // With new points, every contour is written as a complete "AllBorder" in
                         // its own element. NumberRecord is added only when there is more than one
-                        // contour. Existing sub-parcels are repeated in each element.
+                        // contour. Existing sub-parcels are written once, in the first element.
                         foreach (geomContourItem oCont in SubCont)
                         {                            
                             Node = Doc.CreateElement("SpecifyRelatedParcel");
@@ -535,7 +535,8 @@ namespace xmlKPT
                             new eEntity_Spatial6(Doc, ANode, oCont, CoordSys_GUID, changeXY, true, false, obj);
                             Node.AppendChild(ANode);
 
-                            new eExistSubParcels6(Doc, Node, obj, CoordSys_GUID, changeXY, frmRub, dest);
+                            if (oCont == SubCont[0])
+                                new eExistSubParcels6(Doc, Node, obj, CoordSys_GUID, changeXY, frmRub, dest);
 
                             Parent.AppendChild(Node);
                         }

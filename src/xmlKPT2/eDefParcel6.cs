@@ -411,11 +411,12 @@ namespace xmlKPT2
                         }
                         XmlNode AllBorder = Doc.CreateElement("AllBorder");
 
-                        // Each contour is written as a whole, and each element gets its own
-                        // AllBorder and sub-parcel list.
+                        // Each contour is written as a whole in its own AllBorder; the sub-parcel
+                        // list goes only into the first contour's element.
                         new eEntity_Spatial6(Doc, AllBorder, cnt, CoordSys_GUID, changeXY, true, false, obj);
                         Node.AppendChild(AllBorder);
-                        new eExistSubParcels6(Doc, Node, obj, CoordSys_GUID, changeXY, frmRub, dest);
+                        if (cnt == objcontours[0])
+                            new eExistSubParcels6(Doc, Node, obj, CoordSys_GUID, changeXY, frmRub, dest);
                         Parent.AppendChild(Node);
                     }
                 }

@@ -561,9 +561,9 @@ namespace xmlMP
               XmlNode AllBrd = Doc.CreateElement("AllBorder");
               new eEntity_Spatial6(Doc, AllBrd, cnt, CoordSys_GUID, changeXY, true, obj);
               Node.AppendChild(AllBrd);
-              // Sub-parcels are written inside every contour's element, so with N contours they
-              // appear N times.
-              new eExistSubParcels6(doc, Node, obj, CoordSys_GUID, changeXY, frmRub, dest);
+              // Sub-parcels are written once, inside the first contour's element.
+              if (cnt == Contours[0])
+                new eExistSubParcels6(doc, Node, obj, CoordSys_GUID, changeXY, frmRub, dest);
               Parent.AppendChild(Node);
             }
 

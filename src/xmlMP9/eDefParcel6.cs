@@ -655,7 +655,9 @@ namespace xmlMP9
 
                             Node.AppendChild(all_spat);
 
-                            new eExistSubParcels6(Doc, Node, obj, CoordSys_GUID, changeXY, frmRub, dest);
+                            // Sub-parcels are written once, into the first contour's element.
+                            if (cont == cons[0])
+                                new eExistSubParcels6(Doc, Node, obj, CoordSys_GUID, changeXY, frmRub, dest);
                             Parent.AppendChild(Node);
                         }
 

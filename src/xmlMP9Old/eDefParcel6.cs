@@ -794,9 +794,12 @@ namespace xmlMP9Old
                             eEntity_Spatial6 itemSP = new eEntity_Spatial6(Doc, N, con, CoordSys_GUID, changeXY, true, obj);
                             Node.AppendChild(N);
 
-                            // Existing sub-parcels are written under every contour's element, so a
-                            // parcel with several contours repeats them.
-                            eExistSubParcels6 itemExSubP = new eExistSubParcels6(Doc, Node, obj, CoordSys_GUID, changeXY, frmRub, dest);
+                            // Existing sub-parcels are written once, under the first contour's
+                            // element.
+                            if (con == cons[0])
+                            {
+                                eExistSubParcels6 itemExSubP = new eExistSubParcels6(Doc, Node, obj, CoordSys_GUID, changeXY, frmRub, dest);
+                            }
                             Parent.AppendChild(Node);
                         }
                         // An old contour counts as removed when no current contour shares its

@@ -635,9 +635,9 @@ namespace xmlMP9_R03
                             // AllBorder is attached afterwards.
                             new eEntity_Spatial6(Doc, AllBorder, cn, CoordSys_GUID, changeXY, true, obj);
                             Node.AppendChild(AllBorder);
-                            // Sub-parcels are written into every contour's element, so a
-                            // multi-contour parcel repeats them.
-                            new eExistSubParcels6(Doc, Node, obj, CoordSys_GUID, changeXY, frmRub, dest);
+                            // Sub-parcels are written once, into the first contour's element.
+                            if (cn == lstAllContours[0])
+                                new eExistSubParcels6(Doc, Node, obj, CoordSys_GUID, changeXY, frmRub, dest);
 
                             Parent.AppendChild(Node);
                         }
