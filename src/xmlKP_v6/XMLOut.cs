@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 
@@ -161,6 +162,7 @@ namespace xmlKP_v6
                     if (!docum.doECP)
                     {
                         name = ld[ld.Length - 1];
+                        if (File.Exists(dest + "\\" + name) && !File.ReadAllBytes(dest + "\\" + name).SequenceEqual(File.ReadAllBytes(link))) name = docid.ToString() + "_" + name;
                         if (File.Exists(link + ".sig"))
                         {
                             if (!File.Exists(dest + "\\" + name + ".sig")) File.Copy(link + ".sig", dest + "\\" + name + ".sig", true);

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Xml;
 using kiCommonType;
 
@@ -143,6 +144,7 @@ namespace xmlKP_v6
           if (!docInfo.doECP)
           {
             f1 = s[s.Length - 1];
+            if (System.IO.File.Exists(dest + "\\" + f1) && !System.IO.File.ReadAllBytes(dest + "\\" + f1).SequenceEqual(System.IO.File.ReadAllBytes(link))) f1 = "pfile" + docInfo.Id.ToString() + "_" + f1;
 
             if (System.IO.File.Exists(link + ".sig"))
             {
@@ -284,6 +286,7 @@ namespace xmlKP_v6
           if (!docInfo.doECP)
           {
             f1 = s[s.Length - 1];
+            if (System.IO.File.Exists(dest + "\\" + f1) && !System.IO.File.ReadAllBytes(dest + "\\" + f1).SequenceEqual(System.IO.File.ReadAllBytes(link))) f1 = "pfile" + docInfo.Id.ToString() + "_" + f1;
 
             if (System.IO.File.Exists(link + ".sig"))
             {
