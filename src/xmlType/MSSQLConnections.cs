@@ -27,8 +27,8 @@ namespace xmlType
 		}
 
 		/// <summary>
-		/// Opens a fresh connection. On any failure it shows an error box and returns null instead
-		/// of throwing.
+		/// Opens a fresh connection. On any failure it shows an error box and passes the error on
+		/// to the caller.
 		/// </summary>
 		public static SqlConnection GetNewConnection()
 		{
@@ -43,12 +43,12 @@ namespace xmlType
 			catch (SqlException e)
 			{
 				MessageBox.Show("Ошибка при входе!" + Environment.NewLine + e.Message, "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Error);
-				return null;
+				throw;
 			}
 			catch (Exception e)
 			{
 				MessageBox.Show("Ошибка при входе!" + Environment.NewLine + e.Message, "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Error);
-				return null;
+				throw;
 			}
 		}
 
