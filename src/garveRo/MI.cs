@@ -278,8 +278,8 @@ namespace garveRo
             {
                 try
                 {
-                    // Exceptions during cutting are swallowed, so result may hold only the tiles
-                    // saved before the failure, or none.
+                    // An exception during cutting is passed on, so no partial sheet list is
+                    // returned.
                     string file2 = file.Substring(0, file.Length - 4);
                     //размер картинки  который должен быть
                     Bitmap bmp2 = new Bitmap(wid_a4 * 37, hei_a4 * 37);
@@ -311,6 +311,7 @@ namespace garveRo
                 }
                 catch
                 {
+                    throw;
                 }
             }
             else
@@ -392,6 +393,7 @@ namespace garveRo
                 }
                 catch
                 {
+                    throw;
                 }
             }
             else

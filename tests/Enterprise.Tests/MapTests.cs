@@ -397,6 +397,34 @@ namespace Enterprise.Tests
                 file.Del();
             }
         }
+
+        [Fact]
+        public void ObjectLandViewCutIntoSheetsSaysSoWhenASheetCannotBeWritten()
+        {
+            string local = TempDir(), before = kiCommonType.kiParamItem.param_PathMapLocal;
+            kiCommonType.kiParamItem.param_PathMapLocal = local;
+            try
+            {
+                using (var frm = new _formGeomOL(local, new ObjectStyle()) { Preview = true })
+                {
+                    using (var bmp = new Bitmap(800, 500)) bmp.Save(local + "temp$all.wmf", System.Drawing.Imaging.ImageFormat.Bmp);
+                    Directory.CreateDirectory(local + "temp0_0.wmf");   // the first A4 sheet's name is taken by a folder
+                    Exception error = null;
+                    Ui.Dialogs(() => Assert.NotEqual(DialogResult.OK, frm.ShowDialog()), d =>
+                    {
+                        if (d != frm) { Ui.Press(d, DialogResult.OK); return; }   // the clipboard's message, then the sheets dialog (А4)
+                        frm.tsFormat.SelectedIndex = 4;   // "Другой": the picture is cut into sheets
+                        try { Ui.Get<ToolStripButton>(frm, "tsExportImage").PerformClick(); } catch (Exception e) { error = e; }
+                        if (frm.DialogResult != DialogResult.OK) frm.Close();   // the error leaves the window open
+                    });
+                    Assert.NotNull(error);
+                }
+            }
+            finally
+            {
+                kiCommonType.kiParamItem.param_PathMapLocal = before;
+            }
+        }
     }
 
     /// <summary>
