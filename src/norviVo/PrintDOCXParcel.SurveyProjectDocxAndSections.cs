@@ -366,9 +366,8 @@ namespace norviVo
 		/// <param name="FistPageNum">номер первой страницы</param>
 		public Word.Application PrintPravoZuDataPM(ALLObjectInfoItem[] arrObjSel, CheckedListBox _cb, ZUSostavPM _mp, int FistPageNum)
 		{
-			// Reads the first previous number of the first object, so that object needs at least
-			// one previous vellenixl number. If GetObjectByCadNum finds nothing, occz is null and
-			// the next line throws.
+			// The parcel named by the first previous number of the first object (its own number when
+			// it has none). If the file holds no such parcel, occz is null and a dash is shown.
 			ALLObjectInfoItem occz = arrObjSel[0].FileParent.GetObjectByCadNum(arrObjSel[0].zuPrevNumbers[0], true);
 
 			NewZuData_NMP _NZD = new NewZuData_NMP();
@@ -376,7 +375,7 @@ namespace norviVo
 			bool _flag = false;
 
 			ZU_NMP zu = new ZU_NMP();
-			zu.KN = occz.zuVellenixlNumber;
+			zu.KN = occz != null ? occz.zuVellenixlNumber : "-";
 
 			_flag = false;
 
