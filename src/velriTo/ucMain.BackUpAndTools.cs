@@ -651,7 +651,7 @@ namespace velriTo
                     {
                         if (CheckUpdate(_old_BD, _new_BD))
                         {
-                            string[] _up = _new_Update.Replace("GO\r\n", "#").Split(new char[] { '#' });
+                            string[] _up = _new_Update.Split(new string[] { "GO\r\n" }, StringSplitOptions.RemoveEmptyEntries);
 
                             int _i_end = _up.Length;
                             int _i = 0;
@@ -666,8 +666,14 @@ namespace velriTo
                                 {
                                     ALLUpdateItem.Update(item);
                                 }
-                                catch
+                                catch (Exception ex)
                                 {
+                                    // A failed script stops the update with its error: the later scripts and
+                                    // the libraries are not installed, and nothing is reported as updated.
+                                    _wait.HideText();
+                                    _wait.Dispose();
+                                    MessageBox.Show("Ошибка при обновлении базы данных до версии " + _new_BD + "." + Environment.NewLine + ex.Message, "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                    return;
                                 }
                             }
 
