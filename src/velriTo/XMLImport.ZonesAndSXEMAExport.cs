@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 using System.Windows.Forms;
 using System.Xml;
@@ -870,12 +871,12 @@ namespace velriTo
 				XmlNode xnPoint = xmlFile.CreateElement("Point");
 				AddAttribute(xnPoint, "nPointId", point.Id.ToString());
 				AddAttribute(xnPoint, "cNumPoint", point.pntNum);
-				// Coordinates are converted with the current culture, unlike the import, which
-				// parses them with the invariant culture.
-				AddAttribute(xnPoint, "nCorX", point.pntX.ToString());
-				AddAttribute(xnPoint, "nCorY", point.pntY.ToString());
-				AddAttribute(xnPoint, "nOrder", point.pntOrder.ToString());
-				AddAttribute(xnPoint, "nInaccuracy", point.pntError.ToString());
+				// The numbers (coordinates, order or circle radius, error) are written with the
+				// invariant culture, with a dot, as readers of the file parse them.
+				AddAttribute(xnPoint, "nCorX", point.pntX.ToString(CultureInfo.InvariantCulture));
+				AddAttribute(xnPoint, "nCorY", point.pntY.ToString(CultureInfo.InvariantCulture));
+				AddAttribute(xnPoint, "nOrder", point.pntOrder.ToString(CultureInfo.InvariantCulture));
+				AddAttribute(xnPoint, "nInaccuracy", point.pntError.ToString(CultureInfo.InvariantCulture));
 				AddAttribute(xnPoint, "nStatus", ((int)point.pntStatus).ToString());
 
 				// The key attribute holds the X coordinate encrypted with the point-control mask,
@@ -891,10 +892,10 @@ namespace velriTo
 					xnPont = xmlFile.CreateElement("Point");
 					AddAttribute(xnPont, "nPointId", point.Id.ToString());
 					AddAttribute(xnPont, "cNumPoint", point.pntNum);
-					AddAttribute(xnPont, "nCorX", point.pntX.ToString());
-					AddAttribute(xnPont, "nCorY", point.pntY.ToString());
-					AddAttribute(xnPont, "nOrder", point.pntOrder.ToString());
-					AddAttribute(xnPont, "nInaccuracy", point.pntError.ToString());
+					AddAttribute(xnPont, "nCorX", point.pntX.ToString(CultureInfo.InvariantCulture));
+					AddAttribute(xnPont, "nCorY", point.pntY.ToString(CultureInfo.InvariantCulture));
+					AddAttribute(xnPont, "nOrder", point.pntOrder.ToString(CultureInfo.InvariantCulture));
+					AddAttribute(xnPont, "nInaccuracy", point.pntError.ToString(CultureInfo.InvariantCulture));
 					AddAttribute(xnPont, "nStatus", ((int)point.pntStatus).ToString());
 
 					AddAttributeKey(xnPont, point.pntX.ToString(), "nPointGUID");

@@ -720,6 +720,26 @@ namespace Enterprise.Tests
             return string.Format(Kpt, Ordinates("<SpelementUnit TypeUnit=\"Точка\"><Ordinate X=\"{0}\" Y=\"{1}\" OrdNmb=\"{2}\"/></SpelementUnit>"));
         }
 
+        /// <summary>The SXEMA export of parcels (XMLImport.SXEMAtoXML; no menu calls it) under a comma locale writes the points' coordinates with a dot.</summary>
+        [Fact]
+        public void SxemaExportWritesCoordinatesWithADotUnderACommaLocale()
+        {
+            ALLFileInfoItem file = NewCase(ALLFileType.ftKPT, "КПТ");
+            ALLObjectInfoItem parcel;
+            using (var page = new velriTo.ctrlFileKPT())
+                parcel = Import(file, KptXml().Replace("X=\"100\"", "X=\"100.25\""), page, velriTo._ctrlObjectPoints.lmTPPoint).Single(o => o.zuVellenixlNumber == "77:01:0001001:5");
+            if (!SetupParams.GetParamsDict().ContainsKey("UrNameSokr")) SetupParams.AlterParam("UrNameSokr", "ООО «Межевик»");
+            string path = Path.Combine(NewDir(), "sxema.xml");
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ru-RU");
+            try { Assert.True(velriTo.XMLImport._GetXMLImport().SXEMAtoXML(new[] { parcel }, path)); }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+            string xml = File.ReadAllText(path);
+            Assert.Contains("=\"100.25\"", xml);
+            Assert.DoesNotContain("=\"100,25\"", xml);
+            Assert.True(file.Del());
+        }
+
         /// <summary>A cadastral plan of territory (KPT v10) with a parcel and a building goes into the KPT case and a new project variant of it.</summary>
         [Fact]
         public void KptImportFillsCaseAndProject()
