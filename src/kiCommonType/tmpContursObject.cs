@@ -8,9 +8,8 @@ using aldeLia;
 namespace kiCommonType
 {
     /// <summary>
-    /// Holds the contours of one object read from the "Points" child of an XML node. Every
-    /// constructor swallows any exception from parsing or ordering, so Conturs may be left partly
-    /// filled and unordered.
+    /// Holds the contours of one object read from the "Points" child of an XML node. An error in
+    /// parsing or ordering reaches the constructor's caller.
     /// </summary>
     public class tmpContursObject
     {
@@ -27,14 +26,13 @@ namespace kiCommonType
             orderconturs = new List<tmpConturObject>();
             conturs.Clear();
             orderconturs.Clear();
-            // A failure anywhere in Init or Order is swallowed. Contours added before the failure
-            // stay in the list, and ordering may not have run.
+            // A failure anywhere in Init or Order is passed on to the caller.
             try
             {
                 Init(xnChild);
                 Order();
             }
-            catch { }
+            catch { throw; }
         }
 
         /// <param name="construction">если true - заполняем информацию не по наименованиям и видам объекта</param>
@@ -62,7 +60,7 @@ namespace kiCommonType
                     OrderConstruction();
                 }
             }
-            catch { }
+            catch { throw; }
         }
 
         public tmpContursObject(XmlNode xnChild, bool construction, bool part)
@@ -88,7 +86,7 @@ namespace kiCommonType
                     OrderConstruction();
                 }
             }
-            catch { }
+            catch { throw; }
         }
 
         public tmpContursObject(XmlNode xnChild, long _parentobjectid)
@@ -108,7 +106,7 @@ namespace kiCommonType
                 InitPart(xnChild);
                 OrderPart();
             }
-            catch { }
+            catch { throw; }
         }
 
         /// <summary>
@@ -144,8 +142,7 @@ namespace kiCommonType
                     }
                     conturs[aa - 1].AddPoint(allPoint[i - 1]);
                     // Segments are indexed in step with points, so the segment array needs at
-                    // least as many items as the point array. Otherwise the index fails and the
-                    // exception is swallowed by the constructor.
+                    // least as many items as the point array. Otherwise the index fails.
                     conturs[aa - 1].AddSegment(bb[i - 1]);
                 }
                 else
@@ -664,8 +661,7 @@ namespace kiCommonType
 
         public void ReOrderConstruction()
         {
-            // Contours are sorted by ObjectId. A duplicate ObjectId makes SortedList.Add throw,
-            // which ends at the constructor's catch.
+            // Contours are sorted by ObjectId. A duplicate ObjectId makes SortedList.Add throw.
             SortedList<Int64, tmpConturObject> sl = new SortedList<long, tmpConturObject>();
             foreach (tmpConturObject a in conturs)
             {

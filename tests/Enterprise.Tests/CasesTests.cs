@@ -303,6 +303,33 @@ namespace Enterprise.Tests
             Assert.Null(ALLFileInfoItem.GetFile(file.Id));
             Assert.Empty(ListOf(parcels, num, -1));
         }
+        /// <summary>A case archived by an older version (ZUDFile with nTypeZud) whose parcel has three points and two segments:
+        /// its outline cannot be read, and the restore says so instead of bringing the case back with part of the outline.</summary>
+        [Fact]
+        public void OldArchiveWithAnUnreadableOutlineIsAFailedRestore()
+        {
+            string num = Unique("С-");
+            string xml = Path.Combine(Path.GetTempPath(), Unique("old") + ".xml");
+            File.WriteAllText(xml, "<ZUDFileBackUp><ZUDFile nTypeZud=\"1\" cNameZud=\"Старый архив\" cNumGosFond=\"" + num + "\"><FileObjects>"
+                + "<Object nPlotZuId=\"1\" nOperation=\"1\" cCadastrNum=\"77:01:0001001:9\"><Points>"
+                + string.Concat(new[] { "0;0", "0;10", "10;10" }.Select((p, i) => "<Point nPointId=\"" + (i + 1) + "\" cNumPoint=\"" + (i + 1) + "\" nOrder=\"" + (i + 1)
+                    + "\" nCorX=\"" + p.Split(';')[0] + "\" nCorY=\"" + p.Split(';')[1] + "\" nInaccuracy=\"0.1\"/>"))
+                + "</Points><Segments>" + string.Concat(new[] { 1, 2 }.Select(i => "<Segment nSegmentId=\"" + i + "\" nBegPointId=\"" + i + "\" nEndPointId=\"" + (i + 1)
+                    + "\" nAngle=\"0\" nHzProlozh=\"10\" nInaccuracy=\"0.1\"/>"))
+                + "</Segments></Object></FileObjects></ZUDFile></ZUDFileBackUp>");
+            ALLFileInfoItem copy = null;
+            string said = "";
+            Ui.Dialogs(() => copy = Archiver.GetArchiver().RestoreXML(xml, 1000), f =>
+            {
+                if (Ui.IsMessageBox(f)) { said += Ui.Text(f); Ui.Press(f, DialogResult.OK); }
+            });
+            foreach (Form w in Application.OpenForms.OfType<allWaitImport>().ToArray()) w.Close();
+            File.Delete(xml);
+            foreach (ALLFileInfoItem f in ListOf(ALLFileType.ftParcel, num, -1)) f.Del();
+            Assert.Null(copy);
+            Assert.Contains("Произошла ошибка", said);
+        }
+
             [Fact]
         public void BoundaryFromMifKeepsTheDemoPointLimitAndGivesAreaAndAccuracy()
         {
