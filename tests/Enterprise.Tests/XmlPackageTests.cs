@@ -535,6 +535,36 @@ namespace Enterprise.Tests
             finally { Certificates.Forget(cert); }
         }
 
+        /// <summary>Boundary plan v06 of a new parcel whose outline, read from MIF on the points page, has two regions:
+        /// each contour is written as a NewContour of the parcel's Contours.</summary>
+        [Fact]
+        public void BoundaryPlanWritesEachContourOfANewParcel()
+        {
+            string dir = NewDir();
+            X509Certificate2 cert = Certificates.Make(dir, "MC-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                itUserItem ki;
+                ALLProjectInfoItem project = CaseProject(cert, ALLFileType.ftKPT, "1", false, out ki);
+                ALLObjectInfoItem parcel = OutlinedObject(project, aldeLia.ALLObjectType.otParcel, ":ЗУ1");
+                string mif = Path.Combine(NewDir(), "two.mif");
+                File.WriteAllText(mif, "Version 300\nDelimiter \",\"\nColumns 1\n  KN Char(40)\nData\n\nRegion 1\n  4\n100 200\n100 230\n120 230\n100 200\n"
+                    + "Region 1\n  4\n200 200\n200 230\n220 230\n200 200\n");
+                velriTo._ctrlObjectPoints.ImportMIFAll(parcel, mif);
+                string report;
+                Assert.True(Package(() => new xmlMP.XMLOut6(new[] { parcel }).SavePackage(dir + "/", ki, false, DateTime.Today.AddDays(30), false), out report), report);
+                using (var z = Ionic.Zip.ZipFile.Read(Directory.GetFiles(Path.Combine(dir, "XML_package"), "*.zip", SearchOption.AllDirectories).Single()))
+                {
+                    var text = new MemoryStream();
+                    z[z.EntryFileNames.Single(n => n.EndsWith(".xml") && !n.Contains("/"))].Extract(text);
+                    text.Position = 0;
+                    var newParcel = System.Xml.Linq.XDocument.Load(text).Descendants().Single(e => e.Name.LocalName == "NewParcel");
+                    Assert.Equal(2, newParcel.Elements().Where(e => e.Name.LocalName == "Contours").SelectMany(e => e.Elements()).Count(e => e.Name.LocalName == "NewContour"));
+                }
+            }
+            finally { Certificates.Forget(cert); }
+        }
+
         /// <summary>Map-plan v4 of a boundary (_ctrlProjectPlans → XML пакет (версия 5.0): xmlKP_v4.XMLOut.SavePackage): the map-plan and
         /// the statement on boundaries, both checked; the map-plan and the files beside it signed.</summary>
         [Fact]
