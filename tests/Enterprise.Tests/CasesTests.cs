@@ -317,16 +317,24 @@ namespace Enterprise.Tests
                 + "</Points><Segments>" + string.Concat(new[] { 1, 2 }.Select(i => "<Segment nSegmentId=\"" + i + "\" nBegPointId=\"" + i + "\" nEndPointId=\"" + (i + 1)
                     + "\" nAngle=\"0\" nHzProlozh=\"10\" nInaccuracy=\"0.1\"/>"))
                 + "</Segments></Object></FileObjects></ZUDFile></ZUDFileBackUp>");
-            ALLFileInfoItem copy = null;
             string said = "";
-            Ui.Dialogs(() => copy = Archiver.GetArchiver().RestoreXML(xml, 1000), f =>
+            string[] listed;
+            velriTo.ucMain uc;
+            using (Register("Старый архив", out uc))
             {
-                if (Ui.IsMessageBox(f)) { said += Ui.Text(f); Ui.Press(f, DialogResult.OK); }
-            });
+                // The register's Загрузить дело из XML (its strip's ItemClicked, which Mono's PerformClick does not raise), answered with the file.
+                var item = new ToolStripItemClickedEventArgs(Ui.Get<ToolStripButton>(uc, "tsXMLImport"));
+                Ui.Dialogs(() => Ui.Call(uc, "tsReg_ItemClicked", uc, item), f =>
+                {
+                    if (Ui.IsMessageBox(f)) { said += Ui.Text(f); Ui.Press(f, DialogResult.OK); }
+                    else if (!(f is allWaitImport)) XmlPackageTests.PickFile(f, xml);
+                });
+                listed = Listed(uc);
+            }
             foreach (Form w in Application.OpenForms.OfType<allWaitImport>().ToArray()) w.Close();
             File.Delete(xml);
             foreach (ALLFileInfoItem f in ListOf(ALLFileType.ftParcel, num, -1)) f.Del();
-            Assert.Null(copy);
+            Assert.Empty(listed);
             Assert.Contains("Произошла ошибка", said);
         }
 
