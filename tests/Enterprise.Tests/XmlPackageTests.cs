@@ -79,12 +79,14 @@ namespace Enterprise.Tests
         }
 
         /// <summary>A writer's SavePackage as its menu item runs it: the rubric and other forms answered OK, each frmCheckXML
-        /// checked again against the tests' schema. Whether every check passed, and the checks' texts.</summary>
-        static bool Package(Action save, out string report)
+        /// checked again against the tests' schema (answer, when given, takes a form first: true when it answered it).
+        /// Whether every check passed, and the checks' texts.</summary>
+        static bool Package(Action save, out string report, Func<System.Windows.Forms.Form, bool> answer = null)
         {
             bool? ok = null; string text = "";
             Ui.Dialogs(save, f =>
             {
+                if (answer != null && answer(f)) return;
                 var check = f as frmCheckXML;
                 if (check != null) { ok = Recheck(check) && (ok ?? true); text += Ui.Text(f) + "\n"; }
                 else if (Ui.IsMessageBox(f)) text += Ui.Text(f) + "\n";
@@ -280,6 +282,48 @@ namespace Enterprise.Tests
                         .Select(e => e.Elements().Single(c => c.Name.LocalName == "Number").Value + " " + new StreamReader(read(e.Elements().Single(c => c.Name.LocalName == "AppliedFile")
                             .Attribute("Name").Value.Replace('\\', '/'))).ReadToEnd());
                     Assert.Equal(new[] { "1 1", "2 2" }, files.OrderBy(f => f));
+                }
+            }
+            finally { Certificates.Forget(cert); }
+        }
+
+        /// <summary>XML 7 версии with two files picked at once for the rubric's geodesic scheme (its box ticked, «...»):
+        /// SchemeGeodesicPlotting names each of them, and each is its own file in the zip.</summary>
+        [Fact]
+        public void TechnicalPlanNamesEveryGeodesicSchemeFilePicked()
+        {
+            string dir = NewDir();
+            X509Certificate2 cert = Certificates.Make(dir, "TP-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                itUserItem ki;
+                ALLProjectInfoItem project = CaseProject(cert, ALLFileType.ftBuilding, "1", false, out ki);
+                ALLObjectInfoItem building = OutlinedObject(project, aldeLia.ALLObjectType.otBuilding, ":ЗД1");
+                if (SetupParams.GetValue("PathToImage") == "")
+                    SetupParams.AlterParam("PathToImage", Path.Combine(Path.GetTempPath(), "ki-cases"));
+                Assert.True(ALLDocInfoItem.CheckDirectoryAuto(project.File.GetDocDir(true)));
+                string[] picked = { Path.Combine(dir, "geo1.pdf"), Path.Combine(dir, "geo2.pdf") };
+                File.WriteAllText(picked[0], "1");
+                File.WriteAllText(picked[1], "2");
+                string report;
+                Assert.True(Package(() => new xmlTP7.XMLOKS7(new[] { building }).SavePackage(dir + "/", ki, false, DateTime.Today.AddDays(30), false), out report, f =>
+                {
+                    if (f.GetType().Name == "DialogForm") { PickFile(f, "\"" + picked[0] + "\" \"" + picked[1] + "\""); return true; }
+                    var rubric = f as xmlTP7.frmRubric7;
+                    if (rubric != null)
+                    {
+                        rubric.usListGrafGeo.cbUse.Checked = true;
+                        Ui.Get<System.Windows.Forms.Button>(rubric.usListGrafGeo, "btnFile").PerformClick();
+                    }
+                    return false;
+                }), report);
+                using (var z = Ionic.Zip.ZipFile.Read(Directory.GetFiles(Path.Combine(dir, "XML_package"), "*.zip", SearchOption.AllDirectories).Single()))
+                {
+                    Func<string, MemoryStream> read = n => { var m = new MemoryStream(); z[n].Extract(m); m.Position = 0; return m; };
+                    var files = System.Xml.Linq.XDocument.Load(read(z.EntryFileNames.Single(n => n.EndsWith(".xml") && !n.Contains("/")))).Descendants()
+                        .Single(e => e.Name.LocalName == "SchemeGeodesicPlotting").Elements()
+                        .Select(e => new StreamReader(read(e.Attribute("Name").Value.Replace('\\', '/'))).ReadToEnd());
+                    Assert.Equal(new[] { "1", "2" }, files.OrderBy(f => f));
                 }
             }
             finally { Certificates.Forget(cert); }
@@ -491,6 +535,36 @@ namespace Enterprise.Tests
             finally { Certificates.Forget(cert); }
         }
 
+        /// <summary>Boundary plan v06 of a new parcel whose outline, read from MIF on the points page, has two regions:
+        /// each contour is written as a NewContour of the parcel's Contours.</summary>
+        [Fact]
+        public void BoundaryPlanWritesEachContourOfANewParcel()
+        {
+            string dir = NewDir();
+            X509Certificate2 cert = Certificates.Make(dir, "MC-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                itUserItem ki;
+                ALLProjectInfoItem project = CaseProject(cert, ALLFileType.ftKPT, "1", false, out ki);
+                ALLObjectInfoItem parcel = OutlinedObject(project, aldeLia.ALLObjectType.otParcel, ":ЗУ1");
+                string mif = Path.Combine(NewDir(), "two.mif");
+                File.WriteAllText(mif, "Version 300\nDelimiter \",\"\nColumns 1\n  KN Char(40)\nData\n\nRegion 1\n  4\n100 200\n100 230\n120 230\n100 200\n"
+                    + "Region 1\n  4\n200 200\n200 230\n220 230\n200 200\n");
+                velriTo._ctrlObjectPoints.ImportMIFAll(parcel, mif);
+                string report;
+                Assert.True(Package(() => new xmlMP.XMLOut6(new[] { parcel }).SavePackage(dir + "/", ki, false, DateTime.Today.AddDays(30), false), out report), report);
+                using (var z = Ionic.Zip.ZipFile.Read(Directory.GetFiles(Path.Combine(dir, "XML_package"), "*.zip", SearchOption.AllDirectories).Single()))
+                {
+                    var text = new MemoryStream();
+                    z[z.EntryFileNames.Single(n => n.EndsWith(".xml") && !n.Contains("/"))].Extract(text);
+                    text.Position = 0;
+                    var newParcel = System.Xml.Linq.XDocument.Load(text).Descendants().Single(e => e.Name.LocalName == "NewParcel");
+                    Assert.Equal(2, newParcel.Elements().Where(e => e.Name.LocalName == "Contours").SelectMany(e => e.Elements()).Count(e => e.Name.LocalName == "NewContour"));
+                }
+            }
+            finally { Certificates.Forget(cert); }
+        }
+
         /// <summary>Map-plan v4 of a boundary (_ctrlProjectPlans → XML пакет (версия 5.0): xmlKP_v4.XMLOut.SavePackage): the map-plan and
         /// the statement on boundaries, both checked; the map-plan and the files beside it signed.</summary>
         [Fact]
@@ -674,6 +748,26 @@ namespace Enterprise.Tests
         static string KptXml()
         {
             return string.Format(Kpt, Ordinates("<SpelementUnit TypeUnit=\"Точка\"><Ordinate X=\"{0}\" Y=\"{1}\" OrdNmb=\"{2}\"/></SpelementUnit>"));
+        }
+
+        /// <summary>The SXEMA export of parcels (XMLImport.SXEMAtoXML; no menu calls it) under a comma locale writes the points' coordinates with a dot.</summary>
+        [Fact]
+        public void SxemaExportWritesCoordinatesWithADotUnderACommaLocale()
+        {
+            ALLFileInfoItem file = NewCase(ALLFileType.ftKPT, "КПТ");
+            ALLObjectInfoItem parcel;
+            using (var page = new velriTo.ctrlFileKPT())
+                parcel = Import(file, KptXml().Replace("X=\"100\"", "X=\"100.25\""), page, velriTo._ctrlObjectPoints.lmTPPoint).Single(o => o.zuVellenixlNumber == "77:01:0001001:5");
+            if (!SetupParams.GetParamsDict().ContainsKey("UrNameSokr")) SetupParams.AlterParam("UrNameSokr", "ООО «Межевик»");
+            string path = Path.Combine(NewDir(), "sxema.xml");
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ru-RU");
+            try { Assert.True(velriTo.XMLImport._GetXMLImport().SXEMAtoXML(new[] { parcel }, path)); }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+            string xml = File.ReadAllText(path);
+            Assert.Contains("=\"100.25\"", xml);
+            Assert.DoesNotContain("=\"100,25\"", xml);
+            Assert.True(file.Del());
         }
 
         /// <summary>A cadastral plan of territory (KPT v10) with a parcel and a building goes into the KPT case and a new project variant of it.</summary>
